@@ -1,0 +1,21 @@
+using Instants;
+using Instants.PaylineRenderers;
+using RENNOTIA.Foundation.Common;
+using RENNOTIA.Foundation.Common.Config.Key;
+using RENNOTIA.Foundation.Slot.Hydra;
+using UnityEngine;
+using RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility;
+using RENNOTIA.Foundation.Slot.Hydra.PhantomMath;
+
+
+namespace RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility
+{
+	/// <summary>
+	/// The attribute makes Unity add a SeaOfTranquilitySlotGame to the same GameObject, so the
+	/// controller always has a game component to drive.
+	/// </summary>
+	[RequireComponent(typeof(SeaOfTranquilitySlotGame))]
+	public class SDSlotSeaOfTranquilityGameController : SGSlotGameController<SeaOfTranquilitySlotGame>
+	{
+	}
+}

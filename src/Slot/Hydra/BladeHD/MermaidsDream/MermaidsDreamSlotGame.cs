@@ -1,0 +1,501 @@
+using UnityEngine;
+using System;
+
+namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
+{
+	public static class MermaidsDreamUtil
+	{
+		/// <summary>
+		/// Formats a value given in cents for the win panel. Amounts of at least $1,000,000 become
+		/// "$&lt;n&gt;M" and amounts of at least $10,000 become "$&lt;n&gt;k", each with at most
+		/// significantDigitsAfterDecimal decimals. Trailing zeros are dropped unless showDecimal is
+		/// set. Smaller amounts use the full format. Only the abbreviated forms add their own "$".
+		/// </summary>
+		public static string GetMoneyStringFromPennies (long number, bool bAbbreviate, bool showDecimal, int significantDigitsAfterDecimal, long m_iBetPerLine)
+		{
+			float _centsPerDollar = 100.0f;
+			float _number = (float)number;
+			string moneyString = string.Empty;
+			// This rounds to whole dollars with no separators, and its length selects the branch.
+			// With "#", a zero amount gives an empty string and falls through to the full format.
+			moneyString = ((float)_number / _centsPerDollar).ToString ("#");
+			int index;
+			int decimalSignificantIndex;
+			if (moneyString.Length >= 7 && bAbbreviate) // M for Millions
+			{
+				// Cents divided by 1,000,000 gives hundredths of a million dollars. It is then
+				// formatted as if it were cents, so 250,000,000 cents ($2,500,000) becomes 250 and
+				// reads as "2.50".
+				long millions = number / (1000L * 1000L);
+				moneyString = HydraUtil.GetFormattedFromCents (millions, true, false, true);
+				decimalSignificantIndex = moneyString.IndexOf (".");
+				index = moneyString.IndexOf (".") + 1;
+				// Each digit after the point extends the kept length only if it is non-zero, or if
+				// showDecimal is set. If nothing is kept, the cut falls on the '.' itself and the
+				// point is dropped.
+				for (; index < moneyString.IndexOf (".") + (significantDigitsAfterDecimal + 1); index++) {
+					if (moneyString [index] != '0' || showDecimal) {
+						decimalSignificantIndex = index + 1;
+					}
+				}
+				moneyString = "$" + moneyString.Substring (0, decimalSignificantIndex) + "M";
+			} else if (moneyString.Length >= 5 && bAbbreviate) //k for Thousands
+			{
+				// Inserts a point three digits from the end to express thousands, e.g. "12345"
+				// becomes "12.345". Later digits are cut off, not rounded.
+				moneyString = moneyString.Substring (0, moneyString.Length - 3) + "." + moneyString.Substring (moneyString.Length - 3);
+				decimalSignificantIndex = moneyString.IndexOf (".");
+				index = moneyString.IndexOf (".") + 1;
+				// With one decimal, "12.345" keeps its '3' and gives "$12.3k". "12.045" keeps
+				// nothing and gives "$12k".
+				for (; index < moneyString.IndexOf (".") + (significantDigitsAfterDecimal + 1); index++) {
+					if (moneyString [index] != '0' || showDecimal) {
+						decimalSignificantIndex = index + 1;
+					}
+				}
+				moneyString = "$" + moneyString.Substring (0, decimalSignificantIndex) + "k";
+			} else {
+				// The bet per line, in cents, selects the final formatting flag for amounts under
+				// the abbreviation thresholds. The threshold is one dollar.
+				if (m_iBetPerLine < 100)
+				{
+					moneyString = HydraUtil.GetFormattedFromCents (((long)_number), true, true, true);
+				}
+				else
+				{
+					moneyString = HydraUtil.GetFormattedFromCents (((long)_number), true, true, false);
+				}
+			}
+			return moneyString;
+		}
+	}
+	/// <summary>
+	/// The 40-line layout. Each shape lists one row per reel for 5 reels, and rows run 1..4. The
+	/// colour table must have one entry per shape, in the same order.
+	/// </summary>
+	public class PaylineConfiguration_40_Lines_MermaidsDream : PaylineConfiguration
+	{
+		public PaylineConfiguration_40_Lines_MermaidsDream () : base ()
+		{
+		}
+		
+		protected override void SetPaylineShapes()
+		{
+			// Shapes come in mirrored pairs: line 2k and line 2k+1 reflect each other, swapping
+			// row r with row 5 - r.
+			paylines = new int[40][];
+			
+			paylines[0] = new int[] {1, 1, 1, 1, 1};
+			paylines[1] = new int[] {4, 4, 4, 4, 4};
+			paylines[2] = new int[] {2, 2, 2, 2, 2};
+			paylines[3] = new int[] {3, 3, 3, 3, 3};
+			paylines[4] = new int[] {1, 2, 3, 2, 1};
+			paylines[5] = new int[] {4, 3, 2, 3, 4};
+			paylines[6] = new int[] {3, 2, 1, 2, 3};
+			paylines[7] = new int[] {2, 3, 4, 3, 2};
+			paylines[8] = new int[] {1, 2, 1, 2, 1};
+			paylines[9] = new int[] {4, 3, 4, 3, 4};
+			paylines[10] = new int[] {2, 1, 2, 1, 2};
+			paylines[11] = new int[] {3, 4, 3, 4, 3};
+			paylines[12] = new int[] {2, 3, 2, 3, 2};
+			paylines[13] = new int[] {3, 2, 3, 2, 3};
+			paylines[14] = new int[] {1, 2, 2, 2, 1};
+			paylines[15] = new int[] {4, 3, 3, 3, 4};
+			paylines[16] = new int[] {2, 1, 1, 1, 2};
+			paylines[17] = new int[] {3, 4, 4, 4, 3};
+			paylines[18] = new int[] {2, 3, 3, 3, 2};
+			paylines[19] = new int[] {3, 2, 2, 2, 3};
+			paylines[20] = new int[] {1, 1, 2, 1, 1};
+			paylines[21] = new int[] {4, 4, 3, 4, 4};
+			paylines[22] = new int[] {2, 2, 1, 2, 2};
+			paylines[23] = new int[] {3, 3, 4, 3, 3};
+			paylines[24] = new int[] {2, 2, 3, 2, 2};
+			paylines[25] = new int[] {3, 3, 2, 3, 3};
+			paylines[26] = new int[] {1, 1, 1, 2, 3};
+			paylines[27] = new int[] {4, 4, 4, 3, 2};
+			paylines[28] = new int[] {1, 2, 3, 3, 3};
+			paylines[29] = new int[] {4, 3, 2, 2, 2};
+			paylines[30] = new int[] {1, 1, 2, 3, 3};
+			paylines[31] = new int[] {4, 4, 3, 2, 2};
+			paylines[32] = new int[] {2, 2, 3, 4, 4};
+			paylines[33] = new int[] {3, 3, 2, 1, 1};
+			paylines[34] = new int[] {1, 2, 2, 2, 3};
+			paylines[35] = new int[] {4, 3, 3, 3, 2};
+			paylines[36] = new int[] {2, 1, 2, 3, 2};
+			paylines[37] = new int[] {3, 4, 3, 2, 3};
+			paylines[38] = new int[] {1, 2, 1, 1, 1};
+			paylines[39] = new int[] {4, 3, 4, 4, 4};
+		}
+		
+		protected override void SetPaylineColors()
+		{
+			// Colours run along a gradient from blue through green, yellow and red to violet, so
+			// neighbouring line numbers look alike.
+			paylineColors = new PhantomColor[40] {
+				new PhantomColor(new Color(0.0f, 0.18039215f, 1.0f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 0.41960785f, 1.0f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 0.50980395f, 1.0f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 0.56078434f, 1.0f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 0.7921569f, 1.0f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 0.84313726f, 1.0f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 0.91764706f, 0.77254903f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 0.93333334f, 0.69803923f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 0.95686275f, 0.53333336f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 0.99607843f, 0.3137255f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 1.0f, 0.2509804f, 1.0f)),
+				new PhantomColor(new Color(0.03137255f, 0.99607843f, 0.2784314f, 1.0f)),
+				new PhantomColor(new Color(0.07450981f, 0.99215686f, 0.26666668f, 1.0f)),
+				new PhantomColor(new Color(0.30980393f, 0.96862745f, 0.2f, 1.0f)),
+				new PhantomColor(new Color(0.36078432f, 0.9647059f, 0.18431373f, 1.0f)),
+				new PhantomColor(new Color(0.42352942f, 0.95686275f, 0.16862746f, 1.0f)),
+				new PhantomColor(new Color(0.7058824f, 0.9529412f, 0.15686275f, 1.0f)),
+				new PhantomColor(new Color(0.7607843f, 0.9254902f, 0.078431375f, 1.0f)),
+				new PhantomColor(new Color(0.85490197f, 0.9254902f, 0.011764706f, 1.0f)),
+				new PhantomColor(new Color(0.9372549f, 0.90588236f, 0.03529412f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.8509804f, 0.015686275f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.73333335f, 0.011764706f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.68235296f, 0.0f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.654902f, 0.007843138f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.5921569f, 0.003921569f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.5137255f, 0.003921569f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.3882353f, 0.019607844f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.3647059f, 0.03529412f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.34117648f, 0.047058824f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.23921569f, 0.12156863f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.11764706f, 0.16078432f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.019607844f, 0.25882354f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.0f, 0.26666668f, 1.0f)),
+				new PhantomColor(new Color(0.96862745f, 0.0f, 0.30980393f, 1.0f)),
+				new PhantomColor(new Color(0.83137256f, 0.0f, 0.47058824f, 1.0f)),
+				new PhantomColor(new Color(0.79607844f, 0.003921569f, 0.5137255f, 1.0f)),
+				new PhantomColor(new Color(0.75686276f, 0.0f, 0.5529412f, 1.0f)),
+				new PhantomColor(new Color(0.5882353f, 0.0f, 0.75686276f, 1.0f)),
+				new PhantomColor(new Color(0.5529412f, 0.0f, 0.79607844f, 1.0f)),
+				new PhantomColor(new Color(0.45490196f, 0.0f, 0.9137255f, 1.0f))
+			};
+		}
+	}
+	/// <summary>
+	/// The 80-line layout uses rows 1..8 across 5 reels. Again the colour count must equal the
+	/// shape count.
+	/// </summary>
+	public class PaylineConfiguration_80_Lines_MermaidsDream : PaylineConfiguration
+	{
+		public PaylineConfiguration_80_Lines_MermaidsDream () : base ()
+		{
+		}
+		protected override void SetPaylineShapes()
+		{
+			// Most shapes are paired with their vertical mirror, where row r becomes row 9 - r.
+			paylines = new int[80][];
+			
+			paylines[0] = new int[] {1, 1, 1, 1, 1};
+			paylines[1] = new int[] {8, 8, 8, 8, 8};
+			paylines[2] = new int[] {2, 2, 2, 2, 2};
+			paylines[3] = new int[] {7, 7, 7, 7, 7};
+			paylines[4] = new int[] {3, 3, 3, 3, 3};
+			paylines[5] = new int[] {6, 6, 6, 6, 6};
+			paylines[6] = new int[] {4, 4, 4, 4, 4};
+			paylines[7] = new int[] {5, 5, 5, 5, 5};
+			paylines[8] = new int[] {1, 2, 1, 2, 1};
+			paylines[9] = new int[] {8, 7, 8, 7, 8};
+			paylines[10] = new int[] {2, 3, 2, 3, 2};
+			paylines[11] = new int[] {7, 6, 7, 6, 7};
+			paylines[12] = new int[] {3, 4, 3, 4, 3};
+			paylines[13] = new int[] {6, 5, 6, 5, 6};
+			paylines[14] = new int[] {4, 5, 4, 5, 4};
+			paylines[15] = new int[] {5, 4, 5, 4, 5};
+			paylines[16] = new int[] {5, 6, 5, 6, 5};
+			paylines[17] = new int[] {4, 3, 4, 3, 4};
+			paylines[18] = new int[] {6, 7, 6, 7, 6};
+			paylines[19] = new int[] {3, 2, 3, 2, 3};
+			paylines[20] = new int[] {7, 8, 7, 8, 7};
+			paylines[21] = new int[] {2, 1, 2, 1, 2};
+			paylines[22] = new int[] {2, 1, 1, 1, 2};
+			paylines[23] = new int[] {7, 8, 8, 8, 7};
+			paylines[24] = new int[] {3, 2, 2, 2, 3};
+			paylines[25] = new int[] {6, 7, 7, 7, 6};
+			paylines[26] = new int[] {4, 3, 3, 3, 4};
+			paylines[27] = new int[] {5, 6, 6, 6, 5};
+			paylines[28] = new int[] {5, 4, 4, 4, 5};
+			paylines[29] = new int[] {4, 5, 5, 5, 4};
+			paylines[30] = new int[] {6, 5, 5, 5, 6};
+			paylines[31] = new int[] {3, 4, 4, 4, 3};
+			paylines[32] = new int[] {7, 6, 6, 6, 7};
+			paylines[33] = new int[] {2, 3, 3, 3, 2};
+			paylines[34] = new int[] {8, 7, 7, 7, 8};
+			paylines[35] = new int[] {1, 2, 2, 2, 1};
+			paylines[36] = new int[] {1, 2, 3, 2, 1};
+			paylines[37] = new int[] {8, 7, 6, 7, 8};
+			paylines[38] = new int[] {2, 3, 4, 3, 2};
+			paylines[39] = new int[] {7, 6, 5, 6, 7};
+			paylines[40] = new int[] {3, 4, 5, 4, 3};
+			paylines[41] = new int[] {6, 5, 4, 5, 6};
+			paylines[42] = new int[] {4, 5, 6, 5, 4};
+			paylines[43] = new int[] {5, 4, 3, 4, 5};
+			paylines[44] = new int[] {5, 6, 7, 6, 5};
+			paylines[45] = new int[] {4, 3, 2, 3, 4};
+			paylines[46] = new int[] {6, 7, 8, 7, 6};
+			paylines[47] = new int[] {3, 2, 1, 2, 3};
+			paylines[48] = new int[] {2, 2, 3, 2, 2};
+			paylines[49] = new int[] {7, 7, 6, 7, 7};
+			paylines[50] = new int[] {3, 3, 4, 3, 3};
+			paylines[51] = new int[] {6, 6, 5, 6, 6};
+			paylines[52] = new int[] {4, 4, 5, 4, 4};
+			paylines[53] = new int[] {5, 5, 4, 5, 5};
+			paylines[54] = new int[] {5, 5, 6, 5, 5};
+			paylines[55] = new int[] {4, 4, 3, 4, 4};
+			paylines[56] = new int[] {6, 6, 7, 6, 6};
+			paylines[57] = new int[] {3, 3, 2, 3, 3};
+			paylines[58] = new int[] {7, 7, 8, 7, 7};
+			paylines[59] = new int[] {2, 2, 1, 2, 2};
+			paylines[60] = new int[] {1, 1, 2, 1, 1};
+			paylines[61] = new int[] {8, 8, 7, 8, 8};
+			paylines[62] = new int[] {1, 1, 1, 2, 3};
+			paylines[63] = new int[] {8, 8, 8, 7, 6};
+			paylines[64] = new int[] {2, 2, 2, 3, 4};
+			paylines[65] = new int[] {7, 7, 7, 6, 5};
+			paylines[66] = new int[] {3, 3, 3, 4, 5};
+			paylines[67] = new int[] {6, 6, 6, 5, 4};
+			paylines[68] = new int[] {4, 4, 4, 5, 6};
+			paylines[69] = new int[] {5, 5, 5, 4, 3};
+			paylines[70] = new int[] {5, 5, 5, 6, 7};
+			paylines[71] = new int[] {4, 4, 4, 3, 2};
+			paylines[72] = new int[] {6, 6, 6, 7, 8};
+			paylines[73] = new int[] {3, 3, 3, 2, 1};
+			paylines[74] = new int[] {1, 2, 3, 3, 3};
+			paylines[75] = new int[] {8, 7, 6, 6, 6};
+			paylines[76] = new int[] {2, 3, 4, 4, 4};
+			paylines[77] = new int[] {7, 6, 5, 5, 5};
+			paylines[78] = new int[] {3, 4, 5, 5, 5};
+			paylines[79] = new int[] {6, 5, 4, 4, 4};
+		}
+		
+		protected override void SetPaylineColors()
+		{
+			// Only 40 distinct colours are listed; the second half repeats the first. So line n
+			// and line n + 40 are always drawn in the same colour.
+			paylineColors = new PhantomColor[]{
+				new PhantomColor(1f, 0f, 0f, 1f), //RED 
+				new PhantomColor(1f, 1f, 0f, 1f), //YELLOW
+				new PhantomColor(1f, 0.173f, 1f, 1f), //PINK
+				new PhantomColor(0.149f, 0.518f, 0.102f, 1f), //BROWN
+				new PhantomColor(0.196f, 0.071f, 0.996f, 1f), //BLUE
+				new PhantomColor(0.588f, 0f, 0.698f, 1f), //PURPLE
+				new PhantomColor(0f, 1f, 1f, 1f), //AQUA
+				new PhantomColor(1f, 0.682f, 0f, 1f), //ORANGE
+				new PhantomColor(0f, 1f, 0f, 1f), //GREEN
+				new PhantomColor(0.831f, 0.62f, 0.094f, 1f), 	//GOLD
+				new PhantomColor(0.467f, 0.718f, 1f, 1f), 	//SKY BLUE
+				new PhantomColor(0.40625f, 0.0703f, 0f, 1f), 	//Wolf's Brown 
+				new PhantomColor(0.788f, 0.788f, 0.788f, 1f), //SILVER 
+				new PhantomColor(0.91f, 0.604f, 1f, 1f), //BABY PINK 
+				new PhantomColor(0.749f, 0.686f, 0f, 1f), //MELLOW 
+				new PhantomColor(0.576f, 0f, 0f, 1f), //ORIENTAL RED 
+				new PhantomColor(0f, 0.043f, 0.871f, 1f), //BLUE GEM
+				new PhantomColor(0.631f, 0.651f, 0.976f, 1f), //PERIWINKLE 
+				new PhantomColor(0f, 0.996f, 0.957f, 1f), //BABY BLUE
+				new PhantomColor(0.886f, 0.757f, 0.49f, 1f), //TAN
+				new PhantomColor(0.9609f, 0.9609f, 0.6602f, 1f), //TEXT CREAM
+				new PhantomColor(0f, 0.98f, 0.498f, 1f), //MINT
+				new PhantomColor(0.898f, 0.875f, 0.529f, 1f), //MUSTARD
+				new PhantomColor(0.91f, 0.502f, 0.294f, 1f), //RUST
+				new PhantomColor(0.996f, 0.208f, 0.988f, 1f), // MAGENTA
+				new PhantomColor(new Color(1.0f, 0.78039217f, 0.5647059f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 0.7921569f, 0.007843138f, 1.0f)),
+				new PhantomColor(new Color(0.023529412f, 0.4117647f, 1.0f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.54901963f, 0.54901963f, 1.0f)),
+				new PhantomColor(new Color(0.7254902f, 0.78039217f, 0.9411765f, 1.0f)),
+				new PhantomColor(new Color(0.5686275f, 0.34117648f, 0.05490196f, 1.0f)),
+				new PhantomColor(new Color(0.8666667f, 0.54901963f, 0.87058824f, 1.0f)),
+				new PhantomColor(new Color(0.4117647f, 0.67058825f, 0.41960785f, 1.0f)),
+				new PhantomColor(new Color(0.6156863f, 0.7647059f, 0.57254905f, 1.0f)),
+				new PhantomColor(new Color(0.8235294f, 1.0f, 0.0f, 1.0f)),
+				new PhantomColor(new Color(0.34509805f, 0.36078432f, 0.99215686f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.98039216f, 0.47058824f, 1.0f)),
+				new PhantomColor(new Color(0.57254905f, 0.5647059f, 0.34117648f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.34509805f, 0.37254903f, 1.0f)),
+				new PhantomColor(new Color(0.6666667f, 0.67058825f, 0.49803922f, 1.0f)),
+				//Duplicated for 80
+				new PhantomColor(1f, 0f, 0f, 1f), //RED 
+				new PhantomColor(1f, 1f, 0f, 1f), //YELLOW
+				new PhantomColor(1f, 0.173f, 1f, 1f), //PINK
+				new PhantomColor(0.149f, 0.518f, 0.102f, 1f), //BROWN
+				new PhantomColor(0.196f, 0.071f, 0.996f, 1f), //BLUE
+				new PhantomColor(0.588f, 0f, 0.698f, 1f), //PURPLE
+				new PhantomColor(0f, 1f, 1f, 1f), //AQUA
+				new PhantomColor(1f, 0.682f, 0f, 1f), //ORANGE
+				new PhantomColor(0f, 1f, 0f, 1f), //GREEN
+				new PhantomColor(0.831f, 0.62f, 0.094f, 1f), 	//GOLD
+				new PhantomColor(0.467f, 0.718f, 1f, 1f), 	//SKY BLUE
+				new PhantomColor(0.40625f, 0.0703f, 0f, 1f), 	//Wolf's Brown 
+				new PhantomColor(0.788f, 0.788f, 0.788f, 1f), //SILVER 
+				new PhantomColor(0.91f, 0.604f, 1f, 1f), //BABY PINK 
+				new PhantomColor(0.749f, 0.686f, 0f, 1f), //MELLOW 
+				new PhantomColor(0.576f, 0f, 0f, 1f), //ORIENTAL RED 
+				new PhantomColor(0f, 0.043f, 0.871f, 1f), //BLUE GEM
+				new PhantomColor(0.631f, 0.651f, 0.976f, 1f), //PERIWINKLE 
+				new PhantomColor(0f, 0.996f, 0.957f, 1f), //BABY BLUE
+				new PhantomColor(0.886f, 0.757f, 0.49f, 1f), //TAN
+				new PhantomColor(0.9609f, 0.9609f, 0.6602f, 1f), //TEXT CREAM
+				new PhantomColor(0f, 0.98f, 0.498f, 1f), //MINT
+				new PhantomColor(0.898f, 0.875f, 0.529f, 1f), //MUSTARD
+				new PhantomColor(0.91f, 0.502f, 0.294f, 1f), //RUST
+				new PhantomColor(0.996f, 0.208f, 0.988f, 1f), // MAGENTA
+				new PhantomColor(new Color(1.0f, 0.78039217f, 0.5647059f, 1.0f)),
+				new PhantomColor(new Color(0.0f, 0.7921569f, 0.007843138f, 1.0f)),
+				new PhantomColor(new Color(0.023529412f, 0.4117647f, 1.0f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.54901963f, 0.54901963f, 1.0f)),
+				new PhantomColor(new Color(0.7254902f, 0.78039217f, 0.9411765f, 1.0f)),
+				new PhantomColor(new Color(0.5686275f, 0.34117648f, 0.05490196f, 1.0f)),
+				new PhantomColor(new Color(0.8666667f, 0.54901963f, 0.87058824f, 1.0f)),
+				new PhantomColor(new Color(0.4117647f, 0.67058825f, 0.41960785f, 1.0f)),
+				new PhantomColor(new Color(0.6156863f, 0.7647059f, 0.57254905f, 1.0f)),
+				new PhantomColor(new Color(0.8235294f, 1.0f, 0.0f, 1.0f)),
+				new PhantomColor(new Color(0.34509805f, 0.36078432f, 0.99215686f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.98039216f, 0.47058824f, 1.0f)),
+				new PhantomColor(new Color(0.57254905f, 0.5647059f, 0.34117648f, 1.0f)),
+				new PhantomColor(new Color(1.0f, 0.34509805f, 0.37254903f, 1.0f)),
+				new PhantomColor(new Color(0.6666667f, 0.67058825f, 0.49803922f, 1.0f)),
+			};
+		}
+	}
+	/// <summary>
+	/// The win-summary panel. It shows the winning symbols for one win and its payout as an
+	/// abbreviated dollar string.
+	/// </summary>
+	public class MermaidsDreamWinstack : HydraWinstack
+	{
+		protected PhantomSprite[] pSprite_Jackpots;
+		
+		public MermaidsDreamWinstack (PhantomTexture backgroundTexture, PhantomRect backgroundCoord, float cellScaleFactor) : base (backgroundTexture, backgroundCoord, cellScaleFactor)
+		{
+		}
+		
+		/// <summary>
+		/// Takes the first winningSymbolCount symbols on the line. A null symbol list yields an
+		/// empty result rather than failing.
+		/// </summary>
+		protected override PhantomArrayList<int> GetSymbolIndicesFromPayline (WinningLineInfo payline)
+		{
+			PhantomArrayList<int> symbolIndices = new PhantomArrayList<int> ();
+			PhantomArrayList<HydraSymbol> winningSymbols = payline.GetSymbolsInPayline ();
+			
+			if(winningSymbols != null) {
+				for (int x = 0; x < payline.winningSymbolCount; x++) {
+					symbolIndices.Add (winningSymbols[x].GetIndex());
+				}
+			}
+			return symbolIndices;
+		}
+
+		/// <summary>
+		/// Shows one win. Every panel part is reset first so graphics from the previously shown win
+		/// never linger.
+		/// </summary>
+		public override void SetPaylineToDisplay (WinningLineInfo payline)
+		{
+			currentPayline = payline;
+			
+			int paylineIndex = currentPayline.paylineIndex;
+			PhantomColor hitColor = currentPayline.payboxColor;
+			
+			ResetGridGraphics ();
+			ResetWinningLineGraphics ();
+			ResetLineTypeComponents ();
+			ResetPaysArea ();
+			
+			// A non-negative valid index is a payline win and uses the precomputed per-line
+			// positions, symbols and types.
+			if (IsPaylineIndexValidPayline(paylineIndex)&& paylineIndex >= 0) {
+				SetupGridForPayline (hitColor, pDict_PaylineSymbolPositions [paylineIndex],iLineMiniTextFrame);
+				CreateSymbolSpritesForPayline (pDict_PaylineSymbolIndices [paylineIndex]);
+				SetupLineTypeComponents (pDict_PaylineTypes [paylineIndex],paylineIndex);
+			} else if (paylineIndex < 0) {
+				if(currentPayline.winningLineType == WinningLineTypes.BONUS)
+				{
+					SetupGridForPayline(hitColor, currentPayline.symbolsOfInterest,iBonusMiniTextFrame);
+				}
+				else if(currentPayline.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
+				{
+					SetupGridForPayline(hitColor, currentPayline.symbolsOfInterest,iScatterPayMiniReelTextFrame);
+				}
+				CreateSymbolSpritesForPayline (payline);
+			}
+
+			// The pay text is set for every win, including ones that fit neither branch.
+			SetupPaysArea(GetStringForPay(currentPayline.creditsWon));
+		}
+		/// <summary>
+		/// Creates one sprite per reel. A new sprite starts only when the reel changes between
+		/// consecutive symbolsOfInterest entries, so several positions on one reel produce a single
+		/// sprite. This assumes the entries are grouped by reel.
+		/// </summary>
+		protected virtual void CreateSymbolSpritesForPayline (WinningLineInfo payline)
+		{
+			int i;
+			PhantomArrayList<int> symbolIndices = GetSymbolIndicesFromPayline (payline);
+			int payboxCount = Mathf.Min (symbolIndices.Size (), pRects_WinningSymbolCoords.Size ());
+			int previousReel = -1;
+			int payIndex = 0;
+			for (i = 0; i < payline.symbolsOfInterest.Size (); i++)
+			{
+				if(previousReel!=payline.symbolsOfInterest.At(i).reel)
+				{
+					previousReel = payline.symbolsOfInterest.At(i).reel;
+					// payIndex walks the symbol indices and the winning-symbol rectangles in step.
+					// Both therefore need at least as many entries as distinct reels.
+					int index = symbolIndices[payIndex];
+					PhantomSprite phSprite = CreateSymbolSprite (index);
+					phSprite.SetMidPosition (pRects_WinningSymbolCoords[payIndex].Center ());
+					phSprite.SetScale (fWinningSymbolScale);
+					
+					pList_WinningSymbolSprites.Add (phSprite);
+					payIndex++;
+				}
+			}
+			// When there are no symbols or no rectangles to fill, the feature-pays text is shown
+			// instead.
+			if (payboxCount == 0 && pSprite_FeaturePaysText != null)
+			{
+				pSprite_FeaturePaysText.SetFadeLevel (1.0f);
+			}
+			// The bonus-guarantee asset is shown only for BONUS wins. For any other win it is
+			// explicitly hidden, so it never carries over.
+			if (bDoesGameHaveBonusGuaranteeAsset && bShouldBonusGuaranteeAppear) {
+				if(payline.winningLineType == WinningLineTypes.BONUS){
+					pSprite_BonusGuarantee.SetFadeLevel(1.0f);
+				}else{
+					pSprite_BonusGuarantee.SetFadeLevel(0.0f);
+				}
+			}
+		}
+
+		public override string GetStringForPay(long creditsWon)
+		{
+			// Shows wins abbreviated with at most one decimal and no trailing zeros, e.g. "$12.3k"
+			// or "$2.5M".
+			return MermaidsDreamUtil.GetMoneyStringFromPennies (creditsWon, true, false, 1, i64BetPerLine);
+		}
+
+		/// <summary>
+		/// Must be set before a win is displayed, because it selects the formatting flag for
+		/// amounts under $10,000.
+		/// </summary>
+		public virtual void SetBetPerLine(long betPerLine){
+			i64BetPerLine = betPerLine;
+		}
+	}
+	public class SlotMermaidsDreamGameController : SGSlotGameController<MermaidsDreamSlotGame>
+	{
+		protected override void Awake ()
+		{
+			base.Awake ();
+			
+			// Set after base.Awake so that this game's setting is the one in effect. It turns on
+			// paytable controls on the dashboard.
+			HydraReelSlotGame.CONFIG_DashboardControlsPaycharts = true;
+			
+		}
+	}
+}

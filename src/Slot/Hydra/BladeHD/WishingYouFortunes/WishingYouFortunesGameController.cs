@@ -1,0 +1,13 @@
+namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
+{
+	public class WishingYouFortunesGameController : SGSlotGameController<WishingYouFortunesSlotGame>
+	{
+		/** Will be called first */
+		protected override void Awake()
+		{
+			base.Awake();
+			HydraReelSlotGame.CONFIG_DashboardControlsPaycharts = true;
+			HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts = true;
+		}
+	}
+}

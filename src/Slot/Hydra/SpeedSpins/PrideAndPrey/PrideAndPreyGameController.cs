@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins.PrideAndPrey
+{
+	public class PrideAndPreyGameController : SGSlotGameController<PrideAndPreySlotGame>
+	{	
+	    protected override void Awake()
+	    {
+	        base.Awake();
+	        HydraReelSlotGame.CONFIG_DashboardControlsPaycharts = false;
+	    } 
+	}
+}

@@ -1,0 +1,27 @@
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.Base;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.TreeOfEternalFortune;
+
+namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
+{
+	public class HDSlotTreeofEternalFortuneGameController : SGSlotGameController<TreeOfEternalFortuneSlotGame>
+	{	
+		public HDSlotTreeofEternalFortuneGameController():base()
+		{
+			
+		}
+		/// <summary>
+		/// These are static settings, so they apply to every game sharing HydraReelSlotGame, and
+		/// are set after base setup runs.
+		/// </summary>
+		protected override void Awake()
+		{
+			base.Awake();
+			
+			HydraReelSlotGame.CONFIG_DashboardControlsPaycharts      = true;
+			HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts = true;
+		}
+	}
+	
+	
+}

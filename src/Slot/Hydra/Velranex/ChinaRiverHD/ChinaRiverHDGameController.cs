@@ -1,0 +1,25 @@
+using System.Runtime.CompilerServices;
+using Cash.Foundation;
+using EmblemUtilities;
+using SimpleJSON;
+
+namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD
+{
+	/// <summary>
+	/// Controller for this game.
+	/// </summary>
+	public class ChinaRiverHDGameController : SGSlotGameController<ChinaRiverHDSlotGame>
+	{
+		public ChinaRiverHDGameController()
+		{
+		}
+
+		protected override void Awake()
+		{
+			base.Awake();
+			// Game is drawn behind the paycharts, and the dashboard drives them.
+			HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts = true;
+			HydraReelSlotGame.CONFIG_DashboardControlsPaycharts = true;
+		}
+	}
+}

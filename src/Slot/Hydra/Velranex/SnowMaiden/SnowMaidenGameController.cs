@@ -1,0 +1,13 @@
+namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SnowMaiden {
+	public class SnowMaidenGameController : SGSlotGameController<SnowMaidenSlotGame>
+	{
+		public SnowMaidenGameController () : base() {}
+		
+		protected override void Awake() {
+			base.Awake();
+			// Lets the dashboard drive paycharts and keeps the game drawn behind them.
+			HydraReelSlotGame.CONFIG_DashboardControlsPaycharts = true;
+			HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts = true;
+		}
+	}
+}

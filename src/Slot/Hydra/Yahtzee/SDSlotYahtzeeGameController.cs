@@ -1,0 +1,14 @@
+using UnityEngine;
+using RENNOTIA.Foundation.Core;
+using RENNOTIA.Foundation.Slot.Core;
+
+namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
+{
+    /// <summary>
+    /// Unity adds YahtzeeSlotGame automatically so the controller always has its game component.
+    /// </summary>
+    [RequireComponent(typeof(YahtzeeSlotGame))]
+	public class SDSlotYahtzeeGameController : SGSlotGameController<YahtzeeSlotGame>
+	{
+	}
+}

@@ -1,0 +1,11 @@
+namespace Solmevio
+{
+    public enum FailureReason
+    {
+        /// <summary>
+        /// UserCancelled is 0, the value of an unset field.
+        /// </summary>
+        UserCancelled,
+        Error
+    }
+}
