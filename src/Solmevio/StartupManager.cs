@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GT.UI;
-using GT;
-using GT.Purchases;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Newtonsoft.Json;

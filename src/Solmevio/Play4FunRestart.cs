@@ -1,0 +1,39 @@
+using GT.UI;
+using Solmevio;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Takes the app back to its first scene, where start-up runs again from the start. The objects
+/// that outlive scene loads are dropped first, so the start finds none of the last session's
+/// state. Without reconnect the server connection (its address and casino info) is kept.
+/// </summary>
+public static class Play4FunRestart
+{
+	public const string STARTUP_SCENE = "Startup";
+
+	public static void ResetToStartup(bool reconnect)
+	{
+		PerformanceTracking.TrackEvent("Play4FunRestart: reset to startup, reconnect " + reconnect);
+
+		if (P4FSGSlotGameController.Instance != null)
+		{
+			Object.Destroy(P4FSGSlotGameController.Instance.gameObject);
+		}
+		ModalManager.CloseAllModals();
+		ScreenManager.Clear();
+		Play4FunLoadingModal.DismissModal();
+		Play4FunLoading.Clear();
+
+		if (PersistentSingleton<StartupManager>.HasInstance)
+		{
+			Object.DestroyImmediate(PersistentSingleton<StartupManager>.Instance.gameObject);
+		}
+		if (reconnect && LazyPersistentSingleton<ApiHandler>.HasInstance)
+		{
+			Object.DestroyImmediate(LazyPersistentSingleton<ApiHandler>.Instance.gameObject);
+		}
+
+		SceneManager.LoadScene(STARTUP_SCENE);
+	}
+}
