@@ -142,6 +142,11 @@ namespace RENNOTIA.Foundation
 			Priority = priority;
 			PreviousProgress = 0.0f;
 			
+			if(OnStart != null)
+			{
+				OnStart(Src, Dst);
+			} // if
+			
 			// Calls the abstract StartRequest from the base constructor, before any subclass
 			// constructor body runs; subclasses set up their state there.
 			Size = StartRequest();

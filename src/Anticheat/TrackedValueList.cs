@@ -37,7 +37,8 @@ namespace RENNOTIA.Foundation.Anticheat
 
 		public void RemoveTrackedValue(ValueTrackerHandle handle)
 		{
-			pList_TrackedValues.RemoveAt(handle.GetHandleId());
+			// The slot is emptied, not removed, so the other handles' IDs keep naming their trackers.
+			pList_TrackedValues[handle.GetHandleId()] = null;
 		}
 
 

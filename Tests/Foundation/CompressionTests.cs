@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Text;
+using RENNOTIA.Foundation;
+using UnityEngine;
+using Xunit;
+
+public class CompressionTests
+{
+	private static byte[] SampleData()
+	{
+		StringBuilder text = new StringBuilder();
+		System.Random random = new System.Random(7);
+		for(int i = 0; i < 120000; i++)
+			text.Append("reel ").Append(random.Next(1000)).Append(i % 13 == 0 ? "\n" : " ");
+		return Encoding.ASCII.GetBytes(text.ToString());
+	}
+
+	private static void RunUntil(Func<bool> done)
+	{
+		DateTime limit = DateTime.UtcNow.AddSeconds(60);
+		while(!done() && DateTime.UtcNow < limit)
+			EngineHost.RunFrame();
+		Assert.True(done());
+	}
+
+	[Fact]
+	public void CompressThenDecompressGivesTheSameBytes()
+	{
+		EngineHost.Reset();
+		byte[] data = SampleData();
+		MemoryStream source = new MemoryStream(data);
+		MemoryStream packed = new MemoryStream();
+		bool started = false, completed = false;
+		int progressCalls = 0;
+		long reportedSize = 0;
+
+		Compression.Instance.Compress(source, packed,
+			(s, d) => started = true,
+			(s, d, p) => progressCalls++,
+			(s, d, size) => { completed = true; reportedSize = size; },
+			(s, d, e) => throw e);
+		RunUntil(() => completed);
+		Assert.True(started);
+		Assert.True(progressCalls > 0);
+		Assert.Equal(data.Length, reportedSize);
+		Assert.True(packed.Length < data.Length);
+
+		MemoryStream packedCopy = new MemoryStream(packed.ToArray());
+		MemoryStream unpacked = new MemoryStream();
+		completed = false;
+		Compression.Instance.Decompress(packedCopy, unpacked, null, null, (s, d, size) => completed = true, (s, d, e) => throw e);
+		RunUntil(() => completed);
+		Assert.Equal(data, unpacked.ToArray());
+		Assert.False(Compression.Instance.IsProcessing(packedCopy));
+	}
+
+	[Fact]
+	public void CorruptStreamReachesTheErrorCallback()
+	{
+		EngineHost.Reset();
+		Exception error = null;
+		bool completed = false;
+		Compression.Instance.Decompress(new MemoryStream(new byte[] { 93, 0, 0 }), new MemoryStream(), null, null,
+			(s, d, size) => completed = true, (s, d, e) => error = e);
+		Assert.NotNull(error);
+		Assert.False(completed);
+	}
+}
