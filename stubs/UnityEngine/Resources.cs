@@ -1,0 +1,287 @@
+// Stand-in for the Unity engine (not the engine's code): assets loaded by path. Resources.Load reads
+// Assets/Resources/<path>.<ext> (EngineHost.ResourcesRoot): text files give a TextAsset, a JSON file
+// fills a ScriptableObject of the asked type, a path the host registered gives that prefab, and art
+// (textures, sprites, sounds, fonts ...) gives a blank placeholder since no art ships. A missing
+// asset gives null.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine
+{
+	public class TextAsset : Object
+	{
+		byte[] m_Bytes;
+
+		public TextAsset() : this(string.Empty)
+		{
+		}
+
+		public TextAsset(string text)
+		{
+			m_Bytes = System.Text.Encoding.UTF8.GetBytes(text ?? string.Empty);
+		}
+
+		internal TextAsset(byte[] bytes, string name)
+		{
+			m_Bytes = bytes;
+			this.name = name;
+		}
+
+		public string text
+		{
+			get
+			{
+				// A byte-order mark is not part of the text.
+				int start = m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF ? 3 : 0;
+				return System.Text.Encoding.UTF8.GetString(m_Bytes, start, m_Bytes.Length - start);
+			}
+		}
+
+		public byte[] bytes
+		{
+			get { return m_Bytes; }
+		}
+
+		public override string ToString()
+		{
+			return text;
+		}
+	}
+
+	public class ScriptableObject : Object
+	{
+		public static ScriptableObject CreateInstance(Type type)
+		{
+			ScriptableObject instance = (ScriptableObject)Activator.CreateInstance(type, true);
+			instance.name = string.Empty;
+			instance.SendMessageIfPresent("Awake");
+			instance.SendMessageIfPresent("OnEnable");
+			return instance;
+		}
+
+		public static T CreateInstance<T>() where T : ScriptableObject
+		{
+			return (T)CreateInstance(typeof(T));
+		}
+
+		void SendMessageIfPresent(string message)
+		{
+			for (Type t = GetType(); t != null && t != typeof(ScriptableObject); t = t.BaseType)
+			{
+				MethodInfo method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+				if (method != null)
+				{
+					try
+					{
+						method.Invoke(this, null);
+					}
+					catch (TargetInvocationException e)
+					{
+						Debug.LogException(e.InnerException);
+					}
+					return;
+				}
+			}
+		}
+	}
+
+	// A finished (or running) background operation.
+	public class AsyncOperation : YieldInstruction
+	{
+		internal bool m_IsDone = true;
+
+		public bool isDone
+		{
+			get { return m_IsDone; }
+		}
+
+		public float progress
+		{
+			get { return m_IsDone ? 1f : 0f; }
+		}
+	}
+
+	public sealed class Resources
+	{
+		static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+
+		public static Object Load(string path)
+		{
+			return Load(path, typeof(Object));
+		}
+
+		public static T Load<T>(string path) where T : Object
+		{
+			return Load(path, typeof(T)) as T;
+		}
+
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (string.IsNullOrEmpty(path))
+				return null;
+			Type type = systemTypeInstance ?? typeof(Object);
+			string key = path + "|" + type.FullName;
+			Object loaded;
+			if (s_Loaded.TryGetValue(key, out loaded) && loaded)
+				return loaded;
+
+			GameObject prefab = EngineHost.GetPrefab(path);
+			if (prefab != null)
+			{
+				if (type.IsAssignableFrom(typeof(GameObject)))
+					return prefab;
+				if (typeof(Component).IsAssignableFrom(type) || type.IsInterface)
+					return prefab.GetComponent(type);
+				return null;
+			}
+			loaded = AssetFiles.Load(Path.Combine(EngineHost.ResourcesRoot, path), type, true);
+			if (loaded != null)
+				s_Loaded[key] = loaded;
+			return loaded;
+		}
+
+		// Unloads the asset from memory: the next Load reads it again.
+		public static void UnloadAsset(Object assetToUnload)
+		{
+			foreach (KeyValuePair<string, Object> pair in new List<KeyValuePair<string, Object>>(s_Loaded))
+				if (ReferenceEquals(pair.Value, assetToUnload))
+					s_Loaded.Remove(pair.Key);
+		}
+
+		// Assets still held by the game stay; the rest are loaded anew when asked for, so nothing is left to free.
+		public static AsyncOperation UnloadUnusedAssets()
+		{
+			return new AsyncOperation();
+		}
+
+		internal static void Reset()
+		{
+			s_Loaded.Clear();
+		}
+	}
+
+	// How a file becomes an asset; shared by Resources and AssetBundle.
+	internal static class AssetFiles
+	{
+		static readonly string[] s_TextExtensions = { ".txt", ".json", ".xml", ".bytes", ".csv", ".html", ".htm", ".yaml", ".fnt" };
+		static readonly string[] s_DataExtensions = { ".asset", ".json" };
+		static readonly string[] s_ImageExtensions = { ".png", ".jpg", ".jpeg", ".tga", ".psd" };
+		static readonly string[] s_AudioExtensions = { ".wav", ".ogg", ".mp3", ".aif" };
+
+		// pathWithoutExtension names the asset; artWithoutFile: art types get a placeholder even with no file.
+		public static Object Load(string pathWithoutExtension, Type type, bool artWithoutFile)
+		{
+			if (typeof(ScriptableObject).IsAssignableFrom(type) && type != typeof(ScriptableObject))
+			{
+				string file = FindFile(pathWithoutExtension, s_DataExtensions);
+				return file == null ? null : FromData(file, type);
+			}
+			if (type.IsAssignableFrom(typeof(TextAsset)))
+			{
+				string file = FindFile(pathWithoutExtension, s_TextExtensions);
+				if (file != null)
+					return new TextAsset(File.ReadAllBytes(file), Path.GetFileName(pathWithoutExtension));
+			}
+			if (typeof(Component).IsAssignableFrom(type) || type == typeof(GameObject) || type == typeof(TextAsset))
+				return null;
+			Type art = type;
+			if (type == typeof(Object))
+			{
+				if (FindFile(pathWithoutExtension, s_ImageExtensions) != null)
+					art = EngineType("Texture2D");
+				else if (FindFile(pathWithoutExtension, s_AudioExtensions) != null)
+					art = EngineType("AudioClip");
+				else
+					return null;
+			}
+			else if (!artWithoutFile && FindFile(pathWithoutExtension, s_ImageExtensions) == null && FindFile(pathWithoutExtension, s_AudioExtensions) == null)
+				return null;
+			return art == null ? null : Placeholder(art, Path.GetFileName(pathWithoutExtension));
+		}
+
+		// The assets of a folder (a bundle or a Resources folder) that are of the asked type.
+		public static List<Object> LoadAll(string folder, Type type)
+		{
+			List<Object> found = new List<Object>();
+			if (!Directory.Exists(folder))
+				return found;
+			HashSet<string> names = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+			foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+			{
+				string withoutExtension = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file));
+				if (!names.Add(withoutExtension + "|" + Kind(file)))
+					continue;
+				Type asked = type;
+				if (type == typeof(Object))
+				{
+					string extension = Path.GetExtension(file).ToLowerInvariant();
+					if (Array.IndexOf(s_TextExtensions, extension) >= 0)
+						asked = typeof(TextAsset);
+				}
+				Object asset = Load(withoutExtension, asked, false);
+				if (asset != null && type.IsInstanceOfType(asset))
+					found.Add(asset);
+			}
+			return found;
+		}
+
+		static string Kind(string file)
+		{
+			string extension = Path.GetExtension(file).ToLowerInvariant();
+			if (Array.IndexOf(s_ImageExtensions, extension) >= 0)
+				return "image";
+			if (Array.IndexOf(s_AudioExtensions, extension) >= 0)
+				return "audio";
+			return "text";
+		}
+
+		static string FindFile(string pathWithoutExtension, string[] extensions)
+		{
+			foreach (string extension in extensions)
+			{
+				string file = pathWithoutExtension + extension;
+				if (File.Exists(file))
+					return file;
+			}
+			return null;
+		}
+
+		static Object FromData(string file, Type type)
+		{
+			ScriptableObject asset = ScriptableObject.CreateInstance(type);
+			JsonUtility.FromJsonOverwrite(File.ReadAllText(file), asset);
+			asset.name = Path.GetFileNameWithoutExtension(file);
+			return asset;
+		}
+
+		internal static Type EngineType(string name)
+		{
+			return typeof(Object).Assembly.GetType("UnityEngine." + name);
+		}
+
+		// A blank stand-in for a piece of art: made through its own constructor (none, or a 1x1 size),
+		// so the stand-in does not depend on how the art classes are written.
+		internal static Object Placeholder(Type type, string name)
+		{
+			if (type.IsAbstract || type.IsInterface)
+				return null;
+			Object placeholder = null;
+			ConstructorInfo none = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			ConstructorInfo size = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[] { typeof(int), typeof(int) }, null);
+			if (none != null)
+				placeholder = (Object)none.Invoke(null);
+			else if (size != null)
+				placeholder = (Object)size.Invoke(new object[] { 1, 1 });
+			else
+			{
+				placeholder = (Object)RuntimeHelpers.GetUninitializedObject(type);
+				placeholder.SetFreshIdentity();
+			}
+			placeholder.name = name;
+			return placeholder;
+		}
+	}
+}
