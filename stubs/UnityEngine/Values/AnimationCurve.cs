@@ -32,8 +32,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int length { get { return m_keys.Length; } }
-
 		public float Evaluate(float time)
 		{
 			if(m_keys.Length == 0)

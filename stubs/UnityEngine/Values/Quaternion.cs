@@ -95,7 +95,7 @@ namespace UnityEngine
 			return new Quaternion(-rotation.x / sq, -rotation.y / sq, -rotation.z / sq, rotation.w / sq);
 		}
 
-		public static float Dot(Quaternion a, Quaternion b)
+		private static float Dot(Quaternion a, Quaternion b)
 		{
 			return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 		}

@@ -10,12 +10,17 @@ namespace UnityEngine
 		public Ray(Vector3 origin, Vector3 direction)
 		{
 			m_origin = origin;
-			float length = direction.magnitude;
-			m_direction = length > 0f ? direction / length : Vector3.zero;
+			m_direction = Normalized(direction);
 		}
 
 		public Vector3 origin { get { return m_origin; } set { m_origin = value; } }
-		public Vector3 direction { get { return m_direction; } set { float length = value.magnitude; m_direction = length > 0f ? value / length : Vector3.zero; } }
+		public Vector3 direction { get { return m_direction; } set { m_direction = Normalized(value); } }
+
+		private static Vector3 Normalized(Vector3 v)
+		{
+			float length = (float)System.Math.Sqrt(v.sqrMagnitude);
+			return length > 0f ? v / length : Vector3.zero;
+		}
 
 		public override string ToString()
 		{

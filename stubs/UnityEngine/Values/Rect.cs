@@ -20,14 +20,6 @@ namespace UnityEngine
 			m_height = height;
 		}
 
-		public Rect(Vector2 position, Vector2 size)
-		{
-			m_x = position.x;
-			m_y = position.y;
-			m_width = size.x;
-			m_height = size.y;
-		}
-
 		public Rect(Rect source)
 		{
 			m_x = source.m_x;
@@ -35,8 +27,6 @@ namespace UnityEngine
 			m_width = source.m_width;
 			m_height = source.m_height;
 		}
-
-		public static Rect zero { get { return new Rect(0f, 0f, 0f, 0f); } }
 
 		public float x { get { return m_x; } set { m_x = value; } }
 		public float y { get { return m_y; } set { m_y = value; } }
@@ -62,45 +52,11 @@ namespace UnityEngine
 			set { m_x = value.x - m_width / 2f; m_y = value.y - m_height / 2f; }
 		}
 
-		// Setting an edge keeps the opposite edge where it is.
-		public float xMin
-		{
-			get { return m_x; }
-			set { float oldMax = xMax; m_x = value; m_width = oldMax - m_x; }
-		}
-
-		public float yMin
-		{
-			get { return m_y; }
-			set { float oldMax = yMax; m_y = value; m_height = oldMax - m_y; }
-		}
-
-		public float xMax
-		{
-			get { return m_x + m_width; }
-			set { m_width = value - m_x; }
-		}
-
-		public float yMax
-		{
-			get { return m_y + m_height; }
-			set { m_height = value - m_y; }
-		}
-
-		// The low edges count as inside, the high edges as outside; a rectangle of negative size holds nothing.
-		public bool Contains(Vector2 point)
-		{
-			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-		}
-
-		public bool Contains(Vector3 point)
-		{
-			return Contains(new Vector2(point.x, point.y));
-		}
-
+		// True when the two share some area; edges that only touch do not count.
 		public bool Overlaps(Rect other)
 		{
-			return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
+			return other.m_x + other.m_width > m_x && other.m_x < m_x + m_width
+				&& other.m_y + other.m_height > m_y && other.m_y < m_y + m_height;
 		}
 
 		public static bool operator ==(Rect a, Rect b)

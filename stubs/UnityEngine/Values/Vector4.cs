@@ -19,8 +19,6 @@ namespace UnityEngine
 			this.w = w;
 		}
 
-		public static Vector4 zero { get { return new Vector4(0f, 0f, 0f, 0f); } }
-
 		public bool Equals(Vector4 other) { return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w); }
 		public override bool Equals(object other) { return other is Vector4 && Equals((Vector4)other); }
 		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
