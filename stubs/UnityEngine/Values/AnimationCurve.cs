@@ -84,6 +84,10 @@ namespace UnityEngine
 		private static float Interpolate(Keyframe k0, Keyframe k1, float time)
 		{
 			float dt = k1.time - k0.time;
+			if(time >= k1.time)
+			{
+				return k1.value;
+			}
 			// An infinite tangent marks a stepped key: the value holds until the next key.
 			if(dt <= 0f || float.IsInfinity(k0.outTangent) || float.IsInfinity(k1.inTangent))
 			{

@@ -65,6 +65,11 @@ namespace UnityEngine
 			{
 				angle += 360f;
 			}
+			else if(angle == 0f)
+			{
+				// No negative zero.
+				angle = 0f;
+			}
 			return angle;
 		}
 
