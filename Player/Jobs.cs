@@ -1,0 +1,305 @@
+// The jobs the Player runs, each as a user would: it reads what the screens show and presses
+// their buttons (the button's call to its screen), printing what happens.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+static class Jobs
+{
+	// 1. Start: network check, telemetry, start-up info, server address, casino info, splash, root screen, lobby.
+	public static void Start()
+	{
+		Program.FreshDevice();
+		Program.Launch();
+		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
+		Say("api url: " + Static("Solmevio.ApiHandler", "API_URL") + ", casino: " + Static("CasinoInfo", "CasinoName"));
+		Program.RunUntilIdle();
+		ShowState();
+
+		// A returning player with a stored token goes through the root screen to the lobby.
+		Say("user registers, then opens the app again");
+		Register("returning@example.com", "returning1");
+		Program.RunUntil(InLobby);
+		ShowState();
+		Program.RunUntilIdle();
+		Program.PrintServerLog();
+	}
+
+	// 1b. No network: the error modal offers only a restart.
+	public static void NoNetwork()
+	{
+		Program.FreshDevice();
+		EngineHost.SetInternetReachability(NetworkReachability.NotReachable);
+		Program.Launch();
+		Program.RunUntilIdle();
+		ShowState();
+		EngineHost.SetInternetReachability(null);
+		Say("network back; user presses Exit");
+		Press(Find("Solmevio.DefaultModal"), "SingleButtonHandler");
+		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
+		ShowState();
+		Program.PrintServerLog();
+	}
+
+	// 2. Register: a bad address reaches the error modal; a good one the lobby.
+	public static void Register()
+	{
+		Program.FreshDevice();
+		Program.Launch();
+		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
+		Program.RunUntilIdle();
+		Register("not-an-address", "password1");
+		Program.RunUntilIdle();
+		ShowState();
+		Press(Find("Solmevio.DefaultModal"), "SingleButtonHandler");
+		Register("newplayer@example.com", "password1");
+		Program.RunUntil(InLobby);
+		ShowState();
+		Program.PrintServerLog();
+	}
+
+	// 2b. Log in: a wrong password reaches the code's error path, the right one the lobby; the next start logs in by token.
+	public static void Login()
+	{
+		Program.FreshDevice();
+		Program.Launch();
+		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
+		Program.RunUntilIdle();
+		LogIn(Program.SEEDED_EMAIL, "wrong-password");
+		Program.RunUntilIdle();
+		ShowState();
+		Say("user presses OK");
+		Press(Find("Solmevio.DefaultModal"), "SingleButtonHandler");
+		LogIn(Program.SEEDED_EMAIL, Program.SEEDED_PASSWORD);
+		Program.RunUntil(InLobby);
+		ShowState();
+
+		Say("the app is opened again: auth by the stored token");
+		EngineHost.Reset();
+		Program.Launch();
+		Program.RunUntil(InLobby);
+		ShowState();
+		Program.PrintServerLog();
+	}
+
+	// 3. Loyalty start: the native side asks for a loyalty start; link screen, a wrong PIN, a right one, and cancel.
+	public static void Loyalty()
+	{
+		string nativeResources = NativeBuildResources();
+		Program.FreshDevice(nativeResources);
+		Program.Launch();
+		Program.RunFrames(1);
+		Say("native side sends the start-up message (loyalty)");
+		Send(Find("Solmevio.NativeStartupHelper"), "p4fStartup", "{\"app_id\":\"" + Application.identifier + "\",\"start_type\":\"LOYALTY\"}");
+		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
+		Program.RunUntilIdle();
+		LogIn(Program.SEEDED_EMAIL, Program.SEEDED_PASSWORD);
+		Program.RunUntil(() => Find("Solmevio.LoyaltyLinkScreen") != null);
+		ShowState();
+		Component link = Find("Solmevio.LoyaltyLinkScreen");
+		Fill(link, "username", "700100");
+		Fill(link, "password", "0000");
+		Say("user links with a wrong PIN");
+		Press(link, "OnLogin");
+		Program.RunUntilIdle();
+		ShowState();
+		Press(Find("Solmevio.DefaultModal"), "SingleButtonHandler");
+		Fill(link, "password", "1234");
+		Say("user links with the right PIN");
+		Press(link, "OnLogin");
+		Program.RunUntilIdle();
+		ShowState();
+		Say("club account on the server: " + Program.Server.FindAccount(Program.SEEDED_EMAIL).LoyaltyId);
+		Program.PrintServerLog();
+	}
+
+	// 4. Lobby: the games list, a locked game, launching a game, back to the lobby.
+	public static void LobbyAndGame()
+	{
+		Program.FreshDevice();
+		Program.Launch();
+		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
+		Program.RunUntilIdle();
+		LogIn(Program.SEEDED_EMAIL, Program.SEEDED_PASSWORD);
+		Program.RunUntil(InLobby);
+		Program.RunUntil(() => Get(Find("Solmevio.Lobby"), "Games") != null);
+		var games = ((System.Collections.IEnumerable)Get(Find("Solmevio.Lobby"), "Games")).Cast<object>().ToList();
+		Say("lobby lists " + games.Count + " games: " + string.Join(", ", games.Select(g => Get(g, "DisplayName") + " (level " + Get(g, "LevelUnlocked") + ")")));
+
+		Component menu = Find("RENNOTIA.Foundation.UI.GameMenu");
+		object locked = games.FirstOrDefault(g => (int)Get(g, "LevelUnlocked") > 1);
+		if (locked != null)
+		{
+			Say("user taps " + Get(locked, "DisplayName"));
+			Call(menu, "SelectGame", locked);
+			Program.RunFrames(2);
+			ShowState();
+			Press(Find("Solmevio.DefaultModal"), "SingleButtonHandler");
+		}
+		object open = games.First(g => (int)Get(g, "LevelUnlocked") <= 1);
+		Say("user taps " + Get(open, "DisplayName"));
+		Call(menu, "SelectGame", open);
+		Program.RunUntilIdle();
+		ShowState();
+
+		Say("user goes back to the lobby");
+		CallStatic("Solmevio.Play4FunLoading", "LoadLobby");
+		Program.RunUntil(InLobby);
+		Program.RunFrames(2);
+		ShowState();
+		Program.PrintServerLog();
+	}
+
+	// ---- what the user does ----
+
+	static void Register(string email, string password)
+	{
+		Component screen = Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen");
+		Fill(screen, "username", email);
+		Fill(screen, "password", password);
+		Say("user registers as " + email);
+		Press(screen, "OnRegister");
+	}
+
+	static void LogIn(string email, string password)
+	{
+		Component screen = Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen");
+		Fill(screen, "username", email);
+		Fill(screen, "password", password);
+		Say("user logs in as " + email + " / " + password);
+		Press(screen, "OnLogin");
+	}
+
+	static bool InLobby()
+	{
+		return SceneManager.GetActiveScene().name == Scenes.LOBBY && Find("Solmevio.Lobby") != null;
+	}
+
+	/// <summary>What a user sees: the scene, the screen on top, the splash, any dialog, the balance.</summary>
+	static void ShowState()
+	{
+		Say("scene " + SceneManager.GetActiveScene().name);
+		Component root = Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen");
+		if (root != null)
+		{
+			Say("screen: Guest Play Root Screen");
+		}
+		Component link = Find("Solmevio.LoyaltyLinkScreen");
+		if (link != null)
+		{
+			Say("screen: Loyalty Link Screen");
+		}
+		Component splash = Find("Solmevio.SplashScreen");
+		Say("splash " + (splash != null ? "showing" : "hidden"));
+		Component modal = Find("Solmevio.DefaultModal");
+		if (modal != null)
+		{
+			Say("dialog: \"" + Get(Get(modal, "errorHeaderText"), "text") + "\" - \"" + Get(Get(modal, "errorBoddyText"), "text") + "\"");
+		}
+		if ((bool)(Static("Solmevio.PlayerInfo", "IsLoggedIn") ?? false))
+		{
+			Say("player " + Static("Solmevio.PlayerInfo", "PlayerID") + " level " + Static("Solmevio.PlayerInfo", "Level") + " credits " + Static("Solmevio.PlayerInfo", "Credits"));
+		}
+		if (Static("Solmevio.Play4FunLoading", "ActiveGameName") != null)
+		{
+			Say("playing " + Static("Solmevio.Play4FunLoading", "ActiveGameName"));
+		}
+	}
+
+	static void Say(string text)
+	{
+		Console.WriteLine("-> " + text);
+	}
+
+	/// <summary>A copy of the resources without the standalone marker: the build the native app embeds.</summary>
+	static string NativeBuildResources()
+	{
+		string source = EngineHost.ResourcesRoot;
+		string copy = Path.Combine(Path.GetTempPath(), "casino-player", "native-resources");
+		if (Directory.Exists(copy))
+		{
+			Directory.Delete(copy, true);
+		}
+		foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+		{
+			string target = Path.Combine(copy, Path.GetRelativePath(source, file));
+			Directory.CreateDirectory(Path.GetDirectoryName(target));
+			File.Copy(file, target);
+		}
+		foreach (string marker in Directory.GetFiles(copy, "StandAloneBuild.*"))
+		{
+			File.Delete(marker);
+		}
+		return copy;
+	}
+
+	// ---- reaching the scripts by name, as the engine's scene files do ----
+
+	static Component Find(string type)
+	{
+		Type t = Scenes.FindType(type);
+		return t == null ? null : (Component)UnityEngine.Object.FindObjectOfType(t);
+	}
+
+	static object Static(string type, string member)
+	{
+		Type t = Scenes.FindType(type);
+		if (t == null)
+		{
+			return null;
+		}
+		PropertyInfo property = t.GetProperty(member, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy);
+		return property != null ? property.GetValue(null) : null;
+	}
+
+	static object Get(object target, string member)
+	{
+		if (target == null)
+		{
+			return null;
+		}
+		PropertyInfo property = target.GetType().GetProperty(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		if (property != null)
+		{
+			return property.GetValue(target);
+		}
+		FieldInfo field = Scenes.Field(target.GetType(), member);
+		return field != null ? field.GetValue(target) : null;
+	}
+
+	static void Fill(Component screen, string inputField, string text)
+	{
+		object input = Get(screen, inputField);
+		input.GetType().GetProperty("text").SetValue(input, text);
+	}
+
+	/// <summary>A button press: the call its click is wired to.</summary>
+	static void Press(Component target, string method)
+	{
+		if (target == null)
+		{
+			Say("nothing to press for " + method);
+			return;
+		}
+		Call(target, method);
+	}
+
+	static void Send(Component target, string method, string message)
+	{
+		Call(target, method, message);
+	}
+
+	static void Call(Component target, string method, params object[] args)
+	{
+		MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		info.Invoke(target, args);
+	}
+
+	static void CallStatic(string type, string method)
+	{
+		Scenes.FindType(type).GetMethod(method, BindingFlags.Static | BindingFlags.Public).Invoke(null, new object[0]);
+	}
+}

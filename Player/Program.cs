@@ -1,0 +1,163 @@
+// The start: does the engine's part and no more. It starts the casino server stand-in where the
+// url_dict setting says, builds the first scene (the StartupManager), runs frames until the
+// program is idle, and acts as a user would on the screens, printing what happens.
+//
+//   dotnet run --project Player [-- job ...]     jobs: start nonetwork register login loyalty lobby (default: all)
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using CasinoServer;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+static class Program
+{
+	public const string SEEDED_EMAIL = "player@example.com";
+	public const string SEEDED_PASSWORD = "lucky777";
+
+	static CasinoHost s_server;
+	static string s_identifier;
+	static int s_lastLogCount;
+
+	static int Main(string[] args)
+	{
+		JObject settings = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "PlayerSettings.json")));
+		s_identifier = (string)settings["identifier"];
+		RuntimePlatform platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), (string)settings["platform"]);
+		EngineHost.SetApplication(platform, s_identifier, (string)settings["version"], false);
+
+		// The server listens where the client's own setting sends it.
+		string url = ServerUrl(s_identifier);
+		Console.WriteLine("Casino server stand-in at " + url + " for app " + s_identifier);
+		s_server = new CasinoHost();
+		s_server.CdnRoot = EngineHost.BundlesRoot;
+		s_server.Start(url);
+		s_server.CreateAccount(SEEDED_EMAIL, SEEDED_PASSWORD);
+
+		Scenes.Register();
+		if (Scenes.Missing.Count > 0)
+		{
+			Console.WriteLine("Not in this build yet: " + string.Join(", ", Scenes.Missing));
+		}
+
+		var jobs = new Dictionary<string, Action>
+		{
+			{ "start", Jobs.Start },
+			{ "nonetwork", Jobs.NoNetwork },
+			{ "register", Jobs.Register },
+			{ "login", Jobs.Login },
+			{ "loyalty", Jobs.Loyalty },
+			{ "lobby", Jobs.LobbyAndGame },
+		};
+		string[] chosen = args.Length > 0 ? args : jobs.Keys.ToArray();
+		int failures = 0;
+		foreach (string job in chosen)
+		{
+			Console.WriteLine();
+			Console.WriteLine("==== job: " + job);
+			try
+			{
+				jobs[job]();
+			}
+			catch (Exception e)
+			{
+				failures++;
+				Console.WriteLine("job " + job + " stopped: " + e);
+			}
+		}
+		PrintServerLog();
+		s_server.Dispose();
+		return failures;
+	}
+
+	static string ServerUrl(string identifier)
+	{
+		JObject dict = JObject.Parse(File.ReadAllText(Path.Combine(EngineHost.ResourcesRoot, "url_dict.json")));
+		foreach (JToken item in dict["items"])
+		{
+			if ((string)item["bundle_id"] == identifier)
+			{
+				return (string)item["url"];
+			}
+		}
+		throw new InvalidOperationException("url_dict has no entry for " + identifier);
+	}
+
+	public static CasinoHost Server { get { return s_server; } }
+
+	/// <summary>A fresh device: no objects, empty preferences in a new folder.</summary>
+	public static void FreshDevice(string resourcesRoot = null)
+	{
+		EngineHost.Reset();
+		EngineHost.SetInternetReachability(null);
+		EngineHost.ResourcesRoot = resourcesRoot;
+		EngineHost.PersistentDataPath = Path.Combine(Path.GetTempPath(), "casino-player", Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(EngineHost.PersistentDataPath);
+		s_lastLogCount = s_server.Log.Count;
+	}
+
+	/// <summary>The app as the device opens it: the first scene.</summary>
+	public static void Launch()
+	{
+		SceneManager.LoadScene(Scenes.STARTUP);
+	}
+
+	/// <summary>
+	/// Runs frames until the condition holds or the program is idle: no server request for a
+	/// while. Frames run in real time too, since the server answers in real time.
+	/// </summary>
+	public static bool RunUntil(Func<bool> condition, int maxFrames = 600)
+	{
+		int quietFrames = 0;
+		int requests = s_server.Log.Count;
+		for (int i = 0; i < maxFrames; i++)
+		{
+			if (condition != null && condition())
+			{
+				return true;
+			}
+			EngineHost.RunFrame();
+			Thread.Sleep(5);
+			if (s_server.Log.Count != requests)
+			{
+				requests = s_server.Log.Count;
+				quietFrames = 0;
+			}
+			else if (condition == null && ++quietFrames > 120)
+			{
+				return true;
+			}
+		}
+		return condition != null && condition();
+	}
+
+	public static void RunFrames(int count)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			EngineHost.RunFrame();
+			Thread.Sleep(5);
+		}
+	}
+
+	public static void RunUntilIdle()
+	{
+		RunUntil(null);
+	}
+
+	public static void PrintServerLog()
+	{
+		lock (s_server.Log)
+		{
+			for (int i = s_lastLogCount; i < s_server.Log.Count; i++)
+			{
+				Console.WriteLine("  server: " + s_server.Log[i]);
+			}
+			s_lastLogCount = s_server.Log.Count;
+		}
+	}
+}
