@@ -272,6 +272,10 @@ static class Jobs
 
 	static void Fill(Component screen, string inputField, string text)
 	{
+		if (screen == null)
+		{
+			throw new InvalidOperationException("the screen to type into is not showing");
+		}
 		object input = Get(screen, inputField);
 		input.GetType().GetProperty("text").SetValue(input, text);
 	}
@@ -294,6 +298,10 @@ static class Jobs
 
 	static void Call(Component target, string method, params object[] args)
 	{
+		if (target == null)
+		{
+			throw new InvalidOperationException("nothing on screen takes " + method);
+		}
 		MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		info.Invoke(target, args);
 	}

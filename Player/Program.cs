@@ -39,10 +39,6 @@ static class Program
 		s_server.CreateAccount(SEEDED_EMAIL, SEEDED_PASSWORD);
 
 		Scenes.Register();
-		if (Scenes.Missing.Count > 0)
-		{
-			Console.WriteLine("Not in this build yet: " + string.Join(", ", Scenes.Missing));
-		}
 
 		var jobs = new Dictionary<string, Action>
 		{
@@ -66,7 +62,12 @@ static class Program
 			catch (Exception e)
 			{
 				failures++;
-				Console.WriteLine("job " + job + " stopped: " + e);
+				Exception cause = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+				Console.WriteLine("job " + job + " stopped: " + (cause is InvalidOperationException ? cause.Message : cause.ToString()));
+			}
+			if (Scenes.Missing.Count > 0)
+			{
+				Console.WriteLine("scripts not in this build yet: " + string.Join(", ", Scenes.Missing));
 			}
 		}
 		PrintServerLog();
