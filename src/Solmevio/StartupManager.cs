@@ -9,13 +9,6 @@ using Newtonsoft.Json;
 
 namespace Solmevio
 {
-	public enum StartType
-	{
-	    STANDARD,
-	    LOYALTY,
-	    LOGIN_ONLY,
-	}
-
 	public class StartupInfo
 	{
 	    [JsonProperty(PropertyName = "app_id")]

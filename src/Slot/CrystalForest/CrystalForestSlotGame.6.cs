@@ -7,72 +7,15 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 	/// Five-reel slot game whose reel odds and symbol pays come from the attached mathModel, which
 	/// must be set before the reel-probability overrides run.
 	/// </summary>
-	public class CrystalForestSlotGame : TORVOVANFiveReelSlotGame
+	public partial class CrystalForestSlotGame : TORVOVANFiveReelSlotGame
 	{
-		public CrystalForestSlotGame.CrystalForestMathClass mathModel;
 		public static int CrystalForestBundleVersion = 1;
 		public static bool Config_BoxTitleMeters = true;
 		public static int CRYSTAL_FOREST_NUMBER_OF_COUNTER_LOOPS = 3;
 		public static int CRYSTAL_FOREST_NUMBER_OF_SMALL_PAY_SOUNDS = 8;
 		public static int CRYSTAL_FOREST_NUMBER_OF_BONUS_TRIGGERS = 3;
-		public const int CRYSTAL_FOREST_SYMBOL_FROG = 10;
-		public const int CRYSTAL_FOREST_SYMBOL_SNOWFLAKES = 11;
-		public const int CRYSTAL_FOREST_SYMBOL_SPELLBOOK = 12;
-		public const int CRYSTAL_FOREST_SYMBOL_WILD = 13;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_WOLF = 15;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_DRAGON = 16;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_SNOWQUEEN = 17;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_GOATBOY = 18;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_UNICORN = 19;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_CRYSTAL = 20;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_CRYSTALBALL = 21;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_CANDLE = 22;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_MUSHROOMS = 23;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_FROG = 24;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_SNOWFLAKES = 25;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_SPELLBOOK = 26;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_WILD = 27;
-		protected PhantomTileMap m_pStaticSymbolTilemap;
-		protected PhantomTileMap m_pWildSymbolTilemap;
-		protected PhantomTileMap m_pJackpotSymbolTilemap;
-		protected PhantomTileMap m_pFSWildSymbolTilemap;
-		protected PhantomTileMap m_pFSJackpotSymbolTilemap;
-		protected PhantomTileMap m_pTransitionButtonTilemap;
-		protected PhantomTileMap m_pBonusMeterCrystal1Tilemap;
-		protected PhantomTileMap m_pBonusMeterCrystal2Tilemap;
-		protected PhantomTileMap m_pBonusMeterCrystal3Tilemap;
-		protected PhantomTileMap m_pBonusMeter7FreeplaysTilemap;
-		protected PhantomTileMap m_pBonusMeter10FreeplaysTilemap;
-		protected PhantomTileMap m_pBonusMeter15FreeplaysTilemap;
-		protected PhantomTileMap m_pBonusMeter25FreeplaysTilemap;
-		protected PhantomTileMap m_pBonusMeter50FreeplaysTilemap;
-		protected PhantomTileMap m_pFreeSpinPlaysRemainingTilemap;
-		protected PhantomTileMap m_pCrystalFxTilemap;
-		protected PhantomSprite m_pTransitionButtonSprite;
-		protected PhantomSprite m_pFreeSpinPlaysRemainSprite;
-		protected PhantomSprite m_pCrystalFxSprite;
-		protected PhantomSprite m_pTransitionBackgroundSprite;
-		protected PhantomSprite m_pCreditsWonButtonSprite;
-		protected PhantomSprite m_pBonusTriggerFontSprite;
-		protected PhantomSprite m_pBonusCreditsWonFontSprite;
-		protected PhantomSprite m_pPlaysLeftTextSprite;
-		protected PhantomSprite m_pMoreCreditsWonButtonSprite;
-		protected PhantomFont m_pPlaysLeftFontSCALED;
-		protected PhantomFont m_pBonusTriggerFont;
-		protected PhantomFont m_pBonusCreditsWonFont;
-		protected PhantomFont m_pCrystalForestMessageFont;
-		protected PhantomFont pFont_MeterFontsUpdated;
-		protected PhantomParticleSystem m_pStartBonusParticleSystem;
-		protected PhantomParticleSystem m_pMoreFreePlaysParticleSystem;
-		protected PhantomParticleSystem m_pCreditsWonParticleSystem;
-		private PhantomAssetBundle bundle;
 		protected static int METER_STATE_UNLOCKED = 1;
 		protected static int METER_STATE_STARTING = 2;
-		protected PhantomTileMap[] m_pCrystalsTilemap;
-		protected PhantomSprite[,] m_pCascadeSymbolSprite;
-		protected PhantomSprite[] m_pBonusMeterTilesSprite;
-		protected PhantomSprite[] pSprite_CrystalAnimations;
-		protected AnimatingTileMap[] m_pCrystalsAnimTilemap;
 
 		/// <summary>
 		/// Counts free-spin credits from m_i64CreditsToPayout into the win meters, then waits

@@ -4,45 +4,8 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 {
-	public class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
+	public partial class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
 	{
-		protected int iConsecutiveCollapse;
-		public const int PLANET_MOOLAH_SYMBOL_MAILBOX = 10;
-		public const int PLANET_MOOLAH_SYMBOL_SHACK = 11;
-		public const int PLANET_MOOLAH_SYMBOL_TRUCK = 12;
-		public const int PLANET_MOOLAH_SYMBOL_WILD_A = 13;
-		public const int PLANET_MOOLAH_SYMBOL_WILD_B = 14;
-		public const int PLANET_MOOLAH_SYMBOL_WILD_C = 15;
-		public const int PLANET_MOOLAH_SYMBOL_FS_OLDMAN = 17;
-		public const int PLANET_MOOLAH_SYMBOL_FS_GAL = 18;
-		public const int PLANET_MOOLAH_SYMBOL_FS_DOG = 19;
-		public const int PLANET_MOOLAH_SYMBOL_FS_WILD_A = 29;
-		public const int PLANET_MOOLAH_SYMBOL_FS_WILD_C = 31;
-		protected PhantomTexture pDenom1_Texture;
-		protected PhantomTexture pDenom10_Texture;
-		protected PhantomTexture pDenom100_Texture;
-		protected PhantomTexture pDenom2_Texture;
-		protected PhantomTexture pDenom25_Texture;
-		protected PhantomTexture pDenom5_Texture;
-		protected PhantomTexture pDenom50_Texture;
-		protected PhantomTexture pDenom500_Texture;
-		protected PhantomTexture pDenom10Cents_Texture;
-		protected PhantomTexture pDenom1Cent_Texture;
-		protected PhantomTexture pDenom20Cents_Texture;
-		protected PhantomTexture pDenom25Cents_Texture;
-		protected PhantomTexture pDenom2Cents_Texture;
-		protected PhantomTexture pDenom3Cents_Texture;
-		protected PhantomTexture pDenom50Cents_Texture;
-		protected PhantomTexture pDenom5Cents_Texture;
-		protected PhantomSprite messageTextSprite;
-		protected PhantomSample m_pNewBangupLoop;
-		protected PhantomSample m_pBonusBangupLoop;
-		protected PhantomSample m_pNewBangupStinger;
-		protected PhantomSample m_pBonusBangupStinger;
-		protected PhantomSample m_pFSTheme;
-		protected PhantomSample m_pAnnouncer;
-		protected PhantomSprite[] m_pBonusMeterTilesSprite;
-		protected PhantomSample[] norvaTixSounds;
 
 		public override void RenderCreditAndBetInformation()
 		{

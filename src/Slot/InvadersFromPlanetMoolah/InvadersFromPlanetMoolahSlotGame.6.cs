@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah{
-public class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
+public partial class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
 {
     public override void RenderBonusRound()
     {

@@ -3,58 +3,13 @@ using System;
 
 namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 {
-	public class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
+	public partial class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
 	{
-		protected int iConsecutiveCollapse;
 		
 		public PhantomRect rHelpPageButtonRect = new PhantomRect(0.246309f, 0.933333f, 0.097115f, 0.062500f);
         public PhantomRect rMaxBetButtonRect = new PhantomRect(0.54375f, 0.950f, 0.0875f, 0.0333f);
 
 		protected bool showingPaycharts = false;
-		public const int PLANET_MOOLAH_SYMBOL_WILD_A = 13;
-		public const int PLANET_MOOLAH_SYMBOL_WILD_B = 14;
-		public const int PLANET_MOOLAH_SYMBOL_WILD_C = 15;
-		public const int PLANET_MOOLAH_SYMBOL_FS_WILD_A = 29;
-		public const int PLANET_MOOLAH_SYMBOL_FS_WILD_B = 30;
-		public const int PLANET_MOOLAH_SYMBOL_FS_WILD_C = 31;
-		
-		protected PhantomSprite m_pTransitionButtonSprite;
-		protected PhantomSprite m_pSymbolDarkenSprite;
-		protected PhantomSprite m_pFreeSpinPlaysRemainSprite;
-		protected PhantomSprite MoolahBigWinSprite;
-		protected PhantomSprite MoolahBigWinCashSprite;
-		protected PhantomSprite m_pBonusTriggerFontSprite;
-		protected PhantomFont m_pBonusCreditsWonFont;
-		protected PhantomSprite m_pBonusCreditsWonFontSprite;
-		protected PhantomSprite m_pPlaysLeftTextSprite;
-		
-		protected PhantomSample m_pNewBangupLoop;
-		protected PhantomSample m_pBonusBangupLoop;
-		protected PhantomSample m_pNewBangupStinger;
-		protected PhantomSample m_pBonusTimpLoop;
-		protected PhantomSample m_pInvadersButton2;
-		protected PhantomSample m_pIPM3rdTrigRamp;
-		protected PhantomSample m_pIPM4thTrigSiren;
-
-		protected PhantomSprite[,]	m_pCowsUpSprite;
-		protected PhantomSprite[,]	m_pDogAndGalUpSprite;
-		protected PhantomSprite[,]	m_pGuyUpSprite;
-		protected PhantomSprite[,]	m_pOldLadyUpSprite;
-		protected PhantomSprite[,]	m_pOldManUpSprite;
-		
-		protected PhantomSprite[]	m_pCowShipSprite;
-		protected PhantomSprite[] 	m_pAlienCowSprite;
-		protected PhantomSprite[,]	m_pCascadeSymbolSprite;
-		protected PhantomSprite[,]	m_pCowAnimationSprites;
-		protected PhantomSprite[,]	m_pJackpotAnimationSprites;
-		protected PhantomSprite[]	m_pGreenLaserSprite;
-		protected PhantomSprite[]	m_pPurpleLaserSprite;
-		protected PhantomSprite[]	m_pYellowLaserSprite;
-		protected PhantomSprite[]	m_pRedLaserSprite;
-		protected PhantomSprite[]	m_pBlueLaserSprite;
-		protected PhantomSprite[]	m_pBonusMeterTilesSprite;
-		protected PhantomSprite[,]	m_pLaserBlastSprite;
-		protected PhantomSprite[,]	m_pBeamSprite;
 
 		public override void PreSpinCleanUp()
 		{

@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 
 namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 {
-	public class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
+	public partial class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
 	{
 		/// <summary>
 		/// This is static, so it is shared by every instance and outlives this component. OnDestroy
@@ -32,9 +32,6 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 		protected bool bCollapsedSymbols;
 		protected bool bDoingCollapseSymbolSwitch;
 		protected int iConsecutiveCollapse;
-		public PhantomRect rHelpPageButtonRect;
-		public PhantomRect rMaxBetButtonRect;
-		protected bool showingPaycharts;
 
 		//************************************************************************
 		// TORVOVAN_PlanetMoolah symbol defintions

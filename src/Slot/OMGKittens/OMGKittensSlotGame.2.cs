@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.OMGKittens
 {
-	public class OMGKittensSlotGame  : TORVOVANFiveReelSlotGame
+	public partial class OMGKittensSlotGame  : TORVOVANFiveReelSlotGame
 	{
 
         public override void InitPhantomSprites()

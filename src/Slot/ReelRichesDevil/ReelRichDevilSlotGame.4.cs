@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 {
-	public class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame
+	public partial class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame
 	{
 		public override void RenderPaycharts()
 		{

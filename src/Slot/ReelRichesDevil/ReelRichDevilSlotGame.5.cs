@@ -2,7 +2,7 @@ using System;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation.Slot.ReelRichesDevil {
-	public class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame {
+	public partial class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame {
 
 		protected override int GetNewReelStop(int reel) {
 			int totalReelWeight = GetTotalReelWeight(reel);

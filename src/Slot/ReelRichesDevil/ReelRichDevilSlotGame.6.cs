@@ -5,83 +5,15 @@ using PhantomFoundation;
 namespace RENNOTIA.Foundation.Slot.ReelRichesDevil 
 {
 
-    public class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame
+    public partial class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame
     {
 
-        public const int REEL_RICH_DEVIL_SYMBOL_WILD = 10;
-        public const int REEL_RICH_DEVIL_SYMBOL_MAX_SYMBOL_ENUM = 11;
-
         public static bool scaleForBonus = false;
-    	protected long symbolBonusWinAmount;
-    	protected long normalPaylineWinAmount;
-
-        private const int ACTUAL_PHYSICAL_REELS = 15;
-
-        //Bonus Graphics
-        protected PhantomSprite m_pTransitionCurtainSprite;
-        protected PhantomSprite m_pBonusBackgroundSprite;
-        protected PhantomSprite m_pSelectFireballSprite;
-        protected PhantomSprite m_pBonusMeterTotalBetSprite;
-        protected PhantomSprite m_pBonusMeterCreditsSprite;
-        protected PhantomSprite m_pBonusMeterCreditsWonSprite;
-        protected PhantomSprite m_pSpinStreakSprite;
 
         protected bool m_bNeedToDoBonusPick = false;
-
-        protected PhantomSprite m_pTransitionPopupSprite;
-        protected PhantomFont m_pBonusPrizeFont;
-        protected PhantomSprite m_pBonusWinTextSprite;
-        protected PhantomSprite m_pBonusAwardPopupSprite;
-
-        protected PhantomSprite bonusWinSprite;
         protected bool revealing = false;
         protected bool wildSoundPlayed = false;
-        protected PhantomText bonusSymbolCountText;
-        protected PhantomText bonusSymbolWinText;
-        protected PhantomSprite cT;
         protected int currRespin = 0;
-        protected PhantomSample symbolLock;
-        protected PhantomSample bonusMusic;
-        protected PhantomSample quicksparkle;
-        protected PhantomSample bangup;
-
-        protected PhantomSprite CongratsFontRevealFireSprite;
-        protected PhantomSprite MovingFireballSprite;
-        
-
-        protected SlotReel[] slotRRDReels = new SlotReel[ACTUAL_PHYSICAL_REELS];
-
-        protected bool[] m_bSymbolIsLocked = new bool[ACTUAL_PHYSICAL_REELS];
-        protected PhantomSprite[] m_pLockedSymbolSprite = new PhantomSprite[ACTUAL_PHYSICAL_REELS];
-
-        protected PhantomSprite[] m_pFireballPickSprite = new PhantomSprite[4];
-        protected int[] m_iFireballPrizeTier = new int[4];
-        protected PhantomSprite[] m_pPrizeTierIconSprite = new PhantomSprite[4];
-        protected PhantomSprite[] m_pPrizeTierIconGraySprite = new PhantomSprite[4];
-        protected PhantomSprite[] m_pPrizeTierLabelSprite = new PhantomSprite[4];
-        protected PhantomSprite[] m_pPrizeTierLabelGlowSprite = new PhantomSprite[4];
-        protected PhantomSprite[] m_pPrizeTierSelectGemSprite = new PhantomSprite[4];
-        protected PhantomSprite[] m_pPrizeTierSelectGemGlowSprite = new PhantomSprite[4];
-        protected PhantomSprite[] m_pPrizeTierBoxSprite = new PhantomSprite[4];
-        protected PhantomSprite[] m_pPrizeTierBoxGlowSprite = new PhantomSprite[4];
-        protected PhantomSprite[] m_pBonusGemDiamondSprite = new PhantomSprite[6];
-        protected PhantomSprite[] m_pBonusGemSapphireSprite = new PhantomSprite[6];
-        protected PhantomSprite[] m_pBonusGemRubySprite = new PhantomSprite[6];
-        protected PhantomSprite[] m_pBonusGemEmeraldSprite = new PhantomSprite[6];
-        protected PhantomSprite[] m_pBonusPrizeGrayDiamondSprite = new PhantomSprite[6];
-        protected PhantomSprite[] m_pBonusPrizeGraySapphireSprite = new PhantomSprite[6];
-        protected PhantomSprite[] m_pBonusPrizeGrayRubySprite = new PhantomSprite[6];
-        protected PhantomSprite[] m_pBonusPrizeGrayEmeraldSprite = new PhantomSprite[6];
-        protected PhantomSprite[] m_pBonusPrizeDiamondSprite = new PhantomSprite[6];
-        protected PhantomSprite[] m_pBonusPrizeSapphireSprite = new PhantomSprite[6];
-        protected PhantomSprite[] m_pBonusPrizeRubySprite = new PhantomSprite[6];
-        protected PhantomSprite[] m_pBonusPrizeEmeraldSprite = new PhantomSprite[6];
-
-        protected PhantomSprite[,] WhiteBox = new PhantomSprite[5,3];
-        protected PhantomSprite[] SpecialOverlay = new PhantomSprite[ACTUAL_PHYSICAL_REELS];
-        protected bool[] needsToRun = new bool[ACTUAL_PHYSICAL_REELS];
-
-        protected PhantomSample[] congrats = new PhantomSample[6];
 
         public override void PlayPayingOutSound()
 		{

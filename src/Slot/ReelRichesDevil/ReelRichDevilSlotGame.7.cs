@@ -6,14 +6,9 @@ using UnityEngine.Purchasing;
 
 namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 {
-	public class ReelRichDevilSlotGame :
+	public partial class ReelRichDevilSlotGame :
 		TORVOVANFiveReelSlotGame
 	{
-		public const int REEL_RICH_DEVIL_SYMBOL_WILD = 10;
-		
-		private const int ACTUAL_PHYSICAL_REELS = 15;
-		
-		protected SlotReel[]	slotRRDReels;
 
 		public override void HandleCheatInput() 
 		{

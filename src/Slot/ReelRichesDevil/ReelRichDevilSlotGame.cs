@@ -18,6 +18,10 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 		public const int REEL_RICH_DEVIL_SYMBOL_FLOWER = 8;
 		public const int REEL_RICH_DEVIL_SYMBOL_RED_GEM = 9;
 		public const int REEL_RICH_DEVIL_SYMBOL_WILD = 10;
+		/// <summary>
+		/// This is one past the highest symbol id. With the wild at 10 it equals the symbol count,
+		/// 11, and it sizes animatingSymbols.
+		/// </summary>
 		public const int REEL_RICH_DEVIL_SYMBOL_MAX_SYMBOL_ENUM = 11;
 		/// <summary>
 		/// Fifteen physical reels, one for each of the 5 by 3 visible positions, so each cell spins
@@ -33,8 +37,6 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 		public const int RRD_BONUS_TIER_SUPER_HOT = 1;
 		public const int RRD_BONUS_TIER_EXTREME_HOT = 2;
 		public const int RRD_BONUS_TIER_BLAZING_HOT = 3;
-		public static int ReelRichDevilBundleVersion;
-		public static bool scaleForBonus;
 		public bool inSpinningStreak;
 		protected long symbolBonusWinAmount;
 		protected long normalPaylineWinAmount;
@@ -79,7 +81,6 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 		protected bool[] m_bSymbolIsLocked = new bool[15];
 		protected PhantomSprite[] m_pLockedSymbolSprite = new PhantomSprite[15];
 		protected PhantomSprite[] m_pFireballPickSprite = new PhantomSprite[4];
-		protected bool m_bNeedToDoBonusPick;
 		/// <summary>
 		/// Tier per fireball pick, using the RRD_BONUS_TIER values. InitPreAssetVariables sets
 		/// every entry to -1, meaning no tier yet.
@@ -131,18 +132,30 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 		protected PhantomSprite m_pTransitionPopupSprite;
 		protected PhantomFont m_pBonusPrizeFont;
 		protected PhantomFont m_pBonusPrizeFontGray;
+		/// <summary>
+		/// Info text: "Awards AWARD ALL
+		/// </summary>
 		protected PhantomTexture m_pBonusPrizeAwardAll;
 		protected PhantomSprite[] m_pBonusPrizeAwardAllSprite = new PhantomSprite[4];
 		protected PhantomTexture m_pBonusPrizeAwardAllGray;
 		protected PhantomSprite[] m_pBonusPrizeAwardAllGraySprite = new PhantomSprite[4];
+		/// <summary>
+		/// "AWARD ALL and an extra pick
+		/// </summary>
 		protected PhantomTexture m_pBonusPrizeAwardAllPlusRepick;
 		protected PhantomSprite[] m_pBonusPrizeAwardAllPlusRepickSprite = new PhantomSprite[4];
 		protected PhantomTexture m_pBonusPrizeAwardAllPlusRepickGray;
 		protected PhantomSprite[] m_pBonusPrizeAwardAllPlusRepickGraySprite = new PhantomSprite[4];
+		/// <summary>
+		/// "INSTANTLY + EXTRA PICK"
+		/// </summary>
 		protected PhantomTexture m_pBonusPrizeExtra2xPick;
 		protected PhantomSprite[] m_pBonusPrizeExtra2xPickSprite = new PhantomSprite[4];
 		protected PhantomTexture m_pBonusPrizeExtra2xPickGray;
 		protected PhantomSprite[] m_pBonusPrizeExtra2xPickGraySprite = new PhantomSprite[4];
+		/// <summary>
+		/// "INSTANTLY + EXTRA PICKx3"
+		/// </summary>
 		protected PhantomTexture m_pBonusPrizeExtra3xPick;
 		protected PhantomSprite[] m_pBonusPrizeExtra3xPickSprite = new PhantomSprite[4];
 		protected PhantomTexture m_pBonusPrizeExtra3xPickGray;
@@ -151,8 +164,6 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 		protected PhantomTexture m_pBonusAwardPopupTexture;
 		protected PhantomSprite m_pBonusAwardPopupSprite;
 		protected PhantomSprite bonusWinSprite;
-		protected bool revealing;
-		protected bool wildSoundPlayed;
 		protected int reelRichDevilAssetsLoadedBytes;
 		protected int reelRichDevilAssetsTotalBytes;
 		protected PhantomText bonusSymbolCountText;
@@ -161,7 +172,6 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 		protected PhantomSprite betTextSprite;
 		protected PhantomSprite text;
 		protected PhantomSprite cT;
-		protected int currRespin;
 		protected PhantomSample[] respin = new PhantomSample[6];
 		protected PhantomSample symbolLock;
 		protected PhantomSample selectFireball;

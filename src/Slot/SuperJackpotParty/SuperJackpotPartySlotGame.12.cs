@@ -230,11 +230,6 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		public static int SuperJackpotPartyBundleVersion3 = 1;
 		public static int SuperJackpotPartyBundleVersion4 = 1;
 		
-		public enum SuperJackpotPartySlotGameStates
-		{       
-		        INITIAL_STATE,
-		}
-
 
 		/// <summary>
 		/// Frame animation where every frame has its own texture and draw point. pal_frames and

@@ -10,7 +10,8 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 	public partial class SuperJackpotPartySlotGame : TORVOVANFiveReelSlotGame
 	{
 		/// <summary>
-		/// Static, so the setting is shared by every instance of the game.
+		/// This flag is shared by every instance of the game, because it is static. It decides
+		/// which texture sets the loader reads.
 		/// </summary>
 		public static bool CONFIG_useReducedGraphics = false;
 
@@ -274,31 +275,6 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		protected PhantomTileMap m_pWhackMalletTilemap;
 		protected PhantomSprite m_pWhackMalletSprite;
 		protected bool m_bWaitingOnWhackSelection = false;
-		
-		//Every irregular tilemap needs three arrays and an index variable
-		//to translate a ctap into a framenumber.XY.  This structure takes
-		//the data from the inspector and does that automatically.
-		protected class IrregularTilemap
-		{
-			/// <summary>
-			/// StoreData keeps the caller's arrays by reference, not as copies. Later changes to
-			/// those arrays show up here.
-			/// </summary>
-			private int[,] m_aaiXYFrame;
-			private int[] m_aiXYindex;
-			private int[,] m_aaiFrameXY;
-			
-			public IrregularTilemap()
-			{
-			}
-		 
-			public void StoreData(int[,] aaiXYFrame, int[] aiXYindex, int[,] aaiFrameXY)
-			{
-				m_aaiXYFrame = aaiXYFrame;
-				m_aiXYindex = aiXYindex;
-				m_aaiFrameXY = aaiFrameXY;
-			}
-		}
 		
 		//To translate Mallet button presses into animation frames.
 		protected SuperJackpotPartySlotGame.IrregularTilemap WhackMalletIrrTilemap;		

@@ -8,71 +8,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 	/// Detective pick'em bonus: 18 cards, values 0-14 belong to five cases of three (case =
 	/// value/3), 15 and 16 add a multiplier, 17 shows a prize without moving to a folder.
 	/// </summary>
-	public class Clue2SlotGame : HydraReelSlotGame
+	public partial class Clue2SlotGame : HydraReelSlotGame
 	{
 		private delegate void VoidFunc();
 		private delegate void StateChangeFunc(float value, int nState);
-		
-		Clue2AssetMap 				pAssetMap;
-
-		PhantomSprite						pSprite_Sounds;					
-
-		//Misc
-		PhantomSprite pSprite_LandingTimer;
-		private HydraPhantomButtonPalette 	pPalette_PickemButtons;
-		private PhantomColor 				pColor_BluedOut;
-		private int 						iCurrentMovingCard;
-
-		//Bonus Game
-		private int 						iCurrentPick;
-		private int 						iSolvedCases;
-		private int 						iDetectiveSymbolsLanded;
-		private int 						iPickemMultipliers;	
-		private int 						iTogglePickemCheatID;
-		private int 						iPickemSubState;
-		private List< PhantomSprite > 		pList_UnattachedPrizeTextSprites;
-		private bool 						bUsedExtraPick;
-
-		
-		PhantomSprite[] 					pSprites_DetectiveLandingAnim;
-		PhantomSprite[] 					pSprites_FolderGraphics;
-		PhantomSprite[] 					pSprites_FolderNames;
-		PhantomSprite[] 					pSprites_FoldersMovement;
-		PhantomSprite[][] 					pSprites_CardLights;
-		PhantomSprite[] 					pSprites_ColorSolved;
-		PhantomSprite 						pSprite_CaseSolved;
-		PhantomSprite 						pSprite_CaseSolvedIntro;
-		PhantomSprite 						pSprite_CaseSolvedCongrats;
-		PhantomSprite[] 					pSprites_CardBackground;
-		PhantomSprite[] 					pSprites_PickemCardTitles;
-		PhantomSprite[] 					pSprites_PickemCardBluedOutTitles;
-		PhantomSprite[] 					pSprites_PickemCardImages;
-		PhantomSprite[] 					pSprites_PickemCardBluedOutImages;
-		PhantomSprite[] 					pSprites_PickemCards;
-		PhantomSprite[] 					pSprites_PickemFolderCards;
-		PhantomSprite[] 					pSprites_PickemRevealCards;
-		PhantomSprite[] 					pSprites_PickemCardRevealAnim;
-		PhantomSprite[] 					pSprites_PickemCardGlow;
-		PhantomSpriteWithHydraActionQueue[]	pSprites_PickemPrizeValues;
-		PhantomSprite[] 					pSprites_PickemPrizeGreyValues;
-		PhantomSprite 						pSprite_CardPickRemainingText;
-		PhantomSprite 						pSprite_CardPickRemainingInfoText;
-		PhantomSprite 						pSprite_ExtraPicksInfoText;
-		PhantomSprite						pSprite_PickemBackground;
-		PhantomSprite 						pSprite_MagGlassIntro;
-		PhantomSprite 						pSprite_ExtraPickAwarded;
-		PhantomSprite 						pSprite_TallyOut;
-		PhantomSprite 						pSprite_TallyOutWinMeter;
-		PhantomSprite 						pSprite_TallyOutMultiplierFont1;
-		PhantomSprite 						pSprite_TallyOutMultiplierFont2;
-		bool[] 								bHasCardBeenSelected;
-		PhantomColor[] 						pColors_CardColors;
-		int[] 								iPickOrder;
-		long[]			 					iPrizeOrder;
-		int[] 								iAlreadyPickedOrder;
-		int 								iPicksRemaining;
-		PhantomSprite 						pSprite_PickemTimer;
-		PhantomSprite 						pSprite_PickemIdleTimer;
 
 		//========================================
 		//Bonus Game Functions
