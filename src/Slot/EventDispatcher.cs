@@ -2,17 +2,6 @@ using System;
 using UnityEngine;
 using System.Reflection;
 
-// VetoResult = The Result of this Broadcast from a Vetoable Broadcast
-// NO_LISTENERS = no one is listening to this event
-// ALLOWED = someone was listening and no vetoer denied the event
-// DENIED = someone was listening and at least one vetoer denied the event
-public enum VetoResult { NO_LISTENERS = 2, ALLOWED = 0, DENIED = 1 }
-
-// VetoVote = An individual broadcast listener's vote on whether to allow or deny a Vetoable Broadcast
-// ALLOW = This event should be allowed (if no other broadcast listeners deny)
-// DENY = This event should be denied (overrides any other votes to allow)
-public enum VetoVote { ALLOW, DENY }
-
 namespace RENNOTIA.Foundation.Slot
 {
 /// <summary>
