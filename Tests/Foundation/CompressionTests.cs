@@ -59,11 +59,24 @@ public class CompressionTests
 	public void CorruptStreamReachesTheErrorCallback()
 	{
 		EngineHost.Reset();
-		Exception error = null;
+		MemoryStream packed = new MemoryStream();
 		bool completed = false;
-		Compression.Instance.Decompress(new MemoryStream(new byte[] { 93, 0, 0 }), new MemoryStream(), null, null,
+		Compression.Instance.Compress(new MemoryStream(SampleData()), packed, null, null, (s, d, size) => completed = true, null);
+		RunUntil(() => completed);
+		byte[] corrupt = packed.ToArray();
+		for(int i = 20; i < corrupt.Length; i += 7)
+			corrupt[i] ^= 0x5A;
+
+		Exception error = null;
+		completed = false;
+		Compression.Instance.Decompress(new MemoryStream(corrupt), new MemoryStream(), null, null,
 			(s, d, size) => completed = true, (s, d, e) => error = e);
-		Assert.NotNull(error);
+		RunUntil(() => error != null);
 		Assert.False(completed);
+
+		// A stream too short for its header fails at once.
+		error = null;
+		Compression.Instance.Decompress(new MemoryStream(new byte[] { 93, 0, 0 }), new MemoryStream(), null, null, null, (s, d, e) => error = e);
+		Assert.NotNull(error);
 	}
 }
