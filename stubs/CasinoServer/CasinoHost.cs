@@ -579,19 +579,19 @@ namespace CasinoServer
 		// ---- play ----
 
 		/// <summary>
-		/// The bet comes as a negative amount; the balance changes by win plus bet, and each credit
-		/// bet is a point of experience. A special award has no bet.
+		/// The balance changes by win less bet, and each credit bet is a point of experience. A
+		/// special award has no bet.
 		/// </summary>
 		private Answer SubmitSpin(Account account, JObject json)
 		{
 			long win = (long?)json["winAmount"] ?? 0;
 			long bet = (long?)json["betAmount"] ?? 0;
 			string game = (string)json["gameName"];
-			if (win < 0 || bet > 0)
+			if (win < 0 || bet < 0)
 			{
 				return FieldError(400, "betAmount", "A spin bets credits and wins credits.");
 			}
-			if (account.Credits + bet < 0)
+			if (account.Credits - bet < 0)
 			{
 				return FieldError(400, "betAmount", "Not enough credits for this bet.");
 			}
@@ -600,8 +600,8 @@ namespace CasinoServer
 				return FieldError(400, "gameName", "No such game: " + game);
 			}
 			long previousSpin = account.Spins.Count > 0 ? Clock() : 0;
-			account.Credits += win + bet;
-			account.Experience += -bet;
+			account.Credits += win - bet;
+			account.Experience += bet;
 			bool levelUp = false;
 			long levelUpBonus = 0;
 			while (account.Experience >= LevelXp(account.Level + 1))
@@ -611,7 +611,7 @@ namespace CasinoServer
 				levelUpBonus += 1000L * account.Level;
 			}
 			account.Credits += levelUpBonus;
-			account.Spins.Add(new Spin { Game = game, Bet = -bet, Win = win, CreditsAfter = account.Credits });
+			account.Spins.Add(new Spin { Game = game, Bet = bet, Win = win, CreditsAfter = account.Credits });
 
 			List<long> bets = BetAmounts(account.Level);
 			return Ok(new JObject

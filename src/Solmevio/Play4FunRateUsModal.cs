@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+
+namespace Solmevio
+{
+	/// <summary>
+	/// Asks the player, once, whether they enjoy the game: after the casino's number of spins or on
+	/// a win of the casino's multiple of the bet. "Yes" leads to the store rating, "No" to the
+	/// feedback choices; either way the casino's credits for that answer are awarded by the server.
+	/// </summary>
+	public class Play4FunRateUsModal : Modal
+	{
+		private const string PROMPTED_KEY = "Play4FunRateUsPrompted";
+		private const string SPIN_COUNT_KEY = "Play4FunRateUsSpinCount";
+
+		public GameObject questionPanel;
+		public Play4FunRateUsGood goodPanel;
+		public Play4FunRateUsBad badPanel;
+
+		private static int afterXSpins;
+		private static int bigWinThreshold;
+		private static long spinBet;
+		private static long spinWin;
+		private static readonly List<SlotEventListener> listeners = new List<SlotEventListener>();
+
+		/// <summary>
+		/// Takes the casino's rating settings and starts watching spins, unless the player was
+		/// already asked.
+		/// </summary>
+		public static void SetupEventListeners(ApiCasinoDataGoodResponse data)
+		{
+			RemoveEventListeners();
+			ApiCasinoRatingsSettingsData settings = data.ratingsSettings;
+			if (settings == null || settings.promptConditions == null || PlayerPrefs.GetInt(PROMPTED_KEY, 0) != 0)
+			{
+				return;
+			}
+			Play4FunRateUsGood.creditsAwarded = settings.completedRatingCredits ?? 0;
+			Play4FunRateUsBad.creditsAwarded = settings.declinedRatingCredits ?? 0;
+			Play4FunRateUsBad.optionsText = settings.whatsWrongChoices ?? new List<string>();
+			afterXSpins = settings.promptConditions.afterXSpins;
+			bigWinThreshold = settings.promptConditions.bigWinThreshold;
+
+			listeners.Add(new SlotEventListener(SlotEventTypes.SPIN_STARTED, OnSpinStarted, null));
+			listeners.Add(new SlotEventListener(SlotEventTypes.PAYOUT, OnPayout, null));
+			listeners.Add(new SlotEventListener(SlotEventTypes.SPIN_ENDED, OnSpinEnded, null));
+			foreach (SlotEventListener listener in listeners)
+			{
+				listener.AddToDispatcher();
+			}
+		}
+
+		private static void RemoveEventListeners()
+		{
+			foreach (SlotEventListener listener in listeners)
+			{
+				listener.RemoveFromDispatcher();
+			}
+			listeners.Clear();
+		}
+
+		private static void OnSpinStarted(SlotEvent se)
+		{
+			SlotEventSpinStarted eventInfo = (SlotEventSpinStarted)se;
+			if (!eventInfo.bFreeSpin)
+			{
+				spinBet = eventInfo.totalBetAmount;
+				spinWin = 0;
+			}
+		}
+
+		private static void OnPayout(SlotEvent se)
+		{
+			spinWin += ((SlotEventPayout)se).creditsPaid;
+		}
+
+		private static void OnSpinEnded(SlotEvent se)
+		{
+			int spins = PlayerPrefs.GetInt(SPIN_COUNT_KEY, 0) + 1;
+			PlayerPrefs.SetInt(SPIN_COUNT_KEY, spins);
+
+			bool enoughSpins = afterXSpins > 0 && spins >= afterXSpins;
+			bool bigWin = bigWinThreshold > 0 && spinBet > 0 && spinWin >= bigWinThreshold * spinBet;
+			if (enoughSpins || bigWin)
+			{
+				Show();
+			}
+		}
+
+		public static void Show()
+		{
+			PlayerPrefs.SetInt(PROMPTED_KEY, 1);
+			PlayerPrefs.Save();
+			RemoveEventListeners();
+			Utils.LoadAndInstantiatePrefab<Play4FunRateUsModal>("Prefabs/Play4FunRateUsModal");
+		}
+
+		public void OnYes()
+		{
+			questionPanel.SetActive(false);
+			goodPanel.rootModal = this;
+			goodPanel.gameObject.SetActive(true);
+			goodPanel.Init();
+		}
+
+		public void OnNo()
+		{
+			questionPanel.SetActive(false);
+			badPanel.rootModal = this;
+			badPanel.gameObject.SetActive(true);
+			badPanel.Init();
+		}
+
+		/// <summary>
+		/// The server adds the credits for the answer and gives the new balance.
+		/// </summary>
+		public void AwardCredits(bool completed, int credits)
+		{
+			ApiHandler.RateUsReward(completed, response =>
+			{
+				PlayerInfo.Credits = response.bankroll;
+				SlotEventDispatcher.Broadcast(new SlotEventServerEvent(ServerEventType.CREDITS_CHANGE));
+				TelemetryManager.TrackRateUsReward(credits);
+				Close();
+			},
+			error =>
+			{
+				Close();
+				DefaultModal.Show("Error", error.ErrorMessage);
+			});
+		}
+	}
+}
