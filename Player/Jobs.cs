@@ -7,7 +7,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-static class Jobs
+public static class Jobs
 {
 	// 1. Start: network check, telemetry, start-up info, server address, casino info, splash, root screen, lobby.
 	public static void Start()

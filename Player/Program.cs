@@ -14,7 +14,7 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-static class Program
+public static class Program
 {
 	public const string SEEDED_EMAIL = "player@example.com";
 	public const string SEEDED_PASSWORD = "lucky777";
@@ -25,21 +25,7 @@ static class Program
 
 	static int Main(string[] args)
 	{
-		JObject settings = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "PlayerSettings.json")));
-		s_identifier = (string)settings["identifier"];
-		RuntimePlatform platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), (string)settings["platform"]);
-		EngineHost.SetApplication(platform, s_identifier, (string)settings["version"], false);
-
-		// The server listens where the client's own setting sends it.
-		string url = ServerUrl(s_identifier);
-		Console.WriteLine("Casino server stand-in at " + url + " for app " + s_identifier);
-		s_server = new CasinoHost();
-		s_server.CdnRoot = EngineHost.BundlesRoot;
-		s_server.Start(url);
-		s_server.CreateAccount(SEEDED_EMAIL, SEEDED_PASSWORD);
-
-		Scenes.Register();
-
+		Boot();
 		var jobs = new Dictionary<string, Action>
 		{
 			{ "start", Jobs.Start },
@@ -73,6 +59,31 @@ static class Program
 		PrintServerLog();
 		s_server.Dispose();
 		return failures;
+	}
+
+	/// <summary>
+	/// The device and the server, once a process: the build settings, the server where the
+	/// client's url_dict setting points for this app id (with one registered player), the scenes.
+	/// </summary>
+	public static void Boot()
+	{
+		if (s_server != null)
+		{
+			return;
+		}
+		JObject settings = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "PlayerSettings.json")));
+		s_identifier = (string)settings["identifier"];
+		RuntimePlatform platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), (string)settings["platform"]);
+		EngineHost.SetApplication(platform, s_identifier, (string)settings["version"], false);
+
+		string url = ServerUrl(s_identifier);
+		Console.WriteLine("Casino server stand-in at " + url + " for app " + s_identifier);
+		s_server = new CasinoHost();
+		s_server.CdnRoot = EngineHost.BundlesRoot;
+		s_server.Start(url);
+		s_server.CreateAccount(SEEDED_EMAIL, SEEDED_PASSWORD);
+
+		Scenes.Register();
 	}
 
 	static string ServerUrl(string identifier)

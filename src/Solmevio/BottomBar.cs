@@ -1,4 +1,3 @@
-using DG.Tweening;
 using RENNOTIA.Foundation.Slot;
 using System.Collections;
 using UnityEngine;

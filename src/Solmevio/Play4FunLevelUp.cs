@@ -26,6 +26,7 @@ namespace Solmevio
 			{
 				modal.unlockedGamesText.text = unlockedGames == null ? string.Empty : string.Join(", ", unlockedGames.Select(game => game.DisplayName));
 			}
+			TelemetryManager.TrackLevelUp(levelUpBonus);
 		}
 	}
 }

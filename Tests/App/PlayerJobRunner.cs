@@ -1,0 +1,27 @@
+using System;
+using System.IO;
+
+/// <summary>
+/// Runs one of the Player's jobs as the README's start command does, and gives what it printed.
+/// </summary>
+static class PlayerJobRunner
+{
+	public const string WAITS_FOR_START = "waits for the start (StartupManager, ApiHandler, the screens) to come into the build";
+
+	public static string Run(Action job)
+	{
+		Program.Boot();
+		TextWriter console = Console.Out;
+		var output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			job();
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+}
