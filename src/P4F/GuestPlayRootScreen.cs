@@ -277,7 +277,7 @@ namespace RENNOTIA.Foundation.P4F
             BaseApiLoginGoodResponse loginResponse = new BaseApiLoginGoodResponse()
             {
                 success = true,
-                bribevanToken = null,
+                joingoToken = null,
                 hasLoggedIn = true,
                 userId = GUEST_USER_ID_SUFFIX,
                 loyaltyId = string.Empty

@@ -6,6 +6,15 @@ namespace Solmevio
 	public static class ColorUtils
 	{
 		/// <summary>
+		/// The same colour with another alpha.
+		/// </summary>
+		public static Color SetAlpha(this Color color, float alpha)
+		{
+			color.a = alpha;
+			return color;
+		}
+
+		/// <summary>
 		/// Reads "RRGGBB" or "RRGGBBAA", with or without a leading '#'. Anything else gives white, so
 		/// a missing tint leaves the elements untinted.
 		/// </summary>

@@ -6,6 +6,10 @@ namespace Solmevio
         /// UserCancelled is 0, the value of an unset field.
         /// </summary>
         UserCancelled,
-        Error
+        Error,
+        /// <summary>
+        /// A purchase refused by the app's own checks before it reached the store.
+        /// </summary>
+        Assert
     }
 }

@@ -32,6 +32,18 @@ namespace Solmevio
 			get { return _instance != null; }
 		}
 
+		/// <summary>
+		/// Drops the instance now, so a copy that wakes next takes its place.
+		/// </summary>
+		public static void DestroyInstance()
+		{
+			if (_instance != null)
+			{
+				Destroy(_instance.gameObject);
+				_instance = null;
+			}
+		}
+
 		protected virtual void Awake()
 		{
 			if (_instance != null && _instance != this)

@@ -25,13 +25,10 @@ public static class Play4FunRestart
 		Play4FunLoadingModal.DismissModal();
 		Play4FunLoading.Clear();
 
-		if (PersistentSingleton<StartupManager>.HasInstance)
+		PersistentSingleton<StartupManager>.DestroyInstance();
+		if (reconnect)
 		{
-			Object.DestroyImmediate(PersistentSingleton<StartupManager>.Instance.gameObject);
-		}
-		if (reconnect && LazyPersistentSingleton<ApiHandler>.HasInstance)
-		{
-			Object.DestroyImmediate(LazyPersistentSingleton<ApiHandler>.Instance.gameObject);
+			LazyPersistentSingleton<ApiHandler>.DestroyInstance();
 		}
 
 		SceneManager.LoadScene(STARTUP_SCENE);

@@ -54,7 +54,7 @@ namespace Solmevio
 				LoyaltyLinkDivider.SetActive(true);
 
 				// If we're linked, alter the button to view our linked data
-				if (!string.IsNullOrEmpty(PlayerInfo.JoingoToken))
+				if (!string.IsNullOrEmpty(PlayerInfo.BribevanToken))
 				{
 					LoyaltyLinkButton.GetComponentInChildren<Text>().text = "VIEW";
 				}
@@ -173,7 +173,7 @@ namespace Solmevio
 		{
 			string modalToLoad = LoyaltyLinkModal.MODAL_NAME;
 			// If we're linked, show our linked info
-			if (!string.IsNullOrEmpty(PlayerInfo.JoingoToken))
+			if (!string.IsNullOrEmpty(PlayerInfo.BribevanToken))
 			{
 
 				modalToLoad = LoyaltyInfoModal.MODAL_NAME;

@@ -51,12 +51,12 @@ namespace Solmevio
         }
         public static string BribevanToken
         {
-            get { return Instance.loginData.bribevanToken; }
-            set { Instance.loginData.bribevanToken = value; }
+            get { return Instance.loginData.joingoToken; }
+            set { Instance.loginData.joingoToken = value; }
         }
         public static string MCToken
         {
-            get { return Instance.loginData.bribevanToken; }
+            get { return Instance.loginData.joingoToken; }
         }
         /// <summary>
         /// The player id of this player
@@ -333,9 +333,9 @@ namespace Solmevio
                 PlayerPrefs.SetString("Play4FunAuthToken", loginData.mobileApiToken);
             }
 
-            if (!string.IsNullOrEmpty(loginData.bribevanToken))
+            if (!string.IsNullOrEmpty(loginData.joingoToken))
             {
-                Device.UnityStoreInKeychain("Bribevan", loginData.bribevanToken, "com.wi.loginLib");
+                Device.UnityStoreInKeychain("Bribevan", loginData.joingoToken, "com.wi.loginLib");
             }
 
             // IsGuest is read after loginData is stored, so guest telemetry in

@@ -15,6 +15,14 @@ namespace Solmevio
             return Sprite.Create(texture, new Rect(0.0f, 0.0f, texture.width, texture.height), Vector2.zero);
         }
 
+        /// <summary>
+        /// A UI object's transform is its RectTransform.
+        /// </summary>
+        public static RectTransform GetRectTransform(this Transform transform)
+        {
+            return transform as RectTransform ?? transform.GetComponent<RectTransform>();
+        }
+
         public static GameObject LoadAndInstantiatePrefab(string prefabResourcePath)
         {
             return LoadAndInstantiatePrefab<GameObject>(prefabResourcePath);

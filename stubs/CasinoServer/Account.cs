@@ -16,6 +16,7 @@ namespace CasinoServer
 		public long BonusReadyAt;
 		public string LoyaltyId = string.Empty;
 		public string LoyaltyState;
+		public string GatewayToken;
 		public long? LoyaltyLinkedAt;
 		public int Purchases;
 		public long PurchaseCents;

@@ -513,6 +513,7 @@ namespace CasinoServer
 				["success"] = true,
 				["mobile_api_token"] = account.Token,
 				["loyalty_id"] = account.LoyaltyId,
+				["joingo_token"] = account.GatewayToken,
 				["has_logged_in"] = true,
 				["user_id"] = account.UserId,
 			};
@@ -714,12 +715,13 @@ namespace CasinoServer
 			}
 			account.LoyaltyId = id;
 			account.LoyaltyState = (string)json["us_state"];
+			account.GatewayToken = Guid.NewGuid().ToString("N");
 			return Ok(new JObject
 			{
 				["success"] = true,
 				["account_linking_credits"] = credits,
 				["PARTNER_NAME"] = "Play For Fun Casino",
-				["token"] = account.Token,
+				["token"] = account.GatewayToken,
 				["user_credits"] = account.Credits,
 				["has_linked_account"] = true,
 				["loyalty_data"] = LoyaltyData(account),
