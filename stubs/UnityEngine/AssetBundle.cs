@@ -53,6 +53,18 @@ namespace UnityEngine
 			return new AssetBundle(folder, name);
 		}
 
+		// Whether the bundle holds an asset of that name (its file name, with or without extension).
+		public bool Contains(string name)
+		{
+			if (!Directory.Exists(m_Folder))
+				return false;
+			string wanted = Path.GetFileNameWithoutExtension(name);
+			foreach (string file in Directory.GetFiles(m_Folder, "*", SearchOption.AllDirectories))
+				if (string.Equals(Path.GetFileNameWithoutExtension(file), wanted, StringComparison.OrdinalIgnoreCase))
+					return true;
+			return false;
+		}
+
 		public Object[] LoadAllAssets(Type type)
 		{
 			Object[] assets;

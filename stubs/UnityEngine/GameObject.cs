@@ -56,6 +56,9 @@ namespace UnityEngine
 			set { m_Layer = value; }
 		}
 
+		// Marks an object that never moves; the stand-in keeps the flag only.
+		public bool isStatic { get; set; }
+
 		public bool CompareTag(string tag)
 		{
 			return m_Tag == tag;

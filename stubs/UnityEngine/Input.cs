@@ -7,6 +7,7 @@ namespace UnityEngine
 	public enum KeyCode
 	{
 		None = 0,
+		Tab = 9,
 		Space = 32,
 		Comma = 44,
 		Period = 46,
@@ -83,6 +84,20 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key)
 		{
 			return s_UpKeys.Contains(key);
+		}
+
+		// A key by its name, as "tab" or "left shift".
+		public static bool GetKeyUp(string name)
+		{
+			return GetKeyUp(KeyFromName(name));
+		}
+
+		static KeyCode KeyFromName(string name)
+		{
+			KeyCode key;
+			if (System.Enum.TryParse(name.Replace(" ", string.Empty), true, out key))
+				return key;
+			throw new System.ArgumentException("Input Key named: " + name + " is unknown");
 		}
 
 		public static bool GetMouseButton(int button)

@@ -271,11 +271,35 @@ namespace UnityEngine
 			double d = degrees % 360.0;
 			if (d < 0)
 				d += 360.0;
-			return (float)d;
+			return d == 0 ? 0f : (float)d;
 		}
 	}
 
+	// The layout is kept simple: the anchors are one point at the parent's pivot and the pivot is the
+	// centre, so anchoredPosition is the local position and the size is sizeDelta.
 	public class RectTransform : Transform
 	{
+		Vector2 m_SizeDelta = new Vector2(100f, 100f);
+
+		public Vector2 anchoredPosition
+		{
+			get
+			{
+				Vector3 p = localPosition;
+				return new Vector2(p.x, p.y);
+			}
+			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
+		}
+
+		public Vector2 sizeDelta
+		{
+			get { return m_SizeDelta; }
+			set { m_SizeDelta = value; }
+		}
+
+		public Rect rect
+		{
+			get { return new Rect(-m_SizeDelta.x * 0.5f, -m_SizeDelta.y * 0.5f, m_SizeDelta.x, m_SizeDelta.y); }
+		}
 	}
 }
