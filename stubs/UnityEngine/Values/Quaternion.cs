@@ -80,24 +80,14 @@ namespace UnityEngine
 			return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(half));
 		}
 
-		public static Quaternion Euler(float x, float y, float z)
+		private static Quaternion Euler(float x, float y, float z)
 		{
-			return AxisRotation(y, 0f, 1f, 0f) * AxisRotation(x, 1f, 0f, 0f) * AxisRotation(z, 0f, 0f, 1f);
+			return Multiply(Multiply(AxisRotation(y, 0f, 1f, 0f), AxisRotation(x, 1f, 0f, 0f)), AxisRotation(z, 0f, 0f, 1f));
 		}
 
-		public static Quaternion Euler(Vector3 euler)
+		private static Quaternion Euler(Vector3 euler)
 		{
 			return Euler(euler.x, euler.y, euler.z);
-		}
-
-		public static Quaternion Inverse(Quaternion rotation)
-		{
-			float sq = rotation.x * rotation.x + rotation.y * rotation.y + rotation.z * rotation.z + rotation.w * rotation.w;
-			if(sq <= 0f)
-			{
-				return identity;
-			}
-			return new Quaternion(-rotation.x / sq, -rotation.y / sq, -rotation.z / sq, rotation.w / sq);
 		}
 
 		private static float Dot(Quaternion a, Quaternion b)
@@ -105,25 +95,13 @@ namespace UnityEngine
 			return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 		}
 
-		public static Quaternion operator *(Quaternion a, Quaternion b)
+		private static Quaternion Multiply(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(
 				a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
 				a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
 				a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
 				a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
-		}
-
-		public static Vector3 operator *(Quaternion rotation, Vector3 point)
-		{
-			// v' = v + w t + q x t, where t = 2 (q x v)
-			float tx = 2f * (rotation.y * point.z - rotation.z * point.y);
-			float ty = 2f * (rotation.z * point.x - rotation.x * point.z);
-			float tz = 2f * (rotation.x * point.y - rotation.y * point.x);
-			return new Vector3(
-				point.x + rotation.w * tx + (rotation.y * tz - rotation.z * ty),
-				point.y + rotation.w * ty + (rotation.z * tx - rotation.x * tz),
-				point.z + rotation.w * tz + (rotation.x * ty - rotation.y * tx));
 		}
 
 		// q and -q stand for the same rotation; two rotations match when their dot product is one, within rounding.
