@@ -11,12 +11,12 @@ namespace UnityEngine
 		private readonly int m_channels;
 		private readonly int m_frequency;
 
-		// For the stand-in's loaders: a silent clip of the given number of samples.
-		internal AudioClip(int lengthSamples, int channels, int frequency)
+		// The blank placeholder that the stand-in's loaders make: silent, with no samples.
+		private AudioClip()
 		{
-			m_samples = lengthSamples;
-			m_channels = channels;
-			m_frequency = frequency;
+			m_samples = 0;
+			m_channels = 1;
+			m_frequency = 44100;
 		}
 
 		public int frequency { get { return m_frequency; } }

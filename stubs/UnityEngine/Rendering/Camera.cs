@@ -3,6 +3,7 @@
 // along its transform's forward axis, +z).
 using System;
 using System.Collections.Generic;
+using N = System.Numerics;
 
 namespace UnityEngine
 {
@@ -102,13 +103,14 @@ namespace UnityEngine
 		// camera in world units.
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
-			Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+			N.Vector3 world = new N.Vector3(position.x, position.y, position.z);
+			N.Vector3 local = N.Vector3.Transform(world - transform.WorldMatrix().Translation, N.Quaternion.Inverse(transform.WorldRotation()));
 			Rect pixelRect = PixelRect;
 			Vector2 half = HalfExtents(pixelRect);
-			float scale = m_orthographic ? 1f : local.z;
-			float nx = local.x / (half.x * scale);
-			float ny = local.y / (half.y * scale);
-			return new Vector3(pixelRect.x + (nx * 0.5f + 0.5f) * pixelRect.width, pixelRect.y + (ny * 0.5f + 0.5f) * pixelRect.height, local.z);
+			float scale = m_orthographic ? 1f : local.Z;
+			float nx = local.X / (half.x * scale);
+			float ny = local.Y / (half.y * scale);
+			return new Vector3(pixelRect.x + (nx * 0.5f + 0.5f) * pixelRect.width, pixelRect.y + (ny * 0.5f + 0.5f) * pixelRect.height, local.Z);
 		}
 
 		// The ray from the near plane through the screen point (z of the point is not used).
@@ -118,14 +120,22 @@ namespace UnityEngine
 			Vector2 half = HalfExtents(pixelRect);
 			float nx = pixelRect.width > 0f ? (position.x - pixelRect.x) / pixelRect.width * 2f - 1f : 0f;
 			float ny = pixelRect.height > 0f ? (position.y - pixelRect.y) / pixelRect.height * 2f - 1f : 0f;
-			Quaternion rotation = transform.rotation;
+			N.Quaternion rotation = transform.WorldRotation();
+			N.Vector3 eye = transform.WorldMatrix().Translation;
+			N.Vector3 origin;
+			N.Vector3 direction;
 			if (m_orthographic)
 			{
-				Vector3 origin = transform.position + rotation * new Vector3(nx * half.x, ny * half.y, m_nearClipPlane);
-				return new Ray(origin, rotation * new Vector3(0f, 0f, 1f));
+				origin = eye + N.Vector3.Transform(new N.Vector3(nx * half.x, ny * half.y, m_nearClipPlane), rotation);
+				direction = N.Vector3.Transform(N.Vector3.UnitZ, rotation);
 			}
-			Vector3 direction = new Vector3(nx * half.x, ny * half.y, 1f);
-			return new Ray(transform.position + rotation * (direction * m_nearClipPlane), rotation * direction);
+			else
+			{
+				N.Vector3 through = new N.Vector3(nx * half.x, ny * half.y, 1f);
+				origin = eye + N.Vector3.Transform(through * m_nearClipPlane, rotation);
+				direction = N.Vector3.Transform(through, rotation);
+			}
+			return new Ray(new Vector3(origin.X, origin.Y, origin.Z), new Vector3(direction.X, direction.Y, direction.Z));
 		}
 	}
 }

@@ -43,19 +43,19 @@ namespace UnityEngine
 		// The bounds enclose all the vertices.
 		public void RecalculateBounds()
 		{
-			Bounds bounds = new Bounds();
-			for (int i = 0; i < m_vertices.Length; i++)
+			if (m_vertices.Length == 0)
 			{
-				if (i == 0)
-				{
-					bounds = new Bounds(m_vertices[0], Vector3.zero);
-				}
-				else
-				{
-					bounds.Encapsulate(m_vertices[i]);
-				}
+				m_bounds = new Bounds();
+				return;
 			}
-			m_bounds = bounds;
+			Vector3 min = m_vertices[0];
+			Vector3 max = m_vertices[0];
+			foreach (Vector3 v in m_vertices)
+			{
+				min = new Vector3(Math.Min(min.x, v.x), Math.Min(min.y, v.y), Math.Min(min.z, v.z));
+				max = new Vector3(Math.Max(max.x, v.x), Math.Max(max.y, v.y), Math.Max(max.z, v.z));
+			}
+			m_bounds = new Bounds((min + max) * 0.5f, max - min);
 		}
 	}
 

@@ -20,6 +20,11 @@ namespace UnityEngine
 			m_pixelsPerUnit = pixelsPerUnit;
 		}
 
+		// The blank placeholder that the stand-in's loaders make: the whole of a blank texture.
+		private Sprite(int width, int height) : this(new Texture2D(width, height), new Rect(0f, 0f, width, height), 100f)
+		{
+		}
+
 		public Texture2D texture { get { return m_texture; } }
 
 		// The sprite's rectangle in the texture, in pixels.
