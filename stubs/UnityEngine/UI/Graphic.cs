@@ -4,6 +4,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+	[RequireComponent(typeof(RectTransform))]
 	public abstract class Graphic : UIBehaviour
 	{
 		private Color m_color = Color.white;

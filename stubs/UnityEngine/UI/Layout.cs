@@ -4,6 +4,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+	[RequireComponent(typeof(RectTransform))]
 	public class LayoutElement : UIBehaviour
 	{
 		// -1: no preference.
@@ -12,6 +13,7 @@ namespace UnityEngine.UI
 		public float preferredWidth { get { return m_preferredWidth; } set { m_preferredWidth = value; } }
 	}
 
+	[RequireComponent(typeof(RectTransform))]
 	public abstract class LayoutGroup : UIBehaviour
 	{
 		// The width the group asks for: its children's preferred widths laid out.
