@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not the engine's code): the running application. Build settings
-// (platform, identifier, version) come from the host; the network state is this machine's.
+// (platform, identifier) come from the host; the network state is this machine's.
 using System;
 using System.IO;
 using System.Net.NetworkInformation;
@@ -34,7 +34,6 @@ namespace UnityEngine
 
 		static RuntimePlatform s_Platform = RuntimePlatform.LinuxPlayer;
 		static string s_Identifier = "com.standin.player";
-		static string s_Version = "1.0";
 		static bool s_IsEditor;
 		static NetworkReachability? s_Reachability;
 
@@ -48,11 +47,6 @@ namespace UnityEngine
 			get { return s_Identifier; }
 		}
 
-		public static string version
-		{
-			get { return s_Version; }
-		}
-
 		public static bool isEditor
 		{
 			get { return s_IsEditor; }
@@ -61,11 +55,6 @@ namespace UnityEngine
 		public static bool isWebPlayer
 		{
 			get { return false; }
-		}
-
-		public static bool isPlaying
-		{
-			get { return true; }
 		}
 
 		public static bool runInBackground { get; set; }
@@ -80,11 +69,6 @@ namespace UnityEngine
 		public static string temporaryCachePath
 		{
 			get { return Path.Combine(Path.GetTempPath(), "UnityStandIn", s_Identifier); }
-		}
-
-		public static string dataPath
-		{
-			get { return Path.GetDirectoryName(EngineHost.ResourcesRoot); }
 		}
 
 		// Reachable when this machine has a network interface up besides the loopback one, unless the host says otherwise.
@@ -121,11 +105,10 @@ namespace UnityEngine
 				handler(condition, stackTrace, type);
 		}
 
-		internal static void Configure(RuntimePlatform platform, string identifier, string version, bool isEditor)
+		internal static void Configure(RuntimePlatform platform, string identifier, bool isEditor)
 		{
 			s_Platform = platform;
 			s_Identifier = identifier;
-			s_Version = version;
 			s_IsEditor = isEditor;
 		}
 

@@ -39,17 +39,6 @@ namespace UnityEngine
 			}
 		}
 
-		public string tag
-		{
-			get { return m_GameObject.tag; }
-			set { m_GameObject.tag = value; }
-		}
-
-		public bool CompareTag(string tag)
-		{
-			return m_GameObject.CompareTag(tag);
-		}
-
 		public Component GetComponent(Type type)
 		{
 			return m_GameObject.GetComponent(type);
@@ -60,54 +49,14 @@ namespace UnityEngine
 			return m_GameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(string type)
-		{
-			return m_GameObject.GetComponent(type);
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			return m_GameObject.GetComponents(type);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			return m_GameObject.GetComponents<T>();
 		}
 
-		public Component GetComponentInChildren(Type type)
-		{
-			return m_GameObject.GetComponentInChildren(type);
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			return m_GameObject.GetComponentInChildren<T>();
-		}
-
-		public T GetComponentInChildren<T>(bool includeInactive)
-		{
-			return m_GameObject.GetComponentInChildren<T>(includeInactive);
-		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return m_GameObject.GetComponentsInChildren<T>();
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			return m_GameObject.GetComponentsInChildren<T>(includeInactive);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			return m_GameObject.GetComponentInParent<T>();
-		}
-
-		public T[] GetComponentsInParent<T>()
-		{
-			return m_GameObject.GetComponentsInParent<T>();
 		}
 	}
 
@@ -127,7 +76,7 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled
+		internal bool isActiveAndEnabled
 		{
 			get { return m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy; }
 		}
@@ -140,11 +89,6 @@ namespace UnityEngine
 		internal bool m_Started;
 		internal bool m_OnEnableCalled;
 		internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -189,13 +133,6 @@ namespace UnityEngine
 				routine.Stop();
 		}
 
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine coroutine in m_Coroutines.ToArray())
-				if (coroutine.m_Root == routine)
-					coroutine.Stop();
-		}
-
 		// Stops the coroutines started by this name (StartCoroutine(string)), as the engine does.
 		public void StopCoroutine(string methodName)
 		{
@@ -215,29 +152,5 @@ namespace UnityEngine
 			EngineHost.AddInvoke(this, methodName, time, -1f);
 		}
 
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			EngineHost.AddInvoke(this, methodName, time, repeatRate);
-		}
-
-		public void CancelInvoke()
-		{
-			EngineHost.CancelInvoke(this, null);
-		}
-
-		public void CancelInvoke(string methodName)
-		{
-			EngineHost.CancelInvoke(this, methodName);
-		}
-
-		public bool IsInvoking()
-		{
-			return EngineHost.IsInvoking(this, null);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return EngineHost.IsInvoking(this, methodName);
-		}
 	}
 }

@@ -33,17 +33,7 @@ namespace UnityEngine
 			Write(LogType.Log, ToText(message), null);
 		}
 
-		public static void LogFormat(string format, params object[] args)
-		{
-			Write(LogType.Log, string.Format(format, args), null);
-		}
-
 		public static void LogWarning(object message)
-		{
-			Write(LogType.Warning, ToText(message), null);
-		}
-
-		public static void LogWarning(object message, Object context)
 		{
 			Write(LogType.Warning, ToText(message), null);
 		}

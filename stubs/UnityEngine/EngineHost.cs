@@ -100,9 +100,9 @@ namespace UnityEngine
 		}
 
 		// Build settings that the engine reads from its player settings.
-		public static void SetApplication(RuntimePlatform platform, string identifier, string version, bool isEditor)
+		public static void SetApplication(RuntimePlatform platform, string identifier, bool isEditor)
 		{
-			Application.Configure(platform, identifier, version, isEditor);
+			Application.Configure(platform, identifier, isEditor);
 		}
 
 		// null: Application.internetReachability reports this machine's network.
@@ -222,7 +222,6 @@ namespace UnityEngine
 				if (!go.m_Destroyed && go.transform.parent == null && !go.m_DontDestroyOnLoad)
 					DestroyNow(go);
 			SceneManagement.SceneManager.SetActive(name);
-			Time.s_LevelLoadTime = Time.s_Time;
 			BeginDeferAwake();
 			try
 			{

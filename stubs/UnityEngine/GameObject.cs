@@ -10,11 +10,6 @@ namespace UnityEngine
 		internal Transform m_Transform;
 		bool m_ActiveSelf = true;
 		string m_Tag = "Untagged";
-		int m_Layer;
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name) : this(name, null)
 		{
@@ -39,30 +34,14 @@ namespace UnityEngine
 			get { return m_Transform; }
 		}
 
-		public GameObject gameObject
-		{
-			get { return this; }
-		}
-
 		public string tag
 		{
 			get { return m_Tag; }
 			set { m_Tag = value; }
 		}
 
-		public int layer
-		{
-			get { return m_Layer; }
-			set { m_Layer = value; }
-		}
-
 		// Marks an object that never moves; the stand-in keeps the flag only.
 		public bool isStatic { get; set; }
-
-		public bool CompareTag(string tag)
-		{
-			return m_Tag == tag;
-		}
 
 		public bool activeSelf
 		{
@@ -90,7 +69,9 @@ namespace UnityEngine
 				EngineHost.ActiveChanged(this, !wasActive);
 		}
 
-		public Component AddComponent(Type componentType)
+		// Adds the components the class requires ([RequireComponent]) first, then the component;
+		// Awake and OnEnable run inside when the object is active.
+		internal Component AddComponent(Type componentType)
 		{
 			if (componentType == null || !typeof(Component).IsAssignableFrom(componentType) || componentType.IsAbstract)
 			{
@@ -98,21 +79,10 @@ namespace UnityEngine
 				return null;
 			}
 			if (typeof(Transform).IsAssignableFrom(componentType))
-			{
-				if (componentType == typeof(RectTransform) && !(m_Transform is RectTransform))
-				{
-					RectTransform rect = (RectTransform)EngineHost.Construct(typeof(RectTransform), this);
-					m_Transform.MoveTo(rect);
-					m_Components[m_Components.IndexOf(m_Transform)] = rect;
-					m_Transform = rect;
-					return rect;
-				}
 				return null;
-			}
 			foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type required in new Type[] { require.m_Type0, require.m_Type1, require.m_Type2 })
-					if (required != null && GetComponent(required) == null)
-						AddComponent(required);
+				if (GetComponent(require.m_Type0) == null)
+					AddComponent(require.m_Type0);
 			Component component = (Component)EngineHost.Construct(componentType, this);
 			m_Components.Add(component);
 			EngineHost.ComponentAdded(component);
@@ -147,106 +117,36 @@ namespace UnityEngine
 			return component == null ? default(T) : (T)(object)component;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component component in m_Components)
-				if (!component.m_Destroyed && component.GetType().Name == type)
-					return component;
-			return null;
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			return (Component[])Collect(type, false, false, false);
-		}
-
 		public T[] GetComponents<T>()
 		{
-			return (T[])Collect(typeof(T), false, false, false);
+			List<T> found = new List<T>();
+			foreach (Component component in m_Components)
+				if (!component.m_Destroyed && component is T)
+					found.Add((T)(object)component);
+			return found.ToArray();
 		}
 
-		public Component GetComponentInChildren(Type type)
-		{
-			return GetComponentInChildren(type, false);
-		}
-
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			Array found = Collect(type, true, false, includeInactive);
-			return found.Length > 0 ? (Component)found.GetValue(0) : null;
-		}
-
+		// This object first, then its active children depth first.
 		public T GetComponentInChildren<T>()
 		{
-			return GetComponentInChildren<T>(false);
-		}
-
-		public T GetComponentInChildren<T>(bool includeInactive)
-		{
-			Component component = GetComponentInChildren(typeof(T), includeInactive);
+			Component component = FindInChildren(this, typeof(T));
 			return component == null ? default(T) : (T)(object)component;
 		}
 
-		public T[] GetComponentsInChildren<T>()
+		static Component FindInChildren(GameObject go, Type type)
 		{
-			return GetComponentsInChildren<T>(false);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			return (T[])Collect(typeof(T), true, false, includeInactive);
-		}
-
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-		{
-			return (Component[])Collect(type, true, false, includeInactive);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			Array found = Collect(typeof(T), false, true, false);
-			return found.Length > 0 ? (T)found.GetValue(0) : default(T);
-		}
-
-		public T[] GetComponentsInParent<T>()
-		{
-			return (T[])Collect(typeof(T), false, true, false);
-		}
-
-		// Components of the asked type on this object, then (as asked) down its children depth first
-		// or up its parents; inactive objects below this one count only when asked.
-		Array Collect(Type type, bool children, bool parents, bool includeInactive)
-		{
-			List<Component> found = new List<Component>();
-			if (children)
-				CollectDown(this, type, includeInactive, found, true);
-			else
-			{
-				for (GameObject go = this; go != null; go = parents && go.m_Transform.parent != null ? go.m_Transform.parent.gameObject : null)
-				{
-					if (parents && !includeInactive && !go.activeInHierarchy && !go.m_IsAsset)
-						continue;
-					foreach (Component component in go.m_Components)
-						if (!component.m_Destroyed && type.IsInstanceOfType(component))
-							found.Add(component);
-				}
-			}
-			Type elementType = type.IsValueType ? typeof(Component) : type;
-			Array result = Array.CreateInstance(elementType, found.Count);
-			for (int i = 0; i < found.Count; i++)
-				result.SetValue(found[i], i);
-			return result;
-		}
-
-		static void CollectDown(GameObject go, Type type, bool includeInactive, List<Component> found, bool self)
-		{
-			if (!includeInactive && !go.m_IsAsset && !go.activeInHierarchy)
-				return;
-			foreach (Component component in go.m_Components)
-				if (!component.m_Destroyed && type.IsInstanceOfType(component))
-					found.Add(component);
+			if (!go.m_IsAsset && !go.activeInHierarchy)
+				return null;
+			Component found = go.GetComponent(type);
+			if (found != null)
+				return found;
 			foreach (Transform child in go.m_Transform.m_Children)
-				CollectDown(child.gameObject, type, includeInactive, found, false);
+			{
+				found = FindInChildren(child.gameObject, type);
+				if (found != null)
+					return found;
+			}
+			return null;
 		}
 
 		// The active object of that name; "a/b" names a path from a root object down.
@@ -275,28 +175,6 @@ namespace UnityEngine
 				if (go.name == name && go.activeInHierarchy)
 					return go;
 			return null;
-		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			return FindGameObjectWithTag(tag);
-		}
-
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			foreach (GameObject go in EngineHost.LiveGameObjects())
-				if (go.m_Tag == tag && go.activeInHierarchy)
-					return go;
-			return null;
-		}
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> found = new List<GameObject>();
-			foreach (GameObject go in EngineHost.LiveGameObjects())
-				if (go.m_Tag == tag && go.activeInHierarchy)
-					found.Add(go);
-			return found.ToArray();
 		}
 	}
 }

@@ -39,20 +39,9 @@ namespace UnityEngine
 		LeftAlt = 308
 	}
 
-	public enum TouchPhase
-	{
-		Began,
-		Moved,
-		Stationary,
-		Ended,
-		Canceled
-	}
-
+	// One finger on the screen (the game only counts them).
 	public struct Touch
 	{
-		public int fingerId { get; set; }
-		public Vector2 position { get; set; }
-		public TouchPhase phase { get; set; }
 	}
 
 	public sealed class Input

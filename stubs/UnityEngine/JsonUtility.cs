@@ -19,30 +19,18 @@ namespace UnityEngine
 
 		public static T FromJson<T>(string json)
 		{
-			return (T)FromJson(json, typeof(T));
+			if (typeof(Object).IsAssignableFrom(typeof(T)))
+				throw new ArgumentException("Cannot deserialize JSON to new instances of type '" + typeof(T).Name + ".'");
+			return JsonConvert.DeserializeObject<T>(json, s_Settings);
 		}
 
-		public static object FromJson(string json, Type type)
-		{
-			if (typeof(Object).IsAssignableFrom(type))
-				throw new ArgumentException("Cannot deserialize JSON to new instances of type '" + type.Name + ".'");
-			return JsonConvert.DeserializeObject(json, type, s_Settings);
-		}
-
-		public static void FromJsonOverwrite(string json, object objectToOverwrite)
+		// Fills an existing object (a ScriptableObject that Resources loads).
+		internal static void FromJsonOverwrite(string json, object objectToOverwrite)
 		{
 			JsonConvert.PopulateObject(json, objectToOverwrite, s_Settings);
 			ISerializationCallbackReceiver receiver = objectToOverwrite as ISerializationCallbackReceiver;
 			if (receiver != null)
 				receiver.OnAfterDeserialize();
-		}
-
-		public static string ToJson(object obj)
-		{
-			ISerializationCallbackReceiver receiver = obj as ISerializationCallbackReceiver;
-			if (receiver != null)
-				receiver.OnBeforeSerialize();
-			return JsonConvert.SerializeObject(obj, s_Settings);
 		}
 
 		sealed class FieldResolver : DefaultContractResolver

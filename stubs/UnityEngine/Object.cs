@@ -82,11 +82,6 @@ namespace UnityEngine
 			EngineHost.ScheduleDestroy(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			DestroyImmediate(obj, false);
-		}
-
 		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
 		{
 			if (!IsAlive(obj))
@@ -113,19 +108,9 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			return Instantiate(original, null, false);
-		}
-
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Instantiate(original, parent, false);
-		}
-
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-		{
 			if (!IsAlive(original))
 				throw new ArgumentException("The Object you want to instantiate is null.");
-			return ObjectCloner.Clone(original, parent, instantiateInWorldSpace);
+			return ObjectCloner.Clone(original);
 		}
 
 		public static T Instantiate<T>(T original) where T : Object
@@ -133,20 +118,10 @@ namespace UnityEngine
 			return (T)Instantiate((Object)original);
 		}
 
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			return (T)Instantiate((Object)original, parent, false);
-		}
-
 		public static Object FindObjectOfType(Type type)
 		{
 			Object[] found = FindObjectsOfType(type);
 			return found.Length > 0 ? found[0] : null;
-		}
-
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
 		}
 
 		// The array's element type is the asked type, so callers may cast it to T[].
@@ -157,11 +132,6 @@ namespace UnityEngine
 			for (int i = 0; i < found.Count; i++)
 				result.SetValue(found[i], i);
 			return (Object[])result;
-		}
-
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			return (T[])FindObjectsOfType(typeof(T));
 		}
 
 		internal Object ShallowCopy()

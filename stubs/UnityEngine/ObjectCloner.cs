@@ -14,7 +14,7 @@ namespace UnityEngine
 	{
 		const int MaxDepth = 10;
 
-		public static Object Clone(Object original, Transform parent, bool instantiateInWorldSpace)
+		public static Object Clone(Object original)
 		{
 			GameObject sourceObject = original as GameObject;
 			Component sourceComponent = original as Component;
@@ -33,8 +33,6 @@ namespace UnityEngine
 					if (pair.Key is Component && !(pair.Key is Transform))
 						CopyFields(pair.Key, pair.Value, map, 0);
 				root.name = sourceRoot.name + "(Clone)";
-				if (parent != null)
-					root.transform.SetParent(parent, instantiateInWorldSpace);
 				return sourceObject != null ? (Object)root : (Object)map[sourceComponent];
 			}
 			finally
@@ -50,7 +48,6 @@ namespace UnityEngine
 			GameObject copy = rect ? new GameObject(source.name, typeof(RectTransform)) : new GameObject(source.name);
 			copy.SetActive(source.activeSelf);
 			copy.tag = source.tag;
-			copy.layer = source.layer;
 			copy.transform.CopyLocalFrom(source.transform);
 			map[source] = copy;
 			map[source.transform] = copy.transform;

@@ -50,19 +50,12 @@ namespace UnityEngine
 			{
 				if (p.Value.Type == JTokenType.Integer)
 					s_Values[p.Name] = p.Value.Value<int>();
-				else if (p.Value.Type == JTokenType.Float)
-					s_Values[p.Name] = p.Value.Value<float>();
 				else
 					s_Values[p.Name] = p.Value.Value<string>();
 			}
 		}
 
 		public static void SetInt(string key, int value)
-		{
-			Values[key] = value;
-		}
-
-		public static void SetFloat(string key, float value)
 		{
 			Values[key] = value;
 		}
@@ -81,17 +74,6 @@ namespace UnityEngine
 		{
 			object value;
 			return Values.TryGetValue(key, out value) && value is int ? (int)value : defaultValue;
-		}
-
-		public static float GetFloat(string key)
-		{
-			return GetFloat(key, 0f);
-		}
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			object value;
-			return Values.TryGetValue(key, out value) && value is float ? (float)value : defaultValue;
 		}
 
 		public static string GetString(string key)
@@ -113,11 +95,6 @@ namespace UnityEngine
 		public static void DeleteKey(string key)
 		{
 			Values.Remove(key);
-		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
 		}
 
 		public static void Save()

@@ -15,15 +15,6 @@ namespace UnityEngine
 	{
 		byte[] m_Bytes;
 
-		public TextAsset() : this(string.Empty)
-		{
-		}
-
-		public TextAsset(string text)
-		{
-			m_Bytes = System.Text.Encoding.UTF8.GetBytes(text ?? string.Empty);
-		}
-
 		internal TextAsset(byte[] bytes, string name)
 		{
 			m_Bytes = bytes;
@@ -93,14 +84,9 @@ namespace UnityEngine
 	{
 		internal bool m_IsDone = true;
 
-		public bool isDone
+		internal bool isDone
 		{
 			get { return m_IsDone; }
-		}
-
-		public float progress
-		{
-			get { return m_IsDone ? 1f : 0f; }
 		}
 	}
 

@@ -19,7 +19,7 @@ namespace UnityEngine
 			set { SetParent(value, true); }
 		}
 
-		public Transform root
+		internal Transform root
 		{
 			get
 			{
@@ -144,37 +144,16 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return ToEuler(WorldRotation()); }
-			set { rotation = ToQuaternion(FromEuler(value)); }
-		}
-
 		public Vector3 localScale
 		{
 			get { return ToVector3(m_LocalScale); }
 			set { m_LocalScale = ToNumerics(value); }
 		}
 
-		public void Rotate(Vector3 eulers)
-		{
-			m_LocalRotation = N.Quaternion.Normalize(m_LocalRotation * FromEuler(eulers));
-		}
-
+		// Turns about the object's own axes.
 		public void Rotate(float xAngle, float yAngle, float zAngle)
 		{
-			Rotate(new Vector3(xAngle, yAngle, zAngle));
-		}
-
-		// Moves along the object's own axes, as the engine does by default.
-		public void Translate(Vector3 translation)
-		{
-			position = ToVector3(ToNumerics(position) + N.Vector3.Transform(ToNumerics(translation), WorldRotation()));
-		}
-
-		public void Translate(float x, float y, float z)
-		{
-			Translate(new Vector3(x, y, z));
+			m_LocalRotation = N.Quaternion.Normalize(m_LocalRotation * FromEuler(new Vector3(xAngle, yAngle, zAngle)));
 		}
 
 		internal N.Matrix4x4 WorldMatrix()
@@ -186,25 +165,6 @@ namespace UnityEngine
 		internal N.Quaternion WorldRotation()
 		{
 			return m_Parent == null ? m_LocalRotation : m_Parent.WorldRotation() * m_LocalRotation;
-		}
-
-		// Hands the place in the tree and the local values over to a replacing transform (RectTransform).
-		internal void MoveTo(Transform other)
-		{
-			other.m_LocalPosition = m_LocalPosition;
-			other.m_LocalRotation = m_LocalRotation;
-			other.m_LocalScale = m_LocalScale;
-			other.m_Parent = m_Parent;
-			if (m_Parent != null)
-				m_Parent.m_Children[m_Parent.m_Children.IndexOf(this)] = other;
-			foreach (Transform child in m_Children)
-			{
-				child.m_Parent = other;
-				other.m_Children.Add(child);
-			}
-			m_Children.Clear();
-			m_Parent = null;
-			m_Destroyed = true;
 		}
 
 		internal void CopyLocalFrom(Transform other)
@@ -242,36 +202,6 @@ namespace UnityEngine
 			N.Quaternion qy = N.Quaternion.CreateFromAxisAngle(N.Vector3.UnitY, e.y * toRad);
 			N.Quaternion qz = N.Quaternion.CreateFromAxisAngle(N.Vector3.UnitZ, e.z * toRad);
 			return qy * qx * qz;
-		}
-
-		static Vector3 ToEuler(N.Quaternion q)
-		{
-			const double toDeg = 180.0 / System.Math.PI;
-			double r12 = 2.0 * (q.Y * q.Z - q.W * q.X);
-			double x, y, z;
-			if (System.Math.Abs(r12) > 0.999999)
-			{
-				x = r12 < 0 ? 90.0 : -90.0;
-				double r00 = 1.0 - 2.0 * (q.Y * q.Y + q.Z * q.Z);
-				double r20 = 2.0 * (q.X * q.Z - q.W * q.Y);
-				y = System.Math.Atan2(-r20, r00) * toDeg;
-				z = 0.0;
-			}
-			else
-			{
-				x = System.Math.Asin(-r12) * toDeg;
-				y = System.Math.Atan2(2.0 * (q.X * q.Z + q.W * q.Y), 1.0 - 2.0 * (q.X * q.X + q.Y * q.Y)) * toDeg;
-				z = System.Math.Atan2(2.0 * (q.X * q.Y + q.W * q.Z), 1.0 - 2.0 * (q.X * q.X + q.Z * q.Z)) * toDeg;
-			}
-			return new Vector3(Wrap(x), Wrap(y), Wrap(z));
-		}
-
-		static float Wrap(double degrees)
-		{
-			double d = degrees % 360.0;
-			if (d < 0)
-				d += 360.0;
-			return d == 0 ? 0f : (float)d;
 		}
 	}
 
