@@ -248,26 +248,59 @@ namespace UnityEngine
 			return typeof(Object).Assembly.GetType("UnityEngine." + name);
 		}
 
-		// A blank stand-in for a piece of art: made through its own constructor (none, or a 1x1 size),
-		// so the stand-in does not depend on how the art classes are written.
+		// A blank stand-in for a piece of art, made through the art class's own simplest constructor
+		// (or its factory) so the stand-in does not depend on how the art classes are written: sizes
+		// are 1, a name is the asset's name, other art it needs is a placeholder too.
 		internal static Object Placeholder(Type type, string name)
 		{
 			if (type.IsAbstract || type.IsInterface)
 				return null;
-			Object placeholder = null;
-			ConstructorInfo none = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			ConstructorInfo size = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[] { typeof(int), typeof(int) }, null);
-			if (none != null)
-				placeholder = (Object)none.Invoke(null);
-			else if (size != null)
-				placeholder = (Object)size.Invoke(new object[] { 1, 1 });
-			else
+			const BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic;
+			MethodBase best = null;
+			foreach (ConstructorInfo c in type.GetConstructors(any | BindingFlags.Instance))
+				if (Fillable(c) && (best == null || c.GetParameters().Length < best.GetParameters().Length))
+					best = c;
+			if (best == null)
+				foreach (MethodInfo m in type.GetMethods(any | BindingFlags.Static))
+					if (m.ReturnType == type && Fillable(m) && (best == null || m.GetParameters().Length < best.GetParameters().Length))
+						best = m;
+			Object placeholder;
+			if (best == null)
 			{
 				placeholder = (Object)RuntimeHelpers.GetUninitializedObject(type);
 				placeholder.SetFreshIdentity();
 			}
+			else
+			{
+				ParameterInfo[] parameters = best.GetParameters();
+				object[] args = new object[parameters.Length];
+				for (int i = 0; i < args.Length; i++)
+					args[i] = Fill(parameters[i].ParameterType, name);
+				placeholder = (Object)(best is ConstructorInfo ? ((ConstructorInfo)best).Invoke(args) : best.Invoke(null, args));
+			}
 			placeholder.name = name;
 			return placeholder;
+		}
+
+		static bool Fillable(MethodBase method)
+		{
+			foreach (ParameterInfo p in method.GetParameters())
+				if (!p.ParameterType.IsValueType && p.ParameterType != typeof(string) && !typeof(Object).IsAssignableFrom(p.ParameterType))
+					return false;
+			return true;
+		}
+
+		static object Fill(Type type, string name)
+		{
+			if (type == typeof(string))
+				return name;
+			if (type == typeof(Rect))
+				return new Rect(0f, 0f, 1f, 1f);
+			if (typeof(Object).IsAssignableFrom(type))
+				return Placeholder(type, name);
+			if (type.IsPrimitive && type != typeof(bool))
+				return Convert.ChangeType(1, type);
+			return Activator.CreateInstance(type);
 		}
 	}
 }
