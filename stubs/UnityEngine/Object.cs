@@ -124,6 +124,11 @@ namespace UnityEngine
 			return found.Length > 0 ? found[0] : null;
 		}
 
+		public static T FindObjectOfType<T>() where T : Object
+		{
+			return (T)FindObjectOfType(typeof(T));
+		}
+
 		// The array's element type is the asked type, so callers may cast it to T[].
 		public static Object[] FindObjectsOfType(Type type)
 		{
