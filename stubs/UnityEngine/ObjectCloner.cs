@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (not the engine's code): what Object.Instantiate copies. A game
 // object is copied with its children and components; a script's serialized fields are copied, and
 // references to objects inside the copied tree point at their copies. Awake and OnEnable run once
-// the whole copy stands.
+// the whole copy stands. A copy made while the host builds a prefab is part of that prefab.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,8 +23,6 @@ namespace UnityEngine
 
 			GameObject sourceRoot = sourceObject ?? sourceComponent.gameObject;
 			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-			bool wasBuildingAsset = EngineHost.BuildingAsset;
-			EngineHost.BuildingAsset = false;
 			EngineHost.BeginDeferAwake();
 			try
 			{
@@ -38,7 +36,6 @@ namespace UnityEngine
 			finally
 			{
 				EngineHost.EndDeferAwake();
-				EngineHost.BuildingAsset = wasBuildingAsset;
 			}
 		}
 
