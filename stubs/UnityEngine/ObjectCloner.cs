@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (not the engine's code): what Object.Instantiate copies. A game
 // object is copied with its children and components; a script's serialized fields are copied, and
 // references to objects inside the copied tree point at their copies. Awake and OnEnable run once
-// the whole copy stands.
+// the whole copy stands. A copy made while the host builds a prefab is part of that prefab.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,7 +14,7 @@ namespace UnityEngine
 	{
 		const int MaxDepth = 10;
 
-		public static Object Clone(Object original, Transform parent, bool instantiateInWorldSpace)
+		public static Object Clone(Object original)
 		{
 			GameObject sourceObject = original as GameObject;
 			Component sourceComponent = original as Component;
@@ -23,8 +23,6 @@ namespace UnityEngine
 
 			GameObject sourceRoot = sourceObject ?? sourceComponent.gameObject;
 			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-			bool wasBuildingAsset = EngineHost.BuildingAsset;
-			EngineHost.BuildingAsset = false;
 			EngineHost.BeginDeferAwake();
 			try
 			{
@@ -33,14 +31,11 @@ namespace UnityEngine
 					if (pair.Key is Component && !(pair.Key is Transform))
 						CopyFields(pair.Key, pair.Value, map, 0);
 				root.name = sourceRoot.name + "(Clone)";
-				if (parent != null)
-					root.transform.SetParent(parent, instantiateInWorldSpace);
 				return sourceObject != null ? (Object)root : (Object)map[sourceComponent];
 			}
 			finally
 			{
 				EngineHost.EndDeferAwake();
-				EngineHost.BuildingAsset = wasBuildingAsset;
 			}
 		}
 
@@ -50,7 +45,6 @@ namespace UnityEngine
 			GameObject copy = rect ? new GameObject(source.name, typeof(RectTransform)) : new GameObject(source.name);
 			copy.SetActive(source.activeSelf);
 			copy.tag = source.tag;
-			copy.layer = source.layer;
 			copy.transform.CopyLocalFrom(source.transform);
 			map[source] = copy;
 			map[source.transform] = copy.transform;
