@@ -38,8 +38,8 @@ namespace UnityEngine
 			}
 		}
 
-		// The enabled cameras of active objects, in the order they were made. Destroyed ones are
-		// forgotten.
+		// The enabled cameras of active objects in the scene (not in a prefab), in the order they were
+		// made. Destroyed ones are forgotten.
 		public static Camera[] allCameras
 		{
 			get
@@ -47,7 +47,7 @@ namespace UnityEngine
 				lock (s_cameras)
 				{
 					s_cameras.RemoveAll(c => c == null);
-					return s_cameras.FindAll(c => c.enabled && c.gameObject.activeSelf).ToArray();
+					return s_cameras.FindAll(c => !c.m_IsAsset && c.isActiveAndEnabled).ToArray();
 				}
 			}
 		}
