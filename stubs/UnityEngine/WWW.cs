@@ -115,6 +115,17 @@ namespace UnityEngine
 			}
 		}
 
+		// The downloaded image (PNG or JPG) as a texture.
+		public Texture2D texture
+		{
+			get
+			{
+				Texture2D texture = new Texture2D(2, 2);
+				texture.LoadImage(bytes);
+				return texture;
+			}
+		}
+
 		public AssetBundle assetBundle
 		{
 			get
