@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Assertions;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
