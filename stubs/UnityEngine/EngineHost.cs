@@ -311,8 +311,9 @@ namespace UnityEngine
 			PlayerPrefs.Save();
 		}
 
-		// Drops every object, coroutine and timer without messages, and sets time, input, prefs and scene back.
-		// Registered scenes and prefabs and the folder settings stay.
+		// Drops every object, coroutine and timer without messages, and sets time, input (GUI clicks
+		// too), loaded assets, prefs and scene back. Registered scenes and prefabs and the host's
+		// settings (folders, frame step, screen, location, build settings) stay.
 		public static void Reset()
 		{
 			foreach (GameObject go in s_GameObjects)
@@ -334,6 +335,7 @@ namespace UnityEngine
 			Time.Reset();
 			Resources.Reset();
 			Input.Reset();
+			GUI.ClearQueuedClicks();
 			PlayerPrefs.Clear();
 			SceneManagement.SceneManager.SetActive(string.Empty);
 			Application.Reset();

@@ -224,6 +224,7 @@ namespace UnityEngine
 			return "text";
 		}
 
+		// Paths match ignoring case, as the engine's asset paths do.
 		static string FindFile(string pathWithoutExtension, string[] extensions)
 		{
 			foreach (string extension in extensions)
@@ -232,6 +233,28 @@ namespace UnityEngine
 				if (File.Exists(file))
 					return file;
 			}
+			string folder = FindFolderIgnoringCase(Path.GetDirectoryName(pathWithoutExtension));
+			if (folder == null)
+				return null;
+			string name = Path.GetFileName(pathWithoutExtension);
+			foreach (string extension in extensions)
+				foreach (string file in Directory.EnumerateFiles(folder))
+					if (string.Equals(Path.GetFileName(file), name + extension, StringComparison.OrdinalIgnoreCase))
+						return file;
+			return null;
+		}
+
+		static string FindFolderIgnoringCase(string folder)
+		{
+			if (string.IsNullOrEmpty(folder) || Directory.Exists(folder))
+				return folder;
+			string parent = FindFolderIgnoringCase(Path.GetDirectoryName(folder));
+			if (parent == null || !Directory.Exists(parent))
+				return null;
+			string name = Path.GetFileName(folder);
+			foreach (string candidate in Directory.EnumerateDirectories(parent))
+				if (string.Equals(Path.GetFileName(candidate), name, StringComparison.OrdinalIgnoreCase))
+					return candidate;
 			return null;
 		}
 
