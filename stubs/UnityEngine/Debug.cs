@@ -15,7 +15,8 @@ namespace UnityEngine
 
 	public sealed class Debug
 	{
-		static bool s_IsDebugBuild = true;
+		// A released build unless the host says otherwise (EngineHost.SetApplication).
+		static bool s_IsDebugBuild;
 
 		public static bool isDebugBuild
 		{

@@ -100,9 +100,10 @@ namespace UnityEngine
 		}
 
 		// Build settings that the engine reads from its player settings.
-		public static void SetApplication(RuntimePlatform platform, string identifier, bool isEditor)
+		public static void SetApplication(RuntimePlatform platform, string identifier, bool isEditor, bool isDebugBuild)
 		{
 			Application.Configure(platform, identifier, isEditor);
+			Debug.isDebugBuild = isDebugBuild;
 		}
 
 		// null: Application.internetReachability reports this machine's network.
