@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (not the engine's code): a web request, handed on to
-// System.Net.Http (file:// URLs read the file at once). LoadFromCacheOrDownload keeps a copy in the
-// cache folder (Caching) under the URL and version.
+// System.Net.Http; file:// URLs read the file. The request is answered before the constructor
+// returns, so frames, whose time is the host's, stay deterministic. LoadFromCacheOrDownload keeps a
+// copy in the cache folder (Caching) under the URL and version.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -38,7 +39,7 @@ namespace UnityEngine
 				m_IsDone = true;
 				return;
 			}
-			Task.Run(() => Download(cacheFile));
+			Task.Run(() => Download(cacheFile)).GetAwaiter().GetResult();
 		}
 
 		public static WWW LoadFromCacheOrDownload(string url, int version)
