@@ -24,6 +24,12 @@ namespace UnityEngine
 			get { return s_DeltaTime; }
 		}
 
+		// Frames run so far; the first frame is frame 1.
+		public static int frameCount
+		{
+			get { return s_FrameCount; }
+		}
+
 		public static float realtimeSinceStartup
 		{
 			get { return (float)s_Realtime; }
