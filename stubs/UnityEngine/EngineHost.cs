@@ -175,11 +175,6 @@ namespace UnityEngine
 			s_Prefabs.Remove(path);
 		}
 
-		internal static bool HasScene(string name)
-		{
-			return s_SceneBuilders.ContainsKey(name);
-		}
-
 		// The prefab asset of a registered path, built once; null when none is registered.
 		internal static GameObject GetPrefab(string path)
 		{
