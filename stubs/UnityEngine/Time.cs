@@ -19,6 +19,12 @@ namespace UnityEngine
 			get { return s_DeltaTime; }
 		}
 
+		// Time has no scale here, so the unscaled step is the step.
+		public static float unscaledDeltaTime
+		{
+			get { return s_DeltaTime; }
+		}
+
 		public static float smoothDeltaTime
 		{
 			get { return s_DeltaTime; }
