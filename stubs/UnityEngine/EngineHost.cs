@@ -100,9 +100,10 @@ namespace UnityEngine
 		}
 
 		// Build settings that the engine reads from its player settings.
-		public static void SetApplication(RuntimePlatform platform, string identifier, string version, bool isEditor)
+		public static void SetApplication(RuntimePlatform platform, string identifier, bool isEditor, bool isDebugBuild)
 		{
-			Application.Configure(platform, identifier, version, isEditor);
+			Application.Configure(platform, identifier, isEditor);
+			Debug.isDebugBuild = isDebugBuild;
 		}
 
 		// null: Application.internetReachability reports this machine's network.
@@ -174,11 +175,6 @@ namespace UnityEngine
 			s_Prefabs.Remove(path);
 		}
 
-		internal static bool HasScene(string name)
-		{
-			return s_SceneBuilders.ContainsKey(name);
-		}
-
 		// The prefab asset of a registered path, built once; null when none is registered.
 		internal static GameObject GetPrefab(string path)
 		{
@@ -222,7 +218,6 @@ namespace UnityEngine
 				if (!go.m_Destroyed && go.transform.parent == null && !go.m_DontDestroyOnLoad)
 					DestroyNow(go);
 			SceneManagement.SceneManager.SetActive(name);
-			Time.s_LevelLoadTime = Time.s_Time;
 			BeginDeferAwake();
 			try
 			{
@@ -312,8 +307,9 @@ namespace UnityEngine
 			PlayerPrefs.Save();
 		}
 
-		// Drops every object, coroutine and timer without messages, and sets time, input, prefs and scene back.
-		// Registered scenes and prefabs and the folder settings stay.
+		// Drops every object, coroutine and timer without messages, and sets time, input (GUI clicks
+		// too), loaded assets, prefs and scene back. Registered scenes and prefabs and the host's
+		// settings (folders, frame step, screen, location, build settings) stay.
 		public static void Reset()
 		{
 			foreach (GameObject go in s_GameObjects)
@@ -335,6 +331,7 @@ namespace UnityEngine
 			Time.Reset();
 			Resources.Reset();
 			Input.Reset();
+			GUI.ClearQueuedClicks();
 			PlayerPrefs.Clear();
 			SceneManagement.SceneManager.SetActive(string.Empty);
 			Application.Reset();
