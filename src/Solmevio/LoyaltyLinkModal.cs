@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using Talmevia.uGUI;
+using RENNOTIA.Foundation.Slot;
 
 namespace Solmevio
 {
