@@ -1,12 +1,12 @@
 using GT.UI;
 using Solmevio;
-using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Takes the app back to its first scene, where start-up runs again from the start. The objects
-/// that outlive scene loads are dropped first, so the start finds none of the last session's
-/// state. Without reconnect the server connection (its address and casino info) is kept.
+/// Takes the app back to its first scene, where start-up runs again from the start. The scene
+/// load ends the game being played; the objects that outlive scene loads are dropped first, so
+/// the start finds none of the last session's state. Without reconnect the server connection
+/// (its address and casino info) is kept.
 /// </summary>
 public static class Play4FunRestart
 {
@@ -16,10 +16,6 @@ public static class Play4FunRestart
 	{
 		PerformanceTracking.TrackEvent("Play4FunRestart: reset to startup, reconnect " + reconnect);
 
-		if (P4FSGSlotGameController.Instance != null)
-		{
-			Object.Destroy(P4FSGSlotGameController.Instance.gameObject);
-		}
 		ModalManager.CloseAllModals();
 		ScreenManager.Clear();
 		Play4FunLoadingModal.DismissModal();
