@@ -115,13 +115,13 @@ namespace Solmevio {
 				button.button.onClick.AddListener(() => BuyProduct(product));
 
 				var creditAmount = product.TotalCredits;
-				button.creditValue.text = creditAmount.FormatCreditsString();
+				button.creditValue.text = PhantomUtil.GetFormattedCreditsString(creditAmount);
 				
-				button.dollarValueText.text = product.price.GetFormattedFromCents(true, true, true);
+				button.dollarValueText.text = PhantomUtil.GetFormattedFromCents(product.price, true, true, true);
 
 				if(product.HasSale)
 				{
-					button.oldCreditsText.text = product.OriginalCredits.FormatCreditsString();
+					button.oldCreditsText.text = PhantomUtil.GetFormattedCreditsString(product.OriginalCredits);
 					button.setStrikethroughLength();
 				}
 			}
@@ -206,7 +206,7 @@ namespace Solmevio {
 			// to it.
 			PlayerInfo.Credits = responseData.bankroll.Value;
 			var creditsAwarded = responseData.creditsReceived.Value;
-			var formattedCreditsAwarded = creditsAwarded.FormatCreditsString();
+			var formattedCreditsAwarded = PhantomUtil.GetFormattedCreditsString(creditsAwarded);
 			promoCodeCreditText.text = "You have been awarded " + formattedCreditsAwarded + " credits!";
 
 			TelemetryManager.TrackPromoCodeRedeemed(responseData.promoCode, responseData.promoName, creditsAwarded, PlayerInfo.Credits, "credits");

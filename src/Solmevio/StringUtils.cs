@@ -56,21 +56,6 @@ namespace Solmevio
 			return (int)(pennies + 0.5f);
 		}
 
-		/// <summary>
-		/// 499 gives "$4.99" with every option on. Without cents a whole amount drops them
-		/// ("$5" for 500), and without grouping 100000 gives "1000.00".
-		/// </summary>
-		public static string GetFormattedFromCents(this int cents, bool currencySymbol, bool alwaysShowCents, bool groupThousands)
-		{
-			decimal dollars = cents / 100m;
-			string format = groupThousands ? "#,0" : "0";
-			if (alwaysShowCents || cents % 100 != 0)
-			{
-				format += ".00";
-			}
-			return (currencySymbol ? "$" : string.Empty) + dollars.ToString(format, System.Globalization.CultureInfo.InvariantCulture);
-		}
-
 		public static string FormatCreditsString(this long credits)
 		{
 			// Uses the current culture's group separator, e.g. 1234567 as "1,234,567".
