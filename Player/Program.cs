@@ -74,7 +74,7 @@ public static class Program
 		JObject settings = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "PlayerSettings.json")));
 		s_identifier = (string)settings["identifier"];
 		RuntimePlatform platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), (string)settings["platform"]);
-		EngineHost.SetApplication(platform, s_identifier, (string)settings["version"], false);
+		EngineHost.SetApplication(platform, s_identifier, false, (bool)settings["debugBuild"]);
 
 		string url = ServerUrl(s_identifier);
 		Console.WriteLine("Casino server stand-in at " + url + " for app " + s_identifier);
