@@ -15,13 +15,20 @@ public static class Jobs
 		Program.FreshDevice();
 		Program.Launch();
 		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
-		Say("api url: " + Static("Solmevio.ApiHandler", "API_URL") + ", casino: " + Static("CasinoInfo", "CasinoName"));
+		Say("api url: " + Static("Solmevio.ApiHandler", "API_URL") + ", casino: " + Static("Solmevio.CasinoInfo", "CasinoName"));
 		Program.RunUntilIdle();
 		ShowState();
 
-		// A returning player with a stored token goes through the root screen to the lobby.
-		Say("user registers, then opens the app again");
+		Say("user registers");
 		Register("returning@example.com", "returning1");
+		Program.RunUntil(InLobby);
+		ShowState();
+		Program.RunUntilIdle();
+		Program.PrintServerLog();
+
+		// A returning player's stored token logs in behind the splash and goes on to the lobby.
+		Say("the app is closed and opened again");
+		Reopen();
 		Program.RunUntil(InLobby);
 		ShowState();
 		Program.RunUntilIdle();
@@ -77,9 +84,8 @@ public static class Jobs
 		Program.RunUntil(InLobby);
 		ShowState();
 
-		Say("the app is opened again: auth by the stored token");
-		EngineHost.Reset();
-		Program.Launch();
+		Say("the app is closed and opened again: auth by the stored token");
+		Reopen();
 		Program.RunUntil(InLobby);
 		ShowState();
 		Program.PrintServerLog();
@@ -171,6 +177,14 @@ public static class Jobs
 		Fill(screen, "password", password);
 		Say("user logs in as " + email + " / " + password);
 		Press(screen, "OnLogin");
+	}
+
+	/// <summary>The app closed and opened again on the same device: its preferences stay.</summary>
+	static void Reopen()
+	{
+		EngineHost.Quit();
+		EngineHost.Reset();
+		Program.Launch();
 	}
 
 	static bool InLobby()
