@@ -182,7 +182,7 @@ public static class Jobs
 	/// <summary>The app closed and opened again on the same device: its preferences stay.</summary>
 	static void Reopen()
 	{
-		EngineHost.Quit();
+		PlayerPrefs.Save();
 		EngineHost.Reset();
 		Program.Launch();
 	}
