@@ -182,8 +182,13 @@ public static class Jobs
 	/// <summary>The app closed and opened again on the same device: its preferences stay.</summary>
 	static void Reopen()
 	{
+		// The stand-in's reset clears the preferences of the folder it is given, so it is given
+		// another one and the device's folder is read again afterwards.
 		PlayerPrefs.Save();
+		string device = EngineHost.PersistentDataPath;
+		EngineHost.PersistentDataPath = Path.Combine(Path.GetTempPath(), "casino-player", "reset");
 		EngineHost.Reset();
+		EngineHost.PersistentDataPath = device;
 		Program.Launch();
 	}
 
