@@ -3,12 +3,13 @@ using Xunit;
 public class LobbyJobTests
 {
 	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
-	public void TheLobbyListsTheGamesAndALockedGameTellsItsLevel()
+	public void TheLobbyListsTheGamesALockedGameTellsItsLevelAndAnOpenOneLoadsItsScene()
 	{
 		string output = PlayerJobRunner.Run(Jobs.LobbyAndGame);
 
 		Assert.Contains("-> lobby lists 6 games", output);
 		Assert.Contains("You'll unlock this game at level 3.", output);
-		Assert.Contains("server: POST /api/v1/user/bet_data/ 200", output);
+		Assert.Contains("-> scene JungleWildII", output);
+		Assert.Contains("-> playing junglewild", output);
 	}
 }
