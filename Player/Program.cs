@@ -7,6 +7,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using CasinoServer;
@@ -20,6 +22,7 @@ public static class Program
 	public const string SEEDED_PASSWORD = "lucky777";
 
 	static CasinoHost s_server;
+	static string s_resourcesRoot;
 	static string s_identifier;
 	static int s_lastLogCount;
 
@@ -76,19 +79,69 @@ public static class Program
 		RuntimePlatform platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), (string)settings["platform"]);
 		EngineHost.SetApplication(platform, s_identifier, false, (bool)settings["debugBuild"]);
 
-		string url = ServerUrl(s_identifier);
+		s_resourcesRoot = EngineHost.ResourcesRoot;
+		string url = ServerUrl(s_resourcesRoot, s_identifier);
+		var server = new CasinoHost();
+		server.CdnRoot = EngineHost.BundlesRoot;
+		try
+		{
+			server.Start(url);
+		}
+		catch (HttpListenerException)
+		{
+			// Another program holds the address: this run's copy of the settings points the
+			// client at a free port instead.
+			server = new CasinoHost();
+			server.CdnRoot = EngineHost.BundlesRoot;
+			url = "http://127.0.0.1:" + FreePort() + "/";
+			s_resourcesRoot = ResourcesWithServer(s_resourcesRoot, s_identifier, url);
+			server.Start(url);
+		}
 		Console.WriteLine("Casino server stand-in at " + url + " for app " + s_identifier);
-		s_server = new CasinoHost();
-		s_server.CdnRoot = EngineHost.BundlesRoot;
-		s_server.Start(url);
-		s_server.CreateAccount(SEEDED_EMAIL, SEEDED_PASSWORD);
+		server.CreateAccount(SEEDED_EMAIL, SEEDED_PASSWORD);
+		s_server = server;
 
 		Scenes.Register();
 	}
 
-	static string ServerUrl(string identifier)
+	static int FreePort()
 	{
-		JObject dict = JObject.Parse(File.ReadAllText(Path.Combine(EngineHost.ResourcesRoot, "url_dict.json")));
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		return port;
+	}
+
+	/// <summary>A copy of the resources whose url_dict sends this app to the given address.</summary>
+	static string ResourcesWithServer(string source, string identifier, string url)
+	{
+		string copy = Path.Combine(Path.GetTempPath(), "casino-player", "resources-" + Guid.NewGuid().ToString("N"));
+		foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+		{
+			string target = Path.Combine(copy, Path.GetRelativePath(source, file));
+			Directory.CreateDirectory(Path.GetDirectoryName(target));
+			File.Copy(file, target);
+		}
+		string dictPath = Path.Combine(copy, "url_dict.json");
+		JObject dict = JObject.Parse(File.ReadAllText(dictPath));
+		foreach (JToken item in dict["items"])
+		{
+			if ((string)item["bundle_id"] == identifier)
+			{
+				item["url"] = url;
+			}
+		}
+		File.WriteAllText(dictPath, dict.ToString());
+		return copy;
+	}
+
+	/// <summary>The resources this run's client reads.</summary>
+	public static string ResourcesRoot { get { return s_resourcesRoot; } }
+
+	static string ServerUrl(string resourcesRoot, string identifier)
+	{
+		JObject dict = JObject.Parse(File.ReadAllText(Path.Combine(resourcesRoot, "url_dict.json")));
 		foreach (JToken item in dict["items"])
 		{
 			if ((string)item["bundle_id"] == identifier)
@@ -106,7 +159,7 @@ public static class Program
 	{
 		EngineHost.Reset();
 		EngineHost.SetInternetReachability(null);
-		EngineHost.ResourcesRoot = resourcesRoot;
+		EngineHost.ResourcesRoot = resourcesRoot ?? s_resourcesRoot;
 		EngineHost.PersistentDataPath = Path.Combine(Path.GetTempPath(), "casino-player", Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(EngineHost.PersistentDataPath);
 		s_lastLogCount = s_server.Log.Count;

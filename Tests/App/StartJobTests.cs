@@ -7,7 +7,8 @@ public class StartJobTests
 	{
 		string output = PlayerJobRunner.Run(Jobs.Start);
 
-		Assert.Contains("-> api url: http://127.0.0.1:47650/, casino: Play For Fun Casino", output);
+		Assert.Contains("-> api url: http://127.0.0.1:", output);
+		Assert.Contains(", casino: Play For Fun Casino", output);
 		Assert.Contains("-> screen: Guest Play Root Screen", output);
 		Assert.Contains("-> scene Lobby", output);
 		Assert.Contains("server: GET /api/v1/casino_ident/ 200", output);
