@@ -236,7 +236,7 @@ public static class Jobs
 	/// <summary>A copy of the resources without the standalone marker: the build the native app embeds.</summary>
 	static string NativeBuildResources()
 	{
-		string source = EngineHost.ResourcesRoot;
+		string source = Program.ResourcesRoot;
 		string copy = Path.Combine(Path.GetTempPath(), "casino-player", "native-resources");
 		if (Directory.Exists(copy))
 		{
