@@ -47,6 +47,7 @@ public static class Jobs
 		Say("network back; user presses Exit");
 		Press(Find("Solmevio.DefaultModal"), "SingleButtonHandler");
 		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
+		Program.RunUntilIdle();
 		ShowState();
 		Program.PrintServerLog();
 	}
@@ -105,6 +106,8 @@ public static class Jobs
 		LogIn(Program.SEEDED_EMAIL, Program.SEEDED_PASSWORD);
 		Program.RunUntil(() => Find("Solmevio.LoyaltyLinkScreen") != null);
 		ShowState();
+		var states = (System.Collections.IEnumerable)Static("Solmevio.CasinoInfo", "StateData");
+		Say("casino's states: " + (states == null ? "none" : string.Join(", ", states.Cast<object>().Select(state => Get(state, "state_name")))));
 		Component link = Find("Solmevio.LoyaltyLinkScreen");
 		Fill(link, "username", "700100");
 		Fill(link, "password", "0000");
@@ -119,6 +122,15 @@ public static class Jobs
 		Program.RunUntilIdle();
 		ShowState();
 		Say("club account on the server: " + Program.Server.FindAccount(Program.SEEDED_EMAIL).LoyaltyId);
+		Program.PrintServerLog();
+
+		Say("user presses Cancel on the link screen");
+		int casinoInfoRequests = Program.Server.Log.Count(line => line.StartsWith("GET /api/v1/casino_ident/"));
+		Press(Find("Solmevio.LoyaltyLinkScreen"), "OnCancel");
+		Program.RunUntil(() => Program.Server.Log.Count(line => line.StartsWith("GET /api/v1/casino_ident/")) > casinoInfoRequests);
+		Program.RunUntilIdle();
+		Say("start-up ran again");
+		ShowState();
 		Program.PrintServerLog();
 	}
 
