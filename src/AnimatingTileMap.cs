@@ -1,5 +1,3 @@
-using PhantomTypes;
-using PhantomUnityVersion;
 
 namespace RENNOTIA.Foundation
 {

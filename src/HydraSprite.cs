@@ -1,4 +1,3 @@
-using PhantomTypes;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation

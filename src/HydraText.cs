@@ -1,4 +1,3 @@
-using PhantomTypes;
 
 namespace RENNOTIA.Foundation
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using LoWSlotHelpers;
 using RENNOTIA.Foundation.Slot.Hydra; namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyPartyTrain {
     public class MonopolyPartyTrainFreeSpinRound
     {

@@ -1,6 +1,5 @@
 namespace RENNOTIA.Foundation
 {
-    using Ext.Unity;
     using System;
     using System.Collections.Generic;
     using System.Xml;

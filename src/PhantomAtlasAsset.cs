@@ -1,6 +1,5 @@
 namespace RENNOTIA.Foundation
 {
-    using Model;
     using System.Collections.Generic;
     using UnityEngine;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using S3;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation

@@ -1,4 +1,3 @@
-using S3;
 
 namespace RENNOTIA.Foundation
 {
