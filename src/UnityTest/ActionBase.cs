@@ -53,7 +53,7 @@ namespace UnityTest
 
         public virtual void Fail(AssertionComponent assertion)
         {
-            Debug.LogException(new AssertionException(assertion, GetFailureMessage()), assertion.gameObject);
+            Debug.LogException(new AssertionException(assertion, GetFailureMessage()));
         }
 
         protected object GetValue(GameObject gameObject, string path, ref MemberPath cachedPath)
