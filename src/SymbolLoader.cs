@@ -79,9 +79,9 @@ namespace RENNOTIA.Foundation
 				hydraSymbol.SetIsScatterSymbol( symbolData.bIsScatterSymbol);
 				hydraSymbol.SetScatterCountingBehavior( symbolData.bOneScatterPerReel );
 				
-				AttachPoolsToSymbol( (int)HydraSymbol.PoolLayer.PRE_SYMBOL, symbolData.sPreSymbolPoolNames, pAssetMap, hydraSymbol );
-				AttachPoolsToSymbol( (int)HydraSymbol.PoolLayer.MID_SYMBOL, symbolData.sMidSymbolPoolNames, pAssetMap, hydraSymbol );
-				AttachPoolsToSymbol( (int)HydraSymbol.PoolLayer.POST_SYMBOL, symbolData.sPostSymbolPoolNames, pAssetMap, hydraSymbol );
+				AttachPoolsToSymbol( HydraSymbol.PARTICLE_LAYER_PRE_SYMBOL, symbolData.sPreSymbolPoolNames, pAssetMap, hydraSymbol );
+				AttachPoolsToSymbol( HydraSymbol.PARTICLE_LAYER_MID_SYMBOL, symbolData.sMidSymbolPoolNames, pAssetMap, hydraSymbol );
+				AttachPoolsToSymbol( HydraSymbol.PARTICLE_LAYER_AFTER_SYMBOL, symbolData.sPostSymbolPoolNames, pAssetMap, hydraSymbol );
 				
 				// Pays are looked up by the same index as the symbol, not by iSymbolID.
 				hydraSymbol.SetSymbolPay( pMathModel.GetHydraSymbolPays( index ) );

@@ -25,6 +25,9 @@ public class JSONObject
 		get { return (float)n; }
 	}
 
+	/// <summary>The number's value as a long; whole numbers keep every digit.</summary>
+	public long l;
+
 	public JSONObject()
 	{
 	}
@@ -68,6 +71,7 @@ public class JSONObject
 		case JTokenType.Float:
 			type = Type.NUMBER;
 			n = token.Value<double>();
+			l = token.Type == JTokenType.Integer ? token.Value<long>() : (long)n;
 			str = Convert.ToString(((JValue)token).Value, CultureInfo.InvariantCulture);
 			break;
 		case JTokenType.Boolean:
