@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.SlotEvent;
 using RENNOTIA.Foundation.Cheat;
 using RENNOTIA.Session;
 

@@ -5,8 +5,6 @@ using System;
 
 using UnityEngine;
 
-using SlotEvents;
-using SlotEventTypes = SlotEvents.SlotEventDispatcher.SlotEventTypes;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.DeanMartinsPoolParty
 {

@@ -14,7 +14,6 @@ using RENNOTIA.Foundation.Slot.Common.Framework;
 using RENNOTIA.Foundation.Slot.Common.GameMath;
 using RENNOTIA.Foundation.Slot.Common.Paytable;
 using RENNOTIA.Foundation.Slot.Common.DefaultInfotext;
-using RENNOTIA.Foundation.Slot.Common.SlotEvents;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 {
