@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Text;
 using UnityEngine.Purchasing;
-using RENNOTIA.Foundation.UI;
 
 namespace RENNOTIA.Foundation.Slot {
 public class InstaSpinsGameController : GameController {

@@ -1,5 +1,3 @@
-using RENNOTIA.Mobile;
-using RENNOTIA.Platform;
 
 
 namespace RENNOTIA.Foundation.Slot

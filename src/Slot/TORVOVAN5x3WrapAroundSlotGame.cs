@@ -1,5 +1,4 @@
 using System.Collections;
-using Engine.CommonIs.Utils.Loggers;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot

@@ -1,5 +1,4 @@
 using System;
-using PELSARA;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot
