@@ -238,7 +238,7 @@ namespace RENNOTIA.Foundation.Slot
             m_pSampleTriggeredFeature = new PhantomSample();
             m_pSampleWinningSymbol = new PhantomSample();
             m_pSampleWinningWild = new PhantomSample();
-            m_pSlotCounterLoop = new SlotCounterLoop();
+            m_pSlotCounterLoop = new TORVOVANClassicSlotCounterLoop();
 
             t2d_PaylineOverlay = new Texture2D[5];
             t2d_fiveOfAKind = new Texture2D[2];

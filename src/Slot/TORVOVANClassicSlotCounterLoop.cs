@@ -152,6 +152,13 @@ namespace RENNOTIA.Foundation.Slot
 				fEnderTimer = PhantomUtil.PhantomGetTimeMS();
 			}
 		}
+		/// <summary>
+		/// True from Start until the stinger has been played.
+		/// </summary>
+		public bool IsPlaying()
+		{
+			return eState != SlotCreditCounterStates.IDLE;
+		}
 		public void Stop(){
 			if (pLoop != null){
 				if (eState == SlotCreditCounterStates.LOOPING){

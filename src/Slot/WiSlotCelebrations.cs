@@ -55,7 +55,7 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomSample[] pWinTypeExclamation_Samples = new PhantomSample[(int)SlotCelebrationLevel.COUNT];
 
         protected float[] fThresholds = new float[(int)SlotCelebrationLevel.COUNT];
-        protected SlotCounterLoop m_pSlotCounterLoop;
+        protected TORVOVANClassicSlotCounterLoop m_pSlotCounterLoop;
         protected CreditAccumulator m_Accumulator_winAmount;
         protected bool m_bShowWinAsCash;
 
@@ -195,7 +195,7 @@ namespace RENNOTIA.Foundation.Slot
 
             // This must run after InitPhantomSprites, or the accumulator receives a null sprite.
             m_Accumulator_winAmount = new CreditAccumulator(pSprite_WinAmount);
-            m_pSlotCounterLoop = new SlotCounterLoop();
+            m_pSlotCounterLoop = new TORVOVANClassicSlotCounterLoop();
         }
 
         //======================================================
