@@ -47,12 +47,16 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Draws line payline (0 based) as won by symbolCount symbols for winAmount.
 		/// </summary>
-		public abstract void DrawPayline( int payline, int symbolCount, long winAmount, bool useOffset );
+		public virtual void DrawPayline( int payline, int symbolCount, long winAmount, bool useOffset )
+		{
+		}
 
 		/// <summary>
 		/// Draws the pay box over the symbol at reel and row.
 		/// </summary>
-		public abstract void DrawPaybox( int reel, int row, long winAmount, PhantomColor color );
+		public virtual void DrawPaybox( int reel, int row, long winAmount, PhantomColor color )
+		{
+		}
 
 		/// <summary>
 		/// Restarts the timing of the line animation for a newly shown line.
