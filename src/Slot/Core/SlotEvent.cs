@@ -510,17 +510,17 @@ public class SlotEventDashInfo : SlotEvent
 	public long creditsWon;
 	public int numberOfFreeSpins;
 	public bool buttonInputEnabled;
-	public bool paychartButtonEnabled;
+	public bool drawingDash;			// the reels (not the pay charts or a bonus) are shown
 	public bool bonusButtonEnabled;
 	public string encouragementText;
 	public bool skillStopButtonEnabled;
 	public bool cashOutButtonEnabled;
 	public bool reelsSpinning;
-	public bool drawingDash;
+	public int numberOfPaylines;
 
 	public SlotEventDashInfo( long _paylinesBet, long _betPerLine, long _totalBetAmount, long _creditsInMachine, long _creditsWon, int _numberOfFreeSpins,
-		bool _buttonInputEnabled, bool _paychartButtonEnabled, bool _bonusButtonEnabled, string _encouragementText, bool _skillStopButtonEnabled,
-		bool _cashOutButtonEnabled, bool _reelsSpinning, bool _drawingDash = true )
+		bool _buttonInputEnabled, bool _drawingDash, bool _bonusButtonEnabled, string _encouragementText, bool _skillStopButtonEnabled,
+		bool _cashOutButtonEnabled, bool _reelsSpinning, int _numberOfPaylines = 0 )
 		: base( SlotEventTypes.DASH_INFO )
 	{
 		paylinesBet = _paylinesBet;
@@ -530,13 +530,13 @@ public class SlotEventDashInfo : SlotEvent
 		creditsWon = _creditsWon;
 		numberOfFreeSpins = _numberOfFreeSpins;
 		buttonInputEnabled = _buttonInputEnabled;
-		paychartButtonEnabled = _paychartButtonEnabled;
+		drawingDash = _drawingDash;
 		bonusButtonEnabled = _bonusButtonEnabled;
 		encouragementText = _encouragementText;
 		skillStopButtonEnabled = _skillStopButtonEnabled;
 		cashOutButtonEnabled = _cashOutButtonEnabled;
 		reelsSpinning = _reelsSpinning;
-		drawingDash = _drawingDash;
+		numberOfPaylines = _numberOfPaylines;
 	}
 }
 
