@@ -39,7 +39,7 @@ namespace RENNOTIA.Foundation
         {
             // The material is looked up by texture and shader each time, so SetTexture only has to
             // set Rebatch.
-            Renderer.sharedMaterial = PhantomMaterialManager.Instance[Texture, Color.clear, Shader];
+            Renderer.sharedMaterial = PhantomMaterialManager.Instance[Texture, UnityEngine.Color.clear, Shader];
 
             Rebatch = false;
         }
