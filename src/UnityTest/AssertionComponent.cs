@@ -60,14 +60,7 @@ namespace UnityTest
 
             if (IsCheckMethodSelected(CheckMethod.AfterPeriodOfTime))
             {
-                if (repeatCheckTime)
-                {
-                    InvokeRepeating("CheckPeriodically", checkAfterTime, repeatEveryTime);
-                }
-                else
-                {
-                    Invoke("CheckPeriodically", checkAfterTime);
-                }
+                Invoke("CheckPeriodically", checkAfterTime);
             }
             if (IsCheckMethodSelected(CheckMethod.Update))
             {
@@ -78,6 +71,10 @@ namespace UnityTest
         public void CheckPeriodically()
         {
             CheckAssertionFor(CheckMethod.AfterPeriodOfTime);
+            if (repeatCheckTime)
+            {
+                Invoke("CheckPeriodically", repeatEveryTime);
+            }
         }
 
         public bool ShouldCheckOnFrame()
