@@ -18,6 +18,7 @@ namespace Talmevia.uGUI
 
 		private readonly List<ComboBoxItem> _items = new List<ComboBoxItem>();
 		private readonly List<Button> _itemButtons = new List<Button>();
+		private readonly List<Text> _itemTexts = new List<Text>();
 
 		private Button _comboButton;
 		private Text _comboText;
@@ -131,6 +132,7 @@ namespace Talmevia.uGUI
 			textObject.transform.SetParent(itemObject.transform, false);
 			Text text = textObject.AddComponent<Text>();
 			text.text = item.Caption;
+			_itemTexts.Add(text);
 			return button;
 		}
 
@@ -142,7 +144,7 @@ namespace Talmevia.uGUI
 			Button button = _itemButtons[index];
 			button.interactable = !item.IsDisabled;
 			button.GetComponent<Image>().sprite = item.Image;
-			button.GetComponentInChildren<Text>().text = item.Caption;
+			_itemTexts[index].text = item.Caption;
 			if (index == _selectedIndex)
 				RefreshSelected();
 		}
