@@ -357,9 +357,9 @@ namespace RENNOTIA.Foundation
 			DrawMid(xMid, yMid, IsAnimating(), transform);
 		}
 
-		public void DrawMid(PhantomPoint mid, RenderTransform transform)
+		public void DrawMid(PhantomPoint pPoint, RenderTransform pRenderTransform)
 		{
-			DrawMid(mid.x, mid.y, IsAnimating(), transform);
+			DrawMid(pPoint.x, pPoint.y, IsAnimating(), pRenderTransform);
 		}	
 
 		/// <summary>
@@ -650,8 +650,9 @@ namespace RENNOTIA.Foundation
 		/// <summary>
 		/// Copies the same fields as Clone, sharing the tile-map references.
 		/// </summary>
-		public virtual void CopyAnimationStateFrom(AnimatingTileMap anim)
+		public virtual void CopyAnimationStateFrom(AnimatingTileMap pAnimationFrom)
 		{
+			AnimatingTileMap anim = pAnimationFrom;
 			staticFrame = anim.staticFrame;
 			startFrame = anim.startFrame;
 			endFrame = anim.endFrame;
