@@ -89,7 +89,7 @@ namespace RENNOTIA.Foundation.Slot
             {
                 // Filter handlers run before the client hears of the stopping state, so their
                 // despawns come first.
-                if( iReelState == ReelStates.RS_Stopping)
+                if( iReelState == ReelStates.BOUNCING)
                     m_filter.DispatchFilterEvent( visableSymbols);
 
                 ///

@@ -2329,7 +2329,7 @@ namespace RENNOTIA.Foundation.Slot
                 if (m_iCurrentWinningLineIndex >= 0 && currentWinningLines.Size() > 0 && currentWinningLines[m_iCurrentWinningLineIndex].paylineIndex >= 0 && currentWinningLines[m_iCurrentWinningLineIndex].paylineIndex < m_iNumberOfPaylines)
                 {
                     winningLine = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (winningLine.winningLineType == WinningLineTypes.LINE)
+                    if (winningLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         paylineRenderer.DrawPayline(winningLine.paylineIndex, winningLine.winningSymbolCount, winningLine.creditsWon, false);
                     }
@@ -2392,7 +2392,7 @@ namespace RENNOTIA.Foundation.Slot
                 if (m_iCurrentWinningLineIndex >= 0 && currentWinningLines.Size() > 0)
                 {
                     winningLine = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (winningLine.winningLineType == WinningLineTypes.LINE)
+                    if (winningLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         highlighter.CreateHighlight(winningLine.paylineIndex, winningLine.winningSymbolCount);
                         highlighter.Draw();
@@ -2813,7 +2813,7 @@ namespace RENNOTIA.Foundation.Slot
                     // is the line shown first.
                     for (int i = 0; i < currentWinningLines.Size(); i++)
                     {
-                        if (currentWinningLines[i].winningLineType == WinningLineTypes.LINE && currentWinningLines[i].winningSymbolCount == 5)
+                        if (currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE && currentWinningLines[i].winningSymbolCount == 5)
                         {
                             hasFiveOfAKind = true;
                             fiveOfAKindLineIndex = i;
@@ -3863,7 +3863,7 @@ namespace RENNOTIA.Foundation.Slot
                 int row = 0;
                 SlotSymbolPosition slotPos = null;
                 WinningLineInfo winningLineInfo = currentWinningLines[m_iCurrentWinningLineIndex];
-                if (winningLineInfo.winningLineType == WinningLineTypes.LINE)
+                if (winningLineInfo.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                 {
                     // Line wins count from reel 0, so only the first winningSymbolCount reels on
                     // the payline shape are checked. Wild symbols animate as well.

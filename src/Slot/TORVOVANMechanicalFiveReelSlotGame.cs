@@ -1258,7 +1258,7 @@ namespace RENNOTIA.Foundation.Slot
 				{
 					WinningLineInfo winningLineInfo = currentWinningLines[m_iCurrentWinningLineIndex];
 
-					if (winningLineInfo.winningLineType == WinningLineTypes.PAYLINE)
+					if (winningLineInfo.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 						paylineRenderer.DrawPayline(winningLineInfo.paylineIndex, winningLineInfo.winningSymbolCount, winningLineInfo.creditsWon, false);
 				}
 			}

@@ -2347,7 +2347,7 @@ namespace RENNOTIA.Foundation.Slot
             {
                 for (j = 0; j < m_iNumReelSymbols; j++)
                 {
-                    if (slotReels[i].iFadeState != (int)FadeStates.FADE_OUT && slotReels[i].slotSymbolAnimStates[j] != SymbolAnimStates.INVISIBLE)
+                    if (slotReels[i].iFadeState != ReelFadeStates.FADE_OUT && slotReels[i].slotSymbolAnimStates[j] != SymbolAnimStates.INVISIBLE)
                     {
                         PhantomPoint midPoint = SlotUtilityFunctions.GetSymbolMidPosition(i, j, m_eSlotType);
                         x = midPoint.x;
@@ -2450,7 +2450,7 @@ namespace RENNOTIA.Foundation.Slot
                 SlotSymbolPosition tempSymbolPosition;
                 WinningLineInfo wli = currentWinningLines[m_iCurrentWinningLineIndex];
 
-                if (wli.winningLineType == WinningLineTypes.STANDARD_PAYLINE)
+                if (wli.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                 {
                     for (i = 0; i < wli.winningSymbolCount; i++)
                     {

@@ -194,6 +194,18 @@ namespace RENNOTIA.Foundation.Slot
 		#endregion
 
 		/// <summary>
+		/// Lets go of the textures not used for fTime (ms); with no time given, of all unused ones.
+		/// </summary>
+		public virtual void FlushAllTextures( float fTime )
+		{
+		}
+
+		public void FlushAllTextures()
+		{
+			FlushAllTextures( 0f );
+		}
+
+		/// <summary>
 		/// Where the win meter is drawn; the games with a celebration manager ask it.
 		/// </summary>
 		public virtual PhantomRect GetWinMeterRect()
