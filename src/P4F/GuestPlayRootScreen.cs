@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Assertions;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
@@ -277,7 +276,7 @@ namespace RENNOTIA.Foundation.P4F
             BaseApiLoginGoodResponse loginResponse = new BaseApiLoginGoodResponse()
             {
                 success = true,
-                bribevanToken = null,
+                joingoToken = null,
                 hasLoggedIn = true,
                 userId = GUEST_USER_ID_SUFFIX,
                 loyaltyId = string.Empty

@@ -15,7 +15,8 @@ namespace UnityEngine
 
 	public sealed class Debug
 	{
-		static bool s_IsDebugBuild = true;
+		// A released build unless the host says otherwise (EngineHost.SetApplication).
+		static bool s_IsDebugBuild;
 
 		public static bool isDebugBuild
 		{
@@ -33,17 +34,7 @@ namespace UnityEngine
 			Write(LogType.Log, ToText(message), null);
 		}
 
-		public static void LogFormat(string format, params object[] args)
-		{
-			Write(LogType.Log, string.Format(format, args), null);
-		}
-
 		public static void LogWarning(object message)
-		{
-			Write(LogType.Warning, ToText(message), null);
-		}
-
-		public static void LogWarning(object message, Object context)
 		{
 			Write(LogType.Warning, ToText(message), null);
 		}

@@ -7,6 +7,7 @@ namespace UnityEngine
 	public enum KeyCode
 	{
 		None = 0,
+		Tab = 9,
 		Space = 32,
 		Comma = 44,
 		Period = 46,
@@ -38,20 +39,9 @@ namespace UnityEngine
 		LeftAlt = 308
 	}
 
-	public enum TouchPhase
-	{
-		Began,
-		Moved,
-		Stationary,
-		Ended,
-		Canceled
-	}
-
+	// One finger on the screen (the game only counts them).
 	public struct Touch
 	{
-		public int fingerId { get; set; }
-		public Vector2 position { get; set; }
-		public TouchPhase phase { get; set; }
 	}
 
 	public sealed class Input
@@ -83,6 +73,20 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key)
 		{
 			return s_UpKeys.Contains(key);
+		}
+
+		// A key by its name, as "tab" or "left shift".
+		public static bool GetKeyUp(string name)
+		{
+			return GetKeyUp(KeyFromName(name));
+		}
+
+		static KeyCode KeyFromName(string name)
+		{
+			KeyCode key;
+			if (System.Enum.TryParse(name.Replace(" ", string.Empty), true, out key))
+				return key;
+			throw new System.ArgumentException("Input Key named: " + name + " is unknown");
 		}
 
 		public static bool GetMouseButton(int button)
