@@ -91,12 +91,14 @@ namespace RENNOTIA.Foundation.Slot
 			pSlotCollectablesManager.bEnabled = CollectablesEnabled();
 		}
 
-		public virtual void Start()
+		public override void Start()
 		{
+			base.Start();
 		}
 
-		public virtual void OnDestroy()
+		public override void OnDestroy()
 		{
+			base.OnDestroy();
 			if( pSlotCollectablesManager != null )
 			{
 				pSlotCollectablesManager.OnSlotDestroy();
