@@ -151,19 +151,36 @@ namespace RENNOTIA.Foundation.Slot {
     protected PhantomSample[] pSampleWinningSymbolSounds = null;
 
     /// <summary>
-    /// Runs pre-asset setup, which also registers event listeners. OnDestroy removes them.
-    /// </summary>
-    public override void Awake() {
-      base.Awake();
-      InitPreAssetVariables();
-    }
-
-    /// <summary>
-    /// The game's objects exist now: the asset loading starts.
+    /// Runs pre-asset setup, which also registers event listeners (OnDestroy removes them), and
+    /// starts loading the assets. A game sets its reel count before this runs.
     /// </summary>
     public override void Start() {
       base.Start();
+      InitPreAssetVariables();
       StartAssetInitSequence();
+    }
+
+    /// <summary>
+    /// The game's own set-up once its bundles are loaded (pay table, reels, payline renderer);
+    /// the games override it.
+    /// </summary>
+    public virtual void Init() {
+    }
+
+    /// <summary>
+    /// Fills the pay table (AddSymbolPay) and the symbol ranks; the games override it.
+    /// </summary>
+    public virtual void InitSymbolPays() {
+    }
+
+    /// <summary>
+    /// The pays of one to five of a symbol, per credit bet on a line.
+    /// </summary>
+    public void AddSymbolPay(int symbol, int pay1, int pay2, int pay3, int pay4, int pay5) {
+      int[] pays = new int[] { pay1, pay2, pay3, pay4, pay5 };
+      for (int count = 0; count < pays.Length && count < symbolPays.GetLength(1); count++) {
+        symbolPays[symbol, count] = pays[count];
+      }
     }
 
     /// <summary>
@@ -232,7 +249,7 @@ namespace RENNOTIA.Foundation.Slot {
     /// Returns the keyword string without its first character and its last two, which drops the
     /// surrounding markers. Strings of four characters or fewer give "".
     /// </summary>
-    public string GetLastRevInfo() {
+    public virtual string GetLastRevInfo() {
       string revInfoString = string.Empty;
       if (revKeywordSubstitionIdString.Length > 4) {
         revInfoString = revKeywordSubstitionIdString.Substring(1, revKeywordSubstitionIdString.Length - 3);
@@ -242,6 +259,8 @@ namespace RENNOTIA.Foundation.Slot {
 
     //// INITIALIZATION RELATED FUNCTIONS
     public IEnumerator LoadAssets() {
+      this.Init();
+      yield return null;
       this.InitPhantomTextures();
       yield return null;
       this.InitPhantomTileMaps();

@@ -68,6 +68,14 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
+		/// The game's name as the app shows and records it; the games give their own.
+		/// </summary>
+		public virtual string GetSlotName()
+		{
+			return GetType().Name;
+		}
+
+		/// <summary>
 		/// Settings a game of the generic classic type applies for itself; the others have none.
 		/// </summary>
 		public virtual void SetCustomGameSettings()
