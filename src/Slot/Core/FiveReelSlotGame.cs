@@ -168,6 +168,12 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     /// <summary>
+    /// Positions of the bonus round's art; the games with a bonus round set them.
+    /// </summary>
+    public virtual void InitBonusCoords() {
+    }
+
+    /// <summary>
     /// Fills the pay table (AddSymbolPay) and the symbol ranks; the games override it.
     /// </summary>
     public virtual void InitSymbolPays() {

@@ -65,6 +65,20 @@ namespace RENNOTIA.Foundation.Slot
 		{
 		}
 
+		/// <summary>
+		/// Builds the mesh of a line for the game renderer's cache (GetOrCreateQuadArray): the
+		/// texture and the quads with their uv rects. info is what the renderer keyed the line by.
+		/// The base has no line art, so it gives no quads; the renderers with line art build them.
+		/// </summary>
+		protected virtual void CreatePaylineQuadArray( object info, out Texture2D texture, out Vector2[][] quads, out Rect[] uvRects, out Color32 color, out Vector2 screenSize, ref Vector2? center )
+		{
+			texture = null;
+			quads = new Vector2[0][];
+			uvRects = new Rect[0];
+			color = new Color32( 255, 255, 255, 255 );
+			screenSize = new Vector2( Screen.width, Screen.height );
+		}
+
 		public virtual void SetSkittleOffset( PhantomPoint newSkittleOffset )
 		{
 		}
