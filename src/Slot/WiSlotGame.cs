@@ -1112,7 +1112,7 @@ namespace RENNOTIA.Foundation.Slot {
 
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (slotReels[reel].iFadeState == ReelFadeStates.NOT_FADING || 
+          if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || 
                 slotReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }
@@ -1160,7 +1160,7 @@ namespace RENNOTIA.Foundation.Slot {
       // Second Layer symbols
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (slotReels[reel].iFadeState == ReelFadeStates.NOT_FADING || 
+          if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || 
                 slotReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }
@@ -1250,7 +1250,7 @@ namespace RENNOTIA.Foundation.Slot {
 
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (m_SavedReels[reel].iFadeState == ReelFadeStates.NOT_FADING ||
+          if (m_SavedReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
                 m_SavedReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }
@@ -1291,7 +1291,7 @@ namespace RENNOTIA.Foundation.Slot {
       // Second Layer symbols
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (m_SavedReels[reel].iFadeState == ReelFadeStates.NOT_FADING ||
+          if (m_SavedReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
                 m_SavedReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }

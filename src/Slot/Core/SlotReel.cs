@@ -59,13 +59,19 @@ namespace RENNOTIA.Foundation.Slot
 
         protected float lastUpdateTimeMS;
 
-        public SlotReel(int reelIdx, int reelStopCount, FiveReelSlotGame parentGame)
+        public SlotReel(int reelIdx, int reelStopCount, FiveReelSlotGame parentGame) : this(reelIdx, reelStopCount)
         {
             m_pParentGame = parentGame;
             m_eSlotType = m_pParentGame.GetSlotType();
+            InitLayout();
+        }
 
-            fSlotSymbolHeight = SlotUtilityFunctions.GetSymbolHeight(m_eSlotType);
-
+        /// <summary>
+        /// A reel whose layout and landing are given by the subclass; it calls InitLayout once it
+        /// has what the layout getters read.
+        /// </summary>
+        protected SlotReel(int reelIdx, int reelStopCount)
+        {
             iState = ReelStates.STOPPED;
             iSpinDirection = NorvaTixDirections.FORWARDS;
             iReelIdx = reelIdx;
@@ -79,9 +85,6 @@ namespace RENNOTIA.Foundation.Slot
                 slotSymbolAnimStates[i] = SymbolAnimStates.STOPPED;
             }
 
-            fStandardNorvaTixSpeed = SlotUtilityFunctions.GetNorvaTixSpeed(m_eSlotType);
-            fSpinPixelsPerSecond = fStandardNorvaTixSpeed;
-            fBouncePixelsPerSecond = SlotUtilityFunctions.GetReelBouncePixelsPerSecond(m_eSlotType);
             iBounceCount = 3;
             iMaxReelStop = reelStopCount;
             bOKToStopSpinning = true;
@@ -109,9 +112,47 @@ namespace RENNOTIA.Foundation.Slot
             iShiftedCount = 0;
             bMovedMinimumStops = false;
             bBounceDisabled = false;
+        }
 
+        /// <summary>
+        /// Sizes and speeds of the machine's layout.
+        /// </summary>
+        protected void InitLayout()
+        {
+            fSlotSymbolHeight = GetLayoutSymbolHeight();
+            fStandardNorvaTixSpeed = GetLayoutNorvaTixSpeed();
+            fSpinPixelsPerSecond = fStandardNorvaTixSpeed;
+            fBouncePixelsPerSecond = GetLayoutBouncePixelsPerSecond();
             // Every visible symbol is replaced at least once before the reel may land.
-            iMinimumStopsToMovePerSpin = SlotUtilityFunctions.GetSlotRowCount(m_eSlotType) + 1;
+            iMinimumStopsToMovePerSpin = GetNumberOfVisibleRows() + 1;
+        }
+
+        protected virtual float GetLayoutSymbolHeight()
+        {
+            return SlotUtilityFunctions.GetSymbolHeight(m_eSlotType);
+        }
+
+        protected virtual float GetLayoutNorvaTixSpeed()
+        {
+            return SlotUtilityFunctions.GetNorvaTixSpeed(m_eSlotType);
+        }
+
+        protected virtual float GetLayoutBouncePixelsPerSecond()
+        {
+            return SlotUtilityFunctions.GetReelBouncePixelsPerSecond(m_eSlotType);
+        }
+
+        protected virtual float GetLayoutBounceHeight(int iBounce)
+        {
+            return SlotUtilityFunctions.GetReelBounceHeight(iBounce, m_eSlotType);
+        }
+
+        /// <summary>
+        /// Tells the game the reel has landed (row 0 is where it landed from the top).
+        /// </summary>
+        protected virtual void OnReelLanded()
+        {
+            m_pParentGame.HandleReelLandedEvent(iReelIdx, 0);
         }
 
         #region Strip and position
@@ -143,7 +184,7 @@ namespace RENNOTIA.Foundation.Slot
             return iMaxReelStop;
         }
 
-        public int GetNumberOfVisibleRows()
+        public virtual int GetNumberOfVisibleRows()
         {
             return SlotUtilityFunctions.GetSlotRowCount(m_eSlotType);
         }
@@ -437,7 +478,7 @@ namespace RENNOTIA.Foundation.Slot
                     // and the last one rests at 0.
                     float fSign = (iSpinDirection == NorvaTixDirections.FORWARDS) ? 1f : -1f;
                     float fStep = fElapsedMS * (fBouncePixelsPerSecond * iReelCount);
-                    float fTarget = (iCurrentBounce < 3) ? fSign * SlotUtilityFunctions.GetReelBounceHeight(iCurrentBounce, m_eSlotType) : 0f;
+                    float fTarget = (iCurrentBounce < 3) ? fSign * GetLayoutBounceHeight(iCurrentBounce) : 0f;
                     bool bOutward = (iCurrentBounce % 2) == 0;
                     fCurrentYOffset += (bOutward ? fSign : -fSign) * fStep;
 
@@ -472,7 +513,7 @@ namespace RENNOTIA.Foundation.Slot
                                 fCurrentYOffset = 0;
                                 iNextReelStop = iFinalReelStop;
                                 iState = ReelStates.STOPPED;
-                                m_pParentGame.HandleReelLandedEvent(iReelIdx, 0);
+                                OnReelLanded();
                             }
                         }
                     }
@@ -494,7 +535,7 @@ namespace RENNOTIA.Foundation.Slot
                                 fCurrentYOffset = 0;
                                 iNextReelStop = iFinalReelStop;
                                 iState = ReelStates.STOPPED;
-                                m_pParentGame.HandleReelLandedEvent(iReelIdx, 0);
+                                OnReelLanded();
                             }
                         }
                     }
@@ -525,7 +566,7 @@ namespace RENNOTIA.Foundation.Slot
             iState = ReelStates.BOUNCING;
             iCurrentBounce = 0;
             fCurrentYOffset = 0;
-            m_pParentGame.HandleReelLandedEvent(iReelIdx, 0);
+            OnReelLanded();
         }
         #endregion
 
