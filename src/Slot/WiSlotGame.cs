@@ -543,6 +543,9 @@ namespace RENNOTIA.Foundation.Slot {
       }
 
       this.InitMathModel();
+      if (mathModel != null) {
+        mathModel.paylineConfiguration = paylineConfiguration;
+      }
       this.InitSymbolRanks();
       this.InitReels();
       this.InitReelProbs();
