@@ -22,6 +22,7 @@ namespace RENNOTIA.Foundation.Slot
 		private PopupType m_type;
 		private Rect m_winRect;
 		private bool m_bVisible;
+		private GUIStyle m_messageStyle = new GUIStyle();
 
 		public PhantomUnityPopup() : this( string.Empty, string.Empty, PopupType.Okay, DEFAULT_WIN_RECT )
 		{
@@ -51,7 +52,7 @@ namespace RENNOTIA.Foundation.Slot
 
 		private void HandlePopupWindow( int windowID )
 		{
-			GUI.Label( new Rect( 10f, 25f, m_winRect.width - 20f, m_winRect.height - 70f ), m_message );
+			GUI.Label( new Rect( 10f, 25f, m_winRect.width - 20f, m_winRect.height - 70f ), m_message, m_messageStyle );
 			if( m_type == PopupType.Okay && GUI.Button( new Rect( m_winRect.width / 2f - 40f, m_winRect.height - 40f, 80f, 30f ), "OK" ) )
 			{
 				m_bVisible = false;
