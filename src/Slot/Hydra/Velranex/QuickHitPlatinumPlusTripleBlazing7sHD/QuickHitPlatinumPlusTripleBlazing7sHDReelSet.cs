@@ -1,7 +1,7 @@
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPlatinumPlusTripleBlazing7sHD {
-	public class QuickHitPlatinumPlusTripleBlazing7sHDReelSet : MultiScatterPayReelSet {
+	public class QuickHitPlatinumPlusTripleBlazing7sHDReelSet : QuickHitPlatinum.QuickHitPlatinumReelSet {
 		public QuickHitPlatinumPlusTripleBlazing7sHDReelSet(bool _bAllowMultipleScatterPays) : base(_bAllowMultipleScatterPays){}
 
 		/// <summary>
