@@ -116,7 +116,7 @@ namespace RENNOTIA.Foundation.Slot
 			
 			PhantomDebug.SetTestOverrideOn(true);
 			
-			DebugSymbolPayTestsWindow.Init();
+			DebugPayTestsWindow.Init();
 			DebugOutputWindow.Init();
 			DebugPaylineTestsWindow.Init();
         }
@@ -136,7 +136,7 @@ namespace RENNOTIA.Foundation.Slot
             SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.PAYOUT, HandlePayoutEvent);
 			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.SHOW_WINNING_LINE, HandleShowWinningLineEvent);
 			
-            DebugSymbolPayTestsWindow.DeInit();
+            DebugPayTestsWindow.DeInit();
             DebugOutputWindow.DeInit();
             DebugPaylineTestsWindow.DeInit();
    			
@@ -172,7 +172,7 @@ namespace RENNOTIA.Foundation.Slot
             m_numberOfReels = numberOfReels;
             m_betPerLine = betPerLine;
             
-			DebugSymbolPayTestsWindow.Update();
+			DebugPayTestsWindow.Update();
             DebugPaylineTestsWindow.Update();
         }
 		//---------------------------------------------------------------------
@@ -215,7 +215,7 @@ namespace RENNOTIA.Foundation.Slot
 				}
 			}
 			
-			DebugSymbolPayTestsWindow.SetVisible( GUI.Toggle(rectShowSymbolPayTestWinControl, DebugSymbolPayTestsWindow.IsVisible(),"Show Symbol-Pay Tests Win", toggleStyle ));
+			DebugPayTestsWindow.SetVisible( GUI.Toggle(rectShowSymbolPayTestWinControl, DebugPayTestsWindow.IsVisible(),"Show Symbol-Pay Tests Win", toggleStyle ));
 			DebugPaylineTestsWindow.SetVisible( GUI.Toggle(rectShowPaylineTestsControl, DebugPaylineTestsWindow.IsVisible(), "Show Payline Tests Win", toggleStyle ));
 			DebugOutputWindow.SetVisible( GUI.Toggle(rectShowDebugOutputControl, DebugOutputWindow.IsVisible(),"Show Debug Output Win", toggleStyle ));
 			
@@ -265,7 +265,7 @@ namespace RENNOTIA.Foundation.Slot
 			// visibility flags say.
 			if( m_minimized == false )
 			{
-				DebugSymbolPayTestsWindow.Draw();
+				DebugPayTestsWindow.Draw();
 				DebugOutputWindow.Draw();
 				DebugPaylineTestsWindow.Draw();
 			}
