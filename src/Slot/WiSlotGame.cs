@@ -543,6 +543,9 @@ namespace RENNOTIA.Foundation.Slot {
       }
 
       this.InitMathModel();
+      if (mathModel != null) {
+        mathModel.paylineConfiguration = paylineConfiguration;
+      }
       this.InitSymbolRanks();
       this.InitReels();
       this.InitReelProbs();
@@ -1112,7 +1115,7 @@ namespace RENNOTIA.Foundation.Slot {
 
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (slotReels[reel].iFadeState == ReelFadeStates.NOT_FADING || 
+          if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || 
                 slotReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }
@@ -1160,7 +1163,7 @@ namespace RENNOTIA.Foundation.Slot {
       // Second Layer symbols
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (slotReels[reel].iFadeState == ReelFadeStates.NOT_FADING || 
+          if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || 
                 slotReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }
@@ -1250,7 +1253,7 @@ namespace RENNOTIA.Foundation.Slot {
 
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (m_SavedReels[reel].iFadeState == ReelFadeStates.NOT_FADING ||
+          if (m_SavedReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
                 m_SavedReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }
@@ -1291,7 +1294,7 @@ namespace RENNOTIA.Foundation.Slot {
       // Second Layer symbols
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (m_SavedReels[reel].iFadeState == ReelFadeStates.NOT_FADING ||
+          if (m_SavedReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
                 m_SavedReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }
