@@ -42,6 +42,32 @@ def reason(errors):
     return "waits for: %s %s" % (code, msg[:160])
 
 
+def defined_in():
+    """Maps each type name declared in src/ to the files that declare it."""
+    where = {}
+    decl = re.compile(r"\b(?:class|struct|interface|enum|delegate\s+\S+)\s+([A-Za-z_]\w*)")
+    for folder, _, files in os.walk("src"):
+        for name in files:
+            if name.endswith(".cs"):
+                path = os.path.join(folder, name).replace(os.sep, "/")
+                for m in decl.finditer(open(path, encoding="utf-8", errors="replace").read()):
+                    where.setdefault(m.group(1), set()).add(path)
+    return where
+
+
+def root_causes(out):
+    """A file that waits for a type of another left-out file names what that file waits for."""
+    where = defined_in()
+    def follow(path, seen):
+        m = re.match(r"waits for (?:[\w.]+\.)?(\w+)", out[path])
+        nxt = [f for f in where.get(m.group(1), ()) if f in out and f not in seen] if m else []
+        if not nxt:
+            return out[path]
+        return follow(nxt[0], seen | {nxt[0]})
+    return {p: (r if r.startswith("kept out:") else (lambda root: r if root == r else "%s, which %s" % (r, root))(follow(p, {p})))
+            for p, r in out.items()}
+
+
 def main():
     root = os.getcwd()
     out = read_kept()
@@ -67,6 +93,7 @@ def main():
             if res.returncode != 0:
                 print(res.stdout[-3000:])
                 return 1
+            write(root_causes(out))
             print("builds; %d files left out" % len(out))
             return 0
         for path, errors in bad.items():

@@ -5,7 +5,8 @@ using System;
 
 namespace UnityEngine
 {
-	[AttributeUsage(AttributeTargets.Field)]
+	// The scripts put it on a property too (PhantomFontAsset.Overlap); there it does nothing.
+	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
 	public sealed class SerializeField : Attribute
 	{
 	}
