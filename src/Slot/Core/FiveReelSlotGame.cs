@@ -12,6 +12,18 @@ namespace RENNOTIA.Foundation.Slot {
   /// </summary>
   public class FiveReelSlotGame : SlotGame {
 
+    /// <summary>
+    /// Where a game's own sub-states start counting: each game numbers its states from
+    /// SLOT_SUB_STATE_INITIALIZED on.
+    /// </summary>
+    public enum SLOT_SUB_STATES {
+      SLOT_SUB_STATE_INITIALIZED
+    }
+
+    // Scale of the reels' drawing transform; 1 while the reels are shown at their own size.
+    public static float xTransScale = 1.0f;
+    public static float yTransScale = 1.0f;
+
     public static string FiveReelSlotGameResourcePath = "";
     public static int FiveReelSlotGameBundleVersion = 1;
 

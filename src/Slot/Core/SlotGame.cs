@@ -22,6 +22,9 @@ namespace RENNOTIA.Foundation.Slot
 		public static bool CONFIG_AntiCheatEnabled = true;
 		public static bool CONFIG_byPassBonusRounds = false;
 		public static long CONFIG_defaultBetPerLine = 5;
+		// The mobile layout: the dashboard offset and the larger buttons.
+		public static bool CONFIG_useMobileOffset = false;
+		public static bool CONFIG_useButtonScale = false;
 
 		// Plays the base game only (no free spins or bonus triggers), for testing the base math.
 		public static bool bTestBaseGameOnly = false;

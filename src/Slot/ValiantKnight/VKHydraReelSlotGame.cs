@@ -1590,25 +1590,25 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
         //======================================
         public void HandleMenuButton(ButtonEvent e)
         {
-            FireAction(SlotGame.SlotActions.SHOW_PAYCHART);
+            FireAction(SlotActions.SHOW_PAYCHART);
             PlayMenuOpenSound();
         }
 
         public virtual void HandlePreviousButtonEvent(ButtonEvent e)
         {
-            FireAction(SlotGame.SlotActions.SHOW_PREVIOUS_PAYCHART);
+            FireAction(SlotActions.SHOW_PREVIOUS_PAYCHART);
             PlayMenuOPreviousSound();
         }
 
         public virtual void HandleReturnButtonEvent(ButtonEvent e)
         {
-            FireAction(SlotGame.SlotActions.CLOSE_PAYCHARTS);
+            FireAction(SlotActions.CLOSE_PAYCHARTS);
             PlayMenuCloseSound();
         }
 
         public virtual void HandleNextButtonEvent(ButtonEvent e)
         {
-            FireAction(SlotGame.SlotActions.SHOW_NEXT_PAYCHART);
+            FireAction(SlotActions.SHOW_NEXT_PAYCHART);
             PlayMenuNextSound();
         }
         //======================================
@@ -1898,11 +1898,11 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
             }
         }
 
-        public override void FireAction(SlotGame.SlotActions action)
+        public override void FireAction(SlotActions action)
         {
             switch (action)
             {
-                case SlotGame.SlotActions.MAX_BET:
+                case SlotActions.MAX_BET:
                     {
                         // The funds check uses the maximum bet per line for both the feature bet
                         // and the payline bet, with the paylines divided by lines per bet, so 40
@@ -1951,7 +1951,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
                         }
                     }
                     break;
-                case SlotGame.SlotActions.PLAY_REPEAT_BET:
+                case SlotActions.PLAY_REPEAT_BET:
                     if (OkToFireRepeatBet())
                     {
                         DoPlayRepeatBet();
@@ -1977,7 +1977,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
                         }
                     }
                     break;
-                case SlotGame.SlotActions.BET_ONE_CREDIT:
+                case SlotActions.BET_ONE_CREDIT:
                     if (OkToFireBetOneCredit())
                     {
                         DoBetOneCredit();
@@ -1987,7 +1987,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
                         AwardRemainingCredits();
                     }
                     break;
-                case SlotGame.SlotActions.BET_ONE_PAYLINE:
+                case SlotActions.BET_ONE_PAYLINE:
                     if (OkToFireBetOnePayline())
                     {
                         // Changing paylines after a finished spin first clears the last result and
@@ -2009,7 +2009,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
                         AwardRemainingCredits();
                     }
                     break;
-                case SlotGame.SlotActions.BET_ONE_LESS_CREDIT:
+                case SlotActions.BET_ONE_LESS_CREDIT:
                     if (OkToFireBetOneLessCredit())
                     {
                         DoBetOneLessCredit();
@@ -2019,7 +2019,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
                         AwardRemainingCredits();
                     }
                     break;
-                case SlotGame.SlotActions.BET_ONE_LESS_PAYLINE:
+                case SlotActions.BET_ONE_LESS_PAYLINE:
                     if (OkToFireBetOneLessPayline())
                     {
                         if (IsCountupAndSpinCompleted())
@@ -2039,13 +2039,13 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
                         AwardRemainingCredits();
                     }
                     break;
-                case SlotGame.SlotActions.SHOW_PREVIOUS_PAYCHART:
+                case SlotActions.SHOW_PREVIOUS_PAYCHART:
                     if (OkToShowOrChangePaychart())
                     {
                         DoShowPreviousPaychart();
                     }
                     break;
-                case SlotGame.SlotActions.SHOW_PAYCHART:
+                case SlotActions.SHOW_PAYCHART:
                     if (OkToShowOrChangePaychart())
                     {
                         DoShowNextPaychart();
@@ -2059,28 +2059,28 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
                         AwardRemainingCredits();
                     }
                     break;
-                case SlotGame.SlotActions.SHOW_NEXT_PAYCHART:
+                case SlotActions.SHOW_NEXT_PAYCHART:
                     if (OkToShowOrChangePaychart())
                     {
                         DoShowNextPaychart();
                     }
                     break;
-                case SlotGame.SlotActions.CLOSE_PAYCHARTS:
+                case SlotActions.CLOSE_PAYCHARTS:
                     if (OkToShowOrChangePaychart())
                     {
                         DoClosePaycharts();
                     }
                     break;
-                case SlotGame.SlotActions.SHOW_INSERT_MONEY:
+                case SlotActions.SHOW_INSERT_MONEY:
                     if (OkToShowInsertMoneyDiaglogue())
                     {
                         DoShowInsertMoney();
                     }
                     break;
-                case SlotGame.SlotActions.FINISH_PAYOUTS:
+                case SlotActions.FINISH_PAYOUTS:
                     AwardRemainingCredits();
                     break;
-                case SlotGame.SlotActions.CASH_OUT:
+                case SlotActions.CASH_OUT:
                     if (OkToFireCashOut())
                     {
                         DoCashOut();
