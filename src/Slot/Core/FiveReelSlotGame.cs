@@ -1930,7 +1930,7 @@ namespace RENNOTIA.Foundation.Slot {
       return -1;
     }
 
-    public long GetBankroll() {
+    public override long GetBankroll() {
       return m_iCredits;
     }
 
@@ -2430,9 +2430,10 @@ namespace RENNOTIA.Foundation.Slot {
 
     /// <summary>
     /// Replaces the whole list and also overwrites the shared default bet in
-    /// CONFIG_defaultBetPerLine, which affects every later instance.
+    /// CONFIG_defaultBetPerLine, which affects every later instance. The classic games always move
+    /// the bet to the new default.
     /// </summary>
-    public virtual void SetBetPerLineAmounts(PhantomArrayList<long> amountsArray, long newDefaultBetPerLine) {
+    public override void SetBetPerLineAmounts(PhantomArrayList<long> amountsArray, long newDefaultBetPerLine, bool changeBetPerLine = false) {
       m_iBetPerLineAmounts.Clear();
       for (int i = 0; i < amountsArray.Size(); ++i) {
         m_iBetPerLineAmounts.Add(amountsArray[i]);
@@ -2444,7 +2445,7 @@ namespace RENNOTIA.Foundation.Slot {
       this.m_iBetPerLine = CONFIG_defaultBetPerLine;
     }
 
-    public virtual void AddBetPerLineAmount(long amount) {
+    public override void AddBetPerLineAmount(long amount) {
       if (!m_iBetPerLineAmounts.Contains(amount)) {
         m_iBetPerLineAmounts.Add(amount);
       }
@@ -3736,7 +3737,7 @@ namespace RENNOTIA.Foundation.Slot {
 
     }
 
-    public bool IsAMaxBetSpin() {
+    public override bool IsAMaxBetSpin() {
       return m_iPaylinesBetCount == m_iNumberOfPaylines && m_iBetPerLine == m_iMaxBetPerLine;
     }
 

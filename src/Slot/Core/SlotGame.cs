@@ -195,6 +195,13 @@ namespace RENNOTIA.Foundation.Slot
 			m_iMaxBetPerLine = m_iBetPerLineAmounts.Last();
 		}
 
+		/// <summary>
+		/// The denomination (coin size) the credits are played at; the classic games keep one.
+		/// </summary>
+		public virtual void SetCurrentDenom( SlotMachineDenominations newDenom )
+		{
+		}
+
 		public virtual void SetDreamworld( bool newDreamworld )
 		{
 			bDreamWorld = newDreamworld;
