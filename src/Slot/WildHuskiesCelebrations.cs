@@ -1,6 +1,5 @@
 namespace RENNOTIA.Foundation.Slot
 {
-	using SlotGames;
 
 	/// <summary>
 	/// Celebration Sequences for Wild Huskies

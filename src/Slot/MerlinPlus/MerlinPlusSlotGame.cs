@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using UnityEngine;
-using RENNOTIA.Foundation.SlotGame.Core;
 using RENNOTIA.Foundation.Slot.SlotMath;
 using Bowler;
-using RENNOTIA.Foundation.SlotGame.Phantom;
 using RENNOTIA.Foundation.Slot;
 
 

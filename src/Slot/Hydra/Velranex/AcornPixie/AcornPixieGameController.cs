@@ -1,6 +1,5 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AcornPixie
 {
-    using Paylines;
 
     using UnityEngine;
 

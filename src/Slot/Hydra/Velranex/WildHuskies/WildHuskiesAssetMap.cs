@@ -1,6 +1,5 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies
 {
-	using SlotGames;
 
 	/// <summary>
 	/// Asset map for Wild Huskies assets
