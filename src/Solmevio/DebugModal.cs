@@ -4,7 +4,6 @@ using System.Linq;
 using RENNOTIA.Foundation.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 using Solmevio;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine.Purchasing;
 using RENNOTIA.Foundation.Slot;
-using KABAM.WSM.TransitionManager.Lib.Foundation;
 
 namespace Solmevio
 {
