@@ -115,13 +115,13 @@ namespace Solmevio {
 				button.button.onClick.AddListener(() => BuyProduct(product));
 
 				var creditAmount = product.TotalCredits;
-				button.creditValue.text = creditAmount.GetFormattedCreditsString();
+				button.creditValue.text = PhantomUtil.GetFormattedCreditsString(creditAmount);
 				
-				button.dollarValueText.text = product.price.GetFormattedFromCents(true, true, true);
+				button.dollarValueText.text = PhantomUtil.GetFormattedFromCents(product.price, true, true, true);
 
 				if(product.HasSale)
 				{
-					button.oldCreditsText.text = product.OriginalCredits.GetFormattedCreditsString();
+					button.oldCreditsText.text = PhantomUtil.GetFormattedCreditsString(product.OriginalCredits);
 					button.setStrikethroughLength();
 				}
 			}
@@ -137,7 +137,7 @@ namespace Solmevio {
 				Play4FunLoading.ActiveGameName,
 				product,
 				null,
-				PlayerInfo.IsGuest ? BuyCreditsDisplayReason.GUEST : 0,
+				PlayerInfo.IsGuest ? BuyCreditsDisplayReason.GUEST_PLAY : 0,
 				data => {
 					PointsAwardedModal.ShowWithMessage(data.LoyaltyMessage);
 					if (!PlayerInfo.IsGuest) {
@@ -146,9 +146,9 @@ namespace Solmevio {
 					Close();
 				},
 				(failureReason, purchaseFailureReason) => {
-					// An Assert failure only re-enables the buttons; any other failure shows an
+					// A cancelled purchase only re-enables the buttons; any other failure shows an
 					// error and closes the store.
-					if (failureReason == FailureReason.Assert) {
+					if (failureReason == FailureReason.UserCancelled) {
 						if (gameObject != null) {
 							ButtonState(true);
 						}
@@ -206,7 +206,7 @@ namespace Solmevio {
 			// to it.
 			PlayerInfo.Credits = responseData.bankroll.Value;
 			var creditsAwarded = responseData.creditsReceived.Value;
-			var formattedCreditsAwarded = creditsAwarded.GetFormattedCreditsString();
+			var formattedCreditsAwarded = PhantomUtil.GetFormattedCreditsString(creditsAwarded);
 			promoCodeCreditText.text = "You have been awarded " + formattedCreditsAwarded + " credits!";
 
 			TelemetryManager.TrackPromoCodeRedeemed(responseData.promoCode, responseData.promoName, creditsAwarded, PlayerInfo.Credits, "credits");

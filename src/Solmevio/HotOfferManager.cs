@@ -82,7 +82,7 @@ namespace Solmevio
                 Play4FunLoading.ActiveGameName,
                 Instance.product,
                 null,
-                manuallyOpened ? BuyCreditsDisplayReason.USER_TAP : BuyCreditsDisplayReason.HOT_OFFER,
+                manuallyOpened ? BuyCreditsDisplayReason.HOT_OFFER_CLICK : BuyCreditsDisplayReason.HOT_OFFER_POP_UP,
                 (data) =>
                 {
                     PointsAwardedModal.ShowWithMessage(data.LoyaltyMessage);
@@ -93,7 +93,7 @@ namespace Solmevio
                 {
                     // User cancellation is expected and raises no error popup; every outcome still
                     // refreshes player info and reaches onError.
-                    if (failureReason != FailureReason.USER_CANCELED)
+                    if (failureReason != FailureReason.UserCancelled)
                     {
                         DefaultModal.Show("Error", "There was an error with your Hot Offer purchase, please contact Customer Service.", new ButtonConfig("OK", () => { }));
                         Assert.Fail("Hot offer purchase failed with purchase failure reason: " + purchaseFailureReason);

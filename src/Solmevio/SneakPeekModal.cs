@@ -118,7 +118,7 @@ namespace Solmevio
             {
                 // The load source records whether the player opened the modal from the home bar or
                 // it appeared unprompted.
-                EnterGameSource gameSource = openedByUser ? EnterGameSource.SNEAK_PEEK_VIA_HOMEBAR : EnterGameSource.SNEAK_PEEK_VIA_BOOT;
+                EnterGameSource gameSource = openedByUser ? EnterGameSource.SNEAK_PEEK_WIDGET : EnterGameSource.SNEAK_PEEK_MODAL;
                 Play4FunLoading.SafeLoadGame(gameInfo, gameSource);
             }
 
