@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using UnityEngine;
 
 namespace UnityEngine.Purchasing
 {
@@ -18,11 +19,6 @@ namespace UnityEngine.Purchasing
 
 		private IStoreListener m_listener;
 		private readonly Dictionary<string, ProductDefinition> m_products = new Dictionary<string, ProductDefinition>();
-
-		/// <summary>
-		/// The package name written into receipts (the host sets it to the build's identifier).
-		/// </summary>
-		public static string PackageName;
 
 		/// <summary>
 		/// Tests only: lets the next purchase be paid.
@@ -131,7 +127,7 @@ namespace UnityEngine.Purchasing
 		{
 			string json = JsonConvert.SerializeObject(new Dictionary<string, object>
 			{
-				{ "packageName", PackageName },
+				{ "packageName", Application.identifier },
 				{ "productId", product.definition.id },
 				{ "purchaseToken", Guid.NewGuid().ToString("N") },
 				{ "developerPayload", payload },
