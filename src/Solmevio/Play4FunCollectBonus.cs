@@ -4,45 +4,30 @@ using UnityEngine;
 
 namespace Solmevio
 {
-    /// <summary>
-    /// The general purpose collect animation (daily bonus, credit awards). The credits are handed
-    /// over through the callback when the animation has played, then the animation removes itself.
-    /// </summary>
-    public class Play4FunCollectBonus : MonoBehaviour
-    {
-        public const string PREFAB_PATH = "Prefabs/Play4FunCollectBonus";
+	/// <summary>
+	/// The coin burst shown when credits are collected. The callback, which grants the credits on
+	/// screen, runs when the burst ends; then the burst goes away.
+	/// </summary>
+	public class Play4FunCollectBonus : MonoBehaviour
+	{
+		public float duration = 1.5f;
 
-        [Tooltip("Seconds the collect animation plays before the credits are handed over")]
-        public float animationDuration = 2.0f;
+		private Action onCollected;
 
-        [Tooltip("Optional animator playing the coin shower")]
-        public Animator animator;
+		public static void Show(Action onCollected)
+		{
+			Play4FunCollectBonus burst = Utils.LoadAndInstantiatePrefab<Play4FunCollectBonus>("Prefabs/Play4FunCollectBonus");
+			burst.onCollected = onCollected;
+		}
 
-        private Action onCollected;
-
-        public static void Show(Action onCollected)
-        {
-            PerformanceTracking.TrackEvent("Opening: Play4FunCollectBonus");
-
-            Play4FunCollectBonus instance = Utils.LoadAndInstantiatePrefab<Play4FunCollectBonus>(PREFAB_PATH);
-            instance.onCollected = onCollected;
-        }
-
-        private IEnumerator Start()
-        {
-            if (animator != null)
-            {
-                animator.SetTrigger("Collect");
-            }
-
-            yield return new WaitForSeconds(animationDuration);
-
-            if (onCollected != null)
-            {
-                onCollected();
-            }
-
-            Destroy(gameObject);
-        }
-    }
+		private IEnumerator Start()
+		{
+			yield return new WaitForSeconds(duration);
+			if (onCollected != null)
+			{
+				onCollected();
+			}
+			Destroy(gameObject);
+		}
+	}
 }

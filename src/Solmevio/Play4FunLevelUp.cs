@@ -1,63 +1,32 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 namespace Solmevio
 {
-    /// <summary>
-    /// Level-up modal: the new level, the level-up bonus and the tiles of the games the level
-    /// unlocked. The bonus is already in the balance the spin reply gave; this only shows it.
-    /// </summary>
-    public class Play4FunLevelUp : Modal
-    {
-        public const string PREFAB_PATH = "Prefabs/Play4FunLevelUp";
+	/// <summary>
+	/// Tells the player the level just reached, the level-up bonus and the games it unlocked.
+	/// </summary>
+	public class Play4FunLevelUp : Modal
+	{
+		public Text levelUpText;
+		public Text bonusText;
+		public Text unlockedGamesText;
 
-        [Tooltip("Assign to text object that will display the new level")]
-        public Text levelUpText;
-
-        [Tooltip("Assign to text object that will display the level-up bonus")]
-        public Text creditsText;
-
-        [Tooltip("Tiles for the unlocked games; extra tiles are hidden")]
-        public Image[] unlockedGameImages;
-
-        public static void Show(long levelUpCredits, List<SlotInfo> unlockList)
-        {
-            PerformanceTracking.TrackEvent("Opening Modal: Play4FunLevelUp");
-
-            Play4FunLevelUp instance = Utils.LoadAndInstantiatePrefab<Play4FunLevelUp>(PREFAB_PATH);
-            instance.Configure(levelUpCredits, unlockList);
-
-            TelemetryManager.TrackLevelUp(levelUpCredits);
-        }
-
-        protected override void OnCloseStart()
-        {
-            PerformanceTracking.TrackEvent("Closing Modal: Play4FunLevelUp");
-        }
-
-        private void Configure(long levelUpCredits, List<SlotInfo> unlockList)
-        {
-            levelUpText.text = PlayerInfo.Level.ToString();
-
-            if (creditsText != null)
-            {
-                creditsText.text = StringUtils.FormatCreditsString(levelUpCredits);
-            }
-
-            if (unlockedGameImages != null)
-            {
-                // Tiles and unlocked games are paired by index, as the store pairs its buttons.
-                for (int i = 0; i < unlockedGameImages.Length; i++)
-                {
-                    bool hasGame = unlockList != null && i < unlockList.Count;
-                    unlockedGameImages[i].gameObject.SetActive(hasGame);
-                    if (hasGame)
-                    {
-                        unlockedGameImages[i].sprite = unlockList[i].StandardTile;
-                    }
-                }
-            }
-        }
-    }
+		public static void Show(long levelUpBonus, List<SlotInfo> unlockedGames)
+		{
+			Play4FunLevelUp modal = Utils.LoadAndInstantiatePrefab<Play4FunLevelUp>("Prefabs/Play4FunLevelUp");
+			modal.levelUpText.text = PlayerInfo.Level.ToString();
+			if (modal.bonusText != null)
+			{
+				modal.bonusText.text = levelUpBonus.FormatCreditsString();
+			}
+			if (modal.unlockedGamesText != null)
+			{
+				modal.unlockedGamesText.text = unlockedGames == null ? string.Empty : string.Join(", ", unlockedGames.Select(game => game.DisplayName));
+			}
+			TelemetryManager.TrackLevelUp(levelUpBonus);
+		}
+	}
 }

@@ -5,61 +5,61 @@ using RENNOTIA.Foundation.Slot;
 namespace Solmevio
 {
     /// <summary>
-    /// Rate-us prompt. It asks whether the player enjoys the game and opens the good panel (rate
-    /// in the store) or the bad panel (what is wrong); both end in the casino's rating reward. The
-    /// prompt comes once, after a big win or after the casino's number of spins in a session,
-    /// whichever is first, and never again once the reward has been given on this device.
+    /// Asks the player, once, whether they enjoy the game: after the casino's number of spins or on
+    /// a win of the casino's multiple of the bet, once that spin is over and no other modal is
+    /// open. "Yes" leads to the store rating, "No" to the feedback choices; either way the casino's
+    /// credits for that answer are awarded by the server.
     /// </summary>
     public class Play4FunRateUsModal : Modal
     {
-        public const string PREFAB_PATH = "Prefabs/Play4FunRateUs";
+        public const string PREFAB_PATH = "Prefabs/Play4FunRateUsModal";
 
         /// <summary>
-        /// PlayerPrefs key set once the rating reward has been given, so the prompt never returns.
+        /// PlayerPrefs keys: set once the player was asked, so the prompt never returns; and the
+        /// spins counted toward the prompt, across sessions.
         /// </summary>
-        private const string RESOLVED_KEY = "Play4FunRateUsModal.Resolved";
+        private const string PROMPTED_KEY = "Play4FunRateUsPrompted";
+        private const string SPIN_COUNT_KEY = "Play4FunRateUsSpinCount";
 
-        [Tooltip("The enjoy question with its yes and no buttons")]
-        public GameObject questionRoot;
+        public GameObject questionPanel;
         public Play4FunRateUsGood goodPanel;
         public Play4FunRateUsBad badPanel;
 
-        private static ApiCasinoRatingsPromptConditionsData promptConditions;
-        private static List<SlotEventListener> listeners = new List<SlotEventListener>();
-        private static int sessionSpins;
+        private static int afterXSpins;
+        private static int bigWinThreshold;
+        private static long spinBet;
+        private static long spinWin;
         private static bool promptDue;
+        private static readonly List<SlotEventListener> listeners = new List<SlotEventListener>();
 
         private bool awarding;
 
         /// <summary>
-        /// Takes the casino's ratings settings and starts watching spins. Without prompt
-        /// conditions the prompt is off, as the settings modal hides its rate row then.
+        /// Takes the casino's rating settings and starts watching spins, unless the player was
+        /// already asked. Without prompt conditions there is no prompt, as the settings modal hides
+        /// its rate row then.
         /// </summary>
         public static void SetupEventListeners(ApiCasinoDataGoodResponse data)
         {
             RemoveEventListeners();
-            sessionSpins = 0;
             promptDue = false;
 
             ApiCasinoRatingsSettingsData settings = data.ratingsSettings;
-            if (settings == null || settings.promptConditions == null)
+            if (settings == null || settings.promptConditions == null || PlayerPrefs.GetInt(PROMPTED_KEY, 0) != 0)
             {
                 return;
             }
 
-            Play4FunRateUsBad.optionsText = settings.whatsWrongChoices ?? new List<string>();
-            Play4FunRateUsBad.creditsAwarded = settings.declinedRatingCredits ?? 0;
             Play4FunRateUsGood.creditsAwarded = settings.completedRatingCredits ?? 0;
-            promptConditions = settings.promptConditions;
+            Play4FunRateUsBad.creditsAwarded = settings.declinedRatingCredits ?? 0;
+            Play4FunRateUsBad.optionsText = settings.whatsWrongChoices ?? new List<string>();
+            afterXSpins = settings.promptConditions.afterXSpins;
+            bigWinThreshold = settings.promptConditions.bigWinThreshold;
 
-            if (PlayerPrefs.GetInt(RESOLVED_KEY, 0) == 1)
-            {
-                return;
-            }
-
-            listeners.Add(new SlotEventListener(SlotEventTypes.SPIN_STARTED, HandleSpinStarted));
-            listeners.Add(new SlotEventListener(SlotEventTypes.PAYOUT, HandlePayout));
-            listeners.Add(new SlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, HandleReadyForNewSpin));
+            listeners.Add(new SlotEventListener(SlotEventTypes.SPIN_STARTED, OnSpinStarted, null));
+            listeners.Add(new SlotEventListener(SlotEventTypes.PAYOUT, OnPayout, null));
+            listeners.Add(new SlotEventListener(SlotEventTypes.SPIN_ENDED, OnSpinEnded, null));
+            listeners.Add(new SlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, OnReadyForNewSpin, null));
             foreach (SlotEventListener listener in listeners)
             {
                 listener.AddToDispatcher();
@@ -75,69 +75,81 @@ namespace Solmevio
             listeners.Clear();
         }
 
-        private static void HandleSpinStarted(SlotEvent e)
+        /// <summary>
+        /// Free spins keep the bet of the paid spin that started them.
+        /// </summary>
+        private static void OnSpinStarted(SlotEvent se)
         {
-            sessionSpins++;
-            if (promptConditions.afterXSpins > 0 && sessionSpins >= promptConditions.afterXSpins)
+            SlotEventSpinStarted eventInfo = (SlotEventSpinStarted)se;
+            if (!eventInfo.bFreeSpin)
+            {
+                spinBet = eventInfo.totalBetAmount;
+                spinWin = 0;
+            }
+        }
+
+        private static void OnPayout(SlotEvent se)
+        {
+            spinWin += ((SlotEventPayout)se).creditsPaid;
+        }
+
+        /// <summary>
+        /// A big win is a spin paying at least bigWinThreshold times its bet, e.g. 10000 on a bet of
+        /// 500 for a threshold of 20.
+        /// </summary>
+        private static void OnSpinEnded(SlotEvent se)
+        {
+            int spins = PlayerPrefs.GetInt(SPIN_COUNT_KEY, 0) + 1;
+            PlayerPrefs.SetInt(SPIN_COUNT_KEY, spins);
+
+            bool enoughSpins = afterXSpins > 0 && spins >= afterXSpins;
+            bool bigWin = bigWinThreshold > 0 && spinBet > 0 && spinWin >= bigWinThreshold * spinBet;
+            if (enoughSpins || bigWin)
             {
                 promptDue = true;
             }
         }
 
-        /// <summary>
-        /// A big win is a paid spin winning at least bigWinThreshold times its bet, e.g. 20 times
-        /// a bet of 500 for a threshold of 20.
-        /// </summary>
-        private static void HandlePayout(SlotEvent e)
-        {
-            SlotEventPayout payout = (SlotEventPayout)e;
-            if (promptConditions.bigWinThreshold > 0 && payout.creditsBet > 0 &&
-                payout.creditsPaid >= (long)promptConditions.bigWinThreshold * payout.creditsBet)
-            {
-                promptDue = true;
-            }
-        }
-
-        /// <summary>
-        /// The prompt waits until the spin has ended and no other modal is open.
-        /// </summary>
-        private static void HandleReadyForNewSpin(SlotEvent e)
+        private static void OnReadyForNewSpin(SlotEvent se)
         {
             if (promptDue && !ModalManager.ModalIsActive)
             {
-                promptDue = false;
-                RemoveEventListeners();
                 Show();
             }
         }
 
         public static void Show()
         {
-            PerformanceTracking.TrackEvent("Opening Modal: Play4FunRateUs");
+            promptDue = false;
+            PlayerPrefs.SetInt(PROMPTED_KEY, 1);
+            PlayerPrefs.Save();
+            RemoveEventListeners();
+
+            PerformanceTracking.TrackEvent("Opening Modal: Play4FunRateUsModal");
             Utils.LoadAndInstantiatePrefab<Play4FunRateUsModal>(PREFAB_PATH);
         }
 
         protected override void Init()
         {
-            questionRoot.SetActive(true);
+            questionPanel.SetActive(true);
             goodPanel.gameObject.SetActive(false);
             badPanel.gameObject.SetActive(false);
-            goodPanel.rootModal = this;
-            badPanel.rootModal = this;
 
             base.Init();
         }
 
         public void OnYes()
         {
-            questionRoot.SetActive(false);
+            questionPanel.SetActive(false);
+            goodPanel.rootModal = this;
             goodPanel.gameObject.SetActive(true);
             goodPanel.Init();
         }
 
         public void OnNo()
         {
-            questionRoot.SetActive(false);
+            questionPanel.SetActive(false);
+            badPanel.rootModal = this;
             badPanel.gameObject.SetActive(true);
             badPanel.Init();
         }
@@ -145,17 +157,14 @@ namespace Solmevio
         public void OnDontAsk()
         {
             TelemetryManager.TrackRateUsDontAsk();
-            PlayerPrefs.SetInt(RESOLVED_KEY, 1);
-            PlayerPrefs.Save();
             Close();
         }
 
         /// <summary>
-        /// Asks the server for the rating reward (completed for the good panel, declined for the
-        /// bad one) and takes the bankroll it answers. The good panel may ask again on each
-        /// refocus, so only the first request is sent.
+        /// The server adds the credits for the answer and gives the new balance. The good panel asks
+        /// again on each refocus, so only the first request is sent.
         /// </summary>
-        public void AwardCredits(bool completed, int creditsAwarded)
+        public void AwardCredits(bool completed, int credits)
         {
             if (awarding)
             {
@@ -166,30 +175,20 @@ namespace Solmevio
             ApiHandler.RateUsReward(completed, response =>
             {
                 PlayerInfo.Credits = response.bankroll;
-                PlayerPrefs.SetInt(RESOLVED_KEY, 1);
-                PlayerPrefs.Save();
-
-                TelemetryManager.TrackRateUsReward(creditsAwarded);
                 SlotEventDispatcher.Broadcast(new SlotEventServerEvent(ServerEventType.CREDITS_CHANGE));
-
-                if (this != null)
-                {
-                    Close();
-                }
-            }, error =>
+                TelemetryManager.TrackRateUsReward(credits);
+                Close();
+            },
+            error =>
             {
-                awarding = false;
+                Close();
                 DefaultModal.Show("Error", error.ErrorMessage);
-                if (this != null)
-                {
-                    Close();
-                }
             });
         }
 
         protected override void OnCloseStart()
         {
-            PerformanceTracking.TrackEvent("Closing Modal: Play4FunRateUs");
+            PerformanceTracking.TrackEvent("Closing Modal: Play4FunRateUsModal");
         }
     }
 }
