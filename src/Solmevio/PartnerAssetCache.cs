@@ -11,12 +11,14 @@ namespace Solmevio
     public static class PartnerAssetCache
     {
         /// <summary>
-        /// Example: CDN "https://cdn.example/" and root "partners/casino1" give
-        /// "https://cdn.example/partners/casino1/logo.png" for "logo.png".
+        /// The partner assets root is taken relative to the CDN, e.g. CDN "https://cdn.example" and
+        /// root "partners/casino1" give "https://cdn.example/partners/casino1/logo.png" for
+        /// "logo.png"; a root that is a whole address is used as it is.
         /// </summary>
         public static string GetUrl(string fileName)
         {
-            return CasinoInfo.MobileCdnUrl.TrimEnd('/') + "/" + CasinoInfo.MobilePartnersAssetsRoot.Trim('/') + "/" + fileName;
+            Uri cdn = new Uri(CasinoInfo.MobileCdnUrl.TrimEnd('/') + "/");
+            return new Uri(cdn, CasinoInfo.MobilePartnersAssetsRoot.TrimEnd('/') + "/" + fileName).ToString();
         }
 
         /// <summary>
