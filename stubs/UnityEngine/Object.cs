@@ -82,11 +82,6 @@ namespace UnityEngine
 			EngineHost.ScheduleDestroy(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			DestroyImmediate(obj, false);
-		}
-
 		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
 		{
 			if (!IsAlive(obj))
@@ -113,29 +108,14 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			return Instantiate(original, null, false);
-		}
-
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Instantiate(original, parent, false);
-		}
-
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-		{
 			if (!IsAlive(original))
 				throw new ArgumentException("The Object you want to instantiate is null.");
-			return ObjectCloner.Clone(original, parent, instantiateInWorldSpace);
+			return ObjectCloner.Clone(original);
 		}
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			return (T)Instantiate((Object)original);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			return (T)Instantiate((Object)original, parent, false);
 		}
 
 		public static Object FindObjectOfType(Type type)
@@ -157,11 +137,6 @@ namespace UnityEngine
 			for (int i = 0; i < found.Count; i++)
 				result.SetValue(found[i], i);
 			return (Object[])result;
-		}
-
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			return (T[])FindObjectsOfType(typeof(T));
 		}
 
 		internal Object ShallowCopy()
