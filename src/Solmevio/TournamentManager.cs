@@ -10,7 +10,7 @@ namespace Solmevio
     public class TournamentManager : LazyPersistentSingleton<TournamentManager>
     {
         private long timeBetweenUpdates;
-        private float secondsSinceUpdate;
+        private float nextUpdateTime;
         private bool requestInFlight;
         private ApiTournamentData tournamentData;
         private string lastAwardId;
@@ -28,25 +28,19 @@ namespace Solmevio
             set
             {
                 Instance.timeBetweenUpdates = value;
-                Instance.secondsSinceUpdate = value;
+                Instance.nextUpdateTime = 0;
             }
         }
 
         void Update()
         {
             // Guests have no server account, so they take no part in tournaments.
-            if (timeBetweenUpdates <= 0 || requestInFlight || !PlayerInfo.IsLoggedIn || PlayerInfo.IsGuest)
+            if (timeBetweenUpdates <= 0 || requestInFlight || Time.realtimeSinceStartup < nextUpdateTime || !PlayerInfo.IsLoggedIn || PlayerInfo.IsGuest)
             {
                 return;
             }
 
-            secondsSinceUpdate += Time.unscaledDeltaTime;
-            if (secondsSinceUpdate < timeBetweenUpdates)
-            {
-                return;
-            }
-
-            secondsSinceUpdate = 0;
+            nextUpdateTime = Time.realtimeSinceStartup + timeBetweenUpdates;
             requestInFlight = true;
             ApiHandler.GetTournamentData(OnTournamentData, error =>
             {
