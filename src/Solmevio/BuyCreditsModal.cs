@@ -115,13 +115,13 @@ namespace Solmevio {
 				button.button.onClick.AddListener(() => BuyProduct(product));
 
 				var creditAmount = product.TotalCredits;
-				button.creditValue.text = PhantomUtil.GetFormattedCreditsString(creditAmount);
+				button.creditValue.text = creditAmount.FormatCreditsString();
 				
-				button.dollarValueText.text = PhantomUtil.GetFormattedFromCents(product.price, true, true, true);
+				button.dollarValueText.text = product.price.GetFormattedFromCents(true, true, true);
 
 				if(product.HasSale)
 				{
-					button.oldCreditsText.text = PhantomUtil.GetFormattedCreditsString(product.OriginalCredits);
+					button.oldCreditsText.text = product.OriginalCredits.FormatCreditsString();
 					button.setStrikethroughLength();
 				}
 			}
@@ -146,9 +146,9 @@ namespace Solmevio {
 					Close();
 				},
 				(failureReason, purchaseFailureReason) => {
-					// A cancelled purchase only re-enables the buttons; any other failure shows an
+					// An Assert failure only re-enables the buttons; any other failure shows an
 					// error and closes the store.
-					if (failureReason == FailureReason.UserCancelled) {
+					if (failureReason == FailureReason.Assert) {
 						if (gameObject != null) {
 							ButtonState(true);
 						}
@@ -206,7 +206,7 @@ namespace Solmevio {
 			// to it.
 			PlayerInfo.Credits = responseData.bankroll.Value;
 			var creditsAwarded = responseData.creditsReceived.Value;
-			var formattedCreditsAwarded = PhantomUtil.GetFormattedCreditsString(creditsAwarded);
+			var formattedCreditsAwarded = creditsAwarded.FormatCreditsString();
 			promoCodeCreditText.text = "You have been awarded " + formattedCreditsAwarded + " credits!";
 
 			TelemetryManager.TrackPromoCodeRedeemed(responseData.promoCode, responseData.promoName, creditsAwarded, PlayerInfo.Credits, "credits");

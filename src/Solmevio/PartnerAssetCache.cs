@@ -3,52 +3,34 @@ using UnityEngine;
 
 namespace Solmevio
 {
-    /// <summary>
-    /// The partner casino's own images (logos, banners), kept on the casino's CDN under its
-    /// partner assets root. Loading, disk caching and merging of requests for one file are
-    /// AssetCache's.
-    /// </summary>
-    public static class PartnerAssetCache
-    {
-        /// <summary>
-        /// The partner assets root is taken relative to the CDN, e.g. CDN "https://cdn.example" and
-        /// root "partners/casino1" give "https://cdn.example/partners/casino1/logo.png" for
-        /// "logo.png"; a root that is a whole address is used as it is.
-        /// </summary>
-        public static string GetUrl(string fileName)
-        {
-            Uri cdn = new Uri(CasinoInfo.MobileCdnUrl.TrimEnd('/') + "/");
-            return new Uri(cdn, CasinoInfo.MobilePartnersAssetsRoot.TrimEnd('/') + "/" + fileName).ToString();
-        }
-
-        /// <summary>
-        /// Hands the texture of the named partner asset to onLoaded. With cachedOnly, only an image
-        /// already loaded this session is given and nothing is fetched. A failed load is only
-        /// logged, so onLoaded is never called for it.
-        /// </summary>
-        public static void GetSprite(string fileName, Action<Texture2D> onLoaded, bool cachedOnly)
-        {
-            if (string.IsNullOrEmpty(fileName))
-            {
-                return;
-            }
-
-            string url = GetUrl(fileName);
-
-            if (cachedOnly)
-            {
-                Texture2D cached = AssetCache.LoadCachedImage(url);
-                if (cached != null)
-                {
-                    onLoaded(cached);
-                }
-                return;
-            }
-
-            AssetCache.LoadImage(url, onLoaded, error =>
-            {
-                Debug.LogWarning("PartnerAssetCache: failed to load " + url + ": " + error);
-            });
-        }
-    }
+	/// <summary>
+	/// The casino partner's own art (logos, banners), named by file under the partner assets root
+	/// that the casino info gives; loaded and cached on disk through AssetCache.
+	/// </summary>
+	public static class PartnerAssetCache
+	{
+		/// <summary>
+		/// A file that can't be had is logged; when it is required the log is an error.
+		/// </summary>
+		public static void GetSprite(string fileName, Action<Texture2D> onLoaded, bool required)
+		{
+			if (string.IsNullOrEmpty(fileName) || string.IsNullOrEmpty(CasinoInfo.MobilePartnersAssetsRoot))
+			{
+				return;
+			}
+			string url = CasinoInfo.MobilePartnersAssetsRoot.TrimEnd('/') + "/" + fileName;
+			AssetCache.LoadImage(url, onLoaded, error =>
+			{
+				string message = "Partner asset " + fileName + " could not be loaded: " + error;
+				if (required)
+				{
+					Debug.LogError(message);
+				}
+				else
+				{
+					Debug.LogWarning(message);
+				}
+			});
+		}
+	}
 }

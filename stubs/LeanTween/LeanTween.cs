@@ -1,131 +1,96 @@
-// Stand-in for the LeanTween tween library (not its code): only the calls the game makes. Each
-// tween is advanced by a hidden behaviour on an object kept across scene loads, once a frame by
-// Time.deltaTime; it reads its start value on its first frame and calls onComplete when it ends.
+// Stand-in for the LeanTween tween library: each tween moves one coordinate from where it is to
+// its end over its time on the engine stand-in's clock, eased as set, and then calls onComplete.
+// One driver object runs all the tweens each frame.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum LeanTweenType
-{
-	linear,
-	easeInOutQuint
-}
+public enum LeanTweenType { linear, easeInOutQuint, easeOutQuad, easeInQuad }
 
 public class LTDescr
 {
-	public Action onComplete;
-
-	internal UnityEngine.Object target;
-	internal Func<float> getter;
-	internal Action<float> setter;
+	internal Func<float> from;
+	internal Action<float> apply;
+	internal float start;
 	internal float to;
 	internal float time;
+	internal float elapsed;
+	internal bool started;
 	internal LeanTweenType ease = LeanTweenType.linear;
 
-	internal bool started;
-	internal float from;
-	internal float passed;
+	public Action onComplete;
 
 	public LTDescr setEase(LeanTweenType easeType)
 	{
 		ease = easeType;
 		return this;
 	}
-
-	/// <summary>
-	/// Moves the value one frame on; true once the tween has reached its end.
-	/// </summary>
-	internal bool Advance(float deltaTime)
-	{
-		if (!started)
-		{
-			started = true;
-			from = getter();
-		}
-		passed += deltaTime;
-		float ratio = time > 0f ? Math.Min(passed / time, 1f) : 1f;
-		setter(from + (to - from) * Ease(ratio));
-		return ratio >= 1f;
-	}
-
-	private float Ease(float t)
-	{
-		switch (ease)
-		{
-			case LeanTweenType.easeInOutQuint:
-				if (t < 0.5f)
-				{
-					return 16f * t * t * t * t * t;
-				}
-				float u = -2f * t + 2f;
-				return 1f - u * u * u * u * u / 2f;
-			default:
-				return t;
-		}
-	}
 }
 
-public class LeanTween
+public class LeanTween : MonoBehaviour
 {
-	private static LeanTweenRunner s_runner;
+	private static LeanTween s_driver;
+	private readonly List<LTDescr> m_tweens = new List<LTDescr>();
 
-	public static LTDescr moveLocalY(GameObject gameObject, float to, float time)
+	public static LTDescr moveLocalY(GameObject target, float to, float time)
 	{
-		Transform transform = gameObject.transform;
-		return Add(gameObject, () => transform.localPosition.y, y =>
-		{
-			Vector3 position = transform.localPosition;
-			position.y = y;
-			transform.localPosition = position;
-		}, to, time);
+		Transform t = target.transform;
+		return Add(() => t.localPosition.y, y => { Vector3 p = t.localPosition; p.y = y; t.localPosition = p; }, to, time);
 	}
 
-	public static LTDescr moveX(RectTransform rectTransform, float to, float time)
+	public static LTDescr moveX(RectTransform target, float to, float time)
 	{
-		return Add(rectTransform, () => rectTransform.anchoredPosition.x, x =>
-		{
-			Vector2 position = rectTransform.anchoredPosition;
-			position.x = x;
-			rectTransform.anchoredPosition = position;
-		}, to, time);
+		return Add(() => target.anchoredPosition.x, x => { Vector2 p = target.anchoredPosition; p.x = x; target.anchoredPosition = p; }, to, time);
 	}
 
-	private static LTDescr Add(UnityEngine.Object target, Func<float> getter, Action<float> setter, float to, float time)
+	private static LTDescr Add(Func<float> from, Action<float> apply, float to, float time)
 	{
-		if (s_runner == null)
+		if (s_driver == null)
 		{
-			GameObject runnerObject = new GameObject("~LeanTween");
-			UnityEngine.Object.DontDestroyOnLoad(runnerObject);
-			s_runner = runnerObject.AddComponent<LeanTweenRunner>();
+			var go = new GameObject("~LeanTween");
+			DontDestroyOnLoad(go);
+			s_driver = go.AddComponent<LeanTween>();
 		}
-		LTDescr tween = new LTDescr { target = target, getter = getter, setter = setter, to = to, time = time };
-		s_runner.tweens.Add(tween);
+		var tween = new LTDescr { from = from, apply = apply, to = to, time = time };
+		s_driver.m_tweens.Add(tween);
 		return tween;
 	}
-}
-
-internal class LeanTweenRunner : MonoBehaviour
-{
-	internal readonly List<LTDescr> tweens = new List<LTDescr>();
 
 	private void Update()
 	{
-		foreach (LTDescr tween in tweens.ToArray())
+		foreach (LTDescr tween in m_tweens.ToArray())
 		{
-			// A tween whose object was destroyed stops without completing.
-			if (tween.target == null)
+			if (!tween.started)
 			{
-				tweens.Remove(tween);
-				continue;
+				tween.start = tween.from();
+				tween.started = true;
 			}
-			if (tween.Advance(Time.deltaTime))
+			tween.elapsed += Time.deltaTime;
+			float t = tween.time <= 0f ? 1f : Mathf.Clamp01(tween.elapsed / tween.time);
+			tween.apply(tween.start + (tween.to - tween.start) * Ease(tween.ease, t));
+			if (t >= 1f)
 			{
-				tweens.Remove(tween);
+				m_tweens.Remove(tween);
 				if (tween.onComplete != null)
 				{
 					tween.onComplete();
 				}
 			}
+		}
+	}
+
+	private static float Ease(LeanTweenType type, float t)
+	{
+		switch (type)
+		{
+			case LeanTweenType.easeInOutQuint:
+				return t < 0.5f ? 16f * t * t * t * t * t : 1f - (float)Math.Pow(-2f * t + 2f, 5) / 2f;
+			case LeanTweenType.easeOutQuad:
+				return 1f - (1f - t) * (1f - t);
+			case LeanTweenType.easeInQuad:
+				return t * t;
+			default:
+				return t;
 		}
 	}
 }

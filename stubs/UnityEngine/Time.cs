@@ -19,9 +19,21 @@ namespace UnityEngine
 			get { return s_DeltaTime; }
 		}
 
+		// Time has no scale here, so the unscaled step is the step.
+		public static float unscaledDeltaTime
+		{
+			get { return s_DeltaTime; }
+		}
+
 		public static float smoothDeltaTime
 		{
 			get { return s_DeltaTime; }
+		}
+
+		// Frames run so far; the first frame is frame 1.
+		public static int frameCount
+		{
+			get { return s_FrameCount; }
 		}
 
 		public static float realtimeSinceStartup
