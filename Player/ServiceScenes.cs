@@ -119,11 +119,13 @@ static class ServiceScenes
 			Type type = EngineType(component);
 			if (type != null && go.GetComponent(type) == null)
 			{
-				go.AddComponent(type);
+				AddComponent.MakeGenericMethod(type).Invoke(go, null);
 			}
 		}
 		return go;
 	}
+
+	static readonly MethodInfo AddComponent = typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes);
 
 	static Type EngineType(string fullName)
 	{

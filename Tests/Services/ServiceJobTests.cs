@@ -1,0 +1,55 @@
+using UnityEngine.Purchasing;
+using Xunit;
+
+public class ServiceJobTests
+{
+	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	public void AnUnpaidPurchaseReachesTheErrorAndPromoCodesAreChecked()
+	{
+		string output = PlayerJobRunner.Run(ServiceJobs.Store);
+
+		Assert.Contains("-> dialog: \"Error\" - \"There was an error with your purchase, please contact Customer Service.\"", output);
+		Assert.DoesNotContain("server: POST /api/v1/google_iap/", output);
+		Assert.Contains("-> dialog: \"Promo Code Error\" - \"This promo code is not valid.\"", output);
+		Assert.Contains("-> awarded: You have been awarded 25,000 credits!", output);
+	}
+
+	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	public void APaidPurchaseIsGrantedThroughTheServer()
+	{
+		BillingStandIn.Reset();
+		BillingStandIn.PayNextPurchase();
+		string output = PlayerJobRunner.Run(ServiceJobs.Store);
+
+		Assert.Contains("server: POST /api/v1/google_iap/ 200", output);
+		Assert.DoesNotContain("There was an error with your purchase", output);
+		Assert.Equal(0, BillingStandIn.UnconfirmedCount);
+	}
+
+	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	public void ACreditAwardIsRedeemedThroughTheCollectAnimation()
+	{
+		string output = PlayerJobRunner.Run(ServiceJobs.Awards);
+
+		Assert.Contains("-> collect animation playing", output);
+		Assert.Contains("server: POST /api/v1/credit_awards/redeem 200", output);
+	}
+
+	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	public void TheUnpaidPurchaseIsRecordedAsAPayServiceError()
+	{
+		PlayerJobRunner.Run(ServiceJobs.Store);
+		string output = PlayerJobRunner.Run(ServiceJobs.Telemetry);
+
+		Assert.Contains("error_type=payservice_error", output);
+	}
+
+	[Fact(Skip = "waits for the HTTP stand-in's host redirect setting (BestHTTP.HTTPRequest.HostRedirects)")]
+	public void TheDevicePositionIsLookedUpThroughTheGeocodingStandIn()
+	{
+		string output = PlayerJobRunner.Run(ServiceJobs.Location);
+
+		Assert.Contains("-> location: \"US_NV\", \"Las Vegas\"", output);
+		Assert.Contains("-> geocoder asked: /maps/api/geocode/xml?latlng=36.1147,-115.1728&sensor=true", output);
+	}
+}
