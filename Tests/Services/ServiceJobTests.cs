@@ -44,6 +44,26 @@ public class ServiceJobTests
 		Assert.Contains("error_type=payservice_error", output);
 	}
 
+	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	public void TheGuestBarOpensItsModalsAndLogInGoesBackToTheStart()
+	{
+		string output = PlayerJobRunner.Run(ServiceJobs.Guest);
+
+		Assert.Contains("-> GuestPlayGetCredits:", output);
+		Assert.Contains("-> screen: Guest Play Root Screen", output);
+		Assert.Contains("-> GuestPlayOutOfCredits:", output);
+	}
+
+	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	public void TheDebugModalLoadsEachGameAndReturnsToTheLobby()
+	{
+		string output = PlayerJobRunner.Run(ServiceJobs.DebugModal);
+
+		Assert.Contains("-> console: Starting test:", output);
+		Assert.Contains("-> console: All tests completed, clearing test cache", output);
+		Assert.Contains("-> scene Lobby", output);
+	}
+
 	[Fact(Skip = "waits for the HTTP stand-in's host redirect setting (BestHTTP.HTTPRequest.HostRedirects)")]
 	public void TheDevicePositionIsLookedUpThroughTheGeocodingStandIn()
 	{
