@@ -1,4 +1,5 @@
 using Solmevio;
+using RENNOTIA.Foundation;
 using UnityEngine;
 using UnityEngine.UI;
 
