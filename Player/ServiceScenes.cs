@@ -26,23 +26,31 @@ static class ServiceScenes
 			Label(root, "Solmevio.HotOfferModal", "purchaseButtonText", "BUY FOR {0}");
 			return root;
 		});
-		EngineHost.RegisterPrefab("Prefabs/SneakPeekModal", () => Prefab("SneakPeekModal", "Solmevio.SneakPeekModal"));
+		EngineHost.RegisterPrefab("Prefabs/SneakPeekModal", () =>
+		{
+			GameObject root = Prefab("SneakPeekModal", "Solmevio.SneakPeekModal");
+			// The meter fill is drawn by an image.
+			GameObject fill = AddEngine(new GameObject("newSneakPeekMeterFill", typeof(RectTransform)), "UnityEngine.UI.Image");
+			fill.transform.SetParent(root.transform, false);
+			Set(Scenes.Script(root, "Solmevio.SneakPeekModal"), "newSneakPeekMeterFill", fill.GetComponent(EngineType("UnityEngine.UI.Image")));
+			return root;
+		});
 		foreach (string ending in new[] { "Ended", "Congrats", "MinBet" })
 		{
 			string name = "Spin2WinModal-" + ending;
-			EngineHost.RegisterPrefab("Prefabs/" + name, () => Spin2WinPrefab(name, "Solmevio.Spin2WinModal", null));
+			EngineHost.RegisterPrefab("Prefabs/" + name, () => Spin2WinPrefab(name, "Solmevio.Spin2WinModal", null, true));
 		}
-		EngineHost.RegisterPrefab("Prefabs/Spin2WinModal-1Game", () => Spin2WinPrefab("Spin2WinModal-1Game", "Solmevio.Spin2WinModal1Game", "Spin {0} times on {1} by {2} to win {3} credits!"));
+		EngineHost.RegisterPrefab("Prefabs/Spin2WinModal-1Game", () => Spin2WinPrefab("Spin2WinModal-1Game", "Solmevio.Spin2WinModal1Game", "Spin {0} times on {1} by {2} to win {3} credits!", true));
 		EngineHost.RegisterPrefab("Prefabs/Spin2WinModal-2Games", () =>
 		{
-			GameObject root = Spin2WinPrefab("Spin2WinModal-2Games", "Solmevio.Spin2WinModal2Game", "Spin {0} times on {1} or {2} by {3} to win {4} credits!");
+			GameObject root = Spin2WinPrefab("Spin2WinModal-2Games", "Solmevio.Spin2WinModal2Game", "Spin {0} times on {1} or {2} by {3} to win {4} credits!", true);
 			SetList(root, "Solmevio.Spin2WinModal2Game", "SlotImages", "UnityEngine.UI.Image", "Slot Image ", 2, false);
 			return root;
 		});
-		EngineHost.RegisterPrefab("Prefabs/Spin2WinModal-3Games", () => Spin2WinPrefab("Spin2WinModal-3Games", "Solmevio.Spin2WinModal3Game", "Spin {0} times on the offer's games by {1} to win {2} credits!"));
+		EngineHost.RegisterPrefab("Prefabs/Spin2WinModal-3Games", () => Spin2WinPrefab("Spin2WinModal-3Games", "Solmevio.Spin2WinModal3Game", "Spin {0} times on the offer's games by {1} to win {2} credits!", true));
 		EngineHost.RegisterPrefab("Prefabs/Spin2WinModal-Chained", () =>
 		{
-			GameObject root = Spin2WinPrefab("Spin2WinModal-Chained", "Solmevio.Spin2WinModalChained", "Spin {0} times on {1} to win {2} credits!");
+			GameObject root = Spin2WinPrefab("Spin2WinModal-Chained", "Solmevio.Spin2WinModalChained", "Spin {0} times on {1} to win {2} credits!", false);
 			Label(root, "Solmevio.Spin2WinModalChained", "BottomTextWithMinBet", "Bet at least {0} by {1}");
 			Label(root, "Solmevio.Spin2WinModalChained", "BottomTextWithoutMinBet", "Play by {0}");
 			return root;
@@ -90,10 +98,14 @@ static class ServiceScenes
 		});
 	}
 
-	static GameObject Spin2WinPrefab(string name, string script, string description)
+	/// <summary>The chained layout shows its minimum bet in its bottom texts instead.</summary>
+	static GameObject Spin2WinPrefab(string name, string script, string description, bool minimumBetLabel)
 	{
 		GameObject root = Prefab(name, script);
-		Label(root, script, "MinimumBetText", "Minimum bet {0}");
+		if (minimumBetLabel)
+		{
+			Label(root, script, "MinimumBetText", "Minimum bet {0}");
+		}
 		if (description != null)
 		{
 			Label(root, script, "DescriptionText", description);
