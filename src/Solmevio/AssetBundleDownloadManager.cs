@@ -57,7 +57,8 @@ namespace Solmevio
 
             var assets = game.Assets;
 
-            string basePath = CasinoInfo.GetDataServerHostName(true) + CasinoInfo.GetDataServerAssetPath();
+            // The data server's port is kept apart from its host name and joined back here.
+            string basePath = CasinoInfo.GetDataServerHostName(true) + ":" + CasinoInfo.GetDataServerPort() + CasinoInfo.GetDataServerAssetPath();
 
             var downloads =
                 assets.Select(asset => {
