@@ -15,13 +15,20 @@ public static class Jobs
 		Program.FreshDevice();
 		Program.Launch();
 		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
-		Say("api url: " + Static("Solmevio.ApiHandler", "API_URL") + ", casino: " + Static("CasinoInfo", "CasinoName"));
+		Say("api url: " + Static("Solmevio.ApiHandler", "API_URL") + ", casino: " + Static("Solmevio.CasinoInfo", "CasinoName"));
 		Program.RunUntilIdle();
 		ShowState();
 
-		// A returning player with a stored token goes through the root screen to the lobby.
-		Say("user registers, then opens the app again");
+		Say("user registers");
 		Register("returning@example.com", "returning1");
+		Program.RunUntil(InLobby);
+		ShowState();
+		Program.RunUntilIdle();
+		Program.PrintServerLog();
+
+		// A returning player's stored token logs in behind the splash and goes on to the lobby.
+		Say("the app is closed and opened again");
+		Reopen();
 		Program.RunUntil(InLobby);
 		ShowState();
 		Program.RunUntilIdle();
@@ -40,6 +47,7 @@ public static class Jobs
 		Say("network back; user presses Exit");
 		Press(Find("Solmevio.DefaultModal"), "SingleButtonHandler");
 		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
+		Program.RunUntilIdle();
 		ShowState();
 		Program.PrintServerLog();
 	}
@@ -77,9 +85,8 @@ public static class Jobs
 		Program.RunUntil(InLobby);
 		ShowState();
 
-		Say("the app is opened again: auth by the stored token");
-		EngineHost.Reset();
-		Program.Launch();
+		Say("the app is closed and opened again: auth by the stored token");
+		Reopen();
 		Program.RunUntil(InLobby);
 		ShowState();
 		Program.PrintServerLog();
@@ -99,6 +106,8 @@ public static class Jobs
 		LogIn(Program.SEEDED_EMAIL, Program.SEEDED_PASSWORD);
 		Program.RunUntil(() => Find("Solmevio.LoyaltyLinkScreen") != null);
 		ShowState();
+		var states = (System.Collections.IEnumerable)Static("Solmevio.CasinoInfo", "StateData");
+		Say("casino's states: " + (states == null ? "none" : string.Join(", ", states.Cast<object>().Select(state => Get(state, "state_name")))));
 		Component link = Find("Solmevio.LoyaltyLinkScreen");
 		Fill(link, "username", "700100");
 		Fill(link, "password", "0000");
@@ -113,6 +122,15 @@ public static class Jobs
 		Program.RunUntilIdle();
 		ShowState();
 		Say("club account on the server: " + Program.Server.FindAccount(Program.SEEDED_EMAIL).LoyaltyId);
+		Program.PrintServerLog();
+
+		Say("user presses Cancel on the link screen");
+		int casinoInfoRequests = Program.Server.Log.Count(line => line.StartsWith("GET /api/v1/casino_ident/"));
+		Press(Find("Solmevio.LoyaltyLinkScreen"), "OnCancel");
+		Program.RunUntil(() => Program.Server.Log.Count(line => line.StartsWith("GET /api/v1/casino_ident/")) > casinoInfoRequests);
+		Program.RunUntilIdle();
+		Say("start-up ran again");
+		ShowState();
 		Program.PrintServerLog();
 	}
 
@@ -173,6 +191,19 @@ public static class Jobs
 		Press(screen, "OnLogin");
 	}
 
+	/// <summary>The app closed and opened again on the same device: its preferences stay.</summary>
+	static void Reopen()
+	{
+		// The stand-in's reset clears the preferences of the folder it is given, so it is given
+		// another one and the device's folder is read again afterwards.
+		PlayerPrefs.Save();
+		string device = EngineHost.PersistentDataPath;
+		EngineHost.PersistentDataPath = Path.Combine(Path.GetTempPath(), "casino-player", "reset");
+		EngineHost.Reset();
+		EngineHost.PersistentDataPath = device;
+		Program.Launch();
+	}
+
 	static bool InLobby()
 	{
 		return SceneManager.GetActiveScene().name == Scenes.LOBBY && Find("Solmevio.Lobby") != null;
@@ -217,7 +248,7 @@ public static class Jobs
 	/// <summary>A copy of the resources without the standalone marker: the build the native app embeds.</summary>
 	static string NativeBuildResources()
 	{
-		string source = EngineHost.ResourcesRoot;
+		string source = Program.ResourcesRoot;
 		string copy = Path.Combine(Path.GetTempPath(), "casino-player", "native-resources");
 		if (Directory.Exists(copy))
 		{

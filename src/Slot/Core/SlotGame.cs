@@ -68,6 +68,14 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
+		/// The game's name as the app shows and records it; the games give their own.
+		/// </summary>
+		public virtual string GetSlotName()
+		{
+			return GetType().Name;
+		}
+
+		/// <summary>
 		/// Settings a game of the generic classic type applies for itself; the others have none.
 		/// </summary>
 		public virtual void SetCustomGameSettings()
@@ -91,12 +99,14 @@ namespace RENNOTIA.Foundation.Slot
 			pSlotCollectablesManager.bEnabled = CollectablesEnabled();
 		}
 
-		public virtual void Start()
+		public override void Start()
 		{
+			base.Start();
 		}
 
-		public virtual void OnDestroy()
+		public override void OnDestroy()
 		{
+			base.OnDestroy();
 			if( pSlotCollectablesManager != null )
 			{
 				pSlotCollectablesManager.OnSlotDestroy();
@@ -192,6 +202,18 @@ namespace RENNOTIA.Foundation.Slot
 			return bDreamWorld;
 		}
 		#endregion
+
+		/// <summary>
+		/// Lets go of the textures not used for fTime (ms); with no time given, of all unused ones.
+		/// </summary>
+		public virtual void FlushAllTextures( float fTime )
+		{
+		}
+
+		public void FlushAllTextures()
+		{
+			FlushAllTextures( 0f );
+		}
 
 		/// <summary>
 		/// Where the win meter is drawn; the games with a celebration manager ask it.
