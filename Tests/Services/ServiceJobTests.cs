@@ -44,6 +44,15 @@ public class ServiceJobTests
 		Assert.Contains("error_type=payservice_error", output);
 	}
 
+	[Fact(Skip = "waits for the server stand-in to give the games' thumbnails and bundles from its CDN")]
+	public void DownloadsComeFromTheServerOnceAndThenFromTheDevicesCache()
+	{
+		string output = PlayerJobRunner.Run(ServiceJobs.Downloads);
+
+		Assert.Contains("-> round 1: CDN requests GET /cdn/thumbnails/", output);
+		Assert.Contains("-> round 2: CDN requests \n", output.Replace("\r", string.Empty));
+	}
+
 	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
 	public void TheGuestBarOpensItsModalsAndLogInGoesBackToTheStart()
 	{
