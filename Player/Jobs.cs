@@ -147,6 +147,13 @@ public static class Jobs
 		var games = ((System.Collections.IEnumerable)Get(Find("Solmevio.Lobby"), "Games")).Cast<object>().ToList();
 		Say("lobby lists " + games.Count + " games: " + string.Join(", ", games.Select(g => Get(g, "DisplayName") + " (level " + Get(g, "LevelUnlocked") + ")")));
 
+		Program.RunUntil(() => ((Component)Get(Find("Solmevio.BottomBar"), "collectButton")).gameObject.activeSelf);
+		Say("bonus button shown; credits " + Static("Solmevio.PlayerInfo", "Credits"));
+		Say("user collects the bonus");
+		Press(Find("Solmevio.BottomBar"), "CollectBonus");
+		Program.RunUntilIdle();
+		ShowState();
+
 		Component menu = Find("RENNOTIA.Foundation.UI.GameMenu");
 		object locked = games.FirstOrDefault(g => (int)Get(g, "LevelUnlocked") > 1);
 		if (locked != null)
