@@ -38,6 +38,7 @@ public static class Program
 			{ "loyalty", Jobs.Loyalty },
 			{ "lobby", Jobs.LobbyAndGame },
 		};
+		ServiceJobs.AddTo(jobs);
 		string[] chosen = args.Length > 0 ? args : jobs.Keys.ToArray();
 		int failures = 0;
 		foreach (string job in chosen)
@@ -102,6 +103,7 @@ public static class Program
 		s_server = server;
 
 		Scenes.Register();
+		ServiceScenes.Register();
 	}
 
 	static int FreePort()

@@ -73,7 +73,7 @@ public class ServiceJobTests
 		Assert.Contains("-> scene Lobby", output);
 	}
 
-	[Fact(Skip = "waits for the HTTP stand-in's host redirect setting (BestHTTP.HTTPRequest.HostRedirects)")]
+	[Fact]
 	public void TheDevicePositionIsLookedUpThroughTheGeocodingStandIn()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.Location);

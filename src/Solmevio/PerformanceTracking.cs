@@ -96,8 +96,8 @@ namespace Solmevio
 
 		public static void HandledException(Exception exception)
 		{
+			// Recorded, not logged: the log handler hands every log line here, so logging would loop.
 			AddBreadcrumb("Exception " + exception.GetType().Name + ": " + exception.Message);
-			Debug.LogWarning("[Perf] handled exception: " + exception);
 		}
 
 		public static void SetUsername(string username)

@@ -19,6 +19,13 @@ namespace BestHTTP
 		private readonly Dictionary<string, List<string>> m_headers = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
 		private Task m_task;
 
+		/// <summary>
+		/// A setting of the stand-in: requests to a host named here go to the given address instead
+		/// (its scheme, host and port; the path and query are kept). The Player and tests point outside
+		/// services (the geocoding host) at their local stand-ins with it.
+		/// </summary>
+		public static readonly Dictionary<string, Uri> HostRedirects = new Dictionary<string, Uri>(StringComparer.OrdinalIgnoreCase);
+
 		public HTTPRequest(Uri uri, HTTPMethods methodType)
 		{
 			Uri = uri;
@@ -63,7 +70,13 @@ namespace BestHTTP
 			{
 				try
 				{
-					var message = new HttpRequestMessage(new System.Net.Http.HttpMethod(MethodType.ToString().ToUpperInvariant()), Uri);
+					Uri target = Uri;
+					Uri redirect;
+					if (HostRedirects.TryGetValue(Uri.Host, out redirect))
+					{
+						target = new UriBuilder(Uri) { Scheme = redirect.Scheme, Host = redirect.Host, Port = redirect.Port }.Uri;
+					}
+					var message = new HttpRequestMessage(new System.Net.Http.HttpMethod(MethodType.ToString().ToUpperInvariant()), target);
 					string contentType = null;
 					foreach (var header in m_headers)
 					{
