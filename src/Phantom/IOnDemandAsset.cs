@@ -1,14 +1,7 @@
 /// <summary>
 /// A file fetched when first asked for: loaded from the local cache when it is there, else
-/// downloaded, cached and loaded. Update drives the download.
+/// downloaded, cached and loaded. Error listeners get the asset that failed as this.
 /// </summary>
 public interface IOnDemandAsset
 {
-    void Load();
-    void Update();
-    void Unload();
-    void ClearCache();
-    bool ReadyToStart();
-    OnDemandState GetCurrentState();
-    float Progress();
 }
