@@ -12,6 +12,18 @@ namespace RENNOTIA.Foundation.Slot {
   /// </summary>
   public class FiveReelSlotGame : SlotGame {
 
+    /// <summary>
+    /// Where a game's own sub-states start counting: each game numbers its states from
+    /// SLOT_SUB_STATE_INITIALIZED on.
+    /// </summary>
+    public enum SLOT_SUB_STATES {
+      SLOT_SUB_STATE_INITIALIZED
+    }
+
+    // Scale of the reels' drawing transform; 1 while the reels are shown at their own size.
+    public static float xTransScale = 1.0f;
+    public static float yTransScale = 1.0f;
+
     public static string FiveReelSlotGameResourcePath = "";
     public static int FiveReelSlotGameBundleVersion = 1;
 
@@ -1918,7 +1930,7 @@ namespace RENNOTIA.Foundation.Slot {
       return -1;
     }
 
-    public long GetBankroll() {
+    public override long GetBankroll() {
       return m_iCredits;
     }
 
@@ -2418,9 +2430,10 @@ namespace RENNOTIA.Foundation.Slot {
 
     /// <summary>
     /// Replaces the whole list and also overwrites the shared default bet in
-    /// CONFIG_defaultBetPerLine, which affects every later instance.
+    /// CONFIG_defaultBetPerLine, which affects every later instance. The classic games always move
+    /// the bet to the new default.
     /// </summary>
-    public virtual void SetBetPerLineAmounts(PhantomArrayList<long> amountsArray, long newDefaultBetPerLine) {
+    public override void SetBetPerLineAmounts(PhantomArrayList<long> amountsArray, long newDefaultBetPerLine, bool changeBetPerLine = false) {
       m_iBetPerLineAmounts.Clear();
       for (int i = 0; i < amountsArray.Size(); ++i) {
         m_iBetPerLineAmounts.Add(amountsArray[i]);
@@ -2432,7 +2445,7 @@ namespace RENNOTIA.Foundation.Slot {
       this.m_iBetPerLine = CONFIG_defaultBetPerLine;
     }
 
-    public virtual void AddBetPerLineAmount(long amount) {
+    public override void AddBetPerLineAmount(long amount) {
       if (!m_iBetPerLineAmounts.Contains(amount)) {
         m_iBetPerLineAmounts.Add(amount);
       }
@@ -3724,7 +3737,7 @@ namespace RENNOTIA.Foundation.Slot {
 
     }
 
-    public bool IsAMaxBetSpin() {
+    public override bool IsAMaxBetSpin() {
       return m_iPaylinesBetCount == m_iNumberOfPaylines && m_iBetPerLine == m_iMaxBetPerLine;
     }
 
