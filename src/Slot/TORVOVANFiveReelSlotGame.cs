@@ -29,6 +29,352 @@ namespace RENNOTIA.Foundation.Slot
         public static bool drawDenom = true;
         public static bool denomFixedAtOneCent = false;
 
+        /// <summary>
+        /// The reel and row counts that the loops in this class assume.
+        /// </summary>
+        protected const int GAME_REEL_COUNT = 5;
+        protected const int GAME_ROW_COUNT = 3;
+
+        /// <summary>
+        /// Reel anticipation: which reel is anticipating and the sound for each of reels 1 to 4.
+        /// </summary>
+        protected bool bDoingAnticipation;
+        protected int anticipationReel;
+        protected PhantomSample[] anticipationSound = new PhantomSample[4];
+        protected PhantomSample spinMusic;
+
+        /// <summary>
+        /// Big win: set while its banner and sound play; bigWinTimer is when the sound started.
+        /// </summary>
+        protected bool bShowingBigWin;
+        protected PhantomSample bigWinSound;
+        protected float bigWinTimer;
+        protected bool bigWinSoundDone;
+
+        /// <summary>
+        /// Win-meter animation, shown for wins over five times the total line bet.
+        /// </summary>
+        protected bool bShowingWinAnimation;
+        protected bool bWinAnimFirstLoop;
+        protected int currentWinAnimFrame;
+        protected float lastWinAnimUpdateTime;
+
+        /// <summary>
+        /// Pay of the reels as they stood when the free spins were won, shown on top of the free-spin
+        /// win while bHasFreeSpinWinOffset is set.
+        /// </summary>
+        protected bool bHasFreeSpinWinOffset;
+        protected long iFreeSpinWinOffset;
+
+        /// <summary>
+        /// Which spin button is live: 0 is max bet, 1 is play and 2 is repeat bet.
+        /// </summary>
+        protected int m_iMaxRepeatPlayState;
+
+        public bool storyboardOn = true;
+
+        public override void InitPreAssetVariables()
+        {
+            base.InitPreAssetVariables();
+            // Starts with no anticipation, no big win, no win animation and the max-bet button live.
+            bDoingAnticipation = false;
+            anticipationReel = -1;
+            bShowingWinAnimation = false;
+            currentWinAnimFrame = 0;
+            bShowingBigWin = false;
+            bigWinSoundDone = true;
+            m_iMaxRepeatPlayState = 0;
+            // No free-spin win offset at start. It is only added while this flag is set.
+            bHasFreeSpinWinOffset = false;
+            iFreeSpinWinOffset = 0L;
+        }
+
+        /// <summary>
+        /// Free-spin music volume during the count-up. Zero silences it, and games may override
+        /// this.
+        /// </summary>
+        public virtual int GetFreeSpinMusicVolumeDuringBangup()
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// Records the spin's payout and either credits it at once (insta spins) or enters
+        /// SHOWING_PAYOUTS to count it up.
+        /// </summary>
+        public virtual void StartCountup()
+        {
+            if (m_bDoingFreeSpins && currentWinningLines.Size() > 0 && m_pSampleFreeSpinMusic != null)
+            {
+                m_pSampleFreeSpinMusic.SetFade(250f, 100, GetFreeSpinMusicVolumeDuringBangup());
+            }
+            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), GetTotalBetAmount(), (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
+            long winAmount = GetTotalWinAmount();
+            m_i64CreditsToPayout += winAmount;
+            if (GetTotalWinAmount() > 0L)
+            {
+                HandleWinningSpin();
+            }
+            else if (GetTotalWinAmount() == 0L)
+            {
+                HandleLosingSpin();
+            }
+            if (!m_bDoingFreeSpins)
+            {
+                UpdateSessionStats(PaidForSpin());
+            }
+            // Insta spins skip the count-up and move the whole amount at once into credits or the
+            // free-spin total.
+            if (bInstaSpinsEnabled)
+            {
+                if (m_bDoingFreeSpins)
+                {
+                    m_i64FreeSpinWinAmount += m_i64CreditsToPayout;
+                }
+                else
+                {
+                    m_iCredits += m_i64CreditsToPayout;
+                }
+                m_i64CreditsToPayout = 0L;
+                ClearWinningLines();
+                m_eGameState = GameStates.PLACING_BETS;
+                m_bShownAllWinningPaylines = true;
+                CheckPayoutStatus();
+                return;
+            }
+            if (m_i64CreditsToPayout > 0L || currentWinningLines.Size() > 0)
+            {
+                m_eGameState = GameStates.SHOWING_PAYOUTS;
+                m_iCurrentWinningLineIndex = 0;
+                m_fCreditPaidOutTimer = PhantomUtil.PhantomGetTimeMS();
+                m_bShownAllWinningPaylines = false;
+                m_bChangedPaylines = true;
+                m_fPaylineChangedTimer = PhantomUtil.PhantomGetTimeMS();
+                paylineRenderer.SetLastPaylineChangedTime();
+                SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(currentWinningLines, m_iCurrentWinningLineIndex, false));
+                SetAllWinningSymbolsToAnimate();
+                RestartSymbolAnimations();
+                PlayWinningSymbolSound();
+                if (m_i64CreditsToPayout > 0L)
+                {
+                    PlayPayingOutSound();
+                }
+            }
+            else if (m_bDoingFreeSpins)
+            {
+                m_eGameState = GameStates.SHOWING_PAYOUTS;
+                m_bShownAllWinningPaylines = true;
+            }
+            else
+            {
+                m_eGameState = GameStates.PLACING_BETS;
+                m_bShownAllWinningPaylines = true;
+                CheckPayoutStatus();
+            }
+            m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
+            // The win-meter animation runs only for wins over 5x the total line bet.
+            if (winAmount > m_iBetPerLine * m_iPaylinesBetCount * 5L)
+            {
+                bShowingWinAnimation = true;
+                bWinAnimFirstLoop = true;
+                currentWinAnimFrame = 0;
+            }
+        }
+
+        /// <summary>
+        /// Fades the free-spin music back in if it has stopped, is fading, or is silent. It starts
+        /// the music if there is no sample yet.
+        /// </summary>
+        public virtual void ContinueFreeSpinMusic()
+        {
+            if (m_pSampleFreeSpinMusic != null)
+            {
+                if (!m_pSampleFreeSpinMusic.IsPlaying() || m_pSampleFreeSpinMusic.IsFading() || m_pSampleFreeSpinMusic.GetVolume() <= 0)
+                {
+                    m_pSampleFreeSpinMusic.SetFadeIn(1000f, 100, 2);
+                }
+            }
+            else
+            {
+                StartFreeSpinMusic();
+            }
+        }
+
+        /// <summary>
+        /// While free spins pay out, the free-spin music keeps playing under the count-up.
+        /// </summary>
+        public virtual void UpdateMusicFreeSpinsPayingOutState()
+        {
+            if (m_bDoingFreeSpins && m_i64CreditsToPayout <= 0L)
+            {
+                ContinueFreeSpinMusic();
+            }
+        }
+
+        /// <summary>
+        /// Starts the anticipation of a reel (1 to 4): its sound plays alone and the spin music fades
+        /// out until the reel lands.
+        /// </summary>
+        public virtual void DoReelAnticipation(int reel)
+        {
+            for (int i = 0; i < anticipationSound.Length; i++)
+            {
+                if (anticipationSound[i] != null)
+                {
+                    anticipationSound[i].Stop();
+                }
+            }
+            if (reel >= 1 && reel <= anticipationSound.Length && anticipationSound[reel - 1] != null)
+            {
+                anticipationSound[reel - 1].Play();
+            }
+            bDoingAnticipation = true;
+            anticipationReel = reel;
+            if (spinMusic != null)
+            {
+                spinMusic.SetFadeOut(100f);
+            }
+        }
+
+        /// <summary>
+        /// Draws the anticipation effect over the anticipating reel; the games draw their own.
+        /// </summary>
+        public virtual void RenderAnticipationTileMap()
+        {
+        }
+
+        /// <summary>
+        /// The symbols layer. bIsOverSymbolOverlayLayer is set on the pass drawn over the symbol
+        /// overlay layer; the base draws the symbols the same way on both passes.
+        /// </summary>
+        public virtual void RenderSymbolsLayer(bool bIsOverSymbolOverlayLayer)
+        {
+            RenderSymbolsLayer();
+        }
+
+        /// <summary>
+        /// Draws only the animations that belong above the payline layer (those flagged by
+        /// SymbolAnimatesOnSecondLayer); RenderSymbolsLayer leaves them out.
+        /// </summary>
+        public virtual void RenderSymbolsSecondLayer()
+        {
+            for (int reel = 0; reel < GAME_REEL_COUNT; ++reel)
+            {
+                for (int row = 1; row <= GAME_ROW_COUNT; ++row)
+                {
+                    if (slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.ANIMATING && SymbolAnimatesOnSecondLayer(slotReels[reel].slotSymbolTypes[row]))
+                    {
+                        RenderSymbolAnimation(slotReels[reel].slotSymbolTypes[row], reel, row);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Works out the payout of the current reels with the base rules, records it as the offset
+        /// shown during free spins, then clears the lines so nothing from it is displayed.
+        /// </summary>
+        public virtual void SetFreeSpinWinOffset()
+        {
+            ClearWinningLines();
+            base.DoPaylinePayouts();
+            base.SetScatterPayout();
+            if (GetTotalWinAmount() > 0L)
+            {
+                iFreeSpinWinOffset = GetTotalWinAmount();
+                bHasFreeSpinWinOffset = true;
+            }
+            ClearWinningLines();
+        }
+
+        public virtual void ClearFreeSpinWinOffset()
+        {
+            iFreeSpinWinOffset = 0L;
+            bHasFreeSpinWinOffset = false;
+        }
+
+        /// <summary>
+        /// Whether this spin shows the five-of-a-kind celebration before paying out.
+        /// </summary>
+        public virtual bool NeedToShowFiveOfAKind()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Whether wins over the big-win threshold show the big-win celebration.
+        /// </summary>
+        public virtual bool DoesGameUseBigWins()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Starts the big-win banner and sound; the games with big wins override it.
+        /// </summary>
+        public virtual void BigWinHelperMethod()
+        {
+        }
+
+        /// <summary>
+        /// Length in ms of the big-win sound, which times the banner.
+        /// </summary>
+        public virtual float GetBigWinSoundDuration()
+        {
+            return 0f;
+        }
+
+        /// <summary>
+        /// Whether the winning paybox is drawn around the symbols of this type only.
+        /// </summary>
+        public virtual bool DrawPayboxesAroundSpecificSymbols(int winningSymbolType)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// The count-up loop and stinger of a kind of win; null when the game has none, and the
+        /// count-up then runs silent.
+        /// </summary>
+        public virtual PhantomSample GetCounterLoopSFXFilename(CreditCounterLoopTypes eType)
+        {
+            return null;
+        }
+
+        public virtual PhantomSample GetStingerSFXFilename(CreditCounterLoopTypes eType)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The dashboard and case buttons: the games build their own and draw, enable and update
+        /// them here.
+        /// </summary>
+        public virtual void RenderReelPlateButtons()
+        {
+        }
+
+        public virtual void UpdateReelPlateButtons()
+        {
+        }
+
+        public virtual void UpdateButtons()
+        {
+            UpdateReelPlateButtons();
+        }
+
+        protected virtual void SetCaseButtonsEnabled(bool bEnabled)
+        {
+        }
+
+        /// <summary>
+        /// The max bet button: bets every line at the top bet and spins.
+        /// </summary>
+        public virtual void HandleMaxBetButtonEvent(ButtonEvent e)
+        {
+            FireAction(SlotActions.MAX_BET);
+        }
+
         public override void OnDestroy()
         {
             base.OnDestroy();
