@@ -13,6 +13,13 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public static bool CONFIG_IsCheatingEnabled = false;
 
+		public bool isPaused;
+		public bool hasFocus = true;
+		public bool doneLoadingAssets;
+
+		public bool bHaveHandledInputEvent;
+		public bool bInputDisabled;
+
 		public virtual void Awake()
 		{
 		}
@@ -29,8 +36,39 @@ namespace RENNOTIA.Foundation
 		{
 		}
 
+		/// <summary>
+		/// The game's frame, called by its GameController once the assets are loaded: UpdateGame,
+		/// then HandleInput, then Draw.
+		/// </summary>
+		public virtual void UpdateGame()
+		{
+		}
+
+		public virtual void HandleInput()
+		{
+			bHaveHandledInputEvent = false;
+		}
+
+		public virtual void Draw()
+		{
+		}
+
+		public virtual void UpdateOverSlotBar()
+		{
+		}
+
+		public virtual void DrawOverSlotBar()
+		{
+		}
+
 		public virtual void OnApplicationFocus(bool focus)
 		{
+			hasFocus = focus;
+		}
+
+		public virtual void OnApplicationPause(bool pause)
+		{
+			isPaused = pause;
 		}
 	}
 }
