@@ -890,7 +890,7 @@ namespace RENNOTIA.Foundation.Slot
 					foreach (AssetPool particlePool in particles_ParticlePools[keyLayer])
 					{
 						//create a sprite that uses a texture from the Pool and is drawn at the symbol
-						pNewParticle = PhantomSpriteFactory.CreateSpriteFromIAsset(particlePool.GetAvailableAsset(), midPosition, depthScale: 1.0f);
+						pNewParticle = PhantomSpriteFactory.CreateSpriteFromIAsset(particlePool.GetAvailableAsset(), midPosition);
 						//play particle when the animation starts
 						pNewParticle.ActionQueue.AddAction(new HydraSpriteQueueStart(currentTime));
 						particles_ParticleSprites[keyLayer].Add(pNewParticle);

@@ -15,5 +15,10 @@ namespace RENNOTIA.Foundation.Slot
 			iRow = iRowIn;
 			iSymbol = iSymbolIn;
 		}
+
+		public SymbolPayPosition Clone()
+		{
+			return new SymbolPayPosition( iReel, iRow, iSymbol );
+		}
 	}
 }
