@@ -3,9 +3,10 @@ using UnityEngine;
 namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 {
 	/// <summary>
-	/// Shared base for the double money burst games: five reels whose middle reels are stacked
-	/// sub-reels (a top and a bottom set), where bonus symbols on the sub-reels and on the larger
-	/// reels trigger the free spins.
+	/// Shared base for the double money burst games: five reels whose first two are stacked
+	/// sub-reels (a top and a bottom one each), where bonus symbols on the sub-reels and on the
+	/// larger reels trigger the free spins. During free spins the sub-reel symbols that landed
+	/// stay locked.
 	/// </summary>
 	public abstract class HydraDoubleMoneyBurstSlotGame : HydraCommonSlotGame
 	{
@@ -14,5 +15,256 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		/// turns it off before the game starts.
 		/// </summary>
 		public static bool CONFIG_bDisplayMenuButton = true;
+
+		/// <summary>
+		/// The family's layout, indexed by the COORDS_ values of HydraDoubleMoneyBurstSlotEnums;
+		/// the games fill it from their coordinate lists.
+		/// </summary>
+		protected PhantomRect[] pRects_DoubleMoneyBurstCoords = new PhantomRect[HydraDoubleMoneyBurstSlotEnums.COORDS_COUNT];
+
+		protected HydraDoubleMoneyBurstAssetMap assetMap_DoubleMoneyBurst;
+
+		/// <summary>
+		/// Which sub-reels and symbols triggered the bonus: the TRIGGERED flags of
+		/// HydraDoubleMoneyBurstSlotEnums combined with |.
+		/// </summary>
+		protected int iBonusTriggerStyle = HydraDoubleMoneyBurstSlotEnums.NOT_TRIGGERED;
+
+		/// <summary>
+		/// Sub-reel symbols locked during free spins, per reel and row, and the sprites that draw
+		/// them.
+		/// </summary>
+		protected bool[][] bIsLockedSubSymbol;
+		protected PhantomSprite[][] pSprites_FSLockedSymbols;
+
+		/// <summary>
+		/// Times the bonus steps: a step moves on when its queued dummy actions are complete.
+		/// </summary>
+		protected PhantomSprite pSprite_DummyTimer = new PhantomSprite();
+
+		protected PhantomSprite pSprite_ReelFrame;
+		protected PhantomSprite pSprite_TeethTop;
+		protected PhantomSprite pSprite_TeethBottom;
+		protected PhantomSprite pSprite_LinesTop;
+		protected PhantomSprite pSprite_LinesBottom;
+		protected PhantomSprite pSprite_TopLinesCount;
+		protected PhantomSprite pSprite_BottomLinesCount;
+		protected PhantomSprite pSprite_BurstLinesTop;
+		protected PhantomSprite pSprite_BurstLinesBottom;
+		protected PhantomSprite pSprite_BurstMeterTop;
+		protected PhantomSprite pSprite_BurstMeterBottom;
+		protected PhantomSprite pSprite_Win;
+		protected PhantomSprite pSprite_WhiteRectangle;
+		protected PhantomSprite pSprite_Message;
+
+		protected PhantomSample pSample_ChunkReelStop;
+		protected PhantomSample pSample_ReelStopGrpReels;
+
+		public override void InitPreAssetVariables()
+		{
+			base.InitPreAssetVariables();
+			iBonusTriggerStyle = HydraDoubleMoneyBurstSlotEnums.NOT_TRIGGERED;
+			bIsLockedSubSymbol = new bool[HydraDoubleMoneyBurstSlotEnums.NUM_REELS][];
+			pSprites_FSLockedSymbols = new PhantomSprite[HydraDoubleMoneyBurstSlotEnums.NUM_REELS][];
+			for (int i = 0; i < HydraDoubleMoneyBurstSlotEnums.NUM_REELS; i++)
+			{
+				// Row 0 is left unused, so rows are indexed from 1 as on the reels.
+				bIsLockedSubSymbol[i] = new bool[HydraCommonSlotEnums.FOUR_ROWS + 1];
+				pSprites_FSLockedSymbols[i] = new PhantomSprite[HydraCommonSlotEnums.FOUR_ROWS + 1];
+			}
+		}
+
+		#region the family's choices, set by each game
+		protected abstract bool GameDoesDoTransIn();
+		protected abstract bool GameDoesDoTransOut();
+		protected abstract bool GameDoesTallyScreenBonus();
+		protected abstract bool GameDoesRetriggerFreeSpins();
+		protected abstract bool DoesGameHaveReplicatingWilds();
+
+		/// <summary>
+		/// Credits awarded with the trigger itself.
+		/// </summary>
+		protected abstract long GetTriggerAward();
+
+		/// <summary>
+		/// Bonus symbols on the larger (not stacked) reels that count towards the trigger.
+		/// </summary>
+		protected abstract int GetNumberOfBonusSymbolsOnLargerReelsThatTriggerBonus();
+
+		protected abstract PhantomSample GetAnticipationSound();
+		#endregion
+
+		/// <summary>
+		/// The sample played when a bonus is triggered; none unless the game has one.
+		/// </summary>
+		protected virtual PhantomSample GetBonusTriggeredSample(int iBonusTriggered)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Whether this spin triggered the free spins.
+		/// </summary>
+		protected virtual bool DidTriggerFreeSpinBonus()
+		{
+			return iBonusTriggerStyle != HydraDoubleMoneyBurstSlotEnums.NOT_TRIGGERED;
+		}
+
+		#region free spins
+		/// <summary>
+		/// Second part of the transition in; ends when the dummy timer is done.
+		/// </summary>
+		protected virtual void UpdateFSTRansInB()
+		{
+			if (pSprite_DummyTimer.ActionsComplete())
+			{
+				CheckPayoutStatus();
+			}
+		}
+
+		/// <summary>
+		/// The tally of the free-spin win shown after the last free spin.
+		/// </summary>
+		protected virtual void InitFSTallyBonus()
+		{
+			pSprite_DummyTimer.ClearActionsQueue();
+			pSprite_DummyTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), GetTimeToShowTriggeredForBonus(HydraDoubleMoneyBurstSlotEnums.BONUS_TALLY));
+		}
+
+		protected virtual void UpdateFSTallyBonus()
+		{
+			if (pSprite_DummyTimer.ActionsComplete())
+			{
+				CheckPayoutStatus();
+			}
+		}
+
+		/// <summary>
+		/// Unlocks every sub-reel symbol locked during the free spins.
+		/// </summary>
+		protected virtual void ClearLockedSymbolsStuff()
+		{
+			if (bIsLockedSubSymbol == null)
+			{
+				return;
+			}
+			for (int i = 0; i < bIsLockedSubSymbol.Length; i++)
+			{
+				for (int j = 0; j < bIsLockedSubSymbol[i].Length; j++)
+				{
+					bIsLockedSubSymbol[i][j] = false;
+				}
+			}
+		}
+
+		protected virtual void InitTransitionObject()
+		{
+		}
+		#endregion
+
+		#region reels
+		/// <summary>
+		/// A reel stop sound: the stacked reels (0 and 1) give the chunk stop, the larger reels the
+		/// group stop.
+		/// </summary>
+		protected virtual void PlayReelStop(int iReelID)
+		{
+			if (iReelID < 2)
+			{
+				if (pSample_ChunkReelStop != null)
+				{
+					pSample_ChunkReelStop.Play(20);
+				}
+			}
+			else if (pSample_ReelStopGrpReels != null)
+			{
+				pSample_ReelStopGrpReels.Play(20);
+			}
+		}
+
+		/// <summary>
+		/// A sub-reel of a stacked reel landed.
+		/// </summary>
+		public virtual void HandleReelLandedEventForSecondReel(int iSubReelId)
+		{
+		}
+
+		/// <summary>
+		/// Clip rectangle of a reel's row: the reel's own rectangle (COORDS_Reel1 on) for the larger
+		/// reels; the games give the sub-reels theirs.
+		/// </summary>
+		protected virtual PhantomRect GetClipRectForReelOnSet(int iSetID, int iReelID, int iRowID)
+		{
+			if (iReelID >= 2 && iReelID < HydraDoubleMoneyBurstSlotEnums.NUM_REELS)
+			{
+				return pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_Reel1 + iReelID - 2];
+			}
+			return new PhantomRect();
+		}
+
+		/// <summary>
+		/// A bonus symbol landed on a reel of a set.
+		/// </summary>
+		protected virtual void PlayBonusLanding(int iSetID, int iReelID)
+		{
+		}
+		#endregion
+
+		#region anticipation
+		protected virtual void PlaySubreelAnticipationGraphics(int iReelID, int iSubReelID)
+		{
+		}
+
+		protected virtual void PlayLargeReelAnticipationGraphics()
+		{
+			PhantomSample pSample = GetAnticipationSound();
+			if (pSample != null)
+			{
+				pSample.Play();
+			}
+		}
+
+		protected virtual void ResetSubreelAnticipationGraphics()
+		{
+		}
+
+		protected virtual void ResetLargeReelAnticipationGraphics()
+		{
+			StopAnticipationSound();
+		}
+
+		protected virtual void StopAnticipationSound()
+		{
+			PhantomSample pSample = GetAnticipationSound();
+			if (pSample != null)
+			{
+				pSample.Stop();
+			}
+		}
+
+		protected virtual void RenderPreAnticipationLayer()
+		{
+		}
+
+		protected virtual void RenderAnticipationLayer()
+		{
+		}
+		#endregion
+
+		#region replicating wilds
+		protected virtual int GetSymbolIndexForReplicatedSymbol()
+		{
+			return -1;
+		}
+
+		protected virtual HydraSymbol GetDummyWildHydraSymbol()
+		{
+			return null;
+		}
+
+		protected virtual void ActivateReplicatingWildGraphicsAndSfx(int iReelID, int iSourceRowID)
+		{
+		}
+		#endregion
 	}
 }
