@@ -73,6 +73,9 @@ namespace RENNOTIA.Foundation.Slot
 
         public bool storyboardOn = true;
 
+        protected PhantomText torvovanMessageCenterText;
+        protected PhantomText torvovanMessageStrokeText;
+
         public override void InitPreAssetVariables()
         {
             base.InitPreAssetVariables();
@@ -294,6 +297,62 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
+        /// The five-of-a-kind celebration: the games draw it between StartFiveOfAKindAnim and the
+        /// end of their animation; the base has nothing to show and pays out at once.
+        /// </summary>
+        public virtual void StartFiveOfAKindAnim()
+        {
+        }
+
+        public virtual void UpdateFiveOfAKindState()
+        {
+            PostFiveOfAKind();
+        }
+
+        /// <summary>
+        /// Cuts the celebration short; the payout still runs, so the win is never skipped.
+        /// </summary>
+        public virtual void StopFiveOfAKindAnim()
+        {
+            PostFiveOfAKind();
+        }
+
+        /// <summary>
+        /// Does the payout bookkeeping that StartCountup would do after the celebration, and moves
+        /// to SHOWING_PAYOUTS with no insta-spin shortcut.
+        /// </summary>
+        public virtual void PostFiveOfAKind()
+        {
+            if (m_bDoingFreeSpins && currentWinningLines.Size() > 0 && m_pSampleFreeSpinMusic != null)
+            {
+                m_pSampleFreeSpinMusic.SetFade(250f, 100, GetFreeSpinMusicVolumeDuringBangup());
+            }
+            // This payout event sends the full line bet (all paylines times bet per line), where
+            // StartCountup sends GetTotalBetAmount.
+            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), m_iNumberOfPaylines * m_iBetPerLine, (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
+            // The win is added to any credits still waiting, not substituted for them.
+            m_i64CreditsToPayout += GetTotalWinAmount();
+            if (m_i64CreditsToPayout > 0L)
+            {
+                PlayPayingOutSound();
+            }
+            if (GetTotalWinAmount() > 0L)
+            {
+                HandleWinningSpin();
+            }
+            else if (GetTotalWinAmount() == 0L)
+            {
+                HandleLosingSpin();
+            }
+            if (!m_bDoingFreeSpins)
+            {
+                UpdateSessionStats(PaidForSpin());
+            }
+            m_eGameState = GameStates.SHOWING_PAYOUTS;
+            m_fCreditPaidOutTimer = PhantomUtil.PhantomGetTimeMS();
+        }
+
+        /// <summary>
         /// Whether this spin shows the five-of-a-kind celebration before paying out.
         /// </summary>
         public virtual bool NeedToShowFiveOfAKind()
@@ -365,6 +424,61 @@ namespace RENNOTIA.Foundation.Slot
 
         protected virtual void SetCaseButtonsEnabled(bool bEnabled)
         {
+        }
+
+        /// <summary>
+        /// The bet buttons: one credit more or less on each line.
+        /// </summary>
+        public virtual void HandleIncreaseBetButton(ButtonEvent e)
+        {
+            FireAction(SlotActions.BET_ONE_CREDIT);
+        }
+
+        public virtual void HandleDecreaseBetButton(ButtonEvent e)
+        {
+            FireAction(SlotActions.BET_ONE_LESS_CREDIT);
+        }
+
+        /// <summary>
+        /// The denomination button shows the insert money screen.
+        /// </summary>
+        public virtual void HandleDenomButton(ButtonEvent e)
+        {
+            DoShowInsertMoney();
+        }
+
+        public virtual void HandleMenuButton(ButtonEvent e)
+        {
+            FireAction(SlotActions.SHOW_PAYCHART);
+        }
+
+        /// <summary>
+        /// The dashboard message, drawn twice: a stroke text under a center text that takes the
+        /// color. The games that show messages create both texts.
+        /// </summary>
+        public virtual void SetMessageText(string text, PhantomColor color)
+        {
+            if (torvovanMessageStrokeText != null)
+            {
+                torvovanMessageStrokeText.SetText(text);
+            }
+            if (torvovanMessageCenterText != null)
+            {
+                torvovanMessageCenterText.SetText(text);
+                torvovanMessageCenterText.SetColor(color);
+            }
+        }
+
+        public void SetMessagePosition(float x, float y)
+        {
+            if (torvovanMessageStrokeText != null)
+            {
+                torvovanMessageStrokeText.SetAnchorPosition(x, y);
+            }
+            if (torvovanMessageCenterText != null)
+            {
+                torvovanMessageCenterText.SetAnchorPosition(x, y);
+            }
         }
 
         /// <summary>
