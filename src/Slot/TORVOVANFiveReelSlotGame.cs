@@ -76,6 +76,163 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomText torvovanMessageCenterText;
         protected PhantomText torvovanMessageStrokeText;
 
+        /// <summary>
+        /// The family's dashboard, case buttons, meters, pay boxes, paychart buttons and their
+        /// sounds, shared by the games: a game sets those of its own art and layout, and the rect
+        /// defaults are those of the classic dashboard.
+        /// </summary>
+        protected AnimatingTileMap anticipationAnimatingTileMap;
+        protected PhantomSample[] bangSamples = new PhantomSample[19];
+        protected PhantomText betText;
+        protected PhantomRect bigWinDrawRect = new PhantomRect(0.228125f, 0.018055556f, 0.5445312f, 0.19861111f);
+        protected PhantomTexture bigWinDrawable;
+        protected PhantomText bigWinText;
+        protected PhantomButton collectButton;
+        protected PhantomButton creditsPerLineMinusButton;
+        protected PhantomButton creditsPerLinePlusButton;
+        protected PhantomText creditsText;
+        protected PhantomRect[] denomDrawRects = new PhantomRect[]{new PhantomRect(0.3125f, 0.73055553f, 0.0359375f, 0.048611112f),
+                                                                   new PhantomRect(0.3109375f, 0.73055553f, 0.0390625f, 0.048611112f),
+                                                                   new PhantomRect(0.31054688f, 0.73055553f, 0.03984375f, 0.048611112f),
+                                                                   new PhantomRect(0.31054688f, 0.73055553f, 0.03984375f, 0.048611112f),
+                                                                   new PhantomRect(0.30390626f, 0.73055553f, 0.053125f, 0.048611112f),
+                                                                   new PhantomRect(0.30390626f, 0.73055553f, 0.053125f, 0.048611112f),
+                                                                   new PhantomRect(0.3035156f, 0.73055553f, 0.05390625f, 0.048611112f),
+                                                                   new PhantomRect(0.30429688f, 0.73055553f, 0.05234375f, 0.048611112f),
+                                                                   new PhantomRect(0.3046875f, 0.73055553f, 0.0515625f, 0.048611112f),
+                                                                   new PhantomRect(0.31289062f, 0.7291667f, 0.03515625f, 0.05138889f),
+                                                                   new PhantomRect(0.31054688f, 0.7291667f, 0.03984375f, 0.05138889f),
+                                                                   new PhantomRect(0.31015626f, 0.7291667f, 0.040625f, 0.05138889f),
+                                                                   new PhantomRect(0.30390626f, 0.7291667f, 0.053125f, 0.05138889f),
+                                                                   new PhantomRect(0.3046875f, 0.7291667f, 0.0515625f, 0.05138889f),
+                                                                   new PhantomRect(0.30390626f, 0.7291667f, 0.053125f, 0.05138889f),
+                                                                   new PhantomRect(0.30390626f, 0.7291667f, 0.053125f, 0.05138889f),
+                                                                   new PhantomRect(0.3046875f, 0.7291667f, 0.0515625f, 0.05138889f)};
+        protected PhantomRect[] denomUVRects = new PhantomRect[]{new PhantomRect(0.0009765625f, 0.5888672f, 0.044921875f, 0.034179688f),
+                                                                 new PhantomRect(0.046875f, 0.5888672f, 0.048828125f, 0.034179688f),
+                                                                 new PhantomRect(0.09765625f, 0.5888672f, 0.049804688f, 0.034179688f),
+                                                                 new PhantomRect(0.1484375f, 0.5888672f, 0.049804688f, 0.034179688f),
+                                                                 new PhantomRect(0.19921875f, 0.5888672f, 0.06640625f, 0.034179688f),
+                                                                 new PhantomRect(0.26660156f, 0.5888672f, 0.06640625f, 0.034179688f),
+                                                                 new PhantomRect(0.33496094f, 0.5888672f, 0.06738281f, 0.034179688f),
+                                                                 new PhantomRect(0.40429688f, 0.5888672f, 0.06542969f, 0.034179688f),
+                                                                 new PhantomRect(0.47070312f, 0.5888672f, 0.064453125f, 0.034179688f),
+                                                                 new PhantomRect(0.5361328f, 0.5878906f, 0.043945312f, 0.036132812f),
+                                                                 new PhantomRect(0.5810547f, 0.5878906f, 0.049804688f, 0.036132812f),
+                                                                 new PhantomRect(0.63183594f, 0.5878906f, 0.05078125f, 0.036132812f),
+                                                                 new PhantomRect(0.68359375f, 0.5878906f, 0.06640625f, 0.036132812f),
+                                                                 new PhantomRect(0.75097656f, 0.5878906f, 0.064453125f, 0.036132812f),
+                                                                 new PhantomRect(0.81640625f, 0.5878906f, 0.06640625f, 0.036132812f),
+                                                                 new PhantomRect(0.88378906f, 0.5878906f, 0.06640625f, 0.036132812f),
+                                                                 new PhantomRect(0.7890625f, 0.55078125f, 0.064453125f, 0.036132812f)};
+        protected SlotMachineDenominations[] denomValues = new SlotMachineDenominations[]{SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.TWO_CENTS,
+                                                                                          SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.NICKEL,
+                                                                                          SlotMachineDenominations.DIME,
+                                                                                          SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.QUARTER,
+                                                                                          SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.DOLLAR,
+                                                                                          SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.FIVE_DOLLARS,
+                                                                                          SlotMachineDenominations.TEN_DOLLARS,
+                                                                                          SlotMachineDenominations.TWENTY_FIVE_DOLLARS,
+                                                                                          SlotMachineDenominations.FIFTY_DOLLARS,
+                                                                                          SlotMachineDenominations.ONE_HUNDRED_DOLLARS,
+                                                                                          SlotMachineDenominations.PENNY};
+        protected PhantomSample fiveOfAKindSample;
+        protected PhantomSprite[] fiveOfAKindSprite = new PhantomSprite[2];
+        protected Texture2D fontWinMeterFontL;
+        protected PhantomText freeSpinsRemainingText;
+        protected PhantomTexture largeOneCent;
+        protected PhantomSample[] lineSamples = new PhantomSample[30];
+        protected PhantomSample[] linemechSamples = new PhantomSample[5];
+        protected PhantomButton linesPlayedMinusButton;
+        protected PhantomButton linesPlayedPlusButton;
+        protected bool m_bShouldDoFreeSpinMusicFadeIn;
+        protected float m_fCreditCounterStartTime;
+        protected float m_fFreeSpinsMusicFadeInTimer;
+        protected long m_iCreditCounterStartValue;
+        protected long m_iCreditCounterWinValue;
+        protected PhantomSample m_pBetPerLineSound;
+        protected PhantomSample m_pDenomSound;
+        protected PhantomSample m_pLineBetSound;
+        protected PhantomSample m_pMenuButtonSound;
+        protected PhantomSample m_pMenuExitButtonSound;
+        protected PhantomSample m_pMenuNextButtonSound;
+        protected PhantomSample m_pMenuPreviousButtonSound;
+        protected PhantomSample mouseOverSample;
+        protected PhantomSample mousePressSample;
+        protected PhantomSample mouseReleaseSample;
+        protected PhantomSprite[] pCoinSpray = new PhantomSprite[3];
+        protected PhantomRect paychartButtonPanelDrawRect = new PhantomRect(0.33671874f, 0.6513889f, 0.32734376f, 0.059722222f);
+        protected PhantomTexture paychartButtonPanelDrawable;
+        protected PhantomRect paychartButtonPanelUVRect = new PhantomRect(0f, 0.0078125f, 0.8183594f, 0.34375f);
+        protected PhantomRect paychartDrawRect = new PhantomRect(0.1f, 0f, 0.8f, 0.7111111f);
+        protected PhantomRect paychartNextButtonDisabledDrawRect = new PhantomRect(0.61640626f, 0.7638889f, 0.0375f, 0.030555556f);
+        protected PhantomRect paychartNextButtonDisabledUVRect = new PhantomRect(0.9042969f, 0.5703125f, 0.09375f, 0.171875f);
+        protected PhantomRect paychartNextButtonMODrawRect = new PhantomRect(0.6171875f, 0.6611111f, 0.0375f, 0.030555556f);
+        protected PhantomRect paychartNextButtonMOUVRect = new PhantomRect(0.9042969f, 0.1953125f, 0.09375f, 0.171875f);
+        protected PhantomRect paychartPrevButtonDisabledDrawRect = new PhantomRect(0.3453125f, 0.7638889f, 0.0375f, 0.030555556f);
+        protected PhantomRect paychartPrevButtonDisabledUVRect = new PhantomRect(0.9042969f, 0.3828125f, 0.09375f, 0.171875f);
+        protected PhantomRect paychartPrevButtonMODrawRect = new PhantomRect(0.34609374f, 0.6611111f, 0.0375f, 0.030555556f);
+        protected PhantomRect paychartPrevButtonMOUVRect = new PhantomRect(0.9042969f, 0.0078125f, 0.09375f, 0.171875f);
+        protected PhantomRect paychartReturnButtonDisabledDrawRect = new PhantomRect(0.4421875f, 0.7625f, 0.11484375f, 0.033333335f);
+        protected PhantomRect paychartReturnButtonDisabledUVRect = new PhantomRect(0.296875f, 0.375f, 0.28710938f, 0.1953125f);
+        protected PhantomRect paychartReturnButtonMODrawRect = new PhantomRect(0.44296876f, 0.6597222f, 0.11484375f, 0.034722224f);
+        protected PhantomRect paychartReturnButtonMOUVRect = new PhantomRect(0.00390625f, 0.375f, 0.28710938f, 0.1953125f);
+        public PhantomSprite playButtonParticleSprite;
+        protected PhantomTexture slotCaseDrawable;
+        protected Texture2D slotCaseTexture;
+        protected PhantomSample[] stingerSamples = new PhantomSample[19];
+        protected PhantomTexture torvovanAtlas;
+        protected Texture2D torvovanAtlasTexture;
+        protected PhantomFont torvovanCreditsPerLineFont;
+        protected PhantomText torvovanCreditsPerLineText;
+        protected PhantomFont torvovanDashboardCreditsFont;
+        protected PhantomTexture torvovanInnerPaybox;
+        protected Texture2D torvovanInnerPayboxTexture;
+        protected PhantomFont torvovanLinesPlayedFont;
+        protected PhantomText torvovanLinesPlayedText;
+        protected PhantomButton torvovanMaxBetButton;
+        protected PhantomFont torvovanMessageCenterFont;
+        protected Texture2D torvovanMessageCenterFontTexture;
+        protected PhantomFont torvovanMessageStrokeFont;
+        protected Texture2D torvovanMessageStrokeFontTexture;
+        protected PhantomTexture torvovanOuterPaybox;
+        protected Texture2D torvovanOuterPayboxTexture;
+        protected PhantomTexture torvovanPayline;
+        protected PhantomTileMap torvovanPaylineAnimationTileMap;
+        protected PhantomTexture torvovanPaylineSurround;
+        protected Texture2D torvovanPaylineSurroundTexture;
+        protected Texture2D torvovanPaylineTexture;
+        protected PhantomButton torvovanPlayButton;
+        protected PhantomButton torvovanRepeatBetButton;
+        protected PhantomTexture torvovanSkittles;
+        protected Texture2D torvovanSkittlesTexture;
+        protected PhantomRect winAnimDrawRect = new PhantomRect(0.64023435f, 0.7097222f, 0.140625f, 0.14027777f);
+        protected PhantomRect[] winAnimUVRects = new PhantomRect[]{new PhantomRect(0.46435547f, 0.69628906f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.6411133f, 0.69628906f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.8178711f, 0.69628906f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.110839844f, 0.796875f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.28759766f, 0.796875f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.46435547f, 0.796875f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.6411133f, 0.796875f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.8178711f, 0.796875f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.110839844f, 0.89746094f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.28759766f, 0.89746094f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.46435547f, 0.89746094f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.6411133f, 0.89746094f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.8178711f, 0.89746094f, 0.17578125f, 0.09863281f)};
+        protected PhantomRect winAreaCashCreditsToggleRect;
+        protected PhantomButton winAreaCreditsOrCashToggleButton;
+        protected PhantomFont winMeterLargeFont;
+        protected PhantomFont winMeterMediumFont;
+        protected PhantomFont winMeterSmallFont;
+        protected PhantomText winText;
+
         public override void InitPreAssetVariables()
         {
             base.InitPreAssetVariables();
