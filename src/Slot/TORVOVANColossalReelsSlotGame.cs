@@ -70,6 +70,84 @@ namespace RENNOTIA.Foundation.Slot
         public ColossalMathClass mathModel;
 
         /// <summary>
+        /// Reels of both sets: the five main reels and the five colossal ones after them.
+        /// </summary>
+        protected int m_iTotalNumberOfReels = 10;
+
+        /// <summary>
+        /// Symbol art of the main and colossal sets, with the oversized symbols drawn from their own
+        /// maps: a symbol flagged in bSymbolIsOversized is drawn from tile idxTileOversizedSymbols
+        /// of the oversized map, moved by fOversizedSymbolYOffsets.
+        /// </summary>
+        protected PhantomTileMap tileMapSymbols;
+        protected PhantomTileMap tileMapColossalSymbols;
+        protected PhantomTileMap tileMapOversizedSymbols;
+        protected PhantomTileMap tileMapColossalOversizedSymbols;
+        protected bool[] bSymbolIsOversized;
+        protected int[] idxTileOversizedSymbols;
+        protected float[] fOversizedSymbolYOffsets;
+
+        /// <summary>
+        /// The info images shown in turn on the banner, and where each is drawn.
+        /// </summary>
+        protected int m_iNumOfInfoImages;
+        protected PhantomArrayList<PhantomTexture> m_pInfoTextures;
+        protected PhantomArrayList<PhantomPoint> m_pInfoPoints;
+
+        protected bool bFreeSpinsTriggered;
+        protected bool bNeedToDrawSpecialSymbolsLayer;
+        protected bool usesWildTransferBonus;
+        protected bool usesShrinkingWilds = true;
+
+        protected PhantomButton touchToStartButton;
+        protected PhantomSprite pSprite_DummySprite = new PhantomSprite();
+        protected PhantomSprite pSprite_DarkOverlay;
+
+        protected PhantomRect paychartPrevButtonHitRect;
+        protected PhantomRect paychartNextButtonHitRect;
+        protected PhantomRect paychartReturnButtonHitRect;
+
+        public override void InitPreAssetVariables()
+        {
+            base.InitPreAssetVariables();
+            // Sized by the game's symbol count, so the game flags its oversized symbols right
+            // after this.
+            bSymbolIsOversized = new bool[GetSymbolCount()];
+            idxTileOversizedSymbols = new int[GetSymbolCount()];
+            fOversizedSymbolYOffsets = new float[GetSymbolCount()];
+            m_pInfoTextures = new PhantomArrayList<PhantomTexture>();
+            m_pInfoPoints = new PhantomArrayList<PhantomPoint>();
+            bFreeSpinsTriggered = false;
+        }
+
+        /// <summary>
+        /// The symbol the reel itself shows at a row, before anything the game draws over it (the
+        /// games' GetSymbolImageIndex adds those).
+        /// </summary>
+        public virtual int GetSymbolImageIndexIgnoringOverlays(int reel, int row)
+        {
+            return slotReels[reel].GetReelSymbol(row);
+        }
+
+        /// <summary>
+        /// Counts a symbol (and, with bCountWild, the wilds) over the visible rows of a reel of
+        /// either set, as the reel shows it.
+        /// </summary>
+        public virtual int GetNumberOfSymbolsOnReelIgnoringOverlays(int reel, int symbolType, bool bCountWild)
+        {
+            int numSymbols = 0;
+            for (int row = 1; row <= slotReels[reel].GetNumberOfVisibleRows(); row++)
+            {
+                int symbolOnLine = GetSymbolImageIndexIgnoringOverlays(reel, row);
+                if (symbolOnLine == symbolType || (bCountWild && SymbolIsWild(symbolOnLine)))
+                {
+                    numSymbols++;
+                }
+            }
+            return numSymbols;
+        }
+
+        /// <summary>
         /// The symbols of the family: wilds (base and free spins, plain and colossal) and the top
         /// and bottom halves of the bonus symbol on either set.
         /// </summary>
