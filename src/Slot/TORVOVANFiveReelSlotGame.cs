@@ -30,17 +30,22 @@ namespace RENNOTIA.Foundation.Slot
         public static bool denomFixedAtOneCent = false;
 
         /// <summary>
+        /// Draws the message center text over the dashboard; a game's controller may turn it off.
+        /// </summary>
+        public static bool CONFIG_drawingRetailMessageText = true;
+
+        /// <summary>
         /// The reel and row counts that the loops in this class assume.
         /// </summary>
         protected const int GAME_REEL_COUNT = 5;
         protected const int GAME_ROW_COUNT = 3;
 
         /// <summary>
-        /// Reel anticipation: which reel is anticipating and the sound for each of reels 1 to 4.
+        /// Reel anticipation: which reel is anticipating and the sound it plays.
         /// </summary>
         protected bool bDoingAnticipation;
         protected int anticipationReel;
-        protected PhantomSample[] anticipationSound = new PhantomSample[4];
+        protected PhantomSample anticipationSound;
         protected PhantomSample spinMusic;
 
         /// <summary>
@@ -72,6 +77,38 @@ namespace RENNOTIA.Foundation.Slot
         protected int m_iMaxRepeatPlayState;
 
         public bool storyboardOn = true;
+
+        /// <summary>
+        /// Set while the game takes no input (a transition or celebration is running); the
+        /// dashboard buttons are disabled meanwhile.
+        /// </summary>
+        protected bool bInputDisabled;
+
+        /// <summary>
+        /// Set once the game's assets are loaded.
+        /// </summary>
+        protected bool doneLoadingAssets;
+
+        /// <summary>
+        /// A game with its own big win sets bUsesCustomBigWin; useBaseClassFunctionality keeps the
+        /// family's own handling that a game may replace.
+        /// </summary>
+        protected bool bUsesCustomBigWin;
+        protected bool useBaseClassFunctionality = true;
+
+        /// <summary>
+        /// Paychart and help screen navigation areas, and the help pages past the seventh.
+        /// </summary>
+        protected PhantomRect previousPaychartRect;
+        protected PhantomRect nextPaychartRect;
+        protected PhantomRect closePaychartRect;
+        protected PhantomRect helpScreenLeftArrowRect;
+        protected PhantomRect helpScreenRightArrowRect;
+        protected PhantomRect helpScreenCloseRect;
+        protected PhantomTexture payglass8Drawable;
+        protected PhantomTexture payglass9Drawable;
+        protected PhantomTexture payglass10Drawable;
+        protected PhantomTexture payglass11Drawable;
 
         protected PhantomText torvovanMessageCenterText;
         protected PhantomText torvovanMessageStrokeText;
@@ -143,7 +180,7 @@ namespace RENNOTIA.Foundation.Slot
                                                                                           SlotMachineDenominations.ONE_HUNDRED_DOLLARS,
                                                                                           SlotMachineDenominations.PENNY};
         protected PhantomSample fiveOfAKindSample;
-        protected PhantomSprite[] fiveOfAKindSprite = new PhantomSprite[2];
+        protected PhantomSprite fiveOfAKindSprite;
         protected Texture2D fontWinMeterFontL;
         protected PhantomText freeSpinsRemainingText;
         protected PhantomTexture largeOneCent;
@@ -166,7 +203,7 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomSample mouseOverSample;
         protected PhantomSample mousePressSample;
         protected PhantomSample mouseReleaseSample;
-        protected PhantomSprite[] pCoinSpray = new PhantomSprite[3];
+        protected PhantomSprite pCoinSpray;
         protected PhantomRect paychartButtonPanelDrawRect = new PhantomRect(0.33671874f, 0.6513889f, 0.32734376f, 0.059722222f);
         protected PhantomTexture paychartButtonPanelDrawable;
         protected PhantomRect paychartButtonPanelUVRect = new PhantomRect(0f, 0.0078125f, 0.8183594f, 0.34375f);
@@ -372,21 +409,15 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
-        /// Starts the anticipation of a reel (1 to 4): its sound plays alone and the spin music fades
-        /// out until the reel lands.
+        /// Starts the anticipation of a reel: its sound starts over and the spin music fades out
+        /// until the reel lands.
         /// </summary>
         public virtual void DoReelAnticipation(int reel)
         {
-            for (int i = 0; i < anticipationSound.Length; i++)
+            if (anticipationSound != null)
             {
-                if (anticipationSound[i] != null)
-                {
-                    anticipationSound[i].Stop();
-                }
-            }
-            if (reel >= 1 && reel <= anticipationSound.Length && anticipationSound[reel - 1] != null)
-            {
-                anticipationSound[reel - 1].Play();
+                anticipationSound.Stop();
+                anticipationSound.Play();
             }
             bDoingAnticipation = true;
             anticipationReel = reel;
@@ -626,7 +657,7 @@ namespace RENNOTIA.Foundation.Slot
             }
         }
 
-        public void SetMessagePosition(float x, float y)
+        public virtual void SetMessagePosition(float x, float y)
         {
             if (torvovanMessageStrokeText != null)
             {
@@ -635,6 +666,34 @@ namespace RENNOTIA.Foundation.Slot
             if (torvovanMessageCenterText != null)
             {
                 torvovanMessageCenterText.SetAnchorPosition(x, y);
+            }
+        }
+
+        /// <summary>
+        /// Draws the dashboard message: the stroke text under the center text.
+        /// </summary>
+        public virtual void DrawMessageCenterText()
+        {
+            if (torvovanMessageStrokeText != null)
+            {
+                torvovanMessageStrokeText.Draw(null);
+            }
+            if (torvovanMessageCenterText != null)
+            {
+                torvovanMessageCenterText.Draw(null);
+            }
+        }
+
+        /// <summary>
+        /// The cash/credits toggle of the win area; allowed only when lowering the bet would be
+        /// allowed.
+        /// </summary>
+        public virtual void HandleCreditsOrCashButtonEvent(ButtonEvent e)
+        {
+            if (OkToFireBetOneLessCredit())
+            {
+                m_bShowAsCash = !m_bShowAsCash;
+                SlotEventDispatcher.Broadcast(new SlotEventSetShowCashOrCredits(m_bShowAsCash));
             }
         }
 
@@ -655,6 +714,7 @@ namespace RENNOTIA.Foundation.Slot
             helpScreenSubRegion = new PhantomRect(0f, 0f, 1f, 1f);
             drawDenom = true;
             denomFixedAtOneCent = false;
+            CONFIG_drawingRetailMessageText = true;
         }
     }
 }
