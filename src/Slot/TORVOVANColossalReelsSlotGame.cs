@@ -107,9 +107,99 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomRect paychartNextButtonHitRect;
         protected PhantomRect paychartReturnButtonHitRect;
 
+        /// <summary>
+        /// The bonuses a colossal game has: the heat meter bonus, the wild reel nudge and the top and
+        /// bottom halves of the bonus symbol.
+        /// </summary>
+        public static bool usesStandardHeatMeterBonus = false;
+        protected bool usesWildReelNudgeBonus;
+        protected bool bColossalSetup_DoesGameHaveBonusTopAndBot;
+
+        /// <summary>
+        /// Wilds carried from the colossal set to the main one: set once the transfer ran this spin;
+        /// bSavedShrinkingWilds keeps, per reel, whether a shrinking wild is held for the next spin.
+        /// </summary>
+        protected bool bWildTransferActivated;
+        protected bool[] bSavedShrinkingWilds;
+
+        /// <summary>
+        /// The heat meter and its sounds.
+        /// </summary>
+        protected PhantomRect heatMeterRect;
+        protected PhantomTexture pTextureHeatMeter;
+        protected PhantomSample pSample_heatS_blue;
+        protected PhantomSample pSample_heatS_green;
+
+        /// <summary>
+        /// The paylines shown in turn: the winning lines found this spin, the one shown and its
+        /// timer.
+        /// </summary>
+        protected PhantomArrayList<WinningLineInfo> currentWinningLinesFound;
+        protected int currentPaylineShown;
+        protected PhantomSimpleTimer paylineTimer = new PhantomSimpleTimer();
+        protected bool bHasPaylineTimerStarted;
+
+        /// <summary>
+        /// Anticipation over the main and colossal sets.
+        /// </summary>
+        protected Texture2D mainReelsAnticipationTexture;
+        protected Texture2D colossalReelsAnticipationTexture;
+        protected Texture2D colossalReelsAnticipation2Texture;
+        protected PhantomTileMap tileMapMainReelsAnticipation;
+        protected PhantomTileMap tileMapColossalReelsAnticipation;
+        protected AnimatingTileMap anticipationMainReelAnimatingTileMap;
+        protected AnimatingTileMap anticipationColossalAnimatingTileMap;
+
+        /// <summary>
+        /// Free spins awarded and more free spins: their banners and fonts.
+        /// </summary>
+        protected PhantomTexture pTextureFreeSpinsAwarded;
+        protected PhantomTexture pTextureMoreSpinsAwarded;
+        protected PhantomFont pFont_FreeSpinsAwardedFont;
+        protected PhantomFont pFont_MoreFSAwardedFont;
+
+        /// <summary>
+        /// Win celebration sprites over each reel (scatter) and each symbol spot of both sets.
+        /// </summary>
+        protected PhantomSprite[] pBigWinScatter;
+        protected PhantomSprite[] pColossalWinScatter;
+        protected PhantomSprite[,] pSprite_BigWinSmall;
+        protected PhantomSprite[,] pSprite_ColossalWinSmall;
+
+        /// <summary>
+        /// The family's own UI (reel frames, overlays, help pages, the history meters) and sounds.
+        /// </summary>
+        protected Texture2D mainUITexture;
+        protected Texture2D t2d_DarkOverlay;
+        protected Texture2D payglass1Texture;
+        protected Texture2D payglass2Texture;
+        protected Texture2D payglass3Texture;
+        protected Texture2D payglass4Texture;
+        protected Texture2D payglass5Texture;
+        protected Texture2D payglass6Texture;
+        protected PhantomTexture pTexture_DarkOverlay;
+        protected PhantomTexture pTextureMainReelFrame;
+        protected PhantomTexture pTextureColossalReelFrame;
+        protected PhantomTexture pTextureColossalUI;
+        protected PhantomTexture pTextureHelpPaysOverlay;
+        protected PhantomTexture pTextureFreeSpinsOverlay;
+        protected PhantomTexture pTextureChangeDenomOverlay;
+        protected PhantomButton helpButton;
+        protected PhantomRect r_HisBetAmount;
+        protected PhantomRect r_HisLines;
+        protected PhantomRect r_HisTotalWin;
+        protected int m_iInfoToDisplay;
+        protected PhantomSample pSample_ZBELL_03a2;
+        protected PhantomSample pSample_WildsTranfer;
+        protected PhantomSample[] pSampleNorvaTixs;
+
         public override void InitPreAssetVariables()
         {
             base.InitPreAssetVariables();
+            bSavedShrinkingWilds = new bool[m_iTotalNumberOfReels];
+            bWildTransferActivated = false;
+            currentPaylineShown = 0;
+            bHasPaylineTimerStarted = false;
             // Sized by the game's symbol count, so the game flags its oversized symbols right
             // after this.
             bSymbolIsOversized = new bool[GetSymbolCount()];
