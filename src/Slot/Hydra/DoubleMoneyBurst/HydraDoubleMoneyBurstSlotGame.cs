@@ -17,6 +17,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		public static bool CONFIG_bDisplayMenuButton = true;
 
 		/// <summary>
+		/// The dashboard meters and the message text they carry; a game's controller may hide them.
+		/// </summary>
+		public static bool CONFIG_bDisplayMeters = true;
+
+		/// <summary>
+		/// The total bet meter in its wide form instead of the narrow one.
+		/// </summary>
+		public static bool CONFIG_bUseWideTotalBetMeter = false;
+
+		/// <summary>
+		/// Buttons show their mouse-over art; without it a button keeps its normal art under the
+		/// pointer.
+		/// </summary>
+		public static bool CONFIG_bDisplayButtonMouseOvers = true;
+
+		/// <summary>
 		/// The family's layout, indexed by the COORDS_ values of HydraDoubleMoneyBurstSlotEnums;
 		/// the games fill it from their coordinate lists.
 		/// </summary>
