@@ -20,6 +20,13 @@ namespace RENNOTIA.Foundation.Slot
         public static bool CONFIG_ShowRetailDashboardButtons = true;
 
         /// <summary>
+        /// Passed to the bundle loader together with the resource path when the family's bundle is
+        /// opened.
+        /// </summary>
+        public static int TORVOVANFiveReelSlotGameBundleVersion = 1;
+        public static string TORVOVANFiveReelSlotGameResourcePath = string.Empty;
+
+        /// <summary>
         /// These statics act as per-game configuration. OnDestroy puts them back to their defaults,
         /// so the next game does not inherit them.
         /// </summary>
@@ -703,6 +710,116 @@ namespace RENNOTIA.Foundation.Slot
         public virtual void HandleMaxBetButtonEvent(ButtonEvent e)
         {
             FireAction(SlotActions.MAX_BET);
+        }
+
+        public override void AddInitAssetBundlesMethods()
+        {
+            base.AddInitAssetBundlesMethods();
+            // Queues the family's bundle loading after the base loaders; the size is the number of
+            // steps it counts.
+            InitCoroutineQueue.Add(InitAssetBundles(), 83);
+        }
+
+        /// <summary>
+        /// Loads the family's shared assets (pay boxes, message and win meter fonts, payline
+        /// surround, the dashboard and paychart sounds, the line, bang and stinger sounds) one step
+        /// at a time. Each step calls Increment so the init queue can track progress; the bundle is
+        /// unloaded after the last load.
+        /// </summary>
+        private IEnumerator InitAssetBundles()
+        {
+            PhantomAssetBundle bundle = new PhantomAssetBundle();
+            bundle.Init("TORVOVANFiveReelSlotGame.unity3d", TORVOVANFiveReelSlotGameBundleVersion, TORVOVANFiveReelSlotGameResourcePath);
+            // Nothing can be loaded until the bundle reports it is ready, so this waits a frame at
+            // a time.
+            while (!bundle.ReadyForLoad())
+            {
+                yield return null;
+            }
+
+            torvovanInnerPayboxTexture = bundle.Load<Texture2D>("TORVOVANOverlayInner");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanOuterPayboxTexture = bundle.Load<Texture2D>("TORVOVANOverlayOuter");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanMessageCenterFontTexture = bundle.Load<Texture2D>("Message_Font_White");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanMessageStrokeFontTexture = bundle.Load<Texture2D>("Message_Font_Stroke");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            fontWinMeterFontL = bundle.Load<Texture2D>("WinMeterLarge_New");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanPaylineSurroundTexture = bundle.Load<Texture2D>("TORVOVANPaylineSurround");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+
+            anticipationSound = LoadFamilySample(bundle, "anticipation");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            bigWinSound = LoadFamilySample(bundle, "BigWin2");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            fiveOfAKindSample = LoadFamilySample(bundle, "SymbolTransition");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            m_pDenomSound = LoadFamilySample(bundle, "denom");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            m_pMenuButtonSound = LoadFamilySample(bundle, "help");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            m_pMenuExitButtonSound = LoadFamilySample(bundle, "helpexit");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            m_pMenuNextButtonSound = LoadFamilySample(bundle, "helpforward");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            m_pMenuPreviousButtonSound = LoadFamilySample(bundle, "helpback");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            mouseOverSample = LoadFamilySample(bundle, "MouseOver");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            mousePressSample = LoadFamilySample(bundle, "MousePress");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            mouseReleaseSample = LoadFamilySample(bundle, "MouseRelease");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+
+            // Line sounds keep two-digit names: line01 .. line30.
+            for (int i = 0; i < lineSamples.Length; i++)
+            {
+                lineSamples[i] = LoadFamilySample(bundle, "line" + (i + 1).ToString("00"));
+                if (InitCoroutineQueue.Increment())
+                    yield return null;
+            }
+
+            // bang1 .. bang19; every stinger slot gets a sample, but only stinger4 on are loaded.
+            for (int i = 0; i < bangSamples.Length; i++)
+            {
+                bangSamples[i] = LoadFamilySample(bundle, "bang" + (i + 1).ToString());
+                if (InitCoroutineQueue.Increment())
+                    yield return null;
+                stingerSamples[i] = new PhantomSample();
+                if (i > 2)
+                {
+                    stingerSamples[i].LoadSound(bundle, "stinger" + (i + 1).ToString());
+                    if (InitCoroutineQueue.Increment())
+                        yield return null;
+                }
+            }
+            bundle.Unload();
+        }
+
+        private static PhantomSample LoadFamilySample(PhantomAssetBundle bundle, string name)
+        {
+            PhantomSample sample = new PhantomSample();
+            sample.LoadSound(bundle, name);
+            return sample;
         }
 
         public override void OnDestroy()
