@@ -171,12 +171,6 @@ namespace RENNOTIA.Foundation.Slot
         /// </summary>
         protected Texture2D mainUITexture;
         protected Texture2D t2d_DarkOverlay;
-        protected Texture2D payglass1Texture;
-        protected Texture2D payglass2Texture;
-        protected Texture2D payglass3Texture;
-        protected Texture2D payglass4Texture;
-        protected Texture2D payglass5Texture;
-        protected Texture2D payglass6Texture;
         protected PhantomTexture pTexture_DarkOverlay;
         protected PhantomTexture pTextureMainReelFrame;
         protected PhantomTexture pTextureColossalReelFrame;

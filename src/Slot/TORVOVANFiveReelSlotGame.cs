@@ -92,6 +92,16 @@ namespace RENNOTIA.Foundation.Slot
         protected bool bInputDisabled;
 
         /// <summary>
+        /// Count-up sounds: how many small pay sounds and normal pay loops the game has, the small
+        /// pay sound playing, the max bet sound, and the font of the pay info texts.
+        /// </summary>
+        protected int m_iNumberOfSmallPaySounds;
+        protected int m_iNumberOfNormalPayCounterLoops;
+        protected PhantomSample m_pSampleSmallPay;
+        protected PhantomSample maxBetSample;
+        protected PhantomFont payInfoFont;
+
+        /// <summary>
         /// Set once the game's assets are loaded.
         /// </summary>
         protected bool doneLoadingAssets;
@@ -112,6 +122,13 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomRect helpScreenLeftArrowRect;
         protected PhantomRect helpScreenRightArrowRect;
         protected PhantomRect helpScreenCloseRect;
+        protected Texture2D payglass1Texture;
+        protected Texture2D payglass2Texture;
+        protected Texture2D payglass3Texture;
+        protected Texture2D payglass4Texture;
+        protected Texture2D payglass5Texture;
+        protected Texture2D payglass6Texture;
+        protected Texture2D payglass7Texture;
         protected PhantomTexture payglass8Drawable;
         protected PhantomTexture payglass9Drawable;
         protected PhantomTexture payglass10Drawable;
