@@ -28,9 +28,257 @@ namespace RENNOTIA.Foundation.Slot
         public static bool CONFIG_bDisplayInvertedHeatMeter = false;
 
         /// <summary>
-        /// Math model of a colossal game: the games' own math classes derive from it.
+        /// Math model of a colossal game: the games' own math classes derive from it. The reels of
+        /// both sets hold symbol images (see SetSymbolImageIndices); mystery clumps on them are
+        /// revealed after each spin as the symbol the model draws for that spin.
         /// </summary>
         public abstract class ColossalMathClass : PhantomMathModel
+        {
+            public abstract void InitReelProbs(SlotReel[] slotReels);
+            public abstract void SetReelProbs(SlotReel[] slotReels);
+            public abstract void InitFreeSpinReelProbs(SlotReel[] slotReels);
+            public abstract void SetFreeSpinReelProbs(SlotReel[] slotReels);
+            public abstract void InitSymbolPays(int[,] slotGameSymbolPays);
+
+            /// <summary>
+            /// Draws the symbols this spin's mystery clumps reveal (base or free-spin tables).
+            /// </summary>
+            public abstract void SetRevealSymbol(bool bDoingFreeSpins);
+
+            /// <summary>
+            /// Piece position of a mystery clump image, or -1 for an image that is not one.
+            /// </summary>
+            public abstract int GetClumpSymbolOffset(int symbol);
+
+            /// <summary>
+            /// The image the piece at clusterOffset of a clump shows once revealed, on the main set
+            /// (bMainReelSet) or on the colossal set.
+            /// </summary>
+            public abstract int GetSymbolToRevealOnReel(int clusterOffset, bool bDoingFreeSpins, bool bMainReelSet, int reel);
+
+            /// <summary>
+            /// The image drawn for a symbol on a reel, with mystery pieces swapped for their reveal.
+            /// </summary>
+            public abstract int GetSymbolImageIndex(int symbol, int reel, bool bDoingFreeSpins);
+
+            public abstract int GetFreeSpinMultiplier();
+        }
+
+        /// <summary>
+        /// The game's math model; its controller sets it before the game starts.
+        /// </summary>
+        public ColossalMathClass mathModel;
+
+        /// <summary>
+        /// Reels of both sets: the five main reels and the five colossal ones after them.
+        /// </summary>
+        protected int m_iTotalNumberOfReels = 10;
+
+        /// <summary>
+        /// Symbol art of the main and colossal sets, with the oversized symbols drawn from their own
+        /// maps: a symbol flagged in bSymbolIsOversized is drawn from tile idxTileOversizedSymbols
+        /// of the oversized map, moved by fOversizedSymbolYOffsets.
+        /// </summary>
+        protected PhantomTileMap tileMapSymbols;
+        protected PhantomTileMap tileMapColossalSymbols;
+        protected PhantomTileMap tileMapOversizedSymbols;
+        protected PhantomTileMap tileMapColossalOversizedSymbols;
+        protected bool[] bSymbolIsOversized;
+        protected int[] idxTileOversizedSymbols;
+        protected float[] fOversizedSymbolYOffsets;
+
+        /// <summary>
+        /// The info images shown in turn on the banner, and where each is drawn.
+        /// </summary>
+        protected int m_iNumOfInfoImages;
+        protected PhantomArrayList<PhantomTexture> m_pInfoTextures;
+        protected PhantomArrayList<PhantomPoint> m_pInfoPoints;
+
+        protected bool bFreeSpinsTriggered;
+        protected bool bNeedToDrawSpecialSymbolsLayer;
+        protected bool usesWildTransferBonus;
+        protected bool usesShrinkingWilds = true;
+
+        protected PhantomButton touchToStartButton;
+        protected PhantomSprite pSprite_DummySprite = new PhantomSprite();
+        protected PhantomSprite pSprite_DarkOverlay;
+
+        protected PhantomRect paychartPrevButtonHitRect;
+        protected PhantomRect paychartNextButtonHitRect;
+        protected PhantomRect paychartReturnButtonHitRect;
+
+        /// <summary>
+        /// The bonuses a colossal game has: the heat meter bonus, the wild reel nudge and the top and
+        /// bottom halves of the bonus symbol.
+        /// </summary>
+        public static bool usesStandardHeatMeterBonus = false;
+        protected bool usesWildReelNudgeBonus;
+        protected bool bColossalSetup_DoesGameHaveBonusTopAndBot;
+
+        /// <summary>
+        /// Wilds carried from the colossal set to the main one: set once the transfer ran this spin;
+        /// bSavedShrinkingWilds keeps, per reel, whether a shrinking wild is held for the next spin.
+        /// </summary>
+        protected bool bWildTransferActivated;
+        protected bool[] bSavedShrinkingWilds;
+
+        /// <summary>
+        /// The heat meter and its sounds.
+        /// </summary>
+        protected PhantomRect heatMeterRect;
+        protected PhantomTexture pTextureHeatMeter;
+        protected PhantomSample pSample_heatS_blue;
+        protected PhantomSample pSample_heatS_green;
+
+        /// <summary>
+        /// The paylines shown in turn: the winning lines found this spin, the one shown and its
+        /// timer.
+        /// </summary>
+        protected PhantomArrayList<WinningLineInfo> currentWinningLinesFound;
+        protected int currentPaylineShown;
+        protected PhantomSimpleTimer paylineTimer = new PhantomSimpleTimer();
+        protected bool bHasPaylineTimerStarted;
+
+        /// <summary>
+        /// Anticipation over the main and colossal sets.
+        /// </summary>
+        protected Texture2D mainReelsAnticipationTexture;
+        protected Texture2D colossalReelsAnticipationTexture;
+        protected Texture2D colossalReelsAnticipation2Texture;
+        protected PhantomTileMap tileMapMainReelsAnticipation;
+        protected PhantomTileMap tileMapColossalReelsAnticipation;
+        protected AnimatingTileMap anticipationMainReelAnimatingTileMap;
+        protected AnimatingTileMap anticipationColossalAnimatingTileMap;
+
+        /// <summary>
+        /// Free spins awarded and more free spins: their banners and fonts.
+        /// </summary>
+        protected PhantomTexture pTextureFreeSpinsAwarded;
+        protected PhantomTexture pTextureMoreSpinsAwarded;
+        protected PhantomFont pFont_FreeSpinsAwardedFont;
+        protected PhantomFont pFont_MoreFSAwardedFont;
+
+        /// <summary>
+        /// Win celebration sprites over each reel (scatter) and each symbol spot of both sets.
+        /// </summary>
+        protected PhantomSprite[] pBigWinScatter;
+        protected PhantomSprite[] pColossalWinScatter;
+        protected PhantomSprite[,] pSprite_BigWinSmall;
+        protected PhantomSprite[,] pSprite_ColossalWinSmall;
+
+        /// <summary>
+        /// The family's own UI (reel frames, overlays, help pages, the history meters) and sounds.
+        /// </summary>
+        protected Texture2D mainUITexture;
+        protected Texture2D t2d_DarkOverlay;
+        protected PhantomTexture pTexture_DarkOverlay;
+        protected PhantomTexture pTextureMainReelFrame;
+        protected PhantomTexture pTextureColossalReelFrame;
+        protected PhantomTexture pTextureColossalUI;
+        protected PhantomTexture pTextureHelpPaysOverlay;
+        protected PhantomTexture pTextureFreeSpinsOverlay;
+        protected PhantomTexture pTextureChangeDenomOverlay;
+        protected PhantomButton helpButton;
+        protected PhantomRect r_HisBetAmount;
+        protected PhantomRect r_HisLines;
+        protected PhantomRect r_HisTotalWin;
+        protected int m_iInfoToDisplay;
+        protected PhantomSample pSample_ZBELL_03a2;
+        protected PhantomSample pSample_WildsTranfer;
+        protected PhantomSample[] pSampleNorvaTixs;
+
+        public override void InitPreAssetVariables()
+        {
+            base.InitPreAssetVariables();
+            bSavedShrinkingWilds = new bool[m_iTotalNumberOfReels];
+            bWildTransferActivated = false;
+            currentPaylineShown = 0;
+            bHasPaylineTimerStarted = false;
+            // Sized by the game's symbol count, so the game flags its oversized symbols right
+            // after this.
+            bSymbolIsOversized = new bool[GetSymbolCount()];
+            idxTileOversizedSymbols = new int[GetSymbolCount()];
+            fOversizedSymbolYOffsets = new float[GetSymbolCount()];
+            m_pInfoTextures = new PhantomArrayList<PhantomTexture>();
+            m_pInfoPoints = new PhantomArrayList<PhantomPoint>();
+            bFreeSpinsTriggered = false;
+        }
+
+        /// <summary>
+        /// The symbol the reel itself shows at a row, before anything the game draws over it (the
+        /// games' GetSymbolImageIndex adds those).
+        /// </summary>
+        public virtual int GetSymbolImageIndexIgnoringOverlays(int reel, int row)
+        {
+            return slotReels[reel].GetReelSymbol(row);
+        }
+
+        /// <summary>
+        /// Counts a symbol (and, with bCountWild, the wilds) over the visible rows of a reel of
+        /// either set, as the reel shows it.
+        /// </summary>
+        public virtual int GetNumberOfSymbolsOnReelIgnoringOverlays(int reel, int symbolType, bool bCountWild)
+        {
+            int numSymbols = 0;
+            for (int row = 1; row <= slotReels[reel].GetNumberOfVisibleRows(); row++)
+            {
+                int symbolOnLine = GetSymbolImageIndexIgnoringOverlays(reel, row);
+                if (symbolOnLine == symbolType || (bCountWild && SymbolIsWild(symbolOnLine)))
+                {
+                    numSymbols++;
+                }
+            }
+            return numSymbols;
+        }
+
+        /// <summary>
+        /// The symbols of the family: wilds (base and free spins, plain and colossal) and the top
+        /// and bottom halves of the bonus symbol on either set.
+        /// </summary>
+        public abstract int GetFSWildSymbol();
+        public abstract int GetColossalWildSymbol();
+        public abstract int GetFSColossalWildSymbol();
+        public abstract int GetBonusSymbolTop();
+        public abstract int GetBonusSymbolBottom();
+        public abstract int GetColossalBonusSymbolTop();
+        public abstract int GetColossalBonusSymbolBottom();
+
+        /// <summary>
+        /// Whether candidateSymbol counts as controlSymbol on a line (wilds and colossal pieces of a
+        /// symbol do).
+        /// </summary>
+        public abstract bool SymbolCountsAsSymbol(int controlSymbol, int candidateSymbol);
+
+        /// <summary>
+        /// Whether a symbol stays drawn over a wild carried across from the colossal set.
+        /// </summary>
+        public abstract bool SymbolDrawsOverWildTransfer(int symbol);
+
+        /// <summary>
+        /// Pay of count symbols of a type that pays in any position.
+        /// </summary>
+        public abstract int GetAnySymbolPay(int symbolType, int count);
+
+        /// <summary>
+        /// The stinger that ends the count-up.
+        /// </summary>
+        public abstract void PlayStinger();
+
+        /// <summary>
+        /// Draws what special symbols add over the reels; nothing unless the game has some.
+        /// </summary>
+        public virtual void DrawSpecialCasesForSpecialSymbols()
+        {
+        }
+
+        /// <summary>
+        /// The gold boxes drawn around winning symbols, and their fade.
+        /// </summary>
+        public virtual void RenderGoldPayboxes()
+        {
+        }
+
+        public virtual void SetGoldBoxesFadeLevel(float fFadeLevel)
         {
         }
     }

@@ -20,6 +20,13 @@ namespace RENNOTIA.Foundation.Slot
         public static bool CONFIG_ShowRetailDashboardButtons = true;
 
         /// <summary>
+        /// Passed to the bundle loader together with the resource path when the family's bundle is
+        /// opened.
+        /// </summary>
+        public static int TORVOVANFiveReelSlotGameBundleVersion = 1;
+        public static string TORVOVANFiveReelSlotGameResourcePath = string.Empty;
+
+        /// <summary>
         /// These statics act as per-game configuration. OnDestroy puts them back to their defaults,
         /// so the next game does not inherit them.
         /// </summary>
@@ -30,17 +37,22 @@ namespace RENNOTIA.Foundation.Slot
         public static bool denomFixedAtOneCent = false;
 
         /// <summary>
+        /// Draws the message center text over the dashboard; a game's controller may turn it off.
+        /// </summary>
+        public static bool CONFIG_drawingRetailMessageText = true;
+
+        /// <summary>
         /// The reel and row counts that the loops in this class assume.
         /// </summary>
         protected const int GAME_REEL_COUNT = 5;
         protected const int GAME_ROW_COUNT = 3;
 
         /// <summary>
-        /// Reel anticipation: which reel is anticipating and the sound for each of reels 1 to 4.
+        /// Reel anticipation: which reel is anticipating and the sound it plays.
         /// </summary>
         protected bool bDoingAnticipation;
         protected int anticipationReel;
-        protected PhantomSample[] anticipationSound = new PhantomSample[4];
+        protected PhantomSample anticipationSound;
         protected PhantomSample spinMusic;
 
         /// <summary>
@@ -72,6 +84,215 @@ namespace RENNOTIA.Foundation.Slot
         protected int m_iMaxRepeatPlayState;
 
         public bool storyboardOn = true;
+
+        /// <summary>
+        /// Set while the game takes no input (a transition or celebration is running); the
+        /// dashboard buttons are disabled meanwhile.
+        /// </summary>
+        protected bool bInputDisabled;
+
+        /// <summary>
+        /// Count-up sounds: how many small pay sounds and normal pay loops the game has, the small
+        /// pay sound playing, the max bet sound, and the font of the pay info texts.
+        /// </summary>
+        protected int m_iNumberOfSmallPaySounds;
+        protected int m_iNumberOfNormalPayCounterLoops;
+        protected PhantomSample m_pSampleSmallPay;
+        protected PhantomSample maxBetSample;
+        protected PhantomFont payInfoFont;
+
+        /// <summary>
+        /// Set once the game's assets are loaded.
+        /// </summary>
+        protected bool doneLoadingAssets;
+
+        /// <summary>
+        /// A game with its own big win sets bUsesCustomBigWin; useBaseClassFunctionality keeps the
+        /// family's own handling that a game may replace.
+        /// </summary>
+        protected bool bUsesCustomBigWin;
+        protected bool useBaseClassFunctionality = true;
+
+        /// <summary>
+        /// Paychart and help screen navigation areas, and the help pages past the seventh.
+        /// </summary>
+        protected PhantomRect previousPaychartRect;
+        protected PhantomRect nextPaychartRect;
+        protected PhantomRect closePaychartRect;
+        protected PhantomRect helpScreenLeftArrowRect;
+        protected PhantomRect helpScreenRightArrowRect;
+        protected PhantomRect helpScreenCloseRect;
+        protected Texture2D payglass1Texture;
+        protected Texture2D payglass2Texture;
+        protected Texture2D payglass3Texture;
+        protected Texture2D payglass4Texture;
+        protected Texture2D payglass5Texture;
+        protected Texture2D payglass6Texture;
+        protected Texture2D payglass7Texture;
+        protected PhantomTexture payglass8Drawable;
+        protected PhantomTexture payglass9Drawable;
+        protected PhantomTexture payglass10Drawable;
+        protected PhantomTexture payglass11Drawable;
+
+        protected PhantomText torvovanMessageCenterText;
+        protected PhantomText torvovanMessageStrokeText;
+
+        /// <summary>
+        /// The family's dashboard, case buttons, meters, pay boxes, paychart buttons and their
+        /// sounds, shared by the games: a game sets those of its own art and layout, and the rect
+        /// defaults are those of the classic dashboard.
+        /// </summary>
+        protected AnimatingTileMap anticipationAnimatingTileMap;
+        protected PhantomSample[] bangSamples = new PhantomSample[19];
+        protected PhantomText betText;
+        protected PhantomRect bigWinDrawRect = new PhantomRect(0.228125f, 0.018055556f, 0.5445312f, 0.19861111f);
+        protected PhantomTexture bigWinDrawable;
+        protected PhantomText bigWinText;
+        protected PhantomButton collectButton;
+        protected PhantomButton creditsPerLineMinusButton;
+        protected PhantomButton creditsPerLinePlusButton;
+        protected PhantomText creditsText;
+        protected PhantomRect[] denomDrawRects = new PhantomRect[]{new PhantomRect(0.3125f, 0.73055553f, 0.0359375f, 0.048611112f),
+                                                                   new PhantomRect(0.3109375f, 0.73055553f, 0.0390625f, 0.048611112f),
+                                                                   new PhantomRect(0.31054688f, 0.73055553f, 0.03984375f, 0.048611112f),
+                                                                   new PhantomRect(0.31054688f, 0.73055553f, 0.03984375f, 0.048611112f),
+                                                                   new PhantomRect(0.30390626f, 0.73055553f, 0.053125f, 0.048611112f),
+                                                                   new PhantomRect(0.30390626f, 0.73055553f, 0.053125f, 0.048611112f),
+                                                                   new PhantomRect(0.3035156f, 0.73055553f, 0.05390625f, 0.048611112f),
+                                                                   new PhantomRect(0.30429688f, 0.73055553f, 0.05234375f, 0.048611112f),
+                                                                   new PhantomRect(0.3046875f, 0.73055553f, 0.0515625f, 0.048611112f),
+                                                                   new PhantomRect(0.31289062f, 0.7291667f, 0.03515625f, 0.05138889f),
+                                                                   new PhantomRect(0.31054688f, 0.7291667f, 0.03984375f, 0.05138889f),
+                                                                   new PhantomRect(0.31015626f, 0.7291667f, 0.040625f, 0.05138889f),
+                                                                   new PhantomRect(0.30390626f, 0.7291667f, 0.053125f, 0.05138889f),
+                                                                   new PhantomRect(0.3046875f, 0.7291667f, 0.0515625f, 0.05138889f),
+                                                                   new PhantomRect(0.30390626f, 0.7291667f, 0.053125f, 0.05138889f),
+                                                                   new PhantomRect(0.30390626f, 0.7291667f, 0.053125f, 0.05138889f),
+                                                                   new PhantomRect(0.3046875f, 0.7291667f, 0.0515625f, 0.05138889f)};
+        protected PhantomRect[] denomUVRects = new PhantomRect[]{new PhantomRect(0.0009765625f, 0.5888672f, 0.044921875f, 0.034179688f),
+                                                                 new PhantomRect(0.046875f, 0.5888672f, 0.048828125f, 0.034179688f),
+                                                                 new PhantomRect(0.09765625f, 0.5888672f, 0.049804688f, 0.034179688f),
+                                                                 new PhantomRect(0.1484375f, 0.5888672f, 0.049804688f, 0.034179688f),
+                                                                 new PhantomRect(0.19921875f, 0.5888672f, 0.06640625f, 0.034179688f),
+                                                                 new PhantomRect(0.26660156f, 0.5888672f, 0.06640625f, 0.034179688f),
+                                                                 new PhantomRect(0.33496094f, 0.5888672f, 0.06738281f, 0.034179688f),
+                                                                 new PhantomRect(0.40429688f, 0.5888672f, 0.06542969f, 0.034179688f),
+                                                                 new PhantomRect(0.47070312f, 0.5888672f, 0.064453125f, 0.034179688f),
+                                                                 new PhantomRect(0.5361328f, 0.5878906f, 0.043945312f, 0.036132812f),
+                                                                 new PhantomRect(0.5810547f, 0.5878906f, 0.049804688f, 0.036132812f),
+                                                                 new PhantomRect(0.63183594f, 0.5878906f, 0.05078125f, 0.036132812f),
+                                                                 new PhantomRect(0.68359375f, 0.5878906f, 0.06640625f, 0.036132812f),
+                                                                 new PhantomRect(0.75097656f, 0.5878906f, 0.064453125f, 0.036132812f),
+                                                                 new PhantomRect(0.81640625f, 0.5878906f, 0.06640625f, 0.036132812f),
+                                                                 new PhantomRect(0.88378906f, 0.5878906f, 0.06640625f, 0.036132812f),
+                                                                 new PhantomRect(0.7890625f, 0.55078125f, 0.064453125f, 0.036132812f)};
+        protected SlotMachineDenominations[] denomValues = new SlotMachineDenominations[]{SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.TWO_CENTS,
+                                                                                          SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.NICKEL,
+                                                                                          SlotMachineDenominations.DIME,
+                                                                                          SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.QUARTER,
+                                                                                          SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.DOLLAR,
+                                                                                          SlotMachineDenominations.PENNY,
+                                                                                          SlotMachineDenominations.FIVE_DOLLARS,
+                                                                                          SlotMachineDenominations.TEN_DOLLARS,
+                                                                                          SlotMachineDenominations.TWENTY_FIVE_DOLLARS,
+                                                                                          SlotMachineDenominations.FIFTY_DOLLARS,
+                                                                                          SlotMachineDenominations.ONE_HUNDRED_DOLLARS,
+                                                                                          SlotMachineDenominations.PENNY};
+        protected PhantomSample fiveOfAKindSample;
+        protected PhantomSprite fiveOfAKindSprite;
+        protected Texture2D fontWinMeterFontL;
+        protected PhantomText freeSpinsRemainingText;
+        protected PhantomTexture largeOneCent;
+        protected PhantomSample[] lineSamples = new PhantomSample[30];
+        protected PhantomSample[] linemechSamples = new PhantomSample[5];
+        protected PhantomButton linesPlayedMinusButton;
+        protected PhantomButton linesPlayedPlusButton;
+        protected bool m_bShouldDoFreeSpinMusicFadeIn;
+        protected float m_fCreditCounterStartTime;
+        protected float m_fFreeSpinsMusicFadeInTimer;
+        protected long m_iCreditCounterStartValue;
+        protected long m_iCreditCounterWinValue;
+        protected PhantomSample m_pBetPerLineSound;
+        protected PhantomSample m_pDenomSound;
+        protected PhantomSample m_pLineBetSound;
+        protected PhantomSample m_pMenuButtonSound;
+        protected PhantomSample m_pMenuExitButtonSound;
+        protected PhantomSample m_pMenuNextButtonSound;
+        protected PhantomSample m_pMenuPreviousButtonSound;
+        protected PhantomSample mouseOverSample;
+        protected PhantomSample mousePressSample;
+        protected PhantomSample mouseReleaseSample;
+        protected PhantomSprite pCoinSpray;
+        protected PhantomRect paychartButtonPanelDrawRect = new PhantomRect(0.33671874f, 0.6513889f, 0.32734376f, 0.059722222f);
+        protected PhantomTexture paychartButtonPanelDrawable;
+        protected PhantomRect paychartButtonPanelUVRect = new PhantomRect(0f, 0.0078125f, 0.8183594f, 0.34375f);
+        protected PhantomRect paychartDrawRect = new PhantomRect(0.1f, 0f, 0.8f, 0.7111111f);
+        protected PhantomRect paychartNextButtonDisabledDrawRect = new PhantomRect(0.61640626f, 0.7638889f, 0.0375f, 0.030555556f);
+        protected PhantomRect paychartNextButtonDisabledUVRect = new PhantomRect(0.9042969f, 0.5703125f, 0.09375f, 0.171875f);
+        protected PhantomRect paychartNextButtonMODrawRect = new PhantomRect(0.6171875f, 0.6611111f, 0.0375f, 0.030555556f);
+        protected PhantomRect paychartNextButtonMOUVRect = new PhantomRect(0.9042969f, 0.1953125f, 0.09375f, 0.171875f);
+        protected PhantomRect paychartPrevButtonDisabledDrawRect = new PhantomRect(0.3453125f, 0.7638889f, 0.0375f, 0.030555556f);
+        protected PhantomRect paychartPrevButtonDisabledUVRect = new PhantomRect(0.9042969f, 0.3828125f, 0.09375f, 0.171875f);
+        protected PhantomRect paychartPrevButtonMODrawRect = new PhantomRect(0.34609374f, 0.6611111f, 0.0375f, 0.030555556f);
+        protected PhantomRect paychartPrevButtonMOUVRect = new PhantomRect(0.9042969f, 0.0078125f, 0.09375f, 0.171875f);
+        protected PhantomRect paychartReturnButtonDisabledDrawRect = new PhantomRect(0.4421875f, 0.7625f, 0.11484375f, 0.033333335f);
+        protected PhantomRect paychartReturnButtonDisabledUVRect = new PhantomRect(0.296875f, 0.375f, 0.28710938f, 0.1953125f);
+        protected PhantomRect paychartReturnButtonMODrawRect = new PhantomRect(0.44296876f, 0.6597222f, 0.11484375f, 0.034722224f);
+        protected PhantomRect paychartReturnButtonMOUVRect = new PhantomRect(0.00390625f, 0.375f, 0.28710938f, 0.1953125f);
+        public PhantomSprite playButtonParticleSprite;
+        protected PhantomTexture slotCaseDrawable;
+        protected Texture2D slotCaseTexture;
+        protected PhantomSample[] stingerSamples = new PhantomSample[19];
+        protected PhantomTexture torvovanAtlas;
+        protected Texture2D torvovanAtlasTexture;
+        protected PhantomFont torvovanCreditsPerLineFont;
+        protected PhantomText torvovanCreditsPerLineText;
+        protected PhantomFont torvovanDashboardCreditsFont;
+        protected PhantomTexture torvovanInnerPaybox;
+        protected Texture2D torvovanInnerPayboxTexture;
+        protected PhantomFont torvovanLinesPlayedFont;
+        protected PhantomText torvovanLinesPlayedText;
+        protected PhantomButton torvovanMaxBetButton;
+        protected PhantomFont torvovanMessageCenterFont;
+        protected Texture2D torvovanMessageCenterFontTexture;
+        protected PhantomFont torvovanMessageStrokeFont;
+        protected Texture2D torvovanMessageStrokeFontTexture;
+        protected PhantomTexture torvovanOuterPaybox;
+        protected Texture2D torvovanOuterPayboxTexture;
+        protected PhantomTexture torvovanPayline;
+        protected PhantomTileMap torvovanPaylineAnimationTileMap;
+        protected PhantomTexture torvovanPaylineSurround;
+        protected Texture2D torvovanPaylineSurroundTexture;
+        protected Texture2D torvovanPaylineTexture;
+        protected PhantomButton torvovanPlayButton;
+        protected PhantomButton torvovanRepeatBetButton;
+        protected PhantomTexture torvovanSkittles;
+        protected Texture2D torvovanSkittlesTexture;
+        protected PhantomRect winAnimDrawRect = new PhantomRect(0.64023435f, 0.7097222f, 0.140625f, 0.14027777f);
+        protected PhantomRect[] winAnimUVRects = new PhantomRect[]{new PhantomRect(0.46435547f, 0.69628906f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.6411133f, 0.69628906f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.8178711f, 0.69628906f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.110839844f, 0.796875f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.28759766f, 0.796875f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.46435547f, 0.796875f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.6411133f, 0.796875f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.8178711f, 0.796875f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.110839844f, 0.89746094f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.28759766f, 0.89746094f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.46435547f, 0.89746094f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.6411133f, 0.89746094f, 0.17578125f, 0.09863281f),
+                                                                   new PhantomRect(0.8178711f, 0.89746094f, 0.17578125f, 0.09863281f)};
+        protected PhantomRect winAreaCashCreditsToggleRect;
+        protected PhantomButton winAreaCreditsOrCashToggleButton;
+        protected PhantomFont winMeterLargeFont;
+        protected PhantomFont winMeterMediumFont;
+        protected PhantomFont winMeterSmallFont;
+        protected PhantomText winText;
 
         public override void InitPreAssetVariables()
         {
@@ -212,21 +433,15 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
-        /// Starts the anticipation of a reel (1 to 4): its sound plays alone and the spin music fades
-        /// out until the reel lands.
+        /// Starts the anticipation of a reel: its sound starts over and the spin music fades out
+        /// until the reel lands.
         /// </summary>
         public virtual void DoReelAnticipation(int reel)
         {
-            for (int i = 0; i < anticipationSound.Length; i++)
+            if (anticipationSound != null)
             {
-                if (anticipationSound[i] != null)
-                {
-                    anticipationSound[i].Stop();
-                }
-            }
-            if (reel >= 1 && reel <= anticipationSound.Length && anticipationSound[reel - 1] != null)
-            {
-                anticipationSound[reel - 1].Play();
+                anticipationSound.Stop();
+                anticipationSound.Play();
             }
             bDoingAnticipation = true;
             anticipationReel = reel;
@@ -291,6 +506,62 @@ namespace RENNOTIA.Foundation.Slot
         {
             iFreeSpinWinOffset = 0L;
             bHasFreeSpinWinOffset = false;
+        }
+
+        /// <summary>
+        /// The five-of-a-kind celebration: the games draw it between StartFiveOfAKindAnim and the
+        /// end of their animation; the base has nothing to show and pays out at once.
+        /// </summary>
+        public virtual void StartFiveOfAKindAnim()
+        {
+        }
+
+        public virtual void UpdateFiveOfAKindState()
+        {
+            PostFiveOfAKind();
+        }
+
+        /// <summary>
+        /// Cuts the celebration short; the payout still runs, so the win is never skipped.
+        /// </summary>
+        public virtual void StopFiveOfAKindAnim()
+        {
+            PostFiveOfAKind();
+        }
+
+        /// <summary>
+        /// Does the payout bookkeeping that StartCountup would do after the celebration, and moves
+        /// to SHOWING_PAYOUTS with no insta-spin shortcut.
+        /// </summary>
+        public virtual void PostFiveOfAKind()
+        {
+            if (m_bDoingFreeSpins && currentWinningLines.Size() > 0 && m_pSampleFreeSpinMusic != null)
+            {
+                m_pSampleFreeSpinMusic.SetFade(250f, 100, GetFreeSpinMusicVolumeDuringBangup());
+            }
+            // This payout event sends the full line bet (all paylines times bet per line), where
+            // StartCountup sends GetTotalBetAmount.
+            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), m_iNumberOfPaylines * m_iBetPerLine, (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
+            // The win is added to any credits still waiting, not substituted for them.
+            m_i64CreditsToPayout += GetTotalWinAmount();
+            if (m_i64CreditsToPayout > 0L)
+            {
+                PlayPayingOutSound();
+            }
+            if (GetTotalWinAmount() > 0L)
+            {
+                HandleWinningSpin();
+            }
+            else if (GetTotalWinAmount() == 0L)
+            {
+                HandleLosingSpin();
+            }
+            if (!m_bDoingFreeSpins)
+            {
+                UpdateSessionStats(PaidForSpin());
+            }
+            m_eGameState = GameStates.SHOWING_PAYOUTS;
+            m_fCreditPaidOutTimer = PhantomUtil.PhantomGetTimeMS();
         }
 
         /// <summary>
@@ -368,11 +639,204 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
+        /// The bet buttons: one credit more or less on each line.
+        /// </summary>
+        public virtual void HandleIncreaseBetButton(ButtonEvent e)
+        {
+            FireAction(SlotActions.BET_ONE_CREDIT);
+        }
+
+        public virtual void HandleDecreaseBetButton(ButtonEvent e)
+        {
+            FireAction(SlotActions.BET_ONE_LESS_CREDIT);
+        }
+
+        /// <summary>
+        /// The denomination button shows the insert money screen.
+        /// </summary>
+        public virtual void HandleDenomButton(ButtonEvent e)
+        {
+            DoShowInsertMoney();
+        }
+
+        public virtual void HandleMenuButton(ButtonEvent e)
+        {
+            FireAction(SlotActions.SHOW_PAYCHART);
+        }
+
+        /// <summary>
+        /// The dashboard message, drawn twice: a stroke text under a center text that takes the
+        /// color. The games that show messages create both texts.
+        /// </summary>
+        public virtual void SetMessageText(string text, PhantomColor color)
+        {
+            if (torvovanMessageStrokeText != null)
+            {
+                torvovanMessageStrokeText.SetText(text);
+            }
+            if (torvovanMessageCenterText != null)
+            {
+                torvovanMessageCenterText.SetText(text);
+                torvovanMessageCenterText.SetColor(color);
+            }
+        }
+
+        public virtual void SetMessagePosition(float x, float y)
+        {
+            if (torvovanMessageStrokeText != null)
+            {
+                torvovanMessageStrokeText.SetAnchorPosition(x, y);
+            }
+            if (torvovanMessageCenterText != null)
+            {
+                torvovanMessageCenterText.SetAnchorPosition(x, y);
+            }
+        }
+
+        /// <summary>
+        /// Draws the dashboard message: the stroke text under the center text.
+        /// </summary>
+        public virtual void DrawMessageCenterText()
+        {
+            if (torvovanMessageStrokeText != null)
+            {
+                torvovanMessageStrokeText.Draw(null);
+            }
+            if (torvovanMessageCenterText != null)
+            {
+                torvovanMessageCenterText.Draw(null);
+            }
+        }
+
+        /// <summary>
+        /// The cash/credits toggle of the win area; allowed only when lowering the bet would be
+        /// allowed.
+        /// </summary>
+        public virtual void HandleCreditsOrCashButtonEvent(ButtonEvent e)
+        {
+            if (OkToFireBetOneLessCredit())
+            {
+                m_bShowAsCash = !m_bShowAsCash;
+                SlotEventDispatcher.Broadcast(new SlotEventSetShowCashOrCredits(m_bShowAsCash));
+            }
+        }
+
+        /// <summary>
         /// The max bet button: bets every line at the top bet and spins.
         /// </summary>
         public virtual void HandleMaxBetButtonEvent(ButtonEvent e)
         {
             FireAction(SlotActions.MAX_BET);
+        }
+
+        public override void AddInitAssetBundlesMethods()
+        {
+            base.AddInitAssetBundlesMethods();
+            // Queues the family's bundle loading after the base loaders; the size is the number of
+            // steps it counts.
+            InitCoroutineQueue.Add(InitAssetBundles(), 83);
+        }
+
+        /// <summary>
+        /// Loads the family's shared assets (pay boxes, message and win meter fonts, payline
+        /// surround, the dashboard and paychart sounds, the line, bang and stinger sounds) one step
+        /// at a time. Each step calls Increment so the init queue can track progress; the bundle is
+        /// unloaded after the last load.
+        /// </summary>
+        private IEnumerator InitAssetBundles()
+        {
+            PhantomAssetBundle bundle = new PhantomAssetBundle();
+            bundle.Init("TORVOVANFiveReelSlotGame.unity3d", TORVOVANFiveReelSlotGameBundleVersion, TORVOVANFiveReelSlotGameResourcePath);
+            // Nothing can be loaded until the bundle reports it is ready, so this waits a frame at
+            // a time.
+            while (!bundle.ReadyForLoad())
+            {
+                yield return null;
+            }
+
+            torvovanInnerPayboxTexture = bundle.Load<Texture2D>("TORVOVANOverlayInner");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanOuterPayboxTexture = bundle.Load<Texture2D>("TORVOVANOverlayOuter");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanMessageCenterFontTexture = bundle.Load<Texture2D>("Message_Font_White");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanMessageStrokeFontTexture = bundle.Load<Texture2D>("Message_Font_Stroke");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            fontWinMeterFontL = bundle.Load<Texture2D>("WinMeterLarge_New");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanPaylineSurroundTexture = bundle.Load<Texture2D>("TORVOVANPaylineSurround");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+
+            anticipationSound = LoadFamilySample(bundle, "anticipation");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            bigWinSound = LoadFamilySample(bundle, "BigWin2");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            fiveOfAKindSample = LoadFamilySample(bundle, "SymbolTransition");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            m_pDenomSound = LoadFamilySample(bundle, "denom");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            m_pMenuButtonSound = LoadFamilySample(bundle, "help");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            m_pMenuExitButtonSound = LoadFamilySample(bundle, "helpexit");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            m_pMenuNextButtonSound = LoadFamilySample(bundle, "helpforward");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            m_pMenuPreviousButtonSound = LoadFamilySample(bundle, "helpback");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            mouseOverSample = LoadFamilySample(bundle, "MouseOver");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            mousePressSample = LoadFamilySample(bundle, "MousePress");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            mouseReleaseSample = LoadFamilySample(bundle, "MouseRelease");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+
+            // Line sounds keep two-digit names: line01 .. line30.
+            for (int i = 0; i < lineSamples.Length; i++)
+            {
+                lineSamples[i] = LoadFamilySample(bundle, "line" + (i + 1).ToString("00"));
+                if (InitCoroutineQueue.Increment())
+                    yield return null;
+            }
+
+            // bang1 .. bang19; every stinger slot gets a sample, but only stinger4 on are loaded.
+            for (int i = 0; i < bangSamples.Length; i++)
+            {
+                bangSamples[i] = LoadFamilySample(bundle, "bang" + (i + 1).ToString());
+                if (InitCoroutineQueue.Increment())
+                    yield return null;
+                stingerSamples[i] = new PhantomSample();
+                if (i > 2)
+                {
+                    stingerSamples[i].LoadSound(bundle, "stinger" + (i + 1).ToString());
+                    if (InitCoroutineQueue.Increment())
+                        yield return null;
+                }
+            }
+            bundle.Unload();
+        }
+
+        private static PhantomSample LoadFamilySample(PhantomAssetBundle bundle, string name)
+        {
+            PhantomSample sample = new PhantomSample();
+            sample.LoadSound(bundle, name);
+            return sample;
         }
 
         public override void OnDestroy()
@@ -384,6 +848,7 @@ namespace RENNOTIA.Foundation.Slot
             helpScreenSubRegion = new PhantomRect(0f, 0f, 1f, 1f);
             drawDenom = true;
             denomFixedAtOneCent = false;
+            CONFIG_drawingRetailMessageText = true;
         }
     }
 }
