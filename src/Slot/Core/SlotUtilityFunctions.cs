@@ -12,6 +12,32 @@ namespace RENNOTIA.Foundation.Slot
     public static class SlotUtilityFunctions
     {
         public const int NUMBER_OF_SLOT_REELS = 5;
+        // Symbols a 5x3 reel holds: one above the window, the three visible rows, one below.
+        public const int NUMBER_OF_SYMBOLS_ON_REEL = 5;
+
+        // The rows of a colossal reel (see PaylineConfiguration_75_Lines_OriginalIPColossal).
+        private const int COLOSSAL_ROW_COUNT = 12;
+
+        // Win counter tables of the dragon games, from the smallest win to the biggest.
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_DOG = 0;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_ROOSTER = 1;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_RAT = 2;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_GOAT = 3;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_RABBIT = 4;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_TIGER = 5;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_DRUM = 6;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_LUCKYBELL = 7;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_COIN = 8;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_CLOVER = 9;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_JACKPOT1 = 10;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_JACKPOT2 = 11;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_JACKPOT3 = 12;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_JACKPOT4 = 13;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_SCATTER8 = 14;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_SCATTER10 = 15;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_SCATTER15 = 16;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_SCATTER20 = 17;
+        public const int DRAGON_OF_GOLD_COUNTER_TABLE_BIGWIN = 18;
 
         // Default layout: five reels 140 px apart on a 1280x720 screen, symbols 124x112 px.
         private const float DEFAULT_DISTANCE_BETWEEN_REELS = 0.109375f;
@@ -111,6 +137,14 @@ namespace RENNOTIA.Foundation.Slot
                                     topLeft.y + (row - 1) * GetSymbolHeight(slotType) + symbolOffset.y);
         }
 
+        /// <summary>
+        /// Size of this type's symbols against the default ones.
+        /// </summary>
+        public static PhantomPoint GetSymbolSizeRatio(SlotTypes slotType)
+        {
+            return new PhantomPoint(GetSymbolWidth(slotType) / DEFAULT_SYMBOL_WIDTH, GetSymbolHeight(slotType) / DEFAULT_SYMBOL_HEIGHT);
+        }
+
         public static PhantomRect GetSymbolBoundingRect(int reel, int row, SlotTypes slotType)
         {
             PhantomPoint mid = GetSymbolMidPosition(reel, row, slotType);
@@ -194,6 +228,41 @@ namespace RENNOTIA.Foundation.Slot
         public static PhantomRect GetPayGlassExtractUVRect(SlotTypes slotType)
         {
             return new PhantomRect(0.0f, 0.0f, 1.0f, 1.0f);
+        }
+        #endregion
+
+        #region Colossal reels
+        // The colossal reels show their twelve rows in the same window as the reels.
+        public static int GetColossalSlotRowCount(SlotTypes slotType)
+        {
+            return COLOSSAL_ROW_COUNT;
+        }
+
+        public static float GetColossalSymbolHeight(SlotTypes slotType)
+        {
+            return GetSlotReelsClipRect(slotType).h / COLOSSAL_ROW_COUNT;
+        }
+
+        public static PhantomRect GetColossalSlotReelsClipRect(SlotTypes slotType)
+        {
+            return GetSlotReelsClipRect(slotType);
+        }
+
+        /// <summary>
+        /// Added to the 13 stops a colossal reel moves past its final stop; the symbol fed in when
+        /// spinning backwards goes to slot 13 + this + 1, the last of its 15.
+        /// </summary>
+        public static int GetColossalSlotAdjustCount(SlotTypes slotType)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// Spin speed scaled to the smaller colossal symbols, so as many symbols pass a second.
+        /// </summary>
+        public static float GetColossalNorvaTixSpeed(SlotTypes slotType)
+        {
+            return GetNorvaTixSpeed(slotType) * GetColossalSymbolHeight(slotType) / GetSymbolHeight(slotType);
         }
         #endregion
 
@@ -428,6 +497,24 @@ namespace RENNOTIA.Foundation.Slot
         {
             PhantomRect clip = GetSlotReelsClipRect(slotType);
             return new PhantomPoint(clip.x + clip.w / 2.0f, clip.y / 2.0f);
+        }
+
+        /// <summary>
+        /// The player's credits, above the collect button.
+        /// </summary>
+        public static PhantomPoint GetCreditsTextAnchorPoint(SlotTypes slotType)
+        {
+            PhantomPoint p = GetButtonBarMid(SLOT_COLLECT);
+            return new PhantomPoint(p.x, BUTTON_BAR_Y - 0.03f);
+        }
+
+        /// <summary>
+        /// The total bet, above the max bet button.
+        /// </summary>
+        public static PhantomPoint GetTotalBetTextAnchorPoint(SlotTypes slotType)
+        {
+            PhantomPoint p = GetButtonBarMid(SLOT_MAX_BET);
+            return new PhantomPoint(p.x, BUTTON_BAR_Y - 0.03f);
         }
 
         private static PhantomPoint Between(PhantomPoint a, PhantomPoint b)
