@@ -278,12 +278,13 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
-        /// How far a landing reel overshoots on a bounce: a quarter of a symbol on the first,
-        /// halved on each one after.
+        /// Where a landing reel turns on each bounce: a quarter of a symbol past its rest on the
+        /// first, then back past it by half as much, and so on, each bounce on the other side.
         /// </summary>
         public static float GetReelBounceHeight(int iBounce, SlotTypes slotType)
         {
-            return GetSymbolHeight(slotType) / 4.0f / (1 << Mathf.Clamp(iBounce, 0, 16));
+            float height = GetSymbolHeight(slotType) / 4.0f / (1 << Mathf.Clamp(iBounce, 0, 16));
+            return (iBounce % 2 == 0) ? height : -height;
         }
         #endregion
 
