@@ -441,7 +441,7 @@ namespace RENNOTIA.Foundation.Slot
             }
 
             Current.Color = GetColor();
-            Current.Draw();
+            Current.Draw(null, null);
         }
         /// <summary>
         /// Only the base caches are destroyed here; free-spin meshes are left alone.
