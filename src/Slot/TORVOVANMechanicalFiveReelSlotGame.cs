@@ -933,7 +933,7 @@ namespace RENNOTIA.Foundation.Slot
 			rDenomSelectRect[1] = new PhantomRect(0.3953125f, 0.1388889f, 0.0875f, 0.1f);
 			rDenomSelectRect[2] = new PhantomRect(0.5257813f, 0.1388889f, 0.0875f, 0.1f);
 			rDenomSelectRect[3] = new PhantomRect(0.65703124f, 0.1388889f, 0.0875f, 0.1f);
-			paylineRenderer = new TORVOVANMechPaylineRender(torvovanPayline, torvovanInnerPaybox, torvovanOuterPaybox, null, m_eSlotType, m_iNumberOfPaylines);
+			paylineRenderer = new TORVOVANPaylineRenderer(torvovanPayline, torvovanInnerPaybox, torvovanOuterPaybox, null, m_eSlotType, m_iNumberOfPaylines);
 		}
 
 		public override void InitPostAssetVariables()
