@@ -699,7 +699,7 @@ namespace RENNOTIA.Foundation
     /// showDecimal and significantDigitsAfterDecimal have no effect. Truncating caps the result at
     /// three characters plus one decimal and a unit letter.
     /// </summary>
-    public static string GetAbbreviatedMoneyStringFromPennies(long number, bool truncate, bool showDecimal, int significantDigitsAfterDecimal)
+    public static string GetAbbreviatedMoneyStringFromPennies(long number, bool truncate, bool showDecimal = true, int significantDigitsAfterDecimal = 1)
     { 
         if(truncate)
         {

@@ -1,0 +1,759 @@
+using UnityEngine;
+using System.Collections;
+
+#pragma warning disable 1591
+
+namespace RENNOTIA.Foundation.Slot
+{
+	//========================================================================================
+	// Shared celebrations of the Hydra slot games: counts a payout up on the win meter, picks a
+	// celebration level from the win against the bet, starts that level's particles and sounds,
+	// and plays the free spins music. Each game's celebrations derive from it and override the
+	// hooks below.
+	//========================================================================================
+	public class HydraSlotCelebrations : HydraSlotCelebrationsManager
+	{
+		public const int WIN_LEVEL0 = 0;
+		public const int WIN_LEVEL1 = 1;
+		public const int WIN_LEVEL2 = 2;
+		public const int WIN_LEVEL3 = 3;
+		public const int WIN_LEVEL4 = 4;
+		public const int NUM_CELEBRATION_LEVELS = 10;
+
+		// Index into fThresholds: a win reaching fThresholds[i] times the bet is celebrated at
+		// level i + 1.
+		protected enum WinThresholdLevel
+		{
+			THRESHOLD_BASE = 0,
+			THRESHOLD_MEDIUM,
+			THRESHOLD_HIGH,
+			THRESHOLD_MAXIMUM,
+		}
+
+		protected bool m_bShowWinAsCash;
+		protected bool m_bShowCelebrations = true;
+		protected bool m_bWinMeterCelebrationsActive = true;
+		protected bool m_bUsesCounterLoop = true;
+		protected bool m_bDoingFreeSpins;
+
+		protected CreditAccumulator m_Accumulator_winAmount;
+		protected TORVOVANClassicSlotCounterLoop m_pSlotCounterLoop;
+
+		protected float[] fThresholds = new float[NUM_CELEBRATION_LEVELS - 1];
+		protected int iCurrentCelebrationLevel;
+
+		protected int[] iWinAmounts;
+		protected float[] fCountupDurations;
+
+		protected NewPhantomParticleSystem[] pMainAreaParticleSystems = new NewPhantomParticleSystem[NUM_CELEBRATION_LEVELS];
+		protected NewPhantomParticleSystem[] pWinMeterParticleSystems = new NewPhantomParticleSystem[NUM_CELEBRATION_LEVELS];
+
+		protected PhantomSample[] pSample_Bangups;
+		protected PhantomSample[] pSample_Stingers;
+		protected PhantomSample[] pSample_Celebrations = new PhantomSample[NUM_CELEBRATION_LEVELS];
+
+		protected PhantomSample pSample_FreeSpinsMusic;
+		protected PhantomSample pSample_FreeSpinsCounter;
+		protected PhantomSample pSample_FreeSpinsStinger;
+		protected float fFreeSpinMusicFadeInDuration = 1000.0f;
+
+		protected PhantomFont pFont_CelebrationCountup;
+		protected PhantomRect pRect_CelebrationCountup;
+
+		protected PhantomSprite[] pMainAreaAward_Sprite = new PhantomSprite[NUM_CELEBRATION_LEVELS];
+		protected PhantomSprite[] pSprite_MainAreaTexture = new PhantomSprite[NUM_CELEBRATION_LEVELS];
+		protected PhantomRect[] pRect_MainAreaTexture = new PhantomRect[NUM_CELEBRATION_LEVELS];
+		protected PhantomSprite pSprite_CelebrationCountup;
+		protected PhantomArrayList<PhantomRect> pList_CelebrationRects = new PhantomArrayList<PhantomRect>();
+
+		// Queues the timed sound actions (fades, delayed plays) of the celebrations.
+		protected PhantomSprite qc = new PhantomSprite();
+
+		// Which bang-up sample the current count-up plays; the games set it with the duration.
+		protected int iBangupSampleIndex;
+
+		protected long m_iBetPerLine = 1;
+		protected long m_iTotalBetAmount;
+		protected long m_lWinOffset;
+
+		//======================================================
+		public HydraSlotCelebrations(bool showingCash)
+		{
+			m_bShowWinAsCash = showingCash;
+			m_Accumulator_winAmount = new CreditAccumulator(null);
+			m_pSlotCounterLoop = new TORVOVANClassicSlotCounterLoop();
+			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS * 2; ++iIndex)
+			{
+				pList_CelebrationRects.Add(new PhantomRect(0f, 0f, 1f, 1f));
+			}
+
+			InitVariables();
+			AddSlotEventListeners();
+		}
+
+		//======================================================
+		protected virtual void InitVariables()
+		{
+			InitThresholdLevels();
+		}
+
+		//======================================================
+		// Thresholds are multiples of the bet: a win of at least fThresholds[i] times the bet
+		// reaches level i + 1.
+		protected virtual void InitThresholdLevels()
+		{
+			for (int iIndex = 0; iIndex < fThresholds.Length; ++iIndex)
+			{
+				fThresholds[iIndex] = float.MaxValue;
+			}
+			fThresholds[(int)WinThresholdLevel.THRESHOLD_BASE] = 10;
+			fThresholds[(int)WinThresholdLevel.THRESHOLD_MEDIUM] = 25;
+			fThresholds[(int)WinThresholdLevel.THRESHOLD_HIGH] = 50;
+		}
+
+		//======================================================
+		public override void AddSlotEventListeners()
+		{
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.START_PAYOUTS, HandleSlotEvent);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FINISHED_PAYOUT, HandleSlotEvent);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.TOGGLE_SHOW_CASH_CREDITS, HandleSlotEvent);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, HandleSlotEvent);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_STARTED, HandleSlotEvent);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, HandleSlotEvent);
+		}
+
+		//======================================================
+		public override void RemoveSlotEventListeners()
+		{
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.START_PAYOUTS, HandleSlotEvent);
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.FINISHED_PAYOUT, HandleSlotEvent);
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.TOGGLE_SHOW_CASH_CREDITS, HandleSlotEvent);
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.SPIN_STARTED, HandleSlotEvent);
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.FREE_SPINS_STARTED, HandleSlotEvent);
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, HandleSlotEvent);
+		}
+
+		//======================================================
+		protected override void HandleSlotEvent(SlotEvent e)
+		{
+			switch (e.eventType)
+			{
+				case SlotEventTypes.START_PAYOUTS:
+				{
+					SlotEventStartPayouts paidEvent = e as SlotEventStartPayouts;
+					HandleSlotPaidOut(-1, paidEvent.creditsPaid, paidEvent.creditsBet, (SlotMachineDenominations)paidEvent.denom,
+										paidEvent.bDreamWorldOdds, paidEvent.bDoingFreeSpins, paidEvent.bPaidForSpin);
+					break;
+				}
+				case SlotEventTypes.FINISHED_PAYOUT:
+				{
+					StopCelebrations();
+					StopCreditCounterLoop();
+					break;
+				}
+				case SlotEventTypes.TOGGLE_SHOW_CASH_CREDITS:
+				{
+					SlotEventSetShowCashOrCredits showCashEvent = e as SlotEventSetShowCashOrCredits;
+					m_bShowWinAsCash = showCashEvent.bShowingCash;
+					break;
+				}
+				case SlotEventTypes.SPIN_STARTED:
+				{
+					SlotEventSpinStarted startEvent = e as SlotEventSpinStarted;
+					m_iBetPerLine = startEvent.creditsPerLine;
+					m_iTotalBetAmount = startEvent.totalBetAmount;
+					StopNonCounterLoopSounds();
+					break;
+				}
+				case SlotEventTypes.FREE_SPINS_STARTED:
+				{
+					HandleFreeSpinsStarted(e);
+					break;
+				}
+				case SlotEventTypes.FREE_SPINS_ENDED:
+				{
+					HandleFreeSpinsEnded(e);
+					break;
+				}
+			}
+		}
+
+		//======================================================
+		protected virtual void HandleFreeSpinsStarted(SlotEvent e)
+		{
+			m_bDoingFreeSpins = true;
+		}
+
+		//======================================================
+		protected virtual void HandleFreeSpinsEnded(SlotEvent e)
+		{
+			m_bDoingFreeSpins = false;
+		}
+
+		//======================================================
+		protected override void HandleSlotPaidOut(int gameType, long credits, long betAmount, SlotMachineDenominations denom, bool bDreamWorld, bool bDoingFreeSpins, bool bPaidForSpin)
+		{
+			iCurrentCelebrationLevel = GetPayoutThreshold(betAmount, credits);
+
+			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			AddToAccumulator(credits, GetCountupDuration(betAmount, credits), fStartTime);
+
+			if (m_bShowCelebrations)
+			{
+				HandleMainAreaCelebrations();
+			}
+
+			PlayPayingOutSound(bDoingFreeSpins);
+		}
+
+		//======================================================
+		protected virtual void AddToAccumulator(long credits, float fDuration, float fStartTime)
+		{
+			m_Accumulator_winAmount.Add(credits, fDuration, fStartTime);
+		}
+
+		//======================================================
+		// Counts an amount up on the win meter before the payout itself (bonus wheels and
+		// pick'ems pay this way).
+		public virtual void DoPrePayCountup(long credits, float fDuration, float fStartTime)
+		{
+			AddToAccumulator(credits, fDuration, fStartTime);
+		}
+
+		//======================================================
+		public virtual void AddPickemWinningsToWinMeter(long credits, float fDuration)
+		{
+			AddToAccumulator(credits, fDuration, PhantomUtil.PhantomGetTimeMS());
+		}
+
+		//======================================================
+		protected virtual void HandleMainAreaCelebrations()
+		{
+			HandleMainAreaTextures();
+			HandleMainAreaParticles();
+		}
+
+		//======================================================
+		protected virtual void HandleMainAreaTextures()
+		{
+			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			if (iCurrentCelebrationLevel >= 0 && iCurrentCelebrationLevel < NUM_CELEBRATION_LEVELS)
+			{
+				if (pMainAreaAward_Sprite[iCurrentCelebrationLevel] != null)
+				{
+					pMainAreaAward_Sprite[iCurrentCelebrationLevel].QueueStartAnimation(fStartTime);
+				}
+
+				if (pSprite_MainAreaTexture[iCurrentCelebrationLevel] != null)
+				{
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueStartAnimation(fStartTime);
+				}
+			}
+		}
+
+		//======================================================
+		protected virtual void HandleMainAreaParticles()
+		{
+			if (iCurrentCelebrationLevel >= 0 && iCurrentCelebrationLevel < NUM_CELEBRATION_LEVELS
+				&& pMainAreaParticleSystems[iCurrentCelebrationLevel] != null)
+			{
+				pMainAreaParticleSystems[iCurrentCelebrationLevel].Start();
+			}
+		}
+
+		//======================================================
+		public override void Update()
+		{
+			qc.Update();
+			UpdateMainAreaParticleSystems();
+
+			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
+			{
+				if (pMainAreaAward_Sprite[iIndex] != null)
+				{
+					pMainAreaAward_Sprite[iIndex].Update();
+				}
+
+				if (pSprite_MainAreaTexture[iIndex] != null)
+				{
+					pSprite_MainAreaTexture[iIndex].Update();
+				}
+			}
+
+			if (pSprite_CelebrationCountup != null)
+			{
+				pSprite_CelebrationCountup.Update();
+			}
+
+			if (m_pSlotCounterLoop != null)
+			{
+				m_pSlotCounterLoop.Update();
+			}
+		}
+
+		//======================================================
+		protected virtual void UpdateMainAreaParticleSystems()
+		{
+			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
+			{
+				if (pMainAreaParticleSystems[iIndex] != null)
+				{
+					pMainAreaParticleSystems[iIndex].Update();
+				}
+
+				if (pWinMeterParticleSystems[iIndex] != null)
+				{
+					pWinMeterParticleSystems[iIndex].Update();
+				}
+			}
+		}
+
+		//======================================================
+		public void UpdateAccumulator()
+		{
+			UpdateWinAmount();
+		}
+
+		//======================================================
+		protected virtual void UpdateWinAmount()
+		{
+			m_Accumulator_winAmount.Update();
+		}
+
+		//======================================================
+		public override void DrawMainAreaCelebrations()
+		{
+			if (!m_bShowCelebrations)
+			{
+				return;
+			}
+
+			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
+			{
+				if (pSprite_MainAreaTexture[iIndex] != null)
+				{
+					pSprite_MainAreaTexture[iIndex].Draw();
+				}
+
+				if (pMainAreaAward_Sprite[iIndex] != null)
+				{
+					pMainAreaAward_Sprite[iIndex].Draw();
+				}
+			}
+
+			DrawMainAreaParticleSystems();
+
+			if (pSprite_CelebrationCountup != null)
+			{
+				pSprite_CelebrationCountup.Draw();
+			}
+		}
+
+		//======================================================
+		protected virtual void DrawMainAreaParticleSystems()
+		{
+			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
+			{
+				if (pMainAreaParticleSystems[iIndex] != null)
+				{
+					pMainAreaParticleSystems[iIndex].Draw();
+				}
+			}
+		}
+
+		//======================================================
+		public override void DrawWinMeterCelebrations()
+		{
+			if (!m_bWinMeterCelebrationsActive)
+			{
+				return;
+			}
+
+			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
+			{
+				if (pWinMeterParticleSystems[iIndex] != null)
+				{
+					pWinMeterParticleSystems[iIndex].Draw();
+				}
+			}
+		}
+
+		//======================================================
+		public virtual void StopCelebrations()
+		{
+			StopMainAreaCelebrations();
+			StopWinMeterCelebrations();
+		}
+
+		//======================================================
+		protected virtual void StopMainAreaCelebrations()
+		{
+			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
+			{
+				if (pMainAreaParticleSystems[iIndex] != null)
+				{
+					pMainAreaParticleSystems[iIndex].Stop();
+				}
+			}
+		}
+
+		//======================================================
+		protected override void StopWinMeterCelebrations()
+		{
+			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
+			{
+				if (pWinMeterParticleSystems[iIndex] != null)
+				{
+					pWinMeterParticleSystems[iIndex].Stop();
+				}
+			}
+		}
+
+		//======================================================
+		public virtual void StopCreditCounterLoop()
+		{
+			if (m_pSlotCounterLoop != null)
+			{
+				m_pSlotCounterLoop.Stop();
+			}
+		}
+
+		//======================================================
+		public virtual void StopNonCounterLoopSounds()
+		{
+			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
+			{
+				if (pSample_Celebrations[iIndex] != null)
+				{
+					pSample_Celebrations[iIndex].Stop();
+				}
+			}
+		}
+
+		//======================================================
+		// During free spins the free spins counter counts the win; otherwise the level decides
+		// between a looping bang-up with a stinger and a single celebration sample.
+		protected virtual void PlayPayingOutSound(bool m_bDoingFreeSpins)
+		{
+			if (m_bDoingFreeSpins && pSample_FreeSpinsCounter != null)
+			{
+				m_pSlotCounterLoop.Start(pSample_FreeSpinsCounter, pSample_FreeSpinsStinger, GetCounterLoopBeatTime(iCurrentCelebrationLevel));
+			}
+			else if (m_bUsesCounterLoop && IsCounterLoop(iCurrentCelebrationLevel))
+			{
+				PhantomSample counterLoop = GetCounterLoop(iCurrentCelebrationLevel);
+
+				if (counterLoop != null)
+				{
+					m_pSlotCounterLoop.Start(counterLoop, GetStinger(iCurrentCelebrationLevel), GetCounterLoopBeatTime(iCurrentCelebrationLevel));
+				}
+			}
+			else
+			{
+				PlayCelebrationSample();
+			}
+		}
+
+		//======================================================
+		protected virtual void PlayCelebrationSample()
+		{
+			PhantomSample pSample = GetCelebrationSample(iCurrentCelebrationLevel);
+
+			if (pSample != null)
+			{
+				pSample.Play();
+			}
+		}
+
+		//======================================================
+		protected virtual PhantomSample GetCounterLoop(int iCelebrationLevel)
+		{
+			return GetSampleAt(pSample_Bangups, iCelebrationLevel);
+		}
+
+		//======================================================
+		protected virtual PhantomSample GetStinger(int iCelebrationLevel)
+		{
+			return GetSampleAt(pSample_Stingers, iCelebrationLevel);
+		}
+
+		//======================================================
+		protected virtual PhantomSample GetCelebrationStinger(int iCelebrationLevel)
+		{
+			return GetStinger(iCelebrationLevel);
+		}
+
+		//======================================================
+		protected virtual PhantomSample GetCelebrationSample(int iCelebrationLevel)
+		{
+			return GetSampleAt(pSample_Celebrations, iCelebrationLevel);
+		}
+
+		//======================================================
+		private PhantomSample GetSampleAt(PhantomSample[] pSamples, int iIndex)
+		{
+			if (pSamples == null || pSamples.Length == 0 || iIndex < 0)
+			{
+				return null;
+			}
+
+			return pSamples[Mathf.Min(iIndex, pSamples.Length - 1)];
+		}
+
+		//======================================================
+		protected virtual bool IsCounterLoop(int celebrationLevel)
+		{
+			return GetCounterLoop(celebrationLevel) != null;
+		}
+
+		//======================================================
+		protected virtual float GetCounterLoopBeatTime(int celebrationLevel)
+		{
+			return 125;
+		}
+
+		//======================================================
+		// The win as a multiple of the bet picks the duration (ms) from the table the
+		// game set; without one, a second per threshold level reached.
+		protected virtual float GetCountupDuration(long betAmount, long totalWinAmount)
+		{
+			long lMultiplier = totalWinAmount / System.Math.Max(1, betAmount);
+
+			if (fCountupDurations != null && fCountupDurations.Length > 0)
+			{
+				if (iWinAmounts == null)
+				{
+					return fCountupDurations[Mathf.Min(GetPayoutThreshold(betAmount, totalWinAmount), fCountupDurations.Length - 1)];
+				}
+
+				float fDuration = fCountupDurations[0];
+				for (int iIndex = 0; iIndex < iWinAmounts.Length && iIndex < fCountupDurations.Length; ++iIndex)
+				{
+					if (lMultiplier >= iWinAmounts[iIndex])
+					{
+						fDuration = fCountupDurations[iIndex];
+					}
+				}
+				return fDuration;
+			}
+
+			return 1000.0f * (GetPayoutThreshold(betAmount, totalWinAmount) + 1);
+		}
+
+		//======================================================
+		public float GetCountupDurationPublic(long betAmount, long totalWinAmount)
+		{
+			return GetCountupDuration(betAmount, totalWinAmount);
+		}
+
+		//======================================================
+		protected virtual int GetPayoutThreshold(long betAmount, long winAmount)
+		{
+			int iLevel = WIN_LEVEL0;
+			for (int iIndex = 0; iIndex < fThresholds.Length; ++iIndex)
+			{
+				if (winAmount >= fThresholds[iIndex] * System.Math.Max(1, betAmount))
+				{
+					iLevel = iIndex + 1;
+				}
+			}
+			return iLevel;
+		}
+
+		//======================================================
+		public int GetCurrentCelebrationLevel()
+		{
+			return iCurrentCelebrationLevel;
+		}
+
+		//======================================================
+		public void SetThreshold(int iLevel, float fMultiplier)
+		{
+			fThresholds[iLevel] = fMultiplier;
+		}
+
+		//======================================================
+		public void SetWinAmountsAndCountupDurations(int[] iWinLevels, float[] fDurationsInMs)
+		{
+			iWinAmounts = iWinLevels;
+			fCountupDurations = fDurationsInMs;
+		}
+
+		//======================================================
+		public void SetBetPerLine(long iBetPerLine)
+		{
+			m_iBetPerLine = iBetPerLine;
+		}
+
+		//======================================================
+		public void SetShowCelebrations(bool bShow)
+		{
+			m_bShowCelebrations = bShow;
+		}
+
+		//======================================================
+		public bool GetShowCelebrations()
+		{
+			return m_bShowCelebrations;
+		}
+
+		//======================================================
+		public void SetWinMeterCelebrationsActive(bool bActive)
+		{
+			m_bWinMeterCelebrationsActive = bActive;
+		}
+
+		//======================================================
+		public void SetUsesCounterloop(bool bUses)
+		{
+			m_bUsesCounterLoop = bUses;
+		}
+
+		//======================================================
+		public virtual void AddMainParticleSystem(PhantomParticleSystem pParticle, int celebrationLevel)
+		{
+			pMainAreaParticleSystems[celebrationLevel] = pParticle;
+		}
+
+		//======================================================
+		public virtual void AddMainParticleSystem(NewPhantomParticleSystem pParticle, int celebrationLevel)
+		{
+			pMainAreaParticleSystems[celebrationLevel] = pParticle;
+		}
+
+		//======================================================
+		public virtual void AddWinMeterParticleSystem(NewPhantomParticleSystem pParticle, int celebrationLevel)
+		{
+			pWinMeterParticleSystems[celebrationLevel] = pParticle;
+		}
+
+		//======================================================
+		public virtual void InitBaseSamples(PhantomSample[] pSamples_Bangups, PhantomSample[] pSamples_Stingers)
+		{
+			pSample_Bangups = pSamples_Bangups;
+			pSample_Stingers = pSamples_Stingers;
+		}
+
+		//======================================================
+		public void AddCelebrationSample(int iCelebrationLevel, PhantomSample pSample)
+		{
+			pSample_Celebrations[iCelebrationLevel] = pSample;
+		}
+
+		//======================================================
+		public virtual void InitCelebrationCountupFont(PhantomFont pCountupFont, PhantomRect pRect)
+		{
+			pFont_CelebrationCountup = pCountupFont;
+			pRect_CelebrationCountup = pRect;
+		}
+
+		//======================================================
+		public void InitFreeSpinSamples(PhantomSample pMusic, PhantomSample pCounter, PhantomSample pStinger)
+		{
+			pSample_FreeSpinsMusic = pMusic;
+			pSample_FreeSpinsCounter = pCounter;
+			pSample_FreeSpinsStinger = pStinger;
+		}
+
+		//======================================================
+		public virtual void SetFreeSpinsMusic(PhantomSample pSample_FreeSpinsMusicInput)
+		{
+			pSample_FreeSpinsMusic = pSample_FreeSpinsMusicInput;
+		}
+
+		//======================================================
+		public void SetFreeSpinMusicFadeInDuration(float fDuration)
+		{
+			fFreeSpinMusicFadeInDuration = fDuration;
+		}
+
+		//======================================================
+		public virtual void StartFreeSpinMusic()
+		{
+			if (pSample_FreeSpinsMusic != null && !pSample_FreeSpinsMusic.IsPlaying())
+			{
+				pSample_FreeSpinsMusic.Loop();
+				pSample_FreeSpinsMusic.SetFadeIn(fFreeSpinMusicFadeInDuration);
+			}
+		}
+
+		//======================================================
+		public virtual void StopFreeSpinMusic(float fadeOutDuration)
+		{
+			if (pSample_FreeSpinsMusic == null)
+			{
+				return;
+			}
+
+			if (fadeOutDuration > 0)
+			{
+				pSample_FreeSpinsMusic.SetFade(fadeOutDuration, 100, 0);
+			}
+			else
+			{
+				pSample_FreeSpinsMusic.Stop();
+			}
+		}
+
+		//======================================================
+		public void FadeInFreeSpinMusic(float fDuration)
+		{
+			if (pSample_FreeSpinsMusic != null)
+			{
+				pSample_FreeSpinsMusic.SetFade(fDuration, (int)GetFreeSpinMusicVolumeDuringCountup(), 100);
+			}
+		}
+
+		//======================================================
+		public void FadeOutFreeSpinMusic(float fDuration, int iEndVolume)
+		{
+			if (pSample_FreeSpinsMusic != null)
+			{
+				pSample_FreeSpinsMusic.SetFade(fDuration, 100, iEndVolume);
+			}
+		}
+
+		//======================================================
+		protected long GetTotalBetAmount()
+		{
+			return m_iTotalBetAmount;
+		}
+
+		//======================================================
+		// Volume (0-100) the free spins music ducks to while a win counts up.
+		public virtual float GetFreeSpinMusicVolumeDuringCountup()
+		{
+			return 50;
+		}
+
+		//======================================================
+		public bool IsWinAmountAdjusting()
+		{
+			return m_Accumulator_winAmount.IsAdjusting();
+		}
+
+		//======================================================
+		public long GetCurrentValue()
+		{
+			return m_Accumulator_winAmount.GetCurrentValue();
+		}
+
+		//======================================================
+		public virtual long AwardRemainingCredits()
+		{
+			return m_Accumulator_winAmount.AwardRemainingCredits();
+		}
+
+		//======================================================
+		public virtual void ResetWinAmount()
+		{
+			m_Accumulator_winAmount.Reset();
+		}
+
+		//======================================================
+		public void ResetWinOffset()
+		{
+			m_lWinOffset = m_Accumulator_winAmount.GetCurrentValue();
+		}
+	}
+}
