@@ -48,8 +48,8 @@ namespace RENNOTIA.Foundation.Slot
 		protected NewPhantomParticleSystem[] pMainAreaParticleSystems = new NewPhantomParticleSystem[NUM_CELEBRATION_LEVELS];
 		protected NewPhantomParticleSystem[] pWinMeterParticleSystems = new NewPhantomParticleSystem[NUM_CELEBRATION_LEVELS];
 
-		protected PhantomSample[] pSample_Bangups;
-		protected PhantomSample[] pSample_Stingers;
+		protected PhantomSample[] pSamples_BaseCounters;
+		protected PhantomSample[] pSamples_BaseStingers;
 		protected PhantomSample[] pSample_Celebrations = new PhantomSample[NUM_CELEBRATION_LEVELS];
 
 		protected PhantomSample pSample_FreeSpinsMusic;
@@ -74,7 +74,8 @@ namespace RENNOTIA.Foundation.Slot
 
 		protected long m_iBetPerLine = 1;
 		protected long m_iTotalBetAmount;
-		protected long m_lWinOffset;
+		// Credits already counted up by DoPrePayCountup; the payout counts up only the rest.
+		protected long lPrePayOffset;
 
 		//======================================================
 		public HydraSlotCelebrations(bool showingCash)
@@ -196,7 +197,8 @@ namespace RENNOTIA.Foundation.Slot
 			iCurrentCelebrationLevel = GetPayoutThreshold(betAmount, credits);
 
 			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			AddToAccumulator(credits, GetCountupDuration(betAmount, credits), fStartTime);
+			AddToAccumulator(credits - lPrePayOffset, GetCountupDuration(betAmount, credits - lPrePayOffset), fStartTime);
+			lPrePayOffset = 0;
 
 			if (m_bShowCelebrations)
 			{
@@ -217,6 +219,7 @@ namespace RENNOTIA.Foundation.Slot
 		// pick'ems pay this way).
 		public virtual void DoPrePayCountup(long credits, float fDuration, float fStartTime)
 		{
+			lPrePayOffset += credits;
 			AddToAccumulator(credits, fDuration, fStartTime);
 		}
 
@@ -468,13 +471,13 @@ namespace RENNOTIA.Foundation.Slot
 		//======================================================
 		protected virtual PhantomSample GetCounterLoop(int iCelebrationLevel)
 		{
-			return GetSampleAt(pSample_Bangups, iCelebrationLevel);
+			return GetSampleAt(pSamples_BaseCounters, iCelebrationLevel);
 		}
 
 		//======================================================
 		protected virtual PhantomSample GetStinger(int iCelebrationLevel)
 		{
-			return GetSampleAt(pSample_Stingers, iCelebrationLevel);
+			return GetSampleAt(pSamples_BaseStingers, iCelebrationLevel);
 		}
 
 		//======================================================
@@ -630,8 +633,8 @@ namespace RENNOTIA.Foundation.Slot
 		//======================================================
 		public virtual void InitBaseSamples(PhantomSample[] pSamples_Bangups, PhantomSample[] pSamples_Stingers)
 		{
-			pSample_Bangups = pSamples_Bangups;
-			pSample_Stingers = pSamples_Stingers;
+			pSamples_BaseCounters = pSamples_Bangups;
+			pSamples_BaseStingers = pSamples_Stingers;
 		}
 
 		//======================================================
@@ -714,6 +717,18 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//======================================================
+		protected long GetBetPerLine()
+		{
+			return m_iBetPerLine;
+		}
+
+		//======================================================
+		public void SetDoingFreeSpins(bool bDoingFreeSpins)
+		{
+			m_bDoingFreeSpins = bDoingFreeSpins;
+		}
+
+		//======================================================
 		protected long GetTotalBetAmount()
 		{
 			return m_iTotalBetAmount;
@@ -753,7 +768,7 @@ namespace RENNOTIA.Foundation.Slot
 		//======================================================
 		public void ResetWinOffset()
 		{
-			m_lWinOffset = m_Accumulator_winAmount.GetCurrentValue();
+			lPrePayOffset = 0;
 		}
 	}
 }
