@@ -3,36 +3,43 @@ using System.Collections.Generic;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot {
-  public class WiSlotGame : WiGame {
+  /// <summary>
+  /// Base of the classic five reel games: the states of a spin (placing bets, spinning, reels
+  /// stopping, showing paylines, paying out, free spins and bonus rounds, back to placing bets),
+  /// the reels, the winning lines and their payouts, the pay charts and the dashboard, and the
+  /// template methods each game overrides to load and draw its own art and sounds. The layout of
+  /// each kind of machine comes from SlotUtilityFunctions by the game's slot type.
+  /// </summary>
+  public class FiveReelSlotGame : SlotGame {
 
-    public WiMathModel mathModel;
-    public static string WiSlotGameResourcePath = "";
-    public static int WiSlotGameBundleVersion = 1;
+    /// <summary>
+    /// Where a game's own sub-states start counting: each game numbers its states from
+    /// SLOT_SUB_STATE_INITIALIZED on.
+    /// </summary>
+    public enum SLOT_SUB_STATES {
+      SLOT_SUB_STATE_INITIALIZED
+    }
+
+    // Scale of the reels' drawing transform; 1 while the reels are shown at their own size.
+    public static float xTransScale = 1.0f;
+    public static float yTransScale = 1.0f;
+
+    public static string FiveReelSlotGameResourcePath = "";
+    public static int FiveReelSlotGameBundleVersion = 1;
 
     protected string revKeywordSubstitionIdString = string.Empty;
 
-    public SlotGameDisplayConfiguration displayConfiguration;
-    public SlotPaylineConfiguration paylineConfiguration;
-
-    public static long CONFIG_defaultBetPerLine = 5;
     public static bool CONFIG_playBetChangeSamples = true;
-    public static bool CONFIG_usingCredits = true;
-    public static bool CONFIG_drawCaseTexture = false;
-    public static bool CONFIG_drawSkittles = true;
     public static float reelPlateXOffset = 0;
     public static float reelPlateYOffset = 0;
     public static float reelPlateXScale = 1.0f;
     public static float reelPlateYScale = 1.0f;
     public static bool CONFIG_allowCashCreditsToggle = true;
-    public static bool CONFIG_enableSkillStops = false;
     public static bool CONFIG_waitingForServerResponse = false;
-    public static bool CONFIG_handleCheatInputWithoutAltKey = false;
     public static bool CONFIG_isInDreamWorldOdds = false;
 
-    // The maximum number of symbols the game supports
-    protected const int MAX_SYMBOL_COUNT = 256;
 
-    public static WiSlotCelebrations pSlotCelebrationManager = null;
+    public static SlotCelebrationsManager pSlotCelebrationManager = null;
 
     public static SlotChangeBetWarningInterface pSlotChangeBetWarningInterface = null;
 
@@ -40,25 +47,20 @@ namespace RENNOTIA.Foundation.Slot {
 
     protected WiPaychart paychartObject = null;
 
-    protected bool m_bShowAsCash = true;
-    protected GameStates m_eGameState = GameStates.PLACING_BETS;
     protected bool m_bTournamentMode = false;
     protected RenderStates m_eRenderState = RenderStates.SHOWING_REELS;
-    protected bool m_bDoingFreeSpins = false;
+    private bool m_bDoingFreeSpinsValue = false;
+    protected virtual bool m_bDoingFreeSpins {
+      get { return m_bDoingFreeSpinsValue; }
+      set { m_bDoingFreeSpinsValue = value; }
+    }
     protected bool m_bDoingSkillStop = false;
 
-    protected bool bDreamWorld = CONFIG_isInDreamWorldOdds;
-    protected int m_iNumberOfReels = 5;
-    protected int m_iNumberOfPaylines = 25;
-    protected long m_iMaxBetPerLine = 5;
-    protected long m_iLinesPerBet = 1;
-    protected PhantomArrayList<long> m_iBetPerLineAmounts = new PhantomArrayList<long>(new long[] { 1, 2, 3, 4, 5 });
 
     public static bool CONFIG_bShouldDisplayBetPerLineAsCredit = false;
 
     protected long m_iFeatureBet = 0;
     protected long m_iPaylinesBetCount = 0;
-    protected long m_iBetPerLine = CONFIG_defaultBetPerLine;
     protected long m_iCredits = 0;
     protected SlotMachineDenominations m_eCurrentDenomination = SlotMachineDenominations.QUARTER;
     protected long m_i64FreeSpinWinAmount = 0;
@@ -74,7 +76,6 @@ namespace RENNOTIA.Foundation.Slot {
     protected bool m_bShowingSolidPaylines = false;
     protected bool m_bNeedToPlayWinningWildSound = false;
     protected bool m_bAllowBangupSound = true;
-    protected int m_iCurrentWinningLineIndex = -1;
     protected bool m_bShownAllWinningPaylines = false;
     protected bool m_bPaidOutThisSpin = false;
 
@@ -102,10 +103,35 @@ namespace RENNOTIA.Foundation.Slot {
     protected AnimatingTileMap[] animatingSymbols = null;
     protected float nextSymbolUpdateTime = PhantomUtil.PhantomGetTimeMS();
     protected int animatingSymbolCount = 0;
-    protected WiSlotReelIp[] slotReels = null;
-    protected WiSlotReelIp[] m_SavedReels = null;
-    public bool bInstaSpinsEnabled = false;
+    protected SlotReel[] slotReels = null;
+    protected SlotReel[] m_SavedReels = null;
     protected int[] iSymbolRank = null;
+    // Number of symbol slots a reel holds (the visible rows and one above and below).
+    protected int m_iNumReelSymbols = 6;
+
+    // The credit count-up sound of the machines that loop one while a win pays.
+    protected TORVOVANClassicSlotCounterLoop m_pSlotCounterLoop;
+
+    // The win counting up on the win meter; the credits follow it.
+    protected CreditAccumulator m_WinAccumulator = new CreditAccumulator(null);
+    // Credits still to count into the meter, and when the last part was counted (games that count
+    // up on their own use these).
+    protected long m_i64CreditsToPayout = 0;
+    protected float m_fCreditPaidOutTimer = 0;
+
+    protected RENNOTIA.Foundation.Anticheat.ValueTrackerHandle betPerLineTrackerHandle;
+
+    // The case art (buttons and denomination) and the pay chart pages of the classic machines.
+    protected Texture2D caseButtonsTexture = null;
+    protected PhantomTexture payglass1Drawable = null;
+    protected PhantomTexture payglass2Drawable = null;
+    protected PhantomTexture payglass3Drawable = null;
+    protected PhantomTexture payglass4Drawable = null;
+    protected PhantomTexture payglass5Drawable = null;
+    protected PhantomTexture payglass6Drawable = null;
+    protected PhantomTexture payglass7Drawable = null;
+    // Pays by symbol and count (index count - 1), filled by the game's math (InitSymbolPays).
+    protected int[,] symbolPays = new int[MAX_SYMBOL_COUNT, 5];
 
     protected bool bIsCheatingReels = false;
     protected int iCheatReel = 0;
@@ -137,18 +163,50 @@ namespace RENNOTIA.Foundation.Slot {
     protected PhantomSample[] pSampleWinningSymbolSounds = null;
 
     /// <summary>
-    /// Runs pre-asset setup, which also registers event listeners. DeInit must run to remove them.
+    /// Runs pre-asset setup, which also registers event listeners (OnDestroy removes them), and
+    /// starts loading the assets. A game sets its reel count before this runs.
     /// </summary>
-    public WiSlotGame() {
+    public override void Start() {
+      base.Start();
       InitPreAssetVariables();
+      StartAssetInitSequence();
+    }
+
+    /// <summary>
+    /// The game's own set-up once its bundles are loaded (pay table, reels, payline renderer);
+    /// the games override it.
+    /// </summary>
+    public virtual void Init() {
+    }
+
+    /// <summary>
+    /// Positions of the bonus round's art; the games with a bonus round set them.
+    /// </summary>
+    public virtual void InitBonusCoords() {
+    }
+
+    /// <summary>
+    /// Fills the pay table (AddSymbolPay) and the symbol ranks; the games override it.
+    /// </summary>
+    public virtual void InitSymbolPays() {
+    }
+
+    /// <summary>
+    /// The pays of one to five of a symbol, per credit bet on a line.
+    /// </summary>
+    public void AddSymbolPay(int symbol, int pay1, int pay2, int pay3, int pay4, int pay5) {
+      int[] pays = new int[] { pay1, pay2, pay3, pay4, pay5 };
+      for (int count = 0; count < pays.Length && count < symbolPays.GetLength(1); count++) {
+        symbolPays[symbol, count] = pays[count];
+      }
     }
 
     /// <summary>
     /// Resets the shared static reel-plate scale and offsets, so the next game does not inherit
     /// them.
     /// </summary>
-    public override void DeInit() {
-      base.DeInit();
+    public override void OnDestroy() {
+      base.OnDestroy();
       if (pSlotCelebrationManager != null) {
         pSlotCelebrationManager.RemoveSlotEventListeners();
       }
@@ -209,7 +267,7 @@ namespace RENNOTIA.Foundation.Slot {
     /// Returns the keyword string without its first character and its last two, which drops the
     /// surrounding markers. Strings of four characters or fewer give "".
     /// </summary>
-    public string GetLastRevInfo() {
+    public virtual string GetLastRevInfo() {
       string revInfoString = string.Empty;
       if (revKeywordSubstitionIdString.Length > 4) {
         revInfoString = revKeywordSubstitionIdString.Substring(1, revKeywordSubstitionIdString.Length - 3);
@@ -219,6 +277,8 @@ namespace RENNOTIA.Foundation.Slot {
 
     //// INITIALIZATION RELATED FUNCTIONS
     public IEnumerator LoadAssets() {
+      this.Init();
+      yield return null;
       this.InitPhantomTextures();
       yield return null;
       this.InitPhantomTileMaps();
@@ -238,24 +298,24 @@ namespace RENNOTIA.Foundation.Slot {
       this.InitPostAssetVariables();
       yield return null;
 
-      this.bDoneLoadingAssets = true;
+      this.doneLoadingAssets = true;
       SlotEventDispatcher.Broadcast(new SlotEventFinishedLoading());
       InitCoroutineQueue.EndInitCoroutine();
     }
 
     public virtual void InitSymbolRanks() {
-      iSymbolRank = new int[WiSlotGame.MAX_SYMBOL_COUNT];
-      for (int i = 0; i < WiSlotGame.MAX_SYMBOL_COUNT; i++) {
+      iSymbolRank = new int[FiveReelSlotGame.MAX_SYMBOL_COUNT];
+      for (int i = 0; i < FiveReelSlotGame.MAX_SYMBOL_COUNT; i++) {
         iSymbolRank[i] = -1;
       }
     }
 
     public virtual void InitReels() {
-      slotReels = new WiSlotReelIp[m_iNumberOfReels];
-      m_SavedReels = new WiSlotReelIp[m_iNumberOfReels];
+      slotReels = new SlotReel[m_iNumberOfReels];
+      m_SavedReels = new SlotReel[m_iNumberOfReels];
       for (int i = 0; i < m_iNumberOfReels; i++) {
-        slotReels[i] = new WiSlotReelIp(i, 0, displayConfiguration, new WiSlotReelIp.HandleReelLandedEvent(HandleReelLandedEvent));
-        m_SavedReels[i] = new WiSlotReelIp(i, 0, displayConfiguration, new WiSlotReelIp.HandleReelLandedEvent(HandleReelLandedEvent));
+        slotReels[i] = new SlotReel(i, 0, this);
+        m_SavedReels[i] = new SlotReel(i, 0, this);
         m_SavedReels[i].SetInvisible();
       }
     }
@@ -270,7 +330,7 @@ namespace RENNOTIA.Foundation.Slot {
     /// </summary>
     public virtual void SetSavedReels() {
       for (int i = 0; i < m_iNumberOfReels; i++) {
-        m_SavedReels[i] = new WiSlotReelIp(i, slotReels[i].GetNumberOfStops(), displayConfiguration, new WiSlotReelIp.HandleReelLandedEvent(HandleReelLandedEvent));
+        m_SavedReels[i] = new SlotReel(i, slotReels[i].GetNumberOfStops(), this);
         m_SavedReels[i].InitReelStrip(slotReels[i].iReelStrip, slotReels[i].GetNumberOfStops());
         m_SavedReels[i].SetReelPosition(slotReels[i].GetReelPosition());
         for (int j = 0; j < 6; j++) {
@@ -293,7 +353,7 @@ namespace RENNOTIA.Foundation.Slot {
     /// InitReels fills them later. Symbol ranks start at -1 for all 256 symbol slots.
     /// </summary>
     public virtual void InitPreAssetVariables() {
-      this.bDoneLoadingAssets = false;
+      this.doneLoadingAssets = false;
       this.InitRevInfo();
 
       bDreamWorld = CONFIG_isInDreamWorldOdds;
@@ -306,10 +366,10 @@ namespace RENNOTIA.Foundation.Slot {
       CheatWindow.Init(className);
       iCheatSymbols = new int[m_iNumberOfReels];
       this.nextSymbolUpdateTime = PhantomUtil.PhantomGetTimeMS();
-      slotReels = new WiSlotReelIp[m_iNumberOfReels];
-      m_SavedReels = new WiSlotReelIp[m_iNumberOfReels];
-      iSymbolRank = new int[WiSlotGame.MAX_SYMBOL_COUNT];
-      for (int i = 0; i < WiSlotGame.MAX_SYMBOL_COUNT; i++) {
+      slotReels = new SlotReel[m_iNumberOfReels];
+      m_SavedReels = new SlotReel[m_iNumberOfReels];
+      iSymbolRank = new int[FiveReelSlotGame.MAX_SYMBOL_COUNT];
+      for (int i = 0; i < FiveReelSlotGame.MAX_SYMBOL_COUNT; i++) {
         iSymbolRank[i] = -1;
       }
       currentWinningLines = new PhantomArrayList<WinningLineInfo>();
@@ -423,7 +483,7 @@ namespace RENNOTIA.Foundation.Slot {
     /// </summary>
     private IEnumerator InitAssetBundles() {
       bundle = new PhantomAssetBundle();
-      bundle.Init("WiSlotGame.unity3d", WiSlotGame.WiSlotGameBundleVersion, WiSlotGameResourcePath);
+      bundle.Init("FiveReelSlotGame.unity3d", FiveReelSlotGame.FiveReelSlotGameBundleVersion, FiveReelSlotGameResourcePath);
 
       // Wait until the bundle is ready
       do {
@@ -466,15 +526,15 @@ namespace RENNOTIA.Foundation.Slot {
     public virtual void InitPhantomTextures() {
       PhantomPoint texSize;
       texSize = new PhantomPoint();
-      texSize.x = displayConfiguration.GetReelPlateRenderWidth();
-      texSize.y = displayConfiguration.GetReelPlateRenderHeight();
+      texSize.x = SlotUtilityFunctions.GetReelPlateDrawWidth(m_eSlotType);
+      texSize.y = SlotUtilityFunctions.GetReelPlateDrawHeight(m_eSlotType);
       if (reelPlateDrawable == null) {
         this.reelPlateDrawable = new PhantomTexture(reelPlateTexture, texSize.x, texSize.y);
       }
       if (freeSpinReelPlateDrawable == null) {
         this.freeSpinReelPlateDrawable = new PhantomTexture(freeSpinReelPlateTexture, texSize.x, texSize.y);
       }
-      PhantomRect payglassRect = displayConfiguration.GetPaychartExtractRect();
+      PhantomRect payglassRect = SlotUtilityFunctions.GetPayGlassExtractUVRect(m_eSlotType);
       for (int i = 0; i < 11; i++) {
         if (payglassDrawables[i] == null) {
           payglassDrawables[i] = new PhantomTexture(payglassTextures[i], 1, 1, payglassRect);
@@ -503,11 +563,11 @@ namespace RENNOTIA.Foundation.Slot {
     /// </summary>
     public virtual void InitPhantomSprites() {
       this.spriteReelPlate = new PhantomSprite(this.reelPlateDrawable);
-      spriteReelPlate.SetMidPosition(displayConfiguration.GetReelPlateMidCoord());
+      spriteReelPlate.SetMidPosition(SlotUtilityFunctions.GetReelPlateMidCoord(m_eSlotType));
 
       if (freeSpinReelPlateDrawable != null) {
         this.spriteFreeSpinReelPlate = new PhantomSprite(this.freeSpinReelPlateDrawable);
-        this.spriteFreeSpinReelPlate.SetMidPosition(displayConfiguration.GetReelPlateMidCoord());
+        this.spriteFreeSpinReelPlate.SetMidPosition(SlotUtilityFunctions.GetReelPlateMidCoord(m_eSlotType));
         this.spriteFreeSpinReelPlate.SetFadeLevel(0f);
       } else {
         this.spriteFreeSpinReelPlate = null;
@@ -529,9 +589,9 @@ namespace RENNOTIA.Foundation.Slot {
     /// and probabilities are set up in this order, because each step uses the one before it.
     /// </summary>
     public virtual void InitPostAssetVariables() {
-      PhantomSample wildSample = GetWinningWildSample();
+      PhantomSample wildSample = GetWinningWildSoundFilename();
       PhantomSample slowDownSample = GetReelsSlowDownSample();
-      PhantomSample storyboardSample = GetStoryboardMusicSample();
+      PhantomSample storyboardSample = GetStoryboardMusicFilename();
       if (slowDownSample != null) {
         m_pSampleReelSlowDownLoop = slowDownSample;
       }
@@ -543,9 +603,6 @@ namespace RENNOTIA.Foundation.Slot {
       }
 
       this.InitMathModel();
-      if (mathModel != null) {
-        mathModel.paylineConfiguration = paylineConfiguration;
-      }
       this.InitSymbolRanks();
       this.InitReels();
       this.InitReelProbs();
@@ -573,14 +630,14 @@ namespace RENNOTIA.Foundation.Slot {
 
 
     //// UPDATE AND RENDER RELATED FUNCTIONS
-    public override void Update() {
-      base.Update();
+    public override void UpdateGame() {
+      base.UpdateGame();
       this.UpdateSlot();
       SlotEventDispatcher.Broadcast(new SlotEventDashInfo(this.m_iPaylinesBetCount,
                                                           this.m_iBetPerLine,
                                                           this.GetTotalBetAmount(),
                                                           this.m_iCredits,
-                                                          pSlotCelebrationManager.GetCurrentValue(),
+                                                          m_WinAccumulator.GetCurrentValue(),
                                                           this.m_iNumberOfFreeSpins,
                                                           (!this.bInputDisabled && this.m_eRenderState == RenderStates.SHOWING_REELS),
                                                           (this.m_eRenderState == RenderStates.SHOWING_REELS),
@@ -618,7 +675,7 @@ namespace RENNOTIA.Foundation.Slot {
     /// Clicking during pre-payout line cycling skips straight to the countup. Paychart navigation
     /// works by mouse and by keys: period/greater, comma/less, slash/question.
     /// </summary>
-    public override bool HandleInput() {
+    public override void HandleInput() {
       bool isInput = false;
       bool bOkayToHandleInput = (m_eGameState == GameStates.SHOWING_PAYLINES_BEFORE_PAYOUTS);
       if (bOkayToHandleInput && Input.GetMouseButtonDown(0)) {
@@ -626,7 +683,7 @@ namespace RENNOTIA.Foundation.Slot {
         this.ResetPaylineCyclingVariables();
         isInput = true;
       }
-      isInput = base.HandleInput();
+      base.HandleInput();
       PhantomPoint mouseCoord = PhantomUtil.GetCurrentMouseCoord();
 
       this.HandleCheatInput();
@@ -635,9 +692,9 @@ namespace RENNOTIA.Foundation.Slot {
         isInput = true;
       } else if (!bHaveHandledInputEvent && m_eRenderState == RenderStates.SHOWING_PAYCHARTS) {
         paychartObject.HandleInput();
-        PhantomRect nextPaychartRect = displayConfiguration.GetNextPaychartRect();
-        PhantomRect prevPaychartRect = displayConfiguration.GetPreviousPaychartRect();
-        PhantomRect closePaychartsRect = displayConfiguration.GetClosePaychartRect();
+        PhantomRect nextPaychartRect = SlotUtilityFunctions.GetNextPaychartRect(m_eSlotType);
+        PhantomRect prevPaychartRect = SlotUtilityFunctions.GetPreviousPaychartRect(m_eSlotType);
+        PhantomRect closePaychartsRect = SlotUtilityFunctions.GetClosePaychartRect(m_eSlotType);
         if (Input.GetMouseButtonDown(0)) {
           bool playSound = false;
           if (PhantomUtil.IsPointInRect(mouseCoord, nextPaychartRect) && m_iCurrentPaychartIndex < m_iNumberOfPaycharts - 1) {
@@ -685,7 +742,6 @@ namespace RENNOTIA.Foundation.Slot {
       } else if (!bHaveHandledInputEvent && (m_eRenderState == RenderStates.SHOWING_REELS)) {
         // Handle rendering reel event input
       }
-      return isInput;
     }
 
     /// <summary>
@@ -871,21 +927,21 @@ namespace RENNOTIA.Foundation.Slot {
     /// total goes to the free-spin win instead and credits are untouched.
     /// </summary>
     public virtual void UpdatePayingOutState() {
-      long preAdjustWinNum = pSlotCelebrationManager.GetCurrentValue();
-      pSlotCelebrationManager.UpdateWinAmount();
+      long preAdjustWinNum = m_WinAccumulator.GetCurrentValue();
+      m_WinAccumulator.Update();
 
       if (m_bDoingFreeSpins) {
-        m_i64FreeSpinWinAmount = pSlotCelebrationManager.GetCurrentValue();
+        m_i64FreeSpinWinAmount = m_WinAccumulator.GetCurrentValue();
       } else {
-        long lIncreaseThisFrame = (pSlotCelebrationManager.GetCurrentValue() - preAdjustWinNum);
+        long lIncreaseThisFrame = (m_WinAccumulator.GetCurrentValue() - preAdjustWinNum);
         m_iCredits = m_iCredits + lIncreaseThisFrame;
       }
 
       // Once the countup settles, FinishedPayout is broadcast on every frame this state lasts. It
       // does not fire only once.
-      if ((pSlotCelebrationManager.IsWinAmountAdjusting() == false)) {
+      if ((m_WinAccumulator.IsAdjusting() == false)) {
         SlotEventDispatcher.Broadcast(new SlotEventFinishedPayout(-1,
-                                                                  pSlotCelebrationManager.GetCurrentValue(),
+                                                                  m_WinAccumulator.GetCurrentValue(),
                                                                   this.GetTotalBetAmount(),
                                                                   (int)m_eCurrentDenomination,
                                                                   bDreamWorld,
@@ -944,7 +1000,7 @@ namespace RENNOTIA.Foundation.Slot {
     /// then restores the base reels, resets the accumulated win to 0 and resumes payout checking.
     /// </summary>
     public virtual void UpdateTransitionOutOfFreeSpinMode() {
-      float transitionTime = 3000f;
+      float transitionTime = GetTransitionOutOfFreeSpinsDuration();
       if (bInstaSpinsEnabled) {
         transitionTime = 5.0f;
       }
@@ -964,7 +1020,7 @@ namespace RENNOTIA.Foundation.Slot {
 
         // Reset the saved winning so that when the accumulating starts again it will start 
         // at 0.
-        pSlotCelebrationManager.ResetWinAmount();
+        m_WinAccumulator.Reset();
 
         StopFreeSpinMusic();
 
@@ -1081,13 +1137,13 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     public virtual void RenderReelPlateLayer() {
-      this.spriteReelPlate.SetXScale(WiSlotGame.reelPlateXScale);
-      this.spriteReelPlate.SetYScale(WiSlotGame.reelPlateYScale);
+      this.spriteReelPlate.SetXScale(FiveReelSlotGame.reelPlateXScale);
+      this.spriteReelPlate.SetYScale(FiveReelSlotGame.reelPlateYScale);
       this.spriteReelPlate.Draw();
 
       if (spriteFreeSpinReelPlate != null) {
-        this.spriteFreeSpinReelPlate.SetXScale(WiSlotGame.reelPlateXScale);
-        this.spriteFreeSpinReelPlate.SetYScale(WiSlotGame.reelPlateYScale);
+        this.spriteFreeSpinReelPlate.SetXScale(FiveReelSlotGame.reelPlateXScale);
+        this.spriteFreeSpinReelPlate.SetYScale(FiveReelSlotGame.reelPlateYScale);
         this.spriteFreeSpinReelPlate.Draw();
       }
     }
@@ -1139,20 +1195,20 @@ namespace RENNOTIA.Foundation.Slot {
             symRT.color.a = 0.0f;
           }
 
-          PhantomPoint symCenter = displayConfiguration.GetSymbolMidPosition(reel, yPos);
+          PhantomPoint symCenter = SlotUtilityFunctions.GetSymbolMidPosition(reel, yPos, m_eSlotType);
           xPos = symCenter.x;
           yPosAdj = symCenter.y + slotReels[reel].fCurrentYOffset;
           // Animations are drawn only for rows inside the visible window. Off-window animating
           // cells are not drawn in either pass.
           if (slotReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.ANIMATING &&
-            yPos >= displayConfiguration.GetFirstVisibleRow(reel) &&
-            yPos <= displayConfiguration.GetLastVisibleRow(reel)) {
+            yPos >= 1 &&
+            yPos <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType)) {
             if (!SymbolAnimatesOnSecondLayer(slotReels[reel].slotSymbolTypes[yPos])) {
               RenderSymbolAnimation(slotReels[reel].slotSymbolTypes[yPos], reel, yPos);
             }
           }
           else if (!RenderSymbolOnSecondLayer(slotReels[reel].slotSymbolTypes[yPos])) {
-            DrawUtils.SetClipRect(displayConfiguration.GetReelsAreaClipRect());
+            DrawUtils.SetClipRect(SlotUtilityFunctions.GetSlotReelsClipRect(m_eSlotType));
             animatingSymbols[slotReels[reel].slotSymbolTypes[yPos]].DrawMid(xPos, yPosAdj, false, symRT);
             DrawUtils.UnSetClipRect();
           }
@@ -1185,13 +1241,13 @@ namespace RENNOTIA.Foundation.Slot {
             symRT.color.a = 0.0f;
           }
 
-          PhantomPoint symCenter = displayConfiguration.GetSymbolMidPosition(reel, yPos);
+          PhantomPoint symCenter = SlotUtilityFunctions.GetSymbolMidPosition(reel, yPos, m_eSlotType);
           xPos = symCenter.x;
           yPosAdj = symCenter.y + slotReels[reel].fCurrentYOffset;
 
           if (slotReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.ANIMATING &&
-            yPos >= displayConfiguration.GetFirstVisibleRow(reel) &&
-            yPos <= displayConfiguration.GetLastVisibleRow(reel)) {
+            yPos >= 1 &&
+            yPos <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType)) {
             if (SymbolAnimatesOnSecondLayer(slotReels[reel].slotSymbolTypes[yPos])) {
               RenderSymbolAnimation(slotReels[reel].slotSymbolTypes[yPos], reel, yPos);
             }
@@ -1205,20 +1261,20 @@ namespace RENNOTIA.Foundation.Slot {
             // Second-layer symbols are clipped to the reel area while spinning or when outside the
             // visible rows. While bouncing, winding up or waiting to spin, visible rows are drawn
             // unclipped so they can overhang the reel window.
-            if (bSpinning || (!bSpinning && ((yPos < displayConfiguration.GetFirstVisibleRow(reel)) || (yPos > displayConfiguration.GetLastVisibleRow(reel))))) {
+            if (bSpinning || (!bSpinning && ((yPos < 1) || (yPos > SlotUtilityFunctions.GetSlotRowCount(m_eSlotType))))) {
               bDoClip = true;
             }
             if (bBouncing || bWaitingForStartSpin || bWindingUp) {
-              if (yPos >= displayConfiguration.GetFirstVisibleRow(reel) && yPos <= displayConfiguration.GetLastVisibleRow(reel)) {
+              if (yPos >= 1 && yPos <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType)) {
                 bDoClip = false;
               }
             }
             if (bDoClip) {
-              DrawUtils.SetClipRect(displayConfiguration.GetReelsAreaClipRect());
+              DrawUtils.SetClipRect(SlotUtilityFunctions.GetSlotReelsClipRect(m_eSlotType));
             }
             // Second-layer symbols are drawn only down to one row past the last visible row. Rows
             // further below never draw here.
-            if ((yPos >= 0) && (yPos <= (displayConfiguration.GetLastVisibleRow(reel) + 1))) {
+            if ((yPos >= 0) && (yPos <= (SlotUtilityFunctions.GetSlotRowCount(m_eSlotType) + 1))) {
               animatingSymbols[slotReels[reel].slotSymbolTypes[yPos]].DrawMid(xPos, yPosAdj, false, symRT);
             }
             if (bDoClip) {
@@ -1272,18 +1328,18 @@ namespace RENNOTIA.Foundation.Slot {
             symRT.color.a = 0.0f;
           }
 
-          PhantomPoint symCenter = displayConfiguration.GetSymbolMidPosition(reel, yPos);
+          PhantomPoint symCenter = SlotUtilityFunctions.GetSymbolMidPosition(reel, yPos, m_eSlotType);
           xPos = symCenter.x;
           yPosAdj = symCenter.y + m_SavedReels[reel].fCurrentYOffset;
           if (m_SavedReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.ANIMATING &&
-            yPos >= displayConfiguration.GetFirstVisibleRow(reel) &&
-            yPos <= displayConfiguration.GetLastVisibleRow(reel)) {
+            yPos >= 1 &&
+            yPos <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType)) {
             if (!SymbolAnimatesOnSecondLayer(m_SavedReels[reel].slotSymbolTypes[yPos])) {
               RenderSymbolAnimation(m_SavedReels[reel].slotSymbolTypes[yPos], reel, yPos);
             }
           }
           else if (!RenderSymbolOnSecondLayer(m_SavedReels[reel].slotSymbolTypes[yPos])) {
-            DrawUtils.SetClipRect(displayConfiguration.GetReelsAreaClipRect());
+            DrawUtils.SetClipRect(SlotUtilityFunctions.GetSlotReelsClipRect(m_eSlotType));
             animatingSymbols[m_SavedReels[reel].slotSymbolTypes[yPos]].DrawMid(xPos, yPosAdj, false, symRT);
             DrawUtils.UnSetClipRect();
           }
@@ -1313,13 +1369,13 @@ namespace RENNOTIA.Foundation.Slot {
             symRT.color.a = 0.0f;
           }
 
-          PhantomPoint symCenter = displayConfiguration.GetSymbolMidPosition(reel, yPos);
+          PhantomPoint symCenter = SlotUtilityFunctions.GetSymbolMidPosition(reel, yPos, m_eSlotType);
           xPos = symCenter.x;
           yPosAdj = symCenter.y + m_SavedReels[reel].fCurrentYOffset;
 
           if (m_SavedReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.ANIMATING &&
-            yPos >= displayConfiguration.GetFirstVisibleRow(reel) &&
-            yPos <= displayConfiguration.GetLastVisibleRow(reel)) {
+            yPos >= 1 &&
+            yPos <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType)) {
             if (SymbolAnimatesOnSecondLayer(m_SavedReels[reel].slotSymbolTypes[yPos])) {
               RenderSymbolAnimation(m_SavedReels[reel].slotSymbolTypes[yPos], reel, yPos);
             }
@@ -1331,18 +1387,18 @@ namespace RENNOTIA.Foundation.Slot {
             bool bWindingUp = (m_SavedReels[reel].iState == ReelStates.WINDING_UP);
             bool bWaitingForStartSpin = (m_SavedReels[reel].iState == ReelStates.WAITING_TO_START_SPIN);
 
-            if (bSpinning || (!bSpinning && ((yPos < displayConfiguration.GetFirstVisibleRow(reel)) || (yPos > displayConfiguration.GetLastVisibleRow(reel))))) {
+            if (bSpinning || (!bSpinning && ((yPos < 1) || (yPos > SlotUtilityFunctions.GetSlotRowCount(m_eSlotType))))) {
               bDoClip = true;
             }
             if (bBouncing || bWaitingForStartSpin || bWindingUp) {
-              if (yPos >= displayConfiguration.GetFirstVisibleRow(reel) && yPos <= displayConfiguration.GetLastVisibleRow(reel)) {
+              if (yPos >= 1 && yPos <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType)) {
                 bDoClip = false;
               }
             }
             if (bDoClip) {
-              DrawUtils.SetClipRect(displayConfiguration.GetReelsAreaClipRect());
+              DrawUtils.SetClipRect(SlotUtilityFunctions.GetSlotReelsClipRect(m_eSlotType));
             }
-            if ((yPos >= 0) && (yPos <= (displayConfiguration.GetLastVisibleRow(reel) + 1))) {
+            if ((yPos >= 0) && (yPos <= (SlotUtilityFunctions.GetSlotRowCount(m_eSlotType) + 1))) {
               animatingSymbols[m_SavedReels[reel].slotSymbolTypes[yPos]].DrawMid(xPos, yPosAdj, false, symRT);
             }
             if (bDoClip) {
@@ -1437,7 +1493,7 @@ namespace RENNOTIA.Foundation.Slot {
         symRT.color.a = 0.0f;
       }
 
-      PhantomPoint symCenter = displayConfiguration.GetSymbolMidPosition(reel, row);
+      PhantomPoint symCenter = SlotUtilityFunctions.GetSymbolMidPosition(reel, row, m_eSlotType);
       float xPos = symCenter.x;
       float yPosAdj = symCenter.y + slotReels[reel].fCurrentYOffset;
       animatingSymbols[symbolType].DrawMid(xPos, yPosAdj, true, symRT);
@@ -1473,7 +1529,7 @@ namespace RENNOTIA.Foundation.Slot {
         if (NeedToAwardRemainingCredits()) {
           AwardRemainingCredits();
           bHaveHandledInputEvent = true;
-        } else if (m_eGameState == GameStates.PLACING_BETS || m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()) {
+        } else if (m_eGameState == GameStates.PLACING_BETS || m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()) {
           ClearWinningLines();
           SetAllSymbolsState(SymbolStates.IDLE);
           this.fCheatLastYPos = mouseCoord.y;
@@ -1482,7 +1538,7 @@ namespace RENNOTIA.Foundation.Slot {
           for (reel = 0; reel < m_iNumberOfReels; reel++) {
             // Reel columns are hit-tested with row 1's bounding rect, so only the x range decides
             // which reel is selected.
-            PhantomRect symRect = displayConfiguration.GetSymbolBoundingRect(reel, 1);
+            PhantomRect symRect = SlotUtilityFunctions.GetSymbolBoundingRect(reel, 1, m_eSlotType);
             if ((mouseCoord.x >= symRect.x) && (mouseCoord.x <= (symRect.x + symRect.w))) {
               this.iCheatReel = reel;
               break;
@@ -1555,7 +1611,7 @@ namespace RENNOTIA.Foundation.Slot {
 
       int iStripRow; // position in actual full slot reel strip
       if (bSpinningBackwards) {
-        iStripRow = (reelStop + slotReels[reel].GetNumberOfStops() - displayConfiguration.GetVisibleRowCount(reel) - 1) + iRow;
+        iStripRow = (reelStop + slotReels[reel].GetNumberOfStops() - SlotUtilityFunctions.GetSlotRowCount(m_eSlotType) - 1) + iRow;
       } else {
         iStripRow = iRow + reelStop;
       }
@@ -1588,7 +1644,7 @@ namespace RENNOTIA.Foundation.Slot {
     public bool SymbolLandsGivenReelStop(int reel, int reelStop, int iDesiredSymbol, bool bSpinningBackwards) {
       bool bLands = false;
 
-      for (int i = displayConfiguration.GetFirstVisibleRow(reel); i <= displayConfiguration.GetLastVisibleRow(reel); i++) {
+      for (int i = 1; i <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); i++) {
         int iStripRow; // position in actual full slot reel strip
         if (bSpinningBackwards) {
           iStripRow = (slotReels[reel].GetNumberOfStops() + reelStop - i);
@@ -1607,35 +1663,102 @@ namespace RENNOTIA.Foundation.Slot {
     //GameRules
     public virtual void DoPaylinePayouts() {
       for (int i = 0; i < m_iPaylinesBetCount; i++) {
-        SetPaylinePayout(i);
+        SetPaylinePayout(GetPaylineSymbols(i), i);
       }
+    }
+
+    /// <summary>
+    /// The symbols that payline crosses, one per reel from the first reel on.
+    /// </summary>
+    public virtual PhantomArrayList<int> GetPaylineSymbols(int payline) {
+      PhantomArrayList<int> paylineSymbols = new PhantomArrayList<int>();
+      PaylineShape shape = SlotUtilityFunctions.GetPaylineShape(payline, m_eSlotType);
+      for (int reel = 0; reel < m_iNumberOfReels; reel++) {
+        paylineSymbols.Add(GetSymbolImageIndex(reel, shape.GetRowForReel(reel)));
+      }
+      return paylineSymbols;
+    }
+
+    /// <summary>
+    /// The pay of count symbols of a kind, from the pay table the game's math fills (per credit
+    /// bet on a line).
+    /// </summary>
+    public virtual int GetSymbolPayout(int symbol, int count) {
+      if (count <= 0 || symbol < 0 || symbol >= symbolPays.GetLength(0) || count > symbolPays.GetLength(1)) {
+        return 0;
+      }
+      return symbolPays[symbol, count - 1];
+    }
+
+    /// <summary>
+    /// The credits won by count scatter symbols anywhere on the reels, at the current bet.
+    /// </summary>
+    protected virtual long GetScatterSymbolPayout(int symbol, int count) {
+      return GetSymbolPayout(symbol, count) * GetTotalBetAmount(false);
     }
 
     public virtual bool SymbolIsWild(int symbolType) {
       return symbolType == GetWildSymbol();
     }
 
-    public virtual void SetPaylinePayout(int payline) {
-      WinningLineInfo newWinningLine = GetWinningLine(payline);
+    public virtual void SetPaylinePayout(PhantomArrayList<int> paylineSymbols, int payline) {
+      WinningLineInfo newWinningLine = GetWinningLine(paylineSymbols, payline);
 
       if (newWinningLine.creditsWon > 0) {
         this.AddWinningLine(newWinningLine);
       }
     }
 
-    public WinningLineInfo GetWinningLine(int payline) {
+    /// <summary>
+    /// Reads a line from the first reel on: leading wilds count for the first other symbol, and
+    /// the run ends at the first symbol that is neither it nor wild. When the leading wilds alone
+    /// pay more than the run, they pay as wilds. The pay is per credit bet on the line.
+    /// </summary>
+    public virtual WinningLineInfo GetPaylinePay(PhantomArrayList<int> paylineSymbols, int payline) {
+      int wildCount = 0;
+      while (wildCount < paylineSymbols.Size() && SymbolIsWild(paylineSymbols[wildCount])) {
+        wildCount++;
+      }
+      int payingSymbol = (wildCount < paylineSymbols.Size()) ? paylineSymbols[wildCount] : GetWildSymbol();
+      int count = wildCount;
+      while (count < paylineSymbols.Size() && (paylineSymbols[count] == payingSymbol || SymbolIsWild(paylineSymbols[count]))) {
+        count++;
+      }
+      int pay = GetSymbolPayout(payingSymbol, count);
+      int wildPay = GetSymbolPayout(GetWildSymbol(), wildCount);
+      if (wildPay > pay) {
+        payingSymbol = GetWildSymbol();
+        count = wildCount;
+        pay = wildPay;
+      }
+
       WinningLineInfo winningLine = new WinningLineInfo();
-      winningLine = mathModel.GetWinningPayline(payline);
+      if (pay > 0) {
+        winningLine = new WinningLineInfo(WinningLineTypes.NORMAL_PAYLINE, payline, count, pay, payingSymbol, string.Empty);
+        PaylineShape shape = SlotUtilityFunctions.GetPaylineShape(payline, m_eSlotType);
+        for (int reel = 0; reel < count; reel++) {
+          winningLine.AddSymbolOfInterest(reel, shape.GetRowForReel(reel));
+        }
+      }
+      return winningLine;
+    }
+
+    public WinningLineInfo GetWinningLine(int payline) {
+      return GetWinningLine(GetPaylineSymbols(payline), payline);
+    }
+
+    public WinningLineInfo GetWinningLine(PhantomArrayList<int> paylineSymbols, int payline) {
+      WinningLineInfo winningLine = GetPaylinePay(paylineSymbols, payline);
       bool bIsFiveOfAKind = false;
 
       if (winningLine.creditsWon > 0) {
         winningLine.winningLineType = WinningLineTypes.NORMAL_PAYLINE;
         winningLine.paylineIndex = payline;
-        // The math model returns a per-coin pay. Here it is scaled by the bet per line and the
-        // power multiplier. For example, a pay of 10 at bet 3 and multiplier 2 gives 60.
+        // The line's pay is per credit. Here it is scaled by the bet per line and the power
+        // multiplier. For example, a pay of 10 at bet 3 and multiplier 2 gives 60.
         winningLine.creditsWon *= (this.m_iBetPerLine * this.m_iPowerMultiplier);
         winningLine.text = this.GetLinePayText(payline + 1, winningLine.creditsWon);
-        winningLine.payboxColor = paylineConfiguration.GetPaylineColor(payline);
+        winningLine.payboxColor = SlotUtilityFunctions.GetPaylineColor(payline, m_eSlotType, m_iNumberOfPaylines);
 
         // Only the symbol's rank is used here. bIsFiveOfAKind is never set true in this method, so
         // the any-pay rank path does not run from it.
@@ -1652,22 +1775,51 @@ namespace RENNOTIA.Foundation.Slot {
 
     // scatters are now one 'line info' instead of individual 'scatter wins're
     public WinningLineInfo GetWinningScatterPay() {
-      PhantomArrayList<WinningLineInfo> winningLines = new PhantomArrayList<WinningLineInfo>();
-      winningLines = mathModel.GetWinningScatterLines();
+      WinningLineInfo scatterLine = new WinningLineInfo();
+      int scatterSymbol = GetScatterSymbol();
+      int scatterCount = GetTotalNumberOfSymbolsOnReels(scatterSymbol);
+      // Scatter pays scale with the line-only total bet (GetScatterSymbolPayout) times the power
+      // multiplier. For example, a pay of 2 on a 125 bet at multiplier 1 gives 250.
+      long creditsWon = GetScatterSymbolPayout(scatterSymbol, scatterCount) * this.m_iPowerMultiplier;
 
-      // Treats the first element as the single combined scatter result, so the model must return
-      // at least one entry.
-      if (winningLines[0].creditsWon > 0) {
-        winningLines[0].winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
-        winningLines[0].paylineIndex = -1;
-        winningLines[0].payboxColor = paylineConfiguration.GetScatterPayboxColor();
-        // Scatter pays scale with the line-only total bet times the power multiplier. For example,
-        // a pay of 2 on a 125 bet at multiplier 1 gives 250.
-        winningLines[0].creditsWon *= this.GetTotalBetAmount(false) * this.m_iPowerMultiplier;
-        winningLines[0].text = this.GetScatterPaidText(winningLines[0].creditsWon);
+      if (creditsWon > 0) {
+        scatterLine.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
+        scatterLine.paylineIndex = -1;
+        scatterLine.winningSymbolCount = scatterCount;
+        scatterLine.AddWinningSymbol(scatterSymbol);
+        for (int reel = 0; reel < m_iNumberOfReels; reel++) {
+          for (int row = 1; row <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); row++) {
+            if (GetSymbolImageIndex(reel, row) == scatterSymbol) {
+              scatterLine.AddSymbolOfInterest(reel, row);
+            }
+          }
+        }
+        scatterLine.payboxColor = SlotUtilityFunctions.GetScatterPayboxColor(m_eSlotType);
+        scatterLine.creditsWon = creditsWon;
+        scatterLine.text = this.GetScatterPaidText(scatterLine.creditsWon);
       }
 
-      return winningLines[0];
+      return scatterLine;
+    }
+
+    /// <summary>
+    /// How long (ms) a win counts up: a tenth of a second for each bet per line it is worth,
+    /// from half a second to twenty seconds.
+    /// </summary>
+    public virtual float GetCountupDuration(long betAmount, long totalWinAmount) {
+      long betsWon = (m_iBetPerLine > 0) ? totalWinAmount / m_iBetPerLine : 0;
+      return Mathf.Clamp(betsWon * 100f, 500f, 20000f);
+    }
+
+    /// <summary>
+    /// True once no reel spins and the win, if any, has finished counting up.
+    /// </summary>
+    public virtual bool IsCountupAndSpinCompleted() {
+      return (m_eGameState == GameStates.PLACING_BETS) || (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting());
+    }
+
+    public virtual float GetTransitionOutOfFreeSpinsDuration() {
+      return 3000f;
     }
 
     public virtual bool DoesGamePlayWinningWildSounds() {
@@ -1694,7 +1846,7 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     public virtual string GetBonusPaidText(long credits) {
-      return "Bonus Paid: " + PhantomSlotUtil.GetCreditsString(credits, this.m_eCurrentDenomination, m_bShowAsCash, false, WiSlotGame.CONFIG_usingCredits, this.m_iBetPerLine);
+      return "Bonus Paid: " + PhantomSlotUtil.GetCreditsString(credits, this.m_eCurrentDenomination, m_bShowAsCash, false, FiveReelSlotGame.CONFIG_usingCredits, this.m_iBetPerLine);
     }
 
     public virtual string GetScatterPaidText(long credits) {
@@ -1702,7 +1854,7 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     public virtual string GetLinePayText(int paylineIndex, long creditsWon) {
-      return "Line " + paylineIndex + " Paid:" + PhantomSlotUtil.GetCreditsString(creditsWon, this.m_eCurrentDenomination, m_bShowAsCash, false, WiSlotGame.CONFIG_usingCredits, this.m_iBetPerLine);
+      return "Line " + paylineIndex + " Paid:" + PhantomSlotUtil.GetCreditsString(creditsWon, this.m_eCurrentDenomination, m_bShowAsCash, false, FiveReelSlotGame.CONFIG_usingCredits, this.m_iBetPerLine);
     }
 
     public virtual bool WildsCountForSymbol(int symbol) {
@@ -1778,7 +1930,7 @@ namespace RENNOTIA.Foundation.Slot {
       return -1;
     }
 
-    public long GetBankroll() {
+    public override long GetBankroll() {
       return m_iCredits;
     }
 
@@ -1828,7 +1980,7 @@ namespace RENNOTIA.Foundation.Slot {
       bool isInPostSpin = m_eGameState == GameStates.SHOWING_PAYOUTS;
       bool isInPreSpin = m_eGameState == GameStates.PLACING_BETS;
       bool isInFiveOfAKind = (m_eGameState == GameStates.SHOWING_FIVE_OF_A_KIND);
-      bool bIsAccumulating = pSlotCelebrationManager.IsWinAmountAdjusting();
+      bool bIsAccumulating = m_WinAccumulator.IsAdjusting();
       switch (action) {
         case SlotActions.MAX_BET:
           long maxBetAmount = GetMaxTotalBetAmount(true);
@@ -1902,7 +2054,7 @@ namespace RENNOTIA.Foundation.Slot {
               this.m_eGameState = GameStates.PLACING_BETS;
               this.ClearWinningLines();
               SetAllSymbolsState(SymbolStates.IDLE);
-              pSlotCelebrationManager.ResetWinAmount();
+              m_WinAccumulator.Reset();
             }
             DoBetOnePayline();
           } else if (isInPostSpin) {
@@ -1924,7 +2076,7 @@ namespace RENNOTIA.Foundation.Slot {
               this.m_eGameState = GameStates.PLACING_BETS;
               this.ClearWinningLines();
               SetAllSymbolsState(SymbolStates.IDLE);
-              pSlotCelebrationManager.ResetWinAmount();
+              m_WinAccumulator.Reset();
             }
             DoBetOneLessPayline();
           } else if (isInPostSpin) {
@@ -1981,11 +2133,11 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     public virtual void MaybeResetAccumulator() {
-      if (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()) {
+      if (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()) {
         m_eGameState = GameStates.PLACING_BETS;
         ClearWinningLines();
         SetAllSymbolsState(SymbolStates.IDLE);
-        pSlotCelebrationManager.ResetWinAmount();
+        m_WinAccumulator.Reset();
       }
     }
 
@@ -1994,7 +2146,7 @@ namespace RENNOTIA.Foundation.Slot {
         return false;
       } else {
         return ((m_eGameState == GameStates.PLACING_BETS ||
-                (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting())));
+                (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting())));
       }
     }
 
@@ -2014,7 +2166,7 @@ namespace RENNOTIA.Foundation.Slot {
         bool retVal = (this.FreeSpinsRemain() && (m_eGameState == GameStates.PLACING_BETS));
         return retVal;
       } else if (m_bTournamentMode) {
-        return ((m_iBetPerLine > 0) && (m_iPaylinesBetCount > 0) && ((m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()))));
+        return ((m_iBetPerLine > 0) && (m_iPaylinesBetCount > 0) && ((m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()))));
       } else {
         if (m_CurrentBonusStack.Size() > 0) {
           return false;
@@ -2022,7 +2174,7 @@ namespace RENNOTIA.Foundation.Slot {
         if (m_BonusQueue.Size() > 0) {
           return false;
         }
-        return ((m_iBetPerLine > 0) && (m_iPaylinesBetCount > 0) && (m_iCredits >= GetTotalBetAmount()) && ((m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()))));
+        return ((m_iBetPerLine > 0) && (m_iPaylinesBetCount > 0) && (m_iCredits >= GetTotalBetAmount()) && ((m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()))));
       }
     }
 
@@ -2036,12 +2188,12 @@ namespace RENNOTIA.Foundation.Slot {
       if (!m_bTournamentMode) {
         long maxBetAmount = this.GetMaxTotalBetAmount(true);
         if (m_iCredits >= maxBetAmount) {
-          if ((m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()))) {
+          if ((m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()))) {
             returnValue = true;
           }
         }
       } else {
-        returnValue = (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()));
+        returnValue = (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()));
       }
       return returnValue;
     }
@@ -2050,39 +2202,39 @@ namespace RENNOTIA.Foundation.Slot {
       if (m_bDoingFreeSpins) {
         return false;
       }
-      return (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()));
+      return (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()));
     }
 
     public virtual bool OkToFireBetOnePayline() {
       if (m_bDoingFreeSpins) {
         return false;
       }
-      return (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()));
+      return (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()));
     }
 
     public virtual bool OkToFireBetOneLessCredit() {
       if (m_bDoingFreeSpins) {
         return false;
       }
-      return (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()));
+      return (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()));
     }
 
     public virtual bool OkToFireBetOneLessPayline() {
       if (m_bDoingFreeSpins) {
         return false;
       }
-      return (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()));
+      return (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()));
     }
 
     public virtual bool OkToShowOrChangePaychart() {
-      return (m_eRenderState == RenderStates.SHOWING_PAYCHARTS || m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()));
+      return (m_eRenderState == RenderStates.SHOWING_PAYCHARTS || m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()));
     }
 
     public virtual bool OkToFireCashOut() {
       if (m_bDoingFreeSpins) {
         return false;
       }
-      return (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !pSlotCelebrationManager.IsWinAmountAdjusting()));
+      return (m_eGameState == GameStates.PLACING_BETS || (m_eGameState == GameStates.SHOWING_PAYOUTS && !m_WinAccumulator.IsAdjusting()));
     }
 
     public virtual bool OkayToDoSkillStop() {
@@ -2106,7 +2258,7 @@ namespace RENNOTIA.Foundation.Slot {
         this.m_bDoingSkillStop = true;
         for (int i = 0; i < m_iNumberOfReels; i++) {
           this.slotReels[i].iNextReelStop = 
-            (this.slotReels[i].iFinalReelStop + this.displayConfiguration.GetSlotAdjustCount()) % this.slotReels[i].iMaxReelStop;
+            (this.slotReels[i].iFinalReelStop + SlotUtilityFunctions.GetSlotAdjustCount(m_eSlotType)) % this.slotReels[i].iMaxReelStop;
           this.slotReels[i].bOKToStopSpinning = true;
           this.slotReels[i].fNorvaTixEndTime = PhantomUtil.PhantomGetTimeMS();
         }
@@ -2213,6 +2365,14 @@ namespace RENNOTIA.Foundation.Slot {
       }
     }
 
+    /// <summary>
+    /// Leaves the pay charts for the reels and tells the listeners.
+    /// </summary>
+    public virtual void DoClosePaycharts() {
+      m_eRenderState = RenderStates.SHOWING_REELS;
+      SlotEventDispatcher.Broadcast(new SlotEventClosePaycharts());
+    }
+
     public virtual void HandleClosePaycharts(SlotEvent e) {
       m_eRenderState = RenderStates.SHOWING_REELS;
     }
@@ -2222,30 +2382,30 @@ namespace RENNOTIA.Foundation.Slot {
     /// before cash-out. This path leaves credits unchanged; the denom and odds variants zero them.
     /// </summary>
     public virtual void DoCashOut() {
-      this.displayConfiguration.SetSymbolOffset(new PhantomPoint(0, 0));
+      SlotUtilityFunctions.SetSymbolOffset(new PhantomPoint(0, 0));
       SlotEventDispatcher.Broadcast(new SlotEventSaveSpecialData(GetSpecialData()));
       SlotEventDispatcher.VetoableBroadcast(new SlotEventCashOut(m_iCredits, (int)m_eCurrentDenomination, bDreamWorld, true));
     }
 
     public virtual void DoCashOutForPaybackOddsChange() {
-      this.displayConfiguration.SetSymbolOffset(new PhantomPoint(0, 0));
+      SlotUtilityFunctions.SetSymbolOffset(new PhantomPoint(0, 0));
       SlotEventDispatcher.Broadcast(new SlotEventSaveSpecialData(GetSpecialData()));
       SlotEventDispatcher.VetoableBroadcast(new SlotEventCashOut(m_iCredits, (int)m_eCurrentDenomination, bDreamWorld, false));
       ClearWinningLines();
       SetAllSymbolsState(SymbolStates.IDLE);
       m_iCredits = 0;
-      pSlotCelebrationManager.ResetWinAmount();
+      m_WinAccumulator.Reset();
       m_bShowingSolidPaylines = false;
     }
 
     public virtual void DoCashOutForDenomChange() {
-      this.displayConfiguration.SetSymbolOffset(new PhantomPoint(0, 0));
+      SlotUtilityFunctions.SetSymbolOffset(new PhantomPoint(0, 0));
       SlotEventDispatcher.Broadcast(new SlotEventSaveSpecialData(GetSpecialData()));
       SlotEventDispatcher.VetoableBroadcast(new SlotEventCashOut(m_iCredits, (int)m_eCurrentDenomination, bDreamWorld, false));
       ClearWinningLines();
       SetAllSymbolsState(SymbolStates.IDLE);
       m_iCredits = 0;
-      pSlotCelebrationManager.ResetWinAmount();
+      m_WinAccumulator.Reset();
       m_bShowingSolidPaylines = false;
     }
 
@@ -2270,9 +2430,10 @@ namespace RENNOTIA.Foundation.Slot {
 
     /// <summary>
     /// Replaces the whole list and also overwrites the shared default bet in
-    /// CONFIG_defaultBetPerLine, which affects every later instance.
+    /// CONFIG_defaultBetPerLine, which affects every later instance. The classic games always move
+    /// the bet to the new default.
     /// </summary>
-    public virtual void SetBetPerLineAmounts(PhantomArrayList<long> amountsArray, long newDefaultBetPerLine) {
+    public override void SetBetPerLineAmounts(PhantomArrayList<long> amountsArray, long newDefaultBetPerLine, bool changeBetPerLine = false) {
       m_iBetPerLineAmounts.Clear();
       for (int i = 0; i < amountsArray.Size(); ++i) {
         m_iBetPerLineAmounts.Add(amountsArray[i]);
@@ -2284,7 +2445,7 @@ namespace RENNOTIA.Foundation.Slot {
       this.m_iBetPerLine = CONFIG_defaultBetPerLine;
     }
 
-    public virtual void AddBetPerLineAmount(long amount) {
+    public override void AddBetPerLineAmount(long amount) {
       if (!m_iBetPerLineAmounts.Contains(amount)) {
         m_iBetPerLineAmounts.Add(amount);
       }
@@ -2351,7 +2512,7 @@ namespace RENNOTIA.Foundation.Slot {
     /// </summary>
     public virtual bool NeedToAwardRemainingCredits() {
       return ((this.m_eGameState == GameStates.SHOWING_PAYOUTS) &&
-        pSlotCelebrationManager.IsWinAmountAdjusting());
+        m_WinAccumulator.IsAdjusting());
     }
 
     /// <summary>
@@ -2360,9 +2521,9 @@ namespace RENNOTIA.Foundation.Slot {
     /// it advances the payout sequence instead.
     /// </summary>
     public virtual void AwardRemainingCredits() {
-      if (pSlotCelebrationManager.IsWinAmountAdjusting()) {
-        pSlotCelebrationManager.StopCreditCounterLoop();
-        long lIncrease = pSlotCelebrationManager.AwardRemainingCredits();
+      if (m_WinAccumulator.IsAdjusting()) {
+        StopCreditCounterLoop();
+        long lIncrease = m_WinAccumulator.AwardRemainingCredits();
         if (m_bDoingFreeSpins) {
           m_i64FreeSpinWinAmount += lIncrease;
         } else {
@@ -2417,7 +2578,12 @@ namespace RENNOTIA.Foundation.Slot {
       m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
     }
 
+    /// <summary>
+    /// Starts counting the win up on the win meter (GetCountupDuration long) and tells the
+    /// listeners the payout starts.
+    /// </summary>
     public virtual void StartCountup(long winAmount) {
+      m_WinAccumulator.Add(winAmount, GetCountupDuration(GetTotalBetAmount(), winAmount), PhantomUtil.PhantomGetTimeMS());
       SlotEventDispatcher.Broadcast(new SlotEventStartPayouts(winAmount, this.GetTotalBetAmount(), (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, this.PaidForSpin()));
     }
 
@@ -2546,6 +2712,10 @@ namespace RENNOTIA.Foundation.Slot {
     /// are all scatters. ResetPaylineCyclingVariables must follow the state change, because it
     /// reads the new state.
     /// </summary>
+    public virtual void HandleWinningSpin() {
+      HandleWinningSpin(GetTotalWinAmount());
+    }
+
     protected virtual void HandleWinningSpin(long lWinAmount) {
       if (lWinAmount > 0) {
         this.ReSortWinningLines();
@@ -2584,7 +2754,10 @@ namespace RENNOTIA.Foundation.Slot {
       int i;
       // A requested cheat layout is honoured only when insta-spins are off. The request is cleared
       // after this spin either way.
-      int[] reelStops = mathModel.SpinReels(bShouldNextSpinBeCheat && !bInstaSpinsEnabled, this.iCheatSymbols);
+      int[] reelStops = new int[m_iNumberOfReels];
+      for (i = 0; i < m_iNumberOfReels; ++i) {
+        reelStops[i] = (bShouldNextSpinBeCheat && !bInstaSpinsEnabled) ? iCheatSymbols[i] : GetNewReelStop(i);
+      }
 
       if (bInstaSpinsEnabled) {
         // Insta-spins snap unlocked reels to their stops and fire the landed event for every reel,
@@ -2608,6 +2781,13 @@ namespace RENNOTIA.Foundation.Slot {
       bShouldNextSpinBeCheat = false;
       PlaySlotSoundEffect(SoundTypes.LEVER_PULL);
   
+    }
+
+    /// <summary>
+    /// The stop a reel lands on this spin, drawn evenly from its strip.
+    /// </summary>
+    protected virtual int GetNewReelStop(int reel) {
+      return Random.Range(0, this.slotReels[reel].GetNumberOfStops());
     }
 
     public virtual void SetAllReelsReadyToStop() {
@@ -2669,7 +2849,7 @@ namespace RENNOTIA.Foundation.Slot {
 
       m_bPaidOutThisSpin = false;
 
-      pSlotCelebrationManager.ResetWinAmount();
+      m_WinAccumulator.Reset();
 
       m_nBonusTriggerSoundsPlayed = 0;
       m_bShowingSolidPaylines = false;
@@ -2718,7 +2898,7 @@ namespace RENNOTIA.Foundation.Slot {
         WinningLineInfo winningLine = currentWinningLines[m_iCurrentWinningLineIndex];
         if (winningLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE) {
           for (reel = 0; reel < winningLine.winningSymbolCount; reel++) {
-            row = paylineConfiguration.GetRowForPaylineShape(winningLine.paylineIndex, reel);
+            row = SlotUtilityFunctions.GetPaylineShape(winningLine.paylineIndex, m_eSlotType).GetRowForReel(reel);
             if (winningLine.IsWinningSymbolType(slotReels[reel].GetReelSymbol(row)) || slotReels[reel].GetReelSymbol(row) == GetWildSymbol()) {
               slotReels[reel].SetSymbolToAnimate(row);
             }
@@ -2747,7 +2927,7 @@ namespace RENNOTIA.Foundation.Slot {
       }
       if (line.winningLineType == WinningLineTypes.NORMAL_PAYLINE) {
         for (int reel = 0; reel < line.winningSymbolCount; reel++) {
-          int row = paylineConfiguration.GetRowForPaylineShape(line.paylineIndex, reel);
+          int row = SlotUtilityFunctions.GetPaylineShape(line.paylineIndex, m_eSlotType).GetRowForReel(reel);
           if (line.IsWinningSymbolType(slotReels[reel].GetReelSymbol(row)) || SymbolIsWild(slotReels[reel].GetReelSymbol(row))) {
             slotReels[reel].SetSymbolToAnimate(row);
           }
@@ -2808,7 +2988,7 @@ namespace RENNOTIA.Foundation.Slot {
     public virtual int GetNumberOfSymbolsOnReel(int reel, int symbolType, bool bCountWild) {
       int i;
       int numSymbols = 0;
-      for (i = displayConfiguration.GetFirstVisibleRow(reel); i <= displayConfiguration.GetLastVisibleRow(reel); i++) {
+      for (i = 1; i <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); i++) {
         int symbolOnLine = this.GetSymbolImageIndex(reel, i);
         if (symbolOnLine == symbolType || (bCountWild && this.SymbolIsWild(symbolOnLine))) {
           numSymbols++;
@@ -2839,7 +3019,7 @@ namespace RENNOTIA.Foundation.Slot {
       bool symbolFound = false;
       int i, symbolRow = -1;
 
-      for (i = displayConfiguration.GetFirstVisibleRow(reel); !symbolFound && i <= displayConfiguration.GetLastVisibleRow(reel); i++) {
+      for (i = 1; !symbolFound && i <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); i++) {
         if (symbolType == this.GetSymbolImageIndex(reel, i)) {
           symbolFound = true;
           symbolRow = i;
@@ -2858,10 +3038,10 @@ namespace RENNOTIA.Foundation.Slot {
       bonusInfo.AddWinningSymbol(triggeringSymbol);
       bonusInfo.winningSymbolCount = 0;
       if (eLineType == WinningLineTypes.SPECIFIC_SYMBOLS) {
-        bonusInfo.payboxColor = paylineConfiguration.GetBonusPayboxColor();
+        bonusInfo.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor(m_eSlotType);
         // go thru each reel and row
         for (int reel = 0; reel < reelsToCheck.Size(); reel++) {
-          for (int row = displayConfiguration.GetFirstVisibleRow(reel); row <= displayConfiguration.GetLastVisibleRow(reel); row++) {
+          for (int row = 1; row <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); row++) {
             // it's a match add it
             if (this.GetSymbolImageIndex(reelsToCheck[reel], row) == triggeringSymbol) {
               bonusInfo.AddSymbolOfInterest(reelsToCheck[reel], row);
@@ -2873,7 +3053,7 @@ namespace RENNOTIA.Foundation.Slot {
       else if (eLineType == WinningLineTypes.NORMAL_PAYLINE) {
         int maxPayline = GetPaylineIndexWithLargestTriggerCount(triggeringSymbol, false);
         int numTriggerSymbols = GetNumberOfSymbolsOnPayline(triggeringSymbol, maxPayline, false);
-        bonusInfo.payboxColor = paylineConfiguration.GetPaylineColor(maxPayline);
+        bonusInfo.payboxColor = SlotUtilityFunctions.GetPaylineColor(maxPayline, m_eSlotType, m_iNumberOfPaylines);
         bonusInfo.winningSymbolCount = numTriggerSymbols;
         bonusInfo.paylineIndex = maxPayline;
       }
@@ -2889,10 +3069,10 @@ namespace RENNOTIA.Foundation.Slot {
       bonusInfo.AddWinningSymbol(listTriggeringSymbols[0]);
       bonusInfo.winningSymbolCount = 0;
       if (eLineType == WinningLineTypes.SPECIFIC_SYMBOLS) {
-        bonusInfo.payboxColor = paylineConfiguration.GetBonusPayboxColor();
+        bonusInfo.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor(m_eSlotType);
         // go thru each reel and row
         for (int reel = 0; reel < reelsToCheck.Size(); reel++) {
-          for (int row = displayConfiguration.GetFirstVisibleRow(reel); row <= displayConfiguration.GetLastVisibleRow(reel); row++) {
+          for (int row = 1; row <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); row++) {
             // it's a match add it
             if (listTriggeringSymbols.Contains(this.GetSymbolImageIndex(reelsToCheck[reel], row))) {
               bonusInfo.AddSymbolOfInterest(reelsToCheck[reel], row);
@@ -2935,7 +3115,7 @@ namespace RENNOTIA.Foundation.Slot {
         return numSymbols;
       }
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
-        symbolsOnReels.Add(this.GetSymbolImageIndex(reel, paylineConfiguration.GetRowForPaylineShape(payline, reel)));
+        symbolsOnReels.Add(this.GetSymbolImageIndex(reel, SlotUtilityFunctions.GetPaylineShape(payline, m_eSlotType).GetRowForReel(reel)));
       }
       for (i = 0; i < symbolsOnReels.Size(); i++) {
         if (symbolsOnReels[i] == symbolType) {
@@ -2968,13 +3148,13 @@ namespace RENNOTIA.Foundation.Slot {
       for (k = 0; !touchesSpot && k < currentWinningLines.Size(); k++) {
         if (currentWinningLines[k].winningLineType == WinningLineTypes.NORMAL_PAYLINE) {
           for (i = 0; !touchesSpot && i < currentWinningLines[k].winningSymbolCount; i++) {
-            if (i == reel && paylineConfiguration.GetRowForPaylineShape(currentWinningLines[k].paylineIndex, i) == row) {
+            if (i == reel && SlotUtilityFunctions.GetPaylineShape(currentWinningLines[k].paylineIndex, m_eSlotType).GetRowForReel(i) == row) {
               touchesSpot = true;
             }
           }
         } else if (bCheckScatteredLines && currentWinningLines[k].winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS) {
           for (i = 0; !touchesSpot && i < m_iNumberOfReels; i++) {
-            for (j = displayConfiguration.GetFirstVisibleRow(i); !touchesSpot && j <= displayConfiguration.GetLastVisibleRow(i); j++) {
+            for (j = 1; !touchesSpot && j <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); j++) {
               for (int threes = 0; !touchesSpot && threes < currentWinningLines[k].GetWinningSymbolTypeCount(); threes++) {
                 if (currentWinningLines[k].GetWinningSymbol(threes) == this.GetSymbolImageIndex(i, j) && i == reel && j == row) {
                   touchesSpot = true;
@@ -2990,7 +3170,7 @@ namespace RENNOTIA.Foundation.Slot {
     public bool IsSymbolTypeOnWinningPayline(int symbolType, WinningLineInfo line) {
       bool symbolFound = false;
       for (int i = 0; !symbolFound && i < line.winningSymbolCount; i++) {
-        if (this.GetSymbolImageIndex(i, paylineConfiguration.GetRowForPaylineShape(line.paylineIndex, i)) == symbolType) {
+        if (this.GetSymbolImageIndex(i, SlotUtilityFunctions.GetPaylineShape(line.paylineIndex, m_eSlotType).GetRowForReel(i)) == symbolType) {
           symbolFound = true;
         }
       }
@@ -3557,7 +3737,7 @@ namespace RENNOTIA.Foundation.Slot {
 
     }
 
-    public bool IsAMaxBetSpin() {
+    public override bool IsAMaxBetSpin() {
       return m_iPaylinesBetCount == m_iNumberOfPaylines && m_iBetPerLine == m_iMaxBetPerLine;
     }
 
@@ -3565,15 +3745,15 @@ namespace RENNOTIA.Foundation.Slot {
       return m_iPaylinesBetCount == m_iNumberOfPaylines;
     }
 
-    public virtual PhantomSample GetSlotSample(SoundTypes eSoundType) {
+    public virtual PhantomSample GetSlotSoundFilename(SoundTypes eSoundType) {
       return null;
     }
 
-    public virtual PhantomSample GetStoryboardMusicSample() {
+    public virtual PhantomSample GetStoryboardMusicFilename() {
       return null;
     }
 
-    public virtual PhantomSample GetWinningSymbolSample() {
+    public virtual PhantomSample GetWinningSymbolSoundFilename() {
       return null;
     }
 
@@ -3581,15 +3761,15 @@ namespace RENNOTIA.Foundation.Slot {
       
     }
 
-    public virtual PhantomSample GetWinningWildSample() {
+    public virtual PhantomSample GetWinningWildSoundFilename() {
       return null;
     }
 
-    public virtual PhantomSample GetFreeSpinMusicSample() {
+    public virtual PhantomSample GetFreeSpinMusicSoundFilename() {
       return null;
     }
 
-    public virtual PhantomSample GetTriggeredFeatureSample(int triggeringSymbol) {
+    public virtual PhantomSample GetTriggeredFeatureSoundFilename(int triggeringSymbol) {
       return null;
     }
 
@@ -3607,7 +3787,7 @@ namespace RENNOTIA.Foundation.Slot {
     /// </summary>
     public virtual void PlaySlotSoundEffect(SoundTypes eSoundType, bool bLoop) {
       if (eSoundType == SoundTypes.LEVER_PULL) {
-        PhantomSample soundToPlay = GetSlotSample(eSoundType);
+        PhantomSample soundToPlay = GetSlotSoundFilename(eSoundType);
         if (soundToPlay != null) {
           m_pSampleLeverPull = soundToPlay;
           m_pSampleLeverPull.Play();         
@@ -3615,7 +3795,7 @@ namespace RENNOTIA.Foundation.Slot {
       } else {
         m_eCurrentPlayingSound = eSoundType;
         this.m_pSampleCurrentSlotSound.Stop();
-        PhantomSample soundToPlay = GetSlotSample(eSoundType);
+        PhantomSample soundToPlay = GetSlotSoundFilename(eSoundType);
         if (soundToPlay != null) {
           this.m_pSampleCurrentSlotSound = soundToPlay;
           if (bLoop) {
@@ -3629,14 +3809,14 @@ namespace RENNOTIA.Foundation.Slot {
 
     public virtual void PlayWinningSymbolSound() {
       PhantomSample soundToPlay = new PhantomSample();
-      soundToPlay = GetWinningSymbolSample();
+      soundToPlay = GetWinningSymbolSoundFilename();
       if (soundToPlay != null) {
         m_pSampleWinningSymbol = soundToPlay;
         m_pSampleWinningSymbol.Play();
       }
       if (m_bNeedToPlayWinningWildSound && !m_pSampleWinningWild.IsPlaying(0)) {
         m_bNeedToPlayWinningWildSound = false;
-        soundToPlay = GetWinningWildSample();
+        soundToPlay = GetWinningWildSoundFilename();
         if (soundToPlay != null) {
           m_pSampleWinningWild = soundToPlay;
           m_pSampleWinningWild.Play();
@@ -3645,7 +3825,7 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     public virtual void PlayTriggeredFeatureSound(int triggeringSymbol) {
-      PhantomSample soundToPlay = GetTriggeredFeatureSample(triggeringSymbol);
+      PhantomSample soundToPlay = GetTriggeredFeatureSoundFilename(triggeringSymbol);
       if (soundToPlay != null) {
         this.m_pSampleTriggeredFeature = soundToPlay;
         this.m_pSampleTriggeredFeature.Play();
@@ -3657,13 +3837,13 @@ namespace RENNOTIA.Foundation.Slot {
     /// current one is not already playing.
     /// </summary>
     public virtual void StartFreeSpinMusic() {
-      if (GetFreeSpinMusicSample() != null) {
+      if (GetFreeSpinMusicSoundFilename() != null) {
         if (m_pSampleFreeSpinMusic == null || !m_pSampleFreeSpinMusic.IsPlaying(0)) {
           if (m_pSampleFreeSpinMusic == null) {
             m_pSampleFreeSpinMusic = new PhantomSample();
           }
           m_pSampleFreeSpinMusic.Stop();
-          this.m_pSampleFreeSpinMusic = GetFreeSpinMusicSample();
+          this.m_pSampleFreeSpinMusic = GetFreeSpinMusicSoundFilename();
           m_pSampleFreeSpinMusic.SetSampleType((int)SoundCategory.SoundCategory_Music);
           m_pSampleFreeSpinMusic.SetFadeIn(1000, 100, (int)PhantomSample.PhantomSampleCurves.PHANTOM_AUDIO_CURVE_2);
         }
@@ -3734,7 +3914,7 @@ namespace RENNOTIA.Foundation.Slot {
           this.m_eGameState = GameStates.INSERTING_MONEY;
           ClearWinningLines();
           SetAllSymbolsState(SymbolStates.IDLE);
-          pSlotCelebrationManager.ResetWinAmount();
+          m_WinAccumulator.Reset();
           this.m_bShowingSolidPaylines = false;
         }
       }
@@ -3831,7 +4011,7 @@ namespace RENNOTIA.Foundation.Slot {
       /// </summary>
       public override System.Type BindToType(string assemblyName, string typeName) {
         string shortName = new System.Reflection.AssemblyName(assemblyName).Name;
-        if (shortName != typeof(WiSlotGame).Assembly.GetName().Name &&
+        if (shortName != typeof(FiveReelSlotGame).Assembly.GetName().Name &&
             shortName != typeof(object).Assembly.GetName().Name) {
           throw new System.Runtime.Serialization.SerializationException("Type not allowed in saved data: " + typeName);
         }
@@ -3863,7 +4043,7 @@ namespace RENNOTIA.Foundation.Slot {
           }
         }
         // Every non-delegate type in this game's assembly is accepted, whatever its namespace.
-        if (type.Assembly == typeof(WiSlotGame).Assembly) {
+        if (type.Assembly == typeof(FiveReelSlotGame).Assembly) {
           return true;
         }
         if (type.Assembly != typeof(object).Assembly) {
@@ -4176,7 +4356,7 @@ namespace RENNOTIA.Foundation.Slot {
       yield return null;
       Resources.UnloadUnusedAssets();
 
-      this.bDoneLoadingAssets = true;
+      this.doneLoadingAssets = true;
       InitCoroutineQueue.EndInitCoroutine();
     }
 
@@ -4190,6 +4370,93 @@ namespace RENNOTIA.Foundation.Slot {
     public virtual int GetAnyPaySymbolRank(int payingSymbolType) {
       return -1;
     }
+
+    /// <summary>
+    /// After the app regains focus the textures are made again; each game points its sprites,
+    /// tile maps and texts back at them.
+    /// </summary>
+    public virtual void InitPhantomSpritesOnFocus() {
+    }
+
+    public virtual void InitAnimatingTileMapsOnFocus() {
+    }
+
+    public virtual void InitPhantomTextsOnFocus() {
+    }
+
+    public virtual void KillAllParticleSystems() {
+    }
+
+    /// <summary>
+    /// Lets go of the textures that fTime (ms) has not used, the celebrations' ones first.
+    /// </summary>
+    public override void FlushAllTextures(float fTime) {
+      base.FlushAllTextures(fTime);
+      if (pSlotCelebrationManager != null) {
+        pSlotCelebrationManager.FlushAllTextures(fTime);
+      }
+    }
+
+    /// <summary>
+    /// The case buttons (bet, lines, spin) drawn on the machine's case; each kind of machine draws
+    /// its own.
+    /// </summary>
+    public virtual void RenderSlotCaseButtons() {
+    }
+
+    /// <summary>
+    /// The sound of credits counting up while a win pays out.
+    /// </summary>
+    public virtual void PlayPayingOutSound() {
+      if (genericCreditCounterSample != null) {
+        genericCreditCounterSample.Loop();
+      }
+    }
+
+    public virtual void StopCreditCounterLoop() {
+      if (genericCreditCounterSample != null) {
+        genericCreditCounterSample.Stop();
+      }
+    }
+
+    /// <summary>
+    /// Pays a free spin's win into the free spins total; the games count it up their own way.
+    /// </summary>
+    public virtual void UpdateFreeSpinsPayingOutState() {
+      UpdatePayingOutState();
+    }
+
+    #region Case buttons
+    public virtual void HandleCashOutButtonEvent(ButtonEvent e) {
+      FireAction(SlotActions.CASH_OUT);
+    }
+
+    public virtual void HandleSelectLinesButtonEvent(ButtonEvent e) {
+      FireAction(SlotActions.BET_ONE_PAYLINE);
+    }
+
+    public virtual void HandleSelectLinesMinusButtonEvent(ButtonEvent e) {
+      FireAction(SlotActions.BET_ONE_LESS_PAYLINE);
+    }
+
+    public virtual void HandleBetPerLineButtonEvent(ButtonEvent e) {
+      FireAction(SlotActions.BET_ONE_CREDIT);
+    }
+
+    public virtual void HandleBetPerLineMinusButtonEvent(ButtonEvent e) {
+      FireAction(SlotActions.BET_ONE_LESS_CREDIT);
+    }
+
+    public virtual void HandlePlayRepeatBetButtonEvent(ButtonEvent e) {
+      FireAction(SlotActions.PLAY_REPEAT_BET);
+    }
+
+    /// <summary>
+    /// The denomination shown on the case; the machines with one draw it.
+    /// </summary>
+    public virtual void RenderCaseDenomination() {
+    }
+    #endregion
 
     public virtual bool IsReelLocked(int reel) {
       return false;
