@@ -19,6 +19,16 @@ namespace RENNOTIA.Foundation {
 		public const int PHANTOM_SAMPLE_TYPE_AMBIENT_MUSIC = 3;
         public const int PHANTOM_SAMPLE_DEFAULT_VOLUME	= -1;
 
+		/// <summary>
+		/// Named play and finish flags for SetFadeIn and SetFadeOut: each curve is the PS_ flag of its number.
+		/// </summary>
+		public enum PhantomSampleCurves
+		{
+			PHANTOM_AUDIO_CURVE_2 = PS_AUTO_LOOP,
+			PHANTOM_AUDIO_CURVE_4 = PS_PAUSE_AFTER_FADE,
+			PHANTOM_AUDIO_CURVE_8 = PS_STOP_AFTER_FADE
+		}
+
 		protected AudioSource audioSource;
                                
 		protected GameObject gameObject;

@@ -262,7 +262,7 @@ namespace RENNOTIA.Foundation {
 			Stamp.NextStamp();
 		}
 		
-		public virtual void Draw(PhantomRect drawRect, RenderTransform rt) {
+		public virtual void Draw(PhantomRect drawRect, RenderTransform rt = null) {
 			if (Stamp == null) {
 				return;
 			}

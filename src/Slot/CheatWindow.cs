@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System.IO;
+using DeviceIO = System.IO;
 
 
 namespace RENNOTIA.Foundation.Slot

@@ -442,6 +442,7 @@ namespace RENNOTIA.Foundation.Slot
     public enum WinningLineTypes
     {
         NORMAL_PAYLINE,
+        PAYLINE = NORMAL_PAYLINE,
         SPECIFIC_SYMBOLS,
         SCATTER,
         BONUS
