@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Slot.Signals;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BigRedLanternHD
 {

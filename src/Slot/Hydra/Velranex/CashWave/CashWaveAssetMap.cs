@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Coordinates;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWave
 {

@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Merc;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWave
 {

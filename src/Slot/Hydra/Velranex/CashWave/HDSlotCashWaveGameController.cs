@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Hydra.Commons;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWave

@@ -372,7 +372,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWizard
 								// LeafOneSymbol tile; the zero duration and false flag keep it
 								// still.
 								pAnims_Symbols[iTemp] =
-										new RENNOTIA.Foundation.Slot.AnimatingTileMap(tileMap, tileMap, iTemp, iTemp, iTemp, 0f, false, 0f, 0, 0);
+										new RENNOTIA.Foundation.AnimatingTileMap(tileMap, tileMap, iTemp, iTemp, iTemp, 0f, false, 0f, 0, 0);
 						}
 
 						// Textures

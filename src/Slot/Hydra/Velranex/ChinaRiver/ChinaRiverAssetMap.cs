@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using RENNOTIA.Foundation.MathEngine;
 
 using System;
 

@@ -1,5 +1,3 @@
-using RENNOTIA.Foundation.MathEngine;
-using RENNOTIA.Foundation.Enginev2;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiver
 {

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using SimpleJSON;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD
 {

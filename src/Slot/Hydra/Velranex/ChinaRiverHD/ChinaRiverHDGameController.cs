@@ -1,7 +1,4 @@
 using System.Runtime.CompilerServices;
-using Cash.Foundation;
-using EmblemUtilities;
-using SimpleJSON;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD
 {

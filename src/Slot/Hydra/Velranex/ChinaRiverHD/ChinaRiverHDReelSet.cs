@@ -1,5 +1,3 @@
-using Cash.Foundation;
-using EmblemUtilities;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD

@@ -1,4 +1,3 @@
-using Phantom.SlotCommon;
 using System.Collections.Generic;
 using UnityEngine;
 

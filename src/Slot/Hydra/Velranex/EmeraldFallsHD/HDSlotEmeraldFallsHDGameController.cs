@@ -1,12 +1,7 @@
-using Mix.Animation;
-using Mix.Tickets;
-using Mix.Titan.Common.Math;
 using RENNOTIA.Foundation.Slot.Hydra;
 using UnityEngine;
-using RENNOTIA.Foundation.Gameplay;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex;
 using RENNOTIA.Foundation.UI;
-using RENNOTIA.Foundation.Isotope;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
     [RequireComponent(typeof(EmeraldFallsHDSlotGame))]

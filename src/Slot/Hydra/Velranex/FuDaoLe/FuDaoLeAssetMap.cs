@@ -1,4 +1,3 @@
-using Com.VelranexGaming.Dsf.Aws;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe;
 using UnityEngine;
 
@@ -8,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
   /// Holds every asset for this slot game. Fields are filled by InitializeAssets and are null, or
   /// default samples, before that.
   /// </summary>
-  public class FuDaoLeAssetMap : Com.VelranexGaming.Dsf.Aws.AssetMap
+  public class FuDaoLeAssetMap : RENNOTIA.Foundation.AssetMap
   {
     #region Texture
     public PhantomTexture pTexture_BWFirework; 

@@ -1,4 +1,3 @@
-using RENNOTIA.Common.Slot.Machines;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe

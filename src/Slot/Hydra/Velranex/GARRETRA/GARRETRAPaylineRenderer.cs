@@ -1,7 +1,3 @@
-using RENNOTIA.Foundation.Device;
-using RENNOTIA.Foundation.Math.Slot.String;
-using RENNOTIA.Foundation.Slot.GamePlay.ReelGame;
-using RENNOTIA.Foundation.Slot.Hydra.Framework;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA
 {

@@ -1,13 +1,6 @@
 using System;
 using System.Linq;
 
-using RENNOTIA.Foundation.Device;
-using RENNOTIA.Foundation.Event;
-using RENNOTIA.Foundation.Math.Slot.Bit;
-using RENNOTIA.Foundation.Slot.GamePlay.ReelGame;
-using RENNOTIA.Foundation.Slot.Hydra.Framework;
-using RENNOTIA.Foundation.Slot.Hydra.Clerk;
-using RENNOTIA.Foundation.Slot.MarketingBonusing;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA
 {
@@ -76,7 +69,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA
             }
 
             if (this.bBroadcastLineInfo && this.iCurrentWinningLineIndex < this.pCurrentWinningLines.Size())
-                Foundation.Event.SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(this.pCurrentWinningLines, this.iCurrentWinningLineIndex, false));
+                Foundation.Slot.SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(this.pCurrentWinningLines, this.iCurrentWinningLineIndex, false));
         }
 
         /// <summary>
@@ -93,7 +86,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA
                 // be shown.
                 this.iCurrentWinningLineIndex++;
                 if (this.bBroadcastLineInfo && this.iCurrentWinningLineIndex < this.pCurrentWinningLines.Size())
-                    Foundation.Event.SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(this.pCurrentWinningLines, this.iCurrentWinningLineIndex, false));
+                    Foundation.Slot.SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(this.pCurrentWinningLines, this.iCurrentWinningLineIndex, false));
 
                 if (iCurrentWinningLineIndex > pCurrentWinningLines.Size() - 1)
                 {
@@ -464,7 +457,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA
                 this.AddWinningLine(scatterPay);
                 // No scatter event is sent while GetDummyPaylines is working out the offset.
                 if(!bCalculatingFreeSpinWinOffset)
-                    Foundation.Event.SlotEventDispatcher.Broadcast(new SlotEventScatterPay(numberOfScatters, doingFreeSpins, scatterPay.creditsWon));
+                    Foundation.Slot.SlotEventDispatcher.Broadcast(new SlotEventScatterPay(numberOfScatters, doingFreeSpins, scatterPay.creditsWon));
             }
         }
     }

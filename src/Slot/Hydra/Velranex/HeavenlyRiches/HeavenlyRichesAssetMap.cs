@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Hydra.Core;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.RedEnvelope;
 
 #pragma warning disable 618

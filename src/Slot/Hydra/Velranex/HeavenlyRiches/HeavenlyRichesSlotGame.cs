@@ -1,5 +1,4 @@
 using System;
-using Phantom;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.RedEnvelope;
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches 
 {

@@ -1,4 +1,3 @@
-using SlotDocGame.Scripts.Engine.Root.Framework;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonderland

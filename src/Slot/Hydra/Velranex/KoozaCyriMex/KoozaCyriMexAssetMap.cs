@@ -1,7 +1,4 @@
 using System;
-using RENNOTIA.Foundation.Slot.Hydra.Velranex.Enums;
-using RENNOTIA.Core.Utility;
-using RENNOTIA.Foundation.Slot.Hydra.Velranex.Phantom;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex
 {
@@ -17,91 +14,91 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex
             /// <summary>
             /// The slot order is set by the assignments in InitializeAssets, from index 0 to 13.
             /// </summary>
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[] pAEComp_SymbolAnims;
+            public RENNOTIA.Foundation.AnimatingAEComposition[] pAEComp_SymbolAnims;
             /// <summary>
             /// Index 0 is one-tall, 1 is two-tall and 2 is three-tall.
             /// </summary>
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[] pAEComps_TallSymbolAnims;
+            public RENNOTIA.Foundation.AnimatingAEComposition[] pAEComps_TallSymbolAnims;
             /// <summary>
             /// Slot 0 is null, and 1-4 hold symbols A-D.
             /// </summary>
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[] pAEComps_StackedSymbolAnims;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[] pAEComps_StackedSymbolAnimsIntros;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[] pAEComps_StackedWildSymbolAnims;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[] pAEComps_StackedWildSymbolAnimsIntros;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_ATTACH_SYM_WildTrickster_Payline_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_ATTACH_SYM_WildTrickster_Landing_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_BG_Sym_Bonus_Land_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_BG_Sym_Bonus_Trigger_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_BigWin_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Bkg_BG_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_BONUS_PressToSpin_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_BONUS_TricksterBkg_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_BONUS_TricksterIntro_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_BONUS_TricksterWild_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Bonus_Trickster_Bkg_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Bonus_Trickster_InfoText_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Bonus_Trickster_ReelBkg_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Bonus_Trickster_ReelLayout_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_BONUS_WheelofDeathIntro_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_Bkg_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_WheelBadges_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_Meter_FreeGames_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_Meter_Multiplier_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_ReelLayout_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_Spinner_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_FG_Sym_Bonus_Land_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_FG_Sym_Bonus_Trigger_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_HugeWin_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Paybox_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_PickEm_Box_Anim_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_PickEm_Box_Selected_Anim_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_PickEm_Box_Table_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_PickEm_Box_Table_In_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_PickEm_InfoText_Intro_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_ReelLayout_BG_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_ReelBkg_BG_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SymA_Landing_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SymA_Payline_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SymbolAnims_Sym_E_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SymbolAnims_Sym_F_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Symbols_OneTall_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Symbols_ThreeTall_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Symbols_TwoTall_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SymB_Landing_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SymB_Payline_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SymC_Landing_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SymC_Payline_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SymD_Landing_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SymD_Payline_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Sym_G_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Sym_H_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Sym_I_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SYM_PICK_Land_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SYM_PICK_Trigger_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_SYM_WILD_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Tally_Tally_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Transition_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Bonus_Overlay_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Jackpot_Overlay_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Jackpot_Tally_Colossal_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Jackpot_Tally_Grand_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Jackpot_Tally_Mini_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Jackpot_Tally_Magnifique_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_PressToSpin_Intro_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_PressToSpin_Loop_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Bonus_WheelStrip_All_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Bonus_Spin_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition[] pAEComps_StackedSymbolAnims;
+            public RENNOTIA.Foundation.AnimatingAEComposition[] pAEComps_StackedSymbolAnimsIntros;
+            public RENNOTIA.Foundation.AnimatingAEComposition[] pAEComps_StackedWildSymbolAnims;
+            public RENNOTIA.Foundation.AnimatingAEComposition[] pAEComps_StackedWildSymbolAnimsIntros;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_ATTACH_SYM_WildTrickster_Payline_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_ATTACH_SYM_WildTrickster_Landing_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_BG_Sym_Bonus_Land_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_BG_Sym_Bonus_Trigger_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_BigWin_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Bkg_BG_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_BONUS_PressToSpin_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_BONUS_TricksterBkg_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_BONUS_TricksterIntro_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_BONUS_TricksterWild_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Bonus_Trickster_Bkg_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Bonus_Trickster_InfoText_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Bonus_Trickster_ReelBkg_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Bonus_Trickster_ReelLayout_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_BONUS_WheelofDeathIntro_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_Bkg_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_WheelBadges_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_Meter_FreeGames_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_Meter_Multiplier_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_ReelLayout_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Bonus_WheelofDeath_Spinner_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_FG_Sym_Bonus_Land_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_FG_Sym_Bonus_Trigger_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_HugeWin_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Paybox_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_PickEm_Box_Anim_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_PickEm_Box_Selected_Anim_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_PickEm_Box_Table_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_PickEm_Box_Table_In_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_PickEm_InfoText_Intro_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_ReelLayout_BG_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_ReelBkg_BG_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SymA_Landing_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SymA_Payline_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SymbolAnims_Sym_E_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SymbolAnims_Sym_F_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Symbols_OneTall_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Symbols_ThreeTall_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Symbols_TwoTall_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SymB_Landing_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SymB_Payline_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SymC_Landing_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SymC_Payline_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SymD_Landing_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SymD_Payline_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Sym_G_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Sym_H_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Sym_I_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SYM_PICK_Land_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SYM_PICK_Trigger_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_SYM_WILD_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Tally_Tally_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Transition_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Bonus_Overlay_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Jackpot_Overlay_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Jackpot_Tally_Colossal_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Jackpot_Tally_Grand_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Jackpot_Tally_Mini_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Jackpot_Tally_Magnifique_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_PressToSpin_Intro_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_PressToSpin_Loop_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Bonus_WheelStrip_All_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Bonus_Spin_AECompData;
 
 
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Jackpot_Badge_Bkg_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Jackpot_Colossal_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Jackpot_Grand_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Jackpot_Magnifique_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Jackpot_Mini_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Wheel_Jackpot_Spin_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_Jackpot_Meter_Winner_AECompData;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition pAEComp_PickEm_Shadow_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Jackpot_Badge_Bkg_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Jackpot_Colossal_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Jackpot_Grand_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Jackpot_Magnifique_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Jackpot_Mini_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Wheel_Jackpot_Spin_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_Jackpot_Meter_Winner_AECompData;
+            public RENNOTIA.Foundation.AnimatingAEComposition pAEComp_PickEm_Shadow_AECompData;
 
             #endregion AEComposition Variables
 
@@ -110,151 +107,151 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex
             /// <summary>
             /// The slot order follows the numbered Ant1-Ant3 files.
             /// </summary>
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample[] pSamples_Kooza_BG_Ant;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample[] pSamples_Kooza_JPReelStop;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample[] pSamples_Kooza_FG_Ant;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample[] pSamples_Kooza_BG_PFAnt;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_BG_BigWin;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_BG_CR_Stop;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_BG_CR_Sync;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_BG_HugeWin;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_BG_Loop;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_BG_MS_Contortionists;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_BG_MS_SlamStack1;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_BG_MS_SymAppear;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_BG_WildExpand;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_FG_BigWin;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_FG_HugeWin;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_JPWheel_SpinUp1;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_JPWheel_Stop;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_JPWheel_TouchPopup;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_JPWheel_TransOut;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_JPWheel_TransOut_Tally;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_JPWheel_WaitLoop;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_Kite_TransOut;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_PF_Loop;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_PF_PickSound;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_PF_PickSound_Credits;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_PF_TransIn;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_PF_TransOut1;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_CR_Stop;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_CR_Sync;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_Loop;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_TransIn;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_TransOut;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_Upgrade_1_TrGlow;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_Upgrade_2_TrVanish;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_Upgrade_3_Trickster23;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_Upgrade_4_SymbolSelect;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_Upgrade_5_SymbolAppear;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_Upgrade_6_SymbolShatter_A;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_Upgrade_7_SymbolTransform;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_Upgrade_8_TrReappear;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_TFG_Upgrade_9_TextAppear;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_Wheel_Loop;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_Wheel_SpinUp1;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_Wheel_SpinUp2;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_Wheel_Touch;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_Wheel_TransIn;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_Wheel_TransOut;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_Wheel_WaitLoopA;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_WOFFG_Ant2_Windup;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_WOFFG_Ant3;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_WOFFG_Ant_Windup;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_WOFFG_CR_Stop1;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_WOFFG_CR_Sync;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_WOFFG_Retrig_RackDing;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_WOFFG_Retrig_TallyFX;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_WOFFG_Retrig_Wheel;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_WOFFG_TransIn;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_Kooza_WOFFG_TransOut;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample pSample_AlarmBell;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample[] pSamples_Reelstop;
+            public RENNOTIA.Foundation.PhantomSample[] pSamples_Kooza_BG_Ant;
+            public RENNOTIA.Foundation.PhantomSample[] pSamples_Kooza_JPReelStop;
+            public RENNOTIA.Foundation.PhantomSample[] pSamples_Kooza_FG_Ant;
+            public RENNOTIA.Foundation.PhantomSample[] pSamples_Kooza_BG_PFAnt;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_BG_BigWin;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_BG_CR_Stop;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_BG_CR_Sync;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_BG_HugeWin;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_BG_Loop;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_BG_MS_Contortionists;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_BG_MS_SlamStack1;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_BG_MS_SymAppear;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_BG_WildExpand;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_FG_BigWin;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_FG_HugeWin;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_JPWheel_SpinUp1;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_JPWheel_Stop;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_JPWheel_TouchPopup;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_JPWheel_TransOut;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_JPWheel_TransOut_Tally;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_JPWheel_WaitLoop;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_Kite_TransOut;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_PF_Loop;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_PF_PickSound;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_PF_PickSound_Credits;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_PF_TransIn;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_PF_TransOut1;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_CR_Stop;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_CR_Sync;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_Loop;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_TransIn;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_TransOut;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_Upgrade_1_TrGlow;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_Upgrade_2_TrVanish;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_Upgrade_3_Trickster23;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_Upgrade_4_SymbolSelect;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_Upgrade_5_SymbolAppear;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_Upgrade_6_SymbolShatter_A;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_Upgrade_7_SymbolTransform;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_Upgrade_8_TrReappear;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_TFG_Upgrade_9_TextAppear;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_Wheel_Loop;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_Wheel_SpinUp1;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_Wheel_SpinUp2;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_Wheel_Touch;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_Wheel_TransIn;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_Wheel_TransOut;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_Wheel_WaitLoopA;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_WOFFG_Ant2_Windup;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_WOFFG_Ant3;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_WOFFG_Ant_Windup;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_WOFFG_CR_Stop1;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_WOFFG_CR_Sync;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_WOFFG_Retrig_RackDing;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_WOFFG_Retrig_TallyFX;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_WOFFG_Retrig_Wheel;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_WOFFG_TransIn;
+            public RENNOTIA.Foundation.PhantomSample pSample_Kooza_WOFFG_TransOut;
+            public RENNOTIA.Foundation.PhantomSample pSample_AlarmBell;
+            public RENNOTIA.Foundation.PhantomSample[] pSamples_Reelstop;
 
             #endregion Sample Variables
 
             #region Font Variables
 
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomFont pFont_DeathFont;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomFont pFont_ColorJackpotFont;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomFont pFont_JackpotFont;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomFont pFont_LargeJackpotFont;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomFont pFont_LargeColorJackpotFont;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomFont pFont_TallyFont;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomFont pFont_PickemFont;
+            public RENNOTIA.Foundation.PhantomFont pFont_DeathFont;
+            public RENNOTIA.Foundation.PhantomFont pFont_ColorJackpotFont;
+            public RENNOTIA.Foundation.PhantomFont pFont_JackpotFont;
+            public RENNOTIA.Foundation.PhantomFont pFont_LargeJackpotFont;
+            public RENNOTIA.Foundation.PhantomFont pFont_LargeColorJackpotFont;
+            public RENNOTIA.Foundation.PhantomFont pFont_TallyFont;
+            public RENNOTIA.Foundation.PhantomFont pFont_PickemFont;
 
             #endregion Font Variables
 
             #region PhantomParticleSystem Variables
 
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem[] pParticles_SymWILD;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem[] pParticles_WheelofDeath_Land;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_ATTACH_BGBONUSTrigger;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_ATTACH_BONUS_PressToSpin_Back;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_ATTACH_BONUS_PressToSpin_Front;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_ATTACH_FGSymBonus;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_ATTACH_FGSymBonusLand;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_ATTACH_FGSymBonusTrigger;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_ATTACH_Transition;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_BigWin;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_BONUS_TricksterFallingWild;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_BONUS_TricksterWild;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_BONUS_WheelofDeathIntro;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_HugeWin;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Paybox_BlueTop;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Paybox_PurpleBottom;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Paybox_BlueSide;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Paybox_PurpleSide;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_PICK_SelectEffect;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_ReelAnticipation;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_SymA;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_SymB;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_SymbolAnticipation;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_SymC;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_SymD;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_SymWILD;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_SymWILD02;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_SymWILD03;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_SymWILD04;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_TallyParticle;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_WheelofDeath_BadgeOrangeFire;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_WheelofDeath_FireTrail;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_WheelofDeath_FireTrail_Retrigger;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_WheelofDeath_FireBkg;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_WheelofDeath_Intro;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_WheelofDeath_MeterFire_Left;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_WheelofDeath_MeterFire_Right;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_WheelofDeath_MeterGlow_Left;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_WheelofDeath_MeterGlow_Right;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_WheelofDeath_ReelExplode;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Wheel_JackpotBannerCelebration;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Wheel_JackpotParticle;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Wheel_PressToSpin_Back;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Wheel_PressToSpin_Side;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Wheel_JackpotParticle_Colossal;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Wheel_JackpotParticle_Grand;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Wheel_JackpotParticle_Magnifique;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem pParticle_Wheel_JackpotParticle_Mini;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem[] pParticles_SymWILD;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem[] pParticles_WheelofDeath_Land;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_ATTACH_BGBONUSTrigger;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_ATTACH_BONUS_PressToSpin_Back;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_ATTACH_BONUS_PressToSpin_Front;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_ATTACH_FGSymBonus;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_ATTACH_FGSymBonusLand;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_ATTACH_FGSymBonusTrigger;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_ATTACH_Transition;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_BigWin;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_BONUS_TricksterFallingWild;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_BONUS_TricksterWild;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_BONUS_WheelofDeathIntro;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_HugeWin;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Paybox_BlueTop;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Paybox_PurpleBottom;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Paybox_BlueSide;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Paybox_PurpleSide;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_PICK_SelectEffect;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_ReelAnticipation;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_SymA;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_SymB;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_SymbolAnticipation;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_SymC;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_SymD;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_SymWILD;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_SymWILD02;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_SymWILD03;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_SymWILD04;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_TallyParticle;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_WheelofDeath_BadgeOrangeFire;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_WheelofDeath_FireTrail;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_WheelofDeath_FireTrail_Retrigger;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_WheelofDeath_FireBkg;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_WheelofDeath_Intro;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_WheelofDeath_MeterFire_Left;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_WheelofDeath_MeterFire_Right;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_WheelofDeath_MeterGlow_Left;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_WheelofDeath_MeterGlow_Right;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_WheelofDeath_ReelExplode;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Wheel_JackpotBannerCelebration;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Wheel_JackpotParticle;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Wheel_PressToSpin_Back;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Wheel_PressToSpin_Side;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Wheel_JackpotParticle_Colossal;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Wheel_JackpotParticle_Grand;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Wheel_JackpotParticle_Magnifique;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem pParticle_Wheel_JackpotParticle_Mini;
             /// <summary>
             /// The order is Mini, Grand, Colossal, Tres, as set in InitializeAssets.
             /// </summary>
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem[] pParticle_Meters;
+            public RENNOTIA.Foundation.NewPhantomParticleSystem[] pParticle_Meters;
 
             #endregion PhantomParticleSystem Variables
 
             #region Texture Variables
 
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomTexture[] textureBonusWheelBadges;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomTexture[] textureJPWheelBadges;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomTexture pTexture_BG_Sym_BONUS_Unselected;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomTexture pTexture_TricksterMainInfotext;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomTexture pTexture_textureSymBackground;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomTexture pTexture_textureInfoText1;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomTexture pTexture_textureInfoText2;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomTexture pTexture_WheelOfDeathInfotext;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomTexture pTexture_WheelOfDeathMultiplier2x;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomTexture pTexture_WheelOfDeathMultiplier3x;
-            public RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomTexture pTexture_WheelOfDeathMultiplier4x;
+            public RENNOTIA.Foundation.PhantomTexture[] textureBonusWheelBadges;
+            public RENNOTIA.Foundation.PhantomTexture[] textureJPWheelBadges;
+            public RENNOTIA.Foundation.PhantomTexture pTexture_BG_Sym_BONUS_Unselected;
+            public RENNOTIA.Foundation.PhantomTexture pTexture_TricksterMainInfotext;
+            public RENNOTIA.Foundation.PhantomTexture pTexture_textureSymBackground;
+            public RENNOTIA.Foundation.PhantomTexture pTexture_textureInfoText1;
+            public RENNOTIA.Foundation.PhantomTexture pTexture_textureInfoText2;
+            public RENNOTIA.Foundation.PhantomTexture pTexture_WheelOfDeathInfotext;
+            public RENNOTIA.Foundation.PhantomTexture pTexture_WheelOfDeathMultiplier2x;
+            public RENNOTIA.Foundation.PhantomTexture pTexture_WheelOfDeathMultiplier3x;
+            public RENNOTIA.Foundation.PhantomTexture pTexture_WheelOfDeathMultiplier4x;
 
             #endregion Texture Variables
 
@@ -313,89 +310,89 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex
             mainAssetConfig.AddFileToLoad(new AssetData("Kooza_Layout", AssetType.Text));
             mainAssetConfig.AddFileToLoad(new AssetData("KoozaCyriMexMath", AssetType.Text));
             // Each composition is registered at the current view width and height from
-            // BaseAssetLoader. The particle systems from 442 onward carry no size.
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ATTACH_SYM_WildTrickster_Payline_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ATTACH_SYM_WildTrickster_Landing_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BG_Sym_Bonus_Land_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BG_Sym_Bonus_Trigger_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BigWin_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Bkg_BG_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BONUS_PressToSpin_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BONUS_TricksterBkg_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BONUS_TricksterIntro_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BONUS_TricksterWild_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Bonus_Trickster_Bkg_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Bonus_Trickster_InfoText_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Bonus_Trickster_ReelBkg_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Bonus_Trickster_ReelLayout_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BONUS_WheelofDeathIntro_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Bonus_WheelofDeath_Bkg_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Bonus_WheelofDeath_WheelBadges_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Bonus_WheelofDeath_Meter_FreeGames_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Bonus_WheelofDeath_Meter_Multiplier_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Bonus_WheelofDeath_ReelLayout_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Bonus_WheelofDeath_Spinner_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("FG_Sym_Bonus_Land_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("FG_Sym_Bonus_Trigger_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("HugeWin_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Paybox_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("PickEm_Box_Anim_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("PickEm_Box_Selected_Anim_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("PickEm_Box_Table_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("PickEm_Box_Table_In_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("PickEm_InfoText_Intro_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ReelLayout_BG_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ReelBkg_BG_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymA_Landing_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymA_Payline_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymbolAnims_Sym_E_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymbolAnims_Sym_F_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Symbols_OneTall_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Symbols_Sym_A_01_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Symbols_Sym_B_01_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Symbols_Sym_C_01_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Symbols_Sym_D_01_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Symbols_ThreeTall_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Symbols_TwoTall_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymB_Landing_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymB_Payline_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymC_Landing_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymC_Payline_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymD_Landing_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymD_Payline_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Sym_G_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Sym_H_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Sym_I_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SYM_PICK_Land_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SYM_PICK_Trigger_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SYM_WILD04_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SYM_WILD_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Tally_Tally_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Transition_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Bonus_Overlay_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Jackpot_Overlay_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Jackpot_Tally_Colossal_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Jackpot_Tally_Grand_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Jackpot_Tally_Mini_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Jackpot_Tally_Magnifique_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_PressToSpin_Intro_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_PressToSpin_Loop_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Bonus_WheelStrip_All_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Bonus_Spin_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SYM_WILD02_Payline_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SYM_WILD03_Payline_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SYM_WILD04_Payline_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SYM_WILD02_Landing_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SYM_WILD03_Landing_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SYM_WILD04_Landing_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Jackpot_Badge_Bkg_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Jackpot_Colossal_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Jackpot_Grand_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Jackpot_Magnifique_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Jackpot_Mini_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_Jackpot_Spin_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Jackpot_Meter_Winner_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("PickEm_Shadow_AECompData", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition), RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewWidth, RENNOTIA.Foundation.Slot.Hydra.Velranex.BaseAssetLoader.viewHeight));
+            // the asset map. The particle systems from 442 onward carry no size.
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ATTACH_SYM_WildTrickster_Payline_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ATTACH_SYM_WildTrickster_Landing_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BG_Sym_Bonus_Land_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BG_Sym_Bonus_Trigger_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BigWin_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Bkg_BG_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BONUS_PressToSpin_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BONUS_TricksterBkg_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BONUS_TricksterIntro_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BONUS_TricksterWild_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Bonus_Trickster_Bkg_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Bonus_Trickster_InfoText_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Bonus_Trickster_ReelBkg_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Bonus_Trickster_ReelLayout_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BONUS_WheelofDeathIntro_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Bonus_WheelofDeath_Bkg_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Bonus_WheelofDeath_WheelBadges_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Bonus_WheelofDeath_Meter_FreeGames_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Bonus_WheelofDeath_Meter_Multiplier_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Bonus_WheelofDeath_ReelLayout_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Bonus_WheelofDeath_Spinner_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("FG_Sym_Bonus_Land_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("FG_Sym_Bonus_Trigger_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("HugeWin_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Paybox_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("PickEm_Box_Anim_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("PickEm_Box_Selected_Anim_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("PickEm_Box_Table_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("PickEm_Box_Table_In_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("PickEm_InfoText_Intro_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ReelLayout_BG_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ReelBkg_BG_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymA_Landing_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymA_Payline_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymbolAnims_Sym_E_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymbolAnims_Sym_F_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Symbols_OneTall_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Symbols_Sym_A_01_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Symbols_Sym_B_01_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Symbols_Sym_C_01_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Symbols_Sym_D_01_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Symbols_ThreeTall_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Symbols_TwoTall_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymB_Landing_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymB_Payline_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymC_Landing_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymC_Payline_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymD_Landing_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymD_Payline_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Sym_G_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Sym_H_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Sym_I_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SYM_PICK_Land_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SYM_PICK_Trigger_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SYM_WILD04_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SYM_WILD_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Tally_Tally_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Transition_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Bonus_Overlay_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Jackpot_Overlay_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Jackpot_Tally_Colossal_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Jackpot_Tally_Grand_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Jackpot_Tally_Mini_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Jackpot_Tally_Magnifique_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_PressToSpin_Intro_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_PressToSpin_Loop_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Bonus_WheelStrip_All_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Bonus_Spin_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SYM_WILD02_Payline_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SYM_WILD03_Payline_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SYM_WILD04_Payline_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SYM_WILD02_Landing_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SYM_WILD03_Landing_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SYM_WILD04_Landing_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Jackpot_Badge_Bkg_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Jackpot_Colossal_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Jackpot_Grand_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Jackpot_Magnifique_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Jackpot_Mini_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_Jackpot_Spin_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Jackpot_Meter_Winner_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("PickEm_Shadow_AECompData", typeof(RENNOTIA.Foundation.AnimatingAEComposition), viewWidth, viewHeight));
             // The first argument is the key that GetPhantomSample looks up, and the second is the
             // file in the bundle. The keys add an "SND_" prefix, so lookups must use the prefixed
             // form.
@@ -470,60 +467,60 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex
             mainAssetConfig.AddFileToLoad(new AssetData("SND_Set3_ReelStop_3", "Set3_ReelStop_3", AssetType.Audio));
             mainAssetConfig.AddFileToLoad(new AssetData("SND_Set3_ReelStop_4", "Set3_ReelStop_4", AssetType.Audio));
             mainAssetConfig.AddFileToLoad(new AssetData("SND_Set3_ReelStop_5", "Set3_ReelStop_5", AssetType.Audio));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ATTACH_BGBONUSTrigger", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ATTACH_BONUS_PressToSpin_Back", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ATTACH_BONUS_PressToSpin_Front", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ATTACH_FGSymBonus", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ATTACH_FGSymBonusLand", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ATTACH_FGSymBonusTrigger", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ATTACH_Transition", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BigWin", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BONUS_TricksterFallingWild", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BONUS_TricksterWild", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("BONUS_WheelofDeathIntro", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("HugeWin", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Paybox_BlueTop", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Paybox_BlueSide", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Paybox_PurpleBottom", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Paybox_PurpleSide", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("PICK_SelectEffect", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("ReelAnticipation", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymA", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymB", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymbolAnticipation", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymC", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymD", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymWILD", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymWILD02", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymWILD03", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("SymWILD04", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("TallyParticle", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_BadgeOrangeFire", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_FireBkg", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_FireTrail", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_FireTrail_Retrigger", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_Intro", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_Land_Blue", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_Land_Green", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_Land_Purple", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_Land_Red", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_MeterFire_Left", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_MeterFire_Right", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_MeterGlow_Left", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_MeterGlow_Right", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("WheelofDeath_ReelExplode", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_JackpotBannerCelebration", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_JackpotParticle", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_PressToSpin_Back", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_PressToSpin_Side", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_JackpotParticle_Colossal", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_JackpotParticle_Grand", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_JackpotParticle_Magnifique", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Wheel_JackpotParticle_Mini", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Meter_Colossal", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Meter_Grand", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Meter_Mini", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
-            mainAssetConfig.AddFileToLoad(new RENNOTIA.Core.Utility.WrappedAssetData("Meter_Tres", typeof(RENNOTIA.Foundation.Slot.Hydra.Velranex.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ATTACH_BGBONUSTrigger", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ATTACH_BONUS_PressToSpin_Back", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ATTACH_BONUS_PressToSpin_Front", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ATTACH_FGSymBonus", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ATTACH_FGSymBonusLand", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ATTACH_FGSymBonusTrigger", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ATTACH_Transition", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BigWin", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BONUS_TricksterFallingWild", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BONUS_TricksterWild", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("BONUS_WheelofDeathIntro", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("HugeWin", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Paybox_BlueTop", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Paybox_BlueSide", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Paybox_PurpleBottom", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Paybox_PurpleSide", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("PICK_SelectEffect", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("ReelAnticipation", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymA", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymB", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymbolAnticipation", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymC", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymD", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymWILD", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymWILD02", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymWILD03", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("SymWILD04", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("TallyParticle", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_BadgeOrangeFire", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_FireBkg", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_FireTrail", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_FireTrail_Retrigger", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_Intro", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_Land_Blue", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_Land_Green", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_Land_Purple", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_Land_Red", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_MeterFire_Left", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_MeterFire_Right", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_MeterGlow_Left", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_MeterGlow_Right", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("WheelofDeath_ReelExplode", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_JackpotBannerCelebration", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_JackpotParticle", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_PressToSpin_Back", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_PressToSpin_Side", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_JackpotParticle_Colossal", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_JackpotParticle_Grand", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_JackpotParticle_Magnifique", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Wheel_JackpotParticle_Mini", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Meter_Colossal", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Meter_Grand", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Meter_Mini", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
+            mainAssetConfig.AddFileToLoad(new RENNOTIA.Foundation.WrappedAssetData("Meter_Tres", typeof(RENNOTIA.Foundation.NewPhantomParticleSystem)));
 			
 			// Add main asset config.
 			assetConfigs.Add(mainAssetConfig);
@@ -634,7 +631,7 @@ int i = 0;
         // which composition sits at each index, so inserting or reordering a line shifts every
         // later index. If you add an entry, grow the array size with it or the last write will
         // overflow.
-        pAEComp_SymbolAnims = new RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[14];
+        pAEComp_SymbolAnims = new RENNOTIA.Foundation.AnimatingAEComposition[14];
         i = 0;
 
         pAEComp_SymbolAnims[i++] = GetAeComposition("SYM_WILD_AECompData");
@@ -657,7 +654,7 @@ int i = 0;
 
         // The index equals the symbol height minus one. For example, a three-tall symbol reads
         // index 2. Keep the One/Two/Three order.
-        pAEComps_TallSymbolAnims = new RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[3];
+        pAEComps_TallSymbolAnims = new RENNOTIA.Foundation.AnimatingAEComposition[3];
         pAEComps_TallSymbolAnims[0] = GetAeComposition("Symbols_OneTall_AECompData");
         pAEComps_TallSymbolAnims[1] = GetAeComposition("Symbols_TwoTall_AECompData");
         pAEComps_TallSymbolAnims[2] = GetAeComposition("Symbols_ThreeTall_AECompData");
@@ -666,7 +663,7 @@ int i = 0;
         // Slot 0 is left null on purpose. Indices 1-4 hold the payline animations for symbols A-D,
         // so any reader of index 0 gets null. The array is sized 5 so that symbol A can sit at
         // index 1.
-        pAEComps_StackedSymbolAnims = new RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[5];
+        pAEComps_StackedSymbolAnims = new RENNOTIA.Foundation.AnimatingAEComposition[5];
         pAEComps_StackedSymbolAnims[0] = null;
         pAEComps_StackedSymbolAnims[1] = GetAeComposition("SymA_Payline_AECompData");
         pAEComps_StackedSymbolAnims[2] = GetAeComposition("SymB_Payline_AECompData");
@@ -676,7 +673,7 @@ int i = 0;
         // This array is parallel to pAEComps_StackedSymbolAnims. It has the same size, the same
         // null slot 0, and the same A-D order at 1-4, but holds the landing (intro) compositions.
         // Keep both arrays in step whenever one changes.
-        pAEComps_StackedSymbolAnimsIntros = new RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[5];
+        pAEComps_StackedSymbolAnimsIntros = new RENNOTIA.Foundation.AnimatingAEComposition[5];
         pAEComps_StackedSymbolAnimsIntros[0] = null;
         pAEComps_StackedSymbolAnimsIntros[1] = GetAeComposition("SymA_Landing_AECompData");
         pAEComps_StackedSymbolAnimsIntros[2] = GetAeComposition("SymB_Landing_AECompData");
@@ -685,7 +682,7 @@ int i = 0;
 
         // Index 0 is the plain SYM_WILD composition and indices 1-3 are the WILD02-WILD04 payline
         // variants. The variant number is the index plus one, for example index 2 holds WILD03.
-        pAEComps_StackedWildSymbolAnims = new RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[4];
+        pAEComps_StackedWildSymbolAnims = new RENNOTIA.Foundation.AnimatingAEComposition[4];
         pAEComps_StackedWildSymbolAnims[0] = GetAeComposition("SYM_WILD_AECompData");
         pAEComps_StackedWildSymbolAnims[1] = GetAeComposition("SYM_WILD02_Payline_AECompData");
         // The variant compositions at indices 1-3 are each switched to animate their layers
@@ -698,7 +695,7 @@ int i = 0;
 
         // This is parallel to pAEComps_StackedWildSymbolAnims. Index 0 is again SYM_WILD, and 1-3
         // are the WILD02-WILD04 landing variants in the same order.
-        pAEComps_StackedWildSymbolAnimsIntros = new RENNOTIA.Foundation.Slot.Hydra.Velranex.AnimatingAEComposition[4];
+        pAEComps_StackedWildSymbolAnimsIntros = new RENNOTIA.Foundation.AnimatingAEComposition[4];
         pAEComps_StackedWildSymbolAnimsIntros[0] = GetAeComposition("SYM_WILD_AECompData");
         pAEComps_StackedWildSymbolAnimsIntros[1] = GetAeComposition("SYM_WILD02_Landing_AECompData");
         pAEComps_StackedWildSymbolAnimsIntros[1].SetAttachedLayersToAnimateSimultaneously(true);
@@ -723,7 +720,7 @@ int i = 0;
 
 
         //load shared sample assets
-        pSamples_Kooza_BG_Ant = new RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample[3];
+        pSamples_Kooza_BG_Ant = new RENNOTIA.Foundation.PhantomSample[3];
         // i is reset before each array because it carries the final count from the previous array.
         // Without the reset, the first write would land past the end.
         i = 0;
@@ -735,20 +732,20 @@ int i = 0;
         // The order is Mini, Grand, Colossal, Magnifique, one sample per jackpot tier. Keep it in
         // step with any tier order that matches pParticle_Meters, where index 3 is "Tres" rather
         // than Magnifique.
-        pSamples_Kooza_JPReelStop = new RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample[4];
+        pSamples_Kooza_JPReelStop = new RENNOTIA.Foundation.PhantomSample[4];
         pSamples_Kooza_JPReelStop[i++] = GetPhantomSample("SND_Kooza_JPWheel_Stop_Mini", true);
         pSamples_Kooza_JPReelStop[i++] = GetPhantomSample("SND_Kooza_JPWheel_Stop_Grand", true);
         pSamples_Kooza_JPReelStop[i++] = GetPhantomSample("SND_Kooza_JPWheel_Stop_Colossal", true);
         pSamples_Kooza_JPReelStop[i++] = GetPhantomSample("SND_Kooza_JPWheel_Stop_Magnifique", true);
 
-        pSamples_Kooza_FG_Ant = new RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample[3];
+        pSamples_Kooza_FG_Ant = new RENNOTIA.Foundation.PhantomSample[3];
         i = 0;
         pSamples_Kooza_FG_Ant[i++] = GetPhantomSample("SND_Kooza_WOFFG_Ant2_Windup", true);
         pSamples_Kooza_FG_Ant[i++] = GetPhantomSample("SND_Kooza_WOFFG_Ant2_Windup", true);
         pSamples_Kooza_FG_Ant[i++] = GetPhantomSample("SND_Kooza_WOFFG_Ant3", true);
 
         i = 0;
-        pSamples_Kooza_BG_PFAnt = new RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample[3];
+        pSamples_Kooza_BG_PFAnt = new RENNOTIA.Foundation.PhantomSample[3];
         pSamples_Kooza_BG_PFAnt[i++] = GetPhantomSample("SND_Kooza_BG_PFAnt1", true);
         pSamples_Kooza_BG_PFAnt[i++] = GetPhantomSample("SND_Kooza_BG_PFAnt2", true);
         pSamples_Kooza_BG_PFAnt[i++] = GetPhantomSample("SND_Kooza_BG_PFAnt3", true);
@@ -810,7 +807,7 @@ int i = 0;
             pSample_AlarmBell = GetPhantomSample("SND_AlarmBell", true);
         // There are five reel-stop sounds, with index i holding ReelStop_(i+1). For example, index
         // 4 is ReelStop_5.
-        pSamples_Reelstop = new RENNOTIA.Foundation.Slot.Hydra.Velranex.PhantomSample[5];
+        pSamples_Reelstop = new RENNOTIA.Foundation.PhantomSample[5];
         i = 0;
         pSamples_Reelstop[i++] = GetPhantomSample("SND_Set3_ReelStop_1", true);
         pSamples_Reelstop[i++] = GetPhantomSample("SND_Set3_ReelStop_2", true);

@@ -1,4 +1,3 @@
-using DorvoMex;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.LuckyTreeHD
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Phantom;
-using RENNOTIA.Foundation.Motif;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonDynastyHD
 {

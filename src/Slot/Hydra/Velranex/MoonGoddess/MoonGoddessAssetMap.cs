@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Hydra.Velranex.OmniLegacy;
 using System.Runtime.InteropServices;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess

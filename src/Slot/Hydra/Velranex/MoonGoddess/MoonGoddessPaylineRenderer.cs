@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Hydra.Velranex.OmniLegacy;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess
 {

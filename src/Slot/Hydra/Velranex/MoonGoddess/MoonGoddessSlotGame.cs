@@ -3,7 +3,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-using RENNOTIA.Foundation.Slot.Hydra.Standard;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess
 {

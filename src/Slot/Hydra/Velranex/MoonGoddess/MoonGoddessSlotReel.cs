@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using System;
-using RENNOTIA.Foundation.Game.Canvas;
 using UnityEngine.UI;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess

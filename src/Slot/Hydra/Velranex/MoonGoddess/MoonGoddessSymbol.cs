@@ -1,4 +1,3 @@
-using PF.Core.Events;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
 using UnityEngine;
 using System.Collections.Generic;

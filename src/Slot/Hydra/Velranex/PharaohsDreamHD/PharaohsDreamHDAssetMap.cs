@@ -1,6 +1,3 @@
-using LANVOLIA.Lib.Asset;
-using LANVOLIA.Lib.Slot.Sprites;
-using LANVOLIA.Lib.Slot.Text;
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PharaohsDreamHD
 {
 	public class PharaohsDreamHDAssetMap : AssetMap

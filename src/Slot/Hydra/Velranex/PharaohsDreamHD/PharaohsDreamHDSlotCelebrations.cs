@@ -1,5 +1,3 @@
-using LANVOLIA.Lib.Core;
-using LANVOLIA.Lib.Slot.Sprites;
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PharaohsDreamHD
 {
 	public class PharaohsDreamHDSlotCelebrations : HydraSlotCelebrations

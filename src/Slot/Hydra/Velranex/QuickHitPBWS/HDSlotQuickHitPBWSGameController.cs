@@ -1,9 +1,4 @@
-using RENNOTIA.Foundation.Util;
 using UnityEngine;
-using RENNOTIA.Foundation.Casino.Hydra.BonusHandler;
-using RENNOTIA.Foundation.Casino.Hydra.WheelGames;
-using RENNOTIA.Foundation.Casino.Hydra;
-using RENNOTIA.Foundation.Util.Sound;
 
 /// <summary>
 /// Controller to handle updating the HD Slot with the correct information.

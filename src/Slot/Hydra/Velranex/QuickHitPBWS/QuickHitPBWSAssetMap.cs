@@ -1,6 +1,5 @@
 using UnityEngine;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS;
-using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS.TopBottom;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS
 {

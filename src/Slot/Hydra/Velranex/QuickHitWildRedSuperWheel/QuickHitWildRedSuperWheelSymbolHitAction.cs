@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Plugins.AnimatingAE;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 {

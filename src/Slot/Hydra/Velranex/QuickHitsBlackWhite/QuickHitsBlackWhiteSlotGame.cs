@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Assets;
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsBlackWhite
 {
     public class QuickHitsBlackWhiteSlotGame : HydraReelSlotGame

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Foundation;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF
 {

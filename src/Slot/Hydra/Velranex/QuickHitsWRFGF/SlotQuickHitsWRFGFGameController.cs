@@ -1,7 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
-using Json;
-using App.Utility;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF
 {

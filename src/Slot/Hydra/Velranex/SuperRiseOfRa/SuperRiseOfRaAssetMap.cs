@@ -1,5 +1,3 @@
-using RENNOTIA.Foundation.Audio;
-using RENNOTIA.Foundation.Controls;
 using RENNOTIA.Foundation.Slot.Hydra;
 using UnityEngine;
 

@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using FixedPointy;
-using Phantom;
-using Phantom.Primitives;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots {
 	public class TetrisSuperJackpotsFixedTetromino {

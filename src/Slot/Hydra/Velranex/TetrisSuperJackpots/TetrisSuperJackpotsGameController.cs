@@ -1,5 +1,4 @@
 using UnityEngine;
-using Phantom;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots {

@@ -1,5 +1,4 @@
 using System.Linq;
-using Stores;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using System;
-using RENNOTIA.Foundation.Hydra;
 
 //==============================================================================
 // This class manages the outcome math for the game:

@@ -1,5 +1,4 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TigerTreasuresHD {
-	using Unity2DAnimation;
 	/// <summary>
 	/// Slot game with five reels and any-way pays. It runs two reel sets: set 0 for base spins and
 	/// set 1 for free spins. A pick-a-card round chooses the free spin count and the wild

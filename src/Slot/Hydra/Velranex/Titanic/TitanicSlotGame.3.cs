@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using RENNOTIA.Utils;
-using RENNOTIA.Hydra.AssetMap;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 {

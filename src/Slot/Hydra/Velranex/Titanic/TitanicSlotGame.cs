@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using RENNOTIA.Foundation.Input;
-using RENNOTIA.Foundation.Scene;
-using RENNOTIA.Foundation.Slot.Hydra.Velranex.Common;
-using PS = RENNOTIA.Foundation.Slot.Hydra.Velranex.Common.PhantomSprite;
+using PS = RENNOTIA.Foundation.PhantomSprite;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic {
 	public partial class TitanicSlotGame : HydraReelSlotGame {

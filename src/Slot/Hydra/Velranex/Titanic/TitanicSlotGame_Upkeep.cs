@@ -1,19 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Phantom;
-using RENNOTIA.Foundation.Phantom.Input;
-using RENNOTIA.Foundation.Phantom.Video;
-using RENNOTIA.Foundation.Phantom.TheRest;
-using RENNOTIA.Foundation.Phantom.HighLevel;
-using RENNOTIA.Foundation.Phantom.Sound;
-using RENNOTIA.Foundation.Phantom.MayaCamera;
-using RENNOTIA.Foundation.Phantom.TouchMapping;
-using RENNOTIA.Foundation.Cabinet.Implementation;
-using RENNOTIA.Foundation.Cabinet.Abstraction;
-using RENNOTIA.Foundation.Slot.Common;
-using RENNOTIA.Foundation.Slot.Common.Framework;
-using RENNOTIA.Foundation.Slot.Common.GameMath;
-using RENNOTIA.Foundation.Slot.Common.Paytable;
-using RENNOTIA.Foundation.Slot.Common.DefaultInfotext;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 {

@@ -1,9 +1,5 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies {
-using DataTypes;
-using MGBasic;
-using MathLib;
 
-using Phantom;
 
 public class WildHuskiesReelSet : HydraReelSet {
 

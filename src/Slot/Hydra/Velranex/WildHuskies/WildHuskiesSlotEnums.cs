@@ -1,7 +1,5 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies {
 
-using DataTypes;
-using Phantom;
 
 public class WildHuskiesSlotEnums {
 public const int REEL_SET_MAIN = 0x0;

@@ -1,6 +1,3 @@
-using OBVATO.MultiPayline;
-using RENNOTIA.Foundation.Slot.Velranex.Hydra;
-using OBVATO;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts

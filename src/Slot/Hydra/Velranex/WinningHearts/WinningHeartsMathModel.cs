@@ -1,8 +1,5 @@
 using UnityEngine;
-using OBVATO.Math;
-using RENNOTIA.Math;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts;
-using RENNOTIA.Foundation.Slot.Velranex.Hydra;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts
 {

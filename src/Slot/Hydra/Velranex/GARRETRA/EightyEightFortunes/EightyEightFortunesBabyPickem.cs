@@ -2,13 +2,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using RENNOTIA.Foundation.Slot.Hydra.ReplayClasses;
-using HydraUserRecord;
-using HydraPlayerSessionRecord;
-using HydraWaysLibrary;
-using HydraWaysModel;
-using HydraModelFoundation;
-using HydraWeightTable;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes {
     /// <summary>

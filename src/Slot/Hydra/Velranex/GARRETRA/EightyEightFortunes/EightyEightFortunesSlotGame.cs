@@ -1,7 +1,5 @@
-using RENNOTIA.Foundation.Slot.FlexReel;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
-using RENNOTIA.Foundation.Slot.Phantom;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes
