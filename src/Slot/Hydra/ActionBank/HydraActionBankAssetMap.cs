@@ -1,5 +1,3 @@
-using RENNOTIA.Foundation.Audio;
-using RENNOTIA.Foundation.Font;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank
 {

@@ -64,17 +64,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank
 			{
 				// Each layer gets its own clone so that emitters placed on different layers do not
 				// share one particle's state.
-				PhantomSprite sprite_Particle = PhantomSpriteFactory.CreateParticleSprite(assetMap_ActionBank.particle_Jackpot_Winstack_Anti.Clone() as PhantomParticle, point_Center, 1.0f, true, true);
+				PhantomSprite sprite_Particle = PhantomSpriteFactory.CreateParticleSprite(assetMap_ActionBank.particle_Jackpot_Winstack_Anti.Clone() as NewPhantomParticleSystem, point_Center, 1.0f, true, true);
 				
 				_sprite_Winstack_Anticipation.GetAEComp().ReplaceLayerWithPhantomSprite(_iWinstackAnticipationLayerIds[i], sprite_Particle, false);
 				
 				
-				PhantomSprite sprite_ParticleLeft = PhantomSpriteFactory.CreateParticleSprite(assetMap_ActionBank.particles_Jackpot_Sparkles[i].Clone() as PhantomParticle, point_Center, 1.0f, false, true);
+				PhantomSprite sprite_ParticleLeft = PhantomSpriteFactory.CreateParticleSprite(assetMap_ActionBank.particles_Jackpot_Sparkles[i].Clone() as NewPhantomParticleSystem, point_Center, 1.0f, false, true);
 				
 				_sprite_Winstack_Winner.GetAEComp().ReplaceLayerWithPhantomSprite(_iWinstackWinnerSparkleLeftLayerId[i], sprite_ParticleLeft, false);
 				
 				
-				PhantomSprite sprite_ParticleRight = PhantomSpriteFactory.CreateParticleSprite(assetMap_ActionBank.particles_Jackpot_Sparkles[i].Clone() as PhantomParticle, point_Center, 1.0f, false, true);
+				PhantomSprite sprite_ParticleRight = PhantomSpriteFactory.CreateParticleSprite(assetMap_ActionBank.particles_Jackpot_Sparkles[i].Clone() as NewPhantomParticleSystem, point_Center, 1.0f, false, true);
 				
 				_sprite_Winstack_Winner.GetAEComp().ReplaceLayerWithPhantomSprite(_iWinstackWinnerSparkleRightLayerId[i], sprite_ParticleRight, false);
 			}
@@ -102,7 +102,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank
 				
 				_sprites_Button[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(_assetMap_ActionBank.aeComp_JP_Pick_Idle.Clone() as AnimatingAEComposition, point_MidPoint, 0.0f);
 				
-				_sprites_ButtonRevealParticle[i] = PhantomSpriteFactory.CreateParticleSprite(_assetMap_ActionBank.particle_JP_Box_Reveal_Picked.Clone() as PhantomParticle,
+				_sprites_ButtonRevealParticle[i] = PhantomSpriteFactory.CreateParticleSprite(_assetMap_ActionBank.particle_JP_Box_Reveal_Picked.Clone() as NewPhantomParticleSystem,
 																							 point_Center, 1.0f, true, true);
 			}
 			

@@ -22,10 +22,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank
 			
 			for (int j = 0; j < HydraPickemBasePlayscreenView.JACKPOT_SMALL_OVERLAY_SIZE; ++j)
 			{
-				PhantomSprite sprite_LeftParticle = PhantomSpriteFactory.CreateParticleSprite(assetMap_ActionBank.particles_Jackpot_TickSparkles[iJackpotId].Clone() as PhantomParticle,
+				PhantomSprite sprite_LeftParticle = PhantomSpriteFactory.CreateParticleSprite(assetMap_ActionBank.particles_Jackpot_TickSparkles[iJackpotId].Clone() as NewPhantomParticleSystem,
 																							  point_Center, 1.0f, false, true);
 				
-				PhantomSprite sprite_RightParticle = PhantomSpriteFactory.CreateParticleSprite(assetMap_ActionBank.particles_Jackpot_TickSparkles[iJackpotId].Clone() as PhantomParticle,
+				PhantomSprite sprite_RightParticle = PhantomSpriteFactory.CreateParticleSprite(assetMap_ActionBank.particles_Jackpot_TickSparkles[iJackpotId].Clone() as NewPhantomParticleSystem,
 																							   point_Center, 1.0f, false, true);
 					
 				// Tracker 0 uses its own tick-box composition; both branches place the sparkles on

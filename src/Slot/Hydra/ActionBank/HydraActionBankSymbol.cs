@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Hydra.Multipliers;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank
 {

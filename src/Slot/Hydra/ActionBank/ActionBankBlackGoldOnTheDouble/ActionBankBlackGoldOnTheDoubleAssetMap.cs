@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.EngineIV;
 using RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDouble;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDouble
