@@ -3,9 +3,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-using RENNOTIA.Foundation.Serialization;
-using RENNOTIA.Foundation.Serialization.Json;
-using RENNOTIA.Foundation.Serialization.Primitives;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PhantomCasinoEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
 {

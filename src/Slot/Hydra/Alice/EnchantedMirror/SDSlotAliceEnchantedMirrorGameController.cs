@@ -1,9 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using RENNOTIA.Foundation.Serialization;
-using RENNOTIA.Foundation.Serialization.Json;
-using RENNOTIA.Foundation.Serialization.Primitives;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
