@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Slot.Hydra.Model;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BlackWhiteDoubleJackpotHD
 {
