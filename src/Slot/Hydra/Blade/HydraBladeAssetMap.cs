@@ -1,5 +1,4 @@
 using UnityEngine;
-using JsonFx.Json;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 {

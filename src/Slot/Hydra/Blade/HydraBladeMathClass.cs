@@ -1,6 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Log;
-using ArrayExtensions;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 {

@@ -1,6 +1,3 @@
-using RENNOTIA.Foundation.Utility;
-using RENNOTIA.Foundation.Slot.Analysis;
-using RENNOTIA.Foundation.Slot.Data;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Blade;
 

@@ -2,8 +2,6 @@ using RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva;
 
 using RENNOTIA.Foundation.Slot.Hydra;
 
-using RENNOTIA.Hardware;
-using RENNOTIA.Hardware.Peripheral;
 
 using RENNOTIA.Foundation;
 

@@ -1,7 +1,5 @@
 using RENNOTIA.Foundation.Slot.Hydra;
 
-using RENNOTIA.Hardware;
-using RENNOTIA.Hardware.Peripheral;
 
 using RENNOTIA.Foundation;
 

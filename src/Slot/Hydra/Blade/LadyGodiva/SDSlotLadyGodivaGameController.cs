@@ -1,7 +1,4 @@
-using RENNOTIA.Hardware;
-using RENNOTIA.Hardware.Peripheral;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Logic;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva;

@@ -6,7 +6,6 @@
 #region USINGS
 using UnityEngine;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Slot.Hydra.Blade.StrictUse;
 
 
 

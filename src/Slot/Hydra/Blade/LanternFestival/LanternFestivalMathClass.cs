@@ -9,10 +9,8 @@
 using System;
 using UnityEngine;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Slot.Hydra.Blade.StrictUse;
 
 
-using RENNOTIA.Foundation.Slot.PhantomCommon;
 #endregion
 
 /**

@@ -5,8 +5,6 @@
 #region USINGS
 using UnityEngine;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Slot.Hydra.Blade.StrictUse;
-using RENNOTIA.Foundation.Slot.PhantomCommon;
 #endregion
 
 

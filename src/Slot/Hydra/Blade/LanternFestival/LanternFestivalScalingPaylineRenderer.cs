@@ -1,6 +1,5 @@
 #pragma warning disable 108
 
-using Hydra.Runtime;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
 {

@@ -1,6 +1,4 @@
 using System;
-using Overlord.Abstractions;
-using Overlord.Core;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Hydra.Blade.AlohaGoddess;
-using RENNOTIA.Foundation.Slot.Hydra.Blade.SailorJerry;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Blade.RagingRhino
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using RENNOTIA.Foundation.Slot.Hydra.Link;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Blade.ReelIntensity
 {	

@@ -1,11 +1,6 @@
-using Instants;
-using Instants.PaylineRenderers;
-using RENNOTIA.Foundation.Common;
-using RENNOTIA.Foundation.Common.Config.Key;
 using RENNOTIA.Foundation.Slot.Hydra;
 using UnityEngine;
 using RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility;
-using RENNOTIA.Foundation.Slot.Hydra.PhantomMath;
 
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility

@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Hydra.PhantomMath;
 using RENNOTIA.Foundation.Slot.Hydra;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Instants;
-using Instants.PaylineRenderers;
-using RENNOTIA.Foundation.Common.Collections;
 
 
 
