@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using LoaderCallback = System.Action<System.Collections.Generic.Dictionary<string, System.Action<string[]>>>;
-using RENNOTIA.Device.Slot;
-using RENNOTIA.Slot.Family.K;
-using RENNOTIA.Hydra.Slot.Math.Gen96.BierHaus;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using RENNOTIA.Foundation.Util;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD

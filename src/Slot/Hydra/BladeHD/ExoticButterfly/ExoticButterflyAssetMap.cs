@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Resources;
 using RENNOTIA.Foundation.Slot.Hydra;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly

@@ -1,10 +1,7 @@
 using UnityEngine;
 
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.Timing;
-using RENNOTIA.Foundation.Slot.Reelset;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly.PlayModesAndSpecialSequences.FreeSpinsSequences;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly
 {

@@ -1,4 +1,3 @@
-using Phantom;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 {

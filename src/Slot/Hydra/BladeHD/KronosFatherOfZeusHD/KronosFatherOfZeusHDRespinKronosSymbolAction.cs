@@ -1,9 +1,5 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Hydra.CoreData;
-using RENNOTIA.Foundation.Slot.Data;
-using AssemblyCSharp;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Character;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD {
 	public class KronosFatherOfZeusHDRespinKronosSymbolAction : HydraSymbolAction

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Phantom;
 using RENNOTIA.Foundation.Slot.Hydra;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma

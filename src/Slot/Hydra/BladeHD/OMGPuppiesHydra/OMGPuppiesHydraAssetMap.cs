@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Hydra.Core;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra

@@ -1,6 +1,4 @@
 using UnityEngine;
-using HydraBinding;
-using BladeProject;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD
 {

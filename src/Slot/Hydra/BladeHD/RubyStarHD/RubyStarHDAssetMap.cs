@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Reels;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 {

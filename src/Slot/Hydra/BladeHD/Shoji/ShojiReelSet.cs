@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Linq;
-using Phantom;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji
 {

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using RENNOTIA;
-using RENNOTIA.Framework;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.Foundation;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SnowLeopardHD
@@ -250,19 +248,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SnowLeopardHD
 				// particle systems, so the four plates don't share particle state.
 				pSprite_LeopardBonus_3ReelPlate.GetAEComp().ReplaceLayerWithPhantomSprite(
 					iParticle, 
-					PhantomSpriteFactory.CreateParticleSprite(assetMap_SL.pParticles_ReelFrameSparkle.Clone() as PhantomParticle, _CENTER_POINT, _FLOAT1, false, true),
+					PhantomSpriteFactory.CreateParticleSprite(assetMap_SL.pParticles_ReelFrameSparkle.Clone() as NewPhantomParticleSystem, _CENTER_POINT, _FLOAT1, false, true),
 					false);
 				pSprite_LeopardBonus_4ReelPlate.GetAEComp().ReplaceLayerWithPhantomSprite(
 					iParticle, 
-					PhantomSpriteFactory.CreateParticleSprite(assetMap_SL.pParticles_ReelFrameSparkle.Clone() as PhantomParticle, _CENTER_POINT, _FLOAT1, false, true),
+					PhantomSpriteFactory.CreateParticleSprite(assetMap_SL.pParticles_ReelFrameSparkle.Clone() as NewPhantomParticleSystem, _CENTER_POINT, _FLOAT1, false, true),
 					false);
 				pSprite_LeopardBonus_5ReelPlate.GetAEComp().ReplaceLayerWithPhantomSprite(
 					iParticle, 
-					PhantomSpriteFactory.CreateParticleSprite(assetMap_SL.pParticles_ReelFrameSparkle.Clone() as PhantomParticle, _CENTER_POINT, _FLOAT1, false, true),
+					PhantomSpriteFactory.CreateParticleSprite(assetMap_SL.pParticles_ReelFrameSparkle.Clone() as NewPhantomParticleSystem, _CENTER_POINT, _FLOAT1, false, true),
 					false);
 				pSprite_LeopardBonus_6ReelPlate.GetAEComp().ReplaceLayerWithPhantomSprite(
 					iParticle, 
-					PhantomSpriteFactory.CreateParticleSprite(assetMap_SL.pParticles_ReelFrameSparkle.Clone() as PhantomParticle, _CENTER_POINT, _FLOAT1, false, true),
+					PhantomSpriteFactory.CreateParticleSprite(assetMap_SL.pParticles_ReelFrameSparkle.Clone() as NewPhantomParticleSystem, _CENTER_POINT, _FLOAT1, false, true),
 					false);
 			}
 			

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using PELSARA.IO;
-using RENNOTIA.Foundation.SGEngine.Bootstrap;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.TropicalFish
 {

@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Hydra.BladeHD.Blade07;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.TropicalFish

@@ -1,7 +1,5 @@
 using UnityEngine;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD;
-using RENNOTIA.Foundation.Slot.Hydra.BladeHD.Foundation;
-using RENNOTIA.Foundation.Slot.Hydra.BladeHD.Slot_WickedDragonHD;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 {

@@ -17,8 +17,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 
             // These are static settings on HydraReelSlotGame, so they apply to every game instance
             // and not just to this controller.
-            RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts = true;
-            RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraReelSlotGame.CONFIG_DashboardControlsPaycharts = true;
+            RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts = true;
+            RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame.CONFIG_DashboardControlsPaycharts = true;
 
         }
 
