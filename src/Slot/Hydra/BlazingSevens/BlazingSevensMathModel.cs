@@ -1,6 +1,5 @@
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Slot.Hydra.Model;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BlazingSevens
 {
