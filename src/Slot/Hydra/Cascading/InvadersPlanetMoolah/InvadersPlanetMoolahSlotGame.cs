@@ -1,34 +1,7 @@
 using System;
-using com.shuffle.p2.v2;
-using com.shuffle.mojo.game;
-using com.shuffle.u2.v2;
-using com.shuffle.u2;
-using com.shuffle.sim.players;
-using com.shuffle.p3.v2;
-using se.shadowtree.software.trackerbird.model;
-using se.shadowtree.software.trackerbird.controller;
-using com.shuffle.mojo;
-using com.shuffle.player;
-using Sfs2X.Entities.Data;
-using com.shuffle.phoenix.model.chat;
-using com.shuffle.sim;
-using com.shuffle.mojo.analytics.custom;
-using com.shuffle.mojo.analytics;
 using UnityEngine;
-using com.shuffle.phoenix.utils;
-using com.shuffle.phoenix.services;
-using com.shuffle.phoenix.services.API;
-using com.shuffle.phoenix.services.servertransaction;
-using com.shuffle.phoenix.states.game;
-using com.shuffle.monitor;
-using com.shuffle.phoenix.scene;
-using com.shuffle.phoenix.constants;
-using com.shuffle.utils.zip;
-using Shared.Experiments;
-using Shared.Experiments.Splits;
 
 // Slot Game Logic
-using com.shuffle.phoenix.models.Slot;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.InvadersPlanetMoolah
 {
@@ -474,7 +447,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.InvadersPlanetMoolah
             );
 		}
 
-		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, Phantom.PhantomColor[] paylineColors, int[][] reelProbs)
+		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, RENNOTIA.Foundation.PhantomColor[] paylineColors, int[][] reelProbs)
 		{
 			base.InitReelSet(iSetID, betPerLine, symbols, paylines, paylineColors, reelProbs);
 			

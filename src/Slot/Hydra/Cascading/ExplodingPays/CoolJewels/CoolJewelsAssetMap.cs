@@ -1,6 +1,3 @@
-using RENNOTIA.Foundation.Slot.Hydra.Sound.Phantom;
-using RENNOTIA.Foundation.Slot.Phantom.Base;
-using RENNOTIA.Foundation.Slot.Phantom.Reels.Simple;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays.CoolJewels
 {

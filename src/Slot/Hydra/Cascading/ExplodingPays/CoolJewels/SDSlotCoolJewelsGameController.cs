@@ -1,6 +1,5 @@
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays;
-using RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays.Configs;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays.CoolJewels {
