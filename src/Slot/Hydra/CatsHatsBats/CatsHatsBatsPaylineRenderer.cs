@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Exceptions;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using UnityEngine;
