@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.FSM;
 using System.Collections.Generic;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Clue2

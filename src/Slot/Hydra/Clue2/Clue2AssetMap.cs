@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Stage_Engine_Extensions;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Clue2

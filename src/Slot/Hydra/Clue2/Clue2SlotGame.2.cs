@@ -1,8 +1,3 @@
-using RENNOTIA.Foundation.Slot.Base.Phantom;
-using RENNOTIA.Foundation.Slot.Hydra.Assets;
-using RENNOTIA.Foundation.Slot.Hydra.Base;
-using RENNOTIA.Foundation.Slot.Hydra.Base.Phantom;
-using RENNOTIA.Foundation.Util.Phantom;
 using System.Collections.Generic;
 using System.Linq;
 

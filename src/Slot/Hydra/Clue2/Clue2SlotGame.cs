@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Persistent;
-using RENNOTIA.Foundation.Lifecycle;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 {
