@@ -1,5 +1,5 @@
 using UnityEngine;
-using MathLoaderValueTable = PhantomArrayList<int>;
+using MathLoaderValueTable = RENNOTIA.Foundation.PhantomArrayList<int>;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.AmazonQueen2
 {

@@ -1,6 +1,5 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.AmazonQueen2
 {
-    using Services;
     using UnityEngine;
     using UnityEngine.Purchasing;
 

@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Mathematics.Common;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.ColossalTemplate
 {

@@ -1,9 +1,5 @@
-using RENNOTIA.Hydra.Graphics;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Colossal;
-using RENNOTIA.RND.TeamC.Phantom;
-using RENNOTIA.RND.TeamC.Phantom.Graphics;
-using RENNOTIA.RND.TeamC.Phantom.Util;
 using System.Linq;
 using UnityEngine;
 
@@ -592,7 +588,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
 		/// Method to make bonus symbols land.
 		/// </summary>
 		/// <param name="e"></param>
-		void TriggerFreeSpins(RENNOTIA.RND.TeamC.Phantom.Platform.CustomButton.ButtonEvent e)
+		void TriggerFreeSpins(RENNOTIA.Foundation.ButtonEvent e)
 		{			
 			// First, we must determine if this spin is going to be a standard spin, or a free spin.
 			int iReelSet = GetAppropriateReelSet();
@@ -666,7 +662,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
 		/// Method to trigger a big win.
 		/// </summary>
 		/// <param name="e"></param>
-		void TriggerBigWin(RENNOTIA.RND.TeamC.Phantom.Platform.CustomButton.ButtonEvent e)
+		void TriggerBigWin(RENNOTIA.Foundation.ButtonEvent e)
 		{			
 			// First, we must determine if this spin is going to be a standard spin, or a free spin.
 			int iReelSet = GetAppropriateReelSet();
@@ -733,7 +729,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
 		/// Method to trigger wild transfer and free spins.
 		/// </summary>
 		/// <param name="e"></param>
-		void TriggerWildTransferAndFreeSpins(RENNOTIA.RND.TeamC.Phantom.Platform.CustomButton.ButtonEvent e)
+		void TriggerWildTransferAndFreeSpins(RENNOTIA.Foundation.ButtonEvent e)
 		{
 			// First, we must determine if this spin is going to be a standard spin, or a free spin.
 			int iReelSet = GetAppropriateReelSet();
@@ -800,7 +796,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
 		/// Method to trigger Mystery Symbol 3
 		/// </summary>
 		/// <param name="e"></param>
-		void TriggerMysterySymbolThree(RENNOTIA.RND.TeamC.Phantom.Platform.CustomButton.ButtonEvent e)
+		void TriggerMysterySymbolThree(RENNOTIA.Foundation.ButtonEvent e)
 		{
 			// First, we must determine if this spin is going to be a standard spin, or a free spin.
 			int iReelSet = GetAppropriateReelSet();
@@ -867,7 +863,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
 		/// Method to trigger FS and Mystery Symbol 3
 		/// </summary>
 		/// <param name="e"></param>
-		void TriggerFSAndMysterySymbolThree(RENNOTIA.RND.TeamC.Phantom.Platform.CustomButton.ButtonEvent e)
+		void TriggerFSAndMysterySymbolThree(RENNOTIA.Foundation.ButtonEvent e)
 		{
 			// First, we must determine if this spin is going to be a standard spin, or a free spin.
 			int iReelSet = GetAppropriateReelSet();
@@ -930,7 +926,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
 			(pListReelSets.At(GetAppropriateReelSet())).SetReelsToCheat();
 		}
 
-        void CHEAT_MaxButterfliesOnReels(RENNOTIA.RND.TeamC.Phantom.Platform.CustomButton.ButtonEvent e)
+        void CHEAT_MaxButterfliesOnReels(RENNOTIA.Foundation.ButtonEvent e)
         {
             // This only sets a flag. Whatever reads it decides the effect on the next spin.
             CHEAT_MaxButterflies = true;
