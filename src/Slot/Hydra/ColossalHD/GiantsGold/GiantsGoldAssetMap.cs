@@ -1,6 +1,3 @@
-using Foundation.CoordinatorControl.Hydra.ColossalHD;
-using Foundation.SlotData.Hydra.ColossalHD;
-using Foundation.Log.Naive.Render;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold
 {

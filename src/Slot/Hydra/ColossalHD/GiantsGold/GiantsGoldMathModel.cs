@@ -1,8 +1,5 @@
 using UnityEngine;
-using SimpleJSON;
-using LitJson;
 
-using RENNOTIA.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold {

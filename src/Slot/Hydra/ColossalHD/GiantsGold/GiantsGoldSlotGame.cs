@@ -1,6 +1,5 @@
 #region
 
-using com.nordevo.phantomphysics;
 using RENNOTIA.Foundation.Slot.Hydra;
 
 #endregion

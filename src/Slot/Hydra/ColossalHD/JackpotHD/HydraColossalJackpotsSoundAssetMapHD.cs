@@ -1,6 +1,3 @@
-using RENNOTIA.Foundation.Device;
-using RENNOTIA.Foundation.Asset.Video;
-using RENNOTIA.Foundation.Io.PHS;
 namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD {
 /// <summary>
 /// Sound clips for this jackpot game, all read from the single bundle named in InitAssetConfigs;

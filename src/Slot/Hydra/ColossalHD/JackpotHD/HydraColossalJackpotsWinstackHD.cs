@@ -1,18 +1,6 @@
-using RENNOTIA.Foundation.Event;
-using RENNOTIA.Foundation.Device;
-using RENNOTIA.Foundation.Slot.GamePlay.ReelGame;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Math.Slot.String;
-using RENNOTIA.Foundation.Math.Slot.Combination;
-using RENNOTIA.Foundation.Rules.Slot.Process;
-using RENNOTIA.Foundation.Rules.Slot.Data;
-using RENNOTIA.Foundation.Rules.Slot.ReelGame.Math;
-using RENNOTIA.Foundation.Rules.Slot.ReelGame.Math.Data;
-using RENNOTIA.Foundation.Rules.Slot.ReelGame.Math.Reel;
-using RENNOTIA.Foundation.Rules.Slot.ReelGame.Math.VirtualReel;
-using RENNOTIA.Foundation.Rules.Slot.ReelGame.Process;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD {
     /// <summary>
