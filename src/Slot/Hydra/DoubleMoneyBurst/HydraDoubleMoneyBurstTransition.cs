@@ -1,5 +1,3 @@
-using RENNOTIA.Foundation.Slot.HydraDoubleMoneyBurst;
-using RENNOTIA.Foundation.Slot.Hydra.Api;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 {

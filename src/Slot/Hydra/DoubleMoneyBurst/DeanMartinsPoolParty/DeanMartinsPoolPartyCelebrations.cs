@@ -1,7 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Core;
-using RENNOTIA.Foundation.Slot.Hydra.All;
-using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.All;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.DeanMartinsPoolParty
 {

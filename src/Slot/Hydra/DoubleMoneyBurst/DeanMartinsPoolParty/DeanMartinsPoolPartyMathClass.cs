@@ -1,6 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Core;
-using RENNOTIA.Foundation.Slot.Hydra.All;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.DeanMartinsPoolParty
 {

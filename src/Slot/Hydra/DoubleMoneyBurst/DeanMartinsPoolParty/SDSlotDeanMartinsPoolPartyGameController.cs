@@ -2,17 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-using RENNOTIA.Network.Master.TrustNetwork;
-using RENNOTIA.Global.Audio;
-using RENNOTIA.Core;
-using RENNOTIA.Network.Master;
-using RENNOTIA.Global.Language;
-using RENNOTIA.Extensions;
-using RENNOTIA.Foundation.DTO;
-using RENNOTIA.Extensions.Net;
-using RENNOTIA.Global.Platform;
-using RENNOTIA.Foundation.Slot.Hydra.Controller;
-using RENNOTIA.Foundation.Slot.Hydra.Common;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.DeanMartinsPoolParty {
     /// <summary>

@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Hydra.Data;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.FireQueen
 {
