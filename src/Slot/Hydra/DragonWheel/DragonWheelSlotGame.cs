@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using RENNOTIA.Foundation.Hydra.Shared.Messaging;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.DragonWheel
 {

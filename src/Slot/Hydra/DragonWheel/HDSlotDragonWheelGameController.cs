@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.HD.Data;
 using RENNOTIA.Foundation.Slot.Hydra.DragonWheel;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.DragonWheel
