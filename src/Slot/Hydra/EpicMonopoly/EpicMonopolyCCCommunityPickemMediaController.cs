@@ -171,9 +171,9 @@ using UnityEngine;
 		/// <summary>
 		/// Returns null for any type other than -1 and -3.
 		/// </summary>
-		private Phantom.PhantomSample GetWinningSample( int iPrizeType, int iPrizeValue )
+		private RENNOTIA.Foundation.PhantomSample GetWinningSample( int iPrizeType, int iPrizeValue )
 		{
-			Phantom.PhantomSample sample = null;
+			RENNOTIA.Foundation.PhantomSample sample = null;
 
 			if( iPrizeType == -1 )
 			{
@@ -288,7 +288,7 @@ using UnityEngine;
 			// sample afterwards, and its length extends the returned time.
 			if( iType != 0 )
 			{	
-				Phantom.PhantomSample sample = GetWinningSample( iType, iValue );
+				RENNOTIA.Foundation.PhantomSample sample = GetWinningSample( iType, iValue );
 
 				pSprite_SoundPlayer.QueuePlaySound( fTime, sample, false );
 				fTime += sample.GetSampleLength();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Hydra.SharedCode;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 {

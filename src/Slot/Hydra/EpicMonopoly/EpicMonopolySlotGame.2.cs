@@ -1,16 +1,5 @@
 using UnityEngine;
 using System;
-using RENNOTIA.Phantom.Collections;
-using RENNOTIA.Phantom.Utils;
-using RENNOTIA.Phantom.Rendering;
-using RENNOTIA.Phantom.AssetManagement;
-using RENNOTIA.Phantom.Sprites;
-using RENNOTIA.Phantom;
-using RENNOTIA.Phantom.Text;
-using Classes;
-using Hydra.PlayerPerformance;
-using RENNOTIA.Platform.Http;
-using Platform2;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 {

@@ -1,16 +1,4 @@
 using System.Linq;
-using Classes;
-using RENNOTIA.Phantom;
-using RENNOTIA.Phantom.Events;
-using RENNOTIA.Phantom.Collections;
-using RENNOTIA.Phantom.AssetManagement;
-using RENNOTIA.Phantom.Utils;
-using RENNOTIA.Phantom.Text;
-using RENNOTIA.Phantom.Rendering;
-using RENNOTIA.Phantom.Sprites;
-using Hydra.PlayerPerformance;
-using RENNOTIA.Platform.Http;
-using Platform2;
 using UnityEngine;
 
 
