@@ -1,5 +1,4 @@
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.Resources;
 using RENNOTIA.Foundation.Slot.Hydra;
 namespace RENNOTIA.Foundation.Slot.Hydra.EurekaGoldmine
 {
