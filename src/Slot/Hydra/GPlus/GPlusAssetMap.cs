@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Shared;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 {

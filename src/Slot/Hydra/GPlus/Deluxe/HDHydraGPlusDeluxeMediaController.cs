@@ -1,7 +1,6 @@
 using UnityEngine;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.SlotModel;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 {

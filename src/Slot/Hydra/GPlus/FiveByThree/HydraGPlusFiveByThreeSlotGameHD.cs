@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Shared;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree

@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Shared;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree
 {

@@ -1,16 +1,8 @@
 using System;
 using UnityEngine;
-using RENNOTIA.Foundation.Cabinet_Definition.Foundation;
-using RENNOTIA.Foundation.Loading_Progress.Foundation;
-using RENNOTIA.Foundation.Math.Foundation;
-using RENNOTIA.Foundation.Server.Foundation;
-using RENNOTIA.Foundation.Slot.Foundation;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe;
-using RENNOTIA.Foundation.Slot.Util;
-using RENNOTIA.Foundation.Video.Phantom.Core;
-using Foundation.Log;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.BigRex
 {

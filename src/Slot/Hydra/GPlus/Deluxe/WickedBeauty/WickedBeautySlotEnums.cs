@@ -1,5 +1,3 @@
-using RENNOTIA.Foundation.System;
-using RENNOTIA.Foundation.Core;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
 {

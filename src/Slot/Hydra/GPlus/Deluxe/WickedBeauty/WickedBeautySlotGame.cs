@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Core;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty

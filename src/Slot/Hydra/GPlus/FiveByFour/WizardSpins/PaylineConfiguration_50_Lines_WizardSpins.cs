@@ -1,7 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour.Base;
-using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour.FreeSpins;
-using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour.DynamicBonus;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour.WizardSpins
 {

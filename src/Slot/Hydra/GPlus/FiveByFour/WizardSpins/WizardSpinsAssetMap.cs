@@ -1,8 +1,5 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour.FreeSpins;
-using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour.Base;
 using UnityEngine.UI;
-using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour.DynamicBonus;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour.WizardSpins
 {

@@ -1,6 +1,5 @@
 using System;
 
-using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour.Base;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour.WizardSpins
 {

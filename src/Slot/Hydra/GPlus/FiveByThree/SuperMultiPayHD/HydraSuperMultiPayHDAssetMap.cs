@@ -1,7 +1,6 @@
 #undef DEBUG
 #define USE_SCRIPTABLE_ASSET_CONFIG
 
-using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.BaseSlot;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.SuperMultiPayHD
 {
