@@ -3,14 +3,8 @@ using System.Collections.Generic;
 
 // Commercial Games Library Classes
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.Assets.AssetMaps;
 
 // Foundation Classes
-using RENNOTIA.Foundation.Audio;
-using RENNOTIA.Foundation.Maths;
-using RENNOTIA.Foundation.General;
-using RENNOTIA.Foundation.Phantom;
-using RENNOTIA.Foundation.Logging;
 
 // Unity API
 using UnityEngine;

@@ -1,16 +1,8 @@
 // Commercial Games Library Classes
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.Assets.AssetMaps;
 
 // Foundation Classes
 using UnityEngine;
-using RENNOTIA.Foundation.Phantom;
-using RENNOTIA.Foundation.Slot.Game;
-using RENNOTIA.Foundation.Audio;
-using RENNOTIA.Foundation.General;
-using RENNOTIA.Foundation.Maths;
-using RENNOTIA.Foundation.Log;
-using RENNOTIA.Foundation.Configuration;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
 {

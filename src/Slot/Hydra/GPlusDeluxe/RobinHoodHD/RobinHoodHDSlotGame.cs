@@ -1,12 +1,7 @@
 // Commercial Games Libraries
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHood;
 
 // Foundation Libraries
-using RENNOTIA.Foundation.Phantom;
-using RENNOTIA.Foundation.Slot.Game;
-using RENNOTIA.Foundation.Audio;
-using RENNOTIA.Foundation.General;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
