@@ -1,8 +1,6 @@
 using RENNOTIA.Foundation.Slot.Hydra.GPlus;
 using UnityEngine;
 using RENNOTIA.Foundation.Slot;
-using SGS;
-using SGS.MathDerived;
 using UnityEngine.UI;
 
 

@@ -1,30 +1,7 @@
 using UnityEngine;
-using RENNOTIA.Lib;
-using RENNOTIA.Lib.Foundation.Platform;
-using RENNOTIA.Lib.Foundation.Module;
-using RENNOTIA.Lib.Foundation.Language;
-using RENNOTIA.Lib.Foundation.Audio;
-using RENNOTIA.Lib.Foundation.Layout;
-using RENNOTIA.Lib.Foundation.Ui;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.Ui;
-using RENNOTIA.Foundation.Slot.Ui.Layout;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Slot.Hydra.Ui;
-using RENNOTIA.Foundation.Slot.Hydra.Config;
-using RENNOTIA.Foundation.Slot.Hydra.G2.FiveByThree;
 using RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD;
-using RENNOTIA.Foundation.Slot.Hydra.Paychart;
-using RENNOTIA.Foundation.Bonus;
-using RENNOTIA.Foundation.Bonus.Wheel;
-using RENNOTIA.Foundation.Bonus.Pick;
-using RENNOTIA.Foundation.Bonus.Slot;
-using RENNOTIA.Foundation.Bonus.Entry;
-using RENNOTIA.Foundation.Bonus.Payout;
-using RENNOTIA.Foundation.Bonus.Trigger;
-using RENNOTIA.Foundation.Bonus.Trigger.LineWin;
-using RENNOTIA.Foundation.Bonus.Trigger.MinWin;
-using RENNOTIA.Foundation.Bonus.Trigger.Instant;
 
 
 

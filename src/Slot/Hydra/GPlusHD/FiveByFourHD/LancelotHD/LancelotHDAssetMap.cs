@@ -1,8 +1,6 @@
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Enums;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.LancelotHD;
-using RENNOTIA.Thirdparty.JsonFX.Json;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.LancelotHD
 {

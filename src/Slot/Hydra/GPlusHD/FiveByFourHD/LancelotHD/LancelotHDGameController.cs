@@ -1,6 +1,5 @@
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Enums;
 using RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.LancelotHD;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Enums;
 using RENNOTIA.Foundation;
 
 
