@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Runtime.InteropServices;
-using SlotQABot;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo
 {
