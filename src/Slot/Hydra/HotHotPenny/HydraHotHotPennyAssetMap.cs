@@ -1,7 +1,5 @@
 using UnityEngine;
 using RENNOTIA.Foundation.Slot;
-using SGS;
-using SGS.MathDerived;
 using UnityEngine.UI;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny

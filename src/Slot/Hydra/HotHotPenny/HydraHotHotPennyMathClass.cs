@@ -1,5 +1,3 @@
-using RENNOTIA.Foundation.Slot.Phantom.HHPSequence;
-using RENNOTIA.Foundation.Slot.Phantom.HHQuickSequence;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 { 
