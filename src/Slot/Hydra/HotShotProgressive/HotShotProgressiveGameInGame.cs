@@ -1,6 +1,4 @@
-using RENNOTIA.Base;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Phantom;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive
 {

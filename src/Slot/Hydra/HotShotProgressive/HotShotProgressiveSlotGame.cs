@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using RENNOTIA.Foundation.Detection;
-using RENNOTIA.Foundation.Detection.PlatformData;
-using RENNOTIA.Foundation.Detection.Platforms;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive
 {

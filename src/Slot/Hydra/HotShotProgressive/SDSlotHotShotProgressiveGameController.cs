@@ -1,5 +1,3 @@
-using SlotDocGame.Scripts.Helpers.EditorHelpers;
-using SlotDocGame.Scripts.Slot.Containers;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive
