@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RENNOTIA.Foundation.Slot.Hydra.SharedSlot;
 namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 {
     public class BlockParty

@@ -1,8 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Networking.DataSchema;
-using RENNOTIA.Foundation.Time;
-using RENNOTIA.Foundation.Hybrid;
-using RENNOTIA.Foundation.Core;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 {

@@ -1,9 +1,3 @@
-using Phantom;
-using Phantom.Loader;
-using Phantom.Serialization;
-using Phantom.Utility;
-using Phantom.Devices.ObjectModel;
-using Phantom.Services;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 {

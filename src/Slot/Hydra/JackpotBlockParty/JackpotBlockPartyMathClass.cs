@@ -1,9 +1,5 @@
 using UnityEngine;
 
-using Phantom.Utility;
-using Phantom.Loader;
-using Phantom;
-using Phantom.Devices.ObjectModel;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 {

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 
-using RENNOTIA.Foundation.Slot.Hydra.Core;
-using RENNOTIA.Services;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 {

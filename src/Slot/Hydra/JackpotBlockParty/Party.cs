@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Hydra.BlockParty;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 {

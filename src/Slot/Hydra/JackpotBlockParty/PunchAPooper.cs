@@ -1,5 +1,4 @@
 using System;
-using PhantomBetStateLoop;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
