@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Hydra.Shared;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
 {
