@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Utility;
 
 
 namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink

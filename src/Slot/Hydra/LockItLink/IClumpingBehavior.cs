@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using RENNOTIA.Foundation.Utility;
 
 
 namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink

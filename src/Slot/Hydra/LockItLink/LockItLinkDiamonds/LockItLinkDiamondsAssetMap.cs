@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using RENNOTIA.Slots;
 using RENNOTIA.Foundation.Slot.Hydra;
 
 
