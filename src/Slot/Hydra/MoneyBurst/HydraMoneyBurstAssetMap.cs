@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Hydra.Base;
 
 
 namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst {

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using RENNOTIA.Foundation.Slot.Hydra.Base;
 
 
 namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst {

@@ -1,5 +1,4 @@
 using System;
-using Phantom;
 using UnityEngine;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;

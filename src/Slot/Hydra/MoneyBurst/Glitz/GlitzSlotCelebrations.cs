@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using RENNOTIA.Foundation.Gambling;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.Glitz
 {

@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Gambling;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.Glitz
 {

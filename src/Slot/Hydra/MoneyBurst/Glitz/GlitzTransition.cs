@@ -2,15 +2,8 @@ using UnityEngine;
 using System;
 
 using RENNOTIA;
-using SG.Device;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Framework;
-using RENNOTIA.Foundation.Native;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.StandardSlotUtils;
-using RENNOTIA.Foundation.Core;
-using RENNOTIA.Foundation.Notifications;
-using RENNOTIA.Foundation.Native.SG;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.Glitz;
