@@ -1,6 +1,5 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyPartyTrain
 {
-    using RENNOTIA.Util;
 	/// <summary>
 	/// Media for the card-pick bonus. It places prize values into the intro composition, flips the
 	/// picked and unpicked cards, and times the credit countup and music. It expects

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Stores;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyPartyTrain
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Stores;
 
 
 namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyPartyTrain
