@@ -1,6 +1,4 @@
 using RENNOTIA;
-using RENNOTIA.Foundation.Slot.Monopoly;
-using Util;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds
 {
