@@ -1,18 +1,6 @@
-using RENNOTIA.Lib;
-using RENNOTIA.Lib.PhantomInfotext;
-using RENNOTIA.Lib.PhantomPickem;
-using RENNOTIA.Lib.PhantomRect;
-using RENNOTIA.Lib.PhantomSample;
-using RENNOTIA.Lib.PhantomSprite;
-using RENNOTIA.Lib.PhantomTimer;
-using RENNOTIA.Lib.PhantomUtil;
-using RENNOTIA.Lib.PhantomTexture;
-using RENNOTIA.Foundation.Event;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using HydraReels;
-using RENNOTIA.Lib.PhantomGraphics;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.MysticalFairy
 {
