@@ -2,11 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 
-using RENNOTIA.Slot.FSM;
-using RENNOTIA.Foundation.Slot.HydraBase;
 using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014;
-using RENNOTIA.Lib;
-using RENNOTIA.Foundation.Definition;
 
 // #################################################################################################################################
 
