@@ -1,4 +1,3 @@
-using LitJson;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015
