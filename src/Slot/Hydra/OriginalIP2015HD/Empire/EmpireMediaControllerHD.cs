@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Debug = UnityEngine.Debug;
-using RENNOTIA.Utility;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.Empire
 {

@@ -4,11 +4,7 @@ using System.Collections;
 
 using UnityEngine;
 
-using RENNOTIA.Foundation.Toolbox.Hydra;
-using RENNOTIA.Foundation.Core.Streaming;
-using RENNOTIA.Foundation.Core.Localization;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.Hydra.ClassicIP2015HD;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.Empire
 {

@@ -1,6 +1,5 @@
 using System;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Slot.PhantomFW;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MonopolyBoardwalk
 {
@@ -472,7 +471,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MonopolyBoardwalk
 			// map gives 0..0.
 			for ( iter = 0; iter < 58; iter++ )
 			{
-				pAnims_Main[iter] = new RENNOTIA.Foundation.Slot.PhantomFW.AnimatingTileMap( pTileMaps_Main[iter], pTileMaps_Main[iter], 0, 0, pTileMaps_Main[iter].GetNumFrames( ) - 1, 16 );
+				pAnims_Main[iter] = new RENNOTIA.Foundation.AnimatingTileMap( pTileMaps_Main[iter], pTileMaps_Main[iter], 0, 0, pTileMaps_Main[iter].GetNumFrames( ) - 1, 16 );
 			}
 			
 			// This uses the same indexing as the Main loop, over the free-game names.
@@ -485,7 +484,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MonopolyBoardwalk
 			// Each animation covers frames 0 through the last frame of its free-game tile map.
 			for ( iter = 0; iter < 58; iter++ )
 			{
-				pAnims_Free[iter] = new RENNOTIA.Foundation.Slot.PhantomFW.AnimatingTileMap( pTileMaps_Free[iter], pTileMaps_Free[iter], 0, 0, pTileMaps_Free[iter].GetNumFrames( ) - 1, 16 );
+				pAnims_Free[iter] = new RENNOTIA.Foundation.AnimatingTileMap( pTileMaps_Free[iter], pTileMaps_Free[iter], 0, 0, pTileMaps_Free[iter].GetNumFrames( ) - 1, 16 );
 			}
 			
 			// AE Comps

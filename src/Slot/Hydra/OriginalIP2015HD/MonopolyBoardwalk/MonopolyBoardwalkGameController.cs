@@ -1,7 +1,5 @@
 using UnityEngine;
-using SimpleJSON;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.PhantomFW;
 using Mathf=UnityEngine.Mathf;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MonopolyBoardwalk

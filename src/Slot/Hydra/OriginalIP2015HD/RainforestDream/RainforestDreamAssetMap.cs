@@ -1,9 +1,6 @@
 using UnityEngine;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Juice;
-using RENNOTIA.Foundation.Safety;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.FloatingText;
 using RENNOTIA.Foundation.Slot.Hydra;
 
 
