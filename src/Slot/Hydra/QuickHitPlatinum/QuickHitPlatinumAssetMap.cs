@@ -1,5 +1,4 @@
 using System;
-using RENNOTIA.Foundation.Loading;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum
 {
