@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using RENNOTIA.Utils;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitProBGFGF
 {

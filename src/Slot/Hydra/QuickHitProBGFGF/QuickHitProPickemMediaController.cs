@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using RENNOTIA.Foundation.Plugin.Core.TexturePacker;
-using RENNOTIA.Foundation.Slot.Hydra.Phantom;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitProBGFGF
 {
