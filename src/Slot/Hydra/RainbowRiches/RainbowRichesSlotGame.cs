@@ -1,4 +1,3 @@
-using RENNOTIA.AssetPipeline;
 
 
 using UnityEngine;
