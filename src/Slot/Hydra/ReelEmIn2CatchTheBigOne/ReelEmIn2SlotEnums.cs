@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
 {

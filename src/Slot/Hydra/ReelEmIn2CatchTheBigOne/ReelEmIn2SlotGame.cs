@@ -1,6 +1,4 @@
 using System;
-using RENNOTIA.Foundation.Slot.Hydra.HydraSystem;
-using RENNOTIA.Foundation.MultiPlatform.PhantomSystem;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
 {
