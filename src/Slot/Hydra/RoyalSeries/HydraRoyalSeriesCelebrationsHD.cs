@@ -1,9 +1,3 @@
-using RENNOTIA.Foundation.Audio;
-using RENNOTIA.Foundation.Common;
-using RENNOTIA.Foundation.Math;
-using RENNOTIA.Foundation.Slot.Common;
-using RENNOTIA.Foundation.Slot.Hydra.Common;
-using RENNOTIA.Foundation.UI.Phantom;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries

@@ -1,6 +1,3 @@
-using RENNOTIA.Foundation.Math;
-using RENNOTIA.Foundation.Slot.Common;
-using RENNOTIA.Foundation.Slot.Hydra.Common;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries

@@ -1,7 +1,3 @@
-using RENNOTIA.Foundation.Effect;
-using RENNOTIA.Foundation.Slot.Common;
-using RENNOTIA.Foundation.Slot.Hydra.Common;
-using RENNOTIA.Foundation.UI.Phantom;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Platform;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries.GameOfDragonsI
 {
