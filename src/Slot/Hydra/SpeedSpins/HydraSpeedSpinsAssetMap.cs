@@ -1,5 +1,4 @@
 using RENNOTIA.Foundation.Slot;
-using Phantom;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins
 {

@@ -2,7 +2,6 @@ using System.Linq;
 using UnityEngine;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Framework.Promotions;
 using RENNOTIA.Foundation.Slot.Hydra.Blade;
 
 

@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Slot.Phantom;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins.PrideAndPrey
 {

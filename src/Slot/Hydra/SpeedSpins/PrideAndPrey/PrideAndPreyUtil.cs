@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Util;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins.PrideAndPrey
 {
