@@ -1,6 +1,4 @@
-using RENNOTIA.Applications;
 using UnityEngine;
-using TORVOVANUnityLib;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.SpiritGuidePanda
 {

@@ -1,7 +1,6 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.SpiritGuidePanda
 {
 	using UnityEngine;
-	using TORVOVANUnityLib;
 
 	public class SpiritGuidePandaAssetMap : AssetMap
 	{
