@@ -1,5 +1,4 @@
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.Atlas;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.SuperCharged
