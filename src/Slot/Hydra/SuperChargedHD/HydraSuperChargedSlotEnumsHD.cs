@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Data.ScreenProperties.Serialization;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD
 {
