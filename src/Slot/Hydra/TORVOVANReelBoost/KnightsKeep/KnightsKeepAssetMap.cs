@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Hydra;
 
 
 namespace RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost.KnightsKeep
