@@ -1,6 +1,4 @@
 using RENNOTIA.Foundation.Slot.Hydra;
-using RENNOTIA.Foundation.Slot.Hydra.Base;
-using RENNOTIA.Foundation.Slot.Hydra.Velranex.TreeOfEternalFortune;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
 {
