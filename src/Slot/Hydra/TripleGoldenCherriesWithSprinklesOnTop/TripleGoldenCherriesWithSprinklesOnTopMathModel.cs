@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Assets.Plugins.SG.Foundation.SG.Foundation.Slot.MathFoundation;
-using RENNOTIA.Foundation.Slot.Math;
 
 
 namespace RENNOTIA.Foundation.Slot.Hydra.TripleGoldenCherriesWithSprinklesOnTop
