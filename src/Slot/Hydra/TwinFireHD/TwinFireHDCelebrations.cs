@@ -1,5 +1,4 @@
 using UnityEngine;
-using Phantom;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD
 {

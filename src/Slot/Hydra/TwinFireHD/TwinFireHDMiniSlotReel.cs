@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Phantom;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD
 {
