@@ -1,6 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Core;
-using RENNOTIA.Foundation.Slot.Core;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
 {

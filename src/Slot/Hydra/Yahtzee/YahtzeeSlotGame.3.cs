@@ -1,14 +1,8 @@
 using System;
 using RENNOTIA;
-using RENNOTIA.Schema.Game; 
-using Json = Schema.Json;
-using Xml = Schema.Xml;
-using Bson = Schema.Bson;
-using WOW = Schema.WOW;
 using RENNOTIA.Foundation.Slot;
 
 using UnityEngine; 
-using Phantom;
 using RENNOTIA.Foundation.Slot.Hydra;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee

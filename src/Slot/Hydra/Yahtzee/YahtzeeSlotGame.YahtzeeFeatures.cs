@@ -1,7 +1,5 @@
 #region Using Statements
 
-using Foundation;
-using Foundation.Slot;
 
 using System.Linq;
 
