@@ -1,8 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Device;
-using RENNOTIA.Device.Slot;
-using RENNOTIA.Slot.Family.K;
-using RENNOTIA.Application;
 
 namespace RENNOTIA.Foundation.Slot.BierHaus
 {
