@@ -1,5 +1,4 @@
 using UnityEngine;
-using nomnom;
 using System.Collections.Generic;
 
 namespace RENNOTIA.Foundation.Slot.BlackKnight
