@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using RENNOTIA.PhantomDriver;
-using RENNOTIA.Foundation.Phantom;
 using RENNOTIA.Foundation.Slot;
 
 

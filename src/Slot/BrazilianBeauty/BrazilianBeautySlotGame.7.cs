@@ -1,7 +1,6 @@
 namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
 {
 	using UnityEngine;
-	using Payout;
 
 	public partial class BrazilianBeautySlotGame : TORVOVANFiveReelSlotGame
 	{
