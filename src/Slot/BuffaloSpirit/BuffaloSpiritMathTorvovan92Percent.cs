@@ -1,6 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
-using RENNOTIA.Framework.Core;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation.Slot.BuffaloSpirit
