@@ -1,7 +1,6 @@
 using UnityEngine;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.MathFormulas;
 
 namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
 {

@@ -1,10 +1,6 @@
 using UnityEngine;
 using UnityEngine.Events;
-using RENNOTIA.Framework.MVC.Command;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Backend;
-using RENNOTIA.Foundation.Platform;
-using RENNOTIA.Foundation.Platform.Backend;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
