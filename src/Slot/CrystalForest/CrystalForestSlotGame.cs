@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using RENNOTIA.Foundation.TORVOVAN;
-using RENNOTIA.Foundation.SlotCommon;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation.Slot.CrystalForest
