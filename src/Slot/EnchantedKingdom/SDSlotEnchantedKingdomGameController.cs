@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Foundation;
 
 namespace RENNOTIA.Foundation.Slot.EnchantedKingdom
 {
