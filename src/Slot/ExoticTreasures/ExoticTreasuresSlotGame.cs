@@ -1,4 +1,4 @@
-using System;using UnityEngine;using RENNOTIA.Foundation.Platform.UnityEditor;using RENNOTIA.Foundation.Events;using RENNOTIA.Foundation.Input;using RENNOTIA.Foundation.Sound;using RENNOTIA.Foundation.Services.Campaign;using RENNOTIA.Foundation.Services.Core;using RENNOTIA.Foundation.Services.Entitlement;using RENNOTIA.Foundation.Services.LiveOps;using RENNOTIA.Foundation.Services.Logger;using RENNOTIA.Foundation.Services.Profile;using RENNOTIA.Foundation.Services.Resource;using RENNOTIA.Foundation.Services.Store;using RENNOTIA.Foundation.Slot.Core;using RENNOTIA.Foundation.Slot.Utility;using RENNOTIA.Foundation.Slot.Event;using RENNOTIA.Foundation.Slot.UI;using RENNOTIA.Foundation.Slot.Animation;using RENNOTIA.Foundation.Slot.SubGameAttract;using RENNOTIA.Foundation.Slot.Symbol;using RENNOTIA.Foundation.Slot.Symbol.Controller;using RENNOTIA.Foundation.Slot.Symbol.View;
+using System;using UnityEngine;
 using System.Collections;
 
 namespace RENNOTIA.Foundation.Slot.ExoticTreasures
