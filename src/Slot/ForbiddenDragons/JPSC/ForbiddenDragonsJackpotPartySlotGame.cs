@@ -1,6 +1,5 @@
 namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
 {
-    using RENNOTIA.Foundation.Core;
     using System;
     using System.Collections;
     using System.IO;
