@@ -1,7 +1,5 @@
 using UnityEngine;
-using SG.Device;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Slot.StandardSlotUtils;
 
 namespace RENNOTIA.Foundation.Slot.Goldfish
 {

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using RENNOTIA.Foundation.ProgressiveSystem;
-using RENNOTIA.Foundation.SlotMachine;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Goldfish

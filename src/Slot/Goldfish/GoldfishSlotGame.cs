@@ -1,6 +1,4 @@
-using locksmith;
 using UnityEngine;
-using RENNOTIA.Foundation.Platform.Util.File;
 
 namespace RENNOTIA.Foundation.Slot.Goldfish
 {
