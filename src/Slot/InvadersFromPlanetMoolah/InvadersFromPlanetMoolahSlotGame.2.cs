@@ -1,7 +1,5 @@
 using UnityEngine;
 using RENNOTIA.Foundation.Slot;
-using com.pelvorio;
-using SimpleJSON;
 
 namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 {

@@ -3,11 +3,8 @@ using System.Linq;
 using System.Runtime.Serialization.Json;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Code;
-using Assets.Code.Analyzer;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation;
-using Assets.Code.Tools;
 
 namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 {
