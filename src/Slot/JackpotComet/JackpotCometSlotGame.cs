@@ -1,11 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using RENNOTIA.Foundation.Slot.Common;
-using RENNOTIA.Foundation.Slot.Common.Util;
 using UnityEngine;
-using PaylineTask;
-using SlotReelTask;
 
 namespace RENNOTIA.Foundation.Slot.JackpotComet
 {
