@@ -1,7 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.JackpotLinkSystem;
-using Wellezo.Core.Util;
-using Wellezo.WhizbangSlot;
 
 namespace RENNOTIA.Foundation.Slot.JackpotParty
 {
