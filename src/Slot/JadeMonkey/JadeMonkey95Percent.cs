@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.WhizbangSlot; 
 
 namespace RENNOTIA.Foundation.Slot.JadeMonkey
 {

@@ -1,10 +1,5 @@
 using UnityEngine;
-using RENNOTIA.DataModel;
-using RENNOTIA.Foundation.Service;
-using RENNOTIA.Foundation.JackpotLinkSystem;
 using RENNOTIA.Foundation.Slot.JadeMonkey;
-using Wellezo.Core.Util;
-using Wellezo.WhizbangSlot;
 
 namespace RENNOTIA.Foundation.Slot.JadeMonkey
 {

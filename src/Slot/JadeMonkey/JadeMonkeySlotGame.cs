@@ -2,7 +2,6 @@ namespace RENNOTIA.Foundation.Slot.JadeMonkey
 {
     using System;
     using UnityEngine;
-    using RENNOTIA.Foundation.Framework;
 
     public class JadeMonkeySlotGame : TORVOVANFiveReelSlotGame
     {
