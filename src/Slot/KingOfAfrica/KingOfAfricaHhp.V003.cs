@@ -5,9 +5,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.IO;
 
-using RENNOTIA.Foundation.Slot.TORVOVANFiveReel;
-using RENNOTIA.Foundation.Action;
-using RENNOTIA.Foundation.ThirdParty.MiniJSON;
 
 namespace RENNOTIA.Foundation.Slot.KingOfAfrica
 {
