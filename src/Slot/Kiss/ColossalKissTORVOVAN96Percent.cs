@@ -1,5 +1,4 @@
 using UnityEngine;
-using SlotGameUtility;
 
 namespace RENNOTIA.Foundation.Slot.Kiss
 {
