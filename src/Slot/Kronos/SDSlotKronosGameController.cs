@@ -1,7 +1,5 @@
 using UnityEngine;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.Math;
-using RENNOTIA.Foundation.Character;
 
 namespace RENNOTIA.Foundation.Slot.Kronos {
 	[RequireComponent(typeof(KronosSlotGame))]
