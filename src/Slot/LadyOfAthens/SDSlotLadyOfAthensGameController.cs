@@ -1,4 +1,3 @@
-using RENNOTIA.Slots.Foundation;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.LadyOfAthens
