@@ -1,4 +1,3 @@
-using MadameX.Math;
 using System.Collections;
 
 namespace RENNOTIA.Foundation.Slot.MadameX
