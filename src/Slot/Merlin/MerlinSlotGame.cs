@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using Phantom;
-using RENNOTIA.Foundation.SpinMathEngine;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Merlin {
