@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.SlotMath;
-using Bowler;
 using RENNOTIA.Foundation.Slot;
 
 
