@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using RENNOTIA.SlotGamePrimitives;
-using RENNOTIA.Foundation.Slot.HotCards;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.Keno;
 
 namespace RENNOTIA.Foundation.Slot.OMGKittens
 {
