@@ -1,8 +1,7 @@
 namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 {
     using UnityEngine;
-    using RENNOTIA; using RENNOTIA.TimeServer;
-    using RENNOTIA.Tools;
+    using RENNOTIA; 
 
     /// <summary>
     /// 

@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using UnityEngine;
-using PL;
-using PL.Pseudorandom;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation.Slot.ReelRichesDevil

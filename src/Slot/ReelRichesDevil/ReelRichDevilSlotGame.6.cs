@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using PhantomFoundation;
 
 namespace RENNOTIA.Foundation.Slot.ReelRichesDevil 
 {

@@ -1,4 +1,3 @@
-using Foundation;
 #if UNITY_58
 using UnityEngine.Purchasing;
 #endif
