@@ -5,9 +5,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Client;
-using RENNOTIA.Foundation.SlotCore;
-using RENNOTIA.Foundation.SlotGUI;
 
 namespace RENNOTIA.Foundation.Slot.RomeAndEgypt
 {
