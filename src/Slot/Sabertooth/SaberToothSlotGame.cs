@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml.Serialization;
 using UnityEngine;
 using RENNOTIA.Foundation;
-using RENNOTIA.Utility;
 
 namespace RENNOTIA.Foundation.Slot.Sabertooth
 {
