@@ -1,11 +1,8 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using RENNOTIA.Foundation.Slot.WMSG;
 using System.Collections.Generic;
-using RENNOTIA.Phantom;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Slot.WMSG.Plus;
 
 namespace RENNOTIA.Foundation.Slot.SeaTales
 {
