@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using RENNOTIA.Utils.Xml;
-using RENNOTIA.Utils;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Tilt;
 
 namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 {

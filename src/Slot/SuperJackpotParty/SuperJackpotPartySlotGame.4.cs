@@ -1,8 +1,5 @@
 namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 {
-    using RENNOTIA.Foundation.Environment;
-    using RENNOTIA.Foundation.Math;
-    using RENNOTIA.Foundation.Scene;
     using RENNOTIA.Foundation.Slot;
     using UnityEngine;
     using UnityEngine.UI;

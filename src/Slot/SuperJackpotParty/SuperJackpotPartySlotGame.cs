@@ -1,5 +1,4 @@
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Animation;
 using RENNOTIA.Foundation.Slot;
 using UnityEngine;
 
