@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using RENNOTIA.Foundation.Math.Random;
 
 namespace RENNOTIA.Foundation.Slot.ValiantKnight
 {

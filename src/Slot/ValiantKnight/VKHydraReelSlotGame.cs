@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Cheat;
-using RENNOTIA.Session;
 
 
 namespace RENNOTIA.Foundation.Slot.ValiantKnight

@@ -1,5 +1,3 @@
-using Phantom.Commons.Util;
-using Phantom.FlowLog;
 using UnityEngine;
 
 

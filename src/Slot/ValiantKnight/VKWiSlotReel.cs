@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using RENNOTIA.ValiantKnight;
 
 namespace RENNOTIA.Foundation.Slot.ValiantKnight
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.ValiantKnight;
 
 namespace RENNOTIA.Foundation.Slot.ValiantKnight
 {
