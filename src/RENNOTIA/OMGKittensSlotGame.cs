@@ -1,4 +1,3 @@
-using Ninja;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
