@@ -20,7 +20,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
         protected int currentPayline;
         protected float fLastPaylineChangedTime;
         protected PhantomArrayList<int> currentCompositeLines = new PhantomArrayList<int>();
-        protected PhantomArrayList<CompositeLineSeg> pCurrentTotalSegs = new PhantomArrayList<CompositeLineSeg>();
+        protected PhantomArrayList<CompLineSeg> pCurrentTotalSegs = new PhantomArrayList<CompLineSeg>();
 
         protected float paylineThickness = 0.01333f;
         protected float paylineWingLength = 0.0625f;
@@ -536,7 +536,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
             int[] shape;
             bool bCanDraw;
 
-            CompositeLineSeg tempSeg = new CompositeLineSeg();
+            CompLineSeg tempSeg = new CompLineSeg();
             pCurrentTotalSegs.Clear();
             for (i = 0; i < paylines.Size(); i++)
             {
