@@ -209,7 +209,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.BruceLee
                 pSprites_FullReelDoors[i].SetFadeLevel(0.0f);
 
                 pSprites_FullReelWild[i] = new PhantomSprite();
-                pSprites_FullReelWild[i].CreateFromAnimatingTileMap((PhantomAnimatingTileMap)assetMap_BruceLeeHydra.pAnim_LongWild.Clone());
+                pSprites_FullReelWild[i].CreateFromAnimatingTileMap((AnimatingTileMap)assetMap_BruceLeeHydra.pAnim_LongWild.Clone());
                 pSprites_FullReelWild[i].SetFadeLevel(0.0f);
 
                 pSprites_SingleWilds[i] = new PhantomSprite();
