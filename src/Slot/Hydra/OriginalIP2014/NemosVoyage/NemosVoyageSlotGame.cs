@@ -184,7 +184,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 			// 75-line configuration when it is built.
 			m_iNumberOfPaylines = 40;
 			m_iPaylinesBetCount = m_iNumberOfPaylines;
-			m_iBetPerLine = global::HydraReelSlotGame.CONFIG_defaultBetPerLine;
+			m_iBetPerLine = global::RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame.CONFIG_defaultBetPerLine;
 		}
 
 		public override void AddSlotEventListeners()
@@ -254,7 +254,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 		protected override void InitDashboard()
 		{
 			base.InitDashboard();
-			if (global::HydraReelSlotGame.CONFIG_UsingInGameDashboard)
+			if (global::RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame.CONFIG_UsingInGameDashboard)
 			{
 				PhantomRect rect = assetMap_NemosVoyage.coordLoader_NemosVoyage.GetRect(32);
 				PhantomRect rect2 = assetMap_NemosVoyage.coordLoader_NemosVoyage.GetRect(33);
@@ -315,7 +315,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 		{
 			// Clears meter progress, restores the logo and returns to reel set 0.
 			nvDepthPressureMeter.ResetGameState();
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			if (!bShowingLogo)
 			{
 				bShowingLogo = true;
@@ -328,7 +328,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 
 		public override void InitPaycharts()
 		{
-			m_pPaychartObject = new global::HydraPaychart();
+			m_pPaychartObject = new global::RENNOTIA.Foundation.Slot.HydraPaychart();
 			m_pPaychartObject.SetPayglassDrawRect(assetMap_NemosVoyage.coordLoader_NemosVoyage.GetRect(66));
 			m_pPaychartObject.AddPaychartPage(assetMap_NemosVoyage.pTexture_PayglassPage1);
 			m_pPaychartObject.AddPaychartPage(assetMap_NemosVoyage.pTexture_PayglassPage2);
@@ -386,7 +386,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 			for (int i = 0; i < 31; i++)
 			{
 				PhantomRect rect = assetMap_NemosVoyage.coordLoader_NemosVoyage.GetRect(7);
-				global::HydraSymbol symbol = new global::HydraSymbol(i, assetMap_NemosVoyage.pAnimTilemap_Main[i], rect.w, rect.h);
+				global::RENNOTIA.Foundation.Slot.HydraSymbol symbol = new global::RENNOTIA.Foundation.Slot.HydraSymbol(i, assetMap_NemosVoyage.pAnimTilemap_Main[i], rect.w, rect.h);
 				symbol.SetSymbolPay(iSymbolPay[i]);
 				if (IsOversizedMainSymbol(i))
 				{
@@ -479,7 +479,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 			for (int i = 0; i < 47; i++)
 			{
 				PhantomRect rect2 = assetMap_NemosVoyage.coordLoader_NemosVoyage.GetRect(53);
-				global::HydraSymbol freeSymbol = new global::HydraSymbol(i, assetMap_NemosVoyage.pAnimTilemap_Free[i], rect2.w, rect2.h);
+				global::RENNOTIA.Foundation.Slot.HydraSymbol freeSymbol = new global::RENNOTIA.Foundation.Slot.HydraSymbol(i, assetMap_NemosVoyage.pAnimTilemap_Free[i], rect2.w, rect2.h);
 				freeSymbol.SetSymbolPay(GetSymbolPayForFreeSpinIndex(i));
 				// Indices 0-23 take the rank of the main symbol they map to. Indices 24 and up are
 				// the wild versions.
@@ -645,7 +645,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 
 		public override void InitPhantomSprites()
 		{
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			base.InitPhantomSprites();
 			pSprite_MainReelFrame = new PhantomSprite();
 			pSprite_MainReelFrame.CreateFromPhantomTexture(assetMap_NemosVoyage.pTexture_ReelFrame);
@@ -803,11 +803,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 		{
 			base.InitCelebrations();
 			OriginalIPSlotCelebrations2014 celebrations = pSlotCelebrationManager as OriginalIPSlotCelebrations2014;
-			global::OriginalIPSlotCelebrationsSample microSample = new global::OriginalIPSlotCelebrationsSample(new PhantomSample[1] { assetMap_NemosVoyage.pSample_Micro }, null, false);
-			global::OriginalIPSlotCelebrationsSample smallPaySample = new global::OriginalIPSlotCelebrationsSample(assetMap_NemosVoyage.pSample_SmallPays, null, false);
-			global::OriginalIPSlotCelebrationsSample normalSample = new global::OriginalIPSlotCelebrationsSample(assetMap_NemosVoyage.pSample_NormalCounterLoops, assetMap_NemosVoyage.pSample_NormalCounterStingers, true);
-			global::OriginalIPSlotCelebrationsSample smallJackSample = new global::OriginalIPSlotCelebrationsSample(new PhantomSample[1] { assetMap_NemosVoyage.pSample_SmallJackLoop }, new PhantomSample[1] { assetMap_NemosVoyage.pSample_SmallJackStinger }, true);
-			global::OriginalIPSlotCelebrationsSample largeJackSample = new global::OriginalIPSlotCelebrationsSample(new PhantomSample[1] { assetMap_NemosVoyage.pSample_LargeJackLoop }, new PhantomSample[1] { assetMap_NemosVoyage.pSample_LargeJackStinger }, true);
+			global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample microSample = new global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample(new PhantomSample[1] { assetMap_NemosVoyage.pSample_Micro }, null, false);
+			global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample smallPaySample = new global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample(assetMap_NemosVoyage.pSample_SmallPays, null, false);
+			global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample normalSample = new global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample(assetMap_NemosVoyage.pSample_NormalCounterLoops, assetMap_NemosVoyage.pSample_NormalCounterStingers, true);
+			global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample smallJackSample = new global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample(new PhantomSample[1] { assetMap_NemosVoyage.pSample_SmallJackLoop }, new PhantomSample[1] { assetMap_NemosVoyage.pSample_SmallJackStinger }, true);
+			global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample largeJackSample = new global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample(new PhantomSample[1] { assetMap_NemosVoyage.pSample_LargeJackLoop }, new PhantomSample[1] { assetMap_NemosVoyage.pSample_LargeJackStinger }, true);
 			// Celebration levels 1-9. Levels 3-5, 6-7 and 8-9 share one sample set each.
 			celebrations.AddCelebrationSample(1, microSample);
 			celebrations.AddCelebrationSample(2, smallPaySample);
@@ -825,7 +825,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 			PhantomRect rect2 = assetMap_NemosVoyage.coordLoader_NemosVoyage.GetRect(47);
 			rect2.y -= 1f / 240f;
 			PhantomFont dashboardWinFont = null;
-			if (global::HydraReelSlotGame.CONFIG_UsingInGameDashboard)
+			if (global::RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame.CONFIG_UsingInGameDashboard)
 			{
 				dashboardWinFont = assetMap_NemosVoyage.pFont_WinMeter;
 			}
@@ -837,7 +837,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 			celebrations.SetWinMeterCelebrationsActive(false);
 		}
 
-		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, global::PhantomColor[] paylineColors, int[][] reelProbs)
+		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, global::RENNOTIA.Foundation.PhantomColor[] paylineColors, int[][] reelProbs)
 		{
 			base.InitReelSet(iSetID, betPerLine, symbols, paylines, paylineColors, reelProbs);
 			HydraReelSet reelSet = new HydraReelSet();
@@ -869,7 +869,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 				{
 					tilesPerReelStrip = 12;
 				}
-				global::HydraSlotReel slotReel = new HydraSlotReel(reel, symbols, reelProbs[reel], tilesPerReelStrip, rectForReel, true);
+				global::RENNOTIA.Foundation.Slot.HydraSlotReel slotReel = new HydraSlotReel(reel, symbols, reelProbs[reel], tilesPerReelStrip, rectForReel, true);
 				slotReel.SetReelStopSound(assetMap_OIPBase.pSample_ReelStop);
 				PhantomRect phantomRect = rectForReel.Clone();
 				// The secondary clip spans the full screen width but keeps the reel's vertical
@@ -990,7 +990,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 		/// </summary>
 		private void NVHandleReelLandedEvent(int iReelID)
 		{
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			float fStopDelay = 250f;
 			HydraReelSet reelSet = pListReelSets.At(GetCurrentReelSet());
 			if (iReelID < reelSet.GetNumberOfReels() - 1)
@@ -1044,7 +1044,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 		/// </summary>
 		private void HandlePressureSymbolLandedEvent(int iReelID)
 		{
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			HydraReelSet reelSet = pListReelSets.At(GetCurrentReelSet());
 			if (!PressureSymbolLands())
 			{
@@ -1151,7 +1151,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 			{
 				return;
 			}
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			HydraReelSet reelSet = pListReelSets.At(GetCurrentReelSet());
 			if (!WildMultiplierLands(iReelID))
 			{
@@ -1522,7 +1522,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 
 		public override void InitBonus()
 		{
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			base.InitBonus();
 			if (GetCurrentBonusID() == 0)
 			{
@@ -1586,7 +1586,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 					int wildHeight = numberOfVisibleRows - rowPressurizedWildIsOn + 1;
 					if (wildHeight > 1)
 					{
-						global::PhantomTileMap tileMapForPressurizedWild = GetTileMapForPressurizedWild(wildHeight);
+						global::RENNOTIA.Foundation.PhantomTileMap tileMapForPressurizedWild = GetTileMapForPressurizedWild(wildHeight);
 						pSprite_PressurizedWild[reel].SetPhantomTileMap(tileMapForPressurizedWild);
 						pSprite_PressurizedWild[reel].SetMidPosition(GetMidpointForPressurizedWild(reel, rowPressurizedWildIsOn));
 						pSprite_PressurizedWild[reel].SetFadeLevel(1f);
@@ -1609,7 +1609,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 
 		public override void UpdateBonus()
 		{
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			base.UpdateBonus();
 			UpdateBonusRound();
 			if (GetCurrentBonusID() == 0)
@@ -1626,7 +1626,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 				if (m_eBonusGameState == 2)
 				{
 					// With insta-spins, the wait for a click is skipped.
-					if (global::PhantomUtil.IsMouseButtonUp() || bInstaSpinsEnabled)
+					if (global::RENNOTIA.Foundation.PhantomUtil.IsMouseButtonUp() || bInstaSpinsEnabled)
 					{
 						FadeOutIntroTransitionScreen(fCurrentTime, 250f);
 						m_eBonusGameState = 3;
@@ -1666,7 +1666,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 				}
 				else if (m_eBonusGameState == 2)
 				{
-					if (global::PhantomUtil.IsMouseButtonUp() || bInstaSpinsEnabled)
+					if (global::RENNOTIA.Foundation.PhantomUtil.IsMouseButtonUp() || bInstaSpinsEnabled)
 					{
 						// The fade out waits 500 ms after the click before starting.
 						FadeOutTallyScreen(fCurrentTime + 500f, 500f);
@@ -1687,7 +1687,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 					return;
 				}
 				// A click skips the expand animations so the swap happens at once.
-				if (global::PhantomUtil.IsMouseButtonUp())
+				if (global::RENNOTIA.Foundation.PhantomUtil.IsMouseButtonUp())
 				{
 					PressurizedWildsClearActionsQueue();
 				}
@@ -2056,7 +2056,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 		{
 			SlotEventShowWinningLine showWinningLineEvent = e as SlotEventShowWinningLine;
 			int reel = 0;
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			if (!m_bDoingFreeSpins && !bTestFreeSpins)
 			{
 				// The base game only. Each reel in the winning line that is filled with squid or
@@ -2302,7 +2302,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 		private void FadeOutDiverAndSquidOverlays()
 		{
 			int reel = 0;
-			float fTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			float fFadeDuration = 0f;
 			int numberOfReels = pListReelSets.At(GetCurrentReelSet()).GetNumberOfReels();
 			for (reel = 0; reel < numberOfReels; reel++)
@@ -2930,7 +2930,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 
 		public override void SetAllReelsToSpin()
 		{
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			bool bShowingPopup = false;
 			if (!m_bDoingFreeSpins && !bTestFreeSpins)
 			{
@@ -2977,7 +2977,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 
 		private void SetupTentacleToSpinReels()
 		{
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			if (iFSFullReelWild != -1)
 			{
 				// Restores the stop sound on last spin's wild reel, then mutes the newly chosen
@@ -3067,7 +3067,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 
 		public override void UpdateSpinningReelsState()
 		{
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			if (!m_bDoingFreeSpins && !bTestFreeSpins)
 			{
 				// Once the reels stop on a spin that starts the climb, the logo comes back.
@@ -3146,7 +3146,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 
 		private void SqueezeSymbolsIntoOblivion(int reel, int rowForPressurizedWildSymbol)
 		{
-			float fCurrentTime = global::PhantomUtil.PhantomGetTimeMS();
+			float fCurrentTime = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			if (!bInstaSpinsEnabled)
 			{
 				pSprite_MainLogo.QueuePlaySound(fCurrentTime, assetMap_NemosVoyage.pSample_PressureWildExpands[reel][rowForPressurizedWildSymbol - 1]);
@@ -3232,7 +3232,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 
 		public override void UpdateFreeSpinsTriggeredState()
 		{
-			if (global::PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer > m_CurrentBonusStack.Last().fTimeToShowTriggered)
+			if (global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer > m_CurrentBonusStack.Last().fTimeToShowTriggered)
 			{
 				m_eGameState = GameStates.FINISH_SHOWING_FREE_SPINS_TRIGGERED;
 				ClearWinningLines();
@@ -3241,7 +3241,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 				CalibrateFreeSpins();
 				m_bDoingFreeSpins = true;
 				m_bShownAllWinningPaylines = true;
-				m_fStateUpdateTimer = global::PhantomUtil.PhantomGetTimeMS();
+				m_fStateUpdateTimer = global::RENNOTIA.Foundation.PhantomUtil.PhantomGetTimeMS();
 			}
 		}
 

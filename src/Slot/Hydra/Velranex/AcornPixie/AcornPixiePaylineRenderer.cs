@@ -175,10 +175,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AcornPixie
 		}
 
 		/* Public function : Used to add layers of sprites to be rendered as part of this payline at once */
-		public void AddRenderLayerSprite(global::PhantomSprite sprite_ToAdd, int iReelSet, int iRenderLayer)
+		public void AddRenderLayerSprite(global::RENNOTIA.Foundation.PhantomSprite sprite_ToAdd, int iReelSet, int iRenderLayer)
 		{
 			// One clone per payline position, so each winning symbol can animate on its own.
-			global::PhantomSprite[] spriteActions = new PhantomSprite[_iPaylineLength];
+			global::RENNOTIA.Foundation.PhantomSprite[] spriteActions = new PhantomSprite[_iPaylineLength];
 			
 			for(int iSpriteIndex = 0; iSpriteIndex < _iPaylineLength; iSpriteIndex++)
 			{
@@ -189,7 +189,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AcornPixie
 		}
 
 		/* Public function : Used to add sprite for a particular symbol/animation */
-		public void AddSymbolSprite(global::PhantomSprite sprite_ToAdd, int iSymbolType)
+		public void AddSymbolSprite(global::RENNOTIA.Foundation.PhantomSprite sprite_ToAdd, int iSymbolType)
 		{
 			// The first sprite registered for a symbol wins; later calls, and null sprites, are
 			// ignored.

@@ -316,7 +316,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 			return result;
 		}
 
-		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<global::BonusInformation> theQueue)
+		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<global::RENNOTIA.Foundation.Slot.BonusInformation> theQueue)
 		{
 			// Particle overlays are skipped when bonus 199 is current or when reel 0 is already
 			// filled with lockables.
@@ -682,7 +682,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 			}
 		}
 
-		protected override void AddAfterTransitionBonusToQueue(PhantomArrayList<global::BonusInformation> theQueue)
+		protected override void AddAfterTransitionBonusToQueue(PhantomArrayList<global::RENNOTIA.Foundation.Slot.BonusInformation> theQueue)
 		{
 		}
 
