@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Xml.Serialization;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD {
     /// <summary>
