@@ -168,6 +168,8 @@ namespace RENNOTIA.Foundation.Slot
         Bonus = 3,
         AutoSpin = 4,
         Paychart = 5,
+        PaychartViewingEnabled = 6,
+        PaychartViewingDisabled = 7,
     };
 
     /// <summary>
@@ -180,6 +182,8 @@ namespace RENNOTIA.Foundation.Slot
         Stopping = 2,
         RollingUp = 3,
         Submitting = 4,
+        Complete = 5,
+        DoingSkillStop = 6,
     };
 
 }

@@ -192,9 +192,10 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     /// <summary>
-    /// The pays of one to five of a symbol, per credit bet on a line.
+    /// The pays of one to five of a symbol, per credit bet on a line; a symbol named alone (a
+    /// wild) pays nothing of its own.
     /// </summary>
-    public void AddSymbolPay(int symbol, int pay1, int pay2, int pay3, int pay4, int pay5) {
+    public void AddSymbolPay(int symbol, int pay1 = 0, int pay2 = 0, int pay3 = 0, int pay4 = 0, int pay5 = 0) {
       int[] pays = new int[] { pay1, pay2, pay3, pay4, pay5 };
       for (int count = 0; count < pays.Length && count < symbolPays.GetLength(1); count++) {
         symbolPays[symbol, count] = pays[count];
@@ -216,6 +217,52 @@ namespace RENNOTIA.Foundation.Slot {
       reelPlateXOffset = 0f;
       reelPlateYOffset = 0f;
       CheatWindow.DeInit();
+      DeleteSounds();
+      UnloadTextures();
+      DeleteAllocatedResources();
+    }
+
+    /// <summary>
+    /// Teardown (OnDestroy): stops and lets go of the game's own samples. Games whose samples
+    /// live in a shared asset map override it empty.
+    /// </summary>
+    public virtual void DeleteSounds() {
+      PhantomSample[] samples = { m_pSampleSlotButtonPressed, m_pSampleSlotButtonReleased, m_pSampleSlotButtonMouseOver,
+        m_pSampleButtonPressed, m_pSampleButtonReleased, m_pSampleButtonMouseOver, m_pSampleLeverPull,
+        m_pSampleStoryBoardMusic, m_pSampleCurrentSlotSound, m_pSampleInsertBill, m_pSampleWinningWild,
+        m_pSampleWinningSymbol, m_pSampleTriggeredFeature, m_pSampleFreeSpinMusic, m_pSampleReelSlowDownLoop,
+        genericCreditCounterSample };
+      foreach (PhantomSample sample in samples) {
+        if (sample != null) {
+          sample.Stop();
+          sample.Unload();
+        }
+      }
+    }
+
+    /// <summary>
+    /// Teardown (OnDestroy): drops the reel plate and pay glass drawables, so InitPhantomTextures
+    /// makes them anew.
+    /// </summary>
+    public virtual void UnloadTextures() {
+      reelPlateDrawable = null;
+      freeSpinReelPlateDrawable = null;
+      for (int i = 0; i < payglassDrawables.Length; i++) {
+        payglassDrawables[i] = null;
+      }
+    }
+
+    /// <summary>
+    /// Teardown (OnDestroy): empties the winning lines and the bonus queue and stack of the last
+    /// spin.
+    /// </summary>
+    public virtual void DeleteAllocatedResources() {
+      if (currentWinningLines != null) {
+        currentWinningLines.Clear();
+      }
+      m_CurrentBonusStack.Clear();
+      m_BonusQueue.Clear();
+      m_SavedBonusWinnings.Clear();
     }
 
     public void HandleFinishedLoading(SlotEvent e) {
@@ -2985,7 +3032,7 @@ namespace RENNOTIA.Foundation.Slot {
     /// <summary>
     /// Counts the symbol in the visible rows only, optionally counting wilds as matches.
     /// </summary>
-    public virtual int GetNumberOfSymbolsOnReel(int reel, int symbolType, bool bCountWild) {
+    public virtual int GetNumberOfSymbolsOnReel(int reel, int symbolType, bool bCountWild = false) {
       int i;
       int numSymbols = 0;
       for (i = 1; i <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); i++) {
@@ -3141,7 +3188,7 @@ namespace RENNOTIA.Foundation.Slot {
     /// True if a winning payline's counted cells include the spot. With bCheckScatteredLines, a
     /// scatter-type line also touches the spot when the spot shows one of its symbols.
     /// </summary>
-    public virtual bool DoesAWinningPaylineTouchSymbolSpot(int reel, int row, bool bCheckScatteredLines) {
+    public virtual bool DoesAWinningPaylineTouchSymbolSpot(int reel, int row, bool bCheckScatteredLines = false) {
       int k, i, j;
       bool touchesSpot = false;
 
@@ -3851,8 +3898,15 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     public virtual void StopFreeSpinMusic() {
+      this.StopFreeSpinMusic(1500f);
+    }
+
+    /// <summary>
+    /// Fades the free-spin music out over fFadeOutTime milliseconds.
+    /// </summary>
+    public virtual void StopFreeSpinMusic(float fFadeOutTime) {
       if (m_pSampleFreeSpinMusic != null && m_pSampleFreeSpinMusic.IsPlaying(0)) {
-        m_pSampleFreeSpinMusic.SetFadeOut(1500, 100, (int)PhantomSample.PhantomSampleCurves.PHANTOM_AUDIO_CURVE_8);
+        m_pSampleFreeSpinMusic.SetFadeOut(fFadeOutTime, 100, (int)PhantomSample.PhantomSampleCurves.PHANTOM_AUDIO_CURVE_8);
       }
     }
 
@@ -4417,6 +4471,14 @@ namespace RENNOTIA.Foundation.Slot {
       if (genericCreditCounterSample != null) {
         genericCreditCounterSample.Stop();
       }
+    }
+
+    /// <summary>
+    /// The beat (ms) of a credit count-up loop of the given kind, the step the games' counter
+    /// loops (m_pSlotCounterLoop) play at; the plain ding and every default beat at 125.
+    /// </summary>
+    public virtual float GetCounterLoopBeatTime(CreditCounterLoopTypes eType) {
+      return 125.0f;
     }
 
     /// <summary>

@@ -179,6 +179,15 @@ namespace RENNOTIA.Foundation.Slot
             return iNextReelStop;
         }
 
+        /// <summary>
+        /// The stop offset rows from the reel's position, wrapped around the strip (-1 is the stop
+        /// above it).
+        /// </summary>
+        public int GetReelPosition(int offset)
+        {
+            return ((GetReelPosition() + offset) % iMaxReelStop + iMaxReelStop) % iMaxReelStop;
+        }
+
         public int GetNumberOfStops()
         {
             return iMaxReelStop;
