@@ -1,6 +1,3 @@
-// Runs once MathLoader, Frame and the math models build (they wait for the Phantom types and
-// the LockItLink math foundation): then drop this guard.
-#if SLOT_MATH_BUILDS
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -60,4 +57,3 @@ public class HydraPhantomMathModelTests
 		Assert.All(next.iReelStops, stop => Assert.InRange(stop, 0, 9));
 	}
 }
-#endif
