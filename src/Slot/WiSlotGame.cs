@@ -846,6 +846,16 @@ namespace RENNOTIA.Foundation.Slot {
       
     }
 
+    /// <summary>
+    /// The debug window (CheatWindow, set up by InitPreAssetVariables) and its child windows are
+    /// drawn in the GUI pass while cheating is enabled.
+    /// </summary>
+    public virtual void OnGUI() {
+      if (PhantomGame.CONFIG_IsCheatingEnabled) {
+        CheatWindow.Draw();
+      }
+    }
+
     public virtual void UpdateSlot() {
       this.UpdateGameState();
       this.UpdateGameObjects();
