@@ -711,6 +711,7 @@ namespace RENNOTIA.Foundation.Slot {
         this.RenderDashboardInformationText();
         this.RenderSkittles();
         this.RenderGameOverlay();
+        this.RenderBigWinLayer();
       } else if (this.m_eRenderState == RenderStates.SHOWING_PAYCHARTS) {
         this.RenderPaycharts();
       } else if (this.m_eRenderState == RenderStates.SHOWING_BONUS) {
@@ -841,6 +842,12 @@ namespace RENNOTIA.Foundation.Slot {
      
     }
 
+
+    /// <summary>
+    /// The big-win celebration, drawn over the reels; the games that have one draw it.
+    /// </summary>
+    public virtual void RenderBigWinLayer() {
+    }
 
     public virtual void UpdateTestDebugMode() {
       
@@ -1897,6 +1904,17 @@ namespace RENNOTIA.Foundation.Slot {
       return winningLines;
     }
 
+
+    /// <summary>
+    /// At the end of free spins, their whole win becomes the line's pay and text, and the line
+    /// joins the relevant payline list; games that show the total otherwise override it.
+    /// </summary>
+    protected virtual void AddFreeSpinWinInfoToRelevantPaylineList(WinningLineInfo line) {
+      line.creditsWon = m_i64FreeSpinWinAmount;
+      line.text = this.GetFreeSpinsPaidText(line.creditsWon);
+
+      this.GetRelevantPaylineList().PushBack(line);
+    }
 
     public virtual string GetFreeSpinsPaidText(long credits) {
       return "Free Spins Paid: " + PhantomSlotUtil.GetCreditsString(credits, this.m_eCurrentDenomination, m_bShowAsCash, false, CONFIG_usingCredits, this.m_iBetPerLine);
@@ -3458,10 +3476,7 @@ namespace RENNOTIA.Foundation.Slot {
             // kept for the FreeSpinsEnded event.
             if (m_iNumberOfFreeSpins == 0) {
               BonusInformation freeSpinTask = m_CurrentBonusStack.PopBack();
-              freeSpinTask.line.creditsWon = m_i64FreeSpinWinAmount;
-              freeSpinTask.line.text = this.GetFreeSpinsPaidText(freeSpinTask.line.creditsWon);
-
-              this.GetRelevantPaylineList().PushBack(freeSpinTask.line);
+              AddFreeSpinWinInfoToRelevantPaylineList(freeSpinTask.line);
               // The transition out of free spins starts only when no outer bonus remains on the
               // stack. A nested free-spin entry returns false instead, so the outer entry is
               // handled on the next check.

@@ -5,11 +5,11 @@ namespace RENNOTIA.Foundation.Slot
     public class PhantomSlotUtil
     {
         public static string GetCreditsString(long lvalue, SlotMachineDenominations m_eCurrentDenomination,
-          bool bShowAsCash, bool bUseAbbreviation, bool usingCurrentDenomination, long betPerLine)
+          bool bShowAsCash, bool abreviate, bool usingCurrentDenomination, float betPerLine)
         {
             // Only the amount and the abbreviation flag are used; denomination, cash display and
             // bet per line have no effect.
-            var value = PhantomUtil.GetAbbreviatedMoneyStringFromPennies(lvalue, bUseAbbreviation, false);
+            var value = PhantomUtil.GetAbbreviatedMoneyStringFromPennies(lvalue, abreviate, false);
 
             return value;
         }

@@ -47,7 +47,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Draws line payline (0 based) as won by symbolCount symbols for winAmount.
 		/// </summary>
-		public virtual void DrawPayline( int payline, int symbolCount, long winAmount, bool useOffset )
+		public virtual void DrawPayline( int payline, int symbolCount, long winAmount, bool useOffset = false )
 		{
 		}
 

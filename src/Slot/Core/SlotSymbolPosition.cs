@@ -17,5 +17,10 @@ namespace RENNOTIA.Foundation.Slot
 			reel = reelIn;
 			row = rowIn;
 		}
+
+		public SlotSymbolPosition Clone()
+		{
+			return new SlotSymbolPosition( reel, row );
+		}
 	}
 }
