@@ -443,9 +443,11 @@ namespace RENNOTIA.Foundation.Slot
     {
         NORMAL_PAYLINE,
         PAYLINE = NORMAL_PAYLINE,
+        NORMAL_LINE = NORMAL_PAYLINE,
         SPECIFIC_SYMBOLS,
         SCATTER,
-        BONUS
+        BONUS,
+        NO_PAYLINE		// a win that lies on no payline
     }
 
     /// <summary>

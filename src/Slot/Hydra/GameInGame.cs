@@ -1,8 +1,3 @@
-using UnityoidEndpoints;
-using UnityoidGameMathServices;
-using UnityoidCoreUtils;
-using UnityoidExtensionUtils;
-
 namespace RENNOTIA.Foundation.Slot.Hydra
 {
 	/// <summary>
@@ -539,7 +534,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				// At 48, 34 tiles take about 708 ms.
 				fTime =  1000.0f/fAnimationSpeed*(iStoppingTravel);
 				
-				pSprites_Reels[i].QueueTileMapAnimation(fCurrentTime, iStartingTile, iNewTile, fAnimationSpeed, iStoppingWhere, iTapup);
+				pSprites_Reels[i].QueueTileMapAnimation(fCurrentTime, iStartingTile, iNewTile, fAnimationSpeed, iStoppingWhere, iTapup, 0, PhantomSpriteInterpolationCurveTypes.NONE, 0f, 0f);
 				
 				
 				// A jackpot stop sound plays only while a jackpot combination is still possible.

@@ -1,8 +1,3 @@
-using UnityoidEndpoints;
-using UnityoidGameMathServices;
-using UnityoidCoreUtils;
-using UnityoidExtensionUtils;
-
 namespace RENNOTIA.Foundation.Slot.Hydra
 {
 	public class HydraWinstackEnums

@@ -205,14 +205,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
             pSprite_PaysFont.QueueChangeText(PhantomUtil.PhantomGetTimeMS(), sPaysText);
 
-            RENNOTIA.Foundation.Slot.Hydra.PhantomColor initialColor = winningLine.payboxColor.Clone();
-            RENNOTIA.Foundation.Slot.Hydra.PhantomColor fadeColor = winningLine.payboxColor.Clone();
+            PhantomColor initialColor = winningLine.payboxColor.Clone();
+            PhantomColor fadeColor = winningLine.payboxColor.Clone();
 
             // Copies keep the shared paybox colour untouched. Only the faded copy drops to half
             // alpha.
             fadeColor.a = 0.5f;
 
-            RENNOTIA.Foundation.Slot.Hydra.PhantomColor gridColor;
+            PhantomColor gridColor;
             bool bHasWinningSymbols = winningLine.winningSymbolCount > 0;
 
             // Colours are cleared before the grid is shown or hidden, so cells from the previous
@@ -224,7 +224,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             {
                 for (int i = 0; i < winningSymbolPositions.Count; i++)
                 {
-                    RENNOTIA.Foundation.Slot.Hydra.SlotSymbolPosition symbolPos = winningSymbolPositions[i];
+                    SlotSymbolPosition symbolPos = winningSymbolPositions[i];
 
                     if (winningLine.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
                     {
