@@ -292,7 +292,7 @@ namespace RENNOTIA.Foundation.Slot
             }
 
             // While the glass is closing, no new page download starts.
-            if (ePaychartState != PaychartState.CLOSING)
+            if (ePaychartState != HydraPaychartEnums.STATE_PAY_CHARTS_CLOSING)
             {
                 currentStreamingState = StreamingPagechartState.StreamingPage;
             }

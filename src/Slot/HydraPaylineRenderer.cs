@@ -136,6 +136,16 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
+		/// Remembers payline as the line shown (built in the current free spin mode), for a
+		/// renderer that builds its lines itself.
+		/// </summary>
+		protected void UpdateHack(WinningLineInfo payline)
+		{
+			pCurrentPayline = payline;
+			bCurrentPaylineFreeSpinMode = m_freeSpinMode;
+		}
+
+		/// <summary>
 		/// Forgets the line shown, once the reel set has stopped cycling its lines, so that a
 		/// change of free spin mode builds nothing again.
 		/// </summary>

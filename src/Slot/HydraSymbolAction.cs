@@ -38,4 +38,95 @@ namespace RENNOTIA.Foundation.Slot
             EndAction( pParent as HydraSymbol );
         }
     }
+
+    /**
+     * Action for a HydraSymbol to fade: from fStartingFade to fEndingFade over fFadeDuration, from when the queue fires it (the symbol's controller sprite carries the fade the symbol is drawn with).
+     */
+    public class HydraSymbolActionFadeSymbol : HydraSymbolAction
+    {
+        private float fStartingFade;
+        private float fEndingFade;
+        private float fFadeDuration;
+
+        public HydraSymbolActionFadeSymbol( float fStartTime, float fDuration, float fStartingFadeInput, float fEndingFadeInput, float fFadeDurationInput )
+            : base( fStartTime, fDuration )
+        {
+            fStartingFade = fStartingFadeInput;
+            fEndingFade = fEndingFadeInput;
+            fFadeDuration = fFadeDurationInput;
+        }
+
+        protected override void FireAction( HydraSymbol pParent )
+        {
+            pParent.pSprite_Controller.QueueFade( PhantomUtil.PhantomGetTimeMS(), fStartingFade, fEndingFade, fFadeDuration );
+        }
+
+        protected override void UpdateAction( HydraSymbol pParent ) { }
+
+        protected override void EndAction( HydraSymbol pParent ) { }
+    }
+
+    /**
+     * Action for a HydraSymbol to play its win animation for the action's duration.
+     */
+    public class HydraSymbolActionPlayAnimation : HydraSymbolAction
+    {
+        public HydraSymbolActionPlayAnimation( float fStartTime, float fDuration ) : base( fStartTime, fDuration ) { }
+
+        protected override void FireAction( HydraSymbol pParent )
+        {
+            pParent.StartAnimation();
+        }
+
+        protected override void UpdateAction( HydraSymbol pParent ) { }
+
+        protected override void EndAction( HydraSymbol pParent )
+        {
+            pParent.StopAnimation();
+        }
+    }
+
+    /**
+     * Action that shows a sprite over a HydraSymbol, following it, for the action's duration (as one of its overlay animations).
+     */
+    public class HydraSymbolActionChildSprite : HydraSymbolAction
+    {
+        protected PhantomSprite pSprite_Child;
+
+        public HydraSymbolActionChildSprite( float fStartTime, float fDuration, PhantomSprite pSprite ) : base( fStartTime, fDuration )
+        {
+            pSprite_Child = pSprite;
+        }
+
+        protected override void FireAction( HydraSymbol pParent )
+        {
+            pSprite_Child.SetMidPosition( pParent.GetMidPosition() );
+            pParent.AddOverlayAnimationSprite( pSprite_Child );
+        }
+
+        protected override void UpdateAction( HydraSymbol pParent )
+        {
+            pSprite_Child.SetMidPosition( pParent.GetMidPosition() );
+        }
+
+        protected override void EndAction( HydraSymbol pParent )
+        {
+            pParent.GetOverlayAnimationSprites().Remove( pSprite_Child );
+        }
+    }
+
+    /**
+     * Action that plays a hit animation (e.g. a bonus symbol landing) over a HydraSymbol for the action's duration.
+     */
+    public class HydraSymbolActionHitAnimation : HydraSymbolActionChildSprite
+    {
+        public HydraSymbolActionHitAnimation( float fStartTime, float fDuration, AnimatingTileMap pAnim_Hit )
+            : base( fStartTime, fDuration, new PhantomSprite( pAnim_Hit ) ) { }
+
+        protected override void FireAction( HydraSymbol pParent )
+        {
+            base.FireAction( pParent );
+            pSprite_Child.QueueStartAnimation( PhantomUtil.PhantomGetTimeMS() );
+        }
+    }
 }
