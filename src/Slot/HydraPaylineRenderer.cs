@@ -166,7 +166,8 @@ namespace RENNOTIA.Foundation.Slot
 			CreateBoxes(payline);
 			CreateHighlight(payline);
 
-			if (bDisplayPaylines && pTexture_Payline != null && payline.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
+			if (bDisplayPaylines && pTexture_Payline != null && payline.winningLineType == WinningLineTypes.NORMAL_PAYLINE
+				&& payline.GetSymbolsInPayline() != null && payline.GetSymbolsInPayline().Size() > 1)
 			{
 				PhantomQuadArrayMeshRenderable pQuadArr_Payline = DrawUtils.GetGameRenderer().GetOrCreateQuadArray(payline,
 					(m_freeSpinMode ? "freespin_hydra_payline_" : "hydra_payline_") + payline.iReelSet + "-" + payline.paylineIndex + "-"
