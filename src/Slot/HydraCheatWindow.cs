@@ -294,6 +294,18 @@ namespace RENNOTIA.Foundation.Slot
 			LayoutPickemWindows();
 		}
 
+		/// <summary>
+		/// Adds a button to the pick window added last.
+		/// </summary>
+		public void AddPickemCheatButton(string strText, PhantomButton.HandleButtonEvent handler)
+		{
+			if (pList_PickemWindows.Size() == 0)
+			{
+				AddPickemCheatWindow();
+			}
+			AddPickemCheatButton(strText, handler, pList_PickemWindows.Size() - 1, false);
+		}
+
 		protected void LayoutPickemWindows()
 		{
 			int nMostRows = 0;

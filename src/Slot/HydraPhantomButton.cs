@@ -10,10 +10,18 @@ namespace RENNOTIA.Foundation.Slot
 		protected int iEventID;
 
 		/// <summary>
+		/// A button with no touch region and no art yet; it is placed later (SetLocation).
+		/// </summary>
+		public HydraPhantomButton()
+			: this(new PhantomRect(), new PhantomPoint())
+		{
+		}
+
+		/// <summary>
 		/// moRect is the touch region; the art is drawn centred on pDrawMidPoint, its rect sized by
 		/// the base texture (an empty rect when there is none, as for invisible touch regions).
 		/// </summary>
-		public HydraPhantomButton(PhantomRect moRect, PhantomPoint pDrawMidPoint, PhantomTexture pTexture_Base, PhantomTexture pTexture_MouseOver, PhantomTexture pTexture_Pressed, PhantomTexture pTexture_Disabled)
+		public HydraPhantomButton(PhantomRect moRect, PhantomPoint pDrawMidPoint, PhantomTexture pTexture_Base = null, PhantomTexture pTexture_MouseOver = null, PhantomTexture pTexture_Pressed = null, PhantomTexture pTexture_Disabled = null)
 			: base(moRect, CreateDrawRect(pDrawMidPoint, pTexture_Base), pTexture_Base, pTexture_MouseOver, pTexture_Pressed, pTexture_Disabled)
 		{
 			iEventID = 0;

@@ -93,7 +93,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Clones animate even when the symbol they stand for did not.
 		/// </summary>
-		public void SetShouldAllClonedSymbolsAnimate(bool bShouldAnimate)
+		public void SetShouldAllClonedSymbolsAnimate(bool bShouldAnimate = true)
 		{
 			bShouldAllClonedSymbolsAnimate = bShouldAnimate;
 		}
@@ -106,7 +106,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Each line is then shown as long as its longest symbol animation.
 		/// </summary>
-		public void SetUsesDynamicCycleRate(bool bUses)
+		public void SetUsesDynamicCycleRate(bool bUses = true)
 		{
 			bUsesDynamicCycleRate = bUses;
 		}
