@@ -1136,7 +1136,7 @@ namespace Slot {
 
         public override void RenderReelPlateButtons()
         {
-            if (m_eRenderState == RenderStates.RENDERING_SLOT_MACHINE)
+            if (m_eRenderState == RenderStates.SHOWING_REELS)
             {
                 // The help and denomination buttons follow the cash-out rule and the bet arrows
                 // follow the bet-one rule, both gated by input and by the retail setting.
@@ -1182,7 +1182,7 @@ namespace Slot {
         public override void HandleInput()
         {
 
-            if (m_eRenderState == RenderStates.RENDERING_SLOT_MACHINE && CONFIG_UseRetailDashBoardButtons)
+            if (m_eRenderState == RenderStates.SHOWING_REELS && CONFIG_UseRetailDashBoardButtons)
             {
                 this.collectButton.Update();
                 this.linesPlayedPlusButton.Update();
@@ -1237,7 +1237,7 @@ namespace Slot {
                     FireAction(SlotActions.PLAY_REPEAT_BET);
                 }
             }
-            else if (m_eRenderState == RenderStates.RENDERING_SLOT_MACHINE)
+            else if (m_eRenderState == RenderStates.SHOWING_REELS)
             {
 
             }
@@ -2112,7 +2112,7 @@ namespace Slot {
                 // clip rect.
                 for (row = 0; row < 6; ++row)
                 {
-                    if (slotReels[reel].iFadeState == ReelFadeStates.HIDDEN || slotReels[reel].slotSymbolAnimStates[row] ==
+                    if (slotReels[reel].iFadeState == ReelFadeStates.INVISIBLE || slotReels[reel].slotSymbolAnimStates[row] ==
                             SymbolAnimStates.INVISIBLE)
                     {
                         continue;
@@ -2178,7 +2178,7 @@ namespace Slot {
             {
                 for (row = 0; row < 6; ++row)
                 {
-                    if (m_SavedReels[reel].iFadeState == ReelFadeStates.HIDDEN || m_SavedReels[reel].slotSymbolAnimStates[row]
+                    if (m_SavedReels[reel].iFadeState == ReelFadeStates.INVISIBLE || m_SavedReels[reel].slotSymbolAnimStates[row]
                             == SymbolAnimStates.INVISIBLE)
                     {
                         continue;

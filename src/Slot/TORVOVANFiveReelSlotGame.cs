@@ -129,6 +129,10 @@ namespace RENNOTIA.Foundation.Slot
         protected Texture2D payglass5Texture;
         protected Texture2D payglass6Texture;
         protected Texture2D payglass7Texture;
+        protected Texture2D payglass8Texture;
+        protected Texture2D payglass9Texture;
+        protected Texture2D payglass10Texture;
+        protected Texture2D payglass11Texture;
         protected PhantomTexture payglass8Drawable;
         protected PhantomTexture payglass9Drawable;
         protected PhantomTexture payglass10Drawable;
@@ -211,6 +215,25 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomSample[] lineSamples = new PhantomSample[30];
         protected PhantomSample[] linemechSamples = new PhantomSample[5];
         protected PhantomButton linesPlayedMinusButton;
+        /// <summary>
+        /// The dashboard's help menu, denomination and bet arrow buttons; games whose reel plate
+        /// has its own set them to null and build theirs.
+        /// </summary>
+        protected TORVOVANBigDashboardButton menuButton;
+        protected TORVOVANBigDashboardButton denomButton;
+        protected TORVOVANSmallDashboardButton decreaseBetButton;
+        protected TORVOVANSmallDashboardButton increaseBetButton;
+        /// <summary>
+        /// Updated before the other buttons each frame, so that it takes a press first; null for
+        /// none.
+        /// </summary>
+        protected PhantomButton firstPriorityButton;
+        protected TORVOVANPaylineHighlighter highlighter;
+        protected TORVOVANSkittleRenderer skittleRenderer;
+        /// <summary>
+        /// The count-up music of the win meter.
+        /// </summary>
+        protected TORVOVANSlotCounterLoop payoutMusic;
         protected PhantomButton linesPlayedPlusButton;
         protected bool m_bShouldDoFreeSpinMusicFadeIn;
         protected float m_fCreditCounterStartTime;
@@ -631,7 +654,16 @@ namespace RENNOTIA.Foundation.Slot
 
         public virtual void UpdateButtons()
         {
+            if (firstPriorityButton != null)
+            {
+                firstPriorityButton.Update();
+            }
             UpdateReelPlateButtons();
+        }
+
+        public virtual void SetFirstPriorityButton(PhantomButton button)
+        {
+            firstPriorityButton = button;
         }
 
         protected virtual void SetCaseButtonsEnabled(bool bEnabled)

@@ -592,9 +592,9 @@ namespace RENNOTIA.Foundation.Slot
             menuButton.SetEnabled(false);
 
             // QG Button
-            qg.SetMidPosition(new PhantomPoint(0.3125f, 0.7638889f));
-            qg.SetVisible(false);
-            qg.SetEnabled(false);
+            denomButton.SetMidPosition(new PhantomPoint(0.3125f, 0.7638889f));
+            denomButton.SetVisible(false);
+            denomButton.SetEnabled(false);
 
             for (int i = 0; i < 6; i++)
             {

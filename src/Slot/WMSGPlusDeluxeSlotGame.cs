@@ -967,7 +967,7 @@ namespace RENNOTIA.Foundation.Slot
 
         public override void RenderReelPlateButtons()
         {
-            if (m_eRenderState == RenderStates.IDLE)
+            if (m_eRenderState == RenderStates.SHOWING_REELS)
             {
                 // Dashboard buttons are enabled only in the idle state, and only when input is
                 // allowed and the action itself is permitted.
@@ -993,7 +993,7 @@ namespace RENNOTIA.Foundation.Slot
         public override void HandleInput()
         {
             //Handle reel plate buttons
-            if (m_eRenderState == RenderStates.IDLE && CONFIG_UseRetailDashBoardButtons)
+            if (m_eRenderState == RenderStates.SHOWING_REELS && CONFIG_UseRetailDashBoardButtons)
             {
                 collectButton.Update();
                 linesPlayedPlusButton.Update();

@@ -2,12 +2,23 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot
 {
-	public partial class TORVOVANColossalPaylineRenderer : PaylineRenderer
+	/// <summary>
+	/// Draws the winning lines of the classic five-reel games: a line of quads from the payline
+	/// texture through the symbols of the line, stopped at the pay box of the last winning symbol,
+	/// an inner (tinted) and outer (additive) pay box on each winning symbol, and the composite of
+	/// several lines at once for the money burst games.
+	/// </summary>
+	public partial class TORVOVANPaylineRenderer : PaylineRenderer
 	{
 		protected PhantomTexture		paylineDrawable;
 		protected PhantomTexture		torvovanInnerPaybox;
 		protected PhantomTexture		torvovanOuterPaybox;
 		protected PhantomTileMap		paylineAnimationTileMap;
+		/// <summary>
+		/// Plays paylineAnimationTileMap over the pay boxes while a win animates; null when the game
+		/// gives no animation tile map.
+		/// </summary>
+		protected AnimatingTileMap		animatingPaylineTileMap;
 		protected int					currentPayline;
 		/// <summary>
 		/// Line numbers in the last composite built; compared against each call to avoid rebuilding
@@ -25,12 +36,16 @@ namespace RENNOTIA.Foundation.Slot
 		protected float					fLastPaylineChangedTime;
 
 
-		public TORVOVANColossalPaylineRenderer( PhantomTexture paylineDrawable, PhantomTexture torvovanInnerPaybox, PhantomTexture torvovanOuterPaybox, PhantomTileMap paylineAnimTileMap, SlotTypes slotType, int numberOfLines )
+		public TORVOVANPaylineRenderer( PhantomTexture paylineDrawable, PhantomTexture torvovanInnerPaybox, PhantomTexture torvovanOuterPaybox, PhantomTileMap paylineAnimTileMap, SlotTypes slotType, int numberOfLines )
 		{
 			this.paylineDrawable = paylineDrawable;
 			this.torvovanInnerPaybox = torvovanInnerPaybox;
 			this.torvovanOuterPaybox = torvovanOuterPaybox;
 			paylineAnimationTileMap = paylineAnimTileMap;
+			if( paylineAnimTileMap != null )
+			{
+				animatingPaylineTileMap = new AnimatingTileMap( paylineAnimTileMap, paylineAnimTileMap, 0, 0, 0, 24.0f );
+			}
 			this.slotType = slotType;
 			this.numberOfLines = numberOfLines;		
 		}
@@ -130,7 +145,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// Trims the quad's long edges where they cross the paybox around the last symbol of the
 		/// line, so the line stops at the box border.
 		/// </summary>
-		public void ClipQuadToPayBox( Quad quad, int payline, int symbolCount )
+		public virtual void ClipQuadToPayBox( Quad quad, int payline, int symbolCount )
 		{
 			int firstIndex;
 			int secondIndex;
@@ -229,7 +244,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// Four-row slots treat lines below 20 as left side; other layouts use lines 0 to 8 and 19
 		/// to 22.
 		/// </summary>
-		public bool IsLeftSidePayline( int payline )
+		public virtual bool IsLeftSidePayline( int payline )
 		{
 			if( SlotUtilityFunctions.GetSlotRowCount(slotType) == 4 )
 			{
@@ -265,6 +280,13 @@ namespace RENNOTIA.Foundation.Slot
 			
 			torvovanInnerPaybox.DrawMid(SlotUtilityFunctions.GetSymbolMidPosition(reel, row, slotType), tint);
 			torvovanOuterPaybox.DrawMid(SlotUtilityFunctions.GetSymbolMidPosition(reel, row, slotType), additiveTint);
+
+			// A running win animation plays over each box.
+			if( animatingPaylineTileMap != null && animatingPaylineTileMap.IsAnimating() )
+			{
+				animatingPaylineTileMap.Update();
+				animatingPaylineTileMap.DrawMid(SlotUtilityFunctions.GetSymbolMidPosition(reel, row, slotType), null);
+			}
 		}
 		public override void DrawPayline(int payline, int symbolCount, long winAmount, bool useOffset)
 		{
@@ -466,6 +488,121 @@ namespace RENNOTIA.Foundation.Slot
 				int r = SlotUtilityFunctions.GetPaylineShape(payline, slotType).GetRowForReel(i);
 				DrawPaybox(i, r, winAmount, SlotUtilityFunctions.GetPaylineColor( payline, slotType, numberOfLines ));
 			}
+		}
+
+		/// <summary>
+		/// The seven points a line runs through: a short lead-in left of reel 0, the five symbol
+		/// centres of the line's shape, and a short lead-out right of reel 4.
+		/// </summary>
+		protected PhantomPoint[] GetPaylinePoints( int payline )
+		{
+			PaylineShape shape = SlotUtilityFunctions.GetPaylineShape( payline, slotType );
+			PhantomPoint[] points = new PhantomPoint[7];
+			for( int reel = 0; reel < 5; reel++ )
+			{
+				PhantomPoint mid = SlotUtilityFunctions.GetSymbolMidPosition( reel, shape.GetRowForReel( reel ), slotType );
+				points[reel + 1] = new PhantomPoint( mid.x, mid.y );
+			}
+			points[0] = new PhantomPoint( points[1].x - 0.0625f, points[1].y );
+			points[6] = new PhantomPoint( points[5].x + 0.0625f, points[5].y );
+			return points;
+		}
+
+		/// <summary>
+		/// Fills the quad array of a line for the game renderer: one quad of the payline texture
+		/// for each segment from first to last (indices into points), in pixels of the screen, in
+		/// the line's colour. When clipSymbolCount is above 0 the last segment is cut at the pay box
+		/// of that many winning symbols (ClipQuadToPayBox).
+		/// </summary>
+		protected void BuildPaylineQuads( int payline, PhantomPoint[] points, int first, int last, int clipSymbolCount, out Texture2D texture, out Vector2[][] quads, out Rect[] uvRects, out Color32 color, out Vector2 screenSize )
+		{
+			screenSize = new Vector2( Screen.width, Screen.height );
+			texture = paylineDrawable != null ? paylineDrawable.texture : null;
+			Rect uvRect = new Rect( 0f, 0f, 1f, 1f );
+			if( paylineDrawable != null )
+			{
+				PhantomRect uv = paylineDrawable.uvRect;
+				uvRect = new Rect( uv.x, uv.y, uv.w, uv.h );
+			}
+			PhantomColor lineColor = SlotUtilityFunctions.GetPaylineColor( payline, slotType, numberOfLines );
+			color = new Color( lineColor.r, lineColor.g, lineColor.b, lineColor.a );
+
+			int count = last > first ? last - first : 0;
+			quads = new Vector2[count][];
+			uvRects = new Rect[count];
+			for( int i = 0; i < count; i++ )
+			{
+				Quad quad = GetQuad( points[first + i], points[first + i + 1], 0.0140625f );
+				if( clipSymbolCount > 0 && i == count - 1 )
+				{
+					ClipQuadToPayBox( quad, payline, clipSymbolCount );
+				}
+				quads[i] = new Vector2[4];
+				for( int j = 0; j < 4; j++ )
+				{
+					quads[i][j] = new Vector2( quad.points[j].x * screenSize.x, quad.points[j].y * screenSize.y );
+				}
+				uvRects[i] = uvRect;
+			}
+		}
+
+		/// <summary>
+		/// The line of currentPayline; info is the winning symbol count. With no winning symbols
+		/// (the bet lines shown while betting) the whole line is built; otherwise it runs from the
+		/// skittle side (IsLeftSidePayline) through the winning symbols and stops at the pay box of
+		/// the last one.
+		/// </summary>
+		protected override void CreatePaylineQuadArray( object info, out Texture2D texture, out Vector2[][] quads, out Rect[] uvRects, out Color32 color, out Vector2 screenSize, ref Vector2? center )
+		{
+			int symbolCount = info is int ? (int)info : 0;
+			PhantomPoint[] points = GetPaylinePoints( currentPayline );
+			if( symbolCount <= 0 || symbolCount > 5 )
+			{
+				BuildPaylineQuads( currentPayline, points, 0, 6, 0, out texture, out quads, out uvRects, out color, out screenSize );
+			}
+			else if( IsLeftSidePayline( currentPayline ) )
+			{
+				BuildPaylineQuads( currentPayline, points, 0, symbolCount, symbolCount, out texture, out quads, out uvRects, out color, out screenSize );
+			}
+			else
+			{
+				// A right side line comes in from the lead-out and runs left to the winning symbols.
+				PhantomPoint[] reversed = new PhantomPoint[7];
+				for( int i = 0; i < 7; i++ )
+				{
+					reversed[i] = points[6 - i];
+				}
+				BuildPaylineQuads( currentPayline, reversed, 0, 6 - symbolCount, 0, out texture, out quads, out uvRects, out color, out screenSize );
+			}
+		}
+
+		/// <summary>
+		/// The money burst line of currentPayline: the whole line, lead-in to lead-out; the pay
+		/// boxes are drawn over its winning symbols.
+		/// </summary>
+		protected virtual void CreateMoneyBurstPaylineQuadArray( object info, out Texture2D texture, out Vector2[][] quads, out Rect[] uvRects, out Color32 color, out Vector2 screenSize, ref Vector2? center )
+		{
+			BuildPaylineQuads( currentPayline, GetPaylinePoints( currentPayline ), 0, 6, 0, out texture, out quads, out uvRects, out color, out screenSize );
+		}
+
+		/// <summary>
+		/// A line paid from the right: info holds payline, winning symbol count and win. The line
+		/// runs from the lead-out right of reel 4 leftwards to the centre of the last winning
+		/// symbol (reel 5 - symbol count).
+		/// </summary>
+		protected virtual void CreateReversePaylineQuadArray( object info, out Texture2D texture, out Vector2[][] quads, out Rect[] uvRects, out Color32 color, out Vector2 screenSize, ref Vector2? center )
+		{
+			long[] values = info as long[];
+			int payline = values != null ? (int)values[0] : currentPayline;
+			int symbolCount = values != null ? (int)values[1] : 0;
+			PhantomPoint[] points = GetPaylinePoints( payline );
+			PhantomPoint[] reversed = new PhantomPoint[7];
+			for( int i = 0; i < 7; i++ )
+			{
+				reversed[i] = points[6 - i];
+			}
+			int last = ( symbolCount <= 0 || symbolCount > 5 ) ? 6 : symbolCount;
+			BuildPaylineQuads( payline, reversed, 0, last, 0, out texture, out quads, out uvRects, out color, out screenSize );
 		}
 	}
 }
