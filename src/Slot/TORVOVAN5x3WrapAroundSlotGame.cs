@@ -164,9 +164,9 @@ namespace RENNOTIA.Foundation.Slot
             m_iPaylinesBetCount = m_iNumberOfPaylines;
             paychartDrawRect = new PhantomRect(0.09765625f, 0f, 0.9375f, 0.78125f);
 
-            qh = new PhantomRect(0.21972656f, 0.76171875f, 0.11230469f, 0.078125f);
-            qi = new PhantomRect(0.43945312f, 0.76171875f, 0.11230469f, 0.078125f);
-            qj = new PhantomRect(0.6640625f, 0.76171875f, 0.11230469f, 0.078125f);
+            paychartPrevButtonMODrawRect = new PhantomRect(0.21972656f, 0.76171875f, 0.11230469f, 0.078125f);
+            paychartReturnButtonMODrawRect = new PhantomRect(0.43945312f, 0.76171875f, 0.11230469f, 0.078125f);
+            paychartNextButtonMODrawRect = new PhantomRect(0.6640625f, 0.76171875f, 0.11230469f, 0.078125f);
 
             denomDrawRects[0] = new PhantomRect(0.3125f, 0.73055553f, 0.035937500f, 0.048611112f);
             denomDrawRects[1] = new PhantomRect(0.3109375f, 0.73055553f, 0.039062500f, 0.048611112f);
@@ -1004,7 +1004,7 @@ namespace RENNOTIA.Foundation.Slot
 
             // The underlays only appear for normal lines in base play. Scatter-style wins and free
             // spins show no reel colour.
-            if (m_eGameState == GameStates.SHOWING_PAYOUTS && currentWinningLines.Size() >= 1 && !m_bDoingFreeSpins && currentWinningLines[m_iCurrentWinningLineIndex].winningLineType == WinningLineTypes.NORMAL)
+            if (m_eGameState == GameStates.SHOWING_PAYOUTS && currentWinningLines.Size() >= 1 && !m_bDoingFreeSpins && currentWinningLines[m_iCurrentWinningLineIndex].winningLineType == WinningLineTypes.NORMAL_PAYLINE)
             {
                 // Lines 0–19 → group 0 on reel 0, 20–39 → reel 1, and so on. Index 45, for
                 // example, uses tile 2 centred on reel 2.
@@ -1067,7 +1067,7 @@ namespace RENNOTIA.Foundation.Slot
                 pTexturePaytableButtonOC,
                 pTexturePaytableButtonDisabled
                 );
-            payTablesButton.buttonEventHandler = HandlePayTablesButtonEvent;
+            payTablesButton.buttonEventHandler = HandleMenuButton;
 
             changeDenomButton = new PhantomButton(changeDenomButtonRect,
                 changeDenomButtonRect,
@@ -1098,7 +1098,7 @@ namespace RENNOTIA.Foundation.Slot
                         int[] iSymbolRows = new int[5];
                         for (int i = 0; i < 5; i++) iSymbolRows[i] = -1;
 
-                        for (uint i = 0; i < wli.symbolsOfInterest.Size(); i++)
+                        for (int i = 0; i < wli.symbolsOfInterest.Size(); i++)
                         {
                             iSymbolRows[wli.symbolsOfInterest[i].reel] = wli.symbolsOfInterest[i].row;
                         }
@@ -1115,7 +1115,7 @@ namespace RENNOTIA.Foundation.Slot
                         int[] iSymbolRows = new int[5];
                         for (int i = 0; i < 5; i++) iSymbolRows[i] = -1;
 
-                        for (uint i = 0; i < wli.symbolsOfInterest.Size(); i++)
+                        for (int i = 0; i < wli.symbolsOfInterest.Size(); i++)
                         {
                             iSymbolRows[wli.symbolsOfInterest[i].reel] = wli.symbolsOfInterest[i].row;
                         }
@@ -1134,7 +1134,7 @@ namespace RENNOTIA.Foundation.Slot
                 if ((m_iCurrentWinningLineIndex >= 0) && (currentWinningLines.Size() > 0))
                 {
                     WinningLineInfo wli = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (wli.winningLineType == WinningLineTypes.NORMAL)
+                    if (wli.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         // The renderer is given the wrapped payline index and draws the line
                         // starting on its group's reel.
@@ -1142,7 +1142,7 @@ namespace RENNOTIA.Foundation.Slot
                     }
                     else if (wli.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
                     {
-                        for (uint i = 0; i < wli.symbolsOfInterest.Size(); i++)
+                        for (int i = 0; i < wli.symbolsOfInterest.Size(); i++)
                         {
                             SlotSymbolPosition ssp = wli.symbolsOfInterest[i];
                             paylineRenderer.DrawPaybox(ssp.reel, ssp.row, wli.creditsWon, wli.payboxColor);
@@ -1158,7 +1158,7 @@ namespace RENNOTIA.Foundation.Slot
                     WinningLineInfo wli = currentWinningLines[0];
                     if (wli.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
                     {
-                        for (uint i = 0; i < wli.symbolsOfInterest.Size(); i++)
+                        for (int i = 0; i < wli.symbolsOfInterest.Size(); i++)
                         {
                             SlotSymbolPosition ssp = wli.symbolsOfInterest[i];
                             paylineRenderer.DrawPaybox(ssp.reel, ssp.row, wli.creditsWon, wli.payboxColor);
@@ -1640,7 +1640,7 @@ namespace RENNOTIA.Foundation.Slot
                     // line that hits all 5 reels.
                     for (int i = 0; i < currentWinningLines.Size(); i++)
                     {
-                        if (currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL && currentWinningLines[i].winningSymbolCount == 5)
+                        if (currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE && currentWinningLines[i].winningSymbolCount == 5)
                         {
                             bShowedFiveOfAKind = NeedToShowFiveOfAKind();
                             break;
@@ -1925,7 +1925,7 @@ namespace RENNOTIA.Foundation.Slot
             {
                 WinningLineInfo wli = currentWinningLines[m_iCurrentWinningLineIndex];
 
-                if (wli.winningLineType == WinningLineTypes.NORMAL)
+                if (wli.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                 {
                     int row;
                     // Same wrap mapping as DoPaylinePayouts, so the symbols that animate are the
@@ -2069,7 +2069,7 @@ namespace RENNOTIA.Foundation.Slot
         {
             // The tile follows the group of the line on show: tiles 0–4 by lines of 20, with tile
             // 5 otherwise.
-            if (m_eGameState == GameStates.SHOWING_PAYOUTS && currentWinningLines.Size() >= 1 && currentWinningLines[m_iCurrentWinningLineIndex].winningLineType == WinningLineTypes.NORMAL)
+            if (m_eGameState == GameStates.SHOWING_PAYOUTS && currentWinningLines.Size() >= 1 && currentWinningLines[m_iCurrentWinningLineIndex].winningLineType == WinningLineTypes.NORMAL_PAYLINE)
             {
                 if (currentWinningLines[m_iCurrentWinningLineIndex].paylineIndex < 20)
                 {

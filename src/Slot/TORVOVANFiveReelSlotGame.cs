@@ -98,6 +98,11 @@ namespace RENNOTIA.Foundation.Slot
         protected int m_iNumberOfSmallPaySounds;
         protected int m_iNumberOfNormalPayCounterLoops;
         protected PhantomSample m_pSampleSmallPay;
+        /// <summary>
+        /// Set when a count-up played the small-pay sample, or started the count-up loop.
+        /// </summary>
+        protected bool m_bPlayedSmallPaySound;
+        protected bool m_bPlayedCounterLoop;
         protected PhantomSample maxBetSample;
         protected PhantomFont payInfoFont;
 
@@ -636,6 +641,24 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         public virtual PhantomSample GetStingerSFXFilename(CreditCounterLoopTypes eType)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The beat of a count-up loop in ms: the stinger waits for the next beat. The loops of
+        /// the family run at 125 ms unless a game says otherwise.
+        /// </summary>
+        public virtual float GetCounterLoopBeatTime(CreditCounterLoopTypes eType)
+        {
+            return 125f;
+        }
+
+        /// <summary>
+        /// The sample played instead of a count-up loop for a win of at most the bet; null when
+        /// the game has none.
+        /// </summary>
+        public virtual PhantomSample GetSmallPaySFXFilename()
         {
             return null;
         }

@@ -1601,7 +1601,7 @@ public virtual void StartFreeSpinTransition( float startTime, bool transIn )
                 if (m_iCurrentWinningLineIndex >= 0 && currentWinningLines.Size() > 0)
                 {
                     tmpLine = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (tmpLine.winningLineType == WinningLineTypes.SAME_SYMBOLS_SIZE_REQ)
+                    if (tmpLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         highlighter.CreateHighlight(tmpLine.paylineIndex, tmpLine.winningSymbolCount);
                         highlighter.Draw();
@@ -1640,7 +1640,7 @@ public virtual void StartFreeSpinTransition( float startTime, bool transIn )
                 if (m_iCurrentWinningLineIndex >= 0 && currentWinningLines.Size() > 0)
                 {
                     tmpLine = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (tmpLine.winningLineType == WinningLineTypes.SAME_SYMBOLS_SIZE_REQ)
+                    if (tmpLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                       ((TORVOVANPaylineRenderer)paylineRenderer).DrawMoneyBurstPayline(tmpLine.paylineIndex, tmpLine.winningSymbolCount, tmpLine.creditsWon, false);
                     }
@@ -1877,7 +1877,7 @@ public virtual void StartFreeSpinTransition( float startTime, bool transIn )
         {
           WinningLineInfo tmpLine = currentWinningLines[i];
 
-          if (tmpLine.winningLineType == WinningLineTypes.SAME_SYMBOLS_SIZE_REQ && tmpLine.winningSymbolCount == 5)
+          if (tmpLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE && tmpLine.winningSymbolCount == 5)
           {
             fiveOfKind = true;
             break;
@@ -2371,7 +2371,7 @@ public virtual void StartFreeSpinTransition( float startTime, bool transIn )
         {
             for (j = 0; j < 6; ++j)
             {
-                if (slotReels[i].iFadeState == ReelFadeStates.SHOWING_REEL_PLATE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE) continue;
+                if (slotReels[i].iFadeState == ReelFadeStates.INVISIBLE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE) continue;
 
                 // Alpha ramps linearly over the reel's fade length and is clamped to 0 to 1 below.
                 if (slotReels[i].iFadeState == ReelFadeStates.FADE_IN)
@@ -2453,7 +2453,7 @@ public virtual void StartFreeSpinTransition( float startTime, bool transIn )
         {
             for( j = 0; j < 6; ++j )
             {
-                if(slotReels[i].iFadeState == ReelFadeStates.SHOWING_REEL_PLATE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
+                if(slotReels[i].iFadeState == ReelFadeStates.INVISIBLE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                     continue;
 
                 if(slotReels[i].iFadeState == ReelFadeStates.FADE_IN)
@@ -2538,7 +2538,7 @@ public virtual void StartFreeSpinTransition( float startTime, bool transIn )
         for (i = 0; i < currentWinningLines.Size(); ++i)
         {
             tmpLine = currentWinningLines[i];
-            if (tmpLine.winningLineType == WinningLineTypes.SAME_SYMBOLS_SIZE_REQ)
+            if (tmpLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
             {
                 for (paylineIndex = 0; paylineIndex < tmpLine.winningSymbolCount; ++paylineIndex)
                 {

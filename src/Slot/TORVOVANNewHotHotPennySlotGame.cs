@@ -729,13 +729,13 @@ namespace RENNOTIA.Foundation.Slot
 
 			prevButton = new PhantomButton(prevButtonRectExtract, prevButtonRect, prevButtonTextures[0], prevButtonTextures[1], prevButtonTextures[2], prevButtonTextures[3]);
 			prevButton.buttonEventHandler = HandlePrevButtonEvent;
-			qh = PreventPickemDrawing;
+			paychartPrevButtonMODrawRect = PreventPickemDrawing;
 			exitButton = new PhantomButton(exitButtonRectExtract, exitButtonRect, exitButtonTextures[0], exitButtonTextures[1], exitButtonTextures[2], exitButtonTextures[3]);
 			exitButton.buttonEventHandler = HandleExitButtonEvent;
-			qi = PreventPickemDrawing;
+			paychartReturnButtonMODrawRect = PreventPickemDrawing;
 			nextButton = new PhantomButton(nextButtonRectExtract, nextButtonRect, nextButtonTextures[0], nextButtonTextures[1], nextButtonTextures[2], nextButtonTextures[3]);
 			nextButton.buttonEventHandler = HandleNextButtonEvent;
-			qj = PreventPickemDrawing;
+			paychartNextButtonMODrawRect = PreventPickemDrawing;
 		}
 		
 		public override void InitAllOtherAssets()
@@ -2997,7 +2997,7 @@ namespace RENNOTIA.Foundation.Slot
 				SlotSymbolPosition ssp;
 				
 				WinningLineInfo wli = currentWinningLines[m_iCurrentWinningLineIndex];
-				if (wli.winningLineType == WinningLineTypes.NORMAL) {
+				if (wli.winningLineType == WinningLineTypes.NORMAL_PAYLINE) {
 					for (i = 0; i < wli.winningSymbolCount; ++i) {
 						index = SlotUtilityFunctions.GetPaylineShape(wli.paylineIndex, m_eSlotType).paylineIndexes[i];
 						if (wli.IsWinningSymbolType(slotReels[i].GetReelSymbol(index)) || slotReels[i].GetReelSymbol(index) == GetWildSymbol()) {
@@ -3436,7 +3436,7 @@ namespace RENNOTIA.Foundation.Slot
 				else {
 					for (int i = 0; i < currentWinningLines.Size(); ++i) {
 						WinningLineInfo wli = currentWinningLines[i];
-						if (wli.winningLineType == WinningLineTypes.NORMAL && wli.winningSymbolCount == 5) {
+						if (wli.winningLineType == WinningLineTypes.NORMAL_PAYLINE && wli.winningSymbolCount == 5) {
 							doFiveOfAKind = true;
 							break;
 						}

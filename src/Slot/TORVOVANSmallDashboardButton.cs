@@ -54,6 +54,15 @@ namespace RENNOTIA.Foundation.Slot
 			m_moRect = new PhantomRect(moMid.x - w / 2f, moMid.y - h / 2f, w, h);
 		}
 
+		/// <summary>
+		/// The four looks: normal, moused over, pressed and disabled.
+		/// </summary>
+		public void SetButtonRects(PhantomRect normalUVRect, PhantomRect mouseOverUVRect, PhantomRect pressedUVRect, PhantomRect disabledUVRect)
+		{
+			SetButtonRects(normalUVRect, mouseOverUVRect, pressedUVRect);
+			AddDisabledUVRect(disabledUVRect);
+		}
+
 		public void SetPlayAnimations(bool bPlay)
 		{
 			m_bPlayAnimations = bPlay;
@@ -72,6 +81,17 @@ namespace RENNOTIA.Foundation.Slot
 		public PhantomPoint GetMidPosition()
 		{
 			return m_buttonDrawRect.Center();
+		}
+
+		/// <summary>
+		/// Draws the button this frame with or without its label.
+		/// </summary>
+		public void Draw(bool bDrawLabel)
+		{
+			bool bDraw = m_bDrawLabel;
+			m_bDrawLabel = bDrawLabel;
+			Draw();
+			m_bDrawLabel = bDraw;
 		}
 
 		/// <summary>

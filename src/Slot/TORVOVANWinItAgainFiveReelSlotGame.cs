@@ -1520,10 +1520,10 @@ namespace RENNOTIA.Foundation.Slot
                 {
 
                     wli = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (wli.winningLineType == WinningLineTypes.LINE)
+                    if (wli.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         //draw a line if you want to
-                        paylineRenderer.DrawPayline(wli.paylineIndex, wli.winningSymbolCount, wli.creditsWon);
+                        paylineRenderer.DrawPayline(wli.paylineIndex, wli.winningSymbolCount, wli.creditsWon, false);
                     }
                     else if (wli.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
                     {
@@ -1592,7 +1592,7 @@ namespace RENNOTIA.Foundation.Slot
                 {
 
                     wli = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (wli.winningLineType == WinningLineTypes.LINE)
+                    if (wli.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         highlighter.CreateHighlight(wli.paylineIndex, wli.winningSymbolCount);
                         highlighter.Draw();
