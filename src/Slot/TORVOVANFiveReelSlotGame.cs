@@ -646,15 +646,6 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
-        /// The beat of a count-up loop in ms: the stinger waits for the next beat. The loops of
-        /// the family run at 125 ms unless a game says otherwise.
-        /// </summary>
-        public virtual float GetCounterLoopBeatTime(CreditCounterLoopTypes eType)
-        {
-            return 125f;
-        }
-
-        /// <summary>
         /// The sample played instead of a count-up loop for a win of at most the bet; null when
         /// the game has none.
         /// </summary>
