@@ -908,11 +908,11 @@ namespace RENNOTIA.Foundation
 		}
 
 		// Disable turns visibility off for that layer.
-		public void SetLayerDisabled(int iLayerID, bool disabled)
+		public void SetLayerDisabled(int iLayerID, bool disable)
 		{
 			if (IsLayerValid(iLayerID))
 			{
-				layers[iLayerID].SetDisabled(disabled);
+				layers[iLayerID].SetDisabled(disable);
 			}
 		}
 

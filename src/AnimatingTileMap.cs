@@ -55,17 +55,21 @@ namespace RENNOTIA.Foundation
 			SetPlaybackInfo(startFrameIn, endFrameIn, fpsIn, true, 0, 0, -1);
 		}
 
+		/// <summary>
+		/// Callers leave off the trailing arguments: a lone map is a static symbol on frame 0, and
+		/// the playback defaults are those of the six-argument form (16 fps, looping, no delay).
+		/// </summary>
 		public AnimatingTileMap(
 			PhantomTileMap staticTileMapIn,
-			PhantomTileMap animationTileMapIn,
-			int staticFrameIn,
-			int startFrameIn,
-			int endFrameIn,
-			float fpsIn,
-			bool loops,
-			float fLoopDelay,
-			int	holdFrameIn,
-			int loopBackToFrame)
+			PhantomTileMap animationTileMapIn = null,
+			int staticFrameIn = 0,
+			int startFrameIn = 0,
+			int endFrameIn = 0,
+			float rate = 16.0f,
+			bool loops = true,
+			float fLoopDelay = 0,
+			int	holdFrameIn = 0,
+			int loopBackToFrame = -1)
 		{
 			staticSymbolTileMap = staticTileMapIn;
 			animationTileMap = animationTileMapIn;
@@ -79,7 +83,7 @@ namespace RENNOTIA.Foundation
 
 			bIsAnimatingForward = true;
 
-			SetPlaybackInfo(startFrameIn, endFrameIn, fpsIn, loops, fLoopDelay, holdFrameIn, loopBackToFrame);
+			SetPlaybackInfo(startFrameIn, endFrameIn, rate, loops, fLoopDelay, holdFrameIn, loopBackToFrame);
 		}
 
 		// Open ended to support any array of animation frames
@@ -325,7 +329,7 @@ namespace RENNOTIA.Foundation
 		/// When not animating, nothing is drawn if there is no static map, even if an animation map
 		/// is set.
 		/// </summary>
-		public void DrawMid(float xMid, float yMid, bool animating, RenderTransform transform)
+		public void DrawMid(float xMid, float yMid, bool animating, RenderTransform transform = null)
 		{
 			if(animating)
 			{
@@ -347,17 +351,17 @@ namespace RENNOTIA.Foundation
 			}
 		}
 
-		public void DrawMid(PhantomPoint mid, bool animating, RenderTransform transform)
+		public void DrawMid(PhantomPoint mid, bool animating, RenderTransform transform = null)
 		{
 			DrawMid(mid.x, mid.y, animating, transform);
 		}
 
-		public void DrawMid(float xMid, float yMid, RenderTransform transform)
+		public void DrawMid(float xMid, float yMid, RenderTransform transform = null)
 		{
 			DrawMid(xMid, yMid, IsAnimating(), transform);
 		}
 
-		public void DrawMid(PhantomPoint pPoint, RenderTransform pRenderTransform)
+		public void DrawMid(PhantomPoint pPoint, RenderTransform pRenderTransform = null)
 		{
 			DrawMid(pPoint.x, pPoint.y, IsAnimating(), pRenderTransform);
 		}	
@@ -468,9 +472,9 @@ namespace RENNOTIA.Foundation
 			currentFrame = index;
 		}
 
-		public void SetLoopFlag(bool bLoops)
+		public void SetLoopFlag(bool enabled)
 		{
-			this.bLoops = bLoops;
+			this.bLoops = enabled;
 		}
 
 		public bool Loops()

@@ -40,6 +40,15 @@ namespace RENNOTIA.Foundation {
             filesToLoad.Add(assetDataToLoad);
         }
 
+        /// <summary>
+        /// The form some asset maps call, always with false as the flag: the file is added as
+        /// the one-argument form adds it.
+        /// </summary>
+        public void AddFileToLoad(AssetData assetDataToLoad, bool bFlag)
+        {
+            AddFileToLoad(assetDataToLoad);
+        }
+
         protected virtual void UpdateAssetDataLoadingInfo(AssetData assetDataToLoad)
         {
             assetDataToLoad.loadingType = loadingType;
@@ -63,7 +72,7 @@ namespace RENNOTIA.Foundation {
        /// </summary>
        /// <param name="sFileNamePattern">Prefix of the json file names.</param>
        /// <param name="iNumFiles">Number of files, numbered from 1.</param>
-        public void AddJsonFilesToAssetConfig(string sFileNamePattern, int iNumFiles)
+        public void AddJsonFilesToAssetConfig(string sFileNamePattern, int iNumFiles = 1)
         {
             // Files are numbered from 1. For example, "level" with 3 adds level1 to level3. Zero
             // or less adds nothing.

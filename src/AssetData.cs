@@ -18,7 +18,10 @@ namespace RENNOTIA.Foundation {
         /// </summary>
         public AssetData(string filePathAsIdentifier, AssetType assetType) : this(filePathAsIdentifier, filePathAsIdentifier, assetType) { }
 
-        public AssetData(string uniqueIdentifier, string filePath, AssetType assetType) {
+        /// <summary>
+        /// Maps that give only the two names do so for their sounds, so the type defaults to Audio.
+        /// </summary>
+        public AssetData(string uniqueIdentifier, string filePath, AssetType assetType = AssetType.Audio) {
             this.uniqueIdentifier = uniqueIdentifier;
             this.filePath = filePath;
             this.assetType = assetType;

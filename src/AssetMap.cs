@@ -308,6 +308,24 @@ namespace RENNOTIA.Foundation
             return sample;
         }
 
+        /// <summary>
+        /// The forms some maps call by name: a preserved sample persists across scene loads, and a
+        /// looping one loops when started as an asset.
+        /// </summary>
+        public PhantomSample GetPhantomSample(string string_SoundName, bool preserved, bool looping = false)
+        {
+            return GetPhantomSample(string_SoundName, looping, preserved, true);
+        }
+
+        public PhantomSample GetPhantomSample(string string_SoundName, bool looping, bool preserved = false, bool bUseNewSoundFunctionality = true)
+        {
+            PhantomSample sample = GetPhantomSample(string_SoundName, bUseNewSoundFunctionality);
+            if (preserved)
+                sample.Persist();
+            sample.SetLoops(looping);
+            return sample;
+        }
+
         public void StopAndNullAllSamples()
         {
             int iIndex = 0;
@@ -347,7 +365,7 @@ namespace RENNOTIA.Foundation
             return new PhantomTileMap(jsonData, frameNames, viewWidth, viewHeight, 1f, 1f);
         }
 
-        public PhantomTileMap GetPhantomTileMap(string[] frameNames)
+        public PhantomTileMap GetPhantomTileMap(params string[] frameNames)
         {
             return GetPhantomTileMap(frameNames,viewWidth,viewHeight);
         }

@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation
         /// File numbers run from 1 to iNumFiles and are not zero-padded: "bg" with 3 gives "bg1",
         /// "bg2", "bg3".
         /// </summary>
-        public static void AddJsonFilesToAssetConfig(AssetConfig config, string sFileNamePattern, int iNumFiles )
+        public static void AddJsonFilesToAssetConfig(AssetConfig config, string sFileNamePattern, int iNumFiles = 1)
         {
             for ( int i = 1; i <= iNumFiles; i++ )
             {

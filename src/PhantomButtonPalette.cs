@@ -71,7 +71,7 @@ namespace RENNOTIA.Foundation {
             }
         }
 
-        public void Draw(RenderTransform transform)
+        public void Draw(RenderTransform transform = null)
         {
             // Nothing is drawn while the palette is hidden; a non-null transform draws each child
             // faded by its alpha instead of plainly.

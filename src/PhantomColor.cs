@@ -26,6 +26,22 @@ namespace RENNOTIA.Foundation {
             a = newA;
         }
 
+        /// <summary>
+        /// Callers give three channels for an opaque color.
+        /// </summary>
+        public PhantomColor(float newR, float newG, float newB) : this(newR, newG, newB, 1.0f)
+        {
+        }
+
+        public PhantomColor(Color color) : this(color.r, color.g, color.b, color.a)
+        {
+        }
+
+        public static PhantomColor white
+        {
+            get { return new PhantomColor(1.0f, 1.0f, 1.0f, 1.0f); }
+        }
+
         public void Init(float newR, float newG, float newB, float newA)
         {
             r = newR;

@@ -204,7 +204,7 @@ namespace RENNOTIA.Foundation
 			}
 		}
 
-		public override void Draw(Vector2? pos, RenderTransform rt)
+		public override void Draw(Vector2? pos = null, RenderTransform rt = null)
 		{
 			base.Draw(pos, rt);
 			this.DoUpdateRenderTransform(rt);

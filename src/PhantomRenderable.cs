@@ -166,7 +166,7 @@ namespace RENNOTIA.Foundation
 			}
 		}
 
-		public virtual void Draw(Vector2? pos, RenderTransform rt)
+		public virtual void Draw(Vector2? pos = null, RenderTransform rt = null)
 		{
 			if (PhantomRenderable.OverrideUpdateDraw)
 			{

@@ -1437,8 +1437,8 @@ namespace RENNOTIA.Foundation
 		}
 		
 		public void QueueTileMapAnimation(float startTime, int startTile, int endTile, float fps, int loopCount,
-		                                  int framesInOneLoop, int loopStartsAtFrame,
-		                                  PhantomSpriteInterpolationCurveTypes interpolationType, float interpParam1, float interpParam2)
+		                                  int framesInOneLoop, int loopStartsAtFrame = 0,
+		                                  PhantomSpriteInterpolationCurveTypes interpolationType = PhantomSpriteInterpolationCurveTypes.NONE, float interpParam1 = 0f, float interpParam2 = 0f)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
 			action.InitTileMapAnimationAction(startTime, startTile, endTile, fps, interpolationType, interpParam1, 
@@ -1624,14 +1624,14 @@ namespace RENNOTIA.Foundation
 			m_queuedActions.Add(action);
 		}
 
-		public void QueueFadeInSound(float startTime, float fadeDuration, PhantomSample sample, bool bLoop, int endVolume)
+		public void QueueFadeInSound(float startTime, float fadeDuration, PhantomSample sample, bool bLoop = false, int endVolume = 100)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
 			action.InitFadeInSound(startTime, fadeDuration, sample, bLoop, endVolume);
 			m_queuedActions.Add(action);
 		}
 		
-		public void QueueFadeOutSound(float startTime, float fadeDuration, PhantomSample sample, bool bPauseAfterFade)
+		public void QueueFadeOutSound(float startTime, float fadeDuration, PhantomSample sample, bool bPauseAfterFade = false)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
 			action.InitFadeOutSound(startTime, fadeDuration, sample, bPauseAfterFade);
@@ -1693,7 +1693,7 @@ namespace RENNOTIA.Foundation
 			m_queuedActions.Add(action);
 		}
 		
-		public void QueueDummyAction(float startTime, float duration)
+		public void QueueDummyAction(float startTime, float duration = 0)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
 			action.InitDummyAction(startTime, duration);

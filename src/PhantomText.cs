@@ -241,7 +241,7 @@ namespace RENNOTIA.Foundation
 			Renderable.Draw(transform: this);
 		}
 
-		public virtual void Draw(RenderTransform transform)
+		public virtual void Draw(RenderTransform transform = null)
 		{
 			if(transform != null)
             {

@@ -114,7 +114,10 @@ namespace RENNOTIA.Foundation {
 			SpriteStamps.Add(Stamp.Stamp.Sprite.UV, Stamp);
 		}
 
-		public PhantomTexture(PhantomJSONData jsonData, string extractName, int screenWidth, int screenHeight) {
+		/// <summary>
+		/// Without a screen size the 1280 by 720 layout the games are drawn at is used.
+		/// </summary>
+		public PhantomTexture(PhantomJSONData jsonData, string extractName, int screenWidth = 1280, int screenHeight = 720) {
 			LoadFromJSONData(jsonData, extractName, screenWidth, screenHeight, 1.0f, 1.0f);
 		}
 		public PhantomTexture(PhantomJSONData jsonData, string extractName, int screenWidth, int screenHeight, float xScale, float yScale) {
@@ -203,13 +206,12 @@ namespace RENNOTIA.Foundation {
 			return 0.0f;
 		}
 
-		public virtual void DrawMid(float x, float y, RenderTransform rt) {
+		public virtual void DrawMid(float x, float y, RenderTransform rt = null) {
 			if (Stamp == null) {
 				return;
 			}
 
-			// The single | operators bind tighter than &&, so the null check guards only the first
-			// test and a null rt throws unless globalScale reads as 0.
+			// The single | operators bind tighter than &&, so the null check guards all four tests.
 			if(rt != null && rt.globalScale == 0.0f | rt.xScale == 0.0f | rt.yScale == 0.0f | rt.color.a <= 0) {
 				return;
 			}
@@ -227,7 +229,7 @@ namespace RENNOTIA.Foundation {
 			Stamp.NextStamp();
 		}
 
-		public virtual void DrawMid(PhantomPoint mid, RenderTransform rt) {
+		public virtual void DrawMid(PhantomPoint mid, RenderTransform rt = null) {
 			DrawMid(mid.x, mid.y, rt);
 		}
 		public virtual void DrawMidXY(float x, float y, RenderTransform rt) {
@@ -237,7 +239,7 @@ namespace RENNOTIA.Foundation {
 		/// Same as DrawMid, but anchors the sprite by its corner through a pivot of 0, 0 on a copy
 		/// of rt.
 		/// </summary>
-		public virtual void Draw(float x, float y, RenderTransform rt) {
+		public virtual void Draw(float x, float y, RenderTransform rt = null) {
 
 			if (Stamp == null) {
 				return;
@@ -304,7 +306,7 @@ namespace RENNOTIA.Foundation {
 		/// extractRect is in fractions of the texture; each distinct pixel rect gets its own cached
 		/// stamp, built on first use.
 		/// </summary>
-		public virtual void Draw(PhantomRect drawRect, PhantomRect extractRect, RenderTransform rt) {
+		public virtual void Draw(PhantomRect drawRect, PhantomRect extractRect, RenderTransform rt = null) {
 			if (texture == null) {
 				return;
 			}

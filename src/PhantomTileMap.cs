@@ -87,7 +87,7 @@ namespace RENNOTIA.Foundation
 			}
 		}
 		
-		public PhantomTileMap(PhantomJSONData jsonData, string[] frameNames, int screenWidth, int screenHeight, float xScale, float yScale)
+		public PhantomTileMap(PhantomJSONData jsonData, string[] frameNames, int screenWidth, int screenHeight, float xScale = 1.0f, float yScale = 1.0f)
 		{
 			// Add textures
 			textures = new PhantomArrayList<PhantomTileMapTexture>();
@@ -218,7 +218,10 @@ namespace RENNOTIA.Foundation
 			drawHeight *= yScale;
 		}
 		
-		public PhantomTileMap(PhantomJSONData jsonData, string framePattern, int screenWidth, Int32 screenHeight)
+		/// <summary>
+		/// Without a screen size the 1280 by 720 layout the games are drawn at is used.
+		/// </summary>
+		public PhantomTileMap(PhantomJSONData jsonData, string framePattern, int screenWidth = 1280, Int32 screenHeight = 720)
 		{	
 			// load up
 			LoadFromJSONData(jsonData, framePattern, screenWidth, screenHeight);
@@ -382,12 +385,12 @@ namespace RENNOTIA.Foundation
 		}
 
 		// Drawing
-		public void DrawMid(int tileIdx, float xMid, float yMid, RenderTransform transform)
+		public void DrawMid(int tileIdx, float xMid, float yMid, RenderTransform transform = null)
 		{
 			DrawMid(tileIdx, xMid, yMid, new PhantomRect(0,0,0,0), transform);
 		}
 		
-		public void DrawMid(int tileIdx, PhantomPoint mid, RenderTransform transform)
+		public void DrawMid(int tileIdx, PhantomPoint mid, RenderTransform transform = null)
 		{
 			DrawMid(tileIdx, mid.x, mid.y, transform);
 		}
