@@ -1,3 +1,4 @@
+using System.IO;
 using RENNOTIA.Foundation;
 using UnityEngine;
 using Xunit;
@@ -22,5 +23,42 @@ public class SoundTests
 		fade.StartCoroutine(fade.FadeOut(true));
 		EngineHost.RunFrames(30);
 		Assert.Equal(0f, source.volume);
+	}
+
+	private static AudioClip BundledClip(string name)
+	{
+		AssetBundle bundle = AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, "phantom_demo"));
+		return System.Array.Find(bundle.LoadAllAssets<AudioClip>(), c => c.name == name);
+	}
+
+	[Fact]
+	public void AudioStingerCutsTheMusicOnTheNextBeatAndPlaysItsStinger()
+	{
+		EngineHost.Reset();
+		EngineHost.SetFrameStep(0.05f);
+		GameObject music = new GameObject("Music");
+		AudioSource source = music.AddComponent<AudioSource>();
+		source.clip = BundledClip("music_loop");
+		source.loop = true;
+		source.Play();
+		AudioStinger stinger = music.AddComponent<AudioStinger>();
+		stinger.stingerClip = BundledClip("stinger");
+		// A beat every half second.
+		stinger.bpm = 120f;
+
+		EngineHost.RunFrames(4);
+		stinger.StartCoroutine(stinger.DoStinger());
+		EngineHost.RunFrames(4);
+		// Still in the first beat: the music plays on.
+		Assert.InRange(source.time, 0.35f, 0.45f);
+
+		EngineHost.RunFrames(6);
+		// Past the beat the music is cut and the stinger (1.5 s long) sounds over the stopped source.
+		Assert.Equal(0f, source.time);
+		Assert.True(source.isPlaying);
+		EngineHost.RunFrames(20);
+		Assert.True(source.isPlaying);
+		EngineHost.RunFrames(20);
+		Assert.False(source.isPlaying);
 	}
 }

@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine (not the engine's code): asset bundles. A bundle is a folder of
 // asset files (Assets/Bundles/<name>/), or a zip archive of such a folder (a downloaded or cached
 // bundle file). Each file is one asset named by its file name: text files give TextAssets, JSON
-// files fill ScriptableObjects, and image or sound files (whatever they hold) give blank art
-// placeholders.
+// files fill ScriptableObjects, and image or sound files give blank art placeholders (a .wav clip
+// keeps the length its header gives).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -185,6 +185,16 @@ namespace UnityEngine
 			}
 			else if (!artWithoutFile && FindFile(pathWithoutExtension, s_ImageExtensions) == null && FindFile(pathWithoutExtension, s_AudioExtensions) == null)
 				return null;
+			if (art == typeof(AudioClip))
+			{
+				string wave = FindFile(pathWithoutExtension, new[] { ".wav" });
+				AudioClip clip = wave == null ? null : AudioClip.FromWaveFile(wave);
+				if (clip != null)
+				{
+					clip.name = Path.GetFileName(pathWithoutExtension);
+					return clip;
+				}
+			}
 			return art == null ? null : Placeholder(art, Path.GetFileName(pathWithoutExtension));
 		}
 

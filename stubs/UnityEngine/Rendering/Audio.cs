@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine (not the engine's code): sound. Nothing is heard; a source keeps
 // its settings and its play position, which advances with the game's clock (Time.time) at the
-// source's pitch, so that isPlaying and time answer as playback would.
+// source's pitch, so that isPlaying and time answer as playback would. A clip loaded from a .wav
+// file takes its length from the file's header; any other sound is a blank clip of no length.
 using System;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -17,6 +19,46 @@ namespace UnityEngine
 			m_samples = 0;
 			m_channels = 1;
 			m_frequency = 44100;
+		}
+
+		private AudioClip(int samples, int channels, int frequency)
+		{
+			m_samples = samples;
+			m_channels = channels;
+			m_frequency = frequency;
+		}
+
+		// The clip of a RIFF/WAVE file: rate and frame size from its "fmt " chunk, sample frames
+		// from the size of its "data" chunk. A file that is not one gives null.
+		internal static AudioClip FromWaveFile(string file)
+		{
+			using (BinaryReader reader = new BinaryReader(File.OpenRead(file)))
+			{
+				if (reader.BaseStream.Length < 12 || new string(reader.ReadChars(4)) != "RIFF")
+					return null;
+				reader.ReadInt32();
+				if (new string(reader.ReadChars(4)) != "WAVE")
+					return null;
+				int channels = 0, frequency = 0, blockAlign = 0;
+				while (reader.BaseStream.Length - reader.BaseStream.Position >= 8)
+				{
+					string chunk = new string(reader.ReadChars(4));
+					int size = reader.ReadInt32();
+					long next = reader.BaseStream.Position + size + (size & 1);
+					if (chunk == "fmt ")
+					{
+						reader.ReadInt16();
+						channels = reader.ReadInt16();
+						frequency = reader.ReadInt32();
+						reader.ReadInt32();
+						blockAlign = reader.ReadInt16();
+					}
+					else if (chunk == "data" && blockAlign > 0)
+						return new AudioClip(size / blockAlign, channels, frequency);
+					reader.BaseStream.Position = next;
+				}
+				return null;
+			}
 		}
 
 		public int frequency { get { return m_frequency; } }
