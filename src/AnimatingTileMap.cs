@@ -413,12 +413,12 @@ namespace RENNOTIA.Foundation
 		/// Only stores the values. currentFrame, the direction and any pause in progress are left
 		/// as they are.
 		/// </summary>
-		public void SetPlaybackInfo(int startFrameIn, int endFrameIn, float fpsIn, bool loops, float fLoopDelay, int holdFrameIn, int loopBackToFrame)
+		public void SetPlaybackInfo(int startFrameIn, int endFrameIn, float fpsIn, bool loopFlag, float fLoopDelay = 0, int holdFrameIn = 0, int loopBackToFrame = -1)
 		{
 			startFrame = startFrameIn;
 			endFrame = endFrameIn;
 			fps = fpsIn;
-			bLoops = loops;
+			bLoops = loopFlag;
 			loopDelay = fLoopDelay;
 			holdFrame = holdFrameIn;
 			this.loopBackToFrame = loopBackToFrame;

@@ -1398,7 +1398,7 @@ namespace RENNOTIA.Foundation
 		}
 		
 		public float QueueMoveAtSpeed(float startTime, PhantomPoint startPos, PhantomPoint endPos, float screenPctPerSecond,
-		                                PhantomSpriteInterpolationCurveTypes interpolationType, float interpParam1)
+		                                PhantomSpriteInterpolationCurveTypes interpolationType, float interpParam1 = 0f)
 		{
 			float fDuration = ComputeTravelTime(startPos, endPos, screenPctPerSecond);
 			QueueMove(startTime, startPos, endPos, fDuration, interpolationType, interpParam1, 0f);
@@ -1472,10 +1472,10 @@ namespace RENNOTIA.Foundation
 			m_queuedActions.Add(action);
 		}
 		
-		public void QueueVisible(float startTime, bool bVis)
+		public void QueueVisible(float startTime, bool visible)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
-			action.InitSetVisibleAction(startTime, bVis);
+			action.InitSetVisibleAction(startTime, visible);
 			m_queuedActions.Add(action);
 		}
 		
@@ -1605,10 +1605,10 @@ namespace RENNOTIA.Foundation
 			QueuePlaySound(startTime, sample, false);
 		}
 
-		public void QueuePlaySound(float startTime, PhantomSample sample, bool bLoop)
+		public void QueuePlaySound(float startTime, PhantomSample sample, bool loop)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
-			action.InitPlaySound(startTime, sample, bLoop);
+			action.InitPlaySound(startTime, sample, loop);
 			m_queuedActions.Add(action);
 		}
 		
