@@ -199,7 +199,7 @@ public static class Jobs
 	}
 
 	/// <summary>The app closed and opened again on the same device: its preferences stay.</summary>
-	static void Reopen()
+	internal static void Reopen()
 	{
 		// The stand-in's reset clears the preferences of the folder it is given, so it is given
 		// another one and the device's folder is read again afterwards.

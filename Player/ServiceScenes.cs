@@ -17,6 +17,14 @@ static class ServiceScenes
 			SetList(root, "Solmevio.BuyCreditsModal", "storePackages", "Solmevio.BuyCreditButton", "Package ", 6, true);
 			return root;
 		});
+		// The bottom bar's event widgets: only the spin-to-win one has a counter label.
+		EngineHost.RegisterPrefab("Prefabs/LobbyActiveEventDisplay", () =>
+		{
+			GameObject root = Prefab("LobbyActiveEventDisplay", "Solmevio.LobbyActiveEventDisplay");
+			Set(Scenes.Script(root, "Solmevio.LobbyActiveEventDisplay"), "eventCounterText", null);
+			return root;
+		});
+		EngineHost.RegisterPrefab("Prefabs/LobbySpin2WinDisplay", () => Prefab("LobbySpin2WinDisplay", "Solmevio.LobbyActiveEventDisplay"));
 		EngineHost.RegisterPrefab("Prefabs/CreditAwardModal", () => Prefab("CreditAwardModal", "Solmevio.CreditAwardModal"));
 		EngineHost.RegisterPrefab("Prefabs/Play4FunCollectBonus", () => Prefab("Play4FunCollectBonus", "Solmevio.Play4FunCollectBonus"));
 		EngineHost.RegisterPrefab("Prefabs/Play4FunLevelUp", () => Prefab("Play4FunLevelUp", "Solmevio.Play4FunLevelUp"));
@@ -96,6 +104,28 @@ static class ServiceScenes
 			}
 			return root;
 		});
+	}
+
+	/// <summary>
+	/// The lobby's bottom bar: its event widgets are made from the widget prefab, into containers
+	/// laid out in a row, shrinking along the bar's curve when a widget closes.
+	/// </summary>
+	public static void WireBottomBar(Component bar)
+	{
+		if (bar == null)
+		{
+			return;
+		}
+		AddEngine(bar.gameObject, "UnityEngine.UI.HorizontalLayoutGroup");
+		foreach (string kind in new[] { "sneakPeek", "hotOffer", "spin2Win" })
+		{
+			AddEngine(((Component)Get(bar, kind + "Container")).gameObject, "UnityEngine.UI.LayoutElement");
+		}
+		Component widget = Scenes.Script(Resources.Load<GameObject>("Prefabs/LobbyActiveEventDisplay"), "Solmevio.LobbyActiveEventDisplay");
+		Set(bar, "sneakPeekPrefab", widget);
+		Set(bar, "activeEventPrefab", widget);
+		Set(bar, "spin2WinPrefab", Scenes.Script(Resources.Load<GameObject>("Prefabs/LobbySpin2WinDisplay"), "Solmevio.LobbyActiveEventDisplay"));
+		Set(bar, "lobbyWidgetLerpCurve", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(1f, 0f)));
 	}
 
 	/// <summary>The chained layout shows its minimum bet in its bottom texts instead.</summary>

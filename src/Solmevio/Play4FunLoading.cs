@@ -105,11 +105,16 @@ namespace Solmevio
 			{
 				OnLobbyLoaded();
 			}
+
+			// Each visit to the lobby counts once toward the loyalty reminder; a game load lets the
+			// next visit count.
+			LoyaltyModalManager.IncrementCounter();
 		}
 
 		private IEnumerator LoadGameRoutine(SlotInfo game, EnterGameSource source, Action<string, string> onError)
 		{
 			gameLoading = true;
+			LoyaltyModalManager.UnsetCounted();
 			PerformanceTracking.TransactionBegin(PerformanceTracking.GameLoadTransaction);
 			PerformanceTracking.TrackEvent("Play4FunLoading: loading game " + game.AdminName);
 			ModalManager.CloseAllModals();

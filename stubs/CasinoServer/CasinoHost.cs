@@ -15,7 +15,7 @@ using Newtonsoft.Json.Linq;
 
 namespace CasinoServer
 {
-	public class CasinoHost : IDisposable
+	public partial class CasinoHost : IDisposable
 	{
 		public const long START_CREDITS = 100000;
 		public const long BONUS_PERIOD_MS = 3 * 60 * 60 * 1000;
@@ -66,7 +66,7 @@ namespace CasinoServer
 			{ "700200", "5678" },
 		};
 
-		/// <summary>Folder whose files the server gives out under cdn/ (thumbnails, bundles); none when null.</summary>
+		/// <summary>Folder holding the asset bundles (one folder each) that the server gives out under cdn/; none when null.</summary>
 		public string CdnRoot { get; set; }
 
 		public string BaseUrl { get; private set; }
@@ -157,8 +157,7 @@ namespace CasinoServer
 				}
 				if (path.StartsWith("cdn/"))
 				{
-					status = ServeFile(path.Substring(4), out body);
-					contentType = "application/octet-stream";
+					status = ServeCdn(Uri.UnescapeDataString(path.Substring(4)), out body, out contentType);
 				}
 				else
 				{
@@ -191,23 +190,6 @@ namespace CasinoServer
 			catch (Exception)
 			{
 			}
-		}
-
-		private int ServeFile(string relativePath, out byte[] body)
-		{
-			body = new byte[0];
-			if (CdnRoot == null)
-			{
-				return 404;
-			}
-			string root = Path.GetFullPath(CdnRoot);
-			string file = Path.GetFullPath(Path.Combine(root, Uri.UnescapeDataString(relativePath)));
-			if (!file.StartsWith(root) || !File.Exists(file))
-			{
-				return 404;
-			}
-			body = File.ReadAllBytes(file);
-			return 200;
 		}
 
 		private struct Answer
@@ -420,9 +402,9 @@ namespace CasinoServer
 				},
 				["account_linking_credits"] = ACCOUNT_LINKING_CREDITS.ToString(),
 				["loyalty_earnings_toggle"] = true,
-				["loyalty_earnings_nag_toggle"] = false,
-				["loyalty_link_nag_modal_threshold"] = 10,
-				["loyalty_points_earning_nag_threshold"] = 10,
+				["loyalty_earnings_nag_toggle"] = true,
+				["loyalty_link_nag_modal_threshold"] = 2,
+				["loyalty_points_earning_nag_threshold"] = 3,
 				["premium_game_req_lvl"] = 10,
 				["sync_gateway_token"] = false,
 				["gateway_version"] = 2,
@@ -451,7 +433,7 @@ namespace CasinoServer
 					["level_unlocked"] = game.LevelUnlocked,
 					["premium"] = game.Premium,
 					["promo"] = false,
-					["assets"] = new JArray(),
+					["assets"] = GameAssets(game),
 				});
 			}
 			return Ok(new JObject { ["success"] = true, ["games"] = games });
@@ -531,7 +513,9 @@ namespace CasinoServer
 				["usercurrency"] = Currency(account),
 				["userdata"] = Progression(account),
 				["bonusdata"] = BonusData(account),
-				["hotoffer"] = new JObject(),
+				["hotoffer"] = HotOfferData(account),
+				["sneakpeek"] = SneakPeekData(account),
+				["spin2win"] = Spin2WinData(account),
 				["default_bet_amount"] = DefaultBet(bets),
 				["bet_amount"] = new JArray(bets),
 				["level_up"] = false,
@@ -613,6 +597,7 @@ namespace CasinoServer
 			}
 			account.Credits += levelUpBonus;
 			account.Spins.Add(new Spin { Game = game, Bet = bet, Win = win, CreditsAfter = account.Credits });
+			CountSpinForOffers(account, game, bet);
 
 			List<long> bets = BetAmounts(account.Level);
 			return Ok(new JObject
@@ -627,6 +612,8 @@ namespace CasinoServer
 				["next_level_xp"] = LevelXp(account.Level + 1),
 				["previous_spin_ts"] = previousSpin,
 				["tmpunlocked_expired"] = false,
+				["sneakpeek"] = SneakPeekData(account),
+				["spin2win"] = Spin2WinData(account),
 			});
 		}
 
@@ -638,7 +625,7 @@ namespace CasinoServer
 			{
 				return FieldError(400, "gameName", "No such game: " + game);
 			}
-			if (account.Level < info.LevelUnlocked)
+			if (account.Level < info.LevelUnlocked && !SneakPeekUnlocks(account, game))
 			{
 				return FieldError(400, "gameName", "This game unlocks at level " + info.LevelUnlocked + ".");
 			}
@@ -773,7 +760,8 @@ namespace CasinoServer
 
 		private Answer NextCreditAward(Account account)
 		{
-			CreditAward award = account.PendingAwards.FirstOrDefault();
+			// Awards of an event (a spin-to-win's prize) are redeemed by the event's own answer.
+			CreditAward award = account.PendingAwards.FirstOrDefault(a => a.Type == CreditAward.CREDIT_AWARD);
 			return Ok(new JObject
 			{
 				["success"] = true,
@@ -861,7 +849,7 @@ namespace CasinoServer
 		private Answer Receipt(Account account, JObject json)
 		{
 			string productId = (string)json["productId"];
-			Package package = Packages.FirstOrDefault(p => p.Id == productId);
+			Package package = Packages.FirstOrDefault(p => p.Id == productId) ?? HotOfferPackage(account, productId);
 			if (package == null || string.IsNullOrEmpty((string)json["token"]))
 			{
 				return FieldError(400, "productId", "The receipt is not valid.");
@@ -870,6 +858,10 @@ namespace CasinoServer
 			account.Credits += package.Credits + package.Bonus;
 			account.Purchases++;
 			account.PurchaseCents += package.PriceCents;
+			if (account.HotOffer != null && account.HotOffer.Package == package)
+			{
+				account.HotOffer = null;
+			}
 			return Ok(new JObject
 			{
 				["monetary_cost"] = (package.PriceCents / 100.0).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture),

@@ -99,7 +99,8 @@ namespace RENNOTIA.Foundation.UI
 		public void SelectGame(SlotInfo game)
 		{
 			PerformanceTracking.TrackEvent("Lobby: game selected " + game.AdminName);
-			if (PlayerInfo.Level >= game.LevelUnlocked)
+			// A sneak peek opens a locked game for a while.
+			if (PlayerInfo.Level >= game.LevelUnlocked || SneakPeekManager.IsGameUnlockedBySneakPeek(game.AdminName))
 			{
 				Play4FunLoading.LoadGame(game, EnterGameSource.LOBBY, null);
 			}

@@ -1,0 +1,123 @@
+// Stand-in for the casino's game server: its CDN (cdn/). It gives out a game's asset bundles (each
+// bundle a folder of CdnRoot, sent as a zip archive), the games' lobby thumbnails and the partner's
+// art; the images are blank placeholders of the size asked for, in PNG.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
+using StbImageWriteSharp;
+
+namespace CasinoServer
+{
+	public partial class CasinoHost
+	{
+		public const int BUNDLE_MAJOR = 1;
+		public const int BUNDLE_MINOR = 0;
+		public const int THUMBNAIL_SIZE = 256;
+
+		/// <summary>The partner's art: file name and its width and height.</summary>
+		public readonly Dictionary<string, int[]> PartnerArt = new Dictionary<string, int[]>(StringComparer.OrdinalIgnoreCase)
+		{
+			{ "logo.png", new[] { 512, 256 } },
+			{ "loyalty_card.png", new[] { 400, 250 } },
+		};
+
+		/// <summary>
+		/// The bundles a game downloads before it starts: the folders of CdnRoot named for the game
+		/// (e.g. "JungleWildII" for junglewild). The build number is taken from the bundle's files,
+		/// so a changed bundle is downloaded again.
+		/// </summary>
+		private JArray GameAssets(Game game)
+		{
+			var assets = new JArray();
+			if (CdnRoot == null || !Directory.Exists(CdnRoot))
+			{
+				return assets;
+			}
+			foreach (string folder in Directory.GetDirectories(CdnRoot).OrderBy(f => f, StringComparer.Ordinal))
+			{
+				string name = Path.GetFileName(folder);
+				if (Regex.Replace(name, "[^A-Za-z0-9]", string.Empty).ToLowerInvariant().StartsWith(game.ShortName))
+				{
+					assets.Add(new JObject
+					{
+						["name"] = name,
+						["version"] = new JObject { ["major"] = BUNDLE_MAJOR, ["minor"] = BUNDLE_MINOR, ["build"] = BundleBuild(folder) },
+						["type"] = 0,
+					});
+				}
+			}
+			return assets;
+		}
+
+		private static int BundleBuild(string folder)
+		{
+			using (var hash = IncrementalHash.CreateHash(HashAlgorithmName.SHA1))
+			{
+				foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
+				{
+					hash.AppendData(Encoding.UTF8.GetBytes(Path.GetRelativePath(folder, file)));
+					hash.AppendData(File.ReadAllBytes(file));
+				}
+				return BitConverter.ToInt32(hash.GetHashAndReset(), 0) & int.MaxValue;
+			}
+		}
+
+		private int ServeCdn(string path, out byte[] body, out string contentType)
+		{
+			body = new byte[0];
+			contentType = "application/octet-stream";
+			Match bundle = Regex.Match(path, @"^assetbundles/android/([A-Za-z0-9_\-]+)\.(\d+)\.(\d+)\.unity3d$");
+			if (bundle.Success)
+			{
+				string folder = CdnRoot == null ? null : Path.Combine(CdnRoot, bundle.Groups[1].Value);
+				if (folder == null || !Directory.Exists(folder) || int.Parse(bundle.Groups[2].Value) != BUNDLE_MAJOR || int.Parse(bundle.Groups[3].Value) != BUNDLE_MINOR)
+				{
+					return 404;
+				}
+				using (var zip = new MemoryStream())
+				{
+					ZipFile.CreateFromDirectory(folder, zip);
+					body = zip.ToArray();
+				}
+				return 200;
+			}
+
+			int width = 0, height = 0;
+			Match thumbnail = Regex.Match(path, @"^thumbnails/([a-z0-9]+)(-duplex)?\.png$");
+			int[] size;
+			if (thumbnail.Success && Games.Any(g => g.ShortName == thumbnail.Groups[1].Value))
+			{
+				// The duplex tile is two tiles wide.
+				width = thumbnail.Groups[2].Success ? 2 * THUMBNAIL_SIZE : THUMBNAIL_SIZE;
+				height = THUMBNAIL_SIZE;
+			}
+			else if (path.StartsWith("partner/") && PartnerArt.TryGetValue(path.Substring(8), out size))
+			{
+				width = size[0];
+				height = size[1];
+			}
+			else
+			{
+				return 404;
+			}
+			body = BlankPng(width, height);
+			contentType = "image/png";
+			return 200;
+		}
+
+		private static byte[] BlankPng(int width, int height)
+		{
+			using (var png = new MemoryStream())
+			{
+				new ImageWriter().WritePng(new byte[width * height * 4], width, height, ColorComponents.RedGreenBlueAlpha, png);
+				return png.ToArray();
+			}
+		}
+	}
+}
