@@ -27,12 +27,43 @@ public class ServiceJobTests
 	}
 
 	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
-	public void ACreditAwardIsRedeemedThroughTheCollectAnimation()
+	public void TheBonusAndACreditAwardAreCollectedThroughTheCollectAnimation()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.Awards);
 
-		Assert.Contains("-> collect animation playing", output);
+		Assert.Contains("server: GET /api/v1/user/bonus/", output);
+		Assert.Contains("-> bonus button hidden", output);
 		Assert.Contains("server: POST /api/v1/credit_awards/redeem 200", output);
+		Assert.Contains("-> credits 115500", output);
+	}
+
+	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	public void SpinToWinChallengesAreShownCountedAwardedAndRunOut()
+	{
+		string output = PlayerJobRunner.Run(ServiceJobs.Events);
+
+		Assert.Contains("-> Spin2WinModal-1Game: \"Spin 3 times on Jungle Wild", output);
+		Assert.Contains("-> spin at 10: counted spins Jungle Wild 0", output);
+		Assert.Contains("-> spin at 25: counted spins Jungle Wild 3", output);
+		Assert.Contains("-> Spin2WinModal-2Games:", output);
+		Assert.Contains("-> Spin2WinModal-3Games:", output);
+		Assert.Contains("\"Spin 1 times on Gorilla Chief to win 4000 credits!\" 2/2", output);
+		Assert.Contains("-> Spin2WinModal-Ended", output);
+		Assert.Contains("-> credits 114890; on the server 114890", output);
+	}
+
+	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	public void OffersNagsAndRateUsReachTheirPaths()
+	{
+		string output = PlayerJobRunner.Run(ServiceJobs.Offers);
+
+		Assert.Contains("-> hot offer: 60,000 credits, \"BUY FOR $2.99\"", output);
+		Assert.Contains("There was an error with your Hot Offer purchase", output);
+		Assert.Contains("-> sneak peek of Laredo: progress 50%", output);
+		Assert.Contains("-> sneak peek of Laredo: unlocked", output);
+		Assert.Contains("-> playing laredo", output);
+		Assert.Contains("-> LinkNagModal:", output);
+		Assert.Contains("-> credits 100900; on the server 100900", output);
 	}
 
 	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
@@ -44,13 +75,14 @@ public class ServiceJobTests
 		Assert.Contains("error_type=payservice_error", output);
 	}
 
-	[Fact(Skip = "waits for the server stand-in to give the games' thumbnails and bundles from its CDN")]
+	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
 	public void DownloadsComeFromTheServerOnceAndThenFromTheDevicesCache()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.Downloads);
 
-		Assert.Contains("-> round 1: CDN requests GET /cdn/thumbnails/", output);
+		Assert.Contains("-> round 1: CDN requests GET /cdn/thumbnails/junglewild.png 200", output);
 		Assert.Contains("-> round 2: CDN requests \n", output.Replace("\r", string.Empty));
+		Assert.Contains("-> images in the device's cache: 12", output);
 	}
 
 	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
