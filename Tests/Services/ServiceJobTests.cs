@@ -50,6 +50,7 @@ public class ServiceJobTests
 		Assert.Contains("\"Spin 1 times on Gorilla Chief to win 4000 credits!\" 2/2", output);
 		Assert.Contains("-> Spin2WinModal-Ended", output);
 		Assert.Contains("-> credits 114890; on the server 114890", output);
+		Assert.Contains("in the last tournament!", output);
 	}
 
 	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]

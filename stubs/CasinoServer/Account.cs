@@ -34,6 +34,7 @@ namespace CasinoServer
 		/// <summary>A plain award, listed for the player to redeem; an event's prize is redeemed by the event's answer.</summary>
 		public const string CREDIT_AWARD = "credit_award";
 		public const string SPIN2WIN = "spin2win";
+		public const string TOURNAMENT = "tournament";
 
 		public string Type = CREDIT_AWARD;
 		public string Id;
@@ -47,6 +48,7 @@ namespace CasinoServer
 		public long Bet;
 		public long Win;
 		public long CreditsAfter;
+		public long At;
 	}
 
 	/// <summary>One game of the casino's list.</summary>

@@ -24,6 +24,8 @@ namespace CasinoServer
 		public const int COMPLETED_RATING_CREDITS = 5000;
 		public const int DECLINED_RATING_CREDITS = 1000;
 		private const string SIGNING_KEY = "secret_key";
+		public const long TOURNAMENT_MS = 60 * 60 * 1000;
+		public const long TOURNAMENT_MIN_BET = 10;
 		private static readonly long[] BET_STEPS = { 10, 25, 50, 75, 100, 250, 500, 1000, 2500, 5000 };
 
 		private readonly HttpListener m_listener = new HttpListener();
@@ -32,6 +34,7 @@ namespace CasinoServer
 		private readonly Dictionary<string, Account> m_byToken = new Dictionary<string, Account>();
 		private long m_nextUserId = 1001;
 		private int m_nextAwardId = 1;
+		private readonly HashSet<long> m_settledTournaments = new HashSet<long>();
 
 		/// <summary>The casino's games, in lobby order.</summary>
 		public readonly List<Game> Games = new List<Game>
@@ -596,7 +599,7 @@ namespace CasinoServer
 				levelUpBonus += 1000L * account.Level;
 			}
 			account.Credits += levelUpBonus;
-			account.Spins.Add(new Spin { Game = game, Bet = bet, Win = win, CreditsAfter = account.Credits });
+			account.Spins.Add(new Spin { Game = game, Bet = bet, Win = win, CreditsAfter = account.Credits, At = Clock() });
 			CountSpinForOffers(account, game, bet);
 
 			List<long> bets = BetAmounts(account.Level);
@@ -783,30 +786,36 @@ namespace CasinoServer
 		}
 
 		/// <summary>
-		/// Hourly tournaments: a player's score is what they won in the hour; the pool is a tenth
-		/// of what was bet, split 50/30/20 among the first three.
+		/// Hourly tournaments: a player's score is what they won in the hour on spins of at least
+		/// the minimum bet; the pool is a tenth of what those spins bet, split 50/30/20 among the
+		/// first three. Once an hour is over its first three get their prize as a credit award,
+		/// reported with the tournament data until it is redeemed.
 		/// </summary>
 		private Answer Tournament(Account account)
 		{
 			long now = Clock();
-			long start = now - now % (60 * 60 * 1000);
-			long end = start + 60 * 60 * 1000;
-			var scores = m_accounts.Values
-				.Select(a => new { Account = a, Score = a.Spins.Sum(s => s.Win) })
-				.Where(s => s.Score > 0 || s.Account == account)
-				.OrderByDescending(s => s.Score)
-				.ToList();
-			long pool = m_accounts.Values.Sum(a => a.Spins.Sum(s => s.Bet)) / 10;
+			long start = now - now % TOURNAMENT_MS;
+			long end = start + TOURNAMENT_MS;
+			Standings current = TournamentStandings(start);
+			Standings previous = TournamentStandings(start - TOURNAMENT_MS);
+			if (m_settledTournaments.Add(start - TOURNAMENT_MS))
+			{
+				for (int i = 0; i < previous.Scores.Count && i < 3 && previous.Scores[i].Score > 0; i++)
+				{
+					previous.Scores[i].Account.PendingAwards.Add(new CreditAward { Type = CreditAward.TOURNAMENT, Id = "award-" + m_nextAwardId++, Amount = previous.Prizes[i], Message = "You placed #" + (i + 1) + " in the last tournament!" });
+				}
+			}
 			var rankings = new JObject();
-			for (int i = 0; i < scores.Count; i++)
+			for (int i = 0; i < current.Scores.Count; i++)
 			{
 				rankings[(i + 1).ToString()] = new JObject
 				{
-					["is_user"] = scores[i].Account == account,
-					["score"] = scores[i].Score,
-					["display_name"] = scores[i].Account.Email.Split('@')[0],
+					["is_user"] = current.Scores[i].Account == account,
+					["score"] = current.Scores[i].Score,
+					["display_name"] = current.Scores[i].Account.Email.Split('@')[0],
 				};
 			}
+			CreditAward award = account.PendingAwards.FirstOrDefault(a => a.Type == CreditAward.TOURNAMENT);
 			return Ok(new JObject
 			{
 				["success"] = true,
@@ -817,13 +826,36 @@ namespace CasinoServer
 					["tournament_end_time"] = end,
 					["tournament_next_start_time"] = end,
 					["calculating_previous_tournament_results"] = false,
-					["tournament_minimum_bet_required"] = 10,
+					["tournament_minimum_bet_required"] = TOURNAMENT_MIN_BET,
 					["tournament_minimum_required_level"] = 1,
-					["total_players"] = scores.Count,
-					["tournament_prize_pool"] = new JObject { ["pool"] = pool, ["prizes"] = new JArray(pool / 2, pool * 3 / 10, pool / 5) },
+					["total_players"] = current.Scores.Count,
+					["previous_total_players"] = previous.Scores.Count,
+					["tournament_prize_pool"] = new JObject { ["pool"] = current.Pool, ["prizes"] = new JArray(current.Prizes) },
+					["previous_tournament_prize_pool"] = new JObject { ["pool"] = previous.Pool, ["prizes"] = new JArray(previous.Prizes) },
+					["award"] = award == null ? JValue.CreateNull() : new JObject { ["amount"] = award.Amount, ["message"] = award.Message, ["award_type"] = award.Type, ["award_id"] = award.Id },
 					["rankings"] = rankings,
 				},
 			});
+		}
+
+		private class Standings
+		{
+			public List<(Account Account, long Score)> Scores;
+			public long Pool;
+			public long[] Prizes;
+		}
+
+		/// <summary>The players of the hour starting then, best first, and its pool.</summary>
+		private Standings TournamentStandings(long start)
+		{
+			Func<Spin, bool> counted = s => s.At >= start && s.At < start + TOURNAMENT_MS && s.Bet >= TOURNAMENT_MIN_BET;
+			var scores = m_accounts.Values
+				.Where(a => a.Spins.Any(counted))
+				.Select(a => (Account: a, Score: a.Spins.Where(counted).Sum(s => s.Win)))
+				.OrderByDescending(s => s.Score)
+				.ToList();
+			long pool = m_accounts.Values.Sum(a => a.Spins.Where(counted).Sum(s => s.Bet)) / 10;
+			return new Standings { Scores = scores, Pool = pool, Prizes = new[] { pool / 2, pool * 3 / 10, pool / 5 } };
 		}
 
 		// ---- store ----
