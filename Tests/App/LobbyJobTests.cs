@@ -2,7 +2,7 @@ using Xunit;
 
 public class LobbyJobTests
 {
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void TheLobbyListsTheGamesALockedGameTellsItsLevelAndAnOpenOneLoadsItsScene()
 	{
 		string output = PlayerJobRunner.Run(Jobs.LobbyAndGame);

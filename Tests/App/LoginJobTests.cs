@@ -2,7 +2,7 @@ using Xunit;
 
 public class LoginJobTests
 {
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void AWrongPasswordShowsTheServersMessageAndTheRightOneReachesTheLobby()
 	{
 		string output = PlayerJobRunner.Run(Jobs.Login);
@@ -12,7 +12,7 @@ public class LoginJobTests
 		Assert.Contains("-> scene Lobby", output);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void ABadAddressIsRefusedAndAGoodOneRegisters()
 	{
 		string output = PlayerJobRunner.Run(Jobs.Register);

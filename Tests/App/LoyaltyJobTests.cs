@@ -2,7 +2,7 @@ using Xunit;
 
 public class LoyaltyJobTests
 {
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void ALoyaltyStartLinksTheClubCardAfterAWrongPinAndCancelStartsAgain()
 	{
 		string output = PlayerJobRunner.Run(Jobs.Loyalty);

@@ -2,7 +2,7 @@ using Xunit;
 
 public class StartJobTests
 {
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void AFreshStartShowsTheRootScreenAndAReturningPlayerReachesTheLobby()
 	{
 		string output = PlayerJobRunner.Run(Jobs.Start);
@@ -14,7 +14,7 @@ public class StartJobTests
 		Assert.Contains("server: GET /api/v1/casino_ident/ 200", output);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void WithoutNetworkTheErrorOffersOnlyARestart()
 	{
 		string output = PlayerJobRunner.Run(Jobs.NoNetwork);
