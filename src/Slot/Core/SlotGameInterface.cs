@@ -13,20 +13,18 @@ namespace RENNOTIA.Foundation.Slot
 		private bool m_bShowingCash;
 		private bool m_bAutoSpinPaused;
 
+		/// <summary>
+		/// The starting values are the properties' initial values, not set through their (virtual)
+		/// setters, which a subclass's events are not ready for yet.
+		/// </summary>
 		protected SlotGameInterface()
 		{
-			Bankroll = 0;
-			LeftMessage = string.Empty;
-			CenterMessage = string.Empty;
-			RightMessage = string.Empty;
-			IsDashboardVisible = true;
-			BetAmounts = new long[0];
 			AddSlotEventListeners();
 		}
 
 		#region Dashboard values
 		public virtual long DefaultBet { get; protected set; }
-		public virtual long[] BetAmounts { get; protected set; }
+		public virtual long[] BetAmounts { get; protected set; } = new long[0];
 
 		public virtual long Bankroll { get; protected set; }
 		public virtual long BetPerLine { get; protected set; }
@@ -36,9 +34,9 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual int TotalPaylines { get; protected set; }
 		public virtual bool IsDoingFreeSpins { get; protected set; }
 		public virtual int FreeSpinsRemaining { get; protected set; }
-		public virtual string LeftMessage { get; protected set; }
-		public virtual string CenterMessage { get; protected set; }
-		public virtual string RightMessage { get; protected set; }
+		public virtual string LeftMessage { get; protected set; } = string.Empty;
+		public virtual string CenterMessage { get; protected set; } = string.Empty;
+		public virtual string RightMessage { get; protected set; } = string.Empty;
 		public virtual bool DashboardEnabled { get; protected set; }
 		public virtual bool IsAutoSpinning { get; protected set; }
 		public virtual int AutoSpinsRemaining { get; protected set; }
@@ -47,7 +45,7 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual bool IsSpinInProgress { get; protected set; }
 		public virtual bool IsDoingSkillStop { get; protected set; }
 		public virtual bool UseBonusDashboard { get; set; }
-		public virtual bool IsDashboardVisible { get; set; }
+		public virtual bool IsDashboardVisible { get; set; } = true;
 		public virtual bool EnableDuringPaychartViewing { get; set; }
 		public virtual bool CheatsEnabled { get; set; }
 
