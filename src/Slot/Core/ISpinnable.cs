@@ -37,6 +37,10 @@ namespace RENNOTIA.Foundation.Slot
 		void Update();
 		List<ITransformable> GetTransformablesToDespawn();
 		PhantomPoint DistanceTraveledThisFrame();
+		/// <summary>
+		/// How far the last Update moved the items.
+		/// </summary>
+		PhantomPoint LastOffset { get; }
 	}
 
 	/// <summary>
