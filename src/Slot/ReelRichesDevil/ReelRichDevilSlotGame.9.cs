@@ -226,7 +226,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 			if (this.GetTotalWinAmount() > 0L || this.currentWinningLines.Size() > 0)
 			{
 				this.m_iCurrentWinningLineIndex = 0;
-				this.SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(this.currentWinningLines, this.m_iCurrentWinningLineIndex, false));
+				SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(this.currentWinningLines, this.m_iCurrentWinningLineIndex, false));
 			}
 			// Five of a kind skips the countup and cycles through the winning lines with symbol
 			// animations.

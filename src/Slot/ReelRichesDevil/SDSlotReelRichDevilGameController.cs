@@ -32,8 +32,8 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 		protected override void Awake()
 		{
 			base.Awake();
-            this.SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, new SlotEventDispatcher.EventHandler(this.OnBonusStarted));
-            this.SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_ENDED, new SlotEventDispatcher.EventHandler(this.OnBonusEnded));
+            SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, new SlotEventDispatcher.EventHandler(this.OnBonusStarted));
+            SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_ENDED, new SlotEventDispatcher.EventHandler(this.OnBonusEnded));
 		}
 
 		protected override void OnDestroy()
@@ -41,8 +41,8 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 			base.OnDestroy();
             // A fresh delegate over the same method compares equal to the one added in Awake, so
             // removal matches it.
-            this.SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.BONUS_STARTED, new SlotEventDispatcher.EventHandler(this.OnBonusStarted));
-            this.SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.BONUS_ENDED, new SlotEventDispatcher.EventHandler(this.OnBonusEnded));
+            SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.BONUS_STARTED, new SlotEventDispatcher.EventHandler(this.OnBonusStarted));
+            SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.BONUS_ENDED, new SlotEventDispatcher.EventHandler(this.OnBonusEnded));
 		}
 
 		protected override void UpdateProjection()

@@ -2162,7 +2162,7 @@ namespace RENNOTIA.Foundation.Slot.RomeAndEgypt
                 }
             }
 
-            this.SlotEventDispatcher.Broadcast( new SlotEventDashInfo(this.m_iPaylinesBetCount, this.m_iBetPerLine, this.m_iPaylinesBetCount * this.m_iBetPerLine,
+            SlotEventDispatcher.Broadcast( new SlotEventDashInfo(this.m_iPaylinesBetCount, this.m_iBetPerLine, this.m_iPaylinesBetCount * this.m_iBetPerLine,
                                                 this.m_iCredits, winAmount, m_iNumberOfFreeSpins,(!this.bInputDisabled && m_eRenderState == RenderStates.SHOWING_REELS),
                                                 m_eRenderState == RenderStates.SHOWING_REELS, false, this.m_strEncouragementText, !this.m_bDoingSkillStop,
                                                 !this.bInputDisabled && this.OkToFireCashOut() && m_eRenderState == RenderStates.SHOWING_REELS, this.m_eGameState == GameStates.SPINNING_REELS));

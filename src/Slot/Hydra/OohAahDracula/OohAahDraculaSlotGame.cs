@@ -777,7 +777,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
             // cost as the bet, so listeners count it as a paid spin.
             this.m_iCredits -= lDeadlySpinsCost * this.GetTotalBetAmount(false);
             this.iPaylinesDisplayed = 0;
-            base.SlotEventDispatcher.Broadcast(new SlotEventSpinStarted(this.m_iPaylinesBetCount, this.m_iNumberOfPaylines, this.m_iBetPerLine, this.m_iMaxBetPerLine, lDeadlySpinsCost * this.GetTotalBetAmount(false), this.GetMaxTotalBetAmount(true), this.m_bDoingFreeSpins || !this.PaidForSpin(), this.GetTotalFeatureBet(), this.m_iLinesPerBet));
+            SlotEventDispatcher.Broadcast(new SlotEventSpinStarted(this.m_iPaylinesBetCount, this.m_iNumberOfPaylines, this.m_iBetPerLine, this.m_iMaxBetPerLine, lDeadlySpinsCost * this.GetTotalBetAmount(false), this.GetMaxTotalBetAmount(true), this.m_bDoingFreeSpins || !this.PaidForSpin(), this.GetTotalFeatureBet(), this.m_iLinesPerBet));
         }
 
         public override void InitCelebrations()
@@ -1321,9 +1321,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
                     this.GetAppropriateReelSet().SetIsActive(true);
                     this.CheckPayoutStatus();
                     this.GetAppropriateReelSet().SetIsActive(false);
-                    base.SlotEventDispatcher.Broadcast(new SlotEventRecordSlotAnalytics(this.slotAnalytics));
+                    SlotEventDispatcher.Broadcast(new SlotEventRecordSlotAnalytics(this.slotAnalytics));
                     this.slotAnalytics.ClearRetainedData();
-                    base.SlotEventDispatcher.Broadcast(new SlotEventReadyForNewSpin(this.m_iCredits, this.m_eCurrentDenomination));
+                    SlotEventDispatcher.Broadcast(new SlotEventReadyForNewSpin(this.m_iCredits, this.m_eCurrentDenomination));
                 }
                 else if (PhantomUtil.IsMouseButtonDown())
                 {
@@ -1516,7 +1516,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
             {
                 this.m_bDoingFreeSpins = false;
                 this.AdjustFreeSpinStats();
-                base.SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsEnded(this.m_i64FreeSpinWinAmount, this.m_eCurrentDenomination, this.bDreamWorld, this.m_iLastFreeSpinsID));
+                SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsEnded(this.m_i64FreeSpinWinAmount, this.m_eCurrentDenomination, this.bDreamWorld, this.m_iLastFreeSpinsID));
                 this.ClearWinningLines();
                 this.CalibrateNormalSpins();
                 if (!this._pBonus_DeadlySpins.InFreeSpins())

@@ -1187,7 +1187,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
             bonusInfo.bNeedToShowFreeSpinsRemainText = false;
             bonusInfo.bNeedToShowTriggeredText = false;
 
-            bonusInfo.eTaskType = BonusInformation.BonusRoundTasks.BONUS;
+            bonusInfo.eTaskType = BonusRoundTasks.BONUS;
             // ID 101 is not one of the IDs that InitBonus or UpdateBonus handle, so only base
             // behaviour applies to it.
             bonusInfo.iUniqueID = 101;
@@ -1211,7 +1211,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
             bonusInfo.bNeedToShowFreeSpinsRemainText = false;
             bonusInfo.bNeedToShowTriggeredText = false;
 
-            bonusInfo.eTaskType = BonusInformation.BonusRoundTasks.BONUS;
+            bonusInfo.eTaskType = BonusRoundTasks.BONUS;
             bonusInfo.iUniqueID = 98;
 
             bonusInfo.fTimeToShowTriggered = 1.0F;
@@ -1243,7 +1243,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
             bonusInfo.bNeedToShowFreeSpinsRemainText = false;
             bonusInfo.bNeedToShowTriggeredText = false;
 
-            bonusInfo.eTaskType = BonusInformation.BonusRoundTasks.BONUS;
+            bonusInfo.eTaskType = BonusRoundTasks.BONUS;
             bonusInfo.iUniqueID = 99;
 
             bonusInfo.fTimeToShowTriggered = 1.0F;
