@@ -132,16 +132,17 @@ namespace RENNOTIA.Foundation
 			SetPlaybackInfo(startFrameIn, endFrameIn, fpsIn, loops, 0, 0, -1);
 		}
 
-		// Open ended to support any array of animation frames
+		// Open ended to support any array of animation frames; the playback defaults are those of
+		// the four-argument form.
 		public AnimatingTileMap(
 			PhantomTileMap animationTileMapIn, 
 			int startFrameIn, 
 			int endFrameIn, 
-			float fpsIn, 
-			bool loops, 
-			float fLoopDelay, 
-			int holdFrameIn, 
-			int loopBackToFrame)
+			float fpsIn = 16.0f, 
+			bool loops = true, 
+			float fLoopDelay = 0, 
+			int holdFrameIn = 0, 
+			int loopBackToFrame = -1)
 		{
 			staticSymbolTileMap = null;
 			animationTileMap = animationTileMapIn;
