@@ -28,21 +28,26 @@ namespace UnityEngine
 			m_frequency = frequency;
 		}
 
+		private static string Tag(BinaryReader reader)
+		{
+			return System.Text.Encoding.ASCII.GetString(reader.ReadBytes(4));
+		}
+
 		// The clip of a RIFF/WAVE file: rate and frame size from its "fmt " chunk, sample frames
 		// from the size of its "data" chunk. A file that is not one gives null.
 		internal static AudioClip FromWaveFile(string file)
 		{
 			using (BinaryReader reader = new BinaryReader(File.OpenRead(file)))
 			{
-				if (reader.BaseStream.Length < 12 || new string(reader.ReadChars(4)) != "RIFF")
+				if (reader.BaseStream.Length < 12 || Tag(reader) != "RIFF")
 					return null;
 				reader.ReadInt32();
-				if (new string(reader.ReadChars(4)) != "WAVE")
+				if (Tag(reader) != "WAVE")
 					return null;
 				int channels = 0, frequency = 0, blockAlign = 0;
 				while (reader.BaseStream.Length - reader.BaseStream.Position >= 8)
 				{
-					string chunk = new string(reader.ReadChars(4));
+					string chunk = Tag(reader);
 					int size = reader.ReadInt32();
 					long next = reader.BaseStream.Position + size + (size & 1);
 					if (chunk == "fmt ")
