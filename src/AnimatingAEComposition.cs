@@ -907,6 +907,15 @@ namespace RENNOTIA.Foundation
 			}
 		}
 
+		/// <summary>
+		/// The same as the tile map's SetLoopFlag; compositions are also called with the flag
+		/// named loop.
+		/// </summary>
+		public new void SetLoopFlag(bool loop)
+		{
+			base.SetLoopFlag(loop);
+		}
+
 		// Disable turns visibility off for that layer.
 		public void SetLayerDisabled(int iLayerID, bool disable)
 		{
