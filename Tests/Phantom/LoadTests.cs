@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.IO;
+using RENNOTIA.Foundation;
+using UnityEngine;
+using Xunit;
+
+public class LoadTests
+{
+	public class Host : MonoBehaviour
+	{
+	}
+
+	// A screen's asset map as a game writes one: its configs name the files of one bundle.
+	private class DemoMap : AssetMap
+	{
+		private readonly string[] m_texts;
+
+		public DemoMap(ILoader loader, params string[] texts) : base(loader, 1024, 768)
+		{
+			m_texts = texts;
+		}
+
+		protected override void InitAssetConfigs()
+		{
+			AssetConfig config = new AssetConfig("phantom_demo.unity3d");
+			config.AddFileToLoad(new JsonAssetData("sheet"));
+			foreach (string text in m_texts)
+				config.AddFileToLoad(new AssetData(text, AssetType.Text));
+			config.AddAECompositionToAssetConfig(new[] { "coin_fly" }, 1024, 768);
+			assetConfigs.Add(config);
+		}
+
+		protected override void InitializeAssets()
+		{
+			// The composition's layer 0 is drawn with an asset of the map, as its instructions say.
+			aeCompSpecialInstructions.Add("coin_fly", "coin_fly_layers");
+			symbolLoaders.Add("nostate", new SymbolLoader(GetTextAssetData("symbols")));
+		}
+	}
+
+	private static Atlas StartLoader()
+	{
+		EngineHost.Reset();
+		new GameObject("ParentObject");
+		GameRenderer renderer = new GameObject("GameRenderer").AddComponent<GameRenderer>();
+		renderer.DefaultScreenSize = new Vector2(1024, 768);
+		DrawUtils.SetGameRenderer(renderer);
+		// As the download manager does: the bundle is registered under its file name.
+		PhantomAssetBundle.AddPreloadedAssetBundle("phantom_demo.unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, "phantom_demo")));
+		return new Atlas(new GameObject("Loader").AddComponent<Host>());
+	}
+
+	[Fact]
+	public void AssetMapLoadsItsNamedAssetsFromABundle()
+	{
+		Atlas atlas = StartLoader();
+		EngineHost.SetFrameStep(0.05f);
+		DemoMap map = new DemoMap(atlas, "coords", "math", "coin_fly_layers", "symbols");
+		bool loaded = false;
+		map.doneLoadingAssetMapCallBack = () => loaded = true;
+		map.Load();
+		Assert.True(EngineHost.RunUntil(() => loaded, 100));
+		Assert.Equal(LoadingState.Loaded, map.loadingState);
+
+		PhantomRect reel = map.GetCoordLoader("coords").GetRect("reel1");
+		Assert.Equal(100f / 1024f, reel.x, 4);
+		Assert.Equal(300f / 768f, reel.h, 4);
+		Assert.Equal(new[] { 1, 2, 3, 5 }, new List<int>(map.GetMathLoader("math").GetValueTable("Multipliers")).ToArray());
+		Assert.Equal(16, map.GetMathLoader("math").GetWeightTable("FreeSpinCount").GetTotalWeight());
+		SymbolData wild = map.GetSymbolLoader("nostate").GetDataForSymbolIndex(1);
+		Assert.Equal("Wild", wild.sSymbolName);
+		Assert.True(wild.bUseAECompAsSymbol);
+		Assert.Equal(new[] { true, false }, wild.bWildBehaviors);
+		PhantomTexture coin = (PhantomTexture)map.GetIAsset("coin");
+		Assert.Equal(64f / 1024f, coin.GetWidth(), 4);
+
+		// The After Effects composition steps through its four frames at 10 a second.
+		AnimatingAEComposition fly = (AnimatingAEComposition)map.GetIAsset("coin_fly");
+		Assert.IsType<PhantomTexture>(fly.GetLayer(0).GetReplacementHydraSprite().Asset);
+		fly.StartAnimating();
+		EngineHost.RunFrames(5);
+		fly.Update();
+		Assert.Equal(2, fly.GetCurrentFrame());
+
+		Assert.Equal("Asset named: jackpot does not exist in asset map.", Assert.Throws<System.Exception>(() => map.GetIAsset("jackpot")).Message);
+	}
+
+	[Fact]
+	public void AMissingBundleAssetReachesTheLoadersErrorPath()
+	{
+		Atlas atlas = StartLoader();
+		List<string> errors = new List<string>();
+		Application.LogCallback listen = (message, stack, type) => { if (type != LogType.Log) errors.Add(message); };
+		Application.logMessageReceived += listen;
+		try
+		{
+			DemoMap map = new DemoMap(atlas, "paytable");
+			map.Load();
+			EngineHost.RunFrames(10);
+			Assert.NotEqual(LoadingState.Loaded, map.loadingState);
+		}
+		finally
+		{
+			Application.logMessageReceived -= listen;
+		}
+		Assert.Contains(errors, e => e.StartsWith("Error Loading Bundle Asset: paytable"));
+	}
+}
