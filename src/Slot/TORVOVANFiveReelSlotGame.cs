@@ -339,6 +339,63 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
+        /// The classic dashboard's help menu, denomination and bet arrow buttons, from the family
+        /// atlas; games with their own dashboard replace them after this runs or set them to null.
+        /// </summary>
+        public override void InitButtons()
+        {
+            base.InitButtons();
+            denomButton = new TORVOVANBigDashboardButton(torvovanAtlas, new PhantomPoint(0.33046874f, 0.77708334f), new PhantomRect(0.305859f, 0.75069445f, 0.0515625f, 0.06388889f), new PhantomRect(0.2783203f, 0.30371094f, 0.05859375f, 0.03515625f));
+            denomButton.buttonEventHandler = HandleDenomButton;
+            denomButton.SetLabelOffset(new PhantomRect(0f, 0.025f, 0f, 0f));
+            denomButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
+            denomButton.SetKeybind(KeyCode.I);
+            decreaseBetButton = new TORVOVANSmallDashboardButton(torvovanAtlas, new PhantomPoint(0.5328125f, 0.8055556f), new PhantomRect(0.528125f, 0.7916667f, 0.01015625f, 0.027777778f), new PhantomRect(0.29492188f, 0.34765625f, 0.0126953125f, 0.01953125f));
+            decreaseBetButton.buttonEventHandler = HandleDecreaseBetButton;
+            increaseBetButton = new TORVOVANSmallDashboardButton(torvovanAtlas, new PhantomPoint(0.61640626f, 0.8055556f), new PhantomRect(0.6117188f, 0.7888889f, 0.01015625f, 0.027777778f), new PhantomRect(0.2783203f, 0.34765625f, 0.0126953125f, 0.01953125f));
+            increaseBetButton.buttonEventHandler = HandleIncreaseBetButton;
+            menuButton = new TORVOVANBigDashboardButton(torvovanAtlas, new PhantomPoint(0.25546876f, 0.77708334f), new PhantomRect(0.23085937f, 0.75069445f, 0.0515625f, 0.06388889f), new PhantomRect(0.27734375f, 0.25390625f, 0.064453125f, 0.044921875f));
+            menuButton.buttonEventHandler = HandleMenuButton;
+            menuButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
+            menuButton.SetKeybind(KeyCode.Period);
+        }
+
+        /// <summary>
+        /// The count-up music that the games start, stop and fade.
+        /// </summary>
+        public override void InitAllOtherAssets()
+        {
+            base.InitAllOtherAssets();
+            payoutMusic = new TORVOVANSlotCounterLoop();
+        }
+
+        /// <summary>
+        /// The count-up music follows the frame: its stinger comes on the beat after a stop, and it
+        /// fades down while the game is paused or out of focus.
+        /// </summary>
+        public override void UpdateSlot()
+        {
+            base.UpdateSlot();
+            if (payoutMusic != null)
+            {
+                payoutMusic.Update(isPaused, hasFocus);
+            }
+        }
+
+        /// <summary>
+        /// The skittles of the lines bet, when the game has a skittle renderer.
+        /// </summary>
+        public override void RenderSkittles()
+        {
+            if (skittleRenderer != null)
+            {
+                skittleRenderer.CreateSkittles(m_iPaylinesBetCount, m_iBetPerLine);
+                skittleRenderer.Update();
+                skittleRenderer.Draw();
+            }
+        }
+
+        /// <summary>
         /// Free-spin music volume during the count-up. Zero silences it, and games may override
         /// this.
         /// </summary>
@@ -655,15 +712,47 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
-        /// The dashboard and case buttons: the games build their own and draw, enable and update
-        /// them here.
+        /// The dashboard and case buttons: the base draws and updates the dashboard buttons it
+        /// built (those still set); the games add their case buttons.
         /// </summary>
         public virtual void RenderReelPlateButtons()
         {
+            if (menuButton != null)
+            {
+                menuButton.Draw();
+            }
+            if (denomButton != null && drawDenom && !denomFixedAtOneCent)
+            {
+                denomButton.Draw();
+            }
+            if (decreaseBetButton != null)
+            {
+                decreaseBetButton.Draw();
+            }
+            if (increaseBetButton != null)
+            {
+                increaseBetButton.Draw();
+            }
         }
 
         public virtual void UpdateReelPlateButtons()
         {
+            if (menuButton != null)
+            {
+                menuButton.Update();
+            }
+            if (denomButton != null && drawDenom && !denomFixedAtOneCent)
+            {
+                denomButton.Update();
+            }
+            if (decreaseBetButton != null)
+            {
+                decreaseBetButton.Update();
+            }
+            if (increaseBetButton != null)
+            {
+                increaseBetButton.Update();
+            }
         }
 
         public virtual void UpdateButtons()
