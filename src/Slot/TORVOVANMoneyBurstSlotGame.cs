@@ -21,6 +21,26 @@ public abstract class TORVOVANMoneyBurstSlotGame : TORVOVANFiveReelSlotGame
 
     protected Texture2D torvovanMoneyBurstHelpAtlas = null;
 
+    /// <summary>
+    /// The coin pictures of the denomination display, in their order in pDenom_Textures.
+    /// </summary>
+    public enum DenominationType
+    {
+        PENNIES,
+        NICKELS,
+        QUARTERS,
+        GOLDEN_QUARTERS_1,
+        GOLDEN_QUARTERS_2,
+        GOLDEN_QUARTERS_3,
+        HALF_GOLDS,
+        DOLLARS_1,
+        DOLLARS_2,
+        DOLLARS_3,
+        GOLD_DOLLARS_1,
+        GOLD_DOLLARS_2,
+        GOLD_DOLLARS_3
+    }
+
     protected PhantomTexture[] pDenom_Textures = new PhantomTexture[19];
 
     protected PhantomTexture pChangeDenom_Texture = null;
