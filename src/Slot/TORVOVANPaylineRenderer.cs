@@ -299,7 +299,7 @@ namespace RENNOTIA.Foundation.Slot
 			PhantomQuadArrayMeshRenderable pGenericMeshRenderable = (PhantomQuadArrayMeshRenderable)DrawUtils.GetGameRenderer().GetOrCreateQuadArray( symbolCount, (m_freeSpinMode ? "freespin_payline" : "payline_" ) + payline + "-" + symbolCount, CreatePaylineQuadArray );
 			if(pGenericMeshRenderable != null)
 			{
-				pGenericMeshRenderable.Draw();
+				pGenericMeshRenderable.Draw(null, null);
 			}
 		}
 		
@@ -480,7 +480,7 @@ namespace RENNOTIA.Foundation.Slot
 			PhantomQuadArrayMeshRenderable pGenericMeshRenderable = (PhantomQuadArrayMeshRenderable)DrawUtils.GetGameRenderer().GetOrCreateQuadArray( symbolCount, (m_freeSpinMode ? "freespin_moneyburst_payline_" : "moneyburst_payline_") + payline + "-" + symbolCount, CreateMoneyBurstPaylineQuadArray );
 			if(pGenericMeshRenderable != null)
 			{
-				pGenericMeshRenderable.Draw();
+				pGenericMeshRenderable.Draw(null, null);
 			}
 			// Draws a box on each winning symbol, reading the row for each reel from the payline
 			// shape.
