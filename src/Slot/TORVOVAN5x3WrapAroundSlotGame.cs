@@ -164,9 +164,9 @@ namespace RENNOTIA.Foundation.Slot
             m_iPaylinesBetCount = m_iNumberOfPaylines;
             paychartDrawRect = new PhantomRect(0.09765625f, 0f, 0.9375f, 0.78125f);
 
-            paychartPrevButtonMODrawRect = new PhantomRect(0.21972656f, 0.76171875f, 0.11230469f, 0.078125f);
-            paychartReturnButtonMODrawRect = new PhantomRect(0.43945312f, 0.76171875f, 0.11230469f, 0.078125f);
-            paychartNextButtonMODrawRect = new PhantomRect(0.6640625f, 0.76171875f, 0.11230469f, 0.078125f);
+            paychartPrevButtonRect = new PhantomRect(0.21972656f, 0.76171875f, 0.11230469f, 0.078125f);
+            paychartReturnButtonRect = new PhantomRect(0.43945312f, 0.76171875f, 0.11230469f, 0.078125f);
+            paychartNextButtonRect = new PhantomRect(0.6640625f, 0.76171875f, 0.11230469f, 0.078125f);
 
             denomDrawRects[0] = new PhantomRect(0.3125f, 0.73055553f, 0.035937500f, 0.048611112f);
             denomDrawRects[1] = new PhantomRect(0.3109375f, 0.73055553f, 0.039062500f, 0.048611112f);

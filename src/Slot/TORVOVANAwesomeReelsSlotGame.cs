@@ -199,9 +199,9 @@ public abstract class TORVOVANAwesomeReelsSlotGame : TORVOVANFiveReelSlotGame
 		pTextureBigWin[BIG_WIN_SUPER] = new PhantomTexture(m_jsonData, "BigWin", SCREEN_WIDTH, SCREEN_HEIGHT);
 		
 		// Help screen button hit areas, given as fractions of a 1280x720 layout.
-		paychartPrevButtonMODrawRect = new PhantomRect(466f/1280f, 476f/720f, 99f/1280f, 62f/720f);
-		paychartReturnButtonMODrawRect = new PhantomRect(577f/1280f, 474f/720f, 124f/1280f, 62f/720f);
-		paychartNextButtonMODrawRect = new PhantomRect(714f/1280f, 476f/720f, 99f/1280f, 62f/720f);
+		paychartPrevButtonRect = new PhantomRect(466f/1280f, 476f/720f, 99f/1280f, 62f/720f);
+		paychartReturnButtonRect = new PhantomRect(577f/1280f, 474f/720f, 124f/1280f, 62f/720f);
+		paychartNextButtonRect = new PhantomRect(714f/1280f, 476f/720f, 99f/1280f, 62f/720f);
 		
 		pTextureHelpScreenBackground = new PhantomTexture(m_jsonData, "HelpBackground", SCREEN_WIDTH, SCREEN_HEIGHT);
 		pTexturePreviousMO = new PhantomTexture(m_jsonData, "PrevNextHighlight", SCREEN_WIDTH, SCREEN_HEIGHT);
@@ -209,9 +209,9 @@ public abstract class TORVOVANAwesomeReelsSlotGame : TORVOVANFiveReelSlotGame
 		pTextureReturnDraw = new PhantomTexture(m_jsonData, "HelpButtons", SCREEN_WIDTH, SCREEN_HEIGHT);
 		pTextureReturnMO = new PhantomTexture(m_jsonData, "ReturnHighlight", SCREEN_WIDTH, SCREEN_HEIGHT);
 		
-		pButtonPrevious = new PhantomButton(paychartPrevButtonMODrawRect,paychartPrevButtonMODrawRect,null,null,pTexturePreviousMO,null);
-		pButtonNext = new PhantomButton(paychartNextButtonMODrawRect,paychartNextButtonMODrawRect,null,null,pTextureNextMO,null);
-		pButtonReturn = new PhantomButton(paychartReturnButtonMODrawRect,paychartReturnButtonMODrawRect,pTextureReturnDraw,pTextureReturnDraw,pTextureReturnMO,null);
+		pButtonPrevious = new PhantomButton(paychartPrevButtonRect,paychartPrevButtonRect,null,null,pTexturePreviousMO,null);
+		pButtonNext = new PhantomButton(paychartNextButtonRect,paychartNextButtonRect,null,null,pTextureNextMO,null);
+		pButtonReturn = new PhantomButton(paychartReturnButtonRect,paychartReturnButtonRect,pTextureReturnDraw,pTextureReturnDraw,pTextureReturnMO,null);
     }
 	
 	public override void InitPhantomTileMaps()

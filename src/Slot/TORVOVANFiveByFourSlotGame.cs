@@ -124,6 +124,24 @@ namespace RENNOTIA.Foundation.Slot
 
         protected PhantomTexture torvovanSkittles;
 
+        /// <summary>
+        /// The help pages the games load; InitPhantomTextures wraps those loaded as the pay glass
+        /// drawables drawn over the paychart area.
+        /// </summary>
+        protected Texture2D payglass1Texture;
+        protected Texture2D payglass2Texture;
+        protected Texture2D payglass3Texture;
+        protected Texture2D payglass4Texture;
+        protected Texture2D payglass5Texture;
+        protected Texture2D payglass6Texture;
+        protected Texture2D payglass7Texture;
+
+        /// <summary>
+        /// How many small pay sounds and normal count-up loops the game has to pick from.
+        /// </summary>
+        protected int m_iNumberOfSmallPaySounds;
+        protected int m_iNumberOfNormalPayCounterLoops;
+
         protected PhantomFont torvovanDashboardCreditsFont;
         protected PhantomFont winMeterLargeFont;
         protected PhantomFont winMeterMediumFont;
@@ -958,6 +976,13 @@ namespace RENNOTIA.Foundation.Slot
             {
                 torvovanSkittles = new PhantomTexture(torvovanSkittlesTexture);
             }
+            if (payglass1Texture != null) payglass1Drawable = new PhantomTexture(payglass1Texture, 1f, 1f);
+            if (payglass2Texture != null) payglass2Drawable = new PhantomTexture(payglass2Texture, 1f, 1f);
+            if (payglass3Texture != null) payglass3Drawable = new PhantomTexture(payglass3Texture, 1f, 1f);
+            if (payglass4Texture != null) payglass4Drawable = new PhantomTexture(payglass4Texture, 1f, 1f);
+            if (payglass5Texture != null) payglass5Drawable = new PhantomTexture(payglass5Texture, 1f, 1f);
+            if (payglass6Texture != null) payglass6Drawable = new PhantomTexture(payglass6Texture, 1f, 1f);
+            if (payglass7Texture != null) payglass7Drawable = new PhantomTexture(payglass7Texture, 1f, 1f);
         }
 
         /// <summary>

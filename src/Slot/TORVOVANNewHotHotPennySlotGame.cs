@@ -729,13 +729,13 @@ namespace RENNOTIA.Foundation.Slot
 
 			prevButton = new PhantomButton(prevButtonRectExtract, prevButtonRect, prevButtonTextures[0], prevButtonTextures[1], prevButtonTextures[2], prevButtonTextures[3]);
 			prevButton.buttonEventHandler = HandlePrevButtonEvent;
-			paychartPrevButtonMODrawRect = PreventPickemDrawing;
+			paychartPrevButtonRect = PreventPickemDrawing;
 			exitButton = new PhantomButton(exitButtonRectExtract, exitButtonRect, exitButtonTextures[0], exitButtonTextures[1], exitButtonTextures[2], exitButtonTextures[3]);
 			exitButton.buttonEventHandler = HandleExitButtonEvent;
-			paychartReturnButtonMODrawRect = PreventPickemDrawing;
+			paychartReturnButtonRect = PreventPickemDrawing;
 			nextButton = new PhantomButton(nextButtonRectExtract, nextButtonRect, nextButtonTextures[0], nextButtonTextures[1], nextButtonTextures[2], nextButtonTextures[3]);
 			nextButton.buttonEventHandler = HandleNextButtonEvent;
-			paychartNextButtonMODrawRect = PreventPickemDrawing;
+			paychartNextButtonRect = PreventPickemDrawing;
 		}
 		
 		public override void InitAllOtherAssets()
