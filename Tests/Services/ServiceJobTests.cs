@@ -83,10 +83,11 @@ public class ServiceJobTests
 
 		Assert.Contains("-> round 1: CDN requests GET /cdn/thumbnails/junglewild.png 200", output);
 		Assert.Contains("-> round 2: CDN requests \n", output.Replace("\r", string.Empty));
-		Assert.Contains("-> images in the device's cache: 12", output);
+		Assert.Contains("-> the log-in screen's partner logo: 512x256", output);
+		Assert.Contains("-> images in the device's cache: 13", output);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact(Skip = PlayerJobRunner.WAITS_FOR_GAMES)]
 	public void TheGuestBarOpensItsModalsAndLogInGoesBackToTheStart()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.Guest);
@@ -96,7 +97,7 @@ public class ServiceJobTests
 		Assert.Contains("-> GuestPlayOutOfCredits:", output);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact(Skip = PlayerJobRunner.WAITS_FOR_GAMES)]
 	public void TheDebugModalLoadsEachGameAndReturnsToTheLobby()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.DebugModal);
