@@ -1398,7 +1398,7 @@ namespace RENNOTIA.Foundation
 		}
 		
 		public float QueueMoveAtSpeed(float startTime, PhantomPoint startPos, PhantomPoint endPos, float screenPctPerSecond,
-		                                PhantomSpriteInterpolationCurveTypes interpolationType, float interpParam1)
+		                                PhantomSpriteInterpolationCurveTypes interpolationType, float interpParam1 = 0f)
 		{
 			float fDuration = ComputeTravelTime(startPos, endPos, screenPctPerSecond);
 			QueueMove(startTime, startPos, endPos, fDuration, interpolationType, interpParam1, 0f);
@@ -1437,8 +1437,8 @@ namespace RENNOTIA.Foundation
 		}
 		
 		public void QueueTileMapAnimation(float startTime, int startTile, int endTile, float fps, int loopCount,
-		                                  int framesInOneLoop, int loopStartsAtFrame,
-		                                  PhantomSpriteInterpolationCurveTypes interpolationType, float interpParam1, float interpParam2)
+		                                  int framesInOneLoop, int loopStartsAtFrame = 0,
+		                                  PhantomSpriteInterpolationCurveTypes interpolationType = PhantomSpriteInterpolationCurveTypes.NONE, float interpParam1 = 0f, float interpParam2 = 0f)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
 			action.InitTileMapAnimationAction(startTime, startTile, endTile, fps, interpolationType, interpParam1, 
@@ -1472,10 +1472,10 @@ namespace RENNOTIA.Foundation
 			m_queuedActions.Add(action);
 		}
 		
-		public void QueueVisible(float startTime, bool bVis)
+		public void QueueVisible(float startTime, bool visible)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
-			action.InitSetVisibleAction(startTime, bVis);
+			action.InitSetVisibleAction(startTime, visible);
 			m_queuedActions.Add(action);
 		}
 		
@@ -1605,10 +1605,10 @@ namespace RENNOTIA.Foundation
 			QueuePlaySound(startTime, sample, false);
 		}
 
-		public void QueuePlaySound(float startTime, PhantomSample sample, bool bLoop)
+		public void QueuePlaySound(float startTime, PhantomSample sample, bool loop)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
-			action.InitPlaySound(startTime, sample, bLoop);
+			action.InitPlaySound(startTime, sample, loop);
 			m_queuedActions.Add(action);
 		}
 		
@@ -1624,14 +1624,14 @@ namespace RENNOTIA.Foundation
 			m_queuedActions.Add(action);
 		}
 
-		public void QueueFadeInSound(float startTime, float fadeDuration, PhantomSample sample, bool bLoop, int endVolume)
+		public void QueueFadeInSound(float startTime, float fadeDuration, PhantomSample sample, bool bLoop = false, int endVolume = 100)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
 			action.InitFadeInSound(startTime, fadeDuration, sample, bLoop, endVolume);
 			m_queuedActions.Add(action);
 		}
 		
-		public void QueueFadeOutSound(float startTime, float fadeDuration, PhantomSample sample, bool bPauseAfterFade)
+		public void QueueFadeOutSound(float startTime, float fadeDuration, PhantomSample sample, bool bPauseAfterFade = false)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
 			action.InitFadeOutSound(startTime, fadeDuration, sample, bPauseAfterFade);
@@ -1693,7 +1693,7 @@ namespace RENNOTIA.Foundation
 			m_queuedActions.Add(action);
 		}
 		
-		public void QueueDummyAction(float startTime, float duration)
+		public void QueueDummyAction(float startTime, float duration = 0)
 		{
 			PhantomSpriteQueuedAction action = new PhantomSpriteQueuedAction();
 			action.InitDummyAction(startTime, duration);
