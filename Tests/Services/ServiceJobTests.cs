@@ -42,6 +42,7 @@ public class ServiceJobTests
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.Events);
 
+		Assert.Contains("-> bottom bar widgets: SPIN_2_WIN", output);
 		Assert.Contains("-> Spin2WinModal-1Game: \"Spin 3 times on Jungle Wild", output);
 		Assert.Contains("-> spin at 10: counted spins Jungle Wild 0", output);
 		Assert.Contains("-> spin at 25: counted spins Jungle Wild 3", output);
@@ -59,6 +60,7 @@ public class ServiceJobTests
 		string output = PlayerJobRunner.Run(ServiceJobs.Offers);
 
 		Assert.Contains("-> hot offer: 60,000 credits, \"BUY FOR $2.99\"", output);
+		Assert.Matches("-> bottom bar widgets: SNEAK_PEEK [0-9:]+; HOT_OFFER [0-9:]+", output);
 		Assert.Contains("There was an error with your Hot Offer purchase", output);
 		Assert.Contains("-> sneak peek of Laredo: progress 50%", output);
 		Assert.Contains("-> sneak peek of Laredo: unlocked", output);
