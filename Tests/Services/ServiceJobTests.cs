@@ -3,7 +3,7 @@ using Xunit;
 
 public class ServiceJobTests
 {
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void AnUnpaidPurchaseReachesTheErrorAndPromoCodesAreChecked()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.Store);
@@ -14,7 +14,7 @@ public class ServiceJobTests
 		Assert.Contains("-> awarded: You have been awarded 25,000 credits!", output);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void APaidPurchaseIsGrantedThroughTheServer()
 	{
 		BillingStandIn.Reset();
@@ -26,7 +26,7 @@ public class ServiceJobTests
 		Assert.Equal(0, BillingStandIn.UnconfirmedCount);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void TheBonusAndACreditAwardAreCollectedThroughTheCollectAnimation()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.Awards);
@@ -37,7 +37,7 @@ public class ServiceJobTests
 		Assert.Contains("-> credits 115500", output);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void SpinToWinChallengesAreShownCountedAwardedAndRunOut()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.Events);
@@ -54,7 +54,7 @@ public class ServiceJobTests
 		Assert.Contains("in the last tournament!", output);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void OffersNagsAndRateUsReachTheirPaths()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.Offers);
@@ -69,7 +69,7 @@ public class ServiceJobTests
 		Assert.Contains("-> credits 100900; on the server 100900", output);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void TheUnpaidPurchaseIsRecordedAsAPayServiceError()
 	{
 		PlayerJobRunner.Run(ServiceJobs.Store);
@@ -78,7 +78,7 @@ public class ServiceJobTests
 		Assert.Contains("error_type=payservice_error", output);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_START)]
+	[Fact]
 	public void DownloadsComeFromTheServerOnceAndThenFromTheDevicesCache()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.Downloads);
