@@ -592,9 +592,9 @@ namespace RENNOTIA.Foundation.Slot
             menuButton.SetEnabled(false);
 
             // QG Button
-            qg.SetMidPosition(new PhantomPoint(0.3125f, 0.7638889f));
-            qg.SetVisible(false);
-            qg.SetEnabled(false);
+            denomButton.SetMidPosition(new PhantomPoint(0.3125f, 0.7638889f));
+            denomButton.SetVisible(false);
+            denomButton.SetEnabled(false);
 
             for (int i = 0; i < 6; i++)
             {
@@ -1520,10 +1520,10 @@ namespace RENNOTIA.Foundation.Slot
                 {
 
                     wli = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (wli.winningLineType == WinningLineTypes.LINE)
+                    if (wli.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         //draw a line if you want to
-                        paylineRenderer.DrawPayline(wli.paylineIndex, wli.winningSymbolCount, wli.creditsWon);
+                        paylineRenderer.DrawPayline(wli.paylineIndex, wli.winningSymbolCount, wli.creditsWon, false);
                     }
                     else if (wli.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
                     {
@@ -1592,7 +1592,7 @@ namespace RENNOTIA.Foundation.Slot
                 {
 
                     wli = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (wli.winningLineType == WinningLineTypes.LINE)
+                    if (wli.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         highlighter.CreateHighlight(wli.paylineIndex, wli.winningSymbolCount);
                         highlighter.Draw();
