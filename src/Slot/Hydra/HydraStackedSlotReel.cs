@@ -160,6 +160,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
         public override void SetReelPosition(int idx)
         {
+            // The base constructor places the reel before any sub-reel is attached.
+            if (pSubReels.Length == 0)
+            {
+                base.SetReelPosition(idx);
+                return;
+            }
+
             pSubReels[0].SetReelPosition(idx);
             RefreshSymbolsFromSubReels();
         }
@@ -191,6 +198,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
         public override int GetReelPosition()
         {
+            if (pSubReels.Length == 0)
+            {
+                return base.GetReelPosition();
+            }
             return pSubReels[0].GetReelPosition();
         }
 
@@ -206,6 +217,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
         public override void SetReelToCheat(int cheatedReelStop)
         {
+            if (pSubReels.Length == 0)
+            {
+                base.SetReelToCheat(cheatedReelStop);
+                return;
+            }
             pSubReels[0].SetReelToCheat(cheatedReelStop);
         }
 
@@ -350,12 +366,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
         public override void SetSymbolType(int pos, int type)
         {
+            if (iRowSubReel == null)
+            {
+                base.SetSymbolType(pos, type);
+                return;
+            }
             pSubReels[iRowSubReel[pos]].SetSymbolType(iRowSubReelRow[pos], type);
             RefreshSymbolsFromSubReels();
         }
 
         public override PhantomPoint GetSymbolMidPosition(int row)
         {
+            // Until the sub-reels are mapped (the base constructor places the reel) the reel's own rows are used.
+            if (iRowSubReel == null)
+            {
+                return base.GetSymbolMidPosition(row);
+            }
             return pSubReels[iRowSubReel[row]].GetSymbolMidPosition(iRowSubReelRow[row]);
         }
 
