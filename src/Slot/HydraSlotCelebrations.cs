@@ -651,7 +651,7 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//======================================================
-		public void InitFreeSpinSamples(PhantomSample pMusic, PhantomSample pCounter, PhantomSample pStinger)
+		public virtual void InitFreeSpinSamples(PhantomSample pMusic, PhantomSample pCounter, PhantomSample pStinger)
 		{
 			pSample_FreeSpinsMusic = pMusic;
 			pSample_FreeSpinsCounter = pCounter;

@@ -375,7 +375,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.Glitz
                     HydraStackedSlotReel pReel = pListReelSets.At(GetAppropriateReelSet()).GetReel(i) as HydraStackedSlotReel;
                     for (j = 0; j < pReel.GetNumberOfStackedReels(); ++j)
                     {
-                        (pReel.GetSubReel(j) as SlotReel).SetReelStopSound(null);
+                        pReel.GetSubReel(j).SetReelStopSound(null);
                     }
                 }
             }
