@@ -1628,7 +1628,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalBallCash
 					{
 	                 	// Five-of-a-kind is any single payline won with 5 symbols. bigWinIndex
 	                 	// keeps the last such line, and the payline display starts there.
-	                 	if(this.currentWinningLines[i].winningLineType == WinningLineTypes.SINGLE_PAYLINE
+	                 	if(this.currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE
 	                 	  && this.currentWinningLines[i].winningSymbolCount == 5)
 						{
 							playedBigWinFlag = true;

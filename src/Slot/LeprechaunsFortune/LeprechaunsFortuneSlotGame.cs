@@ -1489,7 +1489,7 @@ namespace RENNOTIA.Foundation.Slot.LeprechaunsFortune
                 {
                     // Reels that are not fading, and invisible cells, are skipped here. Symbols in
                     // this state are drawn by other layers.
-                    if ((slotReels[reelLoopIndex].iFadeState == ReelFadeStates.NO_FADE) || (slotReels[reelLoopIndex].slotSymbolAnimStates[rowLoopIndex] == SymbolAnimStates.INVISIBLE))
+                    if ((slotReels[reelLoopIndex].iFadeState == ReelFadeStates.VISIBLE) || (slotReels[reelLoopIndex].slotSymbolAnimStates[rowLoopIndex] == SymbolAnimStates.INVISIBLE))
                     {
                         continue;
                     }
@@ -2194,7 +2194,7 @@ ClearWinningLines();
                     iFiveKindCount = 0;
                     for (int loopIndex = 0; loopIndex < currentWinningLines.Size(); ++loopIndex)
                     {
-                        if (currentWinningLines[loopIndex].winningLineType == WinningLineTypes.LINE_OF_SYMBOL && currentWinningLines[loopIndex].winningSymbolCount == 5)
+                        if (currentWinningLines[loopIndex].winningLineType == WinningLineTypes.NORMAL_PAYLINE && currentWinningLines[loopIndex].winningSymbolCount == 5)
                         {
                             bFiveOfAKind = true;
                             iFiveOfAKindPaylineIndex = loopIndex;

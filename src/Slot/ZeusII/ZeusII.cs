@@ -1653,7 +1653,7 @@ namespace RENNOTIA.Foundation.Slot.ZeusII {
         // buffer rows are drawn so symbols can scroll in.
         for (iRow = 0; iRow < 6; iRow++)
         {
-          if (slotReels[iCol].iFadeState != ReelFadeStates.NONE_FADE && slotReels[iCol].slotSymbolAnimStates[iRow] != SymbolAnimStates.INVISIBLE)
+          if (slotReels[iCol].iFadeState != ReelFadeStates.VISIBLE && slotReels[iCol].slotSymbolAnimStates[iRow] != SymbolAnimStates.INVISIBLE)
           {
             // Calculate the fade.
             if (slotReels[iCol].iFadeState == ReelFadeStates.FADE_IN)
@@ -1981,7 +1981,7 @@ namespace RENNOTIA.Foundation.Slot.ZeusII {
                 // The five-of-a-kind display jumps to the last regular line that has five symbols.
                 for (winningLinesCount = 0; winningLinesCount < currentWinningLines.Size(); winningLinesCount++)
                 {
-                    if ((currentWinningLines[winningLinesCount].winningLineType == WinningLineTypes.REGULAR) &&
+                    if ((currentWinningLines[winningLinesCount].winningLineType == WinningLineTypes.NORMAL_PAYLINE) &&
                         (currentWinningLines[winningLinesCount].winningSymbolCount == 5))
                     {
                         bDogBone = true;
