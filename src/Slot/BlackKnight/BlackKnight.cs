@@ -1011,16 +1011,16 @@ namespace RENNOTIA.Foundation.Slot.BlackKnight
 			
 			PhantomPoint mousePoint = PhantomUtil.GetCurrentMouseCoord();
 			
-			if (paychartPrevButtonHitRect.Contains(mousePoint))
+			if (SlotUtilityFunctions.GetPreviousPaychartRect(m_eSlotType).Contains(mousePoint))
 			{
 				paychartButtonPanelDrawable.Draw(paychartPrevButtonMODrawRect, paychartPrevButtonMOUVRect, null);
 			}
-			else if (paychartReturnButtonHitRect.Contains(mousePoint))
+			else if (SlotUtilityFunctions.GetClosePaychartRect(m_eSlotType).Contains(mousePoint))
 			{
 				
 				paychartButtonPanelDrawable.Draw(paychartReturnButtonMODrawRect, paychartReturnButtonMOUVRect, null);
 			}
-			else if (paychartNextButtonHitRect.Contains(mousePoint))
+			else if (SlotUtilityFunctions.GetNextPaychartRect(m_eSlotType).Contains(mousePoint))
 			{
 				paychartButtonPanelDrawable.Draw(paychartNextButtonMODrawRect, paychartNextButtonMOUVRect, null);
 			}

@@ -10,6 +10,18 @@ namespace RENNOTIA.Foundation.Slot.EnchantedKingdom
     public class EnchantedKingdomSlotGame : TORVOVANFiveReelSlotGame
     {
 
+        /// <summary>
+        /// The five reels by their index in slotReels / m_SavedReels.
+        /// </summary>
+        protected enum ReelID
+        {
+            REEL_1,
+            REEL_2,
+            REEL_3,
+            REEL_4,
+            REEL_5
+        }
+
         #region Symbol IDs
 
         protected const int ENCHANTED_KINGDOM_SYMBOL_APPLE              = 0;

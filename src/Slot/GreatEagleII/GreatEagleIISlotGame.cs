@@ -13,6 +13,15 @@ namespace RENNOTIA.Foundation.Slot.GreatEagleII
 
 		static public int				GreatEagleIIBundleVersion = 1;
 		
+		/// <summary>
+		/// The special event IDs this game broadcasts for its achievements (#24 and #25).
+		/// </summary>
+		public static class SlotSpecialEvents
+		{
+			public const int triggerBonusWithNBonusSymbols	= 0;
+			public const int ReTriggerBonus					= 1;
+		}
+		
 		public abstract class GreatEagleIIMathClass : PhantomMathModel
 		{
 			

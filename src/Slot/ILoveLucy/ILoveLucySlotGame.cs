@@ -1410,7 +1410,7 @@ namespace RENNOTIA.Foundation.Slot.ILoveLucy {
                     // For a payline, only the first winningSymbolCount reels vanish, the ones that
                     // form the win. The payline shape gives rows 1 to 3, hence the -1 to index
                     // vanishList.
-                    if (wli.winningLineType == WinningLineTypes.REEL_SEQUENCE) { //Payline
+                    if (wli.winningLineType == WinningLineTypes.NORMAL_PAYLINE) { //Payline
                         for(int j = 0; j < wli.winningSymbolCount; j++) {//for each reel
                             int rowOfWinningSymbol = SlotUtilityFunctions.GetPaylineShape(wli.paylineIndex, m_eSlotType).GetRowForReel(j);
 
@@ -2600,7 +2600,7 @@ namespace RENNOTIA.Foundation.Slot.ILoveLucy {
         }
 
         public override void RenderReelPlateButtons() {
-            if (m_eRenderState == RenderStates.SLOT_READY) {
+            if (m_eRenderState == RenderStates.SHOWING_REELS) {
                 lucyHelpButton.SetEnabled(!bInputDisabled && OkToFireCashOut());
             }
             if (!m_bDoingFreeSpins) {
@@ -2610,7 +2610,7 @@ namespace RENNOTIA.Foundation.Slot.ILoveLucy {
 
         public override void RenderDashboardInformationText() {
             for(int i = 0; i < 17; ++i) {
-                if( m_eCurrentDenomination == (TORVOVANDenomination)(denomValues[i]) ) {
+                if( m_eCurrentDenomination == (SlotMachineDenominations)(denomValues[i]) ) {
                     torvovanAtlas.Draw(denomDrawRects[i], denomUVRects[i]);
                     break;
                 }
@@ -2660,7 +2660,7 @@ namespace RENNOTIA.Foundation.Slot.ILoveLucy {
             } else {
                 base.HandleInput();
                 if (!winItAgainCashoutPopupSprite.GetVisible()) {
-                    if (m_eRenderState == RenderStates.SLOT_READY) {
+                    if (m_eRenderState == RenderStates.SHOWING_REELS) {
                         lucyHelpButton.Update();
                     }
                     if (displayReelplateSpinButton) {

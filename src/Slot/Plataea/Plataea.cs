@@ -1561,7 +1561,7 @@ namespace RENNOTIA.Foundation.Slot.Plataea
 				for( pos = 0; pos < 6; ++pos )
 				{
 					// Don't draw symbols that are not faded in yet.
-					if (slotReels[reel].iFadeState == ReelFadeStates.FADED_OUT
+					if (slotReels[reel].iFadeState == ReelFadeStates.INVISIBLE
 						|| slotReels[reel].slotSymbolAnimStates[pos] == SymbolAnimStates.INVISIBLE )
 					{
 						continue;
@@ -1816,7 +1816,7 @@ namespace RENNOTIA.Foundation.Slot.Plataea
 					{
 						// If there are several five-of-a-kind lines, the last one found is shown
 						// first. iFiveKindCount counts them all.
-						if( currentWinningLines[i].winningLineType == WinningLineTypes.MATCHING_SYMBOLS && currentWinningLines[i].winningSymbolCount == 5)
+						if( currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE && currentWinningLines[i].winningSymbolCount == 5)
 						{
 							bFiveOfAKind = true;
 							iFiveOfAKindIndex = i;
