@@ -137,6 +137,9 @@ namespace RENNOTIA.Foundation.Slot
 		protected PhantomSample[] m_pSampleLineBet = new PhantomSample[5];
 		protected PhantomSample[] m_pSampleLineSelect = new PhantomSample[5];
 		protected int m_iLastLineSelectSFXPlayed;
+		// How many small pay sounds and normal pay counter loops the game has.
+		protected int m_iNumberOfSmallPaySounds;
+		protected int m_iNumberOfNormalPayCounterLoops;
 		protected PhantomSample creditCounterLoop;
 		protected PhantomSample creditCounterStinger;
 		protected PhantomSample jackpotPayoutSFX;

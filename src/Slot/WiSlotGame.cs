@@ -76,6 +76,9 @@ namespace RENNOTIA.Foundation.Slot {
     protected bool m_bShowingSolidPaylines = false;
     protected bool m_bNeedToPlayWinningWildSound = false;
     protected bool m_bAllowBangupSound = true;
+    // Scatters pay only as a run of reels from reel 0 (see CountAdjacentScatters); wilds join the run when m_bWildsCountAsScatters.
+    protected bool m_bScatterPaysMustBeAdjacent = false;
+    protected bool m_bWildsCountAsScatters = false;
     protected bool m_bShownAllWinningPaylines = false;
     protected bool m_bPaidOutThisSpin = false;
 
@@ -1841,7 +1844,7 @@ namespace RENNOTIA.Foundation.Slot {
     public WinningLineInfo GetWinningScatterPay() {
       WinningLineInfo scatterLine = new WinningLineInfo();
       int scatterSymbol = GetScatterSymbol();
-      int scatterCount = GetTotalNumberOfSymbolsOnReels(scatterSymbol);
+      int scatterCount = m_bScatterPaysMustBeAdjacent ? CountAdjacentScatters(m_bWildsCountAsScatters) : GetTotalNumberOfSymbolsOnReels(scatterSymbol);
       // Scatter pays scale with the line-only total bet (GetScatterSymbolPayout) times the power
       // multiplier. For example, a pay of 2 on a 125 bet at multiplier 1 gives 250.
       long creditsWon = GetScatterSymbolPayout(scatterSymbol, scatterCount) * this.m_iPowerMultiplier;
@@ -1851,7 +1854,7 @@ namespace RENNOTIA.Foundation.Slot {
         scatterLine.paylineIndex = -1;
         scatterLine.winningSymbolCount = scatterCount;
         scatterLine.AddWinningSymbol(scatterSymbol);
-        for (int reel = 0; reel < m_iNumberOfReels; reel++) {
+        for (int reel = 0; reel < (m_bScatterPaysMustBeAdjacent ? scatterCount : m_iNumberOfReels); reel++) {
           for (int row = 1; row <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); row++) {
             if (GetSymbolImageIndex(reel, row) == scatterSymbol) {
               scatterLine.AddSymbolOfInterest(reel, row);

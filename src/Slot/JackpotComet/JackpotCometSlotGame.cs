@@ -11,6 +11,9 @@ namespace RENNOTIA.Foundation.Slot.JackpotComet
         public static bool CONFIG_usingJpscFormat = false;
         public static bool ActivateHHSROnMaxBet = false;
         private PhantomJSONData jsonData;
+        // The help pages are full-screen textures, sized to the 1280x720 screen.
+        private const float FULLSCREEN_SPRITE_WIDTH = 1280.0f;
+        private const float FULLSCREEN_SPRITE_HEIGHT = 720.0f;
         protected const int JACKPOT_COMET_SYMBOL_BONUS = 0;
         protected const int JACKPOT_COMET_SYMBOL_CHERRY = 1;
         protected const int JACKPOT_COMET_SYMBOL_SEVEN = 2;

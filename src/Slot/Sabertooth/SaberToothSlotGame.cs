@@ -2053,7 +2053,7 @@ public override bool SymbolIsWild(int symbolType)
 	public override void InitBonusTriggered ()
 	{
 		// Resets the tiger head scale before the intro, since the outro leaves it enlarged.
-		if(GetCurrentBonusID() == (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_FREESPINS) {
+		if(GetCurrentBonusID() == (int)SabertoothBonusRound.SABERTOOTH_BONUS_FS_SETUP) {
 		    zBell.Play() ;
 			m_pTransitionSabertoothSprite.SetScale(1.02f) ;
 			SetFreeSpinWinOffset() ;
@@ -2206,7 +2206,7 @@ public override bool SymbolIsWild(int symbolType)
 		{
 			BonusInformation nudgeBonus = new BonusInformation();
 			nudgeBonus.eTaskType = BonusRoundTasks.BONUS;
-			nudgeBonus.iUniqueID = (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_NUDGE;
+			nudgeBonus.iUniqueID = (int)SabertoothBonusRound.SABER_CLAW_BONUS;
 			nudgeBonus.m_bUsePayoutTaskQueue = false;
 			nudgeBonus.fTimeToShowTriggered = 0.0f;
 			nudgeBonus.fTimeToTransitionOutOf = 0.0f;
@@ -2230,7 +2230,7 @@ public override bool SymbolIsWild(int symbolType)
 			{
 				BonusInformation bonus = new BonusInformation() ;
 				bonus.eTaskType = BonusRoundTasks.BONUS ;
-				bonus.iUniqueID = (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_FREESPINS ;
+				bonus.iUniqueID = (int)SabertoothBonusRound.SABERTOOTH_BONUS_FS_SETUP ;
 				// Times are in milliseconds. With insta-spins on, the trigger display drops to 10
 				// ms.
 				bonus.fTimeToShowTriggered = 3300.0f ;
@@ -2269,7 +2269,7 @@ public override bool SymbolIsWild(int symbolType)
 				freeSpinsInfo.bHideHUDItems = false;
 				freeSpinsInfo.bNeedsToShowPaylineInfo = true;
 				freeSpinsInfo.eTaskType = BonusRoundTasks.FREE_SPINS;
-				freeSpinsInfo.iUniqueID = (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_FREESPINS_START;
+				freeSpinsInfo.iUniqueID = (int)SabertoothBonusRound.SABERTOOTH_BONUS_FREE_SPIN;
 
 				freeSpinsInfo.fTimeToShowTriggered = 0.0f;
 				freeSpinsInfo.fTimeToTransitionOutOf = 3000.0f;
@@ -2310,7 +2310,7 @@ public override bool SymbolIsWild(int symbolType)
 				bonus.bHideHUDItems = false ;
 				bonus.bNeedsToShowPaylineInfo = true ;
 				bonus.eTaskType = BonusRoundTasks.BONUS ;
-				bonus.iUniqueID = (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_FREESPINS_ADDITIONAL ;
+				bonus.iUniqueID = (int)SabertoothBonusRound.SABERTOOTH_BONUS_RETRIGGER ;
 				bonus.fTimeToShowTriggered = 1000.0f;
 							
 				// With insta-spins on, the "8 more spins" banner is skipped, but the spins are
@@ -2332,7 +2332,7 @@ public override bool SymbolIsWild(int symbolType)
 	/// </summary>
 	public override void UpdateBonus ()
 	{
-		if(GetCurrentBonusID() == (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_FREESPINS)
+		if(GetCurrentBonusID() == (int)SabertoothBonusRound.SABERTOOTH_BONUS_FS_SETUP)
 		{
 			if(!m_bDoingFreeSpins && m_pDummySprite.ActionsComplete())
 			{
@@ -2357,7 +2357,7 @@ public override bool SymbolIsWild(int symbolType)
 				m_pFreeSpinSpinsAwardedSprite.QueueDummyAction(PhantomUtil.PhantomGetTimeMS() + 1000,500);
 			}
 		}
-		else if(GetCurrentBonusID() == (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_FREESPINS_ADDITIONAL)
+		else if(GetCurrentBonusID() == (int)SabertoothBonusRound.SABERTOOTH_BONUS_RETRIGGER)
 		{
 			// The retrigger banner ends when its animation and 1000 ms hold are done, and then the
 			// payout resumes.
@@ -2367,7 +2367,7 @@ public override bool SymbolIsWild(int symbolType)
 				CheckPayoutStatus();
 			}
 		}
-		else if(GetCurrentBonusID() == (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_NUDGE)
+		else if(GetCurrentBonusID() == (int)SabertoothBonusRound.SABER_CLAW_BONUS)
 		{
 			// The nudge runs over several passes. Once the claw animations finish, each pass
 			// shifts every reel (1 to 4) that holds 1 to 3 wilds by one row toward the side its
@@ -2718,7 +2718,7 @@ public override bool SymbolIsWild(int symbolType)
 	/// </summary>
 	public override void InitBonus ()
 	{
-		if(GetCurrentBonusID() == (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_FREESPINS)
+		if(GetCurrentBonusID() == (int)SabertoothBonusRound.SABERTOOTH_BONUS_FS_SETUP)
 			{
 				// Insta-spins skip the whole intro and swap the reels at once.
 				if(bInstaSpinsEnabled)
@@ -2768,7 +2768,7 @@ public override bool SymbolIsWild(int symbolType)
 				//queue free spin sound
 				m_pSampleFreeSpinIntro.SetFadeIn(1000.0f) ;
 			}
-			else if(GetCurrentBonusID() == (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_NUDGE)
+			else if(GetCurrentBonusID() == (int)SabertoothBonusRound.SABER_CLAW_BONUS)
 			{
 				// Claw timeline: the claw fades in at 500 ms, swipes down over 250 ms, returns at
 				// 760 ms, and fades out at 1050 ms. The claw mark shows from 900 ms to 1400 ms.
@@ -2808,7 +2808,7 @@ public override bool SymbolIsWild(int symbolType)
 		       return;
 				}
 			}
-		else if(GetCurrentBonusID() == (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_FREESPINS_ADDITIONAL)
+		else if(GetCurrentBonusID() == (int)SabertoothBonusRound.SABERTOOTH_BONUS_RETRIGGER)
 		{
 			// Plays frames 0 to 11, then holds for 1000 ms. UpdateBonus ends the banner when this
 			// queue is empty.
@@ -2831,7 +2831,7 @@ public override bool SymbolIsWild(int symbolType)
 		base.HandleInput ();
 		
 		//when the free spin trigger comes up, the game waits for an input to start the actual free spins
-		if(Input.GetMouseButtonUp(0) && m_bDoingFreeSpins == true && (GetCurrentBonusID() == (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_FREESPINS))
+		if(Input.GetMouseButtonUp(0) && m_bDoingFreeSpins == true && (GetCurrentBonusID() == (int)SabertoothBonusRound.SABERTOOTH_BONUS_FS_SETUP))
 		{
 			m_pAwardedSprite.QueueFade(PhantomUtil.PhantomGetTimeMS(), 0.0f, 250.0f);
 			
@@ -3258,7 +3258,7 @@ public override bool SymbolIsWild(int symbolType)
 		}
 		if(m_bDoingFreeSpins) 
 		{
-			if(GetCurrentBonusID() == (int)SABERTOOTHBonusRoundTypes.SABERTOOTH_BONUS_TYPE_FREESPINS)
+			if(GetCurrentBonusID() == (int)SabertoothBonusRound.SABERTOOTH_BONUS_FS_SETUP)
 			{
 				// During the start bonus the count has not been applied yet, so the fixed award is
 				// shown.
