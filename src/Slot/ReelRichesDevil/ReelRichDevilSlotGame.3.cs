@@ -360,20 +360,20 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
         {
             base.InitButtons();
 
-            qg = new TORVOVANBigDashboardButton(
+            denomButton = new TORVOVANBigDashboardButton(
                     torvovanAtlas,
                     new PhantomPoint(0.33046874f, 0.77708334f),
                     new PhantomRect(newDenomRect.x, newDenomRect.y, newDenomRect.w, newDenomRect.h),
                     new PhantomRect(0.2783203f, 0.30371094f, 0.05859375f, 0.03515625f)
                 );
-            qg.buttonEventHandler = new TORVOVANBigDashboardButton.HandleButtonEvent(HandleDenomButton);
-            qg.SetLabelOffset(new PhantomRect(0.0f, 0.025f, 0.0f, 0.0f));
-            qg.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
-            qg.SetKeybind(KeyCode.I);
+            denomButton.buttonEventHandler = new TORVOVANBigDashboardButton.HandleButtonEvent(HandleDenomButton);
+            denomButton.SetLabelOffset(new PhantomRect(0.0f, 0.025f, 0.0f, 0.0f));
+            denomButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
+            denomButton.SetKeybind(KeyCode.I);
             // The centre and size are set again from newDenomRect after construction, so the
             // button's final geometry matches the rect.
-            qg.SetMidPosition(newDenomRect.Center());
-            qg.SetButtonSize(newDenomRect.w, newDenomRect.h);
+            denomButton.SetMidPosition(newDenomRect.Center());
+            denomButton.SetButtonSize(newDenomRect.w, newDenomRect.h);
         }
 
         /// <summary>
@@ -732,77 +732,77 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
                 WhiteBox[0, 0].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
                 // The fade-out is queued to start when the fade-in ends, so the two run one after
                 // the other instead of overlapping.
-                WhiteBox[0, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[0, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 1)
             {
                 WhiteBox[1, 0].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[1, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[1, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 2)
             {
                 WhiteBox[2, 0].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[2, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[2, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 3)
             {
                 WhiteBox[3, 0].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[3, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[3, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 4)
             {
                 WhiteBox[4, 0].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[4, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[4, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 5)
             {
                 WhiteBox[0, 1].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[0, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[0, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 6)
             {
                 WhiteBox[1, 1].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[1, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[1, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 7)
             {
                 WhiteBox[2, 1].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[2, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[2, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 8)
             {
                 WhiteBox[3, 1].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[3, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[3, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 9)
             {
                 WhiteBox[4, 1].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[4, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[4, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 10)
             {
                 WhiteBox[0, 2].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[0, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[0, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 11)
             {
                 WhiteBox[1, 2].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[1, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[1, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 12)
             {
                 WhiteBox[2, 2].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[2, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[2, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 13)
             {
                 WhiteBox[3, 2].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[3, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[3, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
             else if (reel == 14)
             {
                 WhiteBox[4, 2].QueueFade(PhantomUtil.PhantomGetTimeMS(), flash_max_amount, blink_duration);
-                WhiteBox[4, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + (double)blink_duration, flash_max_amount, 0.0f, blink_duration);
+                WhiteBox[4, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + blink_duration, flash_max_amount, 0.0f, blink_duration);
             }
         }
     }

@@ -39,15 +39,15 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 			// Only the previous button's hover depends on pressable. It is set true after every
 			// frame, so the hover is suppressed for at most one frame after it is cleared
 			// elsewhere.
-			if (paychartPrevButtonMORect.Contains(currentMouseCoord) && pressable)
+			if (paychartPrevButtonRect.Contains(currentMouseCoord) && pressable)
 			{
 				paychartButtonPanelDrawable.Draw(paychartPrevButtonMODrawRect, paychartPrevButtonMOUVRect);
 			}
-			else if (paychartReturnButtonMORect.Contains(currentMouseCoord))
+			else if (paychartReturnButtonRect.Contains(currentMouseCoord))
 			{
 				paychartButtonPanelDrawable.Draw(paychartReturnButtonMODrawRect, paychartReturnButtonMOUVRect);
 			}
-			else if (paychartNextButtonMORect.Contains(currentMouseCoord))
+			else if (paychartNextButtonRect.Contains(currentMouseCoord))
 			{
 				paychartButtonPanelDrawable.Draw(paychartNextButtonMODrawRect, paychartNextButtonMOUVRect);
 			}

@@ -575,9 +575,9 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil {
 			if(CONFIG_ShowRetailDashboardButtons == false) {
 				return;
 			}
-			if(m_eRenderState == RenderStates.NORMAL) {
+			if(m_eRenderState == RenderStates.SHOWING_REELS) {
 				menuButton.SetEnabled(bInputDisabled == false && OkToFireCashOut());
-				qg.SetEnabled(bInputDisabled == false && OkToFireCashOut());
+				denomButton.SetEnabled(bInputDisabled == false && OkToFireCashOut());
 				decreaseBetButton.SetEnabled(bInputDisabled == false && OkToFireBetOneCredit());
 				increaseBetButton.SetEnabled(bInputDisabled == false && OkToFireBetOneCredit());
 			}

@@ -337,13 +337,13 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 			// The touch rects are larger than their draw rects so the small arrows are easier to
 			// hit. For example, the previous button is drawn 0.0375 wide but takes touches across
 			// 0.075.
-			paychartPrevButtonMOTouchRect = new PhantomRect(0.3078125f, 0.7033333f, 0.075f, 0.06111111f);
+			paychartPrevButtonRect = new PhantomRect(0.3078125f, 0.7033333f, 0.075f, 0.06111111f);
 			paychartPrevButtonDisabledDrawRect = new PhantomRect(0.3453125f, 0.73388886f, 0.0375f, 0.030555556f);
 			paychartReturnButtonMODrawRect = new PhantomRect(0.4421875f, 0.7325f, 0.11484375f, 0.033333335f);
-			paychartReturnButtonMOTouchRect = new PhantomRect(0.4421875f, 0.6991667f, 0.11484375f, 0.06666667f);
+			paychartReturnButtonRect = new PhantomRect(0.4421875f, 0.6991667f, 0.11484375f, 0.06666667f);
 			paychartReturnButtonDisabledDrawRect = new PhantomRect(0.4421875f, 0.7325f, 0.11484375f, 0.033333335f);
 			paychartNextButtonMODrawRect = new PhantomRect(0.61640626f, 0.73388886f, 0.0375f, 0.030555556f);
-			paychartNextButtonMOTouchRect = new PhantomRect(0.61640626f, 0.7033333f, 0.075f, 0.06111111f);
+			paychartNextButtonRect = new PhantomRect(0.61640626f, 0.7033333f, 0.075f, 0.06111111f);
 			paychartNextButtonDisabledDrawRect = new PhantomRect(0.61640626f, 0.73388886f, 0.0375f, 0.030555556f);
 			paychartButtonPanelUVRect = new PhantomRect(0f, 0.0278125f, 0.8183594f, 0.34375f);
 			paychartPrevButtonMOUVRect = new PhantomRect(0.9042969f, 0.0278125f, 0.09375f, 0.171875f);
