@@ -300,6 +300,8 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomTexture torvovanOuterPaybox;
         protected Texture2D torvovanOuterPayboxTexture;
         protected PhantomTexture torvovanPayline;
+        protected Texture2D torvovanPaylineAnimation1Texture;
+        protected Texture2D torvovanPaylineAnimation2Texture;
         protected PhantomTileMap torvovanPaylineAnimationTileMap;
         protected PhantomTexture torvovanPaylineSurround;
         protected Texture2D torvovanPaylineSurroundTexture;
@@ -876,7 +878,7 @@ namespace RENNOTIA.Foundation.Slot
             base.AddInitAssetBundlesMethods();
             // Queues the family's bundle loading after the base loaders; the size is the number of
             // steps it counts.
-            InitCoroutineQueue.Add(InitAssetBundles(), 83);
+            InitCoroutineQueue.Add(InitAssetBundles(), 85);
         }
 
         /// <summary>
@@ -912,6 +914,13 @@ namespace RENNOTIA.Foundation.Slot
             if (InitCoroutineQueue.Increment())
                 yield return null;
             torvovanPaylineSurroundTexture = bundle.Load<Texture2D>("TORVOVANPaylineSurround");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            // The payline win animation frames; the games build torvovanPaylineAnimationTileMap from them.
+            torvovanPaylineAnimation1Texture = bundle.Load<Texture2D>("PayboxAnim.000");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanPaylineAnimation2Texture = bundle.Load<Texture2D>("PayboxAnim.001");
             if (InitCoroutineQueue.Increment())
                 yield return null;
 

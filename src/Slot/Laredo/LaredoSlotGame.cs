@@ -113,17 +113,17 @@ namespace RENNOTIA.Foundation.Slot.Laredo
 			
 			// Hit rects for the previous, close and next paychart buttons, in that order, as
 			// HandleInput uses them.
-			qh = new PhantomRect(0.33828125f,
+			paychartPrevButtonRect = new PhantomRect(0.33828125f,
 			                     0.6333333f,
 			                     0.0984375f,
 			                     0.0722222250f);
 	
-			qi = new PhantomRect(0.45f,
+			paychartReturnButtonRect = new PhantomRect(0.45f,
 			                     0.6222222400f,
 			                     0.1000000000f,
 			                     0.0916666700f);
         
-			qj = new PhantomRect(0.56406250f,
+			paychartNextButtonRect = new PhantomRect(0.56406250f,
 			                     0.6319444f,
 			                     0.0984375f,
 			                     0.0722222500f);
@@ -863,7 +863,7 @@ namespace RENNOTIA.Foundation.Slot.Laredo
 		
 		public override void HandleInput()
 		{
-			if(m_eRenderState == RenderStates.SHOWING_NORMAL)
+			if(m_eRenderState == RenderStates.SHOWING_REELS)
 			{
 				//set the global values
 				collectButton.Update();
@@ -941,21 +941,21 @@ namespace RENNOTIA.Foundation.Slot.Laredo
 				
 				currentMousePos = PhantomUtil.GetCurrentMouseCoord();
 				
-				if(qh.Contains(currentMousePos))
+				if(paychartPrevButtonRect.Contains(currentMousePos))
 				{
 					if(Input.GetMouseButtonUp(0))
 					{
 						FireAction(SlotActions.SHOW_PREVIOUS_PAYCHART);
 					}
 				}
-				else if(qi.Contains(currentMousePos))
+				else if(paychartReturnButtonRect.Contains(currentMousePos))
 				{
 					if(Input.GetMouseButtonUp(0))
 					{
 						FireAction(SlotActions.CLOSE_PAYCHARTS);				    
 					}
 				}
-				else if(qj.Contains(currentMousePos)) 
+				else if(paychartNextButtonRect.Contains(currentMousePos)) 
 				{
 					if(Input.GetMouseButtonUp(0))
 					{
@@ -1288,8 +1288,8 @@ namespace RENNOTIA.Foundation.Slot.Laredo
 				for(currentRow = 0; currentRow < 6; ++currentRow)
 				{
 					// Symbols are only drawn while their reel is in a fade state other than
-					// NO_FADE. Invisible cells are skipped.
-					if(slotReels[currentReel].iFadeState == ReelFadeStates.NO_FADE || slotReels[currentReel].slotSymbolAnimStates[currentRow] == SymbolAnimStates.INVISIBLE)
+					// VISIBLE. Invisible cells are skipped.
+					if(slotReels[currentReel].iFadeState == ReelFadeStates.VISIBLE || slotReels[currentReel].slotSymbolAnimStates[currentRow] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}
@@ -1364,7 +1364,7 @@ namespace RENNOTIA.Foundation.Slot.Laredo
 			{
 				for(currentRow = 0; currentRow < 6; ++currentRow)
 				{
-					if(slotReels[currentReel].iFadeState == ReelFadeStates.NO_FADE || slotReels[currentReel].slotSymbolAnimStates[currentRow] == SymbolAnimStates.INVISIBLE)
+					if(slotReels[currentReel].iFadeState == ReelFadeStates.VISIBLE || slotReels[currentReel].slotSymbolAnimStates[currentRow] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}
@@ -1715,7 +1715,7 @@ namespace RENNOTIA.Foundation.Slot.Laredo
 				if(m_iCurrentWinningLineIndex >= 0 && currentWinningLines.Size() > 0)
 				{
 					theLine = currentWinningLines[m_iCurrentWinningLineIndex];
-					if(theLine.winningLineType == WinningLineTypes.NORMAL)
+					if(theLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 					{
 						paylineRenderer.DrawPayline(theLine.paylineIndex, theLine.winningSymbolCount, theLine.creditsWon, false);
 					}
@@ -1747,7 +1747,7 @@ namespace RENNOTIA.Foundation.Slot.Laredo
 				if(m_iCurrentWinningLineIndex >= 0 && currentWinningLines.Size() > 0)
 				{
 					theLine = currentWinningLines[m_iCurrentWinningLineIndex];
-					if(theLine.winningLineType == WinningLineTypes.NORMAL)
+					if(theLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 					{
 					    highlighter.CreateHighlight(theLine.paylineIndex, theLine.winningSymbolCount);
 				    	highlighter.Draw();
@@ -1815,7 +1815,7 @@ namespace RENNOTIA.Foundation.Slot.Laredo
 			{
 				WinningLineInfo theLine = currentWinningLines[m_iCurrentWinningLineIndex];
 				
-				if(theLine.winningLineType == WinningLineTypes.NORMAL)
+				if(theLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 				{
 					// Wins pay left to right, so the reels walked are 0 up to the win's symbol
 					// count. Only matching or wild symbols on those reels animate.

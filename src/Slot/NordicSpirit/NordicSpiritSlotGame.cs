@@ -102,9 +102,9 @@ namespace RENNOTIA.Foundation.Slot.NordicSpirit
             m_iBetPerLine = FiveReelSlotGame.CONFIG_defaultBetPerLine;
             paychartDrawRect = new PhantomRect(0.096875f, 0.10277778f, 0.8046875f, 0.8347222f);
 
-            qh = new PhantomRect(0.328f, 0.73333335f, 0.1f, 0.06111111f);
-            qi = new PhantomRect(0.44f, 0.7291666f, 0.11484375f, 0.06666667f);
-            qj = new PhantomRect(0.57f, 0.73333335f, 0.1f, 0.06111111f);
+            paychartPrevButtonRect = new PhantomRect(0.328f, 0.73333335f, 0.1f, 0.06111111f);
+            paychartReturnButtonRect = new PhantomRect(0.44f, 0.7291666f, 0.11484375f, 0.06666667f);
+            paychartNextButtonRect = new PhantomRect(0.57f, 0.73333335f, 0.1f, 0.06111111f);
 
             b_ReelsLanded = new bool[5];
         }
@@ -1022,7 +1022,7 @@ namespace RENNOTIA.Foundation.Slot.NordicSpirit
             {
             }
 
-            // The paychart buttons at qh, qi and qj are tested with the help screen sub-region
+            // The paychart buttons (paychartPrev/Return/NextButtonRect) are tested with the help screen sub-region
             // active, matching how the charts are drawn. The previous draw region is restored
             // afterwards.
             if (m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
@@ -1036,21 +1036,21 @@ namespace RENNOTIA.Foundation.Slot.NordicSpirit
 
                 mouseLocation = PhantomUtil.GetCurrentMouseCoord();
 
-                if (qh.Contains(mouseLocation))
+                if (paychartPrevButtonRect.Contains(mouseLocation))
                 {
                     if (Input.GetMouseButtonUp(0))
                     {
                         FireAction(SlotActions.SHOW_PREVIOUS_PAYCHART);
                     }
                 } 
-                else if (qi.Contains(mouseLocation))
+                else if (paychartReturnButtonRect.Contains(mouseLocation))
                 {
                     if (Input.GetMouseButtonUp(0))
                     {
                         FireAction(SlotActions.CLOSE_PAYCHARTS);
                     }
                 }
-                else if (qj.Contains(mouseLocation))
+                else if (paychartNextButtonRect.Contains(mouseLocation))
                 {
                     if (Input.GetMouseButtonUp(0))
                     {
@@ -1612,7 +1612,7 @@ namespace RENNOTIA.Foundation.Slot.NordicSpirit
             {
                 for (iSymRowLooper = 0; iSymRowLooper < 6; iSymRowLooper++)
                 {
-                    if (slotReels[iSymReelLooper].iFadeState == ReelFadeStates.DISABLED ||
+                    if (slotReels[iSymReelLooper].iFadeState == ReelFadeStates.VISIBLE ||
                     slotReels[iSymReelLooper].slotSymbolAnimStates[iSymRowLooper] == SymbolAnimStates.INVISIBLE)
                         continue;
 
@@ -1684,7 +1684,7 @@ namespace RENNOTIA.Foundation.Slot.NordicSpirit
             {
                 for (iSymRowLooper = 0; iSymRowLooper < 6; iSymRowLooper++)
                 {
-                    if (slotReels[iSymReelLooper].iFadeState == ReelFadeStates.DISABLED ||
+                    if (slotReels[iSymReelLooper].iFadeState == ReelFadeStates.VISIBLE ||
                     slotReels[iSymReelLooper].slotSymbolAnimStates[iSymRowLooper] == SymbolAnimStates.INVISIBLE)
                         continue;
 
