@@ -10,6 +10,28 @@ namespace RENNOTIA.Foundation.Slot.GriffinsGate
 	/// </summary>
 	public class GriffinsGate : TORVOVANFiveByFourHhsrSlotGame
 	{
+		/// <summary>
+		/// The tiles of the held-symbol bracket tile map: bottom piece, middle piece, single bracket
+		/// and top piece (the tile numbers TORVOVANFiveByFourHhsrSlotGame sets for the same rows).
+		/// </summary>
+		protected enum SymbolBracketTypes
+		{
+			BRIGHT_BOTTOM = 0,
+			BRIGHT_SANDWICH = 1,
+			BRIGHT_TOP = 2,
+			LANGE_BOTH = 3
+		}
+
+		/// <summary>
+		/// Values of m_iMaxRepeatPlayState (see SetCaseButtonsEnabled): the play button after a bet
+		/// change, the repeat-bet button once the reels spin.
+		/// </summary>
+		protected enum ButtonStates
+		{
+			BET_LINE_WITHOUT_SPINNING = 1,
+			BET_MAX_WITH_SPINNING = 2
+		}
+
 		public GriffinsGateMathClass mathModel;
 		protected const int ZEUS_II_INITIAL_STATE = 0;
 		protected int m_eSubGameState;
@@ -1795,7 +1817,7 @@ namespace RENNOTIA.Foundation.Slot.GriffinsGate
 				// rows.
 				for (iPosIndex = 0; iPosIndex < 6; iPosIndex++)
 				{
-					if (slotReels[iReelsIndex].iFadeState == ReelFadeStates.NO_FADING || slotReels[iReelsIndex].slotSymbolAnimStates[iPosIndex] == SymbolAnimStates.INVISIBLE)
+					if (slotReels[iReelsIndex].iFadeState == ReelFadeStates.VISIBLE || slotReels[iReelsIndex].slotSymbolAnimStates[iPosIndex] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}

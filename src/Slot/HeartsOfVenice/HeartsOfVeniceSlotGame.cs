@@ -7,6 +7,16 @@ namespace RENNOTIA.Foundation.Slot.HeartsOfVenice
 {
     public class HeartsOfVeniceSlotGame : TORVOVANFiveByFourHhsrSlotGame
     {
+        /// <summary>
+        /// Values of m_iMaxRepeatPlayState (see SetCaseButtonsEnabled): the play button while idle
+        /// after a bet change, the repeat-bet button once the reels spin down.
+        /// </summary>
+        protected static class MaxRepeatPlayStates
+        {
+            public const int IDLE = 1;
+            public const int SPIN_DOWN = 2;
+        }
+
         public static int HeartsOfVeniceBundleVersion1 = 1;
         public static int HeartsOfVeniceBundleVersion2 = 1;
 
@@ -2458,7 +2468,7 @@ namespace RENNOTIA.Foundation.Slot.HeartsOfVenice
                 for (j = 0; j < 6; ++j)
                 {
                     // Reels that are not fading and invisible cells are skipped.
-                    if (slotReels[i].iFadeState == ReelFadeStates.NOT_FADING || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
+                    if (slotReels[i].iFadeState == ReelFadeStates.VISIBLE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                     {
                         continue;
                     }
