@@ -1768,6 +1768,16 @@ namespace RENNOTIA.Foundation.Slot {
       return symbolType == GetWildSymbol();
     }
 
+    // Mixed ("any") pays: whether candidateSymbol counts in the group led by controlSymbol, and what
+    // count symbols of that group pay. A game without such pays has no group and no pay.
+    public virtual bool SymbolCountsAsSymbol(int controlSymbol, int candidateSymbol) {
+      return false;
+    }
+
+    public virtual int GetAnySymbolPay(int symbolType, int count) {
+      return 0;
+    }
+
     public virtual void SetPaylinePayout(PhantomArrayList<int> paylineSymbols, int payline) {
       WinningLineInfo newWinningLine = GetWinningLine(paylineSymbols, payline);
 
