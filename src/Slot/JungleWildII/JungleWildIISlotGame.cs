@@ -956,7 +956,7 @@ namespace RENNOTIA.Foundation.Slot.JungleWildII
 			int iHighestPayingSymbol = -1;
 			for (i = 0; i < currentWinningLines.Size(); i++)
 			{
-				if (currentWinningLines[i].winningLineType == WinningLineInfo.WinningLineType.REGULAR)
+				if (currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 				{
 					for (j = 0; j < currentWinningLines[i].winningSymbolCount; j++)
 					{

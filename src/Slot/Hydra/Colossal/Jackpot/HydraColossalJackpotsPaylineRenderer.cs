@@ -59,7 +59,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot {
 
                 // Solid lines are only built for player paylines. Other line types get payboxes
                 // only.
-                if ((int)payline.winningLineType == (int)WinningLineInfo.WinningLineType.PLAYER_PAYLINE &&
+                if ((int)payline.winningLineType == (int)WinningLineTypes.NORMAL_PAYLINE &&
                     pTexture_Payline != null) {
 
                     // The cache key combines free-spin mode, paylineIndex, winningSymbolCount and
