@@ -56,6 +56,15 @@ namespace RENNOTIA.Foundation.Slot
 			m_symbolCount = CheatWindow.GetSymbolCount();
 		}
 
+		/// <summary>
+		/// The payline tests run from this window while it is shown; games keep the reels a test
+		/// sets up instead of choosing new strips before each spin.
+		/// </summary>
+		public static bool IsRunningAllPaylineTests()
+		{
+			return m_visible;
+		}
+
 		public static void SetVisible( bool visible )
 		{
 			// A window made visible opens below the cheat window.
