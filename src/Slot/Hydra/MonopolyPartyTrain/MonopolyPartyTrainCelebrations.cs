@@ -58,8 +58,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyPartyTrain
                 // During free spins it plays only for tier 4.
                 if ((iBangupSampleIndex != -1 && !bDoingFreeSpins) || (iBangupSampleIndex == 4))
                 {
-                    PlayPayingOutSound();
+                    PlayPayingOutSound(bDoingFreeSpins);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Starts the win meter particle system added for the current celebration level, if any.
+        /// </summary>
+        protected void HandleWinMeterCelebrations()
+        {
+            if (iCurrentCelebrationLevel >= 0 && iCurrentCelebrationLevel < NUM_CELEBRATION_LEVELS
+                && pWinMeterParticleSystems[iCurrentCelebrationLevel] != null)
+            {
+                pWinMeterParticleSystems[iCurrentCelebrationLevel].Start();
             }
         }
 
