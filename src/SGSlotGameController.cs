@@ -10,11 +10,11 @@ namespace RENNOTIA.Foundation
 		private T m_slot;
 		private float m_pauseTimestamp;
 		[SerializeField]
-		private SGSlotGameSubregionRect m_subregionRect;
+		private SGSlotGameSubregionRect m_subregionRect = new SGSlotGameSubregionRect();
 		[SerializeField]
 		private bool m_useHelpSubregionRect;
 		[SerializeField]
-		private SGSlotGameSubregionRect m_helpSubregionRect;
+		private SGSlotGameSubregionRect m_helpSubregionRect = new SGSlotGameSubregionRect();
 
 		protected SGSlotGameController() { }
 

@@ -972,6 +972,7 @@ namespace RENNOTIA.Foundation.Slot
                 }
             }
             bundle.Unload();
+            InitCoroutineQueue.EndInitCoroutine();
         }
 
         private static PhantomSample LoadFamilySample(PhantomAssetBundle bundle, string name)

@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+using Xunit;
+
+public class SGSlotGameControllerTests
+{
+	/// A reel game with no art of its own: like the games, it sets its reel strips and plays all
+	/// its lines; the rest is the five reel game as it stands.
+	class PlainSlotGame : FiveReelSlotGame
+	{
+		public override void InitReelProbs()
+		{
+			int[] strip = { 3, 1, 2, 0, 1, 4, 2, 3 };
+			for(int i = 0; i < slotReels.Length; i++)
+				slotReels[i].InitReelStrip(strip, strip.Length);
+			m_iPaylinesBetCount = m_iNumberOfPaylines;
+		}
+	}
+
+	/// A game controller as the games write theirs: it names its game, which [RequireComponent] brings.
+	[RequireComponent(typeof(PlainSlotGame))]
+	class PlainSlotController : SGSlotGameController<PlainSlotGame> { }
+
+	[Fact]
+	public void TheInterfaceChangesTheBetOfTheGameItsControllerBroughtAndStartsItsSpin()
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		GameObject parent = new GameObject("ParentObject");
+		PlainSlotController controller = parent.AddComponent<PlainSlotController>();
+		PlainSlotGame game = parent.GetComponent<PlainSlotGame>();
+		Assert.NotNull(game);
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		controller.SlotInterface = slot;
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		List<SlotEventSpinStarted> spins = new List<SlotEventSpinStarted>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins.Add((SlotEventSpinStarted)e));
+
+		// The game loads (its bundle is absent: it logs and goes on), then takes money and bets.
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
+		slot.InsertMoney(100000);
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 2);
+		EngineHost.RunFrames(3);
+		Assert.Equal(2, slot.BetPerLine);
+
+		// Bet up and down go through the game, which reports its bet back on the dashboard.
+		slot.IncrementBet();
+		EngineHost.RunFrames(3);
+		Assert.Equal(5, slot.BetPerLine);
+		slot.DecrementBet();
+		slot.DecrementBet();
+		EngineHost.RunFrames(3);
+		Assert.Equal(1, slot.BetPerLine);
+		slot.IncrementBet();
+		EngineHost.RunFrames(3);
+		Assert.Equal(2, slot.BetPerLine);
+		long totalBet = slot.TotalBet;
+		Assert.Equal(2 * 25, totalBet);
+
+		// A spin request starts the game's spin at that bet and takes it from the credits.
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.Single(spins);
+		Assert.Equal(2, spins[0].creditsPerLine);
+		Assert.Equal(totalBet, spins[0].totalBetAmount);
+		Assert.True(slot.IsSpinning);
+		Assert.Equal(100000 - totalBet, slot.Bankroll);
+		SlotEventDispatcher.DeInit();
+	}
+}
