@@ -6,15 +6,19 @@ using Xunit;
 
 public class SGSlotGameControllerTests
 {
-	/// A reel game with no art of its own: like the games, it sets its reel strips and plays all
-	/// its lines; the rest is the five reel game as it stands.
-	class PlainSlotGame : FiveReelSlotGame
+	/// A reel game with no art of its own: like the games, it sets its reel strips and pays and plays all
+	/// its 20 lines; the rest is the five reel game as it stands.
+	internal class PlainSlotGame : FiveReelSlotGame
 	{
 		public override void InitReelProbs()
 		{
 			int[] strip = { 3, 1, 2, 0, 1, 4, 2, 3 };
 			for(int i = 0; i < slotReels.Length; i++)
 				slotReels[i].InitReelStrip(strip, strip.Length);
+			m_iNumberOfPaylines = 20;
+			AddSymbolPay(1, 0, 0, 5, 10, 20);
+			AddSymbolPay(2, 0, 0, 4, 8, 16);
+			AddSymbolPay(3, 0, 0, 3, 6, 12);
 			m_iPaylinesBetCount = m_iNumberOfPaylines;
 		}
 	}
@@ -57,7 +61,7 @@ public class SGSlotGameControllerTests
 		EngineHost.RunFrames(3);
 		Assert.Equal(2, slot.BetPerLine);
 		long totalBet = slot.TotalBet;
-		Assert.Equal(2 * 25, totalBet);
+		Assert.Equal(2 * 20, totalBet);
 
 		// A spin request starts the game's spin at that bet and takes it from the credits.
 		slot.Spin();
