@@ -60,6 +60,12 @@ namespace RENNOTIA.Foundation.Slot
 		protected PhantomFont pFont_CelebrationCountup;
 		protected PhantomRect pRect_CelebrationCountup;
 
+		// The win meter amount: its font in the base game and in free spins; its rects are
+		// pList_CelebrationRects[0] (base game) and [1] (free spins).
+		protected PhantomFont pFont_WinAmount;
+		protected PhantomFont pFont_FS_WinAmount;
+		protected PhantomSprite pSprite_WinAmount;
+
 		protected PhantomSprite[] pMainAreaAward_Sprite = new PhantomSprite[NUM_CELEBRATION_LEVELS];
 		protected PhantomSprite[] pSprite_MainAreaTexture = new PhantomSprite[NUM_CELEBRATION_LEVELS];
 		protected PhantomRect[] pRect_MainAreaTexture = new PhantomRect[NUM_CELEBRATION_LEVELS];
@@ -183,12 +189,30 @@ namespace RENNOTIA.Foundation.Slot
 		protected virtual void HandleFreeSpinsStarted(SlotEvent e)
 		{
 			m_bDoingFreeSpins = true;
+			PlaceWinAmount(pFont_FS_WinAmount, pList_CelebrationRects[1]);
 		}
 
 		//======================================================
 		protected virtual void HandleFreeSpinsEnded(SlotEvent e)
 		{
 			m_bDoingFreeSpins = false;
+			PlaceWinAmount(pFont_WinAmount, pList_CelebrationRects[0]);
+		}
+
+		//======================================================
+		// Puts the win meter amount in the given font (kept when null) centred in the rect.
+		protected void PlaceWinAmount(PhantomFont pFont, PhantomRect pRect)
+		{
+			if (pSprite_WinAmount == null)
+			{
+				return;
+			}
+			if (pFont != null)
+			{
+				pSprite_WinAmount.SetFont(pFont);
+			}
+			pSprite_WinAmount.SetMidPosition(pRect.Center());
+			pSprite_WinAmount.SetDrawWithinWidth(pRect.w);
 		}
 
 		//======================================================
@@ -288,6 +312,11 @@ namespace RENNOTIA.Foundation.Slot
 				pSprite_CelebrationCountup.Update();
 			}
 
+			if (pSprite_WinAmount != null)
+			{
+				pSprite_WinAmount.Update();
+			}
+
 			if (m_pSlotCounterLoop != null)
 			{
 				m_pSlotCounterLoop.Update();
@@ -367,6 +396,11 @@ namespace RENNOTIA.Foundation.Slot
 		//======================================================
 		public override void DrawWinMeterCelebrations()
 		{
+			if (pSprite_WinAmount != null)
+			{
+				pSprite_WinAmount.Draw();
+			}
+
 			if (!m_bWinMeterCelebrationsActive)
 			{
 				return;
@@ -648,6 +682,21 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			pFont_CelebrationCountup = pCountupFont;
 			pRect_CelebrationCountup = pRect;
+		}
+
+		//======================================================
+		// The win meter amount that the accumulator counts up: drawn in pFont_Normal in pRect_Normal
+		// in the base game and in pFont_FreeSpins in pRect_FreeSpins during free spins. Without a
+		// base-game font (no in-game dashboard) no amount is drawn.
+		public virtual void InitWinFonts(PhantomFont pFont_Normal, PhantomFont pFont_FreeSpins, PhantomRect pRect_Normal, PhantomRect pRect_FreeSpins)
+		{
+			pFont_WinAmount = pFont_Normal;
+			pFont_FS_WinAmount = pFont_FreeSpins;
+			pList_CelebrationRects[0] = pRect_Normal;
+			pList_CelebrationRects[1] = pRect_FreeSpins;
+			pSprite_WinAmount = (pFont_Normal != null) ? new PhantomSprite(string.Empty, pFont_Normal) : null;
+			PlaceWinAmount(m_bDoingFreeSpins ? pFont_FS_WinAmount : pFont_WinAmount, pList_CelebrationRects[m_bDoingFreeSpins ? 1 : 0]);
+			m_Accumulator_winAmount.SetSprite(pSprite_WinAmount);
 		}
 
 		//======================================================
