@@ -80,6 +80,7 @@ namespace RENNOTIA.Foundation.Slot
 
 		protected long m_iBetPerLine = 1;
 		protected long m_iTotalBetAmount;
+		protected long m_iMaxTotalBetAmount;
 		// Credits already counted up by DoPrePayCountup; the payout counts up only the rest.
 		protected long lPrePayOffset;
 
@@ -169,6 +170,7 @@ namespace RENNOTIA.Foundation.Slot
 					SlotEventSpinStarted startEvent = e as SlotEventSpinStarted;
 					m_iBetPerLine = startEvent.creditsPerLine;
 					m_iTotalBetAmount = startEvent.totalBetAmount;
+					m_iMaxTotalBetAmount = startEvent.totalMaxBetAmount;
 					StopNonCounterLoopSounds();
 					break;
 				}
@@ -598,6 +600,13 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//======================================================
+		// The largest total bet, as the last spin reported it.
+		protected long GetTotalMaxBet()
+		{
+			return m_iMaxTotalBetAmount;
+		}
+
+		//======================================================
 		public int GetCurrentCelebrationLevel()
 		{
 			return iCurrentCelebrationLevel;
@@ -711,6 +720,13 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void SetFreeSpinsMusic(PhantomSample pSample_FreeSpinsMusicInput)
 		{
 			pSample_FreeSpinsMusic = pSample_FreeSpinsMusicInput;
+		}
+
+		//======================================================
+		// The games change the free-spin stinger as the free spins go on.
+		public virtual void SetFreeSpinStinger(PhantomSample pSample)
+		{
+			pSample_FreeSpinsStinger = pSample;
 		}
 
 		//======================================================

@@ -199,10 +199,61 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		}
 
 		/// <summary>
-		/// A sub-reel of a stacked reel landed.
+		/// A sub-reel of stacked reel 0 landed: it gives its chunk stop.
+		/// </summary>
+		public virtual void HandleReelLandedEventForFirstReel(int iSubReelId)
+		{
+			PlayReelStop(0);
+		}
+
+		/// <summary>
+		/// A sub-reel of stacked reel 1 landed: it gives its chunk stop.
 		/// </summary>
 		public virtual void HandleReelLandedEventForSecondReel(int iSubReelId)
 		{
+			PlayReelStop(1);
+		}
+
+		/// <summary>
+		/// The handler the sub-reels of stacked reel 0 or 1 report their landing to.
+		/// </summary>
+		public HydraSlotReel.DelegateHandleReelLandedEvent GetHandlerFunctionForStackedReel(int iReelID)
+		{
+			if (iReelID == 0)
+			{
+				return HandleReelLandedEventForFirstReel;
+			}
+			return HandleReelLandedEventForSecondReel;
+		}
+
+		/// <summary>
+		/// Stacked reel 0 or 1 of the base game: four sub-reels of one row each, rows 1 to 4 (the
+		/// top two rows of reels 0 and 1 are the top four squares, rows 3 and 4 the bottom four),
+		/// each clipped to its row's rect; the stacked reel spans them all.
+		/// </summary>
+		protected virtual HydraStackedSlotReel GetStackedReel(int iSetID, int iReelID, HydraSymbol[] symbols, int[][] reelProbs)
+		{
+			const int iSubReels = HydraCommonSlotEnums.FOUR_ROWS;
+			HydraSlotReel[] pSubReels = new HydraSlotReel[iSubReels];
+			for (int i = 0; i < iSubReels; i++)
+			{
+				pSubReels[i] = new HydraSlotReel(i, symbols, reelProbs[iReelID], 1, GetClipRectForReelOnSet(iSetID, iReelID, i + 1), true);
+				pSubReels[i].AttachHandleReelLandedEventDelegate(GetHandlerFunctionForStackedReel(iReelID));
+			}
+
+			// From the top of the first row to the bottom of the last.
+			PhantomRect pRect_Top = GetClipRectForReelOnSet(iSetID, iReelID, 1);
+			PhantomRect pRect_Bottom = GetClipRectForReelOnSet(iSetID, iReelID, iSubReels);
+			PhantomRect pRect_Stacked = new PhantomRect(pRect_Top.x, pRect_Top.y, pRect_Top.w, pRect_Bottom.y - pRect_Top.y + pRect_Bottom.h);
+
+			HydraStackedSlotReel pStackedReel = new HydraStackedSlotReel(iReelID, symbols, reelProbs[iReelID], iSubReels, pRect_Stacked);
+			pStackedReel.SetNumberOfStackedReels(iSubReels);
+			for (int i = 0; i < iSubReels; i++)
+			{
+				pStackedReel.AttachSlotReel(i, pSubReels[i]);
+			}
+			pStackedReel.SetMappingForAttachedReels();
+			return pStackedReel;
 		}
 
 		/// <summary>

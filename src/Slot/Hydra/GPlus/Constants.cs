@@ -3,7 +3,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 	/// <summary>
 	/// Shared values of the G+ games.
 	/// </summary>
-	public class Constants
+	public static class Constants
 	{
 		/// <summary>
 		/// Celebration levels of a win: NONE is no celebration, LEVEL1 the big win, LEVEL2 the super
