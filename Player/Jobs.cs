@@ -1,6 +1,7 @@
 // The jobs the Player runs, each as a user would: it reads what the screens show and presses
 // their buttons (the button's call to its screen), printing what happens.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -176,6 +177,133 @@ public static class Jobs
 		Program.RunFrames(2);
 		ShowState();
 		Program.PrintServerLog();
+	}
+
+	// 5. In a game: the dashboard, a spin's bet and win submitted to the server, the balance shown;
+	// auto-spin and turbo; back to the lobby.
+	public static void InGame()
+	{
+		Program.FreshDevice();
+		Program.Launch();
+		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
+		Program.RunUntilIdle();
+		LogIn(Program.SEEDED_EMAIL, Program.SEEDED_PASSWORD);
+		Program.RunUntil(InLobby);
+		Program.RunUntil(() => Get(Find("Solmevio.Lobby"), "Games") != null);
+		var games = ((System.Collections.IEnumerable)Get(Find("Solmevio.Lobby"), "Games")).Cast<object>().ToList();
+		object game = games.First(g => (string)Get(g, "AdminName") == IN_GAME);
+		Say("user taps " + Get(game, "DisplayName"));
+		Call(Find("RENNOTIA.Foundation.UI.GameMenu"), "SelectGame", game);
+		Program.RunUntil(() => Find("Solmevio.InGameDashboard") != null && !(bool)Static("Solmevio.Play4FunLoading", "IsLoadingGame"), 3000);
+		Program.RunUntilIdle();
+		ShowState();
+		Component dashboard = Find("Solmevio.InGameDashboard");
+		if (dashboard == null)
+		{
+			throw new InvalidOperationException("the game's dashboard is not showing");
+		}
+		Component award = Find("Solmevio.CreditAwardModal");
+		if (award != null)
+		{
+			Say("a credit award shows; user collects it");
+			Press(award, "AwardTapped");
+			Program.RunUntil(() => Find("Solmevio.CreditAwardModal") == null);
+			Program.RunUntilIdle();
+			Program.RunUntil(() => ShownCredits(dashboard) == (long)Static("Solmevio.PlayerInfo", "Credits"), 3000);
+		}
+		ShowDashboard(dashboard);
+
+		Say("user presses spin");
+		SpinAndShow(dashboard, () => Press(dashboard, "HandleSpinButton"), 1);
+
+		Say("user opens auto-spin and picks 10 spins");
+		Press(dashboard, "HandleAutoSpinButton");
+		var cells = ((System.Collections.IEnumerable)Get(Get(dashboard, "autoSpinOptionList"), "cells")).Cast<Component>().ToList();
+		Component ten = cells.First(c => (int)Get(c, "SpinCount") == 10);
+		Say("auto-spin options: " + string.Join(", ", cells.Select(c => Get(Get(c, "spinCountText"), "text"))));
+		AutoSpins(dashboard, () => Press(ten, "ButtonPressed"), 3);
+
+		Say("user turns turbo on and starts auto-spin again");
+		AutoSpins(dashboard, () =>
+		{
+			CallStaticWith("Solmevio.P4FSGSlotGameController", "StartTurbo");
+			Press(dashboard, "HandleAutoSpinButton");
+			Press(ten, "ButtonPressed");
+		}, 3);
+		CallStaticWith("Solmevio.P4FSGSlotGameController", "EndTurbo");
+
+		Say("user goes back to the lobby");
+		Press(dashboard, "HandleLobbyButton");
+		Program.RunUntil(InLobby, 3000);
+		Program.RunFrames(2);
+		ShowState();
+		Program.PrintServerLog();
+	}
+
+	const string IN_GAME = "reelsofdublin";
+
+	/// <summary>Does what starts the spin(s), waits for the server's answer to each and shows what the server kept and the dashboard shows.</summary>
+	static void SpinAndShow(Component dashboard, Action start, int count)
+	{
+		int before = SpinsSubmitted();
+		long balance = Program.Server.FindAccount(Program.SEEDED_EMAIL).Credits;
+		start();
+		for (int i = 1; i <= count; i++)
+		{
+			if (!Program.RunUntil(() => SpinsSubmitted() >= before + i && !(bool)Scenes.FindType("StaticClient").GetMethod("GetWaitingForServerResponse").Invoke(null, null), 6000))
+			{
+				throw new InvalidOperationException("no spin reached the server");
+			}
+			CasinoServer.Spin spin = Program.Server.FindAccount(Program.SEEDED_EMAIL).Spins[before + i - 1];
+			Say("spin submitted: bet " + spin.Bet + ", win " + spin.Win + "; server balance " + balance + " -> " + spin.CreditsAfter);
+			balance = spin.CreditsAfter;
+			// The dashboard counts the win up to the balance.
+			Program.RunUntil(() => ShownCredits(dashboard) == spin.CreditsAfter, 3000);
+			ShowDashboard(dashboard);
+		}
+	}
+
+	static long ShownCredits(Component dashboard)
+	{
+		long credits;
+		return long.TryParse(((string)Get(Get(dashboard, "creditsText"), "text") ?? string.Empty).Replace(",", string.Empty), out credits) ? credits : -1;
+	}
+
+	/// <summary>Auto-spin until that many spins reached the server; the user stops it and waits for the last spin to end.</summary>
+	static void AutoSpins(Component dashboard, Action start, int count)
+	{
+		int before = SpinsSubmitted();
+		long balance = Program.Server.FindAccount(Program.SEEDED_EMAIL).Credits;
+		start();
+		Say("auto-spin " + (Static("Solmevio.P4FSGSlotGameController", "AutoSpinActive") is true ? "running" : "stopped") + ", turbo " + (Static("Solmevio.P4FSGSlotGameController", "TurboActive") is true ? "on" : "off"));
+		Program.RunUntil(() => SpinsSubmitted() >= before + count, 20000);
+		Say("user stops auto-spin");
+		Press(dashboard, "HandleAutoSpinButton");
+		Program.RunUntil(() => !(bool)Static("Solmevio.P4FSGSlotGameController", "SpinInProgress") && !(bool)Scenes.FindType("StaticClient").GetMethod("GetWaitingForServerResponse").Invoke(null, null), 6000);
+		List<CasinoServer.Spin> spins = Program.Server.FindAccount(Program.SEEDED_EMAIL).Spins.Skip(before).ToList();
+		foreach (CasinoServer.Spin spin in spins)
+		{
+			Say("spin submitted: bet " + spin.Bet + ", win " + spin.Win + "; server balance " + balance + " -> " + spin.CreditsAfter);
+			balance = spin.CreditsAfter;
+		}
+		Program.RunUntil(() => ShownCredits(dashboard) == balance, 3000);
+		Say("auto-spin " + (Static("Solmevio.P4FSGSlotGameController", "AutoSpinActive") is true ? "running" : "stopped") + " after " + spins.Count + " spins");
+		ShowDashboard(dashboard);
+	}
+
+	static int SpinsSubmitted()
+	{
+		return Program.Server.FindAccount(Program.SEEDED_EMAIL).Spins.Count;
+	}
+
+	static void ShowDashboard(Component dashboard)
+	{
+		Say("dashboard: credits " + Get(Get(dashboard, "creditsText"), "text") + ", bet " + Get(Get(dashboard, "totalBetText"), "text") + ", win " + Get(Get(dashboard, "winText"), "text") + "; player credits " + Static("Solmevio.PlayerInfo", "Credits"));
+	}
+
+	static void CallStaticWith(string type, string method, params object[] args)
+	{
+		Scenes.FindType(type).GetMethod(method, BindingFlags.Static | BindingFlags.Public).Invoke(null, args);
 	}
 
 	// ---- what the user does ----

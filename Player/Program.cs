@@ -2,7 +2,7 @@
 // url_dict setting says, builds the first scene (the StartupManager), runs frames until the
 // program is idle, and acts as a user would on the screens, printing what happens.
 //
-//   dotnet run --project Player [-- job ...]     jobs: start nonetwork register login loyalty lobby (default: all)
+//   dotnet run --project Player [-- job ...]     jobs: start nonetwork register login loyalty lobby ingame (default: all)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,6 +37,7 @@ public static class Program
 			{ "login", Jobs.Login },
 			{ "loyalty", Jobs.Loyalty },
 			{ "lobby", Jobs.LobbyAndGame },
+			{ "ingame", Jobs.InGame },
 		};
 		ServiceJobs.AddTo(jobs);
 		string[] chosen = args.Length > 0 ? args : jobs.Keys.ToArray();

@@ -1163,6 +1163,7 @@ namespace RENNOTIA.Foundation.Slot
 
 			public override void ResetSpinBasedVariables ()
 			{
+				base.ResetSpinBasedVariables ();
 				for (int i=0; i<5; i++)
 				{
 					symbolBlinkSprite[i].ClearActionsQueue ();

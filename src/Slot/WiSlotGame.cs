@@ -347,6 +347,7 @@ namespace RENNOTIA.Foundation.Slot {
 
       this.doneLoadingAssets = true;
       SlotEventDispatcher.Broadcast(new SlotEventFinishedLoading());
+      DoShowInsertMoney();
       InitCoroutineQueue.EndInitCoroutine();
     }
 
@@ -4555,10 +4556,10 @@ namespace RENNOTIA.Foundation.Slot {
 
     /// <summary>
     /// Cycling before payout is skipped only when the payline renderer reports that every line is a
-    /// scatter. Without a renderer lines always cycle.
+    /// scatter. Without a Wi renderer (the classic games draw with their own) lines always cycle.
     /// </summary>
     public virtual bool DoPaylinesCycleBeforePayout() {
-      if (paylineRenderer != null) {
+      if (paylineRenderer is WiPaylineRenderer) {
         WiPaylineRenderer wpr = (WiPaylineRenderer)paylineRenderer;
         if (wpr.DoesListOfLinesHaveOnlyScatters(this.currentWinningLines)) {
           return false;

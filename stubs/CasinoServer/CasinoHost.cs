@@ -45,6 +45,7 @@ namespace CasinoServer
 			new Game { ShortName = "gorillachief", NiceName = "Gorilla Chief", Category = "CL", LevelUnlocked = 1 },
 			new Game { ShortName = "laredo", NiceName = "Laredo", Category = "CL", LevelUnlocked = 5 },
 			new Game { ShortName = "sabertooth", NiceName = "Sabertooth", Category = "SL", LevelUnlocked = 10, Premium = true },
+			new Game { ShortName = "reelsofdublin", NiceName = "Reels of Dublin", Category = "SL", LevelUnlocked = 1 },
 		};
 
 		/// <summary>The store's credit packages.</summary>
