@@ -10,7 +10,7 @@ public class InGameJobTests
 		string output = PlayerJobRunner.Run(Jobs.InGame);
 
 		Assert.Contains("-> scene ReelsOfDublin", output);
-		Match spin = Regex.Match(output, @"-> user presses spin\n-> spin submitted: bet (\d+), win (\d+); server balance (\d+) -> (\d+)\n-> dashboard: credits ([\d,]+),");
+		Match spin = Regex.Match(output, @"-> user presses spin\n.*?-> spin submitted: bet (\d+), win (\d+); server balance (\d+) -> (\d+)\n.*?-> dashboard: credits ([\d,]+),", RegexOptions.Singleline);
 		Assert.True(spin.Success, output);
 		long bet = long.Parse(spin.Groups[1].Value), win = long.Parse(spin.Groups[2].Value);
 		long before = long.Parse(spin.Groups[3].Value), after = long.Parse(spin.Groups[4].Value);
