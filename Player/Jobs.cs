@@ -255,7 +255,7 @@ public static class Jobs
 				throw new InvalidOperationException("no spin reached the server");
 			}
 			CasinoServer.Spin spin = Program.Server.FindAccount(Program.SEEDED_EMAIL).Spins[before + i - 1];
-			Say("spin submitted: bet " + spin.Bet + ", win " + spin.Win + "; server balance " + balance + " -> " + spin.CreditsAfter);
+			Say("spin submitted: bet " + spin.Bet + ", win " + spin.Win + "; server balance " + balance + " -> " + spin.CreditsAfter + (spin.CreditsAfter - balance != spin.Win - spin.Bet ? " (level-up bonus " + (spin.CreditsAfter - balance - spin.Win + spin.Bet) + ")" : string.Empty));
 			balance = spin.CreditsAfter;
 			// The dashboard counts the win up to the balance.
 			Program.RunUntil(() => ShownCredits(dashboard) == spin.CreditsAfter, 3000);
@@ -281,9 +281,16 @@ public static class Jobs
 		Press(dashboard, "HandleAutoSpinButton");
 		Program.RunUntil(() => !(bool)Static("Solmevio.P4FSGSlotGameController", "SpinInProgress") && !(bool)Scenes.FindType("StaticClient").GetMethod("GetWaitingForServerResponse").Invoke(null, null), 6000);
 		List<CasinoServer.Spin> spins = Program.Server.FindAccount(Program.SEEDED_EMAIL).Spins.Skip(before).ToList();
+		Component levelUp = Find("Solmevio.Play4FunLevelUp");
+		if (levelUp != null)
+		{
+			Say("the level-up screen shows: level " + Static("Solmevio.PlayerInfo", "Level") + "; user closes it");
+			Press(levelUp, "Close");
+			Program.RunUntil(() => !(bool)Static("Solmevio.ModalManager", "ModalIsActive"), 600);
+		}
 		foreach (CasinoServer.Spin spin in spins)
 		{
-			Say("spin submitted: bet " + spin.Bet + ", win " + spin.Win + "; server balance " + balance + " -> " + spin.CreditsAfter);
+			Say("spin submitted: bet " + spin.Bet + ", win " + spin.Win + "; server balance " + balance + " -> " + spin.CreditsAfter + (spin.CreditsAfter - balance != spin.Win - spin.Bet ? " (level-up bonus " + (spin.CreditsAfter - balance - spin.Win + spin.Bet) + ")" : string.Empty));
 			balance = spin.CreditsAfter;
 		}
 		Program.RunUntil(() => ShownCredits(dashboard) == balance, 3000);

@@ -43,6 +43,10 @@ namespace RENNOTIA.Foundation.Slot
 				InitPaylineRenderer ();
 				InitSymbolPays ();
 				InitReels ();
+				for (int rn = 0; rn < 5; ++rn) {
+					// All five reels share the same slowdown rate, set once the reels exist.
+					slotReels [rn].fSlowDownAmount = 0.00325f;
+				}
 				InitReelProbs ();
 				SetSavedReels ();
 				InitBonusCoords ();
@@ -2081,11 +2085,6 @@ namespace RENNOTIA.Foundation.Slot
 			public override void Start ()
 			{
 				base.Start ();
-				
-				for (int rn = 0; rn < 5; ++rn) {
-					// All five reels share the same slowdown rate, set after base start-up.
-					slotReels [rn].fSlowDownAmount = 0.00325f;
-				}
 			}	
 
 			public override void RenderReelPlateButtons ()
