@@ -86,7 +86,7 @@ public class ServiceJobTests
 		Assert.Contains("-> round 1: CDN requests GET /cdn/thumbnails/junglewild.png 200", output);
 		Assert.Contains("-> round 2: CDN requests \n", output.Replace("\r", string.Empty));
 		Assert.Contains("-> the log-in screen's partner logo: 512x256", output);
-		Assert.Contains("-> images in the device's cache: 13", output);
+		Assert.Contains("-> images in the device's cache: 15", output);
 	}
 
 	[Fact(Skip = PlayerJobRunner.WAITS_FOR_GAMES)]

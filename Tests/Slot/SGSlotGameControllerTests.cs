@@ -42,9 +42,10 @@ public class SGSlotGameControllerTests
 		List<SlotEventSpinStarted> spins = new List<SlotEventSpinStarted>();
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins.Add((SlotEventSpinStarted)e));
 
-		// The game loads (its bundle is absent: it logs and goes on), then takes money and bets.
+		// The game loads (its bundle is absent: it logs and goes on) and asks for money, which the
+		// app answers with the player's credits instead of showing its dialog; then it takes bets.
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
 		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
-		slot.InsertMoney(100000);
 		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 2);
 		EngineHost.RunFrames(3);
 		Assert.Equal(2, slot.BetPerLine);
