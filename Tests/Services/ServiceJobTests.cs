@@ -84,6 +84,7 @@ public class ServiceJobTests
 		string output = PlayerJobRunner.Run(ServiceJobs.Downloads);
 
 		Assert.Contains("-> round 1: CDN requests GET /cdn/thumbnails/junglewild.png 200", output);
+		Assert.Contains("GET /cdn/assetbundles/android/ReelsOfDublin.1.0.unity3d 200", output);
 		Assert.Contains("-> round 2: CDN requests \n", output.Replace("\r", string.Empty));
 		Assert.Contains("-> the log-in screen's partner logo: 512x256", output);
 		Assert.Contains("-> images in the device's cache: 15", output);

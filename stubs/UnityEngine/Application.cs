@@ -68,7 +68,7 @@ namespace UnityEngine
 
 		public static string temporaryCachePath
 		{
-			get { return Path.Combine(Path.GetTempPath(), "UnityStandIn", s_Identifier); }
+			get { return Path.Combine(EngineHost.PersistentDataPath, "cache"); }
 		}
 
 		// Reachable when this machine has a network interface up besides the loopback one, unless the host says otherwise.
