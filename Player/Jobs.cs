@@ -382,7 +382,7 @@ public static class Jobs
 		}
 	}
 
-	static void Say(string text)
+	internal static void Say(string text)
 	{
 		Console.WriteLine("-> " + text);
 	}
@@ -411,13 +411,13 @@ public static class Jobs
 
 	// ---- reaching the scripts by name, as the engine's scene files do ----
 
-	static Component Find(string type)
+	internal static Component Find(string type)
 	{
 		Type t = Scenes.FindType(type);
 		return t == null ? null : (Component)UnityEngine.Object.FindObjectOfType(t);
 	}
 
-	static object Static(string type, string member)
+	internal static object Static(string type, string member)
 	{
 		Type t = Scenes.FindType(type);
 		if (t == null)
@@ -428,7 +428,7 @@ public static class Jobs
 		return property != null ? property.GetValue(null) : null;
 	}
 
-	static object Get(object target, string member)
+	internal static object Get(object target, string member)
 	{
 		if (target == null)
 		{
