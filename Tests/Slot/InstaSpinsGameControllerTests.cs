@@ -66,4 +66,48 @@ public class InstaSpinsGameControllerTests
 			SlotEventDispatcher.DeInit();
 		}
 	}
+
+	[Fact]
+	public void AWinningInstaSpinIsTalliedOnce()
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		_ = EngineHost.ResourcesRoot + EngineHost.BundlesRoot;
+		string was = Directory.GetCurrentDirectory();
+		string run = Path.Combine(Path.GetTempPath(), "instaspins-" + System.Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Path.Combine(run, "C:", "Temp"));
+		Directory.SetCurrentDirectory(run);
+		try
+		{
+			new GameObject("Main Camera").AddComponent<Camera>();
+			GameObject parent = new GameObject("ParentObject");
+			parent.AddComponent<GameRenderer>();
+			SGSlotGameControllerTests.PlainSlotGame game = parent.AddComponent<SGSlotGameControllerTests.PlainSlotGame>();
+			InstaSpinsGameController controller = parent.AddComponent<InstaSpinsGameController>();
+			int spins = 0;
+			long paid = 0;
+			List<int[]> atReady = new List<int[]>();
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins++);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e => paid += ((SlotEventPayout)e).creditsPaid);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => atReady.Add(new int[] { spins, controller.totalLifetimeSpins }));
+			Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
+			SlotEventDispatcher.Broadcast(new SlotEventInsertMoney(100000));
+			EngineHost.RunFrames(2);
+
+			SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
+			Assert.True(EngineHost.RunUntil(() => spins >= 5 && paid > 0, 3000));
+
+			// The game is ready once a spin, winning or not, so the tool counts each spin once.
+			foreach(int[] r in atReady)
+			{
+				Assert.Equal(r[0], r[1]);
+			}
+		}
+		finally
+		{
+			Directory.SetCurrentDirectory(was);
+			Directory.Delete(run, true);
+			SlotEventDispatcher.DeInit();
+		}
+	}
 }

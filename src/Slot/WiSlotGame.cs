@@ -2076,8 +2076,9 @@ namespace RENNOTIA.Foundation.Slot {
           if (m_bDoingFreeSpins) {
             if (OkToFireRepeatBet()) {
               // ReadyForNewSpin is sent here when a spin starts before line cycling finished,
-              // because the countup path that normally sends it was skipped.
-              if (isInPostSpin && !bIsAccumulating && !m_bShownAllWinningPaylines) {
+              // because the countup path that normally sends it was skipped (while m_bNeedToCheckPayoutStatus
+              // says it has not been sent yet).
+              if (isInPostSpin && !bIsAccumulating && !m_bShownAllWinningPaylines && m_bNeedToCheckPayoutStatus) {
                 SlotEventDispatcher.Broadcast(new SlotEventReadyForNewSpin(m_iCredits, (int)m_eCurrentDenomination));
               }
               this.DoPlayRepeatBet();
@@ -2085,7 +2086,7 @@ namespace RENNOTIA.Foundation.Slot {
               AwardRemainingCredits();
             }
           } else if (this.OkToFireMaxBet()) {
-            if (isInPostSpin && !bIsAccumulating && !m_bShownAllWinningPaylines) {
+            if (isInPostSpin && !bIsAccumulating && !m_bShownAllWinningPaylines && m_bNeedToCheckPayoutStatus) {
               SlotEventDispatcher.Broadcast(new SlotEventReadyForNewSpin(m_iCredits, (int)m_eCurrentDenomination));
             }
             DoMaxBet();
@@ -2107,7 +2108,7 @@ namespace RENNOTIA.Foundation.Slot {
 
         case SlotActions.PLAY_REPEAT_BET:
           if (OkToFireRepeatBet()) {
-            if (isInPostSpin && !bIsAccumulating && !m_bShownAllWinningPaylines) {
+            if (isInPostSpin && !bIsAccumulating && !m_bShownAllWinningPaylines && m_bNeedToCheckPayoutStatus) {
               SlotEventDispatcher.Broadcast(new SlotEventReadyForNewSpin(m_iCredits, (int)m_eCurrentDenomination));
             }
             DoPlayRepeatBet();
