@@ -304,10 +304,15 @@ public class SlotEventSlotSpecialEvent : SlotEvent
 {
 	public const int FIVE_OF_A_KIND_WIN = 5;
 
+	/// <summary>
+	/// Special events the games share; THREESCATTERRULE is sent as the event's data when three
+	/// scatters award a game's free spins.
+	/// </summary>
 	public enum SpecialEvent
 	{
 		NONE,
-		MEGA_WIN
+		MEGA_WIN,
+		THREESCATTERRULE
 	}
 
 	public int specialEventID;
