@@ -4514,6 +4514,14 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     /// <summary>
+    /// Stops the count-up loop of a base game or free spins win; the game's own
+    /// StopCreditCounterLoop knows which loop is playing.
+    /// </summary>
+    public void StopCreditCounterLoop(bool bDoingFreeSpins) {
+      StopCreditCounterLoop();
+    }
+
+    /// <summary>
     /// The beat (ms) of a credit count-up loop of the given kind, the step the games' counter
     /// loops (m_pSlotCounterLoop) play at; the plain ding and every default beat at 125.
     /// </summary>
