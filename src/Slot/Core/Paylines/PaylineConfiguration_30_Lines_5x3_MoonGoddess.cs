@@ -7,12 +7,44 @@ namespace RENNOTIA.Foundation.Slot
 /// </summary>
 public class PaylineConfiguration_30_Lines_5x3_MoonGoddess : PaylineConfiguration
 {
+    // Rows the machine shows (3 or 5); the game sets it before making the configuration.
+    private static int iNumberOfVisibleRows = 3;
+    // How far the 3-row lines are moved down so they run through the middle rows shown.
+    private int iRowOffset = 0;
+
     public PaylineConfiguration_30_Lines_5x3_MoonGoddess()
     {
     }
 
     /// <summary>
-    /// Rows run from 1 (top) to 3 on each of the 5 reels. Each shape pairs with the colour at the same index.
+    /// The rows the reels show. With 5 rows the lines run through rows 2 to 4, the middle three.
+    /// </summary>
+    public static void SetNumberOfVisibleRows( int iRows )
+    {
+        iNumberOfVisibleRows = iRows;
+    }
+
+    /// <summary>
+    /// For each line, which of the three lights between two reels it lights: 0 (A, top), 1 (B) or
+    /// 2 (C, bottom) in the gap after each of the first four reels, the row it holds on that reel.
+    /// </summary>
+    public int[][] GetPaylineMarkers()
+    {
+        int[][] markers = new int[paylines.Length][];
+        for( int i = 0; i < paylines.Length; i++ )
+        {
+            markers[i] = new int[paylines[i].Length - 1];
+            for( int reel = 0; reel < markers[i].Length; reel++ )
+            {
+                markers[i][reel] = paylines[i][reel] - iRowOffset - 1;
+            }
+        }
+        return markers;
+    }
+
+    /// <summary>
+    /// Rows run from 1 (top) to 3 on each of the 5 reels, moved down to the middle rows when more
+    /// are shown. Each shape pairs with the colour at the same index.
     /// </summary>
     override protected void SetPaylineShapes()
     {
@@ -49,6 +81,15 @@ public class PaylineConfiguration_30_Lines_5x3_MoonGoddess : PaylineConfiguratio
             new int[]{2,2,2,2,3},
             new int[]{1,1,2,2,2}
         };
+
+        iRowOffset = ( iNumberOfVisibleRows - 3 ) / 2;
+        for( int i = 0; i < paylines.Length; i++ )
+        {
+            for( int reel = 0; reel < paylines[i].Length; reel++ )
+            {
+                paylines[i][reel] += iRowOffset;
+            }
+        }
     }
 
     override protected void SetPaylineColors()
