@@ -26,8 +26,6 @@ namespace RENNOTIA.Foundation.Slot
 		public static bool CONFIG_useMobileOffset = false;
 		public static bool CONFIG_useButtonScale = false;
 
-		// Plays the base game only (no free spins or bonus triggers), for testing the base math.
-		public static bool bTestBaseGameOnly = false;
 
 		public const int MAX_SYMBOL_COUNT = 256;
 
@@ -55,6 +53,8 @@ namespace RENNOTIA.Foundation.Slot
 		public bool bInstaSpinsEnabled = false;
 		// Spins the free spin reels in the base game, for testing the free spin math.
 		public bool bTestFreeSpins = false;
+		// Plays the base game only (no free spins or bonus triggers), for testing the base math.
+		public bool bTestBaseGameOnly = false;
 
 		protected HydraSlotAnalytics slotAnalytics;
 		protected HydraValueTracker valueTracker;
