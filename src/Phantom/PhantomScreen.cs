@@ -80,6 +80,20 @@ public class PhantomScreen
    }
 
    //--------------------------------------------------------------------------
+   // The window a reel shows, top row first (the live array): scatter sets count their symbols
+   // over the whole window.
+   //--------------------------------------------------------------------------
+   public int GetNumberOfReels()
+   {
+      return this.pSymbols.Length;
+   }
+
+   public PhantomMathSymbol[] GetSymbolsOnReel( int reel )
+   {
+      return this.pSymbols[reel];
+   }
+
+   //--------------------------------------------------------------------------
    // Row by row, the reels' symbols separated by spaces.
    //--------------------------------------------------------------------------
    public override string ToString()
