@@ -639,7 +639,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 
 				// Only one button is highlighted at a time, checked in the order previous, return,
 				// next. Actions fire on mouse-button release, not on press.
-				if (qh.Contains(currentMouseCoord))
+				if (paychartPrevButtonRect.Contains(currentMouseCoord))
 				{
 					paychartButtonPanelDrawable.Draw(paychartPrevButtonMODrawRect, paychartPrevButtonMOUVRect, null);
 
@@ -648,7 +648,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 						FireAction(SlotActions.SHOW_PREVIOUS_PAYCHART);
 					}
 				}
-				else if (qi.Contains(currentMouseCoord))
+				else if (paychartReturnButtonRect.Contains(currentMouseCoord))
 				{
 					paychartButtonPanelDrawable.Draw(paychartReturnButtonMODrawRect, paychartReturnButtonMOUVRect, null);
 
@@ -657,7 +657,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 						FireAction(SlotActions.CLOSE_PAYCHARTS);
 					}
 				}
-				else if (qj.Contains(currentMouseCoord))
+				else if (paychartNextButtonRect.Contains(currentMouseCoord))
 				{
 					paychartButtonPanelDrawable.Draw(paychartNextButtonMODrawRect, paychartNextButtonMOUVRect, null);
 
@@ -675,7 +675,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		/// </summary>
 		public override void HandleInput()
 		{
-			if (m_eRenderState == RenderStates.DEFAULT)
+			if (m_eRenderState == RenderStates.SHOWING_REELS)
 			{
 				collectButton.Update();
 				linesPlayedPlusButton.Update();

@@ -10,13 +10,13 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			base.InitButtons();
 			this.paychartButtonPanelDrawRect = new PhantomRect(0.3359375f, 0.77416664f, 0.32734376f, 0.06111111f);
 			this.paychartPrevButtonMODrawRect = new PhantomRect(0.3453125f, 0.7838889f, 0.0375f, 0.030555556f);
-			this.paychartPrevButtonDrawRect = new PhantomRect(0.3453125f, 0.7838889f, 0.0375f, 0.030555556f);
+			this.paychartPrevButtonRect = new PhantomRect(0.3453125f, 0.7838889f, 0.0375f, 0.030555556f);
 			this.paychartPrevButtonDisabledDrawRect = new PhantomRect(0.3453125f, 0.7838889f, 0.0375f, 0.030555556f);
 			this.paychartReturnButtonMODrawRect = new PhantomRect(0.4421875f, 0.78249997f, 0.11484375f, 0.033333335f);
-			this.paychartReturnButtonDrawRect = new PhantomRect(0.4421875f, 0.78249997f, 0.11484375f, 0.033333335f);
+			this.paychartReturnButtonRect = new PhantomRect(0.4421875f, 0.78249997f, 0.11484375f, 0.033333335f);
 			this.paychartReturnButtonDisabledDrawRect = new PhantomRect(0.4421875f, 0.78249997f, 0.11484375f, 0.033333335f);
 			this.paychartNextButtonMODrawRect = new PhantomRect(0.61640626f, 0.7838889f, 0.0375f, 0.030555556f);
-			this.paychartNextButtonDrawRect = new PhantomRect(0.61640626f, 0.7838889f, 0.0375f, 0.030555556f);
+			this.paychartNextButtonRect = new PhantomRect(0.61640626f, 0.7838889f, 0.0375f, 0.030555556f);
 			this.paychartNextButtonDisabledDrawRect = new PhantomRect(0.61640626f, 0.7838889f, 0.0375f, 0.030555556f);
 		}
 
