@@ -3158,7 +3158,7 @@ namespace RENNOTIA.Foundation.Slot
 					//
 					// If this line is a Payline
 					//
-					if (currentWinningLines[ixLine].winningLineType == WinningLineTypes.NORMAL)
+					if (currentWinningLines[ixLine].winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 					{
 						// Paylines whose index is a multiple of 4 belong to the main reels and all
 						// others to the colossal reels. For example, line 8 checks reels 0..4 and
@@ -4616,7 +4616,7 @@ namespace RENNOTIA.Foundation.Slot
 			          m_pSampleFreeSpinMusic.Stop();
 			
 			          m_pSampleFreeSpinMusic = this.GetFreeSpinMusicSoundFilename();
-			          m_pSampleFreeSpinMusic.SetSampleType(SAMPLE_TYPE.SAMPLE_TYPE_MUSIC);
+			          m_pSampleFreeSpinMusic.SetSampleType(PhantomSample.PHANTOM_SAMPLE_TYPE_MUSIC);
 			          m_pSampleFreeSpinMusic.SetFadeIn(50.00f, 100, 2);
 			        }
 			    }
