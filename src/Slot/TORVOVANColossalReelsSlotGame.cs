@@ -121,6 +121,9 @@ namespace RENNOTIA.Foundation.Slot
         /// </summary>
         protected bool bWildTransferActivated;
         protected bool[] bSavedShrinkingWilds;
+        protected ShrinkingWild[,] shrinkingWilds = new ShrinkingWild[5, 12];
+        protected float m_fNudgeDelayAmount;
+        public virtual void SetNudgeDelayAmount(float fDelay) { m_fNudgeDelayAmount = fDelay; }
 
         /// <summary>
         /// The heat meter and its sounds.
