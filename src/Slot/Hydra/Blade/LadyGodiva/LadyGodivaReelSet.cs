@@ -21,20 +21,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
         public LadyGodivaReelSet()
         {
             this.equivalentLadyGodivaSymbols = new PhantomArrayList<int>();
-            equivalentLadyGodivaSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.LADYGODIVA_SYMBOL_2A);
-            equivalentLadyGodivaSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.LADYGODIVA_SYMBOL_3B);
-            equivalentLadyGodivaSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.LADYGODIVA_SYMBOL_3C);
-            equivalentLadyGodivaSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.LADYGODIVA_SYMBOL_3A);
+            equivalentLadyGodivaSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_LADY_GODIVA);
+            equivalentLadyGodivaSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_LADY_GODIVA3B);
+            equivalentLadyGodivaSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_LADY_GODIVA3C);
+            equivalentLadyGodivaSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_LADY_GODIVA3A);
             this.equivalentQueenSymbols = new PhantomArrayList<int>();
-            equivalentQueenSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.SYMBOL_QUEEN);
-            equivalentQueenSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.SYMBOL_QUEENA);
-            equivalentQueenSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.SYMBOL_QUEENB);
-            equivalentQueenSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.SYMBOL_QUEENC);
+            equivalentQueenSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_QUEEN);
+            equivalentQueenSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_QUEEN_A);
+            equivalentQueenSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_QUEEN_B);
+            equivalentQueenSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_QUEEN_C);
             this.equivalentJackSymbols = new PhantomArrayList<int>();
-            equivalentJackSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.SYMBOL_JACK);
-            equivalentJackSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.SYMBOL_JACKA);
-            equivalentJackSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.SYMBOL_JACKB);
-            equivalentJackSymbols.Add((int)LadyGodivaSymbolData.SymbolOrder.SYMBOL_JACKC);
+            equivalentJackSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_JACK);
+            equivalentJackSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_JACK_A);
+            equivalentJackSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_JACK_B);
+            equivalentJackSymbols.Add(LadyGodivaSlotGameEnums.SYMBOL_JACK_C);
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
                 else if ((equivalentQueenSymbols.Contains(symbol.GetIndex()) && equivalentQueenSymbols.Contains(symbolType)) ||
                          (equivalentJackSymbols.Contains(symbol.GetIndex()) && equivalentJackSymbols.Contains(symbolType)))
                     count++;
-                else if (symbol.GetIndex() == (int)LadyGodivaSymbolData.SymbolOrder.LADYGODIVA_SYMBOL_2A &&
+                else if (symbol.GetIndex() == LadyGodivaSlotGameEnums.SYMBOL_LADY_GODIVA &&
                         this.equivalentLadyGodivaSymbols.Contains(symbolType))
                     count++;
             }

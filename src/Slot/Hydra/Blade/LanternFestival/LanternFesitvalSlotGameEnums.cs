@@ -13,6 +13,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
         public const int REELSET_FREE = REELSET_MAIN + 1;
         public const int REELSET_COUNT = REELSET_FREE + 1;
 
+        /// <summary>Reels in each set; reel 4 is the last.</summary>
+        public const int REELS_COUNT = 5;
+
         /// <summary>
         /// Progressive ids start at 100, away from the reel set ids.
         /// </summary>

@@ -40,7 +40,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
         /// </summary>
         public LanternFestivalMathClass()
         {
-            // Two outer slots, indexed by ReelProbTypes: MAIN_GAME and FREE_SPINS.
+            // Two outer slots, indexed by the reel set ids: REELSET_MAIN and REELSET_FREE.
             iReelProbs = new int[2][][];
             iReelProbsCopy = new int[2][][];
         }
@@ -51,8 +51,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
         /// </summary>
         protected override void CreateReelProbs()
         {
-            iReelProbs[(int)ReelProbTypes.MAIN_GAME] = mathLoader.GetReelProbs("Main"); ;
-            iReelProbs[(int)ReelProbTypes.FREE_SPINS] = mathLoader.GetReelProbs("Free"); ;
+            iReelProbs[LanternFesitvalSlotGameEnums.REELSET_MAIN] = mathLoader.GetReelProbs("Main"); ;
+            iReelProbs[LanternFesitvalSlotGameEnums.REELSET_FREE] = mathLoader.GetReelProbs("Free"); ;
 
         }
 

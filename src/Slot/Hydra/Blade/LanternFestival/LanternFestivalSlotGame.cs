@@ -996,15 +996,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
         {
             base.InitReelSets();
 
-            int[][] reelProbsForSet0 = (mathModel as LanternFestivalMathClass).GetReelProbsForSet((int)Enums.ReelSetID.BASE);
-            int[][] reelProbsForSet1 = (mathModel as LanternFestivalMathClass).GetReelProbsForSet((int)Enums.ReelSetID.FREE_SPIN);
+            int[][] reelProbsForSet0 = (mathModel as LanternFestivalMathClass).GetReelProbsForSet(LanternFesitvalSlotGameEnums.REELSET_MAIN);
+            int[][] reelProbsForSet1 = (mathModel as LanternFestivalMathClass).GetReelProbsForSet(LanternFesitvalSlotGameEnums.REELSET_FREE);
 
-            InitReelSet((int)Enums.ReelSetID.BASE, m_iBetPerLine, pSymbols_Main, pBasePaylineConfig.GetPaylineShapes(), pBasePaylineConfig.GetPaylineColors(), reelProbsForSet0);
-            InitReelSet((int)Enums.ReelSetID.FREE_SPIN, m_iBetPerLine, pSymbols_Free, pFreePaylineConfig.GetPaylineShapes(), pFreePaylineConfig.GetPaylineColors(), reelProbsForSet1);
+            InitReelSet(LanternFesitvalSlotGameEnums.REELSET_MAIN, m_iBetPerLine, pSymbols_Main, pBasePaylineConfig.GetPaylineShapes(), pBasePaylineConfig.GetPaylineColors(), reelProbsForSet0);
+            InitReelSet(LanternFesitvalSlotGameEnums.REELSET_FREE, m_iBetPerLine, pSymbols_Free, pFreePaylineConfig.GetPaylineShapes(), pFreePaylineConfig.GetPaylineColors(), reelProbsForSet1);
 
             //reel set 0 is the only one that should not be disabled by default
-            pListReelSets[(int)Enums.ReelSetID.BASE].SetIsActive(true);
-            pListReelSets[(int)Enums.ReelSetID.BASE].SetIsVisible(true);
+            pListReelSets[LanternFesitvalSlotGameEnums.REELSET_MAIN].SetIsActive(true);
+            pListReelSets[LanternFesitvalSlotGameEnums.REELSET_MAIN].SetIsVisible(true);
         }
         
         /// <summary>
@@ -1036,10 +1036,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
             {
                 reelSet.SetPaylinesBetCount(80);
             }
-            for (int i = 0; i < (int)Enums.LanternFestivalReels.REELS_COUNT; ++i)
+            for (int i = 0; i < LanternFesitvalSlotGameEnums.REELS_COUNT; ++i)
             {
                 HydraSlotReel reel;
-                if (reelSetID == (int)Enums.ReelSetID.BASE)
+                if (reelSetID == LanternFesitvalSlotGameEnums.REELSET_MAIN)
                 {
                     // Base reels show 4 rows and free-spin reels 8 rows, which fit the same area
                     // because the free-spin symbol size is half the base height.
@@ -1060,7 +1060,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
                 reelSet.Add(reel);
             }
 
-            if (reelSetID == (int)Enums.ReelSetID.BASE)
+            if (reelSetID == LanternFesitvalSlotGameEnums.REELSET_MAIN)
             {
                 PhantomArrayList<PhantomRect>   winstackRects = new PhantomArrayList<PhantomRect>();
                 PhantomArrayList<PhantomRect>   winningSymbolRects = new PhantomArrayList<PhantomRect>();
@@ -1106,7 +1106,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
                 (pWinstack as LanternFestivalWinstack).SetIsJackpotIncluded(jackpotWon);                
             }
 
-            if (reelSetID == (int)Enums.ReelSetID.BASE)
+            if (reelSetID == LanternFesitvalSlotGameEnums.REELSET_MAIN)
             {
                 // Only the base renderer gets the winstack. The free-spin renderer receives null.
                 reelSet.AttachPaylineRenderer(new LanternFestivalScalingPaylineRenderer(GetGlobalReelframeScale, pWinstack, GetWinningSymbolMaxScale(), m_fPaylineCycleRate * .4f, 
@@ -1234,10 +1234,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
             // the reveal.
             for (int i = 0; i < 5; ++i)
             {
-                pListReelSets[(int)Enums.ReelSetID.FREE_SPIN].GetReel(i).prClipRect.y = pSprite_FreeReelsClipRectYCoord.GetMidPosition().y;
-                pListReelSets[(int)Enums.ReelSetID.FREE_SPIN].GetReel(i).prClipRect_Stored.y = pSprite_FreeReelsClipRectYCoord.GetMidPosition().y;
-                pListReelSets[(int)Enums.ReelSetID.FREE_SPIN].GetReel(i).prSecondLayerClipRect.y = pSprite_FreeReelsClipRectYCoord.GetMidPosition().y;
-                pListReelSets[(int)Enums.ReelSetID.FREE_SPIN].GetReel(i).prSecondLayerClipRect_Stored.y = pSprite_FreeReelsClipRectYCoord.GetMidPosition().y;
+                pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE].GetReel(i).prClipRect.y = pSprite_FreeReelsClipRectYCoord.GetMidPosition().y;
+                pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE].GetReel(i).prClipRect_Stored.y = pSprite_FreeReelsClipRectYCoord.GetMidPosition().y;
+                pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE].GetReel(i).prSecondLayerClipRect.y = pSprite_FreeReelsClipRectYCoord.GetMidPosition().y;
+                pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE].GetReel(i).prSecondLayerClipRect_Stored.y = pSprite_FreeReelsClipRectYCoord.GetMidPosition().y;
             }
 
         }
@@ -2119,7 +2119,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
             // reel plate fade and transition overlay below are all skipped.
             if (bInstaSpinsEnabled)
             {
-                pListReelSets[(int)Enums.ReelSetID.FREE_SPIN].SetIsVisible(true);
+                pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE].SetIsVisible(true);
             }
 
             if (!bInstaSpinsEnabled)
@@ -2140,9 +2140,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
 
                 // The free reels get random symbols before they slide in, so the player sees
                 // filled reels during the transition.
-                pListReelSets[(int)Enums.ReelSetID.FREE_SPIN].RandomizeReels();
-                pListReelSets[(int)Enums.ReelSetID.FREE_SPIN].SetIsVisible(true);
-                (pListReelSets[(int)Enums.ReelSetID.FREE_SPIN] as LanternFestivalReelSet).SetIsDoingTransinAnimation(true);
+                pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE].RandomizeReels();
+                pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE].SetIsVisible(true);
+                (pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE] as LanternFestivalReelSet).SetIsDoingTransinAnimation(true);
                 // The base frame shrinks from its current scale to 0.5 over 2000 ms, while the
                 // free-spin frame starts moving 1000 ms later.
                 GetGlobalReelframeScalingSprite().QueueScale(curTime, GetGlobalReelframeScale(), .5f, 2000);
@@ -2207,7 +2207,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
             if (pSprite_Transition.ActionsComplete())
             {                
                 CalibrateFreeSpins();
-                (pListReelSets[(int)Enums.ReelSetID.FREE_SPIN] as LanternFestivalReelSet).SetIsDoingTransinAnimation(false);
+                (pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE] as LanternFestivalReelSet).SetIsDoingTransinAnimation(false);
                 m_bDoingFreeSpins = true;
                 // Once free spins start, the base frame, which is now the non-scaling sprite, is
                 // hidden.
@@ -2268,10 +2268,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
 
 
                 //On transitioning, hide the free game reels and show the base game reels
-                pListReelSets[(int)Enums.ReelSetID.FREE_SPIN].SetIsVisible(false);
-                pListReelSets[(int)Enums.ReelSetID.FREE_SPIN].SetIsActive(false);
-                pListReelSets[(int)Enums.ReelSetID.BASE].SetIsVisible(true);
-                pListReelSets[(int)Enums.ReelSetID.BASE].SetIsActive(true);
+                pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE].SetIsVisible(false);
+                pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE].SetIsActive(false);
+                pListReelSets[LanternFesitvalSlotGameEnums.REELSET_MAIN].SetIsVisible(true);
+                pListReelSets[LanternFesitvalSlotGameEnums.REELSET_MAIN].SetIsActive(true);
 
 
 
@@ -2406,11 +2406,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
         {
             // Only one reel set is active and visible at a time. Free spins switch the base set
             // off before switching the free set on.
-            pListReelSets[(int)Enums.ReelSetID.BASE].SetIsActive(false);
-            pListReelSets[(int)Enums.ReelSetID.BASE].SetIsVisible(false);
+            pListReelSets[LanternFesitvalSlotGameEnums.REELSET_MAIN].SetIsActive(false);
+            pListReelSets[LanternFesitvalSlotGameEnums.REELSET_MAIN].SetIsVisible(false);
 
-            pListReelSets[(int)Enums.ReelSetID.FREE_SPIN].SetIsActive(true);
-            pListReelSets[(int)Enums.ReelSetID.FREE_SPIN].SetIsVisible(true);
+            pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE].SetIsActive(true);
+            pListReelSets[LanternFesitvalSlotGameEnums.REELSET_FREE].SetIsVisible(true);
         }
         protected override bool GameDoesClickToContinue()
         {
@@ -2491,7 +2491,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
             nextBigWin[3][0] = 4;
             nextBigWin[4][0] = 77;
 
-            for (int i = 0; i < (int)Enums.LanternFestivalReels.REELS_COUNT; i++)
+            for (int i = 0; i < LanternFesitvalSlotGameEnums.REELS_COUNT; i++)
             {
                 // Forced outcomes set the reel positions immediately and also register them as the
                 // next stop, so the forced spin lands on them.
@@ -2522,7 +2522,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
             nextFreeSpin[3][0] = 209;
             nextFreeSpin[4][0] = 2;
            
-            for (int i = 0; i < (int)Enums.LanternFestivalReels.REELS_COUNT; i++)
+            for (int i = 0; i < LanternFesitvalSlotGameEnums.REELS_COUNT; i++)
             {
                 reelSet.GetReel(i).SetReelPosition(nextFreeSpin[i][0]);
             }
@@ -2552,7 +2552,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
             nextFreeSpin[4][0] = 2;
 
 
-            for (int i = 0; i < (int)Enums.LanternFestivalReels.REELS_COUNT; i++)
+            for (int i = 0; i < LanternFesitvalSlotGameEnums.REELS_COUNT; i++)
             {
                 reelSet.GetReel(i).SetReelPosition(nextFreeSpin[i][0]);
             }
@@ -2582,7 +2582,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
             nextFreeSpin[4][0] = 1;
 
 
-            for (int i = 0; i < (int)Enums.LanternFestivalReels.REELS_COUNT; i++)
+            for (int i = 0; i < LanternFesitvalSlotGameEnums.REELS_COUNT; i++)
             {
                 reelSet.GetReel(i).SetReelPosition(nextFreeSpin[i][0]);
             }
@@ -2616,7 +2616,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
             nextFreeSpin[4][0] = 1;
 
 
-            for (int i = 0; i < (int)Enums.LanternFestivalReels.REELS_COUNT; i++)
+            for (int i = 0; i < LanternFesitvalSlotGameEnums.REELS_COUNT; i++)
             {
                 reelSet.GetReel(i).SetReelPosition(nextFreeSpin[i][0]);
             }
@@ -2648,7 +2648,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
             nextFreeSpin[4][0] = 1;
 
 
-            for (int i = 0; i < (int)Enums.LanternFestivalReels.REELS_COUNT; i++)
+            for (int i = 0; i < LanternFesitvalSlotGameEnums.REELS_COUNT; i++)
             {
                 reelSet.GetReel(i).SetReelPosition(nextFreeSpin[i][0]);
             }
