@@ -49,9 +49,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 
     protected override void InitAssetConfigs()
     {
-      AssetConfig assetConfig = new AssetConfig("HydraBladeHD.unity3d", false);
+      AssetConfig assetConfig = new AssetConfig("HydraBladeHD.unity3d");
       assetConfig.AddFileToLoad((AssetData) new AssetData("BladeHDCoords", AssetType.Text));
-      assetConfig.AddFileToLoad((AssetData) new JsonAssetData("Alpha", false));
+      assetConfig.AddFileToLoad((AssetData) new JsonAssetData("Alpha"));
       assetConfig.AddFileToLoad((AssetData) new WrappedAssetData("BladeCoinspray", typeof (NewPhantomParticleSystem)));
       assetConfig.AddFileToLoad((AssetData) new WrappedAssetData("BladeJewels", typeof (NewPhantomParticleSystem)));
       assetConfig.AddFileToLoad((AssetData) new WrappedAssetData("BladeWinMeter", typeof (NewPhantomParticleSystem)));
@@ -106,7 +106,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
       }
       assetConfig.AddFileToLoad((AssetData) new AssetData("ReelStopBB3v2", AssetType.Audio));
       assetConfig.AddFileToLoad((AssetData) new AssetData("BellMedium1", AssetType.Audio));
-      assetConfig.AddFileToLoad((AssetData) new JsonAssetData("Fonts", false));
+      assetConfig.AddFileToLoad((AssetData) new JsonAssetData("Fonts"));
       assetConfig.AddFileToLoad((AssetData) new AssetData("SND_BTriggerNewBB3EQ1", "BTriggerNewBB3EQ1", AssetType.Audio));
       assetConfig.AddFileToLoad((AssetData) new AssetData("SND_BTriggerNewBB3EQ2", "BTriggerNewBB3EQ2", AssetType.Audio));
       assetConfig.AddFileToLoad((AssetData) new AssetData("SND_BTriggerNewBB3EQ3", "BTriggerNewBB3EQ3", AssetType.Audio));
