@@ -157,7 +157,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
 
 
             pCoords = GetCoordLoader("LanternFestival5x4_UNITY");
-            pMaths = GetMathLoader("LanternFestival96", useFloatTableForProgressBuildup: false, wrapWeightTable: false);
+            pMaths = GetMathLoader("LanternFestival96");
 
             pSamples_FSIntro = GetPhantomSample("LanternFestivalFSIntro");
             pSamples_FSEnd = GetPhantomSample("LanternFestivalFSEnd");

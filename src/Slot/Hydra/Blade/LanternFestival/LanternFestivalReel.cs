@@ -23,7 +23,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
         }
 
         /// <summary>
-        /// Draws every symbol with alpha taken from the fade state. While STATIONARY, nothing at
+        /// Draws every symbol with alpha taken from the fade state. While INVISIBLE, nothing at
         /// all is drawn.
         /// </summary>
         public override void RenderSymbols(bool bSecondLayer)
@@ -42,7 +42,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
                     continue;
                 }
 
-                if (iFadeState == ReelFadeStates.STATIONARY)
+                if (iFadeState == ReelFadeStates.INVISIBLE)
                 {
                     continue;
                 }
