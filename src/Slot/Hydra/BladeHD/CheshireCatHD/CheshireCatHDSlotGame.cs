@@ -338,7 +338,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD
 			if (iSetID == 0)
 			    newReelSet.SetUseConstantPaylineCycleRate(false);
 			else
-    			newReelSet.SetUseConstantPaylineCycleRate();
+    			newReelSet.SetUseConstantPaylineCycleRate(true);
 			newReelSet.AttachPaylineRenderer(GetPaylineRenderer(iSetID));
 			newReelSet.SetIsActive(false);
 			newReelSet.SetIsVisible(false);
@@ -708,7 +708,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD
 		public override void InitCelebrations()
 		{
 			pSlotCelebrationManager = new CheshireCatHDSlotCelebrations(m_bShowAsCash, bCountupFreeSpinsInstantly);
-			pSlotCelebrationManager.InitFreeSpinSamples(assetMap_CC.pSample_CheshireMusicLoop); 
+			pSlotCelebrationManager.InitFreeSpinSamples(assetMap_CC.pSample_CheshireMusicLoop, null, null); 
 
 			((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).SetBangups(pAssetMap_Blade.pSamples_BladeBangUps);
 			((HydraBladeSlotCelebrationsHD)pSlotCelebrationManager).SetStingers(pAssetMap_Blade.pSamples_BladeStingers);
