@@ -52,7 +52,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
         public override void InitPreAssetVariables() {
             base.InitPreAssetVariables();
 
-            // Five reels by four rows, matching PaylineConfiguration_100_Lines_5x4. All 100 lines
+            // Five reels by four rows, matching PaylineConfiguration_100_GPlus5x4. All 100 lines
             // are always bet.
             iNumberOfRows = 4;
             m_iNumberOfPaylines = 100;
@@ -109,7 +109,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
         public override void InitPaylineRenderer() 
         {
             base.InitPaylineRenderer();
-            pPaylineConfiguration = new PaylineConfiguration_100_Lines_5x4(); 
+            pPaylineConfiguration = new PaylineConfiguration_100_GPlus5x4(); 
         }
 
         /// <summary>

@@ -79,7 +79,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
 		{
 			base.InitPaylineRenderer();
 
-			pPaylineConfiguration = new PaylineConfiguration_100_Lines_5x4();
+			pPaylineConfiguration = new PaylineConfiguration_100_GPlus5x4();
 		}
 
 		protected override void InitSymbolLists()

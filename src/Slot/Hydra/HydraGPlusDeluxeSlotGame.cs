@@ -1,0 +1,6 @@
+namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
+{
+	public abstract class HydraGPlusDeluxeSlotGame : HydraGPlusSlotGame
+	{
+	}
+}
