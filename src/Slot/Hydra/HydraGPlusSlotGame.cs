@@ -35,6 +35,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 		/// One full-reel anticipation sprite per reel, shown over the reel being anticipated.
 		/// </summary>
 		protected PhantomSprite[] pSprites_FullReelAnticipation;
+		/// <summary>
+		/// Render transform of the reels' symbols; the Deluxe games drive it from their reel
+		/// scaling sprite.
+		/// </summary>
+		protected RenderTransform rt_ControlSprite = new RenderTransform();
 
 		protected HydraGPlusSlotGame() : base()
 		{
@@ -96,6 +101,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 				pReel.SetMinimumScalePosition(new PhantomPoint(pAllReels.x + pAllReels.w / 2.0f, pAllReels.y + pAllReels.h));
 				pReelSet.Add(pReel);
 			}
+
+			pReelSet.SetRenderTransformForSymbols(rt_ControlSprite);
 
 			bool bIsBaseSet = (iSetID == HydraGPlusSlotEnums.REEL_SET_MAIN);
 			pReelSet.SetIsActive(bIsBaseSet);

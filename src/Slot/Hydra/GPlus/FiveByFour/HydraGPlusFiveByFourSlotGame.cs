@@ -2,6 +2,16 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour
 {
+	/// <summary>
+	/// Named indices of pRects_GPlusFiveByFourCoords: the dashboard message strip and the free
+	/// spins number meter.
+	/// </summary>
+	public enum semGPlusFiveByFourCoordinates
+	{
+		COORD_BONUS			= 6,
+		COORD_DASH_MESSAGE	= 8,
+	}
+
 	public abstract class HydraGPlusFiveByFourSlotGame : HydraGPlusSlotGame
 	{
 		public static bool CONFIG_BigWinsUseAnimations                      = false;

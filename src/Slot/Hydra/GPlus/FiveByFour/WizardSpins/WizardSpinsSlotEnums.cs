@@ -71,5 +71,33 @@ public const int COORDS_HelpScreen                 = 21;
 public const int COORDS_COUNT                      = 22;
 
 	}
-	
+
+	/// <summary>
+	/// The symbols that end a payline sequence with an animation of their own: the wild and the
+	/// bonus (their WizardSpinsSlotEnums symbol ids).
+	/// </summary>
+	public enum semWizardSpinsSequenceEnd
+	{
+		WILD	= WizardSpinsSlotEnums.SYMBOL_WILD,
+		BONUS	= WizardSpinsSlotEnums.SYMBOL_BONUS,
+	}
+
+	/// <summary>
+	/// The game's placements in its coordinate list (the WizardSpinsSlotEnums COORDS ids).
+	/// </summary>
+	public enum semWizardSpinsCoordinates
+	{
+		REEL_FRAME				= WizardSpinsSlotEnums.COORDS_Reelframe,
+		BASE_DASH				= WizardSpinsSlotEnums.COORDS_BaseGameDash,
+		FS_DASH					= WizardSpinsSlotEnums.COORDS_FreeSpinsDash,
+		FREE_SPINS_NUMBER		= WizardSpinsSlotEnums.COORDS_GPlus5x4AltFreeSpinsFont_,
+		FREE_SPINS_AWARDED		= WizardSpinsSlotEnums.COORDS_GPlus5x4FreeSpinsAwardedAlt,
+		FIVE_OF_A_KIND_NUMBER	= WizardSpinsSlotEnums.COORDS_GPlus5x4FiveOfAKindNumbers_,
+		RETRIGGER_NUMBER		= WizardSpinsSlotEnums.COORDS_FS_GPlus5x4AltFreeSpinsFont_,
+		RETRIGGER_AWARDED		= WizardSpinsSlotEnums.COORDS_FS_GPlus5x4FreeSpinsAwardedAlt,
+		FIVE_OF_A_KIND_SINGULAR	= WizardSpinsSlotEnums.COORDS_GPlus5x4FiveOfAKindSingle,
+		FIVE_OF_A_KIND_PLURAL	= WizardSpinsSlotEnums.COORDS_GPlus5x4FiveOfAKindPlural,
+		CLICK_TO_CONTINUE		= WizardSpinsSlotEnums.COORDS_GPlus5x4StartBonus_,
+		RETRIGGER				= WizardSpinsSlotEnums.COORDS_GPlus5x4Retrigger,
+	}
 }
