@@ -36,7 +36,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 		protected const float REEL_FOLD_DURATION		= 500.0f;
 
 		protected HydraGPlusDeluxeAssetMap			assetMap_GPlusDeluxe;
-		protected HydraGPlusDeluxeBrandAssetMap		assetMap_GPlusDeluxeBrand;
 		protected HydraGPlusDeluxeSoundAssetMap		assetMap_GPlusDeluxeSounds;
 
 		protected int m_eHydraGPlusDeluxeSubGameState;
@@ -63,11 +62,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 			base.InitializeAssetMaps();
 
 			assetMap_GPlusDeluxe = new HydraGPlusDeluxeAssetMap(atlas);
-			assetMap_GPlusDeluxeBrand = new HydraGPlusDeluxeBrandAssetMap(atlas);
 			assetMap_GPlusDeluxeSounds = new HydraGPlusDeluxeSoundAssetMap(atlas, "HydraGPlusDeluxe.unity3d");
 
 			assetMapManager.Add(assetMap_GPlusDeluxe);
-			assetMapManager.Add(assetMap_GPlusDeluxeBrand);
 			assetMapManager.Add(assetMap_GPlusDeluxeSounds);
 		}
 
