@@ -2,6 +2,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.GreatTutMysteries{
 using System;
 
 /// <summary>
+/// Positions in the game's value tables: a table holding a single value keeps it at ONLY_ENTRY.
+/// </summary>
+public static class ValueTableFormat
+{
+    public const int ONLY_ENTRY = 0;
+}
+
+/// <summary>
 /// Adds the game's maths tables to the base model and decides which symbol the mystery position
 /// turns into on each spin.
 /// </summary>

@@ -167,8 +167,8 @@ public class GreatTutMysteriesSlotGame : HydraGPlusDeluxeSlotGame
 		
 		// Both reel sets take their strips from the math model through the set id, which the model
 		// maps to the two "Main" keys added in its constructor.
-		InitReelSet(HydraReelSetIDs.MAIN_REEL_SET, m_iBetPerLine, pSymbols_Main, pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), ((HydraPhantomMathModel)mathModel).GetReelProbsForSet(HydraReelSetIDs.MAIN_REEL_SET));
-        InitReelSet(HydraReelSetIDs.FREE_SPIN_REEL_SET, m_iBetPerLine, pSymbols_Free, pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), ((HydraPhantomMathModel)mathModel).GetReelProbsForSet(HydraReelSetIDs.FREE_SPIN_REEL_SET));
+		InitReelSet(HydraGPlusSlotEnums.REEL_SET_MAIN, m_iBetPerLine, pSymbols_Main, pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), ((HydraPhantomMathModel)mathModel).GetReelProbsForSet(HydraGPlusSlotEnums.REEL_SET_MAIN));
+        InitReelSet(HydraGPlusSlotEnums.REEL_SET_FREE, m_iBetPerLine, pSymbols_Free, pPaylineConfigData.GetPaylineShapes(), pPaylineConfigData.GetPaylineColors(), ((HydraPhantomMathModel)mathModel).GetReelProbsForSet(HydraGPlusSlotEnums.REEL_SET_FREE));
 	}
     
     public override Single GetPaylineCycleInterval()
@@ -345,7 +345,7 @@ public class GreatTutMysteriesSlotGame : HydraGPlusDeluxeSlotGame
 	public override void InitBonusTriggered()
 	{
         base.InitBonusTriggered();
-		if (GetCurrentBonusID() == BonusIDs.FP_API_BONUS_ID)
+		if (GetCurrentBonusID() == HydraGPlusSlotEnums.BONUS_FREE_SPINS)
         {
 			// On a free-spin award, the win offset is applied and the landing animations are
 			// stopped before the feature starts.
