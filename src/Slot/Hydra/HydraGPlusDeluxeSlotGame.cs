@@ -43,6 +43,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 		protected PhantomSprite pSprite_ClickToContinueDummy	= new PhantomSprite();
 		protected PhantomSprite pControlSprite_ReelScaling		= new PhantomSprite();
 		protected PhantomSprite pSprite_GPlusDeluxeDummyTimer	= new PhantomSprite();
+		/// <summary>
+		/// The frame drawn around the reels on the reel plate layer, scaled with them; the game sets
+		/// it (and may swap it for the free spins).
+		/// </summary>
+		protected PhantomSprite pSprite_ReelFrame;
 
 		protected HydraGPlusDeluxeSlotGame() : base()
 		{
@@ -403,6 +408,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 			rt_ControlSprite.xScale = pControlSprite_ReelScaling.GetXScale();
 			rt_ControlSprite.yScale = pControlSprite_ReelScaling.GetYScale();
 			rt_ControlSprite.globalScale = pControlSprite_ReelScaling.GetScale();
+
+			if (pSprite_ReelFrame != null)
+			{
+				pSprite_ReelFrame.SetXScale(pControlSprite_ReelScaling.GetXScale() * pControlSprite_ReelScaling.GetScale());
+				pSprite_ReelFrame.SetYScale(pControlSprite_ReelScaling.GetYScale() * pControlSprite_ReelScaling.GetScale());
+			}
 		}
 
 		#endregion
@@ -423,6 +434,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 			base.UpdateGame();
 
 			UpdateControlSprite();
+		}
+
+		public override void RenderReelPlateLayer()
+		{
+			base.RenderReelPlateLayer();
+
+			if (pSprite_ReelFrame != null)
+			{
+				pSprite_ReelFrame.Update();
+				pSprite_ReelFrame.Draw();
+			}
 		}
 
 		public override void RenderGameOverlay()

@@ -36,4 +36,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
         public const int COORDS_COUNT = 7;
 
     }
+
+    /// <summary>
+    /// The game's two reel sets, as the G+ games number them (HydraGPlusSlotEnums); the math
+    /// model's per-set tables use the same indices.
+    /// </summary>
+    public enum ReelSetID {
+        MAIN = HydraGPlusSlotEnums.REEL_SET_MAIN,
+        FREE = HydraGPlusSlotEnums.REEL_SET_FREE,
+    }
 }

@@ -326,7 +326,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
         {
             base.InitBonusTriggered();
 
-            if( GetCurrentBonusID() == (int)MathModel.BonusType.TYPE_FreeGames ) {
+            if( GetCurrentBonusID() == HydraGPlusSlotEnums.BONUS_FREE_SPINS ) {
                 SetFreeSpinWinOffset();
 
                 // Broadcasts the special event only when five or more bonus symbols trigger the
