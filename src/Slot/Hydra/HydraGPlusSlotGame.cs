@@ -117,7 +117,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 		/// The landing handler a reel set reports to; games with their own per-set landing rules
 		/// return another.
 		/// </summary>
-		protected virtual HydraReelSet.DelegateHandleReelLandedEvent GetHandlerFunctionForReelSet(int iSetID)
+		public virtual HydraReelSet.DelegateHandleReelLandedEvent GetHandlerFunctionForReelSet(int iSetID)
 		{
 			return HandleReelLandedEvent;
 		}
