@@ -12,18 +12,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 	public abstract class HydraGPlusDeluxeSlotGame : HydraGPlusSlotGame
 	{
 		/// <summary>
-		/// Steps of the click to continue, reused by the transition out.
-		/// </summary>
-		public enum EHydraGPlusDeluxeSubGameState
-		{
-			FS_CLICKTOCONTINUE_INITIAL,
-			FS_CLICKTOCONTINUE_WAITFORMOUSE,
-			FS_CLICKTOCONTINUE_CLICKED,
-			FS_FINISH,
-			FS_FINISH2,
-		}
-
-		/// <summary>
 		/// Whether the brand asset map loads the branded graphics; reset on destroy.
 		/// </summary>
 		public static bool CONFIG_UsingBrandedGraphics = true;

@@ -13,6 +13,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 	public abstract class HydraGPlusSlotGame : HydraReelSlotGame
 	{
 		/// <summary>
+		/// Steps of the Deluxe games' click to continue (SD and HD), reused by their transition out.
+		/// </summary>
+		public enum EHydraGPlusDeluxeSubGameState
+		{
+			FS_CLICKTOCONTINUE_INITIAL,
+			FS_CLICKTOCONTINUE_WAITFORMOUSE,
+			FS_CLICKTOCONTINUE_CLICKED,
+			FS_FINISH,
+			FS_FINISH2,
+		}
+
+		/// <summary>
 		/// Left at -1 until a derived game sets them in InitPreAssetVariables.
 		/// </summary>
 		protected int iNumberOfReels						= -1;
