@@ -78,7 +78,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 			for (int i = 0; i < iNumberOfReels; i++)
 			{
 				pSprites_FullReelAnticipation[i] = new PhantomSprite();
-				pSprites_FullReelAnticipation[i].CreateFromAnimatingTileMap(assetMap_GPlus.pAnim_FullReelAnticipation);
+				pSprites_FullReelAnticipation[i].CreateFromAnimatingTileMap(assetMap_GPlus.pAnim_FullReelAnticipation.Clone());
 				pSprites_FullReelAnticipation[i].SetFadeLevel(0.0f);
 				pSprites_FullReelAnticipation[i].SetXScale(GetAnticipationXScale());
 				pSprites_FullReelAnticipation[i].SetYScale(GetAnticipationYScale());
