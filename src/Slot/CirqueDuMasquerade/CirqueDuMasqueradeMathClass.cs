@@ -7,7 +7,7 @@ namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
 	/// <summary>
 	/// Abstract, so each concrete game's math class must implement every reel and pay hook below.
 	/// </summary>
-	public abstract class CirqueDuMasqueradeMathClass : CynovikMathModel
+	public abstract class CirqueDuMasqueradeMathClass : PhantomMathModel
 	{
 		//The math class would have functions to be Initialized when first start a new game or loading a game
 		//reel generation
