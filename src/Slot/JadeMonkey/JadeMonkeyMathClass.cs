@@ -25,6 +25,24 @@ namespace RENNOTIA.Foundation.Slot.JadeMonkey
             /// </summary>
             COUNT = 10
         };
+        /// <summary>
+        /// The math symbols the strips and pays are written in, as BaseMathSymbols ids: the ones
+        /// JadeMonkeySlotGame.InitMathModel maps to its images (wild 0 to the wild image, SYMBOL_A
+        /// to SYMBOL_G to the seven line symbols from kitty to lantern, SYMBOL_BONUS to the bonus
+        /// image that is also the game's scatter). The line symbols follow the images in pay order.
+        /// </summary>
+        public enum SYMBOLS
+        {
+            WILD = BaseMathSymbols.SYMBOL_WILD,
+            PICKEMBONUS = BaseMathSymbols.SYMBOL_A,
+            J = BaseMathSymbols.SYMBOL_B,
+            NINE = BaseMathSymbols.SYMBOL_C,
+            TEN = BaseMathSymbols.SYMBOL_D,
+            Q = BaseMathSymbols.SYMBOL_E,
+            K = BaseMathSymbols.SYMBOL_F,
+            A = BaseMathSymbols.SYMBOL_G,
+            SCATTER = BaseMathSymbols.SYMBOL_BONUS
+        };
         protected PhantomArrayList<int> pListSpinPrizeValues = new PhantomArrayList<int>();
 
         protected JadeMonkeyMathClass()

@@ -364,13 +364,13 @@ namespace RENNOTIA.Foundation.Slot.JadeMonkey
             paychartButtonPanelDrawRect = new PhantomRect(0.3359375f, 0.7708333f, 0.32734376f, 0.06111111f);
 
             paychartPrevButtonMODrawRect = new PhantomRect(0.3796875f, 0.78194445f, 0.03671875f, 0.030555556f);
-            paychartPrevButtonMORect = new PhantomRect(0.3421875f, 0.78194445f, 0.07421875f, 0.030555556f);
+            paychartPrevButtonRect = new PhantomRect(0.3421875f, 0.78194445f, 0.07421875f, 0.030555556f);
             paychartPrevButtonDisabledDrawRect = new PhantomRect(0.0671875f, 0.78194445f, 0.03671875f, 0.030555556f);
             paychartReturnButtonMODrawRect = new PhantomRect(0.4421875f, 0.78055555f, 0.11484375f, 0.034722224f);
-            paychartReturnButtonMORect = new PhantomRect(0.4421875f, 0.78055555f, 0.11484375f, 0.033333335f);
+            paychartReturnButtonRect = new PhantomRect(0.4421875f, 0.78055555f, 0.11484375f, 0.033333335f);
             paychartReturnButtonDisabledDrawRect = new PhantomRect(0.4421875f, 0.78055555f, 0.11484375f, 0.033333335f);
             paychartNextButtonMODrawRect = new PhantomRect(0.5828125f, 0.78194445f, 0.0375f, 0.030555556f);
-            paychartNextButtonMORect = new PhantomRect(0.5828125f, 0.78194445f, 0.075f, 0.030555556f);
+            paychartNextButtonRect = new PhantomRect(0.5828125f, 0.78194445f, 0.075f, 0.030555556f);
             paychartNextButtonDisabledDrawRect = new PhantomRect(0.5828125f, 0.78194445f, 0.0375f, 0.030555556f);
 
             m_iNumberOfNorvaTixSamples = 10;
@@ -2851,15 +2851,15 @@ namespace RENNOTIA.Foundation.Slot.JadeMonkey
 
                 PhantomPoint MousePos = PhantomUtil.GetCurrentMouseCoord();
 
-                if (paychartPrevButtonMORect.Contains(MousePos))
+                if (paychartPrevButtonRect.Contains(MousePos))
                 {
                     paychartButtonPanelDrawable.Draw(paychartPrevButtonMODrawRect, paychartPrevButtonMOUVRect, rt);
                 }
-                else if (paychartReturnButtonMORect.Contains(MousePos))
+                else if (paychartReturnButtonRect.Contains(MousePos))
                 {
                     paychartButtonPanelDrawable.Draw(paychartReturnButtonMODrawRect, paychartReturnButtonMOUVRect, rt);
                 }
-                else if (paychartNextButtonMORect.Contains(MousePos))
+                else if (paychartNextButtonRect.Contains(MousePos))
                 {
                     paychartButtonPanelDrawable.Draw(paychartNextButtonMODrawRect, paychartNextButtonMOUVRect, rt);
                 }
