@@ -15,6 +15,8 @@ namespace RENNOTIA.Foundation.Slot.KingdomOfTheTitans
 		public KingdomOfTheTitansSlotGame.KingdomOfTheTitansMathClass mathModel;
 		public static bool usingJPSCFormat = false;
 		public const int KINGDOM_TITANS_INITIAL_STATE = 0;
+		/// <summary>Frame rate of the game's symbol and overlay tile map animations: the 16 fps the family's animations run at.</summary>
+		protected const float FPS = 16f;
 		public enum States
 		{
 			InitialState = 0,
@@ -3665,7 +3667,7 @@ namespace RENNOTIA.Foundation.Slot.KingdomOfTheTitans
 					}
 					m_pSampleFreeSpinMusic.Stop();
 					m_pSampleFreeSpinMusic = GetFreeSpinMusicSoundFilename();
-					m_pSampleFreeSpinMusic.SetSampleType(SampleType.MUSIC_BONUS);
+					m_pSampleFreeSpinMusic.SetSampleType((int)SoundCategory.SoundCategory_Music);
 					m_pSampleFreeSpinMusic.SetFadeIn(50f,100,2);
 				}
 			}

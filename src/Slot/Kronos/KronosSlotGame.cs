@@ -11,6 +11,16 @@ namespace RENNOTIA.Foundation.Slot.Kronos
         // referring to this class to avoid long, messy syntax
         public abstract class KronosMathClass : PhantomMathModel
         {
+            /// <summary>The five reels, left to right, as indices into the game's slotReels.</summary>
+            protected enum ReelIndex
+            {
+                REEL1,
+                REEL2,
+                REEL3,
+                REEL4,
+                REEL5
+            }
+
             public abstract void InitReelProbs(SlotReel[] slotReels);
             public abstract void InitFreeSpinReelProbs(SlotReel[] slotReels);
             public abstract void InitSymbolPays(int[,] symbolPays);
@@ -206,9 +216,9 @@ namespace RENNOTIA.Foundation.Slot.Kronos
 
             paychartDrawRect = new PhantomRect(0.096875f, 0.10277778f, 0.859375f, 1.4277778f);
 
-            qh = new PhantomRect(0.3453125f, 0.73333335f, 0.075f, 0.06111111f);
-            qi = new PhantomRect(0.4421875f, 0.7291666f, 0.11484375f, 0.06666667f);
-            qj = new PhantomRect(0.57890624f, 0.73333335f, 0.075f, 0.06111111f);
+            paychartPrevButtonRect = new PhantomRect(0.3453125f, 0.73333335f, 0.075f, 0.06111111f);
+            paychartReturnButtonRect = new PhantomRect(0.4421875f, 0.7291666f, 0.11484375f, 0.06666667f);
+            paychartNextButtonRect = new PhantomRect(0.57890624f, 0.73333335f, 0.075f, 0.06111111f);
 
         }
 
@@ -1285,7 +1295,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                 {
                     win = currentWinningLines[m_iCurrentWinningLineIndex];
 
-                    if (win.winningLineType == WinningLineTypes.LEFT_STARTING_LINE)
+                    if (win.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         highlighter.CreateHighlight(win.paylineIndex, win.winningSymbolCount);
                     }
@@ -1327,7 +1337,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                 if (m_iCurrentWinningLineIndex >= 0 && currentWinningLines.Size() > 0)
                 {
                     win = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (win.winningLineType == WinningLineTypes.LEFT_STARTING_LINE)
+                    if (win.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         if (win.isBackwardPayline)
                         {
@@ -1422,7 +1432,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                 {
                     // Reels with NO_FADE are skipped entirely, so symbols are only drawn while a
                     // reel is in FADE_IN, FADE_OUT or another fade state.
-                    if (slotReels[i].iFadeState == ReelFadeStates.NO_FADE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
+                    if (slotReels[i].iFadeState == ReelFadeStates.VISIBLE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                         continue;
 
                     if (slotReels[i].iFadeState == ReelFadeStates.FADE_IN)
@@ -1482,7 +1492,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
             {
                 for (j = 0; j < 6; j++)
                 {
-                    if (slotReels[i].iFadeState == ReelFadeStates.NO_FADE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
+                    if (slotReels[i].iFadeState == ReelFadeStates.VISIBLE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                         continue;
 
                     if (slotReels[i].iFadeState == ReelFadeStates.FADE_IN)
@@ -1604,7 +1614,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                 WinningLineInfo win = currentWinningLines[m_iCurrentWinningLineIndex];
                 if (win.isBackwardPayline)
                 {
-                    if (win.winningLineType == WinningLineTypes.LEFT_STARTING_LINE)
+                    if (win.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         // A backward win counts from reel 4 leftwards. For example, a count of 3
                         // animates reels 4, 3 and 2.
@@ -1630,7 +1640,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                 }
                 else
                 {
-                    if (win.winningLineType == WinningLineTypes.LEFT_STARTING_LINE)
+                    if (win.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         for (i = 0; i < win.winningSymbolCount; i++)
                         {
