@@ -174,9 +174,9 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
 
 			paychartDrawRect						= PhantomUtil.CreateRectFromCenterCoord( 0.5000000f, 0.423611115f, 0.703125000f, 0.854166746f );
 
-			qh										= PhantomUtil.CreateRectFromCenterCoord( 0.388281256f, 0.652083337f, 0.0984374955f, 0.0708333328f );
-			qi										= PhantomUtil.CreateRectFromCenterCoord( 0.500781238f, 0.652083337f, 0.0968749970f,  0.0874999985f);
-			qj										= PhantomUtil.CreateRectFromCenterCoord( 0.613281250f, 0.652083337f, 0.0984374955f, 0.0708333328f );
+			paychartPrevButtonRect										= PhantomUtil.CreateRectFromCenterCoord( 0.388281256f, 0.652083337f, 0.0984374955f, 0.0708333328f );
+			paychartReturnButtonRect										= PhantomUtil.CreateRectFromCenterCoord( 0.500781238f, 0.652083337f, 0.0968749970f,  0.0874999985f);
+			paychartNextButtonRect										= PhantomUtil.CreateRectFromCenterCoord( 0.613281250f, 0.652083337f, 0.0984374955f, 0.0708333328f );
 		}
 		
 		// Initialize the math model for this game
@@ -1349,7 +1349,7 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
 				{
 					WinningLineInfo winInfo = (WinningLineInfo) currentWinningLines[m_iCurrentWinningLineIndex];
 					
-					if( winInfo.winningLineType == WinningLineTypes.CLASSIC_PAYLINE ){
+					if( winInfo.winningLineType == WinningLineTypes.NORMAL_PAYLINE ){
 						highlighter.CreateHighlight( winInfo.paylineIndex, winInfo.winningSymbolCount );
 					} else if( winInfo.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS )
 					{
@@ -1388,7 +1388,7 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
 				{
 					WinningLineInfo winInfo = (WinningLineInfo) currentWinningLines[m_iCurrentWinningLineIndex];
 
-					if( winInfo.winningLineType == WinningLineTypes.CLASSIC_PAYLINE ){
+					if( winInfo.winningLineType == WinningLineTypes.NORMAL_PAYLINE ){
 						if( winInfo.isBackwardPayline == true ) 
 						{
 							paylineDeluxeRenderer.DrawReversePayline(winInfo.paylineIndex, winInfo.winningSymbolCount, winInfo.creditsWon, false);
@@ -1469,7 +1469,7 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
 				for( row = 0; row < 6; row++ )
 				{ 
 					// iterates over rows
-					if( slotReels[reel].iFadeState == ReelFadeStates.STATIONARY || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE ){
+					if( slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE ){
 						continue;
 					} else if( slotReels[reel].iFadeState == ReelFadeStates.FADE_IN ){
 						tempTransform.color.a = ( PhantomUtil.PhantomGetTimeMS() - slotReels[reel].fFadeTimer ) / slotReels[reel].fFadeLength;
@@ -1518,7 +1518,7 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
 				for( row = 0; row < 6; row++ )
 				{ 
 					// iterates over rows
-					if( slotReels[reel].iFadeState == ReelFadeStates.STATIONARY || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE ){
+					if( slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE ){
 						continue;
 					} else if( slotReels[reel].iFadeState == ReelFadeStates.FADE_IN ){
 						tempTransform.color.a = ( PhantomUtil.PhantomGetTimeMS() - slotReels[reel].fFadeTimer ) / slotReels[reel].fFadeLength;
@@ -1638,7 +1638,7 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
 				
 				if( tempWinLine.isBackwardPayline == true )
 				{
-					if( tempWinLine.winningLineType == WinningLineTypes.CLASSIC_PAYLINE )
+					if( tempWinLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE )
 					{
                         // Backward wins are animated from reel 4 toward reel 0, one reel for each
                         // symbol in the win. For example, a count of 3 covers reels 4, 3 and 2.
@@ -1659,7 +1659,7 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
 						}
 					}
 				} else {
-					if( tempWinLine.winningLineType == WinningLineTypes.CLASSIC_PAYLINE )
+					if( tempWinLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE )
 					{
 						for( i = 0; i < tempWinLine.winningSymbolCount; i++ ) 
 						{

@@ -329,7 +329,7 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
 			// StartFiveOfAKindAnim is called once for each five-symbol line, so two such lines
 			// start it twice.
 			for (i = 0 ; i < currentWinningLines.Size() ; i++) {
-				if(currentWinningLines[i].winningLineType == WinningLinesType.SYMBOLS) {
+				if(currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE) {
 					if(currentWinningLines[i].winningSymbolCount == 5)
 						StartFiveOfAKindAnim();
 				}

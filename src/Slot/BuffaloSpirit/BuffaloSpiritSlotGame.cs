@@ -2072,7 +2072,7 @@ namespace RENNOTIA.Foundation.Slot.BuffaloSpirit
                 // Reels not fading are skipped here, so the base class is expected to draw them.
                 for (j=0; j<6; j++)
                 {
-                    if (slotReels[i].iFadeState == ReelFadeStates.NOT_FADING ||
+                    if (slotReels[i].iFadeState == ReelFadeStates.VISIBLE ||
                         slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                     {
                         continue;
@@ -2144,7 +2144,7 @@ namespace RENNOTIA.Foundation.Slot.BuffaloSpirit
                 // back to 0 afterwards, so the shared sprites stay hidden outside this loop.
                 for (j=0; j<6; j++)
                 {
-                    if (slotReels[i].iFadeState == ReelFadeStates.NOT_FADING ||
+                    if (slotReels[i].iFadeState == ReelFadeStates.VISIBLE ||
                         slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                     {
                         continue;

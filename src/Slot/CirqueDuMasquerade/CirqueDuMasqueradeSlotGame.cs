@@ -111,9 +111,9 @@ namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
 			m_iBetPerLine = FiveReelSlotGame.CONFIG_defaultBetPerLine;
 			SlotUtilityFunctions.SetUniqueIdentifierID(CIRQUE_DU_MASQUERADE_MY_BONUS_GAME);
 
-			qh = new PhantomRect(0.328f, 0.7333333f, 0.1f, 0.06111111f);
-			qi = new PhantomRect(0.44f, 0.7291666f, 0.11484375f, 0.06666667f);
-			qj = new PhantomRect(0.57f, 0.7333333f, 0.1f, 0.06111111f);
+			paychartPrevButtonRect = new PhantomRect(0.328f, 0.7333333f, 0.1f, 0.06111111f);
+			paychartReturnButtonRect = new PhantomRect(0.44f, 0.7291666f, 0.11484375f, 0.06666667f);
+			paychartNextButtonRect = new PhantomRect(0.57f, 0.7333333f, 0.1f, 0.06111111f);
 		}
 
 		public override void AddInitAssetBundlesMethods()
@@ -784,7 +784,7 @@ namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
 
 		public override void HandleInput()
 		{
-			if (m_eRenderState == RenderStates.IDLE)
+			if (m_eRenderState == RenderStates.SHOWING_REELS)
 			{
 				collectButton.Update();
 				linesPlayedPlusButton.Update();
@@ -816,7 +816,7 @@ namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
 			}
 			else if (m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
 			{
-				// Clicks on the standard paychart rects and on qh/qi/qj are both checked, so a
+				// Clicks on the standard paychart rects and on the paychart button rects are both checked, so a
 				// click inside an overlapping area of both can fire two actions.
 				if (Input.GetMouseButtonUp(0))
 				{
@@ -847,7 +847,7 @@ namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
 			if(m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
 			{
 				PhantomRect desiredDrawRegion = DrawUtils.GetDrawRegionRect();
-				// The help screen rects qh, qi and qj are tested inside the help sub region when
+				// The help screen button rects are tested inside the help sub region when
 				// it is in use. The previous draw region is restored afterwards so the rest of the
 				// frame is unaffected.
 				if(TORVOVANFiveReelSlotGame.useHelpScreenSubRegion)
@@ -856,21 +856,21 @@ namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
 				}
 				//Input for paycharts
 				mousePos = PhantomUtil.GetCurrentMouseCoord();
-				if(qh.Contains (mousePos))
+				if(paychartPrevButtonRect.Contains (mousePos))
 				{
 					if (Input.GetMouseButtonUp(0)) 
 					{
 						FireAction(SlotActions.SHOW_PREVIOUS_PAYCHART);
 					}
 				}
-				else if(qi.Contains(mousePos))
+				else if(paychartReturnButtonRect.Contains(mousePos))
 				{
 					if (Input.GetMouseButtonUp(0))
 					{
 						FireAction(SlotActions.CLOSE_PAYCHARTS);
 					}
 				}
-				else if(qj.Contains(mousePos))
+				else if(paychartNextButtonRect.Contains(mousePos))
 				{
 					if (Input.GetMouseButtonUp(0)) 
 					{
@@ -1123,7 +1123,7 @@ namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
 				// visible window. The clip rect hides them as needed.
 				for (row = 0; row < 6; row++)
 				{
-					if (slotReels[reel].iFadeState != ReelFadeStates.IDLE)
+					if (slotReels[reel].iFadeState != ReelFadeStates.VISIBLE)
 					{
 						if (slotReels[reel].slotSymbolAnimStates[row] != SymbolAnimStates.INVISIBLE)
 						{
@@ -1198,7 +1198,7 @@ namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
 			{
 				for (row = 0; row < 6; row++)
 				{
-					if (slotReels[reel].iFadeState != ReelFadeStates.IDLE)
+					if (slotReels[reel].iFadeState != ReelFadeStates.VISIBLE)
 					{
 						if (slotReels[reel].slotSymbolAnimStates[row] != SymbolAnimStates.INVISIBLE)
 						{

@@ -2016,7 +2016,7 @@ namespace RENNOTIA.Foundation.Slot.ColossalWonderland
 
 			for(i = 0; (bFoundIt == false) && (i < currentWinningLines.Size()); ++i)
 			{
-				if(currentWinningLines[i].winningLineType == WinningLineTypes.ONE_DENOM_PER_MATCH)
+				if(currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 				{
 					if (reel < 5) 
 					{

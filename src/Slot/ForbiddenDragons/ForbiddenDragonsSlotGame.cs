@@ -2034,7 +2034,7 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons
 			
 			for (i = 0; 	!didTouch && i < currentWinningLines.Size(); 						++i)
 			{
-				if (currentWinningLines[i].winningLineType == WinningLineTypes.WHEEL)
+				if (currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 				{
 					if (reel < 5)
 					{
@@ -3316,7 +3316,7 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons
 				
 				m_pSampleFreeSpinMusic.Stop();
 				m_pSampleFreeSpinMusic = GetFreeSpinMusicSoundFilename();
-				m_pSampleFreeSpinMusic.SetSampleType(SampleType.Loop);
+				m_pSampleFreeSpinMusic.SetSampleType((int)SoundCategory.SoundCategory_Music);
 				m_pSampleFreeSpinMusic.SetFadeIn(50f, 100, 2);
 			}
 			

@@ -248,7 +248,7 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
             long num2 = -1;
             for (int i = 0; i < this.currentWinningLines.Size(); i++)
             {
-                if (this.currentWinningLines[i].winningLineType == WinningLine.WinningLineTypes.PAYLINE)
+                if (this.currentWinningLines[i].winningLineType == WinningLineTypes.PAYLINE)
                 {
                     // Only symbol types 0–10 are checked, and only the first match on each line
                     // counts.

@@ -97,7 +97,7 @@ public partial class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
             {
                 // Reels with no fade change and rows marked invisible are skipped. The saved-reel
                 // layer only draws while a fade is in progress.
-                if (m_SavedReels[reel].iFadeState == ReelFadeStates.NO_CHANGE ||
+                if (m_SavedReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
                     m_SavedReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
                 {
                     continue;
@@ -738,7 +738,7 @@ public partial class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
             
             WinningLineInfo currentWinningLine = currentWinningLines[m_iCurrentWinningLineIndex];
             
-            if (currentWinningLine.winningLineType == WinningLineTypes.MATCHING_SYMBOLS)
+            if (currentWinningLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
             {
                 for (reel = 0; reel < currentWinningLine.winningSymbolCount; ++reel)
                 {
@@ -814,7 +814,7 @@ public partial class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
             {
                 for (row = 0; row < 6; ++row)
                 {
-                    if (slotReels[reel].iFadeState == ReelFadeStates.NO_CHANGE ||
+                    if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
                         slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
                     {
                         continue;

@@ -1251,7 +1251,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
                 for (int i = 0; i < currentWinningLines.Size(); i++)
                 {
                     WinningLineInfo currentLine = currentWinningLines[i];
-                    if (currentLine.winningLineType == WinningLineTypes.REGULAR)
+                    if (currentLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         for (int j = 0; j < currentLine.winningSymbolCount; j++)
                         {
@@ -1658,7 +1658,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
                 if (m_iCurrentWinningLineIndex >= 0 && currentWinningLines.Size() > 0)
                 {
                     WinningLineInfo line = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (line.winningLineType == WinningLineTypes.REGULAR)
+                    if (line.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         paylineRenderer.DrawPayline(line.paylineIndex, line.winningSymbolCount, line.creditsWon);
                     }
@@ -1750,7 +1750,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
                         }
                         continue;
                     }
-                    else if (slotReels[reel].iFadeState == ReelFadeStates.FIXED || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
+                    else if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
                     {
                         continue; // nothing to draw
                     }

@@ -114,6 +114,7 @@ namespace RENNOTIA.Foundation.Slot.KingOfAfrica
 
 		protected bool ResetCreditAndBetInfo = false;
 		private PhantomAssetBundle bundle = null;
+		private PhantomJSONData jsonData;
 		#endregion
 
 

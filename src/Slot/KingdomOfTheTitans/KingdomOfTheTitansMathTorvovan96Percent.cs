@@ -334,7 +334,7 @@ namespace RENNOTIA.Foundation.Slot.KingdomOfTheTitans
 
 			// Only symbol indices below MAX_SYMBOL_COUNT are copied out. slotGameSymbolPays must
 			// be at least MAX_SYMBOL_COUNT by m_iNumberOfReels.
-			for (int j = 0; j < this.MAX_SYMBOL_COUNT; j++)
+			for (int j = 0; j < MAX_SYMBOL_COUNT; j++)
 			{
 				for (int k = 0; k < (this.m_iNumberOfReels ); k++)
 				{

@@ -470,7 +470,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss {
         {
             base.AddInitAssetBundlesMethods();
             // The bundle loader is queued at priority 90 within the init queue.
-            this.InitCoroutineQueue.Add(this.InitAssetBundles(), 90);
+            InitCoroutineQueue.Add(this.InitAssetBundles(), 90);
         }
 
         public override void SetSavedReelsToFadeIn(float fFadeDuration)
@@ -1697,7 +1697,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss {
             DrawUtils.UnSetClipRect();
             this.pTextureColossalReelFrame.Draw(this.r_ColossalReel, null);
             this.pTextureMainReelFrame.Draw(this.r_MainReel, null);
-            if (this.m_eRenderState == RenderStates.DEFAULT)
+            if (this.m_eRenderState == RenderStates.SHOWING_REELS)
             {
                 // The help button is enabled only when the denom button is configured too, and
                 // only when input is allowed.
@@ -2812,7 +2812,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss {
                             // It looks only at the first normal line with a 5-count.
                             for (int line = 0; line < this.currentWinningLines.Size(); line++)
                             {
-                                if (this.currentWinningLines[line].winningLineType == WinningLineTypes.NORMAL && this.currentWinningLines[line].winningSymbolCount == 5)
+                                if (this.currentWinningLines[line].winningLineType == WinningLineTypes.NORMAL_PAYLINE && this.currentWinningLines[line].winningSymbolCount == 5)
                                 {
                                     isNotMaxBetBigWin = this.NeedToShowFiveOfAKind();
                                     break;
@@ -3551,7 +3551,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss {
             bool found = false;
             for (l = 0; !found && l < this.currentWinningLines.Size(); l++)
             {
-                if (this.currentWinningLines[l].winningLineType == WinningLineTypes.NORMAL)
+                if (this.currentWinningLines[l].winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                 {
                     if (reel < 5)
                     {

@@ -1629,7 +1629,7 @@ namespace RENNOTIA.Foundation.Slot.RomeAndEgypt
                 // them.
                 for (j = 0; j < 6; j++)
                 {
-                    if (this.slotReels[i].iFadeState == ReelFadeStates.REEL_STATIC ||
+                    if (this.slotReels[i].iFadeState == ReelFadeStates.VISIBLE ||
                        this.slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                     {
                         continue;

@@ -246,11 +246,11 @@ namespace RENNOTIA.Foundation.Slot.SeaTales
 			// Rectangles are screen fractions of 1280x720. Example: 0.075 * 1280 = 96 px wide.
 			paychartDrawRect            = new PhantomRect(0.096875f, 0.10277778f,
 			                                              0.859375f, 1.4277778f);
-			qh                          = new PhantomRect(0.3453125f, 0.73333335f,
+			paychartPrevButtonRect                          = new PhantomRect(0.3453125f, 0.73333335f,
 			                                              0.075f, 0.06111111f);
-			qi                          = new PhantomRect(0.4421875f, 0.7291666f,
+			paychartReturnButtonRect                          = new PhantomRect(0.4421875f, 0.7291666f,
 			                                              0.11484375f, 0.06666667f);
-			qj                          = new PhantomRect(0.57890624f, 0.73333335f,
+			paychartNextButtonRect                          = new PhantomRect(0.57890624f, 0.73333335f,
 			                                              0.075f, 0.06111111f);
 		}
 
@@ -2560,7 +2560,7 @@ namespace RENNOTIA.Foundation.Slot.SeaTales
 				{
 					// NO_FADE reels and invisible cells are skipped entirely, so only fading or
 					// faded reels draw here.
-					if (slotReels[reel].iFadeState == ReelFadeStates.NO_FADE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
+					if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}
@@ -2649,7 +2649,7 @@ namespace RENNOTIA.Foundation.Slot.SeaTales
 			{
 				for (row = 0; row < 6; row++)
 				{
-					if (slotReels[reel].iFadeState == ReelFadeStates.NO_FADE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
+					if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}
@@ -3259,7 +3259,7 @@ namespace RENNOTIA.Foundation.Slot.SeaTales
 		
 		public override void HandleInput()
 		{
-       		if (m_eRenderState == RenderStates.NONE && CONFIG_UseRetailDashBoardInformationText)
+       		if (m_eRenderState == RenderStates.SHOWING_REELS && CONFIG_UseRetailDashBoardInformationText)
 	        {
 	            collectButton.Update();
 				
@@ -3335,21 +3335,21 @@ namespace RENNOTIA.Foundation.Slot.SeaTales
 				}
 				mousePos = PhantomUtil.GetCurrentMouseCoord();
 				
-				if (qh.Contains(mousePos))
+				if (paychartPrevButtonRect.Contains(mousePos))
 				{
 					if (Input.GetMouseButtonUp(0))
 					{
 						this.FireAction(SlotActions.SHOW_PREVIOUS_PAYCHART);
 					}
 				}
-				else if (qi.Contains(mousePos))
+				else if (paychartReturnButtonRect.Contains(mousePos))
 				{
 					if (Input.GetMouseButtonUp(0))
 					{
 						this.FireAction(SlotActions.CLOSE_PAYCHARTS);
 					}
 				}
-				else if (qj.Contains(mousePos))
+				else if (paychartNextButtonRect.Contains(mousePos))
 				{
 		            if (Input.GetMouseButtonUp(0))
 		            {

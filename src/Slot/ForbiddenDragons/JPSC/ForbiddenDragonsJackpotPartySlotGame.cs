@@ -2003,7 +2003,7 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
             int i = 0;
             while (!touchesSpot && i < this.currentWinningLines.Size())
             {
-                if (this.currentWinningLines[i].winningLineType == WinningLineTypes.REEL_SPECIFIC)
+                if (this.currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                 {
                     if (reel < 5)
                     {
@@ -3550,7 +3550,7 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
 
                 this.m_pSampleFreeSpinMusic.Stop();
                 this.m_pSampleFreeSpinMusic = this.GetFreeSpinMusicSoundFilename();
-                this.m_pSampleFreeSpinMusic.SetSampleType(SoundCategory.Music);
+                this.m_pSampleFreeSpinMusic.SetSampleType((int)SoundCategory.SoundCategory_Music);
                 this.m_pSampleFreeSpinMusic.SetFadeIn(50f, 100, 2);
             }
             // The payout loop starts silent. PlayPayingOutSound fades it in when a win is counted

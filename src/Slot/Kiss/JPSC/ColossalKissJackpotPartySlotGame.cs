@@ -454,7 +454,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		public override void AddInitAssetBundlesMethods()
 		{
 			base.AddInitAssetBundlesMethods();
-			this.InitCoroutineQueue.Add(this.InitAssetBundles());
+			InitCoroutineQueue.Add(this.InitAssetBundles());
 		}
 		public override void SetSavedReelsToFadeIn(float fFadeDuration)
 		{
@@ -687,7 +687,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			// Unloading after every load is done frees the bundle. Anything loaded later from this
 			// bundle would not be available.
 			this.bundle.Unload();
-			this.InitCoroutineQueue.EndInitCoroutine();
+			InitCoroutineQueue.EndInitCoroutine();
 			yield break;
 		}
 		/// <summary>
@@ -2530,10 +2530,10 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					this.howBigWin = -1;
 					this.bShowingBigWin = false;
 					this.bigWinSoundDone = true;
-					// Only the first STANDARD five-symbol line is checked.
+					// Only the first payline five-symbol line is checked.
 					for (int num2 = 0; num2 < this.currentWinningLines.Size(); num2++)
 					{
-						if (this.currentWinningLines[num2].winningLineType == WinningLineTypes.STANDARD && this.currentWinningLines[num2].winningSymbolCount == 5)
+						if (this.currentWinningLines[num2].winningLineType == WinningLineTypes.NORMAL_PAYLINE && this.currentWinningLines[num2].winningSymbolCount == 5)
 						{
 							flag = this.NeedToShowFiveOfAKind();
 							break;
@@ -3153,7 +3153,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			bool flag = false;
 			for (int i = 0; i < this.currentWinningLines.Size(); i++)
 			{
-				if (this.currentWinningLines[i].winningLineType == WinningLineTypes.STANDARD)
+				if (this.currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 				{
 					if (reel < 5)
 					{
@@ -3943,7 +3943,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 				}
 				this.m_pSampleFreeSpinMusic.Stop();
 				this.m_pSampleFreeSpinMusic = this.GetFreeSpinMusicSoundFilename();
-				this.m_pSampleFreeSpinMusic.SetSampleType(SampleType.kLOOP);
+				this.m_pSampleFreeSpinMusic.SetSampleType((int)SoundCategory.SoundCategory_Music);
 				this.m_pSampleFreeSpinMusic.SetFadeIn(50f, 100, 2);
 				this.pSample_heatS_blue.SetFadeIn(50f, 0, 2);
 			}
