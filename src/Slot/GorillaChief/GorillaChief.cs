@@ -104,6 +104,18 @@ namespace RENNOTIA.Foundation.Slot.GorillaChief
 
         protected AnimatingTileMap m_pBonusStartButtonAnimTilemap;
 
+        /// <summary>
+        /// Index of each help button state in the button texture arrays below, in the order
+        /// the game loads them (normal, mouse-over, pressed, disabled).
+        /// </summary>
+        protected enum BUTTON_STATES
+        {
+            NORMAL = 0,
+            MOUSE_OVER = 1,
+            PRESSED = 2,
+            DISABLED = 3
+        };
+
         // TEXTURES
         protected PhantomTexture[] prevButtonTextures = new PhantomTexture[5];
         protected PhantomTexture[] exitButtonTextures = new PhantomTexture[5];
