@@ -103,6 +103,23 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
 
         private const int JPP_WIA_SYMBOL_COUNT		= 9;
 
+        /// <summary>
+        /// The game's own symbol ids, in the 0 to 8 order of the symbol tiles (InitMathModel maps
+        /// the math symbols to them, indexToTile maps them to tiles 0 to 8).
+        /// </summary>
+        protected enum RegularReelSymbol
+        {
+            WILD = 0,
+            RED_ORANGE = 1,
+            YELLOW = 2,
+            GREEN = 3,
+            LIGHT_BLUE = 4,
+            OCEAN = 5,
+            PURPLE = 6,
+            BAD_WORD = 7,
+            SCATTER_PRESENT = 8
+        }
+
         private const int NUMBER_OF_PAYLINES = 27;
         private const int NUMBER_OF_PAYCHARTS = 8;
 
