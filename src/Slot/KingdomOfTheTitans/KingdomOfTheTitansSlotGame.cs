@@ -1063,7 +1063,7 @@ namespace RENNOTIA.Foundation.Slot.KingdomOfTheTitans
 						{
 							if(this.m_eCurrentDenomination == denomValues[i])
 							{
-								if(this.m_eCurrentDenomination == SlotMachineDenominations.ONE_CENT)
+								if(this.m_eCurrentDenomination == SlotMachineDenominations.PENNY)
 								{
 									pTexture1Cent.DrawMid(pSprite_1Cent.GetMidPosition(),null);
 								}
@@ -1101,7 +1101,7 @@ namespace RENNOTIA.Foundation.Slot.KingdomOfTheTitans
 		public override void HandleInput()
 		{
 			base.HandleInput();
-			if (GetRenderState() == TORVOVANFiveReelSlotGame.RENDER_STATE_MAIN)
+			if (m_eRenderState == RenderStates.SHOWING_REELS)
 			{
 				pB_maxBetButton.Update();
 				pB_MenuButton.Update();
@@ -3264,7 +3264,7 @@ namespace RENNOTIA.Foundation.Slot.KingdomOfTheTitans
 		}
 		public override void RenderSlotCaseButtons()
 		{
-			if (GetRenderState() == TORVOVANFiveReelSlotGame.RENDER_STATE_MAIN)
+			if (m_eRenderState == RenderStates.SHOWING_REELS)
 			{
 				SetCaseButtonsEnabled(this.bInputDisabled == false);
 			}
@@ -3310,9 +3310,9 @@ namespace RENNOTIA.Foundation.Slot.KingdomOfTheTitans
 			}
 			PhantomPoint curMouseCoord = PhantomUtil.GetCurrentMouseCoord();
 			// These rectangles are parked off screen while a paychart is up.
-			this.qh = new PhantomRect(-10,-10,0,0);
-			this.qi = new PhantomRect(-10,-10,0,0);
-			this.qj = new PhantomRect(-10,-10,0,0);
+			this.paychartPrevButtonRect = new PhantomRect(-10,-10,0,0);
+			this.paychartReturnButtonRect = new PhantomRect(-10,-10,0,0);
+			this.paychartNextButtonRect = new PhantomRect(-10,-10,0,0);
 			// Paychart buttons are hit-tested by mouse each frame. The press image shows while the
 			// button is held, and the action fires on release.
 			if(paychartKOTPrevButtonMORect.Contains(curMouseCoord))

@@ -978,7 +978,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                 if (reel < 3 && GetSymbolImageIndex(reel, i) == GetFreeSpinSymbol())
                 {
 
-                    psBonusLandingAnims[reel, i].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 0, KRONOS_SYMBOL_FS_SPADE);
+                    psBonusLandingAnims[reel, i].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 0, KRONOS_SYMBOL_FS_SPADE, 16f);
                     psBonusLandingAnims[reel, i].SetFadeLevel(1f);
                     psBonusLandingAnims[reel, i].QueueFade(PhantomUtil.PhantomGetTimeMS() + 1000, 0, 0);
                     // bonusSymbolCount indexes BonusTrigs, which has five entries. Each landed
@@ -989,7 +989,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                 }
                 else if (reel == 3 && GetTotalNumberOfSymbolsOnReels(GetFreeSpinSymbol()) > 1 && GetSymbolImageIndex(reel, i) == GetFreeSpinSymbol())
                 {
-                    psBonusLandingAnims[reel, i].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 0, KRONOS_SYMBOL_FS_SPADE);
+                    psBonusLandingAnims[reel, i].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 0, KRONOS_SYMBOL_FS_SPADE, 16f);
                     psBonusLandingAnims[reel, i].SetFadeLevel(1f);
                     psBonusLandingAnims[reel, i].QueueFade(PhantomUtil.PhantomGetTimeMS() + 1000, 0, 0);
                     BonusTrigs[bonusSymbolCount].Play();
@@ -997,7 +997,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                 }
                 else if (reel == 4 && GetTotalNumberOfSymbolsOnReels(GetFreeSpinSymbol()) > 2 && GetSymbolImageIndex(reel, i) == GetFreeSpinSymbol())
                 {
-                    psBonusLandingAnims[reel, i].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 0, KRONOS_SYMBOL_FS_SPADE);
+                    psBonusLandingAnims[reel, i].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 0, KRONOS_SYMBOL_FS_SPADE, 16f);
                     psBonusLandingAnims[reel, i].SetFadeLevel(1f);
                     psBonusLandingAnims[reel, i].QueueFade(PhantomUtil.PhantomGetTimeMS() + 1000, 0, 0);
                     BonusTrigs[bonusSymbolCount].Play();
@@ -1015,7 +1015,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                 {
                     for (int b = 1; b < 4; b++)
                     {
-                        psBonusAnims[a, b].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), KRONOS_SYMBOL_MAX_SYMBOL_ENUM, 36);
+                        psBonusAnims[a, b].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), KRONOS_SYMBOL_MAX_SYMBOL_ENUM, 36, 16f);
                         transitionTimer = PhantomUtil.PhantomGetTimeMS();
                     }
                 }
@@ -1531,7 +1531,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                         // KRONOS_SYMBOL_MAX_SYMBOL_ENUM.
                         if (keepSpinning && psBonusAnims[i, j].ActionsComplete())
                         {
-                            psBonusAnims[i, j].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), KRONOS_SYMBOL_MAX_SYMBOL_ENUM, 36);
+                            psBonusAnims[i, j].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), KRONOS_SYMBOL_MAX_SYMBOL_ENUM, 36, 16f);
                         }
                         if (psBonusAnims[i, j].ActionsComplete())
                         {
