@@ -91,7 +91,7 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
             // This waits until the triggered bonus has been on screen for its
             // fTimeToShowTriggered. m_CurrentBonusStack must not be empty here, because Last() is
             // read on every call.
-            if ((PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer) > ((BonusEvent)(m_CurrentBonusStack.Last())).fTimeToShowTriggered)
+            if ((PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer) > ((BonusInformation)(m_CurrentBonusStack.Last())).fTimeToShowTriggered)
             {
                 m_eGameState = GameStates.SHOWING_PAYOUTS;
                 m_bDoingFreeSpins = true;
@@ -629,7 +629,7 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
                     {
                         if (m_eCurrentDenomination == denomValues[i])
                         {
-                            SlotGame.torvovanAtlas.Draw(SlotGame.denomDrawRects[i], SlotGame.denomUVRects[i]);
+                            torvovanAtlas.Draw(denomDrawRects[i], denomUVRects[i]);
                             break;
                         }
                     }
@@ -643,7 +643,7 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
             {
                 // This shows the text and colour of the winning line at
                 // m_iCurrentWinningLineIndex. The index must be within currentWinningLines.
-                SetMessageText(((WinPaylineInfo)currentWinningLines[m_iCurrentWinningLineIndex]).text, ((WinPaylineInfo)currentWinningLines[m_iCurrentWinningLineIndex]).payboxColor);
+                SetMessageText(((WinningLineInfo)currentWinningLines[m_iCurrentWinningLineIndex]).text, ((WinningLineInfo)currentWinningLines[m_iCurrentWinningLineIndex]).payboxColor);
             }
 
             else if (m_eGameState == GameStates.SHOWING_FREE_SPINS_TRIGGERED)
