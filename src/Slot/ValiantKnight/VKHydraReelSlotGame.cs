@@ -682,7 +682,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
             
             if (pBigWinController != null)
             {
-                pBigWinController.Update(winString);
+                pBigWinController.Update(winString, true);
             }
 
             if (bShowFreeSpinsRemText)

@@ -88,7 +88,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 
         /////////////////
         // Spin all reels in this reel set
-        public void SpinAllReels(float firstNorvaTixDuration)
+        public void SpinAllReels(float firstNorvaTixDuration = 0.0f)
         {
             if (bIsActive)
             {
