@@ -114,7 +114,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 		public override void DoMaxBet()
 		{
 			// Max bet is ignored while the pay charts are showing.
-			if (this.m_eRenderState == TORVOVANSlotGame.RenderStates.SHOWING_PAYCHARTS)
+			if (this.m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
 			{
 				return;
 			}
