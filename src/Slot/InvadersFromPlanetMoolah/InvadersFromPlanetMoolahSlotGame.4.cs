@@ -561,9 +561,9 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 
 			// These rectangles are in a 320 by 720 layout scaled to 0 to 1. For example, 81.25 /
 			// 320 is about 0.254.
-			qh = new PhantomRect( 81.25f / 320.0f, 563.0f / 720.0f, 47.75f / 320.0f, 59.0f / 720.0f );
-			qi = new PhantomRect( 130.0f / 320.0f, 536.0f / 720.0f, 59.5f / 320.0f, 74.0f / 720.0f );
-			qj = new PhantomRect( 188.75f / 320.0f, 563.0f / 720.0f, 42.75f / 320.0f, 59.0f / 720.0f );
+			paychartPrevButtonRect = new PhantomRect( 81.25f / 320.0f, 563.0f / 720.0f, 47.75f / 320.0f, 59.0f / 720.0f );
+			paychartReturnButtonRect = new PhantomRect( 130.0f / 320.0f, 536.0f / 720.0f, 59.5f / 320.0f, 74.0f / 720.0f );
+			paychartNextButtonRect = new PhantomRect( 188.75f / 320.0f, 563.0f / 720.0f, 42.75f / 320.0f, 59.0f / 720.0f );
 		}
 
 		public override void SetPaylinePayout( PhantomArrayList<int> paylineSymbols, int payline )

@@ -628,7 +628,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 				return;
 			
 			// Paytable is Hotspot in The TV Button
-			if (m_eRenderState == RenderState.Idle)
+			if (m_eRenderState == RenderStates.SHOWING_REELS)
 			{
 				// The paytable hotspot also requires the collect button to be enabled and free
 				// spins to be off.

@@ -33,6 +33,64 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 		protected bool bDoingCollapseSymbolSwitch;
 		protected int iConsecutiveCollapse;
 
+		/// <summary>
+		/// Versions of the game's three asset bundles, passed to PhantomAssetBundle.Init with their
+		/// names by InitAssetBundles.
+		/// </summary>
+		protected static int InvadersFromPlanetMoolahBundleVersion1 = 1;
+		protected static int InvadersFromPlanetMoolahBundleVersion2 = 1;
+		protected static int InvadersFromPlanetMoolahBundleVersion3 = 1;
+
+		/// <summary>
+		/// Unique ids of the game's bonus tasks: the intro before the free spins, the pre-pay win
+		/// (the cows) and the cascade (post-pay) rounds, and the outro of a cascade chain that ends
+		/// without free spins. The free spins themselves are id 1.
+		/// </summary>
+		protected enum BonusIDs
+		{
+			INTRO_BONUS = 0,
+			PLANET_MOOLAH_BONUS_1 = 2,
+			PLANET_MOOLAH_BONUS_2 = 3,
+			OUTRO_BONUS = 4
+		}
+
+		/// <summary>
+		/// The counter loop and small-pay sound picked for the last spin, so the next spin picks
+		/// another one.
+		/// </summary>
+		protected int m_iLastCounterLoopPlayedIndex;
+		protected int m_iLastSmallPayPlayedIndex;
+
+		/// <summary>
+		/// Tile of the cascade symbol tile map (AloneSymbols) that shows each symbol, indexed by
+		/// symbol: the same mapping the cascade refill uses for the symbols it takes off the strip.
+		/// </summary>
+		protected static readonly int[] CASCADE_TILE_FOR_SYMBOL =
+		{
+			21, 25, 19, 17, 24, 20, 18, 27, 16, 23, 22, 26, 28, 30, 31, 29,
+			5, 9, 3, 1, 8, 4, 2, 11, 0, 7, 6, 10, 12, 13, 14, 15
+		};
+
+		/// <summary>
+		/// The cascade tile that shows the symbol on reel row row (1 to 3 are the visible rows).
+		/// </summary>
+		protected int GetCascadeSymbolTile(int reel, int row)
+		{
+			int symbol = GetSymbolImageIndex(reel, row);
+			return (symbol >= 0 && symbol < CASCADE_TILE_FOR_SYMBOL.Length) ? CASCADE_TILE_FOR_SYMBOL[symbol] : 0;
+		}
+
+		/// <summary>
+		/// The symbol the cascade sprite [reel, slot] shows, read back from its tile, so the
+		/// collapsed layout can be written into the reels.
+		/// </summary>
+		protected int GetCascadeSymbol(int reel, int slot)
+		{
+			int tile = m_pCascadeSymbolSprite[reel, slot].GetCurrentTile();
+			int symbol = Array.IndexOf(CASCADE_TILE_FOR_SYMBOL, tile);
+			return (symbol >= 0) ? symbol : 0;
+		}
+
 		//************************************************************************
 		// TORVOVAN_PlanetMoolah symbol defintions
 		//************************************************************************
