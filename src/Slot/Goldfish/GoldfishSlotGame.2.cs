@@ -548,9 +548,9 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
 
             // Button rects are screen fractions. For example, this one is about 885,515 px with a
             // size of 94x71 px. All three buttons share the same row and height.
-            qh = new PhantomRect(0.69140625f, 0.7152778f, 0.0734375f, 0.09861111f); // previous
-            qi = new PhantomRect(0.15625f, 0.7152778f, 0.0640625f, 0.09861111f); // return
-            qj = new PhantomRect(0.790625f, 0.7152778f, 0.0734375f, 0.09861111f); // next
+            paychartPrevButtonRect = new PhantomRect(0.69140625f, 0.7152778f, 0.0734375f, 0.09861111f); // previous
+            paychartReturnButtonRect = new PhantomRect(0.15625f, 0.7152778f, 0.0640625f, 0.09861111f); // return
+            paychartNextButtonRect = new PhantomRect(0.790625f, 0.7152778f, 0.0734375f, 0.09861111f); // next
 
             pTexturePreviousDraw =
                 new PhantomTexture(jsonData, "HelpButtonsPreviousDraw", SCREEN_WIDTH, SCREEN_HEIGHT);
@@ -567,12 +567,12 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
 
             // The same rect is passed as both rect arguments. There is a normal texture and a
             // mouse-over texture, and no fourth texture.
-            pButtonPrevious = new PhantomButton(qh, qh, pTexturePreviousDraw, pTexturePreviousDraw,
+            pButtonPrevious = new PhantomButton(paychartPrevButtonRect, paychartPrevButtonRect, pTexturePreviousDraw, pTexturePreviousDraw,
                 pTexturePreviousMO, null);
             pButtonNext =
-                new PhantomButton(qj, qj, pTextureNextDraw, pTextureNextDraw, pTextureNextMO, null);
+                new PhantomButton(paychartNextButtonRect, paychartNextButtonRect, pTextureNextDraw, pTextureNextDraw, pTextureNextMO, null);
             pButtonReturn =
-                new PhantomButton(qi, qi, pTextureReturnDraw, pTextureReturnDraw, pTextureReturnMO, null);
+                new PhantomButton(paychartReturnButtonRect, paychartReturnButtonRect, pTextureReturnDraw, pTextureReturnDraw, pTextureReturnMO, null);
 
             // When the config flag is set, the help buttons are widened to 117.5%.
             if (CONFIG_useButtonScale)
