@@ -77,7 +77,7 @@ namespace RENNOTIA
 							bThisParticleRotates[i] = false;
 							fParticleSpeed[i] = 0.0f;
 						}
-						eSubGameState = FiveReelSlotSubGameStates.MAIN_GAME;
+						eSubGameState = (int)FiveReelSlotGame.SLOT_SUB_STATES.SLOT_SUB_STATE_INITIALIZED;
 						paychartDrawRect = new PhantomRect(0.2f, 0.13611111f, 0.6015625f, 0.69166666f);
 						// One colour per payline runs through the 40 entries as a gradient from
 						// blue through green and yellow to red and purple.
@@ -324,7 +324,7 @@ namespace RENNOTIA
 						this.bundle = new PhantomAssetBundle();
 						// Nothing may be loaded until the bundle reports ready, so the loop below
 						// yields a frame at a time until it does.
-						this.bundle.Init("OMGKittens.unity3d", this.OMGKSlotGameBundleVersion);
+						this.bundle.Init("OMGKittens.unity3d", OMGKSlotGameBundleVersion);
 						while (!this.bundle.ReadyForLoad())
 						{
 							yield return null;
