@@ -77,7 +77,7 @@ namespace RENNOTIA
 							bThisParticleRotates[i] = false;
 							fParticleSpeed[i] = 0.0f;
 						}
-						eSubGameState = FiveReelSlotSubGameStates.MAIN_GAME;
+						eSubGameState = (int)FiveReelSlotGame.SLOT_SUB_STATES.SLOT_SUB_STATE_INITIALIZED;
 						paychartDrawRect = new PhantomRect(0.2f, 0.13611111f, 0.6015625f, 0.69166666f);
 						// One colour per payline runs through the 40 entries as a gradient from
 						// blue through green and yellow to red and purple.
@@ -311,7 +311,7 @@ namespace RENNOTIA
 						base.AddInitAssetBundlesMethods();
 						// Queues the bundle loader with a step value of 100 on the shared init
 						// queue.
-						this.InitCoroutineQueue.Add(this.InitAssetBundles(), 100);
+						InitCoroutineQueue.Add(this.InitAssetBundles(), 100);
 					}
 					/// <summary>
 					/// Loads everything from the bundle one step per frame. The init queue is
@@ -324,7 +324,7 @@ namespace RENNOTIA
 						this.bundle = new PhantomAssetBundle();
 						// Nothing may be loaded until the bundle reports ready, so the loop below
 						// yields a frame at a time until it does.
-						this.bundle.Init("OMGKittens.unity3d", this.OMGKSlotGameBundleVersion);
+						this.bundle.Init("OMGKittens.unity3d", OMGKSlotGameBundleVersion);
 						while (!this.bundle.ReadyForLoad())
 						{
 							yield return null;
@@ -367,51 +367,51 @@ namespace RENNOTIA
 							// Loading one texture per frame avoids stalling a single frame with
 							// all of them.
 							textureArray[looper] = this.bundle.Load<Texture2D>(jsonFilenameArray[looper], string.Empty);
-							this.InitCoroutineQueue.Increment();
+							InitCoroutineQueue.Increment();
 							yield return null;
 						}
 						this.jsonData = new PhantomJSONData();
 						// This must run after every texture is in the array, since it pairs each
 						// name with the texture at the same index.
 						this.jsonData.Load(this.bundle, jsonFilenameArray, string.Empty, textureArray);
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						// The menu and exit buttons share the same click sound.
 						this.m_pMenuButtonSound.LoadSound(this.bundle, "ClickM3");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.m_pMenuExitButtonSound.LoadSound(this.bundle, "ClickM3");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.m_pMenuNextButtonSound.LoadSound(this.bundle, "ClickM1");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.m_pMenuPreviousButtonSound.LoadSound(this.bundle, "ClickM5");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_ReelStop = new PhantomSample();
 						this.pSample_ReelStop.LoadSound(this.bundle, "ReelStopBB3v2");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_Anticipation = new PhantomSample();
 						this.pSample_Anticipation.LoadSound(this.bundle, "ANTICIPATION_HI");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_AnticipationStop = new PhantomSample();
 						this.pSample_AnticipationStop.LoadSound(this.bundle, "ANTICIPATION_STOP");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_TigerRoar = new PhantomSample();
 						this.pSample_TigerRoar.LoadSound(this.bundle, "TIGER_ROAR_1");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_Reel4KittenHit = new PhantomSample();
 						this.pSample_Reel4KittenHit.LoadSound(this.bundle, "FOURTH_KITTEN_HIT");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_Reel5KittenHit = new PhantomSample();
 						this.pSample_Reel5KittenHit.LoadSound(this.bundle, "REEL_5_HIT");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_FireballFire = new PhantomSample[4];
 						this.pSample_FireballHit = new PhantomSample[4];
@@ -424,65 +424,65 @@ namespace RENNOTIA
 							this.pSample_FireballFire[i - 1].LoadSound(this.bundle, "KITTEN_AWARD_" + i + "A");
 							this.pSample_FireballHit[i - 1] = new PhantomSample();
 							this.pSample_FireballHit[i - 1].LoadSound(this.bundle, "KITTEN_AWARD_" + i + "B");
-							this.InitCoroutineQueue.Increment();
+							InitCoroutineQueue.Increment();
 							yield return null;
 						}
 						this.pSample_BonusBell = new PhantomSample();
 						this.pSample_BonusBell.LoadSound(this.bundle, "BellMedium1");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_WhiskersMeow[0] = new PhantomSample();
 						this.pSample_WhiskersMeow[0].LoadSound(this.bundle, "MEOW_21");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_WhiskersMeow[1] = new PhantomSample();
 						this.pSample_WhiskersMeow[1].LoadSound(this.bundle, "MEOW_22");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_WhiskersMeow[2] = new PhantomSample();
 						this.pSample_WhiskersMeow[2].LoadSound(this.bundle, "MEOW_23");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_WhiskersMeow[3] = new PhantomSample();
 						this.pSample_WhiskersMeow[3].LoadSound(this.bundle, "MEOW_24");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						// Index 4 loads MEOW_26, so indices 4-7 map to MEOW_26 to MEOW_29.
 						this.pSample_WhiskersMeow[4] = new PhantomSample();
 						this.pSample_WhiskersMeow[4].LoadSound(this.bundle, "MEOW_26");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_WhiskersMeow[5] = new PhantomSample();
 						this.pSample_WhiskersMeow[5].LoadSound(this.bundle, "MEOW_27");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_WhiskersMeow[6] = new PhantomSample();
 						this.pSample_WhiskersMeow[6].LoadSound(this.bundle, "MEOW_28");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_WhiskersMeow[7] = new PhantomSample();
 						this.pSample_WhiskersMeow[7].LoadSound(this.bundle, "MEOW_29");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_FreeSpinIntro = new PhantomSample();
 						this.pSample_FreeSpinIntro.LoadSound(this.bundle, "OMG_KITTENS_FS_INTRO_LOOP");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_FreeSpinMusic = new PhantomSample();
 						this.pSample_FreeSpinMusic.LoadSound(this.bundle, "BonusMusicLoop");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_FreeSpinOutro = new PhantomSample();
 						this.pSample_FreeSpinOutro.LoadSound(this.bundle, "OMG_KITTENS_FS_OUTRO");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_FreeSpinBangup = new PhantomSample();
 						this.pSample_FreeSpinBangup.LoadSound(this.bundle, "BonusBangupLoop");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_FreeSpinStinger = new PhantomSample();
 						this.pSample_FreeSpinStinger.LoadSound(this.bundle, "BANGUP_END_OVERLAY");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						// Indices 0-9 load the 1X to 10X bangups and stingers, two sounds per
 						// step. For example, i = 2 loads "BB3Bangup_3X" and
@@ -493,7 +493,7 @@ namespace RENNOTIA
 							this.pSample_BangUpSamples[i].LoadSound(this.bundle, "BB3Bangup_" + (i + 1) + "X");
 							this.pSample_StingerSamples[i] = new PhantomSample();
 							this.pSample_StingerSamples[i].LoadSound(this.bundle, "BB3Bangup_" + (i + 1) + "X_Stinger");
-							this.InitCoroutineQueue.Increment();
+							InitCoroutineQueue.Increment();
 							yield return null;
 						}
 						// From index 10 the multipliers no longer follow the index: 12X, 15X, 20X,
@@ -501,128 +501,128 @@ namespace RENNOTIA
 						// sound takes its own step.
 						this.pSample_BangUpSamples[10] = new PhantomSample();
 						this.pSample_BangUpSamples[10].LoadSound(this.bundle, "BB3Bangup_12X");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_StingerSamples[10] = new PhantomSample();
 						this.pSample_StingerSamples[10].LoadSound(this.bundle, "BB3Bangup_12X_Stinger");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_BangUpSamples[11] = new PhantomSample();
 						this.pSample_BangUpSamples[11].LoadSound(this.bundle, "BB3Bangup_15X");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_StingerSamples[11] = new PhantomSample();
 						this.pSample_StingerSamples[11].LoadSound(this.bundle, "BB3Bangup_15X_Stinger");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_BangUpSamples[12] = new PhantomSample();
 						this.pSample_BangUpSamples[12].LoadSound(this.bundle, "BB3Bangup_20X");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_StingerSamples[12] = new PhantomSample();
 						this.pSample_StingerSamples[12].LoadSound(this.bundle, "BB3Bangup_20X_Stinger");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_BangUpSamples[13] = new PhantomSample();
 						this.pSample_BangUpSamples[13].LoadSound(this.bundle, "BB3Bangup_30X");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_StingerSamples[13] = new PhantomSample();
 						this.pSample_StingerSamples[13].LoadSound(this.bundle, "BB3Bangup_30X_Stinger");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_BangUpSamples[14] = new PhantomSample();
 						this.pSample_BangUpSamples[14].LoadSound(this.bundle, "BB3Bangup_40X");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_StingerSamples[14] = new PhantomSample();
 						this.pSample_StingerSamples[14].LoadSound(this.bundle, "BB3Bangup_40X_Stinger");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_BangUpSamples[15] = new PhantomSample();
 						this.pSample_BangUpSamples[15].LoadSound(this.bundle, "BB3Bangup_50X");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_StingerSamples[15] = new PhantomSample();
 						this.pSample_StingerSamples[15].LoadSound(this.bundle, "BB3Bangup_50X_Stinger");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_BangUpSamples[16] = new PhantomSample();
 						this.pSample_BangUpSamples[16].LoadSound(this.bundle, "BB3Bangup_75X");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_StingerSamples[16] = new PhantomSample();
 						this.pSample_StingerSamples[16].LoadSound(this.bundle, "BB3Bangup_75X_Stinger");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_BangUpSamples[17] = new PhantomSample();
 						this.pSample_BangUpSamples[17].LoadSound(this.bundle, "BB3Bangup_100X");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_StingerSamples[17] = new PhantomSample();
 						this.pSample_StingerSamples[17].LoadSound(this.bundle, "BB3Bangup_100X_Stinger");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_BangUpSamples[18] = new PhantomSample();
 						this.pSample_BangUpSamples[18].LoadSound(this.bundle, "BB3Bangup_150X");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_StingerSamples[18] = new PhantomSample();
 						this.pSample_StingerSamples[18].LoadSound(this.bundle, "BB3Bangup_150X_Stinger");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_BangUpSamples[19] = new PhantomSample();
 						this.pSample_BangUpSamples[19].LoadSound(this.bundle, "BB3Bangup_200X");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_StingerSamples[19] = new PhantomSample();
 						this.pSample_StingerSamples[19].LoadSound(this.bundle, "BB3Bangup_200X_Stinger");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_BangUpSamples[20] = new PhantomSample();
 						this.pSample_BangUpSamples[20].LoadSound(this.bundle, "BB3Bangup_300X");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_StingerSamples[20] = new PhantomSample();
 						this.pSample_StingerSamples[20].LoadSound(this.bundle, "BB3Bangup_300X_Stinger");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						// Nine reel spin samples fill indices 0-8, named NorvaTix1 to NorvaTix9.
 						this.pSample_NorvaTixSamples[0] = new PhantomSample();
 						this.pSample_NorvaTixSamples[0].LoadSound(this.bundle, "NorvaTix1_Blade2Point0");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_NorvaTixSamples[1] = new PhantomSample();
 						this.pSample_NorvaTixSamples[1].LoadSound(this.bundle, "NorvaTix2_Blade2Point0");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_NorvaTixSamples[2] = new PhantomSample();
 						this.pSample_NorvaTixSamples[2].LoadSound(this.bundle, "NorvaTix3_Blade2Point0");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_NorvaTixSamples[3] = new PhantomSample();
 						this.pSample_NorvaTixSamples[3].LoadSound(this.bundle, "NorvaTix4_Blade2Point0");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_NorvaTixSamples[4] = new PhantomSample();
 						this.pSample_NorvaTixSamples[4].LoadSound(this.bundle, "NorvaTix5_Blade2Point0");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_NorvaTixSamples[5] = new PhantomSample();
 						this.pSample_NorvaTixSamples[5].LoadSound(this.bundle, "NorvaTix6_Blade2Point0");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_NorvaTixSamples[6] = new PhantomSample();
 						this.pSample_NorvaTixSamples[6].LoadSound(this.bundle, "NorvaTix7_Blade2Point0");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_NorvaTixSamples[7] = new PhantomSample();
 						this.pSample_NorvaTixSamples[7].LoadSound(this.bundle, "NorvaTix8_Blade2Point0");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						this.pSample_NorvaTixSamples[8] = new PhantomSample();
 						this.pSample_NorvaTixSamples[8].LoadSound(this.bundle, "NorvaTix9_Blade2Point0");
-						this.InitCoroutineQueue.Increment();
+						InitCoroutineQueue.Increment();
 						yield return null;
 						// Both fonts use the "Fonts" texture loaded at index 0. They must be built
 						// before the bundle is unloaded, because they read from it.
@@ -633,7 +633,7 @@ namespace RENNOTIA
 						// would find the bundle gone.
 						this.bundle.Unload();
 						// Signals the queue that this loader is done; it must stay the final step.
-						this.InitCoroutineQueue.EndInitCoroutine();
+						InitCoroutineQueue.EndInitCoroutine();
 						yield break;
 					}
 				}

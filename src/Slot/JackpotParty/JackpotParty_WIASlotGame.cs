@@ -103,6 +103,23 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
 
         private const int JPP_WIA_SYMBOL_COUNT		= 9;
 
+        /// <summary>
+        /// The game's own symbol ids, in the 0 to 8 order of the symbol tiles (InitMathModel maps
+        /// the math symbols to them, indexToTile maps them to tiles 0 to 8).
+        /// </summary>
+        protected enum RegularReelSymbol
+        {
+            WILD = 0,
+            RED_ORANGE = 1,
+            YELLOW = 2,
+            GREEN = 3,
+            LIGHT_BLUE = 4,
+            OCEAN = 5,
+            PURPLE = 6,
+            BAD_WORD = 7,
+            SCATTER_PRESENT = 8
+        }
+
         private const int NUMBER_OF_PAYLINES = 27;
         private const int NUMBER_OF_PAYCHARTS = 8;
 
@@ -1251,7 +1268,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
                 for (int i = 0; i < currentWinningLines.Size(); i++)
                 {
                     WinningLineInfo currentLine = currentWinningLines[i];
-                    if (currentLine.winningLineType == WinningLineTypes.REGULAR)
+                    if (currentLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         for (int j = 0; j < currentLine.winningSymbolCount; j++)
                         {
@@ -1658,7 +1675,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
                 if (m_iCurrentWinningLineIndex >= 0 && currentWinningLines.Size() > 0)
                 {
                     WinningLineInfo line = currentWinningLines[m_iCurrentWinningLineIndex];
-                    if (line.winningLineType == WinningLineTypes.REGULAR)
+                    if (line.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
                     {
                         paylineRenderer.DrawPayline(line.paylineIndex, line.winningSymbolCount, line.creditsWon);
                     }
@@ -1750,7 +1767,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
                         }
                         continue;
                     }
-                    else if (slotReels[reel].iFadeState == ReelFadeStates.FIXED || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
+                    else if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
                     {
                         continue; // nothing to draw
                     }
