@@ -37,6 +37,9 @@ namespace RENNOTIA.Foundation.Slot
         protected Texture2D t2d_PaylineColors_50;
         protected Texture2D t2d_MoreFreeSpinsAwardedBanner;
         protected Texture2D t2d_MoreFreeSpinsFont;
+        /// <summary>The reel anticipation sheet; each game cuts its own tile map from it.</summary>
+        protected Texture2D anticipationTexture;
+        protected PhantomTileMap anticipationTileMap;
         #endregion
 
         #region Phantom Texture Fields
@@ -233,6 +236,7 @@ namespace RENNOTIA.Foundation.Slot
             {
                 slotCaseTexture = bundle.Load<Texture2D>("SlotCase_HHSJ", string.Empty);
             }
+            anticipationTexture = bundle.Load<Texture2D>("ReelAnticipation", string.Empty);
 
             // The progress counter advances even when the case texture is skipped, so the total
             // step count stays fixed.
