@@ -4,7 +4,7 @@ using Xunit;
 
 public class InGameJobTests
 {
-	[Fact(Skip = "a game whose bundle comes from the CDN on the device stops in its cash-out flush (PhantomAssetBundle.RemoveLoadedObjectReference with no game renderer) after other jobs ran in the process: to be followed")]
+	[Fact]
 	public void ASpinsBetAndWinReachTheServerAndTheDashboardShowsTheNewBalance()
 	{
 		string output = PlayerJobRunner.Run(Jobs.InGame);

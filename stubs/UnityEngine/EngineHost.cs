@@ -307,11 +307,16 @@ namespace UnityEngine
 			PlayerPrefs.Save();
 		}
 
-		// Drops every object, coroutine and timer without messages, and sets time, input (GUI clicks
-		// too), loaded assets, prefs and scene back. Registered scenes and prefabs and the host's
-		// settings (folders, frame step, screen, location, build settings) stay.
+		// Drops every object, coroutine and timer, and sets time, input (GUI clicks too), loaded
+		// assets, prefs and scene back. Registered scenes and prefabs and the host's settings
+		// (folders, frame step, screen, location, build settings) stay. The objects go as the engine
+		// lets them go, with OnDisable and OnDestroy, so that what a script registered outside its
+		// object (a static listener) is released and does not reach the next run's objects.
 		public static void Reset()
 		{
+			foreach (GameObject go in s_GameObjects.ToArray())
+				if (!go.m_Destroyed && go.transform.parent == null)
+					DestroyNow(go);
 			foreach (GameObject go in s_GameObjects)
 			{
 				go.m_Destroyed = true;
