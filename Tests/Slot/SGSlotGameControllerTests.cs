@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.ReelsOfDublin;
 using UnityEngine;
 using Xunit;
 
@@ -23,18 +25,16 @@ public class SGSlotGameControllerTests
 		}
 	}
 
-	/// A game controller as the games write theirs: it names its game, which [RequireComponent] brings.
-	[RequireComponent(typeof(PlainSlotGame))]
-	class PlainSlotController : SGSlotGameController<PlainSlotGame> { }
-
 	[Fact]
 	public void TheInterfaceChangesTheBetOfTheGameItsControllerBroughtAndStartsItsSpin()
 	{
 		EngineHost.Reset();
 		SlotEventDispatcher.DeInit();
+		// The game's bundle, registered as the app registers it once downloaded.
+		PhantomAssetBundle.AddPreloadedAssetBundle("ReelsOfDublin.unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, "ReelsOfDublin")));
 		GameObject parent = new GameObject("ParentObject");
-		PlainSlotController controller = parent.AddComponent<PlainSlotController>();
-		PlainSlotGame game = parent.GetComponent<PlainSlotGame>();
+		SDSlotReelsOfDublinGameController controller = parent.AddComponent<SDSlotReelsOfDublinGameController>();
+		ReelsOfDublinSlotGame game = parent.GetComponent<ReelsOfDublinSlotGame>();
 		Assert.NotNull(game);
 		SGSlotGameInterface slot = new SGSlotGameInterface(game);
 		controller.SlotInterface = slot;
@@ -42,8 +42,8 @@ public class SGSlotGameControllerTests
 		List<SlotEventSpinStarted> spins = new List<SlotEventSpinStarted>();
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins.Add((SlotEventSpinStarted)e));
 
-		// The game loads (its bundle is absent: it logs and goes on) and asks for money, which the
-		// app answers with the player's credits instead of showing its dialog; then it takes bets.
+		// The game loads from its bundle and asks for money, which the app answers with the
+		// player's credits instead of showing its dialog; then it takes bets.
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
 		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
 		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 2);
@@ -61,8 +61,9 @@ public class SGSlotGameControllerTests
 		slot.IncrementBet();
 		EngineHost.RunFrames(3);
 		Assert.Equal(2, slot.BetPerLine);
+		// Its 20 lines, and the 10 of the hot-hot feature that its controller turns on, each at the bet per line.
 		long totalBet = slot.TotalBet;
-		Assert.Equal(2 * 20, totalBet);
+		Assert.Equal(2 * (20 + 10), totalBet);
 
 		// A spin request starts the game's spin at that bet and takes it from the credits.
 		slot.Spin();
@@ -73,5 +74,6 @@ public class SGSlotGameControllerTests
 		Assert.True(slot.IsSpinning);
 		Assert.Equal(100000 - totalBet, slot.Bankroll);
 		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 }
