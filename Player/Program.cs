@@ -24,6 +24,8 @@ public static class Program
 	static CasinoHost s_server;
 	static string s_resourcesRoot;
 	static string s_identifier;
+	static RuntimePlatform s_platform;
+	static bool s_debugBuild;
 	static int s_lastLogCount;
 
 	static int Main(string[] args)
@@ -78,8 +80,9 @@ public static class Program
 		}
 		JObject settings = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "PlayerSettings.json")));
 		s_identifier = (string)settings["identifier"];
-		RuntimePlatform platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), (string)settings["platform"]);
-		EngineHost.SetApplication(platform, s_identifier, false, (bool)settings["debugBuild"]);
+		s_platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), (string)settings["platform"]);
+		s_debugBuild = (bool)settings["debugBuild"];
+		EngineHost.SetApplication(s_platform, s_identifier, false, s_debugBuild);
 
 		s_resourcesRoot = EngineHost.ResourcesRoot;
 		string url = ServerUrl(s_resourcesRoot, s_identifier);
@@ -157,10 +160,12 @@ public static class Program
 
 	public static CasinoHost Server { get { return s_server; } }
 
-	/// <summary>A fresh device: no objects, empty preferences in a new folder.</summary>
+	/// <summary>A fresh device with this build on it: no objects, empty preferences in a new folder.</summary>
 	public static void FreshDevice(string resourcesRoot = null)
 	{
 		EngineHost.Reset();
+		// The stand-in keeps build settings across its reset, and a test may have given it others.
+		EngineHost.SetApplication(s_platform, s_identifier, false, s_debugBuild);
 		EngineHost.SetInternetReachability(null);
 		EngineHost.ResourcesRoot = resourcesRoot ?? s_resourcesRoot;
 		EngineHost.PersistentDataPath = Path.Combine(Path.GetTempPath(), "casino-player", Guid.NewGuid().ToString("N"));
