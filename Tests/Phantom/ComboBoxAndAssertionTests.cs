@@ -42,23 +42,32 @@ public class ComboBoxAndAssertionTests
 	public void AssertionComponentChecksOnItsFrameSchedule()
 	{
 		EngineHost.Reset();
+		bool wasDebugBuild = Debug.isDebugBuild;
 		EngineHost.SetApplication(Application.platform, Application.identifier, Application.isEditor, true);
-		GameObject go = new GameObject("Player");
-		Score score = go.AddComponent<Score>();
-		IAssertionComponentConfigurator config;
-		BoolComparer comparer = AssertionComponent.Create<BoolComparer>(out config, CheckMethod.Update, go, "Score.ok");
-		comparer.compareToType = ComparerBase.CompareToType.CompareToConstantValue;
-		comparer.constantValueGeneric = true;
-		config.UpdateCheckStartOnFrame = 2;
-		config.UpdateCheckRepeatFrequency = 3;
+		try
+		{
+			GameObject go = new GameObject("Player");
+			Score score = go.AddComponent<Score>();
+			IAssertionComponentConfigurator config;
+			BoolComparer comparer = AssertionComponent.Create<BoolComparer>(out config, CheckMethod.Update, go, "Score.ok");
+			comparer.compareToType = ComparerBase.CompareToType.CompareToConstantValue;
+			comparer.constantValueGeneric = true;
+			config.UpdateCheckStartOnFrame = 2;
+			config.UpdateCheckRepeatFrequency = 3;
 
-		EngineHost.RunFrames(10);
-		Assert.Equal(3, config.Component.checksPerformed);
-		Assert.False(config.Component.hasFailed);
+			EngineHost.RunFrames(10);
+			Assert.Equal(3, config.Component.checksPerformed);
+			Assert.False(config.Component.hasFailed);
 
-		score.ok = false;
-		EngineHost.RunFrames(3);
-		Assert.Equal(4, config.Component.checksPerformed);
-		Assert.True(config.Component.hasFailed);
+			score.ok = false;
+			EngineHost.RunFrames(3);
+			Assert.Equal(4, config.Component.checksPerformed);
+			Assert.True(config.Component.hasFailed);
+		}
+		finally
+		{
+			// The build setting is the whole process's: the tests after this one run on a released build.
+			EngineHost.SetApplication(Application.platform, Application.identifier, Application.isEditor, wasDebugBuild);
+		}
 	}
 }
