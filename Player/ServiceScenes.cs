@@ -89,11 +89,33 @@ static class ServiceScenes
 			Set(bad, "optionPrefab", option);
 			return root;
 		});
-		foreach (string guest in new[] { "GuestPlayGetCredits", "GuestPlayLevelUP", "GuestPlayOutOfCredits" })
+		// The guest bar is the in-game dashboard's kind: it holds the same parts. The guest modals'
+		// labels carry the prefab's own texts, which Show keeps when given none.
+		EngineHost.RegisterPrefab("Prefabs/GuestPlayDashboard", () =>
 		{
-			string name = guest;
-			EngineHost.RegisterPrefab("prefabs/" + name, () => Prefab(name, name));
-		}
+			GameObject bar = Prefab("GuestPlayDashboard", "GuestPlayBar");
+			ScenesWireParts.Invoke(null, new object[] { Scenes.Script(bar, "GuestPlayBar"), 3 });
+			return bar;
+		});
+		EngineHost.RegisterPrefab("prefabs/GuestPlayGetCredits", () =>
+		{
+			GameObject root = Prefab("GuestPlayGetCredits", "GuestPlayGetCredits");
+			Label(root, "GuestPlayGetCredits", "messageTitleText", "Log in or register to get more credits!");
+			return root;
+		});
+		EngineHost.RegisterPrefab("prefabs/GuestPlayOutOfCredits", () =>
+		{
+			GameObject root = Prefab("GuestPlayOutOfCredits", "GuestPlayOutOfCredits");
+			Label(root, "GuestPlayOutOfCredits", "titleText", "Out of Credits");
+			Label(root, "GuestPlayOutOfCredits", "messageTitleText", "Log in or register to keep playing!");
+			return root;
+		});
+		EngineHost.RegisterPrefab("prefabs/GuestPlayLevelUP", () =>
+		{
+			GameObject root = Prefab("GuestPlayLevelUP", "GuestPlayLevelUP");
+			Label(root, "GuestPlayLevelUP", "messageTitleText", "Log in or register to keep your level!");
+			return root;
+		});
 		EngineHost.RegisterPrefab("Prefabs/DebugModal", () =>
 		{
 			GameObject root = Prefab("DebugModal", "Solmevio.DebugModal");
@@ -146,6 +168,7 @@ static class ServiceScenes
 	// ---- building, as Scenes does ----
 
 	static readonly MethodInfo ScenesObject = typeof(Scenes).GetMethod("Object", BindingFlags.Static | BindingFlags.NonPublic);
+	static readonly MethodInfo ScenesWireParts = typeof(Scenes).GetMethod("WireParts", BindingFlags.Static | BindingFlags.NonPublic);
 
 	/// <summary>An object holding the scripts with their engine references filled (Scenes' own builder).</summary>
 	static GameObject Prefab(string name, params string[] scripts)

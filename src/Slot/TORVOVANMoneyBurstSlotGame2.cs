@@ -136,6 +136,38 @@ namespace RENNOTIA.Foundation.Slot
             torvovanMessageCenterText.SetAnchorPosition(0.5f, 0.5833333f);
         }
 
+        /// <summary>
+        /// The payboxes and the paylines are drawn from the classic line's textures.
+        /// </summary>
+        public override void InitPhantomTextures()
+        {
+            base.InitPhantomTextures();
+
+            torvovanInnerPaybox = new PhantomTexture(torvovanInnerPayboxTexture, 0.140625f, 0.22916667f);
+            torvovanOuterPaybox = new PhantomTexture(torvovanOuterPayboxTexture, 0.140625f, 0.22916667f);
+            torvovanPaylineSurround = new PhantomTexture(torvovanPaylineSurroundTexture);
+        }
+
+        public override void InitPhantomTileMaps()
+        {
+            base.InitPhantomTileMaps();
+
+            torvovanPaylineAnimationTileMap = new PhantomTileMap(torvovanPaylineAnimation1Texture,
+                SlotUtilityFunctions.GetSymbolWidth(m_eSlotType),
+                SlotUtilityFunctions.GetSymbolHeight(m_eSlotType),
+                128f, 128f, 8, 8, 0, 1024f, 1024f);
+            torvovanPaylineAnimationTileMap.AddTexture(torvovanPaylineAnimation2Texture, 8, 4, 1024f, 512f);
+        }
+
+        public override void InitAllOtherAssets()
+        {
+            base.InitAllOtherAssets();
+
+            highlighter = new TORVOVANPaylineHighlighter(torvovanPaylineSurround, m_eSlotType, m_iNumberOfPaylines);
+            skittleRenderer = new TORVOVANSkittleRenderer(torvovanSkittles, m_eSlotType, m_iNumberOfPaylines, SlotGame.CONFIG_drawSkittles);
+            paylineRenderer = new TORVOVANPaylineRenderer(torvovanPayline, torvovanInnerPaybox, torvovanOuterPaybox, torvovanPaylineAnimationTileMap, m_eSlotType, m_iNumberOfPaylines);
+        }
+
         public override void InitPhantomSprites()
         {
             base.InitPhantomSprites();
