@@ -118,7 +118,8 @@ static class ServiceScenes
 		});
 		EngineHost.RegisterPrefab("Prefabs/DebugModal", () =>
 		{
-			GameObject root = Prefab("DebugModal", "Solmevio.DebugModal");
+			// It stays through the scene loads of the games it runs (the Persistant script).
+			GameObject root = Prefab("DebugModal", "Solmevio.DebugModal", "Persistant");
 			GameObject console = (GameObject)Get(Scenes.Script(root, "Solmevio.DebugModal"), "console");
 			if (console != null)
 			{
