@@ -6,8 +6,6 @@ using System.IO;
 /// </summary>
 static class PlayerJobRunner
 {
-	public const string WAITS_FOR_GAMES = "waits for the first slot game to come into the build (the job plays in a game)";
-
 	public static string Run(Action job)
 	{
 		Program.Boot();

@@ -90,22 +90,25 @@ public class ServiceJobTests
 		Assert.Contains("-> images in the device's cache: 15", output);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_GAMES)]
-	public void TheGuestBarOpensItsModalsAndLogInGoesBackToTheStart()
+	[Fact]
+	public void GuestPlayShowsItsBarAndModalsAndLogInGoesBackToTheStart()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.Guest);
 
+		Assert.Contains("-> guest credits 50000, playing junglewild (Jungle Wild II), bar InGameDashboard", output);
+		Assert.Contains("-> GuestPlayLevelUP: level 1,", output);
 		Assert.Contains("-> GuestPlayGetCredits:", output);
 		Assert.Contains("-> screen: Guest Play Root Screen", output);
 		Assert.Contains("-> GuestPlayOutOfCredits:", output);
 	}
 
-	[Fact(Skip = PlayerJobRunner.WAITS_FOR_GAMES)]
-	public void TheDebugModalLoadsEachGameAndReturnsToTheLobby()
+	[Fact]
+	public void TheDebugModalLoadsAGameAndReturnsToTheLobby()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.DebugModal);
 
-		Assert.Contains("-> console: Starting test:", output);
+		Assert.Contains("-> console: Finished loading junglewild", output);
+		Assert.Contains("-> console: <color=#00AA00>Test finished:junglewild</color>", output);
 		Assert.Contains("-> console: All tests completed, clearing test cache", output);
 		Assert.Contains("-> scene Lobby", output);
 	}
