@@ -408,28 +408,8 @@ namespace RENNOTIA.Foundation.Slot
         #region Payouts
 
         /// <summary>
-        /// Base game wins play the win-line sample of their count of lines.
-        /// </summary>
-        public override void PlayWinningSymbolSound()
-        {
-            base.PlayWinningSymbolSound();
-
-            PhantomSample[] samples = GetWinLineSample();
-            if (m_bDoingFreeSpins || samples == null || samples.Length == 0 || currentWinningLines.Size() == 0)
-            {
-                return;
-            }
-
-            PhantomSample sample = samples[Math.Min(currentWinningLines.Size(), samples.Length) - 1];
-            if (sample != null)
-            {
-                sample.Play();
-            }
-        }
-
-        /// <summary>
         /// The bang-up loop of the win's tier (free spins have their own), with the stinger that
-        /// ends it.
+        /// ends it. A base game win also plays the win-line sample of its count of lines.
         /// </summary>
         public override void PlayPayingOutSound()
         {
@@ -442,6 +422,7 @@ namespace RENNOTIA.Foundation.Slot
             {
                 m_pSample_CurrentBangupLoop = GetBangupTierSample(GetBaseGameBangupLoopSample());
                 m_pSample_CurrentBangupStinger = GetBangupTierSample(GetBaseGameBangupStingerSample());
+                PlayWinLineSample();
             }
 
             if (m_pSample_CurrentBangupLoop == null)
@@ -467,6 +448,21 @@ namespace RENNOTIA.Foundation.Slot
             }
             m_pSample_CurrentBangupLoop = null;
             m_pSample_CurrentBangupStinger = null;
+        }
+
+        protected void PlayWinLineSample()
+        {
+            PhantomSample[] samples = GetWinLineSample();
+            if (samples == null || samples.Length == 0 || currentWinningLines.Size() == 0)
+            {
+                return;
+            }
+
+            PhantomSample sample = samples[Math.Min(currentWinningLines.Size(), samples.Length) - 1];
+            if (sample != null)
+            {
+                sample.Play();
+            }
         }
 
         protected PhantomSample GetBangupTierSample(PhantomSample[] samples)
