@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot
@@ -297,12 +298,22 @@ namespace RENNOTIA.Foundation.Slot
             if (paylineShapeCache[table] == null)
             {
                 int[][] shapes = GetPaylineConfiguration(slotType).GetPaylineShapes();
-                PaylineShape[] result = new PaylineShape[shapes.Length];
+                List<PaylineShape> result = new List<PaylineShape>();
+                HashSet<string> listed = new HashSet<string>();
                 for (int i = 0; i < shapes.Length; i++)
                 {
-                    result[i] = new PaylineShape(shapes[i]);
+                    result.Add(new PaylineShape(shapes[i]));
+                    listed.Add(string.Join(",", shapes[i]));
                 }
-                paylineShapeCache[table] = result;
+                // A 5x3 game may play more lines than the standard 20 (Jungle Wild II plays 60):
+                // the further lines are the grid's other shapes, in order, each listed once.
+                for (int code = 0; table == 0 && code < 243; code++)
+                {
+                    int[] rows = new int[5];
+                    for (int reel = 0, rest = code; reel < 5; reel++, rest /= 3) { rows[reel] = rest % 3 + 1; }
+                    if (listed.Add(string.Join(",", rows))) { result.Add(new PaylineShape(rows)); }
+                }
+                paylineShapeCache[table] = result.ToArray();
             }
             return paylineShapeCache[table];
         }
