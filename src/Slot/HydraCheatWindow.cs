@@ -222,6 +222,11 @@ namespace RENNOTIA.Foundation.Slot
 			return pList_CustomCheats.Size() - 1;
 		}
 
+		public int GetNumberOfCustomCheatButtons()
+		{
+			return pList_CustomCheats.Size();
+		}
+
 		public void SetCheatTextColor(int iCheat, bool bGreen)
 		{
 			if (iCheat >= 0 && iCheat < pList_CustomCheats.Size())

@@ -47,6 +47,9 @@ namespace RENNOTIA.Foundation.Slot
 
 		protected NewPhantomParticleSystem[] pMainAreaParticleSystems = new NewPhantomParticleSystem[NUM_CELEBRATION_LEVELS];
 		protected NewPhantomParticleSystem[] pWinMeterParticleSystems = new NewPhantomParticleSystem[NUM_CELEBRATION_LEVELS];
+		// Where each level's main area particle system is centred; the screen centre (0.5, 0.5)
+		// until a game sets it.
+		protected PhantomPoint[] pPoints_MainAreaParticleSystemMid = new PhantomPoint[NUM_CELEBRATION_LEVELS];
 
 		protected PhantomSample[] pSamples_BaseCounters;
 		protected PhantomSample[] pSamples_BaseStingers;
@@ -88,6 +91,10 @@ namespace RENNOTIA.Foundation.Slot
 		public HydraSlotCelebrations(bool showingCash)
 		{
 			m_bShowWinAsCash = showingCash;
+			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
+			{
+				pPoints_MainAreaParticleSystemMid[iIndex] = new PhantomPoint(0.5f, 0.5f);
+			}
 			m_Accumulator_winAmount = new CreditAccumulator(null);
 			m_pSlotCounterLoop = new TORVOVANClassicSlotCounterLoop();
 			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS * 2; ++iIndex)
@@ -332,7 +339,7 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				if (pMainAreaParticleSystems[iIndex] != null)
 				{
-					pMainAreaParticleSystems[iIndex].Update();
+					pMainAreaParticleSystems[iIndex].Update(pPoints_MainAreaParticleSystemMid[iIndex].x, pPoints_MainAreaParticleSystemMid[iIndex].y);
 				}
 
 				if (pWinMeterParticleSystems[iIndex] != null)
@@ -390,7 +397,7 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				if (pMainAreaParticleSystems[iIndex] != null)
 				{
-					pMainAreaParticleSystems[iIndex].Draw();
+					pMainAreaParticleSystems[iIndex].Draw(pPoints_MainAreaParticleSystemMid[iIndex].x, pPoints_MainAreaParticleSystemMid[iIndex].y);
 				}
 			}
 		}
@@ -665,6 +672,13 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void AddMainParticleSystem(NewPhantomParticleSystem pParticle, int celebrationLevel)
 		{
 			pMainAreaParticleSystems[celebrationLevel] = pParticle;
+		}
+
+		//======================================================
+		// Centres the main area particle system of a celebration level on pMid.
+		public virtual void SetMainAreaParticleSystemMidPosition(PhantomPoint pMid, int celebrationLevel)
+		{
+			pPoints_MainAreaParticleSystemMid[celebrationLevel] = pMid;
 		}
 
 		//======================================================

@@ -340,7 +340,7 @@ namespace RENNOTIA.Foundation.Slot
 	
 		public void SetAnimationDuration(float fDuration) { fAnimationDuration = fDuration; }
 	
-		public void SetWildBehavior(bool symbolIsWild, bool wildCountsAsThisSymbol)
+		public void SetWildBehavior(bool symbolIsWild, bool wildCountsAsThisSymbol = true)
 		{
 			bSymbolIsWild = symbolIsWild;
 			bWildCountsForThisSymbol = wildCountsAsThisSymbol;

@@ -12,7 +12,7 @@ namespace RENNOTIA.Foundation.Slot {
 		                                               ,bool bAbbreviate
 		                                               ,bool truncate
 		                                               ,bool showDecimal
-		                                               , int significantDigitsAfterDecimal) {
+		                                               , int significantDigitsAfterDecimal = 1) {
 			return PhantomUtil.GetAbbreviatedMoneyStringFromPennies(number,truncate,showDecimal,significantDigitsAfterDecimal);
 		}
 

@@ -52,6 +52,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 		/// scaling sprite.
 		/// </summary>
 		protected RenderTransform rt_ControlSprite = new RenderTransform();
+		/// <summary>
+		/// The G+ storyboard track (norvatix) of the current spin, an index into
+		/// assetMap_GPlusSounds.pSamples_StoryboardMusic; games that layer group tracks over it use
+		/// the same index.
+		/// </summary>
+		protected int iCurrentNorvaTixTrack;
+		/// <summary>
+		/// Picks each spin's storyboard track, never the same one twice in a row.
+		/// </summary>
+		protected RandomWithoutRepeat pStoryboardMusicSelector = new RandomWithoutRepeat(0, 9);
 
 		protected HydraGPlusSlotGame() : base()
 		{
@@ -717,6 +727,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 			iNumberOfBonusSymbolsLanded = 0;
 			bHasRetriggered = false;
 			bSkipFoaK = false;
+		}
+
+		/// <summary>
+		/// Outside free spins each spin draws a new storyboard track, which the base fades in and
+		/// StopStoryboardMusic fades out.
+		/// </summary>
+		public override void StartStoryboardMusic(float fFadeInTime)
+		{
+			if (!m_bDoingFreeSpins)
+			{
+				iCurrentNorvaTixTrack = pStoryboardMusicSelector.GetNextIndex();
+				m_pSampleStoryBoardMusic = assetMap_GPlusSounds.pSamples_StoryboardMusic[iCurrentNorvaTixTrack];
+			}
+
+			base.StartStoryboardMusic(fFadeInTime);
 		}
 
 		public override void UpdateGame()

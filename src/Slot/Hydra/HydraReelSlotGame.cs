@@ -1019,6 +1019,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			return bInstaSpinsEnabled ? 5 : 2000;
 		}
 
+		/// <summary>
+		/// Where the dashboard's top edge lies, in the game's screen coordinates (y grows downward,
+		/// 0 to 1). Games whose art ends above a dashboard band return the bottom of that art;
+		/// with no such band the game fills the screen down to its bottom edge.
+		/// </summary>
+		public virtual float GetYCoordForTheTopOfDashboard()
+		{
+			return 1.0f;
+		}
+
 		public virtual void RenderPaylineLayer()
 		{
 			// Don't render while InstaSpinning.
@@ -3546,6 +3556,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				lRet = (m_iPaylinesBetCount * m_iBetPerLine / m_iLinesPerBet);
 			}
 			return lRet;
+		}
+
+		/// <summary>
+		/// The whole bet the spin takes, feature bet included: the amount SPIN_STARTED reports and
+		/// the celebrations keep as the total bet.
+		/// </summary>
+		public long GetTotalBetAmount()
+		{
+			return GetTotalBetAmount(true);
 		}
 		#endregion
 

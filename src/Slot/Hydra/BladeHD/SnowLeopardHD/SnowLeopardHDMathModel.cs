@@ -126,7 +126,7 @@ public class SnowLeopardHDMathModel : HydraPhantomMathModel
 	
 	public int GetBonusGuaranteeCredits()
 	{
-		return GetArrayListValueAt(BONUS_GUARANTEE);
+		return GetArrayListValueAt(BONUS_GUARANTEE, 0);
 	}
 }
 }

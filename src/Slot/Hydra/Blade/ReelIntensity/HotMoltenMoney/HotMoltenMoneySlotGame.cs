@@ -1031,7 +1031,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.ReelIntensity.HotMoltenMoney
 				//Poof in Overlays
 				pSprites_Coins[Loop].SetMidPosition(pPointList_BonusMidPoints.At(Loop));
 
-				pSprites_Coins[Loop].GetAnimatingTileMap().SetPlaybackInfo(13, 26, 16, true, startFrame: 26, endFrame: 15);
+				pSprites_Coins[Loop].GetAnimatingTileMap().SetPlaybackInfo(13, 26, 16, true, holdFrameIn: 26, loopBackToFrame: 15);
 				pSprites_Coins[Loop].QueueFade(fCurrTimeMS, 0.0f, 1.0f, 250.0f);
 				pSprites_Coins[Loop].QueueStartAnimation(fCurrTimeMS + 250.0f);
 			}
@@ -1371,7 +1371,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.ReelIntensity.HotMoltenMoney
 						//Coin Animation
 						for (int Loop = 0; Loop < iNumberOfSetsToTrigger; Loop++)
 						{
-							pSprites_Coins[Loop].GetAnimatingTileMap().SetPlaybackInfo(25, 28, 16, false, startFrame: 28, endFrame: 25);
+							pSprites_Coins[Loop].GetAnimatingTileMap().SetPlaybackInfo(25, 28, 16, false, holdFrameIn: 28, loopBackToFrame: 25);
 							pSprites_Coins[Loop].QueueStartAnimation(fCurrTimeMS);
 						}
 
@@ -1606,7 +1606,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.ReelIntensity.HotMoltenMoney
 				pSprites_Coins[Loop].SetFadeLevel(0.0f);
 				pSprites_Coins[Loop].QueueStopAnimation(fCurrTimeMS);
 
-				pSprites_Coins[Loop].GetAnimatingTileMap().SetPlaybackInfo(0, START_COIN_FRAME, 16, false, startFrame: START_COIN_FRAME, endFrame: START_COIN_FRAME);
+				pSprites_Coins[Loop].GetAnimatingTileMap().SetPlaybackInfo(0, START_COIN_FRAME, 16, false, holdFrameIn: START_COIN_FRAME, loopBackToFrame: START_COIN_FRAME);
 			}
 		}
 

@@ -912,7 +912,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.ZeusIHD
 		
 		protected override void InitFSClickToContinue()
 		{
-			m_eHydraGPlusFiveByThreeSubGameState = HydraReelSlotGameState.BONUS_FS_TOUCHACYCLE_INITIAL;
+			m_eHydraGPlusFiveByThreeSubGameState = 0;
 		}
 
 		protected override void DoClickToStartInitial()
