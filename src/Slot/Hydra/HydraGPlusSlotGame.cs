@@ -250,6 +250,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 			return 3;
 		}
 
+		/// <summary>
+		/// Bonus symbols landed from which the next reel is anticipated: one short of a trigger
+		/// unless the game says otherwise.
+		/// </summary>
+		protected virtual int GetNumberOfBonusSymbolsNecessaryToShowAnticipation()
+		{
+			return GetNumberOfBonusSymbolsToTriggerFreeSpins() - 1;
+		}
+
 		protected virtual int GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(int iSetID)
 		{
 			return GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(iSetID, iNumberOfReels);
@@ -311,8 +320,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 		}
 
 		/// <summary>
-		/// Records the bonus symbols landed so far, plays the landing, and from one symbol short of
-		/// a trigger on anticipates the next reel.
+		/// Records the bonus symbols landed so far, plays the landing, and from
+		/// GetNumberOfBonusSymbolsNecessaryToShowAnticipation on anticipates the next reel.
 		/// </summary>
 		protected virtual void HandlePossibilityOfBonusSymbolLanding(int iSetID, int iReelID)
 		{
@@ -320,7 +329,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 
 			PlayBonusLanding(iSetID, iReelID);
 
-			if (iNumberOfBonusSymbolsLanded >= GetNumberOfBonusSymbolsToTriggerFreeSpins() - 1 && !IsLastReel(iReelID))
+			if (iNumberOfBonusSymbolsLanded >= GetNumberOfBonusSymbolsNecessaryToShowAnticipation() && !IsLastReel(iReelID))
 				DoReelAnticipation(iSetID, iReelID + 1);
 		}
 
