@@ -498,6 +498,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins
         protected virtual void PlayBonusLandingAnimation(int iSetID, int iReelID)
         {
         }
+        /// <summary>
+        /// The tenth reel, added after the nine main reels of each set: each game builds it from its
+        /// own jackpot symbols and the last row of reelProbs.
+        /// </summary>
+        protected abstract HydraSlotReel GetJackpotReel(int reelSetID, int[][] reelProbs);
         protected HydraSpeedSpinsReelSet GetAppropriateMasterReelSet()
         {
             // Reel set order is fixed by creation order: index 0 is the base game master set,
