@@ -50,6 +50,13 @@ namespace RENNOTIA.Foundation.Slot
 		// Where each level's main area particle system is centred; the screen centre (0.5, 0.5)
 		// until a game sets it.
 		protected PhantomPoint[] pPoints_MainAreaParticleSystemMid = new PhantomPoint[NUM_CELEBRATION_LEVELS];
+		// Per level: whether the main area particle system bursts again while the celebration
+		// lasts, the ms from one burst's start to the next, the sample each burst plays, and when
+		// the running loop's next burst is due (-1 when no loop runs).
+		protected bool[] bMainAreaParticleSystemLoops = new bool[NUM_CELEBRATION_LEVELS];
+		protected float[] fMainAreaParticleSystemLoopDelays = new float[NUM_CELEBRATION_LEVELS];
+		protected PhantomSample[] pSamples_MainAreaParticleSystemBurst = new PhantomSample[NUM_CELEBRATION_LEVELS];
+		protected float[] fMainAreaParticleSystemNextBurstTimes = new float[NUM_CELEBRATION_LEVELS];
 
 		protected PhantomSample[] pSamples_BaseCounters;
 		protected PhantomSample[] pSamples_BaseStingers;
@@ -94,6 +101,7 @@ namespace RENNOTIA.Foundation.Slot
 			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
 			{
 				pPoints_MainAreaParticleSystemMid[iIndex] = new PhantomPoint(0.5f, 0.5f);
+				fMainAreaParticleSystemNextBurstTimes[iIndex] = -1.0f;
 			}
 			m_Accumulator_winAmount = new CreditAccumulator(null);
 			m_pSlotCounterLoop = new TORVOVANClassicSlotCounterLoop();
@@ -293,8 +301,21 @@ namespace RENNOTIA.Foundation.Slot
 			if (iCurrentCelebrationLevel >= 0 && iCurrentCelebrationLevel < NUM_CELEBRATION_LEVELS
 				&& pMainAreaParticleSystems[iCurrentCelebrationLevel] != null)
 			{
-				pMainAreaParticleSystems[iCurrentCelebrationLevel].Start();
+				StartMainAreaParticleBurst(iCurrentCelebrationLevel, PhantomUtil.PhantomGetTimeMS());
 			}
+		}
+
+		//======================================================
+		// Starts one burst of a level's main area particle system with its sample, and when the
+		// level loops, sets when the next burst is due.
+		protected virtual void StartMainAreaParticleBurst(int iLevel, float fTime)
+		{
+			pMainAreaParticleSystems[iLevel].Start();
+			if (pSamples_MainAreaParticleSystemBurst[iLevel] != null)
+			{
+				pSamples_MainAreaParticleSystemBurst[iLevel].Play();
+			}
+			fMainAreaParticleSystemNextBurstTimes[iLevel] = bMainAreaParticleSystemLoops[iLevel] ? fTime + fMainAreaParticleSystemLoopDelays[iLevel] : -1.0f;
 		}
 
 		//======================================================
@@ -335,8 +356,15 @@ namespace RENNOTIA.Foundation.Slot
 		//======================================================
 		protected virtual void UpdateMainAreaParticleSystems()
 		{
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
 			{
+				if (fMainAreaParticleSystemNextBurstTimes[iIndex] >= 0.0f && fTime >= fMainAreaParticleSystemNextBurstTimes[iIndex]
+					&& pMainAreaParticleSystems[iIndex] != null)
+				{
+					StartMainAreaParticleBurst(iIndex, fTime);
+				}
+
 				if (pMainAreaParticleSystems[iIndex] != null)
 				{
 					pMainAreaParticleSystems[iIndex].Update(pPoints_MainAreaParticleSystemMid[iIndex].x, pPoints_MainAreaParticleSystemMid[iIndex].y);
@@ -440,6 +468,7 @@ namespace RENNOTIA.Foundation.Slot
 				{
 					pMainAreaParticleSystems[iIndex].Stop();
 				}
+				fMainAreaParticleSystemNextBurstTimes[iIndex] = -1.0f;
 			}
 		}
 
@@ -672,6 +701,16 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void AddMainParticleSystem(NewPhantomParticleSystem pParticle, int celebrationLevel)
 		{
 			pMainAreaParticleSystems[celebrationLevel] = pParticle;
+		}
+
+		//======================================================
+		// Makes a level's main area particle system burst again every fDelay ms (from one start to
+		// the next) until the celebrations stop; each burst plays pSample when one is given.
+		public virtual void SetMainAreaParticleSystemToLoopWithDelay(int celebrationLevel, bool bLoop, float fDelay, PhantomSample pSample = null)
+		{
+			bMainAreaParticleSystemLoops[celebrationLevel] = bLoop;
+			fMainAreaParticleSystemLoopDelays[celebrationLevel] = fDelay;
+			pSamples_MainAreaParticleSystemBurst[celebrationLevel] = pSample;
 		}
 
 		//======================================================
