@@ -52,6 +52,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 		/// scaling sprite.
 		/// </summary>
 		protected RenderTransform rt_ControlSprite = new RenderTransform();
+		/// <summary>
+		/// The G+ storyboard track (norvatix) of the current spin, an index into
+		/// assetMap_GPlusSounds.pSamples_StoryboardMusic; games that layer group tracks over it use
+		/// the same index.
+		/// </summary>
+		protected int iCurrentNorvaTixTrack;
+		/// <summary>
+		/// Picks each spin's storyboard track, never the same one twice in a row.
+		/// </summary>
+		protected RandomWithoutRepeat pStoryboardMusicSelector = new RandomWithoutRepeat(0, 9);
 
 		protected HydraGPlusSlotGame() : base()
 		{
@@ -240,6 +250,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 			return 3;
 		}
 
+		/// <summary>
+		/// Bonus symbols landed from which the next reel is anticipated: one short of a trigger
+		/// unless the game says otherwise.
+		/// </summary>
+		protected virtual int GetNumberOfBonusSymbolsNecessaryToShowAnticipation()
+		{
+			return GetNumberOfBonusSymbolsToTriggerFreeSpins() - 1;
+		}
+
 		protected virtual int GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(int iSetID)
 		{
 			return GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(iSetID, iNumberOfReels);
@@ -301,8 +320,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 		}
 
 		/// <summary>
-		/// Records the bonus symbols landed so far, plays the landing, and from one symbol short of
-		/// a trigger on anticipates the next reel.
+		/// Records the bonus symbols landed so far, plays the landing, and from
+		/// GetNumberOfBonusSymbolsNecessaryToShowAnticipation on anticipates the next reel.
 		/// </summary>
 		protected virtual void HandlePossibilityOfBonusSymbolLanding(int iSetID, int iReelID)
 		{
@@ -310,7 +329,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 
 			PlayBonusLanding(iSetID, iReelID);
 
-			if (iNumberOfBonusSymbolsLanded >= GetNumberOfBonusSymbolsToTriggerFreeSpins() - 1 && !IsLastReel(iReelID))
+			if (iNumberOfBonusSymbolsLanded >= GetNumberOfBonusSymbolsNecessaryToShowAnticipation() && !IsLastReel(iReelID))
 				DoReelAnticipation(iSetID, iReelID + 1);
 		}
 
@@ -717,6 +736,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 			iNumberOfBonusSymbolsLanded = 0;
 			bHasRetriggered = false;
 			bSkipFoaK = false;
+		}
+
+		/// <summary>
+		/// Outside free spins each spin draws a new storyboard track, which the base fades in and
+		/// StopStoryboardMusic fades out.
+		/// </summary>
+		public override void StartStoryboardMusic(float fFadeInTime)
+		{
+			if (!m_bDoingFreeSpins)
+			{
+				iCurrentNorvaTixTrack = pStoryboardMusicSelector.GetNextIndex();
+				m_pSampleStoryBoardMusic = assetMap_GPlusSounds.pSamples_StoryboardMusic[iCurrentNorvaTixTrack];
+			}
+
+			base.StartStoryboardMusic(fFadeInTime);
 		}
 
 		public override void UpdateGame()
