@@ -276,18 +276,15 @@ public static class Jobs
 		long balance = Program.Server.FindAccount(Program.SEEDED_EMAIL).Credits;
 		start();
 		Say("auto-spin " + (Static("Solmevio.P4FSGSlotGameController", "AutoSpinActive") is true ? "running" : "stopped") + ", turbo " + (Static("Solmevio.P4FSGSlotGameController", "TurboActive") is true ? "on" : "off"));
+		// A level-up screen holds the auto-spin until the user closes it.
+		Program.RunUntil(() => SpinsSubmitted() >= before + count || Find("Solmevio.Play4FunLevelUp") != null, 20000);
+		CloseLevelUp();
 		Program.RunUntil(() => SpinsSubmitted() >= before + count, 20000);
 		Say("user stops auto-spin");
 		Press(dashboard, "HandleAutoSpinButton");
 		Program.RunUntil(() => !(bool)Static("Solmevio.P4FSGSlotGameController", "SpinInProgress") && !(bool)Scenes.FindType("StaticClient").GetMethod("GetWaitingForServerResponse").Invoke(null, null), 6000);
 		List<CasinoServer.Spin> spins = Program.Server.FindAccount(Program.SEEDED_EMAIL).Spins.Skip(before).ToList();
-		Component levelUp = Find("Solmevio.Play4FunLevelUp");
-		if (levelUp != null)
-		{
-			Say("the level-up screen shows: level " + Static("Solmevio.PlayerInfo", "Level") + "; user closes it");
-			Press(levelUp, "Close");
-			Program.RunUntil(() => !(bool)Static("Solmevio.ModalManager", "ModalIsActive"), 600);
-		}
+		CloseLevelUp();
 		foreach (CasinoServer.Spin spin in spins)
 		{
 			Say("spin submitted: bet " + spin.Bet + ", win " + spin.Win + "; server balance " + balance + " -> " + spin.CreditsAfter + (spin.CreditsAfter - balance != spin.Win - spin.Bet ? " (level-up bonus " + (spin.CreditsAfter - balance - spin.Win + spin.Bet) + ")" : string.Empty));
@@ -296,6 +293,17 @@ public static class Jobs
 		Program.RunUntil(() => ShownCredits(dashboard) == balance, 3000);
 		Say("auto-spin " + (Static("Solmevio.P4FSGSlotGameController", "AutoSpinActive") is true ? "running" : "stopped") + " after " + spins.Count + " spins");
 		ShowDashboard(dashboard);
+	}
+
+	static void CloseLevelUp()
+	{
+		Component levelUp = Find("Solmevio.Play4FunLevelUp");
+		if (levelUp != null)
+		{
+			Say("the level-up screen shows: level " + Static("Solmevio.PlayerInfo", "Level") + "; user closes it");
+			Press(levelUp, "Close");
+			Program.RunUntil(() => !(bool)Static("Solmevio.ModalManager", "ModalIsActive"), 600);
+		}
 	}
 
 	static int SpinsSubmitted()
