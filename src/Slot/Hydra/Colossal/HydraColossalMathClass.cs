@@ -34,7 +34,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 			return false;
 		}
 
-		protected virtual bool IsBonusSymbol(int iSymbolID)
+		public virtual bool IsBonusSymbol(int iSymbolID)
 		{
 			return IsMainBonusSymbol(iSymbolID) || IsColossalBonusSymbol(iSymbolID);
 		}
