@@ -83,6 +83,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 		protected PhantomSprite pSprite_RetriggerScreen			= new PhantomSprite();
 		protected PhantomSprite pSprite_RetriggerFont				= new PhantomSprite();
 		protected PhantomSprite pSprite_TouchToStart				= new PhantomSprite();
+		/// <summary>
+		/// Scaling of the reel frames: the games queue scales on it and UpdateControlSprite hands
+		/// them to the frames each frame.
+		/// </summary>
+		protected PhantomSprite pControlSprite_ReelScaling			= new PhantomSprite();
 
 		// heat meter: fills, line by line, as the winning lines are counted up
 		protected PhantomSprite pSprite_HeatMeter					= new PhantomSprite();
@@ -1342,6 +1347,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 			}
 		}
 		#endregion
+
+		public override void UpdateGame()
+		{
+			base.UpdateGame();
+
+			UpdateControlSprite();
+		}
+
+		/// <summary>Hands the scaling sprite's scales to the reel frames each frame.</summary>
+		public virtual void UpdateControlSprite()
+		{
+			pControlSprite_ReelScaling.Update();
+			float fXScale = pControlSprite_ReelScaling.GetXScale() * pControlSprite_ReelScaling.GetScale();
+			float fYScale = pControlSprite_ReelScaling.GetYScale() * pControlSprite_ReelScaling.GetScale();
+			if (pSprite_NormalReelFrame != null)
+			{
+				pSprite_NormalReelFrame.SetXScale(fXScale);
+				pSprite_NormalReelFrame.SetYScale(fYScale);
+			}
+			if (pSprite_ColossalReelFrame != null)
+			{
+				pSprite_ColossalReelFrame.SetXScale(fXScale);
+				pSprite_ColossalReelFrame.SetYScale(fYScale);
+			}
+		}
 
 		#region Render
 		/// <summary>
