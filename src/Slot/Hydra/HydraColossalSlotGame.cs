@@ -6,7 +6,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 	/// reels stop one after another; bonus symbols are counted as they land, the reel after the
 	/// second one is anticipated, and three or more trigger the free spins (or retrigger them). A
 	/// normal reel full of wilds hands its wild over to the colossal reel beside it (the wild
-	/// transfer). The bonuses it queues use the BONUSID_* ids: transition in (95), touch to start
+	/// transfer); where the game nudges, a reel showing part of a wild stack at its edge is first
+	/// nudged full. The bonuses it queues use the BONUSID_* ids: transition in (95), touch to start
 	/// (99), the free spins (97), retrigger (94), and after the last free spin the tally (98) and
 	/// transition out (96). The games set the reel and row counts in InitPreAssetVariables and build
 	/// their reel sets with InitColossalReelSet.
@@ -850,6 +851,193 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 			return fTime;
 		}
 
+		public virtual bool AreNormalReelsDoneSpinning()
+		{
+			for (int iReel = 0; iReel < nNumberOfNormalReels; iReel++)
+			{
+				if (!pListReelSets[GetAppropriateReelSet()].IsReelDoneSpinning(iReel))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Once every normal reel has stopped, each is checked once a spin: a reel full of wilds
+		/// queues the colossal reel beside it to turn into its wild, and (unless skill stopped)
+		/// its wilds fly over.
+		/// </summary>
+		public override void UpdateSpinningReelsState()
+		{
+			if (bTransfersWildSymbols && AreNormalReelsDoneSpinning())
+			{
+				float fTime = PhantomUtil.PhantomGetTimeMS();
+				float fNudgeTime = fTime;
+				for (int iReel = 0; iReel < nNumberOfNormalReels; iReel++)
+				{
+					if (bReelHasBeenCheckedForTransfer[iReel])
+					{
+						continue;
+					}
+					bReelHasBeenCheckedForTransfer[iReel] = true;
+					if (bReelsNudge && !m_bDoingSkillStop && GetNudgeDirection(iReel) >= 0)
+					{
+						bReelIsQueuedToNudge[iReel] = true;
+						CreateNudgingSprites(iReel);
+						fNudgeTime = PerformReelNudge(fNudgeTime, iReel);
+						NudgeReelToWilds(iReel);
+					}
+					if (DoesReelMeetTransferRequirements(iReel))
+					{
+						bReelIsQueuedToTurnToTransferedSymbol[iReel + nNumberOfNormalReels] = true;
+						DetermineTransferedSymbolForReel(iReel);
+						if (!m_bDoingSkillStop)
+						{
+							CreateTransferSprites(iReel);
+							PerformTransferOnSprites(fTime, iReel);
+						}
+					}
+				}
+			}
+			base.UpdateSpinningReelsState();
+		}
+
+		#region Nudging
+		/// <summary>
+		/// Which way a normal reel showing part of a wild stack nudges to fill with wilds: 0 down
+		/// (the stack shows from the top row), 1 up (it shows from the bottom row), -1 not at all
+		/// (no wild at an edge, a gap in the stack, or the reel already full).
+		/// </summary>
+		protected virtual int GetNudgeDirection(int iReelID)
+		{
+			HydraReelSet pSet = pListReelSets[GetAppropriateReelSet()];
+			int iWilds = 0;
+			for (int iRow = 1; iRow <= nNumberOfNormalRows; iRow++)
+			{
+				if (pSet.GetHydraSymbolImage(iReelID, iRow).SymbolIsWild())
+				{
+					iWilds++;
+				}
+			}
+			if (iWilds == 0 || iWilds == nNumberOfNormalRows)
+			{
+				return -1;
+			}
+			bool bFromTop = true;
+			bool bFromBottom = true;
+			for (int i = 1; i <= iWilds; i++)
+			{
+				bFromTop &= pSet.GetHydraSymbolImage(iReelID, i).SymbolIsWild();
+				bFromBottom &= pSet.GetHydraSymbolImage(iReelID, nNumberOfNormalRows + 1 - i).SymbolIsWild();
+			}
+			return bFromTop ? 0 : (bFromBottom ? 1 : -1);
+		}
+
+		/// <summary>How many rows the reel moves: the rows not yet wild.</summary>
+		protected int GetNudgeDistance(int iReelID)
+		{
+			int iDistance = 0;
+			for (int iRow = 1; iRow <= nNumberOfNormalRows; iRow++)
+			{
+				if (!pListReelSets[GetAppropriateReelSet()].GetHydraSymbolImage(iReelID, iRow).SymbolIsWild())
+				{
+					iDistance++;
+				}
+			}
+			return iDistance;
+		}
+
+		/// <summary>One sprite per visible row of the reel, showing what lands there, to slide with the nudge.</summary>
+		protected virtual void CreateNudgingSprites(int iReelID)
+		{
+			int iSetID = GetAppropriateReelSet();
+			pList_NudgingSprites[iReelID].Clear();
+			for (int iRow = 1; iRow <= nNumberOfNormalRows; iRow++)
+			{
+				HydraSymbol pSymbol = pListReelSets[iSetID].GetHydraSymbolImage(iReelID, iRow);
+				PhantomSprite pSprite = new PhantomSprite();
+				pSprite.CreateFromAnimatingTileMap(pSymbol.GetAnimatingTileMap().Clone());
+				pSprite.SetMidPosition(GetSymbolMidPosition(iSetID, iReelID, iRow));
+				pSprite.SetFadeLevel(0);
+				pList_NudgingSprites[iReelID].Add(pSprite);
+			}
+		}
+
+		/// <summary>Where nudging sprite iSpriteIndex (row iSpriteIndex + 1) ends: moved the nudge distance down (0) or up.</summary>
+		protected virtual PhantomPoint GetNudgingSpritesEndPosition(int iReelID, int iSpriteIndex, int iDirection)
+		{
+			int iSetID = GetAppropriateReelSet();
+			PhantomPoint ptFirst = GetSymbolMidPosition(iSetID, iReelID, 1);
+			PhantomPoint ptSecond = GetSymbolMidPosition(iSetID, iReelID, 2);
+			float fRowStep = ptSecond.y - ptFirst.y;
+			int iShift = GetNudgeDistance(iReelID) * (iDirection == 0 ? 1 : -1);
+			PhantomPoint ptStart = GetSymbolMidPosition(iSetID, iReelID, iSpriteIndex + 1);
+			return new PhantomPoint(ptStart.x, ptStart.y + iShift * fRowStep);
+		}
+
+		protected virtual float GetNudgingDuration()
+		{
+			return 500f;
+		}
+
+		protected virtual float GetTimeBetweenReelNudges()
+		{
+			return 250f;
+		}
+
+		/// <summary>
+		/// Slides the reel's sprites by the nudge distance; returns when the next reel's nudge
+		/// starts. With insta spins they are put at their end at once.
+		/// </summary>
+		protected virtual float PerformReelNudge(float fTime, int iReelID)
+		{
+			int iDirection = GetNudgeDirection(iReelID);
+			PhantomArrayList<PhantomSprite> pSprites = pList_NudgingSprites[iReelID];
+			for (int i = 0; i < pSprites.Size(); i++)
+			{
+				PhantomPoint ptEnd = GetNudgingSpritesEndPosition(iReelID, i, iDirection);
+				if (!bInstaSpinsEnabled)
+				{
+					pSprites.At(i).QueueFade(fTime, 0f, 1f, 0f);
+					pSprites.At(i).QueueMove(fTime, pSprites.At(i).GetMidPosition(), ptEnd, GetNudgingDuration());
+					pSprites.At(i).QueueFade(fTime + GetNudgingDuration(), 1f, 0f, 0f);
+				}
+				else
+				{
+					pSprites.At(i).SetMidPosition(ptEnd);
+				}
+			}
+			return fTime + GetTimeBetweenReelNudges();
+		}
+
+		/// <summary>The nudged reel shows its wild on every row.</summary>
+		protected virtual void NudgeReelToWilds(int iReelID)
+		{
+			int iSetID = GetAppropriateReelSet();
+			int iWildIndex = -1;
+			for (int iRow = 1; iWildIndex < 0 && iRow <= nNumberOfNormalRows; iRow++)
+			{
+				HydraSymbol pSymbol = pListReelSets[iSetID].GetHydraSymbolImage(iReelID, iRow);
+				if (pSymbol.SymbolIsWild())
+				{
+					iWildIndex = pSymbol.GetIndex();
+				}
+			}
+			for (int iRow = 1; iRow <= nNumberOfNormalRows; iRow++)
+			{
+				SetSymbolType(iSetID, iReelID, iRow, iWildIndex);
+			}
+		}
+		#endregion
+
+		/// <summary>The transferred wilds take their place on the colossal reels before the pays.</summary>
+		public override void ClearOverlaysAndSetSymbolTypes()
+		{
+			base.ClearOverlaysAndSetSymbolTypes();
+			ChangeTransferredSymbols();
+		}
+
 		/// <summary>
 		/// Turns each colossal reel queued for a transfer into the transferred symbol. Bonus symbols
 		/// that the transfer covers are counted first (once per reel), so they still trigger.
@@ -958,6 +1146,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 			{
 				bReelHasBeenCheckedForTransfer[i] = false;
 				bReelIsQueuedToNudge[i] = false;
+				pList_NudgingSprites[i].Clear();
 			}
 			for (int i = 0; i < bReelIsQueuedToTurnToTransferedSymbol.Length; i++)
 			{
@@ -1449,6 +1638,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 
 			DrawRetriggerGraphics();
 
+			for (int i = 0; i < pList_NudgingSprites.Length; i++)
+			{
+				for (int j = 0; j < pList_NudgingSprites[i].Size(); j++)
+				{
+					pList_NudgingSprites[i].At(j).Update();
+					pList_NudgingSprites[i].At(j).Draw();
+				}
+			}
 			for (int i = 0; i < pList_TransferSprites.Length; i++)
 			{
 				for (int j = 0; j < pList_TransferSpritesBorders[i].Size(); j++)
