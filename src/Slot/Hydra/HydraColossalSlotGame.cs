@@ -182,7 +182,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 
 			pSprite_RetriggerScreen = new PhantomSprite();
 			pSprite_RetriggerScreen.CreateFromPhantomTexture(GetRetriggerGraphic());
-			pSprite_RetriggerScreen.SetMidPosition(assetMap_Colossal_Graphics.coordLoader_HydraColossal.GetMidPoint("Retrigger"));
+			pSprite_RetriggerScreen.SetMidPosition(GetRetriggerGraphicLocation());
 			pSprite_RetriggerScreen.SetFadeLevel(0);
 
 			pSprite_RetriggerFont = new PhantomSprite();
@@ -410,6 +410,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 		protected virtual PhantomTexture GetRetriggerGraphic()
 		{
 			return assetMap_Colossal_Graphics.pTexture_Retrigger;
+		}
+
+		protected virtual PhantomPoint GetRetriggerGraphicLocation()
+		{
+			return assetMap_Colossal_Graphics.coordLoader_HydraColossal.GetMidPoint("Retrigger");
 		}
 
 		protected virtual PhantomFont GetRetriggerFont()
