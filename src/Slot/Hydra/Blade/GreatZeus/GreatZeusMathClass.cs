@@ -72,7 +72,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.GreatZeus
 			for (int i = 0; i < GreatZeusSlotEnums.SYMBOL_COUNT; i++)
 				this.AddSymbolPay(i, symbolPayArray[i]);
 		
-			for (int j = 0; j < this.MAX_SYMBOL_COUNT; j++)
+			for (int j = 0; j < MAX_SYMBOL_COUNT; j++)
 				for (int k = 0; k < this.m_iNumberOfReels; k++)
 					slotGameSymbolPays[j][k] = this.GetSymbolPay(j, k);
 		}

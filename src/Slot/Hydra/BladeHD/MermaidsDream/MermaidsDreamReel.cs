@@ -34,7 +34,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 					continue;
 				}
 				
-				if (this.iFadeState == ReelFadeStates.NOP)
+				if (this.iFadeState == ReelFadeStates.INVISIBLE)
 				{
 					continue;
 				}

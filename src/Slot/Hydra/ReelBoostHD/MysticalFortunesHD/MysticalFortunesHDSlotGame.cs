@@ -1786,12 +1786,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 				this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueScale(num3, 1f, 0f, 250f);
 				this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueFade(num3 + 250f, 1f, 0f, 1f);
 				this.bHasPaylineTimerStarted = false;
-				if (!this.m_bDoingFreeSpins && !SlotGame.bTestBaseGameOnly)
+				if (!this.m_bDoingFreeSpins && !this.bTestBaseGameOnly)
 				{
 					this.AddFreeSpinsBonusToQueue(this.GetRelevantTaskQueue());
 					this.AddTransInBonusToQueue(this.GetRelevantTaskQueue());
 				}
-				else if (!SlotGame.bTestBaseGameOnly)
+				else if (!this.bTestBaseGameOnly)
 				{
 					this.bHasRetriggered = true;
 					this.AddRetriggerBonusToQueue(this.GetRelevantTaskQueue());
@@ -1876,7 +1876,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			if (this.bHasPaylineTimerStarted && this.pSprite_PaylineTimer.ActionsComplete())
 			{
 				this.bHasPaylineTimerStarted = false;
-				if (!this.m_bDoingFreeSpins && !SlotGame.bTestBaseGameOnly)
+				if (!this.m_bDoingFreeSpins && !this.bTestBaseGameOnly)
 				{
 					this.AddFreeSpinsBonusToQueue(this.GetRelevantTaskQueue());
 					this.AddTransInBonusToQueue(this.GetRelevantTaskQueue());

@@ -31,7 +31,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD
             for (i = 0; i < slotSymbolTypes.Length; ++i)
             {
                 // The fade state is for the whole reel, so an invisible reel skips every symbol.
-                if (iFadeState == ReelFadeStates.FIXED_INVISIBLE)
+                if (iFadeState == ReelFadeStates.INVISIBLE)
                 {
                     continue;
                 }

@@ -984,7 +984,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess
 			{
 				// Only reels that are fully hidden start fading in. This avoids restarting a fade
 				// that is already running.
-				if(base_Set.GetReel(i).iFadeState == ReelFadeStates.HIDDEN )
+				if(base_Set.GetReel(i).iFadeState == ReelFadeStates.INVISIBLE )
 				{
 					base_Set.GetReel(i).SetToFadeIn(fDuration);
 				}

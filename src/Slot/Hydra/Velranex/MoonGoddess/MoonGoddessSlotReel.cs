@@ -93,9 +93,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess
 
         public void RenderPreSymbolLayer()
         {
-            // Nothing is drawn at all in the NOT_FADING_NOT_FADED state, for this layer or for the
+            // Nothing is drawn at all in the INVISIBLE state, for this layer or for the
             // two below.
-            if (this.iFadeState != ReelFadeStates.NOT_FADING_NOT_FADED)
+            if (this.iFadeState != ReelFadeStates.INVISIBLE)
             {
                 this.SetClippingRect(false);
                 // The loop length comes from slotSymbolTypes, while the elements come from
@@ -115,7 +115,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess
 
         override public void RenderSymbols(bool bSecondLayer)
         {
-            if (this.iFadeState != ReelFadeStates.NOT_FADING_NOT_FADED)
+            if (this.iFadeState != ReelFadeStates.INVISIBLE)
             {
                 this.SetClippingRect(bSecondLayer);
                 for (int i = 0; i < this.slotSymbolTypes.Length; i++)
@@ -133,7 +133,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess
 
         public void RenderSymbolOverlayLayer()
         {
-            if (this.iFadeState != ReelFadeStates.NOT_FADING_NOT_FADED)
+            if (this.iFadeState != ReelFadeStates.INVISIBLE)
             {
                 this.SetClippingRect(false);
                 for (int i = 0; i < this.slotSymbolTypes.Length; i++)

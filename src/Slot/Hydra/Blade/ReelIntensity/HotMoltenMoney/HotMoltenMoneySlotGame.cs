@@ -2154,7 +2154,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.ReelIntensity.HotMoltenMoney
 		{
 			// In the game state the dashboard is drawn after the payline overlay, unlike
 			// RenderReelStuff, which draws it earlier.
-			if (m_eRenderState == RenderStates.RENDER_GAME)
+			if (m_eRenderState == RenderStates.SHOWING_REELS)
 			{
 				RenderReelPlateLayer();
 				RenderGameLogoAndInfoBanners();
