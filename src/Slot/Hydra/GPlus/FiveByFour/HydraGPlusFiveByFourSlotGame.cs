@@ -74,20 +74,35 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour
 		{
 			base.InitializeAssetMaps();
 			
-			assetMap_GPlusFiveByFour                  = new HydraGPlusFiveByFourAssetMap( atlas );
-			assetMap_GPlusFiveByFour.SetUsesSlimAssets(CONFIG_UsingSlimmedAssets);
+			InitFiveByFourArtAssetMap();
 			assetMap_GPlusFiveByFourSounds            = new HydraGPlusFiveByFourSoundAssetMap( atlas, CONFIG_UsingSlimmedAssets );
 
 			// Maps must be registered with the manager to be loaded. InitPhantomSprites reads
 			// their tile maps later.
-			assetMapManager.Add( assetMap_GPlusFiveByFour );
 			assetMapManager.Add( assetMap_GPlusFiveByFourSounds );
+		}
+		
+		/// <summary>
+		/// Loads the five-by-four art map; the HD games load their HD art in its place.
+		/// </summary>
+		protected virtual void InitFiveByFourArtAssetMap()
+		{
+			assetMap_GPlusFiveByFour                  = new HydraGPlusFiveByFourAssetMap( atlas );
+			assetMap_GPlusFiveByFour.SetUsesSlimAssets(CONFIG_UsingSlimmedAssets);
+			assetMapManager.Add( assetMap_GPlusFiveByFour );
 		}
 		
 		public override void InitPhantomSprites()
 		{
 			base.InitPhantomSprites();
-			
+			InitFiveByFourSprites();
+		}
+		
+		/// <summary>
+		/// Makes the overlay sprites from the five-by-four art; the HD games make them from their HD art.
+		/// </summary>
+		protected virtual void InitFiveByFourSprites()
+		{
 			// Click To Continue
 			pSprite_ClickToContinue = new PhantomSprite( assetMap_GPlusFiveByFour.pAnimTileMap_ClickToStart.Clone() );
 			pSprite_ClickToContinue.SetFadeLevel( 0.0f );
@@ -278,7 +293,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour
 		public override void InitCelebrations()
 		{
 			base.InitCelebrations();
-			
+			InitFiveByFourCelebrations();
+		}
+		
+		/// <summary>
+		/// Sets up the big win celebrations from the five-by-four art; the HD games use their HD celebrations.
+		/// </summary>
+		protected virtual void InitFiveByFourCelebrations()
+		{
 			pSlotCelebrationManager = new HydraGPlusFiveByFourSlotCelebrations( m_bShowAsCash );
 			((HydraGPlusFiveByFourSlotCelebrations)pSlotCelebrationManager).SetBigWinsUseAnimations( CONFIG_BigWinsUseAnimations );
 			pSlotCelebrationManager.InitCelebrationCountupFont( assetMap_GPlus.pFont_GPlus5x4BigWinPanelFont, pList_HydraCelebrationCoords[ 5 ] );

@@ -807,7 +807,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.LancelotHD
 
         protected override void PlayBonusLanding(int iSetID, int iReelID)
         {
-            pAssetMap_HydraGPlusFiveByFourSounds.pSample_Trigs[iReelID].Play();
+            assetMap_GPlusFiveByFourSounds.pSample_Trigs[iReelID].Play();
         }
 
         protected override int GetNumberOfFreeSpinsAwarded(int iSetID)
