@@ -138,14 +138,7 @@ public static class Jobs
 	// 4. Lobby: the games list, a locked game, launching a game, back to the lobby.
 	public static void LobbyAndGame()
 	{
-		Program.FreshDevice();
-		Program.Launch();
-		Program.RunUntil(() => Find("RENNOTIA.Foundation.P4F.GuestPlayRootScreen") != null);
-		Program.RunUntilIdle();
-		LogIn(Program.SEEDED_EMAIL, Program.SEEDED_PASSWORD);
-		Program.RunUntil(InLobby);
-		Program.RunUntil(() => Get(Find("Solmevio.Lobby"), "Games") != null);
-		var games = ((System.Collections.IEnumerable)Get(Find("Solmevio.Lobby"), "Games")).Cast<object>().ToList();
+		var games = LogInToLobby();
 		Say("lobby lists " + games.Count + " games: " + string.Join(", ", games.Select(g => Get(g, "DisplayName") + " (level " + Get(g, "LevelUnlocked") + ")")));
 
 		Program.RunUntil(() => ((Component)Get(Find("Solmevio.BottomBar"), "collectButton")).gameObject.activeSelf);
@@ -181,7 +174,8 @@ public static class Jobs
 
 	// 5. In a game: the dashboard, a spin's bet and win submitted to the server, the balance shown;
 	// auto-spin and turbo; back to the lobby.
-	public static void InGame()
+	/// <summary>A fresh device, the seeded player logs in, and the lobby lists its games.</summary>
+	static List<object> LogInToLobby()
 	{
 		Program.FreshDevice();
 		Program.Launch();
@@ -191,6 +185,12 @@ public static class Jobs
 		Program.RunUntil(InLobby);
 		Program.RunUntil(() => Get(Find("Solmevio.Lobby"), "Games") != null);
 		var games = ((System.Collections.IEnumerable)Get(Find("Solmevio.Lobby"), "Games")).Cast<object>().ToList();
+		return games;
+	}
+
+	public static void InGame()
+	{
+		var games = LogInToLobby();
 		object game = games.First(g => (string)Get(g, "AdminName") == IN_GAME);
 		Say("user taps " + Get(game, "DisplayName"));
 		Call(Find("RENNOTIA.Foundation.UI.GameMenu"), "SelectGame", game);
