@@ -37,7 +37,7 @@ public class InstaSpinsGameControllerTests
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins++);
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e => paid += ((SlotEventPayout)e).creditsPaid);
 			// Heard after the controller has folded the spin into its totals.
-			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => atReady.Add(new long[] { spins, controller.totalLifetimeCreditsBet, controller.totalLifetimeCreditsWon, paid }));
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => atReady.Add(new long[] { spins, controller.totalLifetimeCreditsBet, controller.totalLifetimeCreditsWon, paid, controller.totalLifetimeSpins }));
 			Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
 			SlotEventDispatcher.Broadcast(new SlotEventInsertMoney(100000));
 			game.SetBetPerLineAmounts(new PhantomArrayList<long>(new long[] { 1, 2, 5 }), 1);
@@ -47,61 +47,19 @@ public class InstaSpinsGameControllerTests
 			SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
 			Assert.True(EngineHost.RunUntil(() => spins >= 5 && paid > 0 && atReady.Count > 0 && atReady.Last()[3] > 0, 3000));
 
-			// Each time the game is ready, the tally holds every spin's 20 line bet and every win paid.
+			// Each time the game is ready, the tally holds every spin's 20 line bet and every win paid,
+			// and counts each spin once: the game is ready once a spin, winning or not.
 			foreach(long[] r in atReady)
 			{
 				Assert.Equal(20 * r[0], r[1]);
 				Assert.Equal(r[3], r[2]);
+				Assert.Equal(r[0], r[4]);
 			}
 			// One line per tallied spin with that spin's win.
 			string file = Directory.GetFiles(results, "PlainSlotGameSingleSpinResults_*.txt").Single();
 			string[] lines = File.ReadAllLines(file);
 			Assert.Equal(controller.totalLifetimeSpins, lines.Length);
 			Assert.Equal(controller.totalLifetimeCreditsWon, lines.Sum(l => long.Parse(l)));
-		}
-		finally
-		{
-			Directory.SetCurrentDirectory(was);
-			Directory.Delete(run, true);
-			SlotEventDispatcher.DeInit();
-		}
-	}
-
-	[Fact]
-	public void AWinningInstaSpinIsTalliedOnce()
-	{
-		EngineHost.Reset();
-		SlotEventDispatcher.DeInit();
-		_ = EngineHost.ResourcesRoot + EngineHost.BundlesRoot;
-		string was = Directory.GetCurrentDirectory();
-		string run = Path.Combine(Path.GetTempPath(), "instaspins-" + System.Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(Path.Combine(run, "C:", "Temp"));
-		Directory.SetCurrentDirectory(run);
-		try
-		{
-			new GameObject("Main Camera").AddComponent<Camera>();
-			GameObject parent = new GameObject("ParentObject");
-			parent.AddComponent<GameRenderer>();
-			SGSlotGameControllerTests.PlainSlotGame game = parent.AddComponent<SGSlotGameControllerTests.PlainSlotGame>();
-			InstaSpinsGameController controller = parent.AddComponent<InstaSpinsGameController>();
-			int spins = 0;
-			long paid = 0;
-			List<int[]> atReady = new List<int[]>();
-			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins++);
-			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e => paid += ((SlotEventPayout)e).creditsPaid);
-			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => atReady.Add(new int[] { spins, controller.totalLifetimeSpins }));
-			Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
-			SlotEventDispatcher.Broadcast(new SlotEventInsertMoney(100000));
-			EngineHost.RunFrames(2);
-
-			SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
-			Assert.True(EngineHost.RunUntil(() => spins >= 5 && paid > 0, 3000));
-
-			// The game is ready once a spin, winning or not, so the tool counts each spin once.
-			foreach(int[] r in atReady)
-			{
-				Assert.Equal(r[0], r[1]);
-			}
 		}
 		finally
 		{
