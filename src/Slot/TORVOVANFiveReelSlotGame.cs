@@ -214,7 +214,19 @@ namespace RENNOTIA.Foundation.Slot
                                                                                           SlotMachineDenominations.PENNY};
         protected PhantomSample fiveOfAKindSample;
         protected PhantomSprite fiveOfAKindSprite;
+        protected Texture2D[] fiveOfAKindTextures = new Texture2D[2];
+        /// <summary>
+        /// The frames of the reel anticipation (8 by 2 cells), which anticipationAnimatingTileMap plays.
+        /// </summary>
+        protected Texture2D reelAnticipationTexture;
         protected Texture2D fontWinMeterFontL;
+        protected Texture2D fontWinMeterFontM;
+        protected Texture2D fontWinMeterFontS;
+        /// <summary>
+        /// The dashboard's digit strips: credits and total bet, and the bet per line and lines played.
+        /// </summary>
+        protected Texture2D torvovanDashboardCreditsFontTexture;
+        protected Texture2D torvovanBetPerLineFontTexture;
         protected PhantomText freeSpinsRemainingText;
         protected PhantomTexture largeOneCent;
         protected PhantomSample[] lineSamples = new PhantomSample[30];
@@ -280,6 +292,7 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomRect paychartReturnButtonMODrawRect = new PhantomRect(0.44296876f, 0.6597222f, 0.11484375f, 0.034722224f);
         protected PhantomRect paychartReturnButtonMOUVRect = new PhantomRect(0.00390625f, 0.375f, 0.28710938f, 0.1953125f);
         public PhantomSprite playButtonParticleSprite;
+        protected PhantomParticleSystem playButtonParticleSystem;
         protected PhantomTexture slotCaseDrawable;
         protected Texture2D slotCaseTexture;
         protected PhantomSample[] stingerSamples = new PhantomSample[19];
@@ -370,12 +383,135 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
+        /// The family's fonts: the win meter in three sizes (the games pick one by the length of
+        /// the win), the dashboard digits and the message line.
+        /// </summary>
+        public override void InitPhantomFonts()
+        {
+            base.InitPhantomFonts();
+            winMeterLargeFont = NewDigitFont(fontWinMeterFontL, 58, 78, 1024f, 128f, 54);
+            winMeterMediumFont = NewDigitFont(fontWinMeterFontM, 42, 78, 1024f, 128f, 41);
+            winMeterSmallFont = NewDigitFont(fontWinMeterFontS, 30, 78, 512f, 128f, 28);
+            // The credits of a pay shown over the reels, in the small win meter digits.
+            payInfoFont = NewDigitFont(fontWinMeterFontS, 30, 78, 512f, 128f, 28);
+            torvovanDashboardCreditsFont = NewDigitFont(torvovanDashboardCreditsFontTexture, 14, 32, 256f, 32f, 14);
+            torvovanCreditsPerLineFont = NewDigitFont(torvovanBetPerLineFontTexture, 25, 32, 512f, 32f, 22);
+            torvovanLinesPlayedFont = NewDigitFont(torvovanBetPerLineFontTexture, 25, 32, 512f, 32f, 22);
+            torvovanMessageCenterFont = new PhantomFont(torvovanMessageCenterFontTexture, 1024f, 96f);
+            torvovanMessageStrokeFont = new PhantomFont(torvovanMessageStrokeFontTexture, 1024f, 96f);
+        }
+
+        /// <summary>
+        /// A font of one row of cells: the digits, then '$', '.', ',', '+' and 'x'.
+        /// </summary>
+        private static PhantomFont NewDigitFont(Texture2D texture, int cellWidth, int cellHeight, float textureWidth, float textureHeight, int digitWidth)
+        {
+            PhantomFont font = new PhantomFont(texture, cellWidth, cellHeight, 15, textureWidth, textureHeight);
+            font.SetPixelPerScreenDimensions(1280f, 720f);
+            for (char c = '0'; c <= '9'; c++)
+            {
+                font.AddCharacter(c, digitWidth);
+            }
+            font.AddCharacter('$', digitWidth * 2 / 3);
+            font.AddCharacter('.', digitWidth / 2);
+            font.AddCharacter(',', digitWidth / 2);
+            font.AddCharacter('+', digitWidth);
+            font.AddCharacter('x', digitWidth);
+            return font;
+        }
+
+        /// <summary>
+        /// The dashboard's meters (credits, total bet, win, free spins left, bet per line, lines
+        /// played) and the message line; the games move them to their own layout.
+        /// </summary>
+        public override void InitPhantomTexts()
+        {
+            base.InitPhantomTexts();
+            betText = new PhantomText(torvovanDashboardCreditsFont);
+            betText.SetCenterAligned();
+            betText.SetMiddleAligned();
+            betText.SetAnchorPosition(SlotUtilityFunctions.GetTotalBetTextAnchorPoint(m_eSlotType));
+            creditsText = new PhantomText(torvovanDashboardCreditsFont);
+            creditsText.SetCenterAligned();
+            creditsText.SetMiddleAligned();
+            creditsText.SetAnchorPosition(SlotUtilityFunctions.GetCreditsTextAnchorPoint(m_eSlotType));
+            bigWinText = new PhantomText(winMeterLargeFont);
+            bigWinText.SetCenterAligned();
+            bigWinText.SetMiddleAligned();
+            bigWinText.SetAnchorPosition(0.50039065f, 0.07777778f);
+            freeSpinsRemainingText = new PhantomText(winMeterSmallFont);
+            freeSpinsRemainingText.SetCenterAligned();
+            freeSpinsRemainingText.SetMiddleAligned();
+            freeSpinsRemainingText.SetAnchorPosition(SlotUtilityFunctions.GetFreeSpinCounterTextAnchorPoint(m_eSlotType));
+            winText = new PhantomText(winMeterSmallFont);
+            winText.SetCenterAligned();
+            winText.SetMiddleAligned();
+            winText.SetAnchorPosition(new PhantomPoint(0.6622f, 0.8f));
+            torvovanCreditsPerLineText = new PhantomText(torvovanCreditsPerLineFont);
+            torvovanCreditsPerLineText.SetAnchorPosition(SlotUtilityFunctions.GetBetPerLineTextAnchorPoint(m_eSlotType));
+            torvovanLinesPlayedText = new PhantomText(torvovanLinesPlayedFont);
+            torvovanLinesPlayedText.SetCenterAligned();
+            torvovanLinesPlayedText.SetMiddleAligned();
+            torvovanLinesPlayedText.SetAnchorPosition(SlotUtilityFunctions.GetLinesBetTextAnchorPoint(m_eSlotType));
+            torvovanMessageCenterText = new PhantomText(torvovanMessageCenterFont);
+            torvovanMessageCenterText.SetAnchorPosition(new PhantomPoint(0.5f, 0.745f));
+            torvovanMessageStrokeText = new PhantomText(torvovanMessageStrokeFont);
+            torvovanMessageStrokeText.SetAnchorPosition(new PhantomPoint(0.5f, 0.745f));
+        }
+
+        /// <summary>
+        /// The particles over the play button, centred on its rect for the slot type; the games
+        /// move, start and draw them.
+        /// </summary>
+        public override void InitPhantomSprites()
+        {
+            base.InitPhantomSprites();
+            SlotUtilityFunctions.GetTORVOVANPlayButtonRects(out var rect, out var rect2, out var texRect, out var texRect2, out var overTexRect, m_eSlotType);
+            playButtonParticleSprite = new PhantomSprite(playButtonParticleSystem);
+            playButtonParticleSprite.SetMidPosition(rect.Center());
+            PhantomTileMap fiveOfAKindTileMap = new PhantomTileMap(fiveOfAKindTextures[0], 0.5078125f, 0.15625f, 520f, 120f, 1, 8, 1, 1024f, 1024f);
+            fiveOfAKindTileMap.AddTexture(fiveOfAKindTextures[1], 1, 6, 1024f, 1024f);
+            fiveOfAKindSprite = new PhantomSprite(fiveOfAKindTileMap);
+            fiveOfAKindSprite.SetMidPosition(0.5f, 0.5f);
+            fiveOfAKindSprite.SetVisible(false);
+        }
+
+        /// <summary>
         /// The count-up music that the games start, stop and fade.
         /// </summary>
         public override void InitAllOtherAssets()
         {
             base.InitAllOtherAssets();
             payoutMusic = new TORVOVANSlotCounterLoop();
+            // The family's payline highlighter, line renderer and skittles; games with their own build theirs
+            // after this runs.
+            highlighter = new TORVOVANPaylineHighlighter(torvovanPaylineSurround, m_eSlotType, m_iNumberOfPaylines);
+            paylineRenderer = new TORVOVANPaylineRenderer(torvovanPayline, torvovanInnerPaybox, torvovanOuterPaybox, torvovanPaylineAnimationTileMap, m_eSlotType, m_iNumberOfPaylines);
+            skittleRenderer = new TORVOVANSkittleRenderer(torvovanSkittles, m_eSlotType, m_iNumberOfPaylines, SlotGame.CONFIG_drawSkittles);
+        }
+
+        /// <summary>
+        /// The surround of a winning line's symbols, from the family bundle.
+        /// </summary>
+        public override void InitPhantomTextures()
+        {
+            base.InitPhantomTextures();
+            torvovanPaylineSurround = new PhantomTexture(torvovanPaylineSurroundTexture, 0.0140625f, 0.025f);
+            torvovanAtlas = new PhantomTexture(torvovanAtlasTexture, 1f, 1f);
+            torvovanPayline = new PhantomTexture(torvovanPaylineTexture);
+            torvovanInnerPaybox = new PhantomTexture(torvovanInnerPayboxTexture, 0.140625f, 0.22916667f);
+            torvovanOuterPaybox = new PhantomTexture(torvovanOuterPayboxTexture, 0.140625f, 0.22916667f);
+            torvovanPaylineAnimationTileMap = new PhantomTileMap(torvovanPaylineAnimation1Texture, 0.140625f, 0.22916667f, 128f, 128f, 8, 8, 0, 1024f, 1024f);
+        }
+
+        /// <summary>
+        /// The reel anticipation, played over a reel while the games wait on it to land.
+        /// </summary>
+        public override void InitAnimatingTileMaps()
+        {
+            base.InitAnimatingTileMaps();
+            PhantomTileMap reelAnticipationTileMap = new PhantomTileMap(reelAnticipationTexture, 0.1546875f, 0.7625f, 128f, 256f, 8, 2, 0, 1024f, 512f);
+            anticipationAnimatingTileMap = new AnimatingTileMap(reelAnticipationTileMap, 0, 14, 16f);
         }
 
         /// <summary>
@@ -878,7 +1014,7 @@ namespace RENNOTIA.Foundation.Slot
             base.AddInitAssetBundlesMethods();
             // Queues the family's bundle loading after the base loaders; the size is the number of
             // steps it counts.
-            InitCoroutineQueue.Add(InitAssetBundles(), 85);
+            InitCoroutineQueue.Add(InitAssetBundles(), 95);
         }
 
         /// <summary>
@@ -913,6 +1049,38 @@ namespace RENNOTIA.Foundation.Slot
             fontWinMeterFontL = bundle.Load<Texture2D>("WinMeterLarge_New");
             if (InitCoroutineQueue.Increment())
                 yield return null;
+            fontWinMeterFontM = bundle.Load<Texture2D>("WinMeterMedium_New");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            fontWinMeterFontS = bundle.Load<Texture2D>("WinMeterSmall_New");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanDashboardCreditsFontTexture = bundle.Load<Texture2D>("CreditsBetFont");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanBetPerLineFontTexture = bundle.Load<Texture2D>("BetPerLineFont");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            playButtonParticleSystem = new PhantomParticleSystem();
+            playButtonParticleSystem.LoadFromEFXFile(bundle, "PlayButton");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanAtlasTexture = bundle.Load<Texture2D>("TORVOVANBaseAtlas");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            reelAnticipationTexture = bundle.Load<Texture2D>("ReelAnticipation");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            torvovanPaylineTexture = bundle.Load<Texture2D>("PaylineColors");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            // The five of a kind animation: 8 frames on the first sheet, 6 on the second.
+            for (int i = 0; i < fiveOfAKindTextures.Length; i++)
+            {
+                fiveOfAKindTextures[i] = bundle.Load<Texture2D>("5ofakind.00" + i);
+                if (InitCoroutineQueue.Increment())
+                    yield return null;
+            }
             torvovanPaylineSurroundTexture = bundle.Load<Texture2D>("TORVOVANPaylineSurround");
             if (InitCoroutineQueue.Increment())
                 yield return null;

@@ -327,6 +327,8 @@ namespace RENNOTIA.Foundation.Slot {
 
     //// INITIALIZATION RELATED FUNCTIONS
     public IEnumerator LoadAssets() {
+      // The games' Init sets their pays and strips through the math model, so it is set up first.
+      this.InitMathModel();
       this.Init();
       yield return null;
       this.InitPhantomTextures();

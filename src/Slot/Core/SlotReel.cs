@@ -167,6 +167,9 @@ namespace RENNOTIA.Foundation.Slot
         /// </summary>
         public virtual void SetReelPosition(int idx)
         {
+            // A reel given no strip (a game that spins reels of its own) has no position to take.
+            if (iMaxReelStop == 0)
+                return;
             for (int i = 0; i < slotSymbolTypes.Length; i++)
             {
                 slotSymbolTypes[i] = iReelStrip[(idx + i) % iMaxReelStop];

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BlazingSevens
 {
+    [RequireComponent(typeof(BlazingSevensSlotGame))]
     internal class BlazingSevensGameController : SGSlotGameController<BlazingSevensSlotGame>
 	{
 		protected override void Awake()

@@ -1,10 +1,12 @@
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree;
+using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.ZeusIHD
 {
 	/// <summary>
 	/// Zeus i h d game controller.
 	/// </summary>
+	[RequireComponent(typeof(ZeusIHDSlotGame))]
 	public class ZeusIHDGameController : SGSlotGameController<ZeusIHDSlotGame>
 	{
 		/// <summary>

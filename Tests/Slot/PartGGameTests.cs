@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.IO;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+using Xunit;
+
+/// Built games of the list, each loaded through its controller as the program joins it (on the
+/// object named ParentObject, beside the game renderer) from the bundles the server gives.
+public class PartGGameTests
+{
+	/// Adds the controller, registers every bundle folder as the app registers a download, and
+	/// answers the game's call for money with the player's credits; the exceptions logged are
+	/// collected.
+	static SGSlotGameInterface slot;
+
+	static TGame Load<TController, TGame>(List<string> exceptions) where TController : Component where TGame : Component
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
+		{
+			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
+		}
+		Application.logMessageReceived += (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		new GameObject("Main Camera").AddComponent<Camera>();
+		GameObject parent = new GameObject("ParentObject");
+		parent.AddComponent<GameRenderer>();
+		TController controller = parent.AddComponent<TController>();
+		TGame game = parent.GetComponent<TGame>();
+		if (game is SlotGame slotGame)
+		{
+			slot = new SGSlotGameInterface(slotGame);
+			controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
+			slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		}
+		return game;
+	}
+
+	/// Runs until the game has loaded, then spins once at its bet; true when the spin has ended.
+	static bool SpinOnce(FiveReelSlotGame game)
+	{
+		if (!EngineHost.RunUntil(() => game.doneLoadingAssets, 3000))
+		{
+			return false;
+		}
+		bool ended = false;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		slot.Spin();
+		return EngineHost.RunUntil(() => ended, 5000);
+	}
+
+	[Fact]
+	public void AGameOfTheClassicFiveReelFamilyDrawsTheFamilysMetersHighlighterAndAnticipationThroughItsSpin()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.BlackKnight.SDSlotBlackKnightGameController, RENNOTIA.Foundation.Slot.BlackKnight.BlackKnight>(exceptions);
+		Assert.True(SpinOnce(game));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void AGameSetsItsStripsInItsOwnInitThroughTheMathModelItsControllerGave()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.CirqueDuMasquerade.SDSlotCirqueDuMasqueradeGameController, RENNOTIA.Foundation.Slot.CirqueDuMasquerade.CirqueDuMasqueradeSlotGame>(exceptions);
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void TheHydraControllersThatNamedNoGameBringTheirGame()
+	{
+		EngineHost.Reset();
+		GameObject zeus = new GameObject("ParentObject");
+		zeus.AddComponent<GameRenderer>();
+		zeus.AddComponent<RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.ZeusIHD.ZeusIHDGameController>();
+		Assert.NotNull(zeus.GetComponent<RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.ZeusIHD.ZeusIHDSlotGame>());
+		GameObject sevens = new GameObject("ParentObject");
+		sevens.AddComponent<GameRenderer>();
+		// Its controller is internal to the game, as the scene names it.
+		System.Type controller = typeof(RENNOTIA.Foundation.Slot.Hydra.BlazingSevens.BlazingSevensSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.BlazingSevens.BlazingSevensGameController");
+		typeof(GameObject).GetMethod("AddComponent", System.Type.EmptyTypes).MakeGenericMethod(controller).Invoke(sevens, null);
+		Assert.NotNull(sevens.GetComponent<RENNOTIA.Foundation.Slot.Hydra.BlazingSevens.BlazingSevensSlotGame>());
+	}
+}
