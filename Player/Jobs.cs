@@ -161,6 +161,7 @@ public static class Jobs
 		object open = games.First(g => (int)Get(g, "LevelUnlocked") <= 1);
 		Say("user taps " + Get(open, "DisplayName"));
 		Call(menu, "SelectGame", open);
+		Program.RunUntil(() => !(bool)Static("Solmevio.Play4FunLoading", "IsLoadingGame"), 3000);
 		Program.RunUntilIdle();
 		ShowState();
 
@@ -356,7 +357,8 @@ public static class Jobs
 
 	static bool InLobby()
 	{
-		return SceneManager.GetActiveScene().name == Scenes.LOBBY && Find("Solmevio.Lobby") != null;
+		// The lobby shows once it has started and has its games.
+		return SceneManager.GetActiveScene().name == Scenes.LOBBY && Get(Find("Solmevio.Lobby"), "Games") != null;
 	}
 
 	/// <summary>What a user sees: the scene, the screen on top, the splash, any dialog, the balance.</summary>
@@ -384,9 +386,16 @@ public static class Jobs
 		{
 			Say("player " + Static("Solmevio.PlayerInfo", "PlayerID") + " level " + Static("Solmevio.PlayerInfo", "Level") + " credits " + Static("Solmevio.PlayerInfo", "Credits"));
 		}
-		if (Static("Solmevio.Play4FunLoading", "ActiveGameName") != null)
+		SayPlaying();
+	}
+
+	/// <summary>The game being played, once it has said it has loaded; a game still loading is named as such.</summary>
+	internal static void SayPlaying()
+	{
+		object game = Static("Solmevio.Play4FunLoading", "ActiveGameName");
+		if (game != null)
 		{
-			Say("playing " + Static("Solmevio.Play4FunLoading", "ActiveGameName"));
+			Say(((bool)Static("Solmevio.Play4FunLoading", "IsLoadingGame") ? "still loading " : "playing ") + game);
 		}
 	}
 

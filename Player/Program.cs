@@ -108,6 +108,7 @@ public static class Program
 
 		Scenes.Register();
 		ServiceScenes.Register();
+		server.Games.AddRange(Scenes.Games);
 	}
 
 	static int FreePort()

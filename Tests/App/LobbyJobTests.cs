@@ -7,7 +7,7 @@ public class LobbyJobTests
 	{
 		string output = PlayerJobRunner.Run(Jobs.LobbyAndGame);
 
-		Assert.Contains("-> lobby lists 7 games", output);
+		Assert.Contains("-> lobby lists " + Scenes.Games.Count + " games", output);
 		Assert.Contains("You'll unlock this game at level 3.", output);
 		Assert.Contains("-> scene JungleWildII", output);
 		Assert.Contains("-> playing junglewild", output);

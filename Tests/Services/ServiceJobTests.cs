@@ -48,7 +48,7 @@ public class ServiceJobTests
 		Assert.Contains("-> spin at 25: counted spins Jungle Wild 3", output);
 		Assert.Contains("-> Spin2WinModal-2Games:", output);
 		Assert.Contains("-> Spin2WinModal-3Games:", output);
-		Assert.Contains("\"Spin 1 times on Gorilla Chief to win 4000 credits!\" 2/2", output);
+		Assert.Contains("\"Spin 1 times on Kronos to win 4000 credits!\" 2/2", output);
 		Assert.Contains("-> Spin2WinModal-Ended", output);
 		Assert.Contains("-> credits 114890; on the server 114890", output);
 		Assert.Contains("in the last tournament!", output);
@@ -87,7 +87,8 @@ public class ServiceJobTests
 		Assert.Contains("GET /cdn/assetbundles/android/ReelsOfDublin.1.0.unity3d 200", output);
 		Assert.Contains("-> round 2: CDN requests \n", output.Replace("\r", string.Empty));
 		Assert.Contains("-> the log-in screen's partner logo: 512x256", output);
-		Assert.Contains("-> images in the device's cache: 15", output);
+		// Each listed game's two thumbnails, and the partner logo.
+		Assert.Contains("-> images in the device's cache: " + (Scenes.Games.Count * 2 + 1), output);
 	}
 
 	[Fact]

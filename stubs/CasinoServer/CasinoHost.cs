@@ -36,17 +36,8 @@ namespace CasinoServer
 		private int m_nextAwardId = 1;
 		private readonly HashSet<long> m_settledTournaments = new HashSet<long>();
 
-		/// <summary>The casino's games, in lobby order.</summary>
-		public readonly List<Game> Games = new List<Game>
-		{
-			new Game { ShortName = "junglewild", NiceName = "Jungle Wild", Category = "SL", LevelUnlocked = 1 },
-			new Game { ShortName = "bierhaus", NiceName = "Bier Haus", Category = "SL", LevelUnlocked = 1 },
-			new Game { ShortName = "buffalospirit", NiceName = "Buffalo Spirit", Category = "SL", LevelUnlocked = 3 },
-			new Game { ShortName = "gorillachief", NiceName = "Gorilla Chief", Category = "CL", LevelUnlocked = 1 },
-			new Game { ShortName = "laredo", NiceName = "Laredo", Category = "CL", LevelUnlocked = 5 },
-			new Game { ShortName = "sabertooth", NiceName = "Sabertooth", Category = "SL", LevelUnlocked = 10, Premium = true },
-			new Game { ShortName = "reelsofdublin", NiceName = "Reels of Dublin", Category = "SL", LevelUnlocked = 1 },
-		};
+		/// <summary>The casino's games, in lobby order; the host fills it from the client's game list.</summary>
+		public readonly List<Game> Games = new List<Game>();
 
 		/// <summary>The store's credit packages.</summary>
 		public readonly List<Package> Packages = new List<Package>
