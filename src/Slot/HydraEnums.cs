@@ -107,6 +107,15 @@ namespace RENNOTIA.Foundation.Slot
         SHAKING
     };
 
+    /// <summary>
+    /// The reel sets of the games that play a base game set and a free spins set.
+    /// </summary>
+    public enum HydraReelSets
+    {
+        BASE_GAME = 0,
+        FREE_SPIN = 1,
+    };
+
     public enum ReelFadeStates
     {
         INVISIBLE,

@@ -30,6 +30,20 @@ namespace RENNOTIA.Foundation.Slot
 			THRESHOLD_MAXIMUM,
 		}
 
+		// Celebration levels some games name: a big win is celebrated from level 2 up.
+		protected enum CongratsLevel
+		{
+			BigWin = WIN_LEVEL2,
+		}
+
+		// Levels and win meter rects named by other games: a big win is celebrated from level 1
+		// up; FREE_SPINS is the index of the free spins win meter rect in pList_CelebrationRects.
+		protected enum CelebrationLevel
+		{
+			BIG_WIN = WIN_LEVEL1,
+			FREE_SPINS = 1,
+		}
+
 		protected bool m_bShowWinAsCash;
 		protected bool m_bShowCelebrations = true;
 		protected bool m_bWinMeterCelebrationsActive = true;
@@ -66,6 +80,47 @@ namespace RENNOTIA.Foundation.Slot
 		protected PhantomSample pSample_FreeSpinsCounter;
 		protected PhantomSample pSample_FreeSpinsStinger;
 		protected float fFreeSpinMusicFadeInDuration = 1000.0f;
+		protected float FreeSpinMusicFadeInDuration { get { return fFreeSpinMusicFadeInDuration; } }
+
+		// Timed sound actions: the bang-up of a count (a dummy action spans the count, so a stop
+		// before it ends is known), its stinger, and the free spins counter, music and stinger.
+		protected PhantomSprite pSprite_BaseCountersController = new PhantomSprite();
+		protected PhantomSprite pSprite_BaseStingersController = new PhantomSprite();
+		protected PhantomSprite pSprite_FreeSpinCounterController = new PhantomSprite();
+		protected PhantomSprite pSprite_FreeSpinMusicController = new PhantomSprite();
+		protected PhantomSprite pSprite_FreeSpinStingerController = new PhantomSprite();
+		/// <summary>When set, a bangup whose count has finished is left to play out instead of fading.</summary>
+		protected bool playTrailingAudioForBangups;
+		protected float fBangupFadeOutDuration = 150f;
+		// When set, the celebration sample (the bang-up) loops until the count ends.
+		protected bool bDoesBangupLoop;
+		// The bang-up this class started for the current count, and whether its stinger played.
+		protected PhantomSample pSample_CurrentBangup;
+		protected bool HasStingerPlayed;
+		// Duration (ms) of the current count-up.
+		protected float fCurrentCountUpDuration;
+
+		// Per level: a controller whose dummy action spans the wait before the main area award
+		// plays again, the sample each repeat plays, that wait (ms; 0 plays it once), and whether
+		// the level's award is animating.
+		protected PhantomSprite[] pSprite_ParticleLoopController = new PhantomSprite[NUM_CELEBRATION_LEVELS];
+		protected PhantomSample[] pSample_ParticleLoopSamples = new PhantomSample[NUM_CELEBRATION_LEVELS];
+		protected float[] fParticleSystemDelayDuration = new float[NUM_CELEBRATION_LEVELS];
+		protected bool[] bIsParticleSystemAnimating = new bool[NUM_CELEBRATION_LEVELS];
+
+		// Per level: the win type exclamation ("big win" and the like) and the sample it plays.
+		protected PhantomSprite[] pWinTypeExclamation_Sprite = new PhantomSprite[NUM_CELEBRATION_LEVELS];
+		protected PhantomSample[] samples_WinTypeExclamation = new PhantomSample[NUM_CELEBRATION_LEVELS];
+
+		// Levels whose main area texture was added by AddMainTexture: it fades in with the
+		// celebration and out when it stops, pulsing in scale when a sin scale modifier is set.
+		protected bool[] bMainAreaTextureFades = new bool[NUM_CELEBRATION_LEVELS];
+		protected float fSinScalePeriod;
+		protected float fSinScaleMin = 1f;
+		protected float fSinScaleMax = 1f;
+
+		// Drives the win amount's fade: SetWinAmountFadeLevel sets it, a queued fade carries it over.
+		protected PhantomSprite pSprite_WinAmountControl = new PhantomSprite();
 
 		protected PhantomFont pFont_CelebrationCountup;
 		protected PhantomRect pRect_CelebrationCountup;
@@ -238,7 +293,8 @@ namespace RENNOTIA.Foundation.Slot
 			iCurrentCelebrationLevel = GetPayoutThreshold(betAmount, credits);
 
 			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			AddToAccumulator(credits - lPrePayOffset, GetCountupDuration(betAmount, credits - lPrePayOffset), fStartTime);
+			fCurrentCountUpDuration = GetCountupDuration(betAmount, credits - lPrePayOffset);
+			AddToAccumulator(credits - lPrePayOffset, fCurrentCountUpDuration, fStartTime);
 			lPrePayOffset = 0;
 
 			if (m_bShowCelebrations)
@@ -291,7 +347,27 @@ namespace RENNOTIA.Foundation.Slot
 				if (pSprite_MainAreaTexture[iCurrentCelebrationLevel] != null)
 				{
 					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueStartAnimation(fStartTime);
+					if (bMainAreaTextureFades[iCurrentCelebrationLevel])
+					{
+						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(fStartTime, 0f, 1f, 250f);
+					}
 				}
+
+				if (samples_WinTypeExclamation[iCurrentCelebrationLevel] != null)
+				{
+					samples_WinTypeExclamation[iCurrentCelebrationLevel].Play();
+				}
+			}
+		}
+
+		//======================================================
+		// Starts the win meter particle system of the current celebration level.
+		protected virtual void HandleWinMeterCelebrations()
+		{
+			if (iCurrentCelebrationLevel >= 0 && iCurrentCelebrationLevel < NUM_CELEBRATION_LEVELS
+				&& pWinMeterParticleSystems[iCurrentCelebrationLevel] != null)
+			{
+				pWinMeterParticleSystems[iCurrentCelebrationLevel].Start();
 			}
 		}
 
@@ -302,6 +378,12 @@ namespace RENNOTIA.Foundation.Slot
 				&& pMainAreaParticleSystems[iCurrentCelebrationLevel] != null)
 			{
 				StartMainAreaParticleBurst(iCurrentCelebrationLevel, PhantomUtil.PhantomGetTimeMS());
+			}
+
+			if (iCurrentCelebrationLevel >= 0 && iCurrentCelebrationLevel < NUM_CELEBRATION_LEVELS
+				&& pWinTypeExclamation_Sprite[iCurrentCelebrationLevel] != null)
+			{
+				pWinTypeExclamation_Sprite[iCurrentCelebrationLevel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 			}
 		}
 
@@ -322,7 +404,14 @@ namespace RENNOTIA.Foundation.Slot
 		public override void Update()
 		{
 			qc.Update();
+			pSprite_BaseCountersController.Update();
+			pSprite_BaseStingersController.Update();
+			pSprite_FreeSpinCounterController.Update();
+			pSprite_FreeSpinMusicController.Update();
+			pSprite_FreeSpinStingerController.Update();
+			UpdateWinAmountControl();
 			UpdateMainAreaParticleSystems();
+			UpdateParticleLoops();
 
 			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
 			{
@@ -334,6 +423,16 @@ namespace RENNOTIA.Foundation.Slot
 				if (pSprite_MainAreaTexture[iIndex] != null)
 				{
 					pSprite_MainAreaTexture[iIndex].Update();
+					if (bMainAreaTextureFades[iIndex] && fSinScalePeriod > 0f)
+					{
+						float fPhase = 0.5f + 0.5f * Mathf.Sin(2f * Mathf.PI * PhantomUtil.PhantomGetTimeMS() / fSinScalePeriod);
+						pSprite_MainAreaTexture[iIndex].SetScale(fSinScaleMin + (fSinScaleMax - fSinScaleMin) * fPhase);
+					}
+				}
+
+				if (pWinTypeExclamation_Sprite[iIndex] != null)
+				{
+					pWinTypeExclamation_Sprite[iIndex].Update();
 				}
 			}
 
@@ -378,6 +477,62 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//======================================================
+		// While a level's award animates with a loop delay, it plays again (with its particles
+		// and sample) each time the controller's wait runs out.
+		protected virtual void UpdateParticleLoops()
+		{
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			for (int iIndex = 0; iIndex < NUM_CELEBRATION_LEVELS; ++iIndex)
+			{
+				PhantomSprite pController = pSprite_ParticleLoopController[iIndex];
+				if (pController == null)
+				{
+					continue;
+				}
+				pController.Update();
+				if (!bIsParticleSystemAnimating[iIndex] || fParticleSystemDelayDuration[iIndex] <= 0f || !pController.ActionsComplete())
+				{
+					continue;
+				}
+				if (pMainAreaAward_Sprite[iIndex] != null)
+				{
+					pMainAreaAward_Sprite[iIndex].QueueStartAnimation(fTime);
+				}
+				if (pMainAreaParticleSystems[iIndex] != null)
+				{
+					pMainAreaParticleSystems[iIndex].Start();
+				}
+				if (pSample_ParticleLoopSamples[iIndex] != null)
+				{
+					pSample_ParticleLoopSamples[iIndex].Play();
+				}
+				pController.QueueDummyAction(fTime, fParticleSystemDelayDuration[iIndex]);
+			}
+		}
+
+		//======================================================
+		// A fade queued on the win amount control carries over to the win amount.
+		protected void UpdateWinAmountControl()
+		{
+			pSprite_WinAmountControl.Update();
+			if (pSprite_WinAmount != null && !pSprite_WinAmountControl.ActionsComplete())
+			{
+				pSprite_WinAmount.SetFadeLevel(pSprite_WinAmountControl.GetFadeLevel());
+			}
+		}
+
+		//======================================================
+		public void SetWinAmountFadeLevel(float fLevel)
+		{
+			pSprite_WinAmountControl.ClearActionsQueue();
+			pSprite_WinAmountControl.SetFadeLevel(fLevel);
+			if (pSprite_WinAmount != null)
+			{
+				pSprite_WinAmount.SetFadeLevel(fLevel);
+			}
+		}
+
+		//======================================================
 		public void UpdateAccumulator()
 		{
 			UpdateWinAmount();
@@ -407,6 +562,11 @@ namespace RENNOTIA.Foundation.Slot
 				if (pMainAreaAward_Sprite[iIndex] != null)
 				{
 					pMainAreaAward_Sprite[iIndex].Draw();
+				}
+
+				if (pWinTypeExclamation_Sprite[iIndex] != null)
+				{
+					pWinTypeExclamation_Sprite[iIndex].Draw();
 				}
 			}
 
@@ -469,6 +629,16 @@ namespace RENNOTIA.Foundation.Slot
 					pMainAreaParticleSystems[iIndex].Stop();
 				}
 				fMainAreaParticleSystemNextBurstTimes[iIndex] = -1.0f;
+				bIsParticleSystemAnimating[iIndex] = false;
+				if (pSprite_ParticleLoopController[iIndex] != null)
+				{
+					pSprite_ParticleLoopController[iIndex].ClearActionsQueue();
+				}
+				if (bMainAreaTextureFades[iIndex] && pSprite_MainAreaTexture[iIndex] != null)
+				{
+					pSprite_MainAreaTexture[iIndex].ClearActionsQueue();
+					pSprite_MainAreaTexture[iIndex].QueueFade(PhantomUtil.PhantomGetTimeMS(), pSprite_MainAreaTexture[iIndex].GetFadeLevel(), 0f, 250f);
+				}
 			}
 		}
 
@@ -491,6 +661,28 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				m_pSlotCounterLoop.Stop();
 			}
+
+			// The bang-up this class started: a looping one ends with the count; a single one
+			// stopped before its count ended fades unless trailing audio is wanted, and its
+			// stinger plays.
+			if (pSample_CurrentBangup != null && pSample_CurrentBangup.IsPlaying())
+			{
+				float fTime = PhantomUtil.PhantomGetTimeMS();
+				bool bStoppedEarly = !pSprite_BaseCountersController.ActionsComplete();
+				if (bDoesBangupLoop || (bStoppedEarly && !playTrailingAudioForBangups))
+				{
+					qc.QueueFadeOutSound(fTime, fBangupFadeOutDuration, pSample_CurrentBangup, false);
+				}
+
+				PhantomSample pStinger = GetCelebrationStinger(iCurrentCelebrationLevel);
+				if (bStoppedEarly && !HasStingerPlayed && pStinger != null)
+				{
+					qc.QueuePlaySound(fTime, pStinger);
+					HasStingerPlayed = true;
+				}
+			}
+			pSample_CurrentBangup = null;
+			pSprite_BaseCountersController.ClearActionsQueue();
 		}
 
 		//======================================================
@@ -533,11 +725,39 @@ namespace RENNOTIA.Foundation.Slot
 		protected virtual void PlayCelebrationSample()
 		{
 			PhantomSample pSample = GetCelebrationSample(iCurrentCelebrationLevel);
+			HasStingerPlayed = false;
 
-			if (pSample != null)
+			if (pSample != null && ShouldPlayCelebrationSample(pSample))
 			{
-				pSample.Play();
+				if (bDoesBangupLoop)
+				{
+					pSample.Loop();
+				}
+				else
+				{
+					pSample.Play();
+				}
+				pSample_CurrentBangup = pSample;
+				pSprite_BaseCountersController.ClearActionsQueue();
+				pSprite_BaseCountersController.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), fCurrentCountUpDuration);
 			}
+		}
+
+		//======================================================
+		// A looping bang-up that already plays goes on; a single one is stopped so that it
+		// starts again.
+		protected virtual bool ShouldPlayCelebrationSample(PhantomSample pSample)
+		{
+			if (!pSample.IsPlaying())
+			{
+				return true;
+			}
+			if (bDoesBangupLoop)
+			{
+				return false;
+			}
+			pSample.Stop();
+			return true;
 		}
 
 		//======================================================
@@ -686,6 +906,51 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//======================================================
+		public void SetDoesBangupLoop(bool bLoops)
+		{
+			bDoesBangupLoop = bLoops;
+		}
+
+		//======================================================
+		public void SetPlayTrailingAudioForBangups(bool bPlay)
+		{
+			playTrailingAudioForBangups = bPlay;
+		}
+
+		//======================================================
+		public void SetBangupFadeOutDuration(float fDuration)
+		{
+			fBangupFadeOutDuration = fDuration;
+		}
+
+		//======================================================
+		// The sample played as the win type exclamation of a celebration level shows.
+		public void SetWinExclamationSample(PhantomSample pSample, int celebrationLevel)
+		{
+			samples_WinTypeExclamation[celebrationLevel] = pSample;
+		}
+
+		//======================================================
+		// A texture shown centred in pRect while a celebration of the level runs.
+		public virtual void AddMainTexture(PhantomTexture pTexture, int celebrationLevel, PhantomRect pRect)
+		{
+			pRect_MainAreaTexture[celebrationLevel] = pRect;
+			pSprite_MainAreaTexture[celebrationLevel] = new PhantomSprite(pTexture);
+			pSprite_MainAreaTexture[celebrationLevel].SetMidPosition(pRect.Center());
+			pSprite_MainAreaTexture[celebrationLevel].SetFadeLevel(0f);
+			bMainAreaTextureFades[celebrationLevel] = true;
+		}
+
+		//======================================================
+		// The main area textures pulse in scale between fMin and fMax, one pulse per fPeriod ms.
+		public void SetSinScaleModifier(float fPeriod, float fMin, float fMax)
+		{
+			fSinScalePeriod = fPeriod;
+			fSinScaleMin = fMin;
+			fSinScaleMax = fMax;
+		}
+
+		//======================================================
 		public void SetUsesCounterloop(bool bUses)
 		{
 			m_bUsesCounterLoop = bUses;
@@ -711,6 +976,10 @@ namespace RENNOTIA.Foundation.Slot
 			bMainAreaParticleSystemLoops[celebrationLevel] = bLoop;
 			fMainAreaParticleSystemLoopDelays[celebrationLevel] = fDelay;
 			pSamples_MainAreaParticleSystemBurst[celebrationLevel] = pSample;
+			// The games that start the level's award themselves loop it through these.
+			pSprite_ParticleLoopController[celebrationLevel] = bLoop ? new PhantomSprite() : null;
+			fParticleSystemDelayDuration[celebrationLevel] = bLoop ? fDelay : 0f;
+			pSample_ParticleLoopSamples[celebrationLevel] = pSample;
 		}
 
 		//======================================================
@@ -832,6 +1101,30 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				pSample_FreeSpinsMusic.SetFade(fDuration, 100, iEndVolume);
 			}
+		}
+
+		//======================================================
+		// Free spin counter and music
+		public void FadeInFreeSpinMusicCounter(float fDuration)
+		{
+			if (pSample_FreeSpinsCounter == null)
+			{
+				return;
+			}
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			pSprite_FreeSpinCounterController.ClearActionsQueue();
+			pSprite_FreeSpinCounterController.QueueFadeInSound(fTime, fDuration, pSample_FreeSpinsCounter, true, 100);
+		}
+
+		public void FadeOutFreeSpinMusicCounter(float fDuration)
+		{
+			if (pSample_FreeSpinsCounter == null)
+			{
+				return;
+			}
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			pSprite_FreeSpinCounterController.ClearActionsQueue();
+			pSprite_FreeSpinCounterController.QueueFadeOutSound(fTime, fDuration, pSample_FreeSpinsCounter, false);
 		}
 
 		//======================================================

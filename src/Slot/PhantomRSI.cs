@@ -34,6 +34,31 @@ public class PhantomPickemPrize : PhantomPrize, IPrize<PhantomPickemPrize>
 
 }
 
+/// <summary>
+/// A prize won on a wheel: its value and the wedge the wheel stops on.
+/// </summary>
+[JsonObject( MemberSerialization.OptIn )]
+public class PhantomWheelPrize : PhantomPrize, IPrize<PhantomWheelPrize>
+{
+   [JsonProperty]
+   protected int _iWedge;
+
+   public PhantomWheelPrize( long iValueIn, int iWedgeIn ) : base( iValueIn )
+   {
+      _iWedge = iWedgeIn;
+   }
+
+   public int iWedge
+   {
+      get { return _iWedge; }
+   }
+
+   public new PhantomWheelPrize Clone()
+   {
+      return new PhantomWheelPrize( _iPrizeValue, _iWedge );
+   }
+}
+
 namespace RENNOTIA.Foundation.Slot
 {
 public class PhantomPickemPrizeList : PhantomPrizeList <PhantomPickemPrize>

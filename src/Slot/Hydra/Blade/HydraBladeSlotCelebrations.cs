@@ -30,17 +30,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 		protected PhantomSample[] pSample_Stingers;
 		/// <summary>1-based index of the bangup of the current count; 0 before the first.</summary>
 		protected int iBangupIndex;
-		/// <summary>When set, a bangup whose count has finished is left to play out instead of fading.</summary>
-		protected bool playTrailingAudioForBangups;
-		protected float fBangupFadeOutDuration = 150f;
 		protected PhantomSample pSample_BigWinCoins;
 
 		// sound timers
-		protected PhantomSprite pSprite_BaseCountersController = new PhantomSprite();
-		protected PhantomSprite pSprite_BaseStingersController = new PhantomSprite();
-		protected PhantomSprite pSprite_FreeSpinCounterController = new PhantomSprite();
-		protected PhantomSprite pSprite_FreeSpinMusicController = new PhantomSprite();
-		protected PhantomSprite pSprite_FreeSpinStingerController = new PhantomSprite();
 		protected bool bFadingFSMusic;
 		protected float fFinalFreeSpinVolume = 1f;
 
@@ -324,30 +316,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 		}
 
 		//======================================================
-		// Free spin counter and music
-		protected void FadeInFreeSpinMusicCounter(float fDuration)
-		{
-			if (pSample_FreeSpinsCounter == null)
-			{
-				return;
-			}
-			float fTime = PhantomUtil.PhantomGetTimeMS();
-			pSprite_FreeSpinCounterController.ClearActionsQueue();
-			pSprite_FreeSpinCounterController.QueueFadeInSound(fTime, fDuration, pSample_FreeSpinsCounter, true, 100);
-		}
-
-		protected void FadeOutFreeSpinMusicCounter(float fDuration)
-		{
-			if (pSample_FreeSpinsCounter == null)
-			{
-				return;
-			}
-			float fTime = PhantomUtil.PhantomGetTimeMS();
-			pSprite_FreeSpinCounterController.ClearActionsQueue();
-			pSprite_FreeSpinCounterController.QueueFadeOutSound(fTime, fDuration, pSample_FreeSpinsCounter, false);
-		}
-
-		//======================================================
 		// Spoofed free spin offset count
 		/// <summary>How long the spoofed count of a free spin win offset runs.</summary>
 		public float GetSpoofFreeSpinOffsetCountupDuration(long totalBet, long i64Offset)
@@ -412,7 +380,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 		/// With the win meter in use and a big win: the flash flies and grows from the win meter to
 		/// the big win meter while the glow cycles, then gives way to the big win meter and its count.
 		/// </summary>
-		protected virtual void HandleWinMeterCelebrations()
+		protected override void HandleWinMeterCelebrations()
 		{
 			if (!bUseWinMeter || iCurrentCelebrationLevel < BIG_WIN_LEVEL)
 			{
@@ -546,12 +514,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 		public override void Update()
 		{
 			base.Update();
-
-			pSprite_BaseCountersController.Update();
-			pSprite_BaseStingersController.Update();
-			pSprite_FreeSpinCounterController.Update();
-			pSprite_FreeSpinMusicController.Update();
-			pSprite_FreeSpinStingerController.Update();
 
 			UpdateSprite(pSprite_ScreenFader);
 			UpdateSprites(pSprites_BigWinBeams);

@@ -234,7 +234,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
             // The base images are shown one at a time through fade-in and fade-out delegates, and
             // the infotext is checked again whenever a spin ends.
             this.pInfotext_BaseTextures = new HydraInfotext(1, 3);
-            this.pInfotext_BaseTextures.SetUpdateCheckSlotEvent(SlotEventTypes.SPIN_ENDED, null);
+            this.pInfotext_BaseTextures.SetUpdateCheckSlotEvent(SlotEventTypes.SPIN_ENDED);
             // nNumberOfMovieTextures must not exceed the length of pTextures_BaseImages.
             for (int num = 0; num < this.nNumberOfMovieTextures; num++) {
                 PhantomSprite phantomSprite = new PhantomSprite();

@@ -30,7 +30,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.LuckyTreeHD
         {
             // if paychart is in a transition to game state, 
             // we do not allow to return to game from the paychart again.
-            if (ePaychartState == PaychartStates.TRANSITION_TO_GAME)
+            if (ePaychartState == HydraPaychartEnums.STATE_PAY_CHARTS_CLOSING)
             {
                 // Without this guard a second press would start the return transition again while
                 // it is already running.

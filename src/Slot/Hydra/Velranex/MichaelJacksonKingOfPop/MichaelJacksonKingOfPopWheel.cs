@@ -59,13 +59,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonKingOfPop
 
 			switch (iState)
 			{
-				case STATE_RAMP_UP:
+				case STATE_RAMPING_UP:
 					UpdateRampUp();
 					break;
 				case STATE_MAX_SPEED:
 					UpdateMaxSpeed();
 					break;
-				case STATE_SLOW_DOWN:
+				case STATE_SLOWING_DOWN:
 					UpdateSlowDown();
 					break;
 				default:
@@ -186,12 +186,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonKingOfPop
 					pSprite_Control.QueueRotation(fTime, this.fMinDurationToSlowDown, this.startingSlowDownDegree, this.finalSlowDownDistance + startingSlowDownDegree, PhantomSpriteInterpolationCurveTypes.SWAPPED_EXPONENTIAL, this.fSlowDownInterpParam, 1.0f);
 					fDegreesTravelledLastSlowDownUpdate = 0.0f;
 
-					iState = STATE_SLOW_DOWN;
+					iState = STATE_SLOWING_DOWN;
 				}
 			}
 			else
 			{
-				iState = STATE_SLOW_DOWN;
+				iState = STATE_SLOWING_DOWN;
 			}
 		}
 
@@ -210,13 +210,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonKingOfPop
 					pSprite_Control.ClearActionsQueue();
 					SetCurrentRotation(fDegreeToLandOn);
 					fStateStartTime         = fTime;
-					iState					= STATE_DEFAULT;
+					iState					= STATE_STOPPED;
 					OnSpinStopped();
 				}
 			}
 			else
 			{
-				iState = STATE_DEFAULT;
+				iState = STATE_STOPPED;
 				OnSpinStopped();
 			}
 		}

@@ -79,7 +79,7 @@ public class SuperRedPhoenixMathModel : HydraPhantomMathModel
     override public int GetNextReelStop(int iReelSetId, int iReel)
     {
         string sReelSet = sReelSets[iReelSetId];
-        WeightTable tbl = GetWeightTable(sReelSet + REEL_WEIGHT_INFIX + iReel);
+        PhantomWeightTable tbl = GetWeightTable(sReelSet + REEL_WEIGHT_INFIX + iReel);
         int id = tbl.GetRandomID();
         int[] probs = iReelProbs[iReelSetId][iReel];
 

@@ -139,7 +139,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots
         public override void RenderSymbols(bool bSecondLayer)
         {
             // A reel that is fading out draws nothing and leaves the stored clip rects unchanged.
-            if (iFadeState == SlotReelFadeState.FADEOUT) return;
+            if (iFadeState == ReelFadeStates.FADE_OUT) return;
 
             int i = 0;
             PhantomRect m_prClipRect = bSecondLayer ? prSecondLayerClipRect_Stored : prClipRect_Stored;
