@@ -78,8 +78,12 @@ namespace RENNOTIA.Foundation.Slot
 
 		protected PhantomSprite[] pMainAreaAward_Sprite = new PhantomSprite[NUM_CELEBRATION_LEVELS];
 		protected PhantomSprite[] pSprite_MainAreaTexture = new PhantomSprite[NUM_CELEBRATION_LEVELS];
+		// The win type exclamation of each level, started as its celebration starts where a game has one.
+		protected PhantomSprite[] pWinTypeExclamation_Sprite = new PhantomSprite[NUM_CELEBRATION_LEVELS];
 		protected PhantomRect[] pRect_MainAreaTexture = new PhantomRect[NUM_CELEBRATION_LEVELS];
 		protected PhantomSprite pSprite_CelebrationCountup;
+		// Plays the free spin stingers and speech queued as the free spin wins count up.
+		protected PhantomSprite pSprite_FreeSpinStingerController = new PhantomSprite();
 		protected PhantomArrayList<PhantomRect> pList_CelebrationRects = new PhantomArrayList<PhantomRect>();
 
 		// Queues the timed sound actions (fades, delayed plays) of the celebrations.
@@ -350,6 +354,11 @@ namespace RENNOTIA.Foundation.Slot
 			if (m_pSlotCounterLoop != null)
 			{
 				m_pSlotCounterLoop.Update();
+			}
+
+			if (pSprite_FreeSpinStingerController != null)
+			{
+				pSprite_FreeSpinStingerController.Update();
 			}
 		}
 

@@ -40,7 +40,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 		protected PhantomSprite pSprite_BaseStingersController = new PhantomSprite();
 		protected PhantomSprite pSprite_FreeSpinCounterController = new PhantomSprite();
 		protected PhantomSprite pSprite_FreeSpinMusicController = new PhantomSprite();
-		protected PhantomSprite pSprite_FreeSpinStingerController = new PhantomSprite();
 		protected bool bFadingFSMusic;
 		protected float fFinalFreeSpinVolume = 1f;
 
@@ -551,7 +550,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 			pSprite_BaseStingersController.Update();
 			pSprite_FreeSpinCounterController.Update();
 			pSprite_FreeSpinMusicController.Update();
-			pSprite_FreeSpinStingerController.Update();
 
 			UpdateSprite(pSprite_ScreenFader);
 			UpdateSprites(pSprites_BigWinBeams);

@@ -5,6 +5,39 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.RagingRhino
 {
 	public class RagingRhinoSlotGame : HydraBladeSlotGame
 	{
+		// Symbol ids, the order of the asset map's static symbols: the wild, the rhino, the ten
+		// paying symbols, the bonus (free spin) symbol, then the 2x and 3x wilds.
+		protected const int SYMBOL_PAWSWILD = 0;
+		protected const int SYMBOL_RHINO = 1;
+		protected const int SYMBOL_CHEETAH = 2;
+		protected const int SYMBOL_GORILLA = 3;
+		protected const int SYMBOL_ALLIGATOR = 4;
+		protected const int SYMBOL_PORCUPINE = 5;
+		protected const int SYMBOL_ACE = 6;
+		protected const int SYMBOL_KING = 7;
+		protected const int SYMBOL_QUEEN = 8;
+		protected const int SYMBOL_JACK = 9;
+		protected const int SYMBOL_TEN = 10;
+		protected const int SYMBOL_NINE = 11;
+		protected const int SYMBOL_FREE_SPIN = 12;
+		protected const int SYMBOL_WILD2X = 13;
+		protected const int SYMBOL_WILD3X = 14;
+
+		// The base game and free spin reel sets.
+		protected const int REELSET_0 = 0;
+		protected const int REELSET_1 = 1;
+
+		// The game's own bonus rounds, and the Blade free spin transitions it checks for.
+		protected const int UNIQUE_ID_SHOW_FS_TRIGGER = 1;
+		protected const int UNIQUE_ID_SHOW_MULTIPLIER_WILDS = 2;
+		protected const int UNIQUE_ID_SHOW_ALL_WINNING_COMBOS = 3;
+		protected const int UNIQUE_ID_FS_TRANS_IN = HydraBladeSlotGameEnums.BONUS_TRANS_IN;
+		protected const int UNIQUE_ID_FS_TRANS_OUT = HydraBladeSlotGameEnums.BONUS_TRANS_OUT;
+
+		// Its dashboard buttons.
+		protected const int BUTTON_HELP = HydraDashboardEnums.BUTTON_Paychart;
+		protected const int BUTTON_DENOM = HydraDashboardEnums.BUTTON_DenomChange;
+
 		// Asset map
 		protected RagingRhinoAssetMap pAssetMap_RR;
 		

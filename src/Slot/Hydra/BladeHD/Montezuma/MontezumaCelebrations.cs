@@ -34,7 +34,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 		{
 			if( pSample_FreeSpinsMusic != null && !pSample_FreeSpinsMusic.IsPlaying() )
 			{
-				pSample_FreeSpinsMusic.SetSampleType( PhantomSample.eSampleType.MUSIC );
+				pSample_FreeSpinsMusic.SetSampleType( PhantomSample.PHANTOM_SAMPLE_TYPE_MUSIC );
 				soundTimer.QueueStopSound( fTime, pSample_FreeSpinsMusic );
 				soundTimer.QueuePlaySound( fTime, pSample_FreeSpinsMusic, true );
 			}

@@ -111,10 +111,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji
             base.InitAssetConfigs();
 
             AssetConfig ac = new AssetConfig("Shoji.unity3d");
-            // Each compression group is read with its own format; fonts stay uncompressed.
-            AssetMapHelper.AddJsonFilesToAssetConfig(ac, "NonAlpha", (int)PhantomTextureFactory.AssetCompression.Advanced);
-            AssetMapHelper.AddJsonFilesToAssetConfig(ac, "Font", (int)PhantomTextureFactory.AssetCompression.UncompressedFormat);
-            AssetMapHelper.AddJsonFilesToAssetConfig(ac, "Alpha", (int)PhantomTextureFactory.AssetCompression.Alpha);
+            // One sheet of each group (NonAlpha1, Font1, Alpha1); the helper's last argument is the
+            // number of sheets in the group.
+            AssetMapHelper.AddJsonFilesToAssetConfig(ac, "NonAlpha", 1);
+            AssetMapHelper.AddJsonFilesToAssetConfig(ac, "Font", 1);
+            AssetMapHelper.AddJsonFilesToAssetConfig(ac, "Alpha", 1);
             ac.AddFileToLoad(new AssetData("ShojiHDUnityCoords", AssetType.Text));                    // -> Layout
             ac.AddFileToLoad(new AssetData("Shoji96", AssetType.Text));                               // -> Math
 

@@ -57,6 +57,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD {
         public const int SYMBOL_WILD_RED2	= 1;
         public const int SYMBOL_WILD_RED3	= 2;
         public const int SYMBOL_WILD_RED4	= 3;
+        //! The last red wild: ids up to it are red, the green ones start after it.
+        public const int SYMBOL_START_GREEN = SYMBOL_WILD_RED4;
         public const int SYMBOL_WILD_GREEN1 = 4;
         public const int SYMBOL_WILD_GREEN2 = 5;
         public const int SYMBOL_WILD_GREEN3 = 6;
@@ -81,6 +83,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD {
         public const int SYMBOL_REVEAL4 = 21;
 
         public const int SYMBOL_COUNT = 22;
+        //! The reveal symbols: NUM_PER_COLORED_BALLOONS ids from SYMBOL_COUNT_NONE_BONUS on, a reveal
+        //! index past them counting again from the first.
+        public const int SYMBOL_COUNT_NONE_BONUS = SYMBOL_REVEAL1;
+        public const int NUM_PER_COLORED_BALLOONS = 4;
+        //! The reveals of the reveal bonus, one on each of the first two reels.
+        public const int LEFT_REVEAL = 0;
+        public const int RIGHT_REVEAL = 1;
+        public const int NUM_OF_REVEALS = 2;
 
         //! indexes used for particular symbol feature (when no tall-symbols visible)
 
@@ -173,6 +183,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD {
         public const int COORDS_FreeSpinsAwarded = 74;
         public const int COORDS_Freespins_FontRect = 75;
         public const int COORDS_COUNT = 76;
+        //! The reveal frame is one symbol high: the sample symbol's rect.
+        public const int COORD_REVEAL_FRAME = COORDS_SampleSymbol244x196;
 
         /// <summary>
         /// Layer ids skip 6, so the sparkle layers run from 7 to 15 and are not contiguous with the
