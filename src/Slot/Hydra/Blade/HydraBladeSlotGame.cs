@@ -117,12 +117,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 		/// <summary>The event that starts the countdown to the scaledown.</summary>
 		protected virtual SlotEventTypes GetSlotEventToTriggerReelFrameScaledown()
 		{
-			return SlotEventTypes.SPIN_STARTED;
+			return SlotEventTypes.SPIN_ENDED;
 		}
 
 		protected virtual SlotEventTypes GetSlotEventToTriggerReelFrameScaleup()
 		{
-			return SlotEventTypes.SPIN_ENDED;
+			return SlotEventTypes.SPIN_STARTED;
 		}
 
 		/// <summary>After this long the frame starts to shrink to its minimum scale.</summary>

@@ -202,6 +202,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
       // No matching entry is registered in InitAssetConfigs, so this looks up "BonusGuarantee"
       // from data loaded through some other entry.
       this.pTexture_BonusGuarantee = this.GetPhantomTextureFromJSON("BonusGuarantee");
+      this.pTexture_BigWinMeter = this.GetPhantomTextureFromJSON("BigWinMeter");
       this.pCoords = this.GetCoordLoader("BladeHDCoords");
     }
   }

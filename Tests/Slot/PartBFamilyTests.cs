@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra.Blade;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD;
+using UnityEngine;
+using Xunit;
+
+public class PartBFamilyTests
+{
+	private static void AddBundles(params string[] names)
+	{
+		foreach (string name in names)
+			PhantomAssetBundle.AddPreloadedAssetBundle(name + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, name)));
+	}
+
+	private static float ReelFrameScale(HydraBladeSlotGame game)
+	{
+		MethodInfo scale = typeof(HydraBladeSlotGame).GetMethod("GetGlobalReelframeScale", BindingFlags.Instance | BindingFlags.NonPublic);
+		return (float)scale.Invoke(game, null);
+	}
+
+	/// <summary>
+	/// A Blade HD game (its HD asset map holds the big win meter its celebrations are built with)
+	/// loads through its controller and spins; as every Blade game, its reel frame shrinks to its
+	/// minimum once the reels have been still for six seconds and is back to full size as the
+	/// next spin starts.
+	/// </summary>
+	[Fact]
+	public void ABladeHDGameLoadsThroughItsControllerSpinsAndItsReelFrameShrinksOnceTheReelsStandStill()
+	{
+		EngineHost.Reset();
+		EngineHost.SetFrameStep(0.1f);
+		SlotEventDispatcher.DeInit();
+		AddBundles("HydraBase", "HydraBladeHD", "CheshireCatHD");
+		GameObject parent = new GameObject("ParentObject");
+		CheshireCatHDGameController controller = parent.AddComponent<CheshireCatHDGameController>();
+		CheshireCatHDSlotGame game = parent.GetComponent<CheshireCatHDSlotGame>();
+		Assert.NotNull(game);
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		controller.SlotInterface = slot;
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		List<SlotEventSpinStarted> spins = new List<SlotEventSpinStarted>();
+		int iSpinsEnded = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins.Add((SlotEventSpinStarted)e));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => iSpinsEnded++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
+		EngineHost.RunFrames(3);
+
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.Single(spins);
+		Assert.Equal(1f, ReelFrameScale(game), 3);
+
+		// The reels stop; the frame keeps its size for six seconds, then shrinks.
+		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
+		EngineHost.RunFrames(50);
+		Assert.Equal(1f, ReelFrameScale(game), 3);
+		EngineHost.RunFrames(50);
+		Assert.Equal(0.8f, ReelFrameScale(game), 3);
+
+		// The next spin brings it back.
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 600));
+		slot.Spin();
+		EngineHost.RunFrames(20);
+		Assert.Equal(2, spins.Count);
+		Assert.Equal(1f, ReelFrameScale(game), 3);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+}
