@@ -10,9 +10,17 @@ namespace RENNOTIA.Foundation
         /// </summary>
         public static void AddJsonFilesToAssetConfig(AssetConfig config, string sFileNamePattern, int iNumFiles = 1)
         {
+            AddJsonFilesToAssetConfig(config, sFileNamePattern, AssetType.Texture, iNumFiles);
+        }
+
+        /// <summary>
+        /// The same, with the sheets' textures loaded as the given asset type.
+        /// </summary>
+        public static void AddJsonFilesToAssetConfig(AssetConfig config, string sFileNamePattern, AssetType assetType, int iNumFiles = 1)
+        {
             for ( int i = 1; i <= iNumFiles; i++ )
             {
-                config.AddFileToLoad(new JsonAssetData(sFileNamePattern + i.ToString()));
+                config.AddFileToLoad(new JsonAssetData(sFileNamePattern + i.ToString(), sFileNamePattern + i.ToString(), assetType));
             }
         }
 

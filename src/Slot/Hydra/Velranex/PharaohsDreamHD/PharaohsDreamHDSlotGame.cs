@@ -92,7 +92,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PharaohsDreamHD
 			
 			for (int iPage = 0; iPage < assetMap_PD.pAEComps_HelpPages.Length; iPage++){
 				m_pPaychartObject.AddPaychartPage( assetMap_PD.pTexture_ReelPlate );
-				m_pPaychartObject.AddElementAnimatingTileMap( 	assetMap_PD.pAEComps_HelpPages[ iPage ], new PhantomRect( 0f, 0f, 1f, 1f ), iPage, false );
+				m_pPaychartObject.AddElementAnimatingTileMap( 	assetMap_PD.pAEComps_HelpPages[ iPage ], new PhantomRect( 0f, 0f, 1f, 1f ), iPage, false, HydraPaychartEnums.LAYER_PRE_BUTTON );
 			}
 		}
 

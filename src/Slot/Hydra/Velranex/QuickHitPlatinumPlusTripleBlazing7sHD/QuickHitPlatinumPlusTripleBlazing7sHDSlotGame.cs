@@ -867,7 +867,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPlatinumPlusTripleBlaz
 
         private void CheatKillBankRoll(ButtonEvent e)
         {
-            m_iCredits = GetMaxTotalBetAmount();
+            m_iCredits = GetMaxTotalBetAmount(true);
         }
         #endregion
 

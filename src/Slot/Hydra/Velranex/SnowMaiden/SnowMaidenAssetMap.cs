@@ -644,7 +644,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SnowMaiden
 
         //////////////////////////////////// SYMBOLS //////////////////////////////////////////////
         // Uses 2 sets of AE Comps to capture different wilds triggers and switch within same reel
-        public AnimatingAEComposition GetSymbol(int iSymbolIndex, bool bIsMainSet, int iNumberOfSymbols, bool bShouldAttach)
+        public AnimatingAEComposition GetSymbol(int iSymbolIndex, bool bIsMainSet, int iNumberOfSymbols, bool bShouldAttach = false)
         {
             AnimatingAEComposition pSymbolComp = null;
 

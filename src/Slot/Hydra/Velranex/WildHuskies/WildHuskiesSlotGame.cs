@@ -344,11 +344,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies
 			
 			m_pPaychartObject.SetPayglassDrawRect(GetReelPlateDrawRect());
 				
-			m_pPaychartObject.AddElementTexture(assetMap_VelranexBase.pTexture_HelpInterface, pList_HydraPaychartCoords[3]);
+			m_pPaychartObject.AddElementTexture(assetMap_VelranexBase.pTexture_HelpInterface, pList_HydraPaychartCoords[3], 0, true, HydraPaychartEnums.LAYER_PRE_BUTTON);
 		
-			m_pPaychartObject.ActivateNavigationButton(0, assetMap_VelranexBase.pTexture_HelpInterfaceNavigation_Previous, pList_HydraPaychartCoords[0], pList_HydraPaychartCoords[0].Center());
-			m_pPaychartObject.ActivateNavigationButton(1, assetMap_VelranexBase.pTexture_HelpInterfaceNavigation_ReturnToGame, pList_HydraPaychartCoords[1], pList_HydraPaychartCoords[1].Center());
-			m_pPaychartObject.ActivateNavigationButton(2, assetMap_VelranexBase.pTexture_HelpInterfaceNavigation_Next, pList_HydraPaychartCoords[2], pList_HydraPaychartCoords[2].Center());
+			m_pPaychartObject.ActivateNavigationButton(0, assetMap_VelranexBase.pTexture_HelpInterfaceNavigation_Previous, pList_HydraPaychartCoords[0], pList_HydraPaychartCoords[0].Center(), null);
+			m_pPaychartObject.ActivateNavigationButton(1, assetMap_VelranexBase.pTexture_HelpInterfaceNavigation_ReturnToGame, pList_HydraPaychartCoords[1], pList_HydraPaychartCoords[1].Center(), null);
+			m_pPaychartObject.ActivateNavigationButton(2, assetMap_VelranexBase.pTexture_HelpInterfaceNavigation_Next, pList_HydraPaychartCoords[2], pList_HydraPaychartCoords[2].Center(), null);
 		
 			for(a = 0; a < pAssetMap_WildHuskies.pTextures_HelpPage.Length; ++a)
 			{
