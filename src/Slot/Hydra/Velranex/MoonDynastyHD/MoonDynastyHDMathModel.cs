@@ -10,6 +10,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonDynastyHD
     /// The weight table key; it must match the name registered in sWeightKeys.
     /// </summary>
     private const string PICK_TABLE = "PickSelection";
+    /// <summary>The symbol ids the game asks the model about.</summary>
+    public const int SYMBOLID_WILD = MoonDynastyHDEnums.SYM_WILD;
+    public const int SYMBOLID_GODDESS_BONUS = MoonDynastyHDEnums.SYM_BONUS_GIRL;
+    public const int SYMBOLID_TEMPLE_BONUS = MoonDynastyHDEnums.SYM_BONUS_TEMPLE;
 
     /// <summary>Weight table store the posibilities for each Pickem and the type of selection.</summary>
     private PhantomWeightTable pickWeightTable;

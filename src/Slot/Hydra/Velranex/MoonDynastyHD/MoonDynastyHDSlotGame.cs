@@ -13,6 +13,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonDynastyHD
 		protected const float fWaitForReelDebounceDuration = 400.0f;
 		protected const float fTransitionFadeInDuration = 100.0f;	//Rainbow/cloud/lady/etc. fade in at the end of TransitionIn to cover up the rainbow being instantiated
 		protected const float fWhiteScreenHoldDuration = 100.0f;	//Time to hold whitescreen at full alpha in TransitionIn and TransitionOut, as a small buffer between the rainbow fading in and the stuff behind it fading out
+		// The reel set of each mode of play, and the grid, as the enums give them.
+		protected const int GameMode_Base = MoonDynastyHDEnums.REEL_SET_MAIN;
+		protected const int GameMode_Free = MoonDynastyHDEnums.REEL_SET_FREE;
+		protected const int NUM_REELSETS = MoonDynastyHDEnums.REEL_SET_COUNT;
+		protected const int NUM_REELS = MoonDynastyHDEnums.NUM_REELS;
 
 		#endregion
 
