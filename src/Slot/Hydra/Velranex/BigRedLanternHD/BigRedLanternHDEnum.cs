@@ -61,4 +61,53 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BigRedLanternHD
 		public const int BONUS_FS_TRANS_IN 			= 	BigRedLanternHDEnum.BONUS_FREE_SPINS + 1; 	// 93
 		public const int BONUS_FS_RETRIGGER			=	BigRedLanternHDEnum.BONUS_FS_TRANS_IN + 1; 	// 94
 	}
+	// The names the game gives the symbols: the tile order of the symbol set (wild, the eleven
+	// pay symbols, bonus). Which pay symbol bears which name is made for this build.
+	public class BigRedLanternHDSymbols
+	{
+		public const int CHALLENGE_2_WILD	=	BigRedLanternHDEnum.SYMBOL_WILD;
+		public const int STAR				=	BigRedLanternHDEnum.SYMBOL_A;
+		public const int TOYA				=	BigRedLanternHDEnum.SYMBOL_B;
+		public const int RED_LANTERN		=	BigRedLanternHDEnum.SYMBOL_C;
+		public const int PINK_LANTERN		=	BigRedLanternHDEnum.SYMBOL_D;
+		public const int BLUE_LANTERN		=	BigRedLanternHDEnum.SYMBOL_E;
+		public const int GREEN_LANTERN		=	BigRedLanternHDEnum.SYMBOL_F;
+		public const int YELLOW_LANTERN		=	BigRedLanternHDEnum.SYMBOL_G;
+		public const int ORANGE_LANTERN		=	BigRedLanternHDEnum.SYMBOL_H;
+		public const int VIOLET_LANTERN		=	BigRedLanternHDEnum.SYMBOL_I;
+		public const int WHITE_LANTERN		=	BigRedLanternHDEnum.SYMBOL_J;
+		public const int DUMMY				=	BigRedLanternHDEnum.SYMBOL_K;
+		public const int BONUS				=	BigRedLanternHDEnum.SYMBOL_BONUS;
+		public const int NUM_SYMBOLS		=	BigRedLanternHDEnum.SYMBOL_COUNT;
+	}
+
+	// Indices into the asset map's AE compositions.
+	public class BigRedLanternHDAEAnims
+	{
+		public const int SPIN_BONUS					=	BigRedLanternHDEnum.AECOMP_LANTERN;
+		public const int BONUS_TO_FREE_SPIN_TRANS	=	BigRedLanternHDEnum.AECOMP_FS_TRANSITION;
+		public const int REEL_PLATE_BASE			=	BigRedLanternHDEnum.AECOMP_REELPLATE;
+		public const int REEL_PLATE_BONUS			=	BigRedLanternHDEnum.AECOMP_FS_REELPLATE;
+		public const int PAYCHART_PAGE1				=	BigRedLanternHDEnum.AECOMP_PAYCHART_1;
+		public const int PAYCHART_BG				=	BigRedLanternHDEnum.AECOMP_PAYCHART_BACKGROUND;
+	}
+
+	// Indices into the asset map's reel frame textures.
+	public class BigRedLanternHDTextures
+	{
+		public const int REEL_PLATE_FRAME_BG		=	0;
+	}
+
+	// Coords: the reel rects run from reel 5 (index 0) down to reel 1, so the first reel's rect is
+	// REELS_MAIN_5 and reel i's is REELS_MAIN_5 - i.
+	public class BigRedLanternHDCoords
+	{
+		public const int REELS_MAIN_5				=	BigRedLanternHDEnum.COORDS_FRM_XX_Reel1;
+	}
+
+	public class BonusIDs
+	{
+		public const int BONUS_RED_LANTERN_BASE_TO_FS_TRANS		=	BigRedLanternHDEnum.BONUS_FS_TRANS_IN;
+		public const int BONUS_RED_LANTERN_FREESPIN_RETRIGGER	=	BigRedLanternHDEnum.BONUS_FS_RETRIGGER;
+	}
 }

@@ -105,7 +105,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BigRedLanternHD {
             m_pPaychartObject = new HydraPaychart();
             PhantomSprite pSprite_BackGround = CreatePhantomSpriteFromAEComp(assetMap_BigRedLantern.aeCompAnimations[BigRedLanternHDAEAnims.PAYCHART_BG], 1.0f);
             pSprite_BackGround.SetXScale(1.04f);
-            m_pPaychartObject.AddElementSprite(pSprite_BackGround, rect, 1);
+            m_pPaychartObject.AddElementSprite(pSprite_BackGround, rect, 0, true, 1);
 
             for (int i = 0; i < 4; ++i) {
                 m_pPaychartObject.AddPaychartPage(assetMap_BigRedLantern.pTexture_ReelFrame[BigRedLanternHDTextures.REEL_PLATE_FRAME_BG]);

@@ -300,7 +300,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWave
 			pSprite_TallyScreenFont = new PhantomSprite();
 			pSprite_TallyScreenFont.CreateFromText(string.Empty, assetMap_CashWave.pFont_Tally);
 			pSprite_TallyScreenFont.SetMidPosition(assetMap_CashWave.coordLoader.GetMidPoint(11));
-			int width = assetMap_CashWave.coordLoader.GetRect(11).w;
+			float width = assetMap_CashWave.coordLoader.GetRect(11).w;
 			pSprite_TallyScreenFont.SetDrawWithinWidth(width);
 			pSprite_TallyScreenFont.SetFadeLevel(_FLOAT0);
 			

@@ -23,7 +23,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
         }
 
         public override void StartAnimation(WinningLineTypes lineType = WinningLineTypes.NORMAL_PAYLINE) {
-            float now = CynovikUtil.CynovikGetTimeMS();
+            float now = PhantomUtil.PhantomGetTimeMS();
 
             if (bAnimationEnabled) {
                 bIsAnimating = true;
@@ -40,7 +40,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
                     }
 
                     if (pListSprites_AECompAsSymbolAnimation.Size() > 0) {
-                        CynovikSprite aeCompAsBackgroundAnimation = pListSprites_AECompAsSymbolAnimation.At(0);
+                        PhantomSprite aeCompAsBackgroundAnimation = pListSprites_AECompAsSymbolAnimation.At(0);
 
                         if (aeCompAsBackgroundAnimation != null) {
                             aeCompAsBackgroundAnimation.QueueStartAnimation(now);
@@ -58,7 +58,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
 
         // almost identical to StartAnimation above, but starts the animation at the given index.
         public virtual void StartAnimationAtIndex(int index) {
-            float now = CynovikUtil.CynovikGetTimeMS();
+            float now = PhantomUtil.PhantomGetTimeMS();
 
             if (bAnimationEnabled) {
                 bIsAnimating = true;
@@ -75,7 +75,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
                     // An index at or past the list size starts no composition and leaves
                     // iAnimationIndex at its old value.
                     if (pListSprites_AECompAsSymbolAnimation.Size() > index) {
-                        CynovikSprite aeCompAsBackgroundAnimation = pListSprites_AECompAsSymbolAnimation.At(index);
+                        PhantomSprite aeCompAsBackgroundAnimation = pListSprites_AECompAsSymbolAnimation.At(index);
 
                         if (aeCompAsBackgroundAnimation != null) {
                             aeCompAsBackgroundAnimation.QueueStartAnimation(now);
@@ -115,10 +115,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
 
             // NOTE: draw these first, so they're below the symbol
             for (int i = 0; i < pListSprites_AECompAsSymbolAnimation.Size(); i++) {
-                CynovikSprite aeCompAsBackgroundAnimation = pListSprites_AECompAsSymbolAnimation.At(i);
+                PhantomSprite aeCompAsBackgroundAnimation = pListSprites_AECompAsSymbolAnimation.At(i);
                 // The offset list is read at the same index, so it must be at least as long as the
                 // sprite list.
-                CynovikPoint offsetPoint = pListPoints_AECompOffsets.At(i);
+                PhantomPoint offsetPoint = pListPoints_AECompOffsets.At(i);
 
                 float posX = this.midPosition.x;
                 float posY = this.midPosition.y;
@@ -136,7 +136,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
                     posX += offsetPoint.x * transXScale;
                     posY += offsetPoint.y * transYScale;
 
-                    aeCompAsBackgroundAnimation.SetMidPosition(new CynovikPoint(posX, posY));
+                    aeCompAsBackgroundAnimation.SetMidPosition(new PhantomPoint(posX, posY));
                     aeCompAsBackgroundAnimation.SetRenderTransform(trans);
                     aeCompAsBackgroundAnimation.Update();
                 }
@@ -152,7 +152,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
                 if (!bRenderedCustomFrameThisFrame) {
                     for (int i = 0; i < pListSprites_AECompAsSymbolAnimation.Size(); i++) {
                         if (i == iAnimationIndex) {
-                            CynovikSprite aeCompAsSymbolAnimation = pListSprites_AECompAsSymbolAnimation.At(i);
+                            PhantomSprite aeCompAsSymbolAnimation = pListSprites_AECompAsSymbolAnimation.At(i);
 
                             if (aeCompAsSymbolAnimation != null) {
                                 aeCompAsSymbolAnimation.Draw();
