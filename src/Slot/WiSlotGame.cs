@@ -305,6 +305,8 @@ namespace RENNOTIA.Foundation.Slot {
     protected SoundTypes m_eCurrentPlayingSound = SoundTypes.NONE;
 
     protected int m_iNumberOfNorvaTixSamples = 0;
+    // The game's reel-spin samples, m_iNumberOfNorvaTixSamples of them.
+    protected PhantomSample[] m_pNorvaTixSamples = null;
 
     protected float m_fFreeSpinsMusicFadeInDelay = 0;
 

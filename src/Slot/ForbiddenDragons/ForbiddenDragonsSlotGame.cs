@@ -1852,19 +1852,19 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons
 				
 				PhantomPoint mousePos = PhantomUtil.GetCurrentMouseCoord();
 				
-				qh = new PhantomRect(0.343f, 0.7633f, 0.038625002f, 0.030555556f);
-				qi = new PhantomRect(0.4421875f, 0.759f, 0.11484375f, 0.033333335f);
-				qj = new PhantomRect(0.61640626f, 0.7633333f, 0.038625002f, 0.030555556f);
+				paychartPrevButtonRect = new PhantomRect(0.343f, 0.7633f, 0.038625002f, 0.030555556f);
+				paychartReturnButtonRect = new PhantomRect(0.4421875f, 0.759f, 0.11484375f, 0.033333335f);
+				paychartNextButtonRect = new PhantomRect(0.61640626f, 0.7633333f, 0.038625002f, 0.030555556f);
 				
-				if (qh.Contains(mousePos) && Input.GetMouseButton(0))
+				if (paychartPrevButtonRect.Contains(mousePos) && Input.GetMouseButton(0))
 				{
 					paychartButtonPanelDrawable.Draw(paychartPrevButtonMODrawRect, paychartPrevButtonMOUVRect);
 				}
-				else if (qi.Contains(mousePos) && Input.GetMouseButton(0))
+				else if (paychartReturnButtonRect.Contains(mousePos) && Input.GetMouseButton(0))
 				{
 					paychartButtonPanelDrawable.Draw(paychartReturnButtonMODrawRect, paychartReturnButtonMOUVRect);
 				}
-				else if (qj.Contains(mousePos) && Input.GetMouseButton(0))
+				else if (paychartNextButtonRect.Contains(mousePos) && Input.GetMouseButton(0))
 				{
 					paychartButtonPanelDrawable.Draw(paychartNextButtonMODrawRect, paychartNextButtonMOUVRect);
 				}

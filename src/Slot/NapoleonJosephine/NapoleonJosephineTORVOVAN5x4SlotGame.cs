@@ -1424,8 +1424,8 @@ namespace RENNOTIA.Foundation.Slot.NapoleonJosephine
 					{
 						if (currentDrawingInfo.isBackwardPayline == true)
 						{
-							//sku uses alt paylines
-							paylineRenderer.DrawReversePaylineAlt(currentDrawingInfo.paylineIndex, currentDrawingInfo.winningSymbolCount, currentDrawingInfo.creditsWon, false);
+							// a line paid from the right comes in from reel 4
+							paylineRenderer.DrawReversePayline(currentDrawingInfo.paylineIndex, currentDrawingInfo.winningSymbolCount, currentDrawingInfo.creditsWon, false);
 						}
 						else
 						{
