@@ -252,6 +252,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public static PhantomRect CONFIG_HelpScreenSubregion = new PhantomRect(0, 0, 1, 1);
 		public static bool CONFIG_bShouldDisplayBetPerLineAsCredit = false;
 		public static int CONFIG_GraphicsMode = 0;
+
+		/// <summary>
+		/// Values of CONFIG_GraphicsMode: 0 is the plain default, 1 the standard art and 2 the HD
+		/// art (the HD games load their HD maps in mode 2).
+		/// </summary>
+		public static class GraphicsMode
+		{
+			public const int PHANTOM = 0;
+			public const int MODE_LOW = 0;
+			public const int MODE_MED = 1;
+			public const int MODE_HIGH = 2;
+			public const int GRAPHICS_SD = 1;
+			public const int GRAPHICS_HD = 2;
+		}
 		public static float reelPlateXScale = 1;
 		public static float reelPlateYScale = 1;
 		public static float reelPlateXOffset = 0;

@@ -5,6 +5,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015
 {
     public abstract class OriginalIPSlotGame2015 : HydraReelSlotGame
     {
+        /// <summary>
+        /// The dashboard's info meters of mode 0, as the dashboard numbers its text meters.
+        /// </summary>
+        public enum INFOMETER
+        {
+            LAST_WON = 0,
+            ROUND_WON = 1,
+            CREDITS = 2,
+            TOTAL_BET = 3
+        }
+
         //Sample used for starting that sample.
         protected PhantomSample m_pSampleAmbientStoryBoardMusic = null;
 

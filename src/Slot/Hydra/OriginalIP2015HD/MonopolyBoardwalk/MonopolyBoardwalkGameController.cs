@@ -19,7 +19,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MonopolyBoardwalk
 			// just this game object.
 			HydraReelSlotGame.CONFIG_DashboardControlsPaycharts = true;
 			HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts = true;
-			HydraReelSlotGame.CONFIG_GraphicsMode = GraphicsMode.PHANTOM;
+			HydraReelSlotGame.CONFIG_GraphicsMode = HydraReelSlotGame.GraphicsMode.PHANTOM;
 		}
 	}
 }

@@ -628,7 +628,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RainforestDream
 			}
 			else if ( GetCurrentBonusID () == (int)RainforestDreamMath.BonusTypes.TRANSINTION_INTO )
 			{
-				FadeOutAmbientStoryBoardMusic ();
+				FadeOutAmbientStoryBoardMusic ( 500 );
 				pSprite_FreeGameAmbience.QueueStartAnimation ( fCurrentTime + 500 );
 				rfd_TransitionIn.AnimateTransintionIn ();
 			}

@@ -9,6 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
     //
     // Subclasses our main game controller and sets initial preferences.
     //
+    [UnityEngine.RequireComponent(typeof(ZeusIIHydraHDSlotGame))]
     internal class HDSlotZeusIIHydraHDGameController : SGSlotGameController<ZeusIIHydraHDSlotGame>
     {
         public HDSlotZeusIIHydraHDGameController() { }

@@ -159,7 +159,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 		public override void InitCelebrations()
 		{
 			base.InitCelebrations();
-			pSlotCelebrationManager.InitFreeSpinSamples(pAssetMap_ZeusIIHydraHD.pSample_Zeus2_Freespin_Musicv2);
+			pSlotCelebrationManager.SetFreeSpinsMusic(pAssetMap_ZeusIIHydraHD.pSample_Zeus2_Freespin_Musicv2);
 		}
 
 		public override void InitMathModel()
@@ -269,11 +269,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 			pSymbols_Main[0].SetWildBehavior(true);
 			pSymbols_Main[12].SetIsBonusSymbol(true);
 			pSymbols_Main[12].SetIsScatterSymbol(true);
-			pSymbols_Main[12].SetRenderBehavior(true);
+			pSymbols_Main[12].SetRenderBehavior(true, true);
 			pSymbols_Free[0].SetWildBehavior(true);
 			pSymbols_Free[12].SetIsBonusSymbol(true);
 			pSymbols_Free[12].SetIsScatterSymbol(true);
-			pSymbols_Free[12].SetRenderBehavior(true);
+			pSymbols_Free[12].SetRenderBehavior(true, true);
 		}
 
 		protected override void InitReelSets()
@@ -623,7 +623,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 			int[][] paylineShapes = pPaylineConfiguration.GetPaylineShapes();
 			WinningLineInfo theObject = slotEventShowWinningLine.winningLines.At((int)slotEventShowWinningLine.currentShowingIndex);
 			HydraReelSet hydraReelSet = pListReelSets.At(GetAppropriateReelSet());
-			hydraReelSet.DoesAWinningPaylineTouchSymbolSpot(0, 0, false);
+			hydraReelSet.DoesAWinningPaylineTouchSymbolSpot(0, 0, false, GetTotalBetAmount());
 			int num2 = slotEventShowWinningLine.winningLines.At((int)slotEventShowWinningLine.currentShowingIndex).winningSymbolCount;
 			// Scatter, specific-symbol and bonus wins have no payline shape, so every bonus symbol
 			// on screen is animated instead.
