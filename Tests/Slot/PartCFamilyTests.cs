@@ -1,0 +1,115 @@
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin;
+using UnityEngine;
+using Xunit;
+
+public class PartCFamilyTests
+{
+	/// <summary>
+	/// A hot hot super respin game on five reels of four rows, without assets: symbols 0 and 1 lock,
+	/// 2 and 3 do not, 3 is the bonus symbol.
+	/// </summary>
+	private class HHSRGame : HydraHHSRSlotGameHD
+	{
+		protected override PhantomTileMap GetLockedSymbolTileMap(int iSetID) { return new PhantomTileMap(1, 0.1f, 0.1f); }
+		protected override bool GetIsSymbolLockable(int iSymbolIndex) { return iSymbolIndex <= 1; }
+		protected override int GetBonusSymbolIndex() { return 3; }
+
+		/// <summary>Each reel shows its column on rows 1 to 4.</summary>
+		public void ShowReels(int[][] iColumns)
+		{
+			iNumberOfReels = 5;
+			iNumberOfRows = 4;
+			// Without assets, nothing is animated or sounded.
+			bInstaSpinsEnabled = true;
+			mathModel = new PhantomMathModel();
+			HydraSymbol[] symbols = new HydraSymbol[4];
+			for (int i = 0; i < symbols.Length; i++)
+				symbols[i] = new HydraSymbol(i, null, 0.1f, 0.1f);
+
+			pListReelSets = new PhantomArrayList<HydraReelSet>();
+			for (int iSet = 0; iSet < 2; iSet++)
+			{
+				HydraReelSet pSet = new HydraReelSet();
+				pSet.SetReelSetID(iSet);
+				for (int i = 0; i < iNumberOfReels; i++)
+				{
+					pSet.Add(new HydraSlotReel(i, symbols, new[] { 2, 2, 2, 2 }, iNumberOfRows, new PhantomRect(0.1f * i, 0.1f, 0.1f, 0.4f), true));
+				}
+				pSet.Init();
+				for (int i = 0; i < iNumberOfReels; i++)
+					for (int j = 1; j <= iNumberOfRows; j++)
+						pSet.SetSymbolType(i, j, iColumns[i][j - 1]);
+				pListReelSets.Add(pSet);
+			}
+
+			pSprites_LockedSymbols = new PhantomSprite[iNumberOfReels][];
+			bLockedSymbols = new bool[iNumberOfReels][];
+			iLockedSymbolIndexes = new int[iNumberOfReels][];
+			for (int i = 0; i < iNumberOfReels; i++)
+			{
+				pSprites_LockedSymbols[i] = new PhantomSprite[iNumberOfRows];
+				bLockedSymbols[i] = new bool[iNumberOfRows];
+				iLockedSymbolIndexes[i] = new int[iNumberOfRows];
+				for (int j = 0; j < iNumberOfRows; j++)
+					pSprites_LockedSymbols[i][j] = new PhantomSprite();
+			}
+		}
+
+		public int[] PrePayQueue()
+		{
+			PhantomArrayList<BonusInformation> pQueue = new PhantomArrayList<BonusInformation>();
+			AddPrePayBonusRoundsToQueue(pQueue);
+			int[] ids = new int[pQueue.Size()];
+			for (int i = 0; i < ids.Length; i++)
+				ids[i] = pQueue[i].iUniqueID;
+			return ids;
+		}
+
+		public int Lock() { return LockLandedSymbols(); }
+
+		/// <summary>A respin landing: every row of every reel shows the given symbol, then the locks are restored.</summary>
+		public void RespinLandsAll(int iSymbol)
+		{
+			for (int i = 0; i < iNumberOfReels; i++)
+				for (int j = 1; j <= iNumberOfRows; j++)
+					pListReelSets.At(0).SetSymbolType(i, j, iSymbol);
+			RestoreLockedSymbols();
+		}
+
+		public int Symbol(int iReel, int iRow) { return pListReelSets.At(0).GetSymbolImageIndex(iReel, iRow); }
+	}
+
+	[Fact]
+	public void AFirstReelOfLockablesQueuesTheRespinWhoseLockedSymbolsStayThroughTheRespins()
+	{
+		EngineHost.Reset();
+		GameObject parent = new GameObject("HHSRGame");
+		parent.SetActive(false);
+		HHSRGame game = parent.AddComponent<HHSRGame>();
+
+		// One row of the first reel not lockable: no respin.
+		int[][] reels = { new[] { 0, 1, 2, 1 }, new[] { 2, 2, 2, 2 }, new[] { 1, 2, 3, 2 }, new[] { 2, 2, 2, 2 }, new[] { 2, 2, 0, 2 } };
+		game.ShowReels(reels);
+		Assert.Empty(game.PrePayQueue());
+
+		// The first reel filled with lockables queues the hot hot super respin.
+		reels[0] = new[] { 0, 1, 1, 1 };
+		game.ShowReels(reels);
+		Assert.Equal(new[] { HydraHHSRSlotEnumsHD.BONUS_HHSR }, game.PrePayQueue());
+
+		// Its lockables lock (four on the first reel, one on the third, one on the fifth); a respin
+		// landing other symbols leaves them in place, and only new lockables lock after it.
+		Assert.Equal(6, game.Lock());
+		game.RespinLandsAll(2);
+		Assert.Equal(new[] { 0, 1, 1, 1 }, new[] { game.Symbol(0, 1), game.Symbol(0, 2), game.Symbol(0, 3), game.Symbol(0, 4) });
+		Assert.Equal(1, game.Symbol(2, 1));
+		Assert.Equal(0, game.Symbol(4, 3));
+		Assert.Equal(2, game.Symbol(1, 1));
+		Assert.Equal(0, game.Lock());
+		game.RespinLandsAll(1);
+		Assert.Equal(14, game.Lock());
+		Assert.Equal(20, game.GetNumberOfLockedSymbols());
+	}
+}
