@@ -257,7 +257,7 @@ namespace RENNOTIA.Foundation.Slot
 			AddElementToLayer(newElement, whichLayer);
 		}
 
-		public virtual void AddElementTexture(PhantomTexture texture, PhantomRect rect, int page, bool showOnAllPages, int whichLayer)
+		public virtual void AddElementTexture(PhantomTexture texture, PhantomRect rect, int page = 0, bool showOnAllPages = false, int whichLayer = 0)
 		{
 			HydraPaychartElementTexture newPaychartElement = new HydraPaychartElementTexture(texture);
 			newPaychartElement.SetRect(rect);

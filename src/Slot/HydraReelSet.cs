@@ -2081,7 +2081,7 @@ namespace RENNOTIA.Foundation.Slot
         /// <param name="symbolType">Symbol type. This corresponds to a particular type
         /// of symbol the reels belonging to this reel set can take on.</param>
         /// <param name="onePerReel">If set to <c>true</c> one per reel.</param>
-        public int GetTotalNumberOfSymbolsOnReels(int symbolType, bool onePerReel)
+        public int GetTotalNumberOfSymbolsOnReels(int symbolType, bool onePerReel = false)
         {
             int nSymbols = 0;
             for (int i = 0; i < pListReels.Size(); ++i)

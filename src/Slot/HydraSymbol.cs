@@ -325,6 +325,11 @@ namespace RENNOTIA.Foundation.Slot
 			return GetSymbolPay(count);
 		}
 	
+		public void SetRenderBehavior(bool rendersOnSecondLayer)
+		{
+			SetRenderBehavior(rendersOnSecondLayer, rendersOnSecondLayer);
+		}
+
 		public void SetRenderBehavior(bool rendersOnSecondLayer, bool animatesOnSecondLayer)
 		{
 			bRendersOnSecondLayer = rendersOnSecondLayer;

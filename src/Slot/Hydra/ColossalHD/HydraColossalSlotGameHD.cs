@@ -10,8 +10,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD
 	/// </summary>
 	public abstract class HydraColossalSlotGameHD : HydraColossalSlotGame
 	{
+		/// <summary>
+		/// The transform the reels' symbols are drawn with: the scale of the reel frames, which
+		/// the control sprite drives.
+		/// </summary>
+		protected RenderTransform rt_ControlSprite = new RenderTransform(0f, new PhantomColor(1f, 1f, 1f, 1f), 1f);
+
 		protected HydraColossalSlotGameHD() : base()
 		{
+		}
+
+		/// <summary>
+		/// The handler a reel set reports its reels' landings to: the game's HandleReelLandedEvent.
+		/// </summary>
+		public HydraReelSet.DelegateHandleReelLandedEvent GetHandlerFunctionForReelSet(int reelSetID)
+		{
+			return HandleReelLandedEvent;
+		}
+
+		public override void UpdateControlSprite()
+		{
+			base.UpdateControlSprite();
+			rt_ControlSprite.xScale = pControlSprite_ReelScaling.GetXScale();
+			rt_ControlSprite.yScale = pControlSprite_ReelScaling.GetYScale();
+			rt_ControlSprite.globalScale = pControlSprite_ReelScaling.GetScale();
 		}
 
 		/// <summary>

@@ -73,6 +73,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		protected PhantomSprite pSprite_WhiteRectangle;
 		protected PhantomSprite pSprite_Message;
 
+		/// <summary>
+		/// The free-spin transition of the family (the corner panels closing over the ball).
+		/// </summary>
+		protected HydraDoubleMoneyBurstTransition pFSTransition;
+		protected PhantomRect[] pRects_TransitionCoordsSource = new PhantomRect[16];
+		protected PhantomRect[] pRects_TransitionCoordsDestination = new PhantomRect[16];
+
+		/// <summary>
+		/// Rows of stacked reels 0 and 1 (indexed from 1) that a wild landing on the other window's
+		/// row at the same height replicated onto this spin.
+		/// </summary>
+		protected bool[][] bIsReplicatedWild;
+
 		protected PhantomSample pSample_ChunkReelStop;
 		protected PhantomSample pSample_ReelStopGrpReels;
 
@@ -88,6 +101,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 				bIsLockedSubSymbol[i] = new bool[HydraCommonSlotEnums.FOUR_ROWS + 1];
 				pSprites_FSLockedSymbols[i] = new PhantomSprite[HydraCommonSlotEnums.FOUR_ROWS + 1];
 			}
+			bIsReplicatedWild = new bool[2][];
+			for (int i = 0; i < bIsReplicatedWild.Length; i++)
+			{
+				bIsReplicatedWild[i] = new bool[HydraCommonSlotEnums.FOUR_ROWS + 1];
+			}
+			for (int i = 0; i < pRects_TransitionCoordsSource.Length; i++)
+			{
+				pRects_TransitionCoordsSource[i] = new PhantomRect();
+				pRects_TransitionCoordsDestination[i] = new PhantomRect();
+			}
+		}
+
+		public override void InitPhantomSprites()
+		{
+			base.InitPhantomSprites();
+			InitTransitionObject();
 		}
 
 		#region the family's choices, set by each game
@@ -173,8 +202,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 			}
 		}
 
+		/// <summary>
+		/// Makes the free-spin transition from the family's art; the games may give their own.
+		/// </summary>
 		protected virtual void InitTransitionObject()
 		{
+			pFSTransition = new HydraDoubleMoneyBurstTransition();
+			pFSTransition.InitAssets(assetMap_DoubleMoneyBurst, pRects_TransitionCoordsSource, pRects_TransitionCoordsDestination);
 		}
 		#endregion
 
@@ -331,6 +365,74 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 
 		protected virtual void ActivateReplicatingWildGraphicsAndSfx(int iReelID, int iSourceRowID)
 		{
+		}
+
+		/// <summary>
+		/// Once stacked reel 1 has landed (after reel 0), a wild on a row of reel 0 or 1 replicates
+		/// onto the row at the same height in the other window: rows 1 and 2 onto 3 and 4, rows 3
+		/// and 4 onto 1 and 2.
+		/// </summary>
+		public override void HandleReelLandedEvent(int iSetID, int iReelID)
+		{
+			base.HandleReelLandedEvent(iSetID, iReelID);
+			if (iReelID == 1 && DoesGameHaveReplicatingWilds())
+			{
+				ReplicateWildsOnStackedReels(iSetID);
+			}
+		}
+
+		protected virtual void ReplicateWildsOnStackedReels(int iSetID)
+		{
+			HydraReelSet pSet = pListReelSets[iSetID];
+			int iWild = GetSymbolIndexForReplicatedSymbol();
+			for (int iReelID = 0; iReelID < bIsReplicatedWild.Length; iReelID++)
+			{
+				int iRows = System.Math.Min(pSet.GetNumberOfVisibleRowsForReel(iReelID), HydraCommonSlotEnums.FOUR_ROWS);
+				for (int iRowID = 1; iRowID <= iRows; iRowID++)
+				{
+					int iTargetRowID = (iRowID <= 2) ? iRowID + 2 : iRowID - 2;
+					if (iTargetRowID > iRows || bIsReplicatedWild[iReelID][iRowID])
+					{
+						continue;
+					}
+					if (pSet.GetSymbolImageIndex(iReelID, iRowID) == iWild && pSet.GetSymbolImageIndex(iReelID, iTargetRowID) != iWild)
+					{
+						bIsReplicatedWild[iReelID][iTargetRowID] = true;
+						ActivateReplicatingWildGraphicsAndSfx(iReelID, iRowID);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gives the rows a wild replicated onto this spin the symbol type given (the wild, once
+		/// the replication's graphics are cleared).
+		/// </summary>
+		protected virtual void SetReplicatedWildsSymbolTypes(int iSymbolType)
+		{
+			int iSetID = GetAppropriateReelSet();
+			for (int iReelID = 0; iReelID < bIsReplicatedWild.Length; iReelID++)
+			{
+				for (int iRowID = 1; iRowID < bIsReplicatedWild[iReelID].Length; iRowID++)
+				{
+					if (bIsReplicatedWild[iReelID][iRowID])
+					{
+						SetSymbolType(iSetID, iReelID, iRowID, iSymbolType);
+					}
+				}
+			}
+		}
+
+		protected override void ResetSpinBasedVariables()
+		{
+			base.ResetSpinBasedVariables();
+			for (int iReelID = 0; iReelID < bIsReplicatedWild.Length; iReelID++)
+			{
+				for (int iRowID = 0; iRowID < bIsReplicatedWild[iReelID].Length; iRowID++)
+				{
+					bIsReplicatedWild[iReelID][iRowID] = false;
+				}
+			}
 		}
 		#endregion
 	}
