@@ -83,7 +83,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// iButtonType indexes pButtons_Navigation, so it must be below 4. pTextures needs at least
 		/// four entries, and sample_ButtonSounds, when given, at least three.
 		/// </summary>
-		public void ActivateNavigationButton(int iButtonType, PhantomTexture[] pTextures, PhantomRect prMouseOver, PhantomPoint ppMidPosition, PhantomSample[] sample_ButtonSounds)
+		public void ActivateNavigationButton(int iButtonType, PhantomTexture[] pTextures, PhantomRect prMouseOver, PhantomPoint ppMidPosition, PhantomSample[] sample_ButtonSounds = null)
 		{
 			HydraPhantomButton newButton = new HydraPhantomButton(
 				prMouseOver,

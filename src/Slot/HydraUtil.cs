@@ -11,7 +11,7 @@ namespace RENNOTIA.Foundation.Slot {
 		public static string GetMoneyStringFromPennies(long number
 		                                               ,bool bAbbreviate
 		                                               ,bool truncate
-		                                               ,bool showDecimal
+		                                               ,bool showDecimal = true
 		                                               , int significantDigitsAfterDecimal = 1) {
 			return PhantomUtil.GetAbbreviatedMoneyStringFromPennies(number,truncate,showDecimal,significantDigitsAfterDecimal);
 		}

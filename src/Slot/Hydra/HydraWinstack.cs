@@ -324,7 +324,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         /// Replaces any tile map already registered for the symbol. Dictionary.Add alone would
         /// throw on a duplicate key.
         /// </summary>
-        public void SetWinstackAnimatingTilemapForSymbol(int iSymbolIndex, AnimatingTileMap pTileMap, int iTileIndex)
+        public void SetWinstackAnimatingTilemapForSymbol(int iSymbolIndex, AnimatingTileMap pTileMap, int iTileIndex = 0)
         {
             if (pDict_SymbolTileMaps.ContainsKey(iSymbolIndex))
             {
