@@ -83,7 +83,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// iButtonType indexes pButtons_Navigation, so it must be below 4. pTextures needs at least
 		/// four entries, and sample_ButtonSounds, when given, at least three.
 		/// </summary>
-		public void ActivateNavigationButton(int iButtonType, PhantomTexture[] pTextures, PhantomRect prMouseOver, PhantomPoint ppMidPosition, PhantomSample[] sample_ButtonSounds)
+		public void ActivateNavigationButton(int iButtonType, PhantomTexture[] pTextures, PhantomRect prMouseOver, PhantomPoint ppMidPosition, PhantomSample[] sample_ButtonSounds = null)
 		{
 			HydraPhantomButton newButton = new HydraPhantomButton(
 				prMouseOver,
@@ -257,7 +257,7 @@ namespace RENNOTIA.Foundation.Slot
 			AddElementToLayer(newElement, whichLayer);
 		}
 
-		public virtual void AddElementTexture(PhantomTexture texture, PhantomRect rect, int page, bool showOnAllPages, int whichLayer)
+		public virtual void AddElementTexture(PhantomTexture texture, PhantomRect rect, int page = 0, bool showOnAllPages = false, int whichLayer = 0)
 		{
 			HydraPaychartElementTexture newPaychartElement = new HydraPaychartElementTexture(texture);
 			newPaychartElement.SetRect(rect);
