@@ -73,6 +73,25 @@ public class PartGGameTests
 	}
 
 	[Fact]
+	public void AGameWhoseInitShowsItsReelsOnItsSpritesLoads()
+	{
+		// I Love Lucy's sprites read the reels' symbols, and its Init sets the sprites' tiles.
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.ILoveLucy.SDSlotILoveLucyGameController, RENNOTIA.Foundation.Slot.ILoveLucy.ILoveLucySlotGame>(exceptions);
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void AGameSpinningReelsOfItsOwnLoadsWithItsFiveReelsGivenNoStrip()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.ReelRichesDevil.SDSlotReelRichDevilGameController, RENNOTIA.Foundation.Slot.ReelRichesDevil.ReelRichDevilSlotGame>(exceptions);
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
 	public void TheHydraControllersThatNamedNoGameBringTheirGame()
 	{
 		EngineHost.Reset();

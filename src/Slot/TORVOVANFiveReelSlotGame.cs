@@ -293,6 +293,7 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomRect paychartReturnButtonMOUVRect = new PhantomRect(0.00390625f, 0.375f, 0.28710938f, 0.1953125f);
         public PhantomSprite playButtonParticleSprite;
         protected PhantomParticleSystem playButtonParticleSystem;
+        protected PhantomParticleSystem coinSprayParticleSystem;
         protected PhantomTexture slotCaseDrawable;
         protected Texture2D slotCaseTexture;
         protected PhantomSample[] stingerSamples = new PhantomSample[19];
@@ -358,6 +359,9 @@ namespace RENNOTIA.Foundation.Slot
             // No free-spin win offset at start. It is only added while this flag is set.
             bHasFreeSpinWinOffset = false;
             iFreeSpinWinOffset = 0L;
+            // The count-up music needs no asset, so it is there for every game, also those that
+            // build their other assets without the family's.
+            payoutMusic = new TORVOVANSlotCounterLoop();
         }
 
         /// <summary>
@@ -471,20 +475,20 @@ namespace RENNOTIA.Foundation.Slot
             playButtonParticleSprite.SetMidPosition(rect.Center());
             PhantomTileMap fiveOfAKindTileMap = new PhantomTileMap(fiveOfAKindTextures[0], 0.5078125f, 0.15625f, 520f, 120f, 1, 8, 1, 1024f, 1024f);
             fiveOfAKindTileMap.AddTexture(fiveOfAKindTextures[1], 1, 6, 1024f, 1024f);
+            // The coins sprayed over a big win.
+            pCoinSpray = new PhantomSprite(coinSprayParticleSystem);
+            pCoinSpray.SetMidPosition(0.5f, 0.5f);
             fiveOfAKindSprite = new PhantomSprite(fiveOfAKindTileMap);
             fiveOfAKindSprite.SetMidPosition(0.5f, 0.5f);
             fiveOfAKindSprite.SetVisible(false);
         }
 
         /// <summary>
-        /// The count-up music that the games start, stop and fade.
+        /// The family's line renderers; games with their own build theirs after this runs.
         /// </summary>
         public override void InitAllOtherAssets()
         {
             base.InitAllOtherAssets();
-            payoutMusic = new TORVOVANSlotCounterLoop();
-            // The family's payline highlighter, line renderer and skittles; games with their own build theirs
-            // after this runs.
             highlighter = new TORVOVANPaylineHighlighter(torvovanPaylineSurround, m_eSlotType, m_iNumberOfPaylines);
             paylineRenderer = new TORVOVANPaylineRenderer(torvovanPayline, torvovanInnerPaybox, torvovanOuterPaybox, torvovanPaylineAnimationTileMap, m_eSlotType, m_iNumberOfPaylines);
             skittleRenderer = new TORVOVANSkittleRenderer(torvovanSkittles, m_eSlotType, m_iNumberOfPaylines, SlotGame.CONFIG_drawSkittles);
@@ -1014,7 +1018,7 @@ namespace RENNOTIA.Foundation.Slot
             base.AddInitAssetBundlesMethods();
             // Queues the family's bundle loading after the base loaders; the size is the number of
             // steps it counts.
-            InitCoroutineQueue.Add(InitAssetBundles(), 95);
+            InitCoroutineQueue.Add(InitAssetBundles(), 96);
         }
 
         /// <summary>
@@ -1072,6 +1076,10 @@ namespace RENNOTIA.Foundation.Slot
             if (InitCoroutineQueue.Increment())
                 yield return null;
             torvovanPaylineTexture = bundle.Load<Texture2D>("PaylineColors");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            coinSprayParticleSystem = new PhantomParticleSystem();
+            coinSprayParticleSystem.LoadFromEFXFile(bundle, "CoinSpray");
             if (InitCoroutineQueue.Increment())
                 yield return null;
             // The five of a kind animation: 8 frames on the first sheet, 6 on the second.

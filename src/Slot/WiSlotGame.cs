@@ -329,10 +329,6 @@ namespace RENNOTIA.Foundation.Slot {
 
     //// INITIALIZATION RELATED FUNCTIONS
     public IEnumerator LoadAssets() {
-      // The games' Init sets their pays and strips through the math model, so it is set up first.
-      this.InitMathModel();
-      this.Init();
-      yield return null;
       this.InitPhantomTextures();
       yield return null;
       this.InitPhantomTileMaps();
@@ -348,6 +344,11 @@ namespace RENNOTIA.Foundation.Slot {
       this.InitButtons();
       yield return null;
       this.InitAllOtherAssets();
+      yield return null;
+      // The games' Init sets their pays and strips through the math model, so it is set up first,
+      // and shows the reels' symbols on the sprites built above.
+      this.InitMathModel();
+      this.Init();
       yield return null;
       this.InitPostAssetVariables();
       yield return null;
@@ -421,8 +422,13 @@ namespace RENNOTIA.Foundation.Slot {
       CheatWindow.Init(className);
       iCheatSymbols = new int[m_iNumberOfReels];
       this.nextSymbolUpdateTime = PhantomUtil.PhantomGetTimeMS();
+      // The reels stand from the start, with no strip yet, so the sprites built before the
+      // game's Init can read their symbols.
       slotReels = new SlotReel[m_iNumberOfReels];
       m_SavedReels = new SlotReel[m_iNumberOfReels];
+      for (int i = 0; i < m_iNumberOfReels; i++) {
+        slotReels[i] = new SlotReel(i, 0, this);
+      }
       iSymbolRank = new int[FiveReelSlotGame.MAX_SYMBOL_COUNT];
       for (int i = 0; i < FiveReelSlotGame.MAX_SYMBOL_COUNT; i++) {
         iSymbolRank[i] = -1;
