@@ -92,6 +92,17 @@ public class PartGGameTests
 	}
 
 	[Fact]
+	public void KissDrawsItsRevealSymbolFromTheMathModelItsControllerSetsAsItStarts()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.Kiss.SDSlotKissGameController, RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>(exceptions);
+		Assert.IsType<RENNOTIA.Foundation.Slot.Kiss.ColossalKissTORVOVAN96Percent>(game.mathModel);
+		// Its Start sets up the game before its assets load.
+		EngineHost.RunFrames(2);
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
 	public void TheHydraControllersThatNamedNoGameBringTheirGame()
 	{
 		EngineHost.Reset();

@@ -193,6 +193,9 @@ namespace RENNOTIA.Foundation.Slot
         public override void InitPreAssetVariables()
         {
             base.InitPreAssetVariables();
+            // The games draw their reveal symbol from the math as they set up (Kiss), so it is
+            // set up first.
+            InitMathModel();
             bSavedShrinkingWilds = new bool[m_iTotalNumberOfReels];
             bWildTransferActivated = false;
             currentPaylineShown = 0;

@@ -13,6 +13,20 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 		//
 		// Fonts
 		//
+		public override void InitPhantomFonts()
+		{
+			base.InitPhantomFonts();
+
+			// Each font is the strip of its name loaded from the game's third bundle.
+			m_pPlanetMoolahMeterFont = new PhantomFont( Meter_font, 1024f, 64f );
+			m_pMeterFontScaledHORZ = new PhantomFont( Meter_font_scaled_HORZ, 1024f, 64f );
+			m_pPlaysLeftFontSCALED = new PhantomFont( PLAYS_LEFT_NUMBS, 1024f, 128f );
+			m_pBonusTriggerFont = new PhantomFont( Invaders_Thinner_Font, 1024f, 128f );
+			m_pBonusCreditsWonFont = new PhantomFont( TEXT_TALLY_NUMBS, 1024f, 128f );
+			m_pPlanetMoolahMessageFont = new PhantomFont( Message_Font, 1024f, 96f );
+			m_pBigWinFont = new PhantomFont( BIG_WIN_NUMBS, 1024f, 128f );
+		}
+
 		public override void InitPhantomTexts()
 		{
 			base.InitPhantomTexts();
