@@ -83,11 +83,21 @@ public class PartGGameTests
 	}
 
 	[Fact]
-	public void AGameSpinningReelsOfItsOwnLoadsWithItsFiveReelsGivenNoStrip()
+	public void AGameSpinningReelsOfItsOwnLoadsWithItsFiveReelsGivenNoStripAndEndsItsSpin()
 	{
 		List<string> exceptions = new List<string>();
 		var game = Load<RENNOTIA.Foundation.Slot.ReelRichesDevil.SDSlotReelRichDevilGameController, RENNOTIA.Foundation.Slot.ReelRichesDevil.ReelRichDevilSlotGame>(exceptions);
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		// Its spin ends (heard by the app) once its own reels have stopped.
+		Assert.True(SpinOnce(game));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void KingdomOfTheTitansEndsItsSpinOnceItsCellsHaveStopped()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.KingdomOfTheTitans.SDSlotKingdomOfTheTitansGameController, RENNOTIA.Foundation.Slot.KingdomOfTheTitans.KingdomOfTheTitansSlotGame>(exceptions);
+		Assert.True(SpinOnce(game));
 		Assert.Empty(exceptions);
 	}
 

@@ -1460,6 +1460,7 @@ namespace RENNOTIA.Foundation.Slot.KingdomOfTheTitans
 			}
 			if(bReelsStillSpinning == false)
 			{
+				SlotEventDispatcher.Broadcast(new SlotEventSpinEnded());
 				StopStoryboardMusic();
 				m_eGameState = GameStates.SHOWING_PAYOUTS;
 				ClearWinningLines();

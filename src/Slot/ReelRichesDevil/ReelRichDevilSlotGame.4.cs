@@ -554,6 +554,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 			}
 			if (!flag)
 			{
+				SlotEventDispatcher.Broadcast(new SlotEventSpinEnded());
 				StopStoryboardMusic();
 				m_eGameState = GameStates.SHOWING_PAYOUTS;
 				ClearWinningLines();
