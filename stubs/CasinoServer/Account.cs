@@ -59,6 +59,8 @@ namespace CasinoServer
 		public string Category;
 		public int LevelUnlocked;
 		public bool Premium;
+		/// <summary>The family bundles the game loads besides the folders named for it.</summary>
+		public string[] Bundles = new string[0];
 	}
 
 	/// <summary>One credit package of the store.</summary>

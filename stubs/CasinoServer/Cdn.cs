@@ -29,7 +29,7 @@ namespace CasinoServer
 
 		/// <summary>
 		/// The bundles a game downloads before it starts: the folders of CdnRoot named for the game
-		/// (e.g. "JungleWildII" for junglewild). The build number is taken from the bundle's files,
+		/// (e.g. "JungleWildII" for junglewild) and the family bundles its entry names (e.g. HydraBase). The build number is taken from the bundle's files,
 		/// so a changed bundle is downloaded again.
 		/// </summary>
 		private JArray GameAssets(Game game)
@@ -42,7 +42,7 @@ namespace CasinoServer
 			foreach (string folder in Directory.GetDirectories(CdnRoot).OrderBy(f => f, StringComparer.Ordinal))
 			{
 				string name = Path.GetFileName(folder);
-				if (Regex.Replace(name, "[^A-Za-z0-9]", string.Empty).ToLowerInvariant().StartsWith(game.ShortName))
+				if (Regex.Replace(name, "[^A-Za-z0-9]", string.Empty).ToLowerInvariant().StartsWith(game.ShortName) || game.Bundles.Contains(name))
 				{
 					assets.Add(new JObject
 					{
