@@ -29,7 +29,7 @@ namespace CasinoServer
 
 		/// <summary>
 		/// The bundles a game downloads before it starts: the folders of CdnRoot named for the game
-		/// (e.g. "JungleWildII" for junglewild) and the family bundles its entry names (e.g. HydraBase). The build number is taken from the bundle's files,
+		/// (e.g. "JungleWildII" for junglewild) and the family bundles it names. The build number is taken from the bundle's files,
 		/// so a changed bundle is downloaded again.
 		/// </summary>
 		private JArray GameAssets(Game game)
