@@ -48,6 +48,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour
 		{
 			base.InitCelebrationCountupFont(pCountupFont, pRect);
 			
+			// The count-up is text in this font, centred in the rect.
+			pSprite_CelebrationCountup = new PhantomSprite();
+			pSprite_CelebrationCountup.CreateFromText(string.Empty, pCountupFont);
+			pSprite_CelebrationCountup.SetMidPosition(pRect.Center());
 			pSprite_CelebrationCountup.SetScale(0.85f);
 		}
 	
@@ -507,6 +511,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour
 		public override void AddMainParticleSystem(PhantomParticleSystem pParticle, int celebrationLevel)
 		{
 			base.AddMainParticleSystem(pParticle, celebrationLevel);
+			// The award sprite plays the level's particle system.
+			pMainAreaAward_Sprite[celebrationLevel] = new PhantomSprite();
+			pMainAreaAward_Sprite[celebrationLevel].CreateFromParticleSystem(pParticle);
 			// Centres the award sprite slightly above mid-screen, at normalized (0.5, 0.485).
 			pMainAreaAward_Sprite[celebrationLevel].SetMidPosition(0.5f, 0.485f);
 		}
