@@ -119,6 +119,57 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 			InitTransitionObject();
 		}
 
+		protected override void InitializeAssetMaps()
+		{
+			base.InitializeAssetMaps();
+			assetMap_DoubleMoneyBurst = new HydraDoubleMoneyBurstAssetMap(atlas);
+			assetMapManager.Add(assetMap_DoubleMoneyBurst);
+		}
+
+		/// <summary>
+		/// The family's layout from its coordinate list, line by line in COORDS_ order.
+		/// </summary>
+		protected override void InitCoords()
+		{
+			base.InitCoords();
+			CoordLoader pCoords = assetMap_DoubleMoneyBurst.GetCoordLoader("DoubleMoneyBurstBase_Unity");
+			for (int i = 0; i < pRects_DoubleMoneyBurstCoords.Length && i < pCoords.GetDataCount(); i++)
+			{
+				pRects_DoubleMoneyBurstCoords[i] = pCoords.GetRect(i);
+			}
+		}
+
+		/// <summary>
+		/// The family's celebrations: the big win flies from the reel frame to the win meter, its
+		/// tally counts up on the big win tally.
+		/// </summary>
+		public override void InitCelebrations()
+		{
+			base.InitCelebrations();
+
+			PhantomArrayList<PhantomRect> pList_Coords = new PhantomArrayList<PhantomRect>();
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_Win]);
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_BigWinTally]);
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_BigWinTally]);
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_BigWinTally]);
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_ReelFrame]);
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_Win]);
+
+			HydraDoubleMoneyBurstSlotCelebrations pCelebrations = new HydraDoubleMoneyBurstSlotCelebrations(m_bShowAsCash);
+			pCelebrations.InitDoubleMoneyBurstCelebrationCoords(pList_Coords);
+			pCelebrations.AddTallyMeter(assetMap_DoubleMoneyBurst.pTexture_BigWin, assetMap_DoubleMoneyBurst.animTileMap_BigWinTally, assetMap_DoubleMoneyBurst.pFont_BigWin);
+			pCelebrations.SetBigWinSounds(assetMap_DoubleMoneyBurst.pSample_ClassicBigWin);
+			pSlotCelebrationManager = pCelebrations;
+		}
+
+		/// <summary>
+		/// The games make their own main and free-spin sets from their own math (no
+		/// HydraPhantomMathModel), so the family makes none: as HydraReelSlotGame, nothing.
+		/// </summary>
+		protected override void InitReelSets()
+		{
+		}
+
 		#region the family's choices, set by each game
 		protected abstract bool GameDoesDoTransIn();
 		protected abstract bool GameDoesDoTransOut();
@@ -230,6 +281,47 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 			{
 				pSample_ReelStopGrpReels.Play(20);
 			}
+		}
+
+		/// <summary>
+		/// One reel set of the family: stacked reels 0 and 1 (GetStackedReel) and the larger reels
+		/// 2 to 4 of four rows, each clipped to GetClipRectForReelOnSet. The main set (0) starts
+		/// active and visible, the free-spin set hidden until the free spins swap them.
+		/// </summary>
+		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
+		{
+			HydraReelSet pReelSet = new HydraReelSet();
+			pReelSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
+			pReelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
+			pReelSet.SetReelSetID(iSetID);
+			pReelSet.AttachPaylineShapes(paylines);
+			pReelSet.AttachPaylineColors(paylineColors);
+			pReelSet.SetBetPerLine(betPerLine);
+			pReelSet.SetPaylinesBetCount(m_iPaylinesBetCount);
+			pReelSet.AttachPaylineRenderer(new HydraPaylineRenderer(assetMap_HydraBase.paylineDrawable, assetMap_HydraBase.payboxDrawable));
+
+			for (int i = 0; i < HydraDoubleMoneyBurstSlotEnums.NUM_REELS; i++)
+			{
+				HydraSlotReel pReel;
+				if (i < 2)
+				{
+					pReel = GetStackedReel(iSetID, i, symbols, reelProbs);
+				}
+				else
+				{
+					pReel = new HydraSlotReel(i, symbols, reelProbs[i], HydraCommonSlotEnums.FOUR_ROWS, GetClipRectForReelOnSet(iSetID, i, 1), true);
+				}
+				pReel.SetReelStopSound(assetMap_HydraBase.pSample_reelstop);
+				pReelSet.Add(pReel);
+			}
+
+			bool bMainSet = (iSetID == HydraCommonSlotEnums.REEL_SET_MAIN);
+			pReelSet.SetIsActive(bMainSet);
+			pReelSet.SetIsVisible(bMainSet);
+			pReelSet.SetDoBroadcastLineInfo(bMainSet);
+			pReelSet.Init();
+
+			pListReelSets.Add(pReelSet);
 		}
 
 		/// <summary>

@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.NeptunesQuest;
+using UnityEngine;
+using Xunit;
+
+public class PartDFamilyTests
+{
+	/// <summary>
+	/// Loads a game as its scene does (the controller on ParentObject brings its slot game), from
+	/// its bundles registered as the app registers them once downloaded, and answers its ask for
+	/// money with credits.
+	/// </summary>
+	internal static TGame LoadGame<TController, TGame>(out SGSlotGameInterface slot, params string[] bundles)
+		where TController : MonoBehaviour where TGame : SlotGame
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		foreach (string bundle in bundles)
+			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
+		GameObject parent = new GameObject("ParentObject");
+		TController controller = parent.AddComponent<TController>();
+		TGame game = parent.GetComponent<TGame>();
+		Assert.NotNull(game);
+		SGSlotGameInterface theSlot = new SGSlotGameInterface(game);
+		typeof(TController).GetProperty("SlotInterface").SetValue(controller, theSlot);
+		theSlot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { theSlot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		theSlot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		slot = theSlot;
+		return game;
+	}
+
+	internal static HydraReelSet ReelSet(SlotGame game, int iSetID)
+	{
+		FieldInfo sets = typeof(HydraReelSlotGame).GetField("pListReelSets", BindingFlags.NonPublic | BindingFlags.Instance);
+		return ((PhantomArrayList<HydraReelSet>)sets.GetValue(game))[iSetID];
+	}
+
+	[Fact]
+	public void ADoubleMoneyBurstGameSpinsItsStackedSubReelsAndBetsItsHundredLines()
+	{
+		SGSlotGameInterface slot;
+		NeptunesQuestSlotGame game = LoadGame<SDSlotNeptunesQuestGameController, NeptunesQuestSlotGame>(out slot, "HydraBase", "HydraDoubleMoneyBurst", "NeptunesQuest");
+		List<SlotEventSpinStarted> spins = new List<SlotEventSpinStarted>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins.Add((SlotEventSpinStarted)e));
+
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.Single(spins);
+		// Its 100 lines, two lines to a bet.
+		Assert.Equal(100 * spins[0].creditsPerLine / 2, spins[0].totalBetAmount);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// Reels 0 and 1 of the main set are four one-row sub-reels, each row showing its own
+		// sub-reel's symbol; reels 2 to 4 show four rows.
+		HydraReelSet set = ReelSet(game, 0);
+		Assert.Equal(5, set.GetNumberOfReels());
+		for (int iReel = 0; iReel < 2; iReel++)
+		{
+			HydraStackedSlotReel stacked = Assert.IsType<HydraStackedSlotReel>(set.GetReel(iReel));
+			Assert.Equal(4, stacked.GetNumberOfStackedReels());
+			for (int iRow = 1; iRow <= 4; iRow++)
+				Assert.Equal(stacked.GetSubReel(iRow - 1).GetSymbolImageIndex(1), set.GetSymbolImageIndex(iReel, iRow));
+		}
+		for (int iReel = 2; iReel < 5; iReel++)
+			Assert.Equal(4, set.GetNumberOfVisibleRowsForReel(iReel));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+}
