@@ -17,6 +17,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		public static bool CONFIG_bDisplayMenuButton = true;
 
 		/// <summary>
+		/// The main game's reel set and the free spins' one.
+		/// </summary>
+		public const int BASEGAME_REEL_SET = HydraCommonSlotEnums.REEL_SET_MAIN;
+		public const int FREESPIN_REEL_SET = BASEGAME_REEL_SET + 1;
+
+		/// <summary>
 		/// The dashboard meters and the message text they carry; a game's controller may hide them.
 		/// </summary>
 		public static bool CONFIG_bDisplayMeters = true;
@@ -290,8 +296,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		/// </summary>
 		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
 		{
-			HydraReelSet pReelSet = new HydraReelSet();
-			pReelSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
+			HydraStackedReelsReelSet pReelSet = new HydraStackedReelsReelSet();
+			pReelSet.SetNumberOfReels(HydraDoubleMoneyBurstSlotEnums.NUM_REELS);
+			pReelSet.AttachHandleReelLandedEventDelegate(GetHandlerFunctionForReelSet(iSetID));
 			pReelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
 			pReelSet.SetReelSetID(iSetID);
 			pReelSet.AttachPaylineShapes(paylines);
@@ -313,6 +320,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 				}
 				pReel.SetReelStopSound(assetMap_HydraBase.pSample_reelstop);
 				pReelSet.Add(pReel);
+				if (i < 2)
+				{
+					pReelSet.SetReelIsStacked(i);
+				}
 			}
 
 			bool bMainSet = (iSetID == HydraCommonSlotEnums.REEL_SET_MAIN);
@@ -322,6 +333,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 			pReelSet.Init();
 
 			pListReelSets.Add(pReelSet);
+		}
+
+		/// <summary>
+		/// The handler a reel set reports its reels' landings to: the game's HandleReelLandedEvent.
+		/// </summary>
+		public HydraReelSet.DelegateHandleReelLandedEvent GetHandlerFunctionForReelSet(int iSetID)
+		{
+			return HandleReelLandedEvent;
 		}
 
 		/// <summary>
