@@ -7,6 +7,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.LadyRobinHood
 	/// <summary>
 	/// Class that controls the workings of the Slot game.
 	/// </summary>
+	[UnityEngine.RequireComponent(typeof(LadyRobinHoodSlotGame))]
 	public class SDSlotLadyRobinHoodGameController : SGSlotGameController<LadyRobinHoodSlotGame>
 	{
 		public SDSlotLadyRobinHoodGameController ( ) : base ( )

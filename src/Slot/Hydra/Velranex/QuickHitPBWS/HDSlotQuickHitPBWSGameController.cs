@@ -5,6 +5,7 @@ using UnityEngine;
 /// </summary>
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS
 {
+    [UnityEngine.RequireComponent(typeof(QuickHitPlantinumBlackWhiteSevensSlotGame))]
     public class HDSlotQuickHitPBWSGameController : SGSlotGameController<QuickHitPlantinumBlackWhiteSevensSlotGame>
     {
         /// <summary>

@@ -1,5 +1,6 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsBlackWhite
 {
+    [UnityEngine.RequireComponent(typeof(QuickHitsBlackWhiteSlotGame))]
     public class SlotQuickHitsBlackWhiteGameController : SGSlotGameController<QuickHitsBlackWhiteSlotGame>
     {
         protected override void Awake()

@@ -1,4 +1,5 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SnowMaiden {
+	[UnityEngine.RequireComponent(typeof(SnowMaidenSlotGame))]
 	public class SnowMaidenGameController : SGSlotGameController<SnowMaidenSlotGame>
 	{
 		public SnowMaidenGameController () : base() {}
