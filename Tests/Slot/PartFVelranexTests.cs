@@ -1,6 +1,7 @@
 using System.IO;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies;
 using UnityEngine;
 using Xunit;
@@ -47,6 +48,37 @@ public class PartFVelranexTests
 		Assert.True(slot.IsSpinning);
 		Assert.Equal(100000 - lBet * 50, slot.Bankroll);
 		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void MoonGoddessWheelTurnsToTheChosenStopShowsItsPrizeAndEnds()
+	{
+		SGSlotGameInterface slot;
+		MoonGoddessSlotGame game = LoadGame<MoonGoddessGameController, MoonGoddessSlotGame>(out slot, "HydraBase", "HydraVelranex", "MoonGoddess");
+		MoonGoddessWheelBonus wheel = (MoonGoddessWheelBonus)typeof(MoonGoddessSlotGame).GetField("pWheelBonusRound", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
+		MoonGoddessMathModel math = (MoonGoddessMathModel)game.mathModel;
+		int[] prizeTypes = math.GetWheelProbs();
+		int creditStop = System.Array.IndexOf(prizeTypes, 5);
+		int jackpotStop = System.Array.IndexOf(prizeTypes, 0);
+
+		// A credit stop: the strip turns past the pointer and stops on it, showing its prize times the total bet.
+		wheel.ActivateBonusRound(PhantomUtil.PhantomGetTimeMS(), 0, 250, 5, creditStop, false);
+		Assert.Equal(MoonGoddessWheelBonus.STATE_INTRO, wheel.UpdateLogic());
+		Assert.True(EngineHost.RunUntil(() => wheel.UpdateLogic() == MoonGoddessWheelBonus.STATE_SHOWING_PRIZE, 600));
+		Assert.Equal(creditStop, wheel.GetStopUnderPointer());
+		Assert.Equal(PhantomUtil.GetAbbreviatedMoneyStringFromPennies(math.GetWheelPrizeValue(creditStop) * 250L, false, true), wheel.GetPrizeText(creditStop));
+		Assert.True(EngineHost.RunUntil(() => wheel.UpdateLogic() == MoonGoddessWheelBonus.STATE_FINISHED, 600));
+		Assert.False(wheel.IsActive());
+
+		// A jackpot tile names its prize by its art alone; with insta-spins the round ends at once.
+		Assert.Equal(string.Empty, wheel.GetPrizeText(jackpotStop));
+		wheel.ActivateBonusRound(PhantomUtil.PhantomGetTimeMS(), 0, 250, 5, jackpotStop, true);
+		wheel.UpdateLogic();
+		wheel.UpdateLogic();
+		Assert.Equal(jackpotStop, wheel.GetStopUnderPointer());
+		Assert.Equal(MoonGoddessWheelBonus.STATE_FINISHED, wheel.UpdateLogic());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
