@@ -1,7 +1,9 @@
+using System.Linq;
 using System.IO;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies;
 using UnityEngine;
 using Xunit;
@@ -79,6 +81,38 @@ public class PartFVelranexTests
 		wheel.UpdateLogic();
 		Assert.Equal(jackpotStop, wheel.GetStopUnderPointer());
 		Assert.Equal(MoonGoddessWheelBonus.STATE_FINISHED, wheel.UpdateLogic());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void ShadowPrincessMysteryWildsTakeDistinctPositionsWhichThePrincessMarksOneByOne()
+	{
+		SGSlotGameInterface slot;
+		ShadowPrincessSlotGame game = LoadGame<ShadowPrincessGameController, ShadowPrincessSlotGame>(out slot, "HydraBase", "HydraVelranex", "ShadowPrincess");
+		ShadowPrincessMathModel math = (ShadowPrincessMathModel)game.mathModel;
+		for (int i = 0; i < 200 && !math.GetMysteryFeature_TriggeredThisSpin(); i++)
+			math.RollMysteryFeature();
+		Assert.True(math.GetMysteryFeature_TriggeredThisSpin());
+
+		// Between three and six positions, each a distinct cell of the five reels of four rows (rows from 1).
+		SlotSymbolPosition[] positions = math.GetMysteryFeature_RevealLocations();
+		Assert.InRange(positions.Length, 3, 6);
+		Assert.Equal(positions.Length, positions.Select(p => p.reel * 10 + p.row).Distinct().Count());
+		Assert.All(positions, p => { Assert.InRange(p.reel, 0, 4); Assert.InRange(p.row, 1, 4); });
+
+		// The reveal marks them one after the other, 250 ms apart, and lasts until the last overlay has faded in.
+		ShadowPrincessMysteryFeature feature = (ShadowPrincessMysteryFeature)typeof(ShadowPrincessSlotGame).GetField("mysteryFeature_BonusHelper", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
+		float duration = feature.StartMysteryReveal(PhantomUtil.PhantomGetTimeMS(), positions, game.GetAppropriateReelSet(), game.GetAppropriateReelSetController(), false);
+		Assert.Equal(positions.Length * 250f + 200f, duration);
+		Assert.Equal(positions.Length, feature.GetNumberOfOverlays());
+		feature.ClearOverlays();
+		Assert.Equal(0, feature.GetNumberOfOverlays());
+
+		// A spin with no mystery wilds has no positions.
+		for (int i = 0; i < 200 && math.GetMysteryFeature_TriggeredThisSpin(); i++)
+			math.RollMysteryFeature();
+		Assert.Null(math.GetMysteryFeature_RevealLocations());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -2,7 +2,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess
 {
     /// <summary>
     /// The mystery wilds: the princess marks the positions the math model reveals, one after the
-    /// other, each with a princess overlay, her adding-wild particles and a shot sound. The game
+    /// other, each with the princess symbol over it, her adding-wild particles and a shot sound. The game
     /// turns the marked symbols into wilds once the reveal is over (during the spin the overlays
     /// show on the landing reels, where a bonus symbol under one also gets its hit particles).
     /// </summary>
@@ -47,7 +47,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess
             for (int i = 0; i < iCount; i++)
             {
                 PhantomPoint pMid = pSet.GetSymbolMidPosition(positions[i].reel, positions[i].row);
-                PhantomSprite pOverlay = PhantomSpriteFactory.CreateTextureSprite(assetMap_ShadowPrincess.pTexture_PrincessSymbol, pMid, 1f);
+                // The overlay is the princess (wild) symbol's own tile.
+                PhantomSprite pOverlay = new PhantomSprite();
+                pOverlay.CreateFromAnimatingTileMap(assetMap_ShadowPrincess.pAnims_Symbols[ShadowPrincessSlotEnums.SYMBOL_WILD].Clone());
+                pOverlay.SetMidPosition(pMid);
                 pOverlay.SetFadeLevel(0f);
                 pOverlay.QueueFade(fTime, 0f, DEBUG_ToggleTransparentOverlays ? _TRANSPARENT_FADE : 1f, _OVERLAY_FADE);
                 pList_Overlays.Add(pOverlay);
