@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using System.Linq;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
@@ -79,5 +81,69 @@ public class PartAClassicGameTests
 		Assert.Equal(14, freeImages.Count);
 		Assert.Equal(1000, game.Pays[SeaTalesSlotGame.SEA_TALES_SYMBOL_WILD, 4]);
 		Assert.Equal(1000, game.Pays[SeaTalesSlotGame.SEA_TALES_SYMBOL_FS_WILD, 4]);
+	}
+
+	private static object Field(object o, string name)
+	{
+		for (System.Type t = o.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+			if (f != null)
+			{
+				return f.GetValue(o);
+			}
+		}
+		return null;
+	}
+
+	// The 5x4 G+ Deluxe family: Napoleon and Josephine loads through its controller from the
+	// bundles, spins, and after the spin each of its five reels shows four rows whose symbols all
+	// have art of the game's own to draw (its sheets held none before, and the first draw divided
+	// by zero).
+	[Fact]
+	public void NapoleonAndJosephineSpinsOnFourRowsDrawnFromItsOwnSymbolArt()
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
+		{
+			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
+		}
+		List<string> exceptions = new List<string>();
+		Application.logMessageReceived += (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		new GameObject("Main Camera").AddComponent<Camera>();
+		GameObject parent = new GameObject("ParentObject");
+		parent.AddComponent<GameRenderer>();
+		var controller = parent.AddComponent<RENNOTIA.Foundation.Slot.NapoleonJosephine.SDSlotNapoleonJosephineGameController>();
+		var game = parent.GetComponent<RENNOTIA.Foundation.Slot.NapoleonJosephine.NapoleonJosephineTORVOVAN5x4SlotGame>();
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		bool ended = false;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => ended, 5000));
+		EngineHost.RunFrames(30);
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+
+		int rows = SlotUtilityFunctions.GetSlotRowCount((SlotTypes)Field(game, "m_eSlotType"));
+		Assert.Equal(4, rows);
+		AnimatingTileMap[] art = (AnimatingTileMap[])Field(game, "animatingSymbols");
+		SlotReel[] reels = (SlotReel[])Field(game, "slotReels");
+		Assert.Equal(5, reels.Length);
+		foreach (SlotReel reel in reels)
+		{
+			for (int row = 1; row <= rows; row++)
+			{
+				AnimatingTileMap symbol = art[reel.slotSymbolTypes[row]];
+				Assert.NotNull(symbol);
+				Assert.True(symbol.GetWidth() > 0);
+			}
+		}
 	}
 }

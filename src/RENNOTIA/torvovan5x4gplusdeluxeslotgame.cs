@@ -331,6 +331,13 @@ namespace Slot {
 
         virtual public int GetFreeSpinValue() { return 0; }
 
+        public override void Awake()
+        {
+            // The family's reels show four rows: the reels read the slot type when they are made.
+            m_eSlotType = SlotTypes.TORVOVAN_G_PLUS_DELUXE_5X4;
+            base.Awake();
+        }
+
         public override void AddInitAssetBundlesMethods()
         {
             base.AddInitAssetBundlesMethods();
