@@ -1,6 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin;
+using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.ZeusIIHydraHD;
 using UnityEngine;
 using Xunit;
 
@@ -111,5 +115,43 @@ public class PartCFamilyTests
 		game.RespinLandsAll(1);
 		Assert.Equal(14, game.Lock());
 		Assert.Equal(20, game.GetNumberOfLockedSymbols());
+	}
+
+	[Fact]
+	public void ZeusIILoadsThroughItsControllerAndAFirstReelOfLockablesRespinsBeforeThePay()
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		foreach (string bundle in new[] { "HydraBase", "HydraGPlus", "HydraGPlusFiveByThreeHD", "HydraHotHotSuperRespinHD", "ZuesIIHydraHD" })
+			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
+		// The controller, as the program joins the game: it brings its game with it.
+		Type controllerType = typeof(ZeusIIHydraHDSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.ZeusIIHydraHD.HDSlotZeusIIHydraHDGameController");
+		GameObject parent = new GameObject("ParentObject", controllerType);
+		ZeusIIHydraHDSlotGame game = parent.GetComponent<ZeusIIHydraHDSlotGame>();
+		Assert.NotNull(game);
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		controllerType.GetProperty("SlotInterface").SetValue(parent.GetComponent(controllerType), slot);
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		List<int> bonuses = new List<int>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
+		EngineHost.RunFrames(3);
+
+		// The first reel lands on its four lockable symbols: the respin runs before the pay, and
+		// the first reel keeps them through it.
+		HydraReelSet reels = game.GetReelSet(HydraHHSRSlotEnumsHD.REEL_SET_MAIN);
+		reels.CheatAllReels(new[] { new[] { 19 }, new[] { 0 }, new[] { 0 }, new[] { 0 }, new[] { 0 } });
+		reels.SetReelsToCheat();
+		int readyBefore = ready;
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => ready > readyBefore, 20000));
+		Assert.Contains(HydraHHSRSlotEnumsHD.BONUS_HHSR, bonuses);
+		for (int row = 1; row <= 4; row++)
+			Assert.Equal(1, reels.GetSymbolImageIndex(0, row));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 }

@@ -387,7 +387,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin
 		{
 			HydraReelSet pReelSet = pListReelSets.At(GetAppropriateReelSet());
 			pReelSet.m_bInstaSpinsEnabled = bInstaSpinsEnabled;
-			pReelSet.SpinAllReels(fBaseReelStopTime, mathModel);
+			pReelSet.SpinAllReels(fFirstNorvaTixDuration, mathModel);
 		}
 
 		public override void HandleReelLandedEvent(int iReelSetID, int iReelID)
