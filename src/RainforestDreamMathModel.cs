@@ -5,6 +5,8 @@ using RENNOTIA.Foundation.Slot;
 /// </summary>
 public class RainforestDreamMathModel : RENNOTIA.Foundation.Slot.HydraPhantomMathModel
 {
+	/// <summary>The reel set of the monsoon's wilds, after the base and free-spin sets.</summary>
+	public const int MONSOON_REEL_SET = 2;
 	
 	#region weight/prob keys
 	//--FG Keys----------------
