@@ -3,6 +3,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD
 {
+    [RequireComponent(typeof(GorillaChiefHDSlotGame))]
     public class HDSlotGorillaChiefGameController : SGSlotGameController<GorillaChiefHDSlotGame>
     {
         protected override void Awake()
