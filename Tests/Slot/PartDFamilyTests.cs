@@ -5,6 +5,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.NeptunesQuest;
+using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold;
 using UnityEngine;
 using Xunit;
 
@@ -18,17 +19,22 @@ public class PartDFamilyTests
 	internal static TGame LoadGame<TController, TGame>(out SGSlotGameInterface slot, params string[] bundles)
 		where TController : MonoBehaviour where TGame : SlotGame
 	{
+		return LoadGame<TGame>(typeof(TController), out slot, bundles);
+	}
+
+	internal static TGame LoadGame<TGame>(System.Type controllerType, out SGSlotGameInterface slot, params string[] bundles) where TGame : SlotGame
+	{
 		EngineHost.Reset();
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 		foreach (string bundle in bundles)
 			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
 		GameObject parent = new GameObject("ParentObject");
-		TController controller = parent.AddComponent<TController>();
+		Component controller = (Component)typeof(GameObject).GetMethod("AddComponent", System.Type.EmptyTypes).MakeGenericMethod(controllerType).Invoke(parent, null);
 		TGame game = parent.GetComponent<TGame>();
 		Assert.NotNull(game);
 		SGSlotGameInterface theSlot = new SGSlotGameInterface(game);
-		typeof(TController).GetProperty("SlotInterface").SetValue(controller, theSlot);
+		controllerType.GetProperty("SlotInterface").SetValue(controller, theSlot);
 		theSlot.OnDoSubmitSpin.AddListener((s, done) => done(true));
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { theSlot.InsertMoney(100000); return VetoVote.DENY; });
 		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
@@ -72,6 +78,36 @@ public class PartDFamilyTests
 		}
 		for (int iReel = 2; iReel < 5; iReel++)
 			Assert.Equal(4, set.GetNumberOfVisibleRowsForReel(iReel));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void AColossalHDGameSpinsItsNormalAndColossalReelsAndBordersATransferWithItsParticles()
+	{
+		SGSlotGameInterface slot;
+		System.Type controller = typeof(GiantsGoldSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold.HDSlotGiantsGoldGameController");
+		GiantsGoldSlotGame game = LoadGame<GiantsGoldSlotGame>(controller, out slot, "HydraBase", "HydraColossal", "GiantsGold");
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(slot.IsSpinning);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// Five normal reels of four rows beside five colossal reels of twelve.
+		HydraReelSet set = ReelSet(game, 0);
+		Assert.Equal(10, set.GetNumberOfReels());
+		for (int iReel = 0; iReel < 10; iReel++)
+			Assert.Equal(iReel < 5 ? 4 : 12, set.GetNumberOfVisibleRowsForReel(iReel));
+
+		// A wild transferred onto colossal reel 0 is bordered on each of its twelve rows by the
+		// game's own particles.
+		System.Type colossal = typeof(RENNOTIA.Foundation.Slot.Hydra.Colossal.HydraColossalSlotGame);
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+		HydraSymbol[] transferred = (HydraSymbol[])colossal.GetField("pTransfered_Symbols", all).GetValue(game);
+		transferred[0] = game.pSymbols_Main[22];
+		colossal.GetMethod("CreateTransferSprites", all).Invoke(game, new object[] { 0 });
+		PhantomArrayList<PhantomSprite>[] borders = (PhantomArrayList<PhantomSprite>[])colossal.GetField("pList_TransferSpritesBorders", all).GetValue(game);
+		Assert.Equal(12, borders[0].Size());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

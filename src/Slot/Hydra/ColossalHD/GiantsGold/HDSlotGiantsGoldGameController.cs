@@ -4,6 +4,7 @@ using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold
 {
+    [RequireComponent(typeof(GiantsGoldSlotGame))]
     class HDSlotGiantsGoldGameController : SGSlotGameController<GiantsGoldSlotGame>
     {
         public HDSlotGiantsGoldGameController() : base()
