@@ -6,6 +6,7 @@ using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.NeptunesQuest;
 using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold;
+using RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive;
 using UnityEngine;
 using Xunit;
 
@@ -108,6 +109,35 @@ public class PartDFamilyTests
 		colossal.GetMethod("CreateTransferSprites", all).Invoke(game, new object[] { 0 });
 		PhantomArrayList<PhantomSprite>[] borders = (PhantomArrayList<PhantomSprite>[])colossal.GetField("pList_TransferSpritesBorders", all).GetValue(game);
 		Assert.Equal(12, borders[0].Size());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void AHotShotProgressiveGameSpinsItsMainReelsAndItsMiniGamesPayByTheirOwnTables()
+	{
+		SGSlotGameInterface slot;
+		HotShotProgressiveSlotGame game = LoadGame<SDSlotHotShotProgressiveGameController, HotShotProgressiveSlotGame>(out slot, "HydraBase", "HotShotProgressive");
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(slot.IsSpinning);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// Each mini game's three reels pay by its own table: three blue sevens on the Blazing
+		// Sevens reels (set 1) pay 10, a mix of sevens 2; the main set (0) has no such table.
+		HotShotProgressiveMathModel math = (HotShotProgressiveMathModel)game.mathModel;
+		int[][] strips = math.GetReelProbsForSet(1);
+		int[] blue = new int[3];
+		int[] mixed = new int[3];
+		int[] sevens = { 12, 13, 14 };
+		for (int i = 0; i < 3; i++)
+		{
+			blue[i] = System.Array.IndexOf(strips[i], 12);
+			mixed[i] = System.Array.IndexOf(strips[i], sevens[i]);
+		}
+		Assert.Equal(10, math.GetPayForReelStops(1, blue));
+		Assert.Equal(2, math.GetPayForReelStops(1, mixed));
+		Assert.Equal(0, math.GetPayForReelStops(0, new int[] { 0, 0, 0, 0, 0 }));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
