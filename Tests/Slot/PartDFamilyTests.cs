@@ -7,6 +7,7 @@ using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.NeptunesQuest;
 using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold;
 using RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive;
+using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.FireQueen;
 using UnityEngine;
 using Xunit;
 
@@ -138,6 +139,34 @@ public class PartDFamilyTests
 		Assert.Equal(10, math.GetPayForReelStops(1, blue));
 		Assert.Equal(2, math.GetPayForReelStops(1, mixed));
 		Assert.Equal(0, math.GetPayForReelStops(0, new int[] { 0, 0, 0, 0, 0 }));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void ADoubleMoneyBurstWildReplicatesOntoTheRowAtItsHeightInTheOtherWindow()
+	{
+		SGSlotGameInterface slot;
+		FireQueenSlotGame game = LoadGame<SDSlotFireQueenGameController, FireQueenSlotGame>(out slot, "HydraBase", "HydraDoubleMoneyBurst", "FireQueen");
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// The landed rows of stacked reels 0 and 1: a wild on row 1 of reel 0, rings elsewhere.
+		for (int iReel = 0; iReel < 2; iReel++)
+			for (int iRow = 1; iRow <= 4; iRow++)
+				game.SetSymbolType(0, iReel, iRow, iReel == 0 && iRow == 1 ? FireQueenSlotEnums.SYMBOL_WILD : FireQueenSlotEnums.SYMBOL_RING);
+		System.Type family = typeof(RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.HydraDoubleMoneyBurstSlotGame);
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+		family.GetMethod("ResetSpinBasedVariables", all).Invoke(game, null);
+		family.GetMethod("ReplicateWildsOnStackedReels", all).Invoke(game, new object[] { 0 });
+		family.GetMethod("SetReplicatedWildsSymbolTypes", all).Invoke(game, new object[] { FireQueenSlotEnums.SYMBOL_WILD });
+
+		// It replicates onto row 3 of the same reel, the row at its height in the other window,
+		// and nowhere else.
+		HydraReelSet set = ReelSet(game, 0);
+		for (int iReel = 0; iReel < 2; iReel++)
+			for (int iRow = 1; iRow <= 4; iRow++)
+				Assert.Equal(iReel == 0 && (iRow == 1 || iRow == 3) ? FireQueenSlotEnums.SYMBOL_WILD : FireQueenSlotEnums.SYMBOL_RING, set.GetSymbolImageIndex(iReel, iRow));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
