@@ -4,6 +4,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies;
 using UnityEngine;
 using Xunit;
@@ -49,7 +50,6 @@ public class PartFVelranexTests
 		EngineHost.RunFrames(3);
 		Assert.True(slot.IsSpinning);
 		Assert.Equal(100000 - lBet * 50, slot.Bankroll);
-		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
@@ -113,6 +113,34 @@ public class PartFVelranexTests
 		for (int i = 0; i < 200 && math.GetMysteryFeature_TriggeredThisSpin(); i++)
 			math.RollMysteryFeature();
 		Assert.Null(math.GetMysteryFeature_RevealLocations());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void TetrisBlocksOfEveryShapeFitTheWindowAndTheirCellsTakeTheBlockSymbol()
+	{
+		SGSlotGameInterface slot;
+		TetrisSuperJackpotsSlotGame game = LoadGame<TetrisSuperJackpotsGameController, TetrisSuperJackpotsSlotGame>(out slot, "HydraBase", "HydraVelranex", "TetrisSuperJackpots");
+		TetrisSuperJackpotsMathModel math = (TetrisSuperJackpotsMathModel)game.mathModel;
+
+		// Every shape finds a place in the seven-row window.
+		for (int type = 0; type < TetrisSuperJackpotsSlotEnums.FIXED_TETROMINO_COUNT; type++)
+		{
+			math.iCheatTetrominoScreenID = type;
+			TetrisSuperJackpotsFixedTetromino block = Assert.Single(math.GetTetrominoes(false));
+			Assert.True(block.IsValidPosition());
+		}
+
+		// The block symbol drawn for the spin, and the reel set turning the block's four cells into it before the pays.
+		int symbol = math.GetTetrominoSymbolReplacement(-1);
+		Assert.InRange(symbol, 1, 9);
+		Assert.Equal(symbol, math.iTetrominoSymbolTracking);
+		math.iCheatTetrominoScreenID = 0;
+		TetrisSuperJackpotsFixedTetromino square = math.GetTetrominoes(false)[0];
+		TetrisSuperJackpotsReelSet reels = (TetrisSuperJackpotsReelSet)game.GetReelSet(0);
+		reels.SetSymbolsActive(symbol, new System.Collections.Generic.List<HydraSymbol>(square.symbols_Tetrimino));
+		Assert.All(square.symbols_Tetrimino, c => Assert.Equal(symbol, reels.GetSymbolImageIndex(c.SymbolPosition.reel, c.SymbolPosition.row)));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -26,6 +26,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots
 			_sprite_BigWin_Blocks= assetMap_Game.CreateSprite("Celebrations_BigWin_Blocks", TetrisSuperJackpotsAssetMap.ASSET_PARTICLE, midPoint_BigWin);
 
 			_sprite_BlackBox     = sprite_BlackBox;
+			// The per-level countup table starts as the base's default (a second per level
+			// reached), so SetWinLevelDurations can change single levels.
+			fCountupDurations = new float[NUM_CELEBRATION_LEVELS];
+			for (int iLevel = 0; iLevel < fCountupDurations.Length; iLevel++)
+				fCountupDurations[iLevel] = 1000.0f * (iLevel + 1);
 			// The dim and the big-win fade-out begin at 75% of the composition length, for example
 			// at 3000 ms when the animation runs 4000 ms.
 			_fBigWinDuration     = _sprite_BigWin.GetAEComp().GetAnimationDuration() * 0.75f;
