@@ -515,13 +515,19 @@ namespace UnityEngine
 
 		static void RunDestroys()
 		{
-			foreach (KeyValuePair<Object, double> entry in s_PendingDestroy.ToArray())
-				if (entry.Value <= Time.s_Time + 1e-9)
-				{
-					s_PendingDestroy.Remove(entry);
-					if (!entry.Key.m_Destroyed)
-						DestroyNow(entry.Key);
-				}
+			// The due entries leave the list in one pass: removing them one by one compared every
+			// entry field by field, and frames grew slow as a game's pending destroys piled up.
+			List<KeyValuePair<Object, double>> due = new List<KeyValuePair<Object, double>>();
+			s_PendingDestroy.RemoveAll(entry =>
+			{
+				if (entry.Value > Time.s_Time + 1e-9)
+					return false;
+				due.Add(entry);
+				return true;
+			});
+			foreach (KeyValuePair<Object, double> entry in due)
+				if (!entry.Key.m_Destroyed)
+					DestroyNow(entry.Key);
 		}
 
 		internal static void DestroyNow(Object obj)
