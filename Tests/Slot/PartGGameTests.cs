@@ -83,11 +83,32 @@ public class PartGGameTests
 	}
 
 	[Fact]
-	public void AGameSpinningReelsOfItsOwnLoadsWithItsFiveReelsGivenNoStrip()
+	public void AGameSpinningReelsOfItsOwnLoadsWithItsFiveReelsGivenNoStripAndEndsItsSpin()
 	{
 		List<string> exceptions = new List<string>();
 		var game = Load<RENNOTIA.Foundation.Slot.ReelRichesDevil.SDSlotReelRichDevilGameController, RENNOTIA.Foundation.Slot.ReelRichesDevil.ReelRichDevilSlotGame>(exceptions);
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		// Its spin ends (heard by the app) once its own reels have stopped.
+		Assert.True(SpinOnce(game));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void KingdomOfTheTitansEndsItsSpinOnceItsCellsHaveStopped()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.KingdomOfTheTitans.SDSlotKingdomOfTheTitansGameController, RENNOTIA.Foundation.Slot.KingdomOfTheTitans.KingdomOfTheTitansSlotGame>(exceptions);
+		Assert.True(SpinOnce(game));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void KissDrawsItsRevealSymbolFromTheMathModelItsControllerSetsAsItStarts()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.Kiss.SDSlotKissGameController, RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>(exceptions);
+		Assert.IsType<RENNOTIA.Foundation.Slot.Kiss.ColossalKissTORVOVAN96Percent>(game.mathModel);
+		// Its Start sets up the game before its assets load.
+		EngineHost.RunFrames(2);
 		Assert.Empty(exceptions);
 	}
 
