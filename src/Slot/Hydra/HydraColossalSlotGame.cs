@@ -219,6 +219,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 			pSprite_HeatMeterFrame.SetMidPosition(GetHeatMeterFrameSeperatedLocation().Center());
 		}
 
+		/// <summary>
+		/// The family's 100 lines over the normal reels, unless the game has given its own.
+		/// </summary>
+		public override void InitPaylineRenderer()
+		{
+			base.InitPaylineRenderer();
+			if (pPaylineConfiguration == null)
+			{
+				pPaylineConfiguration = new PaylineConfiguration_100_Colossal();
+			}
+		}
+
 		public override void InitCelebrations()
 		{
 			base.InitCelebrations();
