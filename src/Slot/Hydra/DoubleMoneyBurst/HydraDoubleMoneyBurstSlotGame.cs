@@ -122,6 +122,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		public override void InitPhantomSprites()
 		{
 			base.InitPhantomSprites();
+			// The burst meters of the top and bottom windows, over their burst lines.
+			pSprite_BurstMeterTop = new PhantomSprite(assetMap_DoubleMoneyBurst.pTexture_BurstMeter);
+			pSprite_BurstMeterTop.SetMidPosition(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_BurstLinesTop].Center());
+			pSprite_BurstMeterBottom = new PhantomSprite(assetMap_DoubleMoneyBurst.pTexture_BurstMeter);
+			pSprite_BurstMeterBottom.SetMidPosition(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_BurstLinesBottom].Center());
+			// The lines meters of the two windows with their line counts, the white flash rectangle
+			// and the message.
+			pSprite_LinesTop = new PhantomSprite(assetMap_DoubleMoneyBurst.pTexture_Lines);
+			pSprite_LinesTop.SetMidPosition(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_LinesTop].Center());
+			pSprite_LinesBottom = new PhantomSprite(assetMap_DoubleMoneyBurst.pTexture_Lines);
+			pSprite_LinesBottom.SetMidPosition(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_LinesBottom].Center());
+			pSprite_TopLinesCount = new PhantomSprite(string.Empty, assetMap_DoubleMoneyBurst.pFont_Meter);
+			pSprite_TopLinesCount.SetMidPosition(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_LinesTop].Center());
+			pSprite_BottomLinesCount = new PhantomSprite(string.Empty, assetMap_DoubleMoneyBurst.pFont_Meter);
+			pSprite_BottomLinesCount.SetMidPosition(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_LinesBottom].Center());
+			pSprite_WhiteRectangle = new PhantomSprite(assetMap_DoubleMoneyBurst.animTileMap_WhiteRectangle);
+			pSprite_WhiteRectangle.SetMidPosition(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_ReelFrame].Center());
+			pSprite_WhiteRectangle.SetFadeLevel(0f);
+			pSprite_Message = new PhantomSprite(string.Empty, assetMap_DoubleMoneyBurst.pFont_Message);
+			pSprite_Message.SetMidPosition(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_MessageFontRect].Center());
+			pSprite_Message.SetDrawWithinWidth(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_MessageFontRect].w);
+			// The family's reel stops: the stacked reels' chunk stop and the larger reels' group stop.
+			pSample_ChunkReelStop = assetMap_DoubleMoneyBurst.pSample_ChunkReelStop;
+			pSample_ReelStopGrpReels = assetMap_DoubleMoneyBurst.pSample_ReelStopGrpReels;
 			InitTransitionObject();
 		}
 
