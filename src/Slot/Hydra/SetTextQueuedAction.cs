@@ -26,7 +26,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         public void QueueAction(QueuedActionTimeInfo _timeInfo)
         {
             timeInfo = new QueuedActionTimeInfo(_timeInfo.StartTime, timeInfo.Duration);
-            iTimerID = HydraTime.StartTimer(System.Math.Max(0.0f, timeInfo.StartTime - HydraTime.Time), false, iTimerID, SetText);
+            iTimerID = HydraTime.StartTimer(System.Math.Max(0.0f, timeInfo.StartTime - PhantomUtil.PhantomGetTimeMS()), false, iTimerID, SetText);
         }
 
         public void Stop()

@@ -1,0 +1,84 @@
+using System.IO;
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.RedEnvelope;
+using UnityEngine;
+using Xunit;
+
+public class PartEVelranexTests
+{
+	/// <summary>
+	/// Loads a game as its scene holds it: its controller on the parent object brings the slot
+	/// game, which loads from the bundles given (registered as the app registers them once
+	/// downloaded) and is given credits when it asks for money.
+	/// </summary>
+	static TGame LoadGame<TController, TGame>(out SGSlotGameInterface slot, params string[] bundles)
+		where TController : MonoBehaviour, ISGSlotGameController where TGame : SlotGame
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		foreach (string bundle in bundles)
+			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
+		GameObject parent = new GameObject("ParentObject");
+		TController controller = parent.AddComponent<TController>();
+		TGame game = parent.GetComponent<TGame>();
+		slot = new SGSlotGameInterface(game);
+		controller.SlotInterface = slot;
+		SGSlotGameInterface s = slot;
+		slot.OnDoSubmitSpin.AddListener((sg, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { s.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		return game;
+	}
+
+	static void Unload()
+	{
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	static T Field<T>(object o, string name)
+	{
+		return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+	}
+
+	[Fact]
+	public void HeavenlyRichesSpinsAndItsRedEnvelopeShowsTheJackpotTallyThenEnds()
+	{
+		SGSlotGameInterface slot;
+		HeavenlyRichesSlotGame game = LoadGame<HDHeavenlyRichesGameController, HeavenlyRichesSlotGame>(out slot, "HydraBase", "HydraVelranex", "HeavenlyRiches");
+		int ended = 0;
+		slot.OnSpinEnded.AddListener(sg => ended++);
+		EngineHost.RunFrames(3);
+		SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
+		EngineHost.RunFrames(3);
+		Assert.True(slot.IsSpinning);
+		Assert.True(EngineHost.RunUntil(() => ended == 1, 3000));
+
+		// The red envelope: its envelopes stand on the given symbols, the round is finished once
+		// its sequence has run, and the tally shows the jackpot (the math's prize times the bet
+		// per line) when the sequence reaches it, not before.
+		HeavenlyRichesAssetMap assets = Field<HeavenlyRichesAssetMap>(game, "assetMap_HR");
+		RedEnvelopeBonusRound envelope = Field<RedEnvelopeBonusRound>(game, "redEnvelopeBonus");
+		HydraReelSet set = Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets")[0];
+		envelope.SetRedEnvelopePositions(new SlotSymbolPosition(0, 1), new SlotSymbolPosition(4, 2));
+		float start = PhantomUtil.PhantomGetTimeMS();
+		envelope.Init();
+		Assert.Equal(set.GetSymbolMidPosition(0, 1).x, assets.LeftEnvelopeSprite.GetMidPosition().x);
+		Assert.Equal(set.GetSymbolMidPosition(4, 2).y, assets.RightEnvelopeSprite.GetMidPosition().y);
+		string tally = HydraUtil.GetMoneyStringFromPennies(game.GetEnvelopeWinAmountFromMath(), true, slot.BetPerLine >= 100, true, 1);
+		Assert.Equal(tally, assets.RedTallyTextSetter.Text);
+		Assert.NotEqual(tally, assets.TallyTextSprite.GetText());
+		Assert.False(envelope.IsFinished);
+		Assert.True(EngineHost.RunUntil(() => envelope.IsFinished, 3000));
+		Assert.True(PhantomUtil.PhantomGetTimeMS() - start >= assets.RedEnvelopeBonusActions.TimeInfo.Duration);
+		Assert.True(EngineHost.RunUntil(() => assets.TallyTextSprite.GetText() == tally, 3000));
+		envelope.End();
+		Assert.False(envelope.IsFinished);
+		Unload();
+	}
+}
