@@ -17,6 +17,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		public static bool CONFIG_bDisplayMenuButton = true;
 
 		/// <summary>
+		/// The main game's reel set and the free spins' one.
+		/// </summary>
+		public const int BASEGAME_REEL_SET = HydraCommonSlotEnums.REEL_SET_MAIN;
+		public const int FREESPIN_REEL_SET = BASEGAME_REEL_SET + 1;
+
+		/// <summary>
 		/// The dashboard meters and the message text they carry; a game's controller may hide them.
 		/// </summary>
 		public static bool CONFIG_bDisplayMeters = true;
@@ -73,6 +79,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		protected PhantomSprite pSprite_WhiteRectangle;
 		protected PhantomSprite pSprite_Message;
 
+		/// <summary>
+		/// The free-spin transition of the family (the corner panels closing over the ball).
+		/// </summary>
+		protected HydraDoubleMoneyBurstTransition pFSTransition;
+		protected PhantomRect[] pRects_TransitionCoordsSource = new PhantomRect[16];
+		protected PhantomRect[] pRects_TransitionCoordsDestination = new PhantomRect[16];
+
+		/// <summary>
+		/// Rows of stacked reels 0 and 1 (indexed from 1) that a wild landing on the other window's
+		/// row at the same height replicated onto this spin.
+		/// </summary>
+		protected bool[][] bIsReplicatedWild;
+
 		protected PhantomSample pSample_ChunkReelStop;
 		protected PhantomSample pSample_ReelStopGrpReels;
 
@@ -88,6 +107,73 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 				bIsLockedSubSymbol[i] = new bool[HydraCommonSlotEnums.FOUR_ROWS + 1];
 				pSprites_FSLockedSymbols[i] = new PhantomSprite[HydraCommonSlotEnums.FOUR_ROWS + 1];
 			}
+			bIsReplicatedWild = new bool[2][];
+			for (int i = 0; i < bIsReplicatedWild.Length; i++)
+			{
+				bIsReplicatedWild[i] = new bool[HydraCommonSlotEnums.FOUR_ROWS + 1];
+			}
+			for (int i = 0; i < pRects_TransitionCoordsSource.Length; i++)
+			{
+				pRects_TransitionCoordsSource[i] = new PhantomRect();
+				pRects_TransitionCoordsDestination[i] = new PhantomRect();
+			}
+		}
+
+		public override void InitPhantomSprites()
+		{
+			base.InitPhantomSprites();
+			InitTransitionObject();
+		}
+
+		protected override void InitializeAssetMaps()
+		{
+			base.InitializeAssetMaps();
+			assetMap_DoubleMoneyBurst = new HydraDoubleMoneyBurstAssetMap(atlas);
+			assetMapManager.Add(assetMap_DoubleMoneyBurst);
+		}
+
+		/// <summary>
+		/// The family's layout from its coordinate list, line by line in COORDS_ order.
+		/// </summary>
+		protected override void InitCoords()
+		{
+			base.InitCoords();
+			CoordLoader pCoords = assetMap_DoubleMoneyBurst.GetCoordLoader("DoubleMoneyBurstBase_Unity");
+			for (int i = 0; i < pRects_DoubleMoneyBurstCoords.Length && i < pCoords.GetDataCount(); i++)
+			{
+				pRects_DoubleMoneyBurstCoords[i] = pCoords.GetRect(i);
+			}
+		}
+
+		/// <summary>
+		/// The family's celebrations: the big win flies from the reel frame to the win meter, its
+		/// tally counts up on the big win tally.
+		/// </summary>
+		public override void InitCelebrations()
+		{
+			base.InitCelebrations();
+
+			PhantomArrayList<PhantomRect> pList_Coords = new PhantomArrayList<PhantomRect>();
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_Win]);
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_BigWinTally]);
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_BigWinTally]);
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_BigWinTally]);
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_ReelFrame]);
+			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_Win]);
+
+			HydraDoubleMoneyBurstSlotCelebrations pCelebrations = new HydraDoubleMoneyBurstSlotCelebrations(m_bShowAsCash);
+			pCelebrations.InitDoubleMoneyBurstCelebrationCoords(pList_Coords);
+			pCelebrations.AddTallyMeter(assetMap_DoubleMoneyBurst.pTexture_BigWin, assetMap_DoubleMoneyBurst.animTileMap_BigWinTally, assetMap_DoubleMoneyBurst.pFont_BigWin);
+			pCelebrations.SetBigWinSounds(assetMap_DoubleMoneyBurst.pSample_ClassicBigWin);
+			pSlotCelebrationManager = pCelebrations;
+		}
+
+		/// <summary>
+		/// The games make their own main and free-spin sets from their own math (no
+		/// HydraPhantomMathModel), so the family makes none: as HydraReelSlotGame, nothing.
+		/// </summary>
+		protected override void InitReelSets()
+		{
 		}
 
 		#region the family's choices, set by each game
@@ -173,8 +259,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 			}
 		}
 
+		/// <summary>
+		/// Makes the free-spin transition from the family's art; the games may give their own.
+		/// </summary>
 		protected virtual void InitTransitionObject()
 		{
+			pFSTransition = new HydraDoubleMoneyBurstTransition();
+			pFSTransition.InitAssets(assetMap_DoubleMoneyBurst, pRects_TransitionCoordsSource, pRects_TransitionCoordsDestination);
 		}
 		#endregion
 
@@ -196,6 +287,60 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 			{
 				pSample_ReelStopGrpReels.Play(20);
 			}
+		}
+
+		/// <summary>
+		/// One reel set of the family: stacked reels 0 and 1 (GetStackedReel) and the larger reels
+		/// 2 to 4 of four rows, each clipped to GetClipRectForReelOnSet. The main set (0) starts
+		/// active and visible, the free-spin set hidden until the free spins swap them.
+		/// </summary>
+		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
+		{
+			HydraStackedReelsReelSet pReelSet = new HydraStackedReelsReelSet();
+			pReelSet.SetNumberOfReels(HydraDoubleMoneyBurstSlotEnums.NUM_REELS);
+			pReelSet.AttachHandleReelLandedEventDelegate(GetHandlerFunctionForReelSet(iSetID));
+			pReelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
+			pReelSet.SetReelSetID(iSetID);
+			pReelSet.AttachPaylineShapes(paylines);
+			pReelSet.AttachPaylineColors(paylineColors);
+			pReelSet.SetBetPerLine(betPerLine);
+			pReelSet.SetPaylinesBetCount(m_iPaylinesBetCount);
+			pReelSet.AttachPaylineRenderer(new HydraPaylineRenderer(assetMap_HydraBase.paylineDrawable, assetMap_HydraBase.payboxDrawable));
+
+			for (int i = 0; i < HydraDoubleMoneyBurstSlotEnums.NUM_REELS; i++)
+			{
+				HydraSlotReel pReel;
+				if (i < 2)
+				{
+					pReel = GetStackedReel(iSetID, i, symbols, reelProbs);
+				}
+				else
+				{
+					pReel = new HydraSlotReel(i, symbols, reelProbs[i], HydraCommonSlotEnums.FOUR_ROWS, GetClipRectForReelOnSet(iSetID, i, 1), true);
+				}
+				pReel.SetReelStopSound(assetMap_HydraBase.pSample_reelstop);
+				pReelSet.Add(pReel);
+				if (i < 2)
+				{
+					pReelSet.SetReelIsStacked(i);
+				}
+			}
+
+			bool bMainSet = (iSetID == HydraCommonSlotEnums.REEL_SET_MAIN);
+			pReelSet.SetIsActive(bMainSet);
+			pReelSet.SetIsVisible(bMainSet);
+			pReelSet.SetDoBroadcastLineInfo(bMainSet);
+			pReelSet.Init();
+
+			pListReelSets.Add(pReelSet);
+		}
+
+		/// <summary>
+		/// The handler a reel set reports its reels' landings to: the game's HandleReelLandedEvent.
+		/// </summary>
+		public HydraReelSet.DelegateHandleReelLandedEvent GetHandlerFunctionForReelSet(int iSetID)
+		{
+			return HandleReelLandedEvent;
 		}
 
 		/// <summary>
@@ -331,6 +476,74 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 
 		protected virtual void ActivateReplicatingWildGraphicsAndSfx(int iReelID, int iSourceRowID)
 		{
+		}
+
+		/// <summary>
+		/// Once stacked reel 1 has landed (after reel 0), a wild on a row of reel 0 or 1 replicates
+		/// onto the row at the same height in the other window: rows 1 and 2 onto 3 and 4, rows 3
+		/// and 4 onto 1 and 2.
+		/// </summary>
+		public override void HandleReelLandedEvent(int iSetID, int iReelID)
+		{
+			base.HandleReelLandedEvent(iSetID, iReelID);
+			if (iReelID == 1 && DoesGameHaveReplicatingWilds())
+			{
+				ReplicateWildsOnStackedReels(iSetID);
+			}
+		}
+
+		protected virtual void ReplicateWildsOnStackedReels(int iSetID)
+		{
+			HydraReelSet pSet = pListReelSets[iSetID];
+			int iWild = GetSymbolIndexForReplicatedSymbol();
+			for (int iReelID = 0; iReelID < bIsReplicatedWild.Length; iReelID++)
+			{
+				int iRows = System.Math.Min(pSet.GetNumberOfVisibleRowsForReel(iReelID), HydraCommonSlotEnums.FOUR_ROWS);
+				for (int iRowID = 1; iRowID <= iRows; iRowID++)
+				{
+					int iTargetRowID = (iRowID <= 2) ? iRowID + 2 : iRowID - 2;
+					if (iTargetRowID > iRows || bIsReplicatedWild[iReelID][iRowID])
+					{
+						continue;
+					}
+					if (pSet.GetSymbolImageIndex(iReelID, iRowID) == iWild && pSet.GetSymbolImageIndex(iReelID, iTargetRowID) != iWild)
+					{
+						bIsReplicatedWild[iReelID][iTargetRowID] = true;
+						ActivateReplicatingWildGraphicsAndSfx(iReelID, iRowID);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gives the rows a wild replicated onto this spin the symbol type given (the wild, once
+		/// the replication's graphics are cleared).
+		/// </summary>
+		protected virtual void SetReplicatedWildsSymbolTypes(int iSymbolType)
+		{
+			int iSetID = GetAppropriateReelSet();
+			for (int iReelID = 0; iReelID < bIsReplicatedWild.Length; iReelID++)
+			{
+				for (int iRowID = 1; iRowID < bIsReplicatedWild[iReelID].Length; iRowID++)
+				{
+					if (bIsReplicatedWild[iReelID][iRowID])
+					{
+						SetSymbolType(iSetID, iReelID, iRowID, iSymbolType);
+					}
+				}
+			}
+		}
+
+		protected override void ResetSpinBasedVariables()
+		{
+			base.ResetSpinBasedVariables();
+			for (int iReelID = 0; iReelID < bIsReplicatedWild.Length; iReelID++)
+			{
+				for (int iRowID = 0; iRowID < bIsReplicatedWild[iReelID].Length; iRowID++)
+				{
+					bIsReplicatedWild[iReelID][iRowID] = false;
+				}
+			}
 		}
 		#endregion
 	}

@@ -1,0 +1,173 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.NeptunesQuest;
+using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold;
+using RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive;
+using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.FireQueen;
+using UnityEngine;
+using Xunit;
+
+public class PartDFamilyTests
+{
+	/// <summary>
+	/// Loads a game as its scene does (the controller on ParentObject brings its slot game), from
+	/// its bundles registered as the app registers them once downloaded, and answers its ask for
+	/// money with credits.
+	/// </summary>
+	internal static TGame LoadGame<TController, TGame>(out SGSlotGameInterface slot, params string[] bundles)
+		where TController : MonoBehaviour where TGame : SlotGame
+	{
+		return LoadGame<TGame>(typeof(TController), out slot, bundles);
+	}
+
+	internal static TGame LoadGame<TGame>(System.Type controllerType, out SGSlotGameInterface slot, params string[] bundles) where TGame : SlotGame
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		foreach (string bundle in bundles)
+			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
+		GameObject parent = new GameObject("ParentObject");
+		Component controller = (Component)typeof(GameObject).GetMethod("AddComponent", System.Type.EmptyTypes).MakeGenericMethod(controllerType).Invoke(parent, null);
+		TGame game = parent.GetComponent<TGame>();
+		Assert.NotNull(game);
+		SGSlotGameInterface theSlot = new SGSlotGameInterface(game);
+		controllerType.GetProperty("SlotInterface").SetValue(controller, theSlot);
+		theSlot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { theSlot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		theSlot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		slot = theSlot;
+		return game;
+	}
+
+	internal static HydraReelSet ReelSet(SlotGame game, int iSetID)
+	{
+		FieldInfo sets = typeof(HydraReelSlotGame).GetField("pListReelSets", BindingFlags.NonPublic | BindingFlags.Instance);
+		return ((PhantomArrayList<HydraReelSet>)sets.GetValue(game))[iSetID];
+	}
+
+	[Fact]
+	public void ADoubleMoneyBurstGameSpinsItsStackedSubReelsAndBetsItsHundredLines()
+	{
+		SGSlotGameInterface slot;
+		NeptunesQuestSlotGame game = LoadGame<SDSlotNeptunesQuestGameController, NeptunesQuestSlotGame>(out slot, "HydraBase", "HydraDoubleMoneyBurst", "NeptunesQuest");
+		List<SlotEventSpinStarted> spins = new List<SlotEventSpinStarted>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins.Add((SlotEventSpinStarted)e));
+
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.Single(spins);
+		// Its 100 lines, two lines to a bet.
+		Assert.Equal(100 * spins[0].creditsPerLine / 2, spins[0].totalBetAmount);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// Reels 0 and 1 of the main set are four one-row sub-reels, each row showing its own
+		// sub-reel's symbol; reels 2 to 4 show four rows.
+		HydraReelSet set = ReelSet(game, 0);
+		Assert.Equal(5, set.GetNumberOfReels());
+		for (int iReel = 0; iReel < 2; iReel++)
+		{
+			HydraStackedSlotReel stacked = Assert.IsType<HydraStackedSlotReel>(set.GetReel(iReel));
+			Assert.Equal(4, stacked.GetNumberOfStackedReels());
+			for (int iRow = 1; iRow <= 4; iRow++)
+				Assert.Equal(stacked.GetSubReel(iRow - 1).GetSymbolImageIndex(1), set.GetSymbolImageIndex(iReel, iRow));
+		}
+		for (int iReel = 2; iReel < 5; iReel++)
+			Assert.Equal(4, set.GetNumberOfVisibleRowsForReel(iReel));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void AColossalHDGameSpinsItsNormalAndColossalReelsAndBordersATransferWithItsParticles()
+	{
+		SGSlotGameInterface slot;
+		System.Type controller = typeof(GiantsGoldSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold.HDSlotGiantsGoldGameController");
+		GiantsGoldSlotGame game = LoadGame<GiantsGoldSlotGame>(controller, out slot, "HydraBase", "HydraColossal", "GiantsGold");
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(slot.IsSpinning);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// Five normal reels of four rows beside five colossal reels of twelve.
+		HydraReelSet set = ReelSet(game, 0);
+		Assert.Equal(10, set.GetNumberOfReels());
+		for (int iReel = 0; iReel < 10; iReel++)
+			Assert.Equal(iReel < 5 ? 4 : 12, set.GetNumberOfVisibleRowsForReel(iReel));
+
+		// A wild transferred onto colossal reel 0 is bordered on each of its twelve rows by the
+		// game's own particles.
+		System.Type colossal = typeof(RENNOTIA.Foundation.Slot.Hydra.Colossal.HydraColossalSlotGame);
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+		HydraSymbol[] transferred = (HydraSymbol[])colossal.GetField("pTransfered_Symbols", all).GetValue(game);
+		transferred[0] = game.pSymbols_Main[22];
+		colossal.GetMethod("CreateTransferSprites", all).Invoke(game, new object[] { 0 });
+		PhantomArrayList<PhantomSprite>[] borders = (PhantomArrayList<PhantomSprite>[])colossal.GetField("pList_TransferSpritesBorders", all).GetValue(game);
+		Assert.Equal(12, borders[0].Size());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void AHotShotProgressiveGameSpinsItsMainReelsAndItsMiniGamesPayByTheirOwnTables()
+	{
+		SGSlotGameInterface slot;
+		HotShotProgressiveSlotGame game = LoadGame<SDSlotHotShotProgressiveGameController, HotShotProgressiveSlotGame>(out slot, "HydraBase", "HotShotProgressive");
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(slot.IsSpinning);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// Each mini game's three reels pay by its own table: three blue sevens on the Blazing
+		// Sevens reels (set 1) pay 10, a mix of sevens 2; the main set (0) has no such table.
+		HotShotProgressiveMathModel math = (HotShotProgressiveMathModel)game.mathModel;
+		int[][] strips = math.GetReelProbsForSet(1);
+		int[] blue = new int[3];
+		int[] mixed = new int[3];
+		int[] sevens = { 12, 13, 14 };
+		for (int i = 0; i < 3; i++)
+		{
+			blue[i] = System.Array.IndexOf(strips[i], 12);
+			mixed[i] = System.Array.IndexOf(strips[i], sevens[i]);
+		}
+		Assert.Equal(10, math.GetPayForReelStops(1, blue));
+		Assert.Equal(2, math.GetPayForReelStops(1, mixed));
+		Assert.Equal(0, math.GetPayForReelStops(0, new int[] { 0, 0, 0, 0, 0 }));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void ADoubleMoneyBurstWildReplicatesOntoTheRowAtItsHeightInTheOtherWindow()
+	{
+		SGSlotGameInterface slot;
+		FireQueenSlotGame game = LoadGame<SDSlotFireQueenGameController, FireQueenSlotGame>(out slot, "HydraBase", "HydraDoubleMoneyBurst", "FireQueen");
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// The landed rows of stacked reels 0 and 1: a wild on row 1 of reel 0, rings elsewhere.
+		for (int iReel = 0; iReel < 2; iReel++)
+			for (int iRow = 1; iRow <= 4; iRow++)
+				game.SetSymbolType(0, iReel, iRow, iReel == 0 && iRow == 1 ? FireQueenSlotEnums.SYMBOL_WILD : FireQueenSlotEnums.SYMBOL_RING);
+		System.Type family = typeof(RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.HydraDoubleMoneyBurstSlotGame);
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+		family.GetMethod("ResetSpinBasedVariables", all).Invoke(game, null);
+		family.GetMethod("ReplicateWildsOnStackedReels", all).Invoke(game, new object[] { 0 });
+		family.GetMethod("SetReplicatedWildsSymbolTypes", all).Invoke(game, new object[] { FireQueenSlotEnums.SYMBOL_WILD });
+
+		// It replicates onto row 3 of the same reel, the row at its height in the other window,
+		// and nowhere else.
+		HydraReelSet set = ReelSet(game, 0);
+		for (int iReel = 0; iReel < 2; iReel++)
+			for (int iRow = 1; iRow <= 4; iRow++)
+				Assert.Equal(iReel == 0 && (iRow == 1 || iRow == 3) ? FireQueenSlotEnums.SYMBOL_WILD : FireQueenSlotEnums.SYMBOL_RING, set.GetSymbolImageIndex(iReel, iRow));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+}

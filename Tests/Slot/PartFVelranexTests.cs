@@ -1,0 +1,147 @@
+using System.Linq;
+using System.IO;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies;
+using UnityEngine;
+using Xunit;
+
+public class PartFVelranexTests
+{
+	/// <summary>
+	/// Loads a game as its scene holds it: its controller on the parent object brings the slot
+	/// game, which loads from the bundles given (registered as the app registers them once
+	/// downloaded) and is given credits when it asks for money.
+	/// </summary>
+	internal static TGame LoadGame<TController, TGame>(out SGSlotGameInterface slot, params string[] bundles)
+		where TController : MonoBehaviour, ISGSlotGameController where TGame : SlotGame
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		foreach (string bundle in bundles)
+			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
+		GameObject parent = new GameObject("ParentObject");
+		TController controller = parent.AddComponent<TController>();
+		TGame game = parent.GetComponent<TGame>();
+		slot = new SGSlotGameInterface(game);
+		controller.SlotInterface = slot;
+		SGSlotGameInterface s = slot;
+		slot.OnDoSubmitSpin.AddListener((sg, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { s.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		return game;
+	}
+
+	[Fact]
+	public void WildHuskiesBetsOnItsFiftyLinesOfFourRowsAndSpins()
+	{
+		SGSlotGameInterface slot;
+		WildHuskiesSlotGame game = LoadGame<SDSlotWildHuskiesGameController, WildHuskiesSlotGame>(out slot, "HydraBase", "HydraVelranex", "WildHuskies");
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		long lBet = slot.BetPerLine;
+		Assert.Equal(lBet * 50, slot.TotalBet);
+
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(slot.IsSpinning);
+		Assert.Equal(100000 - lBet * 50, slot.Bankroll);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void MoonGoddessWheelTurnsToTheChosenStopShowsItsPrizeAndEnds()
+	{
+		SGSlotGameInterface slot;
+		MoonGoddessSlotGame game = LoadGame<MoonGoddessGameController, MoonGoddessSlotGame>(out slot, "HydraBase", "HydraVelranex", "MoonGoddess");
+		MoonGoddessWheelBonus wheel = (MoonGoddessWheelBonus)typeof(MoonGoddessSlotGame).GetField("pWheelBonusRound", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
+		MoonGoddessMathModel math = (MoonGoddessMathModel)game.mathModel;
+		int[] prizeTypes = math.GetWheelProbs();
+		int creditStop = System.Array.IndexOf(prizeTypes, 5);
+		int jackpotStop = System.Array.IndexOf(prizeTypes, 0);
+
+		// A credit stop: the strip turns past the pointer and stops on it, showing its prize times the total bet.
+		wheel.ActivateBonusRound(PhantomUtil.PhantomGetTimeMS(), 0, 250, 5, creditStop, false);
+		Assert.Equal(MoonGoddessWheelBonus.STATE_INTRO, wheel.UpdateLogic());
+		Assert.True(EngineHost.RunUntil(() => wheel.UpdateLogic() == MoonGoddessWheelBonus.STATE_SHOWING_PRIZE, 600));
+		Assert.Equal(creditStop, wheel.GetStopUnderPointer());
+		Assert.Equal(PhantomUtil.GetAbbreviatedMoneyStringFromPennies(math.GetWheelPrizeValue(creditStop) * 250L, false, true), wheel.GetPrizeText(creditStop));
+		Assert.True(EngineHost.RunUntil(() => wheel.UpdateLogic() == MoonGoddessWheelBonus.STATE_FINISHED, 600));
+		Assert.False(wheel.IsActive());
+
+		// A jackpot tile names its prize by its art alone; with insta-spins the round ends at once.
+		Assert.Equal(string.Empty, wheel.GetPrizeText(jackpotStop));
+		wheel.ActivateBonusRound(PhantomUtil.PhantomGetTimeMS(), 0, 250, 5, jackpotStop, true);
+		wheel.UpdateLogic();
+		wheel.UpdateLogic();
+		Assert.Equal(jackpotStop, wheel.GetStopUnderPointer());
+		Assert.Equal(MoonGoddessWheelBonus.STATE_FINISHED, wheel.UpdateLogic());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void ShadowPrincessMysteryWildsTakeDistinctPositionsWhichThePrincessMarksOneByOne()
+	{
+		SGSlotGameInterface slot;
+		ShadowPrincessSlotGame game = LoadGame<ShadowPrincessGameController, ShadowPrincessSlotGame>(out slot, "HydraBase", "HydraVelranex", "ShadowPrincess");
+		ShadowPrincessMathModel math = (ShadowPrincessMathModel)game.mathModel;
+		for (int i = 0; i < 200 && !math.GetMysteryFeature_TriggeredThisSpin(); i++)
+			math.RollMysteryFeature();
+		Assert.True(math.GetMysteryFeature_TriggeredThisSpin());
+
+		// Between three and six positions, each a distinct cell of the five reels of four rows (rows from 1).
+		SlotSymbolPosition[] positions = math.GetMysteryFeature_RevealLocations();
+		Assert.InRange(positions.Length, 3, 6);
+		Assert.Equal(positions.Length, positions.Select(p => p.reel * 10 + p.row).Distinct().Count());
+		Assert.All(positions, p => { Assert.InRange(p.reel, 0, 4); Assert.InRange(p.row, 1, 4); });
+
+		// The reveal marks them one after the other, 250 ms apart, and lasts until the last overlay has faded in.
+		ShadowPrincessMysteryFeature feature = (ShadowPrincessMysteryFeature)typeof(ShadowPrincessSlotGame).GetField("mysteryFeature_BonusHelper", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
+		float duration = feature.StartMysteryReveal(PhantomUtil.PhantomGetTimeMS(), positions, game.GetAppropriateReelSet(), game.GetAppropriateReelSetController(), false);
+		Assert.Equal(positions.Length * 250f + 200f, duration);
+		Assert.Equal(positions.Length, feature.GetNumberOfOverlays());
+		feature.ClearOverlays();
+		Assert.Equal(0, feature.GetNumberOfOverlays());
+
+		// A spin with no mystery wilds has no positions.
+		for (int i = 0; i < 200 && math.GetMysteryFeature_TriggeredThisSpin(); i++)
+			math.RollMysteryFeature();
+		Assert.Null(math.GetMysteryFeature_RevealLocations());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void TetrisBlocksOfEveryShapeFitTheWindowAndTheirCellsTakeTheBlockSymbol()
+	{
+		SGSlotGameInterface slot;
+		TetrisSuperJackpotsSlotGame game = LoadGame<TetrisSuperJackpotsGameController, TetrisSuperJackpotsSlotGame>(out slot, "HydraBase", "HydraVelranex", "TetrisSuperJackpots");
+		TetrisSuperJackpotsMathModel math = (TetrisSuperJackpotsMathModel)game.mathModel;
+
+		// Every shape finds a place in the seven-row window.
+		for (int type = 0; type < TetrisSuperJackpotsSlotEnums.FIXED_TETROMINO_COUNT; type++)
+		{
+			math.iCheatTetrominoScreenID = type;
+			TetrisSuperJackpotsFixedTetromino block = Assert.Single(math.GetTetrominoes(false));
+			Assert.True(block.IsValidPosition());
+		}
+
+		// The block symbol drawn for the spin, and the reel set turning the block's four cells into it before the pays.
+		int symbol = math.GetTetrominoSymbolReplacement(-1);
+		Assert.InRange(symbol, 1, 9);
+		Assert.Equal(symbol, math.iTetrominoSymbolTracking);
+		math.iCheatTetrominoScreenID = 0;
+		TetrisSuperJackpotsFixedTetromino square = math.GetTetrominoes(false)[0];
+		TetrisSuperJackpotsReelSet reels = (TetrisSuperJackpotsReelSet)game.GetReelSet(0);
+		reels.SetSymbolsActive(symbol, new System.Collections.Generic.List<HydraSymbol>(square.symbols_Tetrimino));
+		Assert.All(square.symbols_Tetrimino, c => Assert.Equal(symbol, reels.GetSymbolImageIndex(c.SymbolPosition.reel, c.SymbolPosition.row)));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+}
