@@ -1,4 +1,5 @@
 using System;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiver
 {
@@ -964,7 +965,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiver
 
 			// now create my reel set
 			int reelID = 0;
-			ChinaRiverReelSet curReelSet = new ChinaRiverReelSet();
+			ChinaRiverHDReelSet curReelSet = new ChinaRiverHDReelSet();
 			curReelSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
 			curReelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
 
@@ -1654,7 +1655,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiver
 			// A tap ends the payline cycle; the next check then sees an out-of-range index and
 			// ends the count-up.
 			if (PhantomUtil.IsMouseButtonUp()) {
-				((ChinaRiverReelSet)this.pReelSet_TriggeringFreeGames).StopCurrentPayline();
+				((ChinaRiverHDReelSet)this.pReelSet_TriggeringFreeGames).StopCurrentPayline();
 				this.pReelSet_TriggeringFreeGames.EndPaylineCycle(false);
 			}
 			int iCurIndex = this.pReelSet_TriggeringFreeGames.GetCurrentWinningLineIndex();
