@@ -134,7 +134,7 @@ public class PartFVelranexTests
 
 		// The block symbol drawn for the spin, and the reel set turning the block's four cells into it before the pays.
 		int symbol = math.GetTetrominoSymbolReplacement(-1);
-		Assert.InRange(symbol, 1, 9);
+		Assert.InRange(symbol, 1, 6);
 		Assert.Equal(symbol, math.iTetrominoSymbolTracking);
 		math.iCheatTetrominoScreenID = 0;
 		TetrisSuperJackpotsFixedTetromino square = math.GetTetrominoes(false)[0];
