@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Linq;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.GorillaChief;
+using RENNOTIA.Foundation.Slot.SeaTales;
+using UnityEngine;
+using Xunit;
+
+public class PartAClassicGameTests
+{
+	private class Gorilla : GorillaChief
+	{
+		public int[,] Pays { get { return symbolPays; } }
+	}
+
+	private class SeaTalesGame : SeaTalesSlotGame
+	{
+		public int[,] Pays { get { return symbolPays; } }
+	}
+
+	private static List<int> Strips(SlotReel[] reels)
+	{
+		return reels.SelectMany(r => r.iReelStrip).ToList();
+	}
+
+	// The math writes its strips and pays in SYMBOL values; through the image table the game sets,
+	// each of the thirteen lands on its own image, and the pays reach the right images.
+	[Fact]
+	public void GorillaChiefsMathSymbolsEachLandOnTheirOwnImage()
+	{
+		EngineHost.Reset();
+		GameObject parent = new GameObject("Gorilla");
+		parent.SetActive(false);
+		Gorilla game = parent.AddComponent<Gorilla>();
+		game.mathModel = new GorillaChiefMathTorvovan96Percent();
+		game.InitMathModel();
+		SlotReel[] reels = Enumerable.Range(0, 5).Select(i => new SlotReel(i, 125, game)).ToArray();
+		game.mathModel.InitReelProbs(reels);
+		game.mathModel.InitSymbolPays(game.Pays);
+
+		List<int> shown = Strips(reels);
+		Assert.All(reels, r => Assert.Equal(125, r.iReelStrip.Length));
+		// All thirteen images of the game are on the strips, one for each symbol.
+		Assert.Equal(13, shown.Distinct().Count());
+		Assert.All(shown, s => Assert.InRange(s, 0, 12));
+		// The reveal symbol (EMPTY) holds 16 stops of each strip.
+		Assert.All(reels, r => Assert.Equal(16, r.iReelStrip.Count(s => s == 12)));
+		// Five TOPGORILLAJACKPOT (the gorilla image) pay 500; five WILD_2 (the wild image) 250.
+		Assert.Equal(500, game.Pays[2, 4]);
+		Assert.Equal(250, game.Pays[1, 4]);
+		// Every symbol the reveal table gives is one of the strips' images.
+		for (int i = 0; i < 50; i++)
+		{
+			Assert.Contains(game.mathModel.GetSymbolToReveal(), shown);
+		}
+	}
+
+	// Sea Tales' base strips use only base-game images and its free-spin strips only free-spin
+	// images, the bonus shared; the highest pay goes to the wild image in both.
+	[Fact]
+	public void SeaTalesStripsKeepBaseAndFreeSpinImagesApart()
+	{
+		EngineHost.Reset();
+		GameObject parent = new GameObject("SeaTales");
+		parent.SetActive(false);
+		SeaTalesGame game = parent.AddComponent<SeaTalesGame>();
+		game.mathModel = new SeaTalesGameMathTorvovan96Percent();
+		game.InitMathModel();
+		SlotReel[] reels = Enumerable.Range(0, 5).Select(i => new SlotReel(i, 100, game)).ToArray();
+		game.mathModel.InitReelProbs(reels);
+		List<int> baseImages = Strips(reels).Distinct().ToList();
+		game.mathModel.InitFreeSpinReelProbs(reels);
+		List<int> freeImages = Strips(reels).Distinct().ToList();
+		game.mathModel.InitSymbolPays(game.Pays);
+
+		Assert.Equal(new[] { SeaTalesSlotGame.SEA_TALES_SYMBOL_BONUS }, baseImages.Intersect(freeImages));
+		Assert.Equal(14, baseImages.Count);
+		Assert.Equal(14, freeImages.Count);
+		Assert.Equal(1000, game.Pays[SeaTalesSlotGame.SEA_TALES_SYMBOL_WILD, 4]);
+		Assert.Equal(1000, game.Pays[SeaTalesSlotGame.SEA_TALES_SYMBOL_FS_WILD, 4]);
+	}
+
+	private static object Field(object o, string name)
+	{
+		for (System.Type t = o.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+			if (f != null)
+			{
+				return f.GetValue(o);
+			}
+		}
+		return null;
+	}
+
+	// The 5x4 G+ Deluxe family: Napoleon and Josephine loads through its controller from the
+	// bundles, spins, and after the spin each of its five reels shows four rows whose symbols all
+	// have art of the game's own to draw (its sheets held none before, and the first draw divided
+	// by zero).
+	[Fact]
+	public void NapoleonAndJosephineSpinsOnFourRowsDrawnFromItsOwnSymbolArt()
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
+		{
+			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
+		}
+		List<string> exceptions = new List<string>();
+		Application.logMessageReceived += (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		new GameObject("Main Camera").AddComponent<Camera>();
+		GameObject parent = new GameObject("ParentObject");
+		parent.AddComponent<GameRenderer>();
+		var controller = parent.AddComponent<RENNOTIA.Foundation.Slot.NapoleonJosephine.SDSlotNapoleonJosephineGameController>();
+		var game = parent.GetComponent<RENNOTIA.Foundation.Slot.NapoleonJosephine.NapoleonJosephineTORVOVAN5x4SlotGame>();
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		bool ended = false;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => ended, 5000));
+		EngineHost.RunFrames(30);
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+
+		int rows = SlotUtilityFunctions.GetSlotRowCount((SlotTypes)Field(game, "m_eSlotType"));
+		Assert.Equal(4, rows);
+		AnimatingTileMap[] art = (AnimatingTileMap[])Field(game, "animatingSymbols");
+		SlotReel[] reels = (SlotReel[])Field(game, "slotReels");
+		Assert.Equal(5, reels.Length);
+		foreach (SlotReel reel in reels)
+		{
+			for (int row = 1; row <= rows; row++)
+			{
+				AnimatingTileMap symbol = art[reel.slotSymbolTypes[row]];
+				Assert.NotNull(symbol);
+				Assert.True(symbol.GetWidth() > 0);
+			}
+		}
+	}
+}
