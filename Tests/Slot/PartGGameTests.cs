@@ -7,8 +7,19 @@ using Xunit;
 
 /// Built games of the list, each loaded through its controller as the program joins it (on the
 /// object named ParentObject, beside the game renderer) from the bundles the server gives.
-public class PartGGameTests
+public class PartGGameTests : System.IDisposable
 {
+	static Application.LogCallback logged;
+
+	/// The game's listeners and bundles go with it, so the tests after it start clean.
+	public void Dispose()
+	{
+		Application.logMessageReceived -= logged;
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		EngineHost.Reset();
+	}
+
 	/// Adds the controller, registers every bundle folder as the app registers a download, and
 	/// answers the game's call for money with the player's credits; the exceptions logged are
 	/// collected.
@@ -23,7 +34,8 @@ public class PartGGameTests
 		{
 			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
 		}
-		Application.logMessageReceived += (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		Application.logMessageReceived += logged;
 		new GameObject("Main Camera").AddComponent<Camera>();
 		GameObject parent = new GameObject("ParentObject");
 		parent.AddComponent<GameRenderer>();
