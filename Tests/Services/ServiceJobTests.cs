@@ -48,7 +48,7 @@ public class ServiceJobTests
 		Assert.Contains("-> spin at 25: counted spins Jungle Wild 3", output);
 		Assert.Contains("-> Spin2WinModal-2Games:", output);
 		Assert.Contains("-> Spin2WinModal-3Games:", output);
-		Assert.Contains("\"Spin 1 times on Kronos to win 4000 credits!\" 2/2", output);
+		Assert.Contains("\"Spin 1 times on Gorilla Chief to win 4000 credits!\" 2/2", output);
 		Assert.Contains("-> Spin2WinModal-Ended", output);
 		Assert.Contains("-> credits 114890; on the server 114890", output);
 		Assert.Contains("in the last tournament!", output);
@@ -104,12 +104,15 @@ public class ServiceJobTests
 	}
 
 	[Fact]
-	public void TheDebugModalLoadsAGameAndReturnsToTheLobby()
+	public void TheDebugModalRunsEveryListedGameOnceAndReturnsToTheLobby()
 	{
 		string output = PlayerJobRunner.Run(ServiceJobs.DebugModal);
 
-		Assert.Contains("-> console: Finished loading junglewild", output);
-		Assert.Contains("-> console: <color=#00AA00>Test finished:junglewild</color>", output);
+		foreach (CasinoServer.Game game in Scenes.Games)
+		{
+			Assert.Contains("-> console: <color=#00AA00>Test finished:" + game.ShortName + "</color>", output);
+		}
+		Assert.DoesNotContain("An exception ocurred", output);
 		Assert.Contains("-> console: All tests completed, clearing test cache", output);
 		Assert.Contains("-> scene Lobby", output);
 	}
