@@ -165,8 +165,6 @@ public static class Program
 	public static void FreshDevice(string resourcesRoot = null)
 	{
 		EngineHost.Reset();
-		// The device runs at the engine's frame rate, whatever step a test gave the stand-in.
-		EngineHost.SetFrameStep(1f / 30f);
 		// The stand-in keeps build settings across its reset, and a test may have given it others.
 		EngineHost.SetApplication(s_platform, s_identifier, false, s_debugBuild);
 		EngineHost.SetInternetReachability(null);

@@ -19,8 +19,6 @@ public class PartEVelranexTests
 		where TController : MonoBehaviour, ISGSlotGameController where TGame : SlotGame
 	{
 		EngineHost.Reset();
-		// The engine's frame rate: the stand-in keeps a step another test set across its reset.
-		EngineHost.SetFrameStep(1f / 30f);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 		foreach (string bundle in bundles)

@@ -26,7 +26,8 @@ namespace UnityEngine
 		static int s_DeferAwake;
 		static readonly List<MonoBehaviour> s_AwakeQueue = new List<MonoBehaviour>();
 		static bool s_InFrame;
-		static float s_FrameStep = 1f / 30f;
+		const float DEFAULT_FRAME_STEP = 1f / 30f;
+		static float s_FrameStep = DEFAULT_FRAME_STEP;
 
 		static readonly Dictionary<string, Action> s_SceneBuilders = new Dictionary<string, Action>();
 		static readonly Dictionary<string, Func<GameObject>> s_PrefabBuilders = new Dictionary<string, Func<GameObject>>(StringComparer.OrdinalIgnoreCase);
@@ -314,6 +315,7 @@ namespace UnityEngine
 		// object (a static listener) is released and does not reach the next run's objects.
 		public static void Reset()
 		{
+			s_FrameStep = DEFAULT_FRAME_STEP;
 			foreach (GameObject go in s_GameObjects.ToArray())
 				if (!go.m_Destroyed && go.transform.parent == null)
 					DestroyNow(go);
