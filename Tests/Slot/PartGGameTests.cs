@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using UnityEngine;
@@ -52,7 +53,7 @@ public class PartGGameTests : System.IDisposable
 	}
 
 	/// Runs until the game has loaded, then spins once at its bet; true when the spin has ended.
-	static bool SpinOnce(FiveReelSlotGame game)
+	static bool SpinOnce(SlotGame game)
 	{
 		if (!EngineHost.RunUntil(() => game.doneLoadingAssets, 3000))
 		{
@@ -138,5 +139,56 @@ public class PartGGameTests : System.IDisposable
 		System.Type controller = typeof(RENNOTIA.Foundation.Slot.Hydra.BlazingSevens.BlazingSevensSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.BlazingSevens.BlazingSevensGameController");
 		typeof(GameObject).GetMethod("AddComponent", System.Type.EmptyTypes).MakeGenericMethod(controller).Invoke(sevens, null);
 		Assert.NotNull(sevens.GetComponent<RENNOTIA.Foundation.Slot.Hydra.BlazingSevens.BlazingSevensSlotGame>());
+	}
+
+	[Fact]
+	public void ShojisFreeSpinsSpinItsFreeSpinSetsInPlaceOfTheNormalOnes()
+	{
+		// A retrigger in free spins counts the bonus symbols of every active set, the doors only on
+		// the top set: the main set staying active beside the free one threw there.
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji.HDSlotShojiGameController, RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji.ShojiSlotGame>(exceptions);
+		Assert.True(SpinOnce(game));
+		game.CalibrateFreeSpins();
+		Assert.Equal(new[] { false, true, false, true }, new[] { 0, 1, 2, 3 }.Select(i => game.GetReelSet(i).GetIsActive()));
+		game.CalibrateNormalSpins();
+		Assert.Equal(new[] { true, false, true, false }, new[] { 0, 1, 2, 3 }.Select(i => game.GetReelSet(i).GetIsActive()));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void CheshireCatsWinstackShowsAPaylineWinByTheLinesSymbols()
+	{
+		// A payline's win names its symbols, not its symbols' places (those name a bonus's).
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD.CheshireCatHDGameController, RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD.CheshireCatHDSlotGame>(exceptions);
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		var symbols = new PhantomArrayList<HydraSymbol>();
+		for (int reel = 0; reel < 5; reel++)
+		{
+			symbols.Add(game.GetReelSet(0).GetHydraSymbolImage(reel, 1));
+		}
+		var line = new WinningLineInfo();
+		line.SetSymbolsInPayline(symbols);
+		line.SetWinningHydraSymbol(symbols[0]);
+		line.winningSymbolCount = 3;
+		line.creditsWon = 300;
+		var lines = new PhantomArrayList<WinningLineInfo>();
+		lines.Add(line);
+		SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(lines, 0));
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void QuickHitPlatinumsMadeStripsLandItsBonusSymbolsOnTheMiddleReelsOnly()
+	{
+		// The game shows at most three bonus symbols on a line (one particle each, reels 1 to 3).
+		string math = File.ReadAllText(Path.Combine(EngineHost.BundlesRoot, "QuickHitPlatinumPlusTripleBlazing7sHD", "QuickHitPlatinumPlusTripleBlazing7s96.txt"));
+		foreach (var set in ((Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.Linq.JObject.Parse(math)["ReelSets"]).Properties())
+		{
+			var strips = set.Value["ReelStrips"].Select(strip => strip.Select(symbol => (int)symbol).ToArray()).ToArray();
+			Assert.DoesNotContain(strips[0], symbol => symbol == 13 || symbol == 14);
+			Assert.DoesNotContain(strips[4], symbol => symbol == 13 || symbol == 14);
+		}
 	}
 }

@@ -251,7 +251,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
             // empty when a shorter line follows a longer one.
             ResetMiniSymbols();
             PhantomArrayList<HydraSymbol> _SymbolsInPayline = winningLine.GetSymbolsInPayline();
-            if (winningLine.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
+            if (winningLine.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS || winningLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
             {
                 // Only the winning prefix of the payline is shown. The count must not exceed the
                 // payline size or the mini-symbol array length.

@@ -940,12 +940,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji
 
 		#region Free Spins
 		/// <summary>
-		/// During free spins, the normal top set is hidden and the free spin top set is shown with
-		/// random stops.
+		/// During free spins, the normal sets are hidden and the free spin sets are shown, the top
+		/// one with random stops.
 		/// </summary>
 		public override void CalibrateFreeSpins()
 		{
 			base.CalibrateFreeSpins();
+
+			this.pListReelSets.At( 0 ).SetIsActive( false );
+			this.pListReelSets.At( 0 ).SetIsVisible( false );
+			this.pListReelSets.At( 1 ).SetIsVisible( true );
+			this.pListReelSets.At( 1 ).SetIsActive( true );
 
 			this.pListReelSets.At( 2 ).SetIsActive( false );
 			this.pListReelSets.At( 2 ).SetIsVisible( false );
@@ -956,13 +961,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji
 		}
 
 		/// <summary>
-		/// Restores the base-game state: top set 2 and the saved door layout, and clears all locks
-		/// and lock texts.
+		/// Restores the base-game state: sets 0 and 2 and the saved door layout, and clears all
+		/// locks and lock texts.
 		/// </summary>
 		public override void CalibrateNormalSpins()
 		{
 			base.CalibrateNormalSpins();
 
+			this.pListReelSets.At( 1 ).SetIsActive( false );
+			this.pListReelSets.At( 1 ).SetIsVisible( false );
+			this.pListReelSets.At( 0 ).SetIsVisible( true );
+			this.pListReelSets.At( 0 ).SetIsActive( true );
 			this.pListReelSets.At( 3 ).SetIsActive( false );
 			this.pListReelSets.At( 3 ).SetIsVisible( false );
 			this.pListReelSets.At( 2 ).SetIsVisible( true );
