@@ -146,4 +146,58 @@ public class PartAClassicGameTests
 			}
 		}
 	}
+	/// <summary>
+	/// Loads a game as the program joins it (its controller on a fresh object, the bundles
+	/// preloaded), spins it once and runs on until the spin has ended; returns the slot game.
+	/// </summary>
+	private static TGame LoadAndSpin<TController, TGame>() where TController : Component where TGame : SlotGame
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
+		{
+			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
+		}
+		List<string> exceptions = new List<string>();
+		Application.logMessageReceived += (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		new GameObject("Main Camera").AddComponent<Camera>();
+		GameObject parent = new GameObject("ParentObject");
+		parent.AddComponent<GameRenderer>();
+		TController controller = parent.AddComponent<TController>();
+		TGame game = parent.GetComponent<TGame>();
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		bool ended = false;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => ended, 5000));
+		EngineHost.RunFrames(30);
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+		return game;
+	}
+
+	// The 5x4 family (fault mended: the family base never set its slot type, so its reels were
+	// made for three rows): Gorilla Chief loads through its controller, spins, and each reel
+	// holds four rows of the game's own images.
+	[Fact]
+	public void GorillaChiefSpinsOnFourRows()
+	{
+		GorillaChief game = LoadAndSpin<SDSlotGorillaChiefGameController, GorillaChief>();
+
+		int rows = SlotUtilityFunctions.GetSlotRowCount(game.GetSlotType());
+		Assert.Equal(4, rows);
+		foreach (SlotReel reel in (SlotReel[])Field(game, "slotReels"))
+		{
+			for (int row = 1; row <= rows; row++)
+			{
+				Assert.InRange(reel.slotSymbolTypes[row], 0, 12);
+			}
+		}
+	}
 }

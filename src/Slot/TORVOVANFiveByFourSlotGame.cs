@@ -398,6 +398,8 @@ namespace RENNOTIA.Foundation.Slot
 
         public override void Awake()
         {
+            // The family's reels show four rows: the reels read the slot type when they are made.
+            m_eSlotType = SlotTypes.TORVOVAN_5X4;
             base.Awake();
             // InitPreAssetVariables sets this rate to 1000 as well. Which value holds depends on
             // the order the base calls them in.
