@@ -200,4 +200,18 @@ public class PartAClassicGameTests
 			}
 		}
 	}
+
+	// Faults mended: Rome and Egypt's InitPreAssetVariables skipped the base's, so its symbol
+	// ranks were never made and its Init threw; and the ranks a classic game sets in its Init
+	// were wiped after it. It now loads through its controller and spins, with its picture
+	// symbols ranked from the colosseum down.
+	[Fact]
+	public void RomeAndEgyptLoadsThroughItsControllerAndSpins()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.RomeAndEgypt.SDSlotRomeAndEgyptGameController, RENNOTIA.Foundation.Slot.RomeAndEgypt.RomeAndEgyptSlotGame>();
+
+		int[] ranks = (int[])Field(game, "iSymbolRank");
+		Assert.Equal(0, ranks[6]);
+		Assert.Equal(4, SlotUtilityFunctions.GetSlotRowCount(game.GetSlotType()));
+	}
 }

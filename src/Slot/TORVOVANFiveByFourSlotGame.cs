@@ -30,6 +30,14 @@ namespace RENNOTIA.Foundation.Slot
         public static bool CONFIG_StaticSuperAndMegaBigWin = false;
 
         /// <summary>
+        /// The stage scale the games multiply their fractional screen positions by (x, y) and the
+        /// scale of the dashboard texts' x positions; 1 on the stage the games are laid out for.
+        /// </summary>
+        public static float CONFIG_screenScaleX = 1f;
+        public static float CONFIG_screenScaleY = 1f;
+        public static float CONFIG_shiftX = 1f;
+
+        /// <summary>
         /// The reel and row counts that the loops in this class assume. Several loops still write 5
         /// directly, so changing these alone is not enough.
         /// </summary>

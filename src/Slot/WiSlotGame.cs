@@ -646,8 +646,9 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     /// <summary>
-    /// Subclass samples replace the defaults only when provided. Math model, symbol ranks, reels
-    /// and probabilities are set up in this order, because each step uses the one before it.
+    /// Subclass samples replace the defaults only when provided. Math model, reels and
+    /// probabilities are set up in this order, because each step uses the one before it; the
+    /// symbol ranks the game's Init gave stay.
     /// </summary>
     public virtual void InitPostAssetVariables() {
       PhantomSample wildSample = GetWinningWildSoundFilename();
@@ -664,7 +665,6 @@ namespace RENNOTIA.Foundation.Slot {
       }
 
       this.InitMathModel();
-      this.InitSymbolRanks();
       this.InitReels();
       this.InitReelProbs();
       this.SetSavedReels();

@@ -178,6 +178,7 @@ namespace RENNOTIA.Foundation.Slot.RomeAndEgypt
         
         public override void InitPreAssetVariables()
         {
+            base.InitPreAssetVariables();
             m_eSubGameState = RomeAndEgyptSlotGameStates.INITIAL_STATE;
             this.animatingSymbolCount = ROME_AND_EGYPT_SYMBOL_COUNT;
 
