@@ -6,6 +6,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.GorillaChief;
 using RENNOTIA.Foundation.Slot.SeaTales;
+using RENNOTIA.Foundation.Slot.AmazonQueen;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +18,11 @@ public class PartAClassicGameTests
 	}
 
 	private class SeaTalesGame : SeaTalesSlotGame
+	{
+		public int[,] Pays { get { return symbolPays; } }
+	}
+
+	private class AmazonQueenGame : AmazonQueenSlotGame
 	{
 		public int[,] Pays { get { return symbolPays; } }
 	}
@@ -213,5 +219,29 @@ public class PartAClassicGameTests
 		int[] ranks = (int[])Field(game, "iSymbolRank");
 		Assert.Equal(0, ranks[6]);
 		Assert.Equal(4, SlotUtilityFunctions.GetSlotRowCount(game.GetSlotType()));
+	}
+	// Amazon Queen's symbol table comes as (symbol, number) pairs: through it the base strips show
+	// only base images and the free-spin strips the free-spin images (the wild, bonus and gorilla
+	// shown by their base art), and the gorilla pays most in both.
+	[Fact]
+	public void AmazonQueensSymbolPairsReachEveryStripImage()
+	{
+		EngineHost.Reset();
+		GameObject parent = new GameObject("AmazonQueen");
+		parent.SetActive(false);
+		AmazonQueenGame game = parent.AddComponent<AmazonQueenGame>();
+		game.mathModel = new AmazonQueenMathTorvovan96Percent();
+		game.InitMathModel();
+		SlotReel[] reels = Enumerable.Range(0, 5).Select(i => new SlotReel(i, 100, game)).ToArray();
+		game.mathModel.InitReelProbs(reels);
+		List<int> baseImages = Strips(reels).Distinct().ToList();
+		game.mathModel.InitFreeSpinReelProbs(reels);
+		List<int> freeImages = Strips(reels).Distinct().ToList();
+		game.mathModel.InitSymbolPays(game.Pays);
+
+		Assert.Equal(Enumerable.Range(0, 11), baseImages.OrderBy(i => i));
+		Assert.Equal(new[] { 0, 1, 2 }.Concat(Enumerable.Range(11, 8)), freeImages.OrderBy(i => i));
+		Assert.Equal(750, game.Pays[AmazonQueenSlotGame.AMAZON_QUEEN_SYMBOL_GORILLA, 4]);
+		Assert.Equal(600, game.Pays[AmazonQueenSlotGame.AMAZON_QUEEN_SYMBOL_FS_TIGER, 4]);
 	}
 }

@@ -8,6 +8,25 @@ namespace RENNOTIA.Foundation.Slot
 
         public static int WMSGPlusDeluxeSlotGameBundleVersion = 1;
 
+        /// <summary>
+        /// The ranks the family's games give their line symbols, named by the card they stand
+        /// for: the ace ranks highest (0), the seven lowest.
+        /// </summary>
+        protected const int WM_SYMBOL_RANK_A = 0;
+        protected const int WM_SYMBOL_RANK_K = 1;
+        protected const int WM_SYMBOL_RANK_Q = 2;
+        protected const int WM_SYMBOL_RANK_J = 3;
+        protected const int WM_SYMBOL_RANK_10 = 4;
+        protected const int WM_SYMBOL_RANK_9 = 5;
+        protected const int WM_SYMBOL_RANK_8 = 6;
+        protected const int WM_SYMBOL_RANK_7 = 7;
+
+        /// <summary>
+        /// The ints of one entry of a game's symbol pairs table (its symbol, then the math's
+        /// number for it), as the games' InitMathModel lay them out.
+        /// </summary>
+        protected const int SLOT_REEL_MODEL_INT_PAIRS_SIZE = 2;
+
         #region Textures
 
         protected Texture2D Big_Win_Exclam_Magnificent;

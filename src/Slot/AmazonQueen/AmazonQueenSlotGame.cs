@@ -13,6 +13,38 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
             public abstract void InitReelProbs( SlotReel[] slotReels );
             public abstract void InitFreeSpinReelProbs( SlotReel[] slotReels );
             public abstract void InitSymbolPays( int[,] symbolPays );
+
+            /// <summary>
+            /// Takes the game's table of (symbol, number) pairs. The numbers count each set on its
+            /// own: the base symbols 1 to 11 stand for the math's bonus, wild and SYMBOL_A to
+            /// SYMBOL_I; the free-spin symbols 1 to 8 for FS_SYMBOL_B to FS_SYMBOL_I. The free-spin
+            /// wild, bonus and first symbol, which the game draws with no art of their own, show
+            /// their base partners. This reading of the numbers is made for this build.
+            /// </summary>
+            public new void SetSymbolImageIndices( int[] pairs )
+            {
+                int[] baseIds = { (int)BaseMathSymbols.SYMBOL_BONUS, (int)BaseMathSymbols.SYMBOL_WILD };
+                for( int i = 0; i < pairs.Length; i += 2 )
+                {
+                    int symbol = pairs[i];
+                    int number = pairs[i + 1];
+                    if( symbol < BASE_SYMBOL_COUNT )
+                    {
+                        int id = number <= baseIds.Length ? baseIds[number - 1] : (int)BaseMathSymbols.SYMBOL_A + number - 1 - baseIds.Length;
+                        symbolImageIndices[id] = symbol;
+                        if( id == (int)BaseMathSymbols.SYMBOL_BONUS )
+                            symbolImageIndices[(int)BaseMathSymbols.FS_SYMBOL_BONUS] = symbol;
+                        else if( id == (int)BaseMathSymbols.SYMBOL_WILD )
+                            symbolImageIndices[(int)BaseMathSymbols.FS_SYMBOL_WILD] = symbol;
+                        else if( id == (int)BaseMathSymbols.SYMBOL_A )
+                            symbolImageIndices[(int)BaseMathSymbols.FS_SYMBOL_A] = symbol;
+                    }
+                    else
+                    {
+                        symbolImageIndices[(int)BaseMathSymbols.FS_SYMBOL_A + number] = symbol;
+                    }
+                }
+            }
         };       
 
 	    public AmazonQueenMathClass mathModel;
