@@ -384,6 +384,47 @@ namespace RENNOTIA.Foundation.Slot
             menuButton.buttonEventHandler = HandleMenuButton;
             menuButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
             menuButton.SetKeybind(KeyCode.Period);
+            // The case buttons (collect, lines and bet per line, max bet, repeat bet, play) that
+            // the games draw, update and enable, from the family atlas.
+            PhantomRect drawRect, touchRect, normalUVRect, hoverUVRect, pressedUVRect;
+            SlotUtilityFunctions.GetTORVOVANCollectButtonRects(out drawRect, out touchRect, out hoverUVRect, out pressedUVRect, m_eSlotType);
+            collectButton = new PhantomButton(drawRect, touchRect, torvovanAtlas, hoverUVRect, pressedUVRect);
+            collectButton.buttonEventHandler = HandleCashOutButtonEvent;
+            collectButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
+            collectButton.SetKeybind(KeyCode.C);
+            SlotUtilityFunctions.GetTORVOVANLinesPlayedMinusButtonRects(out drawRect, out touchRect, out hoverUVRect, out pressedUVRect, m_eSlotType);
+            linesPlayedMinusButton = new PhantomButton(drawRect, touchRect, torvovanAtlas, hoverUVRect, pressedUVRect);
+            linesPlayedMinusButton.buttonEventHandler = HandleSelectLinesMinusButtonEvent;
+            linesPlayedMinusButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
+            SlotUtilityFunctions.GetTORVOVANLinesPlayedPlusButtonRects(out drawRect, out touchRect, out hoverUVRect, out pressedUVRect, m_eSlotType);
+            linesPlayedPlusButton = new PhantomButton(drawRect, touchRect, torvovanAtlas, hoverUVRect, pressedUVRect);
+            linesPlayedPlusButton.buttonEventHandler = HandleSelectLinesButtonEvent;
+            linesPlayedPlusButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
+            linesPlayedPlusButton.SetKeybind(KeyCode.L);
+            SlotUtilityFunctions.GetTORVOVANCreditsPerLineMinusButtonRects(out drawRect, out touchRect, out hoverUVRect, out pressedUVRect, m_eSlotType);
+            creditsPerLineMinusButton = new PhantomButton(drawRect, touchRect, torvovanAtlas, hoverUVRect, pressedUVRect);
+            creditsPerLineMinusButton.buttonEventHandler = HandleBetPerLineMinusButtonEvent;
+            creditsPerLineMinusButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
+            SlotUtilityFunctions.GetTORVOVANCreditsPerLinePlusButtonRects(out drawRect, out touchRect, out hoverUVRect, out pressedUVRect, m_eSlotType);
+            creditsPerLinePlusButton = new PhantomButton(drawRect, touchRect, torvovanAtlas, hoverUVRect, pressedUVRect);
+            creditsPerLinePlusButton.buttonEventHandler = HandleBetPerLineButtonEvent;
+            creditsPerLinePlusButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
+            creditsPerLinePlusButton.SetKeybind(KeyCode.N);
+            SlotUtilityFunctions.GetTORVOVANMaxBetButtonRects(out drawRect, out touchRect, out normalUVRect, out hoverUVRect, out pressedUVRect, m_eSlotType);
+            torvovanMaxBetButton = new PhantomButton(drawRect, touchRect, torvovanAtlas, normalUVRect, hoverUVRect, pressedUVRect);
+            torvovanMaxBetButton.buttonEventHandler = HandlePlayRepeatBetButtonEvent;
+            torvovanMaxBetButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
+            torvovanMaxBetButton.SetKeybind(KeyCode.Space);
+            SlotUtilityFunctions.GetTORVOVANRepeatBetButtonRects(out drawRect, out touchRect, out normalUVRect, out hoverUVRect, out pressedUVRect, m_eSlotType);
+            torvovanRepeatBetButton = new PhantomButton(drawRect, touchRect, torvovanAtlas, normalUVRect, hoverUVRect, pressedUVRect);
+            torvovanRepeatBetButton.buttonEventHandler = HandlePlayRepeatBetButtonEvent;
+            torvovanRepeatBetButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
+            torvovanRepeatBetButton.SetKeybind(KeyCode.Space);
+            SlotUtilityFunctions.GetTORVOVANPlayButtonRects(out drawRect, out touchRect, out normalUVRect, out hoverUVRect, out pressedUVRect, m_eSlotType);
+            torvovanPlayButton = new PhantomButton(drawRect, touchRect, torvovanAtlas, normalUVRect, hoverUVRect, pressedUVRect);
+            torvovanPlayButton.buttonEventHandler = HandlePlayRepeatBetButtonEvent;
+            torvovanPlayButton.SetEventSounds(mousePressSample, mouseReleaseSample, mouseOverSample);
+            torvovanPlayButton.SetKeybind(KeyCode.Space);
         }
 
         /// <summary>
@@ -694,11 +735,13 @@ namespace RENNOTIA.Foundation.Slot
 
         /// <summary>
         /// The symbols layer. bIsOverSymbolOverlayLayer is set on the pass drawn over the symbol
-        /// overlay layer; the base draws the symbols the same way on both passes.
+        /// overlay layer; the base draws the symbols the same way on both passes. A game's own
+        /// RenderSymbolsLayer() that calls its base reaches this one (the family's override of it
+        /// is the nearer match), so this draws through the five reel base, not the game again.
         /// </summary>
         public virtual void RenderSymbolsLayer(bool bIsOverSymbolOverlayLayer)
         {
-            RenderSymbolsLayer();
+            base.RenderSymbolsLayer();
         }
 
         /// <summary>
