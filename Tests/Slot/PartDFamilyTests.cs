@@ -8,6 +8,8 @@ using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.NeptunesQuest;
 using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold;
 using RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.FireQueen;
+using RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris;
+using RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum;
 using UnityEngine;
 using Xunit;
 
@@ -167,6 +169,59 @@ public class PartDFamilyTests
 		for (int iReel = 0; iReel < 2; iReel++)
 			for (int iRow = 1; iRow <= 4; iRow++)
 				Assert.Equal(iReel == 0 && (iRow == 1 || iRow == 3) ? FireQueenSlotEnums.SYMBOL_WILD : FireQueenSlotEnums.SYMBOL_RING, set.GetSymbolImageIndex(iReel, iRow));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void AColossalJackpotsGameBuildsAllItsSymbolsAndLandsOnlyColossalSymbolsOnItsColossalReels()
+	{
+		SGSlotGameInterface slot;
+		LunarisSlotGame game = LoadGame<SDSlotLunarisGameController, LunarisSlotGame>(out slot, "HydraBase", "HydraBlade", "HydraColossal", "HydraColossalJackpots", "Lunaris");
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(slot.IsSpinning);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// Its 55 symbols, normal, colossal and mystery, are each built in both sets.
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+		foreach (string set in new[] { "pSymbols_Main_Normal", "pSymbols_Free_Normal" })
+			Assert.All((HydraSymbol[])typeof(LunarisSlotGame).GetField(set, all).GetValue(game), s => Assert.NotNull(s));
+
+		// Five normal reels of four rows show normal symbols; five colossal reels of twelve rows
+		// show the colossal ones.
+		HydraReelSet reels = ReelSet(game, 0);
+		Assert.Equal(10, reels.GetNumberOfReels());
+		for (int iReel = 0; iReel < 10; iReel++)
+		{
+			Assert.Equal(iReel < 5 ? 4 : 12, reels.GetNumberOfVisibleRowsForReel(iReel));
+			for (int iRow = 1; iRow <= reels.GetNumberOfVisibleRowsForReel(iReel); iRow++)
+				Assert.Equal(iReel >= 5, reels.GetSymbolImageIndex(iReel, iRow) >= LunarisSlotEnums.SYMBOL_COLOSSAL_WILD);
+		}
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void QuickHitPlatinumCelebratesByItsOwnThresholdsAndKeepsTheBaseCountUpsBelowItsTopTier()
+	{
+		SGSlotGameInterface slot;
+		QuickHitPlatinumSlotGame game = LoadGame<SDSlotQuickHitPlatinumGameController, QuickHitPlatinumSlotGame>(out slot, "HydraBase", "QuickHitPlatinum");
+		List<SlotEventSpinStarted> spins = new List<SlotEventSpinStarted>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins.Add((SlotEventSpinStarted)e));
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.Single(spins);
+		Assert.Equal(30 * spins[0].creditsPerLine, spins[0].totalBetAmount);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// Its levels: 10, 100 and 150 times the bet past the base's first; a level's count-up is
+		// the base's second per level reached.
+		HydraSlotCelebrations celebrations = game.pSlotCelebrationManager;
+		Assert.Equal(1000f, celebrations.GetCountupDurationPublic(100, 0));
+		Assert.Equal(3000f, celebrations.GetCountupDurationPublic(100, 1000));
+		Assert.Equal(4000f, celebrations.GetCountupDurationPublic(100, 10000));
+		Assert.Equal(5000f, celebrations.GetCountupDurationPublic(100, 15000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -53,11 +53,13 @@ namespace RENNOTIA.Foundation.Slot
 		protected CreditAccumulator m_Accumulator_winAmount;
 		protected TORVOVANClassicSlotCounterLoop m_pSlotCounterLoop;
 
-		protected float[] fThresholds = new float[NUM_CELEBRATION_LEVELS - 1];
+		protected float[] fThresholds = new float[NUM_CELEBRATION_LEVELS];
 		protected int iCurrentCelebrationLevel;
 
 		protected int[] iWinAmounts;
-		protected float[] fCountupDurations;
+		// Count-up time (ms) by celebration level: a second per level reached until the game sets
+		// its own table (a game may change single levels of this one).
+		protected float[] fCountupDurations = { 1000f, 2000f, 3000f, 4000f, 5000f, 6000f, 7000f, 8000f, 9000f, 10000f };
 
 		protected NewPhantomParticleSystem[] pMainAreaParticleSystems = new NewPhantomParticleSystem[NUM_CELEBRATION_LEVELS];
 		protected NewPhantomParticleSystem[] pWinMeterParticleSystems = new NewPhantomParticleSystem[NUM_CELEBRATION_LEVELS];

@@ -262,7 +262,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
 			float fColossalSymbolWidth = this.assetMap_Colossal_Graphics.coordLoader_HydraColossal.GetRect("ColossalSymbol_72x47").w;
 
             // Create main symbol set (the one that shows the retriggers in the free spins)
-            for (i = 0; i < MAX_SYMBOL_COUNT; i++)
+            for (i = 0; i < LunarisSlotEnums.SYMBOL_COUNT_TOTAL; i++)
             {
                 float symbolHeight = 0;
                 float symbolWidth = 0;
@@ -319,7 +319,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
          
             #region -------- FREE SPIN SET --------
             // Create free spin set. (The one with the tiled skins.)
-            for (i=0; i < MAX_SYMBOL_COUNT; i++)
+            for (i=0; i < LunarisSlotEnums.SYMBOL_COUNT_TOTAL; i++)
             {
                 float symbolHeight = 0;
                 float symbolWidth = 0;
