@@ -3,6 +3,8 @@ using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.RedEnvelope;
 using UnityEngine;
@@ -79,6 +81,59 @@ public class PartEVelranexTests
 		Assert.True(EngineHost.RunUntil(() => assets.TallyTextSprite.GetText() == tally, 3000));
 		envelope.End();
 		Assert.False(envelope.IsFinished);
+		Unload();
+	}
+
+	/// <summary>
+	/// The GARRETRA family pays every way: for each paying symbol, the run of reels from the left
+	/// holding it or the wild, paid by the run's length times the ways (the product of the
+	/// matching symbols a reel) times the bet per line. 88 Fortunes bets 88 times the bet per line.
+	/// </summary>
+	[Fact]
+	public void EightyEightFortunesPaysEveryWayFromTheLeftAtItsEightyEightTimesBet()
+	{
+		SGSlotGameInterface slot;
+		EightyEightFortunesSlotGame game = LoadGame<SDSlotEightyEightFortunesGameController, EightyEightFortunesSlotGame>(out slot, "HydraBase", "EightyEightFortunes");
+		int ended = 0;
+		slot.OnSpinEnded.AddListener(sg => ended++);
+		// The family's pays alone: no free games or pick round is queued.
+		game.bTestBaseGameOnly = true;
+		EngineHost.RunFrames(3);
+		Assert.Equal(slot.BetPerLine * 88, slot.TotalBet);
+		GARRETRAReelSet set = (GARRETRAReelSet)Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets")[0];
+		int[][] pays = game.mathModel.GetHydraSymbolPayArray();
+		long paid = 0;
+		for (int spin = 0; spin < 20 && paid == 0; spin++)
+		{
+			SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
+			Assert.True(EngineHost.RunUntil(() => ended == spin + 1, 3000));
+			EngineHost.RunFrames(2);
+			long expected = 0;
+			for (int symbol = 1; symbol < 12; symbol++)
+			{
+				int run = 0;
+				long ways = 1;
+				for (int reel = 0; reel < 5; reel++)
+				{
+					int count = 0;
+					for (int row = 1; row <= 3; row++)
+						if (set.GetSymbolImageIndex(reel, row) == symbol || set.GetSymbolImageIndex(reel, row) == 0)
+							count++;
+					if (count == 0)
+						break;
+					run++;
+					ways *= count;
+				}
+				if (run > 0)
+					expected += pays[symbol][run - 1] * ways * slot.BetPerLine;
+			}
+			paid = 0;
+			foreach (WinningLineInfo line in set.GetCurrentWinningLines().ToArray())
+				if (line.paylineIndex != -1)
+					paid += line.creditsWon;
+			Assert.Equal(expected, paid);
+		}
+		Assert.NotEqual(0, paid);
 		Unload();
 	}
 }
