@@ -3,6 +3,7 @@ using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches;
@@ -134,6 +135,41 @@ public class PartEVelranexTests
 			Assert.Equal(expected, paid);
 		}
 		Assert.NotEqual(0, paid);
+		Unload();
+	}
+
+	/// <summary>
+	/// Cash Spin's wheel waits for the player's tap, then turns to the chosen wedge and counts
+	/// the prize up on its meter before it can end.
+	/// </summary>
+	[Fact]
+	public void CashSpinWheelWaitsForTheTapThenStopsOnTheChosenWedgeAndCountsItsPrizeUp()
+	{
+		SGSlotGameInterface slot;
+		CashSpinSlotGame game = LoadGame<HDSlotCashSpinGameController, CashSpinSlotGame>(out slot, "HydraBase", "HydraVelranex", "CashSpin");
+		EngineHost.RunFrames(3);
+		CashSpinWheelBonus wheel = Field<CashSpinWheelBonus>(game, "pCashSpinWheelBonusRound");
+		HydraWheel turning = Field<HydraWheel>(wheel, "pCashSpinWheel");
+		long lTotalBet = slot.TotalBet;
+		long lWin = 10 * lTotalBet;
+		wheel.InitializeBonus();
+		wheel.ActivateBonusRound(7, lWin, 10, slot.BetPerLine, lTotalBet, false, PhantomUtil.PhantomGetTimeMS());
+		for (int i = 0; i < 300; i++)
+		{
+			EngineHost.RunFrame();
+			wheel.UpdateBonusRoundLogic();
+			wheel.UpdateBonusRoundGraphics();
+		}
+		Assert.Equal(1, Field<int>(wheel, "iBonusState"));
+		Assert.True(turning.IsStopped());
+
+		PhantomUtil.SetMouseButtonIsUp();
+		wheel.UpdateBonusRoundLogic();
+		PhantomUtil.ResetInputData();
+		Assert.False(turning.IsStopped());
+		Assert.True(EngineHost.RunUntil(() => { wheel.UpdateBonusRoundLogic(); wheel.UpdateBonusRoundGraphics(); return wheel.GetIsBonusReadyToEnd(); }, 6000));
+		Assert.Equal(7, turning.GetCurrentWedgeID());
+		Assert.Equal(HydraUtil.GetMoneyStringFromPennies(lWin, true, slot.BetPerLine >= 100, true), Field<PhantomSprite>(wheel, "pSprite_WheelBonus_Countup").GetText());
 		Unload();
 	}
 }

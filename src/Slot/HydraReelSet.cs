@@ -296,6 +296,8 @@ namespace RENNOTIA.Foundation.Slot
 
         #region hydra_reel_set_spin_and_stop_data
 
+        // The time a winning line is shown before the next, unless a game gives another.
+        public const float       DEFAULT_PAYLINE_TIME       = 1000.0f;
         protected float          fPaylineCycleDelay         = 1000.0f;
         protected bool           bUseConstantPaylineCycleRate = true;
         protected bool           bCyclePaylines             = false;

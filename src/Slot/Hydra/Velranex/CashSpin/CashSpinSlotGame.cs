@@ -8,6 +8,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin
 {
     public class CashSpinSlotGame : HydraReelSlotGame
     {
+        // The wheel value of the free games wedge, and the symbol mask's offset as a fraction of a reel.
+        protected const int SC_JACKPOT_FREE_GAMES = 0;
+        protected const float Phantom_UV_SymbolMask_OffsetPercentage = 0.0f;
+
         protected CashSpinAssetMap assetMap_CashSpin;
         protected HydraVelranexAssetMap assetMap_VelranexBase;
 
@@ -378,16 +382,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin
 
             int i = 0;
 
-            InitBorderSprite(Animations.AnimationIds.BorderAnimations.BORDER_BOTTOM, assetMap_CashSpin.pTextures_ReelplateBorders[AnimationIds.BorderAnimations.BORDER_BOTTOM],
+            InitBorderSprite(AnimationIds.BorderAnimations.BORDER_BOTTOM, assetMap_CashSpin.pTextures_ReelplateBorders[AnimationIds.BorderAnimations.BORDER_BOTTOM],
                     assetMap_CashSpin.coordLoader_CS.GetMidPoint(CashSpinReels.P_LAYOUT_BOTTOM_BORDER));
 
-            InitBorderSprite(Animations.AnimationIds.BorderAnimations.BORDER_TOP, assetMap_CashSpin.pTextures_ReelplateBorders[AnimationIds.BorderAnimations.BORDER_TOP],
+            InitBorderSprite(AnimationIds.BorderAnimations.BORDER_TOP, assetMap_CashSpin.pTextures_ReelplateBorders[AnimationIds.BorderAnimations.BORDER_TOP],
                     assetMap_CashSpin.coordLoader_CS.GetMidPoint(CashSpinReels.P_LAYOUT_TOP_BORDER));
 
-            InitBorderSprite(Animations.AnimationIds.BorderAnimations.BORDER_LEFT, assetMap_CashSpin.pTextures_ReelplateBorders[AnimationIds.BorderAnimations.BORDER_LEFT],
+            InitBorderSprite(AnimationIds.BorderAnimations.BORDER_LEFT, assetMap_CashSpin.pTextures_ReelplateBorders[AnimationIds.BorderAnimations.BORDER_LEFT],
                     assetMap_CashSpin.coordLoader_CS.GetMidPoint(CashSpinReels.P_LAYOUT_LEFT_SIDE_BORDER));
 
-            InitBorderSprite(Animations.AnimationIds.BorderAnimations.BORDER_RIGHT, assetMap_CashSpin.pTextures_ReelplateBorders[AnimationIds.BorderAnimations.BORDER_RIGHT],
+            InitBorderSprite(AnimationIds.BorderAnimations.BORDER_RIGHT, assetMap_CashSpin.pTextures_ReelplateBorders[AnimationIds.BorderAnimations.BORDER_RIGHT],
                     assetMap_CashSpin.coordLoader_CS.GetMidPoint(CashSpinReels.P_LAYOUT_RIGHT_SIDE_BORDER));
 
             //CashSpin Logo
@@ -708,7 +712,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin
                 {
                     if (assetMap_CashSpin.pSamples_BSNorvaTixs[iCurrentNorvaTixTrack].IsPlaying(0))
                     {
-                        assetMap_CashSpin.pSamples_BSNorvaTixs[iCurrentNorvaTixTrack].SetFadeOut(fFadeOutTime, -1, (int)PhantomAudio.FadeType.GAMMA_2);
+                        assetMap_CashSpin.pSamples_BSNorvaTixs[iCurrentNorvaTixTrack].SetFadeOut(fFadeOutTime, -1, (int)FadeTypes.FadeType_SinusoidalInOut);
                     }
                 }
             }
