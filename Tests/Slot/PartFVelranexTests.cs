@@ -1,11 +1,14 @@
 using System.Linq;
 using System.IO;
+using System.Reflection;
+using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts;
 using UnityEngine;
 using Xunit;
 
@@ -141,6 +144,43 @@ public class PartFVelranexTests
 		TetrisSuperJackpotsReelSet reels = (TetrisSuperJackpotsReelSet)game.GetReelSet(0);
 		reels.SetSymbolsActive(symbol, new System.Collections.Generic.List<HydraSymbol>(square.symbols_Tetrimino));
 		Assert.All(square.symbols_Tetrimino, c => Assert.Equal(symbol, reels.GetSymbolImageIndex(c.SymbolPosition.reel, c.SymbolPosition.row)));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void WinningHeartsBonusSymbolsStartTheFreeGamesOnATouchOnTheFreeReels()
+	{
+		SGSlotGameInterface slot;
+		WinningHeartsSlotGame game = LoadGame<WinningHeartsGameController, WinningHeartsSlotGame>(out slot, "HydraBase", "HydraVelranex", "WinningHearts");
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", flags);
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", flags);
+
+		// A bonus symbol on every reel of the base set.
+		HydraReelSet reels = game.GetReelSet(WinningHeartsSlotEnums.REEL_SET_MAIN);
+		int[][] stops = new int[5][];
+		for (int i = 0; i < 5; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(WinningHeartsSlotEnums.SYMBOL_BONUS) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == WinningHeartsSlotEnums.BONUS_ID_TRANS, 3000));
+		Assert.Equal(3, game.GetNumberOfSymbols(WinningHeartsSlotEnums.REEL_SET_MAIN, WinningHeartsSlotEnums.SYMBOL_BONUS, true));
+
+		// The game waits for the player's touch before the free games start.
+		EngineHost.RunFrames(600);
+		Assert.False((bool)doingFreeSpins.GetValue(game));
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+
+		// Three bonus symbols give the free games of the math's table, on the free reels.
+		Assert.Equal(((WinningHeartsMathModel)game.mathModel).GetNumberOfInitialFreeSpins(3), (int)freeSpins.GetValue(game));
+		Assert.True(game.GetReelSet(WinningHeartsSlotEnums.REEL_SET_FREE).GetIsActive());
+		Assert.False(reels.GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
