@@ -6,6 +6,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts;
@@ -159,11 +160,7 @@ public class PartFVelranexTests
 
 		// A bonus symbol on every reel of the base set.
 		HydraReelSet reels = game.GetReelSet(WinningHeartsSlotEnums.REEL_SET_MAIN);
-		int[][] stops = new int[5][];
-		for (int i = 0; i < 5; i++)
-			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(WinningHeartsSlotEnums.SYMBOL_BONUS) };
-		reels.CheatAllReels(stops);
-		reels.SetReelsToCheat();
+		CheatSymbolOnEveryReel(reels, WinningHeartsSlotEnums.SYMBOL_BONUS);
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == WinningHeartsSlotEnums.BONUS_ID_TRANS, 3000));
 		Assert.Equal(3, game.GetNumberOfSymbols(WinningHeartsSlotEnums.REEL_SET_MAIN, WinningHeartsSlotEnums.SYMBOL_BONUS, true));
@@ -181,6 +178,51 @@ public class PartFVelranexTests
 		Assert.Equal(((WinningHeartsMathModel)game.mathModel).GetNumberOfInitialFreeSpins(3), (int)freeSpins.GetValue(game));
 		Assert.True(game.GetReelSet(WinningHeartsSlotEnums.REEL_SET_FREE).GetIsActive());
 		Assert.False(reels.GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Forces the next spin of a reel set to land the given symbol on every reel.
+	/// </summary>
+	static void CheatSymbolOnEveryReel(HydraReelSet reels, int symbol)
+	{
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(symbol) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+	}
+
+	[Fact]
+	public void SuperRedPhoenixPickedPhoenixGivesItsFreeGamesAndMultipliesTheirPays()
+	{
+		SGSlotGameInterface slot;
+		SuperRedPhoenixSlotGame game = LoadGame<SlotSuperRedPhoenixGameController, SuperRedPhoenixSlotGame>(out slot, "HydraBase", "HydraVelranex", "SuperRedPhoenix");
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", flags);
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", flags);
+
+		CheatSymbolOnEveryReel(game.GetReelSet(SuperRedPhoenixSlotEnums.REELSET_Base), SuperRedPhoenixSlotEnums.SYMBOL_BONUS);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == SuperRedPhoenixSlotEnums.BONUS_FS_Pick, 3000));
+
+		// Nothing is picked until the player touches a phoenix: the purple one here.
+		EngineHost.RunFrames(300);
+		Assert.Equal(SuperRedPhoenixSlotEnums.BONUS_FS_Pick, game.GetCurrentBonusID());
+		Assert.Equal(1, game.GetMultiplierForPayout());
+		PhantomRect purple = ((SuperRedPhoenixAssetMap)typeof(SuperRedPhoenixSlotGame).GetField("assetMap", flags).GetValue(game)).pCoords.GetRect(SuperRedPhoenixSlotEnums.COORDS_PickUmPurple_ClickRect);
+		slot.Enabled = true;
+		EngineHost.SetMousePosition(new Vector3(purple.Center().x * 1280, (1f - purple.Center().y) * 720, 0f));
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+
+		PhantomPickemPrize prize = ((SuperRedPhoenixMathModel)game.mathModel).GetFreeSpinsAndMult(SuperRedPhoenixSlotEnums.PICKUM_PURPLE);
+		Assert.Equal((int)prize.iPrizeValue, (int)freeSpins.GetValue(game));
+		Assert.Equal(prize.iPrizeType, game.GetMultiplierForPayout());
+		Assert.True(game.GetReelSet(SuperRedPhoenixSlotEnums.REELSET_FreeSpins).GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
