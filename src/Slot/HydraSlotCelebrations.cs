@@ -844,15 +844,18 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//======================================================
+		// The levels climb in order: the first threshold the win does not reach ends the climb
+		// (a game that sets fewer levels than the table holds leaves the rest unreached).
 		protected virtual int GetPayoutThreshold(long betAmount, long winAmount)
 		{
 			int iLevel = WIN_LEVEL0;
 			for (int iIndex = 0; iIndex < fThresholds.Length; ++iIndex)
 			{
-				if (winAmount >= fThresholds[iIndex] * System.Math.Max(1, betAmount))
+				if (winAmount < fThresholds[iIndex] * System.Math.Max(1, betAmount))
 				{
-					iLevel = iIndex + 1;
+					break;
 				}
+				iLevel = iIndex + 1;
 			}
 			return iLevel;
 		}
