@@ -539,7 +539,7 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
         public override void AddInitAssetBundlesMethods()
         {
             base.AddInitAssetBundlesMethods();
-            base.InitCoroutineQueue.Add(this.InitAssetBundles());
+            InitCoroutineQueue.Add(this.InitAssetBundles());
         }
 
         private IEnumerator InitAssetBundles()
@@ -646,7 +646,7 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
                 }
             }
             this.bundle.Unload();
-            base.InitCoroutineQueue.EndInitCoroutine();
+            InitCoroutineQueue.EndInitCoroutine();
         }
 
         public override void InitPhantomTextures()
@@ -1842,18 +1842,18 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
                 }
                 this.paychartButtonPanelDrawable.Draw(this.paychartButtonPanelDrawRect, this.paychartButtonPanelUVRect, null);
                 PhantomPoint currentMouseCoord = PhantomUtil.GetCurrentMouseCoord();
-                this.qh = new PhantomRect(0.343f, 0.7633f, 0.038625002f, 0.030555556f);
-                this.qi = new PhantomRect(0.4421875f, 0.759f, 0.11484375f, 0.033333335f);
-                this.qj = new PhantomRect(0.61640626f, 0.7633333f, 0.038625002f, 0.030555556f);
-                if (this.qh.Contains(currentMouseCoord) && Input.GetMouseButton(0))
+                this.paychartPrevButtonRect = new PhantomRect(0.343f, 0.7633f, 0.038625002f, 0.030555556f);
+                this.paychartReturnButtonRect = new PhantomRect(0.4421875f, 0.759f, 0.11484375f, 0.033333335f);
+                this.paychartNextButtonRect = new PhantomRect(0.61640626f, 0.7633333f, 0.038625002f, 0.030555556f);
+                if (this.paychartPrevButtonRect.Contains(currentMouseCoord) && Input.GetMouseButton(0))
                 {
                     this.paychartButtonPanelDrawable.Draw(this.paychartPrevButtonMODrawRect, this.paychartPrevButtonMOUVRect, null);
                 }
-                else if (this.qi.Contains(currentMouseCoord) && Input.GetMouseButton(0))
+                else if (this.paychartReturnButtonRect.Contains(currentMouseCoord) && Input.GetMouseButton(0))
                 {
                     this.paychartButtonPanelDrawable.Draw(this.paychartReturnButtonMODrawRect, this.paychartReturnButtonMOUVRect, null);
                 }
-                else if (this.qj.Contains(currentMouseCoord) && Input.GetMouseButton(0))
+                else if (this.paychartNextButtonRect.Contains(currentMouseCoord) && Input.GetMouseButton(0))
                 {
                     this.paychartButtonPanelDrawable.Draw(this.paychartNextButtonMODrawRect, this.paychartNextButtonMOUVRect, null);
                 }

@@ -659,11 +659,11 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			yield return null;
 			// Eight reel-spin samples, loaded from names suffixed 01 to 08. This matches
 			// m_iNumberOfNorvaTixSamples.
-			this.qk = new PhantomSample[8];
+			this.pSampleNorvaTixs = new PhantomSample[8];
 			for (int k = 0; k < 8; k++)
 			{
-				this.qk[k] = new PhantomSample();
-				this.qk[k].LoadSound(this.bundle, "Kiss_Colossal_RSpin_Longer_0" + (k + 1), 1);
+				this.pSampleNorvaTixs[k] = new PhantomSample();
+				this.pSampleNorvaTixs[k].LoadSound(this.bundle, "Kiss_Colossal_RSpin_Longer_0" + (k + 1), 1);
 				yield return null;
 			}
 			// Only slots 0-5 of the 10-slot array are created. CheckAndPlayBonusLandingSound never
@@ -1566,7 +1566,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			DrawUtils.UnSetClipRect();
 			this.pTextureColossalReelFrame.Draw(this.r_ColossalReel);
 			this.pTextureMainReelFrame.Draw(this.r_MainReel);
-			if (this.m_eRenderState == RenderState.HELP_SCREEN)
+			if (this.m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
 			{
 				this.helpButton.SetEnabled(!this.bInputDisabled);
 			}
@@ -1634,9 +1634,9 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 				this.payglass11Drawable.Draw(this.paychartDrawRect, null);
 			}
 			// These rects are reset on every paychart draw.
-			this.qh = new PhantomRect(0.37688f, 0.8493f, 0.08f, 0.154f);
-			this.qi = new PhantomRect(0.460875f, 0.8493f, 0.09354375f, 0.154f);
-			this.qj = new PhantomRect(0.556f, 0.8493f, 0.08f, 0.154f);
+			this.r_HisBetAmount = new PhantomRect(0.37688f, 0.8493f, 0.08f, 0.154f);
+			this.r_HisLines = new PhantomRect(0.460875f, 0.8493f, 0.09354375f, 0.154f);
+			this.r_HisTotalWin = new PhantomRect(0.556f, 0.8493f, 0.08f, 0.154f);
 		}
 		/// <summary>
 		/// A larger reel reports the larger-reel wild while a wild transfer covers it. That is a
