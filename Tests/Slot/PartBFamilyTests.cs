@@ -5,6 +5,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.Blade;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD;
+using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
 
@@ -68,6 +69,47 @@ public class PartBFamilyTests
 		EngineHost.RunFrames(20);
 		Assert.Equal(2, spins.Count);
 		Assert.Equal(1f, ReelFrameScale(game), 3);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// High Speed Turbo loads through its controller; a spin that lands the car on the third reel
+	/// starts the chase: free spins follow one another with no input until the cop stops in the
+	/// middle row of the third reel, and only then is the game ready for a new spin.
+	/// </summary>
+	[Fact]
+	public void AHighSpeedTurboChaseRunsFreeSpinsUntilTheCopStopsInTheMiddleOfTheThirdReel()
+	{
+		EngineHost.Reset();
+		EngineHost.SetFrameStep(0.1f);
+		SlotEventDispatcher.DeInit();
+		AddBundles("HydraBase", "ThreeReelMechBaseTORVOVAN", "HighSpeedTurbo");
+		GameObject parent = new GameObject("ParentObject");
+		HighSpeedTurboGameController controller = parent.AddComponent<HighSpeedTurboGameController>();
+		HighSpeedTurboSlotGame game = parent.GetComponent<HighSpeedTurboSlotGame>();
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		controller.SlotInterface = slot;
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		int iSpins = 0, iReady = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => iSpins++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
+		EngineHost.RunFrames(3);
+
+		// Spins until one lands the car (the seed makes it the same spin each run).
+		UnityEngine.Random.InitState(1);
+		int iSpinsBefore = 0;
+		for (int i = 0; i < 30 && iSpins - iSpinsBefore <= 1; i++)
+		{
+			iSpinsBefore = iSpins;
+			slot.Spin();
+			Assert.True(EngineHost.RunUntil(() => iReady == i + 1, 20000));
+		}
+		Assert.True(iSpins - iSpinsBefore > 1);
+		Assert.Equal(HighSpeedTurboSlotEnums.SYMBOL_BONUS_END_SYMBOL, game.GetReelSet(0).GetSymbolImageIndex(2, 3));
+		Assert.False(game.FreeSpinsRemain());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
