@@ -6,6 +6,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.GorillaChief;
 using RENNOTIA.Foundation.Slot.SeaTales;
+using RENNOTIA.Foundation.Slot.AmazonQueen;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +18,11 @@ public class PartAClassicGameTests
 	}
 
 	private class SeaTalesGame : SeaTalesSlotGame
+	{
+		public int[,] Pays { get { return symbolPays; } }
+	}
+
+	private class AmazonQueenGame : AmazonQueenSlotGame
 	{
 		public int[,] Pays { get { return symbolPays; } }
 	}
@@ -145,5 +151,97 @@ public class PartAClassicGameTests
 				Assert.True(symbol.GetWidth() > 0);
 			}
 		}
+	}
+	/// <summary>
+	/// Loads a game as the program joins it (its controller on a fresh object, the bundles
+	/// preloaded), spins it once and runs on until the spin has ended; returns the slot game.
+	/// </summary>
+	private static TGame LoadAndSpin<TController, TGame>() where TController : Component where TGame : SlotGame
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
+		{
+			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
+		}
+		List<string> exceptions = new List<string>();
+		Application.logMessageReceived += (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		new GameObject("Main Camera").AddComponent<Camera>();
+		GameObject parent = new GameObject("ParentObject");
+		parent.AddComponent<GameRenderer>();
+		TController controller = parent.AddComponent<TController>();
+		TGame game = parent.GetComponent<TGame>();
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		bool ended = false;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => ended, 5000));
+		EngineHost.RunFrames(30);
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+		return game;
+	}
+
+	// The 5x4 family (fault mended: the family base never set its slot type, so its reels were
+	// made for three rows): Gorilla Chief loads through its controller, spins, and each reel
+	// holds four rows of the game's own images.
+	[Fact]
+	public void GorillaChiefSpinsOnFourRows()
+	{
+		GorillaChief game = LoadAndSpin<SDSlotGorillaChiefGameController, GorillaChief>();
+
+		int rows = SlotUtilityFunctions.GetSlotRowCount(game.GetSlotType());
+		Assert.Equal(4, rows);
+		foreach (SlotReel reel in (SlotReel[])Field(game, "slotReels"))
+		{
+			for (int row = 1; row <= rows; row++)
+			{
+				Assert.InRange(reel.slotSymbolTypes[row], 0, 12);
+			}
+		}
+	}
+
+	// Faults mended: Rome and Egypt's InitPreAssetVariables skipped the base's, so its symbol
+	// ranks were never made and its Init threw; and the ranks a classic game sets in its Init
+	// were wiped after it. It now loads through its controller and spins, with its picture
+	// symbols ranked from the colosseum down.
+	[Fact]
+	public void RomeAndEgyptLoadsThroughItsControllerAndSpins()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.RomeAndEgypt.SDSlotRomeAndEgyptGameController, RENNOTIA.Foundation.Slot.RomeAndEgypt.RomeAndEgyptSlotGame>();
+
+		int[] ranks = (int[])Field(game, "iSymbolRank");
+		Assert.Equal(0, ranks[6]);
+		Assert.Equal(4, SlotUtilityFunctions.GetSlotRowCount(game.GetSlotType()));
+	}
+	// Amazon Queen's symbol table comes as (symbol, number) pairs: through it the base strips show
+	// only base images and the free-spin strips the free-spin images (the wild, bonus and gorilla
+	// shown by their base art), and the gorilla pays most in both.
+	[Fact]
+	public void AmazonQueensSymbolPairsReachEveryStripImage()
+	{
+		EngineHost.Reset();
+		GameObject parent = new GameObject("AmazonQueen");
+		parent.SetActive(false);
+		AmazonQueenGame game = parent.AddComponent<AmazonQueenGame>();
+		game.mathModel = new AmazonQueenMathTorvovan96Percent();
+		game.InitMathModel();
+		SlotReel[] reels = Enumerable.Range(0, 5).Select(i => new SlotReel(i, 100, game)).ToArray();
+		game.mathModel.InitReelProbs(reels);
+		List<int> baseImages = Strips(reels).Distinct().ToList();
+		game.mathModel.InitFreeSpinReelProbs(reels);
+		List<int> freeImages = Strips(reels).Distinct().ToList();
+		game.mathModel.InitSymbolPays(game.Pays);
+
+		Assert.Equal(Enumerable.Range(0, 11), baseImages.OrderBy(i => i));
+		Assert.Equal(new[] { 0, 1, 2 }.Concat(Enumerable.Range(11, 8)), freeImages.OrderBy(i => i));
+		Assert.Equal(750, game.Pays[AmazonQueenSlotGame.AMAZON_QUEEN_SYMBOL_GORILLA, 4]);
+		Assert.Equal(600, game.Pays[AmazonQueenSlotGame.AMAZON_QUEEN_SYMBOL_FS_TIGER, 4]);
 	}
 }
