@@ -5,6 +5,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.ZeusIIHydraHD;
+using RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD;
 using UnityEngine;
 using Xunit;
 
@@ -151,6 +152,42 @@ public class PartCFamilyTests
 		Assert.Contains(HydraHHSRSlotEnumsHD.BONUS_HHSR, bonuses);
 		for (int row = 1; row <= 4; row++)
 			Assert.Equal(1, reels.GetSymbolImageIndex(0, row));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void GorillaChiefHDLoadsThroughItsControllerAndItsRevealBonusOverTheReelsEndsTheSpin()
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		foreach (string bundle in new[] { "HydraBase", "HydraGPlus", "HydraGPlusFiveByFourHD", "HydraGPlusFiveByFourSlim", "GorillaChiefHD" })
+			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
+		GameObject parent = new GameObject("ParentObject", typeof(HDSlotGorillaChiefGameController));
+		GorillaChiefHDSlotGame game = parent.GetComponent<GorillaChiefHDSlotGame>();
+		Assert.NotNull(game);
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		parent.GetComponent<HDSlotGorillaChiefGameController>().SlotInterface = slot;
+		// Shown, as the program shows it: the game is drawn each frame.
+		slot.Visible = true;
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		List<int> bonuses = new List<int>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
+		EngineHost.RunFrames(3);
+
+		// The first reel lands a mystery symbol on its top row (the made-up strips hold one at 17):
+		// the reveal bonus turns it into the symbol drawn for the spin, and the spin ends.
+		HydraReelSet reels = game.GetReelSet(GorillaChiefHDSlotEnums.REEL_SET_MAIN);
+		reels.CheatAllReels(new[] { new[] { 16 }, new[] { 1 }, new[] { 1 }, new[] { 1 }, new[] { 1 } });
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => ready > 0, 20000));
+		Assert.Contains(BonusIDManager_GCHD.scBonusIDs_GCHD.BT_REVEAL, bonuses);
+		Assert.Equal(((GorillaChiefHDMathModel)game.mathModel).GetRevealSymbol(), reels.GetSymbolImageIndex(0, 1));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

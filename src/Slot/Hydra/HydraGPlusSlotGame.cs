@@ -444,6 +444,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 			}
 		}
 
+		/// <summary>
+		/// The family's bonuses play over the reels, so the game's layers (and the overlay whose
+		/// update runs the games' bonus timers) are drawn while one runs.
+		/// </summary>
+		public override void RenderBonusRound()
+		{
+			RenderGameLayers();
+		}
+
 		public override void RenderSymbolOverlayLayer()
 		{
 			base.RenderSymbolOverlayLayer();
