@@ -10,6 +10,8 @@ using RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.FireQueen;
 using RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris;
 using RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum;
+using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst;
+using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.BruceLee;
 using UnityEngine;
 using Xunit;
 
@@ -222,6 +224,50 @@ public class PartDFamilyTests
 		Assert.Equal(3000f, celebrations.GetCountupDurationPublic(100, 1000));
 		Assert.Equal(4000f, celebrations.GetCountupDurationPublic(100, 10000));
 		Assert.Equal(5000f, celebrations.GetCountupDurationPublic(100, 15000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void AMoneyBurstGameTriggersItsFreeSpinsByItsFirstFourSymbolsAndByItsBonusSymbols()
+	{
+		SGSlotGameInterface slot;
+		BruceLeeHydraSlotGame game = LoadGame<BruceLeeHydraGameController, BruceLeeHydraSlotGame>(out slot, "HydraBase", "HydraMoneyBurst", "BruceLeeHydra");
+		List<SlotEventSpinStarted> spins = new List<SlotEventSpinStarted>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins.Add((SlotEventSpinStarted)e));
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.Single(spins);
+		Assert.Equal(60 * spins[0].creditsPerLine, spins[0].totalBetAmount);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// Reels 0 and 1 are four one-row sub-reels each, beside three reels of four rows.
+		HydraReelSet set = ReelSet(game, HydraMoneyBurstSlotGame.BASEGAME_REEL_SET);
+		for (int iReel = 0; iReel < 5; iReel++)
+			Assert.Equal(4, set.GetNumberOfVisibleRowsForReel(iReel));
+		Assert.Equal(4, Assert.IsType<HydraStackedSlotReel>(set.GetReel(0)).GetNumberOfStackedReels());
+
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+		MethodInfo style = typeof(HydraMoneyBurstSlotGame).GetMethod("GetBonusTriggerStyle", all);
+		System.Func<int> Style = () => (int)style.Invoke(game, new object[] { HydraMoneyBurstSlotGame.BASEGAME_REEL_SET });
+		// Every row a plain symbol, then the first four symbols alike (a wild among them).
+		for (int iReel = 0; iReel < 5; iReel++)
+			for (int iRow = 1; iRow <= 4; iRow++)
+				game.SetSymbolType(0, iReel, iRow, 1 + (iReel * 4 + iRow) % 11);
+		Assert.Equal(HydraMoneyBurstSlotGame.NOT_TRIGGERED, Style());
+		game.SetSymbolType(0, 0, 1, 3);
+		game.SetSymbolType(0, 0, 2, 0);
+		game.SetSymbolType(0, 1, 1, 3);
+		game.SetSymbolType(0, 1, 2, 3);
+		Assert.Equal(HydraMoneyBurstSlotGame.SUBREELS_TRIGGERED, Style());
+		// The bonus symbol on each of reels 2 to 4 as well: both, for the math's larger award.
+		for (int iReel = 2; iReel < 5; iReel++)
+			game.SetSymbolType(0, iReel, iReel - 1, 12);
+		Assert.Equal(HydraMoneyBurstSlotGame.SUBREELS_TRIGGERED | HydraMoneyBurstSlotGame.BONUS_SYMBOLS_TRIGGERED, Style());
+		typeof(HydraMoneyBurstSlotGame).GetField("iBonusTriggerStyle", all).SetValue(game, Style());
+		Assert.Equal(20, (int)typeof(HydraMoneyBurstSlotGame).GetMethod("GetNumberOfFreeSpinsAwarded", all).Invoke(game, new object[] { 0 }));
+		game.SetSymbolType(0, 1, 2, 4);
+		Assert.Equal(HydraMoneyBurstSlotGame.BONUS_SYMBOLS_TRIGGERED, Style());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
