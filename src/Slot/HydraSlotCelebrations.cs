@@ -57,6 +57,7 @@ namespace RENNOTIA.Foundation.Slot
 		protected int iCurrentCelebrationLevel;
 
 		protected int[] iWinAmounts;
+		protected bool bClearWinningLineListensToSlotEventSpinStarted;
 		// Count-up time (ms) by celebration level: a second per level reached until the game sets
 		// its own table (a game may change single levels of this one).
 		protected float[] fCountupDurations = { 1000f, 2000f, 3000f, 4000f, 5000f, 6000f, 7000f, 8000f, 9000f, 10000f };
@@ -244,6 +245,10 @@ namespace RENNOTIA.Foundation.Slot
 					m_iTotalBetAmount = startEvent.totalBetAmount;
 					m_iMaxTotalBetAmount = startEvent.totalMaxBetAmount;
 					StopNonCounterLoopSounds();
+					if (bClearWinningLineListensToSlotEventSpinStarted)
+					{
+						ResetWinAmount();
+					}
 					break;
 				}
 				case SlotEventTypes.FREE_SPINS_STARTED:
@@ -1170,6 +1175,14 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual long AwardRemainingCredits()
 		{
 			return m_Accumulator_winAmount.AwardRemainingCredits();
+		}
+
+		//======================================================
+		// The win shown on the meter is cleared as each spin starts, not left until the next
+		// payout replaces it.
+		public void SetClearWinningLineListensToSlotEventSpinStarted(bool bListens)
+		{
+			bClearWinningLineListensToSlotEventSpinStarted = bListens;
 		}
 
 		//======================================================
