@@ -4,6 +4,7 @@ using System.Reflection;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.LadyRobinHood;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix;
@@ -223,6 +224,39 @@ public class PartFVelranexTests
 		Assert.Equal((int)prize.iPrizeValue, (int)freeSpins.GetValue(game));
 		Assert.Equal(prize.iPrizeType, game.GetMultiplierForPayout());
 		Assert.True(game.GetReelSet(SuperRedPhoenixSlotEnums.REELSET_FreeSpins).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void LadyRobinHoodArrowsBuildTheShieldsPieceByPieceOrAtOnceOnABullseye()
+	{
+		SGSlotGameInterface slot;
+		LadyRobinHoodSlotGame game = LoadGame<SDSlotLadyRobinHoodGameController, LadyRobinHoodSlotGame>(out slot, "HydraBase", "HydraVelranex", "LadyRobinHood");
+		BullseyeBonusFeature bullseye = (BullseyeBonusFeature)typeof(LadyRobinHoodSlotGame).GetField("pCustomBullseyeFeature", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
+		float now = PhantomUtil.PhantomGetTimeMS();
+
+		// A target of reel 2 takes one of reel 2's arrows; its bullseye the bullseye arrow of reel 2.
+		Assert.InRange(bullseye.GetArrowAnimEnumFromTargetLocation(LadyRobinHoodSlotEnums.TARGET_STATE_ONE_ARROW_REEL_TWO), LadyRobinHoodSlotEnums.ARROW_ANIM_B_A_REEL2, LadyRobinHoodSlotEnums.ARROW_ANIM_B_D_REEL2);
+		Assert.Equal(LadyRobinHoodSlotEnums.ARROW_ANIM_A_A_BULLSEYE, bullseye.GetArrowAnimEnumFromTargetLocation(LadyRobinHoodSlotEnums.TARGET_STATE_FOUR_ARROWS_REEL_TWO));
+
+		// Four back arrows on reel 2 complete its shield; each piece waits until its arrow dissolves.
+		for (int i = 0; i < LadyRobinHoodSlotEnums.SHIELD_PIECE_COUNT; i++)
+		{
+			Assert.False(bullseye.bIsShieldCompleted[1]);
+			bullseye.ShootArrowOnThisArrowEnum(LadyRobinHoodSlotEnums.ARROW_ANIM_B_A_REEL2, now);
+			Assert.Equal(1, bullseye.GetTotalNumberOfShieldPiecesLeftOver());
+			bullseye.AddAShieldPiece(1, now, false);
+			Assert.Equal(0, bullseye.GetTotalNumberOfShieldPiecesLeftOver());
+		}
+		Assert.True(bullseye.bIsShieldCompleted[1]);
+
+		// A bullseye on reel 4 completes its shield at once; the free games' end clears them all.
+		bullseye.AddAShieldPiece(3, now, true);
+		Assert.True(bullseye.bIsShieldCompleted[3]);
+		Assert.False(bullseye.bIsShieldCompleted[2]);
+		bullseye.ResetBullseyeBonusFeature();
+		Assert.DoesNotContain(true, bullseye.bIsShieldCompleted);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
