@@ -6,6 +6,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.LadyRobinHood;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
@@ -257,6 +258,44 @@ public class PartFVelranexTests
 		Assert.False(bullseye.bIsShieldCompleted[2]);
 		bullseye.ResetBullseyeBonusFeature();
 		Assert.DoesNotContain(true, bullseye.bIsShieldCompleted);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void QuickHitsPickPlaysTheFreeGamesOfTheAwardPickedThreeTimes()
+	{
+		SGSlotGameInterface slot;
+		QuickHitsWRFGFSlotGame game = LoadGame<SlotQuickHitsWRFGFGameController, QuickHitsWRFGFSlotGame>(out slot, "HydraBase", "HydraVelranex", "QuickHitsWildRedFreeGamesFever");
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		QuickHitsWRFGFAssetMap assetMap = (QuickHitsWRFGFAssetMap)typeof(QuickHitsWRFGFSlotGame).GetField("assetMap", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
+
+		CheatSymbolOnEveryReel(game.GetReelSet(QuickHitsWRFGFSlotGame.REEL_SET_MAIN), QuickHitsWRFGFSlotGame.SYMBOL_FREE_GAMES);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == QuickHitsWRFGFSlotGame.BONUS_PICK, 3000));
+		int award = game.GetAward();
+		Assert.InRange(award, QuickHitsWRFGFSlotGame.AWARD_FEVER, QuickHitsWRFGFSlotGame.AWARD_2X);
+
+		// The player picks buttons one after another until an award shows three times.
+		slot.Enabled = true;
+		for (int i = 0; i < QuickHitsWRFGFSlotGame.COORDS_PICK_BUTTON_COUNT && !(bool)doingFreeSpins.GetValue(game); i++)
+		{
+			PhantomPoint p = assetMap.pCoords.GetRect(QuickHitsWRFGFSlotGame.COORDS_PICK_BUTTONS + i).Center();
+			EngineHost.SetMousePosition(new Vector3(p.x * 1280, (1f - p.y) * 720, 0f));
+			EngineHost.QueueMouseButton(0, true);
+			EngineHost.RunFrame();
+			EngineHost.QueueMouseButton(0, false);
+			EngineHost.RunFrames(300);
+		}
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+
+		// Ten free games on the reels of the award, the 3x and 2x games multiplying their pays.
+		int[] setOfAward = { QuickHitsWRFGFSlotGame.REEL_SET_FEVER, QuickHitsWRFGFSlotGame.REEL_SET_LOCKING, QuickHitsWRFGFSlotGame.REEL_SET_FREE, QuickHitsWRFGFSlotGame.REEL_SET_FREE };
+		int[] multiplierOfAward = { 1, 1, 3, 2 };
+		Assert.Equal(setOfAward[award], game.GetCurrentSetID());
+		Assert.True(game.GetReelSet(setOfAward[award]).GetIsActive());
+		Assert.False(game.GetReelSet(QuickHitsWRFGFSlotGame.REEL_SET_MAIN).GetIsActive());
+		Assert.Equal(multiplierOfAward[award], game.GetMultiplierForPayout());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
