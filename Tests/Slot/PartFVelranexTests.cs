@@ -4,7 +4,9 @@ using System.Reflection;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.LadyRobinHood;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
@@ -223,6 +225,77 @@ public class PartFVelranexTests
 		Assert.Equal((int)prize.iPrizeValue, (int)freeSpins.GetValue(game));
 		Assert.Equal(prize.iPrizeType, game.GetMultiplierForPayout());
 		Assert.True(game.GetReelSet(SuperRedPhoenixSlotEnums.REELSET_FreeSpins).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void LadyRobinHoodArrowsBuildTheShieldsPieceByPieceOrAtOnceOnABullseye()
+	{
+		SGSlotGameInterface slot;
+		LadyRobinHoodSlotGame game = LoadGame<SDSlotLadyRobinHoodGameController, LadyRobinHoodSlotGame>(out slot, "HydraBase", "HydraVelranex", "LadyRobinHood");
+		BullseyeBonusFeature bullseye = (BullseyeBonusFeature)typeof(LadyRobinHoodSlotGame).GetField("pCustomBullseyeFeature", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
+		float now = PhantomUtil.PhantomGetTimeMS();
+
+		// A target of reel 2 takes one of reel 2's arrows; its bullseye the bullseye arrow of reel 2.
+		Assert.InRange(bullseye.GetArrowAnimEnumFromTargetLocation(LadyRobinHoodSlotEnums.TARGET_STATE_ONE_ARROW_REEL_TWO), LadyRobinHoodSlotEnums.ARROW_ANIM_B_A_REEL2, LadyRobinHoodSlotEnums.ARROW_ANIM_B_D_REEL2);
+		Assert.Equal(LadyRobinHoodSlotEnums.ARROW_ANIM_A_A_BULLSEYE, bullseye.GetArrowAnimEnumFromTargetLocation(LadyRobinHoodSlotEnums.TARGET_STATE_FOUR_ARROWS_REEL_TWO));
+
+		// Four back arrows on reel 2 complete its shield; each piece waits until its arrow dissolves.
+		for (int i = 0; i < LadyRobinHoodSlotEnums.SHIELD_PIECE_COUNT; i++)
+		{
+			Assert.False(bullseye.bIsShieldCompleted[1]);
+			bullseye.ShootArrowOnThisArrowEnum(LadyRobinHoodSlotEnums.ARROW_ANIM_B_A_REEL2, now);
+			Assert.Equal(1, bullseye.GetTotalNumberOfShieldPiecesLeftOver());
+			bullseye.AddAShieldPiece(1, now, false);
+			Assert.Equal(0, bullseye.GetTotalNumberOfShieldPiecesLeftOver());
+		}
+		Assert.True(bullseye.bIsShieldCompleted[1]);
+
+		// A bullseye on reel 4 completes its shield at once; the free games' end clears them all.
+		bullseye.AddAShieldPiece(3, now, true);
+		Assert.True(bullseye.bIsShieldCompleted[3]);
+		Assert.False(bullseye.bIsShieldCompleted[2]);
+		bullseye.ResetBullseyeBonusFeature();
+		Assert.DoesNotContain(true, bullseye.bIsShieldCompleted);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void QuickHitsPickPlaysTheFreeGamesOfTheAwardPickedThreeTimes()
+	{
+		SGSlotGameInterface slot;
+		QuickHitsWRFGFSlotGame game = LoadGame<SlotQuickHitsWRFGFGameController, QuickHitsWRFGFSlotGame>(out slot, "HydraBase", "HydraVelranex", "QuickHitsWildRedFreeGamesFever");
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		QuickHitsWRFGFAssetMap assetMap = (QuickHitsWRFGFAssetMap)typeof(QuickHitsWRFGFSlotGame).GetField("assetMap", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
+
+		CheatSymbolOnEveryReel(game.GetReelSet(QuickHitsWRFGFSlotGame.REEL_SET_MAIN), QuickHitsWRFGFSlotGame.SYMBOL_FREE_GAMES);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == QuickHitsWRFGFSlotGame.BONUS_PICK, 3000));
+		int award = game.GetAward();
+		Assert.InRange(award, QuickHitsWRFGFSlotGame.AWARD_FEVER, QuickHitsWRFGFSlotGame.AWARD_2X);
+
+		// The player picks buttons one after another until an award shows three times.
+		slot.Enabled = true;
+		for (int i = 0; i < QuickHitsWRFGFSlotGame.COORDS_PICK_BUTTON_COUNT && !(bool)doingFreeSpins.GetValue(game); i++)
+		{
+			PhantomPoint p = assetMap.pCoords.GetRect(QuickHitsWRFGFSlotGame.COORDS_PICK_BUTTONS + i).Center();
+			EngineHost.SetMousePosition(new Vector3(p.x * 1280, (1f - p.y) * 720, 0f));
+			EngineHost.QueueMouseButton(0, true);
+			EngineHost.RunFrame();
+			EngineHost.QueueMouseButton(0, false);
+			EngineHost.RunFrames(300);
+		}
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+
+		// Ten free games on the reels of the award, the 3x and 2x games multiplying their pays.
+		int[] setOfAward = { QuickHitsWRFGFSlotGame.REEL_SET_FEVER, QuickHitsWRFGFSlotGame.REEL_SET_LOCKING, QuickHitsWRFGFSlotGame.REEL_SET_FREE, QuickHitsWRFGFSlotGame.REEL_SET_FREE };
+		int[] multiplierOfAward = { 1, 1, 3, 2 };
+		Assert.Equal(setOfAward[award], game.GetCurrentSetID());
+		Assert.True(game.GetReelSet(setOfAward[award]).GetIsActive());
+		Assert.False(game.GetReelSet(QuickHitsWRFGFSlotGame.REEL_SET_MAIN).GetIsActive());
+		Assert.Equal(multiplierOfAward[award], game.GetMultiplierForPayout());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
