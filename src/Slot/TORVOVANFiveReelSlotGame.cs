@@ -362,6 +362,12 @@ namespace RENNOTIA.Foundation.Slot
             // The count-up music needs no asset, so it is there for every game, also those that
             // build their other assets without the family's.
             payoutMusic = new TORVOVANSlotCounterLoop();
+            // So is the classic count-up loop the games start and stop with their own sounds.
+            m_pSlotCounterLoop = new TORVOVANClassicSlotCounterLoop();
+            // The small pay sound and the spin music the games fade out; a game that has its own
+            // sets it over this silent one.
+            m_pSampleSmallPay = new PhantomSample();
+            spinMusic = new PhantomSample();
         }
 
         /// <summary>
@@ -449,7 +455,7 @@ namespace RENNOTIA.Foundation.Slot
         /// <summary>
         /// A font of one row of cells: the digits, then '$', '.', ',', '+' and 'x'.
         /// </summary>
-        private static PhantomFont NewDigitFont(Texture2D texture, int cellWidth, int cellHeight, float textureWidth, float textureHeight, int digitWidth)
+        protected static PhantomFont NewDigitFont(Texture2D texture, int cellWidth, int cellHeight, float textureWidth, float textureHeight, int digitWidth)
         {
             PhantomFont font = new PhantomFont(texture, cellWidth, cellHeight, 15, textureWidth, textureHeight);
             font.SetPixelPerScreenDimensions(1280f, 720f);
@@ -569,6 +575,10 @@ namespace RENNOTIA.Foundation.Slot
             if (payoutMusic != null)
             {
                 payoutMusic.Update(isPaused, hasFocus);
+            }
+            if (m_pSlotCounterLoop != null)
+            {
+                m_pSlotCounterLoop.Update();
             }
         }
 

@@ -168,6 +168,8 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
             pExplosionParticleSystem.LoadFromEFXFile(bundle2, "Explosion");
             pMeterStarsParticleSystem = new PhantomParticleSystem();
             pMeterStarsParticleSystem.LoadFromEFXFile(bundle2, "MeterStars");
+            pSplashStarsParticleSystem = new PhantomParticleSystem();
+            pSplashStarsParticleSystem.LoadFromEFXFile(bundle2, "SplashStars");
 
             //Unload stuff
             bundle2.Unload();
@@ -340,6 +342,128 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
             // There is one animator per gem colour, indexed the same as m_pGemTilemap (0 to 3).
             for (int looper = 0; looper < 4; ++looper) m_pGemAnimTilemap[looper] = new AnimatingTileMap(m_pGemTilemap[looper], 0, 4, 16f, true);
             for (int looper = 0; looper < 5; ++looper) m_pSymbolLandAnimTilemap[looper] = new AnimatingTileMap(m_pSymbolLandTilemap, 0, BRAZILIAN_BEAUTY_SYMBOL_WILD, 16f, false);
+        }
+
+        /// <summary>
+        /// The bonus and free spin fonts, each a row of digits and the credit signs on its strip.
+        /// </summary>
+        public override void InitPhantomFonts()
+        {
+            base.InitPhantomFonts();
+            m_pFontFreeGames = NewDigitFont(texture_FontFreeGames, 42, 78, 1024f, 128f, 41);
+            m_pFontFreeSpinTop = NewDigitFont(texture_FontFreeSpinTop, 30, 78, 512f, 128f, 28);
+            m_pFontLargeTally = NewDigitFont(texture_FontLargeTally, 58, 78, 1024f, 128f, 54);
+            m_pFontMediumSpins = NewDigitFont(texture_FontMediumSpins, 42, 78, 1024f, 128f, 41);
+            m_pFontMetersFree = NewDigitFont(texture_FontMetersFree, 30, 78, 512f, 128f, 28);
+            m_pFontNextPrize = NewDigitFont(texture_FontNextPrize, 30, 78, 512f, 128f, 28);
+        }
+
+        /// <summary>
+        /// The free spins left, drawn under the win meter while free spins run.
+        /// </summary>
+        public override void InitPhantomTexts()
+        {
+            base.InitPhantomTexts();
+            remainingFreeSpinsText = new PhantomText(torvovanDashboardCreditsFont);
+            remainingFreeSpinsText.SetCenterAligned();
+            remainingFreeSpinsText.SetMiddleAligned();
+            remainingFreeSpinsText.SetAnchorPosition(SlotUtilityFunctions.GetFreeSpinCounterTextAnchorPoint(m_eSlotType));
+        }
+
+        /// <summary>
+        /// The game's sprites over the textures, tile maps and particles built before. Those the
+        /// game fades in when they are due start faded out; a sprite over a reel stands on that
+        /// reel's middle row until the game moves it. Where the game never places a sprite, its
+        /// place is made for this build.
+        /// </summary>
+        public override void InitPhantomSprites()
+        {
+            base.InitPhantomSprites();
+            m_pHelpScreenBackgroundSprite = new PhantomSprite(m_pHelpScreenBackgroundTexture);
+            m_pHelpScreenBackgroundSprite.SetMidPosition(0.5f, 0.42f);
+            // The title bar: tiles 0 to 34 of its map are the enter and exit animations, and the
+            // five info panels follow them.
+            m_pTitleBarEnterSprite = NewFadedSprite(new PhantomSprite(m_pTitleInfoEnterAnimTilemap), 0.5f, 0.0625f);
+            m_pTitleBarExitSprite = NewFadedSprite(new PhantomSprite(m_pTitleInfoExitAnimTilemap), 0.5f, 0.0625f);
+            for (int i = 0; i < NUM_OF_TILE_BAR_INFO_SPRITES; i++)
+            {
+                m_pTitleBarInfoSprite[i] = NewFadedSprite(new PhantomSprite(m_pTitleInfoTilemap), 0.5f, 0.0625f);
+                m_pTitleBarInfoSprite[i].SetCurrentTile(35 + i);
+            }
+            for (int reel = 0; reel < 5; reel++)
+            {
+                PhantomPoint mid = SlotUtilityFunctions.GetSymbolMidPosition(reel, 2, m_eSlotType);
+                m_pBeautyLandSprite[reel] = NewFadedSprite(new PhantomSprite(m_pBeautyLandAnimTilemap[reel]), mid.x, mid.y);
+                m_pRespinFireSprite[reel] = NewFadedSprite(new PhantomSprite(m_pRespinFireAnimTilemap[reel]), mid.x, mid.y);
+                m_pSunGodFlameSprite[reel] = NewFadedSprite(new PhantomSprite(m_pSunGodFlameAnimTilemap), mid.x, mid.y);
+                m_pSymbolLandSprite[reel] = NewFadedSprite(new PhantomSprite(m_pSymbolLandAnimTilemap[reel]), mid.x, mid.y);
+                // The respin overlay shows a base symbol's tile over each spot of the reels.
+                for (int row = 0; row < 3; row++)
+                {
+                    m_pRespinOverlay[reel, row] = new PhantomSprite(m_pSymbolBasicAnim);
+                    m_pRespinOverlay[reel, row].SetMidPosition(SlotUtilityFunctions.GetSymbolMidPosition(reel, row + 1, m_eSlotType));
+                }
+            }
+            // Only its position is used: it moves the clip of the respin overlay down the reels.
+            pRespinOverlayRectControl = new PhantomSprite();
+            pRespinOverlayRectControl.SetMidPosition(0.0f, 0.5472222f);
+            m_pBonusBeautySprite = NewFadedSprite(new PhantomSprite(m_pBonusBeautyAnimTilemap), 0.5f, 0.44f);
+            m_pRespinTriggerSprite = NewFadedSprite(new PhantomSprite(m_pRespinTriggerTilemap), 0.5f, 0.44f);
+            m_pFSMessageFireSprite = NewFadedSprite(new PhantomSprite(m_pFSMessageFireAnimTilemap), 0.5f, 0.44f);
+            m_pPurpleStripSprite = NewFadedSprite(new PhantomSprite(m_pPurpleStripTexture), 0.5f, 0.44f);
+            m_pFreeSpinAnnounceSprite = NewFadedSprite(new PhantomSprite(m_pFreeSpinAnnounceTexture), 0.5f, 0.4f);
+            for (int i = 0; i < NUM_OF_FREE_SPIN_ANNOUNCE; i++)
+            {
+                m_pFreeSpinNumAnnounceSprite[i] = NewFadedSprite(new PhantomSprite(m_pFreeSpinNumAnnounceTexture[i]), 0.5f, 0.55f);
+            }
+            m_pUpperBarSprite = NewFadedSprite(new PhantomSprite(m_pUpperBarTexture), 0.5f, 0.2f);
+            m_pLowerBarSprite = NewFadedSprite(new PhantomSprite(m_pLowerBarTexture), 0.5f, 0.7f);
+            m_pInfillSprite1 = NewFadedSprite(new PhantomSprite(m_pInfillTexture1), 0.5f, 0.44f);
+            m_pInfillSprite2 = NewFadedSprite(new PhantomSprite(m_pInfillTexture2), 0.5f, 0.44f);
+            m_pLightingLoopSprite = NewFadedSprite(new PhantomSprite(m_pLightingLoopAnimTilemap), 0.5f, 0.1f);
+            m_pBonusTopMeterSprite = NewFadedSprite(new PhantomSprite(m_pBonusTopMeterTexture), 0.5f, 0.1f);
+            m_pGlowHeartSprite = NewFadedSprite(new PhantomSprite(m_pGlowHeartAnimTilemap), 0.5f, 0.1f);
+            m_pMeterEffectSprite = NewFadedSprite(new PhantomSprite(m_pMeterEffectAnimTilemap), 0.5f, 0.1f);
+            m_pBonusGirlWhiteSprite = NewFadedSprite(new PhantomSprite(m_pBonusGirlWhiteTexture), 0.5f, 0.1f);
+            m_pBonusMiddleWhiteSprite = NewFadedSprite(new PhantomSprite(m_pBonusMiddleWhiteTexture), 0.5f, 0.1f);
+            m_pBonusSideWhiteSprite = NewFadedSprite(new PhantomSprite(m_pBonusSideWhiteTexture), 0.5f, 0.1f);
+            m_pOrangeGlowSprite = NewFadedSprite(new PhantomSprite(m_pOrangeGlowTexture), 0.5f, 0.1f);
+            m_pBonusSwirlSprite = NewFadedSprite(new PhantomSprite(m_pBonusSwirlTexture), 0.5f, 0.1f);
+            m_pBonusPulseMeterSprite = NewFadedSprite(new PhantomSprite(m_pBonusPulseMeterAnimTilemap), 0.5f, 0.1f);
+            m_pRemainingGirlCountSprite = NewFadedSprite(new PhantomSprite(m_pRemainingGirlCountTilemap), 0.8f, 0.1f);
+            for (int i = 0; i < NUM_OF_BONUS_PRIZE_BAR; i++)
+            {
+                m_pBonusPrizeBarSprite[i] = NewFadedSprite(new PhantomSprite(m_pBonusPrizeBarTexture[i]), 0.25f + 0.25f * i, 0.2f);
+            }
+            for (int i = 0; i < NUM_OF_GEM_TILES; i++)
+            {
+                m_pGemAnimSprite[i] = NewFadedSprite(new PhantomSprite(m_pGemAnimTilemap[i]), 0.5f, 0.1f);
+            }
+            // The bonus meters and tallies, in the bonus fonts.
+            m_pNextPrizeTextSprite = NewFadedSprite(new PhantomSprite(string.Empty, m_pFontNextPrize), 0.5f, 0.2f);
+            m_pCurrentPrizeTextSprite = NewFadedSprite(new PhantomSprite(string.Empty, m_pFontMetersFree), 0.5f, 0.1f);
+            m_pTopAwardTextSprite = NewFadedSprite(new PhantomSprite(string.Empty, m_pFontLargeTally), 0.5f, 0.5416667f);
+            m_pCreditWinTextSprite = NewFadedSprite(new PhantomSprite(string.Empty, m_pFontLargeTally), 0.5f, 0.5f);
+            m_pGirlTotalTextSprite = NewFadedSprite(new PhantomSprite(string.Empty, m_pFontMediumSpins), 0.5f, 0.4f);
+            m_pBonusCreditTextSprite = NewFadedSprite(new PhantomSprite(string.Empty, m_pFontMediumSpins), 0.5f, 0.5f);
+            m_pTotalWinTextSprite = NewFadedSprite(new PhantomSprite(string.Empty, m_pFontLargeTally), 0.5f, 0.6f);
+            winTextSprite = new PhantomSprite(string.Empty, winMeterSmallFont);
+            winTextSprite.SetMidPosition(0.73710936f, 0.79444444f);
+            pSplashStars = new PhantomSprite(pSplashStarsParticleSystem);
+            pSplashStars.SetMidPosition(0.5f, 0.44f);
+            pMeterStars = new PhantomSprite(pMeterStarsParticleSystem);
+            pMeterStars.SetMidPosition(0.5f, 0.1f);
+            pExplosion = new PhantomSprite(pExplosionParticleSystem);
+            pExplosion.SetMidPosition(0.5f, 0.44f);
+            ps_RetriggerAnim = NewFadedSprite(new PhantomSprite(ptm_RetriggerAnim), 0.5f, 0.44f);
+            m_pBonusStartButtonSprite = NewFadedSprite(new PhantomSprite(m_pBonusStartButtonTilemap), 0.5f, 0.62f);
+        }
+
+        private static PhantomSprite NewFadedSprite(PhantomSprite sprite, float x, float y)
+        {
+            sprite.SetMidPosition(x, y);
+            sprite.SetFadeLevel(0f);
+            return sprite;
         }
     }
 }

@@ -156,5 +156,31 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 			// This entry goes into InitCoroutineQueue to run during startup setup.
 			InitCoroutineQueue.Add(this.InitAssetBundles());
 		}
+
+		//--------------------------------------------------
+		// BASE GAME REEL PROBABILITIES
+		//--------------------------------------------------
+		/// <summary>
+		/// The base game's strips, made for this build: each reel holds the free spin strip of
+		/// that reel with the base symbol in place of each free spin symbol (a free spin symbol is
+		/// its base symbol plus BASE_SYMBOL_COUNT).
+		/// </summary>
+		public override void InitReelProbs()
+		{
+			base.InitReelProbs();
+			InitFreeSpinReelProbs();
+			for (int reel = 0; reel < m_iNumberOfReels; reel++)
+			{
+				int stops = slotReels[reel].GetNumberOfStops();
+				int[] reelStrip = new int[stops];
+				for (int stop = 0; stop < stops; stop++)
+				{
+					int symbol = slotReels[reel].iReelStrip[stop];
+					reelStrip[stop] = symbol >= BASE_SYMBOL_COUNT ? symbol - BASE_SYMBOL_COUNT : symbol;
+				}
+				slotReels[reel].InitReelStrip(reelStrip, stops);
+				slotReels[reel].SetReelPosition(Random.Range(0, stops));
+			}
+		}
 	}
 }

@@ -457,5 +457,26 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 			tileMapLitMeter = new PhantomTileMap(JsonData, "bonusBarLit");
 			tileMapUnLitMeter = new PhantomTileMap(JsonData, "bonusBar");
 		}
+
+		/// <summary>
+		/// Inits the animating tile maps: every symbol, base and free spin, stands on its own tile
+		/// of the still symbols (the characters and cows animate in their own sprites), and each
+		/// reel's cow ship loops the ship frames.
+		/// </summary>
+		public override void InitAnimatingTileMaps()
+		{
+			base.InitAnimatingTileMaps();
+
+			animatingSymbols = new AnimatingTileMap[PLANET_MOOLAH_SYMBOL_COUNT];
+			for ( int iSymbol = 0 ; iSymbol < PLANET_MOOLAH_SYMBOL_COUNT ; iSymbol++ )
+			{
+				animatingSymbols[iSymbol] = new AnimatingTileMap(m_pStaticSymbolTilemap, (PhantomTileMap)null, iSymbol, 0, 0, 16f);
+			}
+
+			for ( int iCurr = 0 ; iCurr < 5 ; iCurr++ )
+			{
+				m_pCowShipAnimTilemap[iCurr] = new AnimatingTileMap(m_pCowShipTilemap, 0, m_pCowShipTilemap.GetNumFrames() - 1, 16f, true);
+			}
+		}
 	}
 }

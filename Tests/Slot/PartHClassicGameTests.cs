@@ -1,0 +1,148 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+using Xunit;
+
+/// Classic games of the list, each loaded through its controller as the program joins it (on the
+/// object named ParentObject, beside the game renderer) from the bundles the server gives.
+public class PartHClassicGameTests : System.IDisposable
+{
+	static Application.LogCallback logged;
+	static SGSlotGameInterface slot;
+
+	public void Dispose()
+	{
+		Application.logMessageReceived -= logged;
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		EngineHost.Reset();
+	}
+
+	static TGame Load<TController, TGame>(List<string> exceptions) where TController : Component where TGame : SlotGame
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
+		{
+			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
+		}
+		logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		Application.logMessageReceived += logged;
+		new GameObject("Main Camera").AddComponent<Camera>();
+		GameObject parent = new GameObject("ParentObject");
+		parent.AddComponent<GameRenderer>();
+		TController controller = parent.AddComponent<TController>();
+		TGame game = parent.GetComponent<TGame>();
+		slot = new SGSlotGameInterface(game);
+		controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		return game;
+	}
+
+	/// Spins once at the game's bet, as the debug modal asks (repeat bet), and runs on a while
+	/// after; true when the spin has ended (or the game is ready for the next).
+	static bool SpinOnce()
+	{
+		bool ended = false;
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ended = true);
+		SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
+		bool done = EngineHost.RunUntil(() => ended, 5000);
+		EngineHost.RunFrames(30);
+		return done;
+	}
+
+	static T Field<T>(object o, string name)
+	{
+		for (System.Type t = o.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+			if (f != null)
+			{
+				return (T)f.GetValue(o);
+			}
+		}
+		return default(T);
+	}
+
+	// The Hot Hot Super Respin family: Merlin spins, drawing the family's flame and transition
+	// sprites each frame; each of their tile maps holds the frames its animations play (with none
+	// the first draw divided by zero).
+	[Fact]
+	public void MerlinSpinsDrawingTheHotHotFamilysFlameAndTransitionFrames()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.Merlin.SDSlotMerlinGameController, RENNOTIA.Foundation.Slot.Merlin.MerlinSlotGame>(exceptions);
+		Assert.True(SpinOnce());
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+		Assert.True(Field<PhantomTileMap>(game, "m_pHotHotModeTransitionTilemap").GetNumFrames() >= 14);
+		Assert.True(Field<PhantomTileMap>(game, "m_pHotHotFlameEnterTilemap").GetNumFrames() >= 36);
+		Assert.True(Field<PhantomTileMap>(game, "m_pHotHotFlameIdleTilemap").GetNumFrames() >= 34);
+		Assert.True(Field<PhantomTileMap>(game, "m_pHotHotFrameFlameTilemap").GetNumFrames() >= 57);
+	}
+
+	// The Win It Again family: Jackpot Party WIA loads with no value banked in its boxes, so a
+	// cash out goes through.
+	[Fact]
+	public void JackpotPartyWinItAgainStartsWithNothingBankedSoACashOutGoesThrough()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.JackpotParty.SDSlotJackpotParty_WIAGameController, RENNOTIA.Foundation.Slot.JackpotParty.JackpotParty_WIASlotGame>(exceptions);
+		Assert.Equal(0, game.GetWinItAgainTotal());
+		Assert.Equal(VetoVote.ALLOW, game.WinItAgainVetoCashout(null));
+		EngineHost.RunFrames(30);
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
+
+	// TORVOVANFiveReelSlotGame builds the case buttons its games update and draw: Super Jackpot
+	// Party's input and Kingdom of the Titans' case buttons read them every frame (they threw).
+	[Fact]
+	public void TheFiveReelFamilyBuildsTheCaseButtonsItsGamesUpdateAndDraw()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.SuperJackpotParty.SDSlotSuperJackpotPartyGameController, RENNOTIA.Foundation.Slot.SuperJackpotParty.SuperJackpotPartySlotGame>(exceptions);
+		foreach (string button in new[] { "collectButton", "linesPlayedMinusButton", "linesPlayedPlusButton", "creditsPerLineMinusButton", "creditsPerLinePlusButton", "torvovanMaxBetButton", "torvovanRepeatBetButton", "torvovanPlayButton" })
+		{
+			Assert.NotNull(Field<PhantomButton>(game, button));
+		}
+		Assert.True(SpinOnce());
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
+
+	// The wrap-around family: Eye of the Dragon's own symbol layer calls its base, which reaches
+	// the family's layer; that one draws through the five reel base instead of calling the game's
+	// layer again (an endless recursion before).
+	[Fact]
+	public void EyeOfTheDragonDrawsItsSymbolLayerOnceThroughItsSpin()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.EyeOfTheDragon.SDSlotEyeOfTheDragonGameController, RENNOTIA.Foundation.Slot.EyeOfTheDragon.EyeOfTheDragonSlotGame>(exceptions);
+		game.RenderSymbolsLayer();
+		Assert.True(SpinOnce());
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
+
+	// TORVOVANFiveReelSlotGame gives its games the count-up loop, small pay sound and spin music
+	// they stop and fade (silent until a game sets its own): Brazilian Beauty fades its spin music
+	// once the reels stop, and Invaders from Planet Moolah stops the loop and the small pay before
+	// each spin (both threw on them).
+	[Fact]
+	public void TheFiveReelFamilyGivesItsGamesTheCountUpLoopSmallPayAndSpinMusicTheyFade()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.BrazilianBeauty.SDSlotBrazilianBeautyGameController, RENNOTIA.Foundation.Slot.BrazilianBeauty.BrazilianBeautySlotGame>(exceptions);
+		Assert.NotNull(Field<TORVOVANClassicSlotCounterLoop>(game, "m_pSlotCounterLoop"));
+		Assert.NotNull(Field<PhantomSample>(game, "m_pSampleSmallPay"));
+		Assert.NotNull(Field<PhantomSample>(game, "spinMusic"));
+		Assert.True(SpinOnce());
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
+}
