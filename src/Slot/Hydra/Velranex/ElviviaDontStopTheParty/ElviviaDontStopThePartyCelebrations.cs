@@ -351,7 +351,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
 				particleTimer.Update();
 
 				// Update rollup
-				bigWinAccumulator.Update( SlotMachineDenominations.PENNY, true );
+				bigWinAccumulator.Update( SlotMachineDenominations.PENNY, true, m_iBetPerLine );
 				// Text is rebuilt every frame from the accumulator value in pennies; the third
 				// argument depends on m_iBetPerLine being at least 100.
 				pSprite_Big_Win_Font.SetText( HydraUtil.GetMoneyStringFromPennies( bigWinAccumulator.GetCurrentValue(), true, m_iBetPerLine >= 100, true ) );
