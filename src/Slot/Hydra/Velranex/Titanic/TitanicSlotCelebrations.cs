@@ -2,6 +2,17 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 {
     /// <summary>
+    /// The celebration levels whose thresholds the game sets: a win reaching the threshold at
+    /// index i is celebrated at level i + 1.
+    /// </summary>
+    public enum CELEBRATION_TYPE
+    {
+        LEVEL_1,
+        LEVEL_2,
+        LEVEL_3
+    }
+
+    /// <summary>
     /// Celebrations - big win v2
     /// </summary>
     public class TitanicSlotCelebrations : HydraSlotCelebrations
