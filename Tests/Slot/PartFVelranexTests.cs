@@ -299,4 +299,25 @@ public class PartFVelranexTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	[Fact]
+	public void SuperRedPhoenixObeliskPiecesTurnWildAsTheyLand()
+	{
+		SGSlotGameInterface slot;
+		SuperRedPhoenixSlotGame game = LoadGame<SlotSuperRedPhoenixGameController, SuperRedPhoenixSlotGame>(out slot, "HydraBase", "HydraVelranex", "SuperRedPhoenix");
+		HydraReelSet reels = game.GetReelSet(SuperRedPhoenixSlotEnums.REELSET_Base);
+		CheatSymbolOnEveryReel(reels, SuperRedPhoenixSlotEnums.SYMBOL_OB_TOP);
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// Every reel showed a piece of the obelisk; none is left, each standing as a wild.
+		for (int reel = 0; reel < reels.GetNumberOfReels(); reel++)
+		{
+			Assert.Equal(0, Enumerable.Range(SuperRedPhoenixSlotEnums.SYMBOL_OB_TOP, 4).Sum(s => reels.GetNumberOfSymbolsOnReel(reel, s)));
+			Assert.True(reels.GetNumberOfSymbolsOnReel(reel, SuperRedPhoenixSlotEnums.SYMBOL_WILD) > 0);
+		}
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }

@@ -39,7 +39,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix
 	}
 
 	/// <summary>
-	/// Five reels of four rows on its forty lines. Three bonus symbols start a pick of four
+	/// Five reels of four rows on its forty lines; the obelisk's pieces turn wild as they land.
+	/// Three bonus symbols start a pick of four
 	/// phoenixes, each giving a number of free games and their multiplier; bonus symbols in the
 	/// free games retrigger them; an envelope card on each outer reel opens the red envelope
 	/// jackpot.
@@ -336,6 +337,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix
 				assetMap.pSamples_BonusAnt[iBonusSymbolsLanded].Play();
 				iBonusSymbolsLanded++;
 			}
+			ExpandObeliskToWilds(pSet, reelID);
 			if (IsEnvelopeOnReel(pSet, reelID) && (reelID == 0 || reelID == pSet.GetNumberOfReels() - 1))
 			{
 				assetMap.pSamples_RedEnvAnt[reelID == 0 ? 0 : 1].Play();
@@ -345,6 +347,34 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix
 			{
 				pSet.StopReel(reelID + 1, REEL_STOP_DELAY);
 			}
+		}
+
+		/// <summary>
+		/// The pieces of an obelisk that land turn into wilds as the phoenix spreads over them;
+		/// a reel filled with them is a wild stack. Returns the number of pieces turned.
+		/// </summary>
+		public int ExpandObeliskToWilds(HydraReelSet pSet, int iReel)
+		{
+			int iRows = pSet.GetNumberOfVisibleRowsForReel(iReel);
+			int iTurned = 0;
+			for (int iRow = 1; iRow <= iRows; iRow++)
+			{
+				int iSymbol = pSet.GetSymbolImageIndex(iReel, iRow);
+				if (iSymbol >= SuperRedPhoenixSlotEnums.SYMBOL_OB_TOP && iSymbol <= SuperRedPhoenixSlotEnums.SYMBOL_OB_BOT)
+				{
+					pSet.SetSymbolType(iReel, iRow, SuperRedPhoenixSlotEnums.SYMBOL_WILD);
+					iTurned++;
+				}
+			}
+			if (iTurned == iRows)
+			{
+				assetMap.pSample_SRP_WildStack_WithFakeHawk.Play();
+			}
+			else if (iTurned > 0)
+			{
+				assetMap.pSample_SRP_PhoenixExpanding_NoHawk.Play();
+			}
+			return iTurned;
 		}
 
 		private bool IsEnvelopeSymbol(int iSymbol)
