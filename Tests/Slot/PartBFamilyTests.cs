@@ -4,6 +4,7 @@ using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.Blade;
+using RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD;
 using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
@@ -110,6 +111,39 @@ public class PartBFamilyTests
 		Assert.True(iSpins - iSpinsBefore > 1);
 		Assert.Equal(HighSpeedTurboSlotEnums.SYMBOL_BONUS_END_SYMBOL, game.GetReelSet(0).GetSymbolImageIndex(2, 3));
 		Assert.False(game.FreeSpinsRemain());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Sea of Tranquility plays its expanding wilds bonus on the reels after each spin; its timers
+	/// run with the game layers, which a Blade game draws while a bonus runs, so the spin ends
+	/// (it never did: nothing drew the layers during the bonus).
+	/// </summary>
+	[Fact]
+	public void ABladeGameDrawsItsReelsDuringABonusSoSeaOfTranquilitysExpandingWildsEnd()
+	{
+		EngineHost.Reset();
+		EngineHost.SetFrameStep(0.1f);
+		SlotEventDispatcher.DeInit();
+		AddBundles("HydraBase", "HydraBlade", "SeaOfTranquility");
+		GameObject parent = new GameObject("ParentObject");
+		SDSlotSeaOfTranquilityGameController controller = parent.AddComponent<SDSlotSeaOfTranquilityGameController>();
+		SeaOfTranquilitySlotGame game = parent.GetComponent<SeaOfTranquilitySlotGame>();
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		controller.SlotInterface = slot;
+		slot.Visible = true;
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		int iBonuses = 0, iReady = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => iBonuses++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
+		EngineHost.RunFrames(3);
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => iReady == 1, 3000));
+		Assert.True(iBonuses >= 1);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -261,6 +261,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 			base.RenderCreditAndBetInformation();
 		}
 
+		/// <summary>
+		/// The Blade bonuses play on the reels (expanding wilds, reveals, free spin transitions), so
+		/// the game layers are drawn, and their timers updated, while a bonus runs; the games draw
+		/// their own bonus sprites over them.
+		/// </summary>
+		public override void RenderBonusRound()
+		{
+			base.RenderBonusRound();
+			RenderGameLayers();
+		}
+
 		protected virtual void MakeWinstackInvisible()
 		{
 			if (pWinstack != null)
