@@ -191,4 +191,22 @@ public class PartCFamilyTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	/// <summary>Celebrations whose levels 1 to 3 start at 25, 100 and 250 bets, as the G+ games set them.</summary>
+	private class ThreeLevels : HydraSlotCelebrations
+	{
+		public ThreeLevels() : base(false) { fThresholds[1] = 25; fThresholds[2] = 100; fThresholds[3] = 250; }
+		public int Level(long bet, long win) { return GetPayoutThreshold(bet, win); }
+	}
+
+	[Fact]
+	public void AWinIsCelebratedAtTheHighestLevelItReachesAndTheLevelsLeftUnsetAreNeverReached()
+	{
+		ThreeLevels celebrations = new ThreeLevels();
+		// A small win is no celebration (it was level 10, past the G+ celebrations' level arrays).
+		Assert.Equal(0, celebrations.Level(100, 500));
+		Assert.Equal(1, celebrations.Level(100, 2500));
+		Assert.Equal(2, celebrations.Level(100, 10000));
+		Assert.Equal(3, celebrations.Level(100, 1000000));
+	}
 }

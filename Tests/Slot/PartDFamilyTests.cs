@@ -215,13 +215,13 @@ public class PartDFamilyTests
 		Assert.Equal(30 * spins[0].creditsPerLine, spins[0].totalBetAmount);
 		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
 
-		// Its levels: 10, 100 and 150 times the bet past the base's first; a level's count-up is
-		// the base's second per level reached.
+		// Its levels 1 to 3: 10, 100 and 150 times the bet; a level's count-up is the base's
+		// second per level reached.
 		HydraSlotCelebrations celebrations = game.pSlotCelebrationManager;
 		Assert.Equal(1000f, celebrations.GetCountupDurationPublic(100, 0));
-		Assert.Equal(3000f, celebrations.GetCountupDurationPublic(100, 1000));
-		Assert.Equal(4000f, celebrations.GetCountupDurationPublic(100, 10000));
-		Assert.Equal(5000f, celebrations.GetCountupDurationPublic(100, 15000));
+		Assert.Equal(2000f, celebrations.GetCountupDurationPublic(100, 1000));
+		Assert.Equal(3000f, celebrations.GetCountupDurationPublic(100, 10000));
+		Assert.Equal(4000f, celebrations.GetCountupDurationPublic(100, 15000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

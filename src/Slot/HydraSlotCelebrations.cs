@@ -844,14 +844,16 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//======================================================
+		// fThresholds[n] is the win, in total bets, from which level n is celebrated (as the games
+		// set it from LEVEL1 up); a level the game leaves unset (0) is never reached.
 		protected virtual int GetPayoutThreshold(long betAmount, long winAmount)
 		{
 			int iLevel = WIN_LEVEL0;
-			for (int iIndex = 0; iIndex < fThresholds.Length; ++iIndex)
+			for (int iIndex = 1; iIndex < fThresholds.Length; ++iIndex)
 			{
-				if (winAmount >= fThresholds[iIndex] * System.Math.Max(1, betAmount))
+				if (fThresholds[iIndex] > 0 && winAmount >= fThresholds[iIndex] * System.Math.Max(1, betAmount))
 				{
-					iLevel = iIndex + 1;
+					iLevel = iIndex;
 				}
 			}
 			return iLevel;
