@@ -849,18 +849,17 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//======================================================
-		// The levels climb in order: the first threshold the win does not reach ends the climb
-		// (a game that sets fewer levels than the table holds leaves the rest unreached).
+		// fThresholds[n] is the win, in total bets, from which level n is celebrated (as the games
+		// set it from LEVEL1 up); a level the game leaves unset (0) is never reached.
 		protected virtual int GetPayoutThreshold(long betAmount, long winAmount)
 		{
 			int iLevel = WIN_LEVEL0;
-			for (int iIndex = 0; iIndex < fThresholds.Length; ++iIndex)
+			for (int iIndex = 1; iIndex < fThresholds.Length; ++iIndex)
 			{
-				if (winAmount < fThresholds[iIndex] * System.Math.Max(1, betAmount))
+				if (fThresholds[iIndex] > 0 && winAmount >= fThresholds[iIndex] * System.Math.Max(1, betAmount))
 				{
-					break;
+					iLevel = iIndex;
 				}
-				iLevel = iIndex + 1;
 			}
 			return iLevel;
 		}
