@@ -21,7 +21,7 @@ namespace RENNOTIA.Foundation.Slot
 		public const int NUM_CELEBRATION_LEVELS = 10;
 
 		// Index into fThresholds: a win reaching fThresholds[i] times the bet is celebrated at
-		// level i + 1.
+		// level i (see GetPayoutThreshold).
 		protected enum WinThresholdLevel
 		{
 			THRESHOLD_BASE = 0,
