@@ -657,6 +657,23 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
 		}
 
 		/// <summary>
+		/// Symbols rank by their ids: the wild first, then the five fish, then the rest.
+		/// </summary>
+		public override void InitSymbolPays()
+		{
+			base.InitSymbolPays();
+			for (int i = 0; i < GOLDFISH_SYMBOL_COUNT; i++)
+				iSymbolRank[i] = i;
+			mathModel.InitSymbolPays(symbolPays);
+		}
+
+		public override void InitReelProbs()
+		{
+			base.InitReelProbs();
+			mathModel.InitReelProbs(slotReels);
+		}
+
+		/// <summary>
 		/// Base bundle loaders are added first, then this game's InitAssetBundles is queued with
 		/// the value 94.
 		/// </summary>
