@@ -244,4 +244,23 @@ public class PartAClassicGameTests
 		Assert.Equal(750, game.Pays[AmazonQueenSlotGame.AMAZON_QUEEN_SYMBOL_GORILLA, 4]);
 		Assert.Equal(600, game.Pays[AmazonQueenSlotGame.AMAZON_QUEEN_SYMBOL_FS_TIGER, 4]);
 	}
+
+	// The seven-reel money burst family: Fortunes of the Caribbean loads through its controller and
+	// spins; the paylines read five columns, the first two each from two single windows (row 2 from
+	// reel 0 or 1, the other rows from reel 2 or 3), the last three from reels 4 to 6.
+	[Fact]
+	public void FortunesOfTheCaribbeanReadsFiveColumnsFromItsSevenReels()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.SDSlotFortunesOfTheCaribbeanGameController, RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.FortunesOfTheCaribbeanSlotGame>();
+
+		SlotReel[] reels = (SlotReel[])Field(game, "slotReels");
+		Assert.Equal(7, reels.Length);
+		Assert.Equal(reels[0].GetReelSymbol(2), game.GetSymbolImageIndex(0, 2));
+		Assert.Equal(reels[2].GetReelSymbol(2), game.GetSymbolImageIndex(0, 1));
+		Assert.Equal(reels[3].GetReelSymbol(2), game.GetSymbolImageIndex(1, 3));
+		for (int row = 1; row <= 3; row++)
+		{
+			Assert.Equal(reels[6].GetReelSymbol(row), game.GetSymbolImageIndex(4, row));
+		}
+	}
 }
