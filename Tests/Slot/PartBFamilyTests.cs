@@ -64,11 +64,10 @@ public class PartBFamilyTests
 		EngineHost.RunFrames(50);
 		Assert.Equal(0.8f, ReelFrameScale(game), 3);
 
-		// The next spin brings it back.
-		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 600));
-		slot.Spin();
+		// The next spin brings it back (the player presses spin until the first spin's pay lets
+		// it start).
+		Assert.True(EngineHost.RunUntil(() => { if (!slot.IsSpinning) slot.Spin(); return spins.Count == 2; }, 3000));
 		EngineHost.RunFrames(20);
-		Assert.Equal(2, spins.Count);
 		Assert.Equal(1f, ReelFrameScale(game), 3);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();

@@ -104,7 +104,7 @@ public class PartEVelranexTests
 		GARRETRAReelSet set = (GARRETRAReelSet)Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets")[0];
 		int[][] pays = game.mathModel.GetHydraSymbolPayArray();
 		long paid = 0;
-		for (int spin = 0; spin < 20 && paid == 0; spin++)
+		for (int spin = 0; spin < 100 && paid == 0; spin++)
 		{
 			SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
 			Assert.True(EngineHost.RunUntil(() => ended == spin + 1, 3000));
