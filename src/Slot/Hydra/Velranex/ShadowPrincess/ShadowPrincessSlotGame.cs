@@ -632,8 +632,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess
 
                             // The count was just incremented, so count - 1 indexes the hit, glow
                             // and trigger sprites for this bonus symbol (0..2). At most three
-                            // reels can qualify under the chain rule above, so the index stays
-                            // inside the three-element arrays.
+                            // reels qualify, as only the second to fourth reel strips hold bonus
+                            // symbols, so the index stays inside the three-element arrays.
                             this.pSprites_BonusHits[bonus_SymbolCount - 1].QueueStartAnimation(now);
                             HydraSymbolActionChildSprite pChild = new HydraSymbolActionChildSprite(now, 8000, pSprites_BonusHits[bonus_SymbolCount - 1]);
                             symbols[i].AddHydraActionToQueue(pChild);
