@@ -271,4 +271,55 @@ public class PartDFamilyTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	[Fact]
+	public void AMoneyBurstGamesFreeSpinsKeepItsFirstFourSymbolsLockedAndReturnToTheMainGame()
+	{
+		SGSlotGameInterface slot;
+		BruceLeeHydraSlotGame game = LoadGame<BruceLeeHydraGameController, BruceLeeHydraSlotGame>(out slot, "HydraBase", "HydraMoneyBurst", "BruceLeeHydra");
+		List<SlotEventSpinStarted> spins = new List<SlotEventSpinStarted>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins.Add((SlotEventSpinStarted)e));
+
+		// The sub-reels land the same symbol in the first four places (rows 1 and 2 of reels 0
+		// and 1), nothing else alike.
+		HydraStackedReelsReelSet set = (HydraStackedReelsReelSet)ReelSet(game, HydraMoneyBurstSlotGame.BASEGAME_REEL_SET);
+		int[][] stops = new int[5][];
+		for (int iReel = 0; iReel < 2; iReel++)
+		{
+			HydraStackedSlotReel reel = (HydraStackedSlotReel)set.GetReel(iReel);
+			stops[iReel] = new int[4];
+			for (int iSub = 0; iSub < 4; iSub++)
+				stops[iReel][iSub] = reel.GetSubReel(iSub).GetRandomReelStopForDesiredLandingSymbol(iSub < 2 ? 3 : 9 + iSub - 2 * iReel);
+		}
+		for (int iReel = 2; iReel < 5; iReel++)
+			stops[iReel] = new int[] { set.GetReel(iReel).GetReelPosition() };
+		set.CheatAllReels(stops);
+		set.SetReelsToCheat();
+		slot.Spin();
+
+		// The free spins play on the locked set with the four symbols held, then the main reels
+		// come back.
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", all);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 20000));
+		HydraReelSet locked = ReelSet(game, HydraMoneyBurstSlotGame.FREESPIN_LOCKED_REEL_SET);
+		Assert.True(EngineHost.RunUntil(() => spins.Count > 1 && !slot.IsSpinning, 20000));
+		for (int iReel = 0; iReel < 2; iReel++)
+			for (int iRow = 1; iRow <= 2; iRow++)
+				Assert.Equal(3, locked.GetSymbolImageIndex(iReel, iRow));
+		Assert.True(EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game) && !slot.IsSpinning, 200000));
+		// The main spin and its ten free spins.
+		Assert.Equal(11, spins.Count);
+		Assert.True(set.GetIsVisible());
+		Assert.False(locked.GetIsVisible());
+		// The main game spins on once it is ready.
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		Assert.True(EngineHost.RunUntil(() => ready > 0, 20000));
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => spins.Count == 12 && !slot.IsSpinning, 20000));
+		Assert.True(set.GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }

@@ -352,15 +352,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst
 		}
 
 		/// <summary>
-		/// Free spins play on the set GetAppropriateReelSet gives; the sub-reel symbols that
-		/// triggered them are locked on it.
+		/// Free spins play on the free-spin set, or the locked one when the sub-reels triggered
+		/// them (the set GetAppropriateReelSet gives once they run; this is called just before);
+		/// the sub-reel symbols that triggered them are locked on it.
 		/// </summary>
 		public override void CalibrateFreeSpins()
 		{
-			int iSetID = GetAppropriateReelSet();
+			int iSetID = DidSubreelsTriggerFreeSpinBonus() ? FREESPIN_LOCKED_REEL_SET : FREESPIN_REEL_SET;
+			pListReelSets.At(iSetID).RandomizeReels();
 			for (int i = 0; i < pListReelSets.Size(); i++)
 			{
 				pListReelSets.At(i).SetIsActive(i == iSetID);
+				pListReelSets.At(i).SetDoBroadcastLineInfo(i == iSetID);
 			}
 			if ((iBonusTriggerStyle & SUBREELS_TRIGGERED) == SUBREELS_TRIGGERED)
 			{
@@ -374,9 +377,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst
 			}
 		}
 
+		/// <summary>
+		/// The main set plays again; the free-spin sets stop their lines and rest.
+		/// </summary>
 		public override void CalibrateNormalSpins()
 		{
 			base.CalibrateNormalSpins();
+			pListReelSets.At(FREESPIN_LOCKED_REEL_SET).EndPaylineCycle(true);
+			pListReelSets.At(FREESPIN_LOCKED_REEL_SET).SetIsActive(false);
+			pListReelSets.At(FREESPIN_LOCKED_REEL_SET).SetDoBroadcastLineInfo(false);
 			ClearLockedSymbolsStuff();
 			iBonusTriggerStyle = NOT_TRIGGERED;
 		}
