@@ -112,6 +112,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst
 			}
 		}
 
+		/// <summary>
+		/// A level's particles are also its award, shown over the big win's place (the games may
+		/// scale it).
+		/// </summary>
+		public override void AddMainParticleSystem(NewPhantomParticleSystem pParticle, int celebrationLevel)
+		{
+			base.AddMainParticleSystem(pParticle, celebrationLevel);
+			pMainAreaAward_Sprite[celebrationLevel] = new PhantomSprite(pParticle);
+			pMainAreaAward_Sprite[celebrationLevel].SetMidPosition(pSprite_BigWin != null ? pSprite_BigWin.GetMidPosition() : new PhantomPoint(0.5f, 0.5f));
+		}
+
 		protected override void HandleMainAreaCelebrations()
 		{
 			base.HandleMainAreaCelebrations();
