@@ -180,6 +180,9 @@ public class PartDFamilyTests
 	{
 		SGSlotGameInterface slot;
 		LunarisSlotGame game = LoadGame<SDSlotLunarisGameController, LunarisSlotGame>(out slot, "HydraBase", "HydraBlade", "HydraColossal", "HydraColossalJackpots", "Lunaris");
+		// Its controller turns the in-game dashboard on for every Hydra game; the next tests' games
+		// start without it.
+		HydraReelSlotGame.CONFIG_UsingInGameDashboard = false;
 		slot.Spin();
 		EngineHost.RunFrames(3);
 		Assert.True(slot.IsSpinning);
