@@ -53,7 +53,7 @@ namespace RENNOTIA.Foundation.Slot
 		protected CreditAccumulator m_Accumulator_winAmount;
 		protected TORVOVANClassicSlotCounterLoop m_pSlotCounterLoop;
 
-		protected float[] fThresholds = new float[NUM_CELEBRATION_LEVELS];
+		protected float[] fThresholds = new float[NUM_CELEBRATION_LEVELS - 1];
 		protected int iCurrentCelebrationLevel;
 
 		protected int[] iWinAmounts;

@@ -156,15 +156,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum
 		}
 
 		/// <summary>
-		/// Only levels 1 to 3 can trigger; levels 4 to 9 get float.MaxValue so they are never
-		/// reached.
+		/// Only the first four thresholds can be reached; the rest get float.MaxValue.
 		/// </summary>
 		private void SetThresholds()
 		{
 			fThresholds[1] = 10f;
 			fThresholds[2] = 100f;
 			fThresholds[3] = 150f;
-			for (int i = 4; i < 10; i++)
+			for (int i = 4; i < fThresholds.Length; i++)
 			{
 				fThresholds[i] = float.MaxValue;
 			}
