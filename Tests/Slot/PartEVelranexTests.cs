@@ -10,34 +10,10 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.RedEnvelope;
 using UnityEngine;
 using Xunit;
+using static PartFVelranexTests;
 
 public class PartEVelranexTests
 {
-	/// <summary>
-	/// Loads a game as its scene holds it: its controller on the parent object brings the slot
-	/// game, which loads from the bundles given (registered as the app registers them once
-	/// downloaded) and is given credits when it asks for money.
-	/// </summary>
-	static TGame LoadGame<TController, TGame>(out SGSlotGameInterface slot, params string[] bundles)
-		where TController : MonoBehaviour, ISGSlotGameController where TGame : SlotGame
-	{
-		EngineHost.Reset();
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-		foreach (string bundle in bundles)
-			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
-		GameObject parent = new GameObject("ParentObject");
-		TController controller = parent.AddComponent<TController>();
-		TGame game = parent.GetComponent<TGame>();
-		slot = new SGSlotGameInterface(game);
-		controller.SlotInterface = slot;
-		SGSlotGameInterface s = slot;
-		slot.OnDoSubmitSpin.AddListener((sg, done) => done(true));
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { s.InsertMoney(100000); return VetoVote.DENY; });
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
-		return game;
-	}
-
 	static void Unload()
 	{
 		SlotEventDispatcher.DeInit();
