@@ -119,6 +119,22 @@ public class PartDFamilyTests
 	}
 
 	[Fact]
+	public void GiantsGoldsFreeSpinCheatForcesItsTwoSpinsAndEndsAtTheNullItLeaves()
+	{
+		SGSlotGameInterface slot;
+		System.Type controller = typeof(GiantsGoldSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold.HDSlotGiantsGoldGameController");
+		LoadGame<GiantsGoldSlotGame>(controller, out slot, "HydraBase", "HydraColossal", "GiantsGold");
+		int forced = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FORCE_REEL_STOPS, e => forced++);
+		SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.FREE_SPINS_STARTED));
+		for (int i = 0; i < 3; i++)
+			SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.SPIN_ENDED));
+		Assert.Equal(2, forced);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
 	public void AHotShotProgressiveGameSpinsItsMainReelsAndItsMiniGamesPayByTheirOwnTables()
 	{
 		SGSlotGameInterface slot;

@@ -437,7 +437,7 @@ namespace RENNOTIA.Foundation.Slot
 		#region Reel stops
 		/// <summary>
 		/// The stops to force on the coming free spins, from the first free spin on:
-		/// iReelStops[spin][reel][reel set].
+		/// iReelStops[spin][reel][reel set]; a null spin ends them, as the array's end does.
 		/// </summary>
 		public void ActivateFreeSpinCheat(int[][][] iReelStops)
 		{
@@ -451,7 +451,7 @@ namespace RENNOTIA.Foundation.Slot
 
 		protected void ForceNextFreeSpinStops()
 		{
-			if (iFreeSpinReelStops == null || iNextFreeSpinCheat >= iFreeSpinReelStops.Length)
+			if (iFreeSpinReelStops == null || iNextFreeSpinCheat >= iFreeSpinReelStops.Length || iFreeSpinReelStops[iNextFreeSpinCheat] == null)
 			{
 				iFreeSpinReelStops = null;
 				return;
