@@ -182,7 +182,8 @@ public static class Program
 
 	/// <summary>
 	/// Runs frames until the condition holds or the program is idle: no server request for a
-	/// while. Frames run in real time too, since the server answers in real time.
+	/// while. While a request is out, frames run in real time too, since the server answers in
+	/// real time; else they run as fast as they can.
 	/// </summary>
 	public static bool RunUntil(Func<bool> condition, int maxFrames = 600)
 	{
@@ -195,7 +196,7 @@ public static class Program
 				return true;
 			}
 			EngineHost.RunFrame();
-			Thread.Sleep(5);
+			WaitForAnswers();
 			if (s_server.Log.Count != requests)
 			{
 				requests = s_server.Log.Count;
@@ -214,6 +215,14 @@ public static class Program
 		for (int i = 0; i < count; i++)
 		{
 			EngineHost.RunFrame();
+			WaitForAnswers();
+		}
+	}
+
+	static void WaitForAnswers()
+	{
+		if (BestHTTP.HTTPRequest.InFlight > 0)
+		{
 			Thread.Sleep(5);
 		}
 	}

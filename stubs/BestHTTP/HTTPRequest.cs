@@ -18,6 +18,16 @@ namespace BestHTTP
 
 		private readonly Dictionary<string, List<string>> m_headers = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
 		private Task m_task;
+		private static int s_inFlight;
+
+		/// <summary>
+		/// Requests sent and not yet answered. A host whose frames run faster than real time waits in
+		/// real time while one is out, so that an answer takes about as many frames as on a device.
+		/// </summary>
+		public static int InFlight
+		{
+			get { return Volatile.Read(ref s_inFlight); }
+		}
 
 		/// <summary>
 		/// A setting of the stand-in: requests to a host named here go to the given address instead
@@ -59,6 +69,7 @@ namespace BestHTTP
 		{
 			if (m_task == null)
 			{
+				Interlocked.Increment(ref s_inFlight);
 				m_task = Task.Run(SendAsync);
 			}
 			return this;
@@ -122,6 +133,10 @@ namespace BestHTTP
 				catch (Exception e)
 				{
 					Exception = e;
+				}
+				finally
+				{
+					Interlocked.Decrement(ref s_inFlight);
 				}
 			}
 		}

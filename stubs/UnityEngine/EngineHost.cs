@@ -215,9 +215,18 @@ namespace UnityEngine
 
 		static void LoadSceneNow(string name)
 		{
-			foreach (GameObject go in s_GameObjects.ToArray())
-				if (!go.m_Destroyed && go.transform.parent == null && !go.m_DontDestroyOnLoad)
-					DestroyNow(go);
+			s_DestroyBatch++;
+			try
+			{
+				foreach (GameObject go in s_GameObjects.ToArray())
+					if (!go.m_Destroyed && go.transform.parent == null && !go.m_DontDestroyOnLoad)
+						DestroyNow(go);
+			}
+			finally
+			{
+				s_DestroyBatch--;
+				RemoveDestroyed();
+			}
 			SceneManagement.SceneManager.SetActive(name);
 			BeginDeferAwake();
 			try
@@ -527,9 +536,18 @@ namespace UnityEngine
 				due.Add(entry);
 				return true;
 			});
-			foreach (KeyValuePair<Object, double> entry in due)
-				if (!entry.Key.m_Destroyed)
-					DestroyNow(entry.Key);
+			s_DestroyBatch++;
+			try
+			{
+				foreach (KeyValuePair<Object, double> entry in due)
+					if (!entry.Key.m_Destroyed)
+						DestroyNow(entry.Key);
+			}
+			finally
+			{
+				s_DestroyBatch--;
+				RemoveDestroyed();
+			}
 		}
 
 		internal static void DestroyNow(Object obj)
@@ -545,6 +563,7 @@ namespace UnityEngine
 						Disable(b);
 				}
 				DestroyTree(go);
+				RemoveDestroyed();
 				Transform t = go.transform;
 				if (t.m_Parent != null)
 				{
@@ -562,6 +581,7 @@ namespace UnityEngine
 					return;
 				}
 				DestroyComponent(component);
+				RemoveDestroyed();
 				if (component.gameObject != null)
 					component.gameObject.m_Components.Remove(component);
 				return;
@@ -579,7 +599,18 @@ namespace UnityEngine
 			foreach (Component c in go.m_Components)
 				c.m_Destroyed = true;
 			go.m_Destroyed = true;
-			s_GameObjects.Remove(go);
+		}
+
+		// The destroyed objects and scripts leave the lists in one pass: removing them one by one
+		// compared every entry, and leaving a game's scene took longer the more it held.
+		static int s_DestroyBatch;
+
+		static void RemoveDestroyed()
+		{
+			if (s_DestroyBatch > 0)
+				return;
+			s_GameObjects.RemoveAll(go => go.m_Destroyed);
+			s_Behaviours.RemoveAll(b => b.m_Destroyed);
 		}
 
 		static void DestroyComponent(Component c)
@@ -593,7 +624,6 @@ namespace UnityEngine
 				CancelInvoke(b, null);
 				if (b.m_Awoken)
 					Call(b, Messages.Of(b).OnDestroy, null);
-				s_Behaviours.Remove(b);
 			}
 			c.m_Destroyed = true;
 		}
