@@ -4,6 +4,7 @@ using System.Reflection;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.LadyRobinHood;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF;
@@ -319,5 +320,15 @@ public class PartFVelranexTests
 		}
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void KoozaCyriMexCelebratesAWinOnNoBetAtTheTopLevelWithItsNineThresholds()
+	{
+		// A win on a bet of nothing is past every threshold; it read a tenth threshold and threw.
+		KoozaCyriMexCelebrations celebrations = new KoozaCyriMexCelebrations(false, new KoozaCyriMexAssetMap(null), null);
+		Assert.Equal(9, celebrations.GetSlotCelebrationLevel(0, 100));
+		Assert.Equal(0, celebrations.GetSlotCelebrationLevel(100, 500));
+		Assert.Equal(1, celebrations.GetSlotCelebrationLevel(100, 2500));
 	}
 }

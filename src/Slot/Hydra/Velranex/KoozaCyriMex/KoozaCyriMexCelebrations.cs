@@ -78,7 +78,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex
             return GetPayoutThreshold(betAmount, winAmount);
         }
         /// <summary>
-        /// Maps win / bet to a level from 0 to 9. fThresholds needs at least 10 ascending entries.
+        /// Maps win / bet to a level from 0 to 9 by the nine ascending entries of fThresholds (a win
+        /// reaching the last is at level 9).
         /// Both of the first two bands give 0. For example, a win of 500 on a bet of 100 gives
         /// 5.000001, whose level is the index of the first threshold above it minus one. A bet of 0
         /// gives infinity or NaN; NaN fails every test and gives 9.
@@ -102,7 +103,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex
             else if (percent < fThresholds[6]) { iAuditCeleb = 5; }
             else if (percent < fThresholds[7]) { iAuditCeleb = 6; }
             else if (percent < fThresholds[8]) { iAuditCeleb = 7; }
-            else if (percent < fThresholds[9]) { iAuditCeleb = 8; }
             else { iAuditCeleb = 9; }
 
             return iAuditCeleb;
