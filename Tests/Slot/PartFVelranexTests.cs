@@ -11,6 +11,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.TigerTreasuresHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts;
 using UnityEngine;
@@ -330,5 +331,38 @@ public class PartFVelranexTests
 		Assert.Equal(9, celebrations.GetSlotCelebrationLevel(0, 100));
 		Assert.Equal(0, celebrations.GetSlotCelebrationLevel(100, 500));
 		Assert.Equal(1, celebrations.GetSlotCelebrationLevel(100, 2500));
+	}
+
+	[Fact]
+	public void TigerTreasuresScattersLetThePlayerPickACardWhoseFreeGamesPlayOnTheFreeReels()
+	{
+		SGSlotGameInterface slot;
+		TigerTreasuresHDSlotGame game = LoadGame<HDSlotTigerTreasuresHDGameController, TigerTreasuresHDSlotGame>(out slot, "HydraBase", "HydraVelranex", "TigerTreasuresHD");
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", flags);
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", flags);
+
+		// Scatters on every reel start the card pick; nothing is picked until the player touches a card.
+		CheatSymbolOnEveryReel(game.GetReelSet(0), 12);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == 91, 3000));
+		EngineHost.RunFrames(300);
+		Assert.Equal(91, game.GetCurrentBonusID());
+		Assert.False((bool)doingFreeSpins.GetValue(game));
+
+		// The first card is touched: its free games play on the free reels.
+		slot.Enabled = true;
+		PhantomRect card = ((PhantomRect[])typeof(TigerTreasuresHDSlotGame).GetField("pickem_ClickRects", flags).GetValue(game))[0];
+		PhantomPoint p = card.Center();
+		EngineHost.SetMousePosition(new Vector3(p.x * 1280, (1f - p.y) * 720, 0f));
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+		Assert.Equal(((TigerTreasuresHDMathClass)game.mathModel).GetFSCountFromCardColor(0), (int)freeSpins.GetValue(game));
+		Assert.True(game.GetReelSet(1).GetIsActive());
+		Assert.False(game.GetReelSet(0).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 }
