@@ -32,6 +32,21 @@ public class PhantomPickemPrize : PhantomPrize, IPrize<PhantomPickemPrize>
       return new PhantomPickemPrize( _iPrizeValue, _iPrizeType );
    }
 
+   /// <summary>
+   /// Prize types of a free spin pick: five free spin counts, then the multiplier and the bonus
+   /// spins that are added to the count.
+   /// </summary>
+   public static class PrizeType
+   {
+      public const int FREE_SPINS_UP_7 = 0;
+      public const int FREE_SPINS_UP_15 = 1;
+      public const int FREE_SPINS_UP_20 = 2;
+      public const int FREE_SPINS_UP_30 = 3;
+      public const int FREE_SPINS_UP_50 = 4;
+      public const int FREE_SPIN_MULTIPLIER_x2 = 5;
+      public const int BONUS_FREE_SPINS = 6;
+   }
+
 }
 
 /// <summary>

@@ -25,6 +25,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.TropicalFish
 
         TropicalFishCelebrations pCelebrate;
 
+        /// <summary>
+        /// The line type the free spin and pick lines are shown with.
+        /// </summary>
+        WinningLineTypes freeSpinsLineType;
+
         #region GraphicsVars
 
         //Main Game
