@@ -20,6 +20,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 		protected HydraBladeAssetMap pAssetMap_Blade;
 		protected PhantomArrayList<PhantomRect> pList_HydraBladeCoords;
 		protected HydraWinstack pWinstack;
+		/// <summary>The rows a Blade reel shows (the family's 5x4 and 6x4 grids).</summary>
+		protected const int MAX_VISIBLE_ROWS_PER_REEL = 4;
 
 		protected PhantomSprite pSprite_CreditMeterBackground;
 		protected PhantomSprite pSprite_TotalBetBackground;
