@@ -6,6 +6,7 @@ using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.Blade;
 using RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD;
 using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
@@ -143,6 +144,36 @@ public class PartBFamilyTests
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => iReady == 1, 3000));
 		Assert.True(iBonuses >= 1);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// The Bier Haus 200 HD controller brings its slot game with it (it asked for none, so its
+	/// Awake found no game and threw): the game loads through the controller and a spin ends.
+	/// </summary>
+	[Fact]
+	public void TheBierHaus200HDControllerBringsItsSlotGameWhichLoadsAndSpins()
+	{
+		EngineHost.Reset();
+		EngineHost.SetFrameStep(0.1f);
+		SlotEventDispatcher.DeInit();
+		AddBundles("HydraBase", "HydraBladeHD", "BierHaus200HD");
+		GameObject parent = new GameObject("ParentObject");
+		HDSlotBierHaus200GameController controller = parent.AddComponent<HDSlotBierHaus200GameController>();
+		BierHaus200HDSlotGame game = parent.GetComponent<BierHaus200HDSlotGame>();
+		Assert.NotNull(game);
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		controller.SlotInterface = slot;
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		int iReady = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
+		EngineHost.RunFrames(3);
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => iReady == 1, 3000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

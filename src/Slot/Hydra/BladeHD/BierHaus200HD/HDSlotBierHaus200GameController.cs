@@ -9,6 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD
 	 * When modifying the logic to meet the needs of a specific game, please do that in the appropriate
 	 * CustomSlotGameController.cs file in the game's appropriate Custom folder.
 	 */
+	[UnityEngine.RequireComponent(typeof(BierHaus200HDSlotGame))]
 	public class HDSlotBierHaus200GameController : SGSlotGameController<BierHaus200HDSlotGame>
 	{
 		/**
