@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Blade;
 using RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD;
@@ -174,6 +175,14 @@ public class PartBFamilyTests
 
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => iReady == 1, 3000));
+
+		// A line the win stack showed goes as the winning lines are cleared, so that the same line
+		// can win again on a later spin.
+		object winstack = typeof(HydraBladeSlotGame).GetField("pWinstack", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
+		var lines = (System.Collections.Generic.Dictionary<int, PhantomArrayList<SlotSymbolPosition>>)typeof(HydraWinstack).GetField("pDict_PaylineSymbolPositions", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(winstack);
+		lines[0] = new PhantomArrayList<SlotSymbolPosition>();
+		game.ClearWinningLines();
+		Assert.Empty(lines);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

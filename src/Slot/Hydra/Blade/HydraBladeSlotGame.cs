@@ -562,6 +562,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 			TransInClearWinningLines();
 		}
 
+		/// <summary>The win stack's lines go with the reels' winning lines.</summary>
+		public override void ClearWinningLines()
+		{
+			base.ClearWinningLines();
+			if (pWinstack != null)
+			{
+				pWinstack.ResetForClearWinningLines();
+			}
+		}
+
 		protected virtual void TransInClearWinningLines()
 		{
 			ClearWinningLines();
