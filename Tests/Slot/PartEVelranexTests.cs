@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using RENNOTIA.Foundation;
@@ -6,6 +7,7 @@ using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.HavanaCubanaHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.RedEnvelope;
 using UnityEngine;
@@ -146,6 +148,59 @@ public class PartEVelranexTests
 		Assert.True(EngineHost.RunUntil(() => { wheel.UpdateBonusRoundLogic(); wheel.UpdateBonusRoundGraphics(); return wheel.GetIsBonusReadyToEnd(); }, 6000));
 		Assert.Equal(7, turning.GetCurrentWedgeID());
 		Assert.Equal(HydraUtil.GetMoneyStringFromPennies(lWin, true, slot.BetPerLine >= 100, true), Field<PhantomSprite>(wheel, "pSprite_WheelBonus_Countup").GetText());
+		Unload();
+	}
+	/// <summary>
+	/// Havana Cubana's compass turns to the angle the math draws (a multiple of 45 degrees
+	/// clockwise from straight up) and, before the spin pays, turns wild every symbol from it to
+	/// the edge of the reels in that direction, itself too; bonus symbols stay.
+	/// </summary>
+	[Fact]
+	public void HavanaCubanaCompassTurnsEverySymbolToTheEdgeInItsDirectionWildBeforeThePay()
+	{
+		SGSlotGameInterface slot;
+		HavanaCubanaHDSlotGame game = LoadGame<HDSlotHavanaCubanaGameController, HavanaCubanaHDSlotGame>(out slot, "HydraBase", "HavanaCubanaHD");
+		int ended = 0;
+		int ready = 0;
+		slot.OnSpinEnded.AddListener(sg => ended++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		EngineHost.RunFrames(3);
+		HydraReelSet set = Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets")[HavanaCubanaHDSlotEnums.REEL_SET_MAIN];
+		int[] dReel = { 0, 1, 1, 1, 0, -1, -1, -1 };
+		int[] dRow = { -1, -1, 0, 1, 1, 1, 0, -1 };
+		bool seen = false;
+		for (int spin = 0; spin < 40 && !seen; spin++)
+		{
+			SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
+			Assert.True(EngineHost.RunUntil(() => ended == spin + 1, 3000));
+			// The reels have stopped; the compasses still stand, the bonus has not turned them.
+			List<SlotSymbolPosition> compasses = game.GetCompassPositions();
+			int[,] landed = new int[5, 5];
+			for (int reel = 0; reel < 5; reel++)
+				for (int row = 1; row <= 4; row++)
+					landed[reel, row] = set.GetSymbolImageIndex(reel, row);
+			Assert.True(EngineHost.RunUntil(() => ready == spin + 1, 6000));
+			if (compasses.Count == 0)
+				continue;
+			seen = true;
+			int angle = Field<int>(game, "iCompassAngle");
+			Assert.Equal(0, angle % 45);
+			int turned = 0;
+			foreach (SlotSymbolPosition compass in compasses)
+				for (int reel = compass.reel, row = compass.row; reel >= 0 && reel < 5 && row >= 1 && row <= 4; reel += dReel[angle / 45], row += dRow[angle / 45])
+					if (landed[reel, row] != HavanaCubanaHDSlotEnums.SYMBOL_BONUS)
+					{
+						Assert.Equal(HavanaCubanaHDSlotEnums.SYMBOL_WILD_WOMAN, set.GetSymbolImageIndex(reel, row));
+						turned++;
+					}
+			// Nothing off the compasses' rays turned.
+			for (int reel = 0; reel < 5; reel++)
+				for (int row = 1; row <= 4; row++)
+					if (landed[reel, row] != set.GetSymbolImageIndex(reel, row))
+						turned--;
+			Assert.True(turned >= 0);
+		}
+		Assert.True(seen);
 		Unload();
 	}
 }

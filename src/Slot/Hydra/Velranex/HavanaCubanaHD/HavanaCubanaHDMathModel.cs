@@ -80,6 +80,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HavanaCubanaHD
             return (iSelectedID + offset + iNumItems) % iNumItems;
 		}
 
+		/// <summary>
+		/// What the bonus symbols pay as scatters, by how many of them land.
+		/// </summary>
+		public int[] GetScatterPays()
+		{
+			return GetArrayList(STR_CONST_SCATTER_PAY).ToArray();
+		}
+
 		public int GetCompassSpinAngle(bool bDoingFreeSpins)
 		{
 			// The chosen ID comes back unchanged as the angle, so the table items themselves must
