@@ -5,6 +5,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.HavanaCubanaHD;
@@ -201,6 +202,58 @@ public class PartEVelranexTests
 			Assert.True(turned >= 0);
 		}
 		Assert.True(seen);
+		Unload();
+	}
+	/// <summary>
+	/// China River HD: three coins start the free games of the math's table once the player
+	/// touches; every free game pays twice its lines, and the game comes back to the base reels.
+	/// </summary>
+	[Fact]
+	public void ChinaRiverHDCoinsStartTheFreeGamesOnATouchAndEveryFreeGamePaysTwice()
+	{
+		SGSlotGameInterface slot;
+		ChinaRiverHDSlotGame game = LoadGame<ChinaRiverHDGameController, ChinaRiverHDSlotGame>(out slot, "HydraBase", "HydraVelranex", "ChinaRiverHD");
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		EngineHost.RunFrames(3);
+		HydraReelSet main = game.GetReelSet(0);
+		HydraReelSet free = game.GetReelSet(1);
+		int[][] pays = game.mathModel.GetHydraSymbolPayArray();
+		int paidLines = 0, wrongLines = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e =>
+		{
+			if (!((SlotEventPayout)e).bDoingFreeSpins)
+				return;
+			foreach (WinningLineInfo line in free.GetCurrentWinningLines().ToArray())
+				if (line.paylineIndex >= 0 && line.creditsWon > 0)
+				{
+					if (line.creditsWon != 2 * pays[line.GetWinningSymbol()][line.winningSymbolCount - 1] * slot.BetPerLine)
+						wrongLines++;
+					paidLines++;
+				}
+		});
+
+		// A coin on every reel of the base set: the coins stand on reels 1, 3 and 5.
+		int[][] stops = new int[main.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { main.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(11) };
+		main.CheatAllReels(stops);
+		main.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == 4, 3000));
+		EngineHost.RunFrames(600);
+		Assert.False((bool)doingFreeSpins.GetValue(game));
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+		Assert.True(free.GetIsActive());
+		Assert.Equal(2, game.GetMultiplierForPayout());
+
+		Assert.True(EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game) && main.GetIsActive(), 60000));
+		Assert.NotEqual(0, paidLines);
+		Assert.Equal(0, wrongLines);
+		Assert.Equal(1, game.GetMultiplierForPayout());
 		Unload();
 	}
 }

@@ -5,6 +5,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD
 	/// <summary>
 	/// Controller for this game.
 	/// </summary>
+	[UnityEngine.RequireComponent(typeof(ChinaRiverHDSlotGame))]
 	public class ChinaRiverHDGameController : SGSlotGameController<ChinaRiverHDSlotGame>
 	{
 		public ChinaRiverHDGameController()
