@@ -4,6 +4,7 @@ using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.AcornPixie;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
@@ -157,7 +158,7 @@ public class PartEVelranexTests
 	/// the edge of the reels in that direction, itself too; bonus symbols stay.
 	/// </summary>
 	[Fact]
-	public void HavanaCubanaCompassTurnsEverySymbolToTheEdgeInItsDirectionWildBeforeThePay()
+	public void HavanaCubanaCompassTurnsEverySymbolToTheEdgeInItsDirectionWild()
 	{
 		SGSlotGameInterface slot;
 		HavanaCubanaHDSlotGame game = LoadGame<HDSlotHavanaCubanaGameController, HavanaCubanaHDSlotGame>(out slot, "HydraBase", "HavanaCubanaHD");
@@ -254,6 +255,60 @@ public class PartEVelranexTests
 		Assert.NotEqual(0, paidLines);
 		Assert.Equal(0, wrongLines);
 		Assert.Equal(1, game.GetMultiplierForPayout());
+		Unload();
+	}
+	/// <summary>
+	/// Acorn Pixie's free games start on a touch of the start button; on each of them the acorn
+	/// turns wild the positions of the math's pattern that stand on or next to the wilds revealed
+	/// before, so the wild area grows from the first free game's, and they pay with those wilds.
+	/// </summary>
+	[Fact]
+	public void AcornPixieFreeGamesRevealWildsThatGrowFromTheFirstFreeGames()
+	{
+		SGSlotGameInterface slot;
+		AcornPixieSlotGame game = LoadGame<AcornPixieGameController, AcornPixieSlotGame>(out slot, "HydraBase", "AcornPixie");
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		EngineHost.RunFrames(3);
+		HydraReelSet main = game.GetReelSet(AcornPixieSlotGame.REEL_SET_BASE);
+		HydraReelSet free = game.GetReelSet(AcornPixieSlotGame.REEL_SET_FREE);
+		List<List<SlotSymbolPosition>> revealed = new List<List<SlotSymbolPosition>>();
+		int notWild = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e =>
+		{
+			if (!((SlotEventPayout)e).bDoingFreeSpins)
+				return;
+			revealed.Add(new List<SlotSymbolPosition>(game.GetLastWilds()));
+			foreach (SlotSymbolPosition pos in game.GetLastWilds())
+				if (free.GetSymbolImageIndex(pos.reel, pos.row) != AcornPixieSlotGame.SYMBOL_FG_WILD)
+					notWild++;
+		});
+
+		int[][] stops = new int[main.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { main.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(AcornPixieSlotGame.SYMBOL_BONUS) };
+		main.CheatAllReels(stops);
+		main.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == AcornPixieSlotGame.BONUS_ID_INTRO, 3000));
+		EngineHost.RunFrames(600);
+		Assert.False((bool)doingFreeSpins.GetValue(game));
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+		Assert.True(EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game) && main.GetIsActive(), 60000));
+
+		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(3), revealed.Count);
+		Assert.NotEmpty(revealed[0]);
+		Assert.Equal(0, notWild);
+		List<SlotSymbolPosition> area = new List<SlotSymbolPosition>(revealed[0]);
+		for (int spin = 1; spin < revealed.Count; spin++)
+		{
+			foreach (SlotSymbolPosition pos in revealed[spin])
+				Assert.Contains(area, a => System.Math.Abs(a.reel - pos.reel) <= 1 && System.Math.Abs(a.row - pos.row) <= 1);
+			area.AddRange(revealed[spin]);
+		}
 		Unload();
 	}
 }
