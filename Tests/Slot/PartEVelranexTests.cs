@@ -1,11 +1,15 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.AcornPixie;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.HavanaCubanaHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.RedEnvelope;
 using UnityEngine;
@@ -146,6 +150,165 @@ public class PartEVelranexTests
 		Assert.True(EngineHost.RunUntil(() => { wheel.UpdateBonusRoundLogic(); wheel.UpdateBonusRoundGraphics(); return wheel.GetIsBonusReadyToEnd(); }, 6000));
 		Assert.Equal(7, turning.GetCurrentWedgeID());
 		Assert.Equal(HydraUtil.GetMoneyStringFromPennies(lWin, true, slot.BetPerLine >= 100, true), Field<PhantomSprite>(wheel, "pSprite_WheelBonus_Countup").GetText());
+		Unload();
+	}
+	/// <summary>
+	/// Havana Cubana's compass turns to the angle the math draws (a multiple of 45 degrees
+	/// clockwise from straight up) and, before the spin pays, turns wild every symbol from it to
+	/// the edge of the reels in that direction, itself too; bonus symbols stay.
+	/// </summary>
+	[Fact]
+	public void HavanaCubanaCompassTurnsEverySymbolToTheEdgeInItsDirectionWild()
+	{
+		SGSlotGameInterface slot;
+		HavanaCubanaHDSlotGame game = LoadGame<HDSlotHavanaCubanaGameController, HavanaCubanaHDSlotGame>(out slot, "HydraBase", "HavanaCubanaHD");
+		int ended = 0;
+		int ready = 0;
+		slot.OnSpinEnded.AddListener(sg => ended++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		EngineHost.RunFrames(3);
+		HydraReelSet set = Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets")[HavanaCubanaHDSlotEnums.REEL_SET_MAIN];
+		int[] dReel = { 0, 1, 1, 1, 0, -1, -1, -1 };
+		int[] dRow = { -1, -1, 0, 1, 1, 1, 0, -1 };
+		bool seen = false;
+		for (int spin = 0; spin < 40 && !seen; spin++)
+		{
+			SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
+			Assert.True(EngineHost.RunUntil(() => ended == spin + 1, 3000));
+			// The reels have stopped; the compasses still stand, the bonus has not turned them.
+			List<SlotSymbolPosition> compasses = game.GetCompassPositions();
+			int[,] landed = new int[5, 5];
+			for (int reel = 0; reel < 5; reel++)
+				for (int row = 1; row <= 4; row++)
+					landed[reel, row] = set.GetSymbolImageIndex(reel, row);
+			Assert.True(EngineHost.RunUntil(() => ready == spin + 1, 6000));
+			if (compasses.Count == 0)
+				continue;
+			seen = true;
+			int angle = Field<int>(game, "iCompassAngle");
+			Assert.Equal(0, angle % 45);
+			int turned = 0;
+			foreach (SlotSymbolPosition compass in compasses)
+				for (int reel = compass.reel, row = compass.row; reel >= 0 && reel < 5 && row >= 1 && row <= 4; reel += dReel[angle / 45], row += dRow[angle / 45])
+					if (landed[reel, row] != HavanaCubanaHDSlotEnums.SYMBOL_BONUS)
+					{
+						Assert.Equal(HavanaCubanaHDSlotEnums.SYMBOL_WILD_WOMAN, set.GetSymbolImageIndex(reel, row));
+						turned++;
+					}
+			// Nothing off the compasses' rays turned.
+			for (int reel = 0; reel < 5; reel++)
+				for (int row = 1; row <= 4; row++)
+					if (landed[reel, row] != set.GetSymbolImageIndex(reel, row))
+						turned--;
+			Assert.True(turned >= 0);
+		}
+		Assert.True(seen);
+		Unload();
+	}
+	/// <summary>
+	/// China River HD: three coins start the free games of the math's table once the player
+	/// touches; every free game pays twice its lines, and the game comes back to the base reels.
+	/// </summary>
+	[Fact]
+	public void ChinaRiverHDCoinsStartTheFreeGamesOnATouchAndEveryFreeGamePaysTwice()
+	{
+		SGSlotGameInterface slot;
+		ChinaRiverHDSlotGame game = LoadGame<ChinaRiverHDGameController, ChinaRiverHDSlotGame>(out slot, "HydraBase", "HydraVelranex", "ChinaRiverHD");
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		EngineHost.RunFrames(3);
+		HydraReelSet main = game.GetReelSet(0);
+		HydraReelSet free = game.GetReelSet(1);
+		int[][] pays = game.mathModel.GetHydraSymbolPayArray();
+		int paidLines = 0, wrongLines = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e =>
+		{
+			if (!((SlotEventPayout)e).bDoingFreeSpins)
+				return;
+			foreach (WinningLineInfo line in free.GetCurrentWinningLines().ToArray())
+				if (line.paylineIndex >= 0 && line.creditsWon > 0)
+				{
+					if (line.creditsWon != 2 * pays[line.GetWinningSymbol()][line.winningSymbolCount - 1] * slot.BetPerLine)
+						wrongLines++;
+					paidLines++;
+				}
+		});
+
+		// A coin on every reel of the base set: the coins stand on reels 1, 3 and 5.
+		int[][] stops = new int[main.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { main.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(11) };
+		main.CheatAllReels(stops);
+		main.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == 4, 3000));
+		EngineHost.RunFrames(600);
+		Assert.False((bool)doingFreeSpins.GetValue(game));
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+		Assert.True(free.GetIsActive());
+		Assert.Equal(2, game.GetMultiplierForPayout());
+
+		Assert.True(EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game) && main.GetIsActive(), 60000));
+		Assert.NotEqual(0, paidLines);
+		Assert.Equal(0, wrongLines);
+		Assert.Equal(1, game.GetMultiplierForPayout());
+		Unload();
+	}
+	/// <summary>
+	/// Acorn Pixie's free games start on a touch of the start button; on each of them the acorn
+	/// turns wild the positions of the math's pattern that stand on or next to the wilds revealed
+	/// before, so the wild area grows from the first free game's, and they pay with those wilds.
+	/// </summary>
+	[Fact]
+	public void AcornPixieFreeGamesRevealWildsThatGrowFromTheFirstFreeGames()
+	{
+		SGSlotGameInterface slot;
+		AcornPixieSlotGame game = LoadGame<AcornPixieGameController, AcornPixieSlotGame>(out slot, "HydraBase", "AcornPixie");
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		EngineHost.RunFrames(3);
+		HydraReelSet main = game.GetReelSet(AcornPixieSlotGame.REEL_SET_BASE);
+		HydraReelSet free = game.GetReelSet(AcornPixieSlotGame.REEL_SET_FREE);
+		List<List<SlotSymbolPosition>> revealed = new List<List<SlotSymbolPosition>>();
+		int notWild = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e =>
+		{
+			if (!((SlotEventPayout)e).bDoingFreeSpins)
+				return;
+			revealed.Add(new List<SlotSymbolPosition>(game.GetLastWilds()));
+			foreach (SlotSymbolPosition pos in game.GetLastWilds())
+				if (free.GetSymbolImageIndex(pos.reel, pos.row) != AcornPixieSlotGame.SYMBOL_FG_WILD)
+					notWild++;
+		});
+
+		int[][] stops = new int[main.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { main.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(AcornPixieSlotGame.SYMBOL_BONUS) };
+		main.CheatAllReels(stops);
+		main.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == AcornPixieSlotGame.BONUS_ID_INTRO, 3000));
+		EngineHost.RunFrames(600);
+		Assert.False((bool)doingFreeSpins.GetValue(game));
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+		Assert.True(EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game) && main.GetIsActive(), 60000));
+
+		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(3), revealed.Count);
+		Assert.NotEmpty(revealed[0]);
+		Assert.Equal(0, notWild);
+		List<SlotSymbolPosition> area = new List<SlotSymbolPosition>(revealed[0]);
+		for (int spin = 1; spin < revealed.Count; spin++)
+		{
+			foreach (SlotSymbolPosition pos in revealed[spin])
+				Assert.Contains(area, a => System.Math.Abs(a.reel - pos.reel) <= 1 && System.Math.Abs(a.row - pos.row) <= 1);
+			area.AddRange(revealed[spin]);
+		}
 		Unload();
 	}
 }
