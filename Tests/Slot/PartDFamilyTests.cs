@@ -12,6 +12,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris;
 using RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.BruceLee;
+using RENNOTIA.Foundation.Slot.Hydra.BlazingSevens;
 using UnityEngine;
 using Xunit;
 
@@ -322,6 +323,33 @@ public class PartDFamilyTests
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => spins.Count == 12 && !slot.IsSpinning, 20000));
 		Assert.True(set.GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+	[Fact]
+	public void BlazingSevensCountsUpAWinOnItsLineToTheEnd()
+	{
+		SGSlotGameInterface slot;
+		System.Type controller = typeof(BlazingSevensSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.BlazingSevens.BlazingSevensGameController");
+		BlazingSevensSlotGame game = LoadGame<BlazingSevensSlotGame>(controller, out slot, "HydraBase", "BlazingSevens");
+		// Three sevens on the line (row 3).
+		HydraReelSet set = ReelSet(game, BlazingSevensSlotEnums.REEL_SET_MAIN);
+		int[][] stops = new int[3][];
+		for (int iReel = 0; iReel < 3; iReel++)
+			stops[iReel] = new int[] { set.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbolInPosition(BlazingSevensSlotEnums.SYMBOL_SEVEN, 3) };
+		set.CheatAllReels(stops);
+		set.SetReelsToCheat();
+		List<string> exceptions = new List<string>();
+		Application.LogCallback logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		Application.logMessageReceived += logged;
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		Assert.True(EngineHost.RunUntil(() => ready > 0, 60000));
+		Application.logMessageReceived -= logged;
+		Assert.True(slot.WinAmount > 0);
+		Assert.Empty(exceptions);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -143,7 +143,8 @@ namespace RENNOTIA.Foundation.Slot
 		// Queues the timed sound actions (fades, delayed plays) of the celebrations.
 		protected PhantomSprite qc = new PhantomSprite();
 
-		// Which bang-up sample the current count-up plays; the games set it with the duration.
+		// Which bang-up sample the current count-up plays: set with the duration from the games'
+		// win amounts table (by the base or the game's own pick).
 		protected int iBangupSampleIndex;
 
 		protected long m_iBetPerLine = 1;
@@ -786,9 +787,10 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//======================================================
+		// A level without a celebration sample of its own plays the game's base bang-up.
 		protected virtual PhantomSample GetCelebrationSample(int iCelebrationLevel)
 		{
-			return GetSampleAt(pSample_Celebrations, iCelebrationLevel);
+			return GetSampleAt(pSample_Celebrations, iCelebrationLevel) ?? GetSampleAt(pSamples_BaseCounters, iCelebrationLevel);
 		}
 
 		//======================================================
@@ -829,11 +831,13 @@ namespace RENNOTIA.Foundation.Slot
 				}
 
 				float fDuration = fCountupDurations[0];
+				iBangupSampleIndex = 0;
 				for (int iIndex = 0; iIndex < iWinAmounts.Length && iIndex < fCountupDurations.Length; ++iIndex)
 				{
 					if (lMultiplier >= iWinAmounts[iIndex])
 					{
 						fDuration = fCountupDurations[iIndex];
+						iBangupSampleIndex = iIndex;
 					}
 				}
 				return fDuration;
