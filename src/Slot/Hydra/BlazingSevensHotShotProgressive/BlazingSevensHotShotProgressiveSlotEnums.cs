@@ -268,4 +268,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingSevensHotShotProgressive
 		/// </summary>
 		public const int COORDS_COUNT						= 27;
 	}
+
+	/// <summary>
+	/// The symbols that have an animation, as indexes of the asset map's symbol animations. The
+	/// values are made for this build: the six reel symbols in their compositions' letter order
+	/// (A to F), and the free spin scatters at the main scatter ids, in the order of the gig sets
+	/// they trigger (SYMBOL_SCATTER_BLAZING_SEVENS to SYMBOL_SCATTER_BLAZING_SEVENS_SEVEN_TIMES_PAY).
+	/// </summary>
+	public enum Symbol
+	{
+		SYM_GREEN_BLAZING		= 0,
+		SYM_ORANGE_BLAZING_7	= 1,
+		SYM_PURPLE_DIAMOND		= 2,
+		SYM_YELLOW_DOUBLE		= 3,
+		SYM_RED_TRIPLE			= 4,
+		SYM_BLUE_HOTSHOT		= 5,
+		FS_BLAZING				= BlazingSevensHotShotProgressiveSlotEnums.SYMBOL_SCATTER_BLAZING_SEVENS,
+		FS_DIAMOND				= BlazingSevensHotShotProgressiveSlotEnums.SYMBOL_SCATTER_DIAMOND_LINE,
+		FS_DOUBLE				= BlazingSevensHotShotProgressiveSlotEnums.SYMBOL_SCATTER_DOUBLE_JP_TRIPLE_BLAZING_SEVENS,
+		FS_TRIPLE				= BlazingSevensHotShotProgressiveSlotEnums.SYMBOL_SCATTER_TRIPLE_JP_TRIPLE_BLAZING_SEVENS,
+		FS_BLAZING_SEVEN		= BlazingSevensHotShotProgressiveSlotEnums.SYMBOL_SCATTER_BLAZING_SEVENS_SEVEN_TIMES_PAY,
+	}
 }
