@@ -173,8 +173,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinumHD
 
 
         /// <summary>
-        /// Index 0 is left at its base value. Levels 4 to 9 get float.MaxValue so that no win can
-        /// reach them, which leaves only levels 1 to 3 reachable.
+        /// Index 0 is left at its base value. The thresholds from 4 on get float.MaxValue so that
+        /// no win can reach them, which leaves only levels 1 to 3 reachable.
         /// </summary>
         private void SetThresholds()
         {
@@ -182,7 +182,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinumHD
             fThresholds[2] = 100;
             fThresholds[3] = 150;
 
-            for (int i = 4; i < 10; i++)
+            for (int i = 4; i < fThresholds.Length; i++)
             {
                 fThresholds[i] = float.MaxValue;
             }
