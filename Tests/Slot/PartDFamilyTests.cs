@@ -13,6 +13,7 @@ using RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.BruceLee;
 using RENNOTIA.Foundation.Slot.Hydra.BlazingSevens;
+using RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinumHD;
 using UnityEngine;
 using Xunit;
 
@@ -352,5 +353,67 @@ public class PartDFamilyTests
 		Assert.Empty(exceptions);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+	[Fact]
+	public void APickemBonusAwardsTheFreeSpinsAndMultiplierOfThePrizeFoundThreeTimes()
+	{
+		SGSlotGameInterface slot;
+		QuickHitPlatinumHDSlotGame game = LoadGame<QuickHitPlatinumHDGameController, QuickHitPlatinumHDSlotGame>(out slot, "HydraBase", "QuickHitPlatinumHD");
+		// Three bonus symbols (on the middle reels) start the pick'em.
+		HydraReelSet set = ReelSet(game, QuickHitPlatinumHDSlotEnums.REEL_SET_MAIN);
+		int[][] stops = new int[5][];
+		for (int iReel = 0; iReel < 5; iReel++)
+			stops[iReel] = new int[] { iReel >= 1 && iReel <= 3 ? set.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbol(QuickHitPlatinumHDSlotEnums.SYMBOL_BONUS) : set.GetReel(iReel).GetReelPosition() };
+		set.CheatAllReels(stops);
+		set.SetReelsToCheat();
+		slot.Spin();
+
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+		FieldInfo substate = typeof(QuickHitPlatinumHDSlotGame).GetField("iPickemSubstate", all);
+		PhantomArrayList<HydraPickemObject> boxes = null;
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", all);
+		int picks = 0;
+		// The player picks an unpicked box while the pick'em waits, and taps the screen to go on
+		// where the game waits for a touch, until the free spins start.
+		for (int iStep = 0; iStep < 100 && !(bool)doingFreeSpins.GetValue(game); iStep++)
+		{
+			if (EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game) || (int)substate.GetValue(game) == (int)PickemSubstates.WAIT_FOR_PICK, 240))
+			{
+				if ((bool)doingFreeSpins.GetValue(game))
+					break;
+				boxes = (PhantomArrayList<HydraPickemObject>)typeof(QuickHitPlatinumHDSlotGame).GetField("pList_PickemObjs", all).GetValue(game);
+				for (int i = 0; i < boxes.Size(); i++)
+					if (boxes.At(i).GetButtonEnabled())
+					{
+						boxes.At(i).Handle_AutomatedClick();
+						picks++;
+						break;
+					}
+				EngineHost.RunFrames(1);
+			}
+			else
+			{
+				EngineHost.SetMousePosition(new Vector3(Screen.width / 2f, Screen.height / 2f, 0f));
+				EngineHost.QueueMouseButton(0, true);
+				EngineHost.QueueTouches(new Touch());
+				EngineHost.RunFrames(1);
+				EngineHost.QueueMouseButton(0, false);
+				EngineHost.RunFrames(1);
+			}
+		}
+		Assert.True((bool)doingFreeSpins.GetValue(game));
+		Assert.InRange(picks, 3, 20);
+
+		// The prize picked last is the one found three times (a wild counts for any): it gives
+		// the free spins and doubles their pays, the replay triples them.
+		int prize = (int)typeof(QuickHitPlatinumHDSlotGame).GetField("iLastPrizeValue", all).GetValue(game);
+		bool wild = (bool)typeof(QuickHitPlatinumHDSlotGame).GetField("bIsWildPicked", all).GetValue(game);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		Assert.NotEqual((int)QuickHitPlatinumPickemPrizes.WILD, prize);
+		int spins = (int)typeof(QuickHitPlatinumHDSlotGame).GetMethod("GetNumberOfFreeSpinsFromPickem", all).Invoke(game, null);
+		int[] spinsByPrize = { 20, 11, 5, 7, 15, 10 };
+		Assert.Equal(spinsByPrize[prize] + (wild ? 5 : 0), spins);
+		Assert.Equal(prize == (int)QuickHitPlatinumPickemPrizes.REPLAY ? 3 : 2, game.GetMultiplierForPayout());
 	}
 }
