@@ -12,6 +12,8 @@ using RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris;
 using RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.BruceLee;
+using RENNOTIA.Foundation.Slot.Hydra.BlazingSevens;
+using RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinumHD;
 using UnityEngine;
 using Xunit;
 
@@ -340,5 +342,94 @@ public class PartDFamilyTests
 		Assert.True(set.GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+	[Fact]
+	public void BlazingSevensCountsUpAWinOnItsLineToTheEnd()
+	{
+		SGSlotGameInterface slot;
+		System.Type controller = typeof(BlazingSevensSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.BlazingSevens.BlazingSevensGameController");
+		BlazingSevensSlotGame game = LoadGame<BlazingSevensSlotGame>(controller, out slot, "HydraBase", "BlazingSevens");
+		// Three sevens on the line (row 3).
+		HydraReelSet set = ReelSet(game, BlazingSevensSlotEnums.REEL_SET_MAIN);
+		int[][] stops = new int[3][];
+		for (int iReel = 0; iReel < 3; iReel++)
+			stops[iReel] = new int[] { set.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbolInPosition(BlazingSevensSlotEnums.SYMBOL_SEVEN, 3) };
+		set.CheatAllReels(stops);
+		set.SetReelsToCheat();
+		List<string> exceptions = new List<string>();
+		Application.LogCallback logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		Application.logMessageReceived += logged;
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		Assert.True(EngineHost.RunUntil(() => ready > 0, 60000));
+		Application.logMessageReceived -= logged;
+		Assert.True(slot.WinAmount > 0);
+		Assert.Empty(exceptions);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+	[Fact]
+	public void APickemBonusAwardsTheFreeSpinsAndMultiplierOfThePrizeFoundThreeTimes()
+	{
+		SGSlotGameInterface slot;
+		QuickHitPlatinumHDSlotGame game = LoadGame<QuickHitPlatinumHDGameController, QuickHitPlatinumHDSlotGame>(out slot, "HydraBase", "QuickHitPlatinumHD");
+		// Three bonus symbols (on the middle reels) start the pick'em.
+		HydraReelSet set = ReelSet(game, QuickHitPlatinumHDSlotEnums.REEL_SET_MAIN);
+		int[][] stops = new int[5][];
+		for (int iReel = 0; iReel < 5; iReel++)
+			stops[iReel] = new int[] { iReel >= 1 && iReel <= 3 ? set.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbol(QuickHitPlatinumHDSlotEnums.SYMBOL_BONUS) : set.GetReel(iReel).GetReelPosition() };
+		set.CheatAllReels(stops);
+		set.SetReelsToCheat();
+		slot.Spin();
+
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+		FieldInfo substate = typeof(QuickHitPlatinumHDSlotGame).GetField("iPickemSubstate", all);
+		PhantomArrayList<HydraPickemObject> boxes = null;
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", all);
+		int picks = 0;
+		// The player picks an unpicked box while the pick'em waits, and taps the screen to go on
+		// where the game waits for a touch, until the free spins start.
+		for (int iStep = 0; iStep < 100 && !(bool)doingFreeSpins.GetValue(game); iStep++)
+		{
+			if (EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game) || (int)substate.GetValue(game) == (int)PickemSubstates.WAIT_FOR_PICK, 240))
+			{
+				if ((bool)doingFreeSpins.GetValue(game))
+					break;
+				boxes = (PhantomArrayList<HydraPickemObject>)typeof(QuickHitPlatinumHDSlotGame).GetField("pList_PickemObjs", all).GetValue(game);
+				for (int i = 0; i < boxes.Size(); i++)
+					if (boxes.At(i).GetButtonEnabled())
+					{
+						boxes.At(i).Handle_AutomatedClick();
+						picks++;
+						break;
+					}
+				EngineHost.RunFrames(1);
+			}
+			else
+			{
+				EngineHost.SetMousePosition(new Vector3(Screen.width / 2f, Screen.height / 2f, 0f));
+				EngineHost.QueueMouseButton(0, true);
+				EngineHost.QueueTouches(new Touch());
+				EngineHost.RunFrames(1);
+				EngineHost.QueueMouseButton(0, false);
+				EngineHost.RunFrames(1);
+			}
+		}
+		Assert.True((bool)doingFreeSpins.GetValue(game));
+		Assert.InRange(picks, 3, 20);
+
+		// The prize picked last is the one found three times (a wild counts for any): it gives
+		// the free spins and doubles their pays, the replay triples them.
+		int prize = (int)typeof(QuickHitPlatinumHDSlotGame).GetField("iLastPrizeValue", all).GetValue(game);
+		bool wild = (bool)typeof(QuickHitPlatinumHDSlotGame).GetField("bIsWildPicked", all).GetValue(game);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		Assert.NotEqual((int)QuickHitPlatinumPickemPrizes.WILD, prize);
+		int spins = (int)typeof(QuickHitPlatinumHDSlotGame).GetMethod("GetNumberOfFreeSpinsFromPickem", all).Invoke(game, null);
+		int[] spinsByPrize = { 20, 11, 5, 7, 15, 10 };
+		Assert.Equal(spinsByPrize[prize] + (wild ? 5 : 0), spins);
+		Assert.Equal(prize == (int)QuickHitPlatinumPickemPrizes.REPLAY ? 3 : 2, game.GetMultiplierForPayout());
 	}
 }
