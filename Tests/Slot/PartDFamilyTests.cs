@@ -329,16 +329,17 @@ public class PartDFamilyTests
 			for (int iRow = 1; iRow <= 2; iRow++)
 				Assert.Equal(3, locked.GetSymbolImageIndex(iReel, iRow));
 		Assert.True(EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game) && !slot.IsSpinning, 200000));
-		// The main spin and its ten free spins.
-		Assert.Equal(11, spins.Count);
+		// The main spin and its ten free spins, ten more for each retrigger the free spins land.
+		Assert.True(spins.Count >= 11 && (spins.Count - 1) % 10 == 0, spins.Count + " spins");
 		Assert.True(set.GetIsVisible());
 		Assert.False(locked.GetIsVisible());
 		// The main game spins on once it is ready.
 		int ready = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
 		Assert.True(EngineHost.RunUntil(() => ready > 0, 20000));
+		int iSpinsBefore = spins.Count;
 		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => spins.Count == 12 && !slot.IsSpinning, 20000));
+		Assert.True(EngineHost.RunUntil(() => spins.Count == iSpinsBefore + 1 && !slot.IsSpinning, 20000));
 		Assert.True(set.GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
