@@ -155,8 +155,10 @@ public class PartAClassicGameTests
 	/// <summary>
 	/// Loads a game as the program joins it (its controller on a fresh object, the bundles
 	/// preloaded), spins it once and runs on until the spin has ended; returns the slot game.
+	/// With a seed, the game is shown (as the dashboard shows it), the engine's random source is
+	/// seeded before the spin, and the run goes on until the game is ready for the next spin.
 	/// </summary>
-	private static TGame LoadAndSpin<TController, TGame>() where TController : Component where TGame : SlotGame
+	private static TGame LoadAndSpin<TController, TGame>(int seed = -1) where TController : Component where TGame : SlotGame
 	{
 		EngineHost.Reset();
 		SlotEventDispatcher.DeInit();
@@ -178,9 +180,14 @@ public class PartAClassicGameTests
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
 		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
 		bool ended = false;
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
+		SlotEventDispatcher.AddSlotEventListener(seed < 0 ? SlotEventTypes.SPIN_ENDED : SlotEventTypes.READY_FOR_NEW_SPIN, e => ended = true);
 		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
 		EngineHost.RunFrames(3);
+		if (seed >= 0)
+		{
+			slot.Visible = true;
+			UnityEngine.Random.InitState(seed);
+		}
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => ended, 5000));
 		EngineHost.RunFrames(30);
@@ -262,5 +269,19 @@ public class PartAClassicGameTests
 		{
 			Assert.Equal(reels[6].GetReelSymbol(row), game.GetSymbolImageIndex(4, row));
 		}
+	}
+
+	// Fault mended: while the money burst family shows its winning lines one group after another,
+	// it recomputed the pays each frame onto the lines it held, so the list grew faster than the
+	// groups were shown and a winning spin never paid out. Seeded as the debug run seeds it, the
+	// first spin wins three lines, pays them once and the game is ready for the next spin.
+	[Fact]
+	public void FortunesOfTheCaribbeanPaysAWinningSpinOnceAndIsReadyAgain()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.SDSlotFortunesOfTheCaribbeanGameController, RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.FortunesOfTheCaribbeanSlotGame>(1);
+
+		PhantomArrayList<WinningLineInfo> lines = (PhantomArrayList<WinningLineInfo>)Field(game, "currentWinningLines");
+		Assert.Equal(3, lines.Size());
+		Assert.Equal(lines.Sum(l => l.creditsWon), (long)Field(game, "m_iWinAmount"));
 	}
 }

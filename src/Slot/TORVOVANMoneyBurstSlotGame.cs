@@ -1553,6 +1553,7 @@ public virtual void StartFreeSpinTransition( float startTime, bool transIn )
             m_iCurrentWinningLineIndex = 0;
             if (currentWinningLines.Size() > 0)
             {
+                currentWinningLines.Clear();
                 DoPaylinePayouts();
                 SetScatterPayout();
             }
