@@ -284,4 +284,17 @@ public class PartAClassicGameTests
 		Assert.Equal(3, lines.Size());
 		Assert.Equal(lines.Sum(l => l.creditsWon), (long)Field(game, "m_iWinAmount"));
 	}
+
+	// Fault mended: Valiant Knight's reel sets hold its winning lines, so the five-reel base's list
+	// is empty; a winning spin went to show that list's lines before paying, read its first line
+	// and threw. It now pays straight away: seeded as the debug run, its first spin wins and the
+	// game is ready for the next one.
+	[Fact]
+	public void ValiantKnightPaysAWinHeldByItsReelSets()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.ValiantKnight.ValiantKnightGameController, RENNOTIA.Foundation.Slot.ValiantKnight.ValiantKnightSlotGame>(1);
+
+		Assert.Equal(0, ((PhantomArrayList<WinningLineInfo>)Field(game, "currentWinningLines")).Size());
+		Assert.True(game.GetTotalWinAmount() > 0);
+	}
 }

@@ -4587,10 +4587,14 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     /// <summary>
-    /// Cycling before payout is skipped only when the payline renderer reports that every line is a
-    /// scatter. Without a Wi renderer (the classic games draw with their own) lines always cycle.
+    /// Cycling before payout is skipped when the game holds no lines here (a game whose reel sets
+    /// hold their own lines) or when the payline renderer reports that every line is a scatter.
+    /// Without a Wi renderer (the classic games draw with their own) lines always cycle.
     /// </summary>
     public virtual bool DoPaylinesCycleBeforePayout() {
+      if (this.currentWinningLines.Size() == 0) {
+        return false;
+      }
       if (paylineRenderer is WiPaylineRenderer) {
         WiPaylineRenderer wpr = (WiPaylineRenderer)paylineRenderer;
         if (wpr.DoesListOfLinesHaveOnlyScatters(this.currentWinningLines)) {
