@@ -297,4 +297,20 @@ public class PartAClassicGameTests
 		Assert.Equal(0, ((PhantomArrayList<WinningLineInfo>)Field(game, "currentWinningLines")).Size());
 		Assert.True(game.GetTotalWinAmount() > 0);
 	}
+
+	// The colossal reels family (its base loaded no pieces of its own and made only the five main
+	// reels): Kiss loads through its controller with the family's art from the family bundle,
+	// spins on both sets, the five main reels followed by five colossal ones, and is ready again.
+	[Fact]
+	public void KissSpinsItsMainAndColossalReels()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.Kiss.SDSlotKissGameController, RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>(1);
+
+		SlotReel[] reels = (SlotReel[])Field(game, "slotReels");
+		Assert.Equal(10, reels.Length);
+		Assert.All(reels.Take(5), r => Assert.IsNotType<ColossalSlotReel>(r));
+		Assert.All(reels.Skip(5), r => Assert.IsType<ColossalSlotReel>(r));
+		Assert.All(reels, r => Assert.True(r.IsDoneSpinning()));
+		Assert.NotNull(Field(game, "touchToStartButton"));
+	}
 }

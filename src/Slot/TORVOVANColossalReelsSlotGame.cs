@@ -190,6 +190,168 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomSample pSample_WildsTranfer;
         protected PhantomSample[] pSampleNorvaTixs;
 
+        public static int TORVOVANColossalReelsSlotGameBundleVersion = 1;
+
+        /// <summary>
+        /// The family's own art, loaded from its bundle before the game's: the heat meter, the free
+        /// spins awarded and more spins banners and their digits, the touch to start and help
+        /// buttons, the dashboard overlays and the win celebration frames.
+        /// </summary>
+        protected Texture2D t2d_HeatMeter;
+        protected Texture2D t2d_FreeSpinsAwarded;
+        protected Texture2D t2d_MoreSpinsAwarded;
+        protected Texture2D t2d_FreeSpinsAwardedFont;
+        protected Texture2D t2d_TouchToStart;
+        protected Texture2D t2d_HelpButton;
+        protected Texture2D t2d_HelpPaysOverlay;
+        protected Texture2D t2d_FreeSpinsOverlay;
+        protected Texture2D t2d_ChangeDenomOverlay;
+        protected Texture2D t2d_BigWinScatter;
+        protected Texture2D t2d_BigWinSmall;
+
+        public override void AddInitAssetBundlesMethods()
+        {
+            base.AddInitAssetBundlesMethods();
+            // Queued before the games' own loaders (they call this first), so a game may replace
+            // any of these with its own.
+            InitCoroutineQueue.Add(InitColossalAssetBundles(), 16);
+        }
+
+        /// <summary>
+        /// Loads the family's shared pieces from its bundle, one step at a time.
+        /// </summary>
+        private IEnumerator InitColossalAssetBundles()
+        {
+            PhantomAssetBundle bundle = new PhantomAssetBundle();
+            bundle.Init("TORVOVANColossalReelsSlotGame.unity3d", TORVOVANColossalReelsSlotGameBundleVersion);
+            while (!bundle.ReadyForLoad())
+            {
+                yield return null;
+            }
+
+            t2d_DarkOverlay = bundle.Load<Texture2D>("ColossalDarkOverlay");
+            mainReelsAnticipationTexture = bundle.Load<Texture2D>("ColossalMainReelsAnticipation");
+            colossalReelsAnticipationTexture = bundle.Load<Texture2D>("ColossalReelsAnticipation1");
+            colossalReelsAnticipation2Texture = bundle.Load<Texture2D>("ColossalReelsAnticipation2");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            t2d_HeatMeter = bundle.Load<Texture2D>("ColossalHeatMeter");
+            t2d_FreeSpinsAwarded = bundle.Load<Texture2D>("ColossalFreeSpinsAwarded");
+            t2d_MoreSpinsAwarded = bundle.Load<Texture2D>("ColossalMoreSpinsAwarded");
+            t2d_FreeSpinsAwardedFont = bundle.Load<Texture2D>("ColossalFreeSpinsAwardedFont");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            t2d_TouchToStart = bundle.Load<Texture2D>("ColossalTouchToStart");
+            t2d_HelpButton = bundle.Load<Texture2D>("ColossalHelpButton");
+            t2d_HelpPaysOverlay = bundle.Load<Texture2D>("ColossalHelpPaysOverlay");
+            t2d_FreeSpinsOverlay = bundle.Load<Texture2D>("ColossalFreeSpinsOverlay");
+            t2d_ChangeDenomOverlay = bundle.Load<Texture2D>("ColossalChangeDenomOverlay");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            t2d_BigWinScatter = bundle.Load<Texture2D>("ColossalBigWinScatter");
+            t2d_BigWinSmall = bundle.Load<Texture2D>("ColossalBigWinSmall");
+            pSample_ZBELL_03a2 = new PhantomSample();
+            pSample_ZBELL_03a2.LoadSound(bundle, "ZBELL_03a2");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+
+            bundle.Unload();
+            InitCoroutineQueue.EndInitCoroutine();
+        }
+
+        public override void InitPhantomTextures()
+        {
+            base.InitPhantomTextures();
+            pTexture_DarkOverlay = new PhantomTexture(t2d_DarkOverlay);
+            pTextureHeatMeter = new PhantomTexture(t2d_HeatMeter);
+            pTextureFreeSpinsAwarded = new PhantomTexture(t2d_FreeSpinsAwarded);
+            pTextureMoreSpinsAwarded = new PhantomTexture(t2d_MoreSpinsAwarded);
+            pTextureHelpPaysOverlay = new PhantomTexture(t2d_HelpPaysOverlay);
+            pTextureFreeSpinsOverlay = new PhantomTexture(t2d_FreeSpinsOverlay);
+            pTextureChangeDenomOverlay = new PhantomTexture(t2d_ChangeDenomOverlay);
+        }
+
+        /// <summary>
+        /// The digits of the free spins awarded count, ten cells side by side in its font texture
+        /// (the cells are made for this build).
+        /// </summary>
+        public override void InitPhantomFonts()
+        {
+            base.InitPhantomFonts();
+            pFont_FreeSpinsAwardedFont = new PhantomFont(t2d_FreeSpinsAwardedFont, 512f, 128f);
+            for (int i = 0; i < 10; i++)
+            {
+                pFont_FreeSpinsAwardedFont.AddCharacter((char)('0' + i), new PhantomRect(i * 0.1f, 0f, 0.1f, 1f));
+            }
+            pFont_MoreFSAwardedFont = pFont_FreeSpinsAwardedFont;
+        }
+
+        /// <summary>
+        /// The dark overlay behind the banners, and a win celebration over each reel (scatter) and
+        /// each symbol spot of both sets, all hidden until a game fades them in.
+        /// </summary>
+        public override void InitPhantomSprites()
+        {
+            base.InitPhantomSprites();
+            pSprite_DarkOverlay = new PhantomSprite(pTexture_DarkOverlay);
+            pSprite_DarkOverlay.SetFadeLevel(0f);
+            pSprite_DarkOverlay.SetMidPosition(0.5f, 0.4f);
+
+            int rows = Mathf.Max(SlotUtilityFunctions.GetColossalSlotRowCount(m_eSlotType), SlotUtilityFunctions.GetSlotRowCount(m_eSlotType) + 1);
+            pBigWinScatter = new PhantomSprite[5];
+            pColossalWinScatter = new PhantomSprite[5];
+            pSprite_BigWinSmall = new PhantomSprite[5, rows];
+            pSprite_ColossalWinSmall = new PhantomSprite[5, rows];
+            PhantomTexture scatter = new PhantomTexture(t2d_BigWinScatter);
+            PhantomTexture small = new PhantomTexture(t2d_BigWinSmall);
+            for (int reel = 0; reel < 5; reel++)
+            {
+                pBigWinScatter[reel] = new PhantomSprite(scatter);
+                pBigWinScatter[reel].SetFadeLevel(0f);
+                pColossalWinScatter[reel] = new PhantomSprite(scatter);
+                pColossalWinScatter[reel].SetFadeLevel(0f);
+                for (int row = 0; row < rows; row++)
+                {
+                    pSprite_BigWinSmall[reel, row] = new PhantomSprite(small);
+                    pSprite_BigWinSmall[reel, row].SetFadeLevel(0f);
+                    pSprite_ColossalWinSmall[reel, row] = new PhantomSprite(small);
+                    pSprite_ColossalWinSmall[reel, row].SetFadeLevel(0f);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The touch to start button of the free spins transition (hidden until a game shows it)
+        /// and the help button beside the denomination button, which opens the paycharts.
+        /// </summary>
+        public override void InitButtons()
+        {
+            base.InitButtons();
+            PhantomRect touchRect = new PhantomRect(0.375f, 0.57f, 0.25f, 0.1f);
+            touchToStartButton = new PhantomButton(touchRect, touchRect, new PhantomTexture(t2d_TouchToStart), new PhantomRect(0f, 0f, 1f, 1f), new PhantomRect(0f, 0f, 1f, 1f), new PhantomRect(0f, 0f, 1f, 1f));
+            touchToStartButton.SetVisible(false);
+            touchToStartButton.SetEnabled(false);
+            PhantomRect helpRect = new PhantomRect(0.1484375f, 0.72638887f, 0.04375f, 0.048611112f);
+            helpButton = new PhantomButton(helpRect, helpRect, new PhantomTexture(t2d_HelpButton), new PhantomRect(0f, 0f, 1f, 1f), new PhantomRect(0f, 0f, 1f, 1f), new PhantomRect(0f, 0f, 1f, 1f));
+            helpButton.buttonEventHandler = HandleMenuButton;
+        }
+
+        /// <summary>
+        /// The reels of both sets: the five main reels, then the five colossal ones (taller reels of
+        /// their own kind), each with a hidden saved copy.
+        /// </summary>
+        public override void InitReels()
+        {
+            slotReels = new SlotReel[m_iTotalNumberOfReels];
+            m_SavedReels = new SlotReel[m_iTotalNumberOfReels];
+            for (int i = 0; i < m_iTotalNumberOfReels; i++)
+            {
+                slotReels[i] = i < 5 ? new SlotReel(i, 0, this) : new ColossalSlotReel(i, 0, this);
+                m_SavedReels[i] = i < 5 ? new SlotReel(i, 0, this) : new ColossalSlotReel(i, 0, this);
+                m_SavedReels[i].SetInvisible();
+            }
+        }
+
         public override void InitPreAssetVariables()
         {
             base.InitPreAssetVariables();
