@@ -155,8 +155,10 @@ public class PartAClassicGameTests
 	/// <summary>
 	/// Loads a game as the program joins it (its controller on a fresh object, the bundles
 	/// preloaded), spins it once and runs on until the spin has ended; returns the slot game.
+	/// With a seed, the game is shown (as the dashboard shows it), the engine's random source is
+	/// seeded before the spin, and the run goes on until the game is ready for the next spin.
 	/// </summary>
-	private static TGame LoadAndSpin<TController, TGame>() where TController : Component where TGame : SlotGame
+	private static TGame LoadAndSpin<TController, TGame>(int seed = -1) where TController : Component where TGame : SlotGame
 	{
 		EngineHost.Reset();
 		SlotEventDispatcher.DeInit();
@@ -178,9 +180,14 @@ public class PartAClassicGameTests
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
 		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
 		bool ended = false;
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
+		SlotEventDispatcher.AddSlotEventListener(seed < 0 ? SlotEventTypes.SPIN_ENDED : SlotEventTypes.READY_FOR_NEW_SPIN, e => ended = true);
 		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
 		EngineHost.RunFrames(3);
+		if (seed >= 0)
+		{
+			slot.Visible = true;
+			UnityEngine.Random.InitState(seed);
+		}
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => ended, 5000));
 		EngineHost.RunFrames(30);
@@ -262,5 +269,48 @@ public class PartAClassicGameTests
 		{
 			Assert.Equal(reels[6].GetReelSymbol(row), game.GetSymbolImageIndex(4, row));
 		}
+	}
+
+	// Fault mended: while the money burst family shows its winning lines one group after another,
+	// it recomputed the pays each frame onto the lines it held, so the list grew faster than the
+	// groups were shown and a winning spin never paid out. Seeded as the debug run seeds it, the
+	// first spin wins three lines, pays them once and the game is ready for the next spin.
+	[Fact]
+	public void FortunesOfTheCaribbeanPaysAWinningSpinOnceAndIsReadyAgain()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.SDSlotFortunesOfTheCaribbeanGameController, RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.FortunesOfTheCaribbeanSlotGame>(1);
+
+		PhantomArrayList<WinningLineInfo> lines = (PhantomArrayList<WinningLineInfo>)Field(game, "currentWinningLines");
+		Assert.Equal(3, lines.Size());
+		Assert.Equal(lines.Sum(l => l.creditsWon), (long)Field(game, "m_iWinAmount"));
+	}
+
+	// Fault mended: Valiant Knight's reel sets hold its winning lines, so the five-reel base's list
+	// is empty; a winning spin went to show that list's lines before paying, read its first line
+	// and threw. It now pays straight away: seeded as the debug run, its first spin wins and the
+	// game is ready for the next one.
+	[Fact]
+	public void ValiantKnightPaysAWinHeldByItsReelSets()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.ValiantKnight.ValiantKnightGameController, RENNOTIA.Foundation.Slot.ValiantKnight.ValiantKnightSlotGame>(1);
+
+		Assert.Equal(0, ((PhantomArrayList<WinningLineInfo>)Field(game, "currentWinningLines")).Size());
+		Assert.True(game.GetTotalWinAmount() > 0);
+	}
+
+	// The colossal reels family (its base loaded no pieces of its own and made only the five main
+	// reels): Kiss loads through its controller with the family's art from the family bundle,
+	// spins on both sets, the five main reels followed by five colossal ones, and is ready again.
+	[Fact]
+	public void KissSpinsItsMainAndColossalReels()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.Kiss.SDSlotKissGameController, RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>(1);
+
+		SlotReel[] reels = (SlotReel[])Field(game, "slotReels");
+		Assert.Equal(10, reels.Length);
+		Assert.All(reels.Take(5), r => Assert.IsNotType<ColossalSlotReel>(r));
+		Assert.All(reels.Skip(5), r => Assert.IsType<ColossalSlotReel>(r));
+		Assert.All(reels, r => Assert.True(r.IsDoneSpinning()));
+		Assert.NotNull(Field(game, "touchToStartButton"));
 	}
 }
