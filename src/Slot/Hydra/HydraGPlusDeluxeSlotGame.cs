@@ -24,6 +24,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 		protected const float REEL_FOLD_DURATION		= 500.0f;
 
 		protected HydraGPlusDeluxeAssetMap			assetMap_GPlusDeluxe;
+		protected HydraGPlusDeluxeBrandAssetMap		assetMap_GPlusDeluxeBrand;
 		protected HydraGPlusDeluxeSoundAssetMap		assetMap_GPlusDeluxeSounds;
 
 		protected int m_eHydraGPlusDeluxeSubGameState;
@@ -55,9 +56,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 			base.InitializeAssetMaps();
 
 			assetMap_GPlusDeluxe = new HydraGPlusDeluxeAssetMap(atlas);
+			assetMap_GPlusDeluxeBrand = new HydraGPlusDeluxeBrandAssetMap(atlas);
 			assetMap_GPlusDeluxeSounds = new HydraGPlusDeluxeSoundAssetMap(atlas, "HydraGPlusDeluxe.unity3d");
 
 			assetMapManager.Add(assetMap_GPlusDeluxe);
+			assetMapManager.Add(assetMap_GPlusDeluxeBrand);
 			assetMapManager.Add(assetMap_GPlusDeluxeSounds);
 		}
 

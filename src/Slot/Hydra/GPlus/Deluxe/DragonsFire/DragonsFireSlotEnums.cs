@@ -47,3 +47,43 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.DragonsFire
 		public const int 				COORDS_COUNT					= 1;
 	}
 }
+
+namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.DragonsFire
+{
+	/// <summary>
+	/// Celebration levels the game gives its big win particle systems to.
+	/// </summary>
+	public enum Celebrations
+	{
+		BIG_WIN			= HydraSlotCelebrations.WIN_LEVEL1,
+		SUPER_WIN		= HydraSlotCelebrations.WIN_LEVEL2,
+		MEGA_WIN		= HydraSlotCelebrations.WIN_LEVEL3,
+	}
+
+	/// <summary>
+	/// Bonus IDs the game checks in InitBonusTriggered.
+	/// </summary>
+	public enum GameBonusUniqueIDS
+	{
+		FREE_SPINS		= HydraGPlusSlotEnums.BONUS_FREE_SPINS,
+	}
+
+	/// <summary>
+	/// Steps of the replicating-wild feature: the trigger lines are shown, then each fireball
+	/// (REPLICATE) is followed by the symbol change under its explosion (MATCH).
+	/// </summary>
+	public enum SubGameStates
+	{
+		PAYLINE_SEQUENCE,
+		REPLICATE,
+		MATCH,
+	}
+
+	/// <summary>
+	/// Special event IDs the game broadcasts.
+	/// </summary>
+	public static class AchievementIdentifier
+	{
+		public const int FIFTEEN_OF_A_KIND = 1;
+	}
+}
