@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.AlexanderTheGreat;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.ZeusIIHydraHD;
 using RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD;
@@ -208,5 +209,48 @@ public class PartCFamilyTests
 		Assert.Equal(1, celebrations.Level(100, 2500));
 		Assert.Equal(2, celebrations.Level(100, 10000));
 		Assert.Equal(3, celebrations.Level(100, 1000000));
+	}
+
+	[Fact]
+	public void AlexanderTheGreatLoadsThroughItsControllerAndTheSpewingWildOnTheMiddleReelRadiatesTwoMultiplierWilds()
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		foreach (string bundle in new[] { "HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeBranded", "AlexanderTheGreat" })
+			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
+		// The controller, as the program joins the game: it brings its game with it (it did not).
+		GameObject parent = new GameObject("ParentObject", typeof(SDSlotAlexanderTheGreatGameController));
+		AlexanderTheGreatSlotGame game = parent.GetComponent<AlexanderTheGreatSlotGame>();
+		Assert.NotNull(game);
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		parent.GetComponent<SDSlotAlexanderTheGreatGameController>().SlotInterface = slot;
+		slot.Visible = true;
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		List<int> bonuses = new List<int>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
+		EngineHost.RunFrames(3);
+
+		// The first reel lands a bonus symbol and the second none, while a trigger is still
+		// possible (the landing of a reel without one threw); the middle reel lands the spewing
+		// wild (the made-up strips hold the bonus at 11 and the spewing wild at 27).
+		HydraReelSet reels = game.GetReelSet((int)reelSetIDs.BASE);
+		reels.CheatAllReels(new[] { new[] { 10 }, new[] { 0 }, new[] { 26 }, new[] { 0 }, new[] { 0 } });
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => ready > 0, 20000));
+		Assert.Contains(91, bonuses);
+		// Two cells that were no wild became multiplier wilds.
+		int multipliers = 0;
+		for (int reel = 0; reel < 5; reel++)
+			for (int row = 1; row <= 3; row++)
+				if (reels.GetSymbolImageIndex(reel, row) >= (int)E_SYMBOL.WILD_X2 && reels.GetSymbolImageIndex(reel, row) <= (int)E_SYMBOL.WILD_X5)
+					multipliers++;
+		Assert.Equal(2, multipliers);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 }

@@ -937,7 +937,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.AlexanderTheGreat
         {
             base.PlayBonusLanding(iSetID, iReelID);
 
-            if (bInstaSpinsEnabled == false)
+            // HandleReelLandedEvent calls this for every reel while a trigger is still possible;
+            // a reel without the bonus symbol (its row is -1) has no burst.
+            if (bInstaSpinsEnabled == false && pListReelSets.At(iSetID).GetSymbolRowOnReel(iReelID, 15) > 0)
             {
                 HydraReelSet pReelSet = pListReelSets.At(iSetID);
                 float fTime = PhantomUtil.PhantomGetTimeMS() + 400f;

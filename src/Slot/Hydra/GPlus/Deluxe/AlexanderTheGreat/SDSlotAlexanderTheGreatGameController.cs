@@ -4,6 +4,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.AlexanderTheGreat {
     /// Controller for this themed game; it only changes how paycharts are presented, everything
     /// else comes from the base controller.
     /// </summary>
+    [UnityEngine.RequireComponent(typeof(AlexanderTheGreatSlotGame))]
     public class SDSlotAlexanderTheGreatGameController : SGSlotGameController< AlexanderTheGreatSlotGame > {
 
         public SDSlotAlexanderTheGreatGameController() { }
