@@ -126,12 +126,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 			pFont_MessageFont					= GetPhantomFont ("MessageFont", "MessageFont_");
 			pFont_GPlusWinMeter					= GetPhantomFont ("GPlusWinMeterFont", "GPlusWinMeterFont_");
 			pTexture_payChartNavigatorBackground 	= GetPhantomTextureFromJSON ("HelpInterface_HelpInterface");
-			pTexture_PaychartNavigationButton_Previous[(int)PhantomUIButton.ButtonState.ButtonState_Over] 	 = GetPhantomTextureFromJSON ("HelpInterface_PrevMO");
-			pTexture_PaychartNavigationButton_Previous[(int)PhantomUIButton.ButtonState.ButtonState_Disabled] = GetPhantomTextureFromJSON ("HelpInterface_PrevUnclickable");
-			pTexture_PaychartNavigationButton_ReturnToGame[(int)PhantomUIButton.ButtonState.ButtonState_Over]     = GetPhantomTextureFromJSON ("HelpInterface_ReturnToGameMO");
-			pTexture_PaychartNavigationButton_ReturnToGame[(int)PhantomUIButton.ButtonState.ButtonState_Disabled] = GetPhantomTextureFromJSON ("HelpInterface_ReturnToGameUnclickable");
-			pTexture_PaychartNavigationButton_Next[(int)PhantomUIButton.ButtonState.ButtonState_Over] 		 = GetPhantomTextureFromJSON ("HelpInterface_NextMO");
-			pTexture_PaychartNavigationButton_Next[(int)PhantomUIButton.ButtonState.ButtonState_Disabled]     = GetPhantomTextureFromJSON ("HelpInterface_NextUnclickable");
+			pTexture_PaychartNavigationButton_Previous[(int)ButtonState.MOUSE_OVER] 	 = GetPhantomTextureFromJSON ("HelpInterface_PrevMO");
+			pTexture_PaychartNavigationButton_Previous[(int)ButtonState.UNCLICKABLE] = GetPhantomTextureFromJSON ("HelpInterface_PrevUnclickable");
+			pTexture_PaychartNavigationButton_ReturnToGame[(int)ButtonState.MOUSE_OVER]     = GetPhantomTextureFromJSON ("HelpInterface_ReturnToGameMO");
+			pTexture_PaychartNavigationButton_ReturnToGame[(int)ButtonState.UNCLICKABLE] = GetPhantomTextureFromJSON ("HelpInterface_ReturnToGameUnclickable");
+			pTexture_PaychartNavigationButton_Next[(int)ButtonState.MOUSE_OVER] 		 = GetPhantomTextureFromJSON ("HelpInterface_NextMO");
+			pTexture_PaychartNavigationButton_Next[(int)ButtonState.UNCLICKABLE]     = GetPhantomTextureFromJSON ("HelpInterface_NextUnclickable");
 						
 			pParticle_CoinSpray					= GetParticleSystem("CoinSpray");
 
