@@ -39,3 +39,47 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
 		
 	}
 }
+
+namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
+{
+	/// <summary>
+	/// Ranks of the symbols, from the highest (the wild) down.
+	/// </summary>
+	public enum WickedBeautyRankEnums
+	{
+		WICKED = 0,
+		BEAUTY,
+		ONE,
+		TWO,
+		THREE,
+		FOUR,
+		FIVE,
+		SIX,
+	}
+
+	/// <summary>
+	/// The reel sets: the base game and the free spins, in the order of the math model's strips.
+	/// </summary>
+	public enum GameReelSetTypes
+	{
+		MAIN = 0,
+		FREE_SPIN = 1,
+	}
+}
+
+namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
+{
+	/// <summary>
+	/// Reel stops the cheat window lands the free spins on: a stop showing no bonus symbol, or one
+	/// showing it (reels 1 and 3). The values are made for this build: the strips they fit hold
+	/// the bonus symbol at 10 on reels 1 and 3 and none in their first rows.
+	/// </summary>
+	public enum WDReelStrips
+	{
+		NONE_REEL0 = 0,
+		BONUS_REEL1 = 10,
+		NONE_REEL2 = 0,
+		BONUS_START_REEL3 = 10,
+		NONE_REEL4 = 0,
+	}
+}
