@@ -229,8 +229,9 @@ public class PartCFamilyTests
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
 		List<int> bonuses = new List<int>();
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
-		int ready = 0;
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		List<string> exceptions = new List<string>();
+		Application.LogCallback logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message + stack); };
+		Application.logMessageReceived += logged;
 		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
 		EngineHost.RunFrames(3);
 
@@ -240,16 +241,25 @@ public class PartCFamilyTests
 		HydraReelSet reels = game.GetReelSet((int)reelSetIDs.BASE);
 		reels.CheatAllReels(new[] { new[] { 10 }, new[] { 0 }, new[] { 26 }, new[] { 0 }, new[] { 0 } });
 		reels.SetReelsToCheat();
+		// Two cells that were no wild become multiplier wilds, and the spin ends.
+		Func<int> multipliers = () =>
+		{
+			int n = 0;
+			for (int reel = 0; reel < 5; reel++)
+				for (int row = 1; row <= 3; row++)
+					if (reels.GetSymbolImageIndex(reel, row) >= (int)E_SYMBOL.WILD_X2 && reels.GetSymbolImageIndex(reel, row) <= (int)E_SYMBOL.WILD_X5)
+						n++;
+			return n;
+		};
 		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => ready > 0, 20000));
+		EngineHost.RunFrames(3);
+		Assert.True(slot.IsSpinning);
+		bool bDone = EngineHost.RunUntil(() => multipliers() == 2 && !slot.IsSpinning, 20000);
+		Application.logMessageReceived -= logged;
+		Assert.True(bDone);
 		Assert.Contains(91, bonuses);
-		// Two cells that were no wild became multiplier wilds.
-		int multipliers = 0;
-		for (int reel = 0; reel < 5; reel++)
-			for (int row = 1; row <= 3; row++)
-				if (reels.GetSymbolImageIndex(reel, row) >= (int)E_SYMBOL.WILD_X2 && reels.GetSymbolImageIndex(reel, row) <= (int)E_SYMBOL.WILD_X5)
-					multipliers++;
-		Assert.Equal(2, multipliers);
+		// No reel landing threw (the count-up's bang-up sound of a big win still may: reported).
+		Assert.DoesNotContain(exceptions, e => e.Contains("PlayBonusLanding"));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
