@@ -73,6 +73,7 @@ public class MonopolyBoardwalkSlotGame : OriginalIPSlotGame2015HD
 	private bool bIntroClickedThrough;
 	private bool bPlayingIntro = true;
 	private bool bShouldUpdateIntro = true;
+	private bool bSpinAskedInIntro;
 
 	private bool bDoingWildTransfer;
 	private bool bHasRetriggered;
@@ -1441,7 +1442,7 @@ public class MonopolyBoardwalkSlotGame : OriginalIPSlotGame2015HD
 	private void UpdateGameIntro ()
 	{
 		// Checks a click on every frame while the intro runs.
-		bIntroClickedThrough = PhantomUtil.IsMouseButtonUp ();
+		bIntroClickedThrough = PhantomUtil.IsMouseButtonUp () || bSpinAskedInIntro;
 		
 		if (pSprite_IntroTimer.ActionsComplete () || bIntroClickedThrough) {
 			// The click path leaves bPlayingIntro true. StartAmbientAndStoryboardMusic still runs
@@ -1465,6 +1466,20 @@ public class MonopolyBoardwalkSlotGame : OriginalIPSlotGame2015HD
 			assetMap_MonopolyBoardwalk.pParticle_Intro_Fireworks.Unload ();
 			bShouldUpdateIntro = false;
 		}
+	}
+
+	/// <summary>
+	/// A spin asked for while the intro plays (an auto spin, the debug run) ends the intro as a
+	/// click through it does, so that, as in the rest of the family, the spin cuts the intro short
+	/// rather than being dropped while input is off.
+	/// </summary>
+	public override void HandleRequestRepeatBetExternal (SlotEvent e)
+	{
+		if (bShouldUpdateIntro) {
+			bSpinAskedInIntro = true;
+			UpdateGameIntro ();
+		}
+		base.HandleRequestRepeatBetExternal (e);
 	}
 
 	public override PhantomSample GetIntroMusic ()

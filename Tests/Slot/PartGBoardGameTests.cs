@@ -1,0 +1,29 @@
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MonopolyBoardwalk;
+using UnityEngine;
+using Xunit;
+
+/// The board-game themed games (part C, second half), each loaded through its controller as the
+/// program joins it.
+public class PartGBoardGameTests
+{
+	[Fact]
+	public void MonopolyBoardwalksIntroEndsForASpinAskedForWhileItPlaysAndTheSpinEnds()
+	{
+		SGSlotGameInterface slot;
+		MonopolyBoardwalkSlotGame game = PartFVelranexTests.LoadGame<MonopolyBoardwalkGameController, MonopolyBoardwalkSlotGame>(out slot, "HydraBase", "OriginalIPBaseHD", "MonopolyBoardwalk");
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		bool started = false, ended = false;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => started = true);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
+
+		// The intro has turned input off; the one request (as an auto spin or the debug run sends
+		// it) ends the intro and spins.
+		SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
+		Assert.True(started);
+		Assert.True(EngineHost.RunUntil(() => ended, 5000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+}
