@@ -461,15 +461,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyPartyTrain
 					// grey flips showing the prizes that were not won.
 					SetFontSprite(i, _pPrize_Picked, true); //Colored for Winner
 
-					((_pSprite_CardFlipColored[ i ].GetAnimatingTileMap() as AnimatingAEComposition).ReplaceLayerWithPhantomSprite(3, _pSprite_PrizeText_Colored[ i ], false));
-					((_pSprite_CardFlipColored[ i ].GetAnimatingTileMap() as AnimatingAEComposition).ReplaceLayerWithPhantomSprite(2, _pSprite_PickIcon[ i ], false));
+					(_pSprite_CardFlipColored[ i ].GetAnimatingTileMap() as AnimatingAEComposition).ReplaceLayerWithPhantomSprite(3, _pSprite_PrizeText_Colored[ i ], false);
+					(_pSprite_CardFlipColored[ i ].GetAnimatingTileMap() as AnimatingAEComposition).ReplaceLayerWithPhantomSprite(2, _pSprite_PickIcon[ i ], false);
 					(_pSprite_AECompMaster.GetAnimatingTileMap() as AnimatingAEComposition).ReplaceLayerWithPhantomSprite(i, _pSprite_CardFlipColored[ i ], false);
 					_pSprite_CardFlipColored[ i ].QueueStartAnimation( fTime );
 				}
 				else
 				{
 					SetFontSprite(i, GetNextUnpickedPrize(), false); //Offtone for those who lost
-					((_pSprite_CardFlipGrey[ i ].GetAnimatingTileMap() as AnimatingAEComposition).ReplaceLayerWithPhantomSprite(2, _pSprite_PrizeText_Grey[ i ], false));
+					(_pSprite_CardFlipGrey[ i ].GetAnimatingTileMap() as AnimatingAEComposition).ReplaceLayerWithPhantomSprite(2, _pSprite_PrizeText_Grey[ i ], false);
 					(_pSprite_AECompMaster.GetAnimatingTileMap() as AnimatingAEComposition).ReplaceLayerWithPhantomSprite(i, _pSprite_CardFlipGrey[ i ], false);
 					_pSprite_CardFlipGrey[ i ].QueueStartAnimation( fTime );
 
