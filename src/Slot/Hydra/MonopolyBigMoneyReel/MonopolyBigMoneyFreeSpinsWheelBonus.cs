@@ -383,7 +383,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyBigMoneyReel
 					// When the reel stops, the pay of the landed symbol picks the sound: below 10
 					// plays the small sound, otherwise the big one. Four 250 ms pulses follow,
 					// 1000 ms in total.
-					if(pReel_BonusWheel.iState == HydraSlotReel.STATE_STOPPED)
+					if(pReel_BonusWheel.iState == ReelStates.STOPPED)
 					{
 						iState = STATE_WAIT_FOR_INPUT_2;
 					    isIndicatorFlashingActive = false;

@@ -35,6 +35,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyBigMoneyReel
 		AmbientMusicController pAmbienceController_FreeSpins;
 
 		public const int FOUR_TALL = 4;
+		// the reels of each reel set: five, as the cash reels beside them
+		public const int NumReels = MonopolyBigMoneyReelSlotEnums.NUM_REELS;
 
 		public int iNumCashSymbolsLanded;
 		public int iNumGoSymbolsLanded;

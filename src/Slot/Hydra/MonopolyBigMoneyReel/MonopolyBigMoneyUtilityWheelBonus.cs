@@ -534,7 +534,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyBigMoneyReel {
 								creditAccum.Add(creditAccum.GetCurrentValue(), 1000, HydraTime.Time + 500.0f);
 							}
 						pSprite_Transition.ClearActionsQueue();
-						pSprite_Transition.QueueDummyAction(time:  HydraTime.Time, duration: 3250.0f);
+						pSprite_Transition.QueueDummyAction(startTime:  HydraTime.Time, duration: 3250.0f);
 						}
 					} else if (choice == 0)
 					{
@@ -560,7 +560,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyBigMoneyReel {
 							if (isIndicatorFlashingActive)
 							{
 								pSprite_IndicatorFlash.QueueFade(HydraTime.Time, 0.75f, 1.0f, INDICATOR_FLASH_DURATION_ON);
-								pSprite_IndicatorFlash.QueueFade(time: HydraTime.Time + INDICATOR_FLASH_DURATION_ON, startValue: 1.0f, endValue: 0.0f, duration: INDICATOR_FLASH_DURATION_OFF);
+								pSprite_IndicatorFlash.QueueFade(startTime: HydraTime.Time + INDICATOR_FLASH_DURATION_ON, startFade: 1.0f, endFade: 0.0f, duration: INDICATOR_FLASH_DURATION_OFF);
 							}
 						}
 					}
@@ -652,7 +652,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyBigMoneyReel {
 
 						// This dummy action holds the cleanup state until the win sound has
 						// played. timeToWait is at least 500 ms.
-						pSprite_Transition.QueueDummyAction(time: HydraTime.Time, duration: timeToWait);
+						pSprite_Transition.QueueDummyAction(startTime: HydraTime.Time, duration: timeToWait);
 
 						iState = STATE_REEL_CLEANUP;
 					}
