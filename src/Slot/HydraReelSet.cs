@@ -3629,5 +3629,14 @@ namespace RENNOTIA.Foundation.Slot
             return nPayingWilds > 0;
         }
         #endregion // !Active Reels
+
+        /// <summary>
+        /// Row positions on a reel, by the row number the reel's symbol reads take (row 0 is the
+        /// hidden row above the window, so the first visible row is 1).
+        /// </summary>
+        public static class ReelPositionType
+        {
+            public const int Position_Row1 = 1;
+        }
     }
 }

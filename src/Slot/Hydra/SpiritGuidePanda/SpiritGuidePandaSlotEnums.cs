@@ -127,4 +127,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpiritGuidePanda
         public const int COORDS_COUNT = 22;
         #endregion
     } 
+
+    /// <summary>
+    /// The bonuses by the unique ID the game gives them; the values are the BONUS_ constants above.
+    /// </summary>
+    public enum BonusID
+    {
+        FreeSpins = SpiritGuidePandaSlotEnums.BONUS_FREE_SPINS,
+        FreeSpinsIntro = SpiritGuidePandaSlotEnums.BONUS_FREE_SPINS_INTRO,
+        FreeSpinsOutro = SpiritGuidePandaSlotEnums.BONUS_FREE_SPINS_OUTRO,
+        FreeSpinsRetrigger = SpiritGuidePandaSlotEnums.BONUS_FREE_SPINS_RETRIGGER,
+        WildReplication = SpiritGuidePandaSlotEnums.BONUS_WILD_REPLICATION
+    }
 }

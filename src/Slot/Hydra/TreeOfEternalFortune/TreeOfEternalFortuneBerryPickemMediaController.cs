@@ -128,8 +128,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
                 // Each particle sprite gets its own cloned emitter so the four can be faded and
                 // started separately. Layers 4 and 7 take the top emitters and layers 5 and 6 take
                 // the bottom ones.
-                _pSprites_ProgTopParticles[z] = _TEFUtils.CreateParticleSprite(_pAssetMap.pParticles_ProgressiveParticles[0].Clone() as PhantomParticleEmitterAttributes, _pAssetMap.cl_pCoords.GetRect(16), 1.0f);
-                _pSprites_ProgBottomParticles[z] = _TEFUtils.CreateParticleSprite(_pAssetMap.pParticles_ProgressiveParticles[1].Clone() as PhantomParticleEmitterAttributes, _pAssetMap.cl_pCoords.GetRect(16), 1.0f);
+                _pSprites_ProgTopParticles[z] = _TEFUtils.CreateParticleSprite(_pAssetMap.pParticles_ProgressiveParticles[0].Clone(), _pAssetMap.cl_pCoords.GetRect(16), 1.0f);
+                _pSprites_ProgBottomParticles[z] = _TEFUtils.CreateParticleSprite(_pAssetMap.pParticles_ProgressiveParticles[1].Clone(), _pAssetMap.cl_pCoords.GetRect(16), 1.0f);
             }
             _pAssetMap.ae_ProgressiveAwarded.ReplaceLayerWithPhantomSprite(5, _pSprites_ProgBottomParticles[0], false);
             _pAssetMap.ae_ProgressiveAwarded.ReplaceLayerWithPhantomSprite(6, _pSprites_ProgBottomParticles[1], false);

@@ -381,7 +381,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
             // SPRITES - given clips
             for ( int i = 0; i < _pSprites_BonusHit.Length; ++i )
             {
-                _pSprites_BonusHit[i] = _TEF_Utils.CreateParticleSprite(_AssetMap_TEF.pParticle_BonusHit.Clone() as ParticleWrapper, _cl_TEF.GetRect(0), 0);
+                _pSprites_BonusHit[i] = _TEF_Utils.CreateParticleSprite(_AssetMap_TEF.pParticle_BonusHit.Clone(), _cl_TEF.GetRect(0), 0);
                 _pSprites_AppleSymbol[i] = _TEF_Utils.CreateAeCompSprite(_AssetMap_TEF.ae_SymbolBerryAnim.Clone() as AnimatingAEComposition, _cl_TEF.GetRect(0), 0);
             }
             _pSprites_ReelOverlays = _AssetMap_TEF.GetReelOverlay();

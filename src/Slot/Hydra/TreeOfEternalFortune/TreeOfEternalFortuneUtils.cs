@@ -12,7 +12,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
         {
         }
 
-        public PhantomSprite CreateAeCompSprite(AnimatingAEComposition pAEcomp, PhantomRect pRect, float fFade)
+        public PhantomSprite CreateAeCompSprite(AnimatingAEComposition pAEcomp, PhantomRect pRect, float fFade = 1.0f)
         {
             PhantomSprite sprite = new PhantomSprite();
             sprite.CreateFromAnimatingTileMap(pAEcomp);
@@ -21,7 +21,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
             return sprite;
         }
 
-        public PhantomSprite CreateTextureSprite(PhantomTexture pTexture, PhantomRect pRect, float fFade)
+        public PhantomSprite CreateTextureSprite(PhantomTexture pTexture, PhantomRect pRect, float fFade = 1.0f)
         {
             PhantomSprite sprite = new PhantomSprite();
             sprite.CreateFromPhantomTexture(pTexture);
