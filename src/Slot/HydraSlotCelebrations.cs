@@ -1198,5 +1198,12 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			lPrePayOffset = 0;
 		}
+
+		//======================================================
+		// One count-up loop and one stinger for every celebration level.
+		public virtual void SetCounterLoopAndStinger(PhantomSample pCounterLoop, PhantomSample pStinger)
+		{
+			InitBaseSamples(new PhantomSample[] { pCounterLoop }, new PhantomSample[] { pStinger });
+		}
 	}
 }

@@ -34,6 +34,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DragonWheel
         /// Payline index that may claim combo 0 in GetPayForPayline.
         /// </summary>
         private const int CONST_JACKPOT_PAYLINE = 4;
+
+        /// <summary>
+        /// The symbol IDs by the names the asset map and the bonus wheel use; the values are
+        /// DragonWheelSlotEnums' SYMBOL_ IDs (the pay symbol is E).
+        /// </summary>
+        public const int Symbol_Wild = DragonWheelSlotEnums.SYMBOL_WILD;
+        public const int Symbol_A = DragonWheelSlotEnums.SYMBOL_A;
+        public const int Symbol_B = DragonWheelSlotEnums.SYMBOL_B;
+        public const int Symbol_C = DragonWheelSlotEnums.SYMBOL_C;
+        public const int Symbol_D = DragonWheelSlotEnums.SYMBOL_D;
+        public const int Symbol_Pay = DragonWheelSlotEnums.SYMBOL_E;
+        public const int Symbol_BonusA = DragonWheelSlotEnums.SYMBOLBONUS_A;
+        public const int Symbol_BonusB = DragonWheelSlotEnums.SYMBOLBONUS_B;
+        public const int Symbol_BonusC = DragonWheelSlotEnums.SYMBOLBONUS_C;
+        public const int Symbol_WheelA = DragonWheelSlotEnums.SYMBOLWHEEL_A;
+        public const int Symbol_WheelB = DragonWheelSlotEnums.SYMBOLWHEEL_B;
+        public const int Symbol_Blank = DragonWheelSlotEnums.SYMBOL_BLANK;
         #endregion
 
         /// <summary>

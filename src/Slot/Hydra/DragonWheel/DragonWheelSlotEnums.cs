@@ -66,4 +66,41 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DragonWheel
 
         #endregion
     }
+
+    /// <summary>
+    /// The five symbols that count toward the wheel bonus: the three bonus symbols (one, two and
+    /// three spins) and the two wheel symbols.
+    /// </summary>
+    public enum DragonWheelSymbols
+    {
+        BONUS_1 = DragonWheelSlotEnums.SYMBOLBONUS_A,
+        BONUS_2 = DragonWheelSlotEnums.SYMBOLBONUS_B,
+        BONUS_3 = DragonWheelSlotEnums.SYMBOLBONUS_C,
+        JACKPOT_POS_3 = DragonWheelSlotEnums.SYMBOLWHEEL_A,
+        JACKPOT_POS_4 = DragonWheelSlotEnums.SYMBOLWHEEL_B
+    }
+
+    /// <summary>
+    /// The coordloader entries the game places its base sprites at; the values are the COORDS_
+    /// indices above (the three reel covers follow one another).
+    /// </summary>
+    public enum DragonWheelHydraBase
+    {
+        Reel1 = DragonWheelSlotEnums.COORDS_Reel1,
+        Reel2 = DragonWheelSlotEnums.COORDS_Reel2,
+        Reel3 = DragonWheelSlotEnums.COORDS_Reel3,
+        Symbol_Animated_1 = DragonWheelSlotEnums.COORDS_SymbolSize,
+        Curve_left = DragonWheelSlotEnums.COORDS_ReelCurve1,
+        Curve_right = DragonWheelSlotEnums.COORDS_ReelCurve2,
+        Reel1_cover = DragonWheelSlotEnums.COORDS_ReelCover1,
+        Paylines_Overlay_Mega = DragonWheelSlotEnums.COORDS_PayLines
+    }
+
+    /// <summary>
+    /// The game's bonus rounds by unique ID.
+    /// </summary>
+    public enum BonusRoundType
+    {
+        DRAGON_WHEEL = DragonWheelSlotEnums.WHEEL_BONUS_ID
+    }
 }

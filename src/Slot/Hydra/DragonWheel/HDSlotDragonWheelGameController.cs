@@ -3,6 +3,7 @@ using RENNOTIA.Foundation.Slot.Hydra.DragonWheel;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.DragonWheel
 {
+	[RequireComponent(typeof(DragonWheelSlotGame))]
 	public class HDSlotDragonWheelGameController : SGSlotGameController<DragonWheelSlotGame>
 	{
 		protected override void Awake()

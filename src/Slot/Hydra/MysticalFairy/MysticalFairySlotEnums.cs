@@ -334,4 +334,29 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MysticalFairy
 		public const int LAYERS_Pick_FairyReveal_ATTACH_Fairy_Wings_EFX_1 = 1;
 
 	}
+
+	/// <summary>
+	/// The symbols the game names by kind; the values are the SYMBOL_ constants above.
+	/// </summary>
+	public enum MysticalFairySymbolType
+	{
+		Wild = MysticalFairySlotEnums.SYMBOL_WILD,
+		Scatter_Mushroom = MysticalFairySlotEnums.SYMBOL_MUSH_BNS,
+		Scatter_Moon = MysticalFairySlotEnums.SYMBOL_MOON_BNS,
+		Scatter_Caterpillar = MysticalFairySlotEnums.SYMBOL_CATEPILLAR_BNS
+	}
+
+	/// <summary>
+	/// The bonuses by their unique ID; the values are the BONUS_ constants above.
+	/// </summary>
+	public enum MysticalFairyUniqueIDs
+	{
+		FreeSpinsBonus = MysticalFairySlotEnums.BONUS_FREE_SPINS,
+		MushroomBonusFadeBlock = MysticalFairySlotEnums.BONUS_FADE_TO_BLACK_FS,
+		MushroomBonusPressToStart = MysticalFairySlotEnums.BONUS_PRESS_TO_START_FS,
+		ButterflyBonus = MysticalFairySlotEnums.BONUS_BUTTERFLY_BONUS,
+		MoonBonus = MysticalFairySlotEnums.BONUS_MOON,
+		SkyBonus = MysticalFairySlotEnums.BONUS_SKY,
+		MushroomBonus = MysticalFairySlotEnums.BONUS_MUSHROOM
+	}
 }

@@ -2,6 +2,7 @@ using RENNOTIA;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ThreeAlarmFire
 {
+    [UnityEngine.RequireComponent(typeof(ThreeAlarmFireSlotGame))]
     public class HDSlotThreeAlarmFireGameController : SGSlotGameController<ThreeAlarmFireSlotGame>
     {
         protected override void Awake()

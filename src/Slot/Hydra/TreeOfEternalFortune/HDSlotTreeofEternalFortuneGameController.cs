@@ -2,6 +2,7 @@ using RENNOTIA.Foundation.Slot.Hydra;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
 {
+	[UnityEngine.RequireComponent(typeof(TreeOfEternalFortuneSlotGame))]
 	public class HDSlotTreeofEternalFortuneGameController : SGSlotGameController<TreeOfEternalFortuneSlotGame>
 	{	
 		public HDSlotTreeofEternalFortuneGameController():base()
