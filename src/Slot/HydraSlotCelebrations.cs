@@ -457,6 +457,8 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				m_pSlotCounterLoop.Update();
 			}
+
+			UpdateFreeSpinMusicFadeOut();
 		}
 
 		//======================================================
@@ -1204,6 +1206,46 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void SetCounterLoopAndStinger(PhantomSample pCounterLoop, PhantomSample pStinger)
 		{
 			InitBaseSamples(new PhantomSample[] { pCounterLoop }, new PhantomSample[] { pStinger });
+		}
+
+		//======================================================
+		// The free-spin music's fade waits fDelay ms, then fades from its volume to iEndVolume over
+		// fFadeDuration ms, stopping it when done if bStopAfterFade.
+		protected float fFreeSpinMusicFadeOutTime = -1.0f;
+		protected float fFreeSpinMusicFadeOutDuration;
+		protected int iFreeSpinMusicFadeOutVolume;
+		protected bool bFreeSpinMusicStopAfterFade;
+
+		public virtual void FadeOutFreeSpinMusicWithDelay(float fDelay, float fFadeDuration, int iEndVolume, bool bStopAfterFade)
+		{
+			fFreeSpinMusicFadeOutTime = PhantomUtil.PhantomGetTimeMS() + fDelay;
+			fFreeSpinMusicFadeOutDuration = fFadeDuration;
+			iFreeSpinMusicFadeOutVolume = iEndVolume;
+			bFreeSpinMusicStopAfterFade = bStopAfterFade;
+		}
+
+		//======================================================
+		protected virtual void UpdateFreeSpinMusicFadeOut()
+		{
+			if (fFreeSpinMusicFadeOutTime < 0.0f || PhantomUtil.PhantomGetTimeMS() < fFreeSpinMusicFadeOutTime)
+			{
+				return;
+			}
+
+			fFreeSpinMusicFadeOutTime = -1.0f;
+			if (pSample_FreeSpinsMusic == null || !pSample_FreeSpinsMusic.IsPlaying())
+			{
+				return;
+			}
+
+			if (bFreeSpinMusicStopAfterFade)
+			{
+				pSample_FreeSpinsMusic.SetFadeOut(fFreeSpinMusicFadeOutDuration);
+			}
+			else
+			{
+				pSample_FreeSpinsMusic.SetFade(fFreeSpinMusicFadeOutDuration, pSample_FreeSpinsMusic.GetVolume(), iFreeSpinMusicFadeOutVolume);
+			}
 		}
 	}
 }

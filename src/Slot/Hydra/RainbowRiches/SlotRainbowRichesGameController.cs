@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.RainbowRiches
 {
+    [UnityEngine.RequireComponent(typeof(RainbowRichesSlotGame))]
     public class SlotRainbowRichesGameController : SGSlotGameController<RainbowRichesSlotGame>
     {
 		//-----------------------------------------------------------------------

@@ -1,5 +1,6 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
 {
+  [UnityEngine.RequireComponent(typeof(ReelEmIn2SlotGame))]
   public class ReelEmIn2GameController : SGSlotGameController<ReelEmIn2SlotGame>
   {
     protected override void Awake()

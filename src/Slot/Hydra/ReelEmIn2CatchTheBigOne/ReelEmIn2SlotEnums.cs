@@ -167,4 +167,62 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
 		public const int STATE_FREESPINMUSIC_FADINGOUT = 1;
 		public const int STATE_FREESPINMUSIC_CHANGINGMUSIC = 2; 
 	}
+
+	/// <summary>
+	/// The catches of the fishing feature; the values are the FISH_ constants above.
+	/// </summary>
+	public enum Fish
+	{
+		Boot = ReelEmIn2SlotEnums.FISH_BOOT,
+		Guppy = ReelEmIn2SlotEnums.FISH_GUPPY,
+		Sucker = ReelEmIn2SlotEnums.FISH_SUCKERFISH,
+		Garr = ReelEmIn2SlotEnums.FISH_GAR,
+		Catfish = ReelEmIn2SlotEnums.FISH_CATFISH,
+		Pan = ReelEmIn2SlotEnums.FISH_PANFISH,
+		Walleye = ReelEmIn2SlotEnums.FISH_WALLEYE,
+		Bass = ReelEmIn2SlotEnums.FISH_BASS,
+		Rainbow = ReelEmIn2SlotEnums.FISH_RAINBOWTROUT
+	}
+
+	/// <summary>
+	/// The three bonus songs, one of which the free spins pick.
+	/// </summary>
+	public enum pickedSong
+	{
+		Song1 = 0,
+		Song2 = 1,
+		Song3 = 2
+	}
+
+	/// <summary>
+	/// The coord entries the game places its reels, symbols and info text at; the values are the
+	/// COORDS_ constants above.
+	/// </summary>
+	public enum Positions
+	{
+		REEL_3_POSITION = ReelEmIn2SlotEnums.COORDS_Reel3,
+		REEL_2_POSITION = ReelEmIn2SlotEnums.COORDS_Reel2,
+		REEL_1_POSITION = ReelEmIn2SlotEnums.COORDS_Reel1,
+		SYMBOL_SIZE = ReelEmIn2SlotEnums.COORDS_Symbol,
+		REEL_INFO_TEXT = ReelEmIn2SlotEnums.COORDS_Infotext
+	}
+
+	/// <summary>
+	/// The fish symbols that tease the bonus: the bonus symbol, and in free spins the four lure
+	/// symbols (6 to 9).
+	/// </summary>
+	public enum SymbolIDs
+	{
+		TEAL_YELLOW_BAND_FISH = ReelEmIn2SlotEnums.SYMBOL_LUREGREENSEVEN,
+		YELLOW_FISH = ReelEmIn2SlotEnums.SYMBOL_LUREBAR,
+		BABY_SUN_FISH = ReelEmIn2SlotEnums.SYMBOL_BONUS
+	}
+
+	/// <summary>
+	/// The game's reel sets.
+	/// </summary>
+	public enum ReelSetID
+	{
+		MAIN = ReelEmIn2SlotEnums.REEL_SET_MAIN
+	}
 }

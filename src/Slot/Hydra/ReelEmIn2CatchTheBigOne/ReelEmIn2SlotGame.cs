@@ -341,7 +341,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
 			InitMechSlotGameAdvancedSettings settings = 
 				new InitMechSlotGameAdvancedSettings(symbols[0].GetSymbolHeight(), 
 				                                     pAssetMap_ReelEmIn2.pAEComp_MechOverlays,
-				                                     pAssetMap_ReelEmIn2.pList_SeamOptions);
+				                                     pAssetMap_ReelEmIn2.pList_SeamOptions, true);
 
 			PhantomRect pRect;
 			float iSymbolHeight = symbols[0].GetSymbolHeight();
