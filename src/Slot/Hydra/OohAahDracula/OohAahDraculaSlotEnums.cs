@@ -335,4 +335,66 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
         /// </summary>
         public const int COORDS_COUNT = 118;
     }
+
+    /// <summary>
+    /// The stake-it-or-leave-it free spins' names: rounds index the per-round sprite arrays (0 to
+    /// 2), the stake rounds count the decisions made (the first ends at 1), and the game coords are
+    /// the COORDS_ entries above that its buttons and frames sit at ("B" the two-round layout, "C"
+    /// the three-round one).
+    /// </summary>
+    public class OohAahDraculaEnums
+    {
+        public enum ROUNDS
+        {
+            ONE = 0,
+            TWO = 1,
+            THREE = 2
+        }
+
+        public enum FS_PICK_ROUND
+        {
+            ONE = 0,
+            TWO = 1,
+            THREE = 2
+        }
+
+        public enum FREE_SPIN_STAKE_ROUND
+        {
+            FIRST = 1,
+            SECOND = 2
+        }
+
+        public enum FS_BUTTON_EVENTS
+        {
+            KEEP = 0,
+            REJECT = 1
+        }
+
+        public enum GAMECOORD
+        {
+            KEEP_PRIZE_BUTTON = OohAahDraculaSlotEnums.COORDS_BonusCollect1B,
+            REJECT_PRIZE_BUTTON = OohAahDraculaSlotEnums.COORDS_BonusCollect2B,
+            KEEP_PRIZE_BUTTON_2_INSTALLMENTS = OohAahDraculaSlotEnums.COORDS_BonusCollect1C,
+            REJECT_PRIZE_BUTTON_2_INSTALLMENTS = OohAahDraculaSlotEnums.COORDS_BonusCollect2C,
+            REJECT_PRIZE_BUTTON_2_INSTALLMENTS_ROUND_2 = OohAahDraculaSlotEnums.COORDS_BonusCollect3C,
+            FS_ONE_PREV_FRAME = OohAahDraculaSlotEnums.COORDS_Round1B,
+            FS_ONE_NEXT_FRAME = OohAahDraculaSlotEnums.COORDS_Round2B,
+            FS_TWO_PREV_FRAME = OohAahDraculaSlotEnums.COORDS_Round1C,
+            FS_TWO_NEXT_FRAME = OohAahDraculaSlotEnums.COORDS_Round2C,
+            FS_PREVTHREE_NEXT_FRAME = OohAahDraculaSlotEnums.COORDS_Round3C
+        }
+    }
+
+    /// <summary>
+    /// The wild selection bonus's states, from hidden through the selection, the press-start
+    /// prompt and the outro.
+    /// </summary>
+    public enum BonusRoundState
+    {
+        Invisible = 0,
+        RoundSelection,
+        PressStartApparition,
+        PressStart,
+        BonusOutro
+    }
 }
