@@ -8,6 +8,55 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EurekaGoldmine
 	/// </summary>
 	public class EurekaGoldmineAssetMap : AssetMap
 	{
+		// The reel sets, symbols and mine prizes the game names here, from EurekaGoldmineSlotEnums:
+		// a mine prize list holds the major and minor jackpot as the sentinel values 0 and 1, and
+		// the cheats put them at the list's first two places. Row 1 is the first visible row.
+		public const int BASE_COORDS = 0;
+		public const int BASE_GAME_ID = EurekaGoldmineSlotEnums.REEL_SET_MAIN;
+		public const int FREESPIN_GAME_ID = EurekaGoldmineSlotEnums.REEL_SET_FREE;
+		public const int WILD_INDEX = EurekaGoldmineSlotEnums.SYMBOL_WILD;
+		public const int BONUS_INDEX = EurekaGoldmineSlotEnums.SYMBOL_BONUS;
+		public const int DYNAMITE_INDEX = EurekaGoldmineSlotEnums.SYMBOL_DYNAMITE;
+		public const int FIRST_NON_ANTICIPATION_ROW = 1;
+		public const int NUMBER_OF_MINES = EurekaGoldmineSlotEnums.TUNNEL_COUNT;
+		public const int MAJOR_JACKPOT = EurekaGoldmineSlotEnums.MINE_PRIZE_MAJOR_JACKPOT;
+		public const int MINOR_JACKPOT = EurekaGoldmineSlotEnums.MINE_PRIZE_MINOR_JACKPOT;
+		public const int MAJOR_JACKPOT_INDEX = 0;
+		public const int MINOR_JACKPOT_INDEX = 1;
+
+		// The coordinate file's entries by the names the game places its sprites at.
+		public const int COORDS_SCREEN_REEL1 = EurekaGoldmineSlotEnums.COORDS_Reel1;
+		public const int COORDS_SCREEN_REEL2 = EurekaGoldmineSlotEnums.COORDS_Reel2;
+		public const int COORDS_SCREEN_REEL3 = EurekaGoldmineSlotEnums.COORDS_Reel3;
+		public const int COORDS_SCREEN_REEL4 = EurekaGoldmineSlotEnums.COORDS_Reel4;
+		public const int COORDS_SCREEN_REEL5 = EurekaGoldmineSlotEnums.COORDS_Reel5;
+		public const int COORDS_MID_BONUS_WINDOW = EurekaGoldmineSlotEnums.COORDS_Reelplate;
+		public const int COORDS_MID_JACKPOT_BAR = EurekaGoldmineSlotEnums.COORDS_JackpotBar;
+		public const int COORDS_MID_MAJOR_FONT = EurekaGoldmineSlotEnums.COORDS_Major_FontRect;
+		public const int COORDS_MID_MINOR_FONT = EurekaGoldmineSlotEnums.COORDS_Mini_FontRect;
+		public const int COORDS_MID_TALLY = EurekaGoldmineSlotEnums.COORDS_Tally_FontRect;
+		public const int COORDS_MID_CHOICE_0 = EurekaGoldmineSlotEnums.COORDS_CrystalCavern_Select;
+		public const int COORDS_MID_CHOICE_1 = EurekaGoldmineSlotEnums.COORDS_SleepyHollow_Select;
+		public const int COORDS_MID_CHOICE_2 = EurekaGoldmineSlotEnums.COORDS_VulturePass_Select;
+		public const int COORDS_MID_PRIZE_0 = EurekaGoldmineSlotEnums.COORDS_Prize1;
+		public const int COORDS_MID_PRIZE_1 = EurekaGoldmineSlotEnums.COORDS_Prize2;
+		public const int COORDS_MID_PRIZE_2 = EurekaGoldmineSlotEnums.COORDS_Prize3;
+		public const int COORDS_MID_PRIZE_3 = EurekaGoldmineSlotEnums.COORDS_Prize4;
+		public const int COORDS_MID_PRIZE_4 = EurekaGoldmineSlotEnums.COORDS_Prize5;
+		public const int COORDS_MID_PRIZE_5 = EurekaGoldmineSlotEnums.COORDS_Prize6;
+		public const int COORDS_MID_PRIZE_6 = EurekaGoldmineSlotEnums.COORDS_Prize7;
+		public const int COORDS_MID_PRIZE_7 = EurekaGoldmineSlotEnums.COORDS_Prize8;
+		public const int COORDS_MID_PRIZE_8 = EurekaGoldmineSlotEnums.COORDS_Prize9;
+		public const int COORDS_MID_PRIZE_9 = EurekaGoldmineSlotEnums.COORDS_Prize10;
+		public const int COORDS_MID_PRIZE_10 = EurekaGoldmineSlotEnums.COORDS_Prize11;
+		public const int COORDS_MID_PRIZE_11 = EurekaGoldmineSlotEnums.COORDS_Prize12;
+		public const int COORDS_MID_PRIZE_12 = EurekaGoldmineSlotEnums.COORDS_Prize13;
+		public const int COORDS_MID_PRIZE_13 = EurekaGoldmineSlotEnums.COORDS_Prize14;
+		public const int COORDS_MID_PRIZE_14 = EurekaGoldmineSlotEnums.COORDS_Prize15;
+		public const int COORDS_PAYCHART_BACK = EurekaGoldmineSlotEnums.COORDS_PrevButton;
+		public const int COORDS_PAYCHART_EXIT = EurekaGoldmineSlotEnums.COORDS_ReturnButton;
+		public const int COORDS_PAYCHART_FORWARD = EurekaGoldmineSlotEnums.COORDS_NextButton;
+
 		//sprites
 		public PhantomTexture pTexture_ReelPlateDrawable;
 		public PhantomTexture pTexture_FreeSpinPlateDrawable;
@@ -493,5 +542,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EurekaGoldmine
 		}
 
 
+	}
+
+	/// <summary>
+	/// The main symbols by their tile index (EurekaGoldmineSlotEnums' SYMBOL_ IDs): the nugget
+	/// wild, the ten pay symbols, the mine entrance bonus and the dynamite.
+	/// </summary>
+	public enum EurekaGoldmineTile
+	{
+		Nugget = EurekaGoldmineSlotEnums.SYMBOL_WILD,
+		Prospector = EurekaGoldmineSlotEnums.SYMBOL_A,
+		Mule = EurekaGoldmineSlotEnums.SYMBOL_B,
+		Cart = EurekaGoldmineSlotEnums.SYMBOL_C,
+		Lantern = EurekaGoldmineSlotEnums.SYMBOL_D,
+		Shovel = EurekaGoldmineSlotEnums.SYMBOL_E,
+		Ace = EurekaGoldmineSlotEnums.SYMBOL_F,
+		King = EurekaGoldmineSlotEnums.SYMBOL_G,
+		Queen = EurekaGoldmineSlotEnums.SYMBOL_H,
+		Jack = EurekaGoldmineSlotEnums.SYMBOL_I,
+		Ten = EurekaGoldmineSlotEnums.SYMBOL_J,
+		Entrance = EurekaGoldmineSlotEnums.SYMBOL_BONUS,
+		DynamiteSymbol = EurekaGoldmineSlotEnums.SYMBOL_DYNAMITE
 	}
 }

@@ -696,21 +696,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EurekaGoldmine
     private void InitPaychartButtons()
     {
     	//Back button
-    	m_pPaychartObject.ActivateNavigationButton(HydraPaychart.PAGE_CONTROL_BACK,
+    	m_pPaychartObject.ActivateNavigationButton(HydraPaychartEnums.BUTTON_NAVIGATION_PREVIOUS,
             assetMap_EurekaGoldmine.pTextures_PreviousButton,
             coords_EurekaGoldmine.GetRect(EurekaGoldmineAssetMap.COORDS_PAYCHART_BACK),
             coords_EurekaGoldmine.GetMidPoint(EurekaGoldmineAssetMap.COORDS_PAYCHART_BACK),
             new PhantomSample[]{null, assetMap_EurekaGoldmine.pSample_PaychartClick, null});
          
         //exit button
-        m_pPaychartObject.ActivateNavigationButton(HydraPaychart.PAGE_CONTROL_EXIT,
+        m_pPaychartObject.ActivateNavigationButton(HydraPaychartEnums.BUTTON_NAVIGATION_RETURN_TO_GAME,
             assetMap_EurekaGoldmine.pTextures_ReturnToGameButton,
             coords_EurekaGoldmine.GetRect(EurekaGoldmineAssetMap.COORDS_PAYCHART_EXIT),
             coords_EurekaGoldmine.GetMidPoint(EurekaGoldmineAssetMap.COORDS_PAYCHART_EXIT),
             new PhantomSample[]{null, assetMap_EurekaGoldmine.pSample_PaychartClick, null});
          
          //Forward button
-        m_pPaychartObject.ActivateNavigationButton(HydraPaychart.PAGE_CONTROL_FORWARD,
+        m_pPaychartObject.ActivateNavigationButton(HydraPaychartEnums.BUTTON_NAVIGATION_NEXT,
             assetMap_EurekaGoldmine.pTextures_NextButton,
             coords_EurekaGoldmine.GetRect(EurekaGoldmineAssetMap.COORDS_PAYCHART_FORWARD),
             coords_EurekaGoldmine.GetMidPoint(EurekaGoldmineAssetMap.COORDS_PAYCHART_FORWARD),
