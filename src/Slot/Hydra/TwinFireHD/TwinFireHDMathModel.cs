@@ -238,4 +238,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD
 			return newFrame;
 		}
 	}
+
+	/// <summary>
+	/// The symbol IDs the math reads from the main pay window (the asset map's symbol order): the
+	/// wild, the five mini-reel symbols (9 to 13, one for each mini panel, reel sets 2 to 6) and the
+	/// free games symbol.
+	/// </summary>
+	public enum TWIN_SYM_ID
+	{
+		SYM_ID_MAIN_WILD = 0,
+		SYM_ID_TB7 = 9,
+		SYM_ID_7XB7 = 13,
+		SYM_ID_DL = 14
+	}
 }

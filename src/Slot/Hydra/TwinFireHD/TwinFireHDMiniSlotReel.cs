@@ -21,7 +21,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD
         {
             if (slotSymbols[row].DoesSymbolRenderOnSecondLayer() == bSecondLayer)
             {
-                if (iFadeState == EFadeState.OFF)
+                if (iFadeState == ReelFadeStates.INVISIBLE)
                     return;
                 PhantomPoint tMidPoint = GetSymbolMidPosition(row);
 
