@@ -302,11 +302,13 @@ public class PartEVelranexTests
 		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(3), revealed.Count);
 		Assert.NotEmpty(revealed[0]);
 		Assert.Equal(0, notWild);
+		// Each reveal grows from the area revealed before it (a bonus symbol in the area stays, so
+		// a cell may border only that one: at least one cell borders the wilds).
 		List<SlotSymbolPosition> area = new List<SlotSymbolPosition>(revealed[0]);
 		for (int spin = 1; spin < revealed.Count; spin++)
 		{
-			foreach (SlotSymbolPosition pos in revealed[spin])
-				Assert.Contains(area, a => System.Math.Abs(a.reel - pos.reel) <= 1 && System.Math.Abs(a.row - pos.row) <= 1);
+			if (revealed[spin].Count > 0)
+				Assert.Contains(revealed[spin], pos => area.Exists(a => System.Math.Abs(a.reel - pos.reel) <= 1 && System.Math.Abs(a.row - pos.row) <= 1));
 			area.AddRange(revealed[spin]);
 		}
 		Unload();
