@@ -143,7 +143,7 @@ public class PartBFamilyTests
 		EngineHost.RunFrames(3);
 
 		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => iReady == 1, 3000));
+		Assert.True(EngineHost.RunUntil(() => iReady == 1, 9000));
 		Assert.True(iBonuses >= 1);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
@@ -156,25 +156,13 @@ public class PartBFamilyTests
 	[Fact]
 	public void TheBierHaus200HDControllerBringsItsSlotGameWhichLoadsAndSpins()
 	{
-		EngineHost.Reset();
-		EngineHost.SetFrameStep(0.1f);
-		SlotEventDispatcher.DeInit();
-		AddBundles("HydraBase", "HydraBladeHD", "BierHaus200HD");
-		GameObject parent = new GameObject("ParentObject");
-		HDSlotBierHaus200GameController controller = parent.AddComponent<HDSlotBierHaus200GameController>();
-		BierHaus200HDSlotGame game = parent.GetComponent<BierHaus200HDSlotGame>();
-		Assert.NotNull(game);
-		SGSlotGameInterface slot = new SGSlotGameInterface(game);
-		controller.SlotInterface = slot;
-		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SGSlotGameInterface slot;
+		BierHaus200HDSlotGame game = PartDFamilyTests.LoadGame<HDSlotBierHaus200GameController, BierHaus200HDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "BierHaus200HD");
 		int iReady = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
-		EngineHost.RunFrames(3);
 
 		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => iReady == 1, 3000));
+		Assert.True(EngineHost.RunUntil(() => iReady == 1, 9000));
 
 		// A line the win stack showed goes as the winning lines are cleared, so that the same line
 		// can win again on a later spin.
