@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 
@@ -215,18 +216,7 @@ namespace UnityEngine
 
 		static void LoadSceneNow(string name)
 		{
-			s_DestroyBatch++;
-			try
-			{
-				foreach (GameObject go in s_GameObjects.ToArray())
-					if (!go.m_Destroyed && go.transform.parent == null && !go.m_DontDestroyOnLoad)
-						DestroyNow(go);
-			}
-			finally
-			{
-				s_DestroyBatch--;
-				RemoveDestroyed();
-			}
+			DestroyInOnePass(s_GameObjects.ToArray().Where(go => go.transform.parent == null && !go.m_DontDestroyOnLoad));
 			SceneManagement.SceneManager.SetActive(name);
 			BeginDeferAwake();
 			try
@@ -311,9 +301,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in s_Behaviours.ToArray())
 				if (!b.m_Destroyed)
 					Call(b, Messages.Of(b).OnApplicationQuit, null);
-			foreach (GameObject go in s_GameObjects.ToArray())
-				if (!go.m_Destroyed && go.transform.parent == null)
-					DestroyNow(go);
+			DestroyInOnePass(s_GameObjects.ToArray().Where(go => go.transform.parent == null));
 			PlayerPrefs.Save();
 		}
 
@@ -325,9 +313,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			s_FrameStep = DEFAULT_FRAME_STEP;
-			foreach (GameObject go in s_GameObjects.ToArray())
-				if (!go.m_Destroyed && go.transform.parent == null)
-					DestroyNow(go);
+			DestroyInOnePass(s_GameObjects.ToArray().Where(go => go.transform.parent == null));
 			foreach (GameObject go in s_GameObjects)
 			{
 				go.m_Destroyed = true;
@@ -536,18 +522,7 @@ namespace UnityEngine
 				due.Add(entry);
 				return true;
 			});
-			s_DestroyBatch++;
-			try
-			{
-				foreach (KeyValuePair<Object, double> entry in due)
-					if (!entry.Key.m_Destroyed)
-						DestroyNow(entry.Key);
-			}
-			finally
-			{
-				s_DestroyBatch--;
-				RemoveDestroyed();
-			}
+			DestroyInOnePass(due.Select(entry => entry.Key));
 		}
 
 		internal static void DestroyNow(Object obj)
@@ -611,6 +586,24 @@ namespace UnityEngine
 				return;
 			s_GameObjects.RemoveAll(go => go.m_Destroyed);
 			s_Behaviours.RemoveAll(b => b.m_Destroyed);
+		}
+
+		// Destroys each object not yet destroyed when its turn comes (an earlier one's OnDestroy may
+		// have taken it), then removes them all from the lists at once.
+		static void DestroyInOnePass(IEnumerable<Object> objects)
+		{
+			s_DestroyBatch++;
+			try
+			{
+				foreach (Object obj in objects)
+					if (!obj.m_Destroyed)
+						DestroyNow(obj);
+			}
+			finally
+			{
+				s_DestroyBatch--;
+				RemoveDestroyed();
+			}
 		}
 
 		static void DestroyComponent(Component c)
