@@ -241,13 +241,7 @@ public class PartEVelranexTests
 		main.SetReelsToCheat();
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == 4, 3000));
-		EngineHost.RunFrames(600);
-		Assert.False((bool)doingFreeSpins.GetValue(game));
-		slot.Enabled = true;
-		EngineHost.QueueMouseButton(0, true);
-		EngineHost.RunFrame();
-		EngineHost.QueueMouseButton(0, false);
-		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
 		Assert.True(free.GetIsActive());
 		Assert.Equal(2, game.GetMultiplierForPayout());
 
@@ -290,13 +284,7 @@ public class PartEVelranexTests
 		main.SetReelsToCheat();
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == AcornPixieSlotGame.BONUS_ID_INTRO, 3000));
-		EngineHost.RunFrames(600);
-		Assert.False((bool)doingFreeSpins.GetValue(game));
-		slot.Enabled = true;
-		EngineHost.QueueMouseButton(0, true);
-		EngineHost.RunFrame();
-		EngineHost.QueueMouseButton(0, false);
-		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
 		Assert.True(EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game) && main.GetIsActive(), 60000));
 
 		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(3), revealed.Count);

@@ -24,6 +24,21 @@ public class PartFVelranexTests
 	/// game, which loads from the bundles given (registered as the app registers them once
 	/// downloaded) and is given credits when it asks for money.
 	/// </summary>
+	/// <summary>
+	/// The game waits for the player's touch before its free games start, and the touch starts them.
+	/// </summary>
+	internal static void TouchToStartTheFreeGames(SGSlotGameInterface slot, SlotGame game)
+	{
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		EngineHost.RunFrames(600);
+		Assert.False((bool)doingFreeSpins.GetValue(game));
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+	}
+
 	internal static TGame LoadGame<TController, TGame>(out SGSlotGameInterface slot, params string[] bundles)
 		where TController : MonoBehaviour, ISGSlotGameController where TGame : SlotGame
 	{
@@ -160,7 +175,6 @@ public class PartFVelranexTests
 		WinningHeartsSlotGame game = LoadGame<WinningHeartsGameController, WinningHeartsSlotGame>(out slot, "HydraBase", "HydraVelranex", "WinningHearts");
 		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
 		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", flags);
-		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", flags);
 
 		// A bonus symbol on every reel of the base set.
 		HydraReelSet reels = game.GetReelSet(WinningHeartsSlotEnums.REEL_SET_MAIN);
@@ -170,13 +184,7 @@ public class PartFVelranexTests
 		Assert.Equal(3, game.GetNumberOfSymbols(WinningHeartsSlotEnums.REEL_SET_MAIN, WinningHeartsSlotEnums.SYMBOL_BONUS, true));
 
 		// The game waits for the player's touch before the free games start.
-		EngineHost.RunFrames(600);
-		Assert.False((bool)doingFreeSpins.GetValue(game));
-		slot.Enabled = true;
-		EngineHost.QueueMouseButton(0, true);
-		EngineHost.RunFrame();
-		EngineHost.QueueMouseButton(0, false);
-		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+		TouchToStartTheFreeGames(slot, game);
 
 		// Three bonus symbols give the free games of the math's table, on the free reels.
 		Assert.Equal(((WinningHeartsMathModel)game.mathModel).GetNumberOfInitialFreeSpins(3), (int)freeSpins.GetValue(game));
