@@ -279,12 +279,15 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomRect paychartPrevButtonDisabledDrawRect = new PhantomRect(0.3453125f, 0.7638889f, 0.0375f, 0.030555556f);
         protected PhantomRect paychartPrevButtonDisabledUVRect = new PhantomRect(0.9042969f, 0.3828125f, 0.09375f, 0.171875f);
         /// <summary>
-        /// Where the previous, return and next paychart buttons are hit; the games set them with
-        /// their paychart layout (an empty rect turns the button off).
+        /// Where the previous, return and next paychart buttons are hit and drawn; the games set them
+        /// with their paychart layout (an empty rect turns the button off).
         /// </summary>
         protected PhantomRect paychartPrevButtonRect;
         protected PhantomRect paychartReturnButtonRect;
         protected PhantomRect paychartNextButtonRect;
+        protected PhantomRect paychartPrevButtonDrawRect;
+        protected PhantomRect paychartReturnButtonDrawRect;
+        protected PhantomRect paychartNextButtonDrawRect;
         protected PhantomRect paychartPrevButtonMODrawRect = new PhantomRect(0.34609374f, 0.6611111f, 0.0375f, 0.030555556f);
         protected PhantomRect paychartPrevButtonMOUVRect = new PhantomRect(0.9042969f, 0.0078125f, 0.09375f, 0.171875f);
         protected PhantomRect paychartReturnButtonDisabledDrawRect = new PhantomRect(0.4421875f, 0.7625f, 0.11484375f, 0.033333335f);
