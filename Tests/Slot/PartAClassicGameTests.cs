@@ -313,4 +313,20 @@ public class PartAClassicGameTests
 		Assert.All(reels, r => Assert.True(r.IsDoneSpinning()));
 		Assert.NotNull(Field(game, "touchToStartButton"));
 	}
+
+	// The hot hot penny family: King of Africa loads through its controller and spins; its hot hot
+	// penny button, between spins, turns the mode on and the pays are rebuilt for it (four
+	// scatters pay 105 with the mode off, 20 with it on).
+	[Fact]
+	public void KingOfAfricasHotHotModeRebuildsItsPays()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.KingOfAfrica.SDSlotKingOfAfricaHhpGameController, RENNOTIA.Foundation.Slot.KingOfAfrica.KingOfAfricaHhpSlotGame>(1);
+		int[,] pays = (int[,])Field(game, "symbolPays");
+		Assert.Equal(105, pays[game.GetScatterSymbol(), 3]);
+
+		game.HandleHotHotPennyButtonEvent(null);
+
+		Assert.True((bool)Field(game, "mhhp_hotHotModeActive"));
+		Assert.Equal(20, pays[game.GetScatterSymbol(), 3]);
+	}
 }

@@ -97,12 +97,12 @@ namespace RENNOTIA.Foundation.Slot.KingOfAfrica
 		private PhantomButton pButton_SJPChangeDenom = null;
 		private PhantomButton pButton_KOAHotHotPennyButton = null;
 		
-		protected PhantomRect moMaxBetRect = null;
-		protected PhantomRect moSpinReelsRect = null;
-		protected PhantomRect moHelpRect = null;
-		protected PhantomRect moCollectRect = null;
-		protected PhantomRect moChangeDenomRect = null;
-		protected PhantomRect moHotHotPenny = null;
+		protected PhantomRect moMaxBetRect;
+		protected PhantomRect moSpinReelsRect;
+		protected PhantomRect moHelpRect;
+		protected PhantomRect moCollectRect;
+		protected PhantomRect moChangeDenomRect;
+		protected PhantomRect moHotHotPenny;
 
 		protected PhantomFont KOAMeterFont = null;
 		protected PhantomFont KOAspinsFont = null;
@@ -306,10 +306,10 @@ namespace RENNOTIA.Foundation.Slot.KingOfAfrica
 			KOAspinsFontTexture = bundle.Load<Texture2D>("KOAspinsFont",string.Empty);
 
 			//Sound
-			qk[0].LoadSound(bundle, "reel_spin3");
-			qk[1].LoadSound(bundle, "reel_spin4");
-			qk[2].LoadSound(bundle, "reel_spin5");
-			qk[3].LoadSound(bundle, "reel_spin7");
+			m_pNorvaTixSamples[0].LoadSound(bundle, "reel_spin3");
+			m_pNorvaTixSamples[1].LoadSound(bundle, "reel_spin4");
+			m_pNorvaTixSamples[2].LoadSound(bundle, "reel_spin5");
+			m_pNorvaTixSamples[3].LoadSound(bundle, "reel_spin7");
 			
 			koa_fspinawardplacard = new PhantomSample();
 			koa_fspinawardplacard.LoadSound( bundle , "koa_fspinawardplacard" );
