@@ -285,6 +285,10 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomRect paychartPrevButtonRect;
         protected PhantomRect paychartReturnButtonRect;
         protected PhantomRect paychartNextButtonRect;
+        /// <summary>
+        /// When set, the paychart buttons light up under the mouse; otherwise only while pressed.
+        /// </summary>
+        public static bool CONFIG_bUseHelpscreenButtonMouseOverHighlights = false;
         protected PhantomRect paychartPrevButtonDrawRect;
         protected PhantomRect paychartReturnButtonDrawRect;
         protected PhantomRect paychartNextButtonDrawRect;
