@@ -5,6 +5,82 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly
 {
     public class ExoticButterflySlotGame : HydraBladeSlotGameHD
     {
+        #region Enums
+        // These values are made for this build: they follow the symbol, bonus and coordinate
+        // indices of ExoticButterflySlotEnums and the asset map's symbol slots.
+        public enum ReelSets
+        {
+            HYDRA_BASE_SET = 0,
+            HYDRA_FREE_SPINS_SET = 1,
+        }
+
+        // Hides the inherited Set(ButtonEvent) by name inside this class, which never calls it.
+        public enum Set
+        {
+            BASE = ReelSets.HYDRA_BASE_SET,
+            FS = ReelSets.HYDRA_FREE_SPINS_SET,
+        }
+
+        public enum Symbol
+        {
+            HYDRA_SYMBOL_WILD = ExoticButterflySlotEnums.SYMBOL_WILD,
+            HYDRA_SYMBOL_BUTTERFLY_BLUE = ExoticButterflySlotEnums.SYMBOL_A,
+            HYDRA_SYMBOL_BUTTERFLY_GREEN = ExoticButterflySlotEnums.SYMBOL_B,
+            HYDRA_SYMBOL_BUTTERFLY_JAUNE = ExoticButterflySlotEnums.SYMBOL_C,
+            HYDRA_SYMBOL_BUTTERFLY_ORANGE = ExoticButterflySlotEnums.SYMBOL_D,
+            HYDRA_SYMBOL_BUTTERFLY_MAGENTA = ExoticButterflySlotEnums.SYMBOL_E,
+            HYDRA_SYMBOL_BUTTERFLY_RED = ExoticButterflySlotEnums.SYMBOL_F,
+            HYDRA_SYMBOL_BUTTERFLY_WHITE = ExoticButterflySlotEnums.SYMBOL_G,
+            HYDRA_SYMBOL_BONUS = ExoticButterflySlotEnums.SYMBOL_BONUS,
+            HYDRA_SYMBOL_FS_GOLDEN_WILD = ExoticButterflySlotEnums.SYMBOL_WILD_BLUE_SPECIAL,
+            HYDRA_SYMBOL_FS_GW_ADDING_WILDS = ExoticButterflySlotEnums.SYMBOL_WILD_BLUE_SPECIAL_PLUS_ONE,
+            HYDRA_SYMBOL_FS_WHITE_BUTTERFLY = ExoticButterflySlotEnums.SYMBOL_WILD_ORANGE,
+            HYDRA_SYMBOL_NUM_SYMBOLS_MAIN = ExoticButterflySlotEnums.SYMBOL_COUNT,
+        }
+
+        public enum BonusType
+        {
+            HYDRA_BONUS_FS_INTRO = ExoticButterflySlotEnums.BONUS_FS_INTRO,
+            HYDRA_BONUS_FS_TRANS_IN = ExoticButterflySlotEnums.BONUS_TRANS_IN,
+            HYDRA_BONUS_FREE_SPINS = ExoticButterflySlotEnums.BONUS_FREE_SPINS,
+            HYDRA_BONUS_SHOW_BONUS_GUARANTEE = ExoticButterflySlotEnums.BONUS_SHOW_BONUS_GAURANTEE,
+            HYDRA_BONUS_FS_ADD_BUTTERFLY_SYMBOLS = ExoticButterflySlotEnums.BONUS_BUTTERFLY_CREATION,
+            HYDRA_BONUS_FS_EXTRA_SPIN = ExoticButterflySlotEnums.BONUS_ONE_RESPIN,
+            HYDRA_BONUS_FS_TRANS_OUT = ExoticButterflySlotEnums.BONUS_TRANS_OUT,
+            HYDRA_BONUS_START_WINING_WILDS_ANIMATION = ExoticButterflySlotEnums.BONUS_START_WILD_ANIMATIONS,
+        }
+
+        public enum ReelClipRects
+        {
+            REEL_COORD_INDEX_RECT_1 = ExoticButterflySlotEnums.COORDS_Reel1,
+            REEL_COORD_INDEX_RECT_2 = ExoticButterflySlotEnums.COORDS_Reel2,
+            REEL_COORD_INDEX_RECT_3 = ExoticButterflySlotEnums.COORDS_Reel3,
+            REEL_COORD_INDEX_RECT_4 = ExoticButterflySlotEnums.COORDS_Reel4,
+            REEL_COORD_INDEX_RECT_5 = ExoticButterflySlotEnums.COORDS_Reel5,
+            WINSTACK_REEL_REF_1 = ExoticButterflySlotEnums.COORDS_WinStackReel1,
+            WINSTACK_REEL_REF_2 = ExoticButterflySlotEnums.COORDS_WinStackReel2,
+            WINSTACK_REEL_REF_3 = ExoticButterflySlotEnums.COORDS_WinStackReel3,
+            WINSTACK_REEL_REF_4 = ExoticButterflySlotEnums.COORDS_WinStackReel4,
+            WINSTACK_REEL_REF_5 = ExoticButterflySlotEnums.COORDS_WinStackReel5,
+            WINSTACK_REEL_BONUS_REF_1 = ExoticButterflySlotEnums.COORDS_WinStackBonus1,
+            WINSTACK_REEL_BONUS_REF_2 = ExoticButterflySlotEnums.COORDS_WinStackBonus2,
+            WINSTACK_REEL_BONUS_REF_3 = ExoticButterflySlotEnums.COORDS_WinStackBonus3,
+            WINSTACK_REEL_BONUS_REF_4 = ExoticButterflySlotEnums.COORDS_WinStackBonus4,
+            WINSTACK_REEL_BONUS_REF_5 = ExoticButterflySlotEnums.COORDS_WinStackBonus5,
+        }
+
+        // The mini symbol coordinates, four a mini reel in the order GetCoordForMiniReel asks for them.
+        public enum MiniReelMidPoint
+        {
+            MINIREEL_MID_1_UP = ExoticButterflySlotEnums.COORDS_WinstackMiniSymbol_19,
+            MINIREEL_MID_1_DOWN, MINIREEL_MID_1_MIDDLE, MINIREEL_MID_1_SPECIAL,
+            MINIREEL_MID_2_UP, MINIREEL_MID_2_DOWN, MINIREEL_MID_2_MIDDLE, MINIREEL_MID_2_SPECIAL,
+            MINIREEL_MID_3_UP, MINIREEL_MID_3_DOWN, MINIREEL_MID_3_MIDDLE, MINIREEL_MID_3_SPECIAL,
+            MINIREEL_MID_4_UP, MINIREEL_MID_4_DOWN, MINIREEL_MID_4_MIDDLE, MINIREEL_MID_4_SPECIAL,
+            MINIREEL_MID_5_UP, MINIREEL_MID_5_DOWN, MINIREEL_MID_5_MIDDLE, MINIREEL_MID_5_SPECIAL,
+        }
+        #endregion
+
         #region Member Variables
         public ExoticButterflyAssetMap pAssetMap_ExoticButterfly;
         public ExoticButterflyMediaController pMediaController_ExoticButterfly;
@@ -678,7 +754,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly
                         {
                             symToUse.StartAnimation(WinningLineTypes.NORMAL_PAYLINE);
                         }
-                        symToUse.Draw();
+                        symToUse.Draw(null);
                     }
                 }
             }

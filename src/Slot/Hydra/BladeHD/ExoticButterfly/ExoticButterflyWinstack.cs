@@ -10,6 +10,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly
 	/// </summary>
 	public class ExoticButterflyWinstack : HydraWinstack
 	{
+		/// <summary>
+		/// The winstack's coordinates in the game's coord file (values made for this build, from
+		/// ExoticButterflySlotEnums).
+		/// </summary>
+		public enum WinstackCoordLocation
+		{
+			WINSTACK_COORD_GRID_START = ExoticButterflySlotEnums.COORDS_WinstackReelFrame,
+			WINSTACK_COORD_RECT1 = ExoticButterflySlotEnums.COORDS_WinStackReel1,
+			WINSTACK_COORD_PAYS_TEXT = ExoticButterflySlotEnums.COORDS_WinstackPays_FontRect,
+			WINSTACK_COORD_PAYS_ICON = ExoticButterflySlotEnums.COORDS_WinstackPays,
+			WINSTACK_COORD_LINE_TEXT = ExoticButterflySlotEnums.COORDS_Line50_FontRect,
+		}
+
 		#region FIELDS
 		/// <summary>
 		/// The grid symbol textures.
