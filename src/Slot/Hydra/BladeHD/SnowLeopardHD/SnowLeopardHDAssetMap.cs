@@ -11,6 +11,22 @@ public class SnowLeopardHDAssetMap : AssetMap, IWinstackAssets
 	private const string _DOC_MATH = "SnowLeopard96";
 	private const string _DOC_COORDS = "SnowLeopard_Coord";
 
+	// The compositions' places in aeCompAnimations (SnowLeopardHDSlotEnums.AECOMP_*), the help
+	// sound slot HydraBaseAssetMap fills, the two info texts and one mini symbol a symbol; values
+	// made for this build.
+	public const int _AE_COMP_NEW_WILD_CEL = SnowLeopardHDSlotEnums.AECOMP_SYM_WILD_BOT;
+	public const int _AE_COMP_NEW_WILD_CEL_SUB_LOOP = SnowLeopardHDSlotEnums.AECOMP_SYM_WILD_TOP;
+	public const int _AE_COMP_LEOPARDBONUS_ANIM = SnowLeopardHDSlotEnums.AECOMP_BONUS_LEOPARD_ANIM;
+	public const int _AE_COMP_PADDED_REEL_PLATE = SnowLeopardHDSlotEnums.AECOMP_Background;
+	public const int _AE_COMP_BONUSHIT_ANIM = SnowLeopardHDSlotEnums.AECOMP_BONUS_HIT_ANIM;
+	public const int _AE_COMP_REELPLATE_3LEOPARD = SnowLeopardHDSlotEnums.AECOMP_BONUS_LEOPARD_3ReelPlate;
+	public const int _AE_COMP_REELPLATE_4LEOPARD = SnowLeopardHDSlotEnums.AECOMP_BONUS_LEOPARD_4ReelPlate;
+	public const int _AE_COMP_REELPLATE_5LEOPARD = SnowLeopardHDSlotEnums.AECOMP_BONUS_LEOPARD_5ReelPlate;
+	public const int _AE_COMP_REELPLATE_6LEOPARD = SnowLeopardHDSlotEnums.AECOMP_BONUS_LEOPARD_6ReelPlate;
+	public const int _SND_HELP_ORIGIN_INDEX = 1;
+	public const int _INFO_TEXT_NUMBER = 2;
+	public const int _MINI_SYMBOL_NUM = SnowLeopardHDSlotEnums.SYMBOL_COUNT;
+
 	public  PhantomTexture pTexture_Shadow;
 
 	public PhantomTexture pTexture_BonusTriggered;

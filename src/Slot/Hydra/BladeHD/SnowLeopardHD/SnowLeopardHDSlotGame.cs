@@ -100,6 +100,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SnowLeopardHD
 		#endregion ConstsVars
 		
 		private const int REEL_COUNT = 6;
+		// Values made for this build: three bonus symbols start the free spins and queue the
+		// scatter pay; each reel shows NUM_ROWS rows; the coin and jewel systems take the Blade
+		// HD base's particle slots; the big win meter uses the Blade win meter coordinates.
+		private const int NUM_BONUS_ROUNDS_NORM = 3;
+		private const int NUM_SCATTERS_BONUS_GUARANTEE = 3;
+		private const int _ONE = 1;
+		private const int _ALL_WINDOWS = HydraCheatWindow.ALL_WINDOWS;
+		private const int SLOT_REEL_CE_SLEEP_FOR_HEARTBEATHYDRARIGHTREEL = SnowLeopardHDSlotEnums.NUM_ROWS;
+		private const int SECONDARY_PARTICLE_3 = 3;
+		private const int SECONDARY_PARTICLE_4 = 4;
+		private const int _RECT_WINCOUNTUP_DST = Blade.HydraBladeSlotGameEnums.COORDS_BLADE_WIN_METER_TEXT_BIG_WIN;
+		private const int _RECT_BIGWIN_METER = Blade.HydraBladeSlotGameEnums.COORDS_BLADE_WIN_METER_BACKGROUND_BIG_WIN;
 
 		private PhantomPoint _CENTER_POINT = new PhantomPoint(0.5f, 0.5f);
 		
