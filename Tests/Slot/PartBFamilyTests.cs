@@ -8,6 +8,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Blade;
 using RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD;
 using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
@@ -171,6 +172,44 @@ public class PartBFamilyTests
 		lines[0] = new PhantomArrayList<SlotSymbolPosition>();
 		game.ClearWinningLines();
 		Assert.Empty(lines);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Ruby Star HD (its game class written for this build): star bonus symbols on every reel
+	/// give the math's free spins on the free reels after a touch; they play out by themselves
+	/// and the base reels come back, ready for a new spin.
+	/// </summary>
+	[Fact]
+	public void RubyStarHDStarsGiveTheMathsFreeSpinsOnATouchAndTheBaseReelsComeBack()
+	{
+		SGSlotGameInterface slot;
+		RubyStarHDSlotGame game = PartDFamilyTests.LoadGame<RubyStarHDGameController, RubyStarHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "RubyStarHD");
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		int iReady = 0, iFreeSpinsEnded = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
+		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(12) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+
+		slot.Spin();
+		// The stars the reels show once they stand (those on the math's wild reels turned wild).
+		EngineHost.RunFrames(100);
+		int iStars = (int)typeof(HydraBladeSlotGame).GetMethod("GetTotalNumberOfBonusSymbolsOnReels", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(game, new object[] { HydraBladeSlotGameEnums.REEL_SET_MAIN });
+		Assert.True(iStars >= 3);
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(iStars), (int)freeSpins.GetValue(game));
+		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
+		Assert.False(reels.GetIsActive());
+
+		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
+		Assert.True(reels.GetIsActive());
+		Assert.False(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -58,6 +58,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 
 		private int iInfoIndex = 0;
 		private bool bTransInShowingAward = false;
+		private int iBonusReelsLanded = 0;
 
 		public RubyStarHDSlotGame() : base()
 		{
@@ -76,6 +77,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 		public override void InitPreAssetVariables()
 		{
 			base.InitPreAssetVariables();
+			// The Blade 80 lines of the six reels, all bet.
+			m_iNumberOfPaylines = 80;
+			m_iPaylinesBetCount = 80;
 			m_iBetPerLine = CONFIG_defaultBetPerLine;
 		}
 
@@ -165,8 +169,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 		{
 			base.InitPaylineRenderer();
 			pPaylineConfiguration = new PaylineConfiguration_80_Lines_Blade_6x4();
-			m_iNumberOfPaylines = pPaylineConfiguration.GetPaylineShapes().Length;
-			m_iPaylinesBetCount = m_iNumberOfPaylines;
 		}
 
 		protected override void InitReelSets()
@@ -325,15 +327,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 		protected override void ResetSpinBasedVariables()
 		{
 			base.ResetSpinBasedVariables();
+			iBonusReelsLanded = 0;
 			if (!m_bDoingFreeSpins)
 			{
 				ShowInfo((iInfoIndex + 1) % 2);
 			}
 		}
 
+		/// <summary>
+		/// Each reel that lands stops the next; a reel landing star bonus symbols plays the next
+		/// Blade bonus trigger sound, rising with each.
+		/// </summary>
 		public override void HandleReelLandedEvent(int iSetID, int iReelID)
 		{
 			base.HandleReelLandedEvent(iSetID, iReelID);
+			if (iReelID < REEL_COUNT - 1)
+			{
+				pListReelSets.At(iSetID).StopReel(iReelID + 1, 150f);
+			}
+			if (GetNumberOfBonusSymbolsOnReel(iSetID, iReelID) > 0)
+			{
+				if (!bInstaSpinsEnabled && iBonusReelsLanded < pAssetMap_Blade.pSamples_BladeBonusTrigs.Length)
+				{
+					pAssetMap_Blade.pSamples_BladeBonusTrigs[iBonusReelsLanded].Play();
+				}
+				iBonusReelsLanded++;
+			}
 			if (m_bDoingFreeSpins && iReelID == REEL_COUNT - 1)
 			{
 				ShowInfo(GetNumberOfWildReels(iSetID) >= 3 ? 3 : 2);
