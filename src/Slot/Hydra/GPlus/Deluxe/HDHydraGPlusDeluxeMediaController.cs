@@ -607,7 +607,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 		
 		public override HydraPaylineRenderer CreatePaylineRenderer(PhantomSprite _scalingSprite)
 		{
-			return new HydraGPlusDeluxeHDPaylineRenderer( pAssetMap_HydraBase.paylineDrawable, pAssetMap_HydraBase.payboxDrawable, pAssetMap_GPlusDeluxeHD.pAnim_BigWinMeterCenter, _scalingSprite);
+			return new HydraGPlusDeluxePaylineRenderer( pAssetMap_HydraBase.paylineDrawable, pAssetMap_HydraBase.payboxDrawable, pAssetMap_GPlusDeluxeHD.pAnim_BigWinMeterCenter, _scalingSprite);
 		}
 		
 		// Reel anticipation is now overriden slightly - new piece is that each reelframe has its own anticipation piece.

@@ -199,15 +199,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByFour
 				iBangupIndex--;
 			}
 			
-			// Clamp keeps the index inside 1 to 19 after the bet shift, matching the 19-element
-			// sample arrays.
+			// Clamp keeps the index inside 1 to the number of bangups given after the bet shift
+			// (19, or the 16 of the Deluxe games).
 			if (iBangupIndex <= 0)
 			{
 				iBangupIndex = 1;
 			}
-			else if (iBangupIndex > 19)
+			else if (iBangupIndex > pSample_Bangups.Length)
 			{
-				iBangupIndex = 19;
+				iBangupIndex = pSample_Bangups.Length;
 			}
 			
 			switch (iBangupIndex)

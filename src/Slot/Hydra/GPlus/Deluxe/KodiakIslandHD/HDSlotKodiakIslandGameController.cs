@@ -3,6 +3,7 @@ using RENNOTIA.Foundation.Slot.Hydra;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.KodiakIslandHD
 {
+    [UnityEngine.RequireComponent(typeof(KodiakIslandHDSlotGame))]
     public class HDSlotKodiakIslandGameController : SGSlotGameController<KodiakIslandHDSlotGame>
     {
         #region Public Methods
