@@ -3,7 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
+using System.Reflection;
+using RENNOTIA.Foundation.Slot.Hydra.GPlus;
+using RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.AlexanderTheGreat;
+using RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.KodiakIslandHD;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.ZeusIIHydraHD;
 using RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD;
@@ -262,5 +266,63 @@ public class PartCFamilyTests
 		Assert.DoesNotContain(exceptions, e => e.Contains("PlayBonusLanding"));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void KodiakIslandLoadsThroughItsControllerAndItsFreeSpinReelsTakeThePlaceOfTheBaseReelsWhileFolded()
+	{
+		SGSlotGameInterface slot;
+		KodiakIslandHDSlotGame game = PartFVelranexTests.LoadGame<HDSlotKodiakIslandGameController, KodiakIslandHDSlotGame>(out slot,
+			"HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeHD", "HydraGplusDeluxeBrandedHD", "KodiakIslandHD");
+		slot.Visible = true;
+		List<int> bonuses = new List<int>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
+		PhantomSprite scaling = (PhantomSprite)typeof(HydraGPlusDeluxeHDSlotGame).GetField("pControlSprite_ReelScaling", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
+		EngineHost.RunFrames(3);
+
+		// The first three reels land a bonus symbol each (the made-up strips hold them on the middle
+		// row where the game's free spin cheat stops): the free spins are won, and the base reels
+		// shrink and wait for the touch.
+		HydraReelSet main = game.GetReelSet(0), free = game.GetReelSet(1);
+		main.CheatAllReels(new[] { new[] { 19 }, new[] { 18 }, new[] { 24 }, new[] { 0 }, new[] { 0 } });
+		main.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => bonuses.Contains(HydraGPlusSlotEnums.BONUS_CLICK_TO_CONTINUE), 20000));
+		EngineHost.RunFrames(600);
+		Assert.True(main.GetIsVisible());
+		Assert.False(free.GetIsVisible());
+		Assert.True(scaling.GetScale() < 1.0f);
+
+		// The touch: the reels fold flat, the free spin reels take their place while folded, and
+		// they unfold and grow back to full size.
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => free.GetIsVisible(), 3000));
+		Assert.False(main.GetIsVisible());
+		Assert.Equal(0.0f, scaling.GetXScale(), 2);
+		Assert.True(EngineHost.RunUntil(() => scaling.GetXScale() == 1.0f && scaling.GetScale() == 1.0f, 3000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>The G+ Deluxe HD celebrations, with the count-up's bangup chosen for a win.</summary>
+	private class DeluxeCelebrations : HydraGPlusDeluxeSlotCelebrationsHD
+	{
+		public DeluxeCelebrations() : base(false) { }
+		public PhantomSample BangupFor(long bet, long win) { GetCountupDuration(bet, win); return GetCelebrationSample(0); }
+	}
+
+	[Fact]
+	public void AHugeWinOfAGPlusDeluxeGameCountsUpToItsLastBangup()
+	{
+		DeluxeCelebrations celebrations = new DeluxeCelebrations();
+		PhantomSample[] bangups = new PhantomSample[16];
+		for (int i = 0; i < bangups.Length; i++)
+			bangups[i] = new PhantomSample();
+		celebrations.SetBangups(bangups);
+		// 2000 line bets would take the 19th bangup of the 5x4 games: the Deluxe games have 16 (it threw).
+		Assert.Same(bangups[15], celebrations.BangupFor(1, 2000));
 	}
 }
