@@ -802,7 +802,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 		public override void InitCelebrations()
 		{
 			base.InitCelebrations();
-			OriginalIPSlotCelebrations2014 celebrations = pSlotCelebrationManager as OriginalIPSlotCelebrations2014;
+			global::RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.OriginalIPSlotCelebrations2015 celebrations = pSlotCelebrationManager as global::RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015.OriginalIPSlotCelebrations2015;
 			global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample microSample = new global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample(new PhantomSample[1] { assetMap_NemosVoyage.pSample_Micro }, null, false);
 			global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample smallPaySample = new global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample(assetMap_NemosVoyage.pSample_SmallPays, null, false);
 			global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample normalSample = new global::RENNOTIA.Foundation.Slot.OriginalIPSlotCelebrationsSample(assetMap_NemosVoyage.pSample_NormalCounterLoops, assetMap_NemosVoyage.pSample_NormalCounterStingers, true);
