@@ -8,6 +8,7 @@ using RENNOTIA.Foundation.Slot.Hydra.GPlus;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.AlexanderTheGreat;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.KodiakIslandHD;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.ZeusIIHydraHD;
 using RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD;
@@ -324,5 +325,29 @@ public class PartCFamilyTests
 		celebrations.SetBangups(bangups);
 		// 2000 line bets would take the 19th bangup of the 5x4 games: the Deluxe games have 16 (it threw).
 		Assert.Same(bangups[15], celebrations.BangupFor(1, 2000));
+	}
+
+	[Fact]
+	public void NemosVoyageLoadsThroughItsControllerAndItsAmbientTrackGivesWayToTheStoryboardMusicWhileTheReelsSpin()
+	{
+		SGSlotGameInterface slot;
+		NemosVoyageSlotGame game = PartFVelranexTests.LoadGame<NemosVoyageGameController, NemosVoyageSlotGame>(out slot, "HydraBase", "OriginalIPBase", "NemosVoyage");
+		slot.Visible = true;
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		PhantomSample ambient = game.GetAmbientStoryboardMusicSample(), storyboard = game.GetStoryboardMusicSample();
+
+		// Loaded: the ambient track loops, the storyboard music waits for a spin.
+		Assert.True(EngineHost.RunUntil(() => ambient.IsPlaying(), 300));
+		Assert.False(storyboard.IsPlaying());
+
+		// While the reels spin the storyboard music plays and the ambient track fades out; once
+		// they have stopped it fades back in and the storyboard music goes.
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => storyboard.IsPlaying() && !ambient.IsPlaying(), 300));
+		Assert.True(EngineHost.RunUntil(() => ready > 0, 20000));
+		Assert.True(EngineHost.RunUntil(() => ambient.IsPlaying() && !storyboard.IsPlaying(), 300));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 }
