@@ -185,11 +185,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_ReelFrame]);
 			pList_Coords.Add(pRects_DoubleMoneyBurstCoords[HydraDoubleMoneyBurstSlotEnums.COORDS_Win]);
 
-			HydraDoubleMoneyBurstSlotCelebrations pCelebrations = new HydraDoubleMoneyBurstSlotCelebrations(m_bShowAsCash);
+			HydraDoubleMoneyBurstSlotCelebrations pCelebrations = CreateCelebrations();
 			pCelebrations.InitDoubleMoneyBurstCelebrationCoords(pList_Coords);
 			pCelebrations.AddTallyMeter(assetMap_DoubleMoneyBurst.pTexture_BigWin, assetMap_DoubleMoneyBurst.animTileMap_BigWinTally, assetMap_DoubleMoneyBurst.pFont_BigWin);
 			pCelebrations.SetBigWinSounds(assetMap_DoubleMoneyBurst.pSample_ClassicBigWin);
 			pSlotCelebrationManager = pCelebrations;
+		}
+
+		/// <summary>
+		/// The celebrations InitCelebrations sets up: the family's own.
+		/// </summary>
+		protected virtual HydraDoubleMoneyBurstSlotCelebrations CreateCelebrations()
+		{
+			return new HydraDoubleMoneyBurstSlotCelebrations(m_bShowAsCash);
 		}
 
 		/// <summary>
