@@ -14,6 +14,8 @@ using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst.BruceLee;
 using RENNOTIA.Foundation.Slot.Hydra.BlazingSevens;
 using RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinumHD;
+using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD;
+using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD.NymphsGarden;
 using UnityEngine;
 using Xunit;
 
@@ -433,4 +435,28 @@ public class PartDFamilyTests
 		Assert.Equal(spinsByPrize[prize] + (wild ? 5 : 0), spins);
 		Assert.Equal(prize == (int)QuickHitPlatinumPickemPrizes.REPLAY ? 3 : 2, game.GetMultiplierForPayout());
 	}
+
+	[Fact]
+	public void ADoubleMoneyBurstHDGameSpinsWithTheHDCelebrationsAndItsFreeReelsStackTwoSubReels()
+	{
+		SGSlotGameInterface slot;
+		NymphsGardenSlotGame game = LoadGame<HDSlotNymphsGardenHydraGameController, NymphsGardenSlotGame>(out slot, "HydraBase", "HydraDoubleMoneyBurst", "NymphsGarden");
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(slot.IsSpinning);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+
+		// The HD family sets up its own celebrations, as the game's bangup and stinger ask.
+		Assert.IsType<HydraDoubleMoneyBurstSlotCelebrationsHD>(game.pSlotCelebrationManager);
+
+		// The main set's stacked reels hold four one-row sub-reels; the free set's two, and its
+		// reel 0 is locked (it copies reel 1).
+		for (int iSet = 0; iSet < 2; iSet++)
+			for (int iReel = 0; iReel < 2; iReel++)
+				Assert.Equal(iSet == 0 ? 4 : 2, Assert.IsType<HydraStackedSlotReel>(ReelSet(game, iSet).GetReel(iReel)).GetNumberOfStackedReels());
+		Assert.True(ReelSet(game, 1).GetReel(0).GetIsReelLocked());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
 }
