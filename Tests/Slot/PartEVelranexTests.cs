@@ -7,6 +7,7 @@ using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.AcornPixie;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.HavanaCubanaHD;
@@ -299,6 +300,57 @@ public class PartEVelranexTests
 				Assert.Contains(revealed[spin], pos => area.Exists(a => System.Math.Abs(a.reel - pos.reel) <= 1 && System.Math.Abs(a.row - pos.row) <= 1));
 			area.AddRange(revealed[spin]);
 		}
+		Unload();
+	}
+	/// <summary>
+	/// Diamond Eternity's landed wilds roll for the jackpot pick: the pot bursts and the coins wait
+	/// for the player's taps, each revealing the math's next prize, until three of one jackpot are
+	/// found; that jackpot pays at the bet per line.
+	/// </summary>
+	[Fact]
+	public void DiamondEternityWildsStartTheJackpotPickWhichPaysTheJackpotFoundThreeTimes()
+	{
+		SGSlotGameInterface slot;
+		DiamondEternitySlotGame game = LoadGame<DiamondEternityGameController, DiamondEternitySlotGame>(out slot, "HydraBase", "DiamondEternity");
+		EngineHost.RunFrames(3);
+		HydraReelSet main = game.GetReelSet(DiamondEternitySlotGame.REEL_SET_BASE);
+		for (int spin = 0; spin < 60 && game.GetCurrentBonusID() != DiamondEternitySlotGame.BONUS_ID_JACKPOT; spin++)
+		{
+			int[][] stops = new int[main.GetNumberOfReels()][];
+			for (int i = 0; i < stops.Length; i++)
+				stops[i] = new[] { main.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(i >= 1 && i <= 3 ? DiamondEternitySlotGame.SYMBOL_WILD : 1) };
+			main.CheatAllReels(stops);
+			main.SetReelsToCheat();
+			slot.Spin();
+			EngineHost.RunFrames(3);
+			Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 6000));
+			// The pick is queued after the spin pays.
+			EngineHost.RunUntil(() => game.GetCurrentBonusID() == DiamondEternitySlotGame.BONUS_ID_JACKPOT, 600);
+		}
+		Assert.Equal(DiamondEternitySlotGame.BONUS_ID_JACKPOT, game.GetCurrentBonusID());
+
+		// Nothing is revealed until the player taps a coin.
+		Assert.True(EngineHost.RunUntil(() => Field<int>(game, "iPickState") == 1, 6000));
+		EngineHost.RunFrames(300);
+		Assert.Equal(0, Field<int>(game, "iPicks"));
+		DiamondEternityAssetMap assetMap = Field<DiamondEternityAssetMap>(game, "assetMap");
+		slot.Enabled = true;
+		for (int coin = 0; coin < DiamondEternitySlotGame.NUM_COINS && Field<int>(game, "iPickState") == 1; coin++)
+		{
+			PhantomRect rect = assetMap.pCoordsLoader.GetRect(7 + coin);
+			EngineHost.SetMousePosition(new Vector3(rect.Center().x * 1280, (1f - rect.Center().y) * 720, 0f));
+			EngineHost.QueueMouseButton(0, true);
+			EngineHost.RunFrame();
+			EngineHost.QueueMouseButton(0, false);
+			EngineHost.RunFrames(2);
+			Assert.Equal(coin + 1, Field<int>(game, "iPicks"));
+		}
+		PhantomPickemPrizeList picks = Field<PhantomPickemPrizeList>(game, "pPickList");
+		int type = picks.prizes[picks.prizes.Count - 1].iPrizeType;
+		Assert.Equal(3, picks.prizes.FindAll(p => p.iPrizeType == type).Count);
+		Assert.All(new[] { 0, 1, 2, 3 }, t => Assert.True(t == type || picks.prizes.FindAll(p => p.iPrizeType == t).Count < 3));
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() != DiamondEternitySlotGame.BONUS_ID_JACKPOT, 20000));
+		Assert.Equal(((DiamondEternityMathModel)game.mathModel).GetJackpotValues()[type] * slot.BetPerLine, Field<long>(game, "m_i64BonusWinAmount"));
 		Unload();
 	}
 }

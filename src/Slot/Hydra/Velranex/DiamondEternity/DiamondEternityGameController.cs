@@ -1,5 +1,6 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 {
+	[UnityEngine.RequireComponent(typeof(DiamondEternitySlotGame))]
 	public class DiamondEternityGameController : SGSlotGameController<DiamondEternitySlotGame>
 	{
 		public DiamondEternityGameController()
