@@ -8,6 +8,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.AcornPixie;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.HavanaCubanaHD;
@@ -351,6 +352,49 @@ public class PartEVelranexTests
 		Assert.All(new[] { 0, 1, 2, 3 }, t => Assert.True(t == type || picks.prizes.FindAll(p => p.iPrizeType == t).Count < 3));
 		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() != DiamondEternitySlotGame.BONUS_ID_JACKPOT, 20000));
 		Assert.Equal(((DiamondEternityMathModel)game.mathModel).GetJackpotValues()[type] * slot.BetPerLine, Field<long>(game, "m_i64BonusWinAmount"));
+		Unload();
+	}
+	/// <summary>
+	/// Fu Dao Le's mystery stacks turn into the symbol the math draws for the spin before it pays;
+	/// nothing else on the reels changes.
+	/// </summary>
+	[Fact]
+	public void FuDaoLeMysteryStacksTurnIntoTheDrawnSymbolBeforeThePay()
+	{
+		SGSlotGameInterface slot;
+		FuDaoLeSlotGame game = LoadGame<FuDaoLeGameController, FuDaoLeSlotGame>(out slot, "HydraBase", "FuDaoLe");
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		EngineHost.RunFrames(3);
+		HydraReelSet set = game.GetReelSet(FuDaoLeSlotGame.REEL_SET_BASE);
+		int[][] stops = new int[set.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { set.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(i == 2 ? FuDaoLeSlotGame.SYMBOL_MYSTERY_FIRST : 6) };
+		set.CheatAllReels(stops);
+		set.SetReelsToCheat();
+		slot.Spin();
+		// The reels as they land, before the mystery stacks turn.
+		int[,] landed = new int[5, 4];
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if (game.GetCurrentBonusID() == FuDaoLeSlotGame.BONUS_ID_REVEAL)
+				return true;
+			for (int reel = 0; reel < 5; reel++)
+				for (int row = 1; row <= 3; row++)
+					landed[reel, row] = set.GetSymbolImageIndex(reel, row);
+			return false;
+		}, 3000));
+		int mysteries = 0;
+		foreach (int symbol in landed)
+			if (symbol >= FuDaoLeSlotGame.SYMBOL_MYSTERY_FIRST && symbol <= FuDaoLeSlotGame.SYMBOL_MYSTERY_LAST)
+				mysteries++;
+		Assert.True(mysteries > 0);
+		Assert.True(EngineHost.RunUntil(() => ready == 1 || game.GetCurrentBonusID() == FuDaoLeSlotGame.BONUS_ID_PICK, 6000));
+		int revealed = game.GetRevealedSymbol();
+		Assert.InRange(revealed, 6, 15);
+		for (int reel = 0; reel < 5; reel++)
+			for (int row = 1; row <= 3; row++)
+				Assert.Equal(landed[reel, row] >= FuDaoLeSlotGame.SYMBOL_MYSTERY_FIRST && landed[reel, row] <= FuDaoLeSlotGame.SYMBOL_MYSTERY_LAST ? revealed : landed[reel, row], set.GetSymbolImageIndex(reel, row));
 		Unload();
 	}
 }
