@@ -7,6 +7,7 @@ using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.AcornPixie;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.Devilicious;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
@@ -395,6 +396,44 @@ public class PartEVelranexTests
 		for (int reel = 0; reel < 5; reel++)
 			for (int row = 1; row <= 3; row++)
 				Assert.Equal(landed[reel, row] >= FuDaoLeSlotGame.SYMBOL_MYSTERY_FIRST && landed[reel, row] <= FuDaoLeSlotGame.SYMBOL_MYSTERY_LAST ? revealed : landed[reel, row], set.GetSymbolImageIndex(reel, row));
+		Unload();
+	}
+	/// <summary>
+	/// Devilicious' hot zone reels spin over its reels and stop with them; every symbol a hot
+	/// zone lands on turns into the hot zone wild before the spin pays, and nothing else changes.
+	/// </summary>
+	[Fact]
+	public void DeviliciousHotZonesTurnTheSymbolsTheyLandOnWildBeforeThePay()
+	{
+		SGSlotGameInterface slot;
+		DeviliciousSlotGame game = LoadGame<DeviliciousGameController, DeviliciousSlotGame>(out slot, "HydraBase", "Devilicious");
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		EngineHost.RunFrames(3);
+		HydraReelSet main = game.GetReelSet(DeviliciousSlotGame.REEL_SET_BASE);
+		HydraReelSet hot = game.GetReelSet(DeviliciousSlotGame.REEL_SET_BASE_HOT_ZONE);
+		int[][] stops = new int[hot.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { hot.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(DeviliciousSlotGame.SYMBOL_HOT_ZONE) };
+		hot.CheatAllReels(stops);
+		hot.SetReelsToCheat();
+		slot.Spin();
+		// The reels as they land, before the hot zones turn them.
+		int[,] landed = new int[5, 4];
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if (game.GetCurrentBonusID() == DeviliciousSlotGame.BONUS_ID_HOT_ZONE)
+				return true;
+			for (int reel = 0; reel < 5; reel++)
+				for (int row = 1; row <= 3; row++)
+					landed[reel, row] = main.GetSymbolImageIndex(reel, row);
+			return false;
+		}, 3000));
+		Assert.Equal(5, game.GetHotZoneCount());
+		Assert.True(EngineHost.RunUntil(() => ready == 1 || game.GetCurrentBonusID() > DeviliciousSlotGame.BONUS_ID_HOT_ZONE, 6000));
+		for (int reel = 0; reel < 5; reel++)
+			for (int row = 1; row <= 3; row++)
+				Assert.Equal(hot.GetSymbolImageIndex(reel, row) == DeviliciousSlotGame.SYMBOL_HOT_ZONE ? DeviliciousSlotGame.SYMBOL_HOT_ZONE : landed[reel, row], main.GetSymbolImageIndex(reel, row));
 		Unload();
 	}
 }
