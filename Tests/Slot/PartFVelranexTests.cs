@@ -373,4 +373,47 @@ public class PartFVelranexTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	[Fact]
+	public void KoozaCyriMexWheelTurnsOnATouchAndPaysItsBadgeOrStartsItsFreeGames()
+	{
+		SGSlotGameInterface slot;
+		KoozaCyriMexSlotGame game = LoadGame<SlotKoozaCyriMexGameController, KoozaCyriMexSlotGame>(out slot, "HydraBase", "KoozaCyriMex");
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		FieldInfo pressToSpin = typeof(KoozaCyriMexSlotGame).GetField("bPressToSpin", flags);
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", flags);
+		FieldInfo bonusWin = typeof(HydraReelSlotGame).GetField("m_i64BonusWinAmount", flags);
+
+		CheatSymbolOnEveryReel(game.GetReelSet(KoozaCyriMexSlotGame.REEL_SET_MAIN), KoozaCyriMexSlotGame.SYMBOL_WHEEL_BONUS);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == KoozaCyriMexSlotGame.BONUS_ID_WHEEL, 3000));
+		int stop = (int)typeof(KoozaCyriMexSlotGame).GetField("iWheelStop", flags).GetValue(game);
+
+		// The wheel waits for the player's touch, which turns it.
+		EngineHost.RunFrames(600);
+		Assert.True((bool)pressToSpin.GetValue(game));
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => !(bool)pressToSpin.GetValue(game), 10));
+
+		// A trickster badge starts the trickster free games, a death badge the wheel of death's;
+		// a credit badge pays its value times the bet per line.
+		int freeSet = stop == 2 || stop == 11 ? KoozaCyriMexSlotGame.REEL_SET_TRICKSTER : stop == 5 || stop == 14 ? KoozaCyriMexSlotGame.REEL_SET_WHEEL_OF_DEATH : -1;
+		if (freeSet >= 0)
+		{
+			Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+			Assert.True(game.GetReelSet(freeSet).GetIsActive());
+			Assert.False(game.GetReelSet(KoozaCyriMexSlotGame.REEL_SET_MAIN).GetIsActive());
+		}
+		else
+		{
+			Assert.True(EngineHost.RunUntil(() => (long)bonusWin.GetValue(game) > 0, 3000));
+			if (stop != 8)
+				Assert.Equal(((KoozaCyriMexMathModel)game.mathModel).WheelValueFromBonusWheelByWheelStop(slot.BetPerLine, stop), (long)bonusWin.GetValue(game));
+		}
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }
