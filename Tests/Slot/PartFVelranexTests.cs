@@ -8,6 +8,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.LadyRobinHood;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
@@ -413,6 +414,47 @@ public class PartFVelranexTests
 			if (stop != 8)
 				Assert.Equal(((KoozaCyriMexMathModel)game.mathModel).WheelValueFromBonusWheelByWheelStop(slot.BetPerLine, stop), (long)bonusWin.GetValue(game));
 		}
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void QuickHitWildRedSuperWheelTurnsOnATouchIntoWildFreeGamesOnStripsWithTheWildsItAdds()
+	{
+		SGSlotGameInterface slot;
+		QuickHitWildRedSuperWheelSlotGame game = LoadGame<QuickHitWildRedSuperWheelGameController, QuickHitWildRedSuperWheelSlotGame>(out slot, "HydraBase", "QuickHitWildRedSuperWheel");
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", flags);
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", flags);
+		FieldInfo substate = typeof(QuickHitWildRedSuperWheelSlotGame).GetField("iSubstate", flags);
+		QuickHitWildRedSuperWheelMathModel math = (QuickHitWildRedSuperWheelMathModel)game.mathModel;
+		// The outer wheel's fourth wedge names the wild free games; the inner wheels' second wedges
+		// give 6 of them and 10 wilds.
+		math.iCheatOuterWheel = 3;
+		math.iCheatInnerWheel = 1;
+		math.iCheatWildFreeGamesWildsAdded = 1;
+
+		CheatSymbolOnEveryReel(game.GetReelSet(QuickHitWildRedSuperWheelSlotEnums.REEL_SET_MAIN), QuickHitWildRedSuperWheelSlotEnums.SYMBOL_I_BONUS);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == QuickHitWildRedSuperWheelSlotEnums.SUPER_WHEEL_BONUS_ID, 3000));
+
+		// The wheels wait for the player's touch, which turns them.
+		EngineHost.RunFrames(600);
+		Assert.Equal(QuickHitWildRedSuperWheelSlotEnums.SUBSTATE_WHEELS_WAITING_FOR_INPUT, (int)substate.GetValue(game));
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+
+		HydraReelSet wild = game.GetReelSet(QuickHitWildRedSuperWheelSlotGame.REEL_SET_WILD_FREE);
+		Assert.True(wild.GetIsActive());
+		Assert.False(game.GetReelSet(QuickHitWildRedSuperWheelSlotEnums.REEL_SET_MAIN).GetIsActive());
+		Assert.InRange((int)freeSpins.GetValue(game), 5, 6);
+		int wilds = 0;
+		for (int i = 0; i < wild.GetNumberOfReels(); i++)
+			wilds += wild.GetReel(i).iReelStrip.Count(s => s == QuickHitWildRedSuperWheelSlotEnums.SYMBOL_BONUS_WILD);
+		Assert.Equal(10, wilds);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
