@@ -109,7 +109,7 @@ namespace RENNOTIA.Foundation
 		{
 			bool hadToLoadAsset;
 
-			if(assetData.assetType == AssetType.Texture)
+			if(assetData.assetType == AssetType.Texture || assetData.assetType == AssetType.TextureNonAlpha)
 			{
 				hadToLoadAsset = LoadAsset<Texture2D>(assetData,resourceHolder.textureHolder, assetBundle);
 

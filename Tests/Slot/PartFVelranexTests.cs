@@ -9,6 +9,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.LadyRobinHood;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
@@ -455,6 +456,47 @@ public class PartFVelranexTests
 		for (int i = 0; i < wild.GetNumberOfReels(); i++)
 			wilds += wild.GetReel(i).iReelStrip.Count(s => s == QuickHitWildRedSuperWheelSlotEnums.SYMBOL_BONUS_WILD);
 		Assert.Equal(10, wilds);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void QuickHitPBWSLoadsItsNonAlphaSheetsAndItsPickGivesTheFreeGamesOfTheFirstAwardPickedThrice()
+	{
+		// Its asset map asks for its NonAlpha sheet as a non-alpha texture, which the atlas did not
+		// load (it threw as the game loaded).
+		SGSlotGameInterface slot;
+		QuickHitPlantinumBlackWhiteSevensSlotGame game = LoadGame<HDSlotQuickHitPBWSGameController, QuickHitPlantinumBlackWhiteSevensSlotGame>(out slot, "HydraBase", "QuickHitPBWS");
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", flags);
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", flags);
+		MethodInfo pick = typeof(QuickHitPlantinumBlackWhiteSevensSlotGame).GetMethod("BoxPicked", flags);
+
+		CheatSymbolOnEveryReel(game.GetReelSet(QuickHitPlantinumBlackWhiteSevensSlotGame.REEL_SET_MAIN), QuickHitPlantinumBlackWhiteSevensSlotGame.SYMBOL_BONUS);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == QuickHitPlantinumBlackWhiteSevensSlotGame.BONUS_ID_PICK, 3000));
+
+		// The boxes are picked one by one until an award has come three times (the wild counting
+		// for each); no pick ends it sooner.
+		PhantomPickemPrizeList prizes = (PhantomPickemPrizeList)typeof(QuickHitPlantinumBlackWhiteSevensSlotGame).GetField("pPrizes", flags).GetValue(game);
+		int[] counts = new int[7];
+		int picks = 0;
+		while (game.GetAwardedPrize() == -1)
+		{
+			int type = prizes.prizes[picks].iPrizeType;
+			counts[type]++;
+			pick.Invoke(game, new object[] { new ButtonEvent { eventID = picks++ } });
+			EngineHost.RunFrame();
+		}
+		int award = game.GetAwardedPrize();
+		Assert.Equal(3, counts[award] + counts[6]);
+		Assert.All(Enumerable.Range(0, 6), i => Assert.True(counts[i] + counts[6] <= 3));
+
+		int[] games = { 20, 15, 11, 10, 7, 5 };
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+		Assert.True(game.GetReelSet(QuickHitPlantinumBlackWhiteSevensSlotGame.REEL_SET_FREE).GetIsActive());
+		Assert.InRange((int)freeSpins.GetValue(game), games[award] + (counts[6] > 0 ? 5 : 0) - 1, games[award] + (counts[6] > 0 ? 5 : 0));
+		Assert.Equal(award == 0 ? 3 : 2, game.GetMultiplierForPayout());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
