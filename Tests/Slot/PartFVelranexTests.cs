@@ -6,6 +6,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.LadyRobinHood;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonKingOfPop;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel;
@@ -497,6 +498,30 @@ public class PartFVelranexTests
 		Assert.True(game.GetReelSet(QuickHitPlantinumBlackWhiteSevensSlotGame.REEL_SET_FREE).GetIsActive());
 		Assert.InRange((int)freeSpins.GetValue(game), games[award] + (counts[6] > 0 ? 5 : 0) - 1, games[award] + (counts[6] > 0 ? 5 : 0));
 		Assert.Equal(award == 0 ? 3 : 2, game.GetMultiplierForPayout());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void KingOfPopWildReelsFeatureTurnsTheTwoReelsOfItsConfigurationWildBeforeThePay()
+	{
+		SGSlotGameInterface slot;
+		MichaelJacksonKingOfPopSlotGame game = LoadGame<MichaelJacksonKingOfPopGameController, MichaelJacksonKingOfPopSlotGame>(out slot, "HydraBase", "MichaelJacksonKingOfPop");
+		MichaelJacksonKingOfPopMathModel math = (MichaelJacksonKingOfPopMathModel)game.mathModel;
+		// The stacked wild feature on the configuration 10100: the first and third reels.
+		math.iCheatBaseFeatureID = 1;
+		math.iCheatBaseWildReelConfig = 20;
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == MichaelJacksonKingOfPopSlotGame.BONUS_ID_WILD_REELS, 3000));
+		HydraReelSet reels = game.GetReelSet(MichaelJacksonKingOfPopSlotGame.REEL_SET_MAIN);
+		for (int reel = 0; reel < reels.GetNumberOfReels(); reel++)
+			for (int row = 1; row <= 3; row++)
+			{
+				int symbol = reels.GetSymbolImageIndex(reel, row);
+				bool wild = symbol >= MichaelJacksonKingOfPopSlotGame.SYMBOL_STACKED_WILD && symbol <= MichaelJacksonKingOfPopSlotGame.SYMBOL_STACKED_WILD_BONUS;
+				Assert.Equal(reel == 0 || reel == 2, wild);
+			}
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
