@@ -6,8 +6,11 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.LadyRobinHood;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonKingOfPop;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
@@ -370,6 +373,155 @@ public class PartFVelranexTests
 		Assert.Equal(((TigerTreasuresHDMathClass)game.mathModel).GetFSCountFromCardColor(0), (int)freeSpins.GetValue(game));
 		Assert.True(game.GetReelSet(1).GetIsActive());
 		Assert.False(game.GetReelSet(0).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void KoozaCyriMexWheelTurnsOnATouchAndPaysItsBadgeOrStartsItsFreeGames()
+	{
+		SGSlotGameInterface slot;
+		KoozaCyriMexSlotGame game = LoadGame<SlotKoozaCyriMexGameController, KoozaCyriMexSlotGame>(out slot, "HydraBase", "KoozaCyriMex");
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		FieldInfo pressToSpin = typeof(KoozaCyriMexSlotGame).GetField("bPressToSpin", flags);
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", flags);
+		FieldInfo bonusWin = typeof(HydraReelSlotGame).GetField("m_i64BonusWinAmount", flags);
+
+		CheatSymbolOnEveryReel(game.GetReelSet(KoozaCyriMexSlotGame.REEL_SET_MAIN), KoozaCyriMexSlotGame.SYMBOL_WHEEL_BONUS);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == KoozaCyriMexSlotGame.BONUS_ID_WHEEL, 3000));
+		int stop = (int)typeof(KoozaCyriMexSlotGame).GetField("iWheelStop", flags).GetValue(game);
+
+		// The wheel waits for the player's touch, which turns it.
+		EngineHost.RunFrames(600);
+		Assert.True((bool)pressToSpin.GetValue(game));
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => !(bool)pressToSpin.GetValue(game), 10));
+
+		// A trickster badge starts the trickster free games, a death badge the wheel of death's;
+		// a credit badge pays its value times the bet per line.
+		int freeSet = stop == 2 || stop == 11 ? KoozaCyriMexSlotGame.REEL_SET_TRICKSTER : stop == 5 || stop == 14 ? KoozaCyriMexSlotGame.REEL_SET_WHEEL_OF_DEATH : -1;
+		if (freeSet >= 0)
+		{
+			Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+			Assert.True(game.GetReelSet(freeSet).GetIsActive());
+			Assert.False(game.GetReelSet(KoozaCyriMexSlotGame.REEL_SET_MAIN).GetIsActive());
+		}
+		else
+		{
+			Assert.True(EngineHost.RunUntil(() => (long)bonusWin.GetValue(game) > 0, 3000));
+			if (stop != 8)
+				Assert.Equal(((KoozaCyriMexMathModel)game.mathModel).WheelValueFromBonusWheelByWheelStop(slot.BetPerLine, stop), (long)bonusWin.GetValue(game));
+		}
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void QuickHitWildRedSuperWheelTurnsOnATouchIntoWildFreeGamesOnStripsWithTheWildsItAdds()
+	{
+		SGSlotGameInterface slot;
+		QuickHitWildRedSuperWheelSlotGame game = LoadGame<QuickHitWildRedSuperWheelGameController, QuickHitWildRedSuperWheelSlotGame>(out slot, "HydraBase", "QuickHitWildRedSuperWheel");
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", flags);
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", flags);
+		FieldInfo substate = typeof(QuickHitWildRedSuperWheelSlotGame).GetField("iSubstate", flags);
+		QuickHitWildRedSuperWheelMathModel math = (QuickHitWildRedSuperWheelMathModel)game.mathModel;
+		// The outer wheel's fourth wedge names the wild free games; the inner wheels' second wedges
+		// give 6 of them and 10 wilds.
+		math.iCheatOuterWheel = 3;
+		math.iCheatInnerWheel = 1;
+		math.iCheatWildFreeGamesWildsAdded = 1;
+
+		CheatSymbolOnEveryReel(game.GetReelSet(QuickHitWildRedSuperWheelSlotEnums.REEL_SET_MAIN), QuickHitWildRedSuperWheelSlotEnums.SYMBOL_I_BONUS);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == QuickHitWildRedSuperWheelSlotEnums.SUPER_WHEEL_BONUS_ID, 3000));
+
+		// The wheels wait for the player's touch, which turns them.
+		EngineHost.RunFrames(600);
+		Assert.Equal(QuickHitWildRedSuperWheelSlotEnums.SUBSTATE_WHEELS_WAITING_FOR_INPUT, (int)substate.GetValue(game));
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+
+		HydraReelSet wild = game.GetReelSet(QuickHitWildRedSuperWheelSlotGame.REEL_SET_WILD_FREE);
+		Assert.True(wild.GetIsActive());
+		Assert.False(game.GetReelSet(QuickHitWildRedSuperWheelSlotEnums.REEL_SET_MAIN).GetIsActive());
+		Assert.InRange((int)freeSpins.GetValue(game), 5, 6);
+		int wilds = 0;
+		for (int i = 0; i < wild.GetNumberOfReels(); i++)
+			wilds += wild.GetReel(i).iReelStrip.Count(s => s == QuickHitWildRedSuperWheelSlotEnums.SYMBOL_BONUS_WILD);
+		Assert.Equal(10, wilds);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void QuickHitPBWSLoadsItsNonAlphaSheetsAndItsPickGivesTheFreeGamesOfTheFirstAwardPickedThrice()
+	{
+		// Its asset map asks for its NonAlpha sheet as a non-alpha texture, which the atlas did not
+		// load (it threw as the game loaded).
+		SGSlotGameInterface slot;
+		QuickHitPlantinumBlackWhiteSevensSlotGame game = LoadGame<HDSlotQuickHitPBWSGameController, QuickHitPlantinumBlackWhiteSevensSlotGame>(out slot, "HydraBase", "QuickHitPBWS");
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", flags);
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", flags);
+		MethodInfo pick = typeof(QuickHitPlantinumBlackWhiteSevensSlotGame).GetMethod("BoxPicked", flags);
+
+		CheatSymbolOnEveryReel(game.GetReelSet(QuickHitPlantinumBlackWhiteSevensSlotGame.REEL_SET_MAIN), QuickHitPlantinumBlackWhiteSevensSlotGame.SYMBOL_BONUS);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == QuickHitPlantinumBlackWhiteSevensSlotGame.BONUS_ID_PICK, 3000));
+
+		// The boxes are picked one by one until an award has come three times (the wild counting
+		// for each); no pick ends it sooner.
+		PhantomPickemPrizeList prizes = (PhantomPickemPrizeList)typeof(QuickHitPlantinumBlackWhiteSevensSlotGame).GetField("pPrizes", flags).GetValue(game);
+		int[] counts = new int[7];
+		int picks = 0;
+		while (game.GetAwardedPrize() == -1)
+		{
+			int type = prizes.prizes[picks].iPrizeType;
+			counts[type]++;
+			pick.Invoke(game, new object[] { new ButtonEvent { eventID = picks++ } });
+			EngineHost.RunFrame();
+		}
+		int award = game.GetAwardedPrize();
+		Assert.Equal(3, counts[award] + counts[6]);
+		Assert.All(Enumerable.Range(0, 6), i => Assert.True(counts[i] + counts[6] <= 3));
+
+		int[] games = { 20, 15, 11, 10, 7, 5 };
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+		Assert.True(game.GetReelSet(QuickHitPlantinumBlackWhiteSevensSlotGame.REEL_SET_FREE).GetIsActive());
+		Assert.InRange((int)freeSpins.GetValue(game), games[award] + (counts[6] > 0 ? 5 : 0) - 1, games[award] + (counts[6] > 0 ? 5 : 0));
+		Assert.Equal(award == 0 ? 3 : 2, game.GetMultiplierForPayout());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void KingOfPopWildReelsFeatureTurnsTheTwoReelsOfItsConfigurationWildBeforeThePay()
+	{
+		SGSlotGameInterface slot;
+		MichaelJacksonKingOfPopSlotGame game = LoadGame<MichaelJacksonKingOfPopGameController, MichaelJacksonKingOfPopSlotGame>(out slot, "HydraBase", "MichaelJacksonKingOfPop");
+		MichaelJacksonKingOfPopMathModel math = (MichaelJacksonKingOfPopMathModel)game.mathModel;
+		// The stacked wild feature on the configuration 10100: the first and third reels.
+		math.iCheatBaseFeatureID = 1;
+		math.iCheatBaseWildReelConfig = 20;
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == MichaelJacksonKingOfPopSlotGame.BONUS_ID_WILD_REELS, 3000));
+		HydraReelSet reels = game.GetReelSet(MichaelJacksonKingOfPopSlotGame.REEL_SET_MAIN);
+		for (int reel = 0; reel < reels.GetNumberOfReels(); reel++)
+			for (int row = 1; row <= 3; row++)
+			{
+				int symbol = reels.GetSymbolImageIndex(reel, row);
+				bool wild = symbol >= MichaelJacksonKingOfPopSlotGame.SYMBOL_STACKED_WILD && symbol <= MichaelJacksonKingOfPopSlotGame.SYMBOL_STACKED_WILD_BONUS;
+				Assert.Equal(reel == 0 || reel == 2, wild);
+			}
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
