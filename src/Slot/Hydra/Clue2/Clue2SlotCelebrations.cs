@@ -320,12 +320,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
             //stop all music
             if (pSample_FreeSpinsMusic != null && pSample_FreeSpinsMusic.IsPlaying(0))
                 pSample_FreeSpinsMusic.SetFadeOut(fadeOutDuration, pSample_FreeSpinsMusic.GetVolume(), 
-                    (int)PhantomSample.PhantomSampleFadeCurves.LINEAR);
+                    PhantomSample.PS_STOP_AFTER_FADE);
 
             // The counter stops at once, while the music fades over fadeOutDuration.
             if (pSample_FreeSpinsCounter != null && pSample_FreeSpinsCounter.IsPlaying())
                 pSample_FreeSpinsCounter.SetFadeOut(0, pSample_FreeSpinsCounter.GetVolume(),
-                    (int)PhantomSample.PhantomSampleFadeCurves.LINEAR);
+                    PhantomSample.PS_STOP_AFTER_FADE);
         }
 
         #endregion

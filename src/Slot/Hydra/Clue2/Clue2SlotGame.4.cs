@@ -45,7 +45,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 					currentSet.EndPaylineCycle();
 					ReelsetMover currentMover = new ReelsetMover(currentSet, pDict_ReelRects[iReelSet], pDict_ReelRectsRight[iReelSet]);
 					IReelsetMoveAction fadeProgressiveText = new FadeSpriteAction(pDict_ProgressiveTextSprites[iReelSet], 0f);
-					IReelsetMoveAction deactivateSet = new SetReelsetActivityAction(currentSet, false, enabled: true, spinStartingReels: true);
+					IReelsetMoveAction deactivateSet = new SetReelsetActivityAction(currentSet, false, true, true);
 					currentMover.AddStartingAction(fadeProgressiveText);
 					currentMover.AddStartingAction(deactivateSet);
 					// In insta-spin mode the movers are still registered but never started.
@@ -61,9 +61,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 				{
 					HydraReelSet previousSet = pListReelSets.At(iPreviousSet);
 					ReelsetMover previousMover = new ReelsetMover(previousSet, pDict_ReelRectsRight[iPreviousSet], pDict_ReelRectsRightOffScreen[iPreviousSet]);
-					IReelsetMoveAction disableSet = new SetReelsetActivityAction(previousSet, false, enabled: false, spinStartingReels: false);
+					IReelsetMoveAction disableSet = new SetReelsetActivityAction(previousSet, false, false, false);
 					IReelsetMoveAction fadeOutBackground = new FadeSpriteAction(pDict_RoomBackgroundSprites[iPreviousSet], 0f);
-					IReelsetMoveAction disableInfotext = new EnableInfotextAction(pDict_RoomInfotexts[iPreviousSet], temporaryEnable: false);
+					IReelsetMoveAction disableInfotext = new EnableInfotextAction(pDict_RoomInfotexts[iPreviousSet], false);
 					previousMover.AddEndingAction(disableSet);
 					previousMover.AddEndingAction(fadeOutBackground);
 					previousMover.AddEndingAction(disableInfotext);
@@ -90,11 +90,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 					HydraReelSet incomingSet = pListReelSets.At(iSetAfterNext);
 					incomingSet.RandomizeReels();
 					ReelsetMover incomingMover = new ReelsetMover(incomingSet, pDict_ReelRectsLeftOffScreen[iSetAfterNext], pDict_ReelRectsLeft[iSetAfterNext]);
-					IReelsetMoveAction activateSet = new SetReelsetActivityAction(incomingSet, true, enabled: true, spinStartingReels: true);
+					IReelsetMoveAction activateSet = new SetReelsetActivityAction(incomingSet, true, true, true);
 					IReelsetMoveAction fadeInBackground = new FadeSpriteAction(pDict_RoomBackgroundSprites[iSetAfterNext], 1f);
-					IReelsetMoveAction enableInfotext = new EnableInfotextAction(pDict_RoomInfotexts[iSetAfterNext], temporaryEnable: true);
+					IReelsetMoveAction enableInfotext = new EnableInfotextAction(pDict_RoomInfotexts[iSetAfterNext], true);
 					IReelsetMoveAction spinReels = new SpinReelsAction(incomingSet, -1f, mathModel, bInstaSpinsEnabled);
-					IReelsetMoveAction deactivateSet = new SetReelsetActivityAction(incomingSet, false, enabled: true, spinStartingReels: true);
+					IReelsetMoveAction deactivateSet = new SetReelsetActivityAction(incomingSet, false, true, true);
 					incomingMover.AddStartingAction(activateSet);
 					incomingMover.AddStartingAction(fadeInBackground);
 					incomingMover.AddStartingAction(enableInfotext);
@@ -115,7 +115,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 				HydraReelSet nextSet = pListReelSets.At(iNextSet);
 				ReelsetMover nextMover = new ReelsetMover(nextSet, pDict_ReelRectsLeft[iNextSet], pDict_ReelRects[iNextSet]);
 				IReelsetMoveAction showProgressiveText = new FadeSpriteAction(pDict_ProgressiveTextSprites[iNextSet], 1f);
-				IReelsetMoveAction activateNextSet = new SetReelsetActivityAction(nextSet, true, enabled: true, spinStartingReels: true);
+				IReelsetMoveAction activateNextSet = new SetReelsetActivityAction(nextSet, true, true, true);
 				nextMover.AddEndingAction(showProgressiveText);
 				nextMover.AddEndingAction(activateNextSet);
 				if (!bInstaSpinsEnabled)
@@ -257,10 +257,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 			MoveReelsetSpriteElements(nCurrentReelSet, time, bgOffscreenLeft, bgLeft, infoOffscreenLeft, infoLeft, fMoveDuration * fOffscreenRatio, fStartFade, fEndFade, pVector_ScaleLeft, pVector_ScaleLeft, pVector_InfotextScaleLeft, pVector_InfotextScaleLeft);
 			MoveReelsetSpriteElements(nCurrentReelSet, time + fMoveDuration * fOffscreenRatio, bgLeft, bgCenter, infoLeft, infoCenter, fMoveDuration, fEndFade, fEndFade, pVector_ScaleLeft, pVector_ScaleCenter, pVector_InfotextScaleLeft, pVector_InfotextScaleCenter);
 			HydraReelSet pSet_CurrentSingleSpin = this.pSet_CurrentSingleSpin;
-			IReelsetMoveAction activateSet = new SetReelsetActivityAction(pSet_CurrentSingleSpin, true, enabled: true, spinStartingReels: true);
+			IReelsetMoveAction activateSet = new SetReelsetActivityAction(pSet_CurrentSingleSpin, true, true, true);
 			IReelsetMoveAction spinReels = new SpinReelsAction(pSet_CurrentSingleSpin, fReelsetMoveAwaySpinDuration, mathModel, bInstaSpinsEnabled);
 			IReelsetMoveAction fadeInBackground = new FadeSpriteAction(pDict_RoomBackgroundSprites[pSet_CurrentSingleSpin.GetReelSetID()], 1f);
-			IReelsetMoveAction enableInfotext = new EnableInfotextAction(pDict_RoomInfotexts[pSet_CurrentSingleSpin.GetReelSetID()], temporaryEnable: true);
+			IReelsetMoveAction enableInfotext = new EnableInfotextAction(pDict_RoomInfotexts[pSet_CurrentSingleSpin.GetReelSetID()], true);
 			IReelsetMoveAction showProgressiveText = new FadeSpriteAction(pDict_ProgressiveTextSprites[nCurrentReelSet], 1f);
 			ReelsetMover offscreenMover = new ReelsetMover(pSet_CurrentSingleSpin, pDict_ReelRectsLeftOffScreen[nCurrentReelSet], pDict_ReelRectsLeft[nCurrentReelSet]);
 			ReelsetMover centerMover = new ReelsetMover(pSet_CurrentSingleSpin, pDict_ReelRectsLeft[nCurrentReelSet], pDict_ReelRects[nCurrentReelSet]);
@@ -339,12 +339,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 			float fOnscreenDistance = PhantomUtil.GetDistanceBetweenTwoPoints(bgCenter, bgRight);
 			float fOffscreenDistance = PhantomUtil.GetDistanceBetweenTwoPoints(bgOffscreenRight, bgRight);
 			float fOffscreenRatio = fOffscreenDistance / fOnscreenDistance;
-			IReelsetMoveAction disableSet = new SetReelsetActivityAction(set, false, enabled: false, spinStartingReels: false);
+			IReelsetMoveAction disableSet = new SetReelsetActivityAction(set, false, false, false);
 			// Ending actions run in the order added, so the set is reinitialised before it is
 			// disabled and faded.
 			IReelsetMoveAction initReelset = new InitReelsetAction(set, mathModel as HydraPhantomMathModel, 4, pDict_ReelRects[nCurrentReelSet], pSymbols[1]);
 			IReelsetMoveAction fadeOutBackground = new FadeSpriteAction(pDict_RoomBackgroundSprites[nCurrentReelSet], 0f);
-			IReelsetMoveAction disableInfotext = new EnableInfotextAction(pDict_RoomInfotexts[nCurrentReelSet], temporaryEnable: false);
+			IReelsetMoveAction disableInfotext = new EnableInfotextAction(pDict_RoomInfotexts[nCurrentReelSet], false);
 			IReelsetMoveAction fadeProgressiveText = new FadeSpriteAction(pDict_ProgressiveTextSprites[nCurrentReelSet], 0f);
 			ReelsetMover rightMover = new ReelsetMover(set, pDict_ReelRects[nCurrentReelSet], pDict_ReelRectsRight[nCurrentReelSet]);
 			ReelsetMover offscreenMover = new ReelsetMover(set, pDict_ReelRectsRight[nCurrentReelSet], pDict_ReelRectsRightOffScreen[nCurrentReelSet]);
