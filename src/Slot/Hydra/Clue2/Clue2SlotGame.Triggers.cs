@@ -26,18 +26,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 				PlayDectectiveBonusLanding(iReelSetID, iReelID);
 			}
 
-			// A room symbol on its own reel lights the room's landing animation.
+			// A room symbol filling its own reel lights the room's landing animation.
 			int nRoomSymbol = pDict_ReelIdsToSingleSpinSymbolIndices[iReelID];
-			if (pSet.GetNumberOfSymbolsOnReel(iReelID, nRoomSymbol) > 0 && !bInstaSpinsEnabled) {
+			if (IsReelFullOfSymbol(pSet, iReelID, nRoomSymbol) && !bInstaSpinsEnabled) {
 				PlayLandingAnimation(pSprites_SingleSpinLandingAnim[iReelID], pSet, iReelID, nRoomSymbol, fCurrentTime);
 			}
 
-			// Clue folders count while they land on consecutive reels from the first.
-			if (nFreeGameSymbolsLanded == iReelID && pSet.GetNumberOfSymbolsOnReel(iReelID, Clue2Constants.CLUE_FOLDER_SYMBOL_IND) > 0) {
+			// Clue folders count as their reels land (the strips hold them on reels 0, 2 and 4).
+			if (pSet.GetNumberOfSymbolsOnReel(iReelID, Clue2Constants.CLUE_FOLDER_SYMBOL_IND) > 0) {
 				nFreeGameSymbolsLanded++;
 				if (!bInstaSpinsEnabled) {
 					PlayLandingAnimation(pSprites_FreeSpinsLandingAnim[iReelID], pSet, iReelID, Clue2Constants.CLUE_FOLDER_SYMBOL_IND, fCurrentTime);
 				}
+			}
+			bIsAnticipatingFreeSpins = nFreeGameSymbolsLanded == 2;
+
+			StopNextReel(pSet, iReelID, fNormalReelStopTime);
+		}
+
+		/// <summary>
+		/// Only a reel set's first reel is given its stop when it spins: each reel that lands
+		/// stops the next one.
+		/// </summary>
+		private void StopNextReel(HydraReelSet pSet, int iReelID, float fDelay)
+		{
+			if (iReelID + 1 < pSet.GetNumberOfReels()) {
+				pSet.StopReel(iReelID + 1, fDelay);
 			}
 		}
 
@@ -71,19 +85,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 		/// </summary>
 		private void HandleRoomReelLanded(int iReelSetID, int iReelID)
 		{
-			if (bInstaSpinsEnabled) {
-				return;
-			}
-
 			HydraReelSet pSet = pListReelSets.At(iReelSetID);
+			bool bReelHoldsProgressive = false;
+
 			for (int nRow = 1; nRow <= pSet.GetNumberOfVisibleRowsForReel(iReelID); nRow++) {
 				HydraSymbol pCurrent = pSet.GetHydraSymbolImage(iReelID, nRow);
 				if (IsSymbolAProgressive(pCurrent.GetIndex())) {
-					pCurrent.ClearListOfAECompsAsSymbolsAnimations();
-					pCurrent.SetAECompAsSymbolAnimation(pAssetMap.pAEComp_MagHitAnimFullFirst);
-					pCurrent.StartAnimation(WinningLineTypes.NORMAL_PAYLINE);
+					bReelHoldsProgressive = true;
+					if (!bInstaSpinsEnabled) {
+						pCurrent.ClearListOfAECompsAsSymbolsAnimations();
+						pCurrent.SetAECompAsSymbolAnimation(pAssetMap.pAEComp_MagHitAnimFullFirst);
+						pCurrent.StartAnimation(WinningLineTypes.NORMAL_PAYLINE);
+					}
 				}
 			}
+
+			// A progressive on every reel so far holds the next reel back longer.
+			bIsAnticipatingProgressive = bReelHoldsProgressive && (iReelID == 0 || bIsAnticipatingProgressive);
+			StopNextReel(pSet, iReelID, bIsAnticipatingProgressive && iReelID >= 2 ? fProgressiveAnticipationReelStopTime : fNormalReelStopTime);
 		}
 
 		private void PlayLandingAnimation(PhantomSprite pSprite, HydraReelSet pSet, int iReelID, int nSymbol, float fStartTime)
@@ -101,9 +120,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 			pSprite_LandingTimer.QueueDummyAction(fEndTime, 1f);
 		}
 
+		// the room symbol stands on every visible row of its reel (a room cheat lands a full reel)
+		private bool IsReelFullOfSymbol(HydraReelSet pSet, int iReelID, int nSymbol)
+		{
+			return pSet.GetNumberOfSymbolsOnReel(iReelID, nSymbol) == pSet.GetNumberOfVisibleRowsForReel(iReelID);
+		}
+
 		/// <summary>
-		/// The clue folders on consecutive reels from the first. With bLandedReelsOnly the count
-		/// stops at the first reel still spinning.
+		/// The reels, from the first, that landed holding a clue folder. With bLandedReelsOnly the
+		/// count stops at the first reel still spinning.
 		/// </summary>
 		private int GetConsecutiveFreeSpinsSymbolsLandedOnReelset(HydraReelSet pSet, bool bLandedReelsOnly)
 		{
@@ -112,10 +137,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 				if (bLandedReelsOnly && pSet.GetReel(nReel).IsSpinning()) {
 					break;
 				}
-				if (pSet.GetNumberOfSymbolsOnReel(nReel, Clue2Constants.CLUE_FOLDER_SYMBOL_IND) == 0) {
-					break;
+				if (pSet.GetNumberOfSymbolsOnReel(nReel, Clue2Constants.CLUE_FOLDER_SYMBOL_IND) > 0) {
+					nCount++;
 				}
-				nCount++;
 			}
 			return nCount;
 		}
@@ -202,9 +226,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 				AddDetectiveBonusToQueue(theQueue);
 			}
 
-			// Each room symbol on its own reel gives one spin in that room, in reel order.
+			// Each room symbol filling its own reel gives one spin in that room, in reel order.
 			for (int nReel = 0; nReel < pReelset_Base.GetNumberOfReels(); nReel++) {
-				if (pReelset_Base.GetNumberOfSymbolsOnReel(nReel, pDict_ReelIdsToSingleSpinSymbolIndices[nReel]) > 0) {
+				if (IsReelFullOfSymbol(pReelset_Base, nReel, pDict_ReelIdsToSingleSpinSymbolIndices[nReel])) {
 					pList_TriggeredSingleSpinBonusIds.Add(pDict_ReelIdsToSingleSpinBonusIds[nReel]);
 				}
 			}
