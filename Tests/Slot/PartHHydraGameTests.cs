@@ -3,6 +3,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.ThreeAlarmFire;
+using RENNOTIA.Foundation.Slot.Hydra.Clue2;
 using UnityEngine;
 using Xunit;
 
@@ -43,6 +44,72 @@ public class PartHHydraGameTests
 		Assert.Equal(2 * plain, CentreLine(set, totalBet).creditsWon);
 		modifier.ResetPay();
 		Assert.Equal(plain, CentreLine(set, totalBet).creditsWon);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	static object Field(object x, string name)
+	{
+		for (System.Type t = x.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+			if (f != null)
+				return f.GetValue(x);
+		}
+		return null;
+	}
+
+	// Clue 2 spun with the given base reels landed where the cheats put them (each stop is one
+	// above the first visible row), run until its bonuses are over and its payout is checked.
+	static Clue2SlotGame SpinClue2(int[] reels, int[] stops, System.Action<Clue2SlotGame> whileWaiting = null)
+	{
+		SGSlotGameInterface slot;
+		Clue2SlotGame game = PartDFamilyTests.LoadGame<Clue2GameController, Clue2SlotGame>(out slot, "HydraBase", "Clue2");
+		MethodInfo cheat = typeof(Clue2SlotGame).GetMethod("CheatIndividualReel", BindingFlags.NonPublic | BindingFlags.Instance);
+		for (int i = 0; i < reels.Length; i++)
+			cheat.Invoke(game, new object[] { PartDFamilyTests.ReelSet(game, 0), stops[i], reels[i] });
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if (whileWaiting != null)
+				whileWaiting(game);
+			return game.GetCurrentBonusID() == -1 && Field(game, "m_eGameState").ToString() == "SHOWING_PAYOUTS" && !(bool)Field(game, "m_bNeedToCheckPayoutStatus");
+		}, 20000));
+		return game;
+	}
+
+	[Fact]
+	public void Clue2CountsAWinUpToItsEndThoughItsCelebrationsOnlyShowTheAmount()
+	{
+		// Wilds on the first row of every reel: its celebrations' UpdateWinAmount only writes the
+		// count-up text, and the win meter still reaches the whole win.
+		Clue2SlotGame game = SpinClue2(new[] { 0, 1, 2, 3, 4 }, new[] { 11, 7, 1, 10, 2 });
+		HydraSlotCelebrations celebrations = (HydraSlotCelebrations)Field(game, "pSlotCelebrationManager");
+		Assert.False(celebrations.IsWinAmountAdjusting());
+		Assert.True(celebrations.GetCurrentValue() > 0);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void Clue2DetectivesOnTheFirstThreeReelsStartThePickWhichPaysTheModelsTotal()
+	{
+		int picks = 0;
+		Clue2SlotGame game = SpinClue2(new[] { 0, 1, 2 }, new[] { 6, 37, 19 }, g =>
+		{
+			// The player picks the first card left whenever the pick waits for one.
+			if (g.GetCurrentBonusID() != Clue2BonusConstants.DETECTIVE_PICKEM_BONUS || (int)Field(g, "iPickemSubState") != 3)
+				return;
+			bool[] picked = (bool[])Field(g, "bHasCardBeenSelected");
+			ButtonEvent e = new ButtonEvent();
+			e.eventID = System.Array.IndexOf(picked, false);
+			typeof(Clue2SlotGame).GetMethod("HandlePickemButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { e });
+			picks++;
+		});
+		Assert.True(picks >= 7);
+		Clue2MathModel math = (Clue2MathModel)Field(game, "mathModel");
+		Assert.Equal(math.iDetectivePickemPrizeTotal * (long)Field(game, "m_iBetPerLine"), (long)Field(game, "m_i64BonusWinAmount"));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -545,13 +545,14 @@ namespace RENNOTIA.Foundation.Slot
 		//======================================================
 		public void UpdateAccumulator()
 		{
+			m_Accumulator_winAmount.Update();
 			UpdateWinAmount();
 		}
 
 		//======================================================
+		// Shows the counted amount; the count itself moves on in UpdateAccumulator.
 		protected virtual void UpdateWinAmount()
 		{
-			m_Accumulator_winAmount.Update();
 		}
 
 		//======================================================
