@@ -15,6 +15,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 		protected HydraColossalMathClass()
 		{
 			iReelProbs = new int[REEL_SET_COUNT][][];
+			iReelProbsCopy = new int[REEL_SET_COUNT][][];
 		}
 
 		public int[][] GetReelProbsForSet(int iReelSetID)
