@@ -1,6 +1,8 @@
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Colossal.AmazonQueen2;
+using RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty;
 using Xunit;
 
 public class PartSPHydraGameTests
@@ -36,6 +38,25 @@ public class PartSPHydraGameTests
 				Assert.Equal(new[] { revealed[0], revealed[0], revealed[0], revealed[0] }, revealed);
 			Assert.Contains(revealed[0], reel == 0 ? new[] { 1, 5, 9, 17 } : new[] { 1, 5, 9 });
 		}
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// A big win's particles given as a level's main particle system are also its award sprite,
+	/// which Jackpot Block Party's celebrations place as it loads (it stopped there on the sprite
+	/// the base never made).
+	/// </summary>
+	[Fact]
+	public void JackpotBlockPartyLoadsWithItsBigWinParticlesAsTheirLevelsAwardSprites()
+	{
+		SGSlotGameInterface slot;
+		JackpotBlockPartySlotGame game = PartDFamilyTests.LoadGame<SDSlotJackpotBlockPartyGameController, JackpotBlockPartySlotGame>(out slot, "HydraBase", "JackpotBlockParty");
+		PhantomSprite[] awards = (PhantomSprite[])typeof(HydraSlotCelebrations).GetField("pMainAreaAward_Sprite", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(game.pSlotCelebrationManager);
+		Assert.NotNull(awards[(int)CelebrationTypes.BIG]);
+		Assert.NotNull(awards[(int)CelebrationTypes.SUPER_BIG]);
+		slot.Spin();
+		Assert.True(UnityEngine.EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

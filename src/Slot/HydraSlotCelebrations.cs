@@ -975,6 +975,9 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void AddMainParticleSystem(PhantomParticleSystem pParticle, int celebrationLevel)
 		{
 			pMainAreaParticleSystems[celebrationLevel] = pParticle;
+			// The level's particles are also its award sprite, which the games that override this
+			// place.
+			pMainAreaAward_Sprite[celebrationLevel] = new PhantomSprite(pParticle);
 		}
 
 		//======================================================
