@@ -183,11 +183,13 @@ public static class Program
 	/// <summary>
 	/// Runs frames until the condition holds or the program is idle: no server request for a
 	/// while. While a request is out, frames run in real time too, since the server answers in
-	/// real time; else they run as fast as they can.
+	/// real time; else they run as fast as they can. Frames spent waiting for an answer (up to
+	/// 4000, some 20 s) don't count against maxFrames, so a slow machine doesn't run out of them.
 	/// </summary>
 	public static bool RunUntil(Func<bool> condition, int maxFrames = 600)
 	{
 		int quietFrames = 0;
+		int waitedFrames = 0;
 		int requests = s_server.Log.Count;
 		for (int i = 0; i < maxFrames; i++)
 		{
@@ -196,7 +198,10 @@ public static class Program
 				return true;
 			}
 			EngineHost.RunFrame();
-			WaitForAnswers();
+			if (WaitForAnswers() && waitedFrames++ < 4000)
+			{
+				i--;
+			}
 			if (s_server.Log.Count != requests)
 			{
 				requests = s_server.Log.Count;
@@ -219,12 +224,14 @@ public static class Program
 		}
 	}
 
-	static void WaitForAnswers()
+	static bool WaitForAnswers()
 	{
 		if (BestHTTP.HTTPRequest.InFlight > 0)
 		{
 			Thread.Sleep(5);
+			return true;
 		}
+		return false;
 	}
 
 	public static void RunUntilIdle()
