@@ -329,4 +329,16 @@ public class PartAClassicGameTests
 		Assert.True((bool)Field(game, "mhhp_hotHotModeActive"));
 		Assert.Equal(20, pays[game.GetScatterSymbol(), 3]);
 	}
+
+	// Fault mended: the five-reel base never made its max bet sound, so the money burst family
+	// threw as a max bet played it. Fortunes of the Caribbean loads, spins and takes a max bet.
+	[Fact]
+	public void FortunesOfTheCaribbeanPlaysItsMaxBetSound()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.SDSlotFortunesOfTheCaribbeanGameController, RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.FortunesOfTheCaribbeanSlotGame>(1);
+
+		game.DoMaxBet();
+
+		Assert.NotNull(Field(game, "maxBetSample"));
+	}
 }

@@ -1193,6 +1193,7 @@ namespace RENNOTIA.Foundation.Slot
             mouseReleaseSample = LoadFamilySample(bundle, "MouseRelease");
             if (InitCoroutineQueue.Increment())
                 yield return null;
+            maxBetSample = LoadFamilySample(bundle, "maxbet");
 
             // Line sounds keep two-digit names: line01 .. line30.
             for (int i = 0; i < lineSamples.Length; i++)

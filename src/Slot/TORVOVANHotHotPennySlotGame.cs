@@ -194,8 +194,6 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			mhhp_freeSpinMusic = new PhantomSample();
 			mhhp_gameWelcomeSample = new PhantomSample();
-			// The family's max bet sound is the game's own; TORVOVANFiveReelSlotGame loads none.
-			maxBetSample = new PhantomSample();
 			for (int i = 0; i < mhhp_bonusLandSamples.Length; i++)
 			{
 				mhhp_bonusLandSamples[i] = new PhantomSample();
