@@ -368,9 +368,11 @@ public class PartEVelranexTests
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
 		EngineHost.RunFrames(3);
 		HydraReelSet set = game.GetReelSet(FuDaoLeSlotGame.REEL_SET_BASE);
+		// The third reel lands on the mystery stack its strip holds.
+		int mystery = System.Array.Find(((HydraPhantomMathModel)game.mathModel).GetReelProbsForSet(FuDaoLeSlotGame.REEL_SET_BASE)[2], symbol => symbol >= FuDaoLeSlotGame.SYMBOL_MYSTERY_FIRST && symbol <= FuDaoLeSlotGame.SYMBOL_MYSTERY_LAST);
 		int[][] stops = new int[set.GetNumberOfReels()][];
 		for (int i = 0; i < stops.Length; i++)
-			stops[i] = new[] { set.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(i == 2 ? FuDaoLeSlotGame.SYMBOL_MYSTERY_FIRST : 6) };
+			stops[i] = new[] { set.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(i == 2 ? mystery : 6) };
 		set.CheatAllReels(stops);
 		set.SetReelsToCheat();
 		slot.Spin();
@@ -434,6 +436,62 @@ public class PartEVelranexTests
 		for (int reel = 0; reel < 5; reel++)
 			for (int row = 1; row <= 3; row++)
 				Assert.Equal(hot.GetSymbolImageIndex(reel, row) == DeviliciousSlotGame.SYMBOL_HOT_ZONE ? DeviliciousSlotGame.SYMBOL_HOT_ZONE : landed[reel, row], main.GetSymbolImageIndex(reel, row));
+		Unload();
+	}
+	/// <summary>
+	/// Devilicious' wheel symbol under a hot zone starts the wheel, which waits for the player's
+	/// touch, then stops on the math's credit and multiplier wedges and pays their product at the
+	/// bet per line.
+	/// </summary>
+	[Fact]
+	public void DeviliciousWheelWaitsForTheTouchThenPaysTheCreditsTimesTheMultiplier()
+	{
+		SGSlotGameInterface slot;
+		DeviliciousSlotGame game = LoadGame<DeviliciousGameController, DeviliciousSlotGame>(out slot, "HydraBase", "Devilicious");
+		EngineHost.RunFrames(3);
+		HydraReelSet main = game.GetReelSet(DeviliciousSlotGame.REEL_SET_BASE);
+		HydraReelSet hot = game.GetReelSet(DeviliciousSlotGame.REEL_SET_BASE_HOT_ZONE);
+		// The first reel's stops that show a hot zone over the wheel symbol (and no free games
+		// symbol), found by setting the reels to each stop.
+		HydraSlotReel hotReel = hot.GetReel(0);
+		HydraSlotReel mainReel = main.GetReel(0);
+		int hotStop = hotReel.GetRandomReelStopForDesiredLandingSymbol(DeviliciousSlotGame.SYMBOL_HOT_ZONE);
+		hotReel.SetReelPosition(hotStop);
+		int hotRow = System.Array.Find(new[] { 1, 2, 3 }, row => hot.GetSymbolImageIndex(0, row) == DeviliciousSlotGame.SYMBOL_HOT_ZONE);
+		int wheelStop = -1;
+		for (int stop = 0; stop < mainReel.GetNumberOfStops() && wheelStop < 0; stop++)
+		{
+			mainReel.SetReelPosition(stop);
+			if (main.GetSymbolImageIndex(0, hotRow) == DeviliciousSlotGame.SYMBOL_WHEEL && main.GetNumberOfSymbolsOnReel(0, DeviliciousSlotGame.SYMBOL_FREE_GAMES) == 0)
+				wheelStop = stop;
+		}
+		Assert.True(wheelStop >= 0);
+		int[][] hotStops = new int[5][];
+		int[][] mainStops = new int[5][];
+		for (int i = 0; i < 5; i++)
+		{
+			hotStops[i] = new[] { i == 0 ? hotStop : hot.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(DeviliciousSlotGame.SYMBOL_EMPTY) };
+			mainStops[i] = new[] { i == 0 ? wheelStop : main.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(1) };
+		}
+		hot.CheatAllReels(hotStops);
+		hot.SetReelsToCheat();
+		main.CheatAllReels(mainStops);
+		main.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == DeviliciousSlotGame.BONUS_ID_WHEEL, 6000));
+
+		EngineHost.RunFrames(300);
+		Assert.Equal(DeviliciousSlotGame.BONUS_ID_WHEEL, game.GetCurrentBonusID());
+		Assert.Equal(0L, Field<long>(game, "m_i64BonusWinAmount"));
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		// The wheels have stopped and their prize stands.
+		Assert.True(EngineHost.RunUntil(() => Field<int>(game, "iWheelState") == 3, 6000));
+		int[] wedges = game.GetWheelStops();
+		DeviliciousMathModel math = (DeviliciousMathModel)game.mathModel;
+		Assert.Equal((long)math.GetValueForWheelStop(true, wedges[0]) * math.GetValueForWheelStop(false, wedges[1]) * slot.BetPerLine, Field<long>(game, "m_i64BonusWinAmount"));
 		Unload();
 	}
 }
