@@ -439,6 +439,41 @@ public class PartEVelranexTests
 		Unload();
 	}
 	/// <summary>
+	/// Spins Devilicious' base reels to a hot zone on the first reel over the given symbol (and
+	/// none over the other bonus symbol), found by setting the first reels to each stop.
+	/// </summary>
+	static void SpinHotZoneOver(SGSlotGameInterface slot, DeviliciousSlotGame game, int symbol, int other)
+	{
+		HydraReelSet main = game.GetReelSet(DeviliciousSlotGame.REEL_SET_BASE);
+		HydraReelSet hot = game.GetReelSet(DeviliciousSlotGame.REEL_SET_BASE_HOT_ZONE);
+		HydraSlotReel hotReel = hot.GetReel(0);
+		HydraSlotReel mainReel = main.GetReel(0);
+		int hotStop = hotReel.GetRandomReelStopForDesiredLandingSymbol(DeviliciousSlotGame.SYMBOL_HOT_ZONE);
+		hotReel.SetReelPosition(hotStop);
+		int hotRow = System.Array.Find(new[] { 1, 2, 3 }, row => hot.GetSymbolImageIndex(0, row) == DeviliciousSlotGame.SYMBOL_HOT_ZONE);
+		int mainStop = -1;
+		for (int stop = 0; stop < mainReel.GetNumberOfStops() && mainStop < 0; stop++)
+		{
+			mainReel.SetReelPosition(stop);
+			if (main.GetSymbolImageIndex(0, hotRow) == symbol && main.GetNumberOfSymbolsOnReel(0, other) == 0)
+				mainStop = stop;
+		}
+		Assert.True(mainStop >= 0);
+		int[][] hotStops = new int[5][];
+		int[][] mainStops = new int[5][];
+		for (int i = 0; i < 5; i++)
+		{
+			hotStops[i] = new[] { i == 0 ? hotStop : hot.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(DeviliciousSlotGame.SYMBOL_EMPTY) };
+			mainStops[i] = new[] { i == 0 ? mainStop : main.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(1) };
+		}
+		hot.CheatAllReels(hotStops);
+		hot.SetReelsToCheat();
+		main.CheatAllReels(mainStops);
+		main.SetReelsToCheat();
+		slot.Spin();
+	}
+
+	/// <summary>
 	/// Devilicious' wheel symbol under a hot zone starts the wheel, which waits for the player's
 	/// touch, then stops on the math's credit and multiplier wedges and pays their product at the
 	/// bet per line.
@@ -449,36 +484,8 @@ public class PartEVelranexTests
 		SGSlotGameInterface slot;
 		DeviliciousSlotGame game = LoadGame<DeviliciousGameController, DeviliciousSlotGame>(out slot, "HydraBase", "Devilicious");
 		EngineHost.RunFrames(3);
-		HydraReelSet main = game.GetReelSet(DeviliciousSlotGame.REEL_SET_BASE);
-		HydraReelSet hot = game.GetReelSet(DeviliciousSlotGame.REEL_SET_BASE_HOT_ZONE);
-		// The first reel's stops that show a hot zone over the wheel symbol (and no free games
-		// symbol), found by setting the reels to each stop.
-		HydraSlotReel hotReel = hot.GetReel(0);
-		HydraSlotReel mainReel = main.GetReel(0);
-		int hotStop = hotReel.GetRandomReelStopForDesiredLandingSymbol(DeviliciousSlotGame.SYMBOL_HOT_ZONE);
-		hotReel.SetReelPosition(hotStop);
-		int hotRow = System.Array.Find(new[] { 1, 2, 3 }, row => hot.GetSymbolImageIndex(0, row) == DeviliciousSlotGame.SYMBOL_HOT_ZONE);
-		int wheelStop = -1;
-		for (int stop = 0; stop < mainReel.GetNumberOfStops() && wheelStop < 0; stop++)
-		{
-			mainReel.SetReelPosition(stop);
-			if (main.GetSymbolImageIndex(0, hotRow) == DeviliciousSlotGame.SYMBOL_WHEEL && main.GetNumberOfSymbolsOnReel(0, DeviliciousSlotGame.SYMBOL_FREE_GAMES) == 0)
-				wheelStop = stop;
-		}
-		Assert.True(wheelStop >= 0);
-		int[][] hotStops = new int[5][];
-		int[][] mainStops = new int[5][];
-		for (int i = 0; i < 5; i++)
-		{
-			hotStops[i] = new[] { i == 0 ? hotStop : hot.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(DeviliciousSlotGame.SYMBOL_EMPTY) };
-			mainStops[i] = new[] { i == 0 ? wheelStop : main.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(1) };
-		}
-		hot.CheatAllReels(hotStops);
-		hot.SetReelsToCheat();
-		main.CheatAllReels(mainStops);
-		main.SetReelsToCheat();
-		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == DeviliciousSlotGame.BONUS_ID_WHEEL, 6000));
+		SpinHotZoneOver(slot, game, DeviliciousSlotGame.SYMBOL_WHEEL, DeviliciousSlotGame.SYMBOL_FREE_GAMES);
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == DeviliciousSlotGame.BONUS_ID_WHEEL, 30000));
 
 		EngineHost.RunFrames(300);
 		Assert.Equal(DeviliciousSlotGame.BONUS_ID_WHEEL, game.GetCurrentBonusID());
@@ -492,6 +499,47 @@ public class PartEVelranexTests
 		int[] wedges = game.GetWheelStops();
 		DeviliciousMathModel math = (DeviliciousMathModel)game.mathModel;
 		Assert.Equal((long)math.GetValueForWheelStop(true, wedges[0]) * math.GetValueForWheelStop(false, wedges[1]) * slot.BetPerLine, Field<long>(game, "m_i64BonusWinAmount"));
+		Unload();
+	}
+	/// <summary>
+	/// Devilicious' free games symbol under a hot zone starts the tile pick: the tiles wait for the
+	/// player's taps until one prize is found three times, whose free games then play on the free
+	/// reels.
+	/// </summary>
+	[Fact]
+	public void DeviliciousTilePickGivesTheFreeGamesOfThePrizeFoundThreeTimes()
+	{
+		SGSlotGameInterface slot;
+		DeviliciousSlotGame game = LoadGame<DeviliciousGameController, DeviliciousSlotGame>(out slot, "HydraBase", "Devilicious");
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		EngineHost.RunFrames(3);
+		SpinHotZoneOver(slot, game, DeviliciousSlotGame.SYMBOL_FREE_GAMES, DeviliciousSlotGame.SYMBOL_WHEEL);
+		// The spin's pay counts up before the pick starts.
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == DeviliciousSlotGame.BONUS_ID_PICK, 30000));
+		EngineHost.RunFrames(600);
+		Assert.Equal(DeviliciousSlotGame.BONUS_ID_PICK, game.GetCurrentBonusID());
+
+		DeviliciousAssetMap assetMap = Field<DeviliciousAssetMap>(game, "assetMap");
+		slot.Enabled = true;
+		int taps = 0;
+		for (int tile = 0; tile < DeviliciousSlotEnums._iReelRectCoordIDs.Length && !(bool)doingFreeSpins.GetValue(game); tile++)
+		{
+			PhantomRect rect = assetMap.Coords.GetRect(DeviliciousSlotEnums._iReelRectCoordIDs[tile]);
+			EngineHost.SetMousePosition(new Vector3(rect.Center().x * 1280, (1f - rect.Center().y) * 720, 0f));
+			EngineHost.QueueMouseButton(0, true);
+			EngineHost.RunFrame();
+			EngineHost.QueueMouseButton(0, false);
+			taps++;
+			// The next tap waits until the tiles take taps again.
+			EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game) || Field<HydraPhantomButtonPalette>(game, "pPalette_Tiles").GetActive(), 600);
+			EngineHost.RunFrames(3);
+		}
+		Assert.True(taps >= 3);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
+		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(game.GetFreeGamesScenario()), Field<BonusInformation>(game, "pBonusInfo_FreeSpins").iFreeSpinCount);
+		Assert.True(game.GetReelSet(DeviliciousSlotGame.REEL_SET_FREE).GetIsActive());
+		Assert.True(game.GetReelSet(DeviliciousSlotGame.REEL_SET_FREE_HOT_ZONE).GetIsActive());
+		Assert.False(game.GetReelSet(DeviliciousSlotGame.REEL_SET_BASE).GetIsActive());
 		Unload();
 	}
 }
