@@ -5,6 +5,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
     /// <summary>
     /// Sets the Hydra paychart flags. Because they are static, they affect every HydraReelSlotGame.
     /// </summary>
+    [RequireComponent(typeof(BullElephantHDSlotGame))]
     public class BullElephantHDGameController : SGSlotGameController<BullElephantHDSlotGame>
         {
             public BullElephantHDGameController() {}
