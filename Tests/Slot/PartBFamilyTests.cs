@@ -191,17 +191,25 @@ public class PartBFamilyTests
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
 		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
-		int[][] stops = new int[reels.GetNumberOfReels()][];
-		for (int i = 0; i < stops.Length; i++)
-			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(12) };
-		reels.CheatAllReels(stops);
-		reels.SetReelsToCheat();
-
-		slot.Spin();
-		// The stars the reels show once they stand (those on the math's wild reels turned wild).
-		EngineHost.RunFrames(100);
-		int iStars = (int)typeof(HydraBladeSlotGame).GetMethod("GetTotalNumberOfBonusSymbolsOnReels", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(game, new object[] { HydraBladeSlotGameEnums.REEL_SET_MAIN });
+		MethodInfo stars = typeof(HydraBladeSlotGame).GetMethod("GetTotalNumberOfBonusSymbolsOnReels", BindingFlags.Instance | BindingFlags.NonPublic);
+		int iStars = 0;
+		// A star on every reel (the math's wild reels of the spin turn some wild; a reel that
+		// was wild as the stops were picked may show none, so the player spins again until three
+		// or more stand and the game waits for the touch, no new spin ready).
+		for (int iSpin = 0; iSpin < 10 && iStars < 3; iSpin++)
+		{
+			int[][] stops = new int[reels.GetNumberOfReels()][];
+			for (int i = 0; i < stops.Length; i++)
+				stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(12, 2) };
+			reels.CheatAllReels(stops);
+			reels.SetReelsToCheat();
+			slot.Spin();
+			EngineHost.RunUntil(() => iReady > iSpin, 300);
+			iStars = (int)stars.Invoke(game, new object[] { HydraBladeSlotGameEnums.REEL_SET_MAIN });
+			Assert.Equal(iStars >= 3 ? iSpin : iSpin + 1, iReady);
+		}
 		Assert.True(iStars >= 3);
+		iReady = 0;
 		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
 		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(iStars), (int)freeSpins.GetValue(game));
 		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
