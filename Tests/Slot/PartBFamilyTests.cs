@@ -9,6 +9,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD;
 using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
@@ -218,6 +219,25 @@ public class PartBFamilyTests
 		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
 		Assert.True(reels.GetIsActive());
 		Assert.False(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// The Bull Elephant HD controller brings its slot game with it (it asked for none, so its
+	/// Awake found no game): the game loads through the controller and a spin ends.
+	/// </summary>
+	[Fact]
+	public void TheBullElephantHDControllerBringsItsSlotGameWhichLoadsAndSpins()
+	{
+		SGSlotGameInterface slot;
+		BullElephantHDSlotGame game = PartDFamilyTests.LoadGame<BullElephantHDGameController, BullElephantHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "BullElephantHD");
+		Assert.NotNull(game);
+		int iReady = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => iReady == 1, 9000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
