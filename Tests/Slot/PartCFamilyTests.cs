@@ -278,6 +278,9 @@ public class PartCFamilyTests
 		slot.Visible = true;
 		List<int> bonuses = new List<int>();
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
+		List<string> exceptions = new List<string>();
+		Application.LogCallback logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message + stack); };
+		Application.logMessageReceived += logged;
 		PhantomSprite scaling = (PhantomSprite)typeof(HydraGPlusDeluxeHDSlotGame).GetField("pControlSprite_ReelScaling", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
 		EngineHost.RunFrames(3);
 
@@ -304,6 +307,23 @@ public class PartCFamilyTests
 		Assert.False(main.GetIsVisible());
 		Assert.Equal(0.0f, scaling.GetXScale(), 2);
 		Assert.True(EngineHost.RunUntil(() => scaling.GetXScale() == 1.0f && scaling.GetScale() == 1.0f, 3000));
+
+		// The free spins play out; the tally shows, the reels fold again and the base reels come
+		// back in their place.
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		int frames = 0;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if (++frames % 200 == 0)
+				EngineHost.QueueMouseButton(0, (frames / 200) % 2 == 1);
+			return bonuses.Contains(HydraGPlusSlotEnums.BONUS_TRANS_OUT) && ready > 0;
+		}, 60000));
+		Assert.True(main.GetIsVisible());
+		Assert.False(free.GetIsVisible());
+		Assert.Equal(1.0f, scaling.GetXScale());
+		Application.logMessageReceived -= logged;
+		Assert.Empty(exceptions);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
