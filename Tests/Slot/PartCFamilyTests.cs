@@ -370,4 +370,32 @@ public class PartCFamilyTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	[Fact]
+	public void AGPlusDeluxeHDGameLandingABonusSymbolOnEachReelPlaysItsFiveTriggerSounds()
+	{
+		SGSlotGameInterface slot;
+		KodiakIslandHDSlotGame game = PartFVelranexTests.LoadGame<HDSlotKodiakIslandGameController, KodiakIslandHDSlotGame>(out slot,
+			"HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeHD", "HydraGplusDeluxeBrandedHD", "KodiakIslandHD");
+		slot.Visible = true;
+		List<string> exceptions = new List<string>();
+		Application.LogCallback logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message + stack); };
+		Application.logMessageReceived += logged;
+		List<int> bonuses = new List<int>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
+		EngineHost.RunFrames(3);
+
+		// Every reel lands a bonus symbol (the made-up strips hold them where the free spin cheat
+		// stops): the fifth landing read past the five trigger sounds and threw.
+		HydraReelSet main = game.GetReelSet(0);
+		main.CheatAllReels(new[] { new[] { 19 }, new[] { 18 }, new[] { 24 }, new[] { 33 }, new[] { 4 } });
+		main.SetReelsToCheat();
+		slot.Spin();
+		bool bTriggered = EngineHost.RunUntil(() => bonuses.Contains(HydraGPlusSlotEnums.BONUS_CLICK_TO_CONTINUE), 20000);
+		Application.logMessageReceived -= logged;
+		Assert.True(bTriggered);
+		Assert.Empty(exceptions);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }

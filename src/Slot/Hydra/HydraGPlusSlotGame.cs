@@ -320,14 +320,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus
 		}
 
 		/// <summary>
-		/// Records the bonus symbols landed so far, plays the landing, and from
+		/// Plays the landing with the bonus symbols landed before this reel (the games index their
+		/// trigger sounds by it), records those landed so far, and from
 		/// GetNumberOfBonusSymbolsNecessaryToShowAnticipation on anticipates the next reel.
 		/// </summary>
 		protected virtual void HandlePossibilityOfBonusSymbolLanding(int iSetID, int iReelID)
 		{
-			iNumberOfBonusSymbolsLanded = GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(iSetID, iReelID + 1);
+			iNumberOfBonusSymbolsLanded = GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(iSetID, iReelID);
 
 			PlayBonusLanding(iSetID, iReelID);
+
+			iNumberOfBonusSymbolsLanded = GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonusThroughReel(iSetID, iReelID + 1);
 
 			if (iNumberOfBonusSymbolsLanded >= GetNumberOfBonusSymbolsNecessaryToShowAnticipation() && !IsLastReel(iReelID))
 				DoReelAnticipation(iSetID, iReelID + 1);
