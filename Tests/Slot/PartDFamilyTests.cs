@@ -16,6 +16,7 @@ using RENNOTIA.Foundation.Slot.Hydra.BlazingSevens;
 using RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinumHD;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD.NymphsGarden;
+using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.VanHelsing;
 using UnityEngine;
 using Xunit;
 
@@ -459,4 +460,20 @@ public class PartDFamilyTests
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
+	[Fact]
+	public void VanHelsingsControllerBringsItsGameWhichSpinsItsNormalAndColossalReels()
+	{
+		SGSlotGameInterface slot;
+		VanHelsingSlotGame game = LoadGame<VanHelsingGameController, VanHelsingSlotGame>(out slot, "HydraBase", "HydraColossal", "VanHelsing");
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(slot.IsSpinning);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
+		HydraReelSet set = ReelSet(game, 0);
+		Assert.Equal(10, set.GetNumberOfReels());
+		for (int iReel = 0; iReel < 10; iReel++)
+			Assert.Equal(iReel < 5 ? 4 : 12, set.GetNumberOfVisibleRowsForReel(iReel));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }

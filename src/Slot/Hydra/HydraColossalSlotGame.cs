@@ -231,11 +231,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 			}
 		}
 
+		/// <summary>
+		/// The celebrations InitCelebrations sets up: the family's own.
+		/// </summary>
+		protected virtual HydraColossalSlotCelebrations CreateCelebrations()
+		{
+			return new HydraColossalSlotCelebrations(m_bShowAsCash, false);
+		}
+
 		public override void InitCelebrations()
 		{
 			base.InitCelebrations();
 
-			HydraColossalSlotCelebrations pCelebrations = new HydraColossalSlotCelebrations(m_bShowAsCash, false);
+			HydraColossalSlotCelebrations pCelebrations = CreateCelebrations();
 			pCelebrations.SetBangups(assetMap_Colossal_Sounds.pSamples_Bangup);
 			pCelebrations.SetStingers(assetMap_Colossal_Sounds.pSamples_Stinger);
 			pSlotCelebrationManager = pCelebrations;

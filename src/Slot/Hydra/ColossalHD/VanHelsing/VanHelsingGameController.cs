@@ -5,6 +5,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.VanHelsing
 	/// <summary>
 	/// Controller for this game; sets shared config flags after base Awake.
 	/// </summary>
+	[RequireComponent(typeof(VanHelsingSlotGame))]
 	public class VanHelsingGameController : SGSlotGameController<VanHelsingSlotGame>
     {
         protected override void Awake()
