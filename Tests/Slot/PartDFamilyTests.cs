@@ -476,4 +476,45 @@ public class PartDFamilyTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	[Fact]
+	public void AColossalHDGamesOwnClickToContinueStepRunsAtTheTouch()
+	{
+		SGSlotGameInterface slot;
+		System.Type controller = typeof(GiantsGoldSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold.HDSlotGiantsGoldGameController");
+		GiantsGoldSlotGame game = LoadGame<GiantsGoldSlotGame>(controller, out slot, "HydraBase", "HydraColossal", "GiantsGold");
+		slot.Visible = true;
+		slot.Enabled = true;
+		// This spin triggers the free spins; the user taps whenever the game waits.
+		UnityEngine.Random.InitState(1);
+		slot.Spin();
+		float fSince = Time.time;
+		int iBonus = -1;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if (game.GetCurrentBonusID() != iBonus) { iBonus = game.GetCurrentBonusID(); fSince = Time.time; }
+			else if (Time.time - fSince > 4f && iBonus != RENNOTIA.Foundation.Slot.Hydra.Colossal.HydraColossalSlotGame.BONUSID_TOUCH_TO_START) { Tap(); fSince = Time.time; }
+			return iBonus == RENNOTIA.Foundation.Slot.Hydra.Colossal.HydraColossalSlotGame.BONUSID_TOUCH_TO_START;
+		}, 20000));
+		EngineHost.RunFrames(30);
+		PhantomSprite pInfoText = (PhantomSprite)typeof(GiantsGoldSlotGame).GetField("pSprite_2xInfoText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+		Assert.False(pInfoText.GetAnimatingTileMap().IsAnimating());
+
+		// At the touch the game's own step (its 2x info text starts) runs and moves the bonus on.
+		Tap();
+		Assert.NotEqual(RENNOTIA.Foundation.Slot.Hydra.Colossal.HydraColossalSlotGame.BONUSID_TOUCH_TO_START, game.GetCurrentBonusID());
+		Assert.True(pInfoText.GetAnimatingTileMap().IsAnimating() || !pInfoText.ActionsComplete());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	static void Tap()
+	{
+		EngineHost.SetMousePosition(new Vector3(Screen.width / 2f, Screen.height / 2f, 0f));
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.QueueTouches(new Touch());
+		EngineHost.RunFrames(1);
+		EngineHost.QueueMouseButton(0, false);
+		EngineHost.RunFrames(1);
+	}
 }
