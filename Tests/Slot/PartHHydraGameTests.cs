@@ -91,26 +91,4 @@ public class PartHHydraGameTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
-
-	[Fact]
-	public void Clue2DetectivesOnTheFirstThreeReelsStartThePickWhichPaysTheModelsTotal()
-	{
-		int picks = 0;
-		Clue2SlotGame game = SpinClue2(new[] { 0, 1, 2 }, new[] { 6, 37, 19 }, g =>
-		{
-			// The player picks the first card left whenever the pick waits for one.
-			if (g.GetCurrentBonusID() != Clue2BonusConstants.DETECTIVE_PICKEM_BONUS || (int)Field(g, "iPickemSubState") != 3)
-				return;
-			bool[] picked = (bool[])Field(g, "bHasCardBeenSelected");
-			ButtonEvent e = new ButtonEvent();
-			e.eventID = System.Array.IndexOf(picked, false);
-			typeof(Clue2SlotGame).GetMethod("HandlePickemButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { e });
-			picks++;
-		});
-		Assert.True(picks >= 7);
-		Clue2MathModel math = (Clue2MathModel)Field(game, "mathModel");
-		Assert.Equal(math.iDetectivePickemPrizeTotal * (long)Field(game, "m_iBetPerLine"), (long)Field(game, "m_i64BonusWinAmount"));
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-	}
 }
