@@ -149,14 +149,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins
                 //help button
                 pDashboard.ActivateButton
                 (
-                    (int)DashButtonIndex.DASH_BUTTON_HELP, (int)Playmode.INGAME,
+                    (int)Playmode.INGAME, (int)DashButtonIndex.DASH_BUTTON_HELP,
                     assetMap_SpeedSpins.pTextures_HelpButton, c.GetRect(SSClipRectIndices.CLIP_RECT_DASH_HELP_BUTTON),
                     c.GetRect(SSClipRectIndices.CLIP_RECT_DASH_HELP_BUTTON).Center()
                 );
 
                 pDashboard.SetSpecificButtonSounds
                 (
-                    (int)DashButtonIndex.DASH_BUTTON_HELP, (int)Playmode.INGAME,
+                    (int)Playmode.INGAME, (int)DashButtonIndex.DASH_BUTTON_HELP,
                     null, null, assetMap_SpeedSpins.pSamples_PaychartButtons[1]
                 );
 
@@ -1232,7 +1232,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins
 
             //get rid of the special symbol and replace with other symbols as computed
             //by the "desired strip" method - started sprite animation.
-            ((pListReelSets.At(1) as HydraSpeedSpinsReelSet).ResetToDefault());
+            (pListReelSets.At(1) as HydraSpeedSpinsReelSet).ResetToDefault();
 
             for (reelIndex = 0; reelIndex < activeSet.GetNumberOfReels(); reelIndex++)
             {
