@@ -109,7 +109,8 @@ public class PartHHydraGameTests
 		});
 		Assert.True(picks >= 7);
 		Clue2MathModel math = (Clue2MathModel)Field(game, "mathModel");
-		Assert.Equal(math.iDetectivePickemPrizeTotal * (long)Field(game, "m_iBetPerLine"), (long)Field(game, "m_i64BonusWinAmount"));
+		long betPerLine = (long)typeof(HydraReelSlotGame).GetProperty("m_iBetPerLine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+		Assert.Equal(math.iDetectivePickemPrizeTotal * betPerLine, (long)Field(game, "m_i64BonusWinAmount"));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
