@@ -330,11 +330,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
       base.AddPrePayBonusRoundsToQueue(theQueue);
       // The wild multiplier is checked against dummy paylines built from the total bet and the bet
       // per line. This happens before any bonus symbol stages are queued.
-      if (this.ShouldDoWildMultiplier(this.pListReelSets.At(0).GetDummyPaylines(this.GetTotalBetAmount(true), this.m_iBetPerLine)))
+      if (this.ShouldDoWildMultiplier(this.pListReelSets.At(0).GetDummyPaylines(this.GetTotalBetAmount(true), this.m_iBetPerLine, this.m_bDoingFreeSpins)))
         this.AddWildMultiplierToQueue(theQueue);
       // Bonus symbols are counted on reel index 4 only, with symbol id 9. The count adds to
       // numBonusSymbolsLanded across spins, and this code never resets it.
-      int symbolCountOnReel = this.pListReelSets.At(0).GetReel(4).GetSymbolCountOnReel(9);
+      int symbolCountOnReel = this.pListReelSets.At(0).GetReel(4).GetSymbolCountOnReel(9, false);
       if (symbolCountOnReel > 0)
       {
         this.numBonusSymbolsLanded += symbolCountOnReel;
