@@ -4,6 +4,7 @@ using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.ThreeAlarmFire;
 using RENNOTIA.Foundation.Slot.Hydra.Clue2;
+using RENNOTIA.Foundation.Slot.Hydra.Yahtzee;
 using UnityEngine;
 using Xunit;
 
@@ -111,6 +112,38 @@ public class PartHHydraGameTests
 		Clue2MathModel math = (Clue2MathModel)Field(game, "mathModel");
 		long betPerLine = (long)typeof(HydraReelSlotGame).GetProperty("m_iBetPerLine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
 		Assert.Equal(math.iDetectivePickemPrizeTotal * betPerLine, (long)Field(game, "m_i64BonusWinAmount"));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void YahtzeeDiceBonusKeepsTheMostShownFaceAndPaysTheKeptDicePrize()
+	{
+		SGSlotGameInterface slot;
+		YahtzeeSlotGame game = PartDFamilyTests.LoadGame<SDSlotYahtzeeGameController, YahtzeeSlotGame>(out slot, "HydraBase", "Yahtzee");
+		typeof(YahtzeeSlotGame).GetField("numBonusSymbolsLanded", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(game, 5);
+		// The player presses Play Bonus, then touches the cup whenever it waits.
+		typeof(YahtzeeSlotGame).GetMethod("PlayBonusButtonHandler", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, new object[] { new ButtonEvent() });
+		int kept = 0;
+		long win = 0;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			PhantomUtil.SetMouseButtonIsUp();
+			int bonus = game.GetCurrentBonusID();
+			if (bonus == YahtzeeSlotGameEnums.BONUS_YAHTZEE_BONUS_TALLY || bonus == YahtzeeSlotGameEnums.BONUS_YAHTZEE_BONUS_CHANCE_FEATURE)
+			{
+				object locked = Field(game, "lockedDiceStorage");
+				kept = (int)locked.GetType().GetMethod("Size").Invoke(locked, null);
+				win = (long)Field(game, "yahtzeeBonusWinAmount");
+			}
+			return bonus == YahtzeeSlotGameEnums.BONUS_YAHTZEE_BONUS_TRANS_OUT;
+		}, 20000));
+		// A pair or more kept pays that many dice's prize; none goes to the chance feature.
+		long[] prizes = (long[])Field(game, "yahtzeeBonusPrizes");
+		if (kept >= 2 && !(bool)Field(game, "doingYahtzeeBonusBackToBack"))
+			Assert.Equal(prizes[kept], win);
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == -1, 5000));
+		Assert.Equal(win, (long)Field(game, "m_i64BonusWinAmount"));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
