@@ -356,9 +356,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
                         long i64TransferAmount = iPrizes[i] * m_iBetPerLine;
                         string sMoneyString = HydraUtil.GetMoneyStringFromPennies(i64TransferAmount, true, m_iBetPerLine >= 100, true);
 
-                        pObj.AddPrizeSpriteText(sMoneyString, pAssetMap_Titanic.pFont_MJPAward);
+                        pObj.AddPrizeSpriteText(sMoneyString, pAssetMap_Titanic.pFont_MJPAward, 1.0f);
                         
-                        pObj.AddUnpickedPrizeSpriteText(sMoneyString, pAssetMap_Titanic.pFont_MJPAward);
+                        pObj.AddUnpickedPrizeSpriteText(sMoneyString, pAssetMap_Titanic.pFont_MJPAward, 1.0f);
                         break;
                 }
 

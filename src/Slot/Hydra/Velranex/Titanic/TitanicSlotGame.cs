@@ -525,7 +525,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic {
 
 			// This lookup by BASE_GAME_PROBS_ID relies on the list index matching the ID, which
 			// the ascending loop above guarantees.
-			HydraReelSet baseGameReelset = pListReelSets.At((int)HydraReelSlotGame.ReelSetIDs.BASE_GAME_PROBS_ID);
+			HydraReelSet baseGameReelset = pListReelSets.At((int)ReelSetIDs.BASE_GAME_PROBS_ID);
 			baseGameReelset.SetIsActive(true);
 			baseGameReelset.SetIsVisible(true);
 			baseGameReelset.SetDoBroadcastLineInfo(true);
@@ -538,7 +538,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic {
 
 			// Only the base game reel set is a TitanicReelSet, and the others use the plain
 			// HydraReelSet.
-			if (reelSetID == (int)HydraReelSlotGame.ReelSetIDs.BASE_GAME_PROBS_ID) {
+			if (reelSetID == (int)ReelSetIDs.BASE_GAME_PROBS_ID) {
 				reelSet = new TitanicReelSet();
 			}
 			else {
@@ -549,7 +549,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic {
 
 			// The double-column reel set pays through the separate multiplier delegate, and every
 			// other reel set uses the regular one.
-			if (reelSetID != (int)HydraReelSlotGame.ReelSetIDs.HOTO_DOUBLE_COLUMN_PROBS_ID) {
+			if (reelSetID != (int)ReelSetIDs.HOTO_DOUBLE_COLUMN_PROBS_ID) {
 				reelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
 			}
 			else {
@@ -589,7 +589,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic {
 				PhantomSample stopSound = (reelIndex < paylines[0].Length - 1) ? pAssetMap_Sounds.pSample_ST_BG_ReelStop1_4 : pAssetMap_Sounds.pSample_ST_BG_ReelStop5;
 				// Stop sounds are attached only on the base game reel set, so reels in bonus reel
 				// sets land silently.
-				if (reelSetID == (int)HydraReelSlotGame.ReelSetIDs.BASE_GAME_PROBS_ID) {
+				if (reelSetID == (int)ReelSetIDs.BASE_GAME_PROBS_ID) {
 					reel.SetReelStopSound(stopSound);
 				}
 
