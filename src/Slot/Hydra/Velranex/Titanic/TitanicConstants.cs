@@ -22,6 +22,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 		public const int nMicClockAwardBonusIndex = 111;
 		public const int nMicTallyAndTransitionOutIndex = 112;
 		public const int nMicFiveOfAKindBonusIndex = 113;
+		public const int nHotoFreeSpinsBonusIndex = 114;
 
 		// Mystery features (the math's Mystery_Feature_Triggers ids; 0 is none).
 		public const int nFeatureWildReels = 1;

@@ -644,8 +644,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 
 		private void ExitWheelEndSubstate(int iSubstateToBecome, float fTime)
 		{
-			// The wheel's credits stand as its win.
-			m_i64BonusWinAmount = i64WheelBonusAward;
+			// The wheel's credits are paid by the bonus its last stop names (the cash-out pays them).
 		}
 
 		private void ExitWheelEndSpinSubstate(int iSubstateToBecome, float fTime)
