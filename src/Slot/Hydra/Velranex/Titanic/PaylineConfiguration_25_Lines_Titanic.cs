@@ -49,7 +49,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 		/// </summary>
 		protected override void SetPaylineColors()
 		{
-			this.paylineColors = new PhantomColor[] { new PhantomColor(1f, 1f, 1f, 1f) };
+			this.paylineColors = new PhantomColor[25];
+			for (int i = 0; i < this.paylineColors.Length; i++) this.paylineColors[i] = new PhantomColor(1f, 1f, 1f, 1f);
 		}
 	}
 }

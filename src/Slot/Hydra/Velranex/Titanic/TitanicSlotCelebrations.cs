@@ -37,6 +37,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
             pSample_BigWinLoop = bigWinLoop;
 
             pPoint_ParticleOrigin = _particleOrigin;
+
+            // Made for this build: the win (in bets per line) from which each of the base's ten
+            // countup durations is used.
+            iWinAmounts = new int[] { 0, 1, 2, 5, 10, 20, 50, 100, 200, 500 };
 		}
 
 

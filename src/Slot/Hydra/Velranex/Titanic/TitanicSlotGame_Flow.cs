@@ -51,6 +51,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			return pSprites;
 		}
 
+		public override void InitCelebrations()
+		{
+			base.InitCelebrations();
+
+			pSlotCelebrationManager = new TitanicSlotCelebrations(m_bShowAsCash, pAssetMap_Sounds.pSample_TI_BigWin_Intro, pAssetMap_Sounds.pSample_TI_BigWin_Loop, pAssetMap_Titanic.pCoords.GetRect(0).Center());
+			pSlotCelebrationManager.InitBaseSamples(new PhantomSample[] { pAssetMap_Sounds.pSample_TI_BigWin_CreditRack_Loop }, null);
+		}
+
 		public override void InitPostAssetVariables()
 		{
 			base.InitPostAssetVariables();
@@ -58,6 +66,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			TitanicAssetMap map = pAssetMap_Titanic;
 			specialMusicController = new TitanicSpecialMusicController();
 			pInfoText = new SpecialEventInfotext(0, 1, -9998);
+			// One infotext for each frame of the infotext tile map, switched in at once.
+			for (int i = 0; i < 2; i++)
+			{
+				PS pSprite_Info = new PS();
+				pSprite_Info.CreateFromTileMap(map.pTileMap_InfoText);
+				pSprite_Info.SetCurrentTile(i);
+				pInfoText.AddInfotextSpriteAndTransitionDelegates(pSprite_Info, SwitchInfotext, DoNothing);
+			}
 			pSprite_SecondTimer = new PS();
 
 			pSprite_OverlayMovie = new PS();
