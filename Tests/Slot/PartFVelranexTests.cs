@@ -15,6 +15,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TigerTreasuresHD;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts;
 using UnityEngine;
@@ -522,6 +523,48 @@ public class PartFVelranexTests
 				bool wild = symbol >= MichaelJacksonKingOfPopSlotGame.SYMBOL_STACKED_WILD && symbol <= MichaelJacksonKingOfPopSlotGame.SYMBOL_STACKED_WILD_BONUS;
 				Assert.Equal(reel == 0 || reel == 2, wild);
 			}
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+	[Fact]
+	public void TitanicThreeBonusSymbolsTurnTheWheelOnATouchAndItsLastStopNamesTheBonusThatFollows()
+	{
+		SGSlotGameInterface slot;
+		TitanicSlotGame game = LoadGame<TitanicGameController, TitanicSlotGame>(out slot, "HydraBase", "Titanic", "TitanicSounds");
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+
+		// The bonus symbol on the first three reels, a plain symbol on the others.
+		HydraReelSet reels = game.GetReelSet(0);
+		int[][] stops = new int[5][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(i < 3 ? 11 : 5) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == TitanicConstants.nMysteryFeatureNoWheelBonusSpinIndex, 3000));
+		Assert.Equal(3, game.GetNumberOfSymbols(0, 11, false));
+
+		// The wheel's stops are drawn as it starts: credit wedges, then the wedge that ends it.
+		int[] prizes = ((PhantomArrayList<int>)typeof(TitanicSlotGame).GetField("pList_WheelBonusPrizes", flags).GetValue(game)).ToArray();
+		int last = prizes[prizes.Length - 1];
+		int[] credits = { 0, 100, 0, 150, 80, 250, 80, 150, 0, 100, 0 };
+		long award = prizes.Sum(p => (long)credits[p]) * (long)typeof(HydraReelSlotGame).GetProperty("m_iBetPerLine", flags).GetValue(game);
+
+		// Nothing turns until the player touches the screen.
+		EngineHost.RunFrames(600);
+		Assert.Equal(TitanicConstants.nMysteryFeatureNoWheelBonusSpinIndex, game.GetCurrentBonusID());
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() != TitanicConstants.nMysteryFeatureNoWheelBonusSpinIndex, 6000));
+
+		Assert.Equal(award, (long)typeof(TitanicSlotGame).GetField("i64WheelBonusAward", flags).GetValue(game));
+		int next = last == TitanicConstants.nWheelIndex_HotoPick ? TitanicConstants.nHotoFreeSpinsBonusIndex
+			: last == TitanicConstants.nWheelIndex_MysteryChange ? TitanicConstants.nMicFreeSpinsBonusIndex
+			: last == TitanicConstants.nWheelIndex_PickUp ? TitanicConstants.nPickupBonusIndex
+			: last == TitanicConstants.nWheelIndex_Safe ? TitanicConstants.nSafeBonusIndex : TitanicConstants.nWheelCashoutBonusIndex;
+		Assert.Equal(next, game.GetCurrentBonusID());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
