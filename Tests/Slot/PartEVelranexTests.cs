@@ -217,6 +217,8 @@ public class PartEVelranexTests
 	{
 		SGSlotGameInterface slot;
 		ChinaRiverHDSlotGame game = LoadGame<ChinaRiverHDGameController, ChinaRiverHDSlotGame>(out slot, "HydraBase", "HydraVelranex", "ChinaRiverHD");
+		// The free games' stops are drawn from the engine's random numbers: seeded, they pay.
+		UnityEngine.Random.InitState(1);
 		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
 		EngineHost.RunFrames(3);
 		HydraReelSet main = game.GetReelSet(0);
