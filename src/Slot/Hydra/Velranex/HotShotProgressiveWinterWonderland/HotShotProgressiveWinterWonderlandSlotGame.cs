@@ -1,0 +1,297 @@
+using System.Collections.Generic;
+
+namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonderland
+{
+	/// <summary>
+	/// Five reels of three rows whose pays the math model evaluates. Three or more different game
+	/// in game symbols (8 to 12, one kind on each reel) start the game in game bonus, where each
+	/// landed symbol's small 3x3 reel set spins the stops the math drew for it.
+	/// </summary>
+	public class HotShotProgressiveWinterWonderlandSlotGame : HydraReelSlotGame
+	{
+		public const int BONUS_ID_GIG = 1;
+		private const float REEL_STOP_DELAY = 150f;
+
+		// Coord lines of the game (made for this build): the screen, the five reels, the symbol
+		// size, the game in game symbol size.
+		private const int COORDS_SCREEN = 0;
+		private const int COORDS_REEL1 = 1;
+		private const int COORDS_SYMBOL = 6;
+		private const int COORDS_GIG_SYMBOL = 7;
+
+		private HotShotProgressiveWinterWonderlandAssetMap assetMap;
+		private HotShotProgressiveWinterWonderlandMathModel pMath;
+		private HotShotProgressiveWinterWonderlandSlotCelebrations pCelebrations;
+		private HotShotProgressiveWinterWonderlandGIGBonus gigBonus;
+		private NewGameInGame[] gigReels;
+
+		public HotShotProgressiveWinterWonderlandSlotGame()
+		{
+		}
+
+		public override string GetSlotName()
+		{
+			return "Hot Shot Progressive Winter Wonderland";
+		}
+
+		public override PhantomSample GetIntroMusic()
+		{
+			return assetMap.pSample_Intro;
+		}
+
+		protected override void InitializeAssetMaps()
+		{
+			base.InitializeAssetMaps();
+			assetMap = new HotShotProgressiveWinterWonderlandAssetMap(atlas);
+			assetMapManager.Add(assetMap);
+		}
+
+		public override void InitPreAssetVariables()
+		{
+			base.InitPreAssetVariables();
+
+			m_iNumberOfPaylines = 5;
+			m_iPaylinesBetCount = m_iNumberOfPaylines;
+			m_iBetPerLine = HydraReelSlotGame.CONFIG_defaultBetPerLine;
+		}
+
+		// Each reel set pays on its own payline config, in the order of the math's reel sets.
+		public override void InitMathModel()
+		{
+			base.InitMathModel();
+
+			pMath = new HotShotProgressiveWinterWonderlandMathModel();
+			mathModel = pMath;
+			mathModel.SetMathLoader(assetMap.mathLoader);
+			mathModel.InitMathVars();
+			for (int i = 0; i < HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_COUNT; i++)
+			{
+				pMath.AddPaylineConfig(assetMap.paylines[i]);
+			}
+			bEvaluatePayoutsInMathModel = true;
+		}
+
+		protected override void InitBaseGameCoords()
+		{
+			base.InitBaseGameCoords();
+			pList_HydraBaseCoords.ReplaceAt(0, assetMap.coordLoader.GetRect(COORDS_SCREEN));
+		}
+
+		private HydraSymbol[] CreateSymbols(AnimatingTileMap[] pAnims, int iFirst, int iCount, PhantomRect pSize)
+		{
+			HydraSymbol[] pSymbols = new HydraSymbol[iFirst + iCount];
+			for (int i = 0; i < pSymbols.Length; i++)
+			{
+				pSymbols[i] = new HydraSymbol(i, pAnims[i].Clone(), pSize.w, pSize.h);
+			}
+			return pSymbols;
+		}
+
+		protected override void InitReelSets()
+		{
+			base.InitReelSets();
+
+			PhantomRect pSize = assetMap.coordLoader.GetRect(COORDS_SYMBOL);
+			PhantomRect pGigSize = assetMap.coordLoader.GetRect(COORDS_GIG_SYMBOL);
+			for (int set = 0; set < HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_COUNT; set++)
+			{
+				bool bGig = set >= HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_GIG_BLAZING_SEVENS;
+				HydraSymbol[] pSymbols = bGig
+					? CreateSymbols(assetMap.pAnims_GIGSymbols, 0, HotShotProgressiveWinterWonderlandSlotEnums.SYMBOL_TOTAL_COUNT, pGigSize)
+					: CreateSymbols(assetMap.pAnims_MainSymbols, 0, HotShotProgressiveWinterWonderlandSlotEnums.SYMBOL_COUNT, pSize);
+				InitReelSet(set, m_iBetPerLine, pSymbols, assetMap.paylines[set].GetPaylineShapes(), assetMap.paylines[set].GetPaylineColors(), pMath.GetReelProbsForSet(set));
+			}
+		}
+
+		protected override void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
+		{
+			base.InitReelSet(reelSetID, betPerLine, symbols, paylines, paylineColors, reelProbs);
+
+			bool bGig = reelSetID >= HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_GIG_BLAZING_SEVENS;
+			HydraReelSet pReelSet = new HydraReelSet();
+			if (!bGig)
+			{
+				pReelSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
+			}
+			pReelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
+			pReelSet.SetReelSetID(reelSetID);
+			pReelSet.AttachPaylineShapes(paylines);
+			pReelSet.AttachPaylineColors(paylineColors);
+			pReelSet.SetBetPerLine(betPerLine);
+			pReelSet.SetPaylinesBetCount(bGig ? paylines.Length : m_iPaylinesBetCount);
+			pReelSet.SetMathModel(pMath);
+			pReelSet.SetUseConstantPaylineCycleRate(true);
+
+			int iReels = bGig ? HotShotProgressiveWinterWonderlandSlotEnums.NUM_REELS_GIG : HotShotProgressiveWinterWonderlandSlotEnums.NUM_REELS;
+			int iRows = bGig ? HotShotProgressiveWinterWonderlandSlotEnums.NUM_ROWS_GIG : HotShotProgressiveWinterWonderlandSlotEnums.NUM_ROWS;
+			for (int i = 0; i < iReels; i++)
+			{
+				PhantomRect pRect = assetMap.coordLoader.GetRect(COORDS_REEL1 + i);
+				if (bGig)
+				{
+					PhantomRect pGigSize = assetMap.coordLoader.GetRect(COORDS_GIG_SYMBOL);
+					pRect = new PhantomRect(pGigSize.x + i * pGigSize.w, pGigSize.y, pGigSize.w, pGigSize.h * iRows);
+				}
+				HydraSlotReel pReel = new HydraSlotReel(i, symbols, reelProbs[i], iRows, pRect, true);
+				pReel.SetReelStopSound(bGig ? assetMap.pSample_GIGReelStop : assetMap.pSample_ReelStop[i]);
+				pReelSet.Add(pReel);
+			}
+
+			pReelSet.AttachPaylineRenderer(new HotShotProgressiveWinterWonderlandPaylineRenderer(assetMap.pTexture_PayLine, assetMap.pTexture_PayLineDiamond));
+
+			bool bActive = reelSetID == HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_MAIN;
+			pReelSet.SetIsActive(bActive);
+			pReelSet.SetIsVisible(bActive);
+			pReelSet.SetDoBroadcastLineInfo(bActive);
+			pReelSet.EvaluatePayoutsInMathModel = true;
+			pReelSet.AttachWindowInformation(assetMap.paylines[reelSetID]);
+			pReelSet.Init();
+			pListReelSets.Add(pReelSet);
+		}
+
+		public override void InitPhantomSprites()
+		{
+			base.InitPhantomSprites();
+
+			spriteReelPlate.CreateFromAnimatingTileMap(assetMap.pAEComp_PLT_BG);
+			spriteReelPlate.SetMidPosition(GetReelPlateDrawRect().Center());
+
+			// One small reel set for each game in game symbol, in the order of symbols 8 to 12.
+			gigReels = new NewGameInGame[HotShotProgressiveWinterWonderlandSlotEnums.GIG_REEL_COUNT];
+			for (int i = 0; i < gigReels.Length; i++)
+			{
+				gigReels[i] = new NewGameInGame(pListReelSets.At(HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_GIG_BLAZING_SEVENS + i), pMath, HandleGigSpinComplete, bInstaSpinsEnabled, REEL_STOP_DELAY, HandleGigReelLanded);
+			}
+			gigBonus = new HotShotProgressiveWinterWonderlandGIGBonus(assetMap.pAEComp_GIG_Frame, assetMap.pAEComp_GIG_Logo, assetMap.pAEComp_GIG_Pays, assetMap.pAEComp_GIG_WinBox, assetMap.pFont_Green, assetMap.pFont_Yellow, assetMap.coordLoader.GetRect(COORDS_SCREEN), assetMap.pTexture_PayLine, assetMap.pTexture_PayLineDiamond, assetMap.pSample_GIG, assetMap.pSample_GIG_VoiceOver, bInstaSpinsEnabled, 200f, 200f, 200f, assetMap.pPart_FireGIG, assetMap.pTexture_GIG_StaticSymbols);
+			gigBonus.GIG_Reels = gigReels;
+			gigBonus.Rect_SymSize = assetMap.coordLoader.GetRect(COORDS_SYMBOL);
+			// The progressive meters pay these multiples of the bet (made for this build).
+			gigBonus.ProgMeterMultipers = new long[] { 1000, 500, 2000, 3000, 700 };
+		}
+
+		public override void InitPaycharts()
+		{
+			m_pPaychartObject = new HydraPaychart();
+			PhantomRect pRect = assetMap.coordLoader.GetRect(COORDS_SCREEN);
+			m_pPaychartObject.SetPayglassDrawRect(pRect);
+			foreach (AnimatingAEComposition pPage in assetMap.pAEComp_Paycharts)
+			{
+				m_pPaychartObject.AddPaychartPageSprite(PhantomSpriteFactory.CreateAnimatingAECompSprite(pPage, pRect.Center(), 1.0f));
+			}
+		}
+
+		public override void InitCelebrations()
+		{
+			base.InitCelebrations();
+
+			pCelebrations = new HotShotProgressiveWinterWonderlandSlotCelebrations(m_bShowAsCash);
+			pCelebrations.SetBigWinAssets(assetMap.pAEComp_BigWin, assetMap.pSample_BigWin, assetMap.pPart_FireBigWin);
+			pCelebrations.InitBaseSamples(new PhantomSample[] { assetMap.pSample_Bangup }, new PhantomSample[] { assetMap.pSample_Stinger });
+			pCelebrations.InitFreeSpinSamples(assetMap.pSample_FS_Loop, assetMap.pSample_FS_Bangup, assetMap.pSample_FS_Stinger);
+			pSlotCelebrationManager = pCelebrations;
+			gigBonus.SlotCelebrationManager = pCelebrations;
+		}
+
+		public override void HandleReelLandedEvent(int reelSetID, int reelID)
+		{
+			HydraReelSet pSet = pListReelSets.At(reelSetID);
+			if (reelID < pSet.GetNumberOfReels() - 1)
+			{
+				pSet.StopReel(reelID + 1, REEL_STOP_DELAY);
+			}
+		}
+
+		private float HandleGigReelLanded(HydraSlotReel pReel)
+		{
+			return gigBonus.HandleGigReelLanded(pReel);
+		}
+
+		private void HandleGigSpinComplete()
+		{
+			gigBonus.SpinCompleteGIG();
+		}
+
+		private HydraReelSet GetMainSet()
+		{
+			return pListReelSets.At(m_bDoingFreeSpins ? HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_FREE : HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_MAIN);
+		}
+
+		/// <summary>
+		/// The game in game symbols on the main reels, one of each kind, as the math counts them.
+		/// </summary>
+		private List<HydraSymbol> GetGigSymbols()
+		{
+			List<HydraSymbol> pSymbols = new List<HydraSymbol>();
+			bool[] bSeen = new bool[HotShotProgressiveWinterWonderlandSlotEnums.GIG_REEL_COUNT];
+			HydraReelSet pMain = GetMainSet();
+			for (int reel = 0; reel < pMain.GetNumberOfReels(); reel++)
+			{
+				for (int row = 1; row <= HotShotProgressiveWinterWonderlandSlotEnums.NUM_ROWS; row++)
+				{
+					int iGig = pMain.GetSymbolImageIndex(reel, row) - HotShotProgressiveWinterWonderlandSlotEnums.SYMBOL_SCATTER_BLAZING_SEVENS;
+					if (iGig >= 0 && iGig < bSeen.Length && !bSeen[iGig])
+					{
+						bSeen[iGig] = true;
+						pSymbols.Add(pMain.GetReel(reel).slotSymbols[row]);
+					}
+				}
+			}
+			return pSymbols;
+		}
+
+		protected override void AddPostPayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
+		{
+			base.AddPostPayBonusRoundsToQueue(theQueue);
+
+			if (GetGigSymbols().Count >= 3)
+			{
+				BonusInformation pBonus = new BonusInformation();
+				pBonus.eTaskType = BonusRoundTasks.BONUS;
+				pBonus.iUniqueID = BONUS_ID_GIG;
+				pBonus.bNeedsToShowPaylineInfo = false;
+				pBonus.fTimeToShowTriggered = 0f;
+				pBonus.fTimeToTransitionOutOf = 0f;
+				AddBonusToQueue(pBonus, theQueue);
+			}
+		}
+
+		public override void InitBonus()
+		{
+			base.InitBonus();
+
+			if (GetCurrentBonusID() == BONUS_ID_GIG)
+			{
+				gigBonus.Reset(m_bDoingFreeSpins);
+				gigBonus.InitBonus(GetGigSymbols(), m_iBetPerLine * m_iPaylinesBetCount);
+			}
+		}
+
+		public override void UpdateBonus()
+		{
+			base.UpdateBonus();
+
+			if (GetCurrentBonusID() == BONUS_ID_GIG)
+			{
+				gigBonus.UpdateBonus();
+				if (!gigBonus.IsFinished())
+				{
+					return;
+				}
+				m_i64BonusWinAmount = gigBonus.TotalWinAmount;
+			}
+			CheckPayoutStatus();
+		}
+
+		public override void UpdateGameObjects()
+		{
+			base.UpdateGameObjects();
+			gigBonus.Update();
+		}
+
+		public override void RenderGameOverlay()
+		{
+			base.RenderGameOverlay();
+			gigBonus.Draw();
+		}
+	}
+}
