@@ -5,6 +5,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonder
     /// <summary>
     /// Applies this game's dashboard and paychart rendering settings when the controller wakes.
     /// </summary>
+    [RequireComponent(typeof(HotShotProgressiveWinterWonderlandSlotGame))]
     public class HotShotProgressiveWinterWonderlandGameController : SGSlotGameController<HotShotProgressiveWinterWonderlandSlotGame>
     {
         protected override void Awake()

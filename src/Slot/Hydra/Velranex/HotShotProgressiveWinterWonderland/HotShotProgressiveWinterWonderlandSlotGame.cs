@@ -137,7 +137,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonder
 				pReelSet.Add(pReel);
 			}
 
-			pReelSet.AttachPaylineRenderer(new HotShotProgressiveWinterWonderlandPaylineRenderer(assetMap.pTexture_PayLine, assetMap.pTexture_PayLineDiamond));
+			HotShotProgressiveWinterWonderlandPaylineRenderer pRenderer = new HotShotProgressiveWinterWonderlandPaylineRenderer(assetMap.pTexture_PayLine, assetMap.pTexture_PayLineDiamond);
+			pRenderer.SetPayboxAssets(assetMap.pFont_Blue, assetMap.pAEComp_PayboxYellow, assetMap.pAEComp_PayboxFire, assetMap.pTexture_SYM_WintextGlow, assetMap.coordLoader.GetRect(COORDS_SYMBOL).w);
+			// A line paying five times the total bet or more shows the fire box.
+			pRenderer.WinThresholdForFireBox = betPerLine * m_iPaylinesBetCount * 5;
+			pReelSet.AttachPaylineRenderer(pRenderer);
 
 			bool bActive = reelSetID == HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_MAIN;
 			pReelSet.SetIsActive(bActive);
@@ -185,6 +189,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonder
 			base.InitCelebrations();
 
 			pCelebrations = new HotShotProgressiveWinterWonderlandSlotCelebrations(m_bShowAsCash);
+			pCelebrations.InitWinFonts(assetMap.pFont_CELMeter, assetMap.pFont_FS_Awarded, assetMap.coordLoader.GetRect(COORDS_SCREEN), assetMap.coordLoader.GetRect(COORDS_SCREEN));
 			pCelebrations.SetBigWinAssets(assetMap.pAEComp_BigWin, assetMap.pSample_BigWin, assetMap.pPart_FireBigWin);
 			pCelebrations.InitBaseSamples(new PhantomSample[] { assetMap.pSample_Bangup }, new PhantomSample[] { assetMap.pSample_Stinger });
 			pCelebrations.InitFreeSpinSamples(assetMap.pSample_FS_Loop, assetMap.pSample_FS_Bangup, assetMap.pSample_FS_Stinger);
