@@ -14,6 +14,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.HavanaCubanaHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonderland;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.RedEnvelope;
 using UnityEngine;
 using Xunit;
@@ -540,6 +541,39 @@ public class PartEVelranexTests
 		Assert.True(game.GetReelSet(DeviliciousSlotGame.REEL_SET_FREE).GetIsActive());
 		Assert.True(game.GetReelSet(DeviliciousSlotGame.REEL_SET_FREE_HOT_ZONE).GetIsActive());
 		Assert.False(game.GetReelSet(DeviliciousSlotGame.REEL_SET_BASE).GetIsActive());
+		Unload();
+	}
+	/// <summary>
+	/// Hot Shot Progressive Winter Wonderland: three different game-in-game symbols on the reels
+	/// start the GIG bonus, which spins the small reel set of each kind landed and pays what they
+	/// win.
+	/// </summary>
+	[Fact]
+	public void HotShotProgressiveWinterWonderlandThreeGigSymbolsStartTheGigBonusWhichPaysItsReels()
+	{
+		SGSlotGameInterface slot;
+		HotShotProgressiveWinterWonderlandSlotGame game = LoadGame<HotShotProgressiveWinterWonderlandGameController, HotShotProgressiveWinterWonderlandSlotGame>(out slot, "HydraBase", "HotShotProgressiveWinterWonderland");
+		EngineHost.RunFrames(3);
+		// Stop 6 shows the first three reels' game-in-game symbols (the strips made for this
+		// build hold each reel's kind at index 7); stop 0 shows none on the last two.
+		((HydraPhantomMathModel)game.mathModel).SetCheatedReels(HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_MAIN, new[] { new[] { 6 }, new[] { 6 }, new[] { 6 }, new[] { 0 }, new[] { 0 } });
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == HotShotProgressiveWinterWonderlandSlotGame.BONUS_ID_GIG, 10000));
+		HotShotProgressiveWinterWonderlandGIGBonus gig = Field<HotShotProgressiveWinterWonderlandGIGBonus>(game, "gigBonus");
+		Assert.True(EngineHost.RunUntil(() => gig.IsFinished(), 60000));
+		// Each landed kind has played its small reels (the bonus takes them off its list as they play).
+		Assert.Empty(Field<List<HydraSymbol>>(gig, "hydraSymbols_GIGsymbols"));
+		Assert.Equal(2, gig.iCurrentActiveGIG);
+		long paid = 0;
+		for (int set = HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_GIG_BLAZING_SEVENS; set <= HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_GIG_DOUBLE_JACKPOT; set++)
+		{
+			PhantomArrayList<WinningLineInfo> lines = game.GetReelSet(set).GetCurrentWinningLines();
+			for (int i = 0; i < lines.Size(); i++)
+				paid += lines.At(i).creditsWon;
+		}
+		Assert.Equal(paid, gig.TotalWinAmount);
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning && game.GetCurrentBonusID() != HotShotProgressiveWinterWonderlandSlotGame.BONUS_ID_GIG, 20000));
 		Unload();
 	}
 }
