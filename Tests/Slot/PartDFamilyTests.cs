@@ -36,6 +36,9 @@ public class PartDFamilyTests
 	internal static TGame LoadGame<TGame>(System.Type controllerType, out SGSlotGameInterface slot, params string[] bundles) where TGame : SlotGame
 	{
 		EngineHost.Reset();
+		// A touch another test left behind in the game's input flags is not this game's.
+		PhantomUtil.SetMouseButtonIsUp();
+		PhantomUtil.ResetInputData();
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 		foreach (string bundle in bundles)

@@ -47,6 +47,9 @@ public class PartFVelranexTests
 		where TController : MonoBehaviour, ISGSlotGameController where TGame : SlotGame
 	{
 		EngineHost.Reset();
+		// A touch another test left behind in the game's input flags is not this game's.
+		PhantomUtil.SetMouseButtonIsUp();
+		PhantomUtil.ResetInputData();
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 		foreach (string bundle in bundles)
