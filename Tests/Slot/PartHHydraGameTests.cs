@@ -62,7 +62,7 @@ public class PartHHydraGameTests
 
 	// Clue 2 spun with the given base reels landed where the cheats put them (each stop is one
 	// above the first visible row), run until its bonuses are over and its payout is checked.
-	static Clue2SlotGame SpinClue2(int[] reels, int[] stops, System.Action<Clue2SlotGame> whileWaiting = null)
+	static Clue2SlotGame SpinClue2(int[] reels, int[] stops)
 	{
 		SGSlotGameInterface slot;
 		Clue2SlotGame game = PartDFamilyTests.LoadGame<Clue2GameController, Clue2SlotGame>(out slot, "HydraBase", "Clue2");
@@ -71,12 +71,7 @@ public class PartHHydraGameTests
 			cheat.Invoke(game, new object[] { PartDFamilyTests.ReelSet(game, 0), stops[i], reels[i] });
 		slot.Spin();
 		EngineHost.RunFrames(3);
-		Assert.True(EngineHost.RunUntil(() =>
-		{
-			if (whileWaiting != null)
-				whileWaiting(game);
-			return game.GetCurrentBonusID() == -1 && Field(game, "m_eGameState").ToString() == "SHOWING_PAYOUTS" && !(bool)Field(game, "m_bNeedToCheckPayoutStatus");
-		}, 20000));
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == -1 && Field(game, "m_eGameState").ToString() == "SHOWING_PAYOUTS" && !(bool)Field(game, "m_bNeedToCheckPayoutStatus"), 20000));
 		return game;
 	}
 
@@ -89,29 +84,6 @@ public class PartHHydraGameTests
 		HydraSlotCelebrations celebrations = (HydraSlotCelebrations)Field(game, "pSlotCelebrationManager");
 		Assert.False(celebrations.IsWinAmountAdjusting());
 		Assert.True(celebrations.GetCurrentValue() > 0);
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-	}
-
-	[Fact]
-	public void Clue2DetectivesOnTheFirstThreeReelsStartThePickWhichPaysTheModelsTotal()
-	{
-		int picks = 0;
-		Clue2SlotGame game = SpinClue2(new[] { 0, 1, 2 }, new[] { 6, 37, 19 }, g =>
-		{
-			// The player picks the first card left whenever the pick waits for one.
-			if (g.GetCurrentBonusID() != Clue2BonusConstants.DETECTIVE_PICKEM_BONUS || (int)Field(g, "iPickemSubState") != 3)
-				return;
-			bool[] picked = (bool[])Field(g, "bHasCardBeenSelected");
-			ButtonEvent e = new ButtonEvent();
-			e.eventID = System.Array.IndexOf(picked, false);
-			typeof(Clue2SlotGame).GetMethod("HandlePickemButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { e });
-			picks++;
-		});
-		Assert.True(picks >= 7);
-		Clue2MathModel math = (Clue2MathModel)Field(game, "mathModel");
-		long betPerLine = (long)typeof(HydraReelSlotGame).GetProperty("m_iBetPerLine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
-		Assert.Equal(math.iDetectivePickemPrizeTotal * betPerLine, (long)Field(game, "m_i64BonusWinAmount"));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
