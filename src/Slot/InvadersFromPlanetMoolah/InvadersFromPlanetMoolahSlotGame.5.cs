@@ -620,6 +620,38 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 				}
 				m_pBonusMeterTilesSprite[iConsecutiveCollapse-1].QueueFade(PhantomUtil.PhantomGetTimeMS()+600, 0.0f, 1.0f, 25f);
 			}
+
+			if(GetCurrentBonusID()==(int)BonusIDs.PLANET_MOOLAH_BONUS_2)
+			{
+				// One more cascade in a row: the cascade sprites take the reels' symbols, the
+				// winning ones fade out, and UpdateBonus drops the rest into the gaps. The queue
+				// cleared the winning lines before this, so they are worked out again first.
+				ClearWinningLines();
+				DoPaylinePayouts();
+				iConsecutiveCollapse++;
+				bCollapsedSymbols = false;
+				for(int reel = 0; reel < 5; reel++)
+				{
+					for(int row = 0; row < 3; row++)
+					{
+						m_pCascadeSymbolSprite[reel, row].SetFadeLevel(1.0f);
+						m_pCascadeSymbolSprite[reel, row].SetMidPosition(SlotUtilityFunctions.GetSymbolMidPosition(reel, row + 1, m_eSlotType));
+						m_pCascadeSymbolSprite[reel, row].SetCurrentTile(GetCascadeSymbolTile(reel, row + 1));
+						if(DoesAWinningPaylineTouchSymbolSpot(reel, row + 1))
+						{
+							if(bInstaSpinsEnabled)
+							{
+								m_pCascadeSymbolSprite[reel, row].SetFadeLevel(0.0f);
+							}
+							else
+							{
+								m_pCascadeSymbolSprite[reel, row].QueueFade(PhantomUtil.PhantomGetTimeMS(), 1.0f, 0.0f, 250.0f);
+							}
+						}
+					}
+				}
+				ClearWinningLines();
+			}
 		}
 
         public override void TriggerBonus()

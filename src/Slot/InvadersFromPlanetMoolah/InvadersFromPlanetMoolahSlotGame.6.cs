@@ -814,7 +814,7 @@ public partial class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
             {
                 for (row = 0; row < 6; ++row)
                 {
-                    if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
+                    if (slotReels[reel].iFadeState == ReelFadeStates.INVISIBLE ||
                         slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
                     {
                         continue;

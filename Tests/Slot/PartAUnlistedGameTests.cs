@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+using Xunit;
+
+public class PartAUnlistedGameTests : System.IDisposable
+{
+	static Application.LogCallback logged;
+	static SGSlotGameInterface slot;
+
+	public void Dispose()
+	{
+		Application.logMessageReceived -= logged;
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		EngineHost.Reset();
+	}
+
+	static TGame Load<TController, TGame>(List<string> exceptions) where TController : Component where TGame : SlotGame
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
+		{
+			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
+		}
+		logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		Application.logMessageReceived += logged;
+		new GameObject("Main Camera").AddComponent<Camera>();
+		GameObject parent = new GameObject("ParentObject");
+		parent.AddComponent<GameRenderer>();
+		TController controller = parent.AddComponent<TController>();
+		TGame game = parent.GetComponent<TGame>();
+		slot = new SGSlotGameInterface(game);
+		controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		return game;
+	}
+
+	static T Field<T>(object o, string name)
+	{
+		for (System.Type t = o.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+			if (f != null)
+			{
+				return (T)f.GetValue(o);
+			}
+		}
+		return default(T);
+	}
+
+	// Invaders from Planet Moolah: a winning spin's cascade round fades out the winning symbols
+	// and drops the others in their place (its cascade sprites move while the reels stand, not
+	// only while a reel fades), and each spin ends ready for the next (the round never ended).
+	[Fact]
+	public void InvadersFromPlanetMoolahsCascadeRoundsEndReadyForTheNextSpin()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah.SDSlotInvadersFromPlanetMoolahGameController, RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah.InvadersFromPlanetMoolahSlotGame>(exceptions);
+		UnityEngine.Random.InitState(1);
+		slot.Visible = true;
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		bool ready = false;
+		int cascades = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready = true);
+		for (int spin = 0; spin < 12; spin++)
+		{
+			ready = false;
+			SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
+			Assert.True(EngineHost.RunUntil(() => { if (game.GetCurrentBonusID() == 3) { cascades = System.Math.Max(cascades, Field<int>(game, "iConsecutiveCollapse")); } return ready; }, 6000), "spin " + spin);
+			EngineHost.RunFrames(30);
+		}
+		Assert.True(cascades > 0);
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
+}
