@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 	/// free spins' wild reel drawn from the one the trigger had; a free spin round that wins less
 	/// than the math's bonus guarantee (times the total bet) is topped up to it.
 	/// </summary>
-	public class BullElephantHDSlotGame : HydraBladeSlotGameHD
+	public class BullElephantHDSlotGame : HydraBladeHDFreeSpinSlotGame
 	{
 		// The symbols as BullElephantHDAssetMap lists them.
 		private const int SYMBOL_WILD = 0;
@@ -54,27 +54,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 		private const int COORD_BONUS_GUARANTEE = 24;
 		private const int COORD_SYMBOL = 25;
 
-		private static readonly PhantomPoint _CENTER = new PhantomPoint(0.5f, 0.5f);
-
 		protected BullElephantHDAssetMap assetMap_BE;
 
-		private HydraSymbol[] pSymbols_Main;
-		private HydraSymbol[] pSymbols_Free;
-
-		private PhantomSprite pSprite_ReelPlate;
 		private PhantomSprite pSprite_Logo;
 		private PhantomSprite pSprite_WinUpTo;
 		private PhantomSprite pSprite_RandomWild;
-		private PhantomSprite pSprite_BonusTriggered;
-		private PhantomSprite pSprite_FreeSpins;
 		private PhantomSprite pSprite_FreeSpinsCount;
-		private PhantomSprite pSprite_TouchToStart;
-		private PhantomSprite pSprite_Celebration;
 		private PhantomSprite pSprite_Transition;
-		private PhantomSprite pSprite_Timer = new PhantomSprite();
-
-		private bool bTransInShowingAward = false;
-		private int iBonusReelsLanded = 0;
 
 		public BullElephantHDSlotGame() : base()
 		{
@@ -88,15 +74,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 		public override PhantomSample GetIntroMusic()
 		{
 			return assetMap_BE.bullElephantSounds[SND_GAME_INTRO];
-		}
-
-		public override void InitPreAssetVariables()
-		{
-			base.InitPreAssetVariables();
-			// The Blade 80 lines of the six reels, all bet.
-			m_iNumberOfPaylines = 80;
-			m_iPaylinesBetCount = 80;
-			m_iBetPerLine = CONFIG_defaultBetPerLine;
 		}
 
 		protected override void InitializeAssetMaps()
@@ -114,21 +91,34 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 			mathModel.InitMathVars();
 		}
 
-		protected override void InitCoords()
+		protected override CoordLoader GetCoordLoader()
 		{
-			base.InitCoords();
-			PhantomRect tmpRect = assetMap_BE.coordLoader.GetRect(COORD_REEL_FRAME);
-			pList_HydraBladeCoords[0] = tmpRect.Clone();
-			tmpRect.y += tmpRect.h;
-			tmpRect.h = 0;
-			pList_HydraBladeCoords[1] = tmpRect.Clone();
-			InitScalingVariables();
+			return assetMap_BE.coordLoader;
 		}
 
-		protected override void InitBaseGameCoords()
+		protected override int GetBackgroundCoord()
 		{
-			base.InitBaseGameCoords();
-			pList_HydraBaseCoords[0] = assetMap_BE.coordLoader.GetRect(COORD_BACKGROUND);
+			return COORD_BACKGROUND;
+		}
+
+		protected override int GetReelFrameCoord()
+		{
+			return COORD_REEL_FRAME;
+		}
+
+		protected override int GetFirstReelCoord(int iSetID)
+		{
+			return COORD_REEL_1;
+		}
+
+		protected override int GetRowCount(int iSetID)
+		{
+			return ROW_COUNT;
+		}
+
+		protected override PhantomTexture GetSymbolShadowTexture()
+		{
+			return assetMap_BE.SYM_Shadow;
 		}
 
 		public override void InitPhantomSprites()
@@ -182,19 +172,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 			pPaylineConfiguration = new PaylineConfiguration_80_Lines_Blade_6x4();
 		}
 
-		protected override void InitReelSets()
-		{
-			InitWinstack();
-			int[][] shapes = pPaylineConfiguration.GetPaylineShapes();
-			PhantomColor[] colors = pPaylineConfiguration.GetPaylineColors();
-			BullElephantHDMathModel math = mathModel as BullElephantHDMathModel;
-			InitReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN, m_iBetPerLine, pSymbols_Main, shapes, colors, math.GetReelProbsForSet(HydraBladeSlotGameEnums.REEL_SET_MAIN));
-			InitReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE, m_iBetPerLine, pSymbols_Free, shapes, colors, math.GetReelProbsForSet(HydraBladeSlotGameEnums.REEL_SET_FREE));
-			ActivateReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
-		}
-
 		/// <summary>The win stack: a mini reel a reel, its label, line number, pays and guarantee.</summary>
-		private void InitWinstack()
+		protected override void InitWinstack()
 		{
 			CoordLoader c = assetMap_BE.coordLoader;
 			PhantomArrayList<PhantomRect> pRects = new PhantomArrayList<PhantomRect>();
@@ -214,66 +193,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 			}
 		}
 
-		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
-		{
-			HydraReelSet reelSet = new HydraReelSet();
-			reelSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
-			reelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
-			reelSet.SetReelSetID(iSetID);
-			reelSet.AttachPaylineShapes(paylines);
-			reelSet.AttachPaylineColors(paylineColors);
-			reelSet.SetBetPerLine(betPerLine);
-			reelSet.SetPaylinesBetCount(m_iPaylinesBetCount);
-			reelSet.SetShouldStopAnimationsWhenCyclingPaylines(true);
-			reelSet.SetUseConstantPaylineCycleRate(iSetID != HydraBladeSlotGameEnums.REEL_SET_MAIN);
-
-			HydraSymbolScalingPaylineRenderer pr = new HydraSymbolScalingPaylineRenderer(GetGlobalReelframeScale, pWinstack, GetWinningSymbolMaxScale(), 600, pPoint_ReelframeMinCenter, assetMap_BE.SYM_Shadow, null, null, new PhantomPoint(0, 0));
-			pr.SetShouldAllClonedSymbolsAnimate();
-			reelSet.AttachPaylineRenderer(pr);
-
-			for (int i = 0; i < reelProbs.Length; i++)
-			{
-				HydraSlotReel reel = new HydraSlotReel(i, symbols, reelProbs[i], ROW_COUNT, assetMap_BE.coordLoader.GetRect(COORD_REEL_1 + i), true);
-				reel.SetReelStopSound(pAssetMap_Blade.pSample_ReelStop);
-				reel.SetRenderSymbolsOrder(false);
-				reel.SetUseDirectSymbolSizeOption(true);
-				reelSet.Add(reel);
-			}
-
-			reelSet.Init();
-			pListReelSets.Add(reelSet);
-		}
-
-		/// <summary>Shows and runs one of the two sets, the other hidden and still.</summary>
-		private void ActivateReelSet(int iSetID)
-		{
-			for (int i = 0; i < pListReelSets.Size(); i++)
-			{
-				bool bActive = (i == iSetID);
-				pListReelSets.At(i).SetIsActive(bActive);
-				pListReelSets.At(i).SetIsVisible(bActive);
-				pListReelSets.At(i).SetDoBroadcastLineInfo(bActive);
-			}
-		}
-
-		public override float GetPaylineCycleInterval()
-		{
-			if (bInstaSpinsEnabled)
-			{
-				return 5f;
-			}
-			return m_bDoingFreeSpins ? 650f : 1500f;
-		}
-
 		protected override HydraPaychart GetNewHydraPaychart()
 		{
 			return new HydraOnDemandPaychart("BullElephantHD");
-		}
-
-		public override void InitPaycharts()
-		{
-			base.InitPaycharts();
-			m_pPaychartObject.SetPayglassDrawRect(assetMap_BE.coordLoader.GetRect(COORD_REEL_FRAME));
 		}
 
 		public override void InitCelebrations()
@@ -282,17 +204,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 			InitBladeCelebrationsHD(cels);
 			cels.FreeSpinMusic = assetMap_BE.bullElephantSounds[SND_FREE_SPINS_LOOP];
 			pSlotCelebrationManager = cels;
-		}
-
-		protected override PhantomSprite GetGlobalReelframeScalingSprite()
-		{
-			return pSprite_ReelPlate;
-		}
-
-		public override void UpdateGame()
-		{
-			base.UpdateGame();
-			pSprite_Timer.Update();
 		}
 
 		public override void RenderReelPlateLayer()
@@ -332,39 +243,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 			pSprite_Celebration.Draw();
 		}
 
-		protected override void ResetSpinBasedVariables()
-		{
-			base.ResetSpinBasedVariables();
-			iBonusReelsLanded = 0;
-		}
-
-		/// <summary>
-		/// Each reel that lands stops the next; a reel landing elephants plays the next Blade bonus
-		/// trigger sound, rising with each.
-		/// </summary>
-		public override void HandleReelLandedEvent(int iSetID, int iReelID)
-		{
-			base.HandleReelLandedEvent(iSetID, iReelID);
-			if (iReelID < REEL_COUNT - 1)
-			{
-				pListReelSets.At(iSetID).StopReel(iReelID + 1, 150f);
-			}
-			if (GetNumberOfBonusSymbolsOnReel(iSetID, iReelID) > 0)
-			{
-				if (!bInstaSpinsEnabled && iBonusReelsLanded < pAssetMap_Blade.pSamples_BladeBonusTrigs.Length)
-				{
-					pAssetMap_Blade.pSamples_BladeBonusTrigs[iBonusReelsLanded].Play();
-				}
-				iBonusReelsLanded++;
-			}
-		}
-
 		/// <summary>The free spins banner replaces the base game's "win up to" one.</summary>
 		public override void CalibrateFreeSpins()
 		{
 			base.CalibrateFreeSpins();
-			ActivateReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE);
-			pListReelSets.At(HydraBladeSlotGameEnums.REEL_SET_FREE).RandomizeReels();
 			pSprite_WinUpTo.SetFadeLevel(0f);
 			pSprite_RandomWild.SetFadeLevel(1f);
 		}
@@ -372,30 +254,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 		public override void CalibrateNormalSpins()
 		{
 			base.CalibrateNormalSpins();
-			ActivateReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
 			pSprite_WinUpTo.SetFadeLevel(1f);
 			pSprite_RandomWild.SetFadeLevel(0f);
-		}
-
-		protected override int GetNumberOfFreeSpinsAwarded()
-		{
-			return mathModel.GetNumberOfInitialFreeSpins(GetTotalNumberOfBonusSymbolsOnReels(GetAppropriateReelSet()));
-		}
-
-		protected override int GetNumberOfRetriggerSpinsAwarded()
-		{
-			return mathModel.GetNumberOfRetriggerFreeSpins(GetTotalNumberOfBonusSymbolsOnReels(GetAppropriateReelSet()));
-		}
-
-		/// <summary>Three elephants in the free spins add the retrigger's spins before the pays.</summary>
-		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
-		{
-			base.AddPrePayBonusRoundsToQueue(theQueue);
-			if (m_bDoingFreeSpins && GameDoesRetriggerFreeSpins() && ShouldTriggerFSBonus())
-			{
-				bHasRetriggered = true;
-				AddRetriggerBonusToQueue(theQueue);
-			}
 		}
 
 		/// <summary>
@@ -420,61 +280,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 			}
 		}
 
-		protected override void UpdateFSTransIn()
+		/// <summary>The award: the spins' count with the banners, celebrated with its sound.</summary>
+		protected override void ShowFreeSpinsAward(float fStartTime)
 		{
-			if (!pSprite_Timer.ActionsComplete())
+			pSprite_FreeSpinsCount.SetText(GetNumberOfFreeSpinsAwarded().ToString());
+			PhantomSprite[] award = new PhantomSprite[] { pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart };
+			foreach (PhantomSprite sprite in award)
 			{
-				return;
+				sprite.QueueFade(fStartTime, 0f, 1f, 250f);
 			}
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			if (!bTransInShowingAward)
-			{
-				bTransInShowingAward = true;
-				pSprite_BonusTriggered.QueueFade(fStartTime, 1f, 0f, 250f);
-				pSprite_FreeSpinsCount.SetText(GetNumberOfFreeSpinsAwarded().ToString());
-				PhantomSprite[] award = new PhantomSprite[] { pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart };
-				foreach (PhantomSprite sprite in award)
-				{
-					sprite.QueueFade(fStartTime, 0f, 1f, 250f);
-				}
-				if (!bInstaSpinsEnabled)
-				{
-					pSprite_Celebration.CreateFromAnimatingTileMap(assetMap_BE.aeCompAnims[AE_FREE_GAMES_AWARDED].Clone());
-					pSprite_Celebration.SetMidPosition(_CENTER);
-					pSprite_Celebration.QueueFade(fStartTime, 0f, 1f, 1f);
-					pSprite_Celebration.QueueStartAnimation(fStartTime);
-					assetMap_BE.bullElephantSounds[SND_FREE_SPINS_INTRO].Play();
-				}
-			}
-			else if (PhantomUtil.IsMouseButtonUp() || bInstaSpinsEnabled)
-			{
-				PhantomSprite[] award = new PhantomSprite[] { pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart, pSprite_Celebration };
-				foreach (PhantomSprite sprite in award)
-				{
-					sprite.QueueFade(fStartTime, 1f, 0f, 250f);
-				}
-				CheckPayoutStatus();
-			}
-		}
-
-		protected override void InitFSRetrigger()
-		{
-			base.InitFSRetrigger();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			pSprite_FreeSpins.QueueFade(fStartTime, 0f, 1f, 250f);
-			pSprite_FreeSpins.QueueFade(fStartTime + 1500f, 1f, 0f, 250f);
 			if (!bInstaSpinsEnabled)
 			{
-				pSprite_Timer.QueueDummyAction(fStartTime, 1750f);
+				pSprite_Celebration.CreateFromAnimatingTileMap(assetMap_BE.aeCompAnims[AE_FREE_GAMES_AWARDED].Clone());
+				pSprite_Celebration.SetMidPosition(_CENTER);
+				pSprite_Celebration.QueueFade(fStartTime, 0f, 1f, 1f);
+				pSprite_Celebration.QueueStartAnimation(fStartTime);
+				assetMap_BE.bullElephantSounds[SND_FREE_SPINS_INTRO].Play();
 			}
 		}
 
-		protected override void UpdateFSRetrigger()
+		protected override PhantomSprite[] GetAwardSprites()
 		{
-			if (pSprite_Timer.ActionsComplete())
-			{
-				CheckPayoutStatus();
-			}
+			return new PhantomSprite[] { pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart, pSprite_Celebration };
 		}
 
 		/// <summary>The end of the free spins: the flash back to the base reels, the guarantee checked.</summary>
@@ -515,19 +342,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 		}
 
 		/// <summary>The guaranteed free spin win: the math's bonus guarantee times the total bet.</summary>
-		private long GetBonusGuarantee()
+		protected override long GetBonusGuarantee()
 		{
 			return (mathModel as BullElephantHDMathModel).GetBonusGuaranteeThreshold() * GetTotalBetAmount(false);
-		}
-
-		protected override void AddFreeSpinWinInfoToRelevantPaylineList(WinningLineInfo line)
-		{
-			if (m_i64FreeSpinWinAmount + i64BonusGuaranteeOffset < GetBonusGuarantee())
-			{
-				m_i64FreeSpinWinAmount = GetBonusGuarantee() - i64BonusGuaranteeOffset;
-			}
-			base.AddFreeSpinWinInfoToRelevantPaylineList(line);
-			line.winningLineType = WinningLineTypes.BONUS;
 		}
 	}
 }

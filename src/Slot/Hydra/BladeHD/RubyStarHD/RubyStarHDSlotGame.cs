@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 	/// bonus symbols start the free spins the math awards, shown until a touch; a free spin round
 	/// that wins less than the math's bonus guarantee (times the total bet) is topped up to it.
 	/// </summary>
-	public class RubyStarHDSlotGame : HydraBladeSlotGameHD
+	public class RubyStarHDSlotGame : HydraBladeHDFreeSpinSlotGame
 	{
 		// The symbols as RubyStarHDAssetMap lists them.
 		private const int SYMBOL_WILD = 0;
@@ -39,26 +39,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 		private const int COORD_BONUS_GUARANTEE = 24;
 		private const int COORD_SYMBOL = 40;
 
-		private static readonly PhantomPoint _CENTER = new PhantomPoint(0.5f, 0.5f);
-
 		protected RubyStarHDAssetMap assetMap_RS;
 
-		private HydraSymbol[] pSymbols_Main;
-		private HydraSymbol[] pSymbols_Free;
-
-		private PhantomSprite pSprite_ReelPlate;
 		private PhantomSprite[] pSprites_Info;
-		private PhantomSprite pSprite_BonusTriggered;
-		private PhantomSprite pSprite_FreeSpins;
-		private PhantomSprite pSprite_TouchToStart;
 		private PhantomSprite pSprite_TallyPays;
 		private PhantomSprite pSprite_BonusGuarantee;
-		private PhantomSprite pSprite_Celebration;
-		private PhantomSprite pSprite_Timer = new PhantomSprite();
 
 		private int iInfoIndex = 0;
-		private bool bTransInShowingAward = false;
-		private int iBonusReelsLanded = 0;
 
 		public RubyStarHDSlotGame() : base()
 		{
@@ -72,15 +59,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 		public override PhantomSample GetIntroMusic()
 		{
 			return assetMap_RS.pSample_RubyStar_GameIntro;
-		}
-
-		public override void InitPreAssetVariables()
-		{
-			base.InitPreAssetVariables();
-			// The Blade 80 lines of the six reels, all bet.
-			m_iNumberOfPaylines = 80;
-			m_iPaylinesBetCount = 80;
-			m_iBetPerLine = CONFIG_defaultBetPerLine;
 		}
 
 		protected override void InitializeAssetMaps()
@@ -98,21 +76,34 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 			mathModel.InitMathVars();
 		}
 
-		protected override void InitCoords()
+		protected override CoordLoader GetCoordLoader()
 		{
-			base.InitCoords();
-			PhantomRect tmpRect = assetMap_RS.cl_RS.GetRect(COORD_REEL_FRAME);
-			pList_HydraBladeCoords[0] = tmpRect.Clone();
-			tmpRect.y += tmpRect.h;
-			tmpRect.h = 0;
-			pList_HydraBladeCoords[1] = tmpRect.Clone();
-			InitScalingVariables();
+			return assetMap_RS.cl_RS;
 		}
 
-		protected override void InitBaseGameCoords()
+		protected override int GetBackgroundCoord()
 		{
-			base.InitBaseGameCoords();
-			pList_HydraBaseCoords[0] = assetMap_RS.cl_RS.GetRect(COORD_BACKGROUND);
+			return COORD_BACKGROUND;
+		}
+
+		protected override int GetReelFrameCoord()
+		{
+			return COORD_REEL_FRAME;
+		}
+
+		protected override int GetFirstReelCoord(int iSetID)
+		{
+			return COORD_REEL_1;
+		}
+
+		protected override int GetRowCount(int iSetID)
+		{
+			return ROW_COUNT;
+		}
+
+		protected override PhantomTexture GetSymbolShadowTexture()
+		{
+			return assetMap_RS.pTexture_SYM_XX_Shadow;
 		}
 
 		public override void InitPhantomSprites()
@@ -171,18 +162,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 			pPaylineConfiguration = new PaylineConfiguration_80_Lines_Blade_6x4();
 		}
 
-		protected override void InitReelSets()
-		{
-			InitWinstack();
-			int[][] shapes = pPaylineConfiguration.GetPaylineShapes();
-			PhantomColor[] colors = pPaylineConfiguration.GetPaylineColors();
-			InitReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN, m_iBetPerLine, pSymbols_Main, shapes, colors, (mathModel as RubyStarHDMathModel).GetReelProbsForSet(HydraBladeSlotGameEnums.REEL_SET_MAIN));
-			InitReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE, m_iBetPerLine, pSymbols_Free, shapes, colors, (mathModel as RubyStarHDMathModel).GetReelProbsForSet(HydraBladeSlotGameEnums.REEL_SET_FREE));
-			ActivateReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
-		}
-
 		/// <summary>The win stack: a mini reel a reel, its label, line number, pays and guarantee.</summary>
-		private void InitWinstack()
+		protected override void InitWinstack()
 		{
 			CoordLoader c = assetMap_RS.cl_RS;
 			PhantomArrayList<PhantomRect> pRects = new PhantomArrayList<PhantomRect>();
@@ -202,77 +183,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 			}
 		}
 
-		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
-		{
-			HydraReelSet reelSet = new HydraReelSet();
-			reelSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
-			reelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
-			reelSet.SetReelSetID(iSetID);
-			reelSet.AttachPaylineShapes(paylines);
-			reelSet.AttachPaylineColors(paylineColors);
-			reelSet.SetBetPerLine(betPerLine);
-			reelSet.SetPaylinesBetCount(m_iPaylinesBetCount);
-			reelSet.SetShouldStopAnimationsWhenCyclingPaylines(true);
-			reelSet.SetUseConstantPaylineCycleRate(iSetID != HydraBladeSlotGameEnums.REEL_SET_MAIN);
-
-			HydraSymbolScalingPaylineRenderer pr = new HydraSymbolScalingPaylineRenderer(GetGlobalReelframeScale, pWinstack, GetWinningSymbolMaxScale(), 600, pPoint_ReelframeMinCenter, assetMap_RS.pTexture_SYM_XX_Shadow, null, null, new PhantomPoint(0, 0));
-			pr.SetShouldAllClonedSymbolsAnimate();
-			reelSet.AttachPaylineRenderer(pr);
-
-			for (int i = 0; i < reelProbs.Length; i++)
-			{
-				HydraSlotReel reel = new HydraSlotReel(i, symbols, reelProbs[i], ROW_COUNT, assetMap_RS.cl_RS.GetRect(COORD_REEL_1 + i), true);
-				reel.SetReelStopSound(pAssetMap_Blade.pSample_ReelStop);
-				reel.SetRenderSymbolsOrder(false);
-				reel.SetUseDirectSymbolSizeOption(true);
-				reelSet.Add(reel);
-			}
-
-			reelSet.Init();
-			pListReelSets.Add(reelSet);
-		}
-
-		/// <summary>Shows and runs one of the two sets, the other hidden and still.</summary>
-		private void ActivateReelSet(int iSetID)
-		{
-			for (int i = 0; i < pListReelSets.Size(); i++)
-			{
-				bool bActive = (i == iSetID);
-				pListReelSets.At(i).SetIsActive(bActive);
-				pListReelSets.At(i).SetIsVisible(bActive);
-				pListReelSets.At(i).SetDoBroadcastLineInfo(bActive);
-			}
-		}
-
-		public override float GetPaylineCycleInterval()
-		{
-			if (bInstaSpinsEnabled)
-			{
-				return 5f;
-			}
-			return m_bDoingFreeSpins ? 650f : 1500f;
-		}
-
 		protected override HydraPaychart GetNewHydraPaychart()
 		{
 			return new HydraOnDemandPaychart("RubyStarHD");
-		}
-
-		public override void InitPaycharts()
-		{
-			base.InitPaycharts();
-			m_pPaychartObject.SetPayglassDrawRect(assetMap_RS.cl_RS.GetRect(COORD_REEL_FRAME));
-		}
-
-		protected override PhantomSprite GetGlobalReelframeScalingSprite()
-		{
-			return pSprite_ReelPlate;
-		}
-
-		public override void UpdateGame()
-		{
-			base.UpdateGame();
-			pSprite_Timer.Update();
 		}
 
 		public override void RenderReelPlateLayer()
@@ -327,32 +240,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 		protected override void ResetSpinBasedVariables()
 		{
 			base.ResetSpinBasedVariables();
-			iBonusReelsLanded = 0;
 			if (!m_bDoingFreeSpins)
 			{
 				ShowInfo((iInfoIndex + 1) % 2);
 			}
 		}
 
-		/// <summary>
-		/// Each reel that lands stops the next; a reel landing star bonus symbols plays the next
-		/// Blade bonus trigger sound, rising with each.
-		/// </summary>
+		/// <summary>In the free spins, the info banner tells the wild reels once the last reel lands.</summary>
 		public override void HandleReelLandedEvent(int iSetID, int iReelID)
 		{
 			base.HandleReelLandedEvent(iSetID, iReelID);
-			if (iReelID < REEL_COUNT - 1)
-			{
-				pListReelSets.At(iSetID).StopReel(iReelID + 1, 150f);
-			}
-			if (GetNumberOfBonusSymbolsOnReel(iSetID, iReelID) > 0)
-			{
-				if (!bInstaSpinsEnabled && iBonusReelsLanded < pAssetMap_Blade.pSamples_BladeBonusTrigs.Length)
-				{
-					pAssetMap_Blade.pSamples_BladeBonusTrigs[iBonusReelsLanded].Play();
-				}
-				iBonusReelsLanded++;
-			}
 			if (m_bDoingFreeSpins && iReelID == REEL_COUNT - 1)
 			{
 				ShowInfo(GetNumberOfWildReels(iSetID) >= 3 ? 3 : 2);
@@ -375,37 +272,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 		public override void CalibrateFreeSpins()
 		{
 			base.CalibrateFreeSpins();
-			ActivateReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE);
-			pListReelSets.At(HydraBladeSlotGameEnums.REEL_SET_FREE).RandomizeReels();
 			ShowInfo(2);
 		}
 
 		public override void CalibrateNormalSpins()
 		{
 			base.CalibrateNormalSpins();
-			ActivateReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
 			ShowInfo(0);
-		}
-
-		protected override int GetNumberOfFreeSpinsAwarded()
-		{
-			return mathModel.GetNumberOfInitialFreeSpins(GetTotalNumberOfBonusSymbolsOnReels(GetAppropriateReelSet()));
-		}
-
-		protected override int GetNumberOfRetriggerSpinsAwarded()
-		{
-			return mathModel.GetNumberOfRetriggerFreeSpins(GetTotalNumberOfBonusSymbolsOnReels(GetAppropriateReelSet()));
-		}
-
-		/// <summary>Three bonus symbols in the free spins add the retrigger's spins before the pays.</summary>
-		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
-		{
-			base.AddPrePayBonusRoundsToQueue(theQueue);
-			if (m_bDoingFreeSpins && GameDoesRetriggerFreeSpins() && ShouldTriggerFSBonus())
-			{
-				bHasRetriggered = true;
-				AddRetriggerBonusToQueue(theQueue);
-			}
 		}
 
 		/// <summary>The trigger: the bonus triggered banner, then the spins awarded until a touch.</summary>
@@ -420,48 +293,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 			{
 				assetMap_RS.pSample_RS_BONUS_INTRO_V4.Play();
 				pSprite_Timer.QueueDummyAction(fStartTime, assetMap_RS.SYM_XX_Bonus_Trigger_AECompData.GetAnimationDuration() + 1000f);
-			}
-		}
-
-		protected override void UpdateFSTransIn()
-		{
-			if (!pSprite_Timer.ActionsComplete())
-			{
-				return;
-			}
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			if (!bTransInShowingAward)
-			{
-				bTransInShowingAward = true;
-				pSprite_BonusTriggered.QueueFade(fStartTime, 1f, 0f, 250f);
-				pSprite_FreeSpins.QueueFade(fStartTime, 0f, 1f, 250f);
-				pSprite_TouchToStart.QueueFade(fStartTime, 0f, 1f, 250f);
-			}
-			else if (PhantomUtil.IsMouseButtonUp() || bInstaSpinsEnabled)
-			{
-				pSprite_FreeSpins.QueueFade(fStartTime, 1f, 0f, 250f);
-				pSprite_TouchToStart.QueueFade(fStartTime, 1f, 0f, 250f);
-				CheckPayoutStatus();
-			}
-		}
-
-		protected override void InitFSRetrigger()
-		{
-			base.InitFSRetrigger();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			pSprite_FreeSpins.QueueFade(fStartTime, 0f, 1f, 250f);
-			pSprite_FreeSpins.QueueFade(fStartTime + 1500f, 1f, 0f, 250f);
-			if (!bInstaSpinsEnabled)
-			{
-				pSprite_Timer.QueueDummyAction(fStartTime, 1750f);
-			}
-		}
-
-		protected override void UpdateFSRetrigger()
-		{
-			if (pSprite_Timer.ActionsComplete())
-			{
-				CheckPayoutStatus();
 			}
 		}
 
@@ -522,19 +353,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 		}
 
 		/// <summary>The guaranteed free spin win: the math's bonus guarantee times the total bet.</summary>
-		private long GetBonusGuarantee()
+		protected override long GetBonusGuarantee()
 		{
 			return (mathModel as RubyStarHDMathModel).GetBonusGuaranteeCredits() * GetTotalBetAmount(false);
-		}
-
-		protected override void AddFreeSpinWinInfoToRelevantPaylineList(WinningLineInfo line)
-		{
-			if (m_i64FreeSpinWinAmount + i64BonusGuaranteeOffset < GetBonusGuarantee())
-			{
-				m_i64FreeSpinWinAmount = GetBonusGuarantee() - i64BonusGuaranteeOffset;
-			}
-			base.AddFreeSpinWinInfoToRelevantPaylineList(line);
-			line.winningLineType = WinningLineTypes.BONUS;
 		}
 	}
 }

@@ -1,0 +1,316 @@
+using RENNOTIA.Foundation.Slot.Hydra.Blade;
+
+namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
+{
+	/// <summary>
+	/// What the Blade HD games written for this build share: a main and a free reel set, each
+	/// reel stopping the next, a reel landing bonus symbols playing the next Blade bonus trigger
+	/// sound; bonus symbols start the free spins the math awards (and retrigger them), shown until
+	/// a touch; a free spin round that wins less than the game's bonus guarantee is topped up to
+	/// it. The games give their coords, symbols, win stack, banners and the free spins' way in and
+	/// out.
+	/// </summary>
+	public abstract class HydraBladeHDFreeSpinSlotGame : HydraBladeSlotGameHD
+	{
+		protected static readonly PhantomPoint _CENTER = new PhantomPoint(0.5f, 0.5f);
+
+		protected HydraSymbol[] pSymbols_Main;
+		protected HydraSymbol[] pSymbols_Free;
+
+		protected PhantomSprite pSprite_ReelPlate;
+		protected PhantomSprite pSprite_BonusTriggered;
+		protected PhantomSprite pSprite_FreeSpins;
+		protected PhantomSprite pSprite_TouchToStart;
+		protected PhantomSprite pSprite_Celebration;
+		protected PhantomSprite pSprite_Timer = new PhantomSprite();
+
+		protected bool bTransInShowingAward = false;
+		protected int iBonusReelsLanded = 0;
+
+		protected HydraBladeHDFreeSpinSlotGame() : base()
+		{
+		}
+
+		/// <summary>The game's coord file.</summary>
+		protected abstract CoordLoader GetCoordLoader();
+
+		/// <summary>The places in the coord file of the background, the reel frame and the first reel.</summary>
+		protected abstract int GetBackgroundCoord();
+		protected abstract int GetReelFrameCoord();
+		protected abstract int GetFirstReelCoord(int iSetID);
+
+		/// <summary>The visible rows of a set's reels.</summary>
+		protected abstract int GetRowCount(int iSetID);
+
+		/// <summary>The shadow the payline renderer draws under a winning symbol.</summary>
+		protected abstract PhantomTexture GetSymbolShadowTexture();
+
+		/// <summary>The win stack, built before the reel sets (their payline renderers show on it).</summary>
+		protected abstract void InitWinstack();
+
+		/// <summary>The least a free spin round pays, in credits.</summary>
+		protected abstract long GetBonusGuarantee();
+
+		/// <summary>The Blade lines of the game's reels, all bet.</summary>
+		protected virtual int GetPaylineCount()
+		{
+			return 80;
+		}
+
+		/// <summary>The lines a set's wins are on (the free set may have more rows than the main).</summary>
+		protected virtual PaylineConfiguration GetPaylineConfiguration(int iSetID)
+		{
+			return pPaylineConfiguration;
+		}
+
+		protected virtual HydraReelSet CreateReelSet()
+		{
+			return new HydraReelSet();
+		}
+
+		protected virtual HydraSlotReel CreateReel(int iSetID, int iReel, HydraSymbol[] symbols, int[] reelProbs, PhantomRect clipRect)
+		{
+			return new HydraSlotReel(iReel, symbols, reelProbs, GetRowCount(iSetID), clipRect, true);
+		}
+
+		public override void InitPreAssetVariables()
+		{
+			base.InitPreAssetVariables();
+			m_iNumberOfPaylines = GetPaylineCount();
+			m_iPaylinesBetCount = GetPaylineCount();
+			m_iBetPerLine = CONFIG_defaultBetPerLine;
+		}
+
+		protected override void InitCoords()
+		{
+			base.InitCoords();
+			PhantomRect tmpRect = GetCoordLoader().GetRect(GetReelFrameCoord());
+			pList_HydraBladeCoords[0] = tmpRect.Clone();
+			tmpRect.y += tmpRect.h;
+			tmpRect.h = 0;
+			pList_HydraBladeCoords[1] = tmpRect.Clone();
+			InitScalingVariables();
+		}
+
+		protected override void InitBaseGameCoords()
+		{
+			base.InitBaseGameCoords();
+			pList_HydraBaseCoords[0] = GetCoordLoader().GetRect(GetBackgroundCoord());
+		}
+
+		protected override void InitReelSets()
+		{
+			InitWinstack();
+			HydraPhantomMathModel math = mathModel as HydraPhantomMathModel;
+			int[] sets = new int[] { HydraBladeSlotGameEnums.REEL_SET_MAIN, HydraBladeSlotGameEnums.REEL_SET_FREE };
+			foreach (int iSetID in sets)
+			{
+				PaylineConfiguration lines = GetPaylineConfiguration(iSetID);
+				HydraSymbol[] symbols = iSetID == HydraBladeSlotGameEnums.REEL_SET_MAIN ? pSymbols_Main : pSymbols_Free;
+				InitReelSet(iSetID, m_iBetPerLine, symbols, lines.GetPaylineShapes(), lines.GetPaylineColors(), math.GetReelProbsForSet(iSetID));
+			}
+			ActivateReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+		}
+
+		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
+		{
+			HydraReelSet reelSet = CreateReelSet();
+			reelSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
+			reelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
+			reelSet.SetReelSetID(iSetID);
+			reelSet.AttachPaylineShapes(paylines);
+			reelSet.AttachPaylineColors(paylineColors);
+			reelSet.SetBetPerLine(betPerLine);
+			reelSet.SetPaylinesBetCount(m_iPaylinesBetCount);
+			reelSet.SetShouldStopAnimationsWhenCyclingPaylines(true);
+			reelSet.SetUseConstantPaylineCycleRate(iSetID != HydraBladeSlotGameEnums.REEL_SET_MAIN);
+
+			HydraSymbolScalingPaylineRenderer pr = new HydraSymbolScalingPaylineRenderer(GetGlobalReelframeScale, pWinstack, GetWinningSymbolMaxScale(), 600, pPoint_ReelframeMinCenter, GetSymbolShadowTexture(), null, null, new PhantomPoint(0, 0));
+			pr.SetShouldAllClonedSymbolsAnimate();
+			reelSet.AttachPaylineRenderer(pr);
+
+			for (int i = 0; i < reelProbs.Length; i++)
+			{
+				HydraSlotReel reel = CreateReel(iSetID, i, symbols, reelProbs[i], GetCoordLoader().GetRect(GetFirstReelCoord(iSetID) + i));
+				reel.SetReelStopSound(pAssetMap_Blade.pSample_ReelStop);
+				reel.SetRenderSymbolsOrder(false);
+				reel.SetUseDirectSymbolSizeOption(true);
+				reelSet.Add(reel);
+			}
+
+			reelSet.Init();
+			pListReelSets.Add(reelSet);
+		}
+
+		/// <summary>Shows and runs one of the two sets, the other hidden and still.</summary>
+		protected void ActivateReelSet(int iSetID)
+		{
+			for (int i = 0; i < pListReelSets.Size(); i++)
+			{
+				bool bActive = (i == iSetID);
+				pListReelSets.At(i).SetIsActive(bActive);
+				pListReelSets.At(i).SetIsVisible(bActive);
+				pListReelSets.At(i).SetDoBroadcastLineInfo(bActive);
+			}
+		}
+
+		public override float GetPaylineCycleInterval()
+		{
+			if (bInstaSpinsEnabled)
+			{
+				return 5f;
+			}
+			return m_bDoingFreeSpins ? 650f : 1500f;
+		}
+
+		public override void InitPaycharts()
+		{
+			base.InitPaycharts();
+			m_pPaychartObject.SetPayglassDrawRect(GetCoordLoader().GetRect(GetReelFrameCoord()));
+		}
+
+		protected override PhantomSprite GetGlobalReelframeScalingSprite()
+		{
+			return pSprite_ReelPlate;
+		}
+
+		public override void UpdateGame()
+		{
+			base.UpdateGame();
+			pSprite_Timer.Update();
+		}
+
+		protected override void ResetSpinBasedVariables()
+		{
+			base.ResetSpinBasedVariables();
+			iBonusReelsLanded = 0;
+		}
+
+		/// <summary>
+		/// Each reel that lands stops the next; a reel landing bonus symbols plays the next Blade
+		/// bonus trigger sound, rising with each.
+		/// </summary>
+		public override void HandleReelLandedEvent(int iSetID, int iReelID)
+		{
+			base.HandleReelLandedEvent(iSetID, iReelID);
+			if (iReelID < pListReelSets.At(iSetID).GetNumberOfReels() - 1)
+			{
+				pListReelSets.At(iSetID).StopReel(iReelID + 1, 150f);
+			}
+			if (GetNumberOfBonusSymbolsOnReel(iSetID, iReelID) > 0)
+			{
+				if (!bInstaSpinsEnabled && iBonusReelsLanded < pAssetMap_Blade.pSamples_BladeBonusTrigs.Length)
+				{
+					pAssetMap_Blade.pSamples_BladeBonusTrigs[iBonusReelsLanded].Play();
+				}
+				iBonusReelsLanded++;
+			}
+		}
+
+		public override void CalibrateFreeSpins()
+		{
+			base.CalibrateFreeSpins();
+			ActivateReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE);
+			pListReelSets.At(HydraBladeSlotGameEnums.REEL_SET_FREE).RandomizeReels();
+		}
+
+		public override void CalibrateNormalSpins()
+		{
+			base.CalibrateNormalSpins();
+			ActivateReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+		}
+
+		protected override int GetNumberOfFreeSpinsAwarded()
+		{
+			return mathModel.GetNumberOfInitialFreeSpins(GetTotalNumberOfBonusSymbolsOnReels(GetAppropriateReelSet()));
+		}
+
+		protected override int GetNumberOfRetriggerSpinsAwarded()
+		{
+			return mathModel.GetNumberOfRetriggerFreeSpins(GetTotalNumberOfBonusSymbolsOnReels(GetAppropriateReelSet()));
+		}
+
+		/// <summary>Bonus symbols enough in the free spins add the retrigger's spins before the pays.</summary>
+		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
+		{
+			base.AddPrePayBonusRoundsToQueue(theQueue);
+			if (m_bDoingFreeSpins && GameDoesRetriggerFreeSpins() && ShouldTriggerFSBonus())
+			{
+				bHasRetriggered = true;
+				AddRetriggerBonusToQueue(theQueue);
+			}
+		}
+
+		protected override void InitFSRetrigger()
+		{
+			base.InitFSRetrigger();
+			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			pSprite_FreeSpins.QueueFade(fStartTime, 0f, 1f, 250f);
+			pSprite_FreeSpins.QueueFade(fStartTime + 1500f, 1f, 0f, 250f);
+			if (!bInstaSpinsEnabled)
+			{
+				pSprite_Timer.QueueDummyAction(fStartTime, 1750f);
+			}
+		}
+
+		protected override void UpdateFSRetrigger()
+		{
+			if (pSprite_Timer.ActionsComplete())
+			{
+				CheckPayoutStatus();
+			}
+		}
+
+		/// <summary>The free spins' award banners: shown once the trigger has played, gone on a touch.</summary>
+		protected virtual PhantomSprite[] GetAwardSprites()
+		{
+			return new PhantomSprite[] { pSprite_FreeSpins, pSprite_TouchToStart };
+		}
+
+		/// <summary>The award banners come in (the game may show more with them).</summary>
+		protected virtual void ShowFreeSpinsAward(float fStartTime)
+		{
+			foreach (PhantomSprite sprite in GetAwardSprites())
+			{
+				sprite.QueueFade(fStartTime, 0f, 1f, 250f);
+			}
+		}
+
+		/// <summary>
+		/// The trigger plays (the game's InitFSTransIn queued it on the timer), then the bonus
+		/// triggered banner gives way to the award, which stays until a touch.
+		/// </summary>
+		protected override void UpdateFSTransIn()
+		{
+			if (!pSprite_Timer.ActionsComplete())
+			{
+				return;
+			}
+			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			if (!bTransInShowingAward)
+			{
+				bTransInShowingAward = true;
+				pSprite_BonusTriggered.QueueFade(fStartTime, 1f, 0f, 250f);
+				ShowFreeSpinsAward(fStartTime);
+			}
+			else if (PhantomUtil.IsMouseButtonUp() || bInstaSpinsEnabled)
+			{
+				foreach (PhantomSprite sprite in GetAwardSprites())
+				{
+					sprite.QueueFade(fStartTime, 1f, 0f, 250f);
+				}
+				CheckPayoutStatus();
+			}
+		}
+
+		protected override void AddFreeSpinWinInfoToRelevantPaylineList(WinningLineInfo line)
+		{
+			if (m_i64FreeSpinWinAmount + i64BonusGuaranteeOffset < GetBonusGuarantee())
+			{
+				m_i64FreeSpinWinAmount = GetBonusGuarantee() - i64BonusGuaranteeOffset;
+			}
+			base.AddFreeSpinWinInfoToRelevantPaylineList(line);
+			line.winningLineType = WinningLineTypes.BONUS;
+		}
+	}
+}
