@@ -10,6 +10,7 @@ using RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream;
 using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
@@ -238,6 +239,41 @@ public class PartBFamilyTests
 
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => iReady == 1, 9000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Mermaids Dream (its game class written for this build on the shared Blade HD free spin
+	/// base): three bonus symbols, each two rows tall and counted once, give the math's free spins
+	/// for three after a touch, on the free set's eight rows.
+	/// </summary>
+	[Fact]
+	public void MermaidsDreamsThreeTallBonusSymbolsGiveTheMathsFreeSpinsOnTheEightRowFreeReels()
+	{
+		SGSlotGameInterface slot;
+		MermaidsDreamSlotGame game = PartDFamilyTests.LoadGame<SlotMermaidsDreamGameController, MermaidsDreamSlotGame>(out slot, "HydraBase", "HydraBladeHD", "MermaidsDream");
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		MethodInfo bonuses = typeof(HydraBladeSlotGame).GetMethod("GetTotalNumberOfBonusSymbolsOnReels", BindingFlags.Instance | BindingFlags.NonPublic);
+		int iReady = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		HydraReelSet reels = game.GetReelSet(MermaidsDreamSlotGameEnums.REELSET_MAIN);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { i < 3 ? reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(MermaidsDreamSlotGameEnums.SYMBOL_BASE_WATERFALLA, 1) : reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(MermaidsDreamSlotGameEnums.SYMBOL_BASE_SHIPA, 1) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		EngineHost.RunUntil(() => iReady > 0, 300);
+		Assert.Equal(0, iReady);
+		Assert.Equal(3, (int)bonuses.Invoke(game, new object[] { MermaidsDreamSlotGameEnums.REELSET_MAIN }));
+
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(3), (int)freeSpins.GetValue(game));
+		HydraReelSet free = game.GetReelSet(MermaidsDreamSlotGameEnums.REELSET_FREE);
+		Assert.True(free.GetIsActive());
+		Assert.False(reels.GetIsActive());
+		Assert.Equal(8, free.GetNumberOfVisibleRowsForReel(0));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -486,6 +486,454 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 			i64BetPerLine = betPerLine;
 		}
 	}
+	/// <summary>
+	/// The game: five reels of four rows on the 40 lines, the wild and the bonus two rows tall.
+	/// Three or more bonus symbols start the free spins the math awards, shown on the awarded
+	/// tally until a touch; they play on five reels of eight half-height rows on the 80 lines,
+	/// where the bird and the fish are two rows tall too, and three bonus symbols more add the
+	/// math's retrigger spins. A free spin round that wins less than the math's bonus guarantee
+	/// (times the total bet) is topped up to it.
+	/// </summary>
+	public class MermaidsDreamSlotGame : HydraBladeHDFreeSpinSlotGame
+	{
+		private const int REEL_COUNT = 5;
+		private const int MAIN_ROW_COUNT = 4;
+		private const int FREE_ROW_COUNT = 8;
+
+		protected MermaidsDreamAssetMap assetMap_MD;
+
+		private PaylineConfiguration pPaylineConfiguration_Free;
+		private MermaidsDreamWinstack pWinstack_Main;
+		private MermaidsDreamWinstack pWinstack_Free;
+
+		private PhantomSprite pSprite_Background;
+		private PhantomSprite pSprite_BackgroundFS;
+		private PhantomSprite pSprite_WinstackPanel;
+		private PhantomSprite pSprite_WinstackReelFrame;
+		private PhantomSprite pSprite_Logo;
+		private PhantomSprite pSprite_FSLogo;
+		private PhantomSprite pSprite_FreeSpinsCount;
+		private PhantomSprite pSprite_FreeSpinsText;
+		private PhantomSprite pSprite_Retrigger;
+		private PhantomSprite pSprite_RetriggerCount;
+		private PhantomSprite pSprite_FreeSpinsTotal;
+		private PhantomSprite pSprite_BonusGuarantee;
+
+		public MermaidsDreamSlotGame() : base()
+		{
+		}
+
+		public override string GetSlotName()
+		{
+			return "Mermaids Dream";
+		}
+
+		public override PhantomSample GetIntroMusic()
+		{
+			return assetMap_MD.pSample_Intro;
+		}
+
+		protected override int GetPaylineCount()
+		{
+			return 40;
+		}
+
+		protected override void InitializeAssetMaps()
+		{
+			base.InitializeAssetMaps();
+			assetMap_MD = new MermaidsDreamAssetMap(atlas);
+			assetMapManager.Add(assetMap_MD);
+		}
+
+		public override void InitMathModel()
+		{
+			base.InitMathModel();
+			mathModel = new MermaidsDreamMathClass();
+			mathModel.SetMathLoader(assetMap_MD.pMaths);
+			mathModel.InitMathVars();
+		}
+
+		protected override CoordLoader GetCoordLoader()
+		{
+			return assetMap_MD.pCoords;
+		}
+
+		protected override int GetBackgroundCoord()
+		{
+			return MermaidsDreamSlotGameEnums.COORDS_Background;
+		}
+
+		protected override int GetReelFrameCoord()
+		{
+			return MermaidsDreamSlotGameEnums.COORDS_ReelFrame;
+		}
+
+		protected override int GetFirstReelCoord(int iSetID)
+		{
+			return iSetID == MermaidsDreamSlotGameEnums.REELSET_FREE ? MermaidsDreamSlotGameEnums.COORDS_FSReel1 : MermaidsDreamSlotGameEnums.COORDS_Reel1;
+		}
+
+		protected override int GetRowCount(int iSetID)
+		{
+			return iSetID == MermaidsDreamSlotGameEnums.REELSET_FREE ? FREE_ROW_COUNT : MAIN_ROW_COUNT;
+		}
+
+		protected override PhantomTexture GetSymbolShadowTexture()
+		{
+			return m_bDoingFreeSpins ? assetMap_MD.pTexture_FreeSymbolShadow : assetMap_MD.pTexture_BaseSymbolShadow;
+		}
+
+		protected override PaylineConfiguration GetPaylineConfiguration(int iSetID)
+		{
+			return iSetID == MermaidsDreamSlotGameEnums.REELSET_FREE ? pPaylineConfiguration_Free : pPaylineConfiguration;
+		}
+
+		protected override HydraReelSet CreateReelSet()
+		{
+			return new MermaidsDreamReelSet();
+		}
+
+		protected override HydraSlotReel CreateReel(int iSetID, int iReel, HydraSymbol[] symbols, int[] reelProbs, PhantomRect clipRect)
+		{
+			return new MermaidsDreamReel(iReel, symbols, reelProbs, GetRowCount(iSetID), clipRect);
+		}
+
+		public override void InitPhantomSprites()
+		{
+			base.InitPhantomSprites();
+			CoordLoader c = assetMap_MD.pCoords;
+
+			pSprite_Background = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_Backgound, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_Background));
+			pSprite_BackgroundFS = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_BackgoundFS, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_FSBackground), 0f);
+			pSprite_ReelPlate = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_BaseReelFrame, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_ReelFrame));
+			pSprite_WinstackPanel = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_FrameTop, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_WinstackPanel));
+			pSprite_WinstackReelFrame = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_WinStackReelFrame, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_WinstackReelFrame));
+			pSprite_Logo = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_Logo, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_MermaidsDreamlogo));
+			pSprite_FSLogo = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_FSLogo, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_FSMermaidsDreamlogo), 0f);
+
+			pSprite_BonusTriggered = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_WinStackBonusAwarded, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_BonusAwardedText), 0f);
+			pSprite_FreeSpins = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_Transition, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_FSAwardedTally_TransCorners), 0f);
+			pSprite_FreeSpinsCount = PhantomSpriteFactory.CreateFontSprite(assetMap_MD.pFont_FSAwarded, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_FSAwardedFont_), 0f, "0", c.GetRect(MermaidsDreamSlotGameEnums.COORDS_FSAwardedFont_).w);
+			pSprite_FreeSpinsText = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_FSAwarded, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_FSAwardedText), 0f);
+			pSprite_TouchToStart = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_TouchAnyButtonToStart, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_TouchAnyButtonToStart), 0f);
+			pSprite_Retrigger = PhantomSpriteFactory.CreateTextureSprite(assetMap_MD.pTexture_AdditionalFSAwarded, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_RetriggerAwarded), 0f);
+			pSprite_RetriggerCount = PhantomSpriteFactory.CreateFontSprite(assetMap_MD.pFont_AdditionalFS, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_AdditionalFS_FontRect), 0f, "0", c.GetRect(MermaidsDreamSlotGameEnums.COORDS_AdditionalFS_FontRect).w);
+			pSprite_FreeSpinsTotal = PhantomSpriteFactory.CreateFontSprite(assetMap_MD.pFont_WSFS, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_WSFSTotal_FontRect), 0f, "0", c.GetRect(MermaidsDreamSlotGameEnums.COORDS_WSFSTotal_FontRect).w);
+			pSprite_BonusGuarantee = PhantomSpriteFactory.CreateTextureSprite(pAssetMap_Blade.pTexture_BonusGuarantee, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_WinstackCenterText_), 0f);
+			pSprite_Celebration = new PhantomSprite();
+		}
+
+		/// <summary>
+		/// The base symbols (the wild and the bonus two rows tall) and the free ones, numbered on
+		/// from them; the free list's first places hold the base symbols at the free rows' height,
+		/// so that every place of it is a symbol.
+		/// </summary>
+		protected override void InitSymbolLists()
+		{
+			PhantomRect mainRect = assetMap_MD.pCoords.GetRect(MermaidsDreamSlotGameEnums.COORDS_Symbol_272x180);
+			PhantomRect freeRect = assetMap_MD.pCoords.GetRect(MermaidsDreamSlotGameEnums.COORDS_Symbol_272x90);
+			pSymbols_Main = new HydraSymbol[MermaidsDreamSlotGameEnums.SYMBOL_BASE_COUNT];
+			pSymbols_Free = new HydraSymbol[MermaidsDreamSlotGameEnums.SYMBOL_FREE_COUNT];
+			for (int i = 0; i < MermaidsDreamSlotGameEnums.SYMBOL_BASE_COUNT; i++)
+			{
+				pSymbols_Main[i] = new HydraSymbol(i, assetMap_MD.pAnims_BaseSymbols[i], mainRect.w, mainRect.h);
+				pSymbols_Main[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
+				pSymbols_Free[i] = new HydraSymbol(i, assetMap_MD.pAnims_BaseSymbols[i], freeRect.w, freeRect.h);
+			}
+			for (int i = MermaidsDreamSlotGameEnums.SYMBOL_BASE_COUNT; i < MermaidsDreamSlotGameEnums.SYMBOL_FREE_COUNT; i++)
+			{
+				pSymbols_Free[i] = new HydraSymbol(i, assetMap_MD.pAnims_FreeSymbols[i], freeRect.w, freeRect.h);
+				pSymbols_Free[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
+			}
+
+			SetTallPair(pSymbols_Main, MermaidsDreamSlotGameEnums.SYMBOL_BASE_SHIPA, MermaidsDreamSlotGameEnums.SYMBOL_BASE_SHIPB);
+			SetTallPair(pSymbols_Main, MermaidsDreamSlotGameEnums.SYMBOL_BASE_WATERFALLA, MermaidsDreamSlotGameEnums.SYMBOL_BASE_WATERFALLB);
+			SetTallPair(pSymbols_Free, MermaidsDreamSlotGameEnums.SYMBOL_FREE_SHIPA, MermaidsDreamSlotGameEnums.SYMBOL_FREE_SHIPB);
+			SetTallPair(pSymbols_Free, MermaidsDreamSlotGameEnums.SYMBOL_FREE_PARROTA, MermaidsDreamSlotGameEnums.SYMBOL_FREE_PARROTB);
+			SetTallPair(pSymbols_Free, MermaidsDreamSlotGameEnums.SYMBOL_FREE_CLOWNFISHA, MermaidsDreamSlotGameEnums.SYMBOL_FREE_CLOWNFISHB);
+			SetTallPair(pSymbols_Free, MermaidsDreamSlotGameEnums.SYMBOL_FREE_WATERFALLA, MermaidsDreamSlotGameEnums.SYMBOL_FREE_WATERFALLB);
+
+			int[] wilds = new int[] { MermaidsDreamSlotGameEnums.SYMBOL_BASE_SHIPA, MermaidsDreamSlotGameEnums.SYMBOL_BASE_SHIPB };
+			foreach (int iWild in wilds)
+			{
+				pSymbols_Main[iWild].SetWildBehavior(true, false);
+				pSymbols_Free[iWild + MermaidsDreamSlotGameEnums.SYMBOL_BASE_COUNT].SetWildBehavior(true, false);
+			}
+			SetBonus(pSymbols_Main, MermaidsDreamSlotGameEnums.SYMBOL_BASE_WATERFALLA);
+			SetBonus(pSymbols_Main, MermaidsDreamSlotGameEnums.SYMBOL_BASE_WATERFALLB);
+			SetBonus(pSymbols_Free, MermaidsDreamSlotGameEnums.SYMBOL_FREE_WATERFALLA);
+			SetBonus(pSymbols_Free, MermaidsDreamSlotGameEnums.SYMBOL_FREE_WATERFALLB);
+		}
+
+		private void SetTallPair(HydraSymbol[] symbols, int iTop, int iBottom)
+		{
+			symbols[iTop].AddTallSymbolPiece(iBottom);
+			symbols[iBottom].AddTallSymbolPiece(iTop);
+		}
+
+		private void SetBonus(HydraSymbol[] symbols, int iSymbol)
+		{
+			symbols[iSymbol].SetWildBehavior(false, false);
+			symbols[iSymbol].SetIsBonusSymbol(true);
+			symbols[iSymbol].SetIsScatterSymbol(true);
+			symbols[iSymbol].SetScattersMustBeAdjacentBehavior(false);
+			symbols[iSymbol].SetRenderBehavior(true, true);
+		}
+
+		public override void InitPaylineRenderer()
+		{
+			base.InitPaylineRenderer();
+			pPaylineConfiguration = new PaylineConfiguration_40_Lines_MermaidsDream();
+			pPaylineConfiguration_Free = new PaylineConfiguration_80_Lines_MermaidsDream();
+		}
+
+		/// <summary>
+		/// A win stack for each set (the free one's mini reels have the free rows): the mini
+		/// reels, their label, line number, pays and guarantee.
+		/// </summary>
+		protected override void InitWinstack()
+		{
+			pWinstack_Main = CreateWinstack(MAIN_ROW_COUNT, MermaidsDreamSlotGameEnums.SYMBOL_BASE_COUNT, assetMap_MD.pAnims_MiniSymbols, 0);
+			pWinstack_Free = CreateWinstack(FREE_ROW_COUNT, MermaidsDreamSlotGameEnums.SYMBOL_FREE_COUNT, assetMap_MD.pAnims_MiniSymbols, MermaidsDreamSlotGameEnums.SYMBOL_BASE_COUNT);
+			pWinstack = pWinstack_Main;
+		}
+
+		/// <summary>A win stack whose mini symbols are the base ones, free symbol i showing base symbol i - iFirstMini.</summary>
+		private MermaidsDreamWinstack CreateWinstack(int iRows, int iSymbolCount, AnimatingTileMap[] minis, int iFirstMini)
+		{
+			CoordLoader c = assetMap_MD.pCoords;
+			PhantomArrayList<PhantomRect> pRects = new PhantomArrayList<PhantomRect>();
+			PhantomArrayList<PhantomRect> pBonusRects = new PhantomArrayList<PhantomRect>();
+			for (int i = 0; i < REEL_COUNT; i++)
+			{
+				pRects.Add(c.GetRect(MermaidsDreamSlotGameEnums.COORDS_WinStackReel1 + i));
+				pBonusRects.Add(c.GetRect(MermaidsDreamSlotGameEnums.COORDS_WinStackBonus1 + i));
+			}
+			PhantomRect cell = c.GetRect(MermaidsDreamSlotGameEnums.COORDS_WinstackMiniSymbol_00);
+			cell.h = cell.h * MAIN_ROW_COUNT / iRows;
+			MermaidsDreamWinstack stack = new MermaidsDreamWinstack(assetMap_MD.pTexture_WinStackReelFrame, c.GetRect(MermaidsDreamSlotGameEnums.COORDS_WinstackReelFrame), 1f);
+			stack.InitGrid(assetMap_HydraBase.pTexture_whiteBox, cell, pRects, iRows, assetMap_MD.pTilemap_MiniReelText, 1f, c.GetRect(MermaidsDreamSlotGameEnums.COORDS_MinireelText_), 0, 1, 2);
+			stack.InitLineText(assetMap_MD.pFont_Lines, c.GetRect(MermaidsDreamSlotGameEnums.COORDS_LinesFont_FontRect), 1f);
+			stack.InitWinningSymbolArea(pBonusRects, 0.3f, c.GetRect(MermaidsDreamSlotGameEnums.COORDS_LinesFont_FiftyPercent_FontRect), c.GetRect(MermaidsDreamSlotGameEnums.COORDS_LinesFont_FontRect));
+			stack.InitPaysArea(assetMap_MD.pFont_Lines, c.GetRect(MermaidsDreamSlotGameEnums.COORDS_LinesFont_FontRect), 1f, assetMap_MD.pTexture_WinStackPays, c.GetRect(MermaidsDreamSlotGameEnums.COORDS_WinstackPays));
+			stack.InitBonusGuaranteeComponents(pAssetMap_Blade.pTexture_BonusGuarantee, c.GetRect(MermaidsDreamSlotGameEnums.COORDS_WinstackCenterText_), 1f);
+			for (int i = iFirstMini; i < iSymbolCount; i++)
+			{
+				stack.SetWinstackAnimatingTilemapForSymbol(i, minis[System.Math.Min(i - iFirstMini, minis.Length - 1)].Clone(), 0);
+			}
+			return stack;
+		}
+
+		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
+		{
+			pWinstack = iSetID == MermaidsDreamSlotGameEnums.REELSET_FREE ? pWinstack_Free : pWinstack_Main;
+			base.InitReelSet(iSetID, betPerLine, symbols, paylines, paylineColors, reelProbs);
+			pWinstack = pWinstack_Main;
+		}
+
+		/// <summary>The help pages the asset map lists, each on the help background.</summary>
+		public override void InitPaycharts()
+		{
+			base.InitPaycharts();
+			for (int iPage = 0; iPage < assetMap_MD.pList_PayChartTextures.Size(); iPage++)
+			{
+				m_pPaychartObject.AddPaychartPage(assetMap_MD.pTexture_HelpBGCenter);
+				PhantomTexture[] textures = assetMap_MD.pList_PayChartTextures[iPage];
+				PhantomRect[] rects = assetMap_MD.pList_PayChart_Rects[iPage];
+				for (int i = 0; i < textures.Length; i++)
+				{
+					m_pPaychartObject.AddElementTexture(textures[i], rects[i], iPage, false, 2);
+				}
+			}
+		}
+
+		public override void InitCelebrations()
+		{
+			MermaidsDreamCelebrations cels = new MermaidsDreamCelebrations(m_bShowAsCash, bCountupFreeSpinsInstantly);
+			InitBladeCelebrationsHD(cels);
+			cels.SetFreeSpinsMusic(assetMap_MD.pSample_FSLoop);
+			pSlotCelebrationManager = cels;
+		}
+
+		public override void RenderReelPlateLayer()
+		{
+			PhantomSprite[] plate = new PhantomSprite[] { pSprite_Background, pSprite_BackgroundFS, pSprite_ReelPlate, pSprite_WinstackPanel, pSprite_WinstackReelFrame };
+			foreach (PhantomSprite sprite in plate)
+			{
+				sprite.Update();
+				sprite.Draw();
+			}
+			if (pWinstack != null)
+			{
+				pWinstack.Draw();
+			}
+			base.RenderReelPlateLayer();
+		}
+
+		public override void RenderGameLogoAndInfoBanners()
+		{
+			base.RenderGameLogoAndInfoBanners();
+			PhantomSprite[] banners = new PhantomSprite[] { pSprite_Logo, pSprite_FSLogo, pSprite_BonusTriggered, pSprite_FreeSpinsTotal, pSprite_BonusGuarantee };
+			foreach (PhantomSprite sprite in banners)
+			{
+				sprite.Update();
+				sprite.Draw();
+			}
+		}
+
+		public override void RenderGameOverlay()
+		{
+			base.RenderGameOverlay();
+			PhantomSprite[] award = new PhantomSprite[] { pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_FreeSpinsText, pSprite_TouchToStart, pSprite_Retrigger, pSprite_RetriggerCount };
+			foreach (PhantomSprite sprite in award)
+			{
+				sprite.Update();
+				sprite.Draw();
+			}
+		}
+
+		/// <summary>The win stack shows the pays for the spin's bet per line.</summary>
+		protected override void ResetSpinBasedVariables()
+		{
+			base.ResetSpinBasedVariables();
+			pWinstack_Main.SetBetPerLine(m_iBetPerLine);
+			pWinstack_Free.SetBetPerLine(m_iBetPerLine);
+		}
+
+		/// <summary>A bonus symbol two rows tall counts once on its reel.</summary>
+		protected override int GetNumberOfBonusSymbolsOnReel(int iSetID, int iReelID)
+		{
+			HydraReelSet pReelSet = GetReelSet(iSetID);
+			int iCount = 0;
+			HydraSymbol pPrevious = null;
+			for (int iRow = 1; iRow <= pReelSet.GetNumberOfVisibleRowsForReel(iReelID); iRow++)
+			{
+				HydraSymbol pSymbol = pReelSet.GetHydraSymbolImage(iReelID, iRow);
+				if (pSymbol != null && pSymbol.IsBonusSymbol() && (pPrevious == null || !pSymbol.SymbolIsTallSymbol(pPrevious.GetIndex())))
+				{
+					iCount++;
+				}
+				pPrevious = pSymbol;
+			}
+			return iCount;
+		}
+
+		/// <summary>The free set, its logo, background and win stack in; the base ones out.</summary>
+		public override void CalibrateFreeSpins()
+		{
+			base.CalibrateFreeSpins();
+			ShowFreeSpinsScreen(true);
+		}
+
+		public override void CalibrateNormalSpins()
+		{
+			base.CalibrateNormalSpins();
+			ShowFreeSpinsScreen(false);
+		}
+
+		private void ShowFreeSpinsScreen(bool bFree)
+		{
+			pWinstack = bFree ? pWinstack_Free : pWinstack_Main;
+			pSprite_Background.SetFadeLevel(bFree ? 0f : 1f);
+			pSprite_Logo.SetFadeLevel(bFree ? 0f : 1f);
+			pSprite_BackgroundFS.SetFadeLevel(bFree ? 1f : 0f);
+			pSprite_FSLogo.SetFadeLevel(bFree ? 1f : 0f);
+		}
+
+		/// <summary>The trigger: the bonus awarded text and the intro, the free reels holding their edges still.</summary>
+		protected override void InitFSTransIn()
+		{
+			base.InitFSTransIn();
+			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			SetBonusGuaranteeOffset(0);
+			bTransInShowingAward = false;
+			(GetReelSet(MermaidsDreamSlotGameEnums.REELSET_FREE) as MermaidsDreamReelSet).SetIsDoingTransinAnimation(true);
+			pSprite_BonusTriggered.QueueFade(fStartTime, 0f, 1f, 250f);
+			if (!bInstaSpinsEnabled)
+			{
+				assetMap_MD.pSample_FSIntro.Play();
+				pSprite_Timer.QueueDummyAction(fStartTime, 1500f);
+			}
+		}
+
+		protected override PhantomSprite[] GetAwardSprites()
+		{
+			return new PhantomSprite[] { pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_FreeSpinsText, pSprite_TouchToStart };
+		}
+
+		/// <summary>The awarded tally with the number of spins.</summary>
+		protected override void ShowFreeSpinsAward(float fStartTime)
+		{
+			pSprite_FreeSpinsCount.SetText(GetNumberOfFreeSpinsAwarded().ToString());
+			base.ShowFreeSpinsAward(fStartTime);
+		}
+
+		protected override void UpdateFSTransIn()
+		{
+			base.UpdateFSTransIn();
+			if (bTransInShowingAward && pSprite_TouchToStart.ActionsComplete() && pSprite_TouchToStart.GetFadeLevel() == 0f)
+			{
+				(GetReelSet(MermaidsDreamSlotGameEnums.REELSET_FREE) as MermaidsDreamReelSet).SetIsDoingTransinAnimation(false);
+			}
+		}
+
+		/// <summary>The retrigger: the additional free spins awarded, with their number.</summary>
+		protected override void InitFSRetrigger()
+		{
+			base.InitFSRetrigger();
+			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			pSprite_RetriggerCount.SetText(GetNumberOfRetriggerSpinsAwarded().ToString());
+			PhantomSprite[] retrigger = new PhantomSprite[] { pSprite_Retrigger, pSprite_RetriggerCount };
+			foreach (PhantomSprite sprite in retrigger)
+			{
+				sprite.QueueFade(fStartTime, 0f, 1f, 250f);
+				sprite.QueueFade(fStartTime + 1500f, 1f, 0f, 250f);
+			}
+		}
+
+		/// <summary>
+		/// The end of the free spins: the guarantee is checked, their total shown in the win stack
+		/// with the end sound, and the base reels come back.
+		/// </summary>
+		protected override void InitFSTransOut()
+		{
+			base.InitFSTransOut();
+			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			bUseBonusGuarantee = m_i64FreeSpinWinAmount + i64BonusGuaranteeOffset < GetBonusGuarantee();
+			pSprite_FreeSpinsTotal.SetText(MermaidsDreamUtil.GetMoneyStringFromPennies(m_i64FreeSpinWinAmount, true, false, 1, m_iBetPerLine));
+			pSprite_FreeSpinsTotal.QueueFade(fStartTime, 0f, 1f, 250f);
+			pSprite_FreeSpinsTotal.QueueFade(fStartTime + 2000f, 1f, 0f, 250f);
+			pSlotCelebrationManager.StopFreeSpinMusic(0);
+			if (!bInstaSpinsEnabled)
+			{
+				assetMap_MD.pSample_FSEnd.Play();
+				pSprite_Timer.QueueDummyAction(fStartTime, 2250f);
+			}
+		}
+
+		protected override void UpdateFSTransOut()
+		{
+			if (!pSprite_Timer.ActionsComplete())
+			{
+				return;
+			}
+			if (bUseBonusGuarantee)
+			{
+				float fStartTime = PhantomUtil.PhantomGetTimeMS();
+				pSprite_BonusGuarantee.QueueFade(fStartTime, 0f, 1f, 100f);
+				pSprite_BonusGuarantee.QueueFade(fStartTime + 3000f, 1f, 0f, 100f);
+				assetMap_MD.pSample_BonusGuarantee.Play();
+			}
+			CheckPayoutStatus();
+		}
+
+		/// <summary>The guaranteed free spin win: the math's bonus guarantee times the total bet.</summary>
+		protected override long GetBonusGuarantee()
+		{
+			return assetMap_MD.pMaths.GetValueTable("BonusGuarantee").At(0) * GetTotalBetAmount(false);
+		}
+	}
+	[RequireComponent(typeof(MermaidsDreamSlotGame))]
 	public class SlotMermaidsDreamGameController : SGSlotGameController<MermaidsDreamSlotGame>
 	{
 		protected override void Awake ()
