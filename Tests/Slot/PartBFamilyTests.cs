@@ -11,6 +11,7 @@ using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma;
 using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
@@ -274,6 +275,39 @@ public class PartBFamilyTests
 		Assert.True(free.GetIsActive());
 		Assert.False(reels.GetIsActive());
 		Assert.Equal(8, free.GetNumberOfVisibleRowsForReel(0));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Montezuma (its game class written for this build): three disks turn the big wheel to the
+	/// math's free spin wheel stop and the small one to its multiplier wheel stop; after a touch
+	/// the free spins are the first's prize and their wins are paid at the second's.
+	/// </summary>
+	[Fact]
+	public void MontezumasThreeDisksTurnTheWheelsToTheFreeSpinsAndTheirMultiplier()
+	{
+		SGSlotGameInterface slot;
+		MontezumaSlotGame game = PartDFamilyTests.LoadGame<HDSlotMontezumaGameController, MontezumaSlotGame>(out slot, "HydraBase", "HydraBladeHD", "Montezuma");
+		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", own);
+		FieldInfo showingAward = typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraBladeHDFreeSpinSlotGame).GetField("bTransInShowingAward", own);
+		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i < 3 ? 11 : 0, 1) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => (bool)showingAward.GetValue(game), 20000));
+		int iFreeSpinStop = (int)typeof(MontezumaSlotGame).GetField("iFreeSpinWheelStop", own).GetValue(game);
+		int iMultiplierStop = (int)typeof(MontezumaSlotGame).GetField("iMultiplierWheelStop", own).GetValue(game);
+		MontezumaMathModel math = (MontezumaMathModel)game.mathModel;
+
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.Equal(math.GetWheelPrize(false, iFreeSpinStop), (int)freeSpins.GetValue(game));
+		Assert.Equal(math.GetWheelPrize(true, iMultiplierStop), game.GetMultiplierForPayout());
+		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -73,6 +73,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			return new HydraSlotReel(iReel, symbols, reelProbs, GetRowCount(iSetID), clipRect, true);
 		}
 
+		/// <summary>The renderer of a set's winning lines: its symbols grow towards the reel plate's scaling point.</summary>
+		protected virtual HydraSymbolScalingPaylineRenderer CreatePaylineRenderer(int iSetID)
+		{
+			return new HydraSymbolScalingPaylineRenderer(GetGlobalReelframeScale, pWinstack, GetWinningSymbolMaxScale(), 600, pPoint_ReelframeMinCenter, GetSymbolShadowTexture(), null, null, new PhantomPoint(0, 0));
+		}
+
 		public override void InitPreAssetVariables()
 		{
 			base.InitPreAssetVariables();
@@ -125,7 +131,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			reelSet.SetShouldStopAnimationsWhenCyclingPaylines(true);
 			reelSet.SetUseConstantPaylineCycleRate(iSetID != HydraBladeSlotGameEnums.REEL_SET_MAIN);
 
-			HydraSymbolScalingPaylineRenderer pr = new HydraSymbolScalingPaylineRenderer(GetGlobalReelframeScale, pWinstack, GetWinningSymbolMaxScale(), 600, pPoint_ReelframeMinCenter, GetSymbolShadowTexture(), null, null, new PhantomPoint(0, 0));
+			HydraSymbolScalingPaylineRenderer pr = CreatePaylineRenderer(iSetID);
 			pr.SetShouldAllClonedSymbolsAnimate();
 			reelSet.AttachPaylineRenderer(pr);
 
