@@ -487,7 +487,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 		}
 	}
 	/// <summary>
-	/// The game: five reels of four rows on the 40 lines, the wild and the bonus two rows tall.
+	/// The game: five reels of four rows on the 40 lines, the wild and the bonus two rows tall,
+	/// their pieces playing a landing effect as they land.
 	/// Three or more bonus symbols start the free spins the math awards, shown on the awarded
 	/// tally until a touch; they play on five reels of eight half-height rows on the 80 lines,
 	/// where the bird and the fish are two rows tall too, and three bonus symbols more add the
@@ -518,6 +519,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 		private PhantomSprite pSprite_RetriggerCount;
 		private PhantomSprite pSprite_FreeSpinsTotal;
 		private PhantomSprite pSprite_BonusGuarantee;
+
+		// The landing effects of the wild's and the bonus' top and bottom pieces, base and free,
+		// ten of each kind, by symbol index; and the next of each kind to use.
+		private System.Collections.Generic.Dictionary<int, PhantomSprite[]> pDict_LandingEffects = new System.Collections.Generic.Dictionary<int, PhantomSprite[]>();
+		private System.Collections.Generic.Dictionary<int, int> pDict_NextLandingEffect = new System.Collections.Generic.Dictionary<int, int>();
 
 		public MermaidsDreamSlotGame() : base()
 		{
@@ -621,6 +627,56 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 			pSprite_FreeSpinsTotal = PhantomSpriteFactory.CreateFontSprite(assetMap_MD.pFont_WSFS, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_WSFSTotal_FontRect), 0f, "0", c.GetRect(MermaidsDreamSlotGameEnums.COORDS_WSFSTotal_FontRect).w);
 			pSprite_BonusGuarantee = PhantomSpriteFactory.CreateTextureSprite(pAssetMap_Blade.pTexture_BonusGuarantee, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_WinstackCenterText_), 0f);
 			pSprite_Celebration = new PhantomSprite();
+
+			AddLandingEffects(MermaidsDreamSlotGameEnums.SYMBOL_BASE_SHIPA, assetMap_MD.pPart_WildTop);
+			AddLandingEffects(MermaidsDreamSlotGameEnums.SYMBOL_BASE_SHIPB, assetMap_MD.pPart_WildBottom);
+			AddLandingEffects(MermaidsDreamSlotGameEnums.SYMBOL_BASE_WATERFALLA, assetMap_MD.pPart_BonusTop);
+			AddLandingEffects(MermaidsDreamSlotGameEnums.SYMBOL_BASE_WATERFALLB, assetMap_MD.pPart_BonusBottom);
+			AddLandingEffects(MermaidsDreamSlotGameEnums.SYMBOL_FREE_SHIPA, assetMap_MD.pPart_FSWildTop);
+			AddLandingEffects(MermaidsDreamSlotGameEnums.SYMBOL_FREE_SHIPB, assetMap_MD.pPart_FSWildBottom);
+			AddLandingEffects(MermaidsDreamSlotGameEnums.SYMBOL_FREE_WATERFALLA, assetMap_MD.pPart_FSBonusTop);
+			AddLandingEffects(MermaidsDreamSlotGameEnums.SYMBOL_FREE_WATERFALLB, assetMap_MD.pPart_FSBonusBottom);
+		}
+
+		private void AddLandingEffects(int iSymbol, NewPhantomParticleSystem[] systems)
+		{
+			PhantomSprite[] sprites = new PhantomSprite[systems.Length];
+			for (int i = 0; i < systems.Length; i++)
+			{
+				sprites[i] = new PhantomSprite();
+				sprites[i].CreateFromParticleSystem(systems[i]);
+				sprites[i].SetFadeLevel(0f);
+			}
+			pDict_LandingEffects[iSymbol] = sprites;
+			pDict_NextLandingEffect[iSymbol] = 0;
+		}
+
+		/// <summary>A wild or bonus piece that lands plays its kind's next landing effect on it.</summary>
+		public override void HandleReelLandedEvent(int iSetID, int iReelID)
+		{
+			base.HandleReelLandedEvent(iSetID, iReelID);
+			if (bInstaSpinsEnabled)
+			{
+				return;
+			}
+			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			HydraReelSet pReelSet = GetReelSet(iSetID);
+			for (int iRow = 1; iRow <= pReelSet.GetNumberOfVisibleRowsForReel(iReelID); iRow++)
+			{
+				HydraSymbol pSymbol = pReelSet.GetHydraSymbolImage(iReelID, iRow);
+				if (pSymbol == null || !pDict_LandingEffects.ContainsKey(pSymbol.GetIndex()))
+				{
+					continue;
+				}
+				PhantomSprite[] sprites = pDict_LandingEffects[pSymbol.GetIndex()];
+				int iNext = pDict_NextLandingEffect[pSymbol.GetIndex()];
+				pDict_NextLandingEffect[pSymbol.GetIndex()] = (iNext + 1) % sprites.Length;
+				sprites[iNext].ClearActionsQueue();
+				sprites[iNext].SetMidPosition(pSymbol.GetMidPosition());
+				sprites[iNext].QueueFade(fStartTime, 0f, 1f, 0f);
+				sprites[iNext].QueueStartAnimation(fStartTime);
+				sprites[iNext].QueueFade(fStartTime + 800f, 1f, 0f, 250f);
+			}
 		}
 
 		/// <summary>
@@ -789,6 +845,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 			{
 				sprite.Update();
 				sprite.Draw();
+			}
+			foreach (PhantomSprite[] sprites in pDict_LandingEffects.Values)
+			{
+				foreach (PhantomSprite sprite in sprites)
+				{
+					sprite.Update();
+					sprite.Draw();
+				}
 			}
 		}
 
