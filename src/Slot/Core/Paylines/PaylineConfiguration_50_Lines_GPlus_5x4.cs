@@ -34,4 +34,11 @@ public class PaylineConfiguration_50_Lines_GPlus_5x4 : PaylineConfiguration_100_
 public class PaylineConfiguration_50_Lines_5x4HHSR : PaylineConfiguration_50_Lines_GPlus_5x4
 {
 }
+
+/// <summary>
+/// The 50 lines of the other 5x4 machines: the same lines as the 5x4 G+ games.
+/// </summary>
+public class PaylineConfiguration_50_Lines_5x4 : PaylineConfiguration_50_Lines_GPlus_5x4
+{
+}
 }
