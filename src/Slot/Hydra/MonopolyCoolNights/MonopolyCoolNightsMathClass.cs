@@ -241,6 +241,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
 			return base.GetNextReelStop(iReelSetId, iReel);
 		}
 
+		/// <summary>
+		/// Places of the progressives in the "ProgValue" table (the order is made for this build).
+		/// </summary>
+		public enum JackpotRank
+		{
+			minor = 0,
+			major = 1
+		}
+
 		public int GetProgressiveWinAmmount(int index)
 		{
 			return mathLoader.GetValueTable("ProgValue")[index];
