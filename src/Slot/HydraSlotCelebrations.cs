@@ -1028,10 +1028,17 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//======================================================
+		// The main area's count-up is drawn in this font centred in the rect; it starts hidden, the
+		// celebrations fade it in.
 		public virtual void InitCelebrationCountupFont(PhantomFont pCountupFont, PhantomRect pRect)
 		{
 			pFont_CelebrationCountup = pCountupFont;
 			pRect_CelebrationCountup = pRect;
+			pSprite_CelebrationCountup = new PhantomSprite();
+			pSprite_CelebrationCountup.CreateFromText(string.Empty, pCountupFont);
+			pSprite_CelebrationCountup.SetMidPosition(pRect.Center());
+			pSprite_CelebrationCountup.SetDrawWithinWidth(pRect.w);
+			pSprite_CelebrationCountup.SetFadeLevel(0f);
 		}
 
 		//======================================================
