@@ -1,0 +1,77 @@
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.BlazingSevensHotShotProgressive;
+using RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The part D games whose game class is written for this build, each loaded through its
+/// controller as its scene joins them.
+/// </summary>
+public class PartDGameClassTests
+{
+	static T Field<T>(object o, string name)
+	{
+		for (System.Type t = o.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+			if (f != null)
+				return (T)f.GetValue(o);
+		}
+		throw new System.MissingFieldException(name);
+	}
+
+	static void Unload()
+	{
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Three game in game scatters start the bonus: each plays its own set's small reels, and the
+	/// bonus pays what the math gives for the lines they show, times the total bet.
+	/// </summary>
+	[Fact]
+	public void BlazingSevensHotShotProgressiveThreeScattersPlayTheirGamesInGameAndPayThem()
+	{
+		SGSlotGameInterface slot;
+		BlazingSevensHotShotProgressiveSlotGame game = PartDFamilyTests.LoadGame<BlazingSevensHotShotProgressiveGameController, BlazingSevensHotShotProgressiveSlotGame>(out slot, "HydraBase", "BlazingSevensHotShotProgressiveHD");
+		// The first three main reels hold only a scatter each (7, 8 and 9) for this spin.
+		BlazingSevensHotShotProgressiveMathModel math = (BlazingSevensHotShotProgressiveMathModel)game.mathModel;
+		int[][][] strips = Field<int[][][]>(math, "iReelProbsCopy");
+		for (int reel = 0; reel < 3; reel++)
+			for (int stop = 0; stop < strips[0][reel].Length; stop++)
+				strips[0][reel][stop] = BlazingSevensHotShotProgressiveSlotEnums.SYMBOL_SCATTER_BLAZING_SEVENS + reel;
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == BlazingSevensHotShotProgressiveSlotEnums.BONUS_GIG, 10000));
+		Assert.True(EngineHost.RunUntil(() => Field<int>(game, "eGIGState") == BlazingSevensHotShotProgressiveSlotEnums.GIG_PAYOUT, 60000));
+
+		PhantomArrayList<HotShotProgressiveGameInGame> gigs = Field<PhantomArrayList<HotShotProgressiveGameInGame>>(game, "pList_GIGs");
+		int scatters = 0;
+		for (int reel = 0; reel < 5; reel++)
+			for (int row = 1; row <= 3; row++)
+				if (game.GetReelSet(0).GetSymbolImageIndex(reel, row) >= BlazingSevensHotShotProgressiveSlotEnums.SYMBOL_SCATTER_BLAZING_SEVENS)
+					scatters++;
+		Assert.True(scatters >= 9);
+		Assert.Equal(scatters, gigs.Size());
+		long lTotalBet = game.GetTotalBetAmount(true);
+		long paid = 0;
+		for (int i = 0; i < gigs.Size(); i++)
+		{
+			HotShotProgressiveGameInGame gig = gigs.At(i);
+			// Each scatter plays the set it names.
+			Assert.Equal(game.GetReelSet(0).GetSymbolImageIndex(gig.GetSlotSymbolPosition().reel, gig.GetSlotSymbolPosition().row) - 6, gig.GetSetID());
+			Assert.Equal(math.GetPayForReelStops(gig.GetSetID(), gig.GetCurrentReelStops()) * lTotalBet, gig.GetWinAmount());
+			paid += gig.GetWinAmount();
+		}
+		// Another chance plays them again until one pays.
+		Assert.True(paid > 0);
+		Assert.Equal(paid, Field<long>(game, "m_i64BonusWinAmount"));
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning && game.GetCurrentBonusID() != BlazingSevensHotShotProgressiveSlotEnums.BONUS_GIG, 20000));
+		Unload();
+	}
+}
