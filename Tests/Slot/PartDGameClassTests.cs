@@ -3,6 +3,8 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.BlazingSevensHotShotProgressive;
+using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst;
+using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.NeptunesQuest;
 using RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive;
 using UnityEngine;
 using Xunit;
@@ -20,6 +22,9 @@ public class PartDGameClassTests
 			FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
 			if (f != null)
 				return (T)f.GetValue(o);
+			PropertyInfo p = t.GetProperty(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+			if (p != null)
+				return (T)p.GetValue(o);
 		}
 		throw new System.MissingFieldException(name);
 	}
@@ -72,6 +77,46 @@ public class PartDGameClassTests
 		Assert.True(paid > 0);
 		Assert.Equal(paid, Field<long>(game, "m_i64BonusWinAmount"));
 		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning && game.GetCurrentBonusID() != BlazingSevensHotShotProgressiveSlotEnums.BONUS_GIG, 20000));
+		Unload();
+	}
+
+	/// <summary>
+	/// A double money burst game's windows of like symbols and its bonus symbols on the three
+	/// larger reels trigger its free spins (the family base never set the trigger style, so they
+	/// never started), with the math's count for the style, and the free spins play out.
+	/// </summary>
+	[Fact]
+	public void ADoubleMoneyBurstGameTriggersItsFreeSpinsByItsWindowsAndItsBonusSymbols()
+	{
+		SGSlotGameInterface slot;
+		NeptunesQuestSlotGame game = PartDFamilyTests.LoadGame<SDSlotNeptunesQuestGameController, NeptunesQuestSlotGame>(out slot, "HydraBase", "HydraDoubleMoneyBurst", "NeptunesQuest");
+		// For this spin: both windows of the stacked reels all one pay symbol, the bonus symbol
+		// on every row of the larger reels.
+		int[][] strips = ((HydraDoubleMoneyBurstMathClass)game.mathModel).GetReelProbsForSet(HydraDoubleMoneyBurstSlotGame.BASEGAME_REEL_SET);
+		for (int reel = 0; reel < 5; reel++)
+			for (int stop = 0; stop < strips[reel].Length; stop++)
+				strips[reel][stop] = reel < 2 ? NeptunesQuestSlotEnums.SYMBOL_NEPTUNE : 54;
+		slot.Spin();
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 20000));
+		Assert.Equal(HydraDoubleMoneyBurstSlotEnums.BOTH_SUBREELS_AND_SYMBOLS_TRIGGERED, Field<int>(game, "iBonusTriggerStyle"));
+		Assert.Equal(20, (int)typeof(HydraDoubleMoneyBurstSlotGame).GetMethod("GetNumberOfFreeSpinsAwarded", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, new object[] { 0 }));
+		int spins = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins++);
+		// The player releases a touch whenever the game waits for one.
+		for (int i = 0; i < 400 && !(!(bool)doingFreeSpins.GetValue(game) && !slot.IsSpinning); i++)
+		{
+			if (!EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game) && !slot.IsSpinning, 1000))
+			{
+				// The game reads the release from its input state (no renderer gathers it here).
+				PhantomUtil.SetMouseButtonIsUp();
+				EngineHost.RunFrames(1);
+				PhantomUtil.ResetInputData();
+			}
+		}
+		Assert.False((bool)doingFreeSpins.GetValue(game));
+		// Its twenty free spins (five more for each retrigger they land) have played.
+		Assert.True(spins >= 20 && spins % 5 == 0, spins + " free spins");
 		Unload();
 	}
 }

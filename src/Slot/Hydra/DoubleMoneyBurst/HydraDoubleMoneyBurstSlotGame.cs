@@ -244,6 +244,77 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 			return iBonusTriggerStyle != HydraDoubleMoneyBurstSlotEnums.NOT_TRIGGERED;
 		}
 
+		/// <summary>
+		/// The two rows of a window of the stacked reels 0 and 1 (top: rows 1 and 2, bottom: rows 3
+		/// and 4) show one pay symbol, wilds standing in for it, and no bonus symbol.
+		/// </summary>
+		protected virtual bool DidSubreelWindowTrigger(int iSetID, int iFirstRow)
+		{
+			HydraReelSet pSet = pListReelSets.At(iSetID);
+			int iSymbol = -1;
+			for (int iReelID = 0; iReelID < 2; iReelID++)
+			{
+				for (int iRowID = iFirstRow; iRowID < iFirstRow + 2; iRowID++)
+				{
+					HydraSymbol pSymbol = pSet.GetHydraSymbolImage(iReelID, iRowID);
+					if (pSymbol.IsBonusSymbol())
+					{
+						return false;
+					}
+					if (pSymbol.SymbolIsWild())
+					{
+						continue;
+					}
+					if (iSymbol != -1 && iSymbol != pSymbol.GetIndex())
+					{
+						return false;
+					}
+					iSymbol = pSymbol.GetIndex();
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// In the main game the sub-reel windows and the bonus symbols on the three larger reels
+		/// make the trigger style; in the free spins the games queue their own retriggers.
+		/// </summary>
+		protected override bool FreeSpinTriggerConditionsMet()
+		{
+			if (m_bDoingFreeSpins)
+			{
+				return false;
+			}
+			int iSetID = GetAppropriateReelSet();
+			iBonusTriggerStyle = HydraDoubleMoneyBurstSlotEnums.NOT_TRIGGERED;
+			if (DidSubreelWindowTrigger(iSetID, 1))
+			{
+				iBonusTriggerStyle |= HydraDoubleMoneyBurstSlotEnums.TOP_SUBREELS_TRIGGERED;
+			}
+			if (DidSubreelWindowTrigger(iSetID, 3))
+			{
+				iBonusTriggerStyle |= HydraDoubleMoneyBurstSlotEnums.BOTTOM_SUBREELS_TRIGGERED;
+			}
+			if (GetNumberOfBonusSymbolsOnLargerReelsThatTriggerBonus() == 3)
+			{
+				iBonusTriggerStyle |= HydraDoubleMoneyBurstSlotEnums.THREE_SYMBOLS_TRIGGERED;
+			}
+			return DidTriggerFreeSpinBonus();
+		}
+
+		/// <summary>
+		/// The math gives the free spins by trigger style.
+		/// </summary>
+		protected override int GetNumberOfFreeSpinsAwarded(int iSetID)
+		{
+			return mathModel.GetNumberOfInitialFreeSpins(iBonusTriggerStyle);
+		}
+
+		protected override int GetNumberOfRetriggerSpinsAwarded(int iSetID)
+		{
+			return mathModel.GetNumberOfRetriggerFreeSpins(HydraDoubleMoneyBurstSlotEnums.THREE_SYMBOLS_TRIGGERED);
+		}
+
 		#region free spins
 		/// <summary>
 		/// Second part of the transition in; ends when the dummy timer is done.

@@ -21,5 +21,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD.NymphsGarden
 		{
 			iReelProbs[1] = mathLoader.GetReelProbs("Free");
 		}
+
+		/// <summary>
+		/// By trigger style, as the family's other games: one to four (a sub-reel window or the
+		/// three bonus symbols) give 5 free spins, five to seven (both) give 20.
+		/// </summary>
+		public override int GetNumberOfInitialFreeSpins(int nBonusSymbols)
+		{
+			if (nBonusSymbols >= 1 && nBonusSymbols <= 4)
+			{
+				return 5;
+			}
+			return (nBonusSymbols >= 5 && nBonusSymbols <= 7) ? 20 : 0;
+		}
+
+		public override int GetNumberOfRetriggerFreeSpins(int nBonusSymbols)
+		{
+			return 5;
+		}
 	}
 }
