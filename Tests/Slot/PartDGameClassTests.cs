@@ -3,6 +3,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.BlazingSevensHotShotProgressive;
+using RENNOTIA.Foundation.Slot.Hydra.CatsHatsBats;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.NeptunesQuest;
 using RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive;
@@ -117,6 +118,54 @@ public class PartDGameClassTests
 		Assert.False((bool)doingFreeSpins.GetValue(game));
 		// Its twenty free spins (five more for each retrigger they land) have played.
 		Assert.True(spins >= 20 && spins % 5 == 0, spins + " free spins");
+		Unload();
+	}
+
+	/// <summary>
+	/// Cats Hats Bats' math webs one symbol in three on its first two main reels; when both show
+	/// a web the bats it rolls for the lines the webs touch splat, and the bonus pays the math's
+	/// bat credits for them times the bet per line.
+	/// </summary>
+	[Fact]
+	public void CatsHatsBatsWebsOnItsFirstTwoReelsSplatBatsThatPayTheMathsBatCredits()
+	{
+		SGSlotGameInterface slot;
+		CatsHatsBatsSlotGame game = PartDFamilyTests.LoadGame<HDSlotCatsHatsBatsGameController, CatsHatsBatsSlotGame>(out slot, "HydraBase", "CatsHatsBats");
+		CatsHatsBatsMathModel math = (CatsHatsBatsMathModel)game.mathModel;
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		bool bSplat = false;
+		long lPaid = 0;
+		int iBats = 0;
+		for (int spin = 0; spin < 40 && !bSplat; spin++)
+		{
+			int before = ready;
+			slot.Spin();
+			Assert.True(EngineHost.RunUntil(() =>
+			{
+				if (game.GetCurrentBonusID() == CatsHatsBatsHDSlotEnums.BOUNS_BAT_SPLAT)
+				{
+					bSplat = true;
+					iBats = Field<int>(game, "iBatsHit");
+					lPaid = System.Math.Max(lPaid, Field<long>(game, "m_i64BonusWinAmount"));
+				}
+				return ready > before;
+			}, 20000));
+			// The strips made for this build are a multiple of three long: each of the first two
+			// reels shows one web, the others none.
+			HydraReelSet set = game.GetReelSet(CatsHatsBatsHDSlotEnums.REEL_SET_MAIN);
+			for (int reel = 0; reel < 5; reel++)
+			{
+				int webs = 0;
+				for (int row = 1; row <= 3; row++)
+					if (set.GetSymbolImageIndex(reel, row) >= CatsHatsBatsHDSlotEnums.SYMBOL_COUNT_BASE)
+						webs++;
+				Assert.Equal(reel < 2 ? 1 : 0, webs);
+			}
+		}
+		Assert.True(bSplat);
+		Assert.InRange(iBats, 1, 6);
+		Assert.Equal(math.GetBatCredits(iBats) * Field<long>(game, "m_iBetPerLine"), lPaid);
 		Unload();
 	}
 }

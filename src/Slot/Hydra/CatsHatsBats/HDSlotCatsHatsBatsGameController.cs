@@ -5,6 +5,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.CatsHatsBats
 	/// <summary>
 	/// HD slot cats hats bats game controller.
 	/// </summary>
+	[RequireComponent(typeof(CatsHatsBatsSlotGame))]
 	public class HDSlotCatsHatsBatsGameController : SGSlotGameController<CatsHatsBatsSlotGame>
 	{
 		
