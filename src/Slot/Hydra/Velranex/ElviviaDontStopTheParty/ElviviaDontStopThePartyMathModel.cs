@@ -15,6 +15,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
 		public const int BUNNY_WILD_RANDOM = 1;
 		public const int BUNNY_WILD_FULL = 2;
 
+		// Made for this build: the free games symbols, the bonus symbol (11) and the bonus symbol
+		// turned wild (14).
+		public enum SYMBOLS {
+			BONUS_RED = 11,
+			BONUS_PURPLE = 14
+		}
+
 		// Data keys.
 		protected const string WILD_SELECTION = "Wild_Selection";
 		protected const string GIG_SELECTION = "Gig_Selection";

@@ -645,9 +645,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty
 					index = iColorSelector - 1;
 				}
 				
-				this.spriteReelPlate.GetAEComp().ReplaceLayerWithPhantomSprite(this.PAYCODE_FULL_TWO_BAR, pSprite_FGBackGroundTextures[index], false);
+				this.spriteReelPlate.GetAEComp().ReplaceLayerWithPhantomSprite(PAYCODE_FULL_TWO_BAR, pSprite_FGBackGroundTextures[index], false);
 				this.spriteReelPlate.GetAEComp().ReplaceLayerWithPhantomSprite(42, pSprite_FGAmbImages[index], false);
-				this.spriteReelPlate.GetAEComp().GetLayer(this.PAYCODE_FULL_TWO_BAR).SetDisabled(bSetDisabled);
+				this.spriteReelPlate.GetAEComp().GetLayer(PAYCODE_FULL_TWO_BAR).SetDisabled(bSetDisabled);
 				this.spriteReelPlate.GetAEComp().GetLayer(42).SetDisabled(bSetDisabled);
 			}
 

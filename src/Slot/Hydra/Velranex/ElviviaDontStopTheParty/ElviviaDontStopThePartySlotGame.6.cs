@@ -144,7 +144,7 @@ public partial class ElviviaDontStopThePartySlotGame : HydraReelSlotGame
             {
                 if (IsPausedBetweenFreeSpins())
                 {
-                    HandleFreeSpinsPausedToggle();
+                    HandleFreeSpinsPausedToggle(null);
                 }
 
                 // The loop starts at 1, so the front reelset stays active and is the only one that
@@ -201,7 +201,7 @@ public partial class ElviviaDontStopThePartySlotGame : HydraReelSlotGame
 
     private void DoGigInitPreAssetVariables()
     {
-        pAccum_GigTally = new CreditAccumulator();
+        pAccum_GigTally = new CreditAccumulator(null);
         pList_CheatMultipliers = new List<int>();
         superGigReelsLocked = new List<int>();
         bIsSuperGigBigNorvaTixning = false;
@@ -574,7 +574,7 @@ public partial class ElviviaDontStopThePartySlotGame : HydraReelSlotGame
                         // speed is one fifth of the standard spin speed, and each reel's shift
                         // starts after the previous reel's shift ends, so unlocked reels nudge one
                         // at a time.
-                        pReelSet.GetReel(i).QueueShift(fCurrentTime, nNumberOfCoordsToShift, (nCurrentReelShiftDistance - 3 < 0 ? NorvaTixDirections.SPIN_UP : NorvaTixDirections.SPIN_DOWN), pReelSet.GetReel(i).fStandardNorvaTixSpeed / 5);
+                        pReelSet.GetReel(i).QueueShift(fCurrentTime, nNumberOfCoordsToShift, (nCurrentReelShiftDistance - 3 < 0 ? NorvaTixDirections.BACKWARDS : NorvaTixDirections.FORWARDS), pReelSet.GetReel(i).fStandardNorvaTixSpeed / 5);
                         fCurrentTime += pReelSet.GetReel(i).GetShiftDuration();
                         fCurrentTotalShiftTime += pReelSet.GetReel(i).GetShiftDuration();
                     }
@@ -794,7 +794,7 @@ public partial class ElviviaDontStopThePartySlotGame : HydraReelSlotGame
             pSprite_ShowBaseReelsTimer.QueueDummyAction(fCurrentTime + fTransOutTime / 2f, 1f);
         }
         
-        ShowFeatureReelFrameComponents(true);
+        ShowFeatureReelFrameComponents(true, 0, true);
     }
 
     private void GigUpdateTransOutBonus()
