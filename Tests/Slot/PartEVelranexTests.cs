@@ -9,6 +9,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpin;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ChinaRiverHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.Devilicious;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes;
@@ -576,6 +577,46 @@ public class PartEVelranexTests
 		}
 		Assert.Equal(paid, gig.TotalWinAmount);
 		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning && game.GetCurrentBonusID() != HotShotProgressiveWinterWonderlandSlotGame.BONUS_ID_GIG, 20000));
+		Unload();
+	}
+	/// <summary>
+	/// Three gig symbols on the middle reels start the gig: the four-set gig (forced through the
+	/// game's own gig cheat) spins each of its four sets once, takes each set off when its spin is
+	/// played, tallies, and goes back to the base reels.
+	/// </summary>
+	[Fact]
+	public void ElviviaThreeGigSymbolsStartTheGigWhichPlaysEachOfItsSetsOnceThenReturnsToTheBaseReels()
+	{
+		SGSlotGameInterface slot;
+		ElviviaDontStopThePartySlotGame game = LoadGame<SlotElviviaDontStopThePartyGameController, ElviviaDontStopThePartySlotGame>(out slot, "HydraBase", "ElviviaDontStopTheParty");
+		int ended = 0;
+		slot.OnSpinEnded.AddListener(sg => ended++);
+		EngineHost.RunFrames(3);
+		PhantomArrayList<HydraReelSet> sets = Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets");
+		// Stop 8 shows the gig symbol (index 9 of the middle reels' strips made for this build).
+		int[] stops = { 0, 8, 8, 8, 0 };
+		for (int i = 0; i < 5; i++)
+			sets[0].CheatReel(i, stops[i]);
+		sets[0].SetReelsToCheat();
+		game.GetType().GetField("nCheatGigId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, (int)ElviviaDontStopThePartyGigIds.FOUR_X_GIG);
+		game.GetType().GetField("pList_CheatMultipliers", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, new List<int> { 2, 3, 4, 2 });
+		slot.Spin();
+		int last = -2, started = 0, setsPlayed = 0, idle = 0;
+		for (int f = 0; f < 20000 && idle < 300; f++)
+		{
+			EngineHost.RunFrames(1);
+			int id = game.GetCurrentBonusID();
+			if (id != last && id == (int)ElviviaDontStopThePartyBonuses.GIG_TRANS_IN) started++;
+			if (id != last && id == (int)ElviviaDontStopThePartyBonuses.GIG_DEACTIVATE_NEXT_GIG_SET_BONUS) setsPlayed++;
+			last = id;
+			idle = (ended > 0 && id == -1 && !slot.IsSpinning) ? idle + 1 : 0;
+		}
+		Assert.Equal(300, idle);
+		Assert.Equal(1, started);
+		Assert.Equal(Field<Dictionary<int, int>>(game, "pDict_GigIdsToGigSetCount")[(int)ElviviaDontStopThePartyGigIds.FOUR_X_GIG], setsPlayed);
+		Assert.True(sets[0].GetIsActive());
+		for (int i = 2; i < sets.Size(); i++)
+			Assert.False(sets[i].GetIsActive());
 		Unload();
 	}
 }
