@@ -9,6 +9,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RainbowRiches
 		// two gold.
 		private static readonly int[] POG_STYLES = new int[] { 0, 0, 0, 0, 0, 0, 1, 1, 1, 1, 2, 2 };
 
+		// The multiple of the total bet that each of the twelve wheel stops pays (made for this
+		// build); the math model's POG_Stops weights draw the stop.
+		private static readonly int[] POG_WHEEL = new int[] { 5, 10, 15, 20, 5, 10, 25, 5, 10, 15, 50, 100 };
+
+		/// <summary>
+		/// The Pots of Gold wheel: the multiple of the total bet paid at each stop.
+		/// </summary>
+		public static int[] GetPOG_Wheel()
+		{
+			return POG_WHEEL;
+		}
+
 		/// <summary>
 		/// The twelve pots' styles in a random order.
 		/// </summary>

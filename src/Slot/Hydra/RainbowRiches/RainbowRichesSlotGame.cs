@@ -199,7 +199,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RainbowRiches
 				rainbowMath.GetReelProbsForSet(0)
 			);
 			pSet_Main = pListReelSets.At(0);
-			pSetIterator = new HydraReelSetIterator(pSet_Main);
+			pSetIterator = new HydraReelSetIterator(pSet_Main, false);
 		}
 
 		public override void InitCelebrations()
@@ -386,8 +386,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RainbowRiches
 					symbols,
 					reelProbs[i],
 					InitReel_GetRows(iSetID, i),
-					GetRectForReel(i),
-					isGapEnabled: true
+					GetRectForReel(i)
 				);
 
 				// All reels scale toward the centre of the combined reel area, not their own

@@ -1,0 +1,53 @@
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra.RainbowRiches;
+using UnityEngine;
+using Xunit;
+
+public class PartFFamilyTests
+{
+	static object Field(object o, string name)
+	{
+		return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+	}
+
+	static void Tap()
+	{
+		EngineHost.SetMousePosition(new Vector3(Screen.width / 2f, Screen.height / 2f, 0f));
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.QueueTouches(new Touch());
+		EngineHost.RunFrames(1);
+		EngineHost.QueueMouseButton(0, false);
+		EngineHost.RunFrames(1);
+	}
+
+	[Fact]
+	public void RainbowRichesRoadBonusWalksTheTrailToThePrizeItPays()
+	{
+		SGSlotGameInterface slot;
+		RainbowRichesSlotGame game = PartDFamilyTests.LoadGame<SlotRainbowRichesGameController, RainbowRichesSlotGame>(out slot, "HydraBase", "RainbowRiches");
+		slot.Visible = true;
+		slot.Enabled = true;
+		UnityEngine.Random.InitState(1);
+		// The game's own trail cheat stops the reels on three trail symbols and bets.
+		typeof(RainbowRichesSlotGame).GetMethod("Cheat_R2R_Stops", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, null);
+		RainbowRichesRoadBonus road = (RainbowRichesRoadBonus)Field(game, "pFSM_RoadBonus");
+
+		int iTallyPosition = -1;
+		bool bStarted = false;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if (road.GetCurrentState() == RainbowRichesRoadBonus.STATE_WAIT_FOR_START) { bStarted = true; Tap(); }
+			if (road.GetCurrentState() == RainbowRichesRoadBonus.STATE_WAIT_SHOW_WINNINGS) iTallyPosition = (int)Field(road, "trailPosition");
+			return bStarted && !road.IsActive() && !slot.IsSpinning;
+		}, 30000));
+
+		// The marker stopped on the prize the math drew, and that prize times the bet is paid.
+		PhantomArrayList<int> prizes = (PhantomArrayList<int>)Field(road, "trailPrizes");
+		Assert.True(iTallyPosition >= 0);
+		Assert.Equal(prizes.At(iTallyPosition) * game.GetTotalBetAmount(true), (long)Field(game, "lTargetBonusCreditsWon"));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+}
