@@ -1,0 +1,55 @@
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost;
+using RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost.KnightsKeep;
+using UnityEngine;
+using Xunit;
+
+public class PartGFamilyTests
+{
+	/// <summary>
+	/// Knight's Keep (a six-reel reel boost game) loads through its controller; bonus symbols
+	/// landing on its first three reels (each reel that lands stops the next) give five free spins
+	/// on a touch, played on the mirrored free set, and after them the base reels come back.
+	/// </summary>
+	[Fact]
+	public void KnightsKeepsBonusSymbolsOnItsFirstThreeReelsGiveFreeSpinsOnTheMirroredFreeSet()
+	{
+		SGSlotGameInterface slot;
+		KnightsKeepSlotGame game = PartDFamilyTests.LoadGame<SDSlotKnightsKeepGameController, KnightsKeepSlotGame>(out slot, "HydraBase", "TORVOVANReelBoostSlotGame", "KnightsKeep");
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		int iReady = 0, iSpinsEnded = 0, iFreeSpinsEnded = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => iSpinsEnded++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
+		HydraReelSet reels = game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_MAIN);
+		HydraReelSet freeReels = game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_FREE);
+		Assert.Equal(2, reels.GetNumberOfVisibleRowsForReel(0));
+		Assert.Equal(7, freeReels.GetNumberOfVisibleRowsForReel(0));
+
+		UnityEngine.Random.InitState(1);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { i < 3 ? reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(10, 1) : reels.GetReel(i).GetReelPosition() };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
+		for (int i = 0; i < 3; i++)
+			Assert.Equal(10, reels.GetSymbolImageIndex(i, 1));
+
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.Equal(0, iReady);
+		Assert.True(freeReels.GetIsActive());
+		Assert.False(reels.GetIsActive());
+		Assert.True((int)freeSpins.GetValue(game) >= 4);
+
+		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
+		Assert.True(reels.GetIsActive());
+		Assert.False(freeReels.GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+}
