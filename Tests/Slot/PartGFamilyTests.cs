@@ -4,6 +4,7 @@ using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost;
 using RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost.KnightsKeep;
+using RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII;
 using UnityEngine;
 using Xunit;
 
@@ -49,6 +50,47 @@ public class PartGFamilyTests
 		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
 		Assert.True(reels.GetIsActive());
 		Assert.False(freeReels.GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Zeus III (its game written for this build on the reel boost base): the bonus symbol on two
+	/// reels gives the math's free spins on a touch, and a reel showing only Zeus turns into his
+	/// wild forms before the pays; the free spins play out and the base reels come back.
+	/// </summary>
+	[Fact]
+	public void ZeusIIIsBonusOnTwoReelsGivesTheMathsFreeSpinsAndAReelOfZeusTurnsWild()
+	{
+		SGSlotGameInterface slot;
+		ZeusIIISlotGame game = PartDFamilyTests.LoadGame<SDSlotZeusIIIGameController, ZeusIIISlotGame>(out slot, "HydraBase", "TORVOVANReelBoostSlotGame", "ZeusIII");
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		int iReady = 0, iSpinsEnded = 0, iFreeSpinsEnded = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => iSpinsEnded++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
+		HydraReelSet reels = game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_MAIN);
+
+		UnityEngine.Random.InitState(1);
+		// Reel 0 stops on the top of its Zeus figure (its two rows), reels 1 and 2 on a bonus.
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		stops[0] = new[] { reels.GetReel(0).GetRandomReelStopForDesiredLandingSymbolInPosition(ZeusIIISlotEnums.SYMBOL_ZEUS_TOP, 1) };
+		for (int i = 1; i < stops.Length; i++)
+			stops[i] = new[] { i < 3 ? reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(ZeusIIISlotEnums.SYMBOL_BONUS, 1) : reels.GetReel(i).GetReelPosition() };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
+		EngineHost.RunFrames(100);
+		for (int iRow = 1; iRow <= 2; iRow++)
+			Assert.True(reels.GetSymbolImageIndex(0, iRow) >= ZeusIIISlotEnums.SYMBOL_ZEUS_WILD);
+
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.True((int)freeSpins.GetValue(game) >= game.mathModel.GetNumberOfInitialFreeSpins(2) - 1);
+		Assert.True(game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_FREE).GetIsActive());
+
+		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
+		Assert.True(reels.GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
