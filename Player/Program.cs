@@ -183,13 +183,13 @@ public static class Program
 	/// <summary>
 	/// Runs frames until the condition holds or the program is idle: no server request for a
 	/// while. While a request is out, frames run in real time too, since the server answers in
-	/// real time; else they run as fast as they can. Frames spent waiting for an answer (up to
-	/// 4000, some 20 s) don't count against maxFrames, so a slow machine doesn't run out of them.
+	/// real time; else they run as fast as they can. Frames spent waiting for an answer don't count
+	/// against maxFrames for the first 60 s of real time, so a slow machine doesn't run out of them.
 	/// </summary>
 	public static bool RunUntil(Func<bool> condition, int maxFrames = 600)
 	{
 		int quietFrames = 0;
-		int waitedFrames = 0;
+		var clock = System.Diagnostics.Stopwatch.StartNew();
 		int requests = s_server.Log.Count;
 		for (int i = 0; i < maxFrames; i++)
 		{
@@ -198,7 +198,7 @@ public static class Program
 				return true;
 			}
 			EngineHost.RunFrame();
-			if (WaitForAnswers() && waitedFrames++ < 4000)
+			if (WaitForAnswers() && clock.ElapsedMilliseconds < 60000)
 			{
 				i--;
 			}
