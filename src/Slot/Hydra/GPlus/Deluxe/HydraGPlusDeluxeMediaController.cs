@@ -47,6 +47,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 		public PhantomRect HelpScreensRect { get; set; }
 		public PhantomRect ReelFrameRect { get; set; }
 		public PhantomRect ReelPlateRect { get; set; }
+		public PhantomTexture ReelFrameTexture { get; private set; }
 
 		/// <summary>
 		/// The variant's art and layout map; it must be set before InitializeMediaController.
@@ -75,6 +76,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 
 		protected void SetReelframeTexture(PhantomTexture _texture)
 		{
+			ReelFrameTexture = _texture;
 			pSprite_ReelFrame.CreateFromPhantomTexture(_texture);
 		}
 

@@ -368,12 +368,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.NapoleonJosephineHydraHD
 	            if (i <= 11)
 	            {
 					// Create a symbol
-					symbol				= new HydraSymbol(i, pInfo.SymbolAnim, Width: pInfo.Width, Height: pInfo.Height);
+					symbol				= new HydraSymbol(i, pInfo.SymbolAnim, width: pInfo.Width, height: pInfo.Height);
 				}
 				else
 				{
 					// Create a symbol
-					symbol				= new DecoratedHydraSymbol(pInfo.DecoratingFont, pInfo.DecoratedFontOffset, null, new PhantomRect(), i, pInfo.SymbolAnim, Width: pInfo.Width, Height: pInfo.Height);
+					symbol				= new DecoratedHydraSymbol(pInfo.DecoratingFont, pInfo.DecoratedFontOffset, null, new PhantomRect(), i, pInfo.SymbolAnim, width: pInfo.Width, height: pInfo.Height);
 					(symbol as DecoratedHydraSymbol).SetText(pInfo.DecoratingText);
 				}
 				// Index 0 is the wild; indices below 11 are flagged as substitutable.
@@ -395,12 +395,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.NapoleonJosephineHydraHD
 	            if (i <= 11)
 	            {
 					// Create a symbol
-					symbol				= new HydraSymbol(i, pInfo.SymbolAnim, Width: pInfo.Width, Height: pInfo.Height);
+					symbol				= new HydraSymbol(i, pInfo.SymbolAnim, width: pInfo.Width, height: pInfo.Height);
 				}
 				else
 				{
 					// Create a symbol
-					symbol				= new DecoratedHydraSymbol(pInfo.DecoratingFont, pInfo.DecoratedFontOffset, null, new PhantomRect(), i, pInfo.SymbolAnim, Width: pInfo.Width, Height: pInfo.Height);
+					symbol				= new DecoratedHydraSymbol(pInfo.DecoratingFont, pInfo.DecoratedFontOffset, null, new PhantomRect(), i, pInfo.SymbolAnim, width: pInfo.Width, height: pInfo.Height);
 					(symbol as DecoratedHydraSymbol).SetText(pInfo.DecoratingText);
 				}
 				symbol.SetWildBehavior(i == 0, i < 11);
