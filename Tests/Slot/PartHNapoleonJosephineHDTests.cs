@@ -1,0 +1,41 @@
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.NapoleonJosephineHydraHD;
+using UnityEngine;
+using Xunit;
+
+public class PartHNapoleonJosephineHDTests
+{
+	/// <summary>
+	/// Three Josephines carrying +2, +5 and +10 spins start the free spins: the math's
+	/// spins for three bonus symbols and every Josephine's extra spins.
+	/// </summary>
+	[Fact]
+	public void NapoleonJosephineHDJosephinesAddTheirExtraSpinsToTheFreeSpins()
+	{
+		SGSlotGameInterface slot;
+		NapoleonJosephineHydraHDSlotGame game = PartFVelranexTests.LoadGame<HDSlotNapoleonJosephineHydraHDGameController, NapoleonJosephineHydraHDSlotGame>(out slot,
+			"HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeHD", "HydraGplusDeluxeBrandedHD", "NapoleonJosephineHydraHD");
+		NapoleonJosephineHydraHDMathModel math = (NapoleonJosephineHydraHDMathModel)game.mathModel;
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		int iFreeSpinsAtStart = -1;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_STARTED, e => iFreeSpinsAtStart = (int)freeSpins.GetValue(game));
+		HydraReelSet reels = PartDFamilyTests.ReelSet(game, 0);
+
+		// Reels 2 to 4 land the Josephines 12, 13 and 14 in their second row; reels 1 and 5 stop
+		// where their strips show no bonus symbol.
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		stops[0] = new[] { 20 };
+		stops[4] = new[] { 20 };
+		for (int i = 1; i <= 3; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(11 + i, 2) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => iFreeSpinsAtStart >= 0, 3000));
+		Assert.Equal(17, math.GetNumberOfAdditionalSpinsForSymbol(12) + math.GetNumberOfAdditionalSpinsForSymbol(13) + math.GetNumberOfAdditionalSpinsForSymbol(14));
+		Assert.Equal(math.GetNumberOfInitialFreeSpins(3) + 17, iFreeSpinsAtStart);
+	}
+}
