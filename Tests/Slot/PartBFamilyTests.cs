@@ -12,6 +12,7 @@ using RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.DancingInRioHD;
 using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
@@ -308,6 +309,33 @@ public class PartBFamilyTests
 		Assert.Equal(math.GetWheelPrize(false, iFreeSpinStop), (int)freeSpins.GetValue(game));
 		Assert.Equal(math.GetWheelPrize(true, iMultiplierStop), game.GetMultiplierForPayout());
 		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Dancing in Rio HD (its game class written for this build): three jackpot reels side by
+	/// side (the second to the fourth) win the Mini jackpot, paid with the lines as the math's
+	/// multiple of the total bet.
+	/// </summary>
+	[Fact]
+	public void DancingInRiosThreeJackpotReelsSideBySidePayTheMiniJackpot()
+	{
+		SGSlotGameInterface slot;
+		DancingInRioHDSlotGame game = PartDFamilyTests.LoadGame<DancingInRioHDGameController, DancingInRioHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "DancingInRioHD");
+		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+		int iReady = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		slot.Spin();
+		EngineHost.RunFrames(2);
+		typeof(DancingInRioHDSlotGame).GetField("bJackpotReels", own).SetValue(game, new[] { false, true, true, true, false });
+		int iPlace = (int)typeof(DancingInRioHDSlotGame).GetMethod("GetJackpotPlace", own).Invoke(game, null);
+		typeof(DancingInRioHDSlotGame).GetField("iJackpotPlace", own).SetValue(game, iPlace);
+		Assert.True(EngineHost.RunUntil(() => iReady == 1, 20000));
+
+		long lMini = ((DancingInRioHDMathModel)game.mathModel).GetJackpotMultiplier(2) * game.GetTotalBetAmount(false);
+		PhantomArrayList<WinningLineInfo> lines = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN).GetCurrentWinningLines();
+		Assert.Contains(lines.ToArray(), l => l.creditsWon == lMini && l.text.StartsWith("MINI JACKPOT"));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

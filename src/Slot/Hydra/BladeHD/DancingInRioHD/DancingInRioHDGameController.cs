@@ -3,6 +3,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DancingInRioHD
     //////////////////////////////////////////////////////////////////
     //// Controller Overrides                                       ////
     //////////////////////////////////////////////////////////////////
+	[UnityEngine.RequireComponent(typeof(DancingInRioHDSlotGame))]
 	public class DancingInRioHDGameController : SGSlotGameController<DancingInRioHDSlotGame>
 	{
 		//==================
