@@ -13,6 +13,7 @@ using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.DancingInRioHD;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD;
 using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
@@ -336,6 +337,37 @@ public class PartBFamilyTests
 		long lMini = ((DancingInRioHDMathModel)game.mathModel).GetJackpotMultiplier(2) * game.GetTotalBetAmount(false);
 		PhantomArrayList<WinningLineInfo> lines = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN).GetCurrentWinningLines();
 		Assert.Contains(lines.ToArray(), l => l.creditsWon == lMini && l.text.StartsWith("MINI JACKPOT"));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Pirate Queen HD (its game class written for this build): three ship bonus symbols give,
+	/// after a touch, the math's free spins on the free reels.
+	/// </summary>
+	[Fact]
+	public void PirateQueensThreeShipsGiveTheMathsFreeSpinsOnTheFreeReels()
+	{
+		SGSlotGameInterface slot;
+		PirateQueenHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPirateQueenHDGameController, PirateQueenHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "PirateQueenHD");
+		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", own);
+		FieldInfo showingAward = typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraBladeHDFreeSpinSlotGame).GetField("bTransInShowingAward", own);
+		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i < 3 ? 14 : 1, 2) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => (bool)showingAward.GetValue(game), 20000));
+
+		int iShips = (int)typeof(HydraBladeSlotGame).GetMethod("GetTotalNumberOfBonusSymbolsOnReels", own).Invoke(game, new object[] { HydraBladeSlotGameEnums.REEL_SET_MAIN });
+		Assert.True(iShips >= 3);
+
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(iShips), (int)freeSpins.GetValue(game));
+		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -6,6 +6,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD
 	/// Controller for this game, typed on PirateQueenHDSlotGame; it only changes the pay-table
 	/// settings on startup.
 	/// </summary>
+	[RequireComponent(typeof(PirateQueenHDSlotGame))]
 	public class HDSlotPirateQueenHDGameController : SGSlotGameController<PirateQueenHDSlotGame>
 	{
 		public HDSlotPirateQueenHDGameController()
