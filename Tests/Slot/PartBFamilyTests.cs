@@ -327,6 +327,8 @@ public class PartBFamilyTests
 		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
 		int iReady = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		// The seed makes the spin land the same stops each run (no free spins).
+		UnityEngine.Random.InitState(1);
 		slot.Spin();
 		EngineHost.RunFrames(2);
 		typeof(DancingInRioHDSlotGame).GetField("bJackpotReels", own).SetValue(game, new[] { false, true, true, true, false });
