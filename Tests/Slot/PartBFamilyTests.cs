@@ -12,6 +12,8 @@ using RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.DancingInRioHD;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD;
 using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
@@ -307,6 +309,66 @@ public class PartBFamilyTests
 		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
 		Assert.Equal(math.GetWheelPrize(false, iFreeSpinStop), (int)freeSpins.GetValue(game));
 		Assert.Equal(math.GetWheelPrize(true, iMultiplierStop), game.GetMultiplierForPayout());
+		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Dancing in Rio HD (its game class written for this build): three jackpot reels side by
+	/// side (the second to the fourth) win the Mini jackpot, paid with the lines as the math's
+	/// multiple of the total bet.
+	/// </summary>
+	[Fact]
+	public void DancingInRiosThreeJackpotReelsSideBySidePayTheMiniJackpot()
+	{
+		SGSlotGameInterface slot;
+		DancingInRioHDSlotGame game = PartDFamilyTests.LoadGame<DancingInRioHDGameController, DancingInRioHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "DancingInRioHD");
+		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+		int iReady = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		// The seed makes the spin land the same stops each run (no free spins).
+		UnityEngine.Random.InitState(1);
+		slot.Spin();
+		EngineHost.RunFrames(2);
+		typeof(DancingInRioHDSlotGame).GetField("bJackpotReels", own).SetValue(game, new[] { false, true, true, true, false });
+		int iPlace = (int)typeof(DancingInRioHDSlotGame).GetMethod("GetJackpotPlace", own).Invoke(game, null);
+		typeof(DancingInRioHDSlotGame).GetField("iJackpotPlace", own).SetValue(game, iPlace);
+		Assert.True(EngineHost.RunUntil(() => iReady == 1, 20000));
+
+		long lMini = ((DancingInRioHDMathModel)game.mathModel).GetJackpotMultiplier(2) * game.GetTotalBetAmount(false);
+		PhantomArrayList<WinningLineInfo> lines = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN).GetCurrentWinningLines();
+		Assert.Contains(lines.ToArray(), l => l.creditsWon == lMini && l.text.StartsWith("MINI JACKPOT"));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Pirate Queen HD (its game class written for this build): three ship bonus symbols give,
+	/// after a touch, the math's free spins on the free reels.
+	/// </summary>
+	[Fact]
+	public void PirateQueensThreeShipsGiveTheMathsFreeSpinsOnTheFreeReels()
+	{
+		SGSlotGameInterface slot;
+		PirateQueenHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPirateQueenHDGameController, PirateQueenHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "PirateQueenHD");
+		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", own);
+		FieldInfo showingAward = typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraBladeHDFreeSpinSlotGame).GetField("bTransInShowingAward", own);
+		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i < 3 ? 14 : 1, 2) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => (bool)showingAward.GetValue(game), 20000));
+
+		int iShips = (int)typeof(HydraBladeSlotGame).GetMethod("GetTotalNumberOfBonusSymbolsOnReels", own).Invoke(game, new object[] { HydraBladeSlotGameEnums.REEL_SET_MAIN });
+		Assert.True(iShips >= 3);
+
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(iShips), (int)freeSpins.GetValue(game));
 		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
