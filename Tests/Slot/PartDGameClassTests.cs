@@ -137,6 +137,7 @@ public class PartDGameClassTests
 		bool bSplat = false;
 		long lPaid = 0;
 		int iBats = 0;
+		long lBetPerLine = 0;
 		for (int spin = 0; spin < 40 && !bSplat; spin++)
 		{
 			int before = ready;
@@ -148,6 +149,7 @@ public class PartDGameClassTests
 					bSplat = true;
 					iBats = Field<int>(game, "iBatsHit");
 					lPaid = System.Math.Max(lPaid, Field<long>(game, "m_i64BonusWinAmount"));
+					lBetPerLine = Field<long>(game, "m_iBetPerLine");
 				}
 				return ready > before;
 			}, 20000));
@@ -165,7 +167,7 @@ public class PartDGameClassTests
 		}
 		Assert.True(bSplat);
 		Assert.InRange(iBats, 1, 6);
-		Assert.Equal(math.GetBatCredits(iBats) * Field<long>(game, "m_iBetPerLine"), lPaid);
+		Assert.Equal(math.GetBatCredits(iBats) * lBetPerLine, lPaid);
 		Unload();
 	}
 }
