@@ -170,4 +170,47 @@ public class PartDGameClassTests
 		Assert.Equal(math.GetBatCredits(iBats) * lBetPerLine, lPaid);
 		Unload();
 	}
+
+	/// <summary>
+	/// Three bonus symbols start Cats Hats Bats' free spins with the math's count for them, which
+	/// play on its free reels and return to the main game.
+	/// </summary>
+	[Fact]
+	public void CatsHatsBatsThreeBonusSymbolsStartItsFreeSpins()
+	{
+		SGSlotGameInterface slot;
+		CatsHatsBatsSlotGame game = PartDFamilyTests.LoadGame<HDSlotCatsHatsBatsGameController, CatsHatsBatsSlotGame>(out slot, "HydraBase", "CatsHatsBats");
+		// The last three main reels hold only the bonus symbol for this spin.
+		int[][][] strips = Field<int[][][]>(game.mathModel, "iReelProbsCopy");
+		for (int reel = 2; reel < 5; reel++)
+			for (int stop = 0; stop < strips[CatsHatsBatsHDSlotEnums.REEL_SET_MAIN][reel].Length; stop++)
+				strips[CatsHatsBatsHDSlotEnums.REEL_SET_MAIN][reel][stop] = CatsHatsBatsHDSlotEnums.SYMBOL_BONUS;
+		slot.Spin();
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 20000));
+		// A reel counts one bonus symbol however many it shows: three to five, for the math's
+		// count for them.
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+		int count = (int)typeof(HydraCommonSlotGame).GetMethod("GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus", all).Invoke(game, new object[] { CatsHatsBatsHDSlotEnums.REEL_SET_MAIN });
+		Assert.InRange(count, 3, 5);
+		int awarded = (int)typeof(CatsHatsBatsSlotGame).GetMethod("GetNumberOfFreeSpinsAwarded", all).Invoke(game, new object[] { CatsHatsBatsHDSlotEnums.REEL_SET_MAIN });
+		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(count), awarded);
+		Assert.True(awarded > 0);
+		Assert.True(game.GetReelSet(CatsHatsBatsHDSlotEnums.REEL_SET_FREE).GetIsActive());
+		int spins = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins++);
+		for (int i = 0; i < 400 && (bool)doingFreeSpins.GetValue(game); i++)
+		{
+			if (!EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game), 1000))
+			{
+				PhantomUtil.SetMouseButtonIsUp();
+				EngineHost.RunFrames(1);
+				PhantomUtil.ResetInputData();
+			}
+		}
+		Assert.False((bool)doingFreeSpins.GetValue(game));
+		Assert.True(spins >= awarded - 1, spins + " free spins");
+		Assert.True(game.GetReelSet(CatsHatsBatsHDSlotEnums.REEL_SET_MAIN).GetIsVisible());
+		Unload();
+	}
 }

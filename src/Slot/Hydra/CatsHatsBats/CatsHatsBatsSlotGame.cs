@@ -186,6 +186,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.CatsHatsBats
 		}
 
 		#region Free Spins
+		/// <summary>
+		/// A reel counts one bonus symbol however many it shows (the math's counts run to five).
+		/// </summary>
+		protected override bool OneTriggerSymbolPerReelMax()
+		{
+			return true;
+		}
+
 		protected override bool FreeSpinTriggerConditionsMet()
 		{
 			return GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus(GetAppropriateReelSet()) >= BONUS_SYMBOLS_NEEDED;
