@@ -148,8 +148,13 @@ public class PartDGameClassTests
 				{
 					bSplat = true;
 					iBats = Field<int>(game, "iBatsHit");
-					lPaid = System.Math.Max(lPaid, Field<long>(game, "m_i64BonusWinAmount"));
-					lBetPerLine = Field<long>(game, "m_iBetPerLine");
+					// The pay and the bet per line of the frame the bonus made it in.
+					long lNow = Field<long>(game, "m_i64BonusWinAmount");
+					if (lPaid == 0 && lNow > 0)
+					{
+						lPaid = lNow;
+						lBetPerLine = Field<long>(game, "m_iBetPerLine");
+					}
 				}
 				return ready > before;
 			}, 20000));
