@@ -132,6 +132,9 @@ public class PartDGameClassTests
 		SGSlotGameInterface slot;
 		CatsHatsBatsSlotGame game = PartDFamilyTests.LoadGame<HDSlotCatsHatsBatsGameController, CatsHatsBatsSlotGame>(out slot, "HydraBase", "CatsHatsBats");
 		CatsHatsBatsMathModel math = (CatsHatsBatsMathModel)game.mathModel;
+		// One bet per line on offer, so nothing can move it while the spins run.
+		slot.SetBetPerLineAmounts(new long[] { 5 }, 0);
+		EngineHost.RunFrames(3);
 		int ready = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
 		bool bSplat = false;
