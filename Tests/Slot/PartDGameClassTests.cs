@@ -132,11 +132,15 @@ public class PartDGameClassTests
 		SGSlotGameInterface slot;
 		CatsHatsBatsSlotGame game = PartDFamilyTests.LoadGame<HDSlotCatsHatsBatsGameController, CatsHatsBatsSlotGame>(out slot, "HydraBase", "CatsHatsBats");
 		CatsHatsBatsMathModel math = (CatsHatsBatsMathModel)game.mathModel;
+		// One bet per line on offer, so nothing can move it while the spins run.
+		slot.SetBetPerLineAmounts(new long[] { 5 }, 0);
+		EngineHost.RunFrames(3);
 		int ready = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
 		bool bSplat = false;
 		long lPaid = 0;
 		int iBats = 0;
+		long lBetPerLine = 0;
 		for (int spin = 0; spin < 40 && !bSplat; spin++)
 		{
 			int before = ready;
@@ -147,7 +151,13 @@ public class PartDGameClassTests
 				{
 					bSplat = true;
 					iBats = Field<int>(game, "iBatsHit");
-					lPaid = System.Math.Max(lPaid, Field<long>(game, "m_i64BonusWinAmount"));
+					// The pay and the bet per line of the frame the bonus made it in.
+					long lNow = Field<long>(game, "m_i64BonusWinAmount");
+					if (lPaid == 0 && lNow > 0)
+					{
+						lPaid = lNow;
+						lBetPerLine = Field<long>(game, "m_iBetPerLine");
+					}
 				}
 				return ready > before;
 			}, 20000));
@@ -165,7 +175,50 @@ public class PartDGameClassTests
 		}
 		Assert.True(bSplat);
 		Assert.InRange(iBats, 1, 6);
-		Assert.Equal(math.GetBatCredits(iBats) * Field<long>(game, "m_iBetPerLine"), lPaid);
+		Assert.Equal(math.GetBatCredits(iBats) * lBetPerLine, lPaid);
+		Unload();
+	}
+
+	/// <summary>
+	/// Three bonus symbols start Cats Hats Bats' free spins with the math's count for them, which
+	/// play on its free reels and return to the main game.
+	/// </summary>
+	[Fact]
+	public void CatsHatsBatsThreeBonusSymbolsStartItsFreeSpins()
+	{
+		SGSlotGameInterface slot;
+		CatsHatsBatsSlotGame game = PartDFamilyTests.LoadGame<HDSlotCatsHatsBatsGameController, CatsHatsBatsSlotGame>(out slot, "HydraBase", "CatsHatsBats");
+		// The last three main reels hold only the bonus symbol for this spin.
+		int[][][] strips = Field<int[][][]>(game.mathModel, "iReelProbsCopy");
+		for (int reel = 2; reel < 5; reel++)
+			for (int stop = 0; stop < strips[CatsHatsBatsHDSlotEnums.REEL_SET_MAIN][reel].Length; stop++)
+				strips[CatsHatsBatsHDSlotEnums.REEL_SET_MAIN][reel][stop] = CatsHatsBatsHDSlotEnums.SYMBOL_BONUS;
+		slot.Spin();
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 20000));
+		// A reel counts one bonus symbol however many it shows: three to five, for the math's
+		// count for them.
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+		int count = (int)typeof(HydraCommonSlotGame).GetMethod("GetNumberOfBonusSymbolsOnReelsThatWillTriggerBonus", all).Invoke(game, new object[] { CatsHatsBatsHDSlotEnums.REEL_SET_MAIN });
+		Assert.InRange(count, 3, 5);
+		int awarded = (int)typeof(CatsHatsBatsSlotGame).GetMethod("GetNumberOfFreeSpinsAwarded", all).Invoke(game, new object[] { CatsHatsBatsHDSlotEnums.REEL_SET_MAIN });
+		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(count), awarded);
+		Assert.True(awarded > 0);
+		Assert.True(game.GetReelSet(CatsHatsBatsHDSlotEnums.REEL_SET_FREE).GetIsActive());
+		int spins = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins++);
+		for (int i = 0; i < 400 && (bool)doingFreeSpins.GetValue(game); i++)
+		{
+			if (!EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game), 1000))
+			{
+				PhantomUtil.SetMouseButtonIsUp();
+				EngineHost.RunFrames(1);
+				PhantomUtil.ResetInputData();
+			}
+		}
+		Assert.False((bool)doingFreeSpins.GetValue(game));
+		Assert.True(spins >= awarded - 1, spins + " free spins");
+		Assert.True(game.GetReelSet(CatsHatsBatsHDSlotEnums.REEL_SET_MAIN).GetIsVisible());
 		Unload();
 	}
 }
