@@ -619,4 +619,113 @@ public class PartEVelranexTests
 			Assert.False(sets[i].GetIsActive());
 		Unload();
 	}
+	static HotShotProgressiveWinterWonderlandSlotGame SpinHotShotWheel(out SGSlotGameInterface slot, int iStop)
+	{
+		HotShotProgressiveWinterWonderlandSlotGame game = LoadGame<HotShotProgressiveWinterWonderlandGameController, HotShotProgressiveWinterWonderlandSlotGame>(out slot, "HydraBase", "HotShotProgressiveWinterWonderland");
+		EngineHost.RunFrames(3);
+		// The strips made for this build hold bonus A at index 13 and bonus B at index 16; the
+		// stop one above shows it on the first three reels.
+		((HydraPhantomMathModel)game.mathModel).SetCheatedReels(HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_MAIN, new[] { new[] { iStop }, new[] { iStop }, new[] { iStop }, new[] { 0 }, new[] { 0 } });
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == HotShotProgressiveWinterWonderlandSlotGame.BONUS_ID_WHEEL, 10000));
+		// The wheel waits for the touch.
+		EngineHost.RunFrames(300);
+		Assert.Equal(0, Field<int>(game, "iWheelState"));
+		return game;
+	}
+
+	static void Touch(SGSlotGameInterface slot)
+	{
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+	}
+
+	/// <summary>
+	/// Hot Shot Progressive Winter Wonderland's three bonus A symbols start the credit wheel: a
+	/// touch turns it to the wedge the math drew, whose credits pay at the bet per line.
+	/// </summary>
+	[Fact]
+	public void HotShotProgressiveWinterWonderlandCreditWheelTurnsOnATouchAndPaysItsWedge()
+	{
+		SGSlotGameInterface slot;
+		HotShotProgressiveWinterWonderlandSlotGame game = SpinHotShotWheel(out slot, 12);
+		HotShotProgressiveWinterWonderlandMathModel math = (HotShotProgressiveWinterWonderlandMathModel)game.mathModel;
+		Touch(slot);
+		Assert.True(EngineHost.RunUntil(() => Field<int>(game, "iWheelState") == 4, 6000));
+		Assert.Equal(math.GetWedgeForCreditWheel().iPrizeValue * slot.BetPerLine, Field<long>(game, "m_i64BonusWinAmount"));
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == -1 && !slot.IsSpinning, 20000));
+		Unload();
+	}
+
+	/// <summary>
+	/// Three bonus B symbols start the free spins wheel: a touch turns it to the free spins won,
+	/// the multiplier wheel of that many free spins shows, a second touch turns it, and the free
+	/// spins then play on the free reels, their lines paying times that multiplier.
+	/// </summary>
+	[Fact]
+	public void HotShotProgressiveWinterWonderlandFreeSpinsAndMultiplierWheelsGiveTheFreeSpinsTheirPays()
+	{
+		SGSlotGameInterface slot;
+		HotShotProgressiveWinterWonderlandSlotGame game = SpinHotShotWheel(out slot, 15);
+		HotShotProgressiveWinterWonderlandMathModel math = (HotShotProgressiveWinterWonderlandMathModel)game.mathModel;
+		Touch(slot);
+		Assert.True(EngineHost.RunUntil(() => Field<int>(game, "iWheelState") == 2, 6000));
+		Touch(slot);
+		Assert.True(EngineHost.RunUntil(() => Field<int>(game, "iWheelState") == 4, 6000));
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == HotShotProgressiveWinterWonderlandSlotGame.BONUS_ID_FREE_SPINS, 6000));
+		Assert.Equal((int)math.GetWedgeForFSWheel().iPrizeValue, (int)typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game));
+		PhantomArrayList<HydraReelSet> sets = Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets");
+		Assert.True(EngineHost.RunUntil(() => sets[HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_FREE].GetIsActive(), 6000));
+		long multiplier = math.GetWedgeForMultWheel().iPrizeValue;
+		// The free strips made for this build are alike but for their game-in-game symbol, so
+		// the first free spin stopping every reel at 0 wins on each line.
+		math.SetCheatedReels(HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_FREE, new[] { new[] { 0 }, new[] { 0 }, new[] { 0 }, new[] { 0 }, new[] { 0 } });
+		bool bPaidTimesMultiplier = true;
+		int lines = 0;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			PhantomArrayList<WinningLineInfo> won = sets[HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_FREE].GetCurrentWinningLines();
+			for (int i = 0; i < won.Size(); i++, lines++)
+				bPaidTimesMultiplier &= won.At(i).iPaylineMultiplier == multiplier;
+			return game.GetCurrentBonusID() == -1 && !slot.IsSpinning && sets[HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_MAIN].GetIsActive();
+		}, 200000));
+		Assert.True(lines > 0);
+		Assert.True(bPaidTimesMultiplier);
+		Assert.False(sets[HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_FREE].GetIsActive());
+		Unload();
+	}
+	/// <summary>
+	/// Fault mended: the math model's frames are released as the spin ends, and their release
+	/// dropped the line pays the reel set pays out after that, so no game whose math evaluates
+	/// its pays ever paid a line. Hot Shot Progressive Winter Wonderland's reels all stopping at
+	/// 0 show three straight lines of one symbol, which now pay.
+	/// </summary>
+	[Fact]
+	public void MathEvaluatedLinePaysArePaidAfterTheSpinEnds()
+	{
+		SGSlotGameInterface slot;
+		HotShotProgressiveWinterWonderlandSlotGame game = LoadGame<HotShotProgressiveWinterWonderlandGameController, HotShotProgressiveWinterWonderlandSlotGame>(out slot, "HydraBase", "HotShotProgressiveWinterWonderland");
+		EngineHost.RunFrames(3);
+		((HydraPhantomMathModel)game.mathModel).SetCheatedReels(HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_MAIN, new[] { new[] { 0 }, new[] { 0 }, new[] { 0 }, new[] { 0 }, new[] { 0 } });
+		long before = slot.Bankroll;
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		HydraReelSet main = Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets")[HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_MAIN];
+		long won = 0;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			PhantomArrayList<WinningLineInfo> lines = main.GetCurrentWinningLines();
+			long sum = 0;
+			for (int i = 0; i < lines.Size(); i++)
+				sum += lines.At(i).creditsWon;
+			won = System.Math.Max(won, sum);
+			return won > 0;
+		}, 20000));
+		Assert.Equal(3, main.GetCurrentWinningLines().Size());
+		Assert.True(EngineHost.RunUntil(() => slot.Bankroll == before - slot.TotalBet + won, 20000));
+		Unload();
+	}
 }

@@ -95,11 +95,13 @@ namespace RENNOTIA.Foundation.Slot
 			return lhpPatternPays;
 		}
 
+		// The frames are released as the spin ends, and the reel set pays out this result after
+		// that; so the release drops the evaluators and keeps the pays.
 		public virtual void Cleanup()
 		{
-			lhpLinePays = null;
-			lhpScatterPays = null;
-			lhpPatternPays = null;
+			linePayDelegate = null;
+			scatterPayDelegate = null;
+			patternPayDelegate = null;
 		}
 
 		public virtual IResult Clone()

@@ -179,5 +179,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonder
             return new PhantomWheelPrize(GetArrayListValueAt(MULT_WHEEL + GetArrayListValueAt(FS_WHEEL + VALUES, fsWedge) + "_" + VALUES, multWedge), multWedge);
         }
 
+        /// <summary>
+        /// The free spins pay their lines times the multiplier wheel's wedge that came with them.
+        /// </summary>
+        protected override int GetMultiplierForPaylinePayout(int iPaylineIndex, System.Collections.Generic.List<int> lSymbolsIn)
+        {
+            return doingFreeSpins ? (int)GetWedgeForMultWheel().iPrizeValue : 1;
+        }
+
     }
 }

@@ -9,7 +9,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonder
 	/// </summary>
 	public class HotShotProgressiveWinterWonderlandSlotGame : HydraReelSlotGame
 	{
-		public const int BONUS_ID_GIG = 1;
+		public const int BONUS_ID_GIG = HotShotProgressiveWinterWonderlandSlotEnums.BONUS_GIG;
+		public const int BONUS_ID_WHEEL = HotShotProgressiveWinterWonderlandSlotEnums.BONUS_WHEEL;
+		public const int BONUS_ID_FREE_SPINS = HotShotProgressiveWinterWonderlandSlotEnums.BONUS_FREE_SPINS;
+		// Three bonus symbols of one kind start the wheel bonus: A the credit wheel, B the free
+		// spins wheel and then the multiplier wheel (made for this build).
+		private const int WHEEL_TRIGGER_COUNT = 3;
+		private const int WHEEL_WAIT_FIRST = 0;
+		private const int WHEEL_SPIN_FIRST = 1;
+		private const int WHEEL_WAIT_MULTI = 2;
+		private const int WHEEL_SPIN_MULTI = 3;
+		private const int WHEEL_DONE = 4;
+		// The multiplier wheel's face for each free spins wedge (5 and 7, 15 and 20 share one).
+		private static readonly int[] WHEEL_MULTI_FACES = { 0, 0, 1, 2, 3, 3, 4, 5 };
 		private const float REEL_STOP_DELAY = 150f;
 
 		// Coord lines of the game (made for this build): the screen, the five reels, the symbol
@@ -18,12 +30,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonder
 		private const int COORDS_REEL1 = 1;
 		private const int COORDS_SYMBOL = 6;
 		private const int COORDS_GIG_SYMBOL = 7;
+		private const int COORDS_WHEEL_1 = 8;
+		private const int COORDS_WHEEL_2 = 9;
 
 		private HotShotProgressiveWinterWonderlandAssetMap assetMap;
 		private HotShotProgressiveWinterWonderlandMathModel pMath;
 		private HotShotProgressiveWinterWonderlandSlotCelebrations pCelebrations;
 		private HotShotProgressiveWinterWonderlandGIGBonus gigBonus;
 		private NewGameInGame[] gigReels;
+		private HotShotProgressiveWinterWonderlandWheel[] pWheels;
+		private PhantomSprite pSprite_SpinTrigger;
+		private PhantomSprite pSprite_WheelTimer;
+		private int iWheelState;
+		private bool bFreeSpinsWheel;
 
 		public HotShotProgressiveWinterWonderlandSlotGame()
 		{
@@ -171,6 +190,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonder
 			gigBonus.Rect_SymSize = assetMap.coordLoader.GetRect(COORDS_SYMBOL);
 			// The progressive meters pay these multiples of the bet (made for this build).
 			gigBonus.ProgMeterMultipers = new long[] { 1000, 500, 2000, 3000, 700 };
+
+			// The credit and free spins wheels turn on the first wheel's place, the multiplier
+			// wheel on the second's.
+			AnimatingAEComposition[] pAE = assetMap.pAEComp_WheelAssets;
+			PhantomSample[] pSnd = assetMap.pSample_Wheel;
+			PhantomPoint pWheel1 = assetMap.coordLoader.GetMidPoint(COORDS_WHEEL_1);
+			PhantomPoint pWheel2 = assetMap.coordLoader.GetMidPoint(COORDS_WHEEL_2);
+			pWheels = new HotShotProgressiveWinterWonderlandWheel[HotShotProgressiveWinterWonderlandSlotEnums.WHEEL_COUNT];
+			pWheels[HotShotProgressiveWinterWonderlandSlotEnums.WHEEL_CREDIT] = new HotShotProgressiveWinterWonderlandWheel(pAE[HotShotProgressiveWinterWonderlandSlotEnums.AE_WHEEL_1_BACK], pAE[HotShotProgressiveWinterWonderlandSlotEnums.AE_WHEEL_1_OVERLAY_CREDIT], pAE[HotShotProgressiveWinterWonderlandSlotEnums.AE_WHEEL_POINTER], pWheel1,
+				pSnd[HotShotProgressiveWinterWonderlandSlotEnums.SND_WHEEL_LOOP_CREDIT], pSnd[HotShotProgressiveWinterWonderlandSlotEnums.SND_WHEEL_SPIN_CREDIT], pSnd[HotShotProgressiveWinterWonderlandSlotEnums.SND_WHEEL_HIT_CREDIT]);
+			pWheels[HotShotProgressiveWinterWonderlandSlotEnums.WHEEL_FS_COUNT] = new HotShotProgressiveWinterWonderlandWheel(pAE[HotShotProgressiveWinterWonderlandSlotEnums.AE_WHEEL_1_BACK], pAE[HotShotProgressiveWinterWonderlandSlotEnums.AE_WHEEL_1_OVERLAY_FS], pAE[HotShotProgressiveWinterWonderlandSlotEnums.AE_WHEEL_POINTER], pWheel1,
+				pSnd[HotShotProgressiveWinterWonderlandSlotEnums.SND_WHEEL_LOOP_FS], pSnd[HotShotProgressiveWinterWonderlandSlotEnums.SND_WHEEL_SPIN_FS], pSnd[HotShotProgressiveWinterWonderlandSlotEnums.SND_WHEEL_HIT_FS]);
+			pWheels[HotShotProgressiveWinterWonderlandSlotEnums.WHEEL_FS_MULTI] = new HotShotProgressiveWinterWonderlandWheel(pAE[HotShotProgressiveWinterWonderlandSlotEnums.AE_WHEEL_2_BACK], pAE[HotShotProgressiveWinterWonderlandSlotEnums.AE_WHEEL_2_OVERLAY_MULTI], pAE[HotShotProgressiveWinterWonderlandSlotEnums.AE_WHEEL_POINTER], pWheel2,
+				pSnd[HotShotProgressiveWinterWonderlandSlotEnums.SND_WHEEL_LOOP_FS], pSnd[HotShotProgressiveWinterWonderlandSlotEnums.SND_WHEEL_SPIN_FS], pSnd[HotShotProgressiveWinterWonderlandSlotEnums.SND_WHEEL_HIT_FS]);
+			pSprite_SpinTrigger = PhantomSpriteFactory.CreateAnimatingAECompSprite(pAE[HotShotProgressiveWinterWonderlandSlotEnums.AE_WHEEL_SPINTRIGGER_A], pWheel1, 0f);
+			pSprite_WheelTimer = new PhantomSprite();
 		}
 
 		public override void InitPaycharts()
@@ -244,9 +279,55 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonder
 			return pSymbols;
 		}
 
+		private int CountOnMainSet(int iSymbol)
+		{
+			HydraReelSet pMain = GetMainSet();
+			int iCount = 0;
+			for (int reel = 0; reel < pMain.GetNumberOfReels(); reel++)
+			{
+				for (int row = 1; row <= HotShotProgressiveWinterWonderlandSlotEnums.NUM_ROWS; row++)
+				{
+					iCount += pMain.GetSymbolImageIndex(reel, row) == iSymbol ? 1 : 0;
+				}
+			}
+			return iCount;
+		}
+
+		private BonusInformation CreateBonus(int iID, BonusRoundTasks eTask)
+		{
+			BonusInformation pBonus = new BonusInformation();
+			pBonus.eTaskType = eTask;
+			pBonus.iUniqueID = iID;
+			pBonus.bNeedsToShowPaylineInfo = false;
+			pBonus.fTimeToShowTriggered = 0f;
+			pBonus.fTimeToTransitionOutOf = 0f;
+			return pBonus;
+		}
+
 		protected override void AddPostPayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
 			base.AddPostPayBonusRoundsToQueue(theQueue);
+
+			// The wheels are drawn as the bonus is queued: the free spins they give go on the
+			// queue behind the wheel bonus.
+			if (!m_bDoingFreeSpins)
+			{
+				if (CountOnMainSet(HotShotProgressiveWinterWonderlandSlotEnums.SYMBOL_BONUS_B) >= WHEEL_TRIGGER_COUNT)
+				{
+					pMath.SetupFreeSpinsWheelSpin();
+					bFreeSpinsWheel = true;
+					AddBonusToQueue(CreateBonus(BONUS_ID_WHEEL, BonusRoundTasks.BONUS), theQueue);
+					BonusInformation pFreeSpins = CreateBonus(BONUS_ID_FREE_SPINS, BonusRoundTasks.FREE_SPINS);
+					pFreeSpins.iFreeSpinCount = (int)pMath.GetWedgeForFSWheel().iPrizeValue;
+					AddBonusToQueue(pFreeSpins, theQueue);
+				}
+				else if (CountOnMainSet(HotShotProgressiveWinterWonderlandSlotEnums.SYMBOL_BONUS_A) >= WHEEL_TRIGGER_COUNT)
+				{
+					pMath.SetupCreditWheelSpin();
+					bFreeSpinsWheel = false;
+					AddBonusToQueue(CreateBonus(BONUS_ID_WHEEL, BonusRoundTasks.BONUS), theQueue);
+				}
+			}
 
 			if (GetGigSymbols().Count >= 3)
 			{
@@ -269,6 +350,111 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonder
 				gigBonus.Reset(m_bDoingFreeSpins);
 				gigBonus.InitBonus(GetGigSymbols(), m_iBetPerLine * m_iPaylinesBetCount);
 			}
+			else if (GetCurrentBonusID() == BONUS_ID_WHEEL)
+			{
+				// The first wheel waits for a touch, the spin trigger showing.
+				GetFirstWheel().Show(true);
+				pSprite_SpinTrigger.SetFadeLevel(1f);
+				pSprite_SpinTrigger.StartAnimation();
+				iWheelState = WHEEL_WAIT_FIRST;
+			}
+		}
+
+		private HotShotProgressiveWinterWonderlandWheel GetFirstWheel()
+		{
+			return pWheels[bFreeSpinsWheel ? HotShotProgressiveWinterWonderlandSlotEnums.WHEEL_FS_COUNT : HotShotProgressiveWinterWonderlandSlotEnums.WHEEL_CREDIT];
+		}
+
+		/// <summary>
+		/// A touch turns the first wheel to the wedge the math drew. The credit wheel pays its
+		/// credits times the bet per line; the free spins wheel shows the multiplier wheel of the
+		/// free spins won, which a second touch turns to the multiplier their pays take.
+		/// </summary>
+		private bool UpdateWheel()
+		{
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			HotShotProgressiveWinterWonderlandWheel pMulti = pWheels[HotShotProgressiveWinterWonderlandSlotEnums.WHEEL_FS_MULTI];
+			if (!pSprite_WheelTimer.ActionsComplete())
+			{
+				return false;
+			}
+			if (iWheelState == WHEEL_WAIT_FIRST || iWheelState == WHEEL_WAIT_MULTI)
+			{
+				if (!PhantomUtil.IsMouseButtonUp() && !bInstaSpinsEnabled)
+				{
+					return false;
+				}
+				assetMap.pSample_Wheel[HotShotProgressiveWinterWonderlandSlotEnums.SND_WHEEL_TOUCH1].Play();
+				pSprite_SpinTrigger.StopAnimation();
+				pSprite_SpinTrigger.SetFadeLevel(0f);
+				if (iWheelState == WHEEL_WAIT_FIRST)
+				{
+					PhantomWheelPrize pPrize = bFreeSpinsWheel ? pMath.GetWedgeForFSWheel() : pMath.GetWedgeForCreditWheel();
+					int iWedges = bFreeSpinsWheel ? pMath.GetFreeSpinWheelLayout().Length : pMath.GetCreditWheelLayout().Length;
+					GetFirstWheel().Spin(fTime, pPrize.iWedge, iWedges, bInstaSpinsEnabled);
+					iWheelState = WHEEL_SPIN_FIRST;
+				}
+				else
+				{
+					pMulti.Spin(fTime, pMath.GetWedgeForMultWheel().iWedge, pMath.GetMultWheelLayout().Length, bInstaSpinsEnabled);
+					iWheelState = WHEEL_SPIN_MULTI;
+				}
+			}
+			else if (iWheelState == WHEEL_SPIN_FIRST && !GetFirstWheel().IsSpinning())
+			{
+				if (bFreeSpinsWheel)
+				{
+					pMulti.SetFace(assetMap.pAEComp_WheelAssetsMulti[WHEEL_MULTI_FACES[pMath.GetWedgeForFSWheel().iWedge]]);
+					pMulti.Show(true);
+					pSprite_SpinTrigger.SetFadeLevel(1f);
+					pSprite_SpinTrigger.StartAnimation();
+					iWheelState = WHEEL_WAIT_MULTI;
+				}
+				else
+				{
+					m_i64BonusWinAmount = pMath.GetWedgeForCreditWheel().iPrizeValue * m_iBetPerLine;
+					pSprite_WheelTimer.QueueDummyAction(fTime, bInstaSpinsEnabled ? 0f : 1500f);
+					iWheelState = WHEEL_DONE;
+				}
+			}
+			else if (iWheelState == WHEEL_SPIN_MULTI && !pMulti.IsSpinning())
+			{
+				pSprite_WheelTimer.QueueDummyAction(fTime, bInstaSpinsEnabled ? 0f : 1500f);
+				iWheelState = WHEEL_DONE;
+			}
+			else if (iWheelState == WHEEL_DONE)
+			{
+				foreach (HotShotProgressiveWinterWonderlandWheel pWheel in pWheels)
+				{
+					pWheel.Show(false);
+				}
+				return true;
+			}
+			return false;
+		}
+
+		public override void CalibrateFreeSpins()
+		{
+			base.CalibrateFreeSpins();
+			SwitchReelSets(true);
+		}
+
+		public override void CalibrateNormalSpins()
+		{
+			base.CalibrateNormalSpins();
+			SwitchReelSets(false);
+		}
+
+		private void SwitchReelSets(bool bFree)
+		{
+			HydraReelSet pBase = pListReelSets.At(HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_MAIN);
+			HydraReelSet pFree = pListReelSets.At(HotShotProgressiveWinterWonderlandSlotEnums.REEL_SET_FREE);
+			pBase.SetIsActive(!bFree);
+			pBase.SetIsVisible(!bFree);
+			pBase.SetDoBroadcastLineInfo(!bFree);
+			pFree.SetIsActive(bFree);
+			pFree.SetIsVisible(bFree);
+			pFree.SetDoBroadcastLineInfo(bFree);
 		}
 
 		public override void UpdateBonus()
@@ -284,6 +470,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonder
 				}
 				m_i64BonusWinAmount = gigBonus.TotalWinAmount;
 			}
+			else if (GetCurrentBonusID() == BONUS_ID_WHEEL && !UpdateWheel())
+			{
+				return;
+			}
 			CheckPayoutStatus();
 		}
 
@@ -291,12 +481,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonder
 		{
 			base.UpdateGameObjects();
 			gigBonus.Update();
+			foreach (HotShotProgressiveWinterWonderlandWheel pWheel in pWheels)
+			{
+				pWheel.Update();
+			}
+			pSprite_SpinTrigger.Update();
+			pSprite_WheelTimer.Update();
 		}
 
 		public override void RenderGameOverlay()
 		{
 			base.RenderGameOverlay();
 			gigBonus.Draw();
+			foreach (HotShotProgressiveWinterWonderlandWheel pWheel in pWheels)
+			{
+				pWheel.Draw();
+			}
+			pSprite_SpinTrigger.Draw();
 		}
 	}
 }
