@@ -5,6 +5,8 @@ using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost;
 using RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost.KnightsKeep;
 using RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII;
+using RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD;
+using RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD;
 using UnityEngine;
 using Xunit;
 
@@ -91,6 +93,63 @@ public class PartGFamilyTests
 
 		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
 		Assert.True(reels.GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Mystical Fortunes HD (on the HD reel boost base) loads through its controller; scatters on
+	/// the first three reels of a line give free spins through the heat meter, which start on a
+	/// touch on the mirrored free set (seven rows down to two), and the base reels come back.
+	/// </summary>
+	[Fact]
+	public void MysticalFortunesHDsScatterRunsGiveFreeSpinsOnTheMirroredFreeSet()
+	{
+		SGSlotGameInterface slot;
+		MysticalFortunesHDSlotGame game = PartDFamilyTests.LoadGame<MysticalFortunesHDGameController, MysticalFortunesHDSlotGame>(out slot, "HydraBase", "HydraReelBoostHD", "MysticalFortunesHD");
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		int iReady = 0, iSpinsEnded = 0, iFreeSpinsEnded = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => iSpinsEnded++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
+		HydraReelSet reels = game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_MAIN);
+		HydraReelSet freeReels = game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_FREE);
+		Assert.Equal(2, reels.GetNumberOfVisibleRowsForReel(0));
+		Assert.Equal(7, freeReels.GetNumberOfVisibleRowsForReel(0));
+
+		UnityEngine.Random.InitState(1);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { i < 3 ? reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(13, 1) : reels.GetReel(i).GetReelPosition() };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
+		for (int i = 0; i < 3; i++)
+			Assert.Equal(13, reels.GetSymbolImageIndex(i, 1));
+
+		// The spins won show and wait for a touch.
+		EngineHost.RunFrames(600);
+		Assert.False((bool)doingFreeSpins.GetValue(game));
+		slot.Enabled = true;
+		// The free spins' own transition in (queued in their task queue) waits for a touch too.
+		for (int i = 0; i < 20 && (!(bool)doingFreeSpins.GetValue(game) || game.GetCurrentBonusID() == HydraReelBoostSlotGameHD.BONUS_TRANS_IN); i++)
+		{
+			EngineHost.QueueMouseButton(0, true);
+			EngineHost.RunFrame();
+			EngineHost.QueueMouseButton(0, false);
+			EngineHost.RunFrames(200);
+		}
+		Assert.True((bool)doingFreeSpins.GetValue(game));
+		Assert.Equal(0, iReady);
+		Assert.True(freeReels.GetIsActive());
+		Assert.False(reels.GetIsActive());
+		Assert.True((int)freeSpins.GetValue(game) >= 1);
+
+		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
+		Assert.True(reels.GetIsActive());
+		Assert.False(freeReels.GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
