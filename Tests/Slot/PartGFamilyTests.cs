@@ -7,6 +7,7 @@ using RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost.KnightsKeep;
 using RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII;
 using RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD;
 using RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD;
+using RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD;
 using UnityEngine;
 using Xunit;
 
@@ -150,6 +151,47 @@ public class PartGFamilyTests
 		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
 		Assert.True(reels.GetIsActive());
 		Assert.False(freeReels.GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Wild Shootout HD (its game written for this build on the HD reel boost base): a reel showing
+	/// only the sheriff turns into his wild forms before the pays, and three badges give the math's
+	/// free spins on a touch; they play out and the base reels come back.
+	/// </summary>
+	[Fact]
+	public void WildShootoutHDsSheriffReelTurnsWildAndThreeBadgesGiveFreeSpins()
+	{
+		SGSlotGameInterface slot;
+		WildShootoutSlotGameHD game = PartDFamilyTests.LoadGame<SlotWildShootoutGameControllerHD, WildShootoutSlotGameHD>(out slot, "HydraBase", "HydraReelBoostHD", "WildShootoutHD");
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		int iReady = 0, iSpinsEnded = 0, iFreeSpinsEnded = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => iSpinsEnded++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
+		HydraReelSet reels = game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_MAIN);
+
+		UnityEngine.Random.InitState(1);
+		// Reel 0 stops on the top of the sheriff's figure (its two rows), reels 1 to 3 on a badge.
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		stops[0] = new[] { reels.GetReel(0).GetRandomReelStopForDesiredLandingSymbolInPosition(WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP, 1) };
+		for (int i = 1; i < stops.Length; i++)
+			stops[i] = new[] { i < 4 ? reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(WildShootoutSlotEnumsHD.SYMBOL_BONUS, 1) : reels.GetReel(i).GetReelPosition() };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
+		EngineHost.RunFrames(100);
+		for (int iRow = 1; iRow <= 2; iRow++)
+			Assert.True(reels.GetSymbolImageIndex(0, iRow) >= WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_WILD);
+
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.True((int)freeSpins.GetValue(game) >= game.mathModel.GetNumberOfInitialFreeSpins(3) - 1);
+		Assert.True(game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_FREE).GetIsActive());
+
+		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
+		Assert.True(reels.GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

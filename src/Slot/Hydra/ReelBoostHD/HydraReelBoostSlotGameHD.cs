@@ -685,7 +685,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 		}
 
 		/// <summary>
-		/// Before the pays: the heat meter, a free spin trigger (free spins with the transition in),
+		/// Before the pays: the heat meter, a free spin trigger (the transition in, then the free spins),
 		/// the six of a kind celebration and the overlay cleanup.
 		/// </summary>
 		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
@@ -696,8 +696,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			{
 				if (!this.m_bDoingFreeSpins)
 				{
-					this.AddFreeSpinsBonusToQueue(theQueue);
 					this.AddTransInBonusToQueue(theQueue);
+					this.AddFreeSpinsBonusToQueue(theQueue);
 				}
 				else
 				{

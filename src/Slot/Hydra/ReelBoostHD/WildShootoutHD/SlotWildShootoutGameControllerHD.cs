@@ -1,5 +1,8 @@
+using UnityEngine;
+
 namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD
 {
+	[RequireComponent(typeof(WildShootoutSlotGameHD))]
 	public class SlotWildShootoutGameControllerHD : SGSlotGameController<WildShootoutSlotGameHD>
 	{
 		public SlotWildShootoutGameControllerHD() : base()
