@@ -3,6 +3,8 @@ using System.IO;
 using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.Clue2;
 using RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights;
 using UnityEngine;
 using Xunit;
@@ -58,6 +60,64 @@ public class PartCGameTests
 		Assert.True(wheel.bShouldEndBonus);
 		Assert.False(wheel.BonusShouldEndBecauseOfCancelButton());
 		Assert.Equal(3000, wheel.iFinalBonusWinAmount);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	static object Field(object x, string name)
+	{
+		for (Type t = x.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+			if (f != null)
+				return f.GetValue(x);
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Clue 2's room bonuses end when their animations do, and those advance as the game is drawn:
+	/// the pick test ran the game unseen, so whenever a reel full of its room symbol followed the
+	/// detectives (its reels past the third were left to chance) the room's bonus never ended.
+	/// Shown, as the program shows it, the pick and the room spin after it end, and the pick pays
+	/// the model's total.
+	/// </summary>
+	[Fact]
+	public void Clue2DetectivesOnTheFirstThreeReelsStartThePickWhichPaysTheModelsTotalAndTheRoomBonusAfterItEnds()
+	{
+		SGSlotGameInterface slot;
+		Clue2SlotGame game = PartDFamilyTests.LoadGame<Clue2GameController, Clue2SlotGame>(out slot, "HydraBase", "Clue2");
+		slot.Visible = true;
+		System.Collections.Generic.List<int> bonuses = new System.Collections.Generic.List<int>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
+		MethodInfo cheat = typeof(Clue2SlotGame).GetMethod("CheatIndividualReel", BindingFlags.NonPublic | BindingFlags.Instance);
+		// Detectives on the first three reels, and the fourth reel full of its room symbol.
+		int[] stops = { 6, 37, 19, 14 };
+		for (int i = 0; i < stops.Length; i++)
+			cheat.Invoke(game, new object[] { PartDFamilyTests.ReelSet(game, 0), stops[i], i });
+		slot.Spin();
+		EngineHost.RunFrames(3);
+		int picks = 0;
+		long pickWin = -1;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			// What the pick pays, read as its tally shows.
+			if (game.GetCurrentBonusID() == Clue2BonusConstants.DETECTIVE_PICKEM_BONUS && (int)Field(game, "iPickemSubState") >= 9)
+				pickWin = (long)Field(game, "m_i64BonusWinAmount");
+			// The player picks the first card left whenever the pick waits for one.
+			if (game.GetCurrentBonusID() == Clue2BonusConstants.DETECTIVE_PICKEM_BONUS && (int)Field(game, "iPickemSubState") == 3)
+			{
+				ButtonEvent e = new ButtonEvent();
+				e.eventID = Array.IndexOf((bool[])Field(game, "bHasCardBeenSelected"), false);
+				typeof(Clue2SlotGame).GetMethod("HandlePickemButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, new object[] { e });
+				picks++;
+			}
+			return game.GetCurrentBonusID() == -1 && Field(game, "m_eGameState").ToString() == "SHOWING_PAYOUTS" && !(bool)Field(game, "m_bNeedToCheckPayoutStatus");
+		}, 20000));
+		Assert.True(picks >= 7);
+		Assert.Contains(bonuses, id => id >= Clue2BonusConstants.INDIVIDUAL_ROOM_EFFECT && id <= Clue2BonusConstants.INDIVIDUAL_ROOM_EFFECT_4);
+		long betPerLine = (long)typeof(HydraReelSlotGame).GetProperty("m_iBetPerLine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+		Assert.Equal(((Clue2MathModel)game.mathModel).iDetectivePickemPrizeTotal * betPerLine, pickWin);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
