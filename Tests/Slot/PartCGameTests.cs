@@ -6,6 +6,7 @@ using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Clue2;
 using RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.Empire;
 using UnityEngine;
 using Xunit;
 
@@ -118,6 +119,33 @@ public class PartCGameTests
 		Assert.Contains(bonuses, id => id >= Clue2BonusConstants.INDIVIDUAL_ROOM_EFFECT && id <= Clue2BonusConstants.INDIVIDUAL_ROOM_EFFECT_4);
 		long betPerLine = (long)typeof(HydraReelSlotGame).GetProperty("m_iBetPerLine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
 		Assert.Equal(((Clue2MathModel)game.mathModel).iDetectivePickemPrizeTotal * betPerLine, pickWin);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Empire loads through its controller and spins; tall symbol pieces on the first two reels
+	/// trigger its free spins, queued with the five spins two adjacent reels give.
+	/// </summary>
+	[Fact]
+	public void EmpireLoadsThroughItsControllerAndTallPiecesOnTheFirstTwoReelsTriggerFiveFreeSpins()
+	{
+		SGSlotGameInterface slot;
+		EmpireSlotGame game = PartDFamilyTests.LoadGame<EmpireGameController, EmpireSlotGame>(out slot, "HydraBase", "OriginalIPBaseHD", "Empire");
+		slot.Visible = true;
+		bool triggered = false;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => triggered |= ((SlotEventBonusStarted)e).bonusID == 0);
+		// The made-up strips hold a tall symbol at stops 4 to 6 and plain symbols from 7 on.
+		HydraReelSet reels = PartDFamilyTests.ReelSet(game, 0);
+		reels.CheatAllReels(new[] { new[] { 3 }, new[] { 3 }, new[] { 20 }, new[] { 20 }, new[] { 20 } });
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => triggered, 20000));
+		int freeSpins = -1;
+		foreach (BonusInformation bonus in (PhantomArrayList<BonusInformation>)Field(game, "m_BonusQueue"))
+			if (bonus.iUniqueID == 1)
+				freeSpins = bonus.iFreeSpinCount;
+		Assert.Equal(5, freeSpins);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
