@@ -4,6 +4,8 @@ using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Colossal.Spartacus;
 using RENNOTIA.Foundation.Slot.Hydra.RainbowRiches;
+using RENNOTIA.Foundation.Slot.Hydra.Colossal;
+using RENNOTIA.Foundation.Slot.Hydra.Colossal.Kiss;
 using UnityEngine;
 using Xunit;
 
@@ -97,6 +99,30 @@ public class PartFFamilyTests
 		}, 60000));
 		Assert.True(main.GetIsActive() && main.GetIsVisible());
 		Assert.False(free.GetIsActive() || free.GetIsVisible());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void AKissSpinWhoseWildsTransferRunsTheTransferBonusesAndEnds()
+	{
+		SGSlotGameInterface slot;
+		KissHydraSlotGame game = PartDFamilyTests.LoadGame<SDSlotKissHydraGameController, KissHydraSlotGame>(out slot, "HydraBase", "HydraColossal", "KissHydra");
+		slot.Visible = true;
+		slot.Enabled = true;
+		UnityEngine.Random.InitState(1);
+		// The game's own cheat lands wilds on every reel, so the wilds transfer.
+		typeof(KissHydraSlotGame).GetMethod("CheatTriggerWildTransfer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, new object[] { null });
+		if (!slot.IsSpinning)
+			slot.Spin();
+		bool bAnimations = false, bTransfer = false;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			bAnimations |= game.GetCurrentBonusID() == HydraColossalSlotGame.BONUSID_WILD_TRANSFER_WHEEL_ANIMATIONS;
+			bTransfer |= game.GetCurrentBonusID() == HydraColossalSlotGame.BONUSID_WILD_TRANSFER_DO_TRANSFER;
+			return bTransfer && !slot.IsSpinning && game.GetCurrentBonusID() < 0;
+		}, 6000));
+		Assert.True(bAnimations);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

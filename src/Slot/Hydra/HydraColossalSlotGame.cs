@@ -21,8 +21,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 		public const int BONUSID_FREE_SPINS							= 97;
 		public const int BONUSID_FREE_SPIN_TALLY					= 98;
 		public const int BONUSID_TOUCH_TO_START						= 99;
-		public const int BONUSID_WILD_TRANSFER_WHEEL_ANIMATIONS		= 297;
-		public const int BONUSID_WILD_TRANSFER_DO_TRANSFER			= 298;
+		public const int BONUSID_WILD_TRANSFER_WHEEL_ANIMATIONS		= 300;
+		public const int BONUSID_WILD_TRANSFER_DO_TRANSFER			= 301;
 
 		/// <summary>
 		/// Left at -1 until a game sets them in InitPreAssetVariables; the arrays below are sized

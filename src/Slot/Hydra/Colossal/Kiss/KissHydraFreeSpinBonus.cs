@@ -9,6 +9,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Kiss
 	/// </summary>
 	public class KissHydraFreeSpinBonus
 	{
+		public const int BONUSID_FREE_SPIN_TRIGGERED = HydraColossalSlotGame.BONUSID_FREE_SPIN_TRIGGERED;
+		public const int BONUSID_FREE_SPIN_RETRIGGERED = HydraColossalSlotGame.BONUSID_FREE_SPIN_RETRIGGERED;
+		public const float _BONUSID_FREE_SPIN_TRIGGERED_DURATION_INSTA = 5f;
 		public PhantomSample pSample_WinLine;
 		private const float _FLOAT0 = 0f;
 		private const float _FLOAT1 = 1f;

@@ -103,7 +103,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Kiss
             bDoTouchToStart = false;
 
             SetFirstNorvaTixDuration(_SPIN_DURATION);
-            SetBaseReelStopTime(_SPIN_DURATION);
+            fBaseReelStopTime = _SPIN_DURATION;
 
             bPlayCelebrationsDuringFreeSpins = true;
         }
@@ -377,7 +377,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Kiss
                     m_pSampleStoryBoardMusic.SetFadeIn(
                             fFadeInTime,
                             (int)_MUSIC_FADEOUT_DURATION,
-                            (int)SystemCore.ChannelID.Music);
+                            PhantomSample.PS_AUTO_LOOP);
                 }
 
                 FadeOutIntro(fFadeInTime);
@@ -1221,7 +1221,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Kiss
                 case KissHydraFreeSpinBonus.BONUSID_FREE_SPIN_TRIGGERED:
                     AnimateBonusTriggers();
                     break;
-                case HydraReelSlotGame.BONUSID_HEAT_METER_COUNTUP:
+                case BONUSID_HEAT_METER_COUNTUP:
                     InformLogoOfPossibleWin();
                     break;
             }
