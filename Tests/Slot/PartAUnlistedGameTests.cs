@@ -81,4 +81,20 @@ public class PartAUnlistedGameTests : System.IDisposable
 		Assert.True(cascades > 0);
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
+
+	// Snow Leopard HD lets go of its winstack's event listeners when the game is destroyed (they
+	// stayed, and a later game's winning line reached its winstack and threw).
+	[Fact]
+	public void SnowLeopardHDsWinstackStopsListeningOnceTheGameIsDestroyed()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.Hydra.BladeHD.SnowLeopardHD.SnowLeopardHDGameController, RENNOTIA.Foundation.Slot.Hydra.BladeHD.SnowLeopardHD.SnowLeopardHDSlotGame>(exceptions);
+		var handlers = (System.Delegate[])typeof(SlotEventDispatcher).GetField("eventHandlers", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+		System.Func<bool> winstackListens = () => handlers[(int)SlotEventTypes.SHOW_WINNING_LINE] != null && System.Array.Exists(handlers[(int)SlotEventTypes.SHOW_WINNING_LINE].GetInvocationList(), d => d.Target is RENNOTIA.Foundation.Slot.Hydra.NewWinstack);
+		Assert.True(winstackListens());
+		Object.Destroy(game.gameObject);
+		EngineHost.RunFrames(3);
+		Assert.False(winstackListens());
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
 }

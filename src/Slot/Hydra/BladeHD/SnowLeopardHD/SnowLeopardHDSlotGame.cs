@@ -129,8 +129,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.SnowLeopardHD
 			return "Snow Leopard";
 		}
 		
-		public void Dispose()
+		public override void OnDestroy()
 		{
+			base.OnDestroy();
 			pNewWinstack.Destroy();
 		}
 		
