@@ -97,4 +97,30 @@ public class PartAUnlistedGameTests : System.IDisposable
 		Assert.False(winstackListens());
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
+
+	// The three reel mechanical family: Wild Zone loads through its controller and spins; on a
+	// line, mixed bars pay as any bar, and a double wild standing in for a seven doubles its pay
+	// (its math is made for this build).
+	[Fact]
+	public void WildZoneSpinsAndPaysMixedBarsAndDoubledSevens()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.WildZone.SDSlotWildZoneGameController, RENNOTIA.Foundation.Slot.WildZone.WildZoneSlotGame>(exceptions);
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		bool ready = false;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready = true);
+		SlotEventDispatcher.Broadcast(new SlotEventRequestRepeatBetExternal());
+		Assert.True(EngineHost.RunUntil(() => ready, 5000));
+		var lines = Field<PhantomArrayList<WinningLineInfo>>(game, "currentWinningLines");
+		long bet = Field<long>(game, "m_iBetPerLine");
+		lines.Clear();
+		// Image indices: 1, 2, 3 the single, double and triple bar, 4 the seven, 5 the double wild.
+		game.SetPaylinePayout(new PhantomArrayList<int>(new int[] { 1, 2, 3 }), 0);
+		game.SetPaylinePayout(new PhantomArrayList<int>(new int[] { 4, 5, 4 }), 1);
+		Assert.Equal(2, lines.Size());
+		Assert.Equal(5 * bet, lines[0].creditsWon);
+		Assert.Equal(2 * 100 * bet, lines[1].creditsWon);
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
 }
