@@ -98,9 +98,10 @@ public class PartAUnlistedGameTests : System.IDisposable
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
 
-	// The three reel mechanical family: Wild Zone loads through its controller and spins; on a
-	// line, mixed bars pay as any bar, and a double wild standing in for a seven doubles its pay
-	// (its math is made for this build).
+	// The three reel mechanical family: Wild Zone loads through its controller and spins (a win
+	// counts up with the family's count-up loop, which the family never made); on a line, mixed
+	// bars pay as any bar, and a double wild standing in for a seven doubles its pay (its math is
+	// made for this build).
 	[Fact]
 	public void WildZoneSpinsAndPaysMixedBarsAndDoubledSevens()
 	{

@@ -240,6 +240,9 @@ namespace RENNOTIA.Foundation.Slot
         public override void InitPreAssetVariables()
         {
             base.InitPreAssetVariables();
+            // The classic count-up loop the family and its games start with their bang-up sounds,
+            // as the five reel family makes it.
+            m_pSlotCounterLoop = new TORVOVANClassicSlotCounterLoop();
         }
 
         public override void AddInitAssetBundlesMethods()
