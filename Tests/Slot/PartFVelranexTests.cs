@@ -532,6 +532,8 @@ public class PartFVelranexTests
 	[Fact]
 	public void TitanicThreeBonusSymbolsTurnTheWheelOnATouchAndItsLastStopNamesTheBonusThatFollows()
 	{
+		// The wheel's and the free games' stops come from the engine's random numbers.
+		UnityEngine.Random.InitState(1);
 		SGSlotGameInterface slot;
 		TitanicSlotGame game = LoadGame<TitanicGameController, TitanicSlotGame>(out slot, "HydraBase", "Titanic", "TitanicSounds");
 		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
