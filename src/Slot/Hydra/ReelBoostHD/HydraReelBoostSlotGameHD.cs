@@ -892,7 +892,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 				this.pSprite_FSAwarded.QueueFadeFromCurrent(fTime, 0f, 250f);
 				this.pSprite_FSA_Text.QueueFadeFromCurrent(fTime, 0f, 250f);
 				this.pSlotCelebrationManager.StartFreeSpinMusic();
-				this.pTransitionDummyQueueAfter(fTime, this.bInstaSpinsEnabled ? 1f : 750f);
+				this.RestartTransitionDummy(fTime, this.bInstaSpinsEnabled ? 1f : 750f);
 			}
 			else if (this.m_eSubGameState == SUB_TRANS_IN_TRANSITION && this.pSprite_TransitionDummy.ActionsComplete())
 			{
@@ -901,7 +901,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			}
 		}
 
-		private void pTransitionDummyQueueAfter(float fTime, float fDuration)
+		private void RestartTransitionDummy(float fTime, float fDuration)
 		{
 			this.pSprite_TransitionDummy.ClearActionsQueue();
 			this.pSprite_TransitionDummy.QueueDummyAction(fTime, fDuration);
@@ -917,7 +917,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			this.pSprite_FSA_Text.SetText(iSpins.ToString());
 			this.pSprite_MoreSpins.QueueFade(fTime, 0f, 1f, 250f);
 			this.pSprite_FSA_Text.QueueFade(fTime, 0f, 1f, 250f);
-			this.pTransitionDummyQueueAfter(fTime, this.bInstaSpinsEnabled ? 1f : 2000f);
+			this.RestartTransitionDummy(fTime, this.bInstaSpinsEnabled ? 1f : 2000f);
 		}
 
 		protected virtual void UpdateRetriggerBonus()
@@ -939,7 +939,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			this.pSprite_TallyText.SetText(PhantomSlotUtil.GetCreditsString(this.m_i64FreeSpinWinAmount, SlotMachineDenominations.PENNY, this.m_bShowAsCash, false, !this.m_bShowAsCash, this.m_iBetPerLine));
 			this.pSprite_TallyFrame.QueueFade(fTime, 0f, 1f, 250f);
 			this.pSprite_TallyText.QueueFade(fTime, 0f, 1f, 250f);
-			this.pTransitionDummyQueueAfter(fTime, this.bInstaSpinsEnabled ? 1f : 3000f);
+			this.RestartTransitionDummy(fTime, this.bInstaSpinsEnabled ? 1f : 3000f);
 		}
 
 		protected virtual void UpdateTransOutBonus()
