@@ -20,7 +20,7 @@ public class PartDGameClassTests
 	{
 		for (System.Type t = o.GetType(); t != null; t = t.BaseType)
 		{
-			FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+			FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
 			if (f != null)
 				return (T)f.GetValue(o);
 			PropertyInfo p = t.GetProperty(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);

@@ -588,6 +588,8 @@ public class PartEVelranexTests
 	public void ElviviaThreeGigSymbolsStartTheGigWhichPlaysEachOfItsSetsOnceThenReturnsToTheBaseReels()
 	{
 		SGSlotGameInterface slot;
+		// The gig's wilds and misses come from the engine's random numbers.
+		UnityEngine.Random.InitState(1);
 		ElviviaDontStopThePartySlotGame game = LoadGame<SlotElviviaDontStopThePartyGameController, ElviviaDontStopThePartySlotGame>(out slot, "HydraBase", "ElviviaDontStopTheParty");
 		int ended = 0;
 		slot.OnSpinEnded.AddListener(sg => ended++);
