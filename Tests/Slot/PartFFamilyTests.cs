@@ -56,6 +56,54 @@ public class PartFFamilyTests
 	}
 
 	[Fact]
+	public void AColossalGamesFreeSpinsSpinOnItsFreeReelSetAndTheMainSetComesBackAfter()
+	{
+		SGSlotGameInterface slot;
+		SpartacusSlotGame game = PartDFamilyTests.LoadGame<SDSlotSpartacusGameController, SpartacusSlotGame>(out slot, "HydraBase", "HydraColossal", "Spartacus");
+		slot.Visible = true;
+		slot.Enabled = true;
+		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0), free = PartDFamilyTests.ReelSet(game, 1);
+		// Stops showing the bonus symbol on normal reels 1, 3 and 5 trigger the free spins.
+		int[][] stops = HydraUtil.CreateReelStops(10);
+		stops[0][0] = stops[2][0] = stops[4][0] = 15;
+		main.CheatAllReels(stops);
+		main.SetReelsToCheat();
+		UnityEngine.Random.InitState(1);
+		slot.Spin();
+
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
+		PropertyInfo freeSpinsLeft = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
+		bool bSawFreeSpin = false;
+		float fSince = Time.time;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			bool bFree = (bool)freeSpins.GetValue(game);
+			if (bFree && slot.IsSpinning && !bSawFreeSpin)
+			{
+				// A free spin runs on the free set alone.
+				bSawFreeSpin = true;
+				Assert.True(free.GetIsActive() && free.GetIsVisible());
+				Assert.False(main.GetIsActive() || main.GetIsVisible());
+			}
+			if (bSawFreeSpin && bFree && !slot.IsSpinning && (int)freeSpinsLeft.GetValue(game) > 1)
+			{
+				// The rest of the free spins: one more, stopping where no bonus symbol shows.
+				freeSpinsLeft.SetValue(game, 1);
+				free.CheatAllReels(HydraUtil.CreateReelStops(10));
+				free.SetReelsToCheat();
+			}
+			if (Time.time - fSince > 4f) { Tap(); fSince = Time.time; }
+			if (!slot.IsSpinning && !bFree && bSawFreeSpin) return true;
+			if (!slot.IsSpinning && game.GetCurrentBonusID() < 0) slot.Spin();
+			return false;
+		}, 60000));
+		Assert.True(main.GetIsActive() && main.GetIsVisible());
+		Assert.False(free.GetIsActive() || free.GetIsVisible());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
 	public void AKissSpinWhoseWildsTransferRunsTheTransferBonusesAndEnds()
 	{
 		SGSlotGameInterface slot;

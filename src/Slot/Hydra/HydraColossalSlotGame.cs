@@ -488,6 +488,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 			return m_bDoingFreeSpins ? 1 : 0;
 		}
 
+		/// <summary>The free-spin set (1) takes over from the main set (0), from a random stop.</summary>
+		public override void CalibrateFreeSpins()
+		{
+			base.CalibrateFreeSpins();
+			SetReelSetInPlay(pListReelSets[0], false);
+			pListReelSets[1].RandomizeReels();
+			SetReelSetInPlay(pListReelSets[1], true);
+		}
+
+		/// <summary>The main set (0) is back in play once the free spins end.</summary>
+		public override void CalibrateNormalSpins()
+		{
+			base.CalibrateNormalSpins();
+			pListReelSets[1].EndPaylineCycle(true);
+			SetReelSetInPlay(pListReelSets[1], false);
+			SetReelSetInPlay(pListReelSets[0], true);
+		}
+
+		private void SetReelSetInPlay(HydraReelSet pSet, bool bInPlay)
+		{
+			pSet.SetIsActive(bInPlay);
+			pSet.SetIsVisible(bInPlay);
+			pSet.SetDoBroadcastLineInfo(bInPlay);
+		}
+
 		/// <summary>Whether a visible row of the reel (rows count from 1) holds a bonus symbol.</summary>
 		protected virtual bool ReelHasBonusSymbol(int iReelID)
 		{
