@@ -331,9 +331,9 @@ public class PartBFamilyTests
 		UnityEngine.Random.InitState(1);
 		slot.Spin();
 		EngineHost.RunFrames(2);
-		typeof(DancingInRioHDSlotGame).GetField("bJackpotReels", own).SetValue(game, new[] { false, true, true, true, false });
-		int iPlace = (int)typeof(DancingInRioHDSlotGame).GetMethod("GetJackpotPlace", own).Invoke(game, null);
-		typeof(DancingInRioHDSlotGame).GetField("iJackpotPlace", own).SetValue(game, iPlace);
+		typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraBladeHDJackpotReelsSlotGame).GetField("bJackpotReels", own).SetValue(game, new[] { false, true, true, true, false });
+		int iPlace = (int)typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraBladeHDJackpotReelsSlotGame).GetMethod("GetJackpotPlace", own).Invoke(game, null);
+		typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraBladeHDJackpotReelsSlotGame).GetField("iJackpotPlace", own).SetValue(game, iPlace);
 		Assert.True(EngineHost.RunUntil(() => iReady == 1, 20000));
 
 		long lMini = ((DancingInRioHDMathModel)game.mathModel).GetJackpotMultiplier(2) * game.GetTotalBetAmount(false);

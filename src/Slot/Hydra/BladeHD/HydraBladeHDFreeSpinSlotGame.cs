@@ -31,16 +31,37 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		{
 		}
 
+		/// <summary>The game's own asset map, added after the Blade ones.</summary>
+		protected abstract AssetMap CreateGameAssetMap();
+
+		/// <summary>The game's math model, read from its math file.</summary>
+		protected abstract HydraPhantomMathModel CreateMathModel();
+		protected abstract MathLoader GetMathLoader();
+
 		/// <summary>The game's coord file.</summary>
 		protected abstract CoordLoader GetCoordLoader();
 
-		/// <summary>The places in the coord file of the background, the reel frame and the first reel.</summary>
-		protected abstract int GetBackgroundCoord();
-		protected abstract int GetReelFrameCoord();
-		protected abstract int GetFirstReelCoord(int iSetID);
+		/// <summary>The places in the coord file of the background, the reel frame and the first reel (most games' first three).</summary>
+		protected virtual int GetBackgroundCoord()
+		{
+			return 0;
+		}
+
+		protected virtual int GetReelFrameCoord()
+		{
+			return 1;
+		}
+
+		protected virtual int GetFirstReelCoord(int iSetID)
+		{
+			return 2;
+		}
 
 		/// <summary>The visible rows of a set's reels.</summary>
-		protected abstract int GetRowCount(int iSetID);
+		protected virtual int GetRowCount(int iSetID)
+		{
+			return 4;
+		}
 
 		/// <summary>The shadow the payline renderer draws under a winning symbol.</summary>
 		protected abstract PhantomTexture GetSymbolShadowTexture();
@@ -77,6 +98,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		protected virtual HydraSymbolScalingPaylineRenderer CreatePaylineRenderer(int iSetID)
 		{
 			return new HydraSymbolScalingPaylineRenderer(GetGlobalReelframeScale, pWinstack, GetWinningSymbolMaxScale(), 600, pPoint_ReelframeMinCenter, GetSymbolShadowTexture(), null, null, new PhantomPoint(0, 0));
+		}
+
+		protected override void InitializeAssetMaps()
+		{
+			base.InitializeAssetMaps();
+			assetMapManager.Add(CreateGameAssetMap());
+		}
+
+		public override void InitMathModel()
+		{
+			base.InitMathModel();
+			mathModel = CreateMathModel();
+			mathModel.SetMathLoader(GetMathLoader());
+			mathModel.InitMathVars();
 		}
 
 		public override void InitPreAssetVariables()

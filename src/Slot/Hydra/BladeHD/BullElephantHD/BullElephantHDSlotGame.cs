@@ -36,10 +36,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 		private const int SND_GAME_INTRO = 3;
 		private const int SND_BONUS_GUARANTEE = 4;
 
-		// Places in the game's coord file (BullElephant_Unity), made for this build.
-		private const int COORD_BACKGROUND = 0;
-		private const int COORD_REEL_FRAME = 1;
-		private const int COORD_REEL_1 = 2;
+		// Places in the game's coord file (BullElephant_Unity), made for this build (the background, reel frame and first reel are the base's 0, 1 and 2).
 		private const int COORD_WINSTACK_PANEL = 8;
 		private const int COORD_WINSTACK_REEL_1 = 9;
 		private const int COORD_WINSTACK_MINI_TEXT = 15;
@@ -76,44 +73,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 			return assetMap_BE.bullElephantSounds[SND_GAME_INTRO];
 		}
 
-		protected override void InitializeAssetMaps()
+		protected override AssetMap CreateGameAssetMap()
 		{
-			base.InitializeAssetMaps();
-			assetMap_BE = new BullElephantHDAssetMap(atlas);
-			assetMapManager.Add(assetMap_BE);
+			return assetMap_BE = new BullElephantHDAssetMap(atlas);
 		}
 
-		public override void InitMathModel()
+		protected override HydraPhantomMathModel CreateMathModel()
 		{
-			base.InitMathModel();
-			mathModel = new BullElephantHDMathModel();
-			mathModel.SetMathLoader(assetMap_BE.mathLoader);
-			mathModel.InitMathVars();
+			return new BullElephantHDMathModel();
+		}
+
+		protected override MathLoader GetMathLoader()
+		{
+			return assetMap_BE.mathLoader;
 		}
 
 		protected override CoordLoader GetCoordLoader()
 		{
 			return assetMap_BE.coordLoader;
-		}
-
-		protected override int GetBackgroundCoord()
-		{
-			return COORD_BACKGROUND;
-		}
-
-		protected override int GetReelFrameCoord()
-		{
-			return COORD_REEL_FRAME;
-		}
-
-		protected override int GetFirstReelCoord(int iSetID)
-		{
-			return COORD_REEL_1;
-		}
-
-		protected override int GetRowCount(int iSetID)
-		{
-			return ROW_COUNT;
 		}
 
 		protected override PhantomTexture GetSymbolShadowTexture()

@@ -544,19 +544,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 			return 40;
 		}
 
-		protected override void InitializeAssetMaps()
+		protected override AssetMap CreateGameAssetMap()
 		{
-			base.InitializeAssetMaps();
-			assetMap_MD = new MermaidsDreamAssetMap(atlas);
-			assetMapManager.Add(assetMap_MD);
+			return assetMap_MD = new MermaidsDreamAssetMap(atlas);
 		}
 
-		public override void InitMathModel()
+		protected override HydraPhantomMathModel CreateMathModel()
 		{
-			base.InitMathModel();
-			mathModel = new MermaidsDreamMathClass();
-			mathModel.SetMathLoader(assetMap_MD.pMaths);
-			mathModel.InitMathVars();
+			return new MermaidsDreamMathClass();
+		}
+
+		protected override MathLoader GetMathLoader()
+		{
+			return assetMap_MD.pMaths;
 		}
 
 		protected override CoordLoader GetCoordLoader()

@@ -19,10 +19,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 		private const int REEL_COUNT = 5;
 		private const int ROW_COUNT = 4;
 
-		// Places in the game's coord file (Montezuma_Coords_Unity), made for this build.
+		// Places in the game's coord file (Montezuma_Coords_Unity), made for this build (the reel frame and first reel are the base's 1 and 2).
 		private const int COORD_BACKGROUND = 0;
-		private const int COORD_REEL_FRAME = 1;
-		private const int COORD_REEL_1 = 2;
 		private const int COORD_SYMBOL = 7;
 		private const int COORD_WINSTACK_PANEL = 8;
 		private const int COORD_WINSTACK_REEL_1 = 9;
@@ -94,44 +92,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 			return 40;
 		}
 
-		protected override void InitializeAssetMaps()
+		protected override AssetMap CreateGameAssetMap()
 		{
-			base.InitializeAssetMaps();
-			assetMap_MZ = new MontezumaAssetMap(atlas);
-			assetMapManager.Add(assetMap_MZ);
+			return assetMap_MZ = new MontezumaAssetMap(atlas);
 		}
 
-		public override void InitMathModel()
+		protected override HydraPhantomMathModel CreateMathModel()
 		{
-			base.InitMathModel();
-			mathModel = new MontezumaMathModel();
-			mathModel.SetMathLoader(assetMap_MZ.ml_Montezuma);
-			mathModel.InitMathVars();
+			return new MontezumaMathModel();
+		}
+
+		protected override MathLoader GetMathLoader()
+		{
+			return assetMap_MZ.ml_Montezuma;
 		}
 
 		protected override CoordLoader GetCoordLoader()
 		{
 			return assetMap_MZ.cl_Montezuma;
-		}
-
-		protected override int GetBackgroundCoord()
-		{
-			return COORD_BACKGROUND;
-		}
-
-		protected override int GetReelFrameCoord()
-		{
-			return COORD_REEL_FRAME;
-		}
-
-		protected override int GetFirstReelCoord(int iSetID)
-		{
-			return COORD_REEL_1;
-		}
-
-		protected override int GetRowCount(int iSetID)
-		{
-			return ROW_COUNT;
 		}
 
 		protected override PhantomTexture GetSymbolShadowTexture()

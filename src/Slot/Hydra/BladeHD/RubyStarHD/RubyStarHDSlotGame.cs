@@ -21,10 +21,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 		private const int ROW_COUNT = 4;
 
 		// Places in the game's coord file (RS_BG_Coodfile); made for this build, but for the symbol
-		// rect (40), by which the asset map clips the bonus compositions.
-		private const int COORD_BACKGROUND = 0;
-		private const int COORD_REEL_FRAME = 1;
-		private const int COORD_REEL_1 = 2;
+		// rect (40), by which the asset map clips the bonus compositions (the background, reel frame and first reel are the base's 0, 1 and 2).
 		private const int COORD_WINSTACK_PANEL = 8;
 		private const int COORD_WINSTACK_REEL_1 = 9;
 		private const int COORD_WINSTACK_MINI_TEXT = 15;
@@ -61,44 +58,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 			return assetMap_RS.pSample_RubyStar_GameIntro;
 		}
 
-		protected override void InitializeAssetMaps()
+		protected override AssetMap CreateGameAssetMap()
 		{
-			base.InitializeAssetMaps();
-			assetMap_RS = new RubyStarHDAssetMap(atlas);
-			assetMapManager.Add(assetMap_RS);
+			return assetMap_RS = new RubyStarHDAssetMap(atlas);
 		}
 
-		public override void InitMathModel()
+		protected override HydraPhantomMathModel CreateMathModel()
 		{
-			base.InitMathModel();
-			mathModel = new RubyStarHDMathModel();
-			mathModel.SetMathLoader(assetMap_RS.ml_RS);
-			mathModel.InitMathVars();
+			return new RubyStarHDMathModel();
+		}
+
+		protected override MathLoader GetMathLoader()
+		{
+			return assetMap_RS.ml_RS;
 		}
 
 		protected override CoordLoader GetCoordLoader()
 		{
 			return assetMap_RS.cl_RS;
-		}
-
-		protected override int GetBackgroundCoord()
-		{
-			return COORD_BACKGROUND;
-		}
-
-		protected override int GetReelFrameCoord()
-		{
-			return COORD_REEL_FRAME;
-		}
-
-		protected override int GetFirstReelCoord(int iSetID)
-		{
-			return COORD_REEL_1;
-		}
-
-		protected override int GetRowCount(int iSetID)
-		{
-			return ROW_COUNT;
 		}
 
 		protected override PhantomTexture GetSymbolShadowTexture()
