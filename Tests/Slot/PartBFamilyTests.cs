@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -14,6 +15,7 @@ using RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.DancingInRioHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes;
 using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
@@ -370,6 +372,55 @@ public class PartBFamilyTests
 		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
 		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(iShips), (int)freeSpins.GetValue(game));
 		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Wishing You Fortunes (its game class written for this build): bonus symbols on every reel
+	/// start the pick; a touch picks a card, whose scenario gives the math's free spin option and
+	/// the red envelope, paid with the first free spin on the free reels.
+	/// </summary>
+	[Fact]
+	public void WishingYouFortunesPickedCardGivesItsFreeSpinsAndTheRedEnvelope()
+	{
+		SGSlotGameInterface slot;
+		WishingYouFortunesSlotGame game = PartDFamilyTests.LoadGame<WishingYouFortunesGameController, WishingYouFortunesSlotGame>(out slot, "HydraBase", "HydraBladeHD", "WishingYouFortunes");
+		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+		FieldInfo step = typeof(WishingYouFortunesSlotGame).GetField("iTransInStep", own);
+		FieldInfo showingAward = typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraBladeHDFreeSpinSlotGame).GetField("bTransInShowingAward", own);
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", own);
+		int iReady = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		UnityEngine.Random.InitState(1);
+		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+		// A bonus symbol on every reel (the random wilds may take some: the player spins again
+		// until the pick shows).
+		for (int iSpin = 0; iSpin < 5 && (int)step.GetValue(game) != 1; iSpin++)
+		{
+			int[][] stops = new int[reels.GetNumberOfReels()][];
+			for (int i = 0; i < stops.Length; i++)
+				stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(WishingYouFortunesSlotEnums.SYMBOL_BONUS, 2) };
+			reels.CheatAllReels(stops);
+			reels.SetReelsToCheat();
+			slot.Spin();
+			EngineHost.RunUntil(() => iReady > iSpin || (int)step.GetValue(game) == 1, 3000);
+		}
+		Assert.Equal(1, (int)step.GetValue(game));
+
+		slot.Enabled = true;
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrame();
+		EngineHost.QueueMouseButton(0, false);
+		Assert.True(EngineHost.RunUntil(() => (bool)showingAward.GetValue(game), 3000));
+		WishingYouFortunesPickmMediaController pick = (WishingYouFortunesPickmMediaController)typeof(WishingYouFortunesSlotGame).GetField("pPickController", own).GetValue(game);
+		Assert.InRange(pick.WinningPickID, 0, 4);
+
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(pick.WinningPickID), (int)freeSpins.GetValue(game));
+		HydraReelSet free = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE);
+		Assert.True(free.GetIsActive());
+		Assert.True(EngineHost.RunUntil(() => free.GetCurrentWinningLines().ToArray().Any(l => l.paylineIndex == WishingYouFortunesSlotEnums.RED_ENVELOPE_PAYLINE_ID && l.creditsWon > 0), 3000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -1,5 +1,6 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 {
+	[UnityEngine.RequireComponent(typeof(WishingYouFortunesSlotGame))]
 	public class WishingYouFortunesGameController : SGSlotGameController<WishingYouFortunesSlotGame>
 	{
 		/** Will be called first */
