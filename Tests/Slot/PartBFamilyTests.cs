@@ -385,7 +385,7 @@ public class PartBFamilyTests
 	public void WishingYouFortunesPickedCardGivesItsFreeSpinsAndTheRedEnvelope()
 	{
 		SGSlotGameInterface slot;
-		WishingYouFortunesSlotGame game = PartDFamilyTests.LoadGame<WishingYouFortunesGameController, WishingYouFortunesSlotGame>(out slot, "HydraBase", "HydraBladeHD", "WishingYouFortunes");
+		WishingYouFortunesSlotGame game = PartDFamilyTests.LoadGame<WishingYouFortunesGameController, WishingYouFortunesSlotGame>(out slot, "HydraBase", "HydraBladeHD", "WishingYouFortunes", "WinningFortunes");
 		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
 		FieldInfo step = typeof(WishingYouFortunesSlotGame).GetField("iTransInStep", own);
 		FieldInfo showingAward = typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraBladeHDFreeSpinSlotGame).GetField("bTransInShowingAward", own);
@@ -421,6 +421,46 @@ public class PartBFamilyTests
 		HydraReelSet free = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE);
 		Assert.True(free.GetIsActive());
 		Assert.True(EngineHost.RunUntil(() => free.GetCurrentWinningLines().ToArray().Any(l => l.paylineIndex == WishingYouFortunesSlotEnums.RED_ENVELOPE_PAYLINE_ID && l.creditsWon > 0), 3000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Wishing You Fortunes' coin starts the Winning Fortunes bar: it spins to the math's stop;
+	/// a plain symbol there turns the wheel (a touch picks a wedge) to the spin's progressive,
+	/// paid times the total bet as a line of its own, after which the game is ready again.
+	/// </summary>
+	[Fact]
+	public void WishingYouFortunesCoinSpinsTheBarAndTheWheelPaysTheProgressive()
+	{
+		SGSlotGameInterface slot;
+		WishingYouFortunesSlotGame game = PartDFamilyTests.LoadGame<WishingYouFortunesGameController, WishingYouFortunesSlotGame>(out slot, "HydraBase", "HydraBladeHD", "WishingYouFortunes", "WinningFortunes");
+		RENNOTIA.Foundation.Slot.Hydra.BladeHD.WinningFortunesAssetMap wf = (RENNOTIA.Foundation.Slot.Hydra.BladeHD.WinningFortunesAssetMap)typeof(WishingYouFortunesSlotGame).GetField("assetMap_WF", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
+		int iReady = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		// The seed makes the bar stop on a plain symbol (an even place).
+		UnityEngine.Random.InitState(1);
+		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i == 2 ? WishingYouFortunesSlotEnums.SYMBOL_PROG : WishingYouFortunesSlotEnums.SYMBOL_E, 2) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		// The player touches now and then (the wheel waits for a wedge).
+		for (int k = 0; k < 20 && iReady == 0; k++)
+		{
+			EngineHost.RunFrames(100);
+			slot.Enabled = true;
+			EngineHost.QueueMouseButton(0, true);
+			EngineHost.RunFrame();
+			EngineHost.QueueMouseButton(0, false);
+		}
+		Assert.Equal(1, iReady);
+		Assert.Equal(0, wf.iFinalStopForHorizontalWheel % 2);
+		long lProgressive = (long)wf.WheelPrize * game.GetTotalBetAmount(false);
+		Assert.True(lProgressive > 0);
+		Assert.Contains(reels.GetCurrentWinningLines().ToArray(), l => l.creditsWon == lProgressive && l.text.StartsWith("PROGRESSIVE"));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -18,13 +18,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		private bool bInstaSpinsEnabled;
 		private SpinnableBar pBar;
 
-		/// <summary>The bar slows down fast at first and gently at its stop.</summary>
+		/// <summary>
+		/// The bar slows down fast at first and gently at its stop, never below a tenth of its
+		/// speed, so it always reaches the last of its final places.
+		/// </summary>
 		private class EaseOut : IEasingFunction
 		{
 			public float Interpolate(float t)
 			{
 				t = t < 0f ? 0f : t > 1f ? 1f : t;
-				return t * (2f - t);
+				return 0.9f * t * (2f - t);
 			}
 		}
 
@@ -102,10 +105,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			pBar.Reset();
 		}
 
-		/// <summary>The bar moves and its symbols are drawn in it, the overlay and indicator over them.</summary>
-		public void DrawSpinningBarLayer()
+		/// <summary>The bar moves (the game calls this each frame, drawn or not).</summary>
+		public void Update()
 		{
 			pBar.Update();
+		}
+
+		/// <summary>The bar's symbols are drawn in it, the overlay and indicator over them.</summary>
+		public void DrawSpinningBarLayer()
+		{
 			pAssetMap.RenderTransformablePool();
 			PhantomSprite[] over = new PhantomSprite[] { pAssetMap.pSprite_HorizontalReelOverlay, pAssetMap.pSprite_SpinningBarIndicatorIntro, pAssetMap.pSprite_SpinningBarIndicatorHighlight, pAssetMap.pSprite_GoodLuck };
 			foreach (PhantomSprite sprite in over)

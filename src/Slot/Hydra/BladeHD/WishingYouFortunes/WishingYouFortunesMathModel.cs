@@ -153,6 +153,11 @@ public class WishingYouFortunesMathModel : HydraPhantomMathModel
 		return GetArrayListValueAt(STR_CONST_BONUS_GUARANTEE, 0);
 	}
 		
+	public int[] GetProgressivePrizes()
+	{
+		return GetArrayList(STR_CONST_PROG_VALUES).ToArray();
+	}
+	
 	public int GetFinalProgressivePrize()
 	{
 		return GetArrayListValueAt(STR_CONST_PROG_VALUES, iCurrentProgressiveLevel);

@@ -5,7 +5,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 {
 	/// <summary>
 	/// Wishing You Fortunes: five reels of four rows on the Blade 40 lines. The math's wild
-	/// feature turns a few of the landed symbols (never on the first reel) wild each spin. Three or
+	/// feature turns a few of the landed symbols (never on the first reel) wild each spin. A coin
+	/// landing in the base game starts the Winning Fortunes bar (WinningFortunesAssetMap): the
+	/// horizontal reel spins to the math's stop; a wild there places the math's wilds (a bonus
+	/// symbol keeping its role), a plain symbol turns the wheel to the spin's progressive, paid
+	/// times the total bet. Three or
 	/// more bonus symbols start the pick: five coloured cards, each a free spin scenario (25, 15,
 	/// 10, 8 or 5 spins, the math's free spin options); the picked one gives its spins, its colour's
 	/// tiger wild and the red envelope's credits (the math's combo pay of the scenario, richer for a
@@ -15,8 +19,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 	/// </summary>
 	public class WishingYouFortunesSlotGame : HydraBladeHDFreeSpinSlotGame
 	{
-		// The symbols the reels show (the wild, A to K and the bonus), as the asset map lists them.
-		private const int SYMBOL_COUNT = WishingYouFortunesSlotEnums.SYMBOL_BONUS + 1;
+		// The symbols as the asset map lists them (the wild, A to K, the bonus, the coin and the
+		// special wild and bonus the bar places).
+		private const int SYMBOL_COUNT = WishingYouFortunesSlotEnums.SYMBOL_COUNT;
 		private const int REEL_COUNT = WishingYouFortunesSlotEnums.NUM_REELS;
 		private const int ROW_COUNT = WishingYouFortunesSlotEnums.NUM_ROWS;
 
@@ -35,6 +40,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 		private const int COORD_TOUCH_TO_START = 21;
 		private const int COORD_MULTIPLIER = 22;
 
+		// The wheel's progressive is paid as a line of this index (made for this build, apart from
+		// the red envelope's).
+		private const int WHEEL_PAYLINE_ID = WishingYouFortunesSlotEnums.RED_ENVELOPE_PAYLINE_ID - 1;
+
 		// The steps of the way into the free spins: the trigger, the cards shown, the pick, the award.
 		private const int TRANS_IN_TRIGGERED = 0;
 		private const int TRANS_IN_PICKING = 1;
@@ -42,6 +51,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 		private const int TRANS_IN_AWARD = 3;
 
 		protected WishingYouFortunesAssetMap assetMap_WYF;
+		protected WinningFortunesAssetMap assetMap_WF;
 
 		private WishingYouFortunesPickmMediaController pPickController;
 		private PhantomSprite pSprite_FreeSpinsCount;
@@ -53,6 +63,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 		private int iScenario = WishingYouFortunesSlotEnums.FS_SCENARIO_25_SPINS;
 		private int iTriggerBonusSymbols;
 		private long i64RedEnvelopeCredits;
+		private long i64WheelCredits;
 		private int iLinePayMultiplier = 1;
 		private List<SlotSymbolPosition> pList_RandomWilds = new List<SlotSymbolPosition>();
 
@@ -78,6 +89,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 		protected override AssetMap CreateGameAssetMap()
 		{
 			return assetMap_WYF = new WishingYouFortunesAssetMap(atlas);
+		}
+
+		/// <summary>The Winning Fortunes bar and wheel's own asset map, after the game's.</summary>
+		protected override void InitializeAssetMaps()
+		{
+			base.InitializeAssetMaps();
+			assetMap_WF = new WinningFortunesAssetMap(atlas, bInstaSpinsEnabled);
+			assetMapManager.Add(assetMap_WF);
 		}
 
 		protected override HydraPhantomMathModel CreateMathModel()
@@ -117,6 +136,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 			pPickController = new WishingYouFortunesPickmMediaController(assetMap_WYF, mathModel as WishingYouFortunesMathModel);
 			pSprite_PickTransition = PhantomSpriteFactory.CreateTextureSprite(assetMap_HydraBase.pTexture_whiteBox, _CENTER, 0f);
 			pPickController.TranstionSprite = pSprite_PickTransition;
+
+			WishingYouFortunesMathModel math = mathModel as WishingYouFortunesMathModel;
+			assetMap_WF.iIndexOfProgSymbol = WishingYouFortunesSlotEnums.SYMBOL_PROG;
+			assetMap_WF.iIndexOfSpecialWildSymbol = WishingYouFortunesSlotEnums.SYMBOL_WILD_SPECIAL;
+			assetMap_WF.iIndexOfSpecialBonusSymbol = WishingYouFortunesSlotEnums.SYMBOL_BONUS_SPECIAL;
+			assetMap_WF.CheckPayoutStatus = CheckPayoutStatus;
+			assetMap_WF.SetUpSpinningBarBonus(math.GetHorizontalReelProbs());
+			assetMap_WF.SetupWheelFeature(bInstaSpinsEnabled);
+			assetMap_WF.SetUpDictionaryForWildPlacement(WishingYouFortunesSlotEnums.SYMBOL_BONUS, assetMap_WYF.pAeComp_SymbolBonusWildAECompData);
+			assetMap_WF.SetProgressivePrizes(math.GetProgressivePrizes(), GetTotalBetAmount(false), m_iBetPerLine);
+		}
+
+		/// <summary>The bar places its wilds on the base reels.</summary>
+		protected override void InitReelSets()
+		{
+			base.InitReelSets();
+			assetMap_WF.pSet_Base = pListReelSets.At(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+			assetMap_WF.pSet_Free = pListReelSets.At(HydraBladeSlotGameEnums.REEL_SET_FREE);
 		}
 
 		protected override void InitSymbolLists()
@@ -127,8 +164,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 
 			for (int i = 0; i < SYMBOL_COUNT; i++)
 			{
-				pSymbols_Main[i] = new HydraSymbol(i, assetMap_WYF.pAnimTileMap_MainStaticSymbols[i], symbolRect.w, symbolRect.h);
-				pSymbols_Free[i] = new HydraSymbol(i, assetMap_WYF.pAnimTileMap_FreeStaticSymbols[i], symbolRect.w, symbolRect.h);
+				// The asset map gives no still art to the symbols the reels never show (and the free
+				// set none past the wild): a blank one, or the base symbol's.
+				AnimatingTileMap main = assetMap_WYF.pAnimTileMap_MainStaticSymbols[i] ?? new AnimatingTileMap(null);
+				AnimatingTileMap free = i < assetMap_WYF.pAnimTileMap_FreeStaticSymbols.Length && assetMap_WYF.pAnimTileMap_FreeStaticSymbols[i] != null ? assetMap_WYF.pAnimTileMap_FreeStaticSymbols[i] : main;
+				pSymbols_Main[i] = new HydraSymbol(i, main, symbolRect.w, symbolRect.h);
+				pSymbols_Free[i] = new HydraSymbol(i, free, symbolRect.w, symbolRect.h);
 				pSymbols_Main[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
 				pSymbols_Free[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
 			}
@@ -142,6 +183,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS].SetIsScatterSymbol(true);
 				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS].SetScattersMustBeAdjacentBehavior(false);
 				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS].SetRenderBehavior(true, true);
+				syms[WishingYouFortunesSlotEnums.SYMBOL_WILD_SPECIAL].SetWildBehavior(true, false);
+				syms[WishingYouFortunesSlotEnums.SYMBOL_WILD_SPECIAL].SetAECompAsSymbolAnimation(assetMap_WF.pAeComp_WildSymbol);
+				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS_SPECIAL].SetWildBehavior(true, false);
+				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS_SPECIAL].SetIsBonusSymbol(true);
+				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS_SPECIAL].SetIsScatterSymbol(true);
+				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS_SPECIAL].SetScattersMustBeAdjacentBehavior(false);
+				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS_SPECIAL].SetAECompAsSymbolAnimation(assetMap_WYF.pAeComp_SymbolBonusWildAECompData);
+				syms[WishingYouFortunesSlotEnums.SYMBOL_PROG].SetAECompAsSymbolAnimation(assetMap_WF.pAeComp_SymbolProgressiveBonus);
 			}
 			pSymbols_Main[WishingYouFortunesSlotEnums.SYMBOL_WILD].SetAECompAsSymbolAnimation(assetMap_WYF.pAeComp_SymbolWildAECompData);
 			pSymbols_Main[WishingYouFortunesSlotEnums.SYMBOL_BONUS].SetAECompAsSymbolAnimation(assetMap_WYF.pAeComp_SymbolBonusAECompData);
@@ -171,7 +220,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 			pWinstack.InitPaysAreaForFonts(assetMap_WYF.pFont_RetriggerFont, c.GetRect(COORD_WINSTACK_PAYS_TEXT), 1f, assetMap_WYF.pFont_RetriggerFont, c.GetRect(COORD_WINSTACK_PAYS_ICON));
 			for (int i = 0; i < SYMBOL_COUNT; i++)
 			{
-				pWinstack.SetWinstackAnimatingTilemapForSymbol(i, assetMap_WYF.pAnimTileMap_MainStaticSymbols[i].Clone(), 0);
+				pWinstack.SetWinstackAnimatingTilemapForSymbol(i, (assetMap_WYF.pAnimTileMap_MainStaticSymbols[i] ?? new AnimatingTileMap(null)).Clone(), 0);
 			}
 		}
 
@@ -191,6 +240,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 		{
 			base.UpdateGame();
 			pPickController.Update();
+			assetMap_WF.pSpinningBar.Update();
 		}
 
 		public override void RenderReelPlateLayer()
@@ -202,7 +252,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 				sprite.Draw();
 			}
 			pWinstack.Draw();
+			assetMap_WF.RenderReelPlateLayer();
 			base.RenderReelPlateLayer();
+		}
+
+		/// <summary>The bar, its info text and the progressive meters under the base game's symbols.</summary>
+		public override void RenderPreSymbolLayer()
+		{
+			base.RenderPreSymbolLayer();
+			assetMap_WF.RenderPreSymbolLayer(!m_bDoingFreeSpins);
+		}
+
+		/// <summary>The wilds the bar places, over the symbols.</summary>
+		public override void RenderSymbolOverlayLayer()
+		{
+			base.RenderSymbolOverlayLayer();
+			assetMap_WF.UpdateAndDrawSymbolOverlayLayer();
 		}
 
 		public override void RenderGameLogoAndInfoBanners()
@@ -220,6 +285,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 		public override void RenderGameOverlay()
 		{
 			base.RenderGameOverlay();
+			assetMap_WF.UpdateAndDrawTranstion();
 			if (bShowingPick)
 			{
 				pPickController.Draw();
@@ -236,6 +302,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 		protected override void ResetSpinBasedVariables()
 		{
 			base.ResetSpinBasedVariables();
+			assetMap_WF.ResetWinningFortunesSpinBasedVariables();
+			assetMap_WF.UpdateInfoTextFontForChangeOfBet(GetTotalBetAmount(false), m_iBetPerLine);
+			i64WheelCredits = 0;
 			pList_RandomWilds.Clear();
 			iLinePayMultiplier = m_bDoingFreeSpins ? (mathModel as WishingYouFortunesMathModel).GetWildMultiplier(iScenario) : 1;
 			pSprite_Multiplier.SetText(iLinePayMultiplier + "X");
@@ -271,10 +340,85 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 			base.HandleReelLandedEvent(iSetID, iReelID);
 		}
 
-		/// <summary>The red envelope's credits are paid with the first free spin, as a line of their own.</summary>
+		//////////////////////////////////////////////////////////////////
+		//// The Winning Fortunes bar and wheel                         ////
+		//////////////////////////////////////////////////////////////////
+
+		/// <summary>
+		/// A coin in the base game queues the bar ahead of the pays (so that the wilds it places
+		/// pay): the math's stop, its wild places and the spin's progressive for the wheel.
+		/// </summary>
+		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
+		{
+			base.AddPrePayBonusRoundsToQueue(theQueue);
+			if (m_bDoingFreeSpins || GetNumberOfSymbolsOnReels(WishingYouFortunesSlotEnums.SYMBOL_PROG) == 0)
+			{
+				return;
+			}
+			WishingYouFortunesMathModel math = mathModel as WishingYouFortunesMathModel;
+			assetMap_WF.AddSpinningBarBonusToQueue(AddBonusToQueue, theQueue, math.GetNextHorizontalReelStop(), math.GetRandomWildPositions(false), WishingYouFortunesSlotEnums.SYMBOL_PROG, math.GetFinalProgressivePrize());
+			i64WheelCredits = assetMap_WF.GetBonusWinAmountForWheel(GetTotalBetAmount(false));
+		}
+
+		private int GetNumberOfSymbolsOnReels(int iSymbol)
+		{
+			HydraReelSet reelSet = pListReelSets.At(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+			int iCount = 0;
+			for (int iReel = 0; iReel < REEL_COUNT; iReel++)
+			{
+				for (int iRow = 1; iRow <= ROW_COUNT; iRow++)
+				{
+					if (reelSet.GetHydraSymbolImage(iReel, iRow).GetIndex() == iSymbol)
+					{
+						iCount++;
+					}
+				}
+			}
+			return iCount;
+		}
+
+		private bool IsWinningFortunesBonus()
+		{
+			BonusInformation pInfo = m_CurrentBonusStack.Last();
+			return pInfo == assetMap_WF.pBonus_SpinningBar || pInfo == assetMap_WF.pBonus_WildPlacement || pInfo == assetMap_WF.pBonus_WheelFeature;
+		}
+
+		public override void InitBonus()
+		{
+			base.InitBonus();
+			if (IsWinningFortunesBonus())
+			{
+				assetMap_WF.InitBonus(GetCurrentBonusID());
+			}
+		}
+
+		public override void UpdateBonus()
+		{
+			base.UpdateBonus();
+			if (IsWinningFortunesBonus())
+			{
+				assetMap_WF.UpdateBonus(GetCurrentBonusID());
+			}
+		}
+
+		/// <summary>
+		/// The wheel's progressive (times the total bet) and the red envelope's credits (with the
+		/// first free spin) are paid as lines of their own.
+		/// </summary>
 		protected override void DoPaylinePayouts()
 		{
 			base.DoPaylinePayouts();
+			if (i64WheelCredits > 0)
+			{
+				WinningLineInfo wheel = new WinningLineInfo();
+				wheel.winningLineType = WinningLineTypes.BONUS;
+				wheel.paylineIndex = WHEEL_PAYLINE_ID;
+				wheel.creditsWon = i64WheelCredits;
+				wheel.text = "PROGRESSIVE PAYS " + wheel.creditsWon;
+				wheel.payboxColor = GetColorForBonusPaybox();
+				pListReelSets.At(GetAppropriateReelSet()).AddWinningLine(wheel);
+				i64WheelCredits = 0;
+			}
 			if (!m_bDoingFreeSpins || i64RedEnvelopeCredits == 0)
 			{
 				return;
