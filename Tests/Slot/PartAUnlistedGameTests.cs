@@ -5,55 +5,13 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using UnityEngine;
 using Xunit;
+using static ListedGameLoading;
 
 public class PartAUnlistedGameTests : System.IDisposable
 {
-	static Application.LogCallback logged;
-	static SGSlotGameInterface slot;
-
 	public void Dispose()
 	{
-		Application.logMessageReceived -= logged;
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-		EngineHost.Reset();
-	}
-
-	static TGame Load<TController, TGame>(List<string> exceptions) where TController : Component where TGame : SlotGame
-	{
-		EngineHost.Reset();
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
-		{
-			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
-		}
-		logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
-		Application.logMessageReceived += logged;
-		new GameObject("Main Camera").AddComponent<Camera>();
-		GameObject parent = new GameObject("ParentObject");
-		parent.AddComponent<GameRenderer>();
-		TController controller = parent.AddComponent<TController>();
-		TGame game = parent.GetComponent<TGame>();
-		slot = new SGSlotGameInterface(game);
-		controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
-		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
-		return game;
-	}
-
-	static T Field<T>(object o, string name)
-	{
-		for (System.Type t = o.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null)
-			{
-				return (T)f.GetValue(o);
-			}
-		}
-		return default(T);
+		Unload();
 	}
 
 	// Invaders from Planet Moolah: a winning spin's cascade round fades out the winning symbols

@@ -13,6 +13,35 @@ using Xunit;
 
 public class PartGFamilyTests
 {
+	static readonly PropertyInfo FreeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+	int iReady, iSpinsEnded, iFreeSpinsEnded;
+
+	/// Counts the game's readies, spins and free-spin ends from here on, and spins once, each
+	/// reel landing the stop given for it (the reels after the first iReelsGiven keep their place).
+	void SpinTo(SGSlotGameInterface slot, HydraReelSet reels, System.Func<int, int> stopOfReel, int iReelsGiven)
+	{
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => iSpinsEnded++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
+		UnityEngine.Random.InitState(1);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { i < iReelsGiven ? stopOfReel(i) : reels.GetReel(i).GetReelPosition() };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
+	}
+
+	/// The free spins play out and the base reels come back.
+	void PlayOutTheFreeSpins(HydraReelSet reels)
+	{
+		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
+		Assert.True(reels.GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
 	/// <summary>
 	/// Knight's Keep (a six-reel reel boost game) loads through its controller; bonus symbols
 	/// landing on its first three reels (each reel that lands stops the next) give five free spins
@@ -23,24 +52,12 @@ public class PartGFamilyTests
 	{
 		SGSlotGameInterface slot;
 		KnightsKeepSlotGame game = PartDFamilyTests.LoadGame<SDSlotKnightsKeepGameController, KnightsKeepSlotGame>(out slot, "HydraBase", "TORVOVANReelBoostSlotGame", "KnightsKeep");
-		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
-		int iReady = 0, iSpinsEnded = 0, iFreeSpinsEnded = 0;
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => iSpinsEnded++);
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
 		HydraReelSet reels = game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_MAIN);
 		HydraReelSet freeReels = game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_FREE);
 		Assert.Equal(2, reels.GetNumberOfVisibleRowsForReel(0));
 		Assert.Equal(7, freeReels.GetNumberOfVisibleRowsForReel(0));
 
-		UnityEngine.Random.InitState(1);
-		int[][] stops = new int[reels.GetNumberOfReels()][];
-		for (int i = 0; i < stops.Length; i++)
-			stops[i] = new[] { i < 3 ? reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(10, 1) : reels.GetReel(i).GetReelPosition() };
-		reels.CheatAllReels(stops);
-		reels.SetReelsToCheat();
-		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
+		SpinTo(slot, reels, i => reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(10, 1), 3);
 		for (int i = 0; i < 3; i++)
 			Assert.Equal(10, reels.GetSymbolImageIndex(i, 1));
 
@@ -48,13 +65,10 @@ public class PartGFamilyTests
 		Assert.Equal(0, iReady);
 		Assert.True(freeReels.GetIsActive());
 		Assert.False(reels.GetIsActive());
-		Assert.True((int)freeSpins.GetValue(game) >= 4);
+		Assert.True((int)FreeSpins.GetValue(game) >= 4);
 
-		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
-		Assert.True(reels.GetIsActive());
+		PlayOutTheFreeSpins(reels);
 		Assert.False(freeReels.GetIsActive());
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
 	/// <summary>
@@ -67,35 +81,19 @@ public class PartGFamilyTests
 	{
 		SGSlotGameInterface slot;
 		ZeusIIISlotGame game = PartDFamilyTests.LoadGame<SDSlotZeusIIIGameController, ZeusIIISlotGame>(out slot, "HydraBase", "TORVOVANReelBoostSlotGame", "ZeusIII");
-		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
-		int iReady = 0, iSpinsEnded = 0, iFreeSpinsEnded = 0;
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => iSpinsEnded++);
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
 		HydraReelSet reels = game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_MAIN);
 
-		UnityEngine.Random.InitState(1);
 		// Reel 0 stops on the top of its Zeus figure (its two rows), reels 1 and 2 on a bonus.
-		int[][] stops = new int[reels.GetNumberOfReels()][];
-		stops[0] = new[] { reels.GetReel(0).GetRandomReelStopForDesiredLandingSymbolInPosition(ZeusIIISlotEnums.SYMBOL_ZEUS_TOP, 1) };
-		for (int i = 1; i < stops.Length; i++)
-			stops[i] = new[] { i < 3 ? reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(ZeusIIISlotEnums.SYMBOL_BONUS, 1) : reels.GetReel(i).GetReelPosition() };
-		reels.CheatAllReels(stops);
-		reels.SetReelsToCheat();
-		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
+		SpinTo(slot, reels, i => reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i == 0 ? ZeusIIISlotEnums.SYMBOL_ZEUS_TOP : ZeusIIISlotEnums.SYMBOL_BONUS, 1), 3);
 		EngineHost.RunFrames(100);
 		for (int iRow = 1; iRow <= 2; iRow++)
 			Assert.True(reels.GetSymbolImageIndex(0, iRow) >= ZeusIIISlotEnums.SYMBOL_ZEUS_WILD);
 
 		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
-		Assert.True((int)freeSpins.GetValue(game) >= game.mathModel.GetNumberOfInitialFreeSpins(2) - 1);
+		Assert.True((int)FreeSpins.GetValue(game) >= game.mathModel.GetNumberOfInitialFreeSpins(2) - 1);
 		Assert.True(game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_FREE).GetIsActive());
 
-		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
-		Assert.True(reels.GetIsActive());
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		PlayOutTheFreeSpins(reels);
 	}
 
 	/// <summary>
@@ -108,25 +106,13 @@ public class PartGFamilyTests
 	{
 		SGSlotGameInterface slot;
 		MysticalFortunesHDSlotGame game = PartDFamilyTests.LoadGame<MysticalFortunesHDGameController, MysticalFortunesHDSlotGame>(out slot, "HydraBase", "HydraReelBoostHD", "MysticalFortunesHD");
-		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
 		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
-		int iReady = 0, iSpinsEnded = 0, iFreeSpinsEnded = 0;
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => iSpinsEnded++);
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
 		HydraReelSet reels = game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_MAIN);
 		HydraReelSet freeReels = game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_FREE);
 		Assert.Equal(2, reels.GetNumberOfVisibleRowsForReel(0));
 		Assert.Equal(7, freeReels.GetNumberOfVisibleRowsForReel(0));
 
-		UnityEngine.Random.InitState(1);
-		int[][] stops = new int[reels.GetNumberOfReels()][];
-		for (int i = 0; i < stops.Length; i++)
-			stops[i] = new[] { i < 3 ? reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(13, 1) : reels.GetReel(i).GetReelPosition() };
-		reels.CheatAllReels(stops);
-		reels.SetReelsToCheat();
-		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
+		SpinTo(slot, reels, i => reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(13, 1), 3);
 		for (int i = 0; i < 3; i++)
 			Assert.Equal(13, reels.GetSymbolImageIndex(i, 1));
 
@@ -146,13 +132,10 @@ public class PartGFamilyTests
 		Assert.Equal(0, iReady);
 		Assert.True(freeReels.GetIsActive());
 		Assert.False(reels.GetIsActive());
-		Assert.True((int)freeSpins.GetValue(game) >= 1);
+		Assert.True((int)FreeSpins.GetValue(game) >= 1);
 
-		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
-		Assert.True(reels.GetIsActive());
+		PlayOutTheFreeSpins(reels);
 		Assert.False(freeReels.GetIsActive());
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
 	/// <summary>
@@ -165,34 +148,18 @@ public class PartGFamilyTests
 	{
 		SGSlotGameInterface slot;
 		WildShootoutSlotGameHD game = PartDFamilyTests.LoadGame<SlotWildShootoutGameControllerHD, WildShootoutSlotGameHD>(out slot, "HydraBase", "HydraReelBoostHD", "WildShootoutHD");
-		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
-		int iReady = 0, iSpinsEnded = 0, iFreeSpinsEnded = 0;
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => iSpinsEnded++);
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
 		HydraReelSet reels = game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_MAIN);
 
-		UnityEngine.Random.InitState(1);
 		// Reel 0 stops on the top of the sheriff's figure (its two rows), reels 1 to 3 on a badge.
-		int[][] stops = new int[reels.GetNumberOfReels()][];
-		stops[0] = new[] { reels.GetReel(0).GetRandomReelStopForDesiredLandingSymbolInPosition(WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP, 1) };
-		for (int i = 1; i < stops.Length; i++)
-			stops[i] = new[] { i < 4 ? reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(WildShootoutSlotEnumsHD.SYMBOL_BONUS, 1) : reels.GetReel(i).GetReelPosition() };
-		reels.CheatAllReels(stops);
-		reels.SetReelsToCheat();
-		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
+		SpinTo(slot, reels, i => reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i == 0 ? WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP : WildShootoutSlotEnumsHD.SYMBOL_BONUS, 1), 4);
 		EngineHost.RunFrames(100);
 		for (int iRow = 1; iRow <= 2; iRow++)
 			Assert.True(reels.GetSymbolImageIndex(0, iRow) >= WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_WILD);
 
 		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
-		Assert.True((int)freeSpins.GetValue(game) >= game.mathModel.GetNumberOfInitialFreeSpins(3) - 1);
+		Assert.True((int)FreeSpins.GetValue(game) >= game.mathModel.GetNumberOfInitialFreeSpins(3) - 1);
 		Assert.True(game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_FREE).GetIsActive());
 
-		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
-		Assert.True(reels.GetIsActive());
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		PlayOutTheFreeSpins(reels);
 	}
 }

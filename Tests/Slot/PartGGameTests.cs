@@ -5,51 +5,16 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using UnityEngine;
 using Xunit;
+using static ListedGameLoading;
 
 /// Built games of the list, each loaded through its controller as the program joins it (on the
 /// object named ParentObject, beside the game renderer) from the bundles the server gives.
 public class PartGGameTests : System.IDisposable
 {
-	static Application.LogCallback logged;
-
 	/// The game's listeners and bundles go with it, so the tests after it start clean.
 	public void Dispose()
 	{
-		Application.logMessageReceived -= logged;
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-		EngineHost.Reset();
-	}
-
-	/// Adds the controller, registers every bundle folder as the app registers a download, and
-	/// answers the game's call for money with the player's credits; the exceptions logged are
-	/// collected.
-	static SGSlotGameInterface slot;
-
-	static TGame Load<TController, TGame>(List<string> exceptions) where TController : Component where TGame : Component
-	{
-		EngineHost.Reset();
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
-		{
-			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
-		}
-		logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
-		Application.logMessageReceived += logged;
-		new GameObject("Main Camera").AddComponent<Camera>();
-		GameObject parent = new GameObject("ParentObject");
-		parent.AddComponent<GameRenderer>();
-		TController controller = parent.AddComponent<TController>();
-		TGame game = parent.GetComponent<TGame>();
-		if (game is SlotGame slotGame)
-		{
-			slot = new SGSlotGameInterface(slotGame);
-			controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
-			slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
-			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
-		}
-		return game;
+		Unload();
 	}
 
 	/// Runs until the game has loaded, then spins once at its bet; true when the spin has ended.

@@ -5,44 +5,15 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using UnityEngine;
 using Xunit;
+using static ListedGameLoading;
 
 /// Classic games of the list, each loaded through its controller as the program joins it (on the
 /// object named ParentObject, beside the game renderer) from the bundles the server gives.
 public class PartHClassicGameTests : System.IDisposable
 {
-	static Application.LogCallback logged;
-	static SGSlotGameInterface slot;
-
 	public void Dispose()
 	{
-		Application.logMessageReceived -= logged;
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-		EngineHost.Reset();
-	}
-
-	static TGame Load<TController, TGame>(List<string> exceptions) where TController : Component where TGame : SlotGame
-	{
-		EngineHost.Reset();
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
-		{
-			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
-		}
-		logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
-		Application.logMessageReceived += logged;
-		new GameObject("Main Camera").AddComponent<Camera>();
-		GameObject parent = new GameObject("ParentObject");
-		parent.AddComponent<GameRenderer>();
-		TController controller = parent.AddComponent<TController>();
-		TGame game = parent.GetComponent<TGame>();
-		slot = new SGSlotGameInterface(game);
-		controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
-		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
-		return game;
+		Unload();
 	}
 
 	/// Spins once at the game's bet, as the debug modal asks (repeat bet), and runs on a while
@@ -58,19 +29,6 @@ public class PartHClassicGameTests : System.IDisposable
 		bool done = EngineHost.RunUntil(() => ended, 5000);
 		EngineHost.RunFrames(30);
 		return done;
-	}
-
-	static T Field<T>(object o, string name)
-	{
-		for (System.Type t = o.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null)
-			{
-				return (T)f.GetValue(o);
-			}
-		}
-		return default(T);
 	}
 
 	// The Hot Hot Super Respin family: Merlin spins, drawing the family's flame and transition
