@@ -9,9 +9,15 @@ using RENNOTIA.Foundation.Slot.SeaTales;
 using RENNOTIA.Foundation.Slot.AmazonQueen;
 using UnityEngine;
 using Xunit;
+using static ListedGameLoading;
 
-public class PartAClassicGameTests
+public class PartAClassicGameTests : System.IDisposable
 {
+	public void Dispose()
+	{
+		Unload();
+	}
+
 	private class Gorilla : GorillaChief
 	{
 		public int[,] Pays { get { return symbolPays; } }
@@ -89,19 +95,6 @@ public class PartAClassicGameTests
 		Assert.Equal(1000, game.Pays[SeaTalesSlotGame.SEA_TALES_SYMBOL_FS_WILD, 4]);
 	}
 
-	private static object Field(object o, string name)
-	{
-		for (System.Type t = o.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null)
-			{
-				return f.GetValue(o);
-			}
-		}
-		return null;
-	}
-
 	// The 5x4 G+ Deluxe family: Napoleon and Josephine loads through its controller from the
 	// bundles, spins, and after the spin each of its five reels shows four rows whose symbols all
 	// have art of the game's own to draw (its sheets held none before, and the first draw divided
@@ -109,38 +102,12 @@ public class PartAClassicGameTests
 	[Fact]
 	public void NapoleonAndJosephineSpinsOnFourRowsDrawnFromItsOwnSymbolArt()
 	{
-		EngineHost.Reset();
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
-		{
-			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
-		}
-		List<string> exceptions = new List<string>();
-		Application.logMessageReceived += (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
-		new GameObject("Main Camera").AddComponent<Camera>();
-		GameObject parent = new GameObject("ParentObject");
-		parent.AddComponent<GameRenderer>();
-		var controller = parent.AddComponent<RENNOTIA.Foundation.Slot.NapoleonJosephine.SDSlotNapoleonJosephineGameController>();
-		var game = parent.GetComponent<RENNOTIA.Foundation.Slot.NapoleonJosephine.NapoleonJosephineTORVOVAN5x4SlotGame>();
-		SGSlotGameInterface slot = new SGSlotGameInterface(game);
-		controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
-		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
-		bool ended = false;
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
-		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
-		EngineHost.RunFrames(3);
-		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => ended, 5000));
-		EngineHost.RunFrames(30);
-		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.NapoleonJosephine.SDSlotNapoleonJosephineGameController, RENNOTIA.Foundation.Slot.NapoleonJosephine.NapoleonJosephineTORVOVAN5x4SlotGame>();
 
-		int rows = SlotUtilityFunctions.GetSlotRowCount((SlotTypes)Field(game, "m_eSlotType"));
+		int rows = SlotUtilityFunctions.GetSlotRowCount(Field<SlotTypes>(game, "m_eSlotType"));
 		Assert.Equal(4, rows);
-		AnimatingTileMap[] art = (AnimatingTileMap[])Field(game, "animatingSymbols");
-		SlotReel[] reels = (SlotReel[])Field(game, "slotReels");
+		AnimatingTileMap[] art = Field<AnimatingTileMap[]>(game, "animatingSymbols");
+		SlotReel[] reels = Field<SlotReel[]>(game, "slotReels");
 		Assert.Equal(5, reels.Length);
 		foreach (SlotReel reel in reels)
 		{
@@ -160,25 +127,8 @@ public class PartAClassicGameTests
 	/// </summary>
 	private static TGame LoadAndSpin<TController, TGame>(int seed = -1) where TController : Component where TGame : SlotGame
 	{
-		EngineHost.Reset();
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-		foreach (string folder in Directory.GetDirectories(EngineHost.BundlesRoot))
-		{
-			PhantomAssetBundle.AddPreloadedAssetBundle(Path.GetFileName(folder) + ".unity3d", AssetBundle.LoadFromFile(folder));
-		}
 		List<string> exceptions = new List<string>();
-		Application.logMessageReceived += (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
-		new GameObject("Main Camera").AddComponent<Camera>();
-		GameObject parent = new GameObject("ParentObject");
-		parent.AddComponent<GameRenderer>();
-		TController controller = parent.AddComponent<TController>();
-		TGame game = parent.GetComponent<TGame>();
-		SGSlotGameInterface slot = new SGSlotGameInterface(game);
-		controller.GetType().GetProperty("SlotInterface").SetValue(controller, slot);
-		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		TGame game = Load<TController, TGame>(exceptions);
 		bool ended = false;
 		SlotEventDispatcher.AddSlotEventListener(seed < 0 ? SlotEventTypes.SPIN_ENDED : SlotEventTypes.READY_FOR_NEW_SPIN, e => ended = true);
 		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
@@ -205,7 +155,7 @@ public class PartAClassicGameTests
 
 		int rows = SlotUtilityFunctions.GetSlotRowCount(game.GetSlotType());
 		Assert.Equal(4, rows);
-		foreach (SlotReel reel in (SlotReel[])Field(game, "slotReels"))
+		foreach (SlotReel reel in Field<SlotReel[]>(game, "slotReels"))
 		{
 			for (int row = 1; row <= rows; row++)
 			{
@@ -223,7 +173,7 @@ public class PartAClassicGameTests
 	{
 		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.RomeAndEgypt.SDSlotRomeAndEgyptGameController, RENNOTIA.Foundation.Slot.RomeAndEgypt.RomeAndEgyptSlotGame>();
 
-		int[] ranks = (int[])Field(game, "iSymbolRank");
+		int[] ranks = Field<int[]>(game, "iSymbolRank");
 		Assert.Equal(0, ranks[6]);
 		Assert.Equal(4, SlotUtilityFunctions.GetSlotRowCount(game.GetSlotType()));
 	}
@@ -260,7 +210,7 @@ public class PartAClassicGameTests
 	{
 		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.SDSlotFortunesOfTheCaribbeanGameController, RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.FortunesOfTheCaribbeanSlotGame>();
 
-		SlotReel[] reels = (SlotReel[])Field(game, "slotReels");
+		SlotReel[] reels = Field<SlotReel[]>(game, "slotReels");
 		Assert.Equal(7, reels.Length);
 		Assert.Equal(reels[0].GetReelSymbol(2), game.GetSymbolImageIndex(0, 2));
 		Assert.Equal(reels[2].GetReelSymbol(2), game.GetSymbolImageIndex(0, 1));
@@ -280,9 +230,9 @@ public class PartAClassicGameTests
 	{
 		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.SDSlotFortunesOfTheCaribbeanGameController, RENNOTIA.Foundation.Slot.FortunesOfTheCaribbean.FortunesOfTheCaribbeanSlotGame>(1);
 
-		PhantomArrayList<WinningLineInfo> lines = (PhantomArrayList<WinningLineInfo>)Field(game, "currentWinningLines");
+		PhantomArrayList<WinningLineInfo> lines = Field<PhantomArrayList<WinningLineInfo>>(game, "currentWinningLines");
 		Assert.Equal(3, lines.Size());
-		Assert.Equal(lines.Sum(l => l.creditsWon), (long)Field(game, "m_iWinAmount"));
+		Assert.Equal(lines.Sum(l => l.creditsWon), Field<long>(game, "m_iWinAmount"));
 	}
 
 	// Fault mended: Valiant Knight's reel sets hold its winning lines, so the five-reel base's list
@@ -294,7 +244,7 @@ public class PartAClassicGameTests
 	{
 		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.ValiantKnight.ValiantKnightGameController, RENNOTIA.Foundation.Slot.ValiantKnight.ValiantKnightSlotGame>(1);
 
-		Assert.Equal(0, ((PhantomArrayList<WinningLineInfo>)Field(game, "currentWinningLines")).Size());
+		Assert.Equal(0, Field<PhantomArrayList<WinningLineInfo>>(game, "currentWinningLines").Size());
 		Assert.True(game.GetTotalWinAmount() > 0);
 	}
 
@@ -306,12 +256,12 @@ public class PartAClassicGameTests
 	{
 		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.Kiss.SDSlotKissGameController, RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>(1);
 
-		SlotReel[] reels = (SlotReel[])Field(game, "slotReels");
+		SlotReel[] reels = Field<SlotReel[]>(game, "slotReels");
 		Assert.Equal(10, reels.Length);
 		Assert.All(reels.Take(5), r => Assert.IsNotType<ColossalSlotReel>(r));
 		Assert.All(reels.Skip(5), r => Assert.IsType<ColossalSlotReel>(r));
 		Assert.All(reels, r => Assert.True(r.IsDoneSpinning()));
-		Assert.NotNull(Field(game, "touchToStartButton"));
+		Assert.NotNull(Field<object>(game, "touchToStartButton"));
 	}
 
 	// The hot hot penny family: King of Africa loads through its controller and spins; its hot hot
@@ -321,12 +271,12 @@ public class PartAClassicGameTests
 	public void KingOfAfricasHotHotModeRebuildsItsPays()
 	{
 		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.KingOfAfrica.SDSlotKingOfAfricaHhpGameController, RENNOTIA.Foundation.Slot.KingOfAfrica.KingOfAfricaHhpSlotGame>(1);
-		int[,] pays = (int[,])Field(game, "symbolPays");
+		int[,] pays = Field<int[,]>(game, "symbolPays");
 		Assert.Equal(105, pays[game.GetScatterSymbol(), 3]);
 
 		game.HandleHotHotPennyButtonEvent(null);
 
-		Assert.True((bool)Field(game, "mhhp_hotHotModeActive"));
+		Assert.True(Field<bool>(game, "mhhp_hotHotModeActive"));
 		Assert.Equal(20, pays[game.GetScatterSymbol(), 3]);
 	}
 
@@ -339,6 +289,6 @@ public class PartAClassicGameTests
 
 		game.DoMaxBet();
 
-		Assert.NotNull(Field(game, "maxBetSample"));
+		Assert.NotNull(Field<object>(game, "maxBetSample"));
 	}
 }
