@@ -127,19 +127,10 @@ public class PartCFamilyTests
 	[Fact]
 	public void ZeusIILoadsThroughItsControllerAndAFirstReelOfLockablesRespinsBeforeThePay()
 	{
-		EngineHost.Reset();
-		SlotEventDispatcher.DeInit();
-		foreach (string bundle in new[] { "HydraBase", "HydraGPlus", "HydraGPlusFiveByThreeHD", "HydraHotHotSuperRespinHD", "ZuesIIHydraHD" })
-			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
 		// The controller, as the program joins the game: it brings its game with it.
 		Type controllerType = typeof(ZeusIIHydraHDSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.ZeusIIHydraHD.HDSlotZeusIIHydraHDGameController");
-		GameObject parent = new GameObject("ParentObject", controllerType);
-		ZeusIIHydraHDSlotGame game = parent.GetComponent<ZeusIIHydraHDSlotGame>();
-		Assert.NotNull(game);
-		SGSlotGameInterface slot = new SGSlotGameInterface(game);
-		controllerType.GetProperty("SlotInterface").SetValue(parent.GetComponent(controllerType), slot);
-		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		SGSlotGameInterface slot;
+		ZeusIIHydraHDSlotGame game = PartDFamilyTests.LoadGame<ZeusIIHydraHDSlotGame>(controllerType, out slot, "HydraBase", "HydraGPlus", "HydraGPlusFiveByThreeHD", "HydraHotHotSuperRespinHD", "ZuesIIHydraHD");
 		List<int> bonuses = new List<int>();
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
 		int ready = 0;
@@ -165,25 +156,14 @@ public class PartCFamilyTests
 	[Fact]
 	public void GorillaChiefHDLoadsThroughItsControllerAndItsRevealBonusOverTheReelsEndsTheSpin()
 	{
-		EngineHost.Reset();
-		SlotEventDispatcher.DeInit();
-		foreach (string bundle in new[] { "HydraBase", "HydraGPlus", "HydraGPlusFiveByFourHD", "HydraGPlusFiveByFourSlim", "GorillaChiefHD" })
-			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
-		GameObject parent = new GameObject("ParentObject", typeof(HDSlotGorillaChiefGameController));
-		GorillaChiefHDSlotGame game = parent.GetComponent<GorillaChiefHDSlotGame>();
-		Assert.NotNull(game);
-		SGSlotGameInterface slot = new SGSlotGameInterface(game);
-		parent.GetComponent<HDSlotGorillaChiefGameController>().SlotInterface = slot;
+		SGSlotGameInterface slot;
+		GorillaChiefHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotGorillaChiefGameController, GorillaChiefHDSlotGame>(out slot, "HydraBase", "HydraGPlus", "HydraGPlusFiveByFourHD", "HydraGPlusFiveByFourSlim", "GorillaChiefHD");
 		// Shown, as the program shows it: the game is drawn each frame.
 		slot.Visible = true;
-		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
 		List<int> bonuses = new List<int>();
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
 		int ready = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
-		EngineHost.RunFrames(3);
 
 		// The first reel lands a mystery symbol on its top row (the made-up strips hold one at 17):
 		// the reveal bonus turns it into the symbol drawn for the spin, and the spin ends.
@@ -219,26 +199,15 @@ public class PartCFamilyTests
 	[Fact]
 	public void AlexanderTheGreatLoadsThroughItsControllerAndTheSpewingWildOnTheMiddleReelRadiatesTwoMultiplierWilds()
 	{
-		EngineHost.Reset();
-		SlotEventDispatcher.DeInit();
-		foreach (string bundle in new[] { "HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeBranded", "AlexanderTheGreat" })
-			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
 		// The controller, as the program joins the game: it brings its game with it (it did not).
-		GameObject parent = new GameObject("ParentObject", typeof(SDSlotAlexanderTheGreatGameController));
-		AlexanderTheGreatSlotGame game = parent.GetComponent<AlexanderTheGreatSlotGame>();
-		Assert.NotNull(game);
-		SGSlotGameInterface slot = new SGSlotGameInterface(game);
-		parent.GetComponent<SDSlotAlexanderTheGreatGameController>().SlotInterface = slot;
+		SGSlotGameInterface slot;
+		AlexanderTheGreatSlotGame game = PartDFamilyTests.LoadGame<SDSlotAlexanderTheGreatGameController, AlexanderTheGreatSlotGame>(out slot, "HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeBranded", "AlexanderTheGreat");
 		slot.Visible = true;
-		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
 		List<int> bonuses = new List<int>();
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
 		List<string> exceptions = new List<string>();
 		Application.LogCallback logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message + stack); };
 		Application.logMessageReceived += logged;
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
-		EngineHost.RunFrames(3);
 
 		// The first reel lands a bonus symbol and the second none, while a trigger is still
 		// possible (the landing of a reel without one threw); the middle reel lands the spewing

@@ -20,23 +20,12 @@ public class PartCGameTests
 	[Fact]
 	public void MonopolyCoolNightsLoadsThroughItsControllerAndItsWheelPaysTheMonopolyMoneyTimesTheWedge()
 	{
-		EngineHost.Reset();
-		SlotEventDispatcher.DeInit();
 		UnityEngine.Random.InitState(1);
-		foreach (string bundle in new[] { "HydraBase", "MonopolyCoolNights" })
-			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
-		GameObject parent = new GameObject("ParentObject", typeof(SDSlotMonopolyCoolNightsGameController));
-		MonopolyCoolNightsSlotGame game = parent.GetComponent<MonopolyCoolNightsSlotGame>();
-		Assert.NotNull(game);
-		SGSlotGameInterface slot = new SGSlotGameInterface(game);
-		parent.GetComponent<SDSlotMonopolyCoolNightsGameController>().SlotInterface = slot;
+		SGSlotGameInterface slot;
+		MonopolyCoolNightsSlotGame game = PartDFamilyTests.LoadGame<SDSlotMonopolyCoolNightsGameController, MonopolyCoolNightsSlotGame>(out slot, "HydraBase", "MonopolyCoolNights");
 		slot.Visible = true;
-		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
 		int ready = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
-		EngineHost.RunFrames(3);
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => ready > 0, 20000));
 
