@@ -46,24 +46,7 @@ public class PartFVelranexTests
 	internal static TGame LoadGame<TController, TGame>(out SGSlotGameInterface slot, params string[] bundles)
 		where TController : MonoBehaviour, ISGSlotGameController where TGame : SlotGame
 	{
-		EngineHost.Reset();
-		// A touch another test left behind in the game's input flags is not this game's.
-		PhantomUtil.SetMouseButtonIsUp();
-		PhantomUtil.ResetInputData();
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
-		foreach (string bundle in bundles)
-			PhantomAssetBundle.AddPreloadedAssetBundle(bundle + ".unity3d", AssetBundle.LoadFromFile(Path.Combine(EngineHost.BundlesRoot, bundle)));
-		GameObject parent = new GameObject("ParentObject");
-		TController controller = parent.AddComponent<TController>();
-		TGame game = parent.GetComponent<TGame>();
-		slot = new SGSlotGameInterface(game);
-		controller.SlotInterface = slot;
-		SGSlotGameInterface s = slot;
-		slot.OnDoSubmitSpin.AddListener((sg, done) => done(true));
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { s.InsertMoney(100000); return VetoVote.DENY; });
-		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
-		return game;
+		return PartDFamilyTests.LoadGame<TGame>(typeof(TController), out slot, bundles);
 	}
 
 	[Fact]
