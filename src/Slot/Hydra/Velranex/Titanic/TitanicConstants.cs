@@ -53,6 +53,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 		public const int nWildClockPrizeIndex = 5;
 		public const int nEmptyClockPrizeIndex = 6;
 
+		// The MIC free spins' clock symbol: the one MIC symbol the asset map gives its own art
+		// besides the locked wild (40) the clocks turn into.
+		public const int nMicClockSymbolIndex = 29;
+
 		// Symbol indices of the wilds.
 		public const int nHydraSymbolIndex1xWild = 12;
 		public const int nHydraSymbolIndex1xBLUE = 13;

@@ -17,6 +17,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 
 		const int nBonusSymbolIndex = 11;
 		int iHotoPick = -1;
+		// Coords made for this build: the safes, the safe's items and the pick-up's rows of picks.
+		const int nSafeFirstCoord = 62;
+		const int nSafeItemFirstCoord = 70;
+		const int nPickupFirstCoord = 100;
 
 		#region Reels and symbols
 		private void SetupIndividualSymbols()
@@ -478,50 +482,250 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 
 		#region Safe and pick-up bonuses
 		/// <summary>
-		/// The safe pays the first of the math's shuffled credits times the first of its shuffled
-		/// multipliers, times the bet per line.
+		/// A pick object for each prize of a list, at the coords from iFirstCoord on, its prize
+		/// text shown when it is picked or revealed unpicked; the objects start enabled.
+		/// </summary>
+		private PhantomArrayList<HydraPickemObject> NewPickemObjects(PhantomArrayList<int> prizes, int iFirstCoord, HydraPickemObject.TransferPrizeInfo onPicked, string sSuffix, long i64Scale)
+		{
+			PhantomArrayList<HydraPickemObject> objects = new PhantomArrayList<HydraPickemObject>();
+			for (int i = 0; i < prizes.Size(); i++)
+			{
+				HydraPickemObject pObj = new HydraPickemObject(pAssetMap_Titanic.pCoords.GetRect(iFirstCoord + i), onPicked, prizes.At(i), i);
+				string sPrize = i64Scale > 0 ? HydraUtil.GetMoneyStringFromPennies(prizes.At(i) * i64Scale, true, m_iBetPerLine >= 100, true) : prizes.At(i) + sSuffix;
+				pObj.AddPrizeSpriteText(sPrize, pAssetMap_Titanic.pFont_PickUpTally, 1.0f);
+				pObj.AddUnpickedPrizeSpriteText(sPrize, pAssetMap_Titanic.pFont_PickUpTally, 1.0f);
+				pObj.SetInstaSpinsEnabled(bInstaSpinsEnabled);
+				pObj.SetButtonEnabled(true);
+				objects.Add(pObj);
+			}
+			return objects;
+		}
+
+		/// <summary>
+		/// With insta-spins a random object still enabled is picked for the player.
+		/// </summary>
+		private void AutoPickIfInstaSpins(PhantomArrayList<HydraPickemObject> objects)
+		{
+			PhantomArrayList<HydraPickemObject> enabled = new PhantomArrayList<HydraPickemObject>();
+			for (int i = 0; i < objects.Size(); i++) if (objects.At(i).GetButtonEnabled()) enabled.Add(objects.At(i));
+			if (bInstaSpinsEnabled && enabled.Size() > 0) enabled.At(UnityEngine.Random.Range(0, enabled.Size())).Handle_AutomatedClick();
+		}
+
+		private void QueueBonusTimer(float fDuration)
+		{
+			if (!bInstaSpinsEnabled) pSprite_BonusTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS() + fDuration, 1.0f);
+		}
+
+		/// <summary>
+		/// The safe: the player picks one of the safes, each holding one of the math's shuffled
+		/// credits (1), then one of the items, each holding one of its shuffled multipliers (3); the
+		/// safe's credits times the item's multiplier, times the bet per line, are paid with the
+		/// wheel's credits. Substates: 1 and 3 wait for a pick, 2 and 4 reveal it, 5 the tally.
 		/// </summary>
 		private void InitSafeBonus()
 		{
 			TitanicMathModel titanicMath = mathModel as TitanicMathModel;
-			iMultiplierValue = titanicMath.GetShuffledSafeMultList().At(0);
-			i64BonusAward = (long)titanicMath.GetShuffledSafeCreditList().At(0) * iMultiplierValue * m_iBetPerLine;
-			if (!bInstaSpinsEnabled) pSprite_BonusTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS() + 2000.0f, 1.0f);
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			i64BonusAward = 0;
+			iMultiplierValue = 1;
+			pList_SafeMultiplierPickems.Clear();
+			pList_PickemObjects = NewPickemObjects(titanicMath.GetShuffledSafeCreditList(), nSafeFirstCoord, OnSafePicked, string.Empty, m_iBetPerLine);
+			if (!bInstaSpinsEnabled)
+			{
+				pSprite_SafeBackground.QueueFade(fTime, 0.0f, 1.0f, 0.0f);
+				pSprite_SafePickOne.QueueFade(fTime, 0.0f, 1.0f, 0.0f);
+				pSprite_Sounds.QueuePlaySound(fTime, pAssetMap_Sounds.pSample_TI_Safe_FGLoop, true);
+			}
+			iBonusSubstate = 1;
+			AutoPickIfInstaSpins(pList_PickemObjects);
+		}
+
+		private void OnSafePicked(int iPrizeID, int iPrizeValue, float fRevealDuration)
+		{
+			if (iBonusSubstate != 1) return;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			for (int i = 0; i < pList_PickemObjects.Size(); i++)
+			{
+				pList_PickemObjects.At(i).SetButtonEnabled(false);
+				if (i != iPrizeID) pList_PickemObjects.At(i).ShowUnpicked(fTime);
+			}
+			i64BonusAward = iPrizeValue;
+			if (!bInstaSpinsEnabled)
+			{
+				pSprite_Sounds.QueuePlaySound(fTime, pAssetMap_Sounds.pSample_TI_Safe_SafePick);
+				pSprite_SafePickOne.QueueFade(fTime, 1.0f, 0.0f, 0.0f);
+			}
+			QueueBonusTimer(fRevealDuration + 1500.0f);
+			iBonusSubstate = 2;
+		}
+
+		private void OnSafeMultiplierPicked(int iPrizeID, int iPrizeValue, float fRevealDuration)
+		{
+			if (iBonusSubstate != 3) return;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			for (int i = 0; i < pList_SafeMultiplierPickems.Size(); i++)
+			{
+				pList_SafeMultiplierPickems.At(i).SetButtonEnabled(false);
+				if (i != iPrizeID) pList_SafeMultiplierPickems.At(i).ShowUnpicked(fTime);
+			}
+			iMultiplierValue = iPrizeValue;
+			i64BonusAward *= iMultiplierValue * m_iBetPerLine;
+			if (!bInstaSpinsEnabled) pSprite_Sounds.QueuePlaySound(fTime, pAssetMap_Sounds.pSample_TI_Safe_Pick);
+			QueueBonusTimer(fRevealDuration + 1500.0f);
+			iBonusSubstate = 4;
 		}
 
 		private void UpdateSafeBonus()
 		{
-			if (pSprite_BonusTimer.ActionsComplete())
+			for (int i = 0; i < pList_PickemObjects.Size(); i++) pList_PickemObjects.At(i).Update();
+			for (int i = 0; i < pList_SafeMultiplierPickems.Size(); i++) pList_SafeMultiplierPickems.At(i).Update();
+			if (!pSprite_BonusTimer.ActionsComplete()) return;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			switch (iBonusSubstate)
 			{
-				m_i64BonusWinAmount = i64BonusAward;
-				CheckPayoutStatus();
+				case 2:
+					pList_SafeMultiplierPickems = NewPickemObjects((mathModel as TitanicMathModel).GetShuffledSafeMultList(), nSafeItemFirstCoord, OnSafeMultiplierPicked, "x", 0);
+					if (!bInstaSpinsEnabled)
+					{
+						pSprite_Sounds.QueuePlaySound(fTime, pAssetMap_Sounds.pSample_TI_Safe_Unlock);
+						pSprite_SafeMultiplierBackground.QueueFade(fTime, 0.0f, 1.0f, 0.0f);
+						pSprite_SafePickAnItem.QueueFade(fTime, 0.0f, 1.0f, 0.0f);
+					}
+					iBonusSubstate = 3;
+					AutoPickIfInstaSpins(pList_SafeMultiplierPickems);
+					break;
+
+				case 4:
+					if (!bInstaSpinsEnabled)
+					{
+						pSprite_SafeTallyText.SetText(HydraUtil.GetMoneyStringFromPennies(i64BonusAward, true, m_iBetPerLine >= 100, true));
+						pSprite_SafePickAnItem.QueueFade(fTime, 1.0f, 0.0f, 0.0f);
+						pSprite_SafeTally.QueueFade(fTime, 0.0f, 1.0f, 250.0f);
+						pSprite_SafeTallyText.QueueFade(fTime, 0.0f, 1.0f, 250.0f);
+						pSprite_Sounds.QueuePlaySound(fTime, pAssetMap_Sounds.pSample_TI_Safe_CreditSync_TotalBonusWin);
+					}
+					QueueBonusTimer(2000.0f);
+					iBonusSubstate = 5;
+					break;
+
+				case 5:
+					if (!bInstaSpinsEnabled)
+					{
+						pSprite_Sounds.QueueStopSound(fTime, pAssetMap_Sounds.pSample_TI_Safe_FGLoop);
+						pSprite_SafeBackground.QueueFade(fTime, 1.0f, 0.0f, 0.0f);
+						pSprite_SafeMultiplierBackground.QueueFade(fTime, 1.0f, 0.0f, 0.0f);
+						pSprite_SafeTally.QueueFade(fTime, 1.0f, 0.0f, 0.0f);
+						pSprite_SafeTallyText.QueueFade(fTime, 1.0f, 0.0f, 0.0f);
+					}
+					pList_PickemObjects.Clear();
+					pList_SafeMultiplierPickems.Clear();
+					iBonusSubstate = -1;
+					m_i64BonusWinAmount = i64BonusAward + i64WheelBonusAward;
+					CheckPayoutStatus();
+					break;
 			}
 		}
 
 		/// <summary>
-		/// The pick-up climbs its rows, taking the first of each level's shuffled picks, until a
-		/// pick of 0 ends it.
+		/// The pick-up climbs its rows of picks, from the bottom: each row's picks hold the level's
+		/// shuffled prizes (1 waits for a pick in the current row, 2 reveals it); a prize times the
+		/// bet per line is won and the next row offered, until a prize of 0 or the top row ends it
+		/// (5, the tally), paid with the wheel's credits.
 		/// </summary>
 		private void InitPickupBonus()
 		{
 			TitanicMathModel titanicMath = mathModel as TitanicMathModel;
-			i64BonusAward = 0;
-			for (iPickupCurrentRow = 0; iPickupCurrentRow < nPickupHighestRow; iPickupCurrentRow++)
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			PhantomArrayList<int> prizes = new PhantomArrayList<int>();
+			for (int iRow = 0; iRow < nPickupHighestRow; iRow++)
 			{
-				iPickupPickemPrizesAtRow[iPickupCurrentRow] = titanicMath.GetShuffledWheelPickByLevel(iPickupCurrentRow);
-				int iPick = iPickupPickemPrizesAtRow[iPickupCurrentRow].At(0);
-				if (iPick == 0) break;
-				i64BonusAward += iPick * m_iBetPerLine;
+				iPickupPickemPrizesAtRow[iRow] = titanicMath.GetShuffledWheelPickByLevel(iRow);
+				for (int i = 0; i < nPickupPickemCount / nPickupHighestRow; i++) prizes.Add(iPickupPickemPrizesAtRow[iRow].At(i));
 			}
-			if (!bInstaSpinsEnabled) pSprite_BonusTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS() + 2000.0f, 1.0f);
+			i64BonusAward = 0;
+			iPickupCurrentRow = 0;
+			pPickupAccumulator.Reset();
+			pList_PickemObjects = NewPickemObjects(prizes, nPickupFirstCoord, OnPickupPicked, string.Empty, m_iBetPerLine);
+			EnablePickupRow(iPickupCurrentRow);
+			if (!bInstaSpinsEnabled)
+			{
+				pSprite_PickupBackground.QueueFade(fTime, 0.0f, 1.0f, 0.0f);
+				pSprite_PickupMeter.QueueFade(fTime, 0.0f, 1.0f, 0.0f);
+				pSprite_PickupMeterText.QueueFade(fTime, 0.0f, 1.0f, 0.0f);
+				pSprite_Sounds.QueuePlaySound(fTime, pAssetMap_Sounds.pSample_TI_PickUp_Loop, true);
+			}
+			iBonusSubstate = 1;
+			AutoPickIfInstaSpins(pList_PickemObjects);
+		}
+
+		private void EnablePickupRow(int iRow)
+		{
+			int nPerRow = nPickupPickemCount / nPickupHighestRow;
+			for (int i = 0; i < pList_PickemObjects.Size(); i++) pList_PickemObjects.At(i).SetButtonEnabled(i / nPerRow == iRow);
+		}
+
+		private void OnPickupPicked(int iPrizeID, int iPrizeValue, float fRevealDuration)
+		{
+			int nPerRow = nPickupPickemCount / nPickupHighestRow;
+			if (iBonusSubstate != 1 || iPrizeID / nPerRow != iPickupCurrentRow) return;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			EnablePickupRow(-1);
+			for (int i = iPickupCurrentRow * nPerRow; i < (iPickupCurrentRow + 1) * nPerRow; i++)
+			{
+				if (i != iPrizeID) pList_PickemObjects.At(i).ShowUnpicked(fTime);
+			}
+			iLastPickedPrizeID = iPrizeID;
+			iRowPicked = iPickupCurrentRow;
+			i64BonusAward += (long)iPrizeValue * m_iBetPerLine;
+			pPickupAccumulator.Add((long)iPrizeValue * m_iBetPerLine, 500.0f, fTime);
+			if (!bInstaSpinsEnabled) pSprite_Sounds.QueuePlaySound(fTime, pAssetMap_Sounds.pSample_TI_PickUp_Pick);
+			QueueBonusTimer(fRevealDuration + 1000.0f);
+			iBonusSubstate = 2;
 		}
 
 		private void UpdatePickupBonus()
 		{
-			if (pSprite_BonusTimer.ActionsComplete())
+			for (int i = 0; i < pList_PickemObjects.Size(); i++) pList_PickemObjects.At(i).Update();
+			pPickupAccumulator.Update();
+			pSprite_PickupMeterText.SetText(HydraUtil.GetMoneyStringFromPennies(pPickupAccumulator.GetCurrentValue(), true, m_iBetPerLine >= 100, true));
+			if (!pSprite_BonusTimer.ActionsComplete()) return;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			switch (iBonusSubstate)
 			{
-				m_i64BonusWinAmount = i64BonusAward;
-				CheckPayoutStatus();
+				case 2:
+					if (pList_PickemObjects.At(iLastPickedPrizeID).GetPrizeValue() != 0 && iPickupCurrentRow < nPickupHighestRow - 1)
+					{
+						EnablePickupRow(++iPickupCurrentRow);
+						iBonusSubstate = 1;
+						AutoPickIfInstaSpins(pList_PickemObjects);
+						break;
+					}
+					if (!bInstaSpinsEnabled)
+					{
+						pSprite_PickupTallyText.SetText(HydraUtil.GetMoneyStringFromPennies(i64BonusAward, true, m_iBetPerLine >= 100, true));
+						pSprite_PickupTallyBackground.QueueFade(fTime, 0.0f, 1.0f, 250.0f);
+						pSprite_PickupTallyText.QueueFade(fTime, 0.0f, 1.0f, 250.0f);
+						pSprite_Sounds.QueuePlaySound(fTime, pAssetMap_Sounds.pSample_TI_PickUp_CreditRack_3sec);
+					}
+					QueueBonusTimer(2000.0f);
+					iBonusSubstate = 5;
+					break;
+
+				case 5:
+					if (!bInstaSpinsEnabled)
+					{
+						pSprite_Sounds.QueueStopSound(fTime, pAssetMap_Sounds.pSample_TI_PickUp_Loop);
+						pSprite_PickupBackground.QueueFade(fTime, 1.0f, 0.0f, 0.0f);
+						pSprite_PickupMeter.QueueFade(fTime, 1.0f, 0.0f, 0.0f);
+						pSprite_PickupMeterText.QueueFade(fTime, 1.0f, 0.0f, 0.0f);
+						pSprite_PickupTallyBackground.QueueFade(fTime, 1.0f, 0.0f, 0.0f);
+						pSprite_PickupTallyText.QueueFade(fTime, 1.0f, 0.0f, 0.0f);
+					}
+					pList_PickemObjects.Clear();
+					iBonusSubstate = -1;
+					m_i64BonusWinAmount = i64BonusAward + i64WheelBonusAward;
+					CheckPayoutStatus();
+					break;
 			}
 		}
 		#endregion
@@ -553,6 +757,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			HydraReelSet set = pListReelSets.At((int)ReelSetIDs.MIC_PROBS_ID);
 			isALockedWild = new bool[set.GetNumberOfReels()][];
 			for (int i = 0; i < isALockedWild.Length; i++) isALockedWild[i] = new bool[set.GetNumberOfVisibleRowsForReel(i) + 1];
+		}
+
+		/// <summary>
+		/// Each MIC free spin the locked wilds stay where their clocks turned them, and every clock
+		/// symbol landed takes its reel's clock prize in the clock landings bonus.
+		/// </summary>
+		private void AddClockLandingsToQueue(PhantomArrayList<BonusInformation> theQueue)
+		{
+			HydraReelSet set = pListReelSets.At(iCurrentReelSet);
+			SetSymbolTypesForLockedWilds();
+			pList_ClockPositionsThisSpin.Clear();
+			for (int reel = 0; reel < set.GetNumberOfReels(); reel++)
+			{
+				for (int row = 1; row <= set.GetNumberOfVisibleRowsForReel(reel); row++)
+				{
+					if (set.GetSymbolImageIndex(reel, row) == TitanicConstants.nMicClockSymbolIndex) pList_ClockPositionsThisSpin.Add(new SlotSymbolPosition(reel, row));
+				}
+			}
+			if (pList_ClockPositionsThisSpin.Size() > 0) AddClockAwardBonusToQueue(theQueue);
 		}
 
 		private void InitClockLandingsBonus()
@@ -644,7 +867,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 
 		private void ExitWheelEndSubstate(int iSubstateToBecome, float fTime)
 		{
-			// The wheel's credits are paid by the bonus its last stop names (the cash-out pays them).
+			// The wheel's credits are paid by the bonus its last stop names: the cash-out, the safe and
+			// the pick-up pay them with their own, the free spins add them to their total.
 		}
 
 		private void ExitWheelEndSpinSubstate(int iSubstateToBecome, float fTime)

@@ -254,6 +254,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 				{
 					AddBonusToQueue(NewBonus(TitanicConstants.nHotoExpandingSymbolBonusIndex, false), theQueue);
 				}
+				else if (DoingMicSpins())
+				{
+					AddClockLandingsToQueue(theQueue);
+				}
 				return;
 			}
 
