@@ -15,12 +15,13 @@ public class PartETitanicTests
 
 	static T Field<T>(object o, string name)
 	{
+		// The nearest declaration wins: the Hydra base's bet and free spins hide older fields.
 		for (System.Type t = o.GetType(); t != null; t = t.BaseType)
 		{
-			FieldInfo f = t.GetField(name, Flags);
-			if (f != null) return (T)f.GetValue(o);
-			PropertyInfo p = t.GetProperty(name, Flags);
+			PropertyInfo p = t.GetProperty(name, Flags | BindingFlags.DeclaredOnly);
 			if (p != null) return (T)p.GetValue(o);
+			FieldInfo f = t.GetField(name, Flags | BindingFlags.DeclaredOnly);
+			if (f != null) return (T)f.GetValue(o);
 		}
 		throw new System.MissingMemberException(name);
 	}
@@ -38,9 +39,18 @@ public class PartETitanicTests
 		EngineHost.RunFrames(2);
 	}
 
+	static PhantomPoint MouseAt(float x, float y)
+	{
+		EngineHost.SetMousePosition(new Vector3(x, y, 0f));
+		return PhantomUtil.GetCurrentMouseCoord();
+	}
+
+	// The game reads the mouse in its own coordinates: two points give where on the screen a
+	// point of its coordinates is.
 	static void TapRect(PhantomRect rect)
 	{
-		EngineHost.SetMousePosition(new Vector3(rect.Center().x * 1280, (1f - rect.Center().y) * 720, 0f));
+		PhantomPoint o = MouseAt(0f, 0f), far = MouseAt(1000f, 1000f), c = rect.Center();
+		EngineHost.SetMousePosition(new Vector3((c.x - o.x) * 1000f / (far.x - o.x), (c.y - o.y) * 1000f / (far.y - o.y), 0f));
 		Touch();
 	}
 
