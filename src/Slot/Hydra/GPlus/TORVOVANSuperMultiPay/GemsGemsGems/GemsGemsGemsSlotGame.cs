@@ -511,7 +511,7 @@ public class GemsGemsGemsSlotGame : TORVOVANSuperMultiPaySlotGame{
                     // shows tile 1. The call is skipped when the count is zero, which would give
                     // index -1.
                     if (iNumberOfTriggeredReelSets > 0)
-                        pSprite_FreeSpinsAwarded.QueueTileMapAnimation(fAnimPlayTime,iNumberOfTriggeredReelSets-1,iNumberOfTriggeredReelSets-1);
+                        pSprite_FreeSpinsAwarded.QueueTileMapAnimation(fAnimPlayTime,iNumberOfTriggeredReelSets-1,iNumberOfTriggeredReelSets-1,16f);
                     fAnimPlayTime += 1500;
                     pSprite_GemsFalling.QueueStopAnimation(fAnimPlayTime);
                     // The dummy action runs from the moment the splash appears, not from the start
