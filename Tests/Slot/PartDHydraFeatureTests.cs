@@ -4,6 +4,8 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.AfterShock;
+using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst;
+using RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD.GreatWall2;
 using UnityEngine;
 using Xunit;
 
@@ -79,6 +81,64 @@ public class PartDHydraFeatureTests
 			bAnyNudge |= System.Array.IndexOf(nudged[i], true) >= 0;
 		Assert.True(bAnyNudge);
 		Assert.False(math.ShouldStartAfterShockFeature());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Great Wall 2 on the money burst family: the first four sub-reel symbols alike give the
+	/// math's free spins for the sub-reels, which play on the locked set with that symbol locked,
+	/// the math's free clumps showing it too; the lock ends with them.
+	/// </summary>
+	[Fact]
+	public void GreatWall2SubReelFreeSpinsLockTheirSymbolOnTheFreeClumps()
+	{
+		SGSlotGameInterface slot;
+		GreatWall2SlotGame game = PartDFamilyTests.LoadGame<GreatWall2GameController, GreatWall2SlotGame>(out slot, "HydraBase", "HydraMoneyBurst", "HydraMoneyBurstHD", "GreatWall2");
+		GreatWall2MathModel math = (GreatWall2MathModel)game.mathModel;
+		// The sub-reels of the main set show only the man for this spin.
+		int[][][] strips = Field<int[][][]>(math, "iReelProbsCopy");
+		for (int reel = 0; reel < 2; reel++)
+			for (int stop = 0; stop < strips[HydraMoneyBurstSlotGame.BASEGAME_REEL_SET][reel].Length; stop++)
+				strips[HydraMoneyBurstSlotGame.BASEGAME_REEL_SET][reel][stop] = GreatWall2SlotGame.SYMBOL_MAN;
+
+		int spins = 0;
+		List<string> wrong = new List<string>();
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e =>
+		{
+			if (!(bool)DoingFreeSpins.GetValue(game))
+				return;
+			spins++;
+			// The free spins play on the locked set, its clumps the locked man.
+			if (!PartDFamilyTests.ReelSet(game, HydraMoneyBurstSlotGame.FREESPIN_LOCKED_REEL_SET).GetIsActive())
+				wrong.Add("locked set not active");
+			int[][] locked = math.GetReelProbsForSet(HydraMoneyBurstSlotGame.FREESPIN_LOCKED_REEL_SET);
+			int[][] copy = strips[HydraMoneyBurstSlotGame.FREESPIN_LOCKED_REEL_SET];
+			for (int reel = 0; reel < copy.Length; reel++)
+				for (int stop = 0; stop < copy[reel].Length; stop++)
+					if (copy[reel][stop] == -1 && locked[reel][stop] != GreatWall2SlotGame.SYMBOL_MAN)
+						wrong.Add("clump " + reel + "/" + stop);
+		});
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => (bool)DoingFreeSpins.GetValue(game), 20000));
+		Assert.Equal(HydraMoneyBurstSlotGame.SUBREELS_TRIGGERED, Field<int>(game, "iBonusTriggerStyle") & HydraMoneyBurstSlotGame.SUBREELS_TRIGGERED);
+		Assert.True(Field<bool>(math, "bIsSymbolLocked"));
+		for (int i = 0; i < 400 && (bool)DoingFreeSpins.GetValue(game); i++)
+		{
+			if (!EngineHost.RunUntil(() => !(bool)DoingFreeSpins.GetValue(game), 1000))
+			{
+				PhantomUtil.SetMouseButtonIsUp();
+				EngineHost.RunFrames(1);
+				PhantomUtil.ResetInputData();
+			}
+		}
+		Assert.False((bool)DoingFreeSpins.GetValue(game));
+		Assert.Empty(wrong);
+		// The math's five for the sub-reels (more when the bonus symbols retriggered).
+		Assert.True(spins >= math.GetNumberOfFreeSpinsAwarded(HydraMoneyBurstSlotGame.SUBREELS_TRIGGERED), spins + " free spins");
+		Assert.False(Field<bool>(math, "bIsSymbolLocked"));
+		Assert.True(PartDFamilyTests.ReelSet(game, HydraMoneyBurstSlotGame.BASEGAME_REEL_SET).GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
