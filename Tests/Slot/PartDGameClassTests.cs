@@ -129,6 +129,10 @@ public class PartDGameClassTests
 	[Fact]
 	public void CatsHatsBatsWebsOnItsFirstTwoReelsSplatBatsThatPayTheMathsBatCredits()
 	{
+		// The webs and the spins' stops come from the engine's random numbers: seeded, the tests
+		// run before this one do not decide whether a spin lands the free spins and waits for a
+		// touch.
+		UnityEngine.Random.InitState(1);
 		SGSlotGameInterface slot;
 		CatsHatsBatsSlotGame game = PartDFamilyTests.LoadGame<HDSlotCatsHatsBatsGameController, CatsHatsBatsSlotGame>(out slot, "HydraBase", "CatsHatsBats");
 		CatsHatsBatsMathModel math = (CatsHatsBatsMathModel)game.mathModel;

@@ -36,6 +36,8 @@ public class PartDHydraFeatureTests
 	[Fact]
 	public void AfterShockRespinsNudgeItsMultiplierWildReelsOntoTheScriptsStops()
 	{
+		// Seeded: the stops come from the engine's random numbers.
+		UnityEngine.Random.InitState(1);
 		SGSlotGameInterface slot;
 		AfterShockSlotGame game = PartDFamilyTests.LoadGame<AfterShockGameController, AfterShockSlotGame>(out slot, "HydraBase", "AfterShock");
 		AfterShockMathModel math = (AfterShockMathModel)game.mathModel;
@@ -93,6 +95,8 @@ public class PartDHydraFeatureTests
 	[Fact]
 	public void GreatWall2SubReelFreeSpinsLockTheirSymbolOnTheFreeClumps()
 	{
+		// Seeded: the stops come from the engine's random numbers.
+		UnityEngine.Random.InitState(1);
 		SGSlotGameInterface slot;
 		GreatWall2SlotGame game = PartDFamilyTests.LoadGame<GreatWall2GameController, GreatWall2SlotGame>(out slot, "HydraBase", "HydraMoneyBurst", "HydraMoneyBurstHD", "GreatWall2");
 		GreatWall2MathModel math = (GreatWall2MathModel)game.mathModel;
