@@ -1,9 +1,21 @@
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD;
+using RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
 {
     public abstract class HydraColossalJackpotsSlotGameHD : HydraReelSlotGame
     {
+        /// <summary>
+        /// Unique ids of the family's bonus rounds (values made for this build).
+        /// </summary>
+        public const int REVEALTRANSITIONINTOBONUS_ID = 200;
+        public const int REVEALFREESPINSTALLY_BONUS_ID = 201;
+        public const int REVEALTOUCHTOSTART_BONUS_ID = 202;
+        public const int REVEALFREESPINSRETRIGGER_TRIG_ID = 203;
+        public const int REVEALTALLY_BONUS_ID = 204;
+        public const int REVEALTRANSITIONOUTOFBONUS_ID = 205;
+        public const int REVEALCOUNTUPTIMERAWARDS_ID = 206;
+
         /* knobs */
         protected int nNumberOfNormalReels = -1;
         protected int nNumberOfColossalReels = -1;
@@ -438,7 +450,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
 
         protected virtual HydraPaylineRenderer GetHydraPaylineRenderer()
         {
-            HydraColossalJackpotsPaylineRendererHD pRenderer = new HydraColossalJackpotsPaylineRendererHD(GetGlobalReelframeScale, pWinstack, GetWinningSymbolMaxScale(), m_fPaylineCycleRate * 0.4f, GetReelFrameMinPos(0), GetReelFrameMinPos(1), null, null, null, GetMaxShadowOffset());
+            HydraColossalJackpotsPaylineRenderer pRenderer = new HydraColossalJackpotsPaylineRenderer(GetGlobalReelframeScale, pWinstack, GetWinningSymbolMaxScale(), m_fPaylineCycleRate * 0.4f, GetReelFrameMinPos(0), GetReelFrameMinPos(1), null, null, null, GetMaxShadowOffset());
             pRenderer.SetPaylineCycleRate(m_fPaylineCycleRate);
             pRenderer.SetPaylineTexture(assetMap_HydraBase.paylineDrawable);
             return pRenderer;
@@ -906,22 +918,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
             float fTimeToShowTriggered = 0f;
             switch (iBonusID)
             {
-                case BonusRoundTasks.REVEALTRANSITIONINTOBONUS_ID: 
+                case REVEALTRANSITIONINTOBONUS_ID: 
                     fTimeToShowTriggered = 2000f;
                     break;
-                case BonusRoundTasks.REVEALFREESPINSTALLY_BONUS_ID: 
+                case REVEALFREESPINSTALLY_BONUS_ID: 
                     fTimeToShowTriggered = 5f;
                     break;
-                case BonusRoundTasks.REVEALFREESPINSRETRIGGER_TRIG_ID: 
+                case REVEALFREESPINSRETRIGGER_TRIG_ID: 
                     fTimeToShowTriggered = 5f;
                     break;
-                case BonusRoundTasks.REVEALTALLY_BONUS_ID: 
+                case REVEALTALLY_BONUS_ID: 
                     fTimeToShowTriggered = 5f;
                     break;
-                case BonusRoundTasks.REVEALTRANSITIONOUTOFBONUS_ID: 
+                case REVEALTRANSITIONOUTOFBONUS_ID: 
                     fTimeToShowTriggered = 5f;
                     break;
-                case BonusRoundTasks.REVEALCOUNTUPTIMERAWARDS_ID: 
+                case REVEALCOUNTUPTIMERAWARDS_ID: 
                     fTimeToShowTriggered = 5f;
                     break;
                 default:
@@ -954,7 +966,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
             pBonusToAdd.bNeedsToShowPaylineInfo = false;
             pBonusToAdd.bNeedToShowTriggeredText = true;
             pBonusToAdd.eTaskType = BonusRoundTasks.BONUS;
-            pBonusToAdd.iUniqueID = BonusRoundTasks.REVEALTRANSITIONINTOBONUS_ID;
+            pBonusToAdd.iUniqueID = REVEALTRANSITIONINTOBONUS_ID;
             pBonusToAdd.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.m_bUsePayoutTaskQueue = false;
@@ -971,7 +983,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
             pBonusToAdd.bNeedsToShowPaylineInfo = true;
             pBonusToAdd.bNeedToShowTriggeredText = true;
             pBonusToAdd.eTaskType = BonusRoundTasks.FREE_SPINS;
-            pBonusToAdd.iUniqueID = BonusRoundTasks.REVEALFREESPINSTALLY_BONUS_ID;
+            pBonusToAdd.iUniqueID = REVEALFREESPINSTALLY_BONUS_ID;
             pBonusToAdd.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.m_bUsePayoutTaskQueue = true;
@@ -989,7 +1001,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
             pBonusToAdd.bNeedsToShowPaylineInfo = false;
             pBonusToAdd.bNeedToShowTriggeredText = false;
             pBonusToAdd.eTaskType = BonusRoundTasks.BONUS;
-            pBonusToAdd.iUniqueID = BonusRoundTasks.REVEALTOUCHTOSTART_BONUS_ID;
+            pBonusToAdd.iUniqueID = REVEALTOUCHTOSTART_BONUS_ID;
             pBonusToAdd.fTimeToShowTriggered = 5f;
             pBonusToAdd.fTimeToTransitionOutOf = 5f;
             pBonusToAdd.m_bUsePayoutTaskQueue = false;
@@ -1004,7 +1016,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
             pBonusToAdd.bNeedsToShowPaylineInfo = false;
             pBonusToAdd.bNeedToShowTriggeredText = true;
             pBonusToAdd.eTaskType = BonusRoundTasks.BONUS;
-            pBonusToAdd.iUniqueID = BonusRoundTasks.REVEALFREESPINSRETRIGGER_TRIG_ID;
+            pBonusToAdd.iUniqueID = REVEALFREESPINSRETRIGGER_TRIG_ID;
             pBonusToAdd.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.m_bUsePayoutTaskQueue = false;
@@ -1019,7 +1031,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
             pBonusToAdd.bNeedsToShowPaylineInfo = false;
             pBonusToAdd.bNeedToShowTriggeredText = false;
             pBonusToAdd.eTaskType = BonusRoundTasks.BONUS;
-            pBonusToAdd.iUniqueID = BonusRoundTasks.REVEALTALLY_BONUS_ID;
+            pBonusToAdd.iUniqueID = REVEALTALLY_BONUS_ID;
             pBonusToAdd.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.m_bUsePayoutTaskQueue = false;
@@ -1034,7 +1046,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
             pBonusToAdd.bNeedsToShowPaylineInfo = false;
             pBonusToAdd.bNeedToShowTriggeredText = false;
             pBonusToAdd.eTaskType = BonusRoundTasks.BONUS;
-            pBonusToAdd.iUniqueID = BonusRoundTasks.REVEALTRANSITIONOUTOFBONUS_ID;
+            pBonusToAdd.iUniqueID = REVEALTRANSITIONOUTOFBONUS_ID;
             pBonusToAdd.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.m_bUsePayoutTaskQueue = false;
@@ -1049,7 +1061,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
             pBonusToAdd.bNeedsToShowPaylineInfo = false;
             pBonusToAdd.bNeedToShowTriggeredText = false;
             pBonusToAdd.eTaskType = BonusRoundTasks.BONUS;
-            pBonusToAdd.iUniqueID = BonusRoundTasks.REVEALCOUNTUPTIMERAWARDS_ID;
+            pBonusToAdd.iUniqueID = REVEALCOUNTUPTIMERAWARDS_ID;
             pBonusToAdd.fTimeToShowTriggered = GetTimeToShowTriggeredForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.fTimeToTransitionOutOf = GetTimeToTransitionOutOfForBonus(pBonusToAdd.iUniqueID);
             pBonusToAdd.m_bUsePayoutTaskQueue = false;
@@ -1064,23 +1076,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
         {
             base.InitBonusTriggered();
 
-            if (GetCurrentBonusID() == BonusRoundTasks.REVEALTRANSITIONINTOBONUS_ID)
+            if (GetCurrentBonusID() == REVEALTRANSITIONINTOBONUS_ID)
             {
                 InitBonusTriggeredTransIn();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALFREESPINSRETRIGGER_TRIG_ID)
+            else if (GetCurrentBonusID() == REVEALFREESPINSRETRIGGER_TRIG_ID)
             {
                 InitBonusTriggeredRetrigger();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALTRANSITIONOUTOFBONUS_ID)
+            else if (GetCurrentBonusID() == REVEALTRANSITIONOUTOFBONUS_ID)
             {
                 InitBonusTriggeredTransOut();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALTALLY_BONUS_ID)
+            else if (GetCurrentBonusID() == REVEALTALLY_BONUS_ID)
             {
                 InitBonusTriggeredTally();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALCOUNTUPTIMERAWARDS_ID)
+            else if (GetCurrentBonusID() == REVEALCOUNTUPTIMERAWARDS_ID)
             {
                 InitBonusTriggeredCountUpHeatMeter();
             }
@@ -1124,27 +1136,27 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
         {
             base.InitBonus();
 
-            if (GetCurrentBonusID() == BonusRoundTasks.REVEALTRANSITIONINTOBONUS_ID)
+            if (GetCurrentBonusID() == REVEALTRANSITIONINTOBONUS_ID)
             {
                 InitBonusTransIn();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALFREESPINSRETRIGGER_TRIG_ID)
+            else if (GetCurrentBonusID() == REVEALFREESPINSRETRIGGER_TRIG_ID)
             {
                 InitBonusRetrigger();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALTRANSITIONOUTOFBONUS_ID)
+            else if (GetCurrentBonusID() == REVEALTRANSITIONOUTOFBONUS_ID)
             {
                 InitBonusTransOut();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALTALLY_BONUS_ID)
+            else if (GetCurrentBonusID() == REVEALTALLY_BONUS_ID)
             {
                 InitBonusTally();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALCOUNTUPTIMERAWARDS_ID)
+            else if (GetCurrentBonusID() == REVEALCOUNTUPTIMERAWARDS_ID)
             {
                 InitBonusCountupHeatMeter();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALTOUCHTOSTART_BONUS_ID)
+            else if (GetCurrentBonusID() == REVEALTOUCHTOSTART_BONUS_ID)
             {
                 InitBonusTouchToStart();
             }
@@ -1154,27 +1166,27 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
         {
             base.UpdateBonus();
 
-            if (GetCurrentBonusID() == BonusRoundTasks.REVEALTRANSITIONINTOBONUS_ID)
+            if (GetCurrentBonusID() == REVEALTRANSITIONINTOBONUS_ID)
             {
                 UpdateBonusTransIn();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALFREESPINSRETRIGGER_TRIG_ID)
+            else if (GetCurrentBonusID() == REVEALFREESPINSRETRIGGER_TRIG_ID)
             {
                 UpdateBonusRetrigger();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALTRANSITIONOUTOFBONUS_ID)
+            else if (GetCurrentBonusID() == REVEALTRANSITIONOUTOFBONUS_ID)
             {
                 UpdateBonusTransOut();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALTALLY_BONUS_ID)
+            else if (GetCurrentBonusID() == REVEALTALLY_BONUS_ID)
             {
                 UpdateBonusTally();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALCOUNTUPTIMERAWARDS_ID)
+            else if (GetCurrentBonusID() == REVEALCOUNTUPTIMERAWARDS_ID)
             {
                 UpdateBonusCountupHeatMeter();
             }
-            else if (GetCurrentBonusID() == BonusRoundTasks.REVEALTOUCHTOSTART_BONUS_ID)
+            else if (GetCurrentBonusID() == REVEALTOUCHTOSTART_BONUS_ID)
             {
                 UpdateBonusTouchToStart();
             }
@@ -1286,7 +1298,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
                 CheckPayoutStatus();
             }
 
-            (pListReelSets.At(GetAppropriateReelSet()).GetPaylineRenderer() as HydraColossalJackpotsPaylineRendererHD).SetUsingSoldPaylines(true);
+            (pListReelSets.At(GetAppropriateReelSet()).GetPaylineRenderer() as HydraColossalJackpotsPaylineRenderer).SetUsingSoldPaylines(true);
             if (pList_CurrentWinningLines.Size() > 0)
             {
                 pSprite_HeatMeterText.SetText("Pays On " + pList_CurrentWinningLines.Size().ToString() + " Lines!");
@@ -1298,7 +1310,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
             // The sold-payline display is switched off once the count-up reaches its last line.
             if (iCurrentWinningLine + 1 >= pList_CurrentWinningLines.Size())
             {
-                (pListReelSets.At(GetAppropriateReelSet()).GetPaylineRenderer() as HydraColossalJackpotsPaylineRendererHD).SetUsingSoldPaylines(false);
+                (pListReelSets.At(GetAppropriateReelSet()).GetPaylineRenderer() as HydraColossalJackpotsPaylineRenderer).SetUsingSoldPaylines(false);
             }
 
             pSprite_HeatMeterTimer.Update();
@@ -1307,7 +1319,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
             // filled.
             if (PhantomUtil.IsMouseButtonUp())
             {
-                (pListReelSets.At(GetAppropriateReelSet()).GetPaylineRenderer() as HydraColossalJackpotsPaylineRendererHD).SetUsingSoldPaylines(false);
+                (pListReelSets.At(GetAppropriateReelSet()).GetPaylineRenderer() as HydraColossalJackpotsPaylineRenderer).SetUsingSoldPaylines(false);
                 EndHeatMeter();
 
                 for (int i = 0; i < pList_CurrentWinningLines.Size(); i++)
