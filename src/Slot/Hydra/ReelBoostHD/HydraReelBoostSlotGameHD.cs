@@ -11,20 +11,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 	/// retrigger (97) adds spins, and the transition out (96) shows the tally. The coordinates
 	/// come from the family's coordinate list (ReelBoostBase_UnityHD).
 	/// </summary>
-	public abstract class HydraReelBoostSlotGameHD : HydraReelSlotGame
+	public abstract class HydraReelBoostSlotGameHD : HydraSixReelBoostSlotGame
 	{
-		public const int REEL_SET_MAIN = 0;
-		public const int REEL_SET_FREE = 1;
-		public const int NUM_REELS = 6;
-		public const int MIN_ROWS_PER_REEL = 2;
-
 		public const int BONUS_HEAT_METER = 90;
 		public const int BONUS_6OAK = 91;
 		public const int BONUS_SYMBOL_OVERLAY_CLEANUP = 92;
 		public const int BONUS_FREE_SPINS = 94;
-		public const int BONUS_TRANS_IN = 95;
-		public const int BONUS_TRANS_OUT = 96;
-		public const int BONUS_RETRIGGER = 97;
 
 		/// <summary>Sub states of the rounds: the transition in waits for a touch (202), the reels scale away (203), then it ends (204).</summary>
 		public const int SUB_NONE = 0;
@@ -61,7 +53,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 		protected int m_eSubGameState = SUB_NONE;
 		protected bool bHasRetriggered;
 		protected int iNumberOfBonusSymbolsLanded;
-		protected bool bAnticipationSoundPlayed;
 
 		protected PhantomArrayList<WinningLineInfo> pList_CurrentWinningLinesFound = new PhantomArrayList<WinningLineInfo>();
 		/// <summary>Sprites the games lay over symbols for a spin; the cleanup round clears them.</summary>
@@ -122,7 +113,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 		public override void InitPreAssetVariables()
 		{
 			base.InitPreAssetVariables();
-			this.m_iNumberOfReels = NUM_REELS;
 			this.m_iNumberOfPaylines = 192;
 			this.m_iPaylinesBetCount = 192;
 		}
@@ -179,14 +169,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			this.paylineColors[6] = new PhantomColor(1f, 0f, 0f, 1f);
 		}
 
-		protected virtual PhantomRect GetReelRect(int iSetID, int iReelID)
+		protected override PhantomRect GetReelRect(int iSetID, int iReelID)
 		{
 			return this.assetMap_ReelBoost.coordLoader_ReelBoost.GetRect(((iSetID == REEL_SET_FREE) ? COORDS_RB_FREE_REEL_1 : COORDS_RB_MAIN_REEL_1) + iReelID);
-		}
-
-		protected virtual int GetNumberOfRowsOnReel(int iSetID, int iReelID)
-		{
-			return (iSetID == REEL_SET_FREE) ? (MIN_ROWS_PER_REEL + NUM_REELS - 1 - iReelID) : (MIN_ROWS_PER_REEL + iReelID);
 		}
 
 		//======================================================
@@ -209,13 +194,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			cels.AddMainParticleSystem(this.assetMap_ReelBoost.pParticle_BigWinStar, HydraSlotCelebrations.WIN_LEVEL2 + 2);
 			this.pCelebrations_ReelBoost = cels;
 			this.pSlotCelebrationManager = cels;
-		}
-
-		protected PhantomSprite CreateHiddenSprite(PhantomSprite pSprite, PhantomPoint pMid)
-		{
-			pSprite.SetMidPosition(pMid);
-			pSprite.SetFadeLevel(0f);
-			return pSprite;
 		}
 
 		public override void InitPhantomSprites()
@@ -281,51 +259,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 
 		//======================================================
 		// Reel sets
-		/// <summary>
-		/// One set of six reels on the payline shapes and colours given; the base set starts
-		/// active and visible, the free set waits for the free spins.
-		/// </summary>
-		protected override void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
+		protected override HydraReelSet CreateReelSet()
 		{
-			HydraReelBoostReelSetHD pReelSet = new HydraReelBoostReelSetHD();
-			pReelSet.SetNumberOfReels(NUM_REELS);
-			pReelSet.AttachHandleReelLandedEventDelegate(this.HandleReelLandedEvent);
-			pReelSet.AttachGetMultiplierForPayoutDelegate(this.GetMultiplierForPayout);
-			pReelSet.SetReelSetID(reelSetID);
-			pReelSet.AttachPaylineShapes(paylines);
-			pReelSet.AttachPaylineColors(paylineColors);
-			pReelSet.SetBetPerLine(betPerLine);
-			pReelSet.SetPaylinesBetCount(this.m_iPaylinesBetCount);
-			pReelSet.AttachPaylineRenderer(new HydraPaylineRenderer(this.assetMap_HydraBase.paylineDrawable, this.assetMap_HydraBase.payboxDrawable));
-
-			for (int i = 0; i < NUM_REELS; i++)
-			{
-				HydraSlotReel pReel = new HydraSlotReel(i, symbols, reelProbs[i], this.GetNumberOfRowsOnReel(reelSetID, i), this.GetReelRect(reelSetID, i), true);
-				pReel.SetReelStopSound(this.assetMap_HydraBase.pSample_reelstop);
-				pReelSet.Add(pReel);
-			}
-
-			bool bMainSet = (reelSetID == REEL_SET_MAIN);
-			pReelSet.SetIsActive(bMainSet);
-			pReelSet.SetIsVisible(bMainSet);
-			pReelSet.SetDoBroadcastLineInfo(bMainSet);
-			pReelSet.Init();
-			this.pListReelSets.Add(pReelSet);
-		}
-
-		protected virtual int GetAppropriateReelSet()
-		{
-			return this.m_bDoingFreeSpins ? REEL_SET_FREE : REEL_SET_MAIN;
-		}
-
-		protected void SetActiveReelSet(int iSetID)
-		{
-			for (int i = 0; i < this.pListReelSets.Size(); i++)
-			{
-				this.pListReelSets[i].SetIsActive(i == iSetID);
-				this.pListReelSets[i].SetIsVisible(i == iSetID);
-				this.pListReelSets[i].SetDoBroadcastLineInfo(i == iSetID);
-			}
+			return new HydraReelBoostReelSetHD();
 		}
 
 		/// <summary>The free set comes in at full size and the white flash of the transition fades.</summary>
@@ -357,15 +293,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			base.HandleReelLandedEvent(reelSetID, reelID);
 			this.StopAnticipation(reelSetID, reelID);
 			this.HandlePossibilityOfBonusSymbolLanding(reelSetID, reelID);
-			if (reelID < this.pListReelSets[reelSetID].GetNumberOfReels() - 1)
-			{
-				this.pListReelSets[reelSetID].StopReel(reelID + 1, this.GetReelStopDelay());
-			}
-		}
-
-		protected virtual float GetReelStopDelay()
-		{
-			return 250f;
+			this.StopNextReel(reelSetID, reelID);
 		}
 
 		/// <summary>
@@ -656,32 +584,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 		}
 
 		/// <summary>One line holding every visible bonus symbol of the set; it is the bonus's line.</summary>
-		protected virtual void SetWinningLinesForBonus(BonusInformation pBonusInfo, int iSetIDToQuery)
+		protected override void SetWinningLinesForBonus(BonusInformation pBonusInfo, int iSetIDToQuery)
 		{
-			HydraReelSet pReelSet = this.GetReelSet(iSetIDToQuery);
-			PhantomArrayList<HydraSymbol> pSymbols = new PhantomArrayList<HydraSymbol>();
-			WinningLineInfo pLine = new WinningLineInfo();
-			pLine.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
-			for (int iReel = 0; iReel < pReelSet.GetNumberOfReels(); iReel++)
-			{
-				for (int iRow = 1; iRow <= pReelSet.GetNumberOfVisibleRowsForReel(iReel); iRow++)
-				{
-					HydraSymbol pSymbol = pReelSet.GetHydraSymbolImage(iReel, iRow);
-					if (pSymbol != null && pSymbol.IsBonusSymbol())
-					{
-						pLine.AddSymbolOfInterest(iReel, iRow);
-						pLine.SetWinningHydraSymbol(pSymbol);
-						pSymbols.Add(pSymbol);
-					}
-				}
-			}
-			pLine.winningSymbolCount = pSymbols.Size();
-			pLine.SetSymbolsInPayline(pSymbols);
-			if (pBonusInfo.bNeedsToShowPaylineInfo)
-			{
-				pReelSet.AddWinningLine(pLine);
-			}
-			pBonusInfo.line = pLine;
+			pBonusInfo.line = new WinningLineInfo();
+			pBonusInfo.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
+			base.SetWinningLinesForBonus(pBonusInfo, iSetIDToQuery);
 		}
 
 		/// <summary>

@@ -10,18 +10,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost
 	/// shows the tally before the base reels come back. The coordinate lists (reel set, celebration
 	/// and paychart places) are filled by the games.
 	/// </summary>
-	public abstract class TORVOVANReelBoostSlotGame : HydraReelSlotGame
+	public abstract class TORVOVANReelBoostSlotGame : HydraSixReelBoostSlotGame
 	{
-		public const int REEL_SET_MAIN = 0;
-		public const int REEL_SET_FREE = 1;
-		public const int NUM_REELS = 6;
-		/// <summary>The base set's first reel shows two rows, each reel one more.</summary>
-		public const int MIN_ROWS_PER_REEL = 2;
-
-		public const int BONUS_TRANS_IN = 95;
-		public const int BONUS_TRANS_OUT = 96;
-		public const int BONUS_RETRIGGER = 97;
-
 		/// <summary>The places of the reel set list: the reel plate, then the base set's reels and the free set's.</summary>
 		public const int COORDS_RB_REELPLATE = 0;
 		public const int COORDS_RB_MAIN_REEL_1 = 2;
@@ -61,7 +51,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost
 		protected SubGameState m_eSubGameState = SubGameState.NONE;
 		/// <summary>Set by the games when this free spin retriggered, so the end of the free spins waits.</summary>
 		protected bool bFSRetriggered;
-		protected bool bAnticipationSoundPlayed;
 		/// <summary>The payline shapes each reel set was made with.</summary>
 		protected int[][][] pPaylinesBySet = new int[2][][];
 
@@ -71,12 +60,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost
 
 		//======================================================
 		// Assets and coordinates
-		public override void InitPreAssetVariables()
-		{
-			base.InitPreAssetVariables();
-			this.m_iNumberOfReels = NUM_REELS;
-		}
-
 		protected override void InitializeAssetMaps()
 		{
 			base.InitializeAssetMaps();
@@ -117,26 +100,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost
 			base.InitPhantomSprites();
 
 			PhantomPoint pCenter = this.pList_RBBaseCoords[COORDS_RB_REELPLATE].Center();
-			this.pSprite_FSAwarded = this.CreateBonusSprite(new PhantomSprite(this.assetMap_RB.pTexture_FSAwarded), pCenter);
-			this.pSprite_FSAwardedText = this.CreateBonusSprite(new PhantomSprite(string.Empty, this.assetMap_RB.pFont_YellowFontImpact90), pCenter);
-			this.pSprite_TouchToStart = this.CreateBonusSprite(new PhantomSprite(this.assetMap_RB.pTilemap_FSButton), new PhantomPoint(pCenter.x, pCenter.y + 0.2f));
-			this.pSprite_MoreSpinsAwarded = this.CreateBonusSprite(new PhantomSprite(this.assetMap_RB.pTexture_MoreSpinsAwarded), pCenter);
-			this.pSprite_RetriggerText = this.CreateBonusSprite(new PhantomSprite(string.Empty, this.assetMap_RB.pFont_YellowFontImpact85), pCenter);
-			this.pSprite_TallyFrame = this.CreateBonusSprite(new PhantomSprite(this.assetMap_RB.pTexture_TallyFrame), pCenter);
-			this.pSprite_TallyText = this.CreateBonusSprite(new PhantomSprite(string.Empty, this.assetMap_RB.pFont_GoldFontImpact125), pCenter);
+			this.pSprite_FSAwarded = this.CreateHiddenSprite(new PhantomSprite(this.assetMap_RB.pTexture_FSAwarded), pCenter);
+			this.pSprite_FSAwardedText = this.CreateHiddenSprite(new PhantomSprite(string.Empty, this.assetMap_RB.pFont_YellowFontImpact90), pCenter);
+			this.pSprite_TouchToStart = this.CreateHiddenSprite(new PhantomSprite(this.assetMap_RB.pTilemap_FSButton), new PhantomPoint(pCenter.x, pCenter.y + 0.2f));
+			this.pSprite_MoreSpinsAwarded = this.CreateHiddenSprite(new PhantomSprite(this.assetMap_RB.pTexture_MoreSpinsAwarded), pCenter);
+			this.pSprite_RetriggerText = this.CreateHiddenSprite(new PhantomSprite(string.Empty, this.assetMap_RB.pFont_YellowFontImpact85), pCenter);
+			this.pSprite_TallyFrame = this.CreateHiddenSprite(new PhantomSprite(this.assetMap_RB.pTexture_TallyFrame), pCenter);
+			this.pSprite_TallyText = this.CreateHiddenSprite(new PhantomSprite(string.Empty, this.assetMap_RB.pFont_GoldFontImpact125), pCenter);
 
 			PhantomTileMap[] pGlows = new PhantomTileMap[] { this.assetMap_RB.pTilemap_GlowFrames_01, this.assetMap_RB.pTilemap_GlowFrames_02, this.assetMap_RB.pTilemap_GlowFrames_03, this.assetMap_RB.pTilemap_GlowFrames_04, this.assetMap_RB.pTilemap_GlowFrames_05, this.assetMap_RB.pTilemap_GlowFrames_06 };
 			for (int i = 0; i < NUM_REELS; i++)
 			{
-				this.pSprites_ReelGlow[i] = this.CreateBonusSprite(new PhantomSprite(pGlows[i]), this.GetReelRect(REEL_SET_MAIN, i).Center());
+				this.pSprites_ReelGlow[i] = this.CreateHiddenSprite(new PhantomSprite(pGlows[i]), this.GetReelRect(REEL_SET_MAIN, i).Center());
 			}
-		}
-
-		protected PhantomSprite CreateBonusSprite(PhantomSprite pSprite, PhantomPoint pMid)
-		{
-			pSprite.SetMidPosition(pMid);
-			pSprite.SetFadeLevel(0.0f);
-			return pSprite;
 		}
 
 		public override void InitCelebrations()
@@ -155,49 +131,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost
 		{
 		}
 
-		/// <summary>Rows a reel shows: two to seven on the base set, the free set mirrored.</summary>
-		protected virtual int GetNumberOfRowsOnReel(int iSetID, int iReelID)
-		{
-			return (iSetID == REEL_SET_FREE) ? (MIN_ROWS_PER_REEL + NUM_REELS - 1 - iReelID) : (MIN_ROWS_PER_REEL + iReelID);
-		}
-
-		protected virtual PhantomRect GetReelRect(int iSetID, int iReelID)
+		protected override PhantomRect GetReelRect(int iSetID, int iReelID)
 		{
 			return this.pList_RBBaseCoords[((iSetID == REEL_SET_FREE) ? COORDS_RB_FREE_REEL_1 : COORDS_RB_MAIN_REEL_1) + iReelID];
 		}
 
-		/// <summary>
-		/// One set of six reels on the payline shapes and colours given; the base set starts active
-		/// and visible, the free set waits for the free spins.
-		/// </summary>
+		protected override HydraReelSet CreateReelSet()
+		{
+			return new TORVOVANReelBoostReelSet();
+		}
+
 		protected override void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
 		{
-			TORVOVANReelBoostReelSet pReelSet = new TORVOVANReelBoostReelSet();
-			pReelSet.SetNumberOfReels(NUM_REELS);
-			pReelSet.AttachHandleReelLandedEventDelegate(this.HandleReelLandedEvent);
-			pReelSet.AttachGetMultiplierForPayoutDelegate(this.GetMultiplierForPayout);
-			pReelSet.SetReelSetID(reelSetID);
-			pReelSet.AttachPaylineShapes(paylines);
-			pReelSet.AttachPaylineColors(paylineColors);
-			pReelSet.SetBetPerLine(betPerLine);
-			pReelSet.SetPaylinesBetCount(this.m_iPaylinesBetCount);
-			pReelSet.AttachPaylineRenderer(new HydraPaylineRenderer(this.assetMap_HydraBase.paylineDrawable, this.assetMap_HydraBase.payboxDrawable));
-
-			for (int i = 0; i < NUM_REELS; i++)
-			{
-				HydraSlotReel pReel = new HydraSlotReel(i, symbols, reelProbs[i], this.GetNumberOfRowsOnReel(reelSetID, i), this.GetReelRect(reelSetID, i), true);
-				pReel.SetReelStopSound(this.assetMap_HydraBase.pSample_reelstop);
-				pReelSet.Add(pReel);
-			}
-
-			bool bMainSet = (reelSetID == REEL_SET_MAIN);
-			pReelSet.SetIsActive(bMainSet);
-			pReelSet.SetIsVisible(bMainSet);
-			pReelSet.SetDoBroadcastLineInfo(bMainSet);
-			pReelSet.Init();
-
+			base.InitReelSet(reelSetID, betPerLine, symbols, paylines, paylineColors, reelProbs);
 			this.pPaylinesBySet[reelSetID] = paylines;
-			this.pListReelSets.Add(pReelSet);
 		}
 
 		public override void CalibrateFreeSpins()
@@ -210,16 +157,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost
 			base.CalibrateNormalSpins();
 			this.pListReelSets[REEL_SET_FREE].EndPaylineCycle(true);
 			this.SetActiveReelSet(REEL_SET_MAIN);
-		}
-
-		protected void SetActiveReelSet(int iSetID)
-		{
-			for (int i = 0; i < this.pListReelSets.Size(); i++)
-			{
-				this.pListReelSets[i].SetIsActive(i == iSetID);
-				this.pListReelSets[i].SetIsVisible(i == iSetID);
-				this.pListReelSets[i].SetDoBroadcastLineInfo(i == iSetID);
-			}
 		}
 
 		//======================================================
@@ -248,19 +185,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost
 		public virtual void HandleReelLandedEventForFreeSet(int iSetID, int iReelID)
 		{
 			this.StopNextReel(iSetID, iReelID);
-		}
-
-		protected virtual void StopNextReel(int iSetID, int iReelID)
-		{
-			if (iReelID < this.pListReelSets[iSetID].GetNumberOfReels() - 1)
-			{
-				this.pListReelSets[iSetID].StopReel(iReelID + 1, this.GetReelStopDelay());
-			}
-		}
-
-		protected virtual float GetReelStopDelay()
-		{
-			return 250.0f;
 		}
 
 		public virtual void DoReelAnticipationOnMainReelSet(int iReelID)
@@ -335,36 +259,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost
 		protected virtual bool GetIsBonusTriggered()
 		{
 			return false;
-		}
-
-		/// <summary>
-		/// The bonus symbols the set shows go on the bonus's line (added to what the game put on
-		/// it); the line is shown on the set when the bonus shows payline info.
-		/// </summary>
-		protected virtual void SetWinningLinesForBonus(BonusInformation pBonusInfo, int iSetIDToQuery)
-		{
-			HydraReelSet pReelSet = this.pListReelSets[iSetIDToQuery];
-			PhantomArrayList<HydraSymbol> pSymbols = new PhantomArrayList<HydraSymbol>();
-			WinningLineInfo pLine = pBonusInfo.line;
-			for (int iReel = 0; iReel < pReelSet.GetNumberOfReels(); iReel++)
-			{
-				for (int iRow = 1; iRow <= pReelSet.GetNumberOfVisibleRowsForReel(iReel); iRow++)
-				{
-					HydraSymbol pSymbol = pReelSet.GetHydraSymbolImage(iReel, iRow);
-					if (pSymbol != null && pSymbol.IsBonusSymbol())
-					{
-						pLine.AddSymbolOfInterest(iReel, iRow);
-						pLine.SetWinningHydraSymbol(pSymbol);
-						pSymbols.Add(pSymbol);
-					}
-				}
-			}
-			pLine.winningSymbolCount = pSymbols.Size();
-			pLine.SetSymbolsInPayline(pSymbols);
-			if (pBonusInfo.bNeedsToShowPaylineInfo)
-			{
-				pReelSet.AddWinningLine(pLine);
-			}
 		}
 
 		public override void InitBonus()

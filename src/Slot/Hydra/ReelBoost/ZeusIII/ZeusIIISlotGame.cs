@@ -29,13 +29,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII
 		protected int iLastRandomNorvaTixMusic = -1;
 		protected int iNumberOfBonusTrigs;
 
-		/// <summary>The reels turning wild this spin, and the stops the nudged ones move to (-1: none).</summary>
-		protected bool[] bFullReelWild = new bool[NUM_REELS];
-		protected int[] iNudgeStops = new int[NUM_REELS];
 		protected PhantomSprite[] pSprites_FullReelFrame = new PhantomSprite[NUM_REELS];
 		protected PhantomSprite[] pSprites_FullReelZeus = new PhantomSprite[NUM_REELS];
 		protected PhantomSprite[] pSprites_WildOverlayText = new PhantomSprite[NUM_REELS];
-		protected PhantomSprite pSprite_FeatureTimer = new PhantomSprite();
 
 		public ZeusIIISlotGame() : base()
 		{
@@ -131,9 +127,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII
 			base.InitPhantomSprites();
 			for (int i = 0; i < NUM_REELS; i++)
 			{
-				this.pSprites_FullReelFrame[i] = this.CreateBonusSprite(new PhantomSprite(this.assetMap_Z3.pTextures_FullReelFrame[i]), this.GetReelRect(REEL_SET_MAIN, i).Center());
-				this.pSprites_FullReelZeus[i] = this.CreateBonusSprite(new PhantomSprite(this.assetMap_Z3.pTileMap_FullReelZeus), this.GetReelRect(REEL_SET_MAIN, i).Center());
-				this.pSprites_WildOverlayText[i] = this.CreateBonusSprite(new PhantomSprite(this.assetMap_Z3.pTileMap_WildOverlayText), this.GetReelRect(REEL_SET_MAIN, i).Center());
+				this.pSprites_FullReelFrame[i] = this.CreateHiddenSprite(new PhantomSprite(this.assetMap_Z3.pTextures_FullReelFrame[i]), this.GetReelRect(REEL_SET_MAIN, i).Center());
+				this.pSprites_FullReelZeus[i] = this.CreateHiddenSprite(new PhantomSprite(this.assetMap_Z3.pTileMap_FullReelZeus), this.GetReelRect(REEL_SET_MAIN, i).Center());
+				this.pSprites_WildOverlayText[i] = this.CreateHiddenSprite(new PhantomSprite(this.assetMap_Z3.pTileMap_WildOverlayText), this.GetReelRect(REEL_SET_MAIN, i).Center());
 			}
 		}
 
@@ -249,7 +245,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII
 
 		//======================================================
 		// Zeus on the reels
-		protected bool IsZeus(int iSymbol)
+		protected override bool IsFullReelFigure(int iSymbol)
 		{
 			return iSymbol == ZeusIIISlotEnums.SYMBOL_ZEUS || iSymbol == ZeusIIISlotEnums.SYMBOL_ZEUS_TOP || iSymbol == ZeusIIISlotEnums.SYMBOL_ZEUS_BOT;
 		}
@@ -259,46 +255,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII
 			return iSymbol == ZeusIIISlotEnums.SYMBOL_ZEUS_WILD || iSymbol == ZeusIIISlotEnums.SYMBOL_ZEUS_TOP_WILD || iSymbol == ZeusIIISlotEnums.SYMBOL_ZEUS_BOT_WILD;
 		}
 
-		/// <summary>The rows of the reel that do not show Zeus.</summary>
-		protected int GetNumberOfRowsWithoutZeus(int iSetID, int iReelID)
+		protected override int GetFullReelWildSymbol(int iSymbol)
 		{
-			HydraReelSet pReelSet = this.pListReelSets[iSetID];
-			int iCount = 0;
-			for (int iRow = 1; iRow <= pReelSet.GetNumberOfVisibleRowsForReel(iReelID); iRow++)
-			{
-				if (!this.IsZeus(pReelSet.GetSymbolImageIndex(iReelID, iRow)))
-				{
-					iCount++;
-				}
-			}
-			return iCount;
-		}
-
-		/// <summary>
-		/// A reel showing Zeus on all its rows but one turns wild when one stop either way (tried
-		/// on the reel and put back) shows Zeus on all of them; gives that stop, or -1.
-		/// </summary>
-		protected int GetNudgeStop(int iSetID, int iReelID)
-		{
-			if (this.GetNumberOfRowsWithoutZeus(iSetID, iReelID) != 1)
-			{
-				return -1;
-			}
-			HydraSlotReel pReel = this.pListReelSets[iSetID].GetReel(iReelID);
-			int iLength = ((HydraReelBoostMathClass)this.mathModel).GetReelProbsForSet(iSetID)[iReelID].Length;
-			int iStop = pReel.GetReelPosition();
-			int iFound = -1;
-			for (int iDir = -1; iDir <= 1 && iFound < 0; iDir += 2)
-			{
-				int iTry = (iStop + iDir + iLength) % iLength;
-				pReel.SetReelPosition(iTry);
-				if (this.GetNumberOfRowsWithoutZeus(iSetID, iReelID) == 0)
-				{
-					iFound = iTry;
-				}
-			}
-			pReel.SetReelPosition(iStop);
-			return iFound;
+			return (iSymbol == ZeusIIISlotEnums.SYMBOL_ZEUS_TOP) ? ZeusIIISlotEnums.SYMBOL_ZEUS_TOP_WILD : (iSymbol == ZeusIIISlotEnums.SYMBOL_ZEUS_BOT) ? ZeusIIISlotEnums.SYMBOL_ZEUS_BOT_WILD : ZeusIIISlotEnums.SYMBOL_ZEUS_WILD;
 		}
 
 		/// <summary>Reels holding the bonus symbol.</summary>
@@ -313,11 +272,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII
 				}
 			}
 			return iCount;
-		}
-
-		protected int GetAppropriateReelSet()
-		{
-			return this.m_bDoingFreeSpins ? REEL_SET_FREE : REEL_SET_MAIN;
 		}
 
 		public override int GetNumberOfFreeSpinsWon()
@@ -417,14 +371,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII
 		{
 			base.AddPrePayBonusRoundsToQueue(theQueue);
 			int iSetID = this.GetAppropriateReelSet();
-			bool bNudge = false, bWild = false;
-			for (int iReel = 0; iReel < NUM_REELS; iReel++)
-			{
-				this.iNudgeStops[iReel] = this.GetNudgeStop(iSetID, iReel);
-				this.bFullReelWild[iReel] = this.iNudgeStops[iReel] >= 0 || this.GetNumberOfRowsWithoutZeus(iSetID, iReel) == 0;
-				bNudge |= this.iNudgeStops[iReel] >= 0;
-				bWild |= this.bFullReelWild[iReel];
-			}
+			bool bNudge, bWild;
+			this.FindFullReelWilds(iSetID, out bNudge, out bWild);
 			if (bNudge)
 			{
 				this.AddBonusToQueue(this.CreateZeusBonusInformation(ZeusIIISlotEnums.BONUS_NUDGE, BonusRoundTasks.BONUS, 0.0f), theQueue);
@@ -480,7 +428,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII
 			base.InitBonus();
 			switch (this.GetCurrentBonusID())
 			{
-			case ZeusIIISlotEnums.BONUS_NUDGE:				this.InitNudgeBonus(); break;
+			case ZeusIIISlotEnums.BONUS_NUDGE:				this.InitNudgeBonus(this.assetMap_RB.pSample_SymbolTransition); break;
 			case ZeusIIISlotEnums.BONUS_FULL_REEL_WILDS:	this.InitFullReelWildsBonus(); break;
 			default: break;
 			}
@@ -489,71 +437,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII
 		public override void UpdateBonus()
 		{
 			base.UpdateBonus();
-			this.pSprite_FeatureTimer.Update();
 			for (int i = 0; i < NUM_REELS; i++)
 			{
 				this.pSprites_FullReelFrame[i].Update();
 				this.pSprites_FullReelZeus[i].Update();
 				this.pSprites_WildOverlayText[i].Update();
 			}
-			int iBonusID = this.GetCurrentBonusID();
-			if ((iBonusID == ZeusIIISlotEnums.BONUS_NUDGE || iBonusID == ZeusIIISlotEnums.BONUS_FULL_REEL_WILDS) && this.pSprite_FeatureTimer.ActionsComplete())
-			{
-				this.CheckPayoutStatus();
-			}
-		}
-
-		/// <summary>The reels one stop short of Zeus move onto it.</summary>
-		protected void InitNudgeBonus()
-		{
-			int iSetID = this.GetAppropriateReelSet();
-			for (int iReel = 0; iReel < NUM_REELS; iReel++)
-			{
-				if (this.iNudgeStops[iReel] >= 0)
-				{
-					this.pListReelSets[iSetID].GetReel(iReel).SetReelPosition(this.iNudgeStops[iReel]);
-				}
-			}
-			this.assetMap_RB.pSample_SymbolTransition.Play();
-			this.StartFeatureTimer(500.0f);
+			this.UpdateFullReelWildRounds(ZeusIIISlotEnums.BONUS_NUDGE, ZeusIIISlotEnums.BONUS_FULL_REEL_WILDS);
 		}
 
 		/// <summary>Every reel showing only Zeus turns into his wild forms, framed, before the pays.</summary>
 		protected void InitFullReelWildsBonus()
 		{
-			float fTime = PhantomUtil.PhantomGetTimeMS();
-			int iSetID = this.GetAppropriateReelSet();
-			HydraReelSet pReelSet = this.pListReelSets[iSetID];
-			for (int iReel = 0; iReel < NUM_REELS; iReel++)
-			{
-				if (!this.bFullReelWild[iReel])
-				{
-					continue;
-				}
-				for (int iRow = 1; iRow <= pReelSet.GetNumberOfVisibleRowsForReel(iReel); iRow++)
-				{
-					int iSymbol = pReelSet.GetSymbolImageIndex(iReel, iRow);
-					int iWild = (iSymbol == ZeusIIISlotEnums.SYMBOL_ZEUS_TOP) ? ZeusIIISlotEnums.SYMBOL_ZEUS_TOP_WILD : (iSymbol == ZeusIIISlotEnums.SYMBOL_ZEUS_BOT) ? ZeusIIISlotEnums.SYMBOL_ZEUS_BOT_WILD : ZeusIIISlotEnums.SYMBOL_ZEUS_WILD;
-					this.SetSymbolType(iSetID, iReel, iRow, iWild);
-				}
-				PhantomPoint pMid = this.GetReelRect(iSetID, iReel).Center();
-				this.pSprites_FullReelFrame[iReel].SetMidPosition(pMid);
-				this.pSprites_FullReelZeus[iReel].SetMidPosition(pMid);
-				this.pSprites_WildOverlayText[iReel].SetMidPosition(pMid);
-				this.pSprites_FullReelFrame[iReel].QueueFade(fTime, 0.0f, 1.0f, 250.0f);
-				this.pSprites_FullReelZeus[iReel].QueueFade(fTime, 0.0f, 1.0f, 250.0f);
-				this.pSprites_FullReelZeus[iReel].QueueTileMapAnimation(fTime, 0, 27, 16.0f);
-				this.pSprites_WildOverlayText[iReel].QueueFade(fTime, 0.0f, 1.0f, 250.0f);
-				this.pSprites_WildOverlayText[iReel].QueueTileMapAnimation(fTime, 0, 11, 16.0f);
-			}
+			this.TurnFullReelsWild();
 			this.assetMap_Z3.pSample_ZUES_EXP_WILD.Play();
 			this.StartFeatureTimer(1750.0f);
 		}
 
-		protected void StartFeatureTimer(float fDuration)
+		protected override void ShowFullReelWild(int iReelID, PhantomPoint pMid, float fTime)
 		{
-			this.pSprite_FeatureTimer.ClearActionsQueue();
-			this.pSprite_FeatureTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), this.bInstaSpinsEnabled ? 10.0f : fDuration);
+			this.pSprites_FullReelFrame[iReelID].SetMidPosition(pMid);
+			this.pSprites_FullReelZeus[iReelID].SetMidPosition(pMid);
+			this.pSprites_WildOverlayText[iReelID].SetMidPosition(pMid);
+			this.pSprites_FullReelFrame[iReelID].QueueFade(fTime, 0.0f, 1.0f, 250.0f);
+			this.pSprites_FullReelZeus[iReelID].QueueFade(fTime, 0.0f, 1.0f, 250.0f);
+			this.pSprites_FullReelZeus[iReelID].QueueTileMapAnimation(fTime, 0, 27, 16.0f);
+			this.pSprites_WildOverlayText[iReelID].QueueFade(fTime, 0.0f, 1.0f, 250.0f);
+			this.pSprites_WildOverlayText[iReelID].QueueTileMapAnimation(fTime, 0, 11, 16.0f);
 		}
 
 		public override void InitTransInBonus()

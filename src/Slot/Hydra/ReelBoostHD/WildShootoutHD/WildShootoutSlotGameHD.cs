@@ -11,14 +11,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD
 	{
 		protected WildShootoutAssetMapHD assetMap_WS;
 
-		/// <summary>The reels turning wild this spin, and the stops the nudged ones move to (-1: none).</summary>
-		protected bool[] bFullReelWild = new bool[NUM_REELS];
-		protected int[] iNudgeStops = new int[NUM_REELS];
 		protected PhantomSprite[] pSprites_SheriffFrame = new PhantomSprite[NUM_REELS];
 		protected PhantomSprite[] pSprites_SheriffWild = new PhantomSprite[NUM_REELS];
 		protected PhantomSprite[] pSprites_SheriffWildText = new PhantomSprite[NUM_REELS];
 		protected PhantomSprite[] pSprites_Background = new PhantomSprite[2];
-		protected PhantomSprite pSprite_FeatureTimer = new PhantomSprite();
 		protected int iIntroLoop;
 
 		public WildShootoutSlotGameHD() : base()
@@ -139,7 +135,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD
 
 		//======================================================
 		// The sheriff on the reels
-		protected bool IsSheriff(int iSymbol)
+		protected override bool IsFullReelFigure(int iSymbol)
 		{
 			return iSymbol == WildShootoutSlotEnumsHD.SYMBOL_SHERIFF || iSymbol == WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP || iSymbol == WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_BOT;
 		}
@@ -149,45 +145,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD
 			return iSymbol == WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_WILD || iSymbol == WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP_WILD || iSymbol == WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_BOT_WILD;
 		}
 
-		protected int GetNumberOfRowsWithoutSheriff(int iSetID, int iReelID)
+		protected override int GetFullReelWildSymbol(int iSymbol)
 		{
-			HydraReelSet pReelSet = this.pListReelSets[iSetID];
-			int iCount = 0;
-			for (int iRow = 1; iRow <= pReelSet.GetNumberOfVisibleRowsForReel(iReelID); iRow++)
-			{
-				if (!this.IsSheriff(pReelSet.GetSymbolImageIndex(iReelID, iRow)))
-				{
-					iCount++;
-				}
-			}
-			return iCount;
-		}
-
-		/// <summary>
-		/// A reel showing the sheriff on all its rows but one turns wild when one stop either way
-		/// (tried on the reel and put back) shows him on all of them; gives that stop, or -1.
-		/// </summary>
-		protected int GetNudgeStop(int iSetID, int iReelID)
-		{
-			if (this.GetNumberOfRowsWithoutSheriff(iSetID, iReelID) != 1)
-			{
-				return -1;
-			}
-			HydraSlotReel pReel = this.pListReelSets[iSetID].GetReel(iReelID);
-			int iLength = ((WildShootoutMathModelHD)this.mathModel).GetReelProbsForSet(iSetID)[iReelID].Length;
-			int iStop = pReel.GetReelPosition();
-			int iFound = -1;
-			for (int iDir = -1; iDir <= 1 && iFound < 0; iDir += 2)
-			{
-				int iTry = (iStop + iDir + iLength) % iLength;
-				pReel.SetReelPosition(iTry);
-				if (this.GetNumberOfRowsWithoutSheriff(iSetID, iReelID) == 0)
-				{
-					iFound = iTry;
-				}
-			}
-			pReel.SetReelPosition(iStop);
-			return iFound;
+			return (iSymbol == WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP) ? WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP_WILD : (iSymbol == WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_BOT) ? WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_BOT_WILD : WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_WILD;
 		}
 
 		//======================================================
@@ -267,15 +227,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD
 		/// <summary>Before the family's rounds: the nudges and the full reel wilds.</summary>
 		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
-			int iSetID = this.GetAppropriateReelSet();
-			bool bNudge = false, bWild = false;
-			for (int iReel = 0; iReel < NUM_REELS; iReel++)
-			{
-				this.iNudgeStops[iReel] = this.GetNudgeStop(iSetID, iReel);
-				this.bFullReelWild[iReel] = this.iNudgeStops[iReel] >= 0 || this.GetNumberOfRowsWithoutSheriff(iSetID, iReel) == 0;
-				bNudge |= this.iNudgeStops[iReel] >= 0;
-				bWild |= this.bFullReelWild[iReel];
-			}
+			bool bNudge, bWild;
+			this.FindFullReelWilds(this.GetAppropriateReelSet(), out bNudge, out bWild);
 			if (bNudge)
 			{
 				this.AddBonusToQueue(this.CreateReelBoostBonusInformation(WildShootoutSlotEnumsHD.BONUS_NUDGE, BonusRoundTasks.BONUS, false, false), theQueue);
@@ -292,7 +245,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD
 			base.InitBonus();
 			switch (this.GetCurrentBonusID())
 			{
-			case WildShootoutSlotEnumsHD.BONUS_NUDGE:			this.InitNudgeBonus(); break;
+			case WildShootoutSlotEnumsHD.BONUS_NUDGE:			this.InitNudgeBonus(this.assetMap_ReelBoost.pSample_SymbolTransition); break;
 			case WildShootoutSlotEnumsHD.BONUS_FULL_REEL_WILDS:	this.InitFullReelWildsBonus(); break;
 			default: break;
 			}
@@ -301,66 +254,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD
 		public override void UpdateBonus()
 		{
 			base.UpdateBonus();
-			this.pSprite_FeatureTimer.Update();
-			int iBonusID = this.GetCurrentBonusID();
-			if ((iBonusID == WildShootoutSlotEnumsHD.BONUS_NUDGE || iBonusID == WildShootoutSlotEnumsHD.BONUS_FULL_REEL_WILDS) && this.pSprite_FeatureTimer.ActionsComplete())
-			{
-				this.CheckPayoutStatus();
-			}
-		}
-
-		/// <summary>The reels one stop short of the sheriff move onto him.</summary>
-		protected void InitNudgeBonus()
-		{
-			int iSetID = this.GetAppropriateReelSet();
-			for (int iReel = 0; iReel < NUM_REELS; iReel++)
-			{
-				if (this.iNudgeStops[iReel] >= 0)
-				{
-					this.pListReelSets[iSetID].GetReel(iReel).SetReelPosition(this.iNudgeStops[iReel]);
-				}
-			}
-			this.assetMap_ReelBoost.pSample_SymbolTransition.Play();
-			this.StartFeatureTimer(500f);
+			this.UpdateFullReelWildRounds(WildShootoutSlotEnumsHD.BONUS_NUDGE, WildShootoutSlotEnumsHD.BONUS_FULL_REEL_WILDS);
 		}
 
 		/// <summary>Every reel showing only the sheriff turns into his wild forms, framed, before the pays.</summary>
 		protected void InitFullReelWildsBonus()
 		{
-			float fTime = PhantomUtil.PhantomGetTimeMS();
-			int iSetID = this.GetAppropriateReelSet();
-			HydraReelSet pReelSet = this.pListReelSets[iSetID];
-			for (int iReel = 0; iReel < NUM_REELS; iReel++)
-			{
-				if (!this.bFullReelWild[iReel])
-				{
-					continue;
-				}
-				for (int iRow = 1; iRow <= pReelSet.GetNumberOfVisibleRowsForReel(iReel); iRow++)
-				{
-					int iSymbol = pReelSet.GetSymbolImageIndex(iReel, iRow);
-					int iWild = (iSymbol == WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP) ? WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP_WILD : (iSymbol == WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_BOT) ? WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_BOT_WILD : WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_WILD;
-					this.SetSymbolType(iSetID, iReel, iRow, iWild);
-				}
-				PhantomPoint pMid = this.GetReelRect(iSetID, iReel).Center();
-				this.pSprites_SheriffFrame[iReel].SetMidPosition(pMid);
-				this.pSprites_SheriffWild[iReel].SetMidPosition(pMid);
-				this.pSprites_SheriffWildText[iReel].SetMidPosition(pMid);
-				this.pSprites_SheriffFrame[iReel].QueueFade(fTime, 0f, 1f, 250f);
-				this.pSprites_SheriffWild[iReel].QueueFade(fTime, 0f, 1f, 250f);
-				this.pSprites_SheriffWild[iReel].QueueStartAnimation(fTime);
-				this.pSprites_SheriffWildText[iReel].QueueFade(fTime, 0f, 1f, 250f);
-				this.pSprites_SheriffWildText[iReel].QueueStartAnimation(fTime);
-			}
+			this.TurnFullReelsWild();
 			this.assetMap_WS.pSample_WILD_GUNSHOT.Play();
 			(this.m_bDoingFreeSpins ? this.assetMap_WS.pSample_EXP_WILD_FREESPIN : this.assetMap_WS.pSample_EXP_WILD_BASE_GAME).Play();
 			this.StartFeatureTimer(1750f);
 		}
 
-		protected void StartFeatureTimer(float fDuration)
+		protected override void ShowFullReelWild(int iReelID, PhantomPoint pMid, float fTime)
 		{
-			this.pSprite_FeatureTimer.ClearActionsQueue();
-			this.pSprite_FeatureTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), this.bInstaSpinsEnabled ? 10f : fDuration);
+			this.pSprites_SheriffFrame[iReelID].SetMidPosition(pMid);
+			this.pSprites_SheriffWild[iReelID].SetMidPosition(pMid);
+			this.pSprites_SheriffWildText[iReelID].SetMidPosition(pMid);
+			this.pSprites_SheriffFrame[iReelID].QueueFade(fTime, 0f, 1f, 250f);
+			this.pSprites_SheriffWild[iReelID].QueueFade(fTime, 0f, 1f, 250f);
+			this.pSprites_SheriffWild[iReelID].QueueStartAnimation(fTime);
+			this.pSprites_SheriffWildText[iReelID].QueueFade(fTime, 0f, 1f, 250f);
+			this.pSprites_SheriffWildText[iReelID].QueueStartAnimation(fTime);
 		}
 
 		//======================================================
