@@ -8,6 +8,8 @@ using RENNOTIA.Foundation.Slot.Hydra.ReelBoost.ZeusIII;
 using RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD;
 using RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD;
 using RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD;
+using RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD;
+using RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD.RomanChariotsHD;
 using UnityEngine;
 using Xunit;
 
@@ -194,5 +196,61 @@ public class PartGFamilyTests
 		Assert.True(reels.GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Roman Chariots HD (on the super charged reels base) loads through its controller; its spin
+	/// symbol on the main set charges the three locked mini sets, which then spin with the main set
+	/// paying times their charge; its kill symbol takes the charge (paying the consolation times
+	/// it) and the mini sets lock again.
+	/// </summary>
+	[Fact]
+	public void RomanChariotsHDsSpinSymbolChargesTheMiniSetsAndItsKillSymbolTakesTheCharge()
+	{
+		SGSlotGameInterface slot;
+		RomanChariotsHDSlotGame game = PartDFamilyTests.LoadGame<RomanChariotsHDGameController, RomanChariotsHDSlotGame>(out slot, "HydraBase", "HydraSuperChargedReelsHD", "RomanChariotsHD");
+		int[] charge = (int[])typeof(HydraSuperChargedReelsHD).GetField("iArray_SuperChargedMultipliers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
+		int iReady = 0;
+		long lPaid = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e => lPaid += ((SlotEventPayout)e).creditsPaid);
+		HydraReelSet reels = game.GetReelSet(HydraSuperChargedSlotEnumsHD.REEL_SET_MAIN);
+		Assert.False(game.GetReelSet(HydraSuperChargedSlotEnumsHD.REEL_SET_TOP_LEFT).GetIsActive());
+
+		UnityEngine.Random.InitState(1);
+		SpinMainSetOnto(slot, reels, RomanChariotsHDSlotEnums.SYMBOL_GREEN_TRUMPET);
+		Assert.True(EngineHost.RunUntil(() => iReady == 1, 3000));
+		Assert.Equal(0, game.GetNumberOfSymbols(HydraSuperChargedSlotEnumsHD.REEL_SET_MAIN, RomanChariotsHDSlotEnums.SYMBOL_RED_TRUMPET, false));
+		int iCharge = charge[HydraSuperChargedSlotEnumsHD.REEL_SET_TOP_LEFT];
+		Assert.True(iCharge >= 1);
+		for (int i = HydraSuperChargedSlotEnumsHD.REEL_SET_TOP_LEFT; i <= HydraSuperChargedSlotEnumsHD.REEL_SET_TOP_RIGHT; i++)
+		{
+			Assert.Equal(iCharge, charge[i]);
+			Assert.True(game.GetReelSet(i).GetIsActive());
+		}
+
+		lPaid = 0;
+		SpinMainSetOnto(slot, reels, RomanChariotsHDSlotEnums.SYMBOL_RED_TRUMPET);
+		Assert.True(EngineHost.RunUntil(() => iReady == 2, 3000));
+		for (int i = HydraSuperChargedSlotEnumsHD.REEL_SET_TOP_LEFT; i <= HydraSuperChargedSlotEnumsHD.REEL_SET_TOP_RIGHT; i++)
+		{
+			Assert.Equal(0, charge[i]);
+			Assert.False(game.GetReelSet(i).GetIsActive());
+		}
+		// The consolation: the kill symbol's first pay times the total bet, times the three sets' charge.
+		Assert.True(lPaid >= game.mathModel.GetHydraSymbolPay(RomanChariotsHDSlotEnums.SYMBOL_RED_TRUMPET, 0) * 3 * iCharge);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>The main set's middle reel lands the symbol on its middle row, the others an ace.</summary>
+	static void SpinMainSetOnto(SGSlotGameInterface slot, HydraReelSet reels, int iSymbol)
+	{
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i == 2 ? iSymbol : RomanChariotsHDSlotEnums.SYMBOL_ACE, 2) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
 	}
 }
