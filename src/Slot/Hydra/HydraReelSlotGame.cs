@@ -2051,6 +2051,27 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected virtual void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
 		{
 		}
+
+		/// <summary>Every bonus symbol the set shows goes on the line: its places, its symbols and their count.</summary>
+		protected void SetBonusSymbolsOnLine(WinningLineInfo pLine, HydraReelSet pReelSet)
+		{
+			PhantomArrayList<HydraSymbol> pSymbols = new PhantomArrayList<HydraSymbol>();
+			for (int iReel = 0; iReel < pReelSet.GetNumberOfReels(); iReel++)
+			{
+				for (int iRow = 1; iRow <= pReelSet.GetNumberOfVisibleRowsForReel(iReel); iRow++)
+				{
+					HydraSymbol pSymbol = pReelSet.GetHydraSymbolImage(iReel, iRow);
+					if (pSymbol != null && pSymbol.IsBonusSymbol())
+					{
+						pLine.AddSymbolOfInterest(iReel, iRow);
+						pLine.SetWinningHydraSymbol(pSymbol);
+						pSymbols.Add(pSymbol);
+					}
+				}
+			}
+			pLine.winningSymbolCount = pSymbols.Size();
+			pLine.SetSymbolsInPayline(pSymbols);
+		}
 		#endregion
 
 		// field for paychart class

@@ -125,23 +125,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected virtual void SetWinningLinesForBonus(BonusInformation pBonusInfo, int iSetIDToQuery)
 		{
 			HydraReelSet pReelSet = this.pListReelSets[iSetIDToQuery];
-			PhantomArrayList<HydraSymbol> pSymbols = new PhantomArrayList<HydraSymbol>();
 			WinningLineInfo pLine = pBonusInfo.line;
-			for (int iReel = 0; iReel < pReelSet.GetNumberOfReels(); iReel++)
-			{
-				for (int iRow = 1; iRow <= pReelSet.GetNumberOfVisibleRowsForReel(iReel); iRow++)
-				{
-					HydraSymbol pSymbol = pReelSet.GetHydraSymbolImage(iReel, iRow);
-					if (pSymbol != null && pSymbol.IsBonusSymbol())
-					{
-						pLine.AddSymbolOfInterest(iReel, iRow);
-						pLine.SetWinningHydraSymbol(pSymbol);
-						pSymbols.Add(pSymbol);
-					}
-				}
-			}
-			pLine.winningSymbolCount = pSymbols.Size();
-			pLine.SetSymbolsInPayline(pSymbols);
+			this.SetBonusSymbolsOnLine(pLine, pReelSet);
 			if (pBonusInfo.bNeedsToShowPaylineInfo)
 			{
 				pReelSet.AddWinningLine(pLine);

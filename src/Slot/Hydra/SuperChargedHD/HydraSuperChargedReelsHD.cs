@@ -407,7 +407,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD
 				this.AddBonusToQueue(this.CreateSuperChargedBonusInformation(HydraSuperChargedSlotEnumsHD.BONUS_TRANS_IN, BonusRoundTasks.BONUS, false), theQueue);
 				BonusInformation pFreeSpins = this.CreateSuperChargedBonusInformation(iBonusID_FreeSpins, BonusRoundTasks.FREE_SPINS, false);
 				pFreeSpins.iFreeSpinCount = this.GetNumberOfFreeSpinsAwarded();
-				this.SetBonusSymbolsOnLine(pFreeSpins.line, iMainSet);
+				this.SetBonusSymbolsOnLine(pFreeSpins.line, this.pListReelSets[iMainSet]);
 				this.AddBonusToQueue(pFreeSpins, theQueue);
 			}
 			else if (this.m_bDoingFreeSpins && this.GetNumberOfRetriggerSpins() > 0)
@@ -429,28 +429,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD
 			{
 				this.AddBonusToQueue(this.CreateSuperChargedBonusInformation(HydraSuperChargedSlotEnumsHD.BONUS_REDEEM_BUTTON, BonusRoundTasks.BONUS, true), theQueue);
 			}
-		}
-
-		/// <summary>Every bonus symbol the set shows goes on the line.</summary>
-		protected void SetBonusSymbolsOnLine(WinningLineInfo pLine, int iSetID)
-		{
-			HydraReelSet pReelSet = this.pListReelSets[iSetID];
-			PhantomArrayList<HydraSymbol> pSymbols = new PhantomArrayList<HydraSymbol>();
-			for (int iReel = 0; iReel < pReelSet.GetNumberOfReels(); iReel++)
-			{
-				for (int iRow = 1; iRow <= iRowCountVisible; iRow++)
-				{
-					HydraSymbol pSymbol = pReelSet.GetHydraSymbolImage(iReel, iRow);
-					if (pSymbol != null && pSymbol.IsBonusSymbol())
-					{
-						pLine.AddSymbolOfInterest(iReel, iRow);
-						pLine.SetWinningHydraSymbol(pSymbol);
-						pSymbols.Add(pSymbol);
-					}
-				}
-			}
-			pLine.winningSymbolCount = pSymbols.Size();
-			pLine.SetSymbolsInPayline(pSymbols);
 		}
 
 		//======================================================
