@@ -6,6 +6,7 @@ using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.AfterShock;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD.GreatWall2;
+using RENNOTIA.Foundation.Slot.Hydra.PeekaBooPixieHD;
 using UnityEngine;
 using Xunit;
 
@@ -143,6 +144,82 @@ public class PartDHydraFeatureTests
 		Assert.True(spins >= math.GetNumberOfFreeSpinsAwarded(HydraMoneyBurstSlotGame.SUBREELS_TRIGGERED), spins + " free spins");
 		Assert.False(Field<bool>(math, "bIsSymbolLocked"));
 		Assert.True(PartDFamilyTests.ReelSet(game, HydraMoneyBurstSlotGame.BASEGAME_REEL_SET).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Peek-a-Boo Pixie: three free games symbols open the leaf pick; the window touched gives
+	/// the free spins its prize of the math's list, played on the free reels with their pays
+	/// multiplied by the math's multiplier, and the base reels come back.
+	/// </summary>
+	[Fact]
+	public void PeekaBooPixieThePickedWindowGivesItsFreeSpinsAtTheMathsMultiplier()
+	{
+		UnityEngine.Random.InitState(1);
+		SGSlotGameInterface slot;
+		PeekaBooPixieHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
+		PeekaBooPixieHDMathModel math = (PeekaBooPixieHDMathModel)game.mathModel;
+		// The first three main reels show only the free games symbol for this spin.
+		int[][][] strips = Field<int[][][]>(math, "iReelProbsCopy");
+		for (int reel = 0; reel < 3; reel++)
+			for (int stop = 0; stop < strips[PeekaBooPixieHDEnums.REEL_SET_MAIN][reel].Length; stop++)
+				strips[PeekaBooPixieHDEnums.REEL_SET_MAIN][reel][stop] = PeekaBooPixieHDEnums.SYM_BONUS_FREE_GAMES;
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == PeekaBooPixieHDEnums.BONUS_PICKEM, 20000));
+		// A touch opens a window (once the pick waits for it).
+		for (int i = 0; i < 40 && !(bool)DoingFreeSpins.GetValue(game); i++)
+		{
+			if (!EngineHost.RunUntil(() => (bool)DoingFreeSpins.GetValue(game), 1000))
+			{
+				PhantomUtil.SetMouseButtonIsUp();
+				EngineHost.RunFrames(1);
+				PhantomUtil.ResetInputData();
+			}
+		}
+		Assert.True((bool)DoingFreeSpins.GetValue(game));
+		int picked = Field<int>(game, "iPickedWindow");
+		PhantomPickemPrizeList prizes = Field<PhantomPickemPrizeList>(game, "pPickPrizes");
+		Assert.InRange(picked, 0, 3);
+		Assert.Equal(prizes.prizes[picked].iPrizeValue, (long)Field<BonusInformation>(game, "pFreeSpinsInfo").iFreeSpinCount);
+		Assert.True(PartDFamilyTests.ReelSet(game, PeekaBooPixieHDEnums.REEL_SET_FREE).GetIsActive());
+		Assert.Equal(math.GetFSMultiplier(), game.GetMultiplierForPayout());
+
+		int spins = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins++);
+		for (int i = 0; i < 400 && (bool)DoingFreeSpins.GetValue(game); i++)
+		{
+			if (!EngineHost.RunUntil(() => !(bool)DoingFreeSpins.GetValue(game), 1000))
+			{
+				PhantomUtil.SetMouseButtonIsUp();
+				EngineHost.RunFrames(1);
+				PhantomUtil.ResetInputData();
+			}
+		}
+		Assert.False((bool)DoingFreeSpins.GetValue(game));
+		Assert.True(spins >= prizes.prizes[picked].iPrizeValue - 1, spins + " free spins");
+		Assert.Equal(1, game.GetMultiplierForPayout());
+		Assert.True(PartDFamilyTests.ReelSet(game, PeekaBooPixieHDEnums.REEL_SET_MAIN).GetIsVisible());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Peek-a-Boo Pixie's samples are preserved across scene loads, and they hang under the game's
+	/// object: a scene change still takes the game away (the engine stand-in kept the game's whole
+	/// object, which went on updating in the lobby and threw on its destroyed text).
+	/// </summary>
+	[Fact]
+	public void APreservedSampleUnderTheGameDoesNotKeepTheGameAfterASceneChange()
+	{
+		SGSlotGameInterface slot;
+		PeekaBooPixieHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
+		GameObject parent = game.gameObject;
+		EngineHost.RegisterScene("PartDEmptyScene", () => { });
+		UnityEngine.SceneManagement.SceneManager.LoadScene("PartDEmptyScene");
+		EngineHost.RunFrames(3);
+		Assert.True(parent == null);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

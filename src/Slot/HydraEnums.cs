@@ -456,7 +456,8 @@ namespace RENNOTIA.Foundation.Slot
         SPECIFIC_SYMBOLS,
         SCATTER,
         BONUS,
-        NO_PAYLINE		// a win that lies on no payline
+        NO_PAYLINE,		// a win that lies on no payline
+        CASCADING_REELS	// a win of cascading reels
     }
 
     /// <summary>

@@ -98,8 +98,13 @@ namespace UnityEngine
 				go = ((Component)target).gameObject;
 			if (go != null)
 			{
-				// Only a root object survives a scene change, as in the engine.
-				go = go.transform.root.gameObject;
+				// Only a root object survives a scene change: as the engine, the call does nothing
+				// for an object under another (a preserved sound under a game kept the whole game).
+				if (go.transform.parent != null)
+				{
+					Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
+					return;
+				}
 				go.m_DontDestroyOnLoad = true;
 			}
 			else

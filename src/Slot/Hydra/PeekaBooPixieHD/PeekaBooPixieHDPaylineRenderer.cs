@@ -19,7 +19,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.PeekaBooPixieHD
 		{
 			// Only cascading reel wins get boxes. There are five sprites for five reels, so
 			// winningSymbolCount must not be more than 5.
-			if(payline.paylineIndex == PeekaBooPixieHDEnums.PAYLINE_FULLSTACK || payline.winningLineType != WinningLineInfo.WinningLineType.CascadingReels)
+			if(payline.paylineIndex == PeekaBooPixieHDEnums.PAYLINE_FULLSTACK || payline.winningLineType != WinningLineTypes.CASCADING_REELS)
 			{
 				return;
 			}
