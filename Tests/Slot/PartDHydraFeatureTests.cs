@@ -4,6 +4,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.AfterShock;
+using RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.LoneWolf;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD.GreatWall2;
 using RENNOTIA.Foundation.Slot.Hydra.PeekaBooPixieHD;
@@ -220,6 +221,42 @@ public class PartDHydraFeatureTests
 		UnityEngine.SceneManagement.SceneManager.LoadScene("PartDEmptyScene");
 		EngineHost.RunFrames(3);
 		Assert.True(parent == null);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Lone Wolf: a burst symbol bursts before the pays, the math's wilds landing on plain
+	/// symbols, and the multiplier symbols shown multiply the line pays together.
+	/// </summary>
+	[Fact]
+	public void LoneWolfBurstPlacesTheMathsWildsAndItsMultipliersMultiplyThePays()
+	{
+		UnityEngine.Random.InitState(1);
+		SGSlotGameInterface slot;
+		LoneWolfSlotGame game = PartDFamilyTests.LoadGame<LoneWolfGameController, LoneWolfSlotGame>(out slot, "HydraBase", "HydraAwesomeReelsHD", "LoneWolf");
+		// For this spin the first reel shows only bursts, the last only 2x multipliers, the others
+		// only the man.
+		int[][][] strips = Field<int[][][]>(game.mathModel, "iReelProbsCopy");
+		for (int reel = 0; reel < 6; reel++)
+			for (int stop = 0; stop < strips[0][reel].Length; stop++)
+				strips[0][reel][stop] = reel == 0 ? LoneWolfSlotEnums.SYMBOL_BURST : (reel == 5 ? LoneWolfSlotEnums.SYMBOL_MULT_2X : LoneWolfSlotEnums.SYMBOL_MAN);
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == LoneWolfSlotGame.BONUS_BURST, 20000));
+		// The burst starts once its trigger has shown.
+		Assert.True(EngineHost.RunUntil(() => Field<List<SlotSymbolPosition>>(game, "pList_BurstWilds").Count > 0, 20000));
+		List<SlotSymbolPosition> wilds = Field<List<SlotSymbolPosition>>(game, "pList_BurstWilds");
+		Assert.InRange(wilds.Count, 1, 3);
+		HydraReelSet set = PartDFamilyTests.ReelSet(game, 0);
+		foreach (SlotSymbolPosition pos in wilds)
+		{
+			Assert.InRange(pos.reel, 1, 4);
+			Assert.Equal(LoneWolfSlotEnums.SYMBOL_WILD, set.GetSymbolImageIndex(pos.reel, pos.row));
+		}
+		// Four 2x symbols: sixteen times.
+		Assert.Equal(16, game.GetMultiplierForPayout());
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() != LoneWolfSlotGame.BONUS_BURST, 20000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -2,6 +2,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.LoneWolf
 {
+    [RequireComponent(typeof(LoneWolfSlotGame))]
     public class LoneWolfGameController : SGSlotGameController<LoneWolfSlotGame>
     {
         protected override void Awake()
