@@ -4,8 +4,10 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.AfterShock;
+using RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.LoneWolf;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurst;
 using RENNOTIA.Foundation.Slot.Hydra.MoneyBurstHD.GreatWall2;
+using RENNOTIA.Foundation.Slot.Hydra.PeekaBooPixieHD;
 using UnityEngine;
 using Xunit;
 
@@ -143,6 +145,118 @@ public class PartDHydraFeatureTests
 		Assert.True(spins >= math.GetNumberOfFreeSpinsAwarded(HydraMoneyBurstSlotGame.SUBREELS_TRIGGERED), spins + " free spins");
 		Assert.False(Field<bool>(math, "bIsSymbolLocked"));
 		Assert.True(PartDFamilyTests.ReelSet(game, HydraMoneyBurstSlotGame.BASEGAME_REEL_SET).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Peek-a-Boo Pixie: three free games symbols open the leaf pick; the window touched gives
+	/// the free spins its prize of the math's list, played on the free reels with their pays
+	/// multiplied by the math's multiplier, and the base reels come back.
+	/// </summary>
+	[Fact]
+	public void PeekaBooPixieThePickedWindowGivesItsFreeSpinsAtTheMathsMultiplier()
+	{
+		UnityEngine.Random.InitState(1);
+		SGSlotGameInterface slot;
+		PeekaBooPixieHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
+		PeekaBooPixieHDMathModel math = (PeekaBooPixieHDMathModel)game.mathModel;
+		// The first three main reels show only the free games symbol for this spin.
+		int[][][] strips = Field<int[][][]>(math, "iReelProbsCopy");
+		for (int reel = 0; reel < 3; reel++)
+			for (int stop = 0; stop < strips[PeekaBooPixieHDEnums.REEL_SET_MAIN][reel].Length; stop++)
+				strips[PeekaBooPixieHDEnums.REEL_SET_MAIN][reel][stop] = PeekaBooPixieHDEnums.SYM_BONUS_FREE_GAMES;
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == PeekaBooPixieHDEnums.BONUS_PICKEM, 20000));
+		// A touch opens a window (once the pick waits for it).
+		for (int i = 0; i < 40 && !(bool)DoingFreeSpins.GetValue(game); i++)
+		{
+			if (!EngineHost.RunUntil(() => (bool)DoingFreeSpins.GetValue(game), 1000))
+			{
+				PhantomUtil.SetMouseButtonIsUp();
+				EngineHost.RunFrames(1);
+				PhantomUtil.ResetInputData();
+			}
+		}
+		Assert.True((bool)DoingFreeSpins.GetValue(game));
+		int picked = Field<int>(game, "iPickedWindow");
+		PhantomPickemPrizeList prizes = Field<PhantomPickemPrizeList>(game, "pPickPrizes");
+		Assert.InRange(picked, 0, 3);
+		Assert.Equal(prizes.prizes[picked].iPrizeValue, (long)Field<BonusInformation>(game, "pFreeSpinsInfo").iFreeSpinCount);
+		Assert.True(PartDFamilyTests.ReelSet(game, PeekaBooPixieHDEnums.REEL_SET_FREE).GetIsActive());
+		Assert.Equal(math.GetFSMultiplier(), game.GetMultiplierForPayout());
+
+		int spins = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => spins++);
+		for (int i = 0; i < 400 && (bool)DoingFreeSpins.GetValue(game); i++)
+		{
+			if (!EngineHost.RunUntil(() => !(bool)DoingFreeSpins.GetValue(game), 1000))
+			{
+				PhantomUtil.SetMouseButtonIsUp();
+				EngineHost.RunFrames(1);
+				PhantomUtil.ResetInputData();
+			}
+		}
+		Assert.False((bool)DoingFreeSpins.GetValue(game));
+		Assert.True(spins >= prizes.prizes[picked].iPrizeValue - 1, spins + " free spins");
+		Assert.Equal(1, game.GetMultiplierForPayout());
+		Assert.True(PartDFamilyTests.ReelSet(game, PeekaBooPixieHDEnums.REEL_SET_MAIN).GetIsVisible());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Peek-a-Boo Pixie's samples are preserved across scene loads, and they hang under the game's
+	/// object: a scene change still takes the game away (the engine stand-in kept the game's whole
+	/// object, which went on updating in the lobby and threw on its destroyed text).
+	/// </summary>
+	[Fact]
+	public void APreservedSampleUnderTheGameDoesNotKeepTheGameAfterASceneChange()
+	{
+		SGSlotGameInterface slot;
+		PeekaBooPixieHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
+		GameObject parent = game.gameObject;
+		EngineHost.RegisterScene("PartDEmptyScene", () => { });
+		UnityEngine.SceneManagement.SceneManager.LoadScene("PartDEmptyScene");
+		EngineHost.RunFrames(3);
+		Assert.True(parent == null);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Lone Wolf: a burst symbol bursts before the pays, the math's wilds landing on plain
+	/// symbols, and the multiplier symbols shown multiply the line pays together.
+	/// </summary>
+	[Fact]
+	public void LoneWolfBurstPlacesTheMathsWildsAndItsMultipliersMultiplyThePays()
+	{
+		UnityEngine.Random.InitState(1);
+		SGSlotGameInterface slot;
+		LoneWolfSlotGame game = PartDFamilyTests.LoadGame<LoneWolfGameController, LoneWolfSlotGame>(out slot, "HydraBase", "HydraAwesomeReelsHD", "LoneWolf");
+		// For this spin the first reel shows only bursts, the last only 2x multipliers, the others
+		// only the man.
+		int[][][] strips = Field<int[][][]>(game.mathModel, "iReelProbsCopy");
+		for (int reel = 0; reel < 6; reel++)
+			for (int stop = 0; stop < strips[0][reel].Length; stop++)
+				strips[0][reel][stop] = reel == 0 ? LoneWolfSlotEnums.SYMBOL_BURST : (reel == 5 ? LoneWolfSlotEnums.SYMBOL_MULT_2X : LoneWolfSlotEnums.SYMBOL_MAN);
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == LoneWolfSlotGame.BONUS_BURST, 20000));
+		// The burst starts once its trigger has shown.
+		Assert.True(EngineHost.RunUntil(() => Field<List<SlotSymbolPosition>>(game, "pList_BurstWilds").Count > 0, 20000));
+		List<SlotSymbolPosition> wilds = Field<List<SlotSymbolPosition>>(game, "pList_BurstWilds");
+		Assert.InRange(wilds.Count, 1, 3);
+		HydraReelSet set = PartDFamilyTests.ReelSet(game, 0);
+		foreach (SlotSymbolPosition pos in wilds)
+		{
+			Assert.InRange(pos.reel, 1, 4);
+			Assert.Equal(LoneWolfSlotEnums.SYMBOL_WILD, set.GetSymbolImageIndex(pos.reel, pos.row));
+		}
+		// Four 2x symbols: sixteen times.
+		Assert.Equal(16, game.GetMultiplierForPayout());
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() != LoneWolfSlotGame.BONUS_BURST, 20000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
