@@ -3,6 +3,8 @@ using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.RoyalSeries;
+using RENNOTIA.Foundation.Slot.Hydra.RoyalSeries.GameOfDragonsI;
 using RENNOTIA.Foundation.Slot.Hydra.TripleGoldenCherriesWithSprinklesOnTop;
 using UnityEngine;
 using Xunit;
@@ -70,6 +72,37 @@ public class PartFHydraGameTests
 		// would end short of a prize) and paid the prizes it landed on times the bet.
 		var math = (TripleGoldenCherriesWithSprinklesOnTopMathModel)game.mathModel;
 		Assert.Equal(math.prizeTotal * lTotalBet, slot.WinAmount);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void ARoyalSeriesGamePlaysTheMathsFreeSpinsOnItsOneReelSetAfterATouch()
+	{
+		SGSlotGameInterface slot;
+		GameOfDragonsISlotGame game = PartDFamilyTests.LoadGame<SDSlotGameOfDragonsIGameController, GameOfDragonsISlotGame>(out slot, "HydraBase", "HydraRoyalSeries", "GameOfDragonsI");
+		slot.Visible = true;
+		slot.Enabled = true;
+		// The bonus symbol (18) on the middle three reels gives the free spins.
+		HydraReelSet set = PartDFamilyTests.ReelSet(game, HydraRoyalSeriesSlotGameEnums.REELSET_MAIN);
+		int[][] stops = new int[5][];
+		for (int iReel = 0; iReel < 5; iReel++)
+			stops[iReel] = new int[] { iReel >= 1 && iReel <= 3 ? set.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbol(18) : set.GetReel(iReel).GetReelPosition() };
+		set.CheatAllReels(stops);
+		set.SetReelsToCheat();
+		int iSpins = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => iSpins++);
+		int iFreeSpinsStarted = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_STARTED, e => iFreeSpinsStarted++);
+
+		RunSpinTapping(slot);
+
+		// The math's eight free spins (and any retriggers') played on the same set, and the game
+		// is back in the main game.
+		Assert.Equal(1, iFreeSpinsStarted);
+		Assert.True(iSpins >= 1 + game.mathModel.GetNumberOfInitialFreeSpins(3), "spins: " + iSpins);
+		Assert.Equal(1, ((PhantomArrayList<HydraReelSet>)typeof(HydraReelSlotGame).GetField("pListReelSets", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game)).Size());
+		Assert.False((bool)typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

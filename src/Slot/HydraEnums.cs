@@ -457,7 +457,8 @@ namespace RENNOTIA.Foundation.Slot
         SPECIFIC_SYMBOLS,
         SCATTER,
         BONUS,
-        NO_PAYLINE		// a win that lies on no payline
+        NO_PAYLINE,		// a win that lies on no payline
+        FREE_SPINS		// the free spins' total, shown with the lines after they end
     }
 
     /// <summary>
