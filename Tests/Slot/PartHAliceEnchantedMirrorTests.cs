@@ -40,4 +40,52 @@ public class PartHAliceEnchantedMirrorTests
 		}
 		Assert.NotNull(game.GetMirrorSymbols());
 	}
+
+	/// <summary>
+	/// The Mad Hatter's prize line is paid by the bonus's own payout and not again by the spin's
+	/// payout of its lines (the reel set kept the bonus line among the lines it paid next).
+	/// </summary>
+	[Fact]
+	public void AliceEnchantedMirrorPaysTheMadHattersPrizeOnce()
+	{
+		SGSlotGameInterface slot;
+		AliceEnchantedMirrorSlotGame game = PartDFamilyTests.LoadGame<SDSlotAliceEnchantedMirrorGameController, AliceEnchantedMirrorSlotGame>(out slot, "HydraBase", "AliceCommon", "AliceEnchantedMirror");
+		slot.Visible = true;
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		typeof(AliceEnchantedMirrorSlotGame).GetField("bCheatForceRandomBonus", flags).SetValue(game, true);
+		typeof(AliceEnchantedMirrorSlotGame).GetField("iCheatForcedBonus", flags).SetValue(game, 2);
+		MethodInfo pick = typeof(AliceEnchantedMirrorSlotGame).GetMethod("HandleMadHatterTeacupPicked", flags);
+		HydraPhantomButton[] cups = (HydraPhantomButton[])typeof(AliceEnchantedMirrorSlotGame).GetField("pButtons_MadHatterTeacups", flags).GetValue(game);
+		HydraReelSet reels = PartDFamilyTests.ReelSet(game, 0);
+		int iReady = 0;
+		long lPrize = 0, lBonusLinesPaid = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		WinningLineInfo prizeLine = null;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_ENDED, e =>
+		{
+			if (((SlotEventBonusEnded)e).bonusID != 2)
+				return;
+			lPrize = ((SlotEventBonusEnded)e).creditsPaid;
+			prizeLine = ((PhantomArrayList<BonusInformation>)typeof(HydraReelSlotGame).GetField("m_CurrentBonusStack", flags).GetValue(game)).Last().line;
+		});
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e =>
+		{
+			foreach (WinningLineInfo line in reels.GetCurrentWinningLines())
+				if (line == prizeLine)
+					lBonusLinesPaid += line.creditsWon;
+		});
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			// the player picks the first cup still on the table
+			ButtonEvent be = new ButtonEvent();
+			be.eventID = System.Array.FindIndex(cups, cup => cup.GetEnabled());
+			if (be.eventID >= 0)
+				pick.Invoke(game, new object[] { be });
+			return iReady > 0;
+		}, 20000));
+		Assert.True(lPrize > 0);
+		Assert.Equal(lPrize, lBonusLinesPaid);
+	}
 }

@@ -293,6 +293,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
             return base.GetMultiplierForPayout() * iCaterpillarMultiplierValue * (m_bDoingFreeSpins ? iFSMirrorMultiplier : 1);
         }
 
+        /// <summary>
+        /// A payout of the lines pays the lines the reels show now: the lines an earlier payout of
+        /// the spin paid (a bonus's line, a cascade's lines) are not paid again.
+        /// </summary>
+        public override void SetSlotToPayout(bool bDoPaylinePayouts, bool bDoScatterPayouts, bool bDoBonusOnlyPayout)
+        {
+            if (bDoPaylinePayouts)
+            {
+                ClearWinningLinesOnActiveSets();
+            }
+            base.SetSlotToPayout(bDoPaylinePayouts, bDoScatterPayouts, bDoBonusOnlyPayout);
+        }
+
         /////////////////////////////////////////////////////////////////////////// CHEATS
         // Each press moves the forced value on to the next one, and past the last back to none.
         protected void CheatForceRandomBonus(ButtonEvent e)
@@ -542,8 +555,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
                 }
                 (set.GetReel(iReel) as AliceEnchantedMirrorSlotReel).VanishWinningSymbols(bWinning);
             }
-            // the lines went with their symbols: the next payout pays the cascade's own lines
-            set.ClearWinningLines();
         }
 
         protected void UpdateVanishBonus()
