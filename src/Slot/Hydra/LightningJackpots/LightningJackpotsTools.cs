@@ -13,11 +13,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
         }
 
         /// <summary>
-        /// The symbol the base reel set shows on reel iReel, row iRow.
+        /// The symbol the base reel set shows on reel iReel, visible row iRow (0 the top row; the
+        /// reel set's row 0 is the buffer above it).
         /// </summary>
         public HydraSymbol GetBaseReelSetSymbolAt(int iReel, int iRow)
         {
-            return _reelSet_Base.GetHydraSymbolImage(iReel, iRow);
+            return _reelSet_Base.GetHydraSymbolImage(iReel, iRow + 1);
         }
     }
 }
