@@ -239,9 +239,23 @@ public class PartBFamilyTests
 		Assert.NotNull(game);
 		int iReady = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		// Each reel stops at its first stop that shows no bonus symbol (11), so the spin lands no
+		// free spins (which wait for a touch) whatever ran before.
+		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+		{
+			int iStop = 0;
+			while (reels.GetReel(i).SymbolLandsGivenReelStop(iStop, 11))
+				iStop++;
+			stops[i] = new[] { iStop };
+		}
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
 
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => iReady == 1, 9000));
+		Assert.Equal(0, (int)typeof(HydraBladeSlotGame).GetMethod("GetTotalNumberOfBonusSymbolsOnReels", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(game, new object[] { HydraBladeSlotGameEnums.REEL_SET_MAIN }));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
