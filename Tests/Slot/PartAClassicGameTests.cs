@@ -237,12 +237,12 @@ public class PartAClassicGameTests : System.IDisposable
 
 	// Fault mended: Valiant Knight's reel sets hold its winning lines, so the five-reel base's list
 	// is empty; a winning spin went to show that list's lines before paying, read its first line
-	// and threw. It now pays straight away: seeded as the debug run, its first spin wins and the
-	// game is ready for the next one.
+	// and threw. It now pays straight away: seeded (its load draws from the seed the engine host's
+	// reset gives, its spin from 2), its first spin wins and the game is ready for the next one.
 	[Fact]
 	public void ValiantKnightPaysAWinHeldByItsReelSets()
 	{
-		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.ValiantKnight.ValiantKnightGameController, RENNOTIA.Foundation.Slot.ValiantKnight.ValiantKnightSlotGame>(1);
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.ValiantKnight.ValiantKnightGameController, RENNOTIA.Foundation.Slot.ValiantKnight.ValiantKnightSlotGame>(2);
 
 		Assert.Equal(0, Field<PhantomArrayList<WinningLineInfo>>(game, "currentWinningLines").Size());
 		Assert.True(game.GetTotalWinAmount() > 0);

@@ -331,6 +331,8 @@ namespace UnityEngine
 			s_PendingScene = null;
 			s_InFrame = false;
 			Time.Reset();
+			// The random source is seeded as well, so what a test draws does not hang on the tests before it.
+			Random.InitState(1);
 			Resources.Reset();
 			Input.Reset();
 			GUI.ClearQueuedClicks();
