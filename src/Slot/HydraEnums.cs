@@ -458,11 +458,8 @@ namespace RENNOTIA.Foundation.Slot
         SCATTER,
         BONUS,
         NO_PAYLINE,		// a win that lies on no payline
-<<<<<<< HEAD
-        CASCADING_REELS	// a win of cascading reels
-=======
+        CASCADING_REELS,	// a win of cascading reels
         FREE_SPINS		// the free spins' total, shown with the lines after they end
->>>>>>> partF
     }
 
     /// <summary>
