@@ -30,8 +30,20 @@ public class PartHAliceEnchantedMirrorTests
 			stops[i] = new[] { i == 0 ? reel.GetRandomReelStopForDesiredLandingSymbolInPosition((int)EBaseReelSymbol.GOOD_MIRROR, 1) : 0 };
 		reels.CheatAllReels(stops);
 		reels.SetReelsToCheat();
+		// no random bonus this spin; a mirror pick'em the cascades bring is picked at the first mirror
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		typeof(AliceEnchantedMirrorSlotGame).GetField("bCheatForceRandomBonus", flags).SetValue(game, true);
+		typeof(AliceEnchantedMirrorSlotGame).GetField("iCheatForcedBonus", flags).SetValue(game, 0);
+		object pickem = typeof(AliceEnchantedMirrorSlotGame).GetField("pMirrorPickem", flags).GetValue(game);
+		MethodInfo pick = pickem.GetType().GetMethod("HandlePickem", flags);
 		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => iReady > 0, 20000));
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			ButtonEvent be = new ButtonEvent();
+			be.eventID = 0;
+			pick.Invoke(pickem, new object[] { be });
+			return iReady > 0;
+		}, 20000));
 
 		for (int iRow = 1; iRow <= 3; iRow++)
 		{
@@ -39,6 +51,8 @@ public class PartHAliceEnchantedMirrorTests
 			Assert.InRange(reel.GetReelSymbol(iRow).GetIndex(), 0, 12);
 		}
 		Assert.NotNull(game.GetMirrorSymbols());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
 	/// <summary>
@@ -87,5 +101,7 @@ public class PartHAliceEnchantedMirrorTests
 		}, 20000));
 		Assert.True(lPrize > 0);
 		Assert.Equal(lPrize, lBonusLinesPaid);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 }
