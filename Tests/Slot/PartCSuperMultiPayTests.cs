@@ -37,16 +37,16 @@ public class PartCSuperMultiPayTests
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
 
-		// The made-up strips: bonus symbols on the top row of reels 0 to 2, a wild on reel 3's.
+		// The made-up strips: bonus symbols on the top row of reels 0, 2 and 4, a wild on reel 3's.
 		HydraReelSet main = game.GetReelSet(0);
-		main.CheatAllReels(new[] { new[] { 3 }, new[] { 8 }, new[] { 5 }, new[] { 6 }, new[] { 0 } });
+		main.CheatAllReels(new[] { new[] { 3 }, new[] { 8 }, new[] { 5 }, new[] { 6 }, new[] { 7 } });
 		main.SetReelsToCheat();
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => bonuses.Count > 0, 3000));
 		for (int iSet = 1; iSet <= 3; iSet++)
 		{
 			HydraReelSet small = game.GetReelSet(iSet);
-			for (int iReel = 0; iReel < 3; iReel++)
+			for (int iReel = 0; iReel < 5; iReel += 2)
 				Assert.Equal(10, small.GetSymbolImageIndex(iReel, 1));
 			Assert.Equal(0, small.GetSymbolImageIndex(3, 1));
 		}
