@@ -198,7 +198,8 @@ public static class Program
 				return true;
 			}
 			EngineHost.RunFrame();
-			if (WaitForAnswers() && clock.ElapsedMilliseconds < 60000)
+			bool waiting = WaitForAnswers();
+			if (waiting && clock.ElapsedMilliseconds < 60000)
 			{
 				i--;
 			}
@@ -207,7 +208,9 @@ public static class Program
 				requests = s_server.Log.Count;
 				quietFrames = 0;
 			}
-			else if (condition == null && ++quietFrames > 120)
+			// A frame with a request still in flight is not quiet (on a busy machine an answer can
+			// take longer than the 120 quiet frames).
+			else if (condition == null && !waiting && ++quietFrames > 120)
 			{
 				return true;
 			}
