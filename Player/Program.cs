@@ -198,7 +198,8 @@ public static class Program
 				return true;
 			}
 			EngineHost.RunFrame();
-			if (WaitForAnswers() && clock.ElapsedMilliseconds < 60000)
+			bool waiting = WaitForAnswers();
+			if (waiting && clock.ElapsedMilliseconds < 60000)
 			{
 				i--;
 			}
@@ -207,7 +208,8 @@ public static class Program
 				requests = s_server.Log.Count;
 				quietFrames = 0;
 			}
-			else if (condition == null && ++quietFrames > 120)
+			// A frame spent waiting for an answer is not quiet: the program is idle once its requests are answered.
+			else if (condition == null && !waiting && ++quietFrames > 120)
 			{
 				return true;
 			}
