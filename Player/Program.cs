@@ -208,8 +208,7 @@ public static class Program
 				requests = s_server.Log.Count;
 				quietFrames = 0;
 			}
-			// A frame with a request still in flight is not quiet (on a busy machine an answer can
-			// take longer than the 120 quiet frames).
+			// A frame spent waiting for an answer is not quiet: the program is idle once its requests are answered.
 			else if (condition == null && !waiting && ++quietFrames > 120)
 			{
 				return true;
