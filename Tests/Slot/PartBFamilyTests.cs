@@ -16,6 +16,7 @@ using RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.DancingInRioHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD;
 using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
@@ -461,6 +462,46 @@ public class PartBFamilyTests
 		long lProgressive = (long)wf.WheelPrize * game.GetTotalBetAmount(false);
 		Assert.True(lProgressive > 0);
 		Assert.Contains(reels.GetCurrentWinningLines().ToArray(), l => l.creditsWon == lProgressive && l.text.StartsWith("PROGRESSIVE"));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+	/// <summary>
+	/// Dragons over Nanjing HD loads through its controller with its three reel sets where the
+	/// enums place them (the dragon reels 0, the main reels 1, the free reels 2); a spin turns the
+	/// six main reels of four rows alone and ends.
+	/// </summary>
+	[Fact]
+	public void DragonsOverNanjingHDSpinsItsSixMainReelsAtTheEnumsReelSet()
+	{
+		EngineHost.Reset();
+		EngineHost.SetFrameStep(0.1f);
+		SlotEventDispatcher.DeInit();
+		AddBundles("HydraBase", "HydraBladeHD", "DragonsOverNanjingHD");
+		GameObject parent = new GameObject("ParentObject");
+		DragonsOverNanjingHDGameController controller = parent.AddComponent<DragonsOverNanjingHDGameController>();
+		DragonsOverNanjingHDSlotGame game = parent.GetComponent<DragonsOverNanjingHDSlotGame>();
+		Assert.NotNull(game);
+		SGSlotGameInterface slot = new SGSlotGameInterface(game);
+		controller.SlotInterface = slot;
+		slot.OnDoSubmitSpin.AddListener((s, done) => done(true));
+		int iSpinsEnded = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => iSpinsEnded++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_INSERT_MONEY, e => { }, e => { slot.InsertMoney(100000); return VetoVote.DENY; });
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 2000));
+		EngineHost.RunFrames(3);
+
+		PhantomArrayList<HydraReelSet> sets = (PhantomArrayList<HydraReelSet>)typeof(HydraReelSlotGame).GetField("pListReelSets", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(game);
+		Assert.Equal(DragonsOverNanjingHDEnum.REEL_SET_COUNT, sets.Size());
+		for (int i = 0; i < sets.Size(); i++)
+		{
+			Assert.Equal(i, sets.At(i).GetReelSetID());
+			Assert.Equal(6, sets.At(i).GetNumberOfReels());
+			Assert.Equal(i == DragonsOverNanjingHDEnum.REEL_SET_MAIN, sets.At(i).GetIsActive());
+		}
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
+		Assert.True(sets.At(DragonsOverNanjingHDEnum.REEL_SET_MAIN).GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
