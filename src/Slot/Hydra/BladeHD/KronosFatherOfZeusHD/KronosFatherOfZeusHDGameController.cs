@@ -1,5 +1,6 @@
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 {
+	[UnityEngine.RequireComponent(typeof(KronosFatherOfZeusHDSlotGame))]
 	public class KronosFatherOfZeusHDGameController : SGSlotGameController<KronosFatherOfZeusHDSlotGame>
 	{
 	    public KronosFatherOfZeusHDGameController() : base()
