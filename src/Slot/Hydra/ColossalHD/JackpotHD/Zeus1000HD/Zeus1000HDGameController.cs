@@ -10,6 +10,7 @@ using Object = UnityEngine.Object;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD.Zeus1000HD
 {
+	[RequireComponent(typeof(Zeus1000HDSlotGame))]
 	public class Zeus1000HDGameController : SGSlotGameController<Zeus1000HDSlotGame>
 	{
 		/// <summary>
