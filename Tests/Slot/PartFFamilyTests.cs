@@ -6,6 +6,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Colossal.Spartacus;
 using RENNOTIA.Foundation.Slot.Hydra.RainbowRiches;
 using RENNOTIA.Foundation.Slot.Hydra.Colossal;
 using RENNOTIA.Foundation.Slot.Hydra.Colossal.Kiss;
+using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD.Zeus1000HD;
 using UnityEngine;
 using Xunit;
 
@@ -123,6 +124,42 @@ public class PartFFamilyTests
 			return bTransfer && !slot.IsSpinning && game.GetCurrentBonusID() < 0;
 		}, 6000));
 		Assert.True(bAnimations);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+	[Fact]
+	public void AColossalHDJackpotsGameGivesTheMathsFreeSpinsForThreeBonusSymbolsOnItsFreeSet()
+	{
+		SGSlotGameInterface slot;
+		Zeus1000HDSlotGame game = PartDFamilyTests.LoadGame<Zeus1000HDGameController, Zeus1000HDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "HydraColossalJackpotsHD", "Zeus1000HD");
+		slot.Visible = true;
+		slot.Enabled = true;
+		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0), free = PartDFamilyTests.ReelSet(game, 1);
+		// Stops showing the bonus symbol on main reels 2, 3 and 4 trigger the free spins.
+		int[][] stops = HydraUtil.CreateReelStops(10);
+		stops[1][0] = stops[2][0] = stops[3][0] = 15;
+		main.CheatAllReels(stops);
+		main.SetReelsToCheat();
+		UnityEngine.Random.InitState(1);
+		slot.Spin();
+
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
+		PropertyInfo freeSpinsLeft = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
+		int iMostSpinsLeft = 0;
+		float fSince = Time.time;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if ((bool)freeSpins.GetValue(game))
+			{
+				iMostSpinsLeft = System.Math.Max(iMostSpinsLeft, (int)freeSpinsLeft.GetValue(game));
+				// A free spin runs on the free set alone.
+				if (slot.IsSpinning) return free.GetIsActive() && !main.GetIsActive();
+			}
+			if (Time.time - fSince > 4f) { Tap(); fSince = Time.time; }
+			return false;
+		}, 60000));
+		// Three bonus symbols give the math's free spins for three (FS_Count[3]).
+		Assert.Equal(8, iMostSpinsLeft);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
