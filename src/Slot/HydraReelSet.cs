@@ -298,6 +298,10 @@ namespace RENNOTIA.Foundation.Slot
 
         // The time a winning line is shown before the next, unless a game gives another.
         public const float       DEFAULT_PAYLINE_TIME       = 1000.0f;
+        // The reels and visible rows of the five by three grid that reel-wide overlays (the
+        // action bank's hot zones) cover.
+        public const int         TOTAL_REELS                = 5;
+        public const int         TOTAL_VISIBLE_ROWS         = 3;
         protected float          fPaylineCycleDelay         = 1000.0f;
         protected bool           bUseConstantPaylineCycleRate = true;
         protected bool           bCyclePaylines             = false;

@@ -8,6 +8,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank
         /// </summary>
         private const string _DOC_COORDS = "ActionBankBaseHD_UNITY_Coords";
 
+        /// <summary>
+        /// One pick tracker for each jackpot level, Mega to Mini, as the jackpot arrays below.
+        /// </summary>
+        public const int TOTAL_JP_TRACKERS = 5;
+
         // AE Comp
         public AnimatingAEComposition aeComp_SYM_ABank_Hit;
         public AnimatingAEComposition aeComp_SYM_ABank_Trigger;

@@ -5,6 +5,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
     /// <summary>
     /// Controller for this game; it changes only the paytable display options.
     /// </summary>
+    [RequireComponent(typeof(ActionBankBlackGoldOnTheDoubleSlotGame))]
     public class ActionBankBlackGoldOnTheDoubleGameController : SGSlotGameController<ActionBankBlackGoldOnTheDoubleSlotGame>
     {
         public ActionBankBlackGoldOnTheDoubleGameController() : base() { }

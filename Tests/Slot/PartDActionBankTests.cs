@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.ActionBank;
+using RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDouble;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Action Bank Black Gold On The Double (issue 17), loaded through its controller as its scene
+/// joins it: the action bank's hot zones and jackpot pick.
+/// </summary>
+public class PartDActionBankTests
+{
+	static T Field<T>(object o, string name)
+	{
+		for (System.Type t = o.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+			if (f != null)
+				return (T)f.GetValue(o);
+		}
+		throw new System.MissingFieldException(name);
+	}
+
+	// The spin is over, its bonus and pays done, when the game takes bets again.
+	static bool Idle(SlotGame game)
+	{
+		return Field<object>(game, "m_eGameState").ToString() == "PLACING_BETS";
+	}
+
+	/// <summary>
+	/// Loads the game with its base reels 1, 3 and 5 full of action bank symbols, the others of
+	/// cherries, so the next spin opens the action bank on the feature asked for.
+	/// </summary>
+	static ActionBankBlackGoldOnTheDoubleSlotGame LoadWithActionBank(int iFeature, out SGSlotGameInterface slot)
+	{
+		UnityEngine.Random.InitState(1);
+		ActionBankBlackGoldOnTheDoubleSlotGame game = PartDFamilyTests.LoadGame<ActionBankBlackGoldOnTheDoubleGameController, ActionBankBlackGoldOnTheDoubleSlotGame>(out slot, "HydraBase", "HydraActionBank", "ActionBankBlackGoldOnTheDouble");
+		((ActionBankBlackGoldOnTheDoubleMathModel)game.mathModel).CheatActionBankFeature = iFeature;
+		int[][][] strips = Field<int[][][]>(game.mathModel, "iReelProbsCopy");
+		for (int reel = 0; reel < 5; reel++)
+			for (int stop = 0; stop < strips[0][reel].Length; stop++)
+				strips[0][reel][stop] = reel % 2 == 0 ? ActionBankBlackGoldOnTheDoubleSlotEnums.SYMBOL_BONUS_ACTION_BANK : ActionBankBlackGoldOnTheDoubleSlotEnums.SYMBOL_CHERRY;
+		return game;
+	}
+
+	[Fact]
+	public void TheHotZonesDropOnTheMathsPatternAndTurnItsCellsIntoWildsBeforeThePays()
+	{
+		SGSlotGameInterface slot;
+		ActionBankBlackGoldOnTheDoubleSlotGame game = LoadWithActionBank(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_HOT_ZONE, out slot);
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == ActionBankBlackGoldOnTheDoubleSlotGame.BONUS_HOT_ZONE, 20000));
+		Assert.True(EngineHost.RunUntil(() => Idle(game), 60000));
+
+		List<SlotSymbolPosition> wilds = game.GetHotZoneWilds();
+		Assert.NotEmpty(wilds);
+		HydraActionBankHotZonesLogic zones = Field<HydraActionBankHotZonesLogic>(game, "pHotZones");
+		Assert.Equal(wilds.Count, zones.hotZones_Block.Count);
+		HydraReelSet set = PartDFamilyTests.ReelSet(game, 0);
+		foreach (SlotSymbolPosition pos in wilds)
+		{
+			Assert.True(zones.IsPositionOccupied(pos.reel, pos.row));
+			Assert.Equal(ActionBankBlackGoldOnTheDoubleSlotEnums.SYMBOL_HOT_ZONE_WILD, set.GetSymbolImageIndex(pos.reel, pos.row));
+		}
+	}
+
+	[Fact]
+	public void TheJackpotPickGoesOnUntilOneJackpotHasThreeTicksAndPaysIt()
+	{
+		SGSlotGameInterface slot;
+		ActionBankBlackGoldOnTheDoubleSlotGame game = LoadWithActionBank(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_JACKPOT, out slot);
+		// The minor (level 3 of Mega to Mini).
+		((ActionBankBlackGoldOnTheDoubleMathModel)game.mathModel).CheatJackpotMatchWinningType = 3;
+		HydraPickemBonus pick = Field<HydraPickemBonus>(game, "pickemBonus_Jackpot");
+		MethodInfo click = typeof(HydraPickemBonus).GetMethod("HandleButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance);
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == ActionBankBlackGoldOnTheDoubleSlotGame.BONUS_JACKPOT, 20000));
+		int picks = 0;
+		while (!pick.IsFinished() && picks < 15)
+		{
+			// A pick is taken once the last one has shown.
+			Assert.True(EngineHost.RunUntil(() => Field<int>(pick, "iSubstate") == 3 && Field<PhantomSprite>(pick, "pSprite_DummyTimer").ActionsComplete() || pick.IsFinished(), 30000));
+			if (pick.IsFinished())
+				break;
+			ButtonEvent e = new ButtonEvent();
+			e.eventID = picks++;
+			click.Invoke(pick, new object[] { e });
+			EngineHost.RunFrames(2);
+		}
+		Assert.True(EngineHost.RunUntil(() => Idle(game), 60000));
+
+		Assert.Equal(3, game.GetJackpotMediaController().iWinningPrize);
+		Assert.InRange(picks, 3, 11);
+		// The minor's 500 (made for this build) times the bet per line.
+		long betPerLine = (long)typeof(HydraReelSlotGame).GetProperty("m_iBetPerLine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+		Assert.Equal(500L * betPerLine, Field<long>(game, "m_i64BonusWinAmount"));
+	}
+}
