@@ -31,6 +31,18 @@ public class PartDActionBankTests
 		return Field<object>(game, "m_eGameState").ToString() == "PLACING_BETS";
 	}
 
+	// A touch at a point of the game's screen: down for a frame, then up.
+	static void Tap(PhantomPoint point)
+	{
+		System.Func<Vector3, PhantomPoint> read = p => { EngineHost.SetMousePosition(p); return PhantomUtil.GetCurrentMouseCoord(); };
+		PhantomPoint origin = read(Vector3.zero), far = read(new Vector3(1000f, 1000f, 0f));
+		EngineHost.SetMousePosition(new Vector3((point.x - origin.x) * 1000f / (far.x - origin.x), (point.y - origin.y) * 1000f / (far.y - origin.y), 0f));
+		EngineHost.QueueMouseButton(0, true);
+		EngineHost.RunFrames(1);
+		EngineHost.QueueMouseButton(0, false);
+		EngineHost.RunFrames(2);
+	}
+
 	/// <summary>
 	/// Loads the game with its base reels 1, 3 and 5 full of action bank symbols, the others of
 	/// cherries, so the next spin opens the action bank on the feature asked for.
@@ -77,7 +89,7 @@ public class PartDActionBankTests
 		// The minor (level 3 of Mega to Mini).
 		((ActionBankBlackGoldOnTheDoubleMathModel)game.mathModel).CheatJackpotMatchWinningType = 3;
 		HydraPickemBonus pick = Field<HydraPickemBonus>(game, "pickemBonus_Jackpot");
-		MethodInfo click = typeof(HydraPickemBonus).GetMethod("HandleButtonClicked", BindingFlags.NonPublic | BindingFlags.Instance);
+		HydraActionBankAssetMap map = Field<HydraActionBankAssetMap>(game, "assetMap_ActionBank");
 
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == ActionBankBlackGoldOnTheDoubleSlotGame.BONUS_JACKPOT, 20000));
@@ -88,10 +100,8 @@ public class PartDActionBankTests
 			Assert.True(EngineHost.RunUntil(() => Field<int>(pick, "iSubstate") == 3 && Field<PhantomSprite>(pick, "pSprite_DummyTimer").ActionsComplete() || pick.IsFinished(), 30000));
 			if (pick.IsFinished())
 				break;
-			ButtonEvent e = new ButtonEvent();
-			e.eventID = picks++;
-			click.Invoke(pick, new object[] { e });
-			EngineHost.RunFrames(2);
+			// The player touches the next button (the family's coords 20 to 34).
+			Tap(map.Coords.GetRect(20 + picks++).Center());
 		}
 		Assert.True(EngineHost.RunUntil(() => Idle(game), 60000));
 
