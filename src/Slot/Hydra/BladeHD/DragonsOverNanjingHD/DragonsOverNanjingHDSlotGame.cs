@@ -8,6 +8,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD
 	/// stops the math serves from its respin sequence), the main reels (1) and the free reels (2).
 	/// Three or more bonus symbols start the free spins the math awards, shown until a touch; a
 	/// free spin round that wins less than the bonus guarantee is topped up to it.
+	/// The dragon reels turn with the reels each spin to the first stops of the math's dragon
+	/// sequence; two dragons or more start the dragon boost, whose respins turn the reels without
+	/// a dragon to the sequence's next stops while each adds a dragon (dragons stay), and whose end
+	/// pays the progressive level the math drew (dragons on three to six adjacent reels), times
+	/// the total bet, with the spin's pays.
 	/// </summary>
 	public class DragonsOverNanjingHDSlotGame : HydraBladeHDFreeSpinSlotGame
 	{
@@ -20,6 +25,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD
 		protected DragonsOverNanjingHDAssetMap assetMap_DON;
 
 		private HydraSymbol[] pSymbols_Dragon;
+
+		// As the math's least number of dragons that respin.
+		private const int MIN_DRAGONS_TO_RESPIN = 2;
+
+		// Each award level's meter: three dragons' four levels, four dragons' three, five dragons' two, six dragons' one.
+		private static readonly int[] PROG_METER_COORDS = new int[] {
+			DragonsOverNanjingHDEnum.COORDS_Prog4Rect00, DragonsOverNanjingHDEnum.COORDS_Prog4Rect01, DragonsOverNanjingHDEnum.COORDS_Prog4Rect02, DragonsOverNanjingHDEnum.COORDS_Prog4Rect03,
+			DragonsOverNanjingHDEnum.COORDS_Prog3Rect00, DragonsOverNanjingHDEnum.COORDS_Prog3Rect01, DragonsOverNanjingHDEnum.COORDS_Prog3Rect02,
+			DragonsOverNanjingHDEnum.COORDS_Prog2Rect00, DragonsOverNanjingHDEnum.COORDS_Prog2Rect01, DragonsOverNanjingHDEnum.COORDS_Prog1Rect00 };
+
+		private PhantomSprite[] pSprites_ProgMeters;
+		private PhantomSprite pSprite_DragonAward;
+		private int iDragonBoostSubstate = DragonsOverNanjingHDEnum.SUBSTATE_DRGBOOST_FINISH;
+		private int iDragonsLanded = 0;
+		private int iDragonRespins = 0;
+		private int iDragonAwardLevel = -1;
+		private long lDragonAward = 0;
 
 		public DragonsOverNanjingHDSlotGame() : base()
 		{
@@ -250,6 +272,304 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD
 			if (pSprite_Timer.ActionsComplete())
 			{
 				CheckPayoutStatus();
+			}
+		}
+
+		//////////////////////////////////////////////////////////////////
+		//// Dragon boost and progressives                             ////
+		//////////////////////////////////////////////////////////////////
+
+		/// <summary>The respins the last dragon boost played (0 when none).</summary>
+		public int GetDragonRespinsPlayed()
+		{
+			return iDragonRespins;
+		}
+
+		/// <summary>The award level the last dragon boost paid (-1 when none).</summary>
+		public int GetDragonAwardLevel()
+		{
+			return iDragonAwardLevel;
+		}
+
+		/// <summary>A dragon reel holds a dragon when its four pieces fill it (the first on the top row).</summary>
+		public bool IsDragonOnReel(int iReel)
+		{
+			return pListReelSets.At(DragonsOverNanjingHDEnum.REEL_SET_TRANSPARENT_DRGS).GetHydraSymbolImage(iReel, 1).GetIndex() == DragonsOverNanjingHDEnum.SYMBOL_TRANSPARENT_DRG1;
+		}
+
+		public int GetNumberOfDragons()
+		{
+			int iDragons = 0;
+			for (int i = 0; i < REEL_COUNT; i++)
+			{
+				iDragons += IsDragonOnReel(i) ? 1 : 0;
+			}
+			return iDragons;
+		}
+
+		/// <summary>The dragon reels turn with the reels, each stopping as its reel lands.</summary>
+		public override void SpinActiveReels()
+		{
+			base.SpinActiveReels();
+			HydraReelSet dragons = pListReelSets.At(DragonsOverNanjingHDEnum.REEL_SET_TRANSPARENT_DRGS);
+			dragons.SetIsVisible(true);
+			for (int i = 0; i < REEL_COUNT; i++)
+			{
+				dragons.GetReel(i).SetReelLocked(false);
+			}
+			SpinDragonReels(0f);
+		}
+
+		/// <summary>
+		/// The next spin of the math's dragon sequence (all six reels read it): the reels without
+		/// a dragon turn to its stops (a reel holding a dragon is locked).
+		/// </summary>
+		private void SpinDragonReels(float fStopDelay)
+		{
+			HydraReelSet dragons = pListReelSets.At(DragonsOverNanjingHDEnum.REEL_SET_TRANSPARENT_DRGS);
+			for (int i = 0; i < REEL_COUNT; i++)
+			{
+				int iStop = mathModel.GetNextReelStop(DragonsOverNanjingHDEnum.REEL_SET_TRANSPARENT_DRGS, i);
+				HydraSlotReel reel = dragons.GetReel(i);
+				if (bInstaSpinsEnabled || reel.GetIsReelLocked())
+				{
+					reel.SetReelPosition(iStop);
+					continue;
+				}
+				reel.SpinReel(PhantomUtil.PhantomGetTimeMS(), 0f, iStop, dragons.GetSpinDirection());
+				if (fStopDelay > 0f)
+				{
+					reel.Stop(fStopDelay + i * 150f);
+				}
+			}
+		}
+
+		private bool AnyDragonReelSpinning()
+		{
+			HydraReelSet dragons = pListReelSets.At(DragonsOverNanjingHDEnum.REEL_SET_TRANSPARENT_DRGS);
+			for (int i = 0; i < REEL_COUNT; i++)
+			{
+				if (dragons.GetReel(i).IsSpinning())
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		protected override bool AreAnyReelsSpinning()
+		{
+			return base.AreAnyReelsSpinning() || AnyDragonReelSpinning();
+		}
+
+		/// <summary>A reel landing stops its dragon reel; a dragon landing plays a hit.</summary>
+		public override void HandleReelLandedEvent(int iSetID, int iReelID)
+		{
+			if (iSetID == DragonsOverNanjingHDEnum.REEL_SET_TRANSPARENT_DRGS)
+			{
+				if (!bInstaSpinsEnabled && IsDragonOnReel(iReelID))
+				{
+					assetMap_DON.pSample_Drg_Hits[System.Math.Min(GetNumberOfDragons(), assetMap_DON.pSample_Drg_Hits.Length) - 1].Play();
+				}
+				return;
+			}
+			base.HandleReelLandedEvent(iSetID, iReelID);
+			pListReelSets.At(DragonsOverNanjingHDEnum.REEL_SET_TRANSPARENT_DRGS).StopReel(iReelID, 0f);
+		}
+
+		/// <summary>Two dragons or more start the dragon boost before the pays.</summary>
+		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
+		{
+			base.AddPrePayBonusRoundsToQueue(theQueue);
+			if (GetNumberOfDragons() >= MIN_DRAGONS_TO_RESPIN)
+			{
+				BonusInformation info = new BonusInformation();
+				info.eTaskType = BonusRoundTasks.BONUS;
+				info.iUniqueID = DragonsOverNanjingHDEnum.BONUS_DRAGON_BOOST;
+				info.bHideHUDItems = false;
+				info.fTimeToShowTriggered = 0;
+				info.fTimeToTransitionOutOf = 0;
+				AddBonusToQueue(info, theQueue);
+			}
+		}
+
+		public override void InitBonus()
+		{
+			base.InitBonus();
+			if (GetCurrentBonusID() == DragonsOverNanjingHDEnum.BONUS_DRAGON_BOOST)
+			{
+				iDragonBoostSubstate = DragonsOverNanjingHDEnum.SUBSTATE_DRGBOOST_TRIGGERED_FIRST_TIME;
+				iDragonsLanded = GetNumberOfDragons();
+				LockDragons();
+				if (!bInstaSpinsEnabled)
+				{
+					assetMap_DON.pSample_DrgBoost_ReSpin_Loop.Play();
+					pSprite_Timer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), 1000f);
+				}
+			}
+		}
+
+		private void LockDragons()
+		{
+			for (int i = 0; i < REEL_COUNT; i++)
+			{
+				pListReelSets.At(DragonsOverNanjingHDEnum.REEL_SET_TRANSPARENT_DRGS).GetReel(i).SetReelLocked(IsDragonOnReel(i));
+			}
+		}
+
+		/// <summary>
+		/// The dragon boost: a respin after each pause while the last one added a dragon and a
+		/// reel is left, then the award the math drew (or none), then the pays.
+		/// </summary>
+		public override void UpdateBonus()
+		{
+			base.UpdateBonus();
+			if (GetCurrentBonusID() != DragonsOverNanjingHDEnum.BONUS_DRAGON_BOOST || !pSprite_Timer.ActionsComplete())
+			{
+				return;
+			}
+			switch (iDragonBoostSubstate)
+			{
+			case DragonsOverNanjingHDEnum.SUBSTATE_DRGBOOST_TRIGGERED_FIRST_TIME:
+			case DragonsOverNanjingHDEnum.SUBSTATE_DRGBOOST_WAIT_FOR_DRG_LOOP_HIT_LAST_FRAME:
+				iDragonRespins++;
+				SpinDragonReels(500f);
+				iDragonBoostSubstate = DragonsOverNanjingHDEnum.SUBSTATE_DRGBOOST_SPINNING;
+				break;
+			case DragonsOverNanjingHDEnum.SUBSTATE_DRGBOOST_SPINNING:
+				if (AnyDragonReelSpinning())
+				{
+					break;
+				}
+				int iDragons = GetNumberOfDragons();
+				bool bAdded = iDragons > iDragonsLanded;
+				iDragonsLanded = iDragons;
+				LockDragons();
+				if (bAdded && iDragons < REEL_COUNT)
+				{
+					if (!bInstaSpinsEnabled)
+					{
+						assetMap_DON.pSample_ReSpinDragon_Hits[System.Math.Min(iDragonRespins, assetMap_DON.pSample_ReSpinDragon_Hits.Length) - 1].Play();
+						pSprite_Timer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), 750f);
+					}
+					iDragonBoostSubstate = DragonsOverNanjingHDEnum.SUBSTATE_DRGBOOST_WAIT_FOR_DRG_LOOP_HIT_LAST_FRAME;
+				}
+				else
+				{
+					ShowDragonAward();
+					iDragonBoostSubstate = DragonsOverNanjingHDEnum.SUBSTATE_DRGBOOST_SHOW_WINNINGS;
+				}
+				break;
+			case DragonsOverNanjingHDEnum.SUBSTATE_DRGBOOST_SHOW_WINNINGS:
+				assetMap_DON.pSample_DrgBoost_ReSpin_Loop.Stop();
+				iDragonBoostSubstate = DragonsOverNanjingHDEnum.SUBSTATE_DRGBOOST_FINISH;
+				CheckPayoutStatus();
+				break;
+			}
+		}
+
+		/// <summary>The award level the math drew (its prize is the level's), its celebration and tier music.</summary>
+		private void ShowDragonAward()
+		{
+			DragonsOverNanjingHDMathModel math = mathModel as DragonsOverNanjingHDMathModel;
+			long lPrize = math.GetProgAmmountWon();
+			for (int i = DragonsOverNanjingHDEnum.PROG_AWARD_LEVEL_1; i <= DragonsOverNanjingHDEnum.PROG_AWARD_LEVEL_10 && lPrize > 0; i++)
+			{
+				if (math.GetProgressivePayOut(i) == lPrize)
+				{
+					iDragonAwardLevel = i;
+					lDragonAward = lPrize * GetTotalBetAmount(false);
+				}
+			}
+			if (bInstaSpinsEnabled)
+			{
+				return;
+			}
+			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			if (iDragonAwardLevel < 0)
+			{
+				assetMap_DON.pSample_DrgBoost_ReSpin_No_Hit.Play();
+				pSprite_Timer.QueueDummyAction(fStartTime, 1000f);
+				return;
+			}
+			PhantomSample[] tiers = new PhantomSample[] { assetMap_DON.pSample_Cymbal_Crash, assetMap_DON.pSample_Progressive_Award_Med, assetMap_DON.pSample_Progressive_Award_High, assetMap_DON.pSample_Progressive_Award_Top };
+			tiers[iDragonAwardLevel < 4 ? 0 : iDragonAwardLevel < 7 ? 1 : iDragonAwardLevel < 9 ? 2 : 3].Play();
+			pSprite_DragonAward = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap_DON.aeCompAnimations[DragonsOverNanjingHDEnum.AECOMP_PROG_AWARD_1 + iDragonAwardLevel], _CENTER);
+			pSprite_DragonAward.QueueStartAnimation(fStartTime);
+			pSprite_DragonAward.QueueFade(fStartTime + 2750f, 1f, 0f, 250f);
+			pSprite_Timer.QueueDummyAction(fStartTime, 3000f);
+		}
+
+		/// <summary>The dragon boost's award pays with the spin, over the dragons' reels.</summary>
+		protected override void DoPaylinePayouts()
+		{
+			base.DoPaylinePayouts();
+			if (lDragonAward <= 0)
+			{
+				return;
+			}
+			HydraReelSet reelSet = pListReelSets.At(GetAppropriateReelSet());
+			WinningLineInfo line = new WinningLineInfo();
+			PhantomArrayList<HydraSymbol> pSymbols = new PhantomArrayList<HydraSymbol>();
+			for (int iReel = 0; iReel < REEL_COUNT; iReel++)
+			{
+				for (int iRow = 1; iRow <= ROW_COUNT && IsDragonOnReel(iReel); iRow++)
+				{
+					pSymbols.Add(reelSet.GetHydraSymbolImage(iReel, iRow));
+					line.AddSymbolOfInterest(iReel, iRow);
+				}
+			}
+			line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
+			line.SetWinningHydraSymbol(pSymbols.At(0));
+			line.winningSymbolCount = pSymbols.Size();
+			line.SetSymbolsInPayline(pSymbols);
+			line.creditsWon = lDragonAward;
+			line.text = "DRAGON AWARD PAYS " + lDragonAward;
+			line.payboxColor = GetColorForBonusPaybox();
+			reelSet.AddWinningLine(line);
+			lDragonAward = 0;
+		}
+
+		/// <summary>Each spin starts with no dragon boost played; the meters show the levels' prizes at the bet.</summary>
+		protected override void ResetSpinBasedVariables()
+		{
+			base.ResetSpinBasedVariables();
+			iDragonRespins = 0;
+			iDragonAwardLevel = -1;
+			lDragonAward = 0;
+			UpdateProgressiveMeters();
+		}
+
+		private void UpdateProgressiveMeters()
+		{
+			DragonsOverNanjingHDMathModel math = mathModel as DragonsOverNanjingHDMathModel;
+			if (pSprites_ProgMeters == null)
+			{
+				pSprites_ProgMeters = new PhantomSprite[PROG_METER_COORDS.Length];
+				for (int i = 0; i < pSprites_ProgMeters.Length; i++)
+				{
+					PhantomRect rect = GetCoordLoader().GetRect(PROG_METER_COORDS[i]);
+					pSprites_ProgMeters[i] = PhantomSpriteFactory.CreateFontSprite(assetMap_DON.pFont_ProgressiveRed, rect.Center(), 1f, "", rect.w);
+				}
+			}
+			for (int i = 0; i < pSprites_ProgMeters.Length; i++)
+			{
+				pSprites_ProgMeters[i].SetText((math.GetProgressivePayOut(i) * GetTotalBetAmount(false)).ToString());
+			}
+		}
+
+		public override void RenderGameOverlay()
+		{
+			base.RenderGameOverlay();
+			for (int i = 0; pSprites_ProgMeters != null && i < pSprites_ProgMeters.Length; i++)
+			{
+				pSprites_ProgMeters[i].Update();
+				pSprites_ProgMeters[i].Draw();
+			}
+			if (pSprite_DragonAward != null)
+			{
+				pSprite_DragonAward.Update();
+				pSprite_DragonAward.Draw();
 			}
 		}
 
