@@ -3,6 +3,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 {
+    [RequireComponent(typeof(OMGKittensHydraSlotGame))]
     public class HDSlotOMGKittensGameController : SGSlotGameController<OMGKittensHydraSlotGame>
     {
         protected override void Awake()
