@@ -33,6 +33,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		public PhantomSample pSample_en_US_PickAgain1 = null;
 		public PhantomSample pSample_en_US_PickAgain2 = null;
 		public PhantomSample pSample_en_US_PickAgain3 = null;
+		public PhantomSample pSample_ReelStop = null;
+		public PhantomSample pSample_WinLoop = null;
+		public PhantomSample pSample_WinStinger = null;
+		public PhantomSample pSample_BigWinIntro = null;
+		public PhantomSample pSample_BigWinLoop = null;
+		public PhantomSample pSample_BigWinVO = null;
+		public PhantomSample pSample_EpicWinVO = null;
+
+		// the reel plate and the sixteen symbols (0 the wild, 11 the bonus), one frame each
+		public PhantomTexture pTexture_ReelPlate = null;
+		public AnimatingTileMap[] pAnimTileMaps_Symbols = new AnimatingTileMap[16];
 
 		public CoordLoader coords_EpicMonopoly = null;
 		public MathLoader mathModel = null;
@@ -40,7 +51,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		// the sounds of the bundle, each loaded under "SND_" and its file name
 		private static readonly string[] sSoundNames = new string[] {
 			"ChanceIntroAnimationSFX", "ChanceMusicEnd", "ChanceNumberReveal", "ChancePick", "Elev_M_Loop", "EpicNorvaTixLoop",
-			"en_US_AroundTheBoardRolls10", "en_US_FreeSpins25", "en_US_PickAgain1", "en_US_PickAgain2", "en_US_PickAgain3"
+			"en_US_AroundTheBoardRolls10", "en_US_FreeSpins25", "en_US_PickAgain1", "en_US_PickAgain2", "en_US_PickAgain3",
+			"ReelStop", "WinLoop", "WinStinger", "BigWinIntro", "BigWinLoop", "BigWinVO", "EpicWinVO"
 		};
 
 		public EpicMonopolyAssetMap( Atlas atlas ) : base( atlas )
@@ -72,6 +84,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			base.InitializeAssets();
 
 			pTexture_LensFlare = GetPhantomTextureFromJSON( "LensFlare" );
+			pTexture_ReelPlate = GetPhantomTextureFromJSON( "ReelPlate" );
+			for( int i = 0; i < pAnimTileMaps_Symbols.Length; i++ )
+			{
+				pAnimTileMaps_Symbols[i] = GetSymbolAnimTileMapFromString( "Symbol_" + i );
+			}
 
 			pFont_CCGold = GetPhantomFont( "Fonts1", "CCGold_" );
 			pFont_CCGrey = GetPhantomFont( "Fonts1", "CCGrey_" );
@@ -96,6 +113,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			pSample_en_US_PickAgain1 = GetPhantomSample( "SND_en_US_PickAgain1" );
 			pSample_en_US_PickAgain2 = GetPhantomSample( "SND_en_US_PickAgain2" );
 			pSample_en_US_PickAgain3 = GetPhantomSample( "SND_en_US_PickAgain3" );
+			pSample_ReelStop = GetPhantomSample( "SND_ReelStop" );
+			pSample_WinLoop = GetPhantomSample( "SND_WinLoop" );
+			pSample_WinStinger = GetPhantomSample( "SND_WinStinger" );
+			pSample_BigWinIntro = GetPhantomSample( "SND_BigWinIntro" );
+			pSample_BigWinLoop = GetPhantomSample( "SND_BigWinLoop" );
+			pSample_BigWinVO = GetPhantomSample( "SND_BigWinVO" );
+			pSample_EpicWinVO = GetPhantomSample( "SND_EpicWinVO" );
 
 			coords_EpicMonopoly = GetCoordLoader( "EpicMonopolyCoords" );
 			mathModel = GetMathLoader( "EpicMonopoly96" );
