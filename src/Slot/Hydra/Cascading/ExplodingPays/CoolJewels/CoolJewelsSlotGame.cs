@@ -1051,7 +1051,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays.CoolJewels
 
             // Generate Free Spins Awarded
             int iFreeSpinsAwarded = (mathModel as CoolJewelsMathClass).GetNumberOfInitialFreeSpins(iNumberOfFreeSpinSymbolsDestroyed);
-            AdjustNumberOfFreeSpins(iFreeSpinsAwarded, bBypassSetup: true);
+            AdjustNumberOfFreeSpins(iFreeSpinsAwarded, true);
             if (!bInstaSpinsEnabled)
             {
                 // Trigger the sounds for the Free Spins Bonus
@@ -1086,7 +1086,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays.CoolJewels
             float fTime = PhantomUtil.PhantomGetTimeMS();
             base.InitRetriggerBonus();
             int iFreeSpinsAwarded = (mathModel as CoolJewelsMathClass).GetNumberOfRetriggerFreeSpins(iNumberOfFreeSpinSymbolsDestroyed);
-            AdjustNumberOfFreeSpins(iFreeSpinsAwarded, bBypassSetup: true);
+            AdjustNumberOfFreeSpins(iFreeSpinsAwarded, true);
             if (!bInstaSpinsEnabled)
             {
                 pSprite_FreeSpins_Text.QueueChangeText(fTime, iFreeSpinsAwarded.ToString());
