@@ -23,6 +23,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		protected PhantomSprite pSprite_TouchToStart;
 		protected PhantomSprite pSprite_Celebration;
 		protected PhantomSprite pSprite_Timer = new PhantomSprite();
+		// The guarantee's banner and sound at the end of a round topped up to it (none where the game shows none).
+		protected PhantomSprite pSprite_BonusGuarantee;
+		protected PhantomSample pSample_BonusGuarantee;
 
 		protected bool bTransInShowingAward = false;
 		protected int iBonusReelsLanded = 0;
@@ -98,6 +101,42 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		protected virtual HydraSymbolScalingPaylineRenderer CreatePaylineRenderer(int iSetID)
 		{
 			return new HydraSymbolScalingPaylineRenderer(GetGlobalReelframeScale, pWinstack, GetWinningSymbolMaxScale(), 600, pPoint_ReelframeMinCenter, GetSymbolShadowTexture(), null, null, new PhantomPoint(0, 0));
+		}
+
+		/// <summary>The main and free symbols, iCount of each on their set's tile maps at the symbol rect's size, paying the math's pays.</summary>
+		protected void CreateSymbolLists(PhantomRect symbolRect, int iCount, AnimatingTileMap[] pMainAnims, AnimatingTileMap[] pFreeAnims)
+		{
+			pSymbols_Main = new HydraSymbol[iCount];
+			pSymbols_Free = new HydraSymbol[iCount];
+			for (int i = 0; i < iCount; i++)
+			{
+				pSymbols_Main[i] = new HydraSymbol(i, pMainAnims[i], symbolRect.w, symbolRect.h);
+				pSymbols_Free[i] = new HydraSymbol(i, pFreeAnims[i], symbolRect.w, symbolRect.h);
+				pSymbols_Main[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
+				pSymbols_Free[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
+			}
+		}
+
+		/// <summary>The symbols (as CreateSymbolLists); on both sets the wild substitutes and the bonus symbol scatters.</summary>
+		protected void InitSymbolLists(PhantomRect symbolRect, int iCount, AnimatingTileMap[] pMainAnims, AnimatingTileMap[] pFreeAnims, int iWild, int iBonus)
+		{
+			CreateSymbolLists(symbolRect, iCount, pMainAnims, pFreeAnims);
+			HydraSymbol[][] sets = new HydraSymbol[][] { pSymbols_Main, pSymbols_Free };
+			foreach (HydraSymbol[] syms in sets)
+			{
+				syms[iWild].SetWildBehavior(true, false);
+				SetScatterBonus(syms, iBonus);
+			}
+		}
+
+		/// <summary>A bonus symbol: no wild, scattered anywhere on the reels, drawn and animated over the others.</summary>
+		protected void SetScatterBonus(HydraSymbol[] symbols, int iBonus)
+		{
+			symbols[iBonus].SetWildBehavior(false, false);
+			symbols[iBonus].SetIsBonusSymbol(true);
+			symbols[iBonus].SetIsScatterSymbol(true);
+			symbols[iBonus].SetScattersMustBeAdjacentBehavior(false);
+			symbols[iBonus].SetRenderBehavior(true, true);
 		}
 
 		protected override void InitializeAssetMaps()
@@ -302,6 +341,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			}
 		}
 
+		/// <summary>The way in begins (in the game's InitFSTransIn): no guarantee offset, the award not yet shown, the bonus triggered banner in; its start time.</summary>
+		protected float ShowBonusTriggered()
+		{
+			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			SetBonusGuaranteeOffset(0);
+			bTransInShowingAward = false;
+			pSprite_BonusTriggered.QueueFade(fStartTime, 0f, 1f, 250f);
+			return fStartTime;
+		}
+
+		/// <summary>A transition sprite plays its composition once and fades; the timer waits for it, a second at least.</summary>
+		protected void PlayTransition(PhantomSprite pSprite, AnimatingAEComposition pFlash, float fStartTime)
+		{
+			pSprite.QueueFade(fStartTime, 0f, 1f, 1f);
+			pSprite.QueueStartAnimation(fStartTime);
+			pSprite.QueueFade(fStartTime + pFlash.GetAnimationDuration(), 1f, 0f, 250f);
+			pSprite_Timer.QueueDummyAction(fStartTime, System.Math.Max(pFlash.GetAnimationDuration(), 1000f));
+		}
+
 		/// <summary>The free spins' award banners: shown once the trigger has played, gone on a touch.</summary>
 		protected virtual PhantomSprite[] GetAwardSprites()
 		{
@@ -342,6 +400,40 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 				}
 				CheckPayoutStatus();
 			}
+		}
+
+		/// <summary>
+		/// The way out begins (in the game's InitFSTransOut): whether the round is topped up to the
+		/// guarantee, the free spins' music stopped, the ending sound and the timer's wait; its start time.
+		/// </summary>
+		protected float PlayFreeSpinsEnding(PhantomSample pEnding, float fDuration)
+		{
+			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			bUseBonusGuarantee = m_i64FreeSpinWinAmount + i64BonusGuaranteeOffset < GetBonusGuarantee();
+			pSlotCelebrationManager.StopFreeSpinMusic(0);
+			if (!bInstaSpinsEnabled)
+			{
+				pEnding.Play();
+				pSprite_Timer.QueueDummyAction(fStartTime, fDuration);
+			}
+			return fStartTime;
+		}
+
+		/// <summary>Once the ending has played, a round topped up to the guarantee shows its banner (where the game has one).</summary>
+		protected override void UpdateFSTransOut()
+		{
+			if (!pSprite_Timer.ActionsComplete())
+			{
+				return;
+			}
+			if (bUseBonusGuarantee && pSprite_BonusGuarantee != null)
+			{
+				float fStartTime = PhantomUtil.PhantomGetTimeMS();
+				pSprite_BonusGuarantee.QueueFade(fStartTime, 0f, 1f, 100f);
+				pSprite_BonusGuarantee.QueueFade(fStartTime + 3000f, 1f, 0f, 100f);
+				pSample_BonusGuarantee.Play();
+			}
+			CheckPayoutStatus();
 		}
 
 		protected override void AddFreeSpinWinInfoToRelevantPaylineList(WinningLineInfo line)

@@ -5,7 +5,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 	/// of four rows on the Blade 40 lines): each spin the math frames some reels as jackpot reels
 	/// (the progressive frame over the whole reel); three, four or five framed reels side by side
 	/// win the Mini, Minor or Major jackpot, a multiple of the total bet, each framed reel of the run
-	/// ringing as it lands. The games give the jackpots' art and sounds (InitJackpotReels).
+	/// ringing as it lands. The games give the jackpots' art and sounds (InitJackpotReels), their
+	/// plates, banners and transition (InitJackpotGameSprites) and their win stack (InitNewWinstack).
 	/// </summary>
 	public abstract class HydraBladeHDJackpotReelsSlotGame : HydraBladeHDFreeSpinSlotGame
 	{
@@ -29,6 +30,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		protected const int COORD_REEL_1 = 3;
 		protected const int COORD_JACKPOT_METER_1 = 13;
 		protected const int COORD_JACKPOT_WIN = 16;
+		protected const int COORD_SYMBOL = 8;
+		protected const int COORD_BONUS_TRIGGERED = 9;
+		protected const int COORD_FREE_SPINS = 10;
+		protected const int COORD_FREE_SPINS_COUNT = 11;
+		protected const int COORD_TOUCH_TO_START = 12;
+		protected const int COORD_LOGO = 66;
 
 		private AnimatingTileMap[] pAnims_JackpotFrame;
 		private AnimatingTileMap[] pAnims_JackpotFrameFS;
@@ -42,6 +49,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		private PhantomSprite[] pSprites_JackpotMeterGlows;
 		private PhantomSprite pSprite_JackpotWin;
 		private PhantomSprite[][] pSprites_JackpotFrames;
+
+		private NewWinstack pNewWinstack;
+		private PhantomSprite pSprite_ReelPlateFS;
+		private PhantomSprite pSprite_Logo;
+		private PhantomSprite pSprite_FreeSpinsCount;
+		protected PhantomSprite pSprite_Transition;
+		private PhantomSample pSample_BonusEnd;
 
 		private bool[] bJackpotReels = new bool[REEL_COUNT];
 		private int iJackpotPlace = JACKPOT_NONE;
@@ -63,6 +77,44 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		protected override int GetFirstReelCoord(int iSetID)
 		{
 			return COORD_REEL_1;
+		}
+
+		/// <summary>
+		/// The game's plates (its base plate, the free spins' plate over it and its logo), its banners
+		/// in the info font (the spins' count in the tally font), its free spins' transition and the
+		/// sound of their end.
+		/// </summary>
+		protected void InitJackpotGameSprites(AnimatingAEComposition pPlate, AnimatingAEComposition pPlateFS, PhantomTexture pLogo, PhantomFont pInfoFont, PhantomFont pTallyFont, AnimatingAEComposition pTransition, PhantomSample pBonusEnd)
+		{
+			CoordLoader c = GetCoordLoader();
+			pSprite_ReelPlate = PhantomSpriteFactory.CreateAnimatingAECompSprite(pPlate, _CENTER);
+			pSprite_ReelPlateFS = PhantomSpriteFactory.CreateAnimatingAECompSprite(pPlateFS, _CENTER, 0f);
+			pSprite_Logo = PhantomSpriteFactory.CreateTextureSprite(pLogo, c.GetMidPoint(COORD_LOGO), 1f);
+			pSprite_BonusTriggered = PhantomSpriteFactory.CreateFontSprite(pInfoFont, c.GetMidPoint(COORD_BONUS_TRIGGERED), 0f, "BONUS TRIGGERED", c.GetRect(COORD_BONUS_TRIGGERED).w);
+			pSprite_FreeSpins = PhantomSpriteFactory.CreateFontSprite(pInfoFont, c.GetMidPoint(COORD_FREE_SPINS), 0f, "FREE SPINS", c.GetRect(COORD_FREE_SPINS).w);
+			pSprite_FreeSpinsCount = PhantomSpriteFactory.CreateFontSprite(pTallyFont, c.GetMidPoint(COORD_FREE_SPINS_COUNT), 0f, "10", c.GetRect(COORD_FREE_SPINS_COUNT).w);
+			pSprite_TouchToStart = PhantomSpriteFactory.CreateFontSprite(pInfoFont, c.GetMidPoint(COORD_TOUCH_TO_START), 0f, "TOUCH TO START", c.GetRect(COORD_TOUCH_TO_START).w);
+			pSprite_Transition = PhantomSpriteFactory.CreateAnimatingAECompSprite(pTransition, _CENTER, 0f);
+			pSample_BonusEnd = pBonusEnd;
+		}
+
+		/// <summary>The win stack the asset map lays out; the bonus symbol's mini symbol is its composition.</summary>
+		protected void InitNewWinstack(IWinstackAssets pAssets, int iBonus)
+		{
+			pNewWinstack = new NewWinstack(pAssets);
+			pNewWinstack.AddSymbolUsesAECompForMiniSymbol(iBonus);
+			pNewWinstack.AddScaleOverrideForSymbolIndex(iBonus, 0.3f);
+			pNewWinstack.BonusPaylineSymbolSearch = new SymbolsInPaylineSearch();
+			pNewWinstack.Reset(true);
+		}
+
+		public override void OnDestroy()
+		{
+			base.OnDestroy();
+			if (pNewWinstack != null)
+			{
+				pNewWinstack.Destroy();
+			}
 		}
 
 		/// <summary>
@@ -112,9 +164,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			}
 		}
 
-		/// <summary>The jackpots' meters and glows, over the game's plates.</summary>
+		/// <summary>The game's plates and win stack, and over them the jackpots' meters and glows.</summary>
 		public override void RenderReelPlateLayer()
 		{
+			PhantomSprite[] plates = new PhantomSprite[] { pSprite_ReelPlate, pSprite_ReelPlateFS, pSprite_Logo };
+			foreach (PhantomSprite sprite in plates)
+			{
+				sprite.Update();
+				sprite.Draw();
+			}
+			pNewWinstack.Update();
+			pNewWinstack.Draw();
 			for (int i = 0; i < pSprites_JackpotMeters.Length; i++)
 			{
 				pSprites_JackpotMeters[i].SetText(GetJackpotAmount(i).ToString());
@@ -143,6 +203,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			}
 			pSprite_JackpotWin.Update();
 			pSprite_JackpotWin.Draw();
+			PhantomSprite[] banners = new PhantomSprite[] { pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart };
+			foreach (PhantomSprite sprite in banners)
+			{
+				sprite.Update();
+				sprite.Draw();
+			}
+		}
+
+		public override void RenderGameOverlay()
+		{
+			base.RenderGameOverlay();
+			pSprite_Transition.Update();
+			pSprite_Transition.Draw();
 		}
 
 		/// <summary>The tier of a jackpot place: Major 0, Minor 1-2, Mini 3-5.</summary>
@@ -286,6 +359,37 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 				pSamples_JackpotWon[iTier].Play();
 				(iTier == JACKPOT_MAJOR ? pSample_Major : pSample_MiniMinor).Play();
 			}
+		}
+
+		/// <summary>The free spins' plate over the base one.</summary>
+		public override void CalibrateFreeSpins()
+		{
+			base.CalibrateFreeSpins();
+			pSprite_ReelPlateFS.SetFadeLevel(1f);
+		}
+
+		public override void CalibrateNormalSpins()
+		{
+			base.CalibrateNormalSpins();
+			pSprite_ReelPlateFS.SetFadeLevel(0f);
+		}
+
+		protected override void ShowFreeSpinsAward(float fStartTime)
+		{
+			pSprite_FreeSpinsCount.SetText(GetNumberOfFreeSpinsAwarded().ToString());
+			base.ShowFreeSpinsAward(fStartTime);
+		}
+
+		protected override PhantomSprite[] GetAwardSprites()
+		{
+			return new PhantomSprite[] { pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart };
+		}
+
+		/// <summary>The end of the free spins: the guarantee checked, the ending sound, the base reels back.</summary>
+		protected override void InitFSTransOut()
+		{
+			base.InitFSTransOut();
+			PlayFreeSpinsEnding(pSample_BonusEnd, 1500f);
 		}
 
 		/// <summary>The guaranteed free spin win: the math's bonus guarantee times the total bet.</summary>

@@ -117,28 +117,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 
 		protected override void InitSymbolLists()
 		{
-			PhantomRect symbolRect = assetMap_BE.coordLoader.GetRect(COORD_SYMBOL);
-			pSymbols_Main = new HydraSymbol[SYMBOL_COUNT];
-			pSymbols_Free = new HydraSymbol[SYMBOL_COUNT];
-
-			for (int i = 0; i < SYMBOL_COUNT; i++)
-			{
-				pSymbols_Main[i] = new HydraSymbol(i, assetMap_BE.pAnims_BaseSymbols[i], symbolRect.w, symbolRect.h);
-				pSymbols_Free[i] = new HydraSymbol(i, assetMap_BE.pAnims_BaseSymbols[i], symbolRect.w, symbolRect.h);
-				pSymbols_Main[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
-				pSymbols_Free[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
-			}
-
+			InitSymbolLists(assetMap_BE.coordLoader.GetRect(COORD_SYMBOL), SYMBOL_COUNT, assetMap_BE.pAnims_BaseSymbols, assetMap_BE.pAnims_BaseSymbols, SYMBOL_WILD, SYMBOL_BONUS);
 			HydraSymbol[][] sets = new HydraSymbol[][] { pSymbols_Main, pSymbols_Free };
 			foreach (HydraSymbol[] syms in sets)
 			{
-				syms[SYMBOL_WILD].SetWildBehavior(true, false);
 				syms[SYMBOL_WILD].SetAECompAsSymbolAnimation(assetMap_BE.aeCompAnims[AE_HEART]);
-				syms[SYMBOL_BONUS].SetWildBehavior(false, false);
-				syms[SYMBOL_BONUS].SetIsBonusSymbol(true);
-				syms[SYMBOL_BONUS].SetIsScatterSymbol(true);
-				syms[SYMBOL_BONUS].SetScattersMustBeAdjacentBehavior(false);
-				syms[SYMBOL_BONUS].SetRenderBehavior(true, true);
 				syms[SYMBOL_BONUS].SetAECompAsSymbolAnimation(assetMap_BE.aeCompAnims[AE_ELEPHANT_HIT]);
 			}
 		}
@@ -242,18 +225,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 		protected override void InitFSTransIn()
 		{
 			base.InitFSTransIn();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			SetBonusGuaranteeOffset(0);
-			bTransInShowingAward = false;
-			pSprite_BonusTriggered.QueueFade(fStartTime, 0f, 1f, 250f);
+			float fStartTime = ShowBonusTriggered();
 			if (!bInstaSpinsEnabled)
 			{
-				AnimatingAEComposition pFlash = assetMap_BE.aeCompAnims[AE_TRANSITION];
-				pSprite_Transition.QueueFade(fStartTime, 0f, 1f, 1f);
-				pSprite_Transition.QueueStartAnimation(fStartTime);
-				pSprite_Transition.QueueFade(fStartTime + pFlash.GetAnimationDuration(), 1f, 0f, 250f);
+				PlayTransition(pSprite_Transition, assetMap_BE.aeCompAnims[AE_TRANSITION], fStartTime);
 				assetMap_BE.bullElephantSounds[SND_TRANSITION].Play();
-				pSprite_Timer.QueueDummyAction(fStartTime, System.Math.Max(pFlash.GetAnimationDuration(), 1000f));
 			}
 		}
 
@@ -285,17 +261,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 		protected override void InitFSTransOut()
 		{
 			base.InitFSTransOut();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
 			bUseBonusGuarantee = m_i64FreeSpinWinAmount + i64BonusGuaranteeOffset < GetBonusGuarantee();
 			pSlotCelebrationManager.StopFreeSpinMusic(0);
 			if (!bInstaSpinsEnabled)
 			{
-				AnimatingAEComposition pFlash = assetMap_BE.aeCompAnims[AE_TRANSITION];
-				pSprite_Transition.QueueFade(fStartTime, 0f, 1f, 1f);
-				pSprite_Transition.QueueStartAnimation(fStartTime);
-				pSprite_Transition.QueueFade(fStartTime + pFlash.GetAnimationDuration(), 1f, 0f, 250f);
+				PlayTransition(pSprite_Transition, assetMap_BE.aeCompAnims[AE_TRANSITION], PhantomUtil.PhantomGetTimeMS());
 				assetMap_BE.bullElephantSounds[SND_TRANSITION].Play();
-				pSprite_Timer.QueueDummyAction(fStartTime, System.Math.Max(pFlash.GetAnimationDuration(), 1000f));
 			}
 		}
 

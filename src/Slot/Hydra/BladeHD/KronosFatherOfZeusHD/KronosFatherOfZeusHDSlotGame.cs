@@ -50,7 +50,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 
 		private PhantomSprite[] pSprites_Info;
 		private PhantomSprite pSprite_RespinLogo;
-		private PhantomSprite pSprite_BonusGuarantee;
 
 		private int iRespinsPlayed = 0;
 		private long lRespinWin = 0;
@@ -132,6 +131,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 			pSprite_FreeSpins = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap_KFZ.ae_FreeSpinsAwarded, c.GetMidPoint(COORD_FREE_SPINS), 0f);
 			pSprite_TouchToStart = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap_KFZ.ae_FreeSpinsAwarded_ClickToStart, c.GetMidPoint(COORD_TOUCH_TO_START), 0f);
 			pSprite_BonusGuarantee = PhantomSpriteFactory.CreateTextureSprite(pAssetMap_Blade.pTexture_BonusGuarantee, c.GetMidPoint(COORD_BONUS_GUARANTEE), 0f);
+			pSample_BonusGuarantee = assetMap_KFZ.pSample_BonusGuarantee;
 			pSprite_Celebration = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap_KFZ.ae_Lightning_FullScreen, _CENTER, 0f);
 		}
 
@@ -141,18 +141,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 		/// </summary>
 		protected override void InitSymbolLists()
 		{
-			PhantomRect symbolRect = assetMap_KFZ.coordLoader.GetRect(COORD_SYMBOL);
-			pSymbols_Main = new HydraSymbol[SYMBOL_COUNT];
-			pSymbols_Free = new HydraSymbol[SYMBOL_COUNT];
-
+			AnimatingTileMap[] main = new AnimatingTileMap[SYMBOL_COUNT];
+			AnimatingTileMap[] free = new AnimatingTileMap[SYMBOL_COUNT];
 			for (int i = 0; i < SYMBOL_COUNT; i++)
 			{
-				AnimatingTileMap main = assetMap_KFZ.pAnims_MainSymbols[i] ?? assetMap_KFZ.pAnims_MainSymbols[SYMBOL_DUMMY];
-				AnimatingTileMap free = assetMap_KFZ.pAnims_FreeSymbols[i] ?? assetMap_KFZ.pAnims_FreeSymbols[SYMBOL_DUMMY];
-				pSymbols_Main[i] = new HydraSymbol(i, main, symbolRect.w, symbolRect.h);
-				pSymbols_Free[i] = new HydraSymbol(i, free, symbolRect.w, symbolRect.h);
-				pSymbols_Main[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
-				pSymbols_Free[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
+				main[i] = assetMap_KFZ.pAnims_MainSymbols[i] ?? assetMap_KFZ.pAnims_MainSymbols[SYMBOL_DUMMY];
+				free[i] = assetMap_KFZ.pAnims_FreeSymbols[i] ?? assetMap_KFZ.pAnims_FreeSymbols[SYMBOL_DUMMY];
+			}
+			InitSymbolLists(assetMap_KFZ.coordLoader.GetRect(COORD_SYMBOL), SYMBOL_COUNT, main, free, SYMBOL_WILD, SYMBOL_BONUS);
+			for (int i = 0; i < SYMBOL_COUNT; i++)
+			{
 				if (assetMap_KFZ.pAE_MainSymbols[i] != null)
 				{
 					pSymbols_Main[i].SetAECompAsSymbolAnimation(assetMap_KFZ.pAE_MainSymbols[i]);
@@ -161,17 +159,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 				{
 					pSymbols_Free[i].SetAECompAsSymbolAnimation(assetMap_KFZ.pAE_FreeSymbols[i]);
 				}
-			}
-
-			HydraSymbol[][] sets = new HydraSymbol[][] { pSymbols_Main, pSymbols_Free };
-			foreach (HydraSymbol[] syms in sets)
-			{
-				syms[SYMBOL_WILD].SetWildBehavior(true, false);
-				syms[SYMBOL_BONUS].SetWildBehavior(false, false);
-				syms[SYMBOL_BONUS].SetIsBonusSymbol(true);
-				syms[SYMBOL_BONUS].SetIsScatterSymbol(true);
-				syms[SYMBOL_BONUS].SetScattersMustBeAdjacentBehavior(false);
-				syms[SYMBOL_BONUS].SetRenderBehavior(true, true);
 			}
 		}
 
@@ -412,10 +399,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 		protected override void InitFSTransIn()
 		{
 			base.InitFSTransIn();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			SetBonusGuaranteeOffset(0);
-			bTransInShowingAward = false;
-			pSprite_BonusTriggered.QueueFade(fStartTime, 0f, 1f, 250f);
+			float fStartTime = ShowBonusTriggered();
 			if (!bInstaSpinsEnabled)
 			{
 				assetMap_KFZ.pSample_FS_INTRO_RmnDnsty.Play();
@@ -427,33 +411,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 		protected override void InitFSTransOut()
 		{
 			base.InitFSTransOut();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			bUseBonusGuarantee = m_i64FreeSpinWinAmount + i64BonusGuaranteeOffset < GetBonusGuarantee();
-			pSlotCelebrationManager.StopFreeSpinMusic(0);
+			float fStartTime = PlayFreeSpinsEnding(assetMap_KFZ.pSample_RESPIN_END_HHSR_FX, 1500f);
 			if (!bInstaSpinsEnabled)
 			{
 				pSprite_Celebration.QueueFade(fStartTime, 0f, 1f, 1f);
 				pSprite_Celebration.QueueStartAnimation(fStartTime);
 				pSprite_Celebration.QueueFade(fStartTime + 1500f, 1f, 0f, 250f);
-				assetMap_KFZ.pSample_RESPIN_END_HHSR_FX.Play();
-				pSprite_Timer.QueueDummyAction(fStartTime, 1500f);
 			}
-		}
-
-		protected override void UpdateFSTransOut()
-		{
-			if (!pSprite_Timer.ActionsComplete())
-			{
-				return;
-			}
-			if (bUseBonusGuarantee)
-			{
-				float fStartTime = PhantomUtil.PhantomGetTimeMS();
-				pSprite_BonusGuarantee.QueueFade(fStartTime, 0f, 1f, 100f);
-				pSprite_BonusGuarantee.QueueFade(fStartTime + 3000f, 1f, 0f, 100f);
-				assetMap_KFZ.pSample_BonusGuarantee.Play();
-			}
-			CheckPayoutStatus();
 		}
 
 		/// <summary>The guaranteed free spin win: the math's bonus guarantee times the total bet.</summary>

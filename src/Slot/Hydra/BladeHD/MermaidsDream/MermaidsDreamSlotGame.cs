@@ -518,7 +518,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 		private PhantomSprite pSprite_Retrigger;
 		private PhantomSprite pSprite_RetriggerCount;
 		private PhantomSprite pSprite_FreeSpinsTotal;
-		private PhantomSprite pSprite_BonusGuarantee;
 
 		// The landing effects of the wild's and the bonus' top and bottom pieces, base and free,
 		// ten of each kind, by symbol index; and the next of each kind to use.
@@ -626,6 +625,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 			pSprite_RetriggerCount = PhantomSpriteFactory.CreateFontSprite(assetMap_MD.pFont_AdditionalFS, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_AdditionalFS_FontRect), 0f, "0", c.GetRect(MermaidsDreamSlotGameEnums.COORDS_AdditionalFS_FontRect).w);
 			pSprite_FreeSpinsTotal = PhantomSpriteFactory.CreateFontSprite(assetMap_MD.pFont_WSFS, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_WSFSTotal_FontRect), 0f, "0", c.GetRect(MermaidsDreamSlotGameEnums.COORDS_WSFSTotal_FontRect).w);
 			pSprite_BonusGuarantee = PhantomSpriteFactory.CreateTextureSprite(pAssetMap_Blade.pTexture_BonusGuarantee, c.GetMidPoint(MermaidsDreamSlotGameEnums.COORDS_WinstackCenterText_), 0f);
+			pSample_BonusGuarantee = assetMap_MD.pSample_BonusGuarantee;
 			pSprite_Celebration = new PhantomSprite();
 
 			AddLandingEffects(MermaidsDreamSlotGameEnums.SYMBOL_BASE_SHIPA, assetMap_MD.pPart_WildTop);
@@ -715,25 +715,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 				pSymbols_Main[iWild].SetWildBehavior(true, false);
 				pSymbols_Free[iWild + MermaidsDreamSlotGameEnums.SYMBOL_BASE_COUNT].SetWildBehavior(true, false);
 			}
-			SetBonus(pSymbols_Main, MermaidsDreamSlotGameEnums.SYMBOL_BASE_WATERFALLA);
-			SetBonus(pSymbols_Main, MermaidsDreamSlotGameEnums.SYMBOL_BASE_WATERFALLB);
-			SetBonus(pSymbols_Free, MermaidsDreamSlotGameEnums.SYMBOL_FREE_WATERFALLA);
-			SetBonus(pSymbols_Free, MermaidsDreamSlotGameEnums.SYMBOL_FREE_WATERFALLB);
+			SetScatterBonus(pSymbols_Main, MermaidsDreamSlotGameEnums.SYMBOL_BASE_WATERFALLA);
+			SetScatterBonus(pSymbols_Main, MermaidsDreamSlotGameEnums.SYMBOL_BASE_WATERFALLB);
+			SetScatterBonus(pSymbols_Free, MermaidsDreamSlotGameEnums.SYMBOL_FREE_WATERFALLA);
+			SetScatterBonus(pSymbols_Free, MermaidsDreamSlotGameEnums.SYMBOL_FREE_WATERFALLB);
 		}
 
 		private void SetTallPair(HydraSymbol[] symbols, int iTop, int iBottom)
 		{
 			symbols[iTop].AddTallSymbolPiece(iBottom);
 			symbols[iBottom].AddTallSymbolPiece(iTop);
-		}
-
-		private void SetBonus(HydraSymbol[] symbols, int iSymbol)
-		{
-			symbols[iSymbol].SetWildBehavior(false, false);
-			symbols[iSymbol].SetIsBonusSymbol(true);
-			symbols[iSymbol].SetIsScatterSymbol(true);
-			symbols[iSymbol].SetScattersMustBeAdjacentBehavior(false);
-			symbols[iSymbol].SetRenderBehavior(true, true);
 		}
 
 		public override void InitPaylineRenderer()
@@ -908,11 +899,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 		protected override void InitFSTransIn()
 		{
 			base.InitFSTransIn();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			SetBonusGuaranteeOffset(0);
-			bTransInShowingAward = false;
+			float fStartTime = ShowBonusTriggered();
 			(GetReelSet(MermaidsDreamSlotGameEnums.REELSET_FREE) as MermaidsDreamReelSet).SetIsDoingTransinAnimation(true);
-			pSprite_BonusTriggered.QueueFade(fStartTime, 0f, 1f, 250f);
 			if (!bInstaSpinsEnabled)
 			{
 				assetMap_MD.pSample_FSIntro.Play();
@@ -962,33 +950,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 		protected override void InitFSTransOut()
 		{
 			base.InitFSTransOut();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			bUseBonusGuarantee = m_i64FreeSpinWinAmount + i64BonusGuaranteeOffset < GetBonusGuarantee();
+			float fStartTime = PlayFreeSpinsEnding(assetMap_MD.pSample_FSEnd, 2250f);
 			pSprite_FreeSpinsTotal.SetText(MermaidsDreamUtil.GetMoneyStringFromPennies(m_i64FreeSpinWinAmount, true, false, 1, m_iBetPerLine));
 			pSprite_FreeSpinsTotal.QueueFade(fStartTime, 0f, 1f, 250f);
 			pSprite_FreeSpinsTotal.QueueFade(fStartTime + 2000f, 1f, 0f, 250f);
-			pSlotCelebrationManager.StopFreeSpinMusic(0);
-			if (!bInstaSpinsEnabled)
-			{
-				assetMap_MD.pSample_FSEnd.Play();
-				pSprite_Timer.QueueDummyAction(fStartTime, 2250f);
-			}
-		}
-
-		protected override void UpdateFSTransOut()
-		{
-			if (!pSprite_Timer.ActionsComplete())
-			{
-				return;
-			}
-			if (bUseBonusGuarantee)
-			{
-				float fStartTime = PhantomUtil.PhantomGetTimeMS();
-				pSprite_BonusGuarantee.QueueFade(fStartTime, 0f, 1f, 100f);
-				pSprite_BonusGuarantee.QueueFade(fStartTime + 3000f, 1f, 0f, 100f);
-				assetMap_MD.pSample_BonusGuarantee.Play();
-			}
-			CheckPayoutStatus();
 		}
 
 		/// <summary>The guaranteed free spin win: the math's bonus guarantee times the total bet.</summary>

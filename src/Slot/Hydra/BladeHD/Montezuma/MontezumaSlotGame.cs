@@ -71,7 +71,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 		private PhantomSprite pSprite_Multiplier;
 		private PhantomSprite[] pSprites_MoreFreeSpins;
 		private PhantomSprite[] pSprites_FreeSpinsInfo;
-		private PhantomSprite pSprite_BonusGuarantee;
 
 		public MontezumaSlotGame() : base()
 		{
@@ -155,6 +154,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 			pSprite_Celebration = PhantomSpriteFactory.CreateParticleSprite(assetMap_MZ.pPart_FlameTransition, _CENTER);
 			pSprite_FlameTransition = pSprite_Celebration;
 			pSprite_BonusGuarantee = PhantomSpriteFactory.CreateTextureSprite(assetMap_MZ.pTexture_CEL_B0_Over_BonusGuarantee_Small, c.GetMidPoint(COORD_BONUS_GUARANTEE), 0f);
+			pSample_BonusGuarantee = assetMap_MZ.pSample_BonusGuarantee;
 
 			PhantomTexture[] more = new PhantomTexture[] { assetMap_MZ.pTexture_INF_FS_Over_L3_MoreFreeSpins_Main, assetMap_MZ.pTexture_INF_FS_Over_L3_MoreFreeSpins_Top, assetMap_MZ.pTexture_INF_FS_Over_L3_MoreFreeSpins_Bottom };
 			pSprites_MoreFreeSpins = new PhantomSprite[more.Length];
@@ -221,16 +221,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 
 		protected override void InitSymbolLists()
 		{
-			PhantomRect symbolRect = assetMap_MZ.cl_Montezuma.GetRect(COORD_SYMBOL);
-			pSymbols_Main = new HydraSymbol[SYMBOL_COUNT];
-			pSymbols_Free = new HydraSymbol[SYMBOL_COUNT];
-			for (int i = 0; i < SYMBOL_COUNT; i++)
-			{
-				pSymbols_Main[i] = new HydraSymbol(i, assetMap_MZ.pAnim_MainSymbols[i], symbolRect.w, symbolRect.h);
-				pSymbols_Free[i] = new HydraSymbol(i, assetMap_MZ.pAnim_MainSymbols[i], symbolRect.w, symbolRect.h);
-				pSymbols_Main[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
-				pSymbols_Free[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
-			}
+			CreateSymbolLists(assetMap_MZ.cl_Montezuma.GetRect(COORD_SYMBOL), SYMBOL_COUNT, assetMap_MZ.pAnim_MainSymbols, assetMap_MZ.pAnim_MainSymbols);
 			HydraSymbol[][] sets = new HydraSymbol[][] { pSymbols_Main, pSymbols_Free };
 			foreach (HydraSymbol[] syms in sets)
 			{
@@ -428,13 +419,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 		protected override void InitFSTransIn()
 		{
 			base.InitFSTransIn();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			SetBonusGuaranteeOffset(0);
-			bTransInShowingAward = false;
+			float fStartTime = ShowBonusTriggered();
 			iTransInStep = TRANS_IN_TRIGGERED;
 			pWheel_FreeSpins.SetInstaSpinsEnabled(bInstaSpinsEnabled);
 			pWheel_Multiplier.SetInstaSpinsEnabled(bInstaSpinsEnabled);
-			pSprite_BonusTriggered.QueueFade(fStartTime, 0f, 1f, 250f);
 			if (!bInstaSpinsEnabled)
 			{
 				assetMap_MZ.pSample_MontFireball.Play();
@@ -516,30 +504,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 		protected override void InitFSTransOut()
 		{
 			base.InitFSTransOut();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			bUseBonusGuarantee = m_i64FreeSpinWinAmount + i64BonusGuaranteeOffset < GetBonusGuarantee();
-			pSlotCelebrationManager.StopFreeSpinMusic(0);
-			if (!bInstaSpinsEnabled)
-			{
-				assetMap_MZ.pSample_MontezumaMusicEnding.Play();
-				pSprite_Timer.QueueDummyAction(fStartTime, 1500f);
-			}
-		}
-
-		protected override void UpdateFSTransOut()
-		{
-			if (!pSprite_Timer.ActionsComplete())
-			{
-				return;
-			}
-			if (bUseBonusGuarantee)
-			{
-				float fStartTime = PhantomUtil.PhantomGetTimeMS();
-				pSprite_BonusGuarantee.QueueFade(fStartTime, 0f, 1f, 100f);
-				pSprite_BonusGuarantee.QueueFade(fStartTime + 3000f, 1f, 0f, 100f);
-				assetMap_MZ.pSample_BonusGuarantee.Play();
-			}
-			CheckPayoutStatus();
+			PlayFreeSpinsEnding(assetMap_MZ.pSample_MontezumaMusicEnding, 1500f);
 		}
 
 		/// <summary>The guaranteed free spin win: the math's bonus guarantee times the total bet.</summary>

@@ -40,7 +40,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 
 		private PhantomSprite[] pSprites_Info;
 		private PhantomSprite pSprite_TallyPays;
-		private PhantomSprite pSprite_BonusGuarantee;
 
 		private int iInfoIndex = 0;
 
@@ -99,36 +98,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 			pSprite_TouchToStart = PhantomSpriteFactory.CreateTextureSprite(assetMap_RS.pTexture_INF_FS_Text_Touch2Start, c.GetMidPoint(COORD_TOUCH_TO_START), 0f);
 			pSprite_TallyPays = PhantomSpriteFactory.CreateTextureSprite(assetMap_RS.pTexture_INF_FS_Text_Tally_Pays, c.GetMidPoint(COORD_TALLY_PAYS), 0f);
 			pSprite_BonusGuarantee = PhantomSpriteFactory.CreateTextureSprite(pAssetMap_Blade.pTexture_BonusGuarantee, c.GetMidPoint(COORD_BONUS_GUARANTEE), 0f);
+			pSample_BonusGuarantee = assetMap_RS.pSample_BonusGuarantee;
 			pSprite_Celebration = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap_RS.CEL_FS_Over_8_AECompData, _CENTER, 0f);
 		}
 
 		protected override void InitSymbolLists()
 		{
-			PhantomRect symbolRect = assetMap_RS.cl_RS.GetRect(COORD_SYMBOL);
-			pSymbols_Main = new HydraSymbol[SYMBOL_COUNT];
-			pSymbols_Free = new HydraSymbol[SYMBOL_COUNT];
-
-			for (int i = 0; i < SYMBOL_COUNT; i++)
-			{
-				pSymbols_Main[i] = new HydraSymbol(i, assetMap_RS.pAnim_MainSymbols[i], symbolRect.w, symbolRect.h);
-				pSymbols_Free[i] = new HydraSymbol(i, assetMap_RS.pAnim_MainSymbols[i], symbolRect.w, symbolRect.h);
-				pSymbols_Main[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
-				pSymbols_Free[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
-			}
-
+			InitSymbolLists(assetMap_RS.cl_RS.GetRect(COORD_SYMBOL), SYMBOL_COUNT, assetMap_RS.pAnim_MainSymbols, assetMap_RS.pAnim_MainSymbols, SYMBOL_WILD, SYMBOL_BONUS);
 			// The girl is one symbol over two rows: each piece is the other's tall piece.
 			HydraSymbol[][] sets = new HydraSymbol[][] { pSymbols_Main, pSymbols_Free };
 			foreach (HydraSymbol[] syms in sets)
 			{
 				syms[SYMBOL_GIRL_TOP].AddTallSymbolPiece(SYMBOL_GIRL_BOT);
 				syms[SYMBOL_GIRL_BOT].AddTallSymbolPiece(SYMBOL_GIRL_TOP);
-				syms[SYMBOL_WILD].SetWildBehavior(true, false);
 				syms[SYMBOL_WILD].SetAECompAsSymbolAnimation(assetMap_RS.SYM_XX_Wild_AECompData);
-				syms[SYMBOL_BONUS].SetWildBehavior(false, false);
-				syms[SYMBOL_BONUS].SetIsBonusSymbol(true);
-				syms[SYMBOL_BONUS].SetIsScatterSymbol(true);
-				syms[SYMBOL_BONUS].SetScattersMustBeAdjacentBehavior(false);
-				syms[SYMBOL_BONUS].SetRenderBehavior(true, true);
 				syms[SYMBOL_BONUS].SetAECompAsSymbolAnimation(assetMap_RS.SYM_XX_Bonus_Hit_AECompData);
 			}
 		}
@@ -262,10 +245,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 		protected override void InitFSTransIn()
 		{
 			base.InitFSTransIn();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			SetBonusGuaranteeOffset(0);
-			bTransInShowingAward = false;
-			pSprite_BonusTriggered.QueueFade(fStartTime, 0f, 1f, 250f);
+			float fStartTime = ShowBonusTriggered();
 			if (!bInstaSpinsEnabled)
 			{
 				assetMap_RS.pSample_RS_BONUS_INTRO_V4.Play();
@@ -282,7 +262,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 			base.InitFSTransOut();
 			float fStartTime = PhantomUtil.PhantomGetTimeMS();
 			long lTotalBet = GetTotalBetAmount(false);
-			bUseBonusGuarantee = m_i64FreeSpinWinAmount + i64BonusGuaranteeOffset < GetBonusGuarantee();
 
 			AnimatingAEComposition pCel = null;
 			if (m_i64FreeSpinWinAmount >= 15 * lTotalBet)
@@ -305,28 +284,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 			}
 			pSprite_TallyPays.QueueFade(fStartTime, 0f, 1f, 250f);
 			pSprite_TallyPays.QueueFade(fStartTime + fDuration, 1f, 0f, 250f);
-			pSlotCelebrationManager.StopFreeSpinMusic(0);
-			if (!bInstaSpinsEnabled)
-			{
-				assetMap_RS.pSample_RS_BONUS_OUTRO_V4.Play();
-				pSprite_Timer.QueueDummyAction(fStartTime, fDuration);
-			}
-		}
-
-		protected override void UpdateFSTransOut()
-		{
-			if (!pSprite_Timer.ActionsComplete())
-			{
-				return;
-			}
-			if (bUseBonusGuarantee)
-			{
-				float fStartTime = PhantomUtil.PhantomGetTimeMS();
-				pSprite_BonusGuarantee.QueueFade(fStartTime, 0f, 1f, 100f);
-				pSprite_BonusGuarantee.QueueFade(fStartTime + 3000f, 1f, 0f, 100f);
-				assetMap_RS.pSample_BonusGuarantee.Play();
-			}
-			CheckPayoutStatus();
+			PlayFreeSpinsEnding(assetMap_RS.pSample_RS_BONUS_OUTRO_V4, fDuration);
 		}
 
 		/// <summary>The guaranteed free spin win: the math's bonus guarantee times the total bet.</summary>

@@ -158,31 +158,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 
 		protected override void InitSymbolLists()
 		{
-			PhantomRect symbolRect = GetCoordLoader().GetRect(COORD_SYMBOL);
-			pSymbols_Main = new HydraSymbol[SYMBOL_COUNT];
-			pSymbols_Free = new HydraSymbol[SYMBOL_COUNT];
-
+			AnimatingTileMap[] main = new AnimatingTileMap[SYMBOL_COUNT];
+			AnimatingTileMap[] free = new AnimatingTileMap[SYMBOL_COUNT];
 			for (int i = 0; i < SYMBOL_COUNT; i++)
 			{
 				// The asset map gives no still art to the symbols the reels never show (and the free
 				// set none past the wild): a blank one, or the base symbol's.
-				AnimatingTileMap main = assetMap_WYF.pAnimTileMap_MainStaticSymbols[i] ?? new AnimatingTileMap(null);
-				AnimatingTileMap free = i < assetMap_WYF.pAnimTileMap_FreeStaticSymbols.Length && assetMap_WYF.pAnimTileMap_FreeStaticSymbols[i] != null ? assetMap_WYF.pAnimTileMap_FreeStaticSymbols[i] : main;
-				pSymbols_Main[i] = new HydraSymbol(i, main, symbolRect.w, symbolRect.h);
-				pSymbols_Free[i] = new HydraSymbol(i, free, symbolRect.w, symbolRect.h);
-				pSymbols_Main[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
-				pSymbols_Free[i].SetSymbolPay(mathModel.GetHydraSymbolPays(i));
+				main[i] = assetMap_WYF.pAnimTileMap_MainStaticSymbols[i] ?? new AnimatingTileMap(null);
+				free[i] = i < assetMap_WYF.pAnimTileMap_FreeStaticSymbols.Length && assetMap_WYF.pAnimTileMap_FreeStaticSymbols[i] != null ? assetMap_WYF.pAnimTileMap_FreeStaticSymbols[i] : main[i];
 			}
+			InitSymbolLists(GetCoordLoader().GetRect(COORD_SYMBOL), SYMBOL_COUNT, main, free, WishingYouFortunesSlotEnums.SYMBOL_WILD, WishingYouFortunesSlotEnums.SYMBOL_BONUS);
 
 			HydraSymbol[][] sets = new HydraSymbol[][] { pSymbols_Main, pSymbols_Free };
 			foreach (HydraSymbol[] syms in sets)
 			{
-				syms[WishingYouFortunesSlotEnums.SYMBOL_WILD].SetWildBehavior(true, false);
-				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS].SetWildBehavior(false, false);
-				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS].SetIsBonusSymbol(true);
-				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS].SetIsScatterSymbol(true);
-				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS].SetScattersMustBeAdjacentBehavior(false);
-				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS].SetRenderBehavior(true, true);
 				syms[WishingYouFortunesSlotEnums.SYMBOL_WILD_SPECIAL].SetWildBehavior(true, false);
 				syms[WishingYouFortunesSlotEnums.SYMBOL_WILD_SPECIAL].SetAECompAsSymbolAnimation(assetMap_WF.pAeComp_WildSymbol);
 				syms[WishingYouFortunesSlotEnums.SYMBOL_BONUS_SPECIAL].SetWildBehavior(true, false);
@@ -466,12 +455,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 		protected override void InitFSTransIn()
 		{
 			base.InitFSTransIn();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			SetBonusGuaranteeOffset(0);
-			bTransInShowingAward = false;
+			float fStartTime = ShowBonusTriggered();
 			iTransInStep = TRANS_IN_TRIGGERED;
 			iTriggerBonusSymbols = GetTotalNumberOfBonusSymbolsOnReels(GetAppropriateReelSet());
-			pSprite_BonusTriggered.QueueFade(fStartTime, 0f, 1f, 250f);
 			pPickController.ResetGFX();
 			pSprite_Timer.QueueDummyAction(fStartTime, bInstaSpinsEnabled ? 10f : 1000f + pPickController.PlayIntro(fStartTime));
 		}
@@ -572,22 +558,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 		protected override void InitFSTransOut()
 		{
 			base.InitFSTransOut();
-			float fStartTime = PhantomUtil.PhantomGetTimeMS();
-			bUseBonusGuarantee = m_i64FreeSpinWinAmount + i64BonusGuaranteeOffset < GetBonusGuarantee();
-			pSlotCelebrationManager.StopFreeSpinMusic(0);
-			if (!bInstaSpinsEnabled)
-			{
-				assetMap_WYF.pSample_FortuneOutro.Play();
-				pSprite_Timer.QueueDummyAction(fStartTime, 1500f);
-			}
-		}
-
-		protected override void UpdateFSTransOut()
-		{
-			if (pSprite_Timer.ActionsComplete())
-			{
-				CheckPayoutStatus();
-			}
+			PlayFreeSpinsEnding(assetMap_WYF.pSample_FortuneOutro, 1500f);
 		}
 
 		/// <summary>The guaranteed free spin win: the math's bonus guarantee times the total bet.</summary>
