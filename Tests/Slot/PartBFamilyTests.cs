@@ -6,6 +6,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Blade;
+using RENNOTIA.Foundation.Slot.Hydra.BladeHD;
 using RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD;
@@ -23,6 +24,34 @@ using Xunit;
 
 public class PartBFamilyTests
 {
+	static readonly BindingFlags Own = BindingFlags.Instance | BindingFlags.NonPublic;
+
+	/// <summary>
+	/// Lands a Blade HD free spin game's main reels (the first iBonusReels on iBonus, the others
+	/// on iOther, in row iRow) and runs until the free spins' award shows.
+	/// </summary>
+	static void SpinToTheFreeSpinsAward(SGSlotGameInterface slot, HydraBladeHDFreeSpinSlotGame game, int iBonusReels, int iBonus, int iOther, int iRow)
+	{
+		FieldInfo showingAward = typeof(HydraBladeHDFreeSpinSlotGame).GetField("bTransInShowingAward", Own);
+		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i < iBonusReels ? iBonus : iOther, iRow) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => (bool)showingAward.GetValue(game), 20000));
+	}
+
+	/// <summary>After a touch the game has iSpins free spins on its free reels; the test's listeners and bundles go.</summary>
+	static void TouchToStartTheFreeSpinsOnTheFreeReels(SGSlotGameInterface slot, HydraBladeHDFreeSpinSlotGame game, int iSpins)
+	{
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.Equal(iSpins, (int)typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", Own).GetValue(game));
+		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 	private static void AddBundles(params string[] names)
 	{
 		foreach (string name in names)
@@ -308,27 +337,13 @@ public class PartBFamilyTests
 	{
 		SGSlotGameInterface slot;
 		MontezumaSlotGame game = PartDFamilyTests.LoadGame<HDSlotMontezumaGameController, MontezumaSlotGame>(out slot, "HydraBase", "HydraBladeHD", "Montezuma");
-		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
-		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", own);
-		FieldInfo showingAward = typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraBladeHDFreeSpinSlotGame).GetField("bTransInShowingAward", own);
-		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
-		int[][] stops = new int[reels.GetNumberOfReels()][];
-		for (int i = 0; i < stops.Length; i++)
-			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i < 3 ? 11 : 0, 1) };
-		reels.CheatAllReels(stops);
-		reels.SetReelsToCheat();
-		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => (bool)showingAward.GetValue(game), 20000));
-		int iFreeSpinStop = (int)typeof(MontezumaSlotGame).GetField("iFreeSpinWheelStop", own).GetValue(game);
-		int iMultiplierStop = (int)typeof(MontezumaSlotGame).GetField("iMultiplierWheelStop", own).GetValue(game);
+		SpinToTheFreeSpinsAward(slot, game, 3, 11, 0, 1);
+		int iFreeSpinStop = (int)typeof(MontezumaSlotGame).GetField("iFreeSpinWheelStop", Own).GetValue(game);
+		int iMultiplierStop = (int)typeof(MontezumaSlotGame).GetField("iMultiplierWheelStop", Own).GetValue(game);
 		MontezumaMathModel math = (MontezumaMathModel)game.mathModel;
 
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
-		Assert.Equal(math.GetWheelPrize(false, iFreeSpinStop), (int)freeSpins.GetValue(game));
+		TouchToStartTheFreeSpinsOnTheFreeReels(slot, game, math.GetWheelPrize(false, iFreeSpinStop));
 		Assert.Equal(math.GetWheelPrize(true, iMultiplierStop), game.GetMultiplierForPayout());
-		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
 	/// <summary>
@@ -369,26 +384,12 @@ public class PartBFamilyTests
 	{
 		SGSlotGameInterface slot;
 		PirateQueenHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPirateQueenHDGameController, PirateQueenHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "PirateQueenHD");
-		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
-		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", own);
-		FieldInfo showingAward = typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraBladeHDFreeSpinSlotGame).GetField("bTransInShowingAward", own);
-		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
-		int[][] stops = new int[reels.GetNumberOfReels()][];
-		for (int i = 0; i < stops.Length; i++)
-			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i < 3 ? 14 : 1, 2) };
-		reels.CheatAllReels(stops);
-		reels.SetReelsToCheat();
-		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => (bool)showingAward.GetValue(game), 20000));
+		SpinToTheFreeSpinsAward(slot, game, 3, 14, 1, 2);
 
-		int iShips = (int)typeof(HydraBladeSlotGame).GetMethod("GetTotalNumberOfBonusSymbolsOnReels", own).Invoke(game, new object[] { HydraBladeSlotGameEnums.REEL_SET_MAIN });
+		int iShips = (int)typeof(HydraBladeSlotGame).GetMethod("GetTotalNumberOfBonusSymbolsOnReels", Own).Invoke(game, new object[] { HydraBladeSlotGameEnums.REEL_SET_MAIN });
 		Assert.True(iShips >= 3);
 
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
-		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(iShips), (int)freeSpins.GetValue(game));
-		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		TouchToStartTheFreeSpinsOnTheFreeReels(slot, game, game.mathModel.GetNumberOfInitialFreeSpins(iShips));
 	}
 
 	/// <summary>

@@ -22,8 +22,8 @@ public class PartFHydraGameTests
 	}
 
 	/// <summary>
-	/// Runs the spin to its end, the user tapping every two seconds (the board's dice wait for a
-	/// touch); fails on an exception.
+	/// Runs the spin to its end, the user tapping every 60 engine frames (the board's dice wait for
+	/// a touch); fails on an exception.
 	/// </summary>
 	static void RunSpinTapping(SGSlotGameInterface slot)
 	{
@@ -33,10 +33,10 @@ public class PartFHydraGameTests
 		Application.LogCallback logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
 		Application.logMessageReceived += logged;
 		slot.Spin();
-		float fSince = Time.time;
+		int iFrames = 0;
 		bool bDone = EngineHost.RunUntil(() =>
 		{
-			if (Time.time - fSince > 2f) { Tap(); fSince = Time.time; }
+			if (++iFrames % 60 == 0) Tap();
 			return ready > 0;
 		}, 200000);
 		Application.logMessageReceived -= logged;

@@ -35,6 +35,24 @@ public class PartGFamilyTests
 		Assert.True(EngineHost.RunUntil(() => iSpinsEnded == 1, 600));
 	}
 
+	/// Reel 0 stops on the top of the game's two-row figure and the next iBonusReels reels on the
+	/// bonus symbol: the figure's reel turns into its wild forms (iFirstWild on) before the pays,
+	/// the bonus symbols give the math's free spins on a touch on the free set, and they play out.
+	void AFigureReelTurnsWildAndBonusSymbolsGiveFreeSpins(SGSlotGameInterface slot, HydraReelSlotGame game, int iMainSet, int iFreeSet, int iFigureTop, int iBonus, int iFirstWild, int iBonusReels)
+	{
+		HydraReelSet reels = game.GetReelSet(iMainSet);
+		SpinTo(slot, reels, i => reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i == 0 ? iFigureTop : iBonus, 1), iBonusReels + 1);
+		EngineHost.RunFrames(100);
+		for (int iRow = 1; iRow <= 2; iRow++)
+			Assert.True(reels.GetSymbolImageIndex(0, iRow) >= iFirstWild);
+
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.True((int)FreeSpins.GetValue(game) >= game.mathModel.GetNumberOfInitialFreeSpins(iBonusReels) - 1);
+		Assert.True(game.GetReelSet(iFreeSet).GetIsActive());
+
+		PlayOutTheFreeSpins(reels);
+	}
+
 	/// The free spins play out and the base reels come back.
 	void PlayOutTheFreeSpins(HydraReelSet reels)
 	{
@@ -83,19 +101,8 @@ public class PartGFamilyTests
 	{
 		SGSlotGameInterface slot;
 		ZeusIIISlotGame game = PartDFamilyTests.LoadGame<SDSlotZeusIIIGameController, ZeusIIISlotGame>(out slot, "HydraBase", "TORVOVANReelBoostSlotGame", "ZeusIII");
-		HydraReelSet reels = game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_MAIN);
-
 		// Reel 0 stops on the top of its Zeus figure (its two rows), reels 1 and 2 on a bonus.
-		SpinTo(slot, reels, i => reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i == 0 ? ZeusIIISlotEnums.SYMBOL_ZEUS_TOP : ZeusIIISlotEnums.SYMBOL_BONUS, 1), 3);
-		EngineHost.RunFrames(100);
-		for (int iRow = 1; iRow <= 2; iRow++)
-			Assert.True(reels.GetSymbolImageIndex(0, iRow) >= ZeusIIISlotEnums.SYMBOL_ZEUS_WILD);
-
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
-		Assert.True((int)FreeSpins.GetValue(game) >= game.mathModel.GetNumberOfInitialFreeSpins(2) - 1);
-		Assert.True(game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_FREE).GetIsActive());
-
-		PlayOutTheFreeSpins(reels);
+		AFigureReelTurnsWildAndBonusSymbolsGiveFreeSpins(slot, game, TORVOVANReelBoostSlotGame.REEL_SET_MAIN, TORVOVANReelBoostSlotGame.REEL_SET_FREE, ZeusIIISlotEnums.SYMBOL_ZEUS_TOP, ZeusIIISlotEnums.SYMBOL_BONUS, ZeusIIISlotEnums.SYMBOL_ZEUS_WILD, 2);
 	}
 
 	/// <summary>
@@ -150,19 +157,8 @@ public class PartGFamilyTests
 	{
 		SGSlotGameInterface slot;
 		WildShootoutSlotGameHD game = PartDFamilyTests.LoadGame<SlotWildShootoutGameControllerHD, WildShootoutSlotGameHD>(out slot, "HydraBase", "HydraReelBoostHD", "WildShootoutHD");
-		HydraReelSet reels = game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_MAIN);
-
 		// Reel 0 stops on the top of the sheriff's figure (its two rows), reels 1 to 3 on a badge.
-		SpinTo(slot, reels, i => reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i == 0 ? WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP : WildShootoutSlotEnumsHD.SYMBOL_BONUS, 1), 4);
-		EngineHost.RunFrames(100);
-		for (int iRow = 1; iRow <= 2; iRow++)
-			Assert.True(reels.GetSymbolImageIndex(0, iRow) >= WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_WILD);
-
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
-		Assert.True((int)FreeSpins.GetValue(game) >= game.mathModel.GetNumberOfInitialFreeSpins(3) - 1);
-		Assert.True(game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_FREE).GetIsActive());
-
-		PlayOutTheFreeSpins(reels);
+		AFigureReelTurnsWildAndBonusSymbolsGiveFreeSpins(slot, game, HydraReelBoostSlotGameHD.REEL_SET_MAIN, HydraReelBoostSlotGameHD.REEL_SET_FREE, WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP, WildShootoutSlotEnumsHD.SYMBOL_BONUS, WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_WILD, 3);
 	}
 
 	/// <summary>
