@@ -222,6 +222,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			pListReelSets.Add(reelSet);
 		}
 
+		/// <summary>Each sprite updated and drawn, in the order given.</summary>
+		protected static void UpdateAndDraw(params PhantomSprite[] sprites)
+		{
+			foreach (PhantomSprite sprite in sprites)
+			{
+				sprite.Update();
+				sprite.Draw();
+			}
+		}
+
 		/// <summary>Shows and runs one of the two sets, the other hidden and still.</summary>
 		protected void ActivateReelSet(int iSetID)
 		{

@@ -167,12 +167,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		/// <summary>The game's plates and win stack, and over them the jackpots' meters and glows.</summary>
 		public override void RenderReelPlateLayer()
 		{
-			PhantomSprite[] plates = new PhantomSprite[] { pSprite_ReelPlate, pSprite_ReelPlateFS, pSprite_Logo };
-			foreach (PhantomSprite sprite in plates)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprite_ReelPlate, pSprite_ReelPlateFS, pSprite_Logo);
 			pNewWinstack.Update();
 			pNewWinstack.Draw();
 			for (int i = 0; i < pSprites_JackpotMeters.Length; i++)
@@ -203,12 +198,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			}
 			pSprite_JackpotWin.Update();
 			pSprite_JackpotWin.Draw();
-			PhantomSprite[] banners = new PhantomSprite[] { pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart };
-			foreach (PhantomSprite sprite in banners)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart);
 		}
 
 		public override void RenderGameOverlay()

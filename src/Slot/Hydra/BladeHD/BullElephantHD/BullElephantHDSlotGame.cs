@@ -174,24 +174,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 			{
 				pWinstack.Draw();
 			}
-			PhantomSprite[] info = new PhantomSprite[] { pSprite_Logo, pSprite_WinUpTo, pSprite_RandomWild };
-			foreach (PhantomSprite sprite in info)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprite_Logo, pSprite_WinUpTo, pSprite_RandomWild);
 			base.RenderReelPlateLayer();
 		}
 
 		public override void RenderGameLogoAndInfoBanners()
 		{
 			base.RenderGameLogoAndInfoBanners();
-			PhantomSprite[] banners = new PhantomSprite[] { pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart };
-			foreach (PhantomSprite sprite in banners)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart);
 		}
 
 		public override void RenderGameOverlay()

@@ -203,23 +203,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 			{
 				pWinstack.Draw();
 			}
-			foreach (PhantomSprite sprite in pSprites_Info)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprites_Info);
 			base.RenderReelPlateLayer();
 		}
 
 		public override void RenderGameLogoAndInfoBanners()
 		{
 			base.RenderGameLogoAndInfoBanners();
-			PhantomSprite[] banners = new PhantomSprite[] { pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_TouchToStart, pSprite_RespinLogo };
-			foreach (PhantomSprite sprite in banners)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_TouchToStart, pSprite_RespinLogo);
 		}
 
 		public override void RenderGameOverlay()

@@ -804,12 +804,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 
 		public override void RenderReelPlateLayer()
 		{
-			PhantomSprite[] plate = new PhantomSprite[] { pSprite_Background, pSprite_BackgroundFS, pSprite_ReelPlate, pSprite_WinstackPanel, pSprite_WinstackReelFrame };
-			foreach (PhantomSprite sprite in plate)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprite_Background, pSprite_BackgroundFS, pSprite_ReelPlate, pSprite_WinstackPanel, pSprite_WinstackReelFrame);
 			if (pWinstack != null)
 			{
 				pWinstack.Draw();
@@ -820,30 +815,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 		public override void RenderGameLogoAndInfoBanners()
 		{
 			base.RenderGameLogoAndInfoBanners();
-			PhantomSprite[] banners = new PhantomSprite[] { pSprite_Logo, pSprite_FSLogo, pSprite_BonusTriggered, pSprite_FreeSpinsTotal, pSprite_BonusGuarantee };
-			foreach (PhantomSprite sprite in banners)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprite_Logo, pSprite_FSLogo, pSprite_BonusTriggered, pSprite_FreeSpinsTotal, pSprite_BonusGuarantee);
 		}
 
 		public override void RenderGameOverlay()
 		{
 			base.RenderGameOverlay();
-			PhantomSprite[] award = new PhantomSprite[] { pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_FreeSpinsText, pSprite_TouchToStart, pSprite_Retrigger, pSprite_RetriggerCount };
-			foreach (PhantomSprite sprite in award)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_FreeSpinsText, pSprite_TouchToStart, pSprite_Retrigger, pSprite_RetriggerCount);
 			foreach (PhantomSprite[] sprites in pDict_LandingEffects.Values)
 			{
-				foreach (PhantomSprite sprite in sprites)
-				{
-					sprite.Update();
-					sprite.Draw();
-				}
+				UpdateAndDraw(sprites);
 			}
 		}
 

@@ -294,11 +294,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 		{
 			pSprite_ReelPlate.Update();
 			pSprite_ReelPlate.Draw();
-			foreach (PhantomSprite sprite in pSprites_SymbolPlate)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprites_SymbolPlate);
 			pSprite_TempleGlows.Update();
 			pSprite_TempleGlows.Draw();
 			if (pWinstack != null)
@@ -315,17 +311,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 			base.RenderGameLogoAndInfoBanners();
 			pSprite_BottomBlocker.Update();
 			pSprite_BottomBlocker.Draw();
-			PhantomSprite[] banners = new PhantomSprite[] { pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart, pSprite_BonusGuarantee };
-			foreach (PhantomSprite sprite in banners)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
-			foreach (PhantomSprite sprite in pSprites_FreeSpinsInfo)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart, pSprite_BonusGuarantee);
+			UpdateAndDraw(pSprites_FreeSpinsInfo);
 			pSprite_Multiplier.Update();
 			pSprite_Multiplier.Draw();
 		}
@@ -349,11 +336,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 			}
 			pSprite_SmallWheelSheen.Update();
 			pSprite_SmallWheelSheen.Draw();
-			foreach (PhantomSprite sprite in pSprites_MoreFreeSpins)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprites_MoreFreeSpins);
 			pSprite_FlameTransition.Update();
 			pSprite_FlameTransition.Draw();
 		}

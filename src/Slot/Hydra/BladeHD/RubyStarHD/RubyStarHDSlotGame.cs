@@ -156,23 +156,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 			{
 				pWinstack.Draw();
 			}
-			for (int i = 0; i < pSprites_Info.Length; i++)
-			{
-				pSprites_Info[i].Update();
-				pSprites_Info[i].Draw();
-			}
+			UpdateAndDraw(pSprites_Info);
 			base.RenderReelPlateLayer();
 		}
 
 		public override void RenderGameLogoAndInfoBanners()
 		{
 			base.RenderGameLogoAndInfoBanners();
-			PhantomSprite[] banners = new PhantomSprite[] { pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_TouchToStart, pSprite_TallyPays };
-			foreach (PhantomSprite sprite in banners)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_TouchToStart, pSprite_TallyPays);
 		}
 
 		public override void RenderGameOverlay()

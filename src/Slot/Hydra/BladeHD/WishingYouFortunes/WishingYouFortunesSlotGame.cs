@@ -234,12 +234,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 
 		public override void RenderReelPlateLayer()
 		{
-			PhantomSprite[] plates = new PhantomSprite[] { pSprite_ReelPlate, assetMap_WYF.pSprite_FSReelPlate, assetMap_WYF.pSprite_ReelFrame, assetMap_WYF.pSprite_FSReelFrame };
-			foreach (PhantomSprite sprite in plates)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(pSprite_ReelPlate, assetMap_WYF.pSprite_FSReelPlate, assetMap_WYF.pSprite_ReelFrame, assetMap_WYF.pSprite_FSReelFrame);
 			pWinstack.Draw();
 			assetMap_WF.RenderReelPlateLayer();
 			base.RenderReelPlateLayer();
@@ -262,12 +257,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 		public override void RenderGameLogoAndInfoBanners()
 		{
 			base.RenderGameLogoAndInfoBanners();
-			PhantomSprite[] banners = new PhantomSprite[] { assetMap_WYF.pSprite_AllLinePayInfoText, pSprite_Multiplier, assetMap_WYF.pSprite_Retrigger, pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart };
-			foreach (PhantomSprite sprite in banners)
-			{
-				sprite.Update();
-				sprite.Draw();
-			}
+			UpdateAndDraw(assetMap_WYF.pSprite_AllLinePayInfoText, pSprite_Multiplier, assetMap_WYF.pSprite_Retrigger, pSprite_BonusTriggered, pSprite_FreeSpins, pSprite_FreeSpinsCount, pSprite_TouchToStart);
 		}
 
 		/// <summary>The pick is drawn over the game while it shows.</summary>
