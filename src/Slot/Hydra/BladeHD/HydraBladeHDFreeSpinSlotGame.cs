@@ -44,6 +44,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 		/// <summary>The game's coord file.</summary>
 		protected abstract CoordLoader GetCoordLoader();
 
+		/// <summary>The rects of iCount places of the coord file from iFirstCoord on (a win stack's mini reels).</summary>
+		protected PhantomArrayList<PhantomRect> GetCoordRects(int iFirstCoord, int iCount)
+		{
+			PhantomArrayList<PhantomRect> pRects = new PhantomArrayList<PhantomRect>();
+			for (int i = 0; i < iCount; i++)
+			{
+				pRects.Add(GetCoordLoader().GetRect(iFirstCoord + i));
+			}
+			return pRects;
+		}
+
 		/// <summary>The places in the coord file of the background, the reel frame and the first reel (most games' first three).</summary>
 		protected virtual int GetBackgroundCoord()
 		{

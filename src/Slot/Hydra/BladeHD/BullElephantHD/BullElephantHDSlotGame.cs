@@ -136,11 +136,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BullElephantHD
 		protected override void InitWinstack()
 		{
 			CoordLoader c = assetMap_BE.coordLoader;
-			PhantomArrayList<PhantomRect> pRects = new PhantomArrayList<PhantomRect>();
-			for (int i = 0; i < REEL_COUNT; i++)
-			{
-				pRects.Add(c.GetRect(COORD_WINSTACK_REEL_1 + i));
-			}
+			PhantomArrayList<PhantomRect> pRects = GetCoordRects(COORD_WINSTACK_REEL_1, REEL_COUNT);
 			pWinstack = new HydraWinstack(assetMap_BE.PLT_BG_Stack_Cover, c.GetRect(COORD_WINSTACK_PANEL), 1f);
 			pWinstack.InitGrid(assetMap_HydraBase.pTexture_whiteBox, c.GetRect(COORD_SYMBOL), pRects, ROW_COUNT, assetMap_BE.pTileMap_MiniReelText, 1f, c.GetRect(COORD_WINSTACK_MINI_TEXT), 0, 1, 2);
 			pWinstack.InitLineText(assetMap_BE.pFont_pays, c.GetRect(COORD_WINSTACK_LINE_TEXT), 0.5f);

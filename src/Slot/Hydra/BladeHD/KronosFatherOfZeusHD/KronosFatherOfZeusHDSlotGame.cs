@@ -172,11 +172,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD
 		protected override void InitWinstack()
 		{
 			CoordLoader c = assetMap_KFZ.coordLoader;
-			PhantomArrayList<PhantomRect> pRects = new PhantomArrayList<PhantomRect>();
-			for (int i = 0; i < REEL_COUNT; i++)
-			{
-				pRects.Add(c.GetRect(COORD_WINSTACK_REEL_1 + i));
-			}
+			PhantomArrayList<PhantomRect> pRects = GetCoordRects(COORD_WINSTACK_REEL_1, REEL_COUNT);
 			pWinstack = new HydraWinstack(assetMap_KFZ.pTexture_WintackGridOverlay, c.GetRect(COORD_WINSTACK_PANEL), 1f);
 			pWinstack.InitGridWithPhantomFont(assetMap_KFZ.pTexture_WintackCell, c.GetRect(COORD_SYMBOL), pRects, ROW_COUNT, assetMap_KFZ.pFont_Winstack_Tally, 0.5f, c.GetRect(COORD_WINSTACK_LINE_TEXT), 0, 1, 2);
 			pWinstack.InitLineText(assetMap_KFZ.pFont_Winstack_Tally, c.GetRect(COORD_WINSTACK_LINE_TEXT), 0.5f);

@@ -241,11 +241,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 		protected override void InitWinstack()
 		{
 			CoordLoader c = assetMap_MZ.cl_Montezuma;
-			PhantomArrayList<PhantomRect> pRects = new PhantomArrayList<PhantomRect>();
-			for (int i = 0; i < REEL_COUNT; i++)
-			{
-				pRects.Add(c.GetRect(COORD_WINSTACK_REEL_1 + i));
-			}
+			PhantomArrayList<PhantomRect> pRects = GetCoordRects(COORD_WINSTACK_REEL_1, REEL_COUNT);
 			PhantomArrayList<PhantomPoint> pCaptions = new PhantomArrayList<PhantomPoint>();
 			for (int i = 0; i < assetMap_MZ.pTexture_miniReelTextTextures.Length; i++)
 			{

@@ -126,11 +126,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD
 		protected override void InitWinstack()
 		{
 			CoordLoader c = assetMap_RS.cl_RS;
-			PhantomArrayList<PhantomRect> pRects = new PhantomArrayList<PhantomRect>();
-			for (int i = 0; i < REEL_COUNT; i++)
-			{
-				pRects.Add(c.GetRect(COORD_WINSTACK_REEL_1 + i));
-			}
+			PhantomArrayList<PhantomRect> pRects = GetCoordRects(COORD_WINSTACK_REEL_1, REEL_COUNT);
 			pWinstack = new RubyStarHDWinstack(assetMap_RS.pTexture_MiniReelFrame, c.GetRect(COORD_WINSTACK_PANEL), 1f);
 			pWinstack.InitGrid(assetMap_HydraBase.pTexture_whiteBox, c.GetRect(COORD_SYMBOL), pRects, ROW_COUNT, assetMap_RS.pTilemap_miniReelTextTextures, 1f, c.GetRect(COORD_WINSTACK_MINI_TEXT), 0, 1, 2);
 			pWinstack.InitLineText(pAssetMap_Blade.pFont_Blue, c.GetRect(COORD_WINSTACK_LINE_TEXT), 0.5f);

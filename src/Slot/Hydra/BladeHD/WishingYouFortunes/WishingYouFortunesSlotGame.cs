@@ -197,11 +197,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WishingYouFortunes
 		protected override void InitWinstack()
 		{
 			CoordLoader c = GetCoordLoader();
-			PhantomArrayList<PhantomRect> pRects = new PhantomArrayList<PhantomRect>();
-			for (int i = 0; i < REEL_COUNT; i++)
-			{
-				pRects.Add(c.GetRect(COORD_WINSTACK_REEL_1 + i));
-			}
+			PhantomArrayList<PhantomRect> pRects = GetCoordRects(COORD_WINSTACK_REEL_1, REEL_COUNT);
 			pWinstack = new HydraWinstack(assetMap_HydraBase.pTexture_whiteBox, c.GetRect(COORD_WINSTACK_PANEL), 1f);
 			pWinstack.InitGridWithPhantomFont(assetMap_HydraBase.pTexture_whiteBox, c.GetRect(COORD_SYMBOL), pRects, ROW_COUNT, assetMap_WYF.pFont_RetriggerFont, 1f, c.GetRect(COORD_WINSTACK_MINI_TEXT), 0, 1, 2);
 			pWinstack.InitLineText(assetMap_WYF.pFont_RetriggerFont, c.GetRect(COORD_WINSTACK_LINE_TEXT), 0.5f);
