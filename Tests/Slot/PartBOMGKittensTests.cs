@@ -41,4 +41,54 @@ public class PartBOMGKittensTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	/// <summary>
+	/// Three scatters give the math's free spins after a touch; a free spin landing whole Bubbles
+	/// on reels 1 and 2 (the cat reels, by the math's cheat cat) adds a spin each, as every
+	/// Bubbles after it: the round plays the math's spins and the Bubbles' and the base reels come
+	/// back.
+	/// </summary>
+	[Fact]
+	public void OMGKittensFreeSpinBubblesAddASpinEach()
+	{
+		SGSlotGameInterface slot;
+		OMGKittensHydraSlotGame game = PartDFamilyTests.LoadGame<HDSlotOMGKittensGameController, OMGKittensHydraSlotGame>(out slot, "HydraBase", "HydraBladeHD", "OMGKittensHD");
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
+		int iReady = 0, iFreeSpinsEnded = 0, iSpins = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => iSpins++);
+		OMGKittensHydraMathClass math = (OMGKittensHydraMathClass)game.mathModel;
+		// A scatter in the top row of every reel of both base sets (the math picks which plays).
+		foreach (int iSetID in new[] { 0, 2 })
+		{
+			HydraReelSet set = game.GetReelSet(iSetID);
+			int[][] stops = new int[set.GetNumberOfReels()][];
+			for (int i = 0; i < stops.Length; i++)
+			{
+				int[] strip = set.GetReel(i).iReelStrip;
+				int iAt = System.Array.IndexOf(strip, 15);
+				stops[i] = new[] { iSetID == 0 ? (iAt - 1 + strip.Length) % strip.Length : (iAt / 4 * 4 - 1 + strip.Length) % strip.Length };
+			}
+			set.CheatAllReels(stops);
+			set.SetReelsToCheat();
+		}
+		slot.Spin();
+		EngineHost.RunUntil(() => iReady > 0, 600);
+		Assert.Equal(0, iReady);
+		math.SetCatForMult(null);
+		HydraReelSet cats = game.GetReelSet(3);
+		cats.CheatAllReels(new[] { new[] { math.GetCatReelStop(3, 0, 1) }, new[] { math.GetCatReelStop(3, 1, 1) }, new[] { math.GetCatReelStop(3, 2, 0) }, new[] { math.GetCatReelStop(3, 3, 0) }, new[] { math.GetCatReelStop(3, 4, 4) } });
+		cats.SetReelsToCheat();
+		iSpins = 0;
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.Equal(math.GetNumberOfInitialFreeSpins(5), (int)freeSpins.GetValue(game));
+
+		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 200000));
+		Assert.True(game.GetFreeSpinsAdded() >= 2);
+		Assert.Equal(math.GetNumberOfInitialFreeSpins(5) + game.GetFreeSpinsAdded(), iSpins);
+		Assert.True(game.GetReelSet(0).GetIsActive() || game.GetReelSet(2).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }

@@ -240,7 +240,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			return iFreeSpinMultiplier;
 		}
 
-		/// <summary>The free spins the Bubbles added on the last spin.</summary>
+		/// <summary>The free spins the Bubbles added this free spin round.</summary>
 		public int GetFreeSpinsAdded()
 		{
 			return iFreeSpinsAdded;
@@ -253,7 +253,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			iMultiplierCat = -1;
 			iCatMultiplier = 1;
 			iFreeSpinMultiplier = 1;
-			iFreeSpinsAdded = 0;
 			pSprite_Multiplier.SetFadeLevel(0f);
 			bool bCat = (mathModel as OMGKittensHydraMathClass).GetCatForMultiplier(m_bDoingFreeSpins) >= 0;
 			if (m_bDoingFreeSpins)
@@ -271,6 +270,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 		{
 			base.CalibrateFreeSpins();
 			iActiveReelSet = HydraBladeSlotGameEnums.REEL_SET_FREE;
+			iFreeSpinsAdded = 0;
 			pSprite_ReelPlateFree.SetFadeLevel(1f);
 		}
 
@@ -372,8 +372,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra
 			if (m_bDoingFreeSpins)
 			{
 				iFreeSpinMultiplier = System.Math.Max(1, math.GetFSMultiplierByCatLanded(cats[CAT_TIGER]));
-				iFreeSpinsAdded = cats[CAT_BUBBLES];
-				m_iNumberOfFreeSpins += iFreeSpinsAdded;
+				iFreeSpinsAdded += cats[CAT_BUBBLES];
+				m_iNumberOfFreeSpins += cats[CAT_BUBBLES];
 			}
 
 			base.DoPaylinePayouts();
