@@ -10,7 +10,7 @@ using Xunit;
 
 /// <summary>
 /// Action Bank Black Gold On The Double (issue 17), loaded through its controller as its scene
-/// joins it: the action bank's hot zones and jackpot pick.
+/// joins it: the action bank's three-box pick, hot zones and jackpot pick.
 /// </summary>
 public class PartDActionBankTests
 {
@@ -59,14 +59,50 @@ public class PartDActionBankTests
 		return game;
 	}
 
+	/// <summary>
+	/// Spins into the action bank's bonus and, once its three boxes wait for a pick, touches the
+	/// box asked for.
+	/// </summary>
+	static void SpinAndPickBox(ActionBankBlackGoldOnTheDoubleSlotGame game, SGSlotGameInterface slot, int iBonusID, int iBox)
+	{
+		HydraPickemBonus boxes = Field<HydraPickemBonus>(game, "pickemBonus_Boxes");
+		HydraActionBankAssetMap map = Field<HydraActionBankAssetMap>(game, "assetMap_ActionBank");
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == iBonusID, 20000));
+		Assert.True(EngineHost.RunUntil(() => Field<int>(boxes, "iSubstate") == 3 && Field<PhantomSprite>(boxes, "pSprite_DummyTimer").ActionsComplete(), 30000));
+		Tap(map.Coords.GetRect(HydraActionBankPickMediaController.BOX_COORDS[iBox]).Center());
+	}
+
+	[Fact]
+	public void TheActionBanksPickedBoxShowsTheMathsFirstPrizeAndPlaysItTheOthersTheRest()
+	{
+		SGSlotGameInterface slot;
+		ActionBankBlackGoldOnTheDoubleSlotGame game = LoadWithActionBank(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_LADDER, out slot);
+
+		SpinAndPickBox(game, slot, ActionBankBlackGoldOnTheDoubleSlotGame.BONUS_ACTION_BANK_CREDITS, 2);
+		// Nothing is paid until the picked box has shown its prize.
+		Assert.Equal(0L, Field<long>(game, "m_i64BonusWinAmount"));
+		Assert.True(EngineHost.RunUntil(() => Idle(game), 60000));
+
+		HydraActionBankPickMediaController boxes = game.GetBoxPickMediaController();
+		Assert.Equal(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_LADDER, boxes.iPickedPrize);
+		Assert.Equal(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_LADDER, boxes.GetBoxPrize(2));
+		// The other boxes show the rest of the math's three prizes, in its order.
+		PhantomPickemPrizeList prizes = Field<PhantomPickemPrizeList>(game, "pPrizes_ActionBank");
+		Assert.Equal(prizes.prizes[1].iPrizeType, boxes.GetBoxPrize(0));
+		Assert.Equal(prizes.prizes[2].iPrizeType, boxes.GetBoxPrize(1));
+		// The ladder's first prize (made for this build) times the bet per line.
+		long betPerLine = (long)typeof(HydraReelSlotGame).GetProperty("m_iBetPerLine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+		Assert.Equal(((ActionBankBlackGoldOnTheDoubleMathModel)game.mathModel).GetActionBankFreeGamesLadderPrize(0) * betPerLine, Field<long>(game, "m_i64BonusWinAmount"));
+	}
+
 	[Fact]
 	public void TheHotZonesDropOnTheMathsPatternAndTurnItsCellsIntoWildsBeforeThePays()
 	{
 		SGSlotGameInterface slot;
 		ActionBankBlackGoldOnTheDoubleSlotGame game = LoadWithActionBank(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_HOT_ZONE, out slot);
 
-		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == ActionBankBlackGoldOnTheDoubleSlotGame.BONUS_HOT_ZONE, 20000));
+		SpinAndPickBox(game, slot, ActionBankBlackGoldOnTheDoubleSlotGame.BONUS_HOT_ZONE, 0);
 		Assert.True(EngineHost.RunUntil(() => Idle(game), 60000));
 
 		List<SlotSymbolPosition> wilds = game.GetHotZoneWilds();
@@ -91,8 +127,7 @@ public class PartDActionBankTests
 		HydraPickemBonus pick = Field<HydraPickemBonus>(game, "pickemBonus_Jackpot");
 		HydraActionBankAssetMap map = Field<HydraActionBankAssetMap>(game, "assetMap_ActionBank");
 
-		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == ActionBankBlackGoldOnTheDoubleSlotGame.BONUS_JACKPOT, 20000));
+		SpinAndPickBox(game, slot, ActionBankBlackGoldOnTheDoubleSlotGame.BONUS_JACKPOT, 1);
 		int picks = 0;
 		while (!pick.IsFinished() && picks < 15)
 		{

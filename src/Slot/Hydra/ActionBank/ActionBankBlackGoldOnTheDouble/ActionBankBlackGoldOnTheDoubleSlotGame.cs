@@ -5,8 +5,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 {
 	/// <summary>
 	/// Five reels of three rows on 30 lines, on the action bank family's art. Three or more action
-	/// bank symbols open the action bank: the first of the math's three prizes is the feature
-	/// played (the order of the four features is made for this build): credits, the hot zones
+	/// bank symbols open the action bank: the player picks one of three boxes, which shows the
+	/// first of the math's three prizes, the feature played (the others show in grey; the order of
+	/// the four features is made for this build): credits, the hot zones
 	/// (the math's pattern of blocks drops on the reels and turns the symbols under it into hot
 	/// zone wilds before the pays), the jackpot pick (picks go on until one jackpot has three
 	/// ticks, which pays) or the first prize of the free games ladder. Three or more free games
@@ -58,6 +59,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 		private HydraActionBankJackpotMediaController mc_Jackpot;
 		private HydraPickemBonus pickemBonus_Jackpot;
 
+		private HydraPhantomButtonPalette pPalette_Boxes;
+		private HydraActionBankPickMediaController mc_Boxes;
+		private HydraPickemBonus pickemBonus_Boxes;
+		private PhantomPickemPrizeList pPrizes_ActionBank;
+		private bool bBoxPicked;
+
 		private int iActionBankFeature = -1;
 		private bool bActionBankPaid;
 
@@ -91,6 +98,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 		public HydraActionBankJackpotMediaController GetJackpotMediaController()
 		{
 			return mc_Jackpot;
+		}
+
+		public HydraActionBankPickMediaController GetBoxPickMediaController()
+		{
+			return mc_Boxes;
 		}
 
 		#region INIT
@@ -242,6 +254,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 			PhantomColor[] pColors = { new PhantomColor(1f, 0.2f, 0.2f, 1f), new PhantomColor(1f, 0.5f, 0f, 1f), new PhantomColor(1f, 0.84f, 0f, 1f), new PhantomColor(0.2f, 0.8f, 0.2f, 1f), new PhantomColor(0.2f, 0.6f, 1f, 1f) };
 			mc_Jackpot = new HydraActionBankJackpotMediaController(assetMap_ActionBank, pColors, assetMap_ActionBank.Coords.GetMidPoint(0));
 			pickemBonus_Jackpot = new HydraPickemBonus(mc_Jackpot, pPalette_Jackpot, bInstaSpinsEnabled, bInstaSpinsEnabled);
+
+			pPalette_Boxes = new HydraPhantomButtonPalette();
+			for (int i = 0; i < HydraActionBankPickMediaController.TOTAL_BOXES; i++)
+			{
+				PhantomRect pRect = assetMap_ActionBank.Coords.GetRect(HydraActionBankPickMediaController.BOX_COORDS[i]);
+				HydraPhantomButton pButton = new HydraPhantomButton(pRect, pRect.Center(), null, null, null, null);
+				pButton.SetEventID(i);
+				pPalette_Boxes.AddButton(pButton);
+			}
+			pPalette_Boxes.SetAllChildrenActive(false);
+			pPalette_Boxes.SetActive(false);
+			mc_Boxes = new HydraActionBankPickMediaController(assetMap_ActionBank, assetMap_ActionBank.Coords.GetMidPoint(0));
+			pickemBonus_Boxes = new HydraPickemBonus(mc_Boxes, pPalette_Boxes, bInstaSpinsEnabled, bInstaSpinsEnabled);
 		}
 
 		public override void InitCelebrations()
@@ -277,8 +302,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 
 		#region ACTION BANK
 		/// <summary>
-		/// Three or more action bank symbols open the action bank before the pays; the math's
-		/// selection gives the feature it plays.
+		/// Three or more action bank symbols open the action bank before the pays; the first prize
+		/// of the math's selection, which the picked box shows, gives the feature it plays.
 		/// </summary>
 		protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
@@ -288,7 +313,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 				return;
 			}
 
-			iActionBankFeature = pMath.GetActionBankSelectionPrizeList().CheckNext().iPrizeType;
+			pPrizes_ActionBank = pMath.GetActionBankSelectionPrizeList();
+			iActionBankFeature = pPrizes_ActionBank.CheckNext().iPrizeType;
 			int iBonusID = iActionBankFeature == FEATURE_HOT_ZONE ? BONUS_HOT_ZONE : (iActionBankFeature == FEATURE_JACKPOT ? BONUS_JACKPOT : BONUS_ACTION_BANK_CREDITS);
 			BonusInformation pInfo = CreateBonusInformation(iBonusID, false, true);
 			// The hot zones change the symbols the lines pay; the other features pay a prize.
@@ -316,11 +342,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 				return;
 			}
 
-			float fTime = PhantomUtil.PhantomGetTimeMS();
 			bActionBankPaid = false;
 			m_i64BonusWinAmount = 0;
 			pSprite_ActionBankTimer.ClearActionsQueue();
+			// The three-box pick comes first; its picked box starts the feature.
+			bBoxPicked = false;
+			mc_Boxes.SetSessionInfo(pPrizes_ActionBank);
+			pickemBonus_Boxes.ResetState();
+		}
 
+		private void InitActionBankFeature(int iBonusID)
+		{
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (iBonusID == BONUS_ACTION_BANK_CREDITS)
 			{
 				int iCredits = iActionBankFeature == FEATURE_LADDER ? pMath.GetActionBankFreeGamesLadderPrize(0) : pMath.GetActionBankCreditAward();
@@ -367,6 +400,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 				return;
 			}
 
+			if (!bBoxPicked)
+			{
+				pickemBonus_Boxes.Update();
+				pickemBonus_Boxes.UpdateBonus();
+				if (!pickemBonus_Boxes.IsFinished())
+				{
+					return;
+				}
+				bBoxPicked = true;
+				mc_Boxes.HidePickemAssets(PhantomUtil.PhantomGetTimeMS(), 300.0f);
+				InitActionBankFeature(iBonusID);
+			}
+
 			pSprite_ActionBankTimer.Update();
 			if (iBonusID == BONUS_JACKPOT)
 			{
@@ -400,7 +446,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 		public override void RenderBonusRound()
 		{
 			base.RenderBonusRound();
-			if (GetCurrentBonusID() == BONUS_JACKPOT)
+			int iBonusID = GetCurrentBonusID();
+			if (iBonusID == BONUS_ACTION_BANK_CREDITS || iBonusID == BONUS_HOT_ZONE || iBonusID == BONUS_JACKPOT)
+			{
+				// The pick updates its boxes itself; once picked they fade out here.
+				if (bBoxPicked)
+					mc_Boxes.Update();
+				mc_Boxes.Draw();
+			}
+			if (bBoxPicked && iBonusID == BONUS_JACKPOT)
 			{
 				pickemBonus_Jackpot.Draw();
 			}
