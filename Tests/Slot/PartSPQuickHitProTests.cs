@@ -11,6 +11,7 @@ using Xunit;
 public class PartSPQuickHitProTests
 {
 	const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+	static readonly PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", All);
 
 	// A tap where the game reads the given point of its own coordinates (found from two mouse
 	// positions, as the game reads the mouse through PhantomUtil).
@@ -35,31 +36,25 @@ public class PartSPQuickHitProTests
 		return ListedGameLoading.Field<int>(pickem, "iSubstate") == 3 && ListedGameLoading.Field<PhantomSprite>(pickem, "pSprite_DummyTimer").ActionsComplete();
 	}
 
-	[Fact]
-	public void ThreeBonusSymbolsStartThePickemWhoseThriceFoundPrizeGivesTheFreeSpinRound()
+	// The bonus symbol (10) lands on the middle three reels of the main set; the player taps an
+	// unpicked can while the pick'em waits for a pick, and the screen's centre where the game waits
+	// for a touch, until the free spins start. Gives the cans picked and the prizes they showed.
+	static List<int> SpinThePickem(QuickHitProBGFGFSlotGame game, out Dictionary<int, int> found)
 	{
-		List<string> exceptions = new List<string>();
-		QuickHitProBGFGFSlotGame game = ListedGameLoading.Load<QuickHitProBGFGFGameController, QuickHitProBGFGFSlotGame>(exceptions);
-		SGSlotGameInterface slot = ListedGameLoading.slot;
-		PhantomArrayList<HydraReelSet> sets = ListedGameLoading.Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets");
-		// The bonus symbol (10) lands on the middle three reels of the main set.
-		HydraReelSet main = sets[0];
+		HydraReelSet main = ListedGameLoading.Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets")[0];
 		int[][] stops = new int[5][];
 		for (int iReel = 0; iReel < 5; iReel++)
 			stops[iReel] = new int[] { iReel >= 1 && iReel <= 3 ? main.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbol(10) : main.GetReel(iReel).GetReelPosition() };
 		main.CheatAllReels(stops);
 		main.SetReelsToCheat();
-		slot.Spin();
+		ListedGameLoading.slot.Spin();
 
 		HydraPickemBonus pickem = ListedGameLoading.Field<HydraPickemBonus>(game, "pickemBonus");
 		HydraPhantomButtonPalette palette = ListedGameLoading.Field<HydraPhantomButtonPalette>(pickem, "pPalette_Buttons");
-		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", All);
 		PhantomArrayList<PhantomRect> picks = ListedGameLoading.Field<PhantomArrayList<PhantomRect>>(game, "pickemRects");
-		List<int> picked = new List<int>();
 		object media = ListedGameLoading.Field<object>(game, "controller");
-		Dictionary<int, int> found = new Dictionary<int, int>();
-		// The player taps an unpicked can while the pick'em waits for a pick, and the screen's
-		// centre where the game waits for a touch, until the free spins start.
+		List<int> picked = new List<int>();
+		found = new Dictionary<int, int>();
 		for (int iStep = 0; iStep < 200 && !(bool)doingFreeSpins.GetValue(game); iStep++)
 		{
 			if (EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game) || WaitsForPick(pickem), 240))
@@ -78,6 +73,32 @@ public class PartSPQuickHitProTests
 				Tap(new PhantomPoint(0.5f, 0.5f));
 			}
 		}
+		return picked;
+	}
+
+	// The free spins play out (a tap now and then), each spin's end seen by onSpin, until the game
+	// is ready for a new spin.
+	static bool PlayTheFreeSpins(System.Action onSpin)
+	{
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		for (int iStep = 0; iStep < 400 && ready == 0; iStep++)
+		{
+			EngineHost.RunFrames(120);
+			onSpin();
+			Tap(new PhantomPoint(0.5f, 0.5f));
+		}
+		return ready > 0;
+	}
+
+	[Fact]
+	public void ThreeBonusSymbolsStartThePickemWhoseThriceFoundPrizeGivesTheFreeSpinRound()
+	{
+		List<string> exceptions = new List<string>();
+		QuickHitProBGFGFSlotGame game = ListedGameLoading.Load<QuickHitProBGFGFGameController, QuickHitProBGFGFSlotGame>(exceptions);
+		PhantomArrayList<HydraReelSet> sets = ListedGameLoading.Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets");
+		Dictionary<int, int> found;
+		List<int> picked = SpinThePickem(game, out found);
 		Assert.True((bool)doingFreeSpins.GetValue(game));
 		Assert.InRange(picked.Count, 3, 9);
 
@@ -91,21 +112,41 @@ public class PartSPQuickHitProTests
 		// times, the fever and locking wild rounds on their own sets.
 		int[] setOfRound = { 1, 1, 3, 2 };
 		Assert.True(sets[setOfRound[round]].GetIsActive());
-		Assert.False(main.GetIsActive());
+		Assert.False(sets[0].GetIsActive());
 		Assert.Equal(round == 0 ? 2 : round == 1 ? 3 : 1, game.GetMultiplierForPayout());
 
 		// The free spins play out, the tally shows their win and the main set comes back.
-		int ready = 0;
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
-		for (int iStep = 0; iStep < 400 && ready == 0; iStep++)
-		{
-			EngineHost.RunFrames(120);
-			Tap(new PhantomPoint(0.5f, 0.5f));
-		}
-		Assert.True(ready > 0);
+		Assert.True(PlayTheFreeSpins(() => { }));
 		Assert.False((bool)doingFreeSpins.GetValue(game));
-		Assert.True(main.GetIsActive());
-		Assert.True(slot.WinAmount > 0);
+		Assert.True(sets[0].GetIsActive());
+		Assert.True(ListedGameLoading.slot.WinAmount > 0);
+		ListedGameLoading.Unload();
+		Assert.Empty(exceptions);
+	}
+
+	// A fault mended: a wild landing again on a cell it had locked was taken for a new cell (a new
+	// SlotSymbolPosition of the same reel and row was not found in the list of locked cells), so the
+	// locked wilds outgrew the twenty cells and the round threw.
+	[Fact]
+	public void TheLockingWildRoundLocksEachCellOnceAndPlaysOut()
+	{
+		List<string> exceptions = new List<string>();
+		QuickHitProBGFGFSlotGame game = ListedGameLoading.Load<QuickHitProBGFGFGameController, QuickHitProBGFGFSlotGame>(exceptions);
+		// The developers' cheat makes the locking wild prize the one found.
+		typeof(QuickHitProBGFGFSlotGame).GetMethod("HandleMakePrizeLocking", All).Invoke(game, new object[] { null });
+		Dictionary<int, int> found;
+		SpinThePickem(game, out found);
+		Assert.Equal(2, ListedGameLoading.Field<int>(game, "winningRound"));
+
+		PhantomArrayList<SlotSymbolPosition> locked = ListedGameLoading.Field<PhantomArrayList<SlotSymbolPosition>>(game, "lockingWildLocations");
+		int most = 0;
+		Assert.True(PlayTheFreeSpins(() =>
+		{
+			Assert.Equal(locked.Size(), locked.Select(p => p.reel * 10 + p.row).Distinct().Count());
+			most = System.Math.Max(most, locked.Size());
+		}));
+		Assert.InRange(most, 1, 20);
+		Assert.Empty(locked);
 		ListedGameLoading.Unload();
 		Assert.Empty(exceptions);
 	}

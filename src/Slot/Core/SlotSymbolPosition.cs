@@ -22,5 +22,20 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			return new SlotSymbolPosition( reel, row );
 		}
+
+		/// <summary>
+		/// Two positions are the same place when their reel and row are (a list of places finds a
+		/// new position of a place it holds).
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			SlotSymbolPosition other = obj as SlotSymbolPosition;
+			return other != null && other.reel == reel && other.row == row;
+		}
+
+		public override int GetHashCode()
+		{
+			return reel * 31 + row;
+		}
 	}
 }
