@@ -74,6 +74,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		{
 			base.InitReelSet(iSetID, betPerLine, symbols, paylines, paylineColors, reelProbs);
 
+			// the free set shows only in the free games; the main and small sets spin together
+			pListReelSets.Add(CreateReelSet(iSetID, betPerLine, symbols, paylines, paylineColors, reelProbs, iSetID != REEL_SET_FREE));
+			// each set's dummy twin never shows: it holds symbols set on it to read their pays
+			dummyReelSets[iSetID] = CreateReelSet(iSetID, betPerLine, symbols, paylines, paylineColors, reelProbs, false);
+		}
+
+		private HydraReelSet CreateReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs, bool bBaseSet)
+		{
 			HydraReelSet pReelSet = new HydraReelSet();
 			pReelSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
 			pReelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
@@ -87,18 +95,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			for (int i = 0; i < iNumberOfReels; i++)
 			{
 				HydraSlotReel pReel = new HydraSlotReel(i, symbols, reelProbs[i], iNumberOfRows, assetMap_EpicMonopoly.coords_EpicMonopoly.GetRect(COORDS_REEL_FIRST + iSetID * iNumberOfReels + i));
-				pReel.SetReelStopSound(assetMap_EpicMonopoly.pSample_ReelStop);
 				pReelSet.Add(pReel);
 			}
 
-			// the free set shows only in the free games; the main and small sets spin together
-			bool bBaseSet = (iSetID != REEL_SET_FREE);
 			pReelSet.SetIsActive(bBaseSet);
 			pReelSet.SetIsVisible(bBaseSet);
 			pReelSet.SetDoBroadcastLineInfo(bBaseSet);
 			pReelSet.Init();
-			pListReelSets.Add(pReelSet);
-			dummyReelSets[iSetID] = pReelSet;
+			return pReelSet;
 		}
 
 		public override void InitPhantomTextures()
@@ -189,6 +193,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		public override void HandleReelLandedEvent(int reelSetID, int reelID)
 		{
 			base.HandleReelLandedEvent(reelSetID, reelID);
+			// each reel stops the next one; the main set's last reel stops the first small set,
+			// and each small set the next one
+			if (reelID < iNumberOfReels - 1)
+			{
+				pListReelSets.At(reelSetID).StopReel(reelID + 1, fBaseReelStopTime);
+			}
+			else
+			{
+				for (int iNext = reelSetID + 1; iNext < NUM_REEL_SETS; iNext++)
+				{
+					if (pListReelSets.At(iNext).GetIsActive())
+					{
+						pListReelSets.At(iNext).StopReel(0, CONST_FLOAT_SMALL_SET_STOP_DELAY);
+						break;
+					}
+				}
+			}
+			assetMap_EpicMonopoly.pSample_ReelStop.Play();
 			if (IsSymbolOnReel(reelSetID, reelID, SYMBOL_BONUS))
 			{
 				iNumberOfBonusSymbolsLandedOnSet[reelSetID]++;
@@ -239,7 +261,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					bTriggered = true;
 				}
 			}
-			if (bTriggered && !bTestNoWheel)
+			if (!bTriggered)
+				return;
+			// a tester's flag: the board bonus starts at once, without the wheel
+			if (bTestNoWheel)
+			{
+				iNumberOfAroundTheBoardRolls = AROUND_THE_BOARD_ROLLS;
+				AddBonusToQueue(CreateEpicBonus(BONUS_AROUND_THE_BOARD), theQueue);
+			}
+			else
 			{
 				AddBonusToQueue(CreateEpicBonus(BONUS_EPIC_WHEEL), theQueue);
 			}
@@ -249,6 +279,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		{
 			BonusInformation pInfo = new BonusInformation();
 			BonusInformationFactory.CreateGenericInfo(pInfo, iBonusID, bInstaSpinsEnabled ? 0f : 1000f, bInstaSpinsEnabled ? 5f : 1000f);
+			// what the round wins is paid when it ends
+			pInfo.bNeedsToShowPaylineInfo = true;
+			pInfo.bAddBonusOnlyPayoutEvent = true;
 			return pInfo;
 		}
 		#endregion
@@ -309,6 +342,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				case BONUS_EPIC_CHANCE:
 					UpdateEpicChance();
 					break;
+				case BONUS_AROUND_THE_BOARD:
+					// the board's per-frame entry: it draws and runs its bonus loop
+					if (boardController.bAroundTheBoardCanRender)
+						boardController.RenderAndUpdateAroundTheBoardObjects();
+					break;
 			}
 		}
 
@@ -330,10 +368,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 						pSprites_EpicChanceDisplayingCard[i].Draw();
 					}
 					break;
-				case BONUS_AROUND_THE_BOARD:
-					if (boardController.bAroundTheBoardCanRender)
-						boardController.RenderAndUpdateAroundTheBoardObjects();
-					break;
 			}
 		}
 
@@ -345,6 +379,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			m_i64BonusWinAmount = lWin + lTotalWinFromWheelChain;
 			lTotalWinFromWheelChain = 0;
 			CheckPayoutStatus();
+		}
+
+		/// <summary>
+		/// A bonus round's win is paid on its own: the line wins paid before it leave the sets and
+		/// the round's win stands as a bonus line of the main set.
+		/// </summary>
+		public override void SetSlotToPayout(bool bDoPaylinePayouts, bool bDoScatterPayouts, bool bDoBonusOnlyPayout)
+		{
+			if (!bDoPaylinePayouts && !bDoScatterPayouts && bDoBonusOnlyPayout)
+			{
+				for (int i = 0; i < pListReelSets.Size(); i++)
+					pListReelSets.At(i).ClearWinningLines();
+				if (m_i64BonusWinAmount > 0)
+				{
+					WinningLineInfo pLine = new WinningLineInfo();
+					pLine.winningLineType = WinningLineTypes.BONUS;
+					pLine.creditsWon = m_i64BonusWinAmount;
+					pLine.text = GetBonusPaidText(m_i64BonusWinAmount);
+					pListReelSets.At(REEL_SET_MAIN).AddWinningLine(pLine);
+				}
+			}
+			base.SetSlotToPayout(bDoPaylinePayouts, bDoScatterPayouts, bDoBonusOnlyPayout);
 		}
 
 		private void EndBoardBonus(long lTotalWin)
