@@ -160,7 +160,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			pPalette_EpicChanceButtons.RemoveAllChildren();
 			for (int i = 0; i < 5; i++)
 			{
-				PhantomRect rCard = pListReelSets.At(REEL_SET_MAIN).GetClipRectForReel(i);
+				PhantomRect rCard = assetMap_EpicMonopoly.coords_EpicMonopoly.GetRect(COORDS_REEL_FIRST + i);
 				HydraPhantomButton pButton = new HydraPhantomButton(rCard, rCard.Center(), null, null, null, null);
 				pButton.SetEnabled(true);
 				pButton.SetEventID(i);
@@ -179,6 +179,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				pSprites_EpicChanceDisplayingCard[i].SetMidPosition(rCard.Center());
 			}
 			pPalette_EpicChanceButtons.SetActive(false);
+		}
+
+		/// <summary>
+		/// The removables bundle loads with the game's own maps, so its sprites are made as the
+		/// game finishes loading.
+		/// </summary>
+		protected override void HandleFinishedLoading(SlotEvent e)
+		{
+			base.HandleFinishedLoading(e);
+			HandleLoadedForBundle(0);
 		}
 
 		public override void InitInfotexts()
