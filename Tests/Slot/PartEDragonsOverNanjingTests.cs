@@ -101,4 +101,102 @@ public class PartEDragonsOverNanjingTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	private static HydraReelSet ReelSet(DragonsOverNanjingHDSlotGame game, int iSetID)
+	{
+		return ((PhantomArrayList<HydraReelSet>)typeof(HydraReelSlotGame).GetField("pListReelSets", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game)).At(iSetID);
+	}
+
+	/// <summary>
+	/// Three bonus symbols on the main reels (stop 17 brings each strip's bonus in view) start the
+	/// free spins; the award is touched away and the free spins played until onFreeSpinEnded,
+	/// called as each free spin ends, says to stop.
+	/// </summary>
+	private static void PlayFreeSpins(DragonsOverNanjingHDSlotGame game, SGSlotGameInterface slot, System.Action onFreeSpinsStarting, System.Func<bool> onFreeSpinEnded)
+	{
+		HydraReelSet main = ReelSet(game, DragonsOverNanjingHDEnum.REEL_SET_MAIN), free = ReelSet(game, DragonsOverNanjingHDEnum.REEL_SET_FREE);
+		int[][] stops = HydraUtil.CreateReelStops(6);
+		for (int iReel = 0; iReel < 6; iReel++) stops[iReel][0] = iReel < 3 ? 17 : 2;
+		main.CheatAllReels(stops);
+		main.SetReelsToCheat();
+		bool bFreeSpinning = false, bDone = false, bStarting = false;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => bFreeSpinning |= ((SlotEventSpinStarted)e).bFreeSpin);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => bDone |= free.GetIsActive() && onFreeSpinEnded());
+		slot.Enabled = true;
+		slot.Spin();
+		float fSince = Time.time;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if (free.GetIsActive() && !bStarting)
+			{
+				bStarting = true;
+				onFreeSpinsStarting();
+			}
+			if (!bFreeSpinning && Time.time - fSince > 2f)
+			{
+				EngineHost.QueueMouseButton(0, true);
+				EngineHost.RunFrames(1);
+				EngineHost.QueueMouseButton(0, false);
+				fSince = Time.time;
+			}
+			return bDone;
+		}, 5000));
+	}
+
+	/// <summary>
+	/// Each free spin the reel the math forces a dragon on lands wild: its four rows show the wild
+	/// dragon symbol, and the wild dragon stands on that reel.
+	/// </summary>
+	[Fact]
+	public void EachFreeSpinTheMathsWildDragonReelLandsWild()
+	{
+		DragonsOverNanjingHDSlotGame game = Load(out SGSlotGameInterface slot);
+		DragonsOverNanjingHDMathModel math = (DragonsOverNanjingHDMathModel)game.mathModel;
+		HydraReelSet free = ReelSet(game, DragonsOverNanjingHDEnum.REEL_SET_FREE);
+		int nFreeSpins = 0;
+		PlayFreeSpins(game, slot, () => { }, () =>
+		{
+			int iReel = math.GetReelNumberWildDragonOn();
+			Assert.InRange(iReel, 0, 5);
+			Assert.Equal(iReel, game.GetWildDragonReel());
+			for (int iRow = 1; iRow <= 4; iRow++)
+				Assert.Equal(DragonsOverNanjingHDEnum.SYMBOL_WILD_1, free.GetHydraSymbolImage(iReel, iRow).GetIndex());
+			return ++nFreeSpins == 3;
+		});
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// In the free spins the bonus symbols pay the math's free spin scatter pays: six on the free
+	/// reels, one of them under the wild dragon, pay its pay for five (its fifth, as a symbol's pays
+	/// count) times the total bet.
+	/// </summary>
+	[Fact]
+	public void FreeSpinBonusSymbolsPayTheMathsFreeSpinScatterPays()
+	{
+		DragonsOverNanjingHDSlotGame game = Load(out SGSlotGameInterface slot);
+		DragonsOverNanjingHDMathModel math = (DragonsOverNanjingHDMathModel)game.mathModel;
+		HydraReelSet free = ReelSet(game, DragonsOverNanjingHDEnum.REEL_SET_FREE);
+		long lScatterPay = -1;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e =>
+		{
+			PhantomArrayList<WinningLineInfo> lines = free.GetCurrentWinningLines();
+			for (int i = 0; free.GetIsActive() && i < lines.Size(); i++)
+			{
+				if (lines.At(i).GetWinningHydraSymbol().GetIndex() == DragonsOverNanjingHDEnum.SYMBOL_BONUS)
+					lScatterPay = lines.At(i).creditsWon;
+			}
+		});
+		PlayFreeSpins(game, slot, () =>
+		{
+			int[][] stops = HydraUtil.CreateReelStops(6);
+			for (int iReel = 0; iReel < 6; iReel++) stops[iReel][0] = 17;
+			free.CheatAllReels(stops);
+			free.SetReelsToCheat();
+		}, () => lScatterPay >= 0);
+		Assert.Equal(math.GetFreeSpinScatterPayArray()[5 - 1] * game.GetTotalBetAmount(false), lScatterPay);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }

@@ -12,7 +12,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD
 	/// sequence; two dragons or more start the dragon boost, whose respins turn the reels without
 	/// a dragon to the sequence's next stops while each adds a dragon (dragons stay), and whose end
 	/// pays the progressive level the math drew (dragons on three to six adjacent reels), times
-	/// the total bet, with the spin's pays.
+	/// the total bet, with the spin's pays. In the free spins the reel the math forces a dragon on
+	/// lands wild under the wild dragon, and the bonus symbols pay the math's free spin scatter pays.
 	/// </summary>
 	public class DragonsOverNanjingHDSlotGame : HydraBladeHDFreeSpinSlotGame
 	{
@@ -42,6 +43,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD
 		private int iDragonRespins = 0;
 		private int iDragonAwardLevel = -1;
 		private long lDragonAward = 0;
+
+		// The free spin's wild dragon (its layers back to front, then its fly-out) and its reel.
+		private PhantomSprite[] pSprites_WildDragon;
+		private int iWildDragonReel = -1;
 
 		public DragonsOverNanjingHDSlotGame() : base()
 		{
@@ -147,6 +152,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD
 				syms[DragonsOverNanjingHDEnum.SYMBOL_BONUS].SetScattersMustBeAdjacentBehavior(false);
 				syms[DragonsOverNanjingHDEnum.SYMBOL_BONUS].SetRenderBehavior(true, true);
 			}
+			pSymbols_Free[DragonsOverNanjingHDEnum.SYMBOL_BONUS].SetSymbolPay((mathModel as DragonsOverNanjingHDMathModel).GetFreeSpinScatterPayArray());
 		}
 
 		public override void InitPaylineRenderer()
@@ -183,6 +189,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD
 		public override void CalibrateNormalSpins()
 		{
 			base.CalibrateNormalSpins();
+			RemoveWildDragon();
 			ActivateReelSet(DragonsOverNanjingHDEnum.REEL_SET_MAIN);
 		}
 
@@ -318,6 +325,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD
 				dragons.GetReel(i).SetReelLocked(false);
 			}
 			SpinDragonReels(0f);
+			RemoveWildDragon();
 		}
 
 		/// <summary>
@@ -373,8 +381,61 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD
 				}
 				return;
 			}
+			if (m_bDoingFreeSpins && iSetID == DragonsOverNanjingHDEnum.REEL_SET_FREE && iReelID == (mathModel as DragonsOverNanjingHDMathModel).GetReelNumberWildDragonOn())
+			{
+				PlaceWildDragon(iReelID);
+			}
 			base.HandleReelLandedEvent(iSetID, iReelID);
 			pListReelSets.At(DragonsOverNanjingHDEnum.REEL_SET_TRANSPARENT_DRGS).StopReel(iReelID, 0f);
+		}
+
+		/// <summary>The reel the free spin's wild dragon stands on (-1 when none).</summary>
+		public int GetWildDragonReel()
+		{
+			return iWildDragonReel;
+		}
+
+		/// <summary>
+		/// In the free spins the reel the math forces a dragon on lands wild: its rows turn to the
+		/// wild dragon, shown over them on the grey background in its gold frame.
+		/// </summary>
+		private void PlaceWildDragon(int iReel)
+		{
+			for (int iRow = 1; iRow <= ROW_COUNT; iRow++)
+			{
+				SetSymbolType(DragonsOverNanjingHDEnum.REEL_SET_FREE, iReel, iRow, DragonsOverNanjingHDEnum.SYMBOL_WILD_1);
+			}
+			iWildDragonReel = iReel;
+			PhantomPoint pMid = GetCoordLoader().GetMidPoint(DragonsOverNanjingHDEnum.COORDS_Reel1 + iReel);
+			pSprites_WildDragon = new PhantomSprite[DragonsOverNanjingHDEnum.WILD_DRG_COUNT];
+			pSprites_WildDragon[DragonsOverNanjingHDEnum.WILD_DRG_GREY_SCALE_BACKGROUND] = PhantomSpriteFactory.CreateTextureSprite(assetMap_DON.pTexture_GrayScale_WildDrg_Background, pMid);
+			pSprites_WildDragon[DragonsOverNanjingHDEnum.WILD_DRG_GOLD_BORDER] = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap_DON.aeCompAnimations[DragonsOverNanjingHDEnum.AECOMP_WILD_DRG_FRAME], pMid);
+			pSprites_WildDragon[DragonsOverNanjingHDEnum.WILD_DRG_GOLD_DRAGON] = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap_DON.aeCompAnimations[DragonsOverNanjingHDEnum.AECOMP_WILD_DRG_LOOP], pMid);
+			pSprites_WildDragon[DragonsOverNanjingHDEnum.WILD_DRG_GOLD_BORDER].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
+			pSprites_WildDragon[DragonsOverNanjingHDEnum.WILD_DRG_GOLD_DRAGON].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
+		}
+
+		/// <summary>The wild dragon flies out as the next spin starts and as the free spins end.</summary>
+		private void RemoveWildDragon()
+		{
+			if (iWildDragonReel < 0)
+			{
+				return;
+			}
+			PhantomPoint pMid = GetCoordLoader().GetMidPoint(DragonsOverNanjingHDEnum.COORDS_Reel1 + iWildDragonReel);
+			pSprites_WildDragon = new PhantomSprite[] { PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap_DON.aeCompAnimations[DragonsOverNanjingHDEnum.AECOMP_WILD_DRG_OUT], pMid) };
+			pSprites_WildDragon[0].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
+			iWildDragonReel = -1;
+		}
+
+		public override void RenderSymbolOverlayLayer()
+		{
+			base.RenderSymbolOverlayLayer();
+			for (int i = 0; pSprites_WildDragon != null && i < pSprites_WildDragon.Length; i++)
+			{
+				pSprites_WildDragon[i].Update();
+				pSprites_WildDragon[i].Draw();
+			}
 		}
 
 		/// <summary>Two dragons or more start the dragon boost before the pays.</summary>
