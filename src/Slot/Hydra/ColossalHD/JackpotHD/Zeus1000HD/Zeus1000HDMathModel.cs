@@ -124,8 +124,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD.Zeus1000HD
         {
             int result = base.GetNextReelStop(iReelSetId, iReel);
             // Only reel 0 of the free set is forced, and each call consumes one array entry, so
-            // the array must be set up before free spins start.
-            if (iReelSetId == 1 && iReel == 0 && iForcedSpinsArray[iSpin++] == 1)
+            // the array must be set up before free spins start; a retrigger's spins past its end
+            // are not forced.
+            if (iReelSetId == 1 && iReel == 0 && iSpin < iForcedSpinsArray.Length && iForcedSpinsArray[iSpin++] == 1)
             {
                 return FindStopWithFullReelZeus(iReelProbs[1]);
             }
