@@ -118,15 +118,44 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading
 
 		protected override void AddPostPayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
+			int iPosition = theQueue.Size();
 			base.AddPostPayBonusRoundsToQueue(theQueue);
+			AddCascadeOrFreeSpinsBonusToQueue(theQueue, iPosition);
+		}
+
+		/// <summary>
+		/// After a paid picture: the cascade while the picture won (up to the cap), else the
+		/// spin's free spins; put at iPosition, before the rounds queued after the payout (the
+		/// free spins' outro).
+		/// </summary>
+		protected virtual void AddCascadeOrFreeSpinsBonusToQueue(PhantomArrayList<BonusInformation> theQueue, int iPosition)
+		{
+			PhantomArrayList<BonusInformation> pList_Rounds = new PhantomArrayList<BonusInformation>();
 			if (NeedsToCascade() && GetCascadeTracker() < iMaxNumberOfCascades)
 			{
-				theQueue.PushFront(CreateBonusInformation(BONUS_CASCADE, false, false));
+				pList_Rounds.Add(CreateBonusInformation(BONUS_CASCADE, false, false));
 			}
 			else
 			{
-				AddFreeSpinsBonusToQueue(theQueue, GetNumberOfFreeSpinSymbols());
+				AddFreeSpinsBonusToQueue(pList_Rounds, GetNumberOfFreeSpinSymbols());
 			}
+			for (int i = 0; i < pList_Rounds.Size(); i++)
+			{
+				theQueue.Insert(iPosition + i, pList_Rounds.At(i));
+			}
+		}
+
+		/// <summary>
+		/// The rounds the cascading games play on the reels start at once.
+		/// </summary>
+		protected override float GetTimeToShowTriggeredForBonus(int iBonusID)
+		{
+			return iBonusID == BONUS_CASCADE ? 0 : base.GetTimeToShowTriggeredForBonus(iBonusID);
+		}
+
+		protected override float GetTimeToTransitionOutOfForBonus(int iBonusID)
+		{
+			return iBonusID == BONUS_CASCADE ? 0 : base.GetTimeToTransitionOutOfForBonus(iBonusID);
 		}
 
 		/// <summary>
@@ -263,7 +292,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading
 			for (int iReel = 0; iReel < iNumberOfReels; iReel++)
 			{
 				HydraCascadingSlotReel pReel = pSet.GetReel(iReel) as HydraCascadingSlotReel;
-				pReel.CascadeReel(fTime, 400f, pReel.GetReelPosition(), GetCascadeTracker() == 0);
+				// The reel refills from its list of generated symbols; the first-cascade form (refill
+				// from the strip at the stop) is a spin that drops in, not a cascade after a spin.
+				pReel.CascadeReel(fTime, 400f, pReel.GetReelPosition(), false);
 			}
 			UpdateCascadeBasedElements();
 		}
@@ -290,12 +321,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading
 		}
 
 		/// <summary>
-		/// After a cascade: the payout of the new picture, then (from its post-pay rounds) the next
-		/// cascade or the free spins.
+		/// After a cascade: the payout of the new picture, then the next cascade or the free
+		/// spins.
 		/// </summary>
 		protected virtual void AddPostCascadeRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
-			AddPostPayBonusRoundsToQueue(theQueue);
+			AddCascadeOrFreeSpinsBonusToQueue(theQueue, 0);
 			BonusInformation payoutInfo = new BonusInformation();
 			payoutInfo.eTaskType = BonusRoundTasks.PAYOUT;
 			payoutInfo.bAddPaylinePayoutsEvent = true;

@@ -172,6 +172,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays
 			}
 		}
 
+		protected override float GetTimeToShowTriggeredForBonus(int iBonusID)
+		{
+			return iBonusID == BONUS_EXPLOSION ? 0 : base.GetTimeToShowTriggeredForBonus(iBonusID);
+		}
+
+		protected override float GetTimeToTransitionOutOfForBonus(int iBonusID)
+		{
+			return iBonusID == BONUS_EXPLOSION ? 0 : base.GetTimeToTransitionOutOfForBonus(iBonusID);
+		}
+
 		protected override bool IsBonusPlayedOnTheReels(int iBonusID)
 		{
 			return iBonusID == BONUS_EXPLOSION || base.IsBonusPlayedOnTheReels(iBonusID);
