@@ -64,4 +64,45 @@ public class PartCEpicMonopolyTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	[Fact]
+	public void TheWheelsEpicChanceStopOpensTheCardsAndATouchedCardsPrizeIsPaid()
+	{
+		SGSlotGameInterface slot;
+		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		slot.Visible = true;
+		slot.Enabled = true;
+		// the wheel stops on its Epic Chance stop (8 in the wheel data made for this build)
+		PhantomWeightTable pStops = (PhantomWeightTable)typeof(HydraPhantomMathModel).GetMethod("GetWeightTable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(game.mathModel, new object[] { "WheelBonusStop" });
+		for (int i = 0; i < 17; i++)
+			if (i != 8)
+				pStops.Remove(i);
+		for (int reel = 0; reel < 5; reel += 2)
+			game.GetReelSet(0).GetReel(reel).SetReelToCheat(4);
+		long lBankroll = slot.Bankroll, lBet = slot.TotalBet;
+		slot.Spin();
+		System.Reflection.FieldInfo pSubstate = typeof(EpicMonopolySlotGame).GetField("iEpicChanceSubstate", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+		Assert.True(EngineHost.RunUntil(() => (int)pSubstate.GetValue(game) == 1, 20000));
+		long lPrize = (int)typeof(EpicMonopolySlotGame).GetField("iEpicChanceBonusPrize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
+		// the player touches the cards in turn (the main reels' places): a turned card takes no more touches
+		int frames = 0;
+		while ((int)pSubstate.GetValue(game) < 9 && frames < 60000)
+		{
+			EngineHost.SetMousePosition(new Vector3(140f + 120f * (frames / 600 % 5), 360f, 0f));
+			EngineHost.QueueMouseButton(0, true);
+			EngineHost.RunFrame();
+			EngineHost.QueueMouseButton(0, false);
+			EngineHost.RunFrames(5);
+			frames += 6;
+		}
+		Assert.Equal(9, (int)pSubstate.GetValue(game));
+		// the card's credits (times the multipliers and the bet per line) are paid with the spin
+		long lWin = (long)typeof(RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame).GetField("m_i64BonusWinAmount", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
+		Assert.True(lPrize > 0 && lWin >= lPrize && lWin % lPrize == 0);
+		Assert.True(EngineHost.RunUntil(() => slot.Bankroll >= lBankroll - lBet + lWin, 3000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }
