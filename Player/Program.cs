@@ -42,6 +42,13 @@ public static class Program
 			{ "ingame", Jobs.InGame },
 		};
 		ServiceJobs.AddTo(jobs);
+		// "seed=N" seeds the debug modal's spins (1 without it); the other words name jobs.
+		string seed = args.FirstOrDefault(a => a.StartsWith("seed="));
+		if (seed != null)
+		{
+			ServiceJobs.DebugSeed = int.Parse(seed.Substring("seed=".Length));
+			args = args.Where(a => a != seed).ToArray();
+		}
 		string[] chosen = args.Length > 0 ? args : jobs.Keys.ToArray();
 		int failures = 0;
 		foreach (string job in chosen)
