@@ -10,8 +10,8 @@ using Xunit;
 public class PartFZeus1000HDTests
 {
 	/// <summary>
-	/// A retrigger adds free spins beyond the ones the math dealt its full reel Zeus list for: they
-	/// all play (unforced) and the free spins end without a fault.
+	/// A retrigger adds the math's retrigger spins (not the base's 2) beyond the ones the math dealt
+	/// its full reel Zeus list for: they all play (unforced) and the free spins end without a fault.
 	/// </summary>
 	[Fact]
 	public void ARetriggerPlaysItsFreeSpinsPastTheMathsForcedSpinList()
@@ -61,8 +61,8 @@ public class PartFZeus1000HDTests
 		Application.logMessageReceived -= logged;
 		Assert.Empty(exceptions);
 		Assert.True(bDone);
-		// The math's eight free spins for three bonus symbols and the retrigger's.
-		Assert.True(freeSpins > 8, "free spins " + freeSpins);
+		// The math's eight free spins for three bonus symbols and the retrigger's eight more.
+		Assert.True(freeSpins >= 16, "free spins " + freeSpins);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

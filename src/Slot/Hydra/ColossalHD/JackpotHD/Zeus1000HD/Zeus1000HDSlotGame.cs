@@ -152,5 +152,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD.Zeus1000HD
             int iBonusCount = GetNumberOfBonusSymbolsSoFar(nNumberOfTotalReels - 1) + iNumberOfBonusSymbolsBeforeTransfer;
             return (mathModel as Zeus1000HDMathModel).SetupFreespinVariables(System.Math.Min(iBonusCount, 6));
         }
+
+        /// <summary>
+        /// The math's retrigger spins for the bonus symbols landed (its free-spin keys' second
+        /// table); a retrigger deals out no more full reel Zeus spins.
+        /// </summary>
+        protected override int GetNumberOfRetriggerSpinsAwarded()
+        {
+            int iBonusCount = GetNumberOfBonusSymbolsSoFar(nNumberOfTotalReels - 1) + iNumberOfBonusSymbolsBeforeTransfer;
+            return mathModel.GetNumberOfRetriggerFreeSpins(System.Math.Min(iBonusCount, 6));
+        }
     }
 }
