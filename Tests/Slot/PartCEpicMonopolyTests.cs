@@ -65,28 +65,41 @@ public class PartCEpicMonopolyTests
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
-	[Fact]
-	public void TheWheelsEpicChanceStopOpensTheCardsAndATouchedCardsPrizeIsPaid()
+	static object MathTable(EpicMonopolySlotGame game, string method, string key)
 	{
-		SGSlotGameInterface slot;
+		return typeof(HydraPhantomMathModel).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(game.mathModel, new object[] { key });
+	}
+
+	/// <summary>
+	/// Loads the game with the wheel on its Epic Chance stop (8 in the wheel data made for this
+	/// build) and spins three bonus symbols on the main set (stop 5 of reels 1, 3 and 5).
+	/// </summary>
+	static EpicMonopolySlotGame SpinIntoEpicChance(out SGSlotGameInterface slot, System.Action<EpicMonopolySlotGame, SGSlotGameInterface> setUp)
+	{
 		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
 		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
 		EngineHost.RunFrames(3);
 		slot.Visible = true;
 		slot.Enabled = true;
-		// the wheel stops on its Epic Chance stop (8 in the wheel data made for this build)
-		PhantomWeightTable pStops = (PhantomWeightTable)typeof(HydraPhantomMathModel).GetMethod("GetWeightTable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(game.mathModel, new object[] { "WheelBonusStop" });
+		PhantomWeightTable pStops = (PhantomWeightTable)MathTable(game, "GetWeightTable", "WheelBonusStop");
 		for (int i = 0; i < 17; i++)
 			if (i != 8)
 				pStops.Remove(i);
+		setUp(game, slot);
 		for (int reel = 0; reel < 5; reel += 2)
 			game.GetReelSet(0).GetReel(reel).SetReelToCheat(4);
-		long lBankroll = slot.Bankroll, lBet = slot.TotalBet;
 		slot.Spin();
+		return game;
+	}
+
+	/// <summary>
+	/// Once the cards wait, the player touches them in turn (the main reels' places): a turned card
+	/// takes no more touches.
+	/// </summary>
+	static void TouchCardsUntilTheRoundEnds(EpicMonopolySlotGame game)
+	{
 		System.Reflection.FieldInfo pSubstate = typeof(EpicMonopolySlotGame).GetField("iEpicChanceSubstate", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 		Assert.True(EngineHost.RunUntil(() => (int)pSubstate.GetValue(game) == 1, 20000));
-		long lPrize = (int)typeof(EpicMonopolySlotGame).GetField("iEpicChanceBonusPrize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
-		// the player touches the cards in turn (the main reels' places): a turned card takes no more touches
 		int frames = 0;
 		while ((int)pSubstate.GetValue(game) < 9 && frames < 60000)
 		{
@@ -98,10 +111,80 @@ public class PartCEpicMonopolyTests
 			frames += 6;
 		}
 		Assert.Equal(9, (int)pSubstate.GetValue(game));
+	}
+
+	[Fact]
+	public void TheWheelsEpicChanceStopOpensTheCardsAndATouchedCardsPrizeIsPaid()
+	{
+		SGSlotGameInterface slot;
+		long lBankroll = 0, lBet = 0;
+		EpicMonopolySlotGame game = SpinIntoEpicChance(out slot, (g, s) => { lBankroll = s.Bankroll; lBet = s.TotalBet; });
+		TouchCardsUntilTheRoundEnds(game);
+		long lPrize = (int)typeof(EpicMonopolySlotGame).GetField("iEpicChanceBonusPrize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
 		// the card's credits (times the multipliers and the bet per line) are paid with the spin
 		long lWin = (long)typeof(RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame).GetField("m_i64BonusWinAmount", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(game);
 		Assert.True(lPrize > 0 && lWin >= lPrize && lWin % lPrize == 0);
 		Assert.True(EngineHost.RunUntil(() => slot.Bankroll >= lBankroll - lBet + lWin, 3000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void TheMainSetsWildsAndBonusSymbolsAreCarriedToTheSmallSetsSamePlaces()
+	{
+		SGSlotGameInterface slot;
+		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		// the bonus symbol (stop 5) on reels 1, 3 and 5, a wild (stop 7) on reel 2
+		for (int reel = 0; reel < 5; reel += 2)
+			game.GetReelSet(0).GetReel(reel).SetReelToCheat(4);
+		game.GetReelSet(0).GetReel(1).SetReelToCheat(6);
+		bool ended = false;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => ended, 5000));
+		int carried = 0;
+		for (int reel = 0; reel < 5; reel++)
+			for (int row = 1; row <= 3; row++)
+			{
+				int symbol = game.GetSymbolImageIndex(0, reel, row);
+				if (symbol != 0 && symbol != 11)
+					continue;
+				carried++;
+				for (int set = 2; set < 5; set++)
+					Assert.Equal(symbol, game.GetSymbolImageIndex(set, reel, row));
+			}
+		Assert.True(carried >= 4);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void TheEpicChanceFreeSpinsCardPlays25FreeSpinsOnTheFreeSetAndThreeBonusSymbolsAddTheRetrigger()
+	{
+		SGSlotGameInterface slot;
+		EpicMonopolySlotGame game = SpinIntoEpicChance(out slot, (g, s) =>
+		{
+			// the major card is the free spins card, and the credit cards (read as 2x cards) do not end the round before it
+			((PhantomWeightTable)MathTable(g, "GetWeightTable", "EpicChanceMajorPrize")).Remove(0);
+			PhantomArrayList<int> cards = (PhantomArrayList<int>)MathTable(g, "GetArrayList", "EpicChancePick");
+			for (int i = 0; i < 3; i++)
+				cards.ReplaceAt(i, 2);
+		});
+		int freeSpins = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => { if (((SlotEventSpinStarted)e).bFreeSpin) freeSpins++; });
+		TouchCardsUntilTheRoundEnds(game);
+		System.Reflection.PropertyInfo doingFreeSpins = typeof(RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 20000));
+		// the free set alone spins; its first spin lands three bonus symbols
+		Assert.True(game.GetReelSet(1).GetIsActive() && !game.GetReelSet(0).GetIsActive() && !game.GetReelSet(2).GetIsActive());
+		for (int reel = 0; reel < 5; reel += 2)
+			game.GetReelSet(1).GetReel(reel).SetReelToCheat(4);
+		Assert.True(EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game) && !slot.IsSpinning, 300000));
+		// the card's 25 and the math's retrigger 5 (made for this build)
+		Assert.Equal(30, freeSpins);
+		Assert.True(game.GetReelSet(0).GetIsActive() && game.GetReelSet(2).GetIsActive() && !game.GetReelSet(1).GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -305,6 +305,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
             palWheelStopValues = GetArrayListClone("WheelBonusValue");
         }
 
+        public int GetFreeSpinRetriggers()
+        {
+            return GetArrayListValueAt("FreeSpinRetriggers", 0);
+        }
+
         public PhantomArrayList<int> GetChancePickList()
         {
             int iMultPick = GetWeightTable("EpicChanceMultiplier").GetRandomID();

@@ -9,6 +9,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 	/// 0 is the wild and 11 the bonus symbol (the cheats land it on reels 1, 3 and 5): three of
 	/// them on one set start the wheel (bonus 0), whose stops pay credits times the bet per line,
 	/// open the Epic Chance cards (-201, bonus 1) or the around-the-board bonus (-202, bonus 2).
+	/// The main set's wilds and bonus symbols are carried to the same places of the small sets as
+	/// they land. The Epic Chance free spins card (-25) gives 25 free spins on the free set (bonus
+	/// 3), where three bonus symbols add the math's retrigger spins.
 	/// The bonus ids and the coordinate places of the reels are made for this build.
 	/// </summary>
 	public partial class EpicMonopolySlotGame : HydraReelSlotGame
@@ -23,10 +26,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		private const int BONUS_EPIC_WHEEL = 0;
 		private const int BONUS_EPIC_CHANCE = 1;
 		private const int BONUS_AROUND_THE_BOARD = 2;
+		private const int BONUS_FREE_SPINS = 3;
 
 		private const int WHEEL_CODE_EPIC_CHANCE = -201;
 		private const int WHEEL_CODE_AROUND_THE_BOARD = -202;
 		private const int CHANCE_CODE_AROUND_THE_BOARD = -110;
+		private const int CHANCE_CODE_FREE_SPINS = -25;
+		private const int CHANCE_FREE_SPINS = 25;
 		private const int AROUND_THE_BOARD_ROLLS = 10;
 
 		// coordinate places: the reels of set s are 1 + 5 * s to 5 + 5 * s, then the symbol sizes
@@ -116,6 +122,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			base.InitCelebrations();
 			pSlotCelebrationManager = new EpicMonopolySlotCelebrations(m_bShowAsCash, assetMap_EpicMonopolyRemovables.pTexture_BigWinText, assetMap_EpicMonopolyRemovables.pTexture_EpicWinText, pPoint_WorldMid, pSprite_Logo, assetMap_EpicMonopoly.pSample_BigWinIntro, assetMap_EpicMonopoly.pSample_BigWinLoop, assetMap_EpicMonopoly.pSample_BigWinVO, assetMap_EpicMonopoly.pSample_EpicWinVO);
 			pSlotCelebrationManager.InitBaseSamples(new PhantomSample[] { assetMap_EpicMonopoly.pSample_WinLoop }, new PhantomSample[] { assetMap_EpicMonopoly.pSample_WinStinger });
+			// the looping music nothing else starts plays in the free spins
+			pSlotCelebrationManager.SetFreeSpinsMusic(assetMap_EpicMonopoly.pSample_Elev_M_Loop);
 			boardController.SendCelebrationsController(pSlotCelebrationManager);
 		}
 		#endregion
@@ -221,9 +229,39 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				}
 			}
 			assetMap_EpicMonopoly.pSample_ReelStop.Play();
+			if (!m_bDoingFreeSpins)
+			{
+				if (reelSetID == REEL_SET_MAIN)
+					FindTransferSymbolsOnReel(reelID);
+				else if (reelSetID != REEL_SET_FREE)
+					PlaceTransferredSymbolsOnReel(reelSetID, reelID);
+			}
 			if (IsSymbolOnReel(reelSetID, reelID, SYMBOL_BONUS))
 			{
 				iNumberOfBonusSymbolsLandedOnSet[reelSetID]++;
+			}
+		}
+
+		/// <summary>
+		/// Marks the places of the landed main reel that hold a symbol carried to the small sets.
+		/// </summary>
+		private void FindTransferSymbolsOnReel(int iReel)
+		{
+			for (int iRow = 1; iRow <= iNumberOfRows; iRow++)
+			{
+				bIsTransferrableSymbol[iReel][iRow] = IsTransferrableSymbol(GetSymbolImageIndex(REEL_SET_MAIN, iReel, iRow));
+			}
+		}
+
+		/// <summary>
+		/// A small set's landed reel takes the main set's symbol at each marked place.
+		/// </summary>
+		private void PlaceTransferredSymbolsOnReel(int iSet, int iReel)
+		{
+			for (int iRow = 1; iRow <= iNumberOfRows; iRow++)
+			{
+				if (bIsTransferrableSymbol[iReel][iRow])
+					SetSymbolType(iSet, iReel, iRow, GetSymbolImageIndex(REEL_SET_MAIN, iReel, iRow));
 			}
 		}
 
@@ -262,6 +300,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		protected override void AddPostPayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
 			base.AddPostPayBonusRoundsToQueue(theQueue);
+			if (m_bDoingFreeSpins)
+			{
+				// a free spin with three bonus symbols adds the math's retrigger spins
+				if (m_iStatsFreeSpinCount > 0 && GetNumberOfSymbols(REEL_SET_FREE, SYMBOL_BONUS, true) >= BONUS_SYMBOLS_NEEDED)
+					AdjustNumberOfFreeSpins((mathModel as EpicMonopolyMathModel).GetFreeSpinRetriggers(), true);
+				return;
+			}
 			bool bTriggered = false;
 			for (int iSet = 0; iSet < NUM_REEL_SETS; iSet++)
 			{
@@ -293,6 +338,44 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			pInfo.bNeedsToShowPaylineInfo = true;
 			pInfo.bAddBonusOnlyPayoutEvent = true;
 			return pInfo;
+		}
+
+		private BonusInformation CreateFreeSpinsBonus()
+		{
+			BonusInformation pInfo = CreateEpicBonus(BONUS_FREE_SPINS);
+			pInfo.eTaskType = BonusRoundTasks.FREE_SPINS;
+			pInfo.iFreeSpinCount = CHANCE_FREE_SPINS;
+			pInfo.bAddBonusOnlyPayoutEvent = false;
+			return pInfo;
+		}
+
+		/// <summary>
+		/// The free set alone spins in the free spins; the main and small sets come back after.
+		/// </summary>
+		public override void CalibrateFreeSpins()
+		{
+			base.CalibrateFreeSpins();
+			SetFreeSpinSets(true);
+			pSlotCelebrationManager.StartFreeSpinMusic();
+		}
+
+		public override void CalibrateNormalSpins()
+		{
+			base.CalibrateNormalSpins();
+			pListReelSets.At(REEL_SET_FREE).EndPaylineCycle(true);
+			SetFreeSpinSets(false);
+			pSlotCelebrationManager.StopFreeSpinMusic(CONST_FLOAT_FADE_SOUND_DURATION);
+		}
+
+		private void SetFreeSpinSets(bool bFree)
+		{
+			for (int iSet = 0; iSet < NUM_REEL_SETS; iSet++)
+			{
+				bool bActive = (iSet == REEL_SET_FREE) == bFree;
+				pListReelSets.At(iSet).SetIsActive(bActive);
+				pListReelSets.At(iSet).SetIsVisible(bActive);
+				pListReelSets.At(iSet).SetDoBroadcastLineInfo(bActive);
+			}
 		}
 		#endregion
 
@@ -501,8 +584,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
 		/// <summary>
 		/// The math shuffles the five cards; they are turned in order, the multipliers adding a
-		/// pick, until a card that ends the round: its credits times the multipliers, or the
-		/// around-the-board rolls.
+		/// pick, until a card that ends the round: its credits times the multipliers, the
+		/// around-the-board rolls or the free spins.
 		/// </summary>
 		private void SetupEpicChanceBonusPrizesAndWinAmount()
 		{
@@ -576,6 +659,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 					{
 						iNumberOfAroundTheBoardRolls = AROUND_THE_BOARD_ROLLS;
 						AddBonusToQueue(CreateEpicBonus(BONUS_AROUND_THE_BOARD), GetRelevantTaskQueue());
+						EndEpicBonus(0);
+					}
+					else if (iEpicChanceBonusPrize == CHANCE_CODE_FREE_SPINS)
+					{
+						AddBonusToQueue(CreateFreeSpinsBonus(), GetRelevantTaskQueue());
 						EndEpicBonus(0);
 					}
 					else
