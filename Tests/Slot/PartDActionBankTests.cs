@@ -77,7 +77,7 @@ public class PartDActionBankTests
 	public void TheActionBanksPickedBoxShowsTheMathsFirstPrizeAndPlaysItTheOthersTheRest()
 	{
 		SGSlotGameInterface slot;
-		ActionBankBlackGoldOnTheDoubleSlotGame game = LoadWithActionBank(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_LADDER, out slot);
+		ActionBankBlackGoldOnTheDoubleSlotGame game = LoadWithActionBank(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_CREDITS, out slot);
 
 		SpinAndPickBox(game, slot, ActionBankBlackGoldOnTheDoubleSlotGame.BONUS_ACTION_BANK_CREDITS, 2);
 		// Nothing is paid until the picked box has shown its prize.
@@ -85,15 +85,48 @@ public class PartDActionBankTests
 		Assert.True(EngineHost.RunUntil(() => Idle(game), 60000));
 
 		HydraActionBankPickMediaController boxes = game.GetBoxPickMediaController();
-		Assert.Equal(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_LADDER, boxes.iPickedPrize);
-		Assert.Equal(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_LADDER, boxes.GetBoxPrize(2));
+		Assert.Equal(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_CREDITS, boxes.iPickedPrize);
+		Assert.Equal(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_CREDITS, boxes.GetBoxPrize(2));
 		// The other boxes show the rest of the math's three prizes, in its order.
 		PhantomPickemPrizeList prizes = Field<PhantomPickemPrizeList>(game, "pPrizes_ActionBank");
 		Assert.Equal(prizes.prizes[1].iPrizeType, boxes.GetBoxPrize(0));
 		Assert.Equal(prizes.prizes[2].iPrizeType, boxes.GetBoxPrize(1));
-		// The ladder's first prize (made for this build) times the bet per line.
+		// One of the math's credit prizes (made for this build) times the bet per line.
 		long betPerLine = (long)typeof(HydraReelSlotGame).GetProperty("m_iBetPerLine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
-		Assert.Equal(((ActionBankBlackGoldOnTheDoubleMathModel)game.mathModel).GetActionBankFreeGamesLadderPrize(0) * betPerLine, Field<long>(game, "m_i64BonusWinAmount"));
+		Assert.Contains(Field<long>(game, "m_i64BonusWinAmount") / betPerLine, new long[] { 20, 40, 80, 200 });
+	}
+
+	[Fact]
+	public void TheLaddersActionBankFreeGamesSpinTheActionBankStripsAndPayTheStepTheirPayBarsClimbed()
+	{
+		SGSlotGameInterface slot;
+		ActionBankBlackGoldOnTheDoubleSlotGame game = LoadWithActionBank(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_LADDER, out slot);
+		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0), reels = PartDFamilyTests.ReelSet(game, ActionBankBlackGoldOnTheDoubleSlotGame.REEL_SET_ACTION_BANK);
+
+		SpinAndPickBox(game, slot, ActionBankBlackGoldOnTheDoubleSlotGame.BONUS_ACTION_BANK_CREDITS, 0);
+		int games = 0, climbs = 0;
+		bool spinning = false;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if (spinning && !reels.AnyReelIsSpinning())
+			{
+				// A game landed: the mini game's action bank symbol on its pay bar (the middle row) climbs.
+				games++;
+				bool climbed = false;
+				for (int reel = 0; reel < 5; reel++)
+					climbed |= reels.GetSymbolImageIndex(reel, 2) == ActionBankBlackGoldOnTheDoubleSlotEnums.SYMBOL_MINI_GAME_ACTION_BANK;
+				climbs += climbed ? 1 : 0;
+			}
+			spinning = reels.AnyReelIsSpinning();
+			return Idle(game);
+		}, 60000));
+
+		Assert.Equal(ActionBankBlackGoldOnTheDoubleSlotGame.ACTION_BANK_FREE_GAMES, games);
+		Assert.Equal(climbs, game.GetLadderStep());
+		Assert.True(main.GetIsVisible() && !reels.GetIsActive());
+		// The step's ladder prize (made for this build) times the bet per line.
+		long betPerLine = (long)typeof(HydraReelSlotGame).GetProperty("m_iBetPerLine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+		Assert.Equal(((ActionBankBlackGoldOnTheDoubleMathModel)game.mathModel).GetActionBankFreeGamesLadderPrize(climbs) * betPerLine, Field<long>(game, "m_i64BonusWinAmount"));
 	}
 
 	[Fact]

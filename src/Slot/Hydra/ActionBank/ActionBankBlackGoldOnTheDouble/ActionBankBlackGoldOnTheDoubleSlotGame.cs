@@ -10,7 +10,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 	/// the four features is made for this build): credits, the hot zones
 	/// (the math's pattern of blocks drops on the reels and turns the symbols under it into hot
 	/// zone wilds before the pays), the jackpot pick (picks go on until one jackpot has three
-	/// ticks, which pays) or the first prize of the free games ladder. Three or more free games
+	/// ticks, which pays) or the action bank free games (the action bank reels spin the math's
+	/// "ActionBank" strips; a game with the mini game's action bank symbol on its pay bar climbs
+	/// the ladder a step, and the step reached pays its ladder prize). Three or more free games
 	/// symbols give the math's free spins.
 	/// </summary>
 	public class ActionBankBlackGoldOnTheDoubleSlotGame : HydraCommonSlotGame
@@ -41,6 +43,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 		/// </summary>
 		private const int COORDS_JACKPOT_BUTTON_FIRST = 20;
 		private const float PRIZE_SHOW_DURATION = 1500.0f;
+
+		/// <summary>
+		/// The action bank free games spin the math's "ActionBank" strips; their number is made
+		/// for this build, one fewer than the ladder's five steps (3X to 15X) so the last game can
+		/// reach the top. The pay bar is the middle row.
+		/// </summary>
+		public const int REEL_SET_ACTION_BANK = 2;
+		public const int ACTION_BANK_FREE_GAMES = 4;
+		private const int PAY_BAR_ROW = 2;
 		#endregion
 
 		private HydraActionBankAssetMap assetMap_ActionBank;
@@ -67,6 +78,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 
 		private int iActionBankFeature = -1;
 		private bool bActionBankPaid;
+
+		private HydraSymbol[] pSymbols_ActionBank;
+		private NewGameInGame pGame_ActionBank;
+		private int iActionBankGamesLeft;
+		private int iLadderStep;
+		private bool bActionBankSpinning;
 
 		public ActionBankBlackGoldOnTheDoubleSlotGame()
 		{
@@ -103,6 +120,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 		public HydraActionBankPickMediaController GetBoxPickMediaController()
 		{
 			return mc_Boxes;
+		}
+
+		/// <summary>
+		/// The ladder step the last action bank free games reached, 0 (3X) to 4 (15X).
+		/// </summary>
+		public int GetLadderStep()
+		{
+			return iLadderStep;
 		}
 
 		#region INIT
@@ -143,13 +168,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 		{
 			base.InitSymbolLists();
 
-			PhantomRect rReel = GetReelRect(0);
+			PhantomRect rReel = GetReelRect(HydraCommonSlotEnums.REEL_SET_MAIN, 0);
 			pSymbols_Main = new HydraSymbol[ActionBankBlackGoldOnTheDoubleSlotEnums.SYMBOL_COUNT];
 			pSymbols_Free = new HydraSymbol[ActionBankBlackGoldOnTheDoubleSlotEnums.SYMBOL_COUNT];
+			pSymbols_ActionBank = new HydraSymbol[ActionBankBlackGoldOnTheDoubleSlotEnums.SYMBOL_COUNT];
 			for (int i = 0; i < ActionBankBlackGoldOnTheDoubleSlotEnums.SYMBOL_COUNT; i++)
 			{
 				pSymbols_Main[i] = CreateSymbol(i, rReel);
 				pSymbols_Free[i] = CreateSymbol(i, rReel);
+				pSymbols_ActionBank[i] = CreateSymbol(i, rReel);
 			}
 		}
 
@@ -183,12 +210,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 		}
 
 		/// <summary>
-		/// The reels' places in the game's coords (reel 3 of the base game, not the action bank's).
+		/// The reels' places in the game's coords; the action bank set's reel 3 has its own.
 		/// </summary>
-		private PhantomRect GetReelRect(int iReelID)
+		private PhantomRect GetReelRect(int iSetID, int iReelID)
 		{
 			int[] iCoords = { ActionBankBlackGoldOnTheDoubleSlotEnums.COORDS_Reel1, ActionBankBlackGoldOnTheDoubleSlotEnums.COORDS_Reel2, ActionBankBlackGoldOnTheDoubleSlotEnums.COORDS_Reel3, ActionBankBlackGoldOnTheDoubleSlotEnums.COORDS_Reel4, ActionBankBlackGoldOnTheDoubleSlotEnums.COORDS_Reel5 };
+			if (iSetID == REEL_SET_ACTION_BANK && iReelID == 2)
+				return assetMap_Game.Coords.GetRect(ActionBankBlackGoldOnTheDoubleSlotEnums.COORDS_Reel3_AB);
 			return assetMap_Game.Coords.GetRect(iCoords[iReelID]);
+		}
+
+		protected override void InitReelSets()
+		{
+			base.InitReelSets();
+			InitReelSet(REEL_SET_ACTION_BANK, m_iBetPerLine, pSymbols_ActionBank, pPaylineConfiguration.GetPaylineShapes(), pPaylineConfiguration.GetPaylineColors(), pMath.GetReelProbsForSet(REEL_SET_ACTION_BANK));
 		}
 
 		protected override void InitReelSet(int iSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
@@ -208,7 +243,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 
 			for (int i = 0; i < NUM_REELS; i++)
 			{
-				HydraSlotReel pReel = new HydraSlotReel(i, symbols, reelProbs[i], NUM_ROWS, GetReelRect(i));
+				HydraSlotReel pReel = new HydraSlotReel(i, symbols, reelProbs[i], NUM_ROWS, GetReelRect(iSetID, i));
 				pReel.SetReelStopSound(assetMap_ActionBank.samples_Set3_ReelStop[i]);
 				pReelSet.Add(pReel);
 			}
@@ -267,6 +302,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 			pPalette_Boxes.SetActive(false);
 			mc_Boxes = new HydraActionBankPickMediaController(assetMap_ActionBank, assetMap_ActionBank.Coords.GetMidPoint(0));
 			pickemBonus_Boxes = new HydraPickemBonus(mc_Boxes, pPalette_Boxes, bInstaSpinsEnabled, bInstaSpinsEnabled);
+
+			pGame_ActionBank = new NewGameInGame(pListReelSets.At(REEL_SET_ACTION_BANK), pMath, HandleActionBankGameLanded, bInstaSpinsEnabled, fBaseReelStopTime);
 		}
 
 		public override void InitCelebrations()
@@ -343,6 +380,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 			}
 
 			bActionBankPaid = false;
+			iActionBankGamesLeft = 0;
 			m_i64BonusWinAmount = 0;
 			pSprite_ActionBankTimer.ClearActionsQueue();
 			// The three-box pick comes first; its picked box starts the feature.
@@ -354,10 +392,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 		private void InitActionBankFeature(int iBonusID)
 		{
 			float fTime = PhantomUtil.PhantomGetTimeMS();
-			if (iBonusID == BONUS_ACTION_BANK_CREDITS)
+			if (iBonusID == BONUS_ACTION_BANK_CREDITS && iActionBankFeature == FEATURE_LADDER)
 			{
-				int iCredits = iActionBankFeature == FEATURE_LADDER ? pMath.GetActionBankFreeGamesLadderPrize(0) : pMath.GetActionBankCreditAward();
-				m_i64BonusWinAmount = iCredits * m_iBetPerLine;
+				StartActionBankFreeGames();
+			}
+			else if (iBonusID == BONUS_ACTION_BANK_CREDITS)
+			{
+				m_i64BonusWinAmount = pMath.GetActionBankCreditAward() * m_iBetPerLine;
 				if (!bInstaSpinsEnabled)
 					pSprite_ActionBankTimer.QueuePlaySound(fTime, assetMap_ActionBank.sample_ABTB7_AB_CreditWinFixed);
 				pSprite_ActionBankTimer.QueueDummyAction(fTime, bInstaSpinsEnabled ? 10.0f : PRIZE_SHOW_DURATION);
@@ -391,6 +432,61 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 			pSprite_ActionBankTimer.QueueDummyAction(fTime, fDuration);
 		}
 
+		/// <summary>
+		/// The action bank reels take the main reels' place; the ladder starts on its first step.
+		/// </summary>
+		private void StartActionBankFreeGames()
+		{
+			iLadderStep = 0;
+			iActionBankGamesLeft = ACTION_BANK_FREE_GAMES;
+			bActionBankSpinning = false;
+			ShowActionBankReels(true);
+			if (!bInstaSpinsEnabled)
+				assetMap_ActionBank.sample_ABTB7_AB_TransIn.Play();
+		}
+
+		private void ShowActionBankReels(bool bShow)
+		{
+			pListReelSets.At(HydraCommonSlotEnums.REEL_SET_MAIN).SetIsVisible(!bShow);
+			pListReelSets.At(REEL_SET_ACTION_BANK).SetIsActive(bShow);
+			pListReelSets.At(REEL_SET_ACTION_BANK).SetIsVisible(bShow);
+		}
+
+		private void SpinActionBankFreeGame()
+		{
+			bActionBankSpinning = true;
+			pGame_ActionBank.Spin(bInstaSpinsEnabled ? 0.0f : 500.0f);
+		}
+
+		/// <summary>
+		/// A free game showing the mini game's action bank symbol on its pay bar climbs the ladder
+		/// a step; after the last game the step's prize is paid times the bet per line.
+		/// </summary>
+		private void HandleActionBankGameLanded()
+		{
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			bActionBankSpinning = false;
+			iActionBankGamesLeft--;
+			for (int iReel = 0; iReel < NUM_REELS; iReel++)
+			{
+				if (GetSymbolImageIndex(REEL_SET_ACTION_BANK, iReel, PAY_BAR_ROW) == ActionBankBlackGoldOnTheDoubleSlotEnums.SYMBOL_MINI_GAME_ACTION_BANK)
+				{
+					iLadderStep++;
+					if (!bInstaSpinsEnabled)
+						pSprite_ActionBankTimer.QueuePlaySound(fTime, assetMap_ActionBank.samples_AB_Multiplier[iLadderStep - 1]);
+					break;
+				}
+			}
+			if (iActionBankGamesLeft == 0)
+			{
+				m_i64BonusWinAmount = pMath.GetActionBankFreeGamesLadderPrize(iLadderStep) * m_iBetPerLine;
+				ShowActionBankReels(false);
+				if (!bInstaSpinsEnabled)
+					pSprite_ActionBankTimer.QueuePlaySound(fTime, assetMap_ActionBank.sample_ABTB7_AB_CreditWinFixed);
+			}
+			pSprite_ActionBankTimer.QueueDummyAction(fTime, bInstaSpinsEnabled ? 10.0f : PRIZE_SHOW_DURATION);
+		}
+
 		public override void UpdateBonus()
 		{
 			base.UpdateBonus();
@@ -414,6 +510,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 			}
 
 			pSprite_ActionBankTimer.Update();
+			if (iActionBankGamesLeft > 0)
+			{
+				if (!bActionBankSpinning && pSprite_ActionBankTimer.ActionsComplete())
+					SpinActionBankFreeGame();
+				return;
+			}
 			if (iBonusID == BONUS_JACKPOT)
 			{
 				pickemBonus_Jackpot.Update();
