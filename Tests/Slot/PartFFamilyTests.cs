@@ -104,6 +104,52 @@ public class PartFFamilyTests
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
+	/// <summary>
+	/// Lands the bonus symbol on the given reels of the main set and plays the spin (the user
+	/// tapping every few seconds), with the random source seeded with 1, through the free spins it
+	/// triggers to their end, the main set back in play.
+	/// </summary>
+	internal static void PlayTheFreeSpinsToTheirEnd(HydraReelSlotGame game, SGSlotGameInterface slot, int iSymbol, params int[] reels)
+	{
+		slot.Visible = true;
+		slot.Enabled = true;
+		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0);
+		int[][] stops = HydraUtil.CreateReelStops(main.GetNumberOfReels());
+		foreach (int iReel in reels)
+			stops[iReel][0] = main.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbol(iSymbol);
+		main.CheatAllReels(stops);
+		main.SetReelsToCheat();
+		UnityEngine.Random.InitState(1);
+		slot.Spin();
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
+		bool bSawFreeSpin = false;
+		float fSince = Time.time;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			bool bFree = (bool)freeSpins.GetValue(game);
+			bSawFreeSpin |= bFree;
+			if (Time.time - fSince > 4f) { Tap(); fSince = Time.time; }
+			if (!slot.IsSpinning && !bFree && bSawFreeSpin) return true;
+			if (!slot.IsSpinning && game.GetCurrentBonusID() < 0) slot.Spin();
+			return false;
+		}, 200000));
+		Assert.True(main.GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Spartacus's free spins end: its free strips (made for this build) retrigger rarely enough
+	/// (once about one free spin in four retriggered, and in the debug run with seed 2 or 6 they never ended).
+	/// </summary>
+	[Fact]
+	public void SpartacusFreeSpinsEnd()
+	{
+		SGSlotGameInterface slot;
+		SpartacusSlotGame game = PartDFamilyTests.LoadGame<SDSlotSpartacusGameController, SpartacusSlotGame>(out slot, "HydraBase", "HydraColossal", "Spartacus");
+		PlayTheFreeSpinsToTheirEnd(game, slot, 17, 0, 2, 4);
+	}
+
 	[Fact]
 	public void AKissSpinWhoseWildsTransferRunsTheTransferBonusesAndEnds()
 	{
