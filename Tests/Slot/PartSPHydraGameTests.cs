@@ -43,6 +43,19 @@ public class PartSPHydraGameTests
 	}
 
 	/// <summary>
+	/// Amazon Queen 2's free spins end: its free spins by bonus symbols (made for this build)
+	/// cover every count the reels show (a revealed bonus clump threw past the table's end), and
+	/// its free strips and clumps retrigger rarely enough (once about one free spin in three).
+	/// </summary>
+	[Fact]
+	public void AmazonQueen2FreeSpinsEnd()
+	{
+		SGSlotGameInterface slot;
+		AmazonQueen2SlotGame game = PartDFamilyTests.LoadGame<SDSlotAmazonQueen2GameController, AmazonQueen2SlotGame>(out slot, "HydraBase", "HydraColossal", "AmazonQueen2", "AmazonQueen2Sounds");
+		PartFFamilyTests.PlayTheFreeSpinsToTheirEnd(game, slot, 17, 0, 2, 4);
+	}
+
+	/// <summary>
 	/// A big win's particles given as a level's main particle system are also its award sprite,
 	/// which Jackpot Block Party's celebrations place as it loads (it stopped there on the sprite
 	/// the base never made).
