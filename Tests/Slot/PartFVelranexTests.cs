@@ -14,6 +14,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.ThunderhornHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TigerTreasuresHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies;
@@ -47,6 +48,18 @@ public class PartFVelranexTests
 		where TController : MonoBehaviour, ISGSlotGameController where TGame : SlotGame
 	{
 		return PartDFamilyTests.LoadGame<TGame>(typeof(TController), out slot, bundles);
+	}
+
+	/// <summary>
+	/// Thunderhorn HD's free spins end: its free strips (made for this build) retrigger rarely
+	/// enough (with the bonus twice a reel, more spins were added than played).
+	/// </summary>
+	[Fact]
+	public void ThunderhornHDFreeSpinsEnd()
+	{
+		SGSlotGameInterface slot;
+		ThunderhornHDSlotGame game = LoadGame<HDSlotThunderhornHDGameController, ThunderhornHDSlotGame>(out slot, "HydraBase", "HydraVelranex", "ThunderhornHD");
+		PartFFamilyTests.PlayTheFreeSpinsToTheirEnd(game, slot, ThunderhornHDEnum.SYMBOL_BONUS, 0, 2, 4);
 	}
 
 	[Fact]
