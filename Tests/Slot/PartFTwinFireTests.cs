@@ -162,4 +162,23 @@ public class PartFTwinFireTests
 		Assert.True(paid > 0);
 		Unload();
 	}
+	/// <summary>
+	/// Three QuickHits (reels 1 to 3 at strip place 7) pay the scatter and show the first banner
+	/// with that pay while the win counts up; the next spin takes it away.
+	/// </summary>
+	[Fact]
+	public void ThreeQuickHitsShowTheirBannerWithTheScatterPayUntilTheNextSpin()
+	{
+		SGSlotGameInterface slot;
+		TwinFireHDSlotGame game = Load(out slot);
+		object celebrations = Field<object>(game, "pSlotCelebrationManager");
+		bool shown = false;
+		Spin(game, slot, () => shown |= Field<PhantomSprite>(celebrations, "pSprite_QHBanner")?.GetFadeLevel() == 1f, 5, 5, 5, 20, 20);
+		Assert.True(shown);
+		Assert.Same(Field<PhantomSprite[]>(game, "pSprites_QHBanner")[0], Field<PhantomSprite>(celebrations, "pSprite_QHBanner"));
+		Assert.Equal(PhantomUtil.GetFormattedCreditsString(2 * game.GetTotalBetAmount(true)), Field<PhantomSprite>(celebrations, "pSprite_QHCredits").GetText());
+		Spin(game, slot, () => { }, 0, 0, 0, 0, 0);
+		Assert.Null(Field<PhantomSprite>(celebrations, "pSprite_QHBanner"));
+		Unload();
+	}
 }

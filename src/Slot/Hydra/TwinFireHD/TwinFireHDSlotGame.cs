@@ -26,6 +26,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD
 		public const int SYMBOL_WILD = (int)TWIN_SYM_ID.SYM_ID_MAIN_WILD;
 		public const int SYMBOL_FREE_GAMES = (int)TWIN_SYM_ID.SYM_ID_DL;
 		public const int SYMBOL_JACKPOT_TOWER = 15;
+		public const int SYMBOL_QUICKHIT = 8;
 		public const int FREE_GAMES = 12;
 		public const int TOWER_TRIGGER_COUNT = 3;
 
@@ -63,6 +64,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD
 		private PhantomSprite pSprite_ChooseFlame;
 		private PhantomSprite pSprite_TowerAward;
 		private PhantomSprite[] pSprites_LadderLevel;
+
+		private PhantomSprite[] pSprites_QHBanner;
+		private PhantomSprite pSprite_QHCredits;
+		private PhantomSprite pSprite_QHWinner;
 
 		public TwinFireHDSlotGame()
 		{
@@ -207,6 +212,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD
 			{
 				pSprites_LadderLevel[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap.pAEComp_Ladder_Level[i], pLadder, 0f);
 			}
+
+			// The QuickHit banners (one for each count from three QuickHits), their pay and the winner
+			// animation, at the screen's middle; the celebrations show them.
+			PhantomPoint pMid = assetMap.cl_TwinFire.GetMidPoint(COORDS_SCREEN);
+			pSprites_QHBanner = new PhantomSprite[assetMap.pAEComp_QHScatter_Banners.Length];
+			for (int i = 0; i < pSprites_QHBanner.Length; i++)
+			{
+				pSprites_QHBanner[i] = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap.pAEComp_QHScatter_Banners[i], pMid, 0f);
+			}
+			pSprite_QHCredits = PhantomSpriteFactory.CreateFontSprite(assetMap.pFont_Tally, pMid, 0f);
+			pSprite_QHWinner = PhantomSpriteFactory.CreateAnimatingAECompSprite(assetMap.pAEComp_WinnerBanner, pMid, 0f);
 		}
 
 		public override void InitPaycharts()
@@ -239,6 +255,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD
 			{
 				pSet.StopReel(reelID + 1, REEL_STOP_DELAY);
 			}
+		}
+
+		/// <summary>
+		/// Three or more QuickHits: the banner of their count shows the scatter's pay while the win
+		/// counts up, until the next spin.
+		/// </summary>
+		protected override void HandleWinningSpin(long lWinAmount)
+		{
+			long lQuickHitWin = 0;
+			PhantomArrayList<WinningLineInfo> pLines = GetMainSet().GetCurrentWinningLines();
+			for (int i = 0; i < pLines.Size(); i++)
+			{
+				lQuickHitWin += pLines[i].GetWinningSymbol() == SYMBOL_QUICKHIT ? pLines[i].creditsWon : 0;
+			}
+			if (lQuickHitWin > 0)
+			{
+				pSprite_QHCredits.SetText(PhantomUtil.GetFormattedCreditsString(lQuickHitWin));
+				pCelebrations.SetQHBannerAndCredit(pSprites_QHBanner[System.Math.Min(CountOnMainSet(SYMBOL_QUICKHIT) - 3, pSprites_QHBanner.Length - 1)], pSprite_QHCredits, pSprite_QHWinner);
+				pCelebrations.SetPlayQHCelebration(true);
+			}
+			base.HandleWinningSpin(lWinAmount);
+		}
+
+		public override void PreSpinCleanUp()
+		{
+			base.PreSpinCleanUp();
+			pCelebrations.StopQHWinnerAnimation();
 		}
 
 		public override void CalibrateFreeSpins()
