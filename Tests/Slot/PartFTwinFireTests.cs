@@ -3,6 +3,7 @@ using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly;
 using RENNOTIA.Foundation.Slot.Hydra.TwinFireHD;
 using UnityEngine;
 using Xunit;
@@ -179,6 +180,20 @@ public class PartFTwinFireTests
 		Assert.Equal(PhantomUtil.GetFormattedCreditsString(2 * game.GetTotalBetAmount(true)), Field<PhantomSprite>(celebrations, "pSprite_QHCredits").GetText());
 		Spin(game, slot, () => { }, 0, 0, 0, 0, 0);
 		Assert.Null(Field<PhantomSprite>(celebrations, "pSprite_QHBanner"));
+		Unload();
+	}
+	/// <summary>
+	/// Epic Monopoly, listed before Twin Fire HD, makes its celebrations again once its removables
+	/// load; gone, none of them hears the next game's free games payout (Twin Fire HD stalled on it).
+	/// </summary>
+	[Fact]
+	public void EpicMonopolyGoneLeavesNoCelebrationsHearingTheNextGamesFreeGamesPayout()
+	{
+		SGSlotGameInterface slot;
+		PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
+		Object.Destroy(GameObject.Find("ParentObject"));
+		EngineHost.RunFrames(1);
+		SlotEventDispatcher.Broadcast(new SlotEventStartPayouts(100, 25, 1, false, true, true));
 		Unload();
 	}
 }

@@ -114,6 +114,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		public override void InitCelebrations()
 		{
 			base.InitCelebrations();
+			// Made again once the removables load: the celebrations made before stop listening.
+			if (pSlotCelebrationManager != null)
+			{
+				pSlotCelebrationManager.RemoveSlotEventListeners();
+			}
 			pSlotCelebrationManager = new EpicMonopolySlotCelebrations(m_bShowAsCash, assetMap_EpicMonopolyRemovables.pTexture_BigWinText, assetMap_EpicMonopolyRemovables.pTexture_EpicWinText, pPoint_WorldMid, pSprite_Logo, assetMap_EpicMonopoly.pSample_BigWinIntro, assetMap_EpicMonopoly.pSample_BigWinLoop, assetMap_EpicMonopoly.pSample_BigWinVO, assetMap_EpicMonopoly.pSample_EpicWinVO);
 			pSlotCelebrationManager.InitBaseSamples(new PhantomSample[] { assetMap_EpicMonopoly.pSample_WinLoop }, new PhantomSample[] { assetMap_EpicMonopoly.pSample_WinStinger });
 			boardController.SendCelebrationsController(pSlotCelebrationManager);
