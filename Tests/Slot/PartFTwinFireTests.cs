@@ -3,6 +3,7 @@ using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly;
 using RENNOTIA.Foundation.Slot.Hydra.TwinFireHD;
 using UnityEngine;
 using Xunit;
@@ -160,6 +161,39 @@ public class PartFTwinFireTests
 		Assert.Equal(level, Field<int>(game, "iTowerLevel"));
 		Assert.Equal(((TwinFireHDMathModel)game.mathModel).GetValueForPrizePicked() * game.GetTotalBetAmount(true), paid);
 		Assert.True(paid > 0);
+		Unload();
+	}
+	/// <summary>
+	/// Three QuickHits (reels 1 to 3 at strip place 7) pay the scatter and show the first banner
+	/// with that pay while the win counts up; the next spin takes it away.
+	/// </summary>
+	[Fact]
+	public void ThreeQuickHitsShowTheirBannerWithTheScatterPayUntilTheNextSpin()
+	{
+		SGSlotGameInterface slot;
+		TwinFireHDSlotGame game = Load(out slot);
+		object celebrations = Field<object>(game, "pSlotCelebrationManager");
+		bool shown = false;
+		Spin(game, slot, () => shown |= Field<PhantomSprite>(celebrations, "pSprite_QHBanner")?.GetFadeLevel() == 1f, 5, 5, 5, 20, 20);
+		Assert.True(shown);
+		Assert.Same(Field<PhantomSprite[]>(game, "pSprites_QHBanner")[0], Field<PhantomSprite>(celebrations, "pSprite_QHBanner"));
+		Assert.Equal(PhantomUtil.GetFormattedCreditsString(2 * game.GetTotalBetAmount(true)), Field<PhantomSprite>(celebrations, "pSprite_QHCredits").GetText());
+		Spin(game, slot, () => { }, 0, 0, 0, 0, 0);
+		Assert.Null(Field<PhantomSprite>(celebrations, "pSprite_QHBanner"));
+		Unload();
+	}
+	/// <summary>
+	/// Epic Monopoly, listed before Twin Fire HD, makes its celebrations again once its removables
+	/// load; gone, none of them hears the next game's free games payout (Twin Fire HD stalled on it).
+	/// </summary>
+	[Fact]
+	public void EpicMonopolyGoneLeavesNoCelebrationsHearingTheNextGamesFreeGamesPayout()
+	{
+		SGSlotGameInterface slot;
+		PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
+		Object.Destroy(GameObject.Find("ParentObject"));
+		EngineHost.RunFrames(1);
+		SlotEventDispatcher.Broadcast(new SlotEventStartPayouts(100, 25, 1, false, true, true));
 		Unload();
 	}
 }
