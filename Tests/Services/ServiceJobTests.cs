@@ -113,6 +113,7 @@ public class ServiceJobTests
 			Assert.Contains("-> console: <color=#00AA00>Test finished:" + game.ShortName + "</color>", output);
 		}
 		Assert.DoesNotContain("An exception ocurred", output);
+		Assert.DoesNotContain("is not a valid Layer ID", output);
 		Assert.Contains("-> console: All tests completed, clearing test cache", output);
 		Assert.Contains("-> scene Lobby", output);
 	}
