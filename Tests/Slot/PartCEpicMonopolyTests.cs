@@ -34,6 +34,7 @@ public class PartCEpicMonopolyTests
 		slot.Visible = true;
 		slot.Enabled = true;
 		game.bTestNoWheel = true;
+		game.bTestNoMidSpin = true;
 		// the strips made for this build hold the bonus symbol at stop 5 of reels 1, 3 and 5
 		for (int reel = 0; reel < 5; reel += 2)
 			game.GetReelSet(0).GetReel(reel).SetReelToCheat(4);
@@ -85,6 +86,7 @@ public class PartCEpicMonopolyTests
 		for (int i = 0; i < 17; i++)
 			if (i != 8)
 				pStops.Remove(i);
+		game.bTestNoMidSpin = true;
 		setUp(game, slot);
 		for (int reel = 0; reel < 5; reel += 2)
 			game.GetReelSet(0).GetReel(reel).SetReelToCheat(4);
@@ -185,6 +187,94 @@ public class PartCEpicMonopolyTests
 		// the card's 25 and the math's retrigger 5 (made for this build)
 		Assert.Equal(30, freeSpins);
 		Assert.True(game.GetReelSet(0).GetIsActive() && game.GetReelSet(2).GetIsActive() && !game.GetReelSet(1).GetIsActive());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+	static object Field(object o, System.Type t, string name)
+	{
+		return t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(o);
+	}
+
+	/// <summary>
+	/// Loads the game with the math's FeatureChoice drawing only the given mid-spin feature and
+	/// spins once, the main set as cheated (or not), until its payouts are shown.
+	/// </summary>
+	static EpicMonopolySlotGame SpinTheMidSpinFeature(int feature, System.Action<EpicMonopolySlotGame> setUp)
+	{
+		SGSlotGameInterface slot;
+		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		for (int i = 0; i < 3; i++)
+			if (i != feature)
+				((PhantomWeightTable)MathTable(game, "GetWeightTable", "FeatureChoice")).Remove(i);
+		setUp(game);
+		bool ended = false;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => ended, 5000));
+		EngineHost.RunFrames(3);
+		return game;
+	}
+
+	[Fact]
+	public void TheWildReelsFeatureLandsItsDrawnReelsWildInAllTheirPlaces()
+	{
+		// the main set draws reel 1 or reel 5 (ids 1 and 16 of the data made for this build)
+		EpicMonopolySlotGame game = SpinTheMidSpinFeature(1, g => ((PhantomWeightTable)MathTable(g, "GetWeightTable", "EpicReelsMainIndex")).Remove(0));
+		bool[][] wild = ((EpicMonopolyMathModel)game.mathModel).GetEpicWildArrays();
+		Assert.True(wild[0][0] || wild[0][4]);
+		for (int set = 0; set < 5; set++)
+			for (int reel = 0; reel < 5; reel++)
+				for (int row = 1; row <= 3 && wild[set][reel]; row++)
+					Assert.Equal(0, game.GetSymbolImageIndex(set, reel, row));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void TheMultipliersFeatureMultipliesEachSetsWinsByItsMultiplier()
+	{
+		// the main set's multiplier is 3; its first three reels land wilds across their middle
+		EpicMonopolySlotGame game = SpinTheMidSpinFeature(2, g =>
+		{
+			((PhantomWeightTable)MathTable(g, "GetWeightTable", "EpicMultiplierMain")).Remove(2);
+			int[] wildStops = { 9, 6, 3 };
+			for (int reel = 0; reel < 3; reel++)
+				g.GetReelSet(0).GetReel(reel).SetReelToCheat(wildStops[reel]);
+		});
+		int[] mult = ((EpicMonopolyMathModel)game.mathModel).GetMultipliersForSets();
+		Assert.Equal(3, mult[0]);
+		PhantomArrayList<WinningLineInfo> lines = game.GetReelSet(0).GetCurrentWinningLines();
+		Assert.True(lines.Size() > 0);
+		for (int set = 2; set < 5; set++)
+			Assert.InRange(mult[set], 2, 3);
+		for (int set = 0; set < 5; set++)
+			for (int i = 0; i < game.GetReelSet(set).GetCurrentWinningLines().Size(); i++)
+			{
+				WinningLineInfo line = game.GetReelSet(set).GetCurrentWinningLines().At(i);
+				Assert.Equal(mult[set], line.iPaylineMultiplier);
+				Assert.Equal(0, line.creditsWon % mult[set]);
+			}
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void TheHelpScreensLoadTheirBundleShowTwelvePagesAndReturnToTheGame()
+	{
+		SGSlotGameInterface slot;
+		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		System.Type hydra = typeof(RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame);
+		slot.ShowHelp();
+		Assert.True(EngineHost.RunUntil(() => (RenderStates)Field(game, hydra, "m_eRenderState") == RenderStates.SHOWING_PAYCHARTS, 5000));
+		object paychart = Field(game, hydra, "m_pPaychartObject");
+		Assert.Equal(12, ((PhantomArrayList<PhantomTexture>)Field(paychart, typeof(HydraPaychart), "pList_PayglassDrawables")).Size());
+		EngineHost.RunFrames(120);
+		SlotEventDispatcher.Broadcast(new SlotEventRequestPayglassReturnToGameExternal());
+		Assert.True(EngineHost.RunUntil(() => (RenderStates)Field(game, hydra, "m_eRenderState") == RenderStates.SHOWING_REELS, 5000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -11,7 +11,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 	/// open the Epic Chance cards (-201, bonus 1) or the around-the-board bonus (-202, bonus 2).
 	/// The main set's wilds and bonus symbols are carried to the same places of the small sets as
 	/// they land. The Epic Chance free spins card (-25) gives 25 free spins on the free set (bonus
-	/// 3), where three bonus symbols add the math's retrigger spins.
+	/// 3), where three bonus symbols add the math's retrigger spins. Each base spin the math draws
+	/// its mid-spin feature: none, wild reels (landing wild in all their places) or the sets'
+	/// multipliers (times each set's wins). The help screens' bundle loads when they first open.
 	/// The bonus ids and the coordinate places of the reels are made for this build.
 	/// </summary>
 	public partial class EpicMonopolySlotGame : HydraReelSlotGame
@@ -71,6 +73,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		{
 			for (int iSet = 0; iSet < NUM_REEL_SETS; iSet++)
 			{
+				iMultiplierToUse[iSet] = 1;
 				HydraSymbol[] pSymbols = (iSet == REEL_SET_MAIN) ? pSymbols_Main : (iSet == REEL_SET_FREE ? pSymbols_Free : pSymbols_Small);
 				InitReelSet(iSet, m_iBetPerLine, pSymbols, pPaylineConfiguration.GetPaylineShapes(), pPaylineConfiguration.GetPaylineColors(), (mathModel as EpicMonopolyMathModel).GetReelProbsForSet(iSet));
 			}
@@ -90,7 +93,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		{
 			HydraReelSet pReelSet = new HydraReelSet();
 			pReelSet.AttachHandleReelLandedEventDelegate(HandleReelLandedEvent);
-			pReelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
+			// a set's wins are times its multiplier of the spin's mid-spin feature
+			pReelSet.AttachGetMultiplierForPayoutDelegate(() => GetMultiplierForPayout() * iMultiplierToUse[iSetID]);
 			pReelSet.SetReelSetID(iSetID);
 			pReelSet.AttachPaylineShapes(paylines);
 			pReelSet.AttachPaylineColors(paylineColors);
@@ -143,6 +147,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				pSprites_ReelFrame[i] = new PhantomSprite();
 				pSprites_ReelFrame[i].CreateFromPhantomTexture(pFrames[i]);
 				pSprites_ReelFrame[i].SetMidPosition(pListReelSets.At(i).GetSymbolMidPosition(2, 2));
+				pSprites_MultipliersForFeature[i] = new PhantomSprite();
+				pSprites_MultipliersForFeature[i].CreateFromText(string.Empty, assetMap_EpicMonopoly.pFont_ChanceCard);
+				pSprites_MultipliersForFeature[i].SetMidPosition(pListReelSets.At(i).GetSymbolMidPosition(2, 2));
+				pSprites_MultipliersForFeature[i].SetFadeLevel(0f);
 			}
 
 			pSprite_WheelRotator.CreateFromPhantomTexture(assetMap_EpicMonopolyRemovables.pTexture_EpicWheel);
@@ -232,9 +240,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			if (!m_bDoingFreeSpins)
 			{
 				if (reelSetID == REEL_SET_MAIN)
+				{
+					SetEpicWildReel(reelSetID, reelID);
 					FindTransferSymbolsOnReel(reelID);
+				}
 				else if (reelSetID != REEL_SET_FREE)
+				{
 					PlaceTransferredSymbolsOnReel(reelSetID, reelID);
+					SetEpicWildReel(reelSetID, reelID);
+				}
 			}
 			if (IsSymbolOnReel(reelSetID, reelID, SYMBOL_BONUS))
 			{
@@ -265,6 +279,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			}
 		}
 
+		/// <summary>
+		/// A reel the wild reels feature drew lands wild in all its places (a wild main reel is
+		/// carried whole; a small set's wild reel is wild over what it is carried).
+		/// </summary>
+		private void SetEpicWildReel(int iSet, int iReel)
+		{
+			if (!(mathModel as EpicMonopolyMathModel).GetEpicWildArrays()[iSet][iReel])
+				return;
+			for (int iRow = 1; iRow <= iNumberOfRows; iRow++)
+				SetSymbolType(iSet, iReel, iRow, SYMBOL_WILD);
+		}
+
 		private bool IsSymbolOnReel(int iSet, int iReel, int iSymbol)
 		{
 			return pListReelSets.At(iSet).GetIsActive() && GetNumberOfSymbolsOnReel(iSet, iReel, iSymbol) > 0;
@@ -281,6 +307,39 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			iWheelMultiplier = 1;
 			iEpicChanceBonusMultiplier = 1;
 			lTotalWinFromWheelChain = 0;
+
+			// the math draws the spin's mid-spin feature; the free set has none
+			EpicMonopolyMathModel pMath = mathModel as EpicMonopolyMathModel;
+			pMath.SetupMidSpinBonus(GetMidSpinBonusToForce());
+			for (int i = 0; i < NUM_REEL_SETS; i++)
+			{
+				iMultiplierToUse[i] = pMath.GetMultipliersForSets()[i];
+				pSprites_MultipliersForFeature[i].SetText(iMultiplierToUse[i] + "x");
+				pSprites_MultipliersForFeature[i].SetFadeLevel(iMultiplierToUse[i] > 1 ? 1f : 0f);
+			}
+		}
+
+		/// <summary>
+		/// The math's feature states: 0 none, 1 wild reels, 2 the sets' multipliers, 3 drawn from
+		/// its FeatureChoice. The tester's flag and the cheats force one.
+		/// </summary>
+		private int GetMidSpinBonusToForce()
+		{
+			if (m_bDoingFreeSpins || bTestNoMidSpin || bCheatNoMidSpinBonuses)
+				return 0;
+			if (bCheatEpicWildReels)
+				return 1;
+			return bCheatEpicMonopolyMoney ? 2 : 3;
+		}
+
+		public override void RenderSymbolOverlayLayer()
+		{
+			base.RenderSymbolOverlayLayer();
+			for (int i = 0; i < NUM_REEL_SETS; i++)
+			{
+				if (pSprites_MultipliersForFeature[i] != null && pListReelSets.At(i).GetIsVisible())
+					pSprites_MultipliersForFeature[i].Draw();
+			}
 		}
 
 		/// <summary>
@@ -422,11 +481,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 		{
 			base.UpdateBonus();
 			if (bRenderLoadingScreen)
-			{
-				if (bLoadedManager)
-					UpdateWaitForLoadingScreen();
 				return;
-			}
 			switch (GetCurrentBonusID())
 			{
 				case BONUS_EPIC_WHEEL:
@@ -671,6 +726,61 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 						EndEpicBonus((long)iEpicChanceBonusPrize * iEpicChanceBonusMultiplier * iWheelMultiplier * m_iBetPerLine);
 					}
 					break;
+			}
+		}
+		#endregion
+
+		#region Help screens
+		/// <summary>
+		/// A later bundle's loading screen ends once it has loaded and its time is up.
+		/// </summary>
+		public override void UpdateSlot()
+		{
+			if (bRenderLoadingScreen && bLoadedManager)
+				UpdateWaitForLoadingScreen();
+			base.UpdateSlot();
+		}
+
+		/// <summary>
+		/// The help screens' bundle (1) loads the first time they open; AllPaychartsLoaded shows
+		/// them.
+		/// </summary>
+		public override void HandleOpenPaycharts()
+		{
+			if (bPaychartsCanRender)
+			{
+				base.HandleOpenPaycharts();
+			}
+			else if (!bRenderLoadingScreen)
+			{
+				EndPaylineCycling();
+				StartLoadingBundle(1, assetManagerPaycharts);
+			}
+		}
+
+		/// <summary>
+		/// Made once the help screens' bundle has loaded: twelve pages on the help background, the
+		/// two logos on every page and each page's pieces in bands from its top (their places are
+		/// made for this build).
+		/// </summary>
+		public override void InitPaycharts()
+		{
+			if (assetMap_EpicMonopolyPaycharts.loadingState != LoadingState.Loaded)
+				return;
+			base.InitPaycharts();
+			PhantomRect rPage = GetPaychartDrawRect();
+			PhantomTexture[] pBackgrounds = assetMap_EpicMonopolyPaycharts.pTexture_PaychartBackgrounds;
+			m_pPaychartObject.AddElementTexture(pBackgrounds[0], rPage, 0, true, HydraPaychartEnums.LAYER_BACKGROUND);
+			m_pPaychartObject.AddElementTexture(pBackgrounds[1], rPage, 0, true, HydraPaychartEnums.LAYER_BACKGROUND);
+			for (int iPage = 0; iPage < assetMap_EpicMonopolyPaycharts.pTexture_PaychartPieces.Length; iPage++)
+			{
+				m_pPaychartObject.AddPaychartPage(pBackgrounds[2]);
+				PhantomTexture[] pPieces = assetMap_EpicMonopolyPaycharts.pTexture_PaychartPieces[iPage];
+				for (int i = 0; i < pPieces.Length; i++)
+				{
+					PhantomRect rPiece = new PhantomRect(rPage.x, rPage.y + rPage.h * i / pPieces.Length, rPage.w, rPage.h / pPieces.Length);
+					m_pPaychartObject.AddElementTexture(pPieces[i], rPiece, iPage, false, HydraPaychartEnums.LAYER_PRE_BUTTON);
+				}
 			}
 		}
 		#endregion
