@@ -248,6 +248,17 @@ public class PartAClassicGameTests : System.IDisposable
 		Assert.True(game.GetTotalWinAmount() > 0);
 	}
 
+	// Fault mended: the five-reel base's update never ran the five-of-a-kind state, so a game that
+	// moved there after a five of a kind stayed in it for good. Seeded with 2, Buffalo Spirit's
+	// first spin wins five of a kind, pays it and is ready for the next spin.
+	[Fact]
+	public void BuffaloSpiritPaysAFiveOfAKindAndIsReadyAgain()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.BuffaloSpirit.SDSlotBuffaloSpiritGameController, RENNOTIA.Foundation.Slot.BuffaloSpirit.BuffaloSpiritSlotGame>(2);
+
+		Assert.Contains(Field<PhantomArrayList<WinningLineInfo>>(game, "currentWinningLines"), l => l.winningSymbolCount == 5);
+	}
+
 	// The colossal reels family (its base loaded no pieces of its own and made only the five main
 	// reels): Kiss loads through its controller with the family's art from the family bundle,
 	// spins on both sets, the five main reels followed by five colossal ones, and is ready again.

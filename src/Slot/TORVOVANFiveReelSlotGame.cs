@@ -590,6 +590,18 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
+        /// Runs the five-of-a-kind state, which the five reel base's state switch leaves out.
+        /// </summary>
+        public override void UpdateGameState()
+        {
+            if (m_eGameState == GameStates.SHOWING_FIVE_OF_A_KIND)
+            {
+                UpdateFiveOfAKindState();
+            }
+            base.UpdateGameState();
+        }
+
+        /// <summary>
         /// The skittles of the lines bet, when the game has a skittle renderer.
         /// </summary>
         public override void RenderSkittles()
