@@ -347,6 +347,18 @@ public class PartBFamilyTests
 	}
 
 	/// <summary>
+	/// Montezuma's free spins end: its free strips (made for this build) carry one disk each (with
+	/// one every 12 stops, about one free spin in five retriggered).
+	/// </summary>
+	[Fact]
+	public void MontezumasFreeSpinsEnd()
+	{
+		SGSlotGameInterface slot;
+		MontezumaSlotGame game = PartDFamilyTests.LoadGame<HDSlotMontezumaGameController, MontezumaSlotGame>(out slot, "HydraBase", "HydraBladeHD", "Montezuma");
+		PartDFamilyTests.PlayUntilTheFreeSpinsEnd(slot, game, 3);
+	}
+
+	/// <summary>
 	/// Dancing in Rio HD (its game class written for this build): three jackpot reels side by
 	/// side (the second to the fourth) win the Mini jackpot, paid with the lines as the math's
 	/// multiple of the total bet.

@@ -58,6 +58,30 @@ public class PartDFamilyTests
 		return game;
 	}
 
+	/// <summary>
+	/// Seeded, spins the game until a spin brings its free spins and plays them on (a touch every
+	/// four seconds, as the debug run's QA user gives) until they have ended.
+	/// </summary>
+	internal static void PlayUntilTheFreeSpinsEnd(SGSlotGameInterface slot, HydraReelSlotGame game, int iSeed)
+	{
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
+		bool bSawFreeSpins = false;
+		float fSince = Time.time;
+		slot.Visible = true;
+		slot.Enabled = true;
+		UnityEngine.Random.InitState(iSeed);
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			bool bFree = (bool)freeSpins.GetValue(game);
+			bSawFreeSpins |= bFree;
+			if (Time.time - fSince > 4f) { Tap(); fSince = Time.time; }
+			if (!slot.IsSpinning && game.GetCurrentBonusID() < 0 && !bFree) { if (bSawFreeSpins) return true; slot.Spin(); }
+			return false;
+		}, 200000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
 	internal static HydraReelSet ReelSet(SlotGame game, int iSetID)
 	{
 		FieldInfo sets = typeof(HydraReelSlotGame).GetField("pListReelSets", BindingFlags.NonPublic | BindingFlags.Instance);
