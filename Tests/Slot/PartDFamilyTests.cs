@@ -255,6 +255,19 @@ public class PartDFamilyTests
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
+	/// <summary>
+	/// Lunaris's free spins end: its free strips (made for this build) carry the bonus on two normal
+	/// reels and one colossal reel (on three of each, nearly one free spin in two retriggered).
+	/// </summary>
+	[Fact]
+	public void LunarisFreeSpinsEnd()
+	{
+		SGSlotGameInterface slot;
+		LunarisSlotGame game = LoadGame<SDSlotLunarisGameController, LunarisSlotGame>(out slot, "HydraBase", "HydraBlade", "HydraColossal", "HydraColossalJackpots", "Lunaris");
+		HydraReelSlotGame.CONFIG_UsingInGameDashboard = false;
+		PlayUntilTheFreeSpinsEnd(slot, game, 7);
+	}
+
 	[Fact]
 	public void QuickHitPlatinumCelebratesByItsOwnThresholdsAndKeepsTheBaseCountUpsBelowItsTopTier()
 	{
