@@ -26,4 +26,15 @@ public class PartGBoardGameTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	/// Monopoly Boardwalk's free spins end: its free strips (made for this build) carry the bonus
+	/// on three normal reels, one piece each, and one colossal reel (with two pieces on three
+	/// normal reels and on three colossal ones, about one free spin in three retriggered).
+	[Fact]
+	public void MonopolyBoardwalksFreeSpinsEnd()
+	{
+		SGSlotGameInterface slot;
+		MonopolyBoardwalkSlotGame game = PartFVelranexTests.LoadGame<MonopolyBoardwalkGameController, MonopolyBoardwalkSlotGame>(out slot, "HydraBase", "OriginalIPBaseHD", "MonopolyBoardwalk");
+		PartDFamilyTests.PlayUntilTheFreeSpinsEnd(slot, game, 3);
+	}
 }
