@@ -58,6 +58,30 @@ public class PartDFamilyTests
 		return game;
 	}
 
+	/// <summary>
+	/// Seeded, spins the game until a spin brings its free spins and plays them on (a touch every
+	/// four seconds, as the debug run's QA user gives) until they have ended.
+	/// </summary>
+	internal static void PlayUntilTheFreeSpinsEnd(SGSlotGameInterface slot, HydraReelSlotGame game, int iSeed)
+	{
+		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
+		bool bSawFreeSpins = false;
+		float fSince = Time.time;
+		slot.Visible = true;
+		slot.Enabled = true;
+		UnityEngine.Random.InitState(iSeed);
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			bool bFree = (bool)freeSpins.GetValue(game);
+			bSawFreeSpins |= bFree;
+			if (Time.time - fSince > 4f) { Tap(); fSince = Time.time; }
+			if (!slot.IsSpinning && game.GetCurrentBonusID() < 0 && !bFree) { if (bSawFreeSpins) return true; slot.Spin(); }
+			return false;
+		}, 200000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
 	internal static HydraReelSet ReelSet(SlotGame game, int iSetID)
 	{
 		FieldInfo sets = typeof(HydraReelSlotGame).GetField("pListReelSets", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -229,6 +253,19 @@ public class PartDFamilyTests
 		}
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Lunaris's free spins end: its free strips (made for this build) carry the bonus on two normal
+	/// reels and one colossal reel (on three of each, nearly one free spin in two retriggered).
+	/// </summary>
+	[Fact]
+	public void LunarisFreeSpinsEnd()
+	{
+		SGSlotGameInterface slot;
+		LunarisSlotGame game = LoadGame<SDSlotLunarisGameController, LunarisSlotGame>(out slot, "HydraBase", "HydraBlade", "HydraColossal", "HydraColossalJackpots", "Lunaris");
+		HydraReelSlotGame.CONFIG_UsingInGameDashboard = false;
+		PlayUntilTheFreeSpinsEnd(slot, game, 7);
 	}
 
 	[Fact]
