@@ -8,6 +8,7 @@ using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Blade;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD;
 using RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility;
+using RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.RubyStarHD;
@@ -183,6 +184,37 @@ public class PartBFamilyTests
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => iReady == 1, 9000));
 		Assert.True(iBonuses >= 1);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Lantern Festival: three bonus lanterns give the free spins; after the touch its click to
+	/// continue, the free spins' own first task once they are triggered, turns them on (run ahead
+	/// of the trigger, it was undone by it and the spins never began); they play out and their
+	/// win stands on the base reels as the bonus line.
+	/// </summary>
+	[Fact]
+	public void LanternFestivalsFreeSpinsBeginAfterTheTouchPlayOutAndShowTheirWinOnTheBaseReels()
+	{
+		SGSlotGameInterface slot;
+		LanternFestivalSlotGame game = PartDFamilyTests.LoadGame<SDSlotLanternFestivalGameController, LanternFestivalSlotGame>(out slot, "HydraBase", "HydraBlade", "LanternFestival");
+		int iReady = 0;
+		long lFreeSpinsWin = -1;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => lFreeSpinsWin = ((SlotEventFreeSpinsEnded)e).creditsPaid);
+		HydraReelSet reels = game.GetReelSet(LanternFesitvalSlotGameEnums.REELSET_MAIN);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i < 3 ? 19 : 10, 1) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		UnityEngine.Random.InitState(1);
+		slot.Spin();
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.True(EngineHost.RunUntil(() => iReady == 1, 60000));
+		Assert.True(lFreeSpinsWin >= 0);
+		Assert.Contains(reels.GetCurrentWinningLines().ToList(), l => l.winningLineType == WinningLineTypes.BONUS && l.creditsWon == lFreeSpinsWin);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -444,15 +444,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 			AddBonusToQueue(CreateBladeBonusInformation(HydraBladeSlotGameEnums.BONUS_TRANS_IN, BonusRoundTasks.BONUS, false, false), theQueue);
 		}
 
-		/// <summary>The click to continue (when the game has one) goes ahead of the free spins.</summary>
+		/// <summary>The click to continue (when the game has one) is the free spins' own first task, run once they are triggered.</summary>
 		protected virtual void AddFreeSpinsBonusToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
+			BonusInformation pInfo = CreateBladeBonusInformation(HydraBladeSlotGameEnums.BONUS_FREE_SPINS, BonusRoundTasks.FREE_SPINS, true, true);
 			if (GameDoesClickToContinue())
 			{
-				AddBonusToQueue(CreateBladeBonusInformation(HydraBladeSlotGameEnums.BONUS_CLICK_TO_CONTINUE, BonusRoundTasks.BONUS, false, false), theQueue);
+				pInfo.m_TaskQueue.Add(CreateBladeBonusInformation(HydraBladeSlotGameEnums.BONUS_CLICK_TO_CONTINUE, BonusRoundTasks.BONUS, false, false));
 			}
-
-			BonusInformation pInfo = CreateBladeBonusInformation(HydraBladeSlotGameEnums.BONUS_FREE_SPINS, BonusRoundTasks.FREE_SPINS, true, true);
 			pInfo.iFreeSpinCount = GetNumberOfFreeSpinsAwarded();
 			SetWinningLinesForBonus(pInfo, GetAppropriateReelSet());
 			pInfo.line.winningLineType = WinningLineTypes.BONUS;
@@ -474,6 +473,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade
 		protected virtual void AddTransOutBonusToQueue(PhantomArrayList<BonusInformation> theQueue)
 		{
 			AddBonusToQueue(CreateBladeBonusInformation(HydraBladeSlotGameEnums.BONUS_TRANS_OUT, BonusRoundTasks.BONUS, false, false), theQueue);
+		}
+
+		/// <summary>
+		/// The free spins' win line goes on the main set's winning lines, where the payout after the
+		/// free spins pays it (free spin wins are not credited while they play).
+		/// </summary>
+		protected override void AddFreeSpinWinInfoToRelevantPaylineList(WinningLineInfo line)
+		{
+			base.AddFreeSpinWinInfoToRelevantPaylineList(line);
+			if (!GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN).GetCurrentWinningLines().Contains(line))
+			{
+				GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN).AddWinningLine(line);
+			}
 		}
 
 		/// <summary>
