@@ -60,4 +60,35 @@ public class PartSPHydraGameTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	/// <summary>
+	/// Jackpot Block Party's pick a present: three presents on the reels get a prize each from its
+	/// math (its tables, made for this build, held one); the game waits for a pick (the states
+	/// after PLAYING were taken for its clean-ups, which ran at once with no present picked), a
+	/// tapped present is revealed and the spin ends.
+	/// </summary>
+	[Fact]
+	public void JackpotBlockPartysPickAPresentRevealsTheTappedPresentsPrizeAndTheSpinEnds()
+	{
+		SGSlotGameInterface slot;
+		JackpotBlockPartySlotGame game = PartDFamilyTests.LoadGame<SDSlotJackpotBlockPartyGameController, JackpotBlockPartySlotGame>(out slot, "HydraBase", "JackpotBlockParty");
+		slot.Visible = true;
+		int iReady = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		HydraReelSet reels = PartDFamilyTests.ReelSet(game, 0);
+		int[][] stops = new int[5][];
+		for (int i = 0; i < 5; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i < 3 ? 1 : 5, 2) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(UnityEngine.EngineHost.RunUntil(() => game.GetCurrentBonusID() == 1 && ListedGameLoading.Field<int>(game, "iSubGameState") == 2, 3000));
+		HydraPhantomButton[] presents = ListedGameLoading.Field<HydraPhantomButton[]>(game, "pButton_PickemButtons");
+		Assert.Equal(3, presents.Length);
+		PartAOohAahDraculaTests.Tap(presents[1].GetDrawMidPosition());
+		Assert.NotEqual(-1, ListedGameLoading.Field<int>(game, "iButtonClicked_4_OnReelFeature"));
+		Assert.True(UnityEngine.EngineHost.RunUntil(() => iReady == 1, 6000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }

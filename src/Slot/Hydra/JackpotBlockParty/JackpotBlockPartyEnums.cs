@@ -89,13 +89,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 	}
 
 	/// <summary>
-	/// The present pick bonus's states; the one after PLAYING is its first clean-up.
+	/// The present pick bonus's states; after PLAYING come 2 (waiting for a pick) and 3 (revealing
+	/// it), which the game names by number, and then its clean-ups.
 	/// </summary>
 	public enum BonusStates
 	{
 		INACTIVE = 0,
 		PLAYING,
-		CLEANUP,
+		CLEANUP = 4,
 		CLEANUP2,
 		ENDED
 	}
