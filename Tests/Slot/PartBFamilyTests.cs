@@ -189,6 +189,33 @@ public class PartBFamilyTests
 	}
 
 	/// <summary>
+	/// Sea of Tranquility's free spins trigger on bonus symbols on its first two reels; its math
+	/// (made for this build) gives two reels spins too (it gave none, and the award's count-up of
+	/// no spins never ended), and they start on a touch and end.
+	/// </summary>
+	[Fact]
+	public void SeaOfTranquilitysFreeSpinsOnTwoBonusReelsStartOnATouchAndEnd()
+	{
+		SGSlotGameInterface slot;
+		SeaOfTranquilitySlotGame game = PartDFamilyTests.LoadGame<SDSlotSeaOfTranquilityGameController, SeaOfTranquilitySlotGame>(out slot, "HydraBase", "HydraBlade", "SeaOfTranquility");
+		slot.Visible = true;
+		int iReady = 0, iFreeSpinsEnded = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
+		HydraReelSet reels = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_MAIN);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i < 2 ? 18 : 5, 2) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
 	/// Lantern Festival: three bonus lanterns give the free spins; after the touch its click to
 	/// continue, the free spins' own first task once they are triggered, turns them on (run ahead
 	/// of the trigger, it was undone by it and the spins never began); they play out and their
