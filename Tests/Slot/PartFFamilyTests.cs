@@ -150,6 +150,28 @@ public class PartFFamilyTests
 		PlayTheFreeSpinsToTheirEnd(game, slot, 17, 0, 2, 4);
 	}
 
+	/// <summary>
+	/// Kiss's free spins, triggered on the spin after one showing a bonus symbol, end: the bonus
+	/// symbols of an earlier spin were kept and read past the trigger's flags (it threw each frame:
+	/// debug seed 9), and its free strips (made for this build) retrigger rarely enough.
+	/// </summary>
+	[Fact]
+	public void KissFreeSpinsTriggeredAfterASpinShowingABonusSymbolEnd()
+	{
+		SGSlotGameInterface slot;
+		KissHydraSlotGame game = PartDFamilyTests.LoadGame<SDSlotKissHydraGameController, KissHydraSlotGame>(out slot, "HydraBase", "HydraColossal", "KissHydra");
+		slot.Visible = true;
+		slot.Enabled = true;
+		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0);
+		int[][] stops = HydraUtil.CreateReelStops(main.GetNumberOfReels());
+		stops[0][0] = main.GetReel(0).GetRandomReelStopForDesiredLandingSymbol(17);
+		main.CheatAllReels(stops);
+		main.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning && game.GetCurrentBonusID() < 0, 6000));
+		PlayTheFreeSpinsToTheirEnd(game, slot, 17, 0, 2, 4);
+	}
+
 	[Fact]
 	public void AKissSpinWhoseWildsTransferRunsTheTransferBonusesAndEnds()
 	{

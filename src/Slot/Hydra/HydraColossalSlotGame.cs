@@ -1124,11 +1124,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal
 		#region Bonus symbol highlighters
 		/// <summary>
 		/// One highlighter per bonus symbol showing on the reels in play (normal or colossal size);
-		/// each game finishes them in FinalizeCreateBonusSymbolHighlighters.
+		/// each game finishes them in FinalizeCreateBonusSymbolHighlighters, which may add the
+		/// spin's bonus symbols and their positions to the mode's lists, emptied here first.
 		/// </summary>
 		protected virtual PhantomArrayList<PhantomSprite> CreateBonusSymbolHighlighters()
 		{
 			PhantomArrayList<PhantomSprite> pList = new PhantomArrayList<PhantomSprite>();
+			(m_bDoingFreeSpins ? pList_BonusSymbols_Free : pList_BonusSymbols_Main).Clear();
+			(m_bDoingFreeSpins ? pList_BonusSymbolPositions_Free : pList_BonusSymbolPositions_Main).Clear();
 			int iSetID = GetAppropriateReelSet();
 			for (int iReel = 0; iReel < nNumberOfTotalReels; iReel++)
 			{
