@@ -2,7 +2,8 @@ using System;
 using System.IO;
 
 /// <summary>
-/// Runs one of the Player's jobs as the README's start command does, and gives what it printed.
+/// Runs one of the Player's jobs as the README's start command does, and gives what it printed
+/// (its output and its errors).
 /// </summary>
 static class PlayerJobRunner
 {
@@ -10,8 +11,11 @@ static class PlayerJobRunner
 	{
 		Program.Boot();
 		TextWriter console = Console.Out;
+		TextWriter errors = Console.Error;
 		var output = new StringWriter();
-		Console.SetOut(output);
+		TextWriter both = TextWriter.Synchronized(output);
+		Console.SetOut(both);
+		Console.SetError(both);
 		try
 		{
 			job();
@@ -19,6 +23,7 @@ static class PlayerJobRunner
 		finally
 		{
 			Console.SetOut(console);
+			Console.SetError(errors);
 		}
 		return output.ToString();
 	}

@@ -97,6 +97,9 @@ public class ServiceJobTests
 		string output = PlayerJobRunner.Run(ServiceJobs.Guest);
 
 		Assert.Contains("-> guest credits 50000, playing junglewild (Jungle Wild II), bar InGameDashboard", output);
+		// The guest game, given no bundles, loads whole from the built-in resources.
+		Assert.DoesNotContain("Error Loading Resource", output);
+		Assert.DoesNotContain("StopEditor", output);
 		Assert.Contains("-> GuestPlayLevelUP: level 1,", output);
 		Assert.Contains("-> GuestPlayGetCredits:", output);
 		Assert.Contains("-> screen: Guest Play Root Screen", output);
