@@ -94,7 +94,7 @@ static class ServiceScenes
 		EngineHost.RegisterPrefab("Prefabs/GuestPlayDashboard", () =>
 		{
 			GameObject bar = Prefab("GuestPlayDashboard", "GuestPlayBar");
-			ScenesWireParts.Invoke(null, new object[] { Scenes.Script(bar, "GuestPlayBar"), 3 });
+			Scenes.WireDashboard(Scenes.Script(bar, "GuestPlayBar"));
 			return bar;
 		});
 		EngineHost.RegisterPrefab("prefabs/GuestPlayGetCredits", () =>
@@ -169,7 +169,6 @@ static class ServiceScenes
 	// ---- building, as Scenes does ----
 
 	static readonly MethodInfo ScenesObject = typeof(Scenes).GetMethod("Object", BindingFlags.Static | BindingFlags.NonPublic);
-	static readonly MethodInfo ScenesWireParts = typeof(Scenes).GetMethod("WireParts", BindingFlags.Static | BindingFlags.NonPublic);
 
 	/// <summary>An object holding the scripts with their engine references filled (Scenes' own builder).</summary>
 	static GameObject Prefab(string name, params string[] scripts)

@@ -65,6 +65,8 @@ public class ServiceJobTests
 		Assert.Contains("-> sneak peek of Laredo: progress 50%", output);
 		Assert.Contains("-> sneak peek of Laredo: unlocked", output);
 		Assert.Contains("-> playing laredo", output);
+		// The in-game dashboard lists both offers; only a spin-to-win cell has a counter.
+		Assert.Matches("-> in-game event list: SNEAK_PEEK [0-9:]+; HOT_OFFER [0-9:]+\r?\n", output);
 		Assert.Contains("-> LinkNagModal:", output);
 		Assert.Contains("-> credits 100900; on the server 100900", output);
 	}
