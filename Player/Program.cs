@@ -168,7 +168,10 @@ public static class Program
 
 	public static CasinoHost Server { get { return s_server; } }
 
-	/// <summary>A fresh device with this build on it: no objects, empty preferences in a new folder.</summary>
+	/// <summary>The app's data folder: one path for the run, as a device keeps one (the app may read it once); a fresh device empties it.</summary>
+	static readonly string s_deviceFolder = Path.Combine(Path.GetTempPath(), "casino-player", Guid.NewGuid().ToString("N"));
+
+	/// <summary>A fresh device with this build on it: no objects, empty preferences in an emptied data folder.</summary>
 	public static void FreshDevice(string resourcesRoot = null)
 	{
 		EngineHost.Reset();
@@ -176,8 +179,12 @@ public static class Program
 		EngineHost.SetApplication(s_platform, s_identifier, false, s_debugBuild);
 		EngineHost.SetInternetReachability(null);
 		EngineHost.ResourcesRoot = resourcesRoot ?? s_resourcesRoot;
-		EngineHost.PersistentDataPath = Path.Combine(Path.GetTempPath(), "casino-player", Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(EngineHost.PersistentDataPath);
+		if (Directory.Exists(s_deviceFolder))
+		{
+			Directory.Delete(s_deviceFolder, true);
+		}
+		Directory.CreateDirectory(s_deviceFolder);
+		EngineHost.PersistentDataPath = s_deviceFolder;
 		s_lastLogCount = s_server.Log.Count;
 	}
 

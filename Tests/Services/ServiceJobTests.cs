@@ -86,8 +86,11 @@ public class ServiceJobTests
 		string output = PlayerJobRunner.Run(ServiceJobs.Downloads);
 
 		Assert.Contains("-> round 1: CDN requests GET /cdn/thumbnails/junglewild.png 200", output);
-		Assert.Contains("GET /cdn/assetbundles/android/ReelsOfDublin.1.0.unity3d 200", output);
-		Assert.Contains("-> round 2: CDN requests \n", output.Replace("\r", string.Empty));
+		Assert.Contains("GET /cdn/assetbundles/android/MichaelJacksonKingOfPop.1.0.unity3d 200", output);
+		Assert.Contains("GET /cdn/assetbundles/android/MJKingOfPop_SmoothCriminal_Intro.ogv 200", output);
+		Assert.Contains("-> the game's movies: 13 of 13 open", output);
+		// The bundles come from the device's cache the second time; the videos are fetched again.
+		Assert.Matches("-> round 2: CDN requests (GET /cdn/assetbundles/android/\\w+\\.ogv 200(, )?)+\r?\n", output);
 		Assert.Contains("-> the log-in screen's partner logo: 512x256", output);
 		// Each listed game's two thumbnails, and the partner logo.
 		Assert.Contains("-> images in the device's cache: " + (Scenes.Games.Count * 2 + 1), output);

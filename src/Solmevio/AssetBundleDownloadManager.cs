@@ -168,9 +168,9 @@ namespace Solmevio
                             break;
                         }
                     case AssetDownloadType.Ogv: {
-                            // Saved under the bare bundle name, which keeps the file outside
-                            // Init's .unity3d cleanup.
-                            System.IO.File.WriteAllBytes(DestinationPath + download.bundleName, www.bytes);
+                            // Saved under the name the games open it by (PhantomMovieTexture:
+                            // the name and .ogv), which keeps the file outside Init's .unity3d cleanup.
+                            System.IO.File.WriteAllBytes(DestinationPath + download.bundleName + ".ogv", www.bytes);
 
                             break;
                         }

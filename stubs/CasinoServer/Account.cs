@@ -61,6 +61,8 @@ namespace CasinoServer
 		public bool Premium;
 		/// <summary>The family bundles the game loads besides the folders named for it.</summary>
 		public string[] Bundles = new string[0];
+		/// <summary>The videos the game plays, by name: each downloaded beside its bundles as name.ogv.</summary>
+		public string[] Videos = new string[0];
 	}
 
 	/// <summary>One credit package of the store.</summary>

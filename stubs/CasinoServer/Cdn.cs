@@ -1,6 +1,7 @@
 // Stand-in for the casino's game server: its CDN (cdn/). It gives out a game's asset bundles (each
-// bundle a folder of CdnRoot, sent as a zip archive), the games' lobby thumbnails and the partner's
-// art; the images are blank placeholders of the size asked for, in PNG.
+// bundle a folder of CdnRoot, sent as a zip archive), its videos, the games' lobby thumbnails and the
+// partner's art; the images are blank placeholders of the size asked for, in PNG, and the videos
+// blank placeholders in Ogg Theora (the headers and frame count that a player reads, no pictures).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,7 +31,7 @@ namespace CasinoServer
 		/// <summary>
 		/// The bundles a game downloads before it starts: the folders of CdnRoot named for the game
 		/// (e.g. "JungleWildII" for junglewild) and the family bundles it names. The build number is taken from the bundle's files,
-		/// so a changed bundle is downloaded again.
+		/// so a changed bundle is downloaded again. Then its videos (type 1).
 		/// </summary>
 		private JArray GameAssets(Game game)
 		{
@@ -51,6 +52,15 @@ namespace CasinoServer
 						["type"] = 0,
 					});
 				}
+			}
+			foreach (string video in game.Videos)
+			{
+				assets.Add(new JObject
+				{
+					["name"] = video,
+					["version"] = new JObject { ["major"] = BUNDLE_MAJOR, ["minor"] = BUNDLE_MINOR, ["build"] = 1 },
+					["type"] = 1,
+				});
 			}
 			return assets;
 		}
@@ -88,6 +98,14 @@ namespace CasinoServer
 				return 200;
 			}
 
+			Match video = Regex.Match(path, @"^assetbundles/android/([A-Za-z0-9_\-]+)\.ogv$");
+			if (video.Success && Games.Any(g => g.Videos.Contains(video.Groups[1].Value)))
+			{
+				body = BlankOgv();
+				contentType = "video/ogg";
+				return 200;
+			}
+
 			int width = 0, height = 0;
 			Match thumbnail = Regex.Match(path, @"^thumbnails/([a-z0-9]+)(-duplex)?\.png$");
 			int[] size;
@@ -109,6 +127,58 @@ namespace CasinoServer
 			body = BlankPng(width, height);
 			contentType = "image/png";
 			return 200;
+		}
+
+		/// <summary>
+		/// A blank video: an Ogg stream whose first page holds the Theora identification header
+		/// (a 16x16 picture, 16 frames a second) and whose last page's granule position says one
+		/// frame; the comment and setup headers and the frame's data are left out.
+		/// </summary>
+		private static byte[] BlankOgv()
+		{
+			byte[] id = new byte[42];
+			id[0] = 0x80;
+			Encoding.ASCII.GetBytes("theora").CopyTo(id, 1);
+			id[7] = 3; id[8] = 2; id[9] = 1;    // version 3.2.1
+			id[11] = 1; id[13] = 1;             // one macroblock wide and high
+			id[16] = 16; id[19] = 16;           // picture width and height
+			id[25] = 16; id[29] = 1;            // 16/1 frames a second
+			id[32] = 1; id[35] = 1;             // square pixels
+			id[41] = 6 << 5;                    // keyframe granule shift 6
+			using (var ogg = new MemoryStream())
+			{
+				OggPage(ogg, 0x02, 0, 0, id);
+				OggPage(ogg, 0x04, 1L << 6, 1, new byte[] { 0 });
+				return ogg.ToArray();
+			}
+		}
+
+		private static void OggPage(Stream stream, byte type, long granule, int sequence, byte[] body)
+		{
+			var page = new MemoryStream();
+			var writer = new BinaryWriter(page);
+			writer.Write(Encoding.ASCII.GetBytes("OggS"));
+			writer.Write((byte)0);
+			writer.Write(type);
+			writer.Write(granule);
+			writer.Write(1);          // the stream's serial number
+			writer.Write(sequence);
+			writer.Write(0);          // the checksum, filled in below
+			writer.Write((byte)1);
+			writer.Write((byte)body.Length);
+			writer.Write(body);
+			byte[] bytes = page.ToArray();
+			uint crc = 0;
+			foreach (byte b in bytes)
+			{
+				crc ^= (uint)b << 24;
+				for (int bit = 0; bit < 8; bit++)
+				{
+					crc = (crc & 0x80000000) != 0 ? (crc << 1) ^ 0x04C11DB7 : crc << 1;
+				}
+			}
+			BitConverter.GetBytes(crc).CopyTo(bytes, 22);
+			stream.Write(bytes, 0, bytes.Length);
 		}
 
 		private static byte[] BlankPng(int width, int height)
