@@ -111,31 +111,14 @@ public class PartFFamilyTests
 	/// </summary>
 	internal static void PlayTheFreeSpinsToTheirEnd(HydraReelSlotGame game, SGSlotGameInterface slot, int iSymbol, params int[] reels)
 	{
-		slot.Visible = true;
-		slot.Enabled = true;
 		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0);
 		int[][] stops = HydraUtil.CreateReelStops(main.GetNumberOfReels());
 		foreach (int iReel in reels)
 			stops[iReel][0] = main.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbol(iSymbol);
 		main.CheatAllReels(stops);
 		main.SetReelsToCheat();
-		UnityEngine.Random.InitState(1);
-		slot.Spin();
-		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
-		bool bSawFreeSpin = false;
-		float fSince = Time.time;
-		Assert.True(EngineHost.RunUntil(() =>
-		{
-			bool bFree = (bool)freeSpins.GetValue(game);
-			bSawFreeSpin |= bFree;
-			if (Time.time - fSince > 4f) { Tap(); fSince = Time.time; }
-			if (!slot.IsSpinning && !bFree && bSawFreeSpin) return true;
-			if (!slot.IsSpinning && game.GetCurrentBonusID() < 0) slot.Spin();
-			return false;
-		}, 200000));
+		PartDFamilyTests.PlayUntilTheFreeSpinsEnd(slot, game, 1);
 		Assert.True(main.GetIsActive());
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
 	/// <summary>
