@@ -260,4 +260,25 @@ public class PartDHydraFeatureTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	/// <summary>
+	/// Lone Wolf: a winning spin counts its win up with the family's celebrations and ends.
+	/// </summary>
+	[Fact]
+	public void LoneWolfWinningSpinCountsUpAndEnds()
+	{
+		UnityEngine.Random.InitState(12);
+		SGSlotGameInterface slot;
+		LoneWolfSlotGame game = PartDFamilyTests.LoadGame<LoneWolfGameController, LoneWolfSlotGame>(out slot, "HydraBase", "HydraAwesomeReelsHD", "LoneWolf");
+		// Every reel shows only the man, so every line pays.
+		foreach (int[] strip in Field<int[][][]>(game.mathModel, "iReelProbsCopy")[0])
+			System.Array.Fill(strip, LoneWolfSlotEnums.SYMBOL_MAN);
+		int finished = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FINISHED_PAYOUT, e => finished++);
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => finished > 0 && !slot.IsSpinning, 60000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }

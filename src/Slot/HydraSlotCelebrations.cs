@@ -784,9 +784,10 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//======================================================
+		// The level's bang-up stinger, picked as GetCelebrationSample picks its sample.
 		protected virtual PhantomSample GetCelebrationStinger(int iCelebrationLevel)
 		{
-			return GetStinger(iCelebrationLevel);
+			return GetSampleAt(pSamples_BaseStingers, iCelebrationLevel);
 		}
 
 		//======================================================

@@ -184,6 +184,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.LoneWolf
 			pCelebrations.InitializeBigWinCelebration(assetMap_AwesomeReels.pPart_BigWin, assetMap_AwesomeReels.pPart_BigWinCoinSpray, assetMap_AwesomeReels.pSample_AwesomeBigWinNew2, assetMap_AwesomeReels.pSample_AwesomeSuperBigWin);
 			pCelebrations.InitializeWinningCelebration(assetMap_AwesomeReels.pAEComp_Winning, assetMap_AwesomeReels.pAEComp_WinningExit, assetMap_AwesomeReels.pPart_WinningCoinSpray, assetMap_AwesomeReels.pPart_BigWinSparkles, assetMap_AwesomeReels.pSample_AwesomeWinningNew2);
 			pCelebrations.InitFreeSpinSamples(assetMap_LoneWolf.pSample_WolfFreeSpinLoop, assetMap_AwesomeReels.pSamples_AwesomeBangupLoop[0], assetMap_AwesomeReels.pSamples_AwesomeBangupStinger[0]);
+			// One win step (wins in total bets) per bang-up sample, with its count-up time (ms):
+			// values made for this build.
+			pCelebrations.SetWinAmountsAndCountupDurations(new int[] { 0, 6, 12, 18, 25 }, new float[] { 2000f, 4000f, 6000f, 8000f, 10000f });
 			pSlotCelebrationManager = pCelebrations;
 		}
 		#endregion
