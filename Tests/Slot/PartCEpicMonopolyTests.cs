@@ -11,9 +11,7 @@ public class PartCEpicMonopolyTests
 	public void EpicMonopolySpinsItsMainAndSmallSetsTogether()
 	{
 		SGSlotGameInterface slot;
-		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
-		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
-		EngineHost.RunFrames(3);
+		EpicMonopolySlotGame game = Load(out slot);
 		bool ended = false;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, e => ended = true);
 		slot.Spin();
@@ -28,9 +26,7 @@ public class PartCEpicMonopolyTests
 	public void ThreeBonusSymbolsStartTheBoardWhoseRollsArePaidWithTheSpin()
 	{
 		SGSlotGameInterface slot;
-		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
-		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
-		EngineHost.RunFrames(3);
+		EpicMonopolySlotGame game = Load(out slot);
 		slot.Visible = true;
 		slot.Enabled = true;
 		game.bTestNoWheel = true;
@@ -66,6 +62,14 @@ public class PartCEpicMonopolyTests
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
+	static EpicMonopolySlotGame Load(out SGSlotGameInterface slot)
+	{
+		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		return game;
+	}
+
 	static object MathTable(EpicMonopolySlotGame game, string method, string key)
 	{
 		return typeof(HydraPhantomMathModel).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(game.mathModel, new object[] { key });
@@ -77,9 +81,7 @@ public class PartCEpicMonopolyTests
 	/// </summary>
 	static EpicMonopolySlotGame SpinIntoEpicChance(out SGSlotGameInterface slot, System.Action<EpicMonopolySlotGame, SGSlotGameInterface> setUp)
 	{
-		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
-		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
-		EngineHost.RunFrames(3);
+		EpicMonopolySlotGame game = Load(out slot);
 		slot.Visible = true;
 		slot.Enabled = true;
 		PhantomWeightTable pStops = (PhantomWeightTable)MathTable(game, "GetWeightTable", "WheelBonusStop");
@@ -135,9 +137,7 @@ public class PartCEpicMonopolyTests
 	public void TheMainSetsWildsAndBonusSymbolsAreCarriedToTheSmallSetsSamePlaces()
 	{
 		SGSlotGameInterface slot;
-		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
-		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
-		EngineHost.RunFrames(3);
+		EpicMonopolySlotGame game = Load(out slot);
 		// the bonus symbol (stop 5) on reels 1, 3 and 5, a wild (stop 7) on reel 2
 		for (int reel = 0; reel < 5; reel += 2)
 			game.GetReelSet(0).GetReel(reel).SetReelToCheat(4);
@@ -202,9 +202,7 @@ public class PartCEpicMonopolyTests
 	static EpicMonopolySlotGame SpinTheMidSpinFeature(int feature, System.Action<EpicMonopolySlotGame> setUp)
 	{
 		SGSlotGameInterface slot;
-		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
-		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
-		EngineHost.RunFrames(3);
+		EpicMonopolySlotGame game = Load(out slot);
 		for (int i = 0; i < 3; i++)
 			if (i != feature)
 				((PhantomWeightTable)MathTable(game, "GetWeightTable", "FeatureChoice")).Remove(i);
@@ -264,9 +262,7 @@ public class PartCEpicMonopolyTests
 	public void TheHelpScreensLoadTheirBundleShowTwelvePagesAndReturnToTheGame()
 	{
 		SGSlotGameInterface slot;
-		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
-		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
-		EngineHost.RunFrames(3);
+		EpicMonopolySlotGame game = Load(out slot);
 		System.Type hydra = typeof(RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame);
 		slot.ShowHelp();
 		Assert.True(EngineHost.RunUntil(() => (RenderStates)Field(game, hydra, "m_eRenderState") == RenderStates.SHOWING_PAYCHARTS, 5000));

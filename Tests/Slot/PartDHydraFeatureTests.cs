@@ -262,6 +262,28 @@ public class PartDHydraFeatureTests
 	}
 
 	/// <summary>
+	/// Peek-a-Boo Pixie: a winning spin counts up for its win step's time (the game set no steps,
+	/// and its celebrations threw on the first win).
+	/// </summary>
+	[Fact]
+	public void PeekaBooPixieWinningSpinCountsUpForItsStepsTime()
+	{
+		UnityEngine.Random.InitState(8);
+		SGSlotGameInterface slot;
+		PeekaBooPixieHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
+		foreach (int[] strip in Field<int[][][]>(game.mathModel, "iReelProbsCopy")[PeekaBooPixieHDEnums.REEL_SET_MAIN])
+			System.Array.Fill(strip, PeekaBooPixieHDEnums.SYM_MIRROR);
+		int finished = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FINISHED_PAYOUT, e => finished++);
+
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => finished > 0 && !slot.IsSpinning, 60000));
+		Assert.Contains(Field<float>(game.pSlotCelebrationManager, "fCurrentCountUpDuration"), new[] { 1000f, 2000f, 5000f, 10000f });
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
 	/// Lone Wolf: a winning spin counts its win up with the family's celebrations and ends.
 	/// </summary>
 	[Fact]

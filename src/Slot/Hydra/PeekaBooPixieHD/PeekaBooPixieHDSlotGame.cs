@@ -202,6 +202,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.PeekaBooPixieHD
 			pCelebrations.InitBaseSamples(new PhantomSample[] { assetMap_PP.pSample_small_credit_1_sec, assetMap_PP.pSample_medium_credit_2_sec, assetMap_PP.pSample_large_credit_5_sec, assetMap_PP.pSample_top_credit_10_sec }, new PhantomSample[] { assetMap_PP.pSample_snap });
 			pCelebrations.InitFreeSpinIntroSample(assetMap_PP.pSample_freespin_background_intro);
 			pCelebrations.InitFreeSpinSamples(assetMap_PP.pSample_freespin_background, assetMap_PP.pSample_freespin_rollup, assetMap_PP.pSample_freespin_stinger);
+			// One win step (wins in bets per line) per bang-up sample, counted up for as long as the
+			// sample's name says (ms): the steps are made for this build.
+			pCelebrations.SetWinAmountsAndCountupDurations(new int[] { 0, 10, 50, 200 }, new float[] { 1000f, 2000f, 5000f, 10000f });
 			pCelebrations.SetBigWinAEComp(assetMap_PP.INF_XX_Big_Winner_Anim_AECompDataLoop, assetMap_PP.INF_XX_Big_Winner_Exit_Anim_AECompData, assetMap_PP.pFont_Big_Winner, assetMap_PP.cl_PP.GetMidPoint(PeekaBooPixieHDEnums.COORDS_Big_Winner_Font_Rect));
 			pSlotCelebrationManager = pCelebrations;
 		}
