@@ -74,20 +74,16 @@ public class PartSPHydraGameTests
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
-	/// <summary>
-	/// Jackpot Block Party's pick a present: three presents on the reels get a prize each from its
-	/// math (its tables, made for this build, held one); the game waits for a pick (the states
-	/// after PLAYING were taken for its clean-ups, which ran at once with no present picked), a
-	/// tapped present is revealed and the spin ends.
-	/// </summary>
-	[Fact]
-	public void JackpotBlockPartysPickAPresentRevealsTheTappedPresentsPrizeAndTheSpinEnds()
+	// Jackpot Block Party with three presents on the reels: its pick waits, and the first present
+	// that gives the block party (or, if not bBlockParty, credits) is picked; iReady[0] counts
+	// the spins ended. The presents share one place (the rects made for this build), so the pick
+	// goes to the present's own button.
+	static JackpotBlockPartySlotGame PickAPresent(int[] iReady, bool bBlockParty)
 	{
 		SGSlotGameInterface slot;
 		JackpotBlockPartySlotGame game = PartDFamilyTests.LoadGame<SDSlotJackpotBlockPartyGameController, JackpotBlockPartySlotGame>(out slot, "HydraBase", "JackpotBlockParty");
 		slot.Visible = true;
-		int iReady = 0;
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady[0]++);
 		HydraReelSet reels = PartDFamilyTests.ReelSet(game, 0);
 		int[][] stops = new int[5][];
 		for (int i = 0; i < 5; i++)
@@ -98,9 +94,59 @@ public class PartSPHydraGameTests
 		Assert.True(UnityEngine.EngineHost.RunUntil(() => game.GetCurrentBonusID() == 1 && ListedGameLoading.Field<int>(game, "iSubGameState") == 2, 3000));
 		HydraPhantomButton[] presents = ListedGameLoading.Field<HydraPhantomButton[]>(game, "pButton_PickemButtons");
 		Assert.Equal(3, presents.Length);
-		PartAOohAahDraculaTests.Tap(presents[1].GetDrawMidPosition());
-		Assert.NotEqual(-1, ListedGameLoading.Field<int>(game, "iButtonClicked_4_OnReelFeature"));
-		Assert.True(UnityEngine.EngineHost.RunUntil(() => iReady == 1, 6000));
+		PhantomArrayList<int> prizes = ListedGameLoading.Field<PhantomArrayList<int>>(game, "pList_OnReelFeature_Prizes");
+		int iPresent = 0;
+		while (prizes.At(iPresent) > 0 == bBlockParty)
+			iPresent++;
+		presents[iPresent].buttonEventHandler(new ButtonEvent { eventID = iPresent });
+		Assert.Equal(3, ListedGameLoading.Field<int>(game, "iSubGameState"));
+		return game;
+	}
+
+	/// <summary>
+	/// Jackpot Block Party's pick a present: three presents on the reels get a prize each from its
+	/// math (its tables, made for this build, held one); the game waits for a pick (the states
+	/// after PLAYING were taken for its clean-ups, which ran at once with no present picked), a
+	/// picked present is revealed and the spin ends.
+	/// </summary>
+	[Fact]
+	public void JackpotBlockPartysPickAPresentRevealsThePickedPresentsPrizeAndTheSpinEnds()
+	{
+		int[] iReady = new int[1];
+		PickAPresent(iReady, false);
+		Assert.True(UnityEngine.EngineHost.RunUntil(() => iReady[0] == 1, 6000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// The present that gives the block party opens party 1, which takes picks (the party states,
+	/// written for this build, named its open state locked, so the bonus ended unpicked): two pops
+	/// pay and it goes on, a pooper (its prize ids, written for this build, were not the values
+	/// the parties hold) closes it and the spin ends. Its prize lists (made for this build) hold
+	/// one for each of the 30 presents (they held four or five, and setting up the parties threw).
+	/// </summary>
+	[Fact]
+	public void JackpotBlockPartysBlockPartyPaysItsPopsAndAPooperEndsIt()
+	{
+		int[] iReady = new int[1];
+		JackpotBlockPartySlotGame game = PickAPresent(iReady, true);
+		Assert.True(UnityEngine.EngineHost.RunUntil(() => game.GetCurrentBonusID() == 0, 6000));
+		BlockParty blockParty = ListedGameLoading.Field<BlockParty>(game, "pBlockParty");
+		Party party = ListedGameLoading.Field<Party[]>(blockParty, "pParties")[0];
+		HydraPhantomButton[] picks = ListedGameLoading.Field<HydraPhantomButton[]>(party, "pButtons_PresentPicks");
+		PhantomArrayList<int> prizes = ListedGameLoading.Field<PhantomArrayList<int>>(party, "iPrizeList");
+		JackpotBlockPartyCelebrations win = ListedGameLoading.Field<JackpotBlockPartyCelebrations>(blockParty, "pSlotCelebrationManager");
+		int[] iPicks = { prizes.IndexOf(1), prizes.IndexOf(2), prizes.IndexOf(-500) };
+		for (int i = 0; i < 3; i++)
+		{
+			if (i == 2)
+				Assert.True(UnityEngine.EngineHost.RunUntil(() => win.GetCurrentValue() == 3 * game.GetTotalBetAmount(false), 600));
+			Assert.True(UnityEngine.EngineHost.RunUntil(() => picks[iPicks[i]].GetEnabled(), 600));
+			Assert.True(UnityEngine.EngineHost.RunUntil(() => { picks[iPicks[i]].buttonEventHandler(new ButtonEvent { eventID = iPicks[i] }); return !picks[iPicks[i]].GetEnabled(); }, 3000));
+		}
+		Assert.True(UnityEngine.EngineHost.RunUntil(() => iReady[0] == 1, 6000));
+		Assert.Equal(3, ListedGameLoading.Field<int>(blockParty, "iNumberOfPicks"));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

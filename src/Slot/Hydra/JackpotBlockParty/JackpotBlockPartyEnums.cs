@@ -29,19 +29,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 	}
 
 	/// <summary>
-	/// The prizes a party's list holds: pop coins of 1 to 15 (their own values), then the special
-	/// prizes.
+	/// The prizes a party's list holds, by the values a party draws them by: pop coins of 1 to 15
+	/// (their own values), then the special prizes below 0.
 	/// </summary>
 	public enum BlockPartyPrizeIDs
 	{
-		BLOCKPARTYPRIZEIDS_POP1 = 0,
-		BLOCKPARTYPRIZEIDS_POP15 = 14,
-		BLOCKPARTYPRIZEIDS_BUZZKILL,
-		BLOCKPARTYPRIZEIDS_POOPER,
-		BLOCKPARTYPRIZEIDS_PLUNGER,
-		BLOCKPARTYPRIZEIDS_SUPERPLUNGER,
-		BLOCKPARTYPRIZEIDS_PUNCHAPOOPER,
-		BLOCKPARTYPRIZEIDS_PRIVATEPARTY
+		BLOCKPARTYPRIZEIDS_POP1 = 1,
+		BLOCKPARTYPRIZEIDS_POP15 = 15,
+		BLOCKPARTYPRIZEIDS_BUZZKILL = -10,
+		BLOCKPARTYPRIZEIDS_POOPER = -500,
+		BLOCKPARTYPRIZEIDS_PLUNGER = -1,
+		BLOCKPARTYPRIZEIDS_SUPERPLUNGER = -3,
+		BLOCKPARTYPRIZEIDS_PUNCHAPOOPER = -5,
+		BLOCKPARTYPRIZEIDS_PRIVATEPARTY = -7
 	}
 
 	/// <summary>
@@ -57,12 +57,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 	}
 
 	/// <summary>
-	/// A party zone is open, locked or disabled.
+	/// A party zone is locked (as a party starts), open (unlocked) or disabled, the states a
+	/// party sets by number.
 	/// </summary>
 	public enum PartyZoneStates
 	{
-		PARTYZONES_OPEN = 0,
-		PARTYZONES_LOCKED,
+		PARTYZONES_LOCKED = 0,
+		PARTYZONES_OPEN,
 		PARTYZONES_DISABLED
 	}
 
