@@ -262,44 +262,32 @@ public class PartDHydraFeatureTests
 	}
 
 	/// <summary>
-	/// Peek-a-Boo Pixie: a winning spin counts up for its win step's time (the game set no steps,
-	/// and its celebrations threw on the first win).
+	/// Lone Wolf and Peek-a-Boo Pixie: a spin that wins on every line counts up for its win step's
+	/// time and ends (the games set no steps: their celebrations threw on the first win, and Lone
+	/// Wolf's stinger then called itself until the stack overflowed).
 	/// </summary>
 	[Fact]
-	public void PeekaBooPixieWinningSpinCountsUpForItsStepsTime()
+	public void AWinningSpinCountsUpForItsWinStepsTimeAndEnds()
 	{
-		UnityEngine.Random.InitState(8);
 		SGSlotGameInterface slot;
-		PeekaBooPixieHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
-		foreach (int[] strip in Field<int[][][]>(game.mathModel, "iReelProbsCopy")[PeekaBooPixieHDEnums.REEL_SET_MAIN])
-			System.Array.Fill(strip, PeekaBooPixieHDEnums.SYM_MIRROR);
-		int finished = 0;
-		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FINISHED_PAYOUT, e => finished++);
-
-		slot.Spin();
-		Assert.True(EngineHost.RunUntil(() => finished > 0 && !slot.IsSpinning, 60000));
-		Assert.Contains(Field<float>(game.pSlotCelebrationManager, "fCurrentCountUpDuration"), new[] { 1000f, 2000f, 5000f, 10000f });
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		LoneWolfSlotGame wolf = PartDFamilyTests.LoadGame<LoneWolfGameController, LoneWolfSlotGame>(out slot, "HydraBase", "HydraAwesomeReelsHD", "LoneWolf");
+		SpinEveryLineWinning(wolf, slot, LoneWolfSlotEnums.SYMBOL_MAN, 2000f, 4000f, 6000f, 8000f, 10000f);
+		PeekaBooPixieHDSlotGame pixie = PartDFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
+		SpinEveryLineWinning(pixie, slot, PeekaBooPixieHDEnums.SYM_MIRROR, 1000f, 2000f, 5000f, 10000f);
 	}
 
-	/// <summary>
-	/// Lone Wolf: a winning spin counts its win up with the family's celebrations and ends.
-	/// </summary>
-	[Fact]
-	public void LoneWolfWinningSpinCountsUpAndEnds()
+	// Every reel of the main set shows only the symbol, so every line pays: the spin pays out,
+	// counted up for one of the game's step times, and ends.
+	static void SpinEveryLineWinning(HydraReelSlotGame game, SGSlotGameInterface slot, int iSymbol, params float[] durations)
 	{
-		UnityEngine.Random.InitState(12);
-		SGSlotGameInterface slot;
-		LoneWolfSlotGame game = PartDFamilyTests.LoadGame<LoneWolfGameController, LoneWolfSlotGame>(out slot, "HydraBase", "HydraAwesomeReelsHD", "LoneWolf");
-		// Every reel shows only the man, so every line pays.
 		foreach (int[] strip in Field<int[][][]>(game.mathModel, "iReelProbsCopy")[0])
-			System.Array.Fill(strip, LoneWolfSlotEnums.SYMBOL_MAN);
+			System.Array.Fill(strip, iSymbol);
 		int finished = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FINISHED_PAYOUT, e => finished++);
 
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => finished > 0 && !slot.IsSpinning, 60000));
+		Assert.Contains(Field<float>(game.pSlotCelebrationManager, "fCurrentCountUpDuration"), durations);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
