@@ -414,34 +414,32 @@ public class PartDFamilyTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
-	[Fact]
-	public void APickemBonusAwardsTheFreeSpinsAndMultiplierOfThePrizeFoundThreeTimes()
+	/// <summary>
+	/// Three bonus symbols (on the middle reels) start the pick'em: the player picks an unpicked
+	/// box while it waits for a pick, and taps the screen to go on where the game waits for a
+	/// touch, until the free spins start. Gives the number of picks.
+	/// </summary>
+	static int PickUntilTheFreeSpins(SGSlotGameInterface slot, HydraReelSlotGame game, int iBonusSymbol, int iWaitForPick)
 	{
-		SGSlotGameInterface slot;
-		QuickHitPlatinumHDSlotGame game = LoadGame<QuickHitPlatinumHDGameController, QuickHitPlatinumHDSlotGame>(out slot, "HydraBase", "QuickHitPlatinumHD");
-		// Three bonus symbols (on the middle reels) start the pick'em.
-		HydraReelSet set = ReelSet(game, QuickHitPlatinumHDSlotEnums.REEL_SET_MAIN);
+		HydraReelSet set = ReelSet(game, 0);
 		int[][] stops = new int[5][];
 		for (int iReel = 0; iReel < 5; iReel++)
-			stops[iReel] = new int[] { iReel >= 1 && iReel <= 3 ? set.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbol(QuickHitPlatinumHDSlotEnums.SYMBOL_BONUS) : set.GetReel(iReel).GetReelPosition() };
+			stops[iReel] = new int[] { iReel >= 1 && iReel <= 3 ? set.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbol(iBonusSymbol) : set.GetReel(iReel).GetReelPosition() };
 		set.CheatAllReels(stops);
 		set.SetReelsToCheat();
 		slot.Spin();
 
 		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
-		FieldInfo substate = typeof(QuickHitPlatinumHDSlotGame).GetField("iPickemSubstate", all);
-		PhantomArrayList<HydraPickemObject> boxes = null;
+		FieldInfo substate = game.GetType().GetField("iPickemSubstate", all);
 		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", all);
 		int picks = 0;
-		// The player picks an unpicked box while the pick'em waits, and taps the screen to go on
-		// where the game waits for a touch, until the free spins start.
 		for (int iStep = 0; iStep < 100 && !(bool)doingFreeSpins.GetValue(game); iStep++)
 		{
-			if (EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game) || (int)substate.GetValue(game) == (int)PickemSubstates.WAIT_FOR_PICK, 240))
+			if (EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game) || (int)substate.GetValue(game) == iWaitForPick, 240))
 			{
 				if ((bool)doingFreeSpins.GetValue(game))
 					break;
-				boxes = (PhantomArrayList<HydraPickemObject>)typeof(QuickHitPlatinumHDSlotGame).GetField("pList_PickemObjs", all).GetValue(game);
+				PhantomArrayList<HydraPickemObject> boxes = (PhantomArrayList<HydraPickemObject>)game.GetType().GetField("pList_PickemObjs", all).GetValue(game);
 				for (int i = 0; i < boxes.Size(); i++)
 					if (boxes.At(i).GetButtonEnabled())
 					{
@@ -452,17 +450,19 @@ public class PartDFamilyTests
 				EngineHost.RunFrames(1);
 			}
 			else
-			{
-				EngineHost.SetMousePosition(new Vector3(Screen.width / 2f, Screen.height / 2f, 0f));
-				EngineHost.QueueMouseButton(0, true);
-				EngineHost.QueueTouches(new Touch());
-				EngineHost.RunFrames(1);
-				EngineHost.QueueMouseButton(0, false);
-				EngineHost.RunFrames(1);
-			}
+				Tap();
 		}
 		Assert.True((bool)doingFreeSpins.GetValue(game));
-		Assert.InRange(picks, 3, 20);
+		return picks;
+	}
+
+	[Fact]
+	public void APickemBonusAwardsTheFreeSpinsAndMultiplierOfThePrizeFoundThreeTimes()
+	{
+		SGSlotGameInterface slot;
+		QuickHitPlatinumHDSlotGame game = LoadGame<QuickHitPlatinumHDGameController, QuickHitPlatinumHDSlotGame>(out slot, "HydraBase", "QuickHitPlatinumHD");
+		Assert.InRange(PickUntilTheFreeSpins(slot, game, QuickHitPlatinumHDSlotEnums.SYMBOL_BONUS, (int)PickemSubstates.WAIT_FOR_PICK), 3, 20);
+		BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
 
 		// The prize picked last is the one found three times (a wild counts for any): it gives
 		// the free spins and doubles their pays, the replay triples them.
@@ -475,6 +475,27 @@ public class PartDFamilyTests
 		int[] spinsByPrize = { 20, 11, 5, 7, 15, 10 };
 		Assert.Equal(spinsByPrize[prize] + (wild ? 5 : 0), spins);
 		Assert.Equal(prize == (int)QuickHitPlatinumPickemPrizes.REPLAY ? 3 : 2, game.GetMultiplierForPayout());
+	}
+
+	/// <summary>
+	/// Quick Hits Platinum's pick'em starts once its backdrop's transition has played (it looped,
+	/// so the trans-in never ended: debug seed 24), and the seeded spin plays its free spins to the end.
+	/// </summary>
+	[Fact]
+	public void QuickHitPlatinumsPickemStartsAfterItsTransitionAndTheSpinEnds()
+	{
+		SGSlotGameInterface slot;
+		QuickHitPlatinumSlotGame game = LoadGame<SDSlotQuickHitPlatinumGameController, QuickHitPlatinumSlotGame>(out slot, "HydraBase", "QuickHitPlatinum");
+		UnityEngine.Random.InitState(24);
+		Assert.InRange(PickUntilTheFreeSpins(slot, game, QuickHitPlatinumSlotEnums.SYMBOL_BONUS, 1), 3, 20);
+		float fSince = Time.time;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if (Time.time - fSince > 4f) { Tap(); fSince = Time.time; }
+			return !slot.IsSpinning && game.GetCurrentBonusID() < 0;
+		}, 200000));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
 	[Fact]

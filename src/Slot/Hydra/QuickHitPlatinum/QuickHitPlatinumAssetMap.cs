@@ -404,8 +404,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum
 		        pAnims_FreeGameSymbols[i] = new AnimatingTileMap(tms_symFG[i], tms_symFG[i], 0, 0, sym[1][i].Length-1, 16f);
 		    }
 		
-		    //NOTE - This animation is constructed of a bunch of still images played at a given fps.
-		    pAnim_BonusTransition = new AnimatingTileMap(tms_bonusTransition, tms_bonusTransition, 0, 0, tmp_bonusTrans.Length-1, 16f);
+		    //NOTE - This animation is constructed of a bunch of still images played once at a given fps (the pick'em's trans-in waits for its end).
+		    pAnim_BonusTransition = new AnimatingTileMap(tms_bonusTransition, tms_bonusTransition, 0, 0, tmp_bonusTrans.Length-1, 16f, false);
 		    
 		    //NOTE - This animation is constructed of a bunch of still images played at a given fps.
 		    pAnim_RedTrail = new AnimatingTileMap(tms_RedTrail, tms_RedTrail, 0, 0, anim_redTrail.Length-1, 16f, true);
