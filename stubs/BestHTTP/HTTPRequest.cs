@@ -70,7 +70,9 @@ namespace BestHTTP
 			if (m_task == null)
 			{
 				Interlocked.Increment(ref s_inFlight);
+				// Counted out once the request is done, so no host sees none in flight while one is not done yet.
 				m_task = Task.Run(SendAsync);
+				m_task.ContinueWith(sent => Interlocked.Decrement(ref s_inFlight), TaskContinuationOptions.ExecuteSynchronously);
 			}
 			return this;
 		}
@@ -133,10 +135,6 @@ namespace BestHTTP
 				catch (Exception e)
 				{
 					Exception = e;
-				}
-				finally
-				{
-					Interlocked.Decrement(ref s_inFlight);
 				}
 			}
 		}

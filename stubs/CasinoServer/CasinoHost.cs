@@ -177,6 +177,9 @@ namespace CasinoServer
 			try
 			{
 				context.Response.StatusCode = status;
+				// Each answer closes its connection: the listener drops an idle kept-alive one on its own
+				// clock, and a client that sent on it just then lost its request.
+				context.Response.KeepAlive = false;
 				context.Response.ContentType = contentType;
 				context.Response.ContentLength64 = body.Length;
 				context.Response.OutputStream.Write(body, 0, body.Length);
