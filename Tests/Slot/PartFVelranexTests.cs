@@ -158,9 +158,14 @@ public class PartFVelranexTests
 			Assert.True(block.IsValidPosition());
 		}
 
+		// Every block symbol drawn has its logo on the bonus trigger (a sixth one threw as the next spin began, debug seed 35).
+		for (int draw = 0; draw < 60; draw++)
+		{
+			Assert.InRange(math.GetTetrominoSymbolReplacement(-1), 1, TetrisSuperJackpotsSlotEnums.LAYERS_Trigger_Logo.Length);
+		}
+
 		// The block symbol drawn for the spin, and the reel set turning the block's four cells into it before the pays.
 		int symbol = math.GetTetrominoSymbolReplacement(-1);
-		Assert.InRange(symbol, 1, 6);
 		Assert.Equal(symbol, math.iTetrominoSymbolTracking);
 		math.iCheatTetrominoScreenID = 0;
 		TetrisSuperJackpotsFixedTetromino square = math.GetTetrominoes(false)[0];
