@@ -488,14 +488,7 @@ public class PartDFamilyTests
 		QuickHitPlatinumSlotGame game = LoadGame<SDSlotQuickHitPlatinumGameController, QuickHitPlatinumSlotGame>(out slot, "HydraBase", "QuickHitPlatinum");
 		UnityEngine.Random.InitState(24);
 		Assert.InRange(PickUntilTheFreeSpins(slot, game, QuickHitPlatinumSlotEnums.SYMBOL_BONUS, 1), 3, 20);
-		float fSince = Time.time;
-		Assert.True(EngineHost.RunUntil(() =>
-		{
-			if (Time.time - fSince > 4f) { Tap(); fSince = Time.time; }
-			return !slot.IsSpinning && game.GetCurrentBonusID() < 0;
-		}, 200000));
-		SlotEventDispatcher.DeInit();
-		PhantomAssetBundle.ClearPreloadedAssetBundles();
+		PlayUntilTheFreeSpinsEnd(slot, game, 24);
 	}
 
 	[Fact]
