@@ -615,6 +615,17 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
+        /// The family's own pay charts (useBaseClassFunctionality): the current help page, drawn
+        /// over the pay glass.
+        /// </summary>
+        public override void RenderPaycharts()
+        {
+            PhantomTexture[] pages = { payglass1Drawable, payglass2Drawable, payglass3Drawable, payglass4Drawable, payglass5Drawable, payglass6Drawable,
+                payglass7Drawable, payglass8Drawable, payglass9Drawable, payglass10Drawable, payglass11Drawable };
+            pages[m_iCurrentPaychartIndex].Draw(paychartDrawRect);
+        }
+
+        /// <summary>
         /// Free-spin music volume during the count-up. Zero silences it, and games may override
         /// this.
         /// </summary>

@@ -753,7 +753,9 @@ namespace RENNOTIA.Foundation.Slot {
         this.HandleBonusInput();
         isInput = true;
       } else if (!bHaveHandledInputEvent && m_eRenderState == RenderStates.SHOWING_PAYCHARTS) {
-        paychartObject.HandleInput();
+        if (paychartObject != null) {
+          paychartObject.HandleInput();
+        }
         PhantomRect nextPaychartRect = SlotUtilityFunctions.GetNextPaychartRect(m_eSlotType);
         PhantomRect prevPaychartRect = SlotUtilityFunctions.GetPreviousPaychartRect(m_eSlotType);
         PhantomRect closePaychartsRect = SlotUtilityFunctions.GetClosePaychartRect(m_eSlotType);
@@ -1211,7 +1213,9 @@ namespace RENNOTIA.Foundation.Slot {
     }
 
     public virtual void UpdatePaycharts() {
-      paychartObject.Update();
+      if (paychartObject != null) {
+        paychartObject.Update();
+      }
     }
 
     public virtual void RenderReelPlateLayer() {
@@ -2204,6 +2208,12 @@ namespace RENNOTIA.Foundation.Slot {
         case SlotActions.SHOW_NEXT_PAYCHART:
           if (this.OkToShowOrChangePaychart()) {
             DoShowNextPaychart();
+          }
+          break;
+
+        case SlotActions.CLOSE_PAYCHARTS:
+          if (this.OkToShowOrChangePaychart()) {
+            DoClosePaycharts();
           }
           break;
 
