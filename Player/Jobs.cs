@@ -174,7 +174,7 @@ public static class Jobs
 	}
 
 	// 5. In a game: the dashboard, a spin's bet and win submitted to the server, the balance shown;
-	// auto-spin and turbo; back to the lobby.
+	// auto-spin and turbo; the game's pay table opened, paged on and back and closed; back to the lobby.
 	/// <summary>A fresh device, the seeded player logs in, and the lobby lists its games.</summary>
 	static List<object> LogInToLobby()
 	{
@@ -232,6 +232,26 @@ public static class Jobs
 			Press(ten, "ButtonPressed");
 		}, 3);
 		CallStaticWith("Solmevio.P4FSGSlotGameController", "EndTurbo");
+
+		// The pay table opens on the request a paytable button sends (this family's own menu button
+		// is a retail dashboard button, which the app leaves off); the game's own page buttons page
+		// it and its close button goes back to the reels.
+		Component slot = Find("RENNOTIA.Foundation.Slot.SlotGame");
+		foreach (string button in new[] { "paytable", "nextPageButton", "previousPageButton", "closeMenuButton" })
+		{
+			if (button == "paytable")
+			{
+				Say("user asks for the game's pay table");
+				ServiceJobs.BroadcastSlotEvent("RENNOTIA.Foundation.Slot.SlotEventRequestPayglassExternal");
+			}
+			else
+			{
+				Say("user taps the game's " + button);
+				ServiceJobs.Tap(ServiceJobs.OnScreen(Get(slot, button)));
+			}
+			Program.RunFrames(30);
+			Say("the game shows " + ("SHOWING_PAYCHARTS".Equals("" + Get(slot, "m_eRenderState")) ? "its pay table, page " + ((int)Get(slot, "m_iCurrentPaychartIndex") + 1) + " of " + Get(slot, "m_iNumberOfPaycharts") : "" + Get(slot, "m_eRenderState")));
+		}
 
 		Say("user goes back to the lobby");
 		Press(dashboard, "HandleLobbyButton");

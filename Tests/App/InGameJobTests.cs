@@ -21,6 +21,9 @@ public class InGameJobTests
 		Assert.Contains("-> auto-spin running, turbo off", output);
 		Assert.Contains("-> auto-spin running, turbo on", output);
 		Assert.Equal(2, Regex.Matches(output, @"-> auto-spin stopped after [3-9] spins").Count);
+		// The pay table pages on and back and closes, and nothing throws while it shows.
+		Assert.Contains("-> the game shows its pay table, page 1 of 8\n-> user taps the game's nextPageButton\n-> the game shows its pay table, page 2 of 8\n-> user taps the game's previousPageButton\n-> the game shows its pay table, page 1 of 8\n-> user taps the game's closeMenuButton\n-> the game shows SHOWING_REELS", output);
+		Assert.DoesNotContain("Exception:", output);
 		Assert.EndsWith("-> scene Lobby", output.Split('\n').Where(l => l.StartsWith("-> scene")).Last().TrimEnd());
 	}
 }
