@@ -302,4 +302,23 @@ public class PartAClassicGameTests : System.IDisposable
 
 		Assert.NotNull(Field<object>(game, "maxBetSample"));
 	}
+
+	// Fault mended: the five-reel family base never loaded its help button panel, so the games
+	// drawing it under their pay table's pages threw each frame the pay table showed. Black
+	// Knight's pay table opens, pages on and draws.
+	[Fact]
+	public void BlackKnightDrawsItsPayTableButtons()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.BlackKnight.SDSlotBlackKnightGameController, RENNOTIA.Foundation.Slot.BlackKnight.BlackKnight>(exceptions);
+		slot.Visible = true;
+
+		game.FireAction(SlotActions.SHOW_PAYCHART);
+		EngineHost.RunFrames(5);
+		game.FireAction(SlotActions.SHOW_NEXT_PAYCHART);
+		EngineHost.RunFrames(5);
+
+		Assert.Equal(RenderStates.SHOWING_PAYCHARTS, Field<RenderStates>(game, "m_eRenderState"));
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
 }

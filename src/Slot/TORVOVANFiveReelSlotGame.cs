@@ -269,6 +269,7 @@ namespace RENNOTIA.Foundation.Slot
         protected PhantomSample mouseReleaseSample;
         protected PhantomSprite pCoinSpray;
         protected PhantomRect paychartButtonPanelDrawRect = new PhantomRect(0.33671874f, 0.6513889f, 0.32734376f, 0.059722222f);
+        protected Texture2D paychartButtonPanelTexture;
         protected PhantomTexture paychartButtonPanelDrawable;
         protected PhantomRect paychartButtonPanelUVRect = new PhantomRect(0f, 0.0078125f, 0.8183594f, 0.34375f);
         protected PhantomRect paychartDrawRect = new PhantomRect(0.1f, 0f, 0.8f, 0.7111111f);
@@ -554,6 +555,9 @@ namespace RENNOTIA.Foundation.Slot
         public override void InitPhantomTextures()
         {
             base.InitPhantomTextures();
+            // The pay table's previous, return and next buttons, which the games draw under their
+            // pages.
+            paychartButtonPanelDrawable = new PhantomTexture(paychartButtonPanelTexture);
             torvovanPaylineSurround = new PhantomTexture(torvovanPaylineSurroundTexture, 0.0140625f, 0.025f);
             torvovanAtlas = new PhantomTexture(torvovanAtlasTexture, 1f, 1f);
             torvovanPayline = new PhantomTexture(torvovanPaylineTexture);
@@ -1101,14 +1105,14 @@ namespace RENNOTIA.Foundation.Slot
             base.AddInitAssetBundlesMethods();
             // Queues the family's bundle loading after the base loaders; the size is the number of
             // steps it counts.
-            InitCoroutineQueue.Add(InitAssetBundles(), 96);
+            InitCoroutineQueue.Add(InitAssetBundles(), 97);
         }
 
         /// <summary>
         /// Loads the family's shared assets (pay boxes, message and win meter fonts, payline
-        /// surround, the dashboard and paychart sounds, the line, bang and stinger sounds) one step
-        /// at a time. Each step calls Increment so the init queue can track progress; the bundle is
-        /// unloaded after the last load.
+        /// surround, the pay table's button panel, the dashboard and paychart sounds, the line, bang
+        /// and stinger sounds) one step at a time. Each step calls Increment so the init queue can
+        /// track progress; the bundle is unloaded after the last load.
         /// </summary>
         private IEnumerator InitAssetBundles()
         {
@@ -1156,6 +1160,9 @@ namespace RENNOTIA.Foundation.Slot
             if (InitCoroutineQueue.Increment())
                 yield return null;
             reelAnticipationTexture = bundle.Load<Texture2D>("ReelAnticipation");
+            if (InitCoroutineQueue.Increment())
+                yield return null;
+            paychartButtonPanelTexture = bundle.Load<Texture2D>("HelpInterface");
             if (InitCoroutineQueue.Increment())
                 yield return null;
             torvovanPaylineTexture = bundle.Load<Texture2D>("PaylineColors");
