@@ -464,6 +464,36 @@ public class PartBFamilyTests
 	}
 
 	/// <summary>
+	/// Pirate Queen HD's pay glass (a Blade HD jackpot reels game's: its asset map's pay chart
+	/// compositions, a page each) opens on its first page, pages on and back, and closes. Without
+	/// pages it threw as it opened.
+	/// </summary>
+	[Fact]
+	public void PirateQueensPayGlassOpensPagesAndCloses()
+	{
+		SGSlotGameInterface slot;
+		PirateQueenHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPirateQueenHDGameController, PirateQueenHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "PirateQueenHD");
+		FieldInfo renderState = typeof(HydraReelSlotGame).GetField("m_eRenderState", Own);
+		HydraPaychart paychart = (HydraPaychart)typeof(HydraReelSlotGame).GetField("m_pPaychartObject", Own).GetValue(game);
+		FieldInfo page = typeof(HydraPaychart).GetField("m_iCurrentPaychartIndex", Own);
+		Assert.Equal(5, ((List<PhantomSprite>)typeof(HydraPaychart).GetField("pList_PayglassPageSprites", Own).GetValue(paychart)).Count);
+
+		SlotEventDispatcher.VetoableBroadcast(new SlotEventRequestPayglassExternal());
+		Assert.True(EngineHost.RunUntil(() => (RenderStates)renderState.GetValue(game) == RenderStates.SHOWING_PAYCHARTS, 600));
+		EngineHost.RunFrames(30);
+		Assert.Equal(0, page.GetValue(paychart));
+		SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.REQUEST_PAYGLASS_NEXT_PAGE_EXTERNAL));
+		Assert.Equal(1, page.GetValue(paychart));
+		SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.REQUEST_PAYGLASS_PREVIOUS_PAGE_EXTERNAL));
+		SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.REQUEST_PAYGLASS_PREVIOUS_PAGE_EXTERNAL));
+		Assert.Equal(4, page.GetValue(paychart));
+		SlotEventDispatcher.Broadcast(new SlotEventRequestPayglassReturnToGameExternal());
+		Assert.True(EngineHost.RunUntil(() => (RenderStates)renderState.GetValue(game) == RenderStates.SHOWING_REELS, 600));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
 	/// Wishing You Fortunes (its game class written for this build): bonus symbols on every reel
 	/// start the pick; a touch picks a card, whose scenario gives the math's free spin option and
 	/// the red envelope, paid with the first free spin on the free reels.

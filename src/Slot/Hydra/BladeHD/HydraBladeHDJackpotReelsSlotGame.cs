@@ -6,7 +6,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 	/// (the progressive frame over the whole reel); three, four or five framed reels side by side
 	/// win the Mini, Minor or Major jackpot, a multiple of the total bet, each framed reel of the run
 	/// ringing as it lands. The games give the jackpots' art and sounds (InitJackpotReels), their
-	/// plates, banners and transition (InitJackpotGameSprites) and their win stack (InitNewWinstack).
+	/// plates, banners and transition (InitJackpotGameSprites), their win stack (InitNewWinstack)
+	/// and their pay table's pages (GetPaychartPages).
 	/// </summary>
 	public abstract class HydraBladeHDJackpotReelsSlotGame : HydraBladeHDFreeSpinSlotGame
 	{
@@ -106,6 +107,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			pNewWinstack.AddScaleOverrideForSymbolIndex(iBonus, 0.3f);
 			pNewWinstack.BonusPaylineSymbolSearch = new SymbolsInPaylineSearch();
 			pNewWinstack.Reset(true);
+		}
+
+		/// <summary>The pay table's pages, one composition a page, in the order they are paged.</summary>
+		protected abstract AnimatingAEComposition[] GetPaychartPages();
+
+		/// <summary>Each page a sprite of its composition, at its own size over the reel frame.</summary>
+		public override void InitPaycharts()
+		{
+			base.InitPaycharts();
+			PhantomPoint pMid = GetCoordLoader().GetRect(GetReelFrameCoord()).Center();
+			foreach (AnimatingAEComposition pPage in GetPaychartPages())
+			{
+				m_pPaychartObject.AddPaychartPageSprite(PhantomSpriteFactory.CreateAnimatingAECompSprite(pPage, pMid, 1f));
+			}
 		}
 
 		public override void OnDestroy()

@@ -163,7 +163,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD {
 		//Setup the paychart!
         public override void InitPaycharts() {
             // This replaces the base paychart set-up entirely; the payglass covers the reel plate.
-            m_pPaychartObject = new HydraPaychart();
+            // The game's own kind of paychart (Monopoly Boardwalk's pages come on demand).
+            m_pPaychartObject = GetNewHydraPaychart();
             m_pPaychartObject.SetPayglassDrawRect(GetReelPlateDrawRect());
         }
 		

@@ -65,6 +65,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.YahtzeeShakeIt
             return "Yahtzee Shake It";
         }
 
+        /// <summary>
+        /// Its asset map holds no help pages: the pay table's pages come on demand from the game's
+        /// folder on the streaming asset server.
+        /// </summary>
+        protected override HydraPaychart GetNewHydraPaychart()
+        {
+            return new HydraOnDemandPaychart("YahtzeeShakeIt");
+        }
+
         #region Initialization
         protected override void InitializeAssetMaps()
         {

@@ -94,6 +94,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank.ActionBankBlackGoldOnTheDoub
 			return "Action Bank Black Gold On The Double";
 		}
 
+		/// <summary>
+		/// Its asset map holds no help pages: the pay table's pages come on demand from the game's
+		/// folder on the streaming asset server.
+		/// </summary>
+		protected override HydraPaychart GetNewHydraPaychart()
+		{
+			return new HydraOnDemandPaychart("ActionBankBlackGoldOnTheDouble");
+		}
+
 		public override PhantomSample GetIntroMusic()
 		{
 			return assetMap_Game.sample_ABTB7_GameIntro;

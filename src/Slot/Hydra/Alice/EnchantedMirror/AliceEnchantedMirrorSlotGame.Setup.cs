@@ -261,6 +261,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
             reelPlateDrawable = assetMap_Mirror.pTexture_ReelPlate;
         }
 
+        /// <summary>
+        /// The pay table: the asset map's thirteen help pages, each the help screen's bottom with
+        /// its top over it, the page buttons' art on every page, and the previous, return and next
+        /// buttons on their click rects.
+        /// </summary>
+        public override void InitPaycharts()
+        {
+            pList_HydraPaychartCoords.ReplaceAt(HydraPaychartEnums.BUTTON_NAVIGATION_PREVIOUS, cl_AliceCommon.GetRect(AliceCommonSlotEnums.COORDS_Previous_ClickRect));
+            pList_HydraPaychartCoords.ReplaceAt(HydraPaychartEnums.BUTTON_NAVIGATION_RETURN_TO_GAME, cl_AliceCommon.GetRect(AliceCommonSlotEnums.COORDS_ReturnToGame_ClickRect));
+            pList_HydraPaychartCoords.ReplaceAt(HydraPaychartEnums.BUTTON_NAVIGATION_NEXT, cl_AliceCommon.GetRect(AliceCommonSlotEnums.COORDS_Next_ClickRect));
+            base.InitPaycharts();
+
+            m_pPaychartObject.SetPayglassDrawRect(cl_AliceCommon.GetRect(AliceCommonSlotEnums.COORDS_HelpPageBottom));
+            PhantomRect pRect_Top = cl_AliceCommon.GetRect(AliceCommonSlotEnums.COORDS_HelpPageTop);
+            for (int i = 0; i < assetMap_Mirror.pTextures_HelpScreenBottom.Length; i++)
+            {
+                m_pPaychartObject.AddPaychartPage(assetMap_Mirror.pTextures_HelpScreenBottom[i]);
+                m_pPaychartObject.AddElementTexture(assetMap_Mirror.pTextures_HelpScreenTop[i], pRect_Top, i, false, HydraPaychartEnums.LAYER_BACKGROUND);
+            }
+            m_pPaychartObject.AddElementTexture(assetMap_Mirror.pTexture_HelpPageButtons, cl_AliceCommon.GetRect(AliceCommonSlotEnums.COORDS_HelpPageButtons), 0, true, HydraPaychartEnums.LAYER_BACKGROUND);
+        }
+
         public override void InitCelebrations()
         {
             base.InitCelebrations();

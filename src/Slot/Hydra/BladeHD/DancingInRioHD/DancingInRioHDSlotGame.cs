@@ -99,6 +99,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.DancingInRioHD
 			pSlotCelebrationManager = cels;
 		}
 
+		protected override AnimatingAEComposition[] GetPaychartPages()
+		{
+			return assetMap_DR.pAEComp_Paycharts;
+		}
+
 		public override void RenderGameOverlay()
 		{
 			base.RenderGameOverlay();

@@ -109,6 +109,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.PirateQueenHD
 			pSlotCelebrationManager = cels;
 		}
 
+		protected override AnimatingAEComposition[] GetPaychartPages()
+		{
+			return assetMap_PQ.pAEComp_Paycharts;
+		}
+
 		//////////////////////////////////////////////////////////////////
 		//// Free spins                                                 ////
 		//////////////////////////////////////////////////////////////////

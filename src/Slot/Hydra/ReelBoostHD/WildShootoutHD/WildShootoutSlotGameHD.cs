@@ -100,6 +100,42 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.WildShootoutHD
 			this.InitReelSet(REEL_SET_FREE, this.m_iBetPerLine, pSymbols_Free, this.fsPaylines, this.paylineColors, pMath.GetReelProbsForSet(REEL_SET_FREE));
 		}
 
+		/// <summary>
+		/// The pay table: the help background a page, the asset map's help pieces over it at their
+		/// places in the coord file, and the shoot out logo on every page. Which piece goes on which
+		/// page (the four help texts, then the base and the free paylines) is made for this build.
+		/// </summary>
+		public override void InitPaycharts()
+		{
+			base.InitPaycharts();
+			WildShootoutAssetMapHD a = this.assetMap_WS;
+			CoordLoader c = a.coordLoader;
+			this.m_pPaychartObject.SetPayglassDrawRect(c.GetRect(WildShootoutSlotEnumsHD.COORDS_HelpBackground));
+			PhantomTexture[][] pPages = new PhantomTexture[][] {
+				new PhantomTexture[] { a.pTexture_Help01Text01, a.pTexture_Help01Text02, a.pTexture_Help01Text03 },
+				new PhantomTexture[] { a.pTexture_Help02Text01, a.pTexture_Help02Text02 },
+				new PhantomTexture[] { a.pTexture_Help03Text01, a.pTexture_Help03Text02 },
+				new PhantomTexture[] { a.pTexture_Help04Text01, a.pTexture_Help04Text02, a.pTexture_Help04Text03 },
+				new PhantomTexture[] { a.pTexture_WinLines, a.pTexture_HelpBasePaylines01, a.pTexture_HelpBasePaylines02 },
+				new PhantomTexture[] { a.pTexture_WinRules, a.pTexture_HelpFSPaylines01, a.pTexture_HelpFSPaylines02 } };
+			int[][] iCoords = new int[][] {
+				new int[] { WildShootoutSlotEnumsHD.COORDS_Help01Text01, WildShootoutSlotEnumsHD.COORDS_Help01Text02, WildShootoutSlotEnumsHD.COORDS_Help01Text03 },
+				new int[] { WildShootoutSlotEnumsHD.COORDS_Help02Text01, WildShootoutSlotEnumsHD.COORDS_Help02Text02 },
+				new int[] { WildShootoutSlotEnumsHD.COORDS_Help03Text01, WildShootoutSlotEnumsHD.COORDS_Help03Text02 },
+				new int[] { WildShootoutSlotEnumsHD.COORDS_Help04Text01, WildShootoutSlotEnumsHD.COORDS_Help04Text02, WildShootoutSlotEnumsHD.COORDS_Help04Text03 },
+				new int[] { WildShootoutSlotEnumsHD.COORDS_WinLines, WildShootoutSlotEnumsHD.COORDS_HelpBasePaylines01, WildShootoutSlotEnumsHD.COORDS_HelpBasePaylines02 },
+				new int[] { WildShootoutSlotEnumsHD.COORDS_WinRules, WildShootoutSlotEnumsHD.COORDS_HelpFSPaylines01, WildShootoutSlotEnumsHD.COORDS_HelpFSPaylines02 } };
+			for (int iPage = 0; iPage < pPages.Length; iPage++)
+			{
+				this.m_pPaychartObject.AddPaychartPage(a.pTexture_HelpBackground);
+				for (int i = 0; i < pPages[iPage].Length; i++)
+				{
+					this.m_pPaychartObject.AddElementTexture(pPages[iPage][i], c.GetRect(iCoords[iPage][i]), iPage, false, HydraPaychartEnums.LAYER_PRE_BUTTON);
+				}
+			}
+			this.m_pPaychartObject.AddElementTexture(a.pTexture_HelpPageShootOutLogo, c.GetRect(WildShootoutSlotEnumsHD.COORDS_HelpPageShootOutLogo), 0, true, HydraPaychartEnums.LAYER_PRE_BUTTON);
+		}
+
 		public override void InitPhantomSprites()
 		{
 			base.InitPhantomSprites();

@@ -176,6 +176,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.KoozaCyriMex
 			return "Kooza Cyri Mex";
 		}
 
+		/// <summary>
+		/// Its asset map holds no help pages: the pay table's pages come on demand from the game's
+		/// folder on the streaming asset server.
+		/// </summary>
+		protected override HydraPaychart GetNewHydraPaychart()
+		{
+			return new HydraOnDemandPaychart("KoozaCyriMex");
+		}
+
 		public override PhantomSample GetIntroMusic()
 		{
 			return pAssetMap.pSample_Kooza_BG_Loop;

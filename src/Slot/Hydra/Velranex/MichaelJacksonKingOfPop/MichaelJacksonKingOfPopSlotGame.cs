@@ -78,6 +78,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonKingOfPop
 			return "King of Pop";
 		}
 
+		/// <summary>
+		/// Its asset map holds no help pages: the pay table's pages come on demand from the game's
+		/// folder on the streaming asset server.
+		/// </summary>
+		protected override HydraPaychart GetNewHydraPaychart()
+		{
+			return new HydraOnDemandPaychart("MichaelJacksonKingOfPop");
+		}
+
 		public override PhantomSample GetIntroMusic()
 		{
 			return assetMap.sample_MJKP_GameIntro;

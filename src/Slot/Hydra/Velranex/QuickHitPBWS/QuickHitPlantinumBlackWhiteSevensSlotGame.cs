@@ -215,6 +215,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS
 			}
 		}
 
+		/// <summary>
+		/// The pay table: the asset map's six help page compositions, one a page, over the screen.
+		/// </summary>
+		public override void InitPaycharts()
+		{
+			base.InitPaycharts();
+			PhantomRect pRect = assetMap.cl_pCoords.GetRect(COORDS_SCREEN);
+			m_pPaychartObject.SetPayglassDrawRect(pRect);
+			foreach (AnimatingAEComposition pPage in assetMap.pAeComps_HelpPages)
+			{
+				m_pPaychartObject.AddPaychartPageSprite(PhantomSpriteFactory.CreateAnimatingAECompSprite(pPage, pRect.Center(), 1f));
+			}
+		}
+
 		public override void InitCelebrations()
 		{
 			base.InitCelebrations();

@@ -45,6 +45,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 			return "Quick Hit Wild Red Super Wheel";
 		}
 
+		/// <summary>
+		/// Its asset map holds no help pages: the pay table's pages come on demand from the game's
+		/// folder on the streaming asset server.
+		/// </summary>
+		protected override HydraPaychart GetNewHydraPaychart()
+		{
+			return new HydraOnDemandPaychart("QuickHitWildRedSuperWheel");
+		}
+
 		public override PhantomSample GetIntroMusic()
 		{
 			return assetMap.sample_QHSWWR_GameIntro;

@@ -59,6 +59,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			pSlotCelebrationManager.InitBaseSamples(new PhantomSample[] { pAssetMap_Sounds.pSample_TI_BigWin_CreditRack_Loop }, null);
 		}
 
+		/// <summary>The pay table: the asset map's sixteen help pages, paged in order over the reel plate.</summary>
+		public override void InitPaycharts()
+		{
+			base.InitPaycharts();
+			foreach (PhantomTexture pPage in pAssetMap_Titanic.pTextures_HelpPages)
+			{
+				m_pPaychartObject.AddPaychartPage(pPage);
+			}
+		}
+
 		public override void InitPostAssetVariables()
 		{
 			base.InitPostAssetVariables();

@@ -108,6 +108,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD.Zeus1000HD
             InitColossalReelSet(1, m_iBetPerLine, pSymbols_Free, pSymbols_Free, pPaylineConfiguration.GetPaylineShapes(), pPaylineConfiguration.GetPaylineColors(), pMath.GetFreeSpinReelProbs());
         }
 
+        /// <summary>
+        /// The pay table's seven pages, one pay chart composition a page over the game window.
+        /// </summary>
+        public override void InitPaycharts()
+        {
+            base.InitPaycharts();
+            PhantomRect pRect = pAssetMap_Zeus.coordLoader.GetRect(Zeus1000HDSlotEnums.COORDS_gameWindow);
+            m_pPaychartObject.SetPayglassDrawRect(pRect);
+            foreach (AnimatingAEComposition pPage in pAssetMap_Zeus.aeComp_PayCharts)
+            {
+                m_pPaychartObject.AddPaychartPageSprite(PhantomSpriteFactory.CreateAnimatingAECompSprite(pPage, pRect.Center(), 1f));
+            }
+        }
+
         protected override PhantomArrayList<int> GetBonusSymbolIndices()
         {
             PhantomArrayList<int> pContents = new PhantomArrayList<int>();
