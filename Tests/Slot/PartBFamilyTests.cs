@@ -447,6 +447,34 @@ public class PartBFamilyTests
 	}
 
 	/// <summary>
+	/// Dancing in Rio HD: five jackpot reels win the Major, one line over the twenty symbols; the
+	/// win stack shows it as a mini symbol a reel (its five), where it threw as a line of twenty.
+	/// </summary>
+	[Fact]
+	public void DancingInRiosMajorJackpotLineShowsOnTheWinStack()
+	{
+		List<string> exceptions = new List<string>();
+		DancingInRioHDSlotGame game = ListedGameLoading.Load<DancingInRioHDGameController, DancingInRioHDSlotGame>(exceptions);
+		PhantomSprite[] minis = ListedGameLoading.Field<PhantomSprite[]>(ListedGameLoading.Field<NewWinstack>(game, "pNewWinstack"), "pSprite_MiniSymbols");
+		int iMinis = -1;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_WINNING_LINE, e =>
+		{
+			SlotEventShowWinningLine evt = (SlotEventShowWinningLine)e;
+			if (evt.winningLines.At(evt.currentShowingIndex).winningSymbolCount == 20)
+				iMinis = minis.Count(m => m.GetAnimatingTileMap() != null);
+		});
+		UnityEngine.Random.InitState(1);
+		ListedGameLoading.slot.Spin();
+		EngineHost.RunFrames(2);
+		typeof(HydraBladeHDJackpotReelsSlotGame).GetField("bJackpotReels", Own).SetValue(game, new[] { true, true, true, true, true });
+		typeof(HydraBladeHDJackpotReelsSlotGame).GetField("iJackpotPlace", Own).SetValue(game, 0);
+		Assert.True(EngineHost.RunUntil(() => iMinis >= 0, 20000));
+		Assert.Equal(5, iMinis);
+		ListedGameLoading.Unload();
+		Assert.Empty(exceptions);
+	}
+
+	/// <summary>
 	/// Pirate Queen HD (its game class written for this build): three ship bonus symbols give,
 	/// after a touch, the math's free spins on the free reels.
 	/// </summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
@@ -159,6 +160,26 @@ public class PartGFamilyTests
 		WildShootoutSlotGameHD game = PartDFamilyTests.LoadGame<SlotWildShootoutGameControllerHD, WildShootoutSlotGameHD>(out slot, "HydraBase", "HydraReelBoostHD", "WildShootoutHD");
 		// Reel 0 stops on the top of the sheriff's figure (its two rows), reels 1 to 3 on a badge.
 		AFigureReelTurnsWildAndBonusSymbolsGiveFreeSpins(slot, game, HydraReelBoostSlotGameHD.REEL_SET_MAIN, HydraReelBoostSlotGameHD.REEL_SET_FREE, WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP, WildShootoutSlotEnumsHD.SYMBOL_BONUS, WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_WILD, 3);
+	}
+
+	/// <summary>
+	/// Wild Shootout HD: three reels showing only the sheriff turn wild, so every line pays (a mega
+	/// win); the big win shows its levels' art and particles over the reels (it threw on them, never
+	/// made), counts up and the next spin is ready.
+	/// </summary>
+	[Fact]
+	public void WildShootoutHDsBigWinCelebratesAndEnds()
+	{
+		List<string> exceptions = new List<string>();
+		WildShootoutSlotGameHD game = ListedGameLoading.Load<SlotWildShootoutGameControllerHD, WildShootoutSlotGameHD>(exceptions);
+		HydraReelBoostSlotCelebrationsHD cels = ListedGameLoading.Field<HydraReelBoostSlotCelebrationsHD>(game, "pCelebrations_ReelBoost");
+		HydraReelSet reels = game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_MAIN);
+		SpinTo(ListedGameLoading.slot, reels, i => reels.GetReel(i).GetPossibleReelStopsForDesiredLandingSymbolInPosition(WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP, 1).At(0), 3);
+		Assert.True(EngineHost.RunUntil(() => cels.IsDoingBigWin(), 3000));
+		Assert.Equal(3, cels.GetPayoutLevel(game.GetTotalBetAmount(false), game.GetTotalWinAmount()));
+		Assert.True(EngineHost.RunUntil(() => iReady == 1, 60000));
+		ListedGameLoading.Unload();
+		Assert.Empty(exceptions);
 	}
 
 	/// <summary>

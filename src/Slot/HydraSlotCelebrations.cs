@@ -986,6 +986,8 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void AddMainParticleSystem(NewPhantomParticleSystem pParticle, int celebrationLevel)
 		{
 			pMainAreaParticleSystems[celebrationLevel] = pParticle;
+			// Its award sprite too, as for the old-style particle systems.
+			pMainAreaAward_Sprite[celebrationLevel] = new PhantomSprite(pParticle);
 		}
 
 		//======================================================

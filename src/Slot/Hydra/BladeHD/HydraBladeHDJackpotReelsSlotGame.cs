@@ -301,7 +301,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 			}
 		}
 
-		/// <summary>A won jackpot pays with the lines: one line over its framed reels, celebrated with its sound.</summary>
+		/// <summary>A won jackpot pays with the lines: one bonus line over its framed reels (a mini symbol a reel on the win stack), celebrated with its sound.</summary>
 		protected override void DoPaylinePayouts()
 		{
 			base.DoPaylinePayouts();
@@ -316,7 +316,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
 
 			WinningLineInfo line = new WinningLineInfo();
 			PhantomArrayList<HydraSymbol> pSymbols = new PhantomArrayList<HydraSymbol>();
-			line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
+			line.winningLineType = WinningLineTypes.BONUS;
 			for (int iReel = iFirstReel; iReel < iFirstReel + iReels; iReel++)
 			{
 				for (int iRow = 1; iRow <= ROW_COUNT; iRow++)

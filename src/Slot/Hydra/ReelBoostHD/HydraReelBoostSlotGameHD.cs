@@ -189,9 +189,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD
 			cels.SetBigWinBackgroundSprite(this.pSprite_BigWinBackground);
 			cels.SetControlSpriteForScaling(this.pControlSprite_ReelScaling);
 			cels.SetWhiteBoxForFlash(this.pSprite_WhiteBox);
-			cels.AddMainParticleSystem(this.assetMap_ReelBoost.pParticle_BigWinCoins, HydraSlotCelebrations.WIN_LEVEL2);
-			cels.AddMainParticleSystem(this.assetMap_ReelBoost.pParticle_BigWinGems, HydraSlotCelebrations.WIN_LEVEL2 + 1);
-			cels.AddMainParticleSystem(this.assetMap_ReelBoost.pParticle_BigWinStar, HydraSlotCelebrations.WIN_LEVEL2 + 2);
+			// the big, super and mega wins' particles and art over the reels (levels 1 to 3)
+			PhantomRect pRect_Reels = this.assetMap_ReelBoost.coordLoader_ReelBoost.GetRect(COORDS_RB_REEL_AREA);
+			cels.AddMainParticleSystem(this.assetMap_ReelBoost.pParticle_BigWinCoins, HydraSlotCelebrations.WIN_LEVEL1);
+			cels.AddMainParticleSystem(this.assetMap_ReelBoost.pParticle_BigWinGems, HydraSlotCelebrations.WIN_LEVEL2);
+			cels.AddMainParticleSystem(this.assetMap_ReelBoost.pParticle_BigWinStar, HydraSlotCelebrations.WIN_LEVEL3);
+			cels.AddMainTexture(this.assetMap_ReelBoost.pTexture_BigWin, HydraSlotCelebrations.WIN_LEVEL1, pRect_Reels);
+			cels.AddMainTexture(this.assetMap_ReelBoost.pTexture_SuperBigWin, HydraSlotCelebrations.WIN_LEVEL2, pRect_Reels);
+			cels.AddMainTexture(this.assetMap_ReelBoost.pTexture_MegaBigWin, HydraSlotCelebrations.WIN_LEVEL3, pRect_Reels);
 			this.pCelebrations_ReelBoost = cels;
 			this.pSlotCelebrationManager = cels;
 		}
