@@ -177,6 +177,34 @@ public class PartAClassicGameTests : System.IDisposable
 		Assert.Equal(0, ranks[6]);
 		Assert.Equal(4, SlotUtilityFunctions.GetSlotRowCount(game.GetSlotType()));
 	}
+	// Faults mended: the five-reel base did not close a pay table on CLOSE_PAYCHARTS (the action
+	// the games' return buttons fire) and updated a Wi-line paychart no classic game makes; the
+	// family base drew no help page, nor made its pages from the page textures a game loads.
+	// Madame X's pay table opens as its paytable button opens it, pages on and back over its three
+	// pages, drawn each frame, and closes to the reels, with nothing thrown.
+	[Fact]
+	public void MadameXsPayTableOpensPagesOnAndBackAndCloses()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.MadameX.SDSlotMadameXGameController, RENNOTIA.Foundation.Slot.MadameX.MadameXSlotGame>(exceptions);
+		slot.Visible = true;
+		EngineHost.RunFrames(3);
+
+		SlotEventDispatcher.VetoableBroadcast(new SlotEventRequestPayglassExternal());
+		Assert.True(EngineHost.RunUntil(() => Field<RenderStates>(game, "m_eRenderState") == RenderStates.SHOWING_PAYCHARTS, 600));
+		EngineHost.RunFrames(30);
+		game.FireAction(SlotActions.SHOW_NEXT_PAYCHART);
+		EngineHost.RunFrames(30);
+		Assert.Equal(1, Field<int>(game, "m_iCurrentPaychartIndex"));
+		game.FireAction(SlotActions.SHOW_PREVIOUS_PAYCHART);
+		EngineHost.RunFrames(30);
+		Assert.Equal(0, Field<int>(game, "m_iCurrentPaychartIndex"));
+		game.FireAction(SlotActions.CLOSE_PAYCHARTS);
+		EngineHost.RunFrames(60);
+
+		Assert.Equal(RenderStates.SHOWING_REELS, Field<RenderStates>(game, "m_eRenderState"));
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
 	// Amazon Queen's symbol table comes as (symbol, number) pairs: through it the base strips show
 	// only base images and the free-spin strips the free-spin images (the wild, bonus and gorilla
 	// shown by their base art), and the gorilla pays most in both.

@@ -560,6 +560,20 @@ namespace RENNOTIA.Foundation.Slot
             torvovanInnerPaybox = new PhantomTexture(torvovanInnerPayboxTexture, 0.140625f, 0.22916667f);
             torvovanOuterPaybox = new PhantomTexture(torvovanOuterPayboxTexture, 0.140625f, 0.22916667f);
             torvovanPaylineAnimationTileMap = new PhantomTileMap(torvovanPaylineAnimation1Texture, 0.140625f, 0.22916667f, 128f, 128f, 8, 8, 0, 1024f, 1024f);
+            // The help pages from the page textures the game loaded, as the family's five by four
+            // and money burst bases make them; RenderPaycharts draws them. A game that cuts its
+            // pages otherwise makes its own after this runs.
+            if (payglass1Texture != null) payglass1Drawable = new PhantomTexture(payglass1Texture, 1f, 1f);
+            if (payglass2Texture != null) payglass2Drawable = new PhantomTexture(payglass2Texture, 1f, 1f);
+            if (payglass3Texture != null) payglass3Drawable = new PhantomTexture(payglass3Texture, 1f, 1f);
+            if (payglass4Texture != null) payglass4Drawable = new PhantomTexture(payglass4Texture, 1f, 1f);
+            if (payglass5Texture != null) payglass5Drawable = new PhantomTexture(payglass5Texture, 1f, 1f);
+            if (payglass6Texture != null) payglass6Drawable = new PhantomTexture(payglass6Texture, 1f, 1f);
+            if (payglass7Texture != null) payglass7Drawable = new PhantomTexture(payglass7Texture, 1f, 1f);
+            if (payglass8Texture != null) payglass8Drawable = new PhantomTexture(payglass8Texture, 1f, 1f);
+            if (payglass9Texture != null) payglass9Drawable = new PhantomTexture(payglass9Texture, 1f, 1f);
+            if (payglass10Texture != null) payglass10Drawable = new PhantomTexture(payglass10Texture, 1f, 1f);
+            if (payglass11Texture != null) payglass11Drawable = new PhantomTexture(payglass11Texture, 1f, 1f);
         }
 
         /// <summary>

@@ -6,7 +6,8 @@ namespace RENNOTIA.Foundation.Slot.BierHaus
 	/// <summary>
 	/// Bier Haus: five reels of three rows on the family's twenty lines. The wild stands in for
 	/// every line symbol and pays on its own; the bonus symbol pays nothing on a line.
-	/// Its art comes from the BierHaus bundle: one sheet of symbol frames and the reel plate.
+	/// Its art comes from the BierHaus bundle: one sheet of symbol frames, the reel plate and its
+	/// two help pages (the pays and the lines), which the family base draws.
 	/// </summary>
 	public class BierHausSlotGame : TORVOVANFiveReelSlotGame
 	{
@@ -70,6 +71,7 @@ namespace RENNOTIA.Foundation.Slot.BierHaus
 
 			animatingSymbolCount = BIER_HAUS_SYMBOL_COUNT;
 			m_iNumberOfPaylines = 20;
+			m_iNumberOfPaycharts = 2;
 			m_iPaylinesBetCount = 20;
 			m_iBetPerLine = FiveReelSlotGame.CONFIG_defaultBetPerLine;
 		}
@@ -77,8 +79,8 @@ namespace RENNOTIA.Foundation.Slot.BierHaus
 		public override void AddInitAssetBundlesMethods()
 		{
 			base.AddInitAssetBundlesMethods();
-			// Three steps: the sheet, the reel plate and the bonus sound.
-			InitCoroutineQueue.Add(InitAssetBundles(), 3);
+			// Four steps: the sheet, the reel plate, the help pages and the bonus sound.
+			InitCoroutineQueue.Add(InitAssetBundles(), 4);
 		}
 
 		private IEnumerator InitAssetBundles()
@@ -98,6 +100,12 @@ namespace RENNOTIA.Foundation.Slot.BierHaus
 			yield return null;
 
 			reelPlateTexture = bundle.Load<Texture2D>("BierHausReelPlate", "");
+			InitCoroutineQueue.Increment();
+			yield return null;
+
+			// The help pages, HelpScreen1 to HelpScreen2; the family base makes them drawable.
+			payglass1Texture = bundle.Load<Texture2D>("HelpScreen1", "");
+			payglass2Texture = bundle.Load<Texture2D>("HelpScreen2", "");
 			InitCoroutineQueue.Increment();
 			yield return null;
 

@@ -8,7 +8,8 @@ namespace RENNOTIA.Foundation.Slot.GameOfDragonsII
 	/// in for the eight line symbols; three or more bonus symbols anywhere start free spins, which
 	/// play on the math's free-spin strips (their symbols drawn with the same art as the base
 	/// game's). Its art comes from the GameOfDragonsII bundle: one sheet of symbol frames, the reel
-	/// plate and the bonus and free-spin sounds.
+	/// plate, its three help pages (the pays, the free spins and the lines), which the family base
+	/// draws, and the bonus and free-spin sounds.
 	/// </summary>
 	public class GameOfDragonsII : TORVOVANFiveReelSlotGame
 	{
@@ -72,6 +73,7 @@ namespace RENNOTIA.Foundation.Slot.GameOfDragonsII
 
 			animatingSymbolCount = GOD2_SYMBOL_COUNT;
 			m_iNumberOfPaylines = 20;
+			m_iNumberOfPaycharts = 3;
 			m_iPaylinesBetCount = 20;
 			m_iBetPerLine = FiveReelSlotGame.CONFIG_defaultBetPerLine;
 		}
@@ -79,8 +81,8 @@ namespace RENNOTIA.Foundation.Slot.GameOfDragonsII
 		public override void AddInitAssetBundlesMethods()
 		{
 			base.AddInitAssetBundlesMethods();
-			// Three steps: the sheet, the reel plate and the sounds.
-			InitCoroutineQueue.Add(InitAssetBundles(), 3);
+			// Four steps: the sheet, the reel plate, the help pages and the sounds.
+			InitCoroutineQueue.Add(InitAssetBundles(), 4);
 		}
 
 		private IEnumerator InitAssetBundles()
@@ -100,6 +102,13 @@ namespace RENNOTIA.Foundation.Slot.GameOfDragonsII
 			yield return null;
 
 			reelPlateTexture = bundle.Load<Texture2D>("GameOfDragonsIIReelPlate", "");
+			InitCoroutineQueue.Increment();
+			yield return null;
+
+			// The help pages, HelpScreen1 to HelpScreen3; the family base makes them drawable.
+			payglass1Texture = bundle.Load<Texture2D>("HelpScreen1", "");
+			payglass2Texture = bundle.Load<Texture2D>("HelpScreen2", "");
+			payglass3Texture = bundle.Load<Texture2D>("HelpScreen3", "");
 			InitCoroutineQueue.Increment();
 			yield return null;
 

@@ -6,7 +6,8 @@ namespace RENNOTIA.Foundation.Slot.MysticalUnicorn
 	/// <summary>
 	/// Mystical Unicorn: five reels of four rows on the 5x4 G+ Deluxe family's fifty lines. The
 	/// wild stands in for the eight line symbols and pays on its own. Its art comes from the
-	/// MysticalUnicorn bundle: one sheet of symbol frames and the reel plate.
+	/// MysticalUnicorn bundle: one sheet of symbol frames, the reel plate and its two help pages
+	/// (the pays and the lines), which the family base draws.
 	/// </summary>
 	public class MysticalUnicornSlotGame : TORVOVAN5x4GPlusDeluxeSlotGame
 	{
@@ -65,14 +66,15 @@ namespace RENNOTIA.Foundation.Slot.MysticalUnicorn
 
 			animatingSymbolCount = MYSTICAL_UNICORN_SYMBOL_COUNT;
 			m_iNumberOfPaylines = 50;
+			m_iNumberOfPaycharts = 2;
 			m_iPaylinesBetCount = 50;
 		}
 
 		public override void AddInitAssetBundlesMethods()
 		{
 			base.AddInitAssetBundlesMethods();
-			// Two steps: the sheet and the reel plate.
-			InitCoroutineQueue.Add(InitAssetBundles(), 2);
+			// Three steps: the sheet, the reel plate and the help pages.
+			InitCoroutineQueue.Add(InitAssetBundles(), 3);
 		}
 
 		private IEnumerator InitAssetBundles()
@@ -92,6 +94,12 @@ namespace RENNOTIA.Foundation.Slot.MysticalUnicorn
 			yield return null;
 
 			reelPlateTexture = unicornBundle.Load<Texture2D>("MysticalUnicornReelPlate", "");
+			InitCoroutineQueue.Increment();
+			yield return null;
+
+			// The help pages, HelpScreen1 to HelpScreen2; the family base makes them drawable.
+			payglass1Texture = unicornBundle.Load<Texture2D>("HelpScreen1", "");
+			payglass2Texture = unicornBundle.Load<Texture2D>("HelpScreen2", "");
 			InitCoroutineQueue.Increment();
 			yield return null;
 

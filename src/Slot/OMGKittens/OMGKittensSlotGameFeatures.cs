@@ -44,6 +44,13 @@ namespace RENNOTIA.Foundation.Slot.OMGKittens
 			pTexture_FeatureTopOverlayFlash = new PhantomTexture(jsonData, "FeatureTopFlash", 1280, 720);
 			pTexture_PaysText = new PhantomTexture(jsonData, "PaysText", 1280, 720);
 			pTexture_Grid = new PhantomTexture(jsonData, "WhiskersGrid", 1280, 720);
+			// The help pages, HelpScreen1 to HelpScreen4 of the NonAlpha1 sheet: one for each of the
+			// m_iNumberOfPaycharts (four) pages the pay table shows, in SlotPaychartPages order; the
+			// family base draws the current one.
+			payglass1Drawable = new PhantomTexture(jsonData, "HelpScreen1", 1280, 720);
+			payglass2Drawable = new PhantomTexture(jsonData, "HelpScreen2", 1280, 720);
+			payglass3Drawable = new PhantomTexture(jsonData, "HelpScreen3", 1280, 720);
+			payglass4Drawable = new PhantomTexture(jsonData, "HelpScreen4", 1280, 720);
 		}
 
 		public override void InitPhantomTileMaps()
