@@ -237,20 +237,19 @@ public static class Jobs
 		// is a retail dashboard button, which the app leaves off); the game's own page buttons page
 		// it and its close button goes back to the reels.
 		Component slot = Find("RENNOTIA.Foundation.Slot.SlotGame");
-		foreach (string button in new[] { "paytable", "nextPageButton", "previousPageButton", "closeMenuButton" })
+		Action shows = () =>
 		{
-			if (button == "paytable")
-			{
-				Say("user asks for the game's pay table");
-				ServiceJobs.BroadcastSlotEvent("RENNOTIA.Foundation.Slot.SlotEventRequestPayglassExternal");
-			}
-			else
-			{
-				Say("user taps the game's " + button);
-				ServiceJobs.Tap(ServiceJobs.OnScreen(Get(slot, button)));
-			}
 			Program.RunFrames(30);
 			Say("the game shows " + ("SHOWING_PAYCHARTS".Equals("" + Get(slot, "m_eRenderState")) ? "its pay table, page " + ((int)Get(slot, "m_iCurrentPaychartIndex") + 1) + " of " + Get(slot, "m_iNumberOfPaycharts") : "" + Get(slot, "m_eRenderState")));
+		};
+		Say("user asks for the game's pay table");
+		ServiceJobs.BroadcastSlotEvent("RENNOTIA.Foundation.Slot.SlotEventRequestPayglassExternal");
+		shows();
+		foreach (string button in new[] { "nextPageButton", "previousPageButton", "closeMenuButton" })
+		{
+			Say("user taps the game's " + button);
+			ServiceJobs.Tap(ServiceJobs.OnScreen(Get(slot, button)));
+			shows();
 		}
 
 		Say("user goes back to the lobby");
