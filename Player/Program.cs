@@ -20,6 +20,7 @@ public static class Program
 {
 	public const string SEEDED_EMAIL = "player@example.com";
 	public const string SEEDED_PASSWORD = "lucky777";
+	public const string STREAMING_ASSET_HOST = "ondemand.example";
 
 	static CasinoHost s_server;
 	static string s_resourcesRoot;
@@ -110,6 +111,8 @@ public static class Program
 			server.Start(url);
 		}
 		Console.WriteLine("Casino server stand-in at " + url + " for app " + s_identifier);
+		// The streaming asset server that HydraOnDemandPaychart's constructor names: its CDN answers.
+		ServiceJobs.RedirectHost(STREAMING_ASSET_HOST, new Uri(url + "cdn/"));
 		server.CreateAccount(SEEDED_EMAIL, SEEDED_PASSWORD);
 		s_server = server;
 

@@ -522,6 +522,43 @@ public class PartBFamilyTests
 	}
 
 	/// <summary>
+	/// Cheshire Cat HD's pay glass takes its pages on demand: opened, it shows the first page as
+	/// the streaming asset server (the casino CDN, where the Player points its host) sends it, pages
+	/// on and back and closes. Before, its page list was never asked for and no page showed.
+	/// </summary>
+	[Fact]
+	public void CheshireCatsOnDemandPayGlassShowsItsDownloadedPagesAndCloses()
+	{
+		Program.Boot();
+		SGSlotGameInterface slot;
+		CheshireCatHDSlotGame game = PartDFamilyTests.LoadGame<CheshireCatHDGameController, CheshireCatHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "CheshireCatHD");
+		FieldInfo renderState = typeof(HydraReelSlotGame).GetField("m_eRenderState", Own);
+		HydraOnDemandPaychart paychart = (HydraOnDemandPaychart)typeof(HydraReelSlotGame).GetField("m_pPaychartObject", Own).GetValue(game);
+		FieldInfo page = typeof(HydraPaychart).GetField("m_iCurrentPaychartIndex", Own);
+		FieldInfo sprite = typeof(HydraPaychart).GetField("pSprite_Payglass", Own);
+		Texture2D shown = (Texture2D)typeof(HydraOnDemandPaychart).GetField("streamingTargetTexture", Own).GetValue(paychart);
+
+		SlotEventDispatcher.VetoableBroadcast(new SlotEventRequestPayglassExternal());
+		Assert.True(EngineHost.RunUntil(() => sprite.GetValue(paychart) != null, 600));
+		Assert.Equal(RenderStates.SHOWING_PAYCHARTS, (RenderStates)renderState.GetValue(game));
+		Assert.Equal(0, page.GetValue(paychart));
+		Assert.Equal(4, ((OnDemandTexture[])typeof(HydraOnDemandPaychart).GetField("helpPageTextures", Own).GetValue(paychart)).Length);
+		EngineHost.RunFrames(30);
+		Assert.Equal(CasinoServer.CasinoHost.PAYCHART_PAGE_WIDTH, shown.width);
+		SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.REQUEST_PAYGLASS_NEXT_PAGE_EXTERNAL));
+		EngineHost.RunFrames(30);
+		Assert.Equal(1, page.GetValue(paychart));
+		SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.REQUEST_PAYGLASS_PREVIOUS_PAGE_EXTERNAL));
+		EngineHost.RunFrames(30);
+		Assert.Equal(0, page.GetValue(paychart));
+		Assert.Contains(Program.Server.Log, l => l.Contains("/OnDemandAssets/Paycharts/Mobile/CheshireCatHD/HelpPage2_High.png 200"));
+		SlotEventDispatcher.Broadcast(new SlotEventRequestPayglassReturnToGameExternal());
+		Assert.True(EngineHost.RunUntil(() => (RenderStates)renderState.GetValue(game) == RenderStates.SHOWING_REELS, 600));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
 	/// Wishing You Fortunes (its game class written for this build): bonus symbols on every reel
 	/// start the pick; a touch picks a card, whose scenario gives the math's free spin option and
 	/// the red envelope, paid with the first free spin on the free reels.

@@ -31,10 +31,22 @@ namespace BestHTTP
 
 		/// <summary>
 		/// A setting of the stand-in: requests to a host named here go to the given address instead
-		/// (its scheme, host and port; the path and query are kept). The Player and tests point outside
-		/// services (the geocoding host) at their local stand-ins with it.
+		/// (its scheme, host and port, its path put before the request's; the query is kept). The
+		/// Player and tests point outside services (the geocoding host, the streaming asset server) at
+		/// their local stand-ins with it; the engine stand-in's WWW takes it too.
 		/// </summary>
 		public static readonly Dictionary<string, Uri> HostRedirects = new Dictionary<string, Uri>(StringComparer.OrdinalIgnoreCase);
+
+		/// <summary>Where a request for the address goes: its host's redirect, or the address itself.</summary>
+		public static Uri Redirected(Uri uri)
+		{
+			Uri redirect;
+			if (!HostRedirects.TryGetValue(uri.Host, out redirect))
+			{
+				return uri;
+			}
+			return new UriBuilder(uri) { Scheme = redirect.Scheme, Host = redirect.Host, Port = redirect.Port, Path = redirect.AbsolutePath.TrimEnd('/') + uri.AbsolutePath }.Uri;
+		}
 
 		public HTTPRequest(Uri uri, HTTPMethods methodType)
 		{
@@ -83,13 +95,7 @@ namespace BestHTTP
 			{
 				try
 				{
-					Uri target = Uri;
-					Uri redirect;
-					if (HostRedirects.TryGetValue(Uri.Host, out redirect))
-					{
-						target = new UriBuilder(Uri) { Scheme = redirect.Scheme, Host = redirect.Host, Port = redirect.Port }.Uri;
-					}
-					var message = new HttpRequestMessage(new System.Net.Http.HttpMethod(MethodType.ToString().ToUpperInvariant()), target);
+					var message = new HttpRequestMessage(new System.Net.Http.HttpMethod(MethodType.ToString().ToUpperInvariant()), Redirected(Uri));
 					string contentType = null;
 					foreach (var header in m_headers)
 					{

@@ -1,7 +1,9 @@
 // Stand-in for the casino's game server: its CDN (cdn/). It gives out a game's asset bundles (each
-// bundle a folder of CdnRoot, sent as a zip archive), its videos, the games' lobby thumbnails and the
-// partner's art; the images are blank placeholders of the size asked for, in PNG, and the videos
-// blank placeholders in Ogg Theora (the headers and frame count that a player reads, no pictures).
+// bundle a folder of CdnRoot, sent as a zip archive), its videos, the games' lobby thumbnails, the
+// partner's art and, as the streaming asset server, the pay chart pages that games take on demand
+// (OnDemandAssets/Paycharts/Mobile/); the images are blank placeholders of the size asked for, in
+// PNG, and the videos blank placeholders in Ogg Theora (the headers and frame count that a player
+// reads, no pictures).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,6 +22,9 @@ namespace CasinoServer
 		public const int BUNDLE_MAJOR = 1;
 		public const int BUNDLE_MINOR = 0;
 		public const int THUMBNAIL_SIZE = 256;
+		public const int PAYCHART_PAGE_WIDTH = 1024;
+		public const int PAYCHART_PAGE_HEIGHT = 768;
+		private const string HELP_PAGE_LIST = "HelpPage.json";
 
 		/// <summary>The partner's art: file name and its width and height.</summary>
 		public readonly Dictionary<string, int[]> PartnerArt = new Dictionary<string, int[]>(StringComparer.OrdinalIgnoreCase)
@@ -106,6 +111,12 @@ namespace CasinoServer
 				return 200;
 			}
 
+			Match onDemand = Regex.Match(path, @"^OnDemandAssets/Paycharts/Mobile/([A-Za-z0-9_\-]+)/([^/]+)$");
+			if (onDemand.Success)
+			{
+				return ServeOnDemandPaychart(onDemand.Groups[1].Value, onDemand.Groups[2].Value, out body, out contentType);
+			}
+
 			int width = 0, height = 0;
 			Match thumbnail = Regex.Match(path, @"^thumbnails/([a-z0-9]+)(-duplex)?\.png$");
 			int[] size;
@@ -127,6 +138,43 @@ namespace CasinoServer
 			body = BlankPng(width, height);
 			contentType = "image/png";
 			return 200;
+		}
+
+		/// <summary>
+		/// A game's pay chart pages on demand (the game named by its folder): the list of its help pages
+		/// that its data holds (HelpPage.json in its bundle folder), and each page that the list names, a
+		/// blank PNG. Where the list is multi-resolution ("multRez"), a page is asked for by its _Low
+		/// name (half the size) and its _High name.
+		/// </summary>
+		private int ServeOnDemandPaychart(string game, string file, out byte[] body, out string contentType)
+		{
+			body = new byte[0];
+			contentType = "application/json";
+			string list = CdnRoot == null ? null : Path.Combine(CdnRoot, game, HELP_PAGE_LIST);
+			if (list == null || !File.Exists(list))
+			{
+				return 404;
+			}
+			byte[] listed = File.ReadAllBytes(list);
+			if (file == HELP_PAGE_LIST)
+			{
+				body = listed;
+				return 200;
+			}
+			JObject pages = JObject.Parse(Encoding.UTF8.GetString(listed));
+			bool multiResolution = (bool?)pages["multRez"] ?? false;
+			foreach (string page in pages["files"].Values<string>())
+			{
+				bool low = multiResolution && file == page.Replace(".", "_Low.");
+				if (low || file == (multiResolution ? page.Replace(".", "_High.") : page))
+				{
+					int scale = low ? 2 : 1;
+					body = BlankPng(PAYCHART_PAGE_WIDTH / scale, PAYCHART_PAGE_HEIGHT / scale);
+					contentType = "image/png";
+					return 200;
+				}
+			}
+			return 404;
 		}
 
 		/// <summary>

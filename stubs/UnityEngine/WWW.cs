@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (not the engine's code): a web request, handed on to
-// System.Net.Http; file:// URLs read the file. The request is answered before the constructor
-// returns, so frames, whose time is the host's, stay deterministic. LoadFromCacheOrDownload keeps a
-// copy in the cache folder (Caching) under the URL and version.
+// System.Net.Http at the address that the HTTP stand-in's host redirect setting gives; file:// URLs
+// read the file. The request is answered before the constructor returns, so frames, whose time is
+// the host's, stay deterministic. LoadFromCacheOrDownload keeps a copy in the cache folder
+// (Caching) under the URL and version.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -54,7 +55,7 @@ namespace UnityEngine
 		{
 			try
 			{
-				using (HttpResponseMessage response = await s_Client.GetAsync(m_Url).ConfigureAwait(false))
+				using (HttpResponseMessage response = await s_Client.GetAsync(BestHTTP.HTTPRequest.Redirected(new Uri(m_Url))).ConfigureAwait(false))
 				{
 					m_Bytes = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
 					if (!response.IsSuccessStatusCode)
