@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -27,6 +28,7 @@ namespace RENNOTIA.Foundation
 		private AssetPool assetPool_OwningPool = null;
 		private Dictionary<int, AssetPool> assetPools_ReplacementPoolsByLayerIndex = null;
 		private List<HydraSprite> sprites_ActiveReplacements = null;
+		private List<IAsset> assets_ActiveReplacements = new List<IAsset>();
 		private bool bAnimateAllHydraSpriteAttachments = true;
 
 		public AnimatingAEComposition()
@@ -241,9 +243,9 @@ namespace RENNOTIA.Foundation
 				if (bClipRectIsRelative)
 				{
 					// The relative clip is rebuilt around the draw centre and scaled by the
-					// transform. Its scale factors are read from the transform, so a non-null
-					// transform is required on this path.
-					PhantomRect relClipRect = PhantomUtil.CreateRectFromCenterCoord(xMid, yMid, relativeClipRect.w * transform.globalScale * transform.xScale, relativeClipRect.h * transform.globalScale * transform.yScale);
+					// transform. Its scale factors are read from the transform, or taken as 1
+					// when there is no transform.
+					PhantomRect relClipRect = PhantomUtil.CreateRectFromCenterCoord(xMid, yMid, relativeClipRect.w * (transform != null ? transform.globalScale * transform.xScale : 1f), relativeClipRect.h * (transform != null ? transform.globalScale * transform.yScale : 1f));
 					DrawUtils.AddClipRect(relClipRect);
 				}
 				else
@@ -451,9 +453,9 @@ namespace RENNOTIA.Foundation
 
 						if (reader.Name == "Composition")
 						{
-							fScreenWidth = (float)Convert.ToDouble(reader.GetAttribute("width"));
-							fScreenHeight = (float)Convert.ToDouble(reader.GetAttribute("height"));
-							fps = (float)Convert.ToDouble(reader.GetAttribute("fps"));
+							fScreenWidth = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+							fScreenHeight = (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
+							fps = (float)Convert.ToDouble(reader.GetAttribute("fps"), CultureInfo.InvariantCulture);
 							
 							// The next Layer or Tilemap without a "layer" attribute becomes layer
 							// 0.
@@ -463,12 +465,12 @@ namespace RENNOTIA.Foundation
 						{
 							string spriteName = reader.GetAttribute("name");
 
-							// An explicit "layer" index leaves nFrame as it is, so frame numbering
-							// keeps counting from the previous layer. Only the implicit next-layer
-							// path resets it.
+							// Every layer restarts frame numbering, whether its index is explicit
+							// or implicit.
 							if (reader.GetAttribute("layer") != null)
 							{
 								nLayer = Convert.ToInt32(reader.GetAttribute("layer"));
+								nFrame = -1;
 							}
 							else
 							{
@@ -476,8 +478,8 @@ namespace RENNOTIA.Foundation
 								nFrame = -1;
 							}
 
-							float layerWidth = (float)Convert.ToDouble(reader.GetAttribute("width"));
-							float layerHeight= (float)Convert.ToDouble(reader.GetAttribute("height"));
+							float layerWidth = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+							float layerHeight= (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
 
 							// Layer size is stored as a fraction of the composition. For example,
 							// a 200x100 layer in an 800x400 composition gives 0.25x0.25.
@@ -511,12 +513,12 @@ namespace RENNOTIA.Foundation
 							}
 										
 							thisFrameInfo = new PhantomAfterEffectsFrameInfo(
-								float.Parse(reader.GetAttribute("xPos")),
-								float.Parse(reader.GetAttribute("yPos")),
-								float.Parse(reader.GetAttribute("xScale")),
-								float.Parse(reader.GetAttribute("yScale")),
-								float.Parse(reader.GetAttribute("rotation")),
-								float.Parse(reader.GetAttribute("opacity")));
+								float.Parse(reader.GetAttribute("xPos"), CultureInfo.InvariantCulture),
+								float.Parse(reader.GetAttribute("yPos"), CultureInfo.InvariantCulture),
+								float.Parse(reader.GetAttribute("xScale"), CultureInfo.InvariantCulture),
+								float.Parse(reader.GetAttribute("yScale"), CultureInfo.InvariantCulture),
+								float.Parse(reader.GetAttribute("rotation"), CultureInfo.InvariantCulture),
+								float.Parse(reader.GetAttribute("opacity"), CultureInfo.InvariantCulture));
 
 							// A frame equal to the previous one reuses that object, so runs of
 							// unchanged frames share a single instance. Frame 0 always keeps its
@@ -540,16 +542,17 @@ namespace RENNOTIA.Foundation
 								nFrame = -1;
 							}
 							
+							nFrame = -1;
 							string sName = reader.GetAttribute("name");
 							int nTileWidth = Convert.ToInt32(reader.GetAttribute("tileWidth"));
 							int nTileHeight = Convert.ToInt32(reader.GetAttribute("tileHeight"));
 							
 							// Draw size is normalized to the composition, while texture size stays
 							// in pixels.
-							float drawWidth = (float)Convert.ToDouble(reader.GetAttribute("drawWidth")) / fScreenWidth;
-							float drawHeight = (float)Convert.ToDouble(reader.GetAttribute("drawHeight")) / fScreenHeight;
-							float textureWidth = (float)Convert.ToDouble(reader.GetAttribute("textureWidth"));
-						    float textureHeight = (float)Convert.ToDouble(reader.GetAttribute("textureHeight"));
+							float drawWidth = (float)Convert.ToDouble(reader.GetAttribute("drawWidth"), CultureInfo.InvariantCulture) / fScreenWidth;
+							float drawHeight = (float)Convert.ToDouble(reader.GetAttribute("drawHeight"), CultureInfo.InvariantCulture) / fScreenHeight;
+							float textureWidth = (float)Convert.ToDouble(reader.GetAttribute("textureWidth"), CultureInfo.InvariantCulture);
+						    float textureHeight = (float)Convert.ToDouble(reader.GetAttribute("textureHeight"), CultureInfo.InvariantCulture);
 							
 							int nImageCount = Convert.ToInt32(reader.GetAttribute("imageCount"));
 							int nNumOfCols = Convert.ToInt32(reader.GetAttribute("columns"));
@@ -579,10 +582,10 @@ namespace RENNOTIA.Foundation
 							// the centre and shifted to the top-left corner. For example, width
 							// 200 on an 800-wide composition gives 0.25, so xPos 0.5 gives x =
 							// 0.375.
-							float cX = (float)Convert.ToDouble(reader.GetAttribute("width"));
-							float cY = (float)Convert.ToDouble(reader.GetAttribute("height"));
-							float cw =(float)Convert.ToDouble(reader.GetAttribute("xPos"));
-							float ch = (float)Convert.ToDouble(reader.GetAttribute("yPos"));
+							float cX = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+							float cY = (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
+							float cw =(float)Convert.ToDouble(reader.GetAttribute("xPos"), CultureInfo.InvariantCulture);
+							float ch = (float)Convert.ToDouble(reader.GetAttribute("yPos"), CultureInfo.InvariantCulture);
 							cX = cX / fScreenWidth;
 							cY = cY / fScreenHeight;
 							cw = cw - (cX/2);
@@ -701,8 +704,8 @@ namespace RENNOTIA.Foundation
 			{
 				// Only the first two values of each point are read. Pixel coordinates are divided
 				// by the composition size.
-				float coordX = (float)Convert.ToDouble(sPoint[ 0 ]);
-				float coordY = (float)Convert.ToDouble(sPoint[ 1 ]);
+				float coordX = (float)Convert.ToDouble(sPoint[ 0 ], CultureInfo.InvariantCulture);
+				float coordY = (float)Convert.ToDouble(sPoint[ 1 ], CultureInfo.InvariantCulture);
 				pList_Points.Add (new PhantomPoint (coordX / width, coordY / height));
 			}
 			return pList_Points;
@@ -737,9 +740,9 @@ namespace RENNOTIA.Foundation
 						
 						if (reader.Name == "Composition")
 						{
-							fScreenWidth = (float)Convert.ToDouble(reader.GetAttribute("width"));
-							fScreenHeight = (float)Convert.ToDouble(reader.GetAttribute("height"));
-							fps = (float)Convert.ToDouble(reader.GetAttribute("fps"));
+							fScreenWidth = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+							fScreenHeight = (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
+							fps = (float)Convert.ToDouble(reader.GetAttribute("fps"), CultureInfo.InvariantCulture);
 							
 							nLayer = -1;
 						}
@@ -757,6 +760,7 @@ namespace RENNOTIA.Foundation
 								nFrame = -1;
 							}
 
+							nFrame = -1;
 							layers[nLayer].SetAsTexture(jsonData, spriteName, screenWidth, screenHeight);
 							
 							if (reader.GetAttribute("blendingMode") != null)
@@ -769,8 +773,8 @@ namespace RENNOTIA.Foundation
 								SetupLayerAnchorMask(layers[nLayer], reader.GetAttribute("maskVertices"));
 							}
 
-							float layerWidth = (float)Convert.ToDouble(reader.GetAttribute("width"));
-							float layerHeight= (float)Convert.ToDouble(reader.GetAttribute("height"));
+							float layerWidth = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+							float layerHeight= (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
 							// Set after SetAsTexture, so this draw size is the one the layer
 							// keeps.
 							layers[nLayer].SetDrawWidthAndHeight(layerWidth / fScreenWidth, layerHeight / fScreenHeight);
@@ -791,12 +795,12 @@ namespace RENNOTIA.Foundation
 							}
 							
 							thisFrameInfo = new PhantomAfterEffectsFrameInfo(
-								float.Parse(reader.GetAttribute("xPos")),
-								float.Parse(reader.GetAttribute("yPos")),
-								float.Parse(reader.GetAttribute("xScale")),
-								float.Parse(reader.GetAttribute("yScale")),
-								float.Parse(reader.GetAttribute("rotation")),
-								float.Parse(reader.GetAttribute("opacity")));
+								float.Parse(reader.GetAttribute("xPos"), CultureInfo.InvariantCulture),
+								float.Parse(reader.GetAttribute("yPos"), CultureInfo.InvariantCulture),
+								float.Parse(reader.GetAttribute("xScale"), CultureInfo.InvariantCulture),
+								float.Parse(reader.GetAttribute("yScale"), CultureInfo.InvariantCulture),
+								float.Parse(reader.GetAttribute("rotation"), CultureInfo.InvariantCulture),
+								float.Parse(reader.GetAttribute("opacity"), CultureInfo.InvariantCulture));
 							
 							if (nFrame != 0 && thisFrameInfo.IsIdentical(lastFrameInfo))
 								thisFrameInfo = lastFrameInfo;
@@ -817,9 +821,10 @@ namespace RENNOTIA.Foundation
 								nFrame = -1;
 							}
 							
+							nFrame = -1;
 							string sName = reader.GetAttribute("name");
-							float drawWidth = (float)Convert.ToDouble(reader.GetAttribute("drawWidth")) / fScreenWidth;
-							float drawHeight = (float)Convert.ToDouble(reader.GetAttribute("drawHeight")) / fScreenHeight;
+							float drawWidth = (float)Convert.ToDouble(reader.GetAttribute("drawWidth"), CultureInfo.InvariantCulture) / fScreenWidth;
+							float drawHeight = (float)Convert.ToDouble(reader.GetAttribute("drawHeight"), CultureInfo.InvariantCulture) / fScreenHeight;
 							
 							bool bLoops = Convert.ToBoolean(reader.GetAttribute("loops"));
 							bool bHold = Convert.ToBoolean(reader.GetAttribute("hold"));
@@ -833,10 +838,10 @@ namespace RENNOTIA.Foundation
 						else if (reader.NodeType == System.Xml.XmlNodeType.Element && reader.Name == "ClipRect")
 						{
 							bIsUsingClipRect = true;
-							float cX = (float)Convert.ToDouble(reader.GetAttribute("width"));
-							float cY = (float)Convert.ToDouble(reader.GetAttribute("height"));
-							float cw =(float)Convert.ToDouble(reader.GetAttribute("xPos"));
-							float ch = (float)Convert.ToDouble(reader.GetAttribute("yPos"));
+							float cX = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
+							float cY = (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
+							float cw =(float)Convert.ToDouble(reader.GetAttribute("xPos"), CultureInfo.InvariantCulture);
+							float ch = (float)Convert.ToDouble(reader.GetAttribute("yPos"), CultureInfo.InvariantCulture);
 							cX = cX / fScreenWidth;
 							cY = cY / fScreenHeight;
 							cw = cw - (cX/2);
@@ -883,11 +888,21 @@ namespace RENNOTIA.Foundation
 
 		public void InitReplacements()
 		{
-			// Each call takes a fresh asset from every pool and appends its sprite to the active
-			// list. Every key must be a valid index into layers.
+			// Each call returns the assets taken by the previous call, then takes a fresh asset
+			// from every pool and adds its sprite to the active list. Every key must be a valid
+			// index into layers.
+			foreach(IAsset pAsset_Previous in assets_ActiveReplacements)
+			{
+				pAsset_Previous.ReleaseAsset();
+			}
+			assets_ActiveReplacements.Clear();
+			sprites_ActiveReplacements.Clear();
+
 			foreach(int nKey in assetPools_ReplacementPoolsByLayerIndex.Keys)
 			{
-				HydraSprite pSprite_Replacement = Slot.PhantomSpriteFactory.CreateSpriteFromIAsset(assetPools_ReplacementPoolsByLayerIndex[nKey].GetAvailableAsset(), default(PhantomPoint), 1.0f);
+				IAsset pAsset_Replacement = assetPools_ReplacementPoolsByLayerIndex[nKey].GetAvailableAsset();
+				assets_ActiveReplacements.Add(pAsset_Replacement);
+				HydraSprite pSprite_Replacement = Slot.PhantomSpriteFactory.CreateSpriteFromIAsset(pAsset_Replacement, default(PhantomPoint), 1.0f);
 				sprites_ActiveReplacements.Add(pSprite_Replacement);
 				layers[nKey].SetReplacementHydraSprite(pSprite_Replacement);
 			}
@@ -997,8 +1012,9 @@ namespace RENNOTIA.Foundation
 		#region IAssetImpl
 		public IAsset CloneAsset(AssetPool pPool)
 		{
-			assetPool_OwningPool = pPool;
-			return this.Clone() as AnimatingAEComposition;
+			AnimatingAEComposition pClone = this.Clone() as AnimatingAEComposition;
+			pClone.assetPool_OwningPool = pPool;
+			return pClone;
 		}
 		public bool EqualsAsset(IAsset Other)
 		{
