@@ -35,6 +35,8 @@ namespace RENNOTIA.Foundation.Anticheat
 
 			if(pTrackedValue != null)
 				trackedValueList.Add(pTrackedValue);
+			else
+				handle.Invalidate();
 
 			return handle;
 		}
