@@ -644,9 +644,8 @@ namespace RENNOTIA.Foundation
             {
                 if (!bEnabled && bUseDisabledUVRect)
                 {
-                    // The disabled look is drawn with a null transform, so the caller's color,
-                    // flip and scale are dropped.
-                    m_Drawable.Draw(m_buttonDrawRect, m_disabledUVRect, null);
+                    // The disabled look is drawn with the caller's transform.
+                    m_Drawable.Draw(m_buttonDrawRect, m_disabledUVRect, rTrans);
                 }
                 else if (!this.m_bIsBeingClicked && !this.m_bIsBeingMousedOver)
                 {
