@@ -179,14 +179,18 @@ public class CellContainer
 		return false;
 	}
 	/// <summary>
-	/// Shrinks x by one toward zero so the moved container lands beside the target instead of on
-	/// top of it. A distance of (3,0) becomes (2,0); a distance of (0,2) is left unchanged and
-	/// lands on the same column.
+	/// Shrinks x (or y, when the closest cells share a column) by one toward zero so the moved
+	/// container lands beside the target instead of on top of it. A distance of (3,0) becomes (2,0);
+	/// a distance of (0,2) becomes (0,1).
 	/// </summary>
 	public CellDistance GetMinimumAdjacentDistanceToContainer(CellContainer container)
 	{
 		CellDistance answer = this.GetMinimumDistanceToContainer(container);
-		bool bMoveOutX = true;
+		bool bMoveOutX = (answer.XDistance != 0 || answer.YDistance == 0);
+		if (!bMoveOutX)
+		{
+			answer = new CellDistance(new Cell(0, answer.YDistance - (answer.YDistance > 0 ? 1 : -1)), new Cell(0, 0));
+		}
 		//We want the elegible container to join the triggering container right next to the triggering container,
 		//in the direction mentioned by the bool bMoveOutX.
 		if (bMoveOutX) 
