@@ -170,10 +170,12 @@ namespace RENNOTIA.Foundation
 				{
 					OnError(Src, Dst, m_exception);
 				} // if
-				else
+				else if(Isfinished == false)
 				{
+					// Thrown once; the error stays set, so the owner removes the job next frame.
+					Isfinished = true;
 					throw Exception;
-				} // else
+				} // else if
 			} // else if
 			else
 			{

@@ -74,6 +74,12 @@ public class CompressionTests
 		RunUntil(() => error != null);
 		Assert.False(completed);
 
+		// Without an error callback the failed job is thrown once and dropped, never completed.
+		MemoryStream unhandled = new MemoryStream(corrupt);
+		Compression.Instance.Decompress(unhandled, new MemoryStream(), null, null, (s, d, size) => completed = true, null);
+		RunUntil(() => !Compression.Instance.IsProcessing(unhandled));
+		Assert.False(completed);
+
 		// A stream too short for its header fails at once.
 		error = null;
 		Compression.Instance.Decompress(new MemoryStream(new byte[] { 93, 0, 0 }), new MemoryStream(), null, null, null, (s, d, e) => error = e);
