@@ -10,13 +10,15 @@ namespace RENNOTIA.Foundation
 	public class CoroutineQueue : MonoBehaviour 
 	{
 		protected PhantomArrayList<IEnumerator> coroutineQueue = new PhantomArrayList<IEnumerator>();
+		private bool headRunning = false;
 		
 		public CoroutineQueue(){}
 
 		public void Start()
 		{
-			if(coroutineQueue.Size()>0)
+			if(coroutineQueue.Size()>0 && !headRunning)
 			{
+				headRunning = true;
 				StartCoroutine(coroutineQueue.First());
 			}
 		}
@@ -26,6 +28,7 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public void EndInitCoroutine()
 		{
+			headRunning = false;
 			coroutineQueue.PopFront();
 			Start();
 		}
@@ -46,6 +49,7 @@ namespace RENNOTIA.Foundation
 		public void Clear()
 		{
 			coroutineQueue = new PhantomArrayList<IEnumerator>();
+			headRunning = false;
 		}
 	}
 }
