@@ -53,9 +53,12 @@ namespace RENNOTIA.Foundation
 		
 		public override void SetProgress(long inSize, long outSize)
 		{
-			// Here outSize is the output produced so far, so this is a ratio of input to output,
-			// not a 0 to 1 fraction.
-			Progress = (float)inSize/(float)outSize;
+			// Here outSize is the output produced so far, so this is the fraction of the
+			// decompressed size written.
+			if(DecompressedSize > 0)
+			{
+				Progress = (float)outSize/(float)DecompressedSize;
+			} // if
 		} // SetProgress()
 		
 		private bool ReadHeader(out long decompressedSize)
