@@ -9,6 +9,7 @@ namespace RENNOTIA.Foundation
 	{
 	    private float _viewHeight;
 	    private float _viewWidth;
+	    private string _platform;
 
 	    public DevicePlatform(bool hd)
 	    {
@@ -25,6 +26,7 @@ namespace RENNOTIA.Foundation
 	    {
 	        get
 	        {
+	            if (_platform != null) return _platform;
 	            if (environment.platformIsKindle()) return "kindle";
 	            if (environment.platformIsWSA()) return "metro";
 	            if (environment.platformIsAndroid())
@@ -35,7 +37,7 @@ namespace RENNOTIA.Foundation
 	            if (environment.isHighDefinition()) return "iOSHD";
 	            return "iOS";
 	        }
-	        set { platform = value; }
+	        set { _platform = value; }
 	    }
 
 	    public float viewHeight
