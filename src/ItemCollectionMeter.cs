@@ -239,11 +239,11 @@ namespace RENNOTIA.Foundation
 				int iStartDivision = iItemsCollected / iItemsPerDivision;
 
 				// add
-				if (howMany > MaximumCount())
+				if (howMany > MaximumCount() - iItemsCollected)
 				{
-					// This caps howMany at the full meter size only. The total can still go past
-					// MaximumCount when the meter was partly full.
-					howMany = MaximumCount();
+					// This caps howMany at the space left, so the total never goes past
+					// MaximumCount.
+					howMany = MaximumCount() - iItemsCollected;
 				}
 
 				iItemsCollected += (int)howMany;
@@ -316,7 +316,7 @@ namespace RENNOTIA.Foundation
 						}
 						else
 						{
-                            fStartTimeForCompletionAnimations += pFill_Sprite.QueueMoveAtSpeed(fStartTimeForCompletionAnimations, pFill_Sprite.GetMidPosition(), new PhantomPoint(pFill_Sprite.GetMidPosition().x + fTargetFillValue, pFill_Sprite.GetMidPosition().y), 100f/1000f);
+                            fStartTimeForCompletionAnimations += pFill_Sprite.QueueMoveAtSpeed(fStartTimeForCompletionAnimations, pFill_Sprite.GetMidPosition(), new PhantomPoint(clip_Rect.Center().x - (fMeterSize) + fTargetFillValue, pFill_Sprite.GetMidPosition().y), 100f/1000f);
 						}
 
 						// stop sound
@@ -360,7 +360,7 @@ namespace RENNOTIA.Foundation
 
         /// <summary>
         /// Same as Add, but the move takes a fixed fDuration and starts at fWhen. It ignores
-        /// insta-spins, and howMany is not capped here.
+        /// insta-spins, and caps howMany at the space left like Add.
         /// </summary>
         public void AddWithDuration(int howMany, float fDuration, float fWhen)
         {
@@ -369,6 +369,10 @@ namespace RENNOTIA.Foundation
                 int iStartDivision = iItemsCollected / iItemsPerDivision;
 
                 // add
+                if (howMany > MaximumCount() - iItemsCollected)
+                {
+                    howMany = MaximumCount() - iItemsCollected;
+                }
                 iItemsCollected += (int)howMany;
 
                 int iDivisionAfterAdd = iItemsCollected / iItemsPerDivision;
@@ -417,7 +421,7 @@ namespace RENNOTIA.Foundation
                     }
                     else
                     {
-                        pFill_Sprite.QueueMove(fStartTimeForCompletionAnimations, pFill_Sprite.GetMidPosition(), new PhantomPoint(pFill_Sprite.GetMidPosition().x + fTargetFillValue, pFill_Sprite.GetMidPosition().y), fDuration);
+                        pFill_Sprite.QueueMove(fStartTimeForCompletionAnimations, pFill_Sprite.GetMidPosition(), new PhantomPoint(clip_Rect.Center().x - (fMeterSize) + fTargetFillValue, pFill_Sprite.GetMidPosition().y), fDuration);
                     }
 
                     // The sound fade-out starts when the fixed-length move ends, then runs for
@@ -621,7 +625,7 @@ namespace RENNOTIA.Foundation
 					// queue animation
 					if (bIsVerticalMeter == true)
 					{
-                        fStartTimeForCompletionAnimations += pFill_Sprite.QueueMoveAtSpeed(fStartTimeForCompletionAnimations, pFill_Sprite.GetMidPosition(), new PhantomPoint(pFill_Sprite.GetMidPosition().x, emptyMeterScreenPoint.y - fTargetFillValue), 100f/1000f);
+                        fStartTimeForCompletionAnimations += pFill_Sprite.QueueMoveAtSpeed(fStartTimeForCompletionAnimations, pFill_Sprite.GetMidPosition(), new PhantomPoint(pFill_Sprite.GetMidPosition().x, emptyMeterScreenPoint.y - fFillMovementPerAdd * iItemsCollected), 100f/1000f);
 					}
 					else
 					{
@@ -729,7 +733,7 @@ namespace RENNOTIA.Foundation
 
                 if (bIsVerticalMeter == true)
                 {
-                    pFill_Sprite.QueueMove(fStartTimeForCompletionAnimations, pFill_Sprite.GetMidPosition(), new PhantomPoint(pFill_Sprite.GetMidPosition().x, emptyMeterScreenPoint.y - fTargetFillValue), fDuration);
+                    pFill_Sprite.QueueMove(fStartTimeForCompletionAnimations, pFill_Sprite.GetMidPosition(), new PhantomPoint(pFill_Sprite.GetMidPosition().x, emptyMeterScreenPoint.y - fFillMovementPerAdd * iItemsCollected), fDuration);
                 }
                 else
                 {
@@ -788,12 +792,12 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
-		/// Divides by iDivisions rather than MaximumCount. With 5 items per division and 10 items
-		/// collected in 4 divisions, it returns 2.5.
+		/// Divides by MaximumCount. With 5 items per division and 10 items
+		/// collected in 4 divisions, it returns 0.5.
 		/// </summary>
 		public float GetPercentFull()
 		{
-			return ((float)iItemsCollected) / ((float)iDivisions);
+			return ((float)iItemsCollected) / ((float)MaximumCount());
 		}
 
         /// <summary>
@@ -843,6 +847,10 @@ namespace RENNOTIA.Foundation
             clip_Rect = newClipRect;
 
             emptyMeterScreenPoint = new PhantomPoint(clip_Rect.x, clip_Rect.y + (clip_Rect.h));
+            if (bIsVerticalMeter == true && bMoveFillSprite == true)
+            {
+                emptyMeterScreenPoint.y += fMeterSize / 2f;
+            }
 
             if (bMoveFillSprite == false)
             {
