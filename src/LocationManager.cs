@@ -99,7 +99,7 @@ public class LocationManager : SGMonoBehaviourSingleton<LocationManager>
 		{
 			// Make the HTTP GET request and wait for a response.
 			IHttpProvider prov = new DefaultHttpProvider();
-			IHttpRequest req = prov.MakeRequest(new System.Uri("https://maps.googleapis.com/maps/api/geocode/xml?latlng=" + latitude + "," + longitude + "&sensor=true"), HttpMethod.Get);
+			IHttpRequest req = prov.MakeRequest(new System.Uri("https://maps.googleapis.com/maps/api/geocode/xml?latlng=" + latitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + longitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + "&sensor=true"), HttpMethod.Get);
 			Debug.Log("LocationManager: " + "https://maps.googleapis.com/maps/api/geocode/xml?latlng=" + latitude + "," + longitude + "&sensor=true");
 			req.Send();
 
@@ -124,12 +124,12 @@ public class LocationManager : SGMonoBehaviourSingleton<LocationManager>
 				// Then parse out the status
 				string status = reverseGeocodeResult.GetElementsByTagName("status").Item(0).ChildNodes.Item(0).Value;
 
-				// If the status was returned as anything but OK, try again.
+				// If the status was returned as anything but OK, report it and stop.
 				if (status != "OK")
 				{
 					reverseGeocodeResult = null;
-					retry++;
-					yield return new WaitForSeconds(Mathf.Pow(2, retry));
+					onResultCallback("LocationManager Geocode status " + status, string.Empty);
+					yield break;
 				}
 				// Otherwise an OK result was returned, parse the data
 				else

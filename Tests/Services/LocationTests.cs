@@ -1,3 +1,4 @@
+using GeocodingStandIn;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +18,22 @@ public class LocationTests
 	public void PositionWithoutFixIsNotFound()
 	{
 		Assert.Equal("Location Not Found|", LookUp(0f, 0f));
+	}
+
+	[Fact]
+	public void PositionFarFromEveryPlaceEndsTheLookUp()
+	{
+		using (GeocodingService geocoder = GeocodingService.Start())
+		{
+			ServiceJobs.RedirectHost("maps.googleapis.com", geocoder.BaseUri);
+			EngineHost.Reset();
+			EngineHost.SetLocation(10f, -30f);
+			string result = null;
+			LocationManager.Instance.GetUserLocation((location, city) => result = location + "|" + city);
+			for (System.DateTime limit = System.DateTime.UtcNow.AddSeconds(30); result == null && System.DateTime.UtcNow < limit; )
+				EngineHost.RunFrame();
+			Assert.Equal("LocationManager Geocode status ZERO_RESULTS|", result);
+		}
 	}
 
 	[Fact]
