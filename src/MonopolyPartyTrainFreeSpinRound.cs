@@ -525,10 +525,10 @@ using RENNOTIA.Foundation.Slot.Hydra; namespace RENNOTIA.Foundation.Slot.Hydra.M
                         }
                         else if (_pBonus_CurrentBoardPickem.SelectedPrize.iPrizeType == (long) 0x8)
                         {
-                            // The board wraps at 40 spaces, so 44 minus the current space takes
-                            // the token past Go. For example, from 22 this moves 22 spaces and
-                            // lands on 4, not on 0.
-                            int iNumberOfSpacesTillGo = (44 - _pMonopolyBoard.CurrentProperty);
+                            // The board wraps at 40 spaces and Go is space 5, so 45 minus the
+                            // current space takes the token to Go. For example, from 22 this
+                            // moves 23 spaces and lands on 5.
+                            int iNumberOfSpacesTillGo = (45 - _pMonopolyBoard.CurrentProperty);
                             float theAnimationTimeInMS3 = _pMonopolyBoard.MoveSpaces(iNumberOfSpacesTillGo, -1, null, theCurrentTime);
                             if (!_bInstaSpinsEnabled)
                                 _pSprite_Timer.QueueDummyAction(theCurrentTime, theAnimationTimeInMS3);
