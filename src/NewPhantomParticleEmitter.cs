@@ -2,6 +2,7 @@ namespace RENNOTIA.Foundation
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Xml;
     using UnityEngine;
 
@@ -945,7 +946,7 @@ namespace RENNOTIA.Foundation
             // The flip offset shifts drawing by the renderable's screen size, so the mirrored
             // image stays in place.
             this.flipOffset = new Vector2(horizontal ? m_renderable.ScreenSize.x : 0, vertical ? -m_renderable.ScreenSize.y : 0);
-            this.m_renderable.Transform.localScale = new Vector3(horizontal ? -1 : 1f * Mathf.Abs(this.m_renderable.Transform.localScale.x), vertical ? -1 : 1f * Mathf.Abs(this.m_renderable.Transform.localScale.y), 1f);
+            this.m_renderable.Transform.localScale = new Vector3((horizontal ? -1f : 1f) * Mathf.Abs(this.m_renderable.Transform.localScale.x), (vertical ? -1f : 1f) * Mathf.Abs(this.m_renderable.Transform.localScale.y), 1f);
         }
 
         /// <summary>
@@ -976,10 +977,10 @@ namespace RENNOTIA.Foundation
                         case "SGKeyFrame":
                             if (reader.HasAttributes)
                             {
-                                float fTime = Convert.ToSingle(reader.GetAttribute("time"));
-                                float fValue = Convert.ToSingle(reader.GetAttribute("value"));
-                                float fInTangent = Convert.ToSingle(reader.GetAttribute("inTangent"));
-                                float fOutTangent = Convert.ToSingle(reader.GetAttribute("outTangent"));
+                                float fTime = Convert.ToSingle(reader.GetAttribute("time"), CultureInfo.InvariantCulture);
+                                float fValue = Convert.ToSingle(reader.GetAttribute("value"), CultureInfo.InvariantCulture);
+                                float fInTangent = Convert.ToSingle(reader.GetAttribute("inTangent"), CultureInfo.InvariantCulture);
+                                float fOutTangent = Convert.ToSingle(reader.GetAttribute("outTangent"), CultureInfo.InvariantCulture);
                                 vctKeyFrames.Add(new Keyframe(fTime, fValue, fInTangent, fOutTangent));
                             }
                             break;
