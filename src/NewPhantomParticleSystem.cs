@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 using UnityEngine;
 
 namespace RENNOTIA.Foundation
@@ -324,127 +325,127 @@ namespace RENNOTIA.Foundation
 							emitters[currentEmitter].bReverse = (reader.Value == "1") ? true : false;
 							break;
 						case "particleWidthPixels":
-							emitters[currentEmitter].particleWidthPixels = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].particleWidthPixels = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "particleHeightPixels":
-							emitters[currentEmitter].particleHeightPixels = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].particleHeightPixels = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emissionDuration":
-							emitters[currentEmitter].emissionDuration = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emissionDuration = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emissionRate":
-							emitters[currentEmitter].emissionRate = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emissionRate = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emitterStartTimeOffset":
-							emitters[currentEmitter].emitterStartTimeOffset = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emitterStartTimeOffset = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emitterQuota":
-							emitters[currentEmitter].emitterQuota = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emitterQuota = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emitterLocationX":
-							emitters[currentEmitter].emitterLocation.x = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emitterLocation.x = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emitterLocationY":
-							emitters[currentEmitter].emitterLocation.y = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emitterLocation.y = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emitterType":
 							emitters[currentEmitter].emitterType = System.Convert.ToInt16(reader.Value);
 							break;
 						case "emitterTolerance":
-							emitters[currentEmitter].emitterTolerance = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emitterTolerance = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emitterCircleRadius":
-							emitters[currentEmitter].emitterCircleRadius = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emitterCircleRadius = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emitterRectWidth":
-							emitters[currentEmitter].emitterRectWidth = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emitterRectWidth = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emitterRectHeight":
-							emitters[currentEmitter].emitterRectHeight = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emitterRectHeight = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emitterResolutionWidth":
-							emitters[currentEmitter].emitterResolutionWidth = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emitterResolutionWidth = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emitterResolutionHeight":
-							emitters[currentEmitter].emitterResolutionHeight = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emitterResolutionHeight = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "particleLifetimeMin":
-							emitters[currentEmitter].particleLifetimeMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].particleLifetimeMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "particleLifetimeMax":
-							emitters[currentEmitter].particleLifetimeMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].particleLifetimeMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "xVelMin":
-							emitters[currentEmitter].xVelMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].xVelMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "xVelMax":
-							emitters[currentEmitter].xVelMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].xVelMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "xAccelMin":
-							emitters[currentEmitter].xAccelMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].xAccelMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "xAccelMax":
-							emitters[currentEmitter].xAccelMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].xAccelMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "yVelMin":
-							emitters[currentEmitter].yVelMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].yVelMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "yVelMax":
-							emitters[currentEmitter].yVelMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].yVelMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "yAccelMin":
-							emitters[currentEmitter].yAccelMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].yAccelMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "yAccelMax":
-							emitters[currentEmitter].yAccelMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].yAccelMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "startScaleMin":
-							emitters[currentEmitter].startScaleMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].startScaleMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "startScaleMax":
-							emitters[currentEmitter].startScaleMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].startScaleMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "endScaleMin":
-							emitters[currentEmitter].endScaleMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].endScaleMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "endScaleMax":
-							emitters[currentEmitter].endScaleMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].endScaleMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "startRotationMin":
-							emitters[currentEmitter].startRotationMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].startRotationMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "startRotationMax":
-							emitters[currentEmitter].startRotationMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].startRotationMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "rotateRateMin":
-							emitters[currentEmitter].rotateRateMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].rotateRateMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "rotateRateMax":
-							emitters[currentEmitter].rotateRateMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].rotateRateMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "bMatchRotationToDirection":
 							emitters[currentEmitter].bMatchRotationToDirection = (reader.Value == "1") ? true : false;
 							break;
 						case "startFadeMin":
-							emitters[currentEmitter].startFadeMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].startFadeMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "startFadeMax":
-							emitters[currentEmitter].startFadeMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].startFadeMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "endFadeMin":
-							emitters[currentEmitter].endFadeMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].endFadeMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "endFadeMax":
-							emitters[currentEmitter].endFadeMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].endFadeMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "bWavy":
 							emitters[currentEmitter].bWavy = (reader.Value == "1") ? true : false;
 							break;
 						case "amplitude":
-							emitters[currentEmitter].amplitude = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].amplitude = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "period":
-							emitters[currentEmitter].period = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].period = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						
 						case "startColorMin":
@@ -463,28 +464,28 @@ namespace RENNOTIA.Foundation
 							emitters[currentEmitter].bAllParticlesUseSameColor = (reader.Value == "1") ? true : false;
 							break;
 						case "velMin":
-							emitters[currentEmitter].velMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].velMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "velMax":
-							emitters[currentEmitter].velMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].velMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "angleDegrees":
-							emitters[currentEmitter].angleDegrees = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].angleDegrees = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "spreadDegrees":
-							emitters[currentEmitter].spreadDegrees = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].spreadDegrees = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "bUseAngleSpread":
 							emitters[currentEmitter].bUseAngleSpread = (reader.Value == "1") ? true : false;
 							break;
 						case "localAccelMin":
-							emitters[currentEmitter].localAccelMin = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].localAccelMin = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "localAccelMax":
-							emitters[currentEmitter].localAccelMax = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].localAccelMax = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "emitterRotateRate":
-							emitters[currentEmitter].emitterRotateRate = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].emitterRotateRate = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "bOutwardEmitting":
 							emitters[currentEmitter].bOutwardEmitting = (reader.Value == "1") ? true : false;
@@ -499,19 +500,19 @@ namespace RENNOTIA.Foundation
 							emitters[currentEmitter].bBlackHole = (reader.Value == "1") ? true : false;
 							break;
 						case "gravityXPos":
-							emitters[currentEmitter].gravityXPos = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].gravityXPos = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "gravityYPos":
-							emitters[currentEmitter].gravityYPos = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].gravityYPos = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "gravityRadius":
-							emitters[currentEmitter].gravityRadius = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].gravityRadius = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "gravityStrength":
-							emitters[currentEmitter].gravityStrength = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].gravityStrength = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "gravityPower":
-							emitters[currentEmitter].gravityPower = (float)System.Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].gravityPower = (float)System.Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "opacityGradientFilename":
 						case "colorGradientFilename":
@@ -541,19 +542,19 @@ namespace RENNOTIA.Foundation
 							emitters[currentEmitter].tilemapLines = Convert.ToInt16(reader.Value);
 							break;
 						case "tileMapBorder":
-							emitters[currentEmitter].tileMapBorderX = (float)Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].tileMapBorderX = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							// One value sets both the X and Y border. Both are divided by texture
 							// size at the Emitter end tag.
-							emitters[currentEmitter].tileMapBorderY = (float)Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].tileMapBorderY = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "tileMapUpdateRate":
-							emitters[currentEmitter].tileMapUpdateInterval = (float)Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].tileMapUpdateInterval = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "tileHeightPixels":
-							emitters[currentEmitter].tilemapFrameSize.h = (float)Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].tilemapFrameSize.h = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "tileWidthPixels":
-							emitters[currentEmitter].tilemapFrameSize.w = (float)Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].tilemapFrameSize.w = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "bTileMapRandomFrame":
 							emitters[currentEmitter].bTileMapRandomFrame = (reader.Value == "1") ? true : false;
@@ -565,16 +566,16 @@ namespace RENNOTIA.Foundation
 							emitters[currentEmitter].bRelativeClipRect = (reader.Value == "1") ? true : false;
 							break;
 						case "cliprectXPos":
-							emitters[currentEmitter].cliprect.x = (float)Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].cliprect.x = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "cliprectYPos":
-							emitters[currentEmitter].cliprect.y = (float)Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].cliprect.y = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "cliprectWidth":
-							emitters[currentEmitter].cliprect.w = (float)Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].cliprect.w = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "cliprectHeight":
-							emitters[currentEmitter].cliprect.h = (float)Convert.ToDouble(reader.Value);
+							emitters[currentEmitter].cliprect.h = (float)Convert.ToDouble(reader.Value, CultureInfo.InvariantCulture);
 							break;
 						case "particleTextureWidth":
 							emitters[currentEmitter].textureWidth = Convert.ToInt16(reader.Value);
@@ -922,10 +923,11 @@ namespace RENNOTIA.Foundation
 
 		public IAsset CloneAsset(AssetPool pPool)
 		{
-			// The pool is recorded on this instance; the returned clone has none set.
-			this.assetPool_OwningPool = pPool;
+			// The pool is recorded on the returned clone, so releasing the clone returns it there.
+			NewPhantomParticleSystem pClone = Clone();
+			pClone.assetPool_OwningPool = pPool;
 
-			return Clone();
+			return pClone;
 		}
 
 		public bool EqualsAsset(IAsset Other)
