@@ -90,14 +90,14 @@ public class OnDemandTexture : OnDemandAsset
                 CleanUpWWW();
                 // The server path uses the high file's name, which is the same name the cache step
                 // writes.
-                m_wwwLoader = new WWW(pathSettings.GetServerPath(localFileHigh.Name));
+                m_wwwLoader = new WWW(pathSettings.GetServerPath(m_targetFileName.Replace(".", "_High.")));
                 m_currentState = OnDemandState.Downloading;
                 multiRezState = MultiRezState.LoadingHigh;
             }
             else
             {
                 CleanUpWWW();
-                m_wwwLoader = new WWW(pathSettings.GetServerPath(localFileLow.Name));
+                m_wwwLoader = new WWW(pathSettings.GetServerPath(m_targetFileName.Replace(".", "_Low.")));
                 m_currentState = OnDemandState.Downloading;
                 multiRezState = MultiRezState.LoadingLow;
             }
