@@ -304,7 +304,10 @@ namespace RENNOTIA.Foundation
                         PhantomSample.UnloadSound((AudioClip)obj);
                     }
                     objectReferenceCountMap.Remove(obj);
-					Resources.UnloadAsset(obj);
+					if(!(obj is GameObject) && !(obj is Component))
+					{
+						Resources.UnloadAsset(obj);
+					}
                     // The shared material is removed after UnloadAsset. obj is still used here
                     // only as a key.
                     if(obj.GetType() == typeof(Texture2D))
