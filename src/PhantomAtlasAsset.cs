@@ -96,9 +96,9 @@ namespace RENNOTIA.Foundation
                 if (this.Sprites.ContainsKey(name))
                 {
                     PhantomDebug.Log(PhantomDebug.DebugLevelEnum.MINOR, "Phantom Atlas '" + this.name + "' already contains sprite '" + name + "'!\n" + "Overwriting Sprite '" + this[name] + "' with '" + value + "'!");
-                    // When a sprite is replaced under the same name, its old UV entry is left in
-                    // place. A new value whose UV is already registered makes Dictionary.Add
-                    // throw.
+                    // When a sprite is replaced under the same name, its old UV entry is removed
+                    // too.
+                    this[this.Sprites[name].UV] = null;
                     this.Sprites.Remove(name);
                 }
                 this.Sprites.Add(name, value);
@@ -187,8 +187,8 @@ namespace RENNOTIA.Foundation
             // The dictionaries are created here, so indexers used before OnEnable would find them
             // null.
             this.Default = PhantomSpriteAsset.CreateInstance(this, null, new Rect(0, 0, 0, 0), Vector2.zero, new Rect(0, 0, 0, 0), false, true);
-            this.Sprites = new Dictionary<string,PhantomSpriteAsset>();
-            this.SpritesByUV = new Dictionary<Rect, PhantomSpriteAsset>();
+            if (this.Sprites == null) this.Sprites = new Dictionary<string,PhantomSpriteAsset>();
+            if (this.SpritesByUV == null) this.SpritesByUV = new Dictionary<Rect, PhantomSpriteAsset>();
         }
 
         protected virtual void OnDestroy()
