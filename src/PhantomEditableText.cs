@@ -90,12 +90,13 @@ namespace RENNOTIA.Foundation {
         }
 
         /// <summary>
-        /// Resets scroll and cursor to the start and hides the cursor until the next blink.
+        /// Resets scroll to the start, puts the cursor at the start with manual cursor adjustment
+        /// or at the end otherwise, and hides the cursor until the next blink.
         /// </summary>
         public override void SetText(string text)
         {
             m_iDisplayedSubStringBase = 0;
-            m_iCursorPosition = 0;
+            m_iCursorPosition = (m_bAllowManualCursorAdjustment || text == null) ? 0 : text.Length;
             this.currentTextString = text;
             string visibleStr = currentTextString;
             if (m_bPasswordDisplay)
@@ -164,9 +165,8 @@ namespace RENNOTIA.Foundation {
                         }
                         else if (currentTextString.Length > 0) {
                             currentTextString = currentTextString.Substring(0, currentTextString.Length - 1);
-                            // In the trim path the cursor moves back one even when it was not at
-                            // the end.
-                            m_iCursorPosition--;
+                            // In the trim path the cursor is kept within the shortened text.
+                            m_iCursorPosition = Mathf.Min(m_iCursorPosition, currentTextString.Length);
                             SetCursorPosition();
                         }
                     }
@@ -575,11 +575,12 @@ namespace RENNOTIA.Foundation {
         }
 
         /// <summary>
-        /// Leaves the text as is but rewinds scroll and cursor to the start.
+        /// Leaves the text as is but rewinds scroll to the start, and the cursor to the start with
+        /// manual cursor adjustment or to the end otherwise.
         /// </summary>
         public string PressEnter() {
             m_iDisplayedSubStringBase = 0;
-            m_iCursorPosition = 0;
+            m_iCursorPosition = m_bAllowManualCursorAdjustment ? 0 : currentTextString.Length;
             SetCursorPosition();
             SetVisibleText();
             return currentTextString;
