@@ -133,7 +133,7 @@ namespace RENNOTIA.Foundation {
 
             Vector2 glyphSize = (Vector2)UniformCellSize;
             var size = new Vector2(width / TextureScale.x, glyphSize.y / TextureScale.y);
-            var uvRect = new Rect((col * glyphSize.x) / TextureScale.x, (row * glyphSize.y) / TextureScale.y, size.x / TextureScale.x, glyphSize.y / TextureScale.y);
+            var uvRect = new Rect((col * glyphSize.x) / TextureScale.x, (row * glyphSize.y) / TextureScale.y, size.x, glyphSize.y / TextureScale.y);
 
             Font[letter] = new PhantomFontAsset.Glyph(letter, uvRect, size, Vector2.zero, width, false);
         }
