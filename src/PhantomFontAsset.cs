@@ -433,6 +433,7 @@ namespace RENNOTIA.Foundation
 					_TemporaryLineWidth = 0f;
 					// An explicit break counts against the truncation budget just as a wrap does.
 					_AllowedLines--;
+					if(_AllowedLines <= 0) break;
 					_WordWrap = true;
 					
 					_IndexOfFirstCharacter = (_CurrentCharacterIndex + 1);
@@ -458,14 +459,15 @@ namespace RENNOTIA.Foundation
 					//we're out of space for this word
 					if(_RemainingWidth < 0 && horizontalMode == HorizontalWrapMode.Wrap && !_WordWrap) {
 						// Leading spaces of the carried word are dropped so the new line does not
-						// start with one. The index steps back once per removed space. With one
-						// leading space, the loop revisits the glyph that overflowed, now on the
-						// new line.
+						// start with one. The index steps back once if any space was removed, so
+						// the loop revisits the glyph that overflowed, now on the new line.
+						bool _RemovedSpace = false;
 						while(_TemporaryGlyphs.Count > 0 && _TemporaryGlyphs[0].Character == ' ') {
 							_TemporaryLineWidth -= _TemporaryGlyphs[0].Advance + this.Overlap.x;
 							_TemporaryGlyphs.RemoveAt(0);
-							_CurrentCharacterIndex--;
+							_RemovedSpace = true;
 						}
+						if(_RemovedSpace) _CurrentCharacterIndex--;
 						
 						_WordWrap = true;
 						// The new line already holds the carried word, so its width is taken off
@@ -480,6 +482,7 @@ namespace RENNOTIA.Foundation
 						_LongestLine = Mathf.Max(_LongestLine, _CurrentLineWidth);
 						_CurrentLineWidth = 0f;
 						_AllowedLines--;
+						if(_AllowedLines <= 0) break;
 					} else {
 						_TemporaryGlyphs.Add(_Glyph);
 						_LastBreakCharacter = _Glyph;
@@ -552,6 +555,7 @@ namespace RENNOTIA.Foundation
 			float _Spaces = 0;
 			
 			// The extra slot is reserved for a synthesized space glyph.
+			this.Glyphs.Clear();
 			this.Characters = new PhantomFontAsset.Glyph[model.Count + 1];
 			// This maps packer coordinates onto the actual texture. For example, a sheet packed
 			// 1024 wide but imported at 512 gives 0.5. Texture must be set first.
@@ -653,6 +657,7 @@ namespace RENNOTIA.Foundation
 		/// <summary>
 		/// ProcessText subtracts Overlap.x from each glyph's advance when measuring line width.
 		/// </summary>
+		[SerializeField]
 		private Vector2 m_overlap;
 		
 		private bool m_persist;
@@ -686,7 +691,6 @@ namespace RENNOTIA.Foundation
 		}
 		
 		//========================================
-		[SerializeField]
 		public Vector2 Overlap {
 			get { return this.m_overlap; }
 			set { this.m_overlap = value; }
