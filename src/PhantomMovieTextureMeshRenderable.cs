@@ -127,6 +127,8 @@ namespace RENNOTIA.Foundation
 		{
 			this.MobileMovieTexture.Stop();
 			this.MobileMovieTexture.OnDestroy();
+			UnityEngine.Object.Destroy(this.MobileMovieTexture.MovieMaterial);
+			UnityEngine.Object.Destroy(base.gameObject);
 		}
 
 		public void Draw(Vector2? pos)

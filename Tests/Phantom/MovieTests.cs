@@ -55,5 +55,10 @@ public class MovieTests
 		Assert.InRange(texture.PlayPosition, 1.9, 2.1);
 		EngineHost.RunFrames(15);
 		Assert.False(texture.IsPlaying);
+
+		// Unloading takes the movie's object away with it, so each movie loaded leaves none behind.
+		movie.Unload();
+		EngineHost.RunFrame();
+		Assert.Null(GameObject.Find("Movie: intro.ogv"));
 	}
 }
