@@ -113,6 +113,7 @@ namespace RENNOTIA.Foundation
 			// arrays are overwritten.
 			if (this.Mesh.vertexCount != this.VertexPoints.Length * 4)
 			{
+				this.Mesh.Clear();
 				this.Mesh.vertices = new Vector3[this.VertexPoints.Length * 4];
 				this.Mesh.uv = new Vector2[this.VertexPoints.Length * 4];
 				this.Mesh.colors32 = new Color32[this.VertexPoints.Length * 4];
@@ -225,7 +226,7 @@ namespace RENNOTIA.Foundation
 			}
 			GameObject gameObject = new GameObject(name, new Type[] { typeof(PhantomQuadArrayMeshRenderable) });
 			PhantomQuadArrayMeshRenderable component = gameObject.GetComponent<PhantomQuadArrayMeshRenderable>();
-			component.ScreenSize = DrawUtils.GetGameRenderer().DefaultScreenSize;
+			component.ScreenSize = screenSize;
 			component.Scale = Vector2.one;
 			component.Center = center.Value;
 			component.transform.localRotation = Quaternion.identity;
