@@ -73,7 +73,10 @@ namespace RENNOTIA.Foundation
 			{
 				foreach (PhantomRenderable phantomRenderable in this.Children)
 				{
-					phantomRenderable.enabled = true;
+					if (phantomRenderable != null)
+					{
+						phantomRenderable.enabled = true;
+					}
 				}
 			}
 		}
@@ -100,7 +103,10 @@ namespace RENNOTIA.Foundation
 			// Children is filled in Awake, so it is expected to be set by the time OnDisable runs.
 			for (int i = 0; i < children.Length; i++)
 			{
-				children[i].enabled = false;
+				if (children[i] != null)
+				{
+					children[i].enabled = false;
+				}
 			}
 		}
 
