@@ -584,10 +584,9 @@ namespace RENNOTIA.Foundation {
 			m_bFadingIn = false;
 			m_fFadeOutDuration = fadeOutDuration;
 			m_fFadeOutStartTime = PhantomUtil.PhantomGetTimeMS();
-			// GetVolume returns the final volume with the category scale applied. Fading out from
-			// it rescales once more through SetVolume. Example: category 50 and vol 100 read back
-			// as 50, and the fade then starts at 25.
-			m_iOriginalFadeOutVolume = (startingVol == PHANTOM_SAMPLE_DEFAULT_VOLUME) ? GetVolume() : startingVol;
+			// The default start is the last vol passed to SetVolume, before the category scale,
+			// since SetVolume applies that scale during the fade.
+			m_iOriginalFadeOutVolume = (startingVol == PHANTOM_SAMPLE_DEFAULT_VOLUME) ? currentVolume : startingVol;
 			m_dwAfterFadeOutFlags = dwFinishFadeFlags;
 		}
 
@@ -644,6 +643,14 @@ namespace RENNOTIA.Foundation {
 			}
 		}
 
+		/// <summary>
+		/// The last vol passed to SetVolume, before the category scale, so a fade can start from it.
+		/// </summary>
+		public int GetUnscaledVolume()
+		{
+			return (int)currentVolume;
+		}
+
 		public void SetPan(float fPan)
 		{
 			if(audioSource != null)
@@ -697,11 +704,12 @@ namespace RENNOTIA.Foundation {
 
 		public IAsset CloneAsset(AssetPool pPool)
 		{
-			// The pool is recorded on this sample, which is the template. The returned clone has
-			// no owning pool, so calling ReleaseAsset on the clone does nothing.
-			assetPool_OwningPool = pPool;
+			// The pool is recorded on the returned clone, so calling ReleaseAsset on the clone
+			// returns it to that pool.
+			PhantomSample clone = new PhantomSample(audioSource.clip, _uniqueIdentifier);
+			clone.assetPool_OwningPool = pPool;
 
-			return new PhantomSample(audioSource.clip, _uniqueIdentifier);
+			return clone;
 		}
 		
 		public bool EqualsAsset(IAsset Other)
