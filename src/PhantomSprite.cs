@@ -651,8 +651,11 @@ namespace RENNOTIA.Foundation
 					}
 					else if (a.actionType == PhantomSpriteQueuedActionTypes.CROSS_FADE)
 					{
-						// Only the blend factor is stored here; Draw uses it only while
-						// m_bDoingCrossFade is set.
+						// The blend factor and both frames are stored here; Draw uses them only
+						// while m_bDoingCrossFade is set.
+						m_bDoingCrossFade = true;
+						m_iStartCrossFadeFrame = a.startFrame;
+						m_iEndCrossFadeFrame = a.endFrame;
 						m_fCrossFadePct = fPctComplete;
 					}
 					else if (a.actionType == PhantomSpriteQueuedActionTypes.SCALE)
@@ -678,17 +681,15 @@ namespace RENNOTIA.Foundation
 						float tempWidth = a.startRect.w + (a.endRect.w - a.startRect.w)*fPctComplete;
 						float tempHeight = a.startRect.h + (a.endRect.h - a.startRect.h)*fPctComplete;
 						
-						// Once a clip edge reaches or passes 1 the rect collapses to zero size at
-						// 1, so nothing past the normalised edge is drawn.
+						// Once a clip edge reaches or passes 1 the size is clamped so the rect
+						// ends at 1, so nothing past the normalised edge is drawn.
 						if (tempX + tempWidth >= 1.0f)
 						{
-							tempX = 1.0f;
-							tempWidth = 0.0f;
+							tempWidth = Mathf.Max(1.0f - tempX, 0.0f);
 						}
 						if (tempY + tempHeight >= 1.0f)
 						{
-							tempY = 1.0f;
-							tempHeight = 0.0f;
+							tempHeight = Mathf.Max(1.0f - tempY, 0.0f);
 						}
 						// A new rect is made each frame so the rect stored in the action is never
 						// changed.
@@ -864,6 +865,7 @@ namespace RENNOTIA.Foundation
 						else if (a.actionType == PhantomSpriteQueuedActionTypes.CROSS_FADE)
 						{
 							// A finished cross-fade leaves full alpha and the end frame showing.
+							m_bDoingCrossFade = false;
 							m_BaseRenderTransform.color.a = 1.0f;
 							m_RenderTransform.color.a = m_BaseRenderTransform.color.a;
 							m_iCurrentTile = a.endFrame;
