@@ -224,7 +224,7 @@ namespace RENNOTIA.Foundation
 			if (m_bUseSeparateTextures == true)
 			{		
 				// first handle the disabled case, disabled case overrides all other cases
-				if (!bEnabled && m_DisabledTexture != null)
+				if (!bEnabled)
 				{
 					if (m_DisabledTexture != null)
 					{
@@ -360,10 +360,6 @@ namespace RENNOTIA.Foundation
 						{
 							// draw the base
 							m_Drawable.Draw(m_buttonDrawRect, m_baseUVRect, rt);				
-							// In DrawFaded the text can be drawn both here and again in the shared
-							// text block below, with the same transform.
-							m_ButtonText.SetColor(m_BaseColor);
-							m_ButtonText.Draw(rt);								
 						}
 					}
 					// next handle button being clicked
@@ -373,8 +369,6 @@ namespace RENNOTIA.Foundation
 						if (m_Drawable != null)
 						{
 							m_Drawable.Draw(m_buttonDrawRect, m_OCUVRect, rt);
-							m_ButtonText.SetColor(m_OnClickColor);
-							m_ButtonText.Draw(rt);				
 						}
 					}
 					// next handle button being moused ocer
@@ -384,8 +378,6 @@ namespace RENNOTIA.Foundation
 						if (m_Drawable != null)
 						{
 							m_Drawable.Draw(m_buttonDrawRect, m_MOUVRect, rt);
-							m_ButtonText.SetColor(m_MouseOverColor);
-							m_ButtonText.Draw(rt);				
 						}
 					}
 
@@ -451,7 +443,7 @@ namespace RENNOTIA.Foundation
 				// first handle the disabled case, disabled case overrides all other cases
 				if (!bEnabled)
 				{
-					// Unlike DrawFaded, every disabled button takes this branch. It falls back to
+					// As in DrawFaded, every disabled button takes this branch. It falls back to
 					// the base texture, and with neither texture it draws the text alone.
 					if (m_DisabledTexture != null)
 					{
