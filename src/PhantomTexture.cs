@@ -559,8 +559,15 @@ namespace RENNOTIA.Foundation {
 		
 		public IAsset CloneAsset(AssetPool pPool)
 		{
-			assetPool_OwningPool = pPool;
-			return new PhantomTexture(_jsonData, _extractName, (int)ScreenSize.x, (int)ScreenSize.y);
+			PhantomTexture clone;
+			if(_jsonData == null) {
+				clone = (PhantomTexture)MemberwiseClone();
+			} else {
+				clone = new PhantomTexture(_jsonData, _extractName, (int)ScreenSize.x, (int)ScreenSize.y);
+			}
+			// The pool is recorded on the returned clone, so ReleaseAsset on it returns it there.
+			clone.assetPool_OwningPool = pPool;
+			return clone;
 		}
 		
 		

@@ -81,6 +81,10 @@ public class LoadTests
 		EngineHost.RunFrames(5);
 		fly.Update();
 		Assert.Equal(2, fly.GetCurrentFrame());
+		// A new start hands the layer's texture back to its pool and takes it again, not a new copy.
+		IAsset drawn = fly.GetLayer(0).GetReplacementHydraSprite().Asset;
+		fly.StartAnimating();
+		Assert.Same(drawn, fly.GetLayer(0).GetReplacementHydraSprite().Asset);
 
 		Assert.Equal("Asset named: jackpot does not exist in asset map.", Assert.Throws<System.Exception>(() => map.GetIAsset("jackpot")).Message);
 	}
