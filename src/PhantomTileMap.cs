@@ -362,9 +362,8 @@ namespace RENNOTIA.Foundation
 		// Add to Tile Map
 		public void AddToTileMap(PhantomAssetBundle assetBundle, string[] jsonFileArray, string jsonDirectory, Texture2D[] textureArray, string framePattern, Int32 screenWidth, Int32 screenHeight, float xScale, float yScale, Int32 frameOffset)
 		{
-			// The texture list is replaced, but the frame lists are kept. Older frames still point
-			// at texture indices that are now gone or reused, since new textures start again at 0.
-			textures = new PhantomArrayList<PhantomTileMapTexture>();
+			// New textures are appended after the existing ones, so older frames keep pointing
+			// at their own textures.
 			for(int i = 0; i < jsonFileArray.Length; ++ i)
 				LoadFromJSON(assetBundle, jsonFileArray[i], jsonDirectory, textureArray[i], frameOffset, framePattern, screenWidth, screenHeight);
 			
