@@ -653,14 +653,13 @@ namespace RENNOTIA.Foundation
       PhantomPoint pBottomRightCoord = new PhantomPoint(pRect_Max.x + pRect_Max.w, pRect_Max.y + pRect_Max.h);
 
       // The centre moves from the anchor toward the full rectangle's centre, and the corners then
-      // move toward that centre by the same scale. Only the resulting height is used; the width
-      // stays at the full width.
+      // move toward that centre by the same scale. Both the resulting width and height are used.
       PhantomPoint newCenterCoord = InterpolatePointsGlobally(pRect_Max.Center(), pPoint_Min, fDesiredScale);
 
       pTopLeftCoord = InterpolatePointsGlobally(pTopLeftCoord, newCenterCoord, fDesiredScale);
       pBottomRightCoord = InterpolatePointsGlobally(pBottomRightCoord, newCenterCoord, fDesiredScale);
       
-      pScaledRectangle = CreateRectFromCenterCoord(newCenterCoord.x, newCenterCoord.y, pRect_Max.w, (pBottomRightCoord.y - pTopLeftCoord.y));
+      pScaledRectangle = CreateRectFromCenterCoord(newCenterCoord.x, newCenterCoord.y, (pBottomRightCoord.x - pTopLeftCoord.x), (pBottomRightCoord.y - pTopLeftCoord.y));
       return pScaledRectangle;
     }
 
@@ -827,9 +826,12 @@ namespace RENNOTIA.Foundation
             creditIndex = credits.Length - 8;
         }
         
-        // If there is no comma, IndexOf returns -1 and Substring throws, so a longer string
-        // without commas is not supported.
+        // If there is no comma, there is nothing to abbreviate, so the string is returned as is.
         int commaLocation   = credits.IndexOf(",", creditIndex);        
+        if(commaLocation < 0)
+        {
+            return credits;
+        }
         creditsBeforeDecimals           = credits.Substring(0, commaLocation);        
         // Decimals get only the characters left over after the integer part, the unit letter and
         // the dot. Example: "12,345" with a maximum of 3 leaves none and gives "12k".
