@@ -68,11 +68,12 @@ namespace RENNOTIA.Foundation
         }
 
         /// <summary>
-        /// Only the anchor gets the new font; the lines keep the old one until SetText runs again.
-        /// Line widths and line height still come from the font given to the constructor.
+        /// The anchor gets the new font; the lines keep the old one until SetText runs again.
+        /// Line widths then come from the new font; line height stays as last set.
         /// </summary>
         public void SetFont(PhantomFont font)
         {
+            pFont = font;
             bNeedToReRenderText = true;
             pRectPosition_Sprite.SetFont(font);
         }
@@ -170,7 +171,7 @@ namespace RENNOTIA.Foundation
 
             // Same text and no pending change means no work, and the existing sprites and their
             // queued actions are kept.
-            if (strText == m_strText && !bNeedToReRenderText)
+            if (strText.Replace("\t", "    ") == m_strText && !bNeedToReRenderText)
             {
                 return;
             }
