@@ -31,11 +31,11 @@ namespace RENNOTIA.Foundation
         {
             get
             {
-                if (StampIndex >= Stamps.Count)
+                while (StampIndex >= Stamps.Count)
                 {
-                    Stamps.Add(CloneStamp(StampIndex));
+                    Stamps.Add(CloneStamp(Stamps.Count));
                 }
-                else if (Stamps[StampIndex] == null)
+                if (Stamps[StampIndex] == null)
                 {
                     Stamps[StampIndex] = CloneStamp(StampIndex);
                 }
