@@ -30,7 +30,7 @@ namespace RENNOTIA.Foundation
             do
             {
                 newRnd = UnityEngine.Random.Range(iMinNumber, iNumberItems);
-            } while (newRnd == iLastIndex && iNumberItems > 1);
+            } while (newRnd == iLastIndex && iNumberItems - iMinNumber > 1);
 
             iLastIndex = newRnd;
             return iLastIndex;
