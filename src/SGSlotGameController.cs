@@ -87,12 +87,12 @@ namespace RENNOTIA.Foundation
 
 			// These settings go into static fields shared by every instance, so a later Awake
 			// overwrites them and OnDestroy resets the help region globally.
-			TORVOVANFiveReelSlotGame.useHelpScreenSubRegion = true;
+			TORVOVANFiveReelSlotGame.useHelpScreenSubRegion = UseHelpSubregionRect;
 			TORVOVANFiveReelSlotGame.drawSlotInPaycharts = false;
 			TORVOVANFiveReelSlotGame.denomFixedAtOneCent = true;
 			TORVOVANFiveReelSlotGame.drawDenom = false;
 
-			TORVOVANFiveByFourSlotGame.useHelpScreenSubRegion = true;
+			TORVOVANFiveByFourSlotGame.useHelpScreenSubRegion = UseHelpSubregionRect;
 			TORVOVANFiveByFourSlotGame.drawSlotInPaycharts = false;
 			TORVOVANFiveByFourSlotGame.denomFixedAtOneCent = true;
 			TORVOVANFiveByFourSlotGame.drawDenom = false;
