@@ -867,7 +867,7 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
 						else
 						{
 							m_iWinAmount	+= m_i64CreditsToPayout;
-							m_iCredits		+= reqAmt;
+							m_iCredits		+= m_i64CreditsToPayout;
 							m_i64CreditsToPayout = 0;
 						}
 					} 
@@ -1885,8 +1885,8 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
 			for( int i = 0; i < m_iNumberOfReels; i++ )
             {
 				// Random.Range with ints excludes the upper bound, so positions run from 0 to the
-				// stop count inclusive.
-				slotReels[i].SetReelPosition( UnityEngine.Random.Range(0, slotReels[i].GetNumberOfStops()+1) );
+				// stop count - 1 inclusive.
+				slotReels[i].SetReelPosition( UnityEngine.Random.Range(0, slotReels[i].GetNumberOfStops()) );
 			}
 		}
 		
