@@ -1452,7 +1452,7 @@ namespace RENNOTIA.Foundation.Slot.BuffaloSpirit
 						else
 						{
 							m_iWinAmount += m_i64CreditsToPayout;
-							m_iCredits += partialValue;
+							m_iCredits += m_i64CreditsToPayout;
 							m_i64CreditsToPayout = 0;
 						}
 					}
