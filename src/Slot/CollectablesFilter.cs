@@ -112,7 +112,13 @@ namespace RENNOTIA.Foundation.Slot
 			m_filterIterator.Setup( infos);
 
 			if( m_filterEvent != null)
-				m_filterEvent( m_filterIterator);
+			{
+				foreach (FilterDelegate handler in m_filterEvent.GetInvocationList())
+				{
+					m_filterIterator.Setup( infos);
+					handler( m_filterIterator);
+				}
+			}
 		}
 	}
 }
