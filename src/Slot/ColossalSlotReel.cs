@@ -434,7 +434,7 @@ namespace RENNOTIA.Foundation.Slot
                                 slotSymbolTypes[i] = slotSymbolTypes[i - 1];
                             }
 
-                            slotSymbolTypes[0] = iReelStrip[iNextReelStop];
+                            slotSymbolTypes[0] = iReelStrip[iFinalReelStop];
 
                             if (++iShiftedCount == iStopsToShift)
                             {
