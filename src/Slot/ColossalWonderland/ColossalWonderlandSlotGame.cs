@@ -2042,13 +2042,13 @@ namespace RENNOTIA.Foundation.Slot.ColossalWonderland
 				}
 				else if(bCheckScatteredLines == true && currentWinningLines[i].winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
 				{
-					for(i = 0; (bFoundIt == false) && (i < m_iNumberOfReels); ++i)
+					for(int r = 0; (bFoundIt == false) && (r < m_iNumberOfReels); ++r)
 					{
 						for(j = 1; (bFoundIt == false ) && (j < (SlotUtilityFunctions.GetSlotRowCount(m_eSlotType) + 1)); ++j)
 						{
 							for(k = 0; (bFoundIt == false) && (k < currentWinningLines[i].GetWinningSymbolTypeCount()); ++k)
 							{
-								if(currentWinningLines[i].GetWinningSymbol(k) == GetSymbolImageIndex(i, j) && i == reel && j == row)
+								if(currentWinningLines[i].GetWinningSymbol(k) == GetSymbolImageIndex(r, j) && r == reel && j == row)
 								{
 									bFoundIt = true;
 								}
@@ -3614,7 +3614,7 @@ namespace RENNOTIA.Foundation.Slot.ColossalWonderland
 					{
 						if (shrinkingWilds[i,j].GetIsActive())
 						{
-							slotReels[i + 5].SetSymbolType(j, GetColossalWildSymbol());
+							slotReels[i + 5].SetSymbolType(j + 1, GetColossalWildSymbol());
 							shrinkingWilds[i,j].Deactivate();
 						}
 					}
