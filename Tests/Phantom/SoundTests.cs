@@ -61,4 +61,31 @@ public class SoundTests
 		EngineHost.RunFrames(20);
 		Assert.False(source.isPlaying);
 	}
+
+	// Fault mended: a credit meter settled at once (a touch that skips its count-up) left its
+	// looping bangup playing for good, as its update no longer reached the stop.
+	[Fact]
+	public void ACreditMeterSettledAtOnceStopsItsBangup()
+	{
+		EngineHost.Reset();
+		EngineHost.SetFrameStep(0.05f);
+		new GameObject("ParentObject");
+		PhantomSample bangup = new PhantomSample(BundledClip("music_loop"), "bangup");
+		RENNOTIA.Foundation.Slot.CreditAccumulator meter = new RENNOTIA.Foundation.Slot.CreditAccumulator(null);
+		meter.AttachBangupAndStinger(bangup, null);
+		meter.Add(100, 3000f, PhantomUtil.PhantomGetTimeMS());
+		for (int i = 0; i < 5; i++)
+		{
+			EngineHost.RunFrame();
+			meter.Update();
+		}
+		Assert.True(bangup.IsPlaying());
+
+		meter.AwardRemainingCredits();
+		EngineHost.RunFrame();
+		meter.Update();
+
+		Assert.Equal(100, meter.GetCurrentValue());
+		Assert.False(bangup.IsPlaying());
+	}
 }

@@ -301,6 +301,10 @@ namespace RENNOTIA.Foundation.Slot
                 adjustmentList.Clear();
                 bAddingValue = false;
 
+                if (bUsesBangup && pSampleBangup.IsPlaying())
+                {
+                    pSampleBangup.Stop();
+                }
                 if (bUsesStinger)
                 {
                     pSampleStinger.Play();
