@@ -1694,10 +1694,9 @@ namespace RENNOTIA.Foundation.Slot.CrystalBallCash
 			base.InitAnimatingTileMapsOnFocus();
 			
 			// Tile maps are rebound on focus, presumably because textures may be reloaded. Wild
-			// and reveal lose their second tile map here, though InitAnimatingTileMaps gave them
-			// one.
+			// keeps its second tile map here, as InitAnimatingTileMaps gave it one.
 			animatingSymbols[0].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pStaticSymbolTilemap);
-			animatingSymbols[SYMBOL_WILD].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[SYMBOL_WILD].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pStaticSymbolTilemap);
 			animatingSymbols[SYMBOL_GORILLA].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
 			animatingSymbols[SYMBOL_BABY].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
 			animatingSymbols[SYMBOL_CHEETAH].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
@@ -1710,7 +1709,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalBallCash
 			animatingSymbols[SYMBOL_DRAGONFRUIT].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
 			animatingSymbols[0].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pStaticSymbolTilemap);
 			animatingSymbols[0].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pStaticSymbolTilemap);
-			animatingSymbols[SYMBOL_WILD].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[SYMBOL_WILD].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pStaticSymbolTilemap);
 			animatingSymbols[SYMBOL_GORILLA].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
 			animatingSymbols[SYMBOL_BABY].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
 			animatingSymbols[SYMBOL_CHEETAH].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
@@ -1722,8 +1721,6 @@ namespace RENNOTIA.Foundation.Slot.CrystalBallCash
 			animatingSymbols[SYMBOL_FLOWER].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
 			animatingSymbols[SYMBOL_DRAGONFRUIT].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
 			animatingSymbols[0].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pStaticSymbolTilemap);
-
-			m_pBonusStartButtonAnimTilemap.SetPhantomTileMap(m_pBonusStartButtonTilemap);
 		}
 		
 		public override void InitPhantomTextsOnFocus()
