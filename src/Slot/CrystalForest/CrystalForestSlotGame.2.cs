@@ -36,7 +36,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
             this.m_pMeterFontScaledHORZ.AddCharacter (' ', new PhantomRect (0.039f, 0, 0.0033f, 1));
                                               this.m_pMeterFontScaledHORZ.AddCharacter (' ', new PhantomRect (0.0423f, 0, 0.0033f, 1));
             this.m_pMeterFontScaledHORZ.AddCharacter (',', new PhantomRect (0.0455f, 0, 0.0065f, 1));
-            this.m_pMeterFontScaledHORZ.AddCharacter ('.', new PhantomRect (0.052f, 0, 0.009f, 1));
+            this.m_pMeterFontScaledHORZ.AddCharacter ('.', new PhantomRect (0.052f, 0, 0.0033f, 1));
             this.m_pMeterFontScaledHORZ.AddCharacter ('/', new PhantomRect (0.0553f, 0, 0.0065f, 1));
             this.m_pMeterFontScaledHORZ.AddCharacter ('/', new PhantomRect (0.0618f, 0, 0.0098f, 1));
             // Digits share one width, 0.013, so each starts where the previous one ends. For
