@@ -165,8 +165,8 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 			for (int i = 0; i < this.m_iNumberOfReels; i++)
 			{
 				// The upper bound of Random.Range(int, int) is exclusive, so positions run from 0
-				// to GetNumberOfStops() inclusive.
-				this.slotReels[i].SetReelPosition(UnityEngine.Random.Range(0, this.slotReels[i].GetNumberOfStops() + 1));
+				// to GetNumberOfStops() - 1 inclusive.
+				this.slotReels[i].SetReelPosition(UnityEngine.Random.Range(0, this.slotReels[i].GetNumberOfStops()));
 			}
 		}
 
