@@ -415,15 +415,15 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 			// always come from here whichever format is active.
 			if (usingJPSCFormat == true)
 			{
-				// In this format the heights are about ten times those of the other format, e.g.
-				// 0.6111111 against 0.06111111.
-				paychartPrevButtonDrawRect = new PhantomRect(0.3453125f,(0.7633333f), 0.075f,(0.6111111f));
-				paychartReturnButtonDrawRect = new PhantomRect(0.4421875f,(0.75916666f), 0.11484375f, (0.6666667f));
+				// In this format the heights match those of the other format's first draw rects,
+				// e.g. 0.06111111.
+				paychartPrevButtonDrawRect = new PhantomRect(0.3453125f,(0.7633333f), 0.075f,(0.06111111f));
+				paychartReturnButtonDrawRect = new PhantomRect(0.4421875f,(0.75916666f), 0.11484375f, (0.06666667f));
 				paychartNextButtonDrawRect = new PhantomRect(
 					0.57890624f,
 					(0.7633333f),
 					0.075f,
-					(0.6111111f));
+					(0.06111111f));
 			}
 			else
 			{
