@@ -66,4 +66,42 @@ public class PayTestWindowTests
 		CheatWindow.DeInit();
 		SlotEventDispatcher.DeInit();
 	}
+
+	// Fault mended: the trigger button's log read five reels, so on a three-reel machine it threw
+	// before it asked for the spin. Three free spin symbols (6) are cheated and the spin is asked.
+	[Fact]
+	public void TheTriggerButtonCheatsAThreeReelMachineAndAsksForTheSpin()
+	{
+		EngineHost.Reset();
+		SlotEventDispatcher.DeInit();
+		FiveReelSlotGame game = new GameObject("ParentObject").AddComponent<FiveReelSlotGame>();
+		SlotReel[] reels = new SlotReel[3];
+		for(int i = 0; i < 3; i++)
+		{
+			reels[i] = new SlotReel(i, 4, game);
+			reels[i].InitReelStrip(new[] { 1, 6, 2, 3 }, 4);
+		}
+		int[] cheat = null;
+		int spinRequests = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SET_CHEAT_FOR_NEXT_SPIN, e => cheat = ((SlotEventSetCheatForNextSpin)e).stops);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.REQUEST_REPEAT_BET_EXTERNAL, e => spinRequests++);
+
+		PhantomGame.CONFIG_IsCheatingEnabled = true;
+		EngineHost.RunFrame();
+		CheatWindow.Update(reels, 5, 0, 4, 6, 6, 7, false, SlotTypes.TORVOVAN_MECHANICAL_3X3, 5, 3, 1);
+		GUI.QueueClick("DEBUG");
+		GUI.QueueClick("Show Symbol-Pay Tests Win");
+		GUI.QueueClick("TRIGGER FS");
+		EngineHost.RunFrame();
+
+		Assert.Equal(1, spinRequests);
+		for(int reel = 0; reel < 3; reel++)
+		{
+			reels[reel].SetReelPosition(cheat[reel]);
+			Assert.Equal(6, reels[reel].GetReelSymbol(2));
+		}
+		PhantomGame.CONFIG_IsCheatingEnabled = false;
+		CheatWindow.DeInit();
+		SlotEventDispatcher.DeInit();
+	}
 }

@@ -344,8 +344,13 @@ namespace RENNOTIA.Foundation.Slot
 			int[] payLine = GetHorizontalPaylineFor( symbol, count );
 			SlotEventDispatcher.Broadcast( new SlotEventSetCheatForNextSpin(payLine) );
 			
-			// The log reads indexes 0 to 4, so it needs at least five reels.
-			PhantomDebug.TestLog("Set Reels for Symbol: " + symbol +  ", reels: 0:" + payLine[0] + ",  1:" + payLine[1] + ",  2:" + payLine[2] + ",  3:" + payLine[3] + ",  4:" + payLine[4],  true );
+			// The log lists one index per reel.
+			string reelsText = "";
+			for( int i = 0; i < payLine.Length; i++ )
+			{
+				reelsText += ( i > 0 ? ",  " : "" ) + i + ":" + payLine[i];
+			}
+			PhantomDebug.TestLog("Set Reels for Symbol: " + symbol +  ", reels: " + reelsText,  true );
 
 			SlotEventDispatcher.Broadcast( new SlotEventRequestRepeatBetExternal( ) );
 		}
