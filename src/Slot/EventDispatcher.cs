@@ -169,8 +169,8 @@ public abstract class EventDispatcher
 	/// </summary>
 	public VetoResult VetoableBroadcast( EventEntity e )
 	{
-		// Begins as DENIED, so if no vetoer is listening or none votes, the handlers never run.
-		VetoResult vetoResult = VetoResult.DENIED;
+		// Begins as ALLOWED, so if no vetoer is listening or none votes, the handlers run.
+		VetoResult vetoResult = VetoResult.ALLOWED;
 
 		if ( eventVetoers[e.eventType] != null )
 		{
