@@ -601,8 +601,7 @@ namespace RENNOTIA.Foundation.Slot.EyeOfTheDragon
         {
             base.InitAnimatingTileMapsOnFocus();
 
-            // On focus only the base-game symbols get their tile maps set again. The free-spin
-            // symbols keep theirs.
+            // On focus the base-game and free-spin symbols get their tile maps set again.
             animatingSymbols[EyeOfTheDragon_SYMBOL_DRAGON].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
             animatingSymbols[EyeOfTheDragon_SYMBOL_BONUS].SetPhantomTileMap(pTileMapAnimatingSymbols, pTileMapAnimatingSymbols);
             animatingSymbols[EyeOfTheDragon_SYMBOL_CHEST].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
@@ -616,6 +615,18 @@ namespace RENNOTIA.Foundation.Slot.EyeOfTheDragon
             animatingSymbols[EyeOfTheDragon_SYMBOL_DIAMOND].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
             animatingSymbols[EyeOfTheDragon_SYMBOL_CLUB].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
             animatingSymbols[EyeOfTheDragon_SYMBOL_WILD].SetPhantomTileMap(pTileMapAnimatingSymbols, pTileMapAnimatingSymbols);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_DRAGON].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_CHEST].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_CLAW].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_SHIELD].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_SWORD].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_BROOCH].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_RING].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_SPADE].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_HEART].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_DIAMOND].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_CLUB].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
+            animatingSymbols[EyeOfTheDragon_SYMBOL_FS_WILD].SetPhantomTileMap(pTileMapAnimatingSymbols, null);
         }
 
         public override void InitPhantomTextsOnFocus()
