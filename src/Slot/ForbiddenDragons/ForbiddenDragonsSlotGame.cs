@@ -2069,7 +2069,7 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons
 				}
 				else if (bCheckScatteredLines && currentWinningLines[i].winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
 				{
-					for (i = 0; !didTouch && i < m_iNumberOfReels; 	++i)
+					for (int scanReel = 0; !didTouch && scanReel < m_iNumberOfReels; 	++scanReel)
 					{
 						int j			= 1;
 						
@@ -2079,9 +2079,9 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons
 							
 							for (; !didTouch && k < currentWinningLines[i].GetWinningSymbolTypeCount(); ++k)
 							{
-								if (currentWinningLines[i].GetWinningSymbol(k) == GetSymbolImageIndex(i, j))
+								if (currentWinningLines[i].GetWinningSymbol(k) == GetSymbolImageIndex(scanReel, j))
 								{
-									if (i == reel && j == row)
+									if (scanReel == reel && j == row)
 									{
 										didTouch 	= true;
 									}
@@ -3363,7 +3363,7 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons
 					{
 						if (shrinkingWilds[scanReel, scanShrinkers].GetIsActive())
 						{
-							slotReels[scanReel + 5].SetSymbolType(scanShrinkers, GetColossalWildSymbol());
+							slotReels[scanReel + 5].SetSymbolType(scanShrinkers + 1, GetColossalWildSymbol());
 							shrinkingWilds[scanReel, scanShrinkers].Deactivate();
 						}
 					}
