@@ -2035,13 +2035,13 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
                 }
                 else if (bCheckScatteredLines && this.currentWinningLines[i].winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
                 {
-                    for (i = 0; !touchesSpot && i < this.m_iNumberOfReels; i++)
+                    for (int r = 0; !touchesSpot && r < this.m_iNumberOfReels; r++)
                     {
                         for (j = 1; !touchesSpot && j < (SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1); j++)
                         {
                             for (int k = 0; !touchesSpot && k < this.currentWinningLines[i].GetWinningSymbolTypeCount(); k++)
                             {
-                                if (this.currentWinningLines[i].GetWinningSymbol(k) == this.GetSymbolImageIndex(i, j) && i == reel && j == row)
+                                if (this.currentWinningLines[i].GetWinningSymbol(k) == this.GetSymbolImageIndex(r, j) && r == reel && j == row)
                                 {
                                     touchesSpot = true;
                                 }
@@ -3592,7 +3592,7 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
                             // Shrinking wilds still active at the end of free spins are written
                             // into the reels as plain colossal wilds before being deactivated. The
                             // wilds saved from the base game are then restored.
-                            this.slotReels[i + 5].SetSymbolType(j, this.GetColossalWildSymbol());
+                            this.slotReels[i + 5].SetSymbolType(j + 1, this.GetColossalWildSymbol());
                             this.shrinkingWilds[i, j].Deactivate();
                         }
                     }
