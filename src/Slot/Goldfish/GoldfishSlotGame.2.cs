@@ -217,7 +217,7 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
             // Each sample is created and loaded in its own step, with one frame yielded after each
             // load.
             pSampleBangup2End = new PhantomSample();
-            pSampleBangup2End.LoadSound(bundle, "BANGUP01_END");
+            pSampleBangup2End.LoadSound(bundle, "BANGUP02_END");
             InitCoroutineQueue.Increment();
             yield return null;
 
