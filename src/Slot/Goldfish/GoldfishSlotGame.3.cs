@@ -650,6 +650,7 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
                         m_iGreenBonusSubGameState = 0;
                         ResetGreenFishBonusGraphics();
                         ResetInfoTexts();
+                        m_CurrentBonusStack.Last().line.creditsWon = m_i64BonusWinAmount;
                         CheckPayoutStatus();
                         return ;
                     }
