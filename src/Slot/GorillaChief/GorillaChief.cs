@@ -1707,7 +1707,6 @@ namespace RENNOTIA.Foundation.Slot.GorillaChief
             animatingSymbols[SYMBOL_FLOWER].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
             animatingSymbols[SYMBOL_DRAGONFRUIT].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
             animatingSymbols[0].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pStaticSymbolTilemap);
-            m_pBonusStartButtonAnimTilemap.SetPhantomTileMap(m_pBonusStartButtonTilemap);
         }
 
         public override void InitPhantomTextsOnFocus()
