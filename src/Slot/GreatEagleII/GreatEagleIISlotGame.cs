@@ -1948,9 +1948,8 @@ namespace RENNOTIA.Foundation.Slot.GreatEagleII
 			animatingSymbols[ GE2_SYMBOL_DEER    ].SetPhantomTileMap( pTileMap_Symbols[ GE2_SYMBOL_DEER ],  null );
 			animatingSymbols[ GE2_SYMBOL_TURTLE   ].SetPhantomTileMap( pTileMap_Symbols[ GE2_SYMBOL_TURTLE ],  null );
 
-			// The bonus symbol is rebound to the animated-symbols tilemap on focus, while the wild
-			// keeps its own JSON tilemap.
-			animatingSymbols[ GE2_SYMBOL_BONUS   ].SetPhantomTileMap( tileMapAnimatedSymbols, pTileMap_BonusAnim );
+			// The bonus and wild symbols are rebound to their own JSON tilemaps on focus.
+			animatingSymbols[ GE2_SYMBOL_BONUS   ].SetPhantomTileMap( pTileMap_Symbols[ GE2_SYMBOL_BONUS ], pTileMap_BonusAnim );
 			animatingSymbols[ GE2_SYMBOL_WILD    ].SetPhantomTileMap( pTileMap_Symbols[ GE2_SYMBOL_WILD ], pTileMap_WildAnim );
 		}
 		
@@ -1968,7 +1967,7 @@ namespace RENNOTIA.Foundation.Slot.GreatEagleII
 			base.InitPhantomSpritesOnFocus();
 
 			// Transition In Gold Sprite
-			transitionScreen_Sprite.SetPhantomTexture( new PhantomTexture(texture2DTransitionScreen ) );
+			transitionScreen_Sprite.SetPhantomTexture( new PhantomTexture(jsonData, "TransitionScreen", SCREEN_WIDTH, SCREEN_HEIGHT) );
 		
 			// Free Spins Awarded Sprite
 			tallyFreeSpinsAwarded_Sprite.SetPhantomTexture( new PhantomTexture(texture2DFreeSpinsAwarded) );
