@@ -538,6 +538,7 @@ public  class AfterShockSlotReel : HydraSlotReelMechanical
             // Stops the reel must still move to reach reelStopIdx. Together with the wild's
             // offset, this picks the row it should land on.
             int dist = reelStopIdx - iNextReelStop;
+            if (dist > iMaxReelStop / 2) { dist -= iMaxReelStop; } else if (dist < -iMaxReelStop / 2) { dist += iMaxReelStop; }
 
             // Each case allows at most two stops of movement; larger moves keep the default
             // landing row of 3 and only log.
