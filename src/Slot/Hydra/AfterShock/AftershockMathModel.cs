@@ -100,16 +100,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AfterShock {
 
 				if( bFeatureActive ) {
 					int iWhichSequence = this.GetWeightTable( STR_CONST_RESPIN_WHICH_SEQUENCE ).GetRandomID();
+					bool bRespinCountSet = false;
 					for( int i = 0; i < MAX_NUMBER_RESPINS; ++i ) {
 						iScriptedSpins[i] = this.GetArrayListValueAt( str_ScriptedSpinKeys[i], iWhichSequence );
 						// The first -1 sets the respin count; if no -1 is found, all seven respins
 						// are used. A -1 at index 0 gives zero respins.
-						if( iScriptedSpins[i] == -1 && nRespins == 0 ) {
+						if( iScriptedSpins[i] == -1 && false == bRespinCountSet ) {
 							nRespins = i;
-						} else if( i == MAX_NUMBER_RESPINS - 1 && nRespins == 0 ) {
+							bRespinCountSet = true;
+						} else if( i == MAX_NUMBER_RESPINS - 1 && false == bRespinCountSet ) {
 							nRespins = MAX_NUMBER_RESPINS;
 						}
 					}
+					bFeatureActive = nRespins > 0;
 				}
 			}
 			base.HandleSpinStarted( e );
