@@ -104,4 +104,33 @@ public class PartHAliceEnchantedMirrorTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	/// <summary>
+	/// A base game mirror pick after a free spin pick: a touch where the free spins' fourth mirror
+	/// stood picks nothing (its button stayed on and the pick read the missing fourth mirror).
+	/// </summary>
+	[Fact]
+	public void AliceEnchantedMirrorsBasePickIgnoresATouchWhereAFreeSpinMirrorStood()
+	{
+		SGSlotGameInterface slot;
+		AliceEnchantedMirrorSlotGame game = PartDFamilyTests.LoadGame<SDSlotAliceEnchantedMirrorGameController, AliceEnchantedMirrorSlotGame>(out slot, "HydraBase", "AliceCommon", "AliceEnchantedMirror");
+		slot.Visible = true;
+		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+		AliceEnchantedMirrorPickem pickem = (AliceEnchantedMirrorPickem)typeof(AliceEnchantedMirrorSlotGame).GetField("pMirrorPickem", flags).GetValue(game);
+		FieldInfo state = typeof(AliceEnchantedMirrorPickem).GetField("iState", flags);
+		// a free spin's pick (five mirrors), then the base game's (three), each after a reset
+		pickem.Reset();
+		pickem.InitMirrorPickemBonus(true);
+		pickem.Reset();
+		pickem.InitMirrorPickemBonus(false);
+		Assert.True(EngineHost.RunUntil(() => { pickem.UpdateMirrorPickemBonus(); return (int)state.GetValue(pickem) == 1; }, 5000));
+
+		// the fourth free mirror's place (left of the third base mirror)
+		PhantomRect rect = ((AliceEnchantedMirrorAssetMap)typeof(AliceEnchantedMirrorSlotGame).GetField("assetMap_Mirror", flags).GetValue(game)).cl_AliceEnchantedMirror.GetRect(21);
+		PartAOohAahDraculaTests.Tap(new PhantomPoint(rect.x + rect.w * 0.25f, rect.Center().y));
+		Assert.Equal(1, (int)state.GetValue(pickem));
+		Assert.Equal(-1, pickem.GetAwardedPrize()[0]);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }

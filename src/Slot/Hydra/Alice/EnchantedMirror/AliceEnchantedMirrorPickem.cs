@@ -471,7 +471,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
 
 		/// <summary>
 		/// Clears the sprites so Update, Render and ShowUnpickedPrizes skip them until InitGraphics
-		/// runs again. Buttons are kept.
+		/// runs again. Buttons are kept but disabled.
 		/// </summary>
 		public void Reset()
 		{
@@ -483,6 +483,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
 
 				if (pSprites_PickemPrizes[i] != null)
 					pSprites_PickemPrizes[i] = null;
+
+				if (pButtons_PickemMirrors[i] != null)
+					pButtons_PickemMirrors[i].SetEnabled(false);
 			}
 		
 			pSprite_PickAgain.SetFadeLevel(0);
