@@ -983,8 +983,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
 
             pList_AllSymbolCombinations.Clear();
             pList_AllSymbolCombinationPositions.Clear();
-            // This must come after the bonus guarantee is computed in InitFSTransIn, since that
-            // reads the landed count on the triggering spin.
             iNumFreeSpinswon = -1;
         }
 
@@ -1086,7 +1084,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
             }
 
             // The count rises even with insta-spins, because it is used as the sound index here
-            // and as the pay index in InitFSTransIn.
+            // and to decide whether later reels animate their hits.
             iNumBonusSymbolsLanded++;
         }
 
@@ -1415,9 +1413,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
             SetFreeSpinWinOffset();
             // The bonus guarantee offset is the bonus symbol's pay for the number of bonus symbols
             // landed, times the total bet. For example, a pay of 5 with a total bet of 200 gives
-            // 1000. This relies on iNumBonusSymbolsLanded still holding the triggering spin's
-            // count, so it must run before ResetSpinBasedVariables clears it.
-            long lBonusGuaranteeOffset = (long)pSymbols_Main[24].GetSymbolPay(iNumBonusSymbolsLanded) * GetTotalBetAmount(false);
+            // 1000. The count is taken from the bonus symbols still showing on the reels from the
+            // triggering spin.
+            long lBonusGuaranteeOffset = (long)pSymbols_Main[24].GetSymbolPay(GetTotalNumberOfBonusSymbolsOnReels(GetAppropriateReelSet())) * GetTotalBetAmount(false);
             SetBonusGuaranteeOffset(lBonusGuaranteeOffset);
 
             // This copy is held until the next free-spin payout. SetSlotToPayout then passes it to
@@ -1450,6 +1448,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
                 // CountupFreeSpinsWon queues one text change per spin won and returns the time
                 // after the last one, so the Touch To Start fade-out and the timer wait line up
                 // with the end of the count.
+                iNumFreeSpinswon = GetNumberOfFreeSpinsAwarded();
                 fTime = CountupFreeSpinsWon(fTime);
 
                 pSprite_TouchToStart.QueueFade(fTime, 1, 0, 150);
