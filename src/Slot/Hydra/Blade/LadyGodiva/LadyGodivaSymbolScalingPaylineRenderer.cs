@@ -324,6 +324,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
 							pSprites_WildAndLadyAnimSprites.Add(null);
 						}
 					}
+					else
+					{
+						pSprites_WildAndLadyAnimSprites.Add(null);
+					}
 
 					// Lady parts get no clone, because the lady animation sprite draws over that
 					// cell instead.
@@ -348,6 +352,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
 					if (clonedSymbolSprite != null)
 					{
 						pSprites_SymbolVoids.Add(clonedSymbolSprite);
+					}
+					else
+					{
+						pSprites_SymbolVoids.Add(null);
 					}
 				}
 			}
