@@ -698,7 +698,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
 
             pSprite_WhiteJackpotAnim = new PhantomSprite();
             pSprite_WhiteJackpotAnim.CreateFromAnimatingTileMap(pAssetMap_LF.pAnims_GrandAward);
-            pSprite_WhiteJackpotAnim.SetMidPosition(pList_LanternFestivalCoords[71].Center());
+            pSprite_WhiteJackpotAnim.SetMidPosition(pList_LanternFestivalCoords[73].Center());
             pSprite_WhiteJackpotAnim.SetFadeLevel(0);
 
             pSprite_YellowJackpotAnim = new PhantomSprite();
@@ -708,7 +708,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LanternFestival
 
             pSprite_OrangeJackpotAnim = new PhantomSprite();
             pSprite_OrangeJackpotAnim.CreateFromAnimatingTileMap(pAssetMap_LF.pAnims_GrandAward);
-            pSprite_OrangeJackpotAnim.SetMidPosition(pList_LanternFestivalCoords[73].Center());
+            pSprite_OrangeJackpotAnim.SetMidPosition(pList_LanternFestivalCoords[71].Center());
             pSprite_OrangeJackpotAnim.SetFadeLevel(0);
 
             pSprite_FrameTop = new PhantomSprite();
