@@ -1207,13 +1207,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.SeaOfTranquility
 			float fTimeToExecute = PhantomUtil.PhantomGetTimeMS();
 			
 			// Rows 0 and 4 are the hidden rows. A wild (0) or bonus symbol (18) landing there
-			// lights that section. The top row is checked first, so a reel that has both lights
-			// only the top.
+			// lights that section. Each row is checked on its own, so a reel can light both.
 			if ( DidSpecificSymbolLandInCloseEnough(iSetID, iReelID, 0, 0) || DidSpecificSymbolLandInCloseEnough(iSetID, iReelID, 0, 18) )
 			{
 				PerformCloseEnoughForTopSection(fTimeToExecute);
 			}
-			else if ( DidSpecificSymbolLandInCloseEnough(iSetID, iReelID, 4, 0) || DidSpecificSymbolLandInCloseEnough(iSetID, iReelID, 4, 18) )
+			if ( DidSpecificSymbolLandInCloseEnough(iSetID, iReelID, 4, 0) || DidSpecificSymbolLandInCloseEnough(iSetID, iReelID, 4, 18) )
 			{
 				PerformCloseEnoughForBottomSection(fTimeToExecute);
 			}
