@@ -110,9 +110,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD
             bStickyWilds = new bool[iNumberOfReels][];
             for (int i = 0; i < iNumberOfReels; i++)
             {
-                iStoredFSSymIDs[i] = new int[iNumberOfReels ];
+                iStoredFSSymIDs[i] = new int[iNumberOfRows + 1];
                 bStickyWilds[i] = new bool[iNumberOfRows];
-                for (int j = 0; j < iNumberOfRows; j++)
+                for (int j = 0; j <= iNumberOfRows; j++)
                 {
                     iStoredFSSymIDs[i][j] = -1;
                 }
@@ -678,7 +678,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD
                 int row = 0;
                 for (reelID = 0; reelID < iNumberOfReels; reelID++) 
                 {
-                    for (row = 1; row < iNumberOfRows; row++) 
+                    for (row = 1; row <= iNumberOfRows; row++) 
                     {
                         if (iStoredFSSymIDs[reelID][row] != -1)
                         {
