@@ -66,8 +66,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD
 				
 				if ( pSamples_NeedleTick.Length > 0 )
 				{
-					// With a single tick sample the do-while below never exits once that sample
-					// has played, because Random.Range(0, 1) always returns 0.
+					// With a single tick sample the do-while below exits at once, because
+					// Random.Range(0, 1) always returns 0 and that sample must repeat.
 					int iNewTickSample;
 
 					//Randomly get a new sample
@@ -77,7 +77,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.CheshireCatHD
 						// within 0 to Length - 1.
 						iNewTickSample = Random.Range( 0, pSamples_NeedleTick.Length );
 					}
-					while ( iNewTickSample == iPreviousTick ); //Keep doing this until we don't play the same sample twice in a row
+					while ( ( pSamples_NeedleTick.Length > 1 ) && ( iNewTickSample == iPreviousTick ) ); //Keep doing this until we don't play the same sample twice in a row
 					
 					iPreviousTick = iNewTickSample;
 
