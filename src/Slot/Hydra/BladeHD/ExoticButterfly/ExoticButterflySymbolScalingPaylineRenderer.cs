@@ -206,9 +206,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly
 				//Make sure that we keep track of all of the paying symbols and winning symbols.
 				if (i < payline.winningSymbolCount)
 				{
-					// Clone, shadow and outline are added once per winning symbol, so these lists
-					// share indices with the clones. Voids are added only when not null, so their
-					// indices can drift from the clones'.
+					// Clone, shadow, outline and void are added once per winning symbol, so these
+					// lists share indices with the clones.
 					HydraSymbol currentOriginalSymbol = this.pSymbols_SymbolBases[i];
 					// The clone carries the visuals from here on, and the original is hidden
 					// below, so the clone must exist before the original goes out of view.
@@ -247,15 +246,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly
 					currentSpriteToAdd = CreateOutlineSprite(currentOriginalSymbol);
 					this.pSprites_SymbolOutlines.Add(currentSpriteToAdd);
 
-					// A null void is never added, so void i may belong to a later clone than clone
-					// i.
+					// A null void is still added so void i always belongs to clone i.
 					currentSpriteToAdd = CreateVoidSprite(currentOriginalSymbol);
-					if (currentSpriteToAdd != null)
-					{
-						// Draw loops up to the clone count, so a missing void can cause an index
-						// past the end of the void list.
-						this.pSprites_SymbolVoids.Add(currentSpriteToAdd);
-					}
+					this.pSprites_SymbolVoids.Add(currentSpriteToAdd);
 				}
 			}
 
