@@ -300,6 +300,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly
 			if (currentPayline == null)
 				return;
 
+			//Draw the cell backings first, beneath the custom textures and the grid cells.
+			//	Row 0 is the extra row that the base grid does not draw either.
+			for (int reel = 0; reel < this.pSprites_GridCellBackings.Size(); ++reel)
+			{
+				for (int row = 1; row < this.pSprites_GridCellBackings[reel].Size(); ++row)
+				{
+					this.pSprites_GridCellBackings[reel][row].Draw();
+				}
+			}
+
 			//Draw custom grid textures, if we have any.
 			if (this.pSprites_GridTextures != null)
 			{
