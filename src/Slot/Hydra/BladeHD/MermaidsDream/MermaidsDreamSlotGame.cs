@@ -440,11 +440,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.MermaidsDream
 			int payIndex = 0;
 			for (i = 0; i < payline.symbolsOfInterest.Size (); i++)
 			{
-				if(previousReel!=payline.symbolsOfInterest.At(i).reel)
+				if(previousReel!=payline.symbolsOfInterest.At(i).reel && payIndex < payboxCount)
 				{
 					previousReel = payline.symbolsOfInterest.At(i).reel;
 					// payIndex walks the symbol indices and the winning-symbol rectangles in step.
-					// Both therefore need at least as many entries as distinct reels.
+					// Reels beyond the shorter of the two get no sprite.
 					int index = symbolIndices[payIndex];
 					PhantomSprite phSprite = CreateSymbolSprite (index);
 					phSprite.SetMidPosition (pRects_WinningSymbolCoords[payIndex].Center ());
