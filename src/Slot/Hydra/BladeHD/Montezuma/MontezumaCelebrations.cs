@@ -52,7 +52,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Montezuma
 			
 			// The current volume is applied to the free-spin music again on every frame. This
 			// keeps ducking in place even if something else changes the volume.
-			pSample_FreeSpinsMusic.SetVolume(fFreeSpinsMusicVolume);
+			if(pSample_FreeSpinsMusic != null)
+			{
+				pSample_FreeSpinsMusic.SetVolume(fFreeSpinsMusicVolume);
+			}
 			
 			base.Update();
 		}
