@@ -77,8 +77,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
 
             float fScale = 1f;
 
-            // With no renderer the clip keeps scale 1, but the overlays below cast paylineRenderer
-            // without a check.
+            // With no renderer the clip and the overlays below keep scale 1.
             if (paylineRenderer != null)
                 fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
 
@@ -92,7 +91,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
             {
                 if (pSprites_PPMovies[i] != null)
                 {
-                    fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
+                    if (paylineRenderer != null)
+                        fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
 
                     pSprites_PPMovies[i].SetScale(fScale);
                     // Interpolates between the large-scale and small-scale centres by the current
@@ -109,7 +109,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
 
             if (pSprite_PawBase != null)
             {
-                fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
+                if (paylineRenderer != null)
+                    fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
 
                 pSprite_PawBase.SetScale(fScale);
                 pMid = PhantomUtil.InterpolatePointsGlobally(pPoint_MaxCenter, pPoint_MinCenter, fScale);
@@ -122,7 +123,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
 
             if (pSprite_PawMultipliers != null)
             {
-                fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
+                if (paylineRenderer != null)
+                    fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
 
                 pSprite_PawMultipliers.SetScale(fScale);
                 pMid = PhantomUtil.InterpolatePointsGlobally(pPoint_MaxCenter, pPoint_MinCenter, fScale);
@@ -137,7 +139,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
             {
                 if (pSprites_PPReelFrames[i] != null)
                 {
-                    fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
+                    if (paylineRenderer != null)
+                        fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
 
                     pSprites_PPReelFrames[i].SetScale(fScale);
                     pSprites_PPReelFrames[i].SetMidPosition(PhantomUtil.InterpolatePointsGlobally(pPoint_MaxCenter, pPoint_MinCenter, fScale));
@@ -155,6 +158,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
         private void FadeInPicturePayGraphics(int iWinningSymbolCount, int iTriggeringCat)
         {
             float fTime = PhantomUtil.PhantomGetTimeMS();
+
+            FadeOutPicturePayGraphics();
 
             switch (iWinningSymbolCount / 4)
             {
