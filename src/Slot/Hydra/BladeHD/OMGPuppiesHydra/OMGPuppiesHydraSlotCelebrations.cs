@@ -77,6 +77,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
         {
             float pTime = PhantomUtil.PhantomGetTimeMS();
 
+            // Cut off a later bangup that has not started yet, before this stop queues its own sounds.
+            if ((iBangupIndex >= 2) && (pSample_Bangups[iBangupIndex - 1] != null) && !pSample_Bangups[iBangupIndex - 1].IsPlaying() && !qc.ActionsComplete())
+            {
+                qc.ClearActionsQueue();//try and cut off the bangup before it overlaps
+            }
+
             if (m_pSlotCounterLoop != null)
             {
                 m_pSlotCounterLoop.Stop();
@@ -158,10 +164,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
                             pSample_Bangups[iBangupIndex - 1].Stop();
                             if (pSample_Stingers[iBangupIndex - 1] != null)
                                 pSample_Stingers[iBangupIndex - 1].Play();
-                        }
-                        else if (!qc.ActionsComplete())//try and cut off the bangup before it overlaps
-                        {
-                            qc.ClearActionsQueue();
                         }
                     }
                 }
