@@ -122,6 +122,47 @@ public class PartGGameTests : System.IDisposable
 	}
 
 	[Fact]
+	public void ShojisRetriggerPaysTheSpinsOfTheBonusSymbolsShownNotThoseBehindClosedDoors()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji.HDSlotShojiGameController, RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji.ShojiSlotGame>(exceptions);
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		System.Type type = typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji.ShojiSlotGame);
+		System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+		game.CalibrateFreeSpins();
+		// Three bonus symbols on the free set, two more on the free top set behind closed doors.
+		foreach (int set in new[] { 1, 3 })
+		{
+			for (int reel = 0; reel < game.GetReelSet(set).GetNumberOfReels(); reel++)
+			{
+				for (int row = 1; row <= game.GetReelSet(set).GetNumberOfVisibleRowsForReel(reel); row++)
+				{
+					game.SetSymbolType(set, reel, row, row == 1 && reel < (set == 1 ? 3 : 2) ? 11 : 1);
+				}
+			}
+		}
+		type.GetField("bOpenShojiDoors", own).SetValue(game, new bool[5]);
+		int spins = (int)type.GetMethod("GetNumberOfRetriggerSpinsAwarded", own).Invoke(game, null);
+		Assert.Equal(game.mathModel.GetNumberOfRetriggerFreeSpins(3), spins);
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
+	public void ShojisEighthBonusSymbolLandingBehindAnOpenDoorAnimatesWithoutThrowing()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji.HDSlotShojiGameController, RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji.ShojiSlotGame>(exceptions);
+		Assert.True(EngineHost.RunUntil(() => game.doneLoadingAssets, 3000));
+		System.Type type = typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji.ShojiSlotGame);
+		System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+		type.GetField("bOpenShojiDoors", own).SetValue(game, new[] { true, true, true, true, true });
+		type.GetField("iNumBonusSymbolsLanded", own).SetValue(game, 8);
+		game.SetSymbolType(2, 4, 1, 11);
+		type.GetMethod("PlayBonusSymbolLandingAnimation", own).Invoke(game, new object[] { 2, 4 });
+		Assert.Empty(exceptions);
+	}
+
+	[Fact]
 	public void CheshireCatsWinstackShowsAPaylineWinByTheLinesSymbols()
 	{
 		// A payline's win names its symbols, not its symbols' places (those name a bonus's).

@@ -677,11 +677,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji
 							symbol.StartAnimation( WinningLineTypes.NORMAL_PAYLINE );
 
 							// The trigger sound steps up with each bonus landed. Past six, the
-							// index is held one lower.
+							// last sound is used.
 							if ( this.iNumBonusSymbolsLanded <= 6 )
 								this.pSamples_BonusTrigs[ this.iNumBonusSymbolsLanded - 1 ].Play();
 							else
-								this.pSamples_BonusTrigs[ this.iNumBonusSymbolsLanded - 2 ].Play();
+								this.pSamples_BonusTrigs[ this.pSamples_BonusTrigs.Length - 1 ].Play();
 						}
 					}
 				}
@@ -903,8 +903,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji
 		}
 
 		/// <summary>
-		/// Counts bonus symbols across all active reel sets. The set argument does not limit the
-		/// count.
+		/// Counts bonus symbols across all active reel sets, counting top-set reels only behind
+		/// open doors. The set argument does not limit the count.
 		/// </summary>
 		protected override int GetTotalNumberOfBonusSymbolsOnReels( int iSetID )
 		{
@@ -916,7 +916,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.Shoji
 				if ( this.pListReelSets.At( o ).GetIsActive() )
 				{
 					for ( int k = 0; k < this.pListReelSets.At( o ).GetNumberOfReels(); k ++ )
-						iNumSymbols += GetNumberOfBonusSymbolsOnReel( o, k );
+						if ( ( o != 2 && o != 3 ) || bOpenShojiDoors[ k ] )
+							iNumSymbols += GetNumberOfBonusSymbolsOnReel( o, k );
 				}
 			}
 
