@@ -838,16 +838,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.TropicalFish
         pAEComp_ProgressiveWinnerMiniAECompData = GetAeComposition("ProgressiveWinnerMiniAECompData");
         pAEComp_ProgressiveWinnerMinorAECompData = GetAeComposition("ProgressiveWinnerMinorAECompData");
 
-        // Unlike the celebrations array, only entries 0 and 1 are winner compositions. Entries 2
-        // to 4 reuse the celebration compositions. The index order, Mini, Minor, Major, Mega, Max,
+        // Every entry is a winner composition, one per tier. The index order, Mini, Minor, Major, Mega, Max,
         // is what GetChestTallyProgressiveWinner indexes by fish ID.
         pAEComp_ProgressiveWinners = new AnimatingAEComposition[]
         {
             pAEComp_ProgressiveWinnerMiniAECompData,
             pAEComp_ProgressiveWinnerMinorAECompData,
-            pAEComp_ProgressiveCelebrationMajorAECompData,
-            pAEComp_ProgressiveCelebrationMegaAECompData,
-            pAEComp_ProgressiveCelebrationMaxAECompData
+            pAEComp_ProgressiveWinnerMajorAECompData,
+            pAEComp_ProgressiveWinnerMegaAECompData,
+            pAEComp_ProgressiveWinnerMaxAECompData
         };
 
         pAEComp_RedFishCelebrationAECompData = GetAeComposition("RedFishCelebrationAECompData");
