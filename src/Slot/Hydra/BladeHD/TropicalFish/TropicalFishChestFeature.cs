@@ -953,7 +953,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.TropicalFish
 			{
 				//Next state is end.
 				PhantomSprite pTemp = pAssetMap.GetChestTallyScreenFont();
-				string tempStr = HydraUtil.GetMoneyStringFromPennies(lWinnings, true, (lBetPerLine < 100), false, 0);
+				string tempStr = HydraUtil.GetMoneyStringFromPennies(lWinnings, true, (lBetPerLine >= 100), false, 0);
 			
 				pTemp.SetText(tempStr);
 				pTemp.SetFadeLevel(1.0f);
