@@ -210,6 +210,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.TropicalFish
                 bShouldTriggerChest = false;
                 nChestSpins++;
             }
+            bChestGameTriggered = bShouldTriggerChest;
 
             // The script is built at trigger time, and its length is the number of chest spins.
             // nChestSpins starts at 0, so the first scripted spin is shown now.
