@@ -32,6 +32,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.TropicalFish
         public TropicalFishPicturePays(TropicalFishAssetMap pAssetMap, HydraBaseAssetMap pBaseAssetMap, HydraReelSet pSet, bool bInstaSpinning)
         {
             _pAssetMap = pAssetMap;
+            bInstaSpinsEnabled = bInstaSpinning;
             _pSprite_Timer = new PhantomSprite();
             _pSprite_Control = new PhantomSprite();
             // Loads symbol A's sprite as a default until TriggerSymbolID picks the real one.
@@ -86,8 +87,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.TropicalFish
             // drives them instead.
             SetFadeOfSymbols(false);
 
-            // bInstaSpinsEnabled is never assigned in the shown code, so it stays false and this
-            // branch is not taken.
+            // bInstaSpinsEnabled is set from the constructor flag; when it is set the transition
+            // and animation are skipped.
             if (bInstaSpinsEnabled)
             {
                 _iState = _STATE_PERFORM;
