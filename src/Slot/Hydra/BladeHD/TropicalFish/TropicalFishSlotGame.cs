@@ -546,15 +546,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.TropicalFish
             if (m_bDoingAnticipation && !bRegularReelset)
             {
                 m_bDoingAnticipation = false;
+                if (reelID == 4)
+                {
+                    pSprite_Anticipation.ClearActionsQueue();
+                    pSprite_Anticipation.QueueFade(CURRENT_TIME, pSprite_Anticipation.GetFadeLevel(), 0);
+                    pSprite_AntParticle.ClearActionsQueue();
+                    pSprite_AntParticle.QueueFade(CURRENT_TIME, pSprite_AntParticle.GetFadeLevel(), 0);
+                    pSprite_AntParticle.QueueKillParticles(CURRENT_TIME);
+                }
                 if (!bInstaSpinsEnabled)
                 {
-                    if (reelID == 4)
-                    {
-                        pSprite_AntParticle.ClearActionsQueue();
-                        pSprite_AntParticle.QueueFade(CURRENT_TIME, pSprite_AntParticle.GetFadeLevel(), 0);
-                        pSprite_AntParticle.QueueKillParticles(CURRENT_TIME);
-                    }
-
                     pAssetMap_TropicalFish.pSample_ANTICIPATION.Stop();
                 }
 
