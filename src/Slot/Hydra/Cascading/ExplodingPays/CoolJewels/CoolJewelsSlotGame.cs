@@ -1780,6 +1780,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays.CoolJewels
             StopEnhancementSounds();
             bFoundSuperWildsThisSpin = false;
             pList_LockingBarSprites.Clear();
+            pList_IDsForLockingBar.Clear();
             fTimeToPlayLockingBarAndSounds = 0;
 
             int iReel, iRow;
@@ -1870,6 +1871,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays.CoolJewels
                     ResetAnyLeftoverWilds(); // We don't want any remnants left over after a watermark is evaluated
                 }
                 pList_LockingBarSprites.Clear();
+                pList_IDsForLockingBar.Clear();
                 m_bShownAllWinningPaylines = true;
                 CheckPayoutStatus();
             }
