@@ -426,8 +426,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays
 
         /// <summary>
         /// Indexes the master lists without checking size, so at least one snapshot must exist
-        /// before calling. The ids are read from the current step list, not the snapshot, so they
-        /// line up only while both hold the same entries.
+        /// before calling. The ids are read from the same snapshot as the locations.
         /// </summary>
         public virtual PhantomArrayList<int> GetActiveWatermarkIDsForReelAndRow( int iReel, int iRow )
         {
@@ -436,7 +435,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays
             {
                 if( pList_MasterList_WatermarkedLocations.First().At(i)[iReel][iRow] )
                 {
-                    list_Return.Add( pList_ActiveWatermarks.At(i) );
+                    list_Return.Add( pList_MasterList_ActiveWatermarks.First().At(i) );
                 }
             }
             return list_Return;
