@@ -548,20 +548,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Cascading.InvadersPlanetMoolah
 				
 			//Free Game Symbol anim sets
 			this.pAnimTilemap_Free = new AnimatingTileMap[14];
-			this.pAnimTilemap_Free[0] = new AnimatingTileMap( pTileMap_MainStaticSymbols, pTileMap_WildSymbol, 0, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[1] = new AnimatingTileMap( pTileMap_MainStaticSymbols, pTileMap_Bubba, 1, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[2] = new AnimatingTileMap( pTileMap_MainStaticSymbols, pTileMap_Grandpa, 2, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[3] = new AnimatingTileMap( pTileMap_MainStaticSymbols, pTileMap_Sheriff, 3, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[4] = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 4, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[5] = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 5, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[6] = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 6, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[7] = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 7, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[8] = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 8, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[9] = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 9, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[10] = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 10, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[11] = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 11, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[12] = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 12, 0, 0, 16.0f );
-			this.pAnimTilemap_Free[13] = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 13, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[0] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, pTileMap_WildSymbol, 0, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[1] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, pTileMap_Bubba, 1, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[2] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, pTileMap_Grandpa, 2, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[3] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, pTileMap_Sheriff, 3, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[4] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, null, 4, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[5] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, null, 5, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[6] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, null, 6, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[7] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, null, 7, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[8] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, null, 8, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[9] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, null, 9, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[10] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, null, 10, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[11] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, null, 11, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[12] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, null, 12, 0, 0, 16.0f );
+			this.pAnimTilemap_Free[13] = new AnimatingTileMap( pTileMap_FreeStaticSymbols, null, 13, 0, 0, 16.0f );
 				
 			//Audio
 			this.pSample_INVADERS_BIG_WIN = GetPhantomSample("SND_INVADERS_BIG_WIN",true);
