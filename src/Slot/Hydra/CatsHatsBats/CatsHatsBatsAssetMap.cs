@@ -406,7 +406,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.CatsHatsBats
             pAnimTileMap_FS[0] = new AnimatingTileMap(null, null, 0, 0, 0, 16);
 
             pAnimTileMap_Grey = new AnimatingTileMap[11];
-            pAnimTileMap_Main[ 0] = new AnimatingTileMap(null, null, 0, 0, 0, 16);
+            pAnimTileMap_Grey[ 0] = new AnimatingTileMap(null, null, 0, 0, 0, 16);
             pAnimTileMap_Grey[ 1] = new AnimatingTileMap(pTileMap_GreyStaticSymbol, null, 1, 0, 0, 16);
             pAnimTileMap_Grey[ 2] = new AnimatingTileMap(pTileMap_GreyStaticSymbol, null, 2, 0, 0, 16);
             pAnimTileMap_Grey[ 3] = new AnimatingTileMap(pTileMap_GreyStaticSymbol, null, 3, 0, 0, 16);
@@ -416,7 +416,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.CatsHatsBats
             pAnimTileMap_Grey[ 7] = new AnimatingTileMap(pTileMap_GreyStaticSymbol, null, 7, 0, 0, 16);
             pAnimTileMap_Grey[ 8] = new AnimatingTileMap(pTileMap_GreyStaticSymbol, null, 8, 0, 0, 16);
             pAnimTileMap_Grey[ 9] = new AnimatingTileMap(pTileMap_GreyStaticSymbol, null, 9, 0, 0, 16);
-            pAnimTileMap_Main[10] = new AnimatingTileMap(null, null, 0, 0, 0, 16);
+            pAnimTileMap_Grey[10] = new AnimatingTileMap(null, null, 0, 0, 0, 16);
             
             // The overlay map is passed as both tile map arguments, and it has a single frame at
             // index 0.
