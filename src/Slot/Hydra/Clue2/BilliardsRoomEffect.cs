@@ -105,8 +105,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 			else
 				_iState = _STATE_END;
 			
-			// Cleared here and set only when the animation runs; EndBonus dereferences it when
-			// instant spins are off.
+			// Cleared here and set only when the animation runs; EndBonus uses it when it is set
+			// and instant spins are off.
 			_cueBallSymbol = null;
 		}
 
@@ -144,7 +144,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 
 		public void EndBonus()
 		{
-			if(!bInstaSpinsEnabled)
+			if(!bInstaSpinsEnabled && _cueBallSymbol != null)
 				_cueBallSymbol.ClearListOfAECompsAsSymbolsAnimations();			
 		}
 
