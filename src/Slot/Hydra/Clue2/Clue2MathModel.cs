@@ -347,6 +347,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
 					iPickemPrizeMult *= (int)ppp.iPrizeValue;
 				pppl.Add(AssignSpecificValueToPrize(ppp));
 				--iInitialPicks;
+				bNewBonusSpins = false;
 				// tally after advance
 				for (i = 0; i < CASE_COUNT; i++)
 				{
