@@ -299,9 +299,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
                 }
                 else
                 {
-                    // This branch queues the loop on the counter controller. StopFreeSpinMusic
-                    // clears only the music controller's queue.
-                    pSprite_FreeSpinCounterController.QueuePlaySound(fStartTime + fDelay, pSample_FreeSpinsMusic, true);
+                    // This branch queues the loop on the music controller, whose queue
+                    // StopFreeSpinMusic clears.
+                    pSprite_FreeSpinMusicController.QueuePlaySound(fStartTime + fDelay, pSample_FreeSpinsMusic, true);
                 }
                 if (pSample_FreeSpinsCounter != null)
                 {
