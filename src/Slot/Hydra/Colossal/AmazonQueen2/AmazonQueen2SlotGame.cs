@@ -288,7 +288,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.AmazonQueen2
                 pSymbols[24].SetRenderBehavior(true, true);
                 pSymbols[35].SetRenderBehavior(true, true);
                 pSymbols[36].SetRenderBehavior(true, true);
-                pSymbols[39].SetRenderBehavior(true, true);
+                pSymbols[47].SetRenderBehavior(true, true);
                 
                 //scatter symbols
                 pSymbols[17].SetScatterCountingBehavior(true);
