@@ -141,7 +141,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.ColossalTemplate
 
 			// Get the size of symbols from the special reels
 			float iSpecialSymbolWidth			= (assetMap_Colossal_Graphics.coordLoader_HydraColossal.GetRect("ColossalSymbol_72x47").w);
-			float iSpecialSymbolHeight			= (assetMap_Colossal_Graphics.coordLoader_HydraColossal.GetRect("ColossalSymbol_72x47").w);
+			float iSpecialSymbolHeight			= (assetMap_Colossal_Graphics.coordLoader_HydraColossal.GetRect("ColossalSymbol_72x47").h);
 
 			// Populate the list of symbols with the symbol type and specify which frame in the atlas to start at
 			iIndex = 0;
@@ -162,7 +162,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.ColossalTemplate
 			iIndex = 0;
 			for (iIndex=0; iIndex < 17; iIndex++)
 			{
-				HydraSymbol hs = new HydraSymbol(iIndex, assetMap_Colossal_GraphicsTemplate.pAnimTilemap_MainColossal[iIndex], iSpecialSymbolHeight, iSpecialSymbolWidth);
+				HydraSymbol hs = new HydraSymbol(iIndex, assetMap_Colossal_GraphicsTemplate.pAnimTilemap_MainColossal[iIndex], iSpecialSymbolWidth, iSpecialSymbolHeight);
 				hs.SetSymbolPay(iSymbolPay[iIndex]);
 				if (iIndex > 0 && iIndex < 9)
 					hs.SetSymbolRank(iIndex - 1);
@@ -181,7 +181,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.ColossalTemplate
 			iIndex = 0;
 			for (iIndex=0; iIndex < 17; iIndex++)
 			{
-				HydraSymbol hs = new HydraSymbol(iIndex, assetMap_Colossal_GraphicsTemplate.pAnimTilemap_FreeColossal[iIndex], iSpecialSymbolHeight, iSpecialSymbolWidth);
+				HydraSymbol hs = new HydraSymbol(iIndex, assetMap_Colossal_GraphicsTemplate.pAnimTilemap_FreeColossal[iIndex], iSpecialSymbolWidth, iSpecialSymbolHeight);
 				hs.SetSymbolPay(iSymbolPay[iIndex]);
 				pSymbols_Free_Colossal[iIndex] = hs;
 			}
