@@ -566,7 +566,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot
                   // Debug override forces 20 generations for each mystery symbol found.
                   // PostSpinCleanup turns it off after every spin.
                   iReelRowAndSymbolGenerationCount[i][j][0] = 20;
-                  iArray_NumberOfMysterySymbolsGeneratedOnReel[i] = iReelRowAndSymbolGenerationCount[i][j][0];
+                  iArray_NumberOfMysterySymbolsGeneratedOnReel[i] += iReelRowAndSymbolGenerationCount[i][j][0];
 
                   PlayMysterySymbolLanding(GetAppropriateReelSet(), i, j + 1, fTimeStamp);
 
@@ -577,7 +577,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot
                   // The per-cell count comes from the landed symbol's image index. Zero means the
                   // cell spawns no sprites.
                   iReelRowAndSymbolGenerationCount[i][j][0] = GetNumberOfMysterySymbolsToGenerateForSymbol(GetSymbolImageIndex(GetAppropriateReelSet(), i, j + 1));
-                  iArray_NumberOfMysterySymbolsGeneratedOnReel[i] = iReelRowAndSymbolGenerationCount[i][j][0];
+                  iArray_NumberOfMysterySymbolsGeneratedOnReel[i] += iReelRowAndSymbolGenerationCount[i][j][0];
 
                   PlayMysterySymbolLanding(GetAppropriateReelSet(), i, j + 1, fTimeStamp);
 
@@ -603,8 +603,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot
       {
         for (int i = 0; i < iArray_NumberOfMysterySymbolsGeneratedOnReel.Length; ++i)
         {
-          // Adds each reel's generation count. That count is the last mystery row assigned on the
-          // reel, not the sum of all its mystery rows.
+          // Adds each reel's generation count, which is the sum of all its mystery rows.
           nNumberOfMysterySymbolsToGenerate += iArray_NumberOfMysterySymbolsGeneratedOnReel[i];
         }
 
