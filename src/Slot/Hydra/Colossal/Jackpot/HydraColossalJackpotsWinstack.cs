@@ -347,7 +347,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot{
 				
 			bool bSuper = base.IsPaylineFreeSpinsPayout(symbolIndicesInPayline);
 			
-			bool bFreeSpinPay = false;
+			bool bFreeSpinPay = bSuper;
 			
 			if(!bSuper){
 				
@@ -369,7 +369,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot{
 			
 			
 			// This override also clears a true result from the base check when the scatter graphic
-			// is showing, because bFreeSpinPay only becomes true in the loop.
+			// is showing.
 			if(bFreeSpinPay && this.bDisplayingScatterPay){
 				bFreeSpinPay = false;
 			}
@@ -400,6 +400,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot{
 						}//end for each reel
 						
 						this.pSprite_ColossalBackground.SetFadeLevel(1.0f);
+						this.pSprite_ColossalGridOverlay.SetFadeLevel(1.0f);
 						
 						for(int i = 0; i < symbolPositions.Size(); i++){
 						
@@ -559,6 +560,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot{
 				}
 				
 				this.pSprite_ColossalBackground.SetFadeLevel(0.0f);
+				this.pSprite_ColossalGridOverlay.SetFadeLevel(0.0f);
 				
 				this.pSprite_MiniReelText.SetFadeLevel(0.0f);
 				this.pSprite_LineIndexText.SetFadeLevel(0.0f);
