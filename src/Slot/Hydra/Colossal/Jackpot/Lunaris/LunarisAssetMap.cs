@@ -212,7 +212,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
 			string[] animTiles_MainSymbols_SymbolID = new string[3]
 			{
 				"WildSymbol",
-				"PinkFlower",
+				"PinkFlowerSymbol",
 				"BlueFlowerSymbol"
 			};
 			string[] animTiles_MainSuitsSymbols_SymbolID = new string[4]
