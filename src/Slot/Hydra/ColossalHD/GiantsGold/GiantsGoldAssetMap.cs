@@ -434,7 +434,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold
             pAnimTileMap_FreeStaticSymbols[52] = new AnimatingTileMap(GetPhantomTileMap(SymbolFSColH), null, 0, 0, 0, 16f);
             pAnimTileMap_FreeStaticSymbols[53] = new AnimatingTileMap(GetPhantomTileMap(SymbolFSColI), null, 0, 0, 0, 16f);
             pAnimTileMap_FreeStaticSymbols[54] = new AnimatingTileMap(GetPhantomTileMap(SymbolFSColJ), null, 0, 0, 0, 16f);
-            pAnimTileMap_FreeStaticSymbols[55] = new AnimatingTileMap(GetPhantomTileMap(SymbolColWild), null, 0, 0, 0, 16f);
+            pAnimTileMap_FreeStaticSymbols[55] = new AnimatingTileMap(GetPhantomTileMap(SymbolColBonus), null, 0, 0, 0, 16f);
 
             //Animations
             pAEComp_FSTwoXAECompData = GetAeComposition("FSTwoXAECompData");
