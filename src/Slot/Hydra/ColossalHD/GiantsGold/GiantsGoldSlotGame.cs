@@ -552,6 +552,8 @@ public class GiantsGoldSlotGame : HydraColossalSlotGameHD
     SetupTallSymbol(pSymbols_Main[45], 45, 35, 46);
     SetupTallSymbol(pSymbols_Main[46], 46, 35, 46);
 
+    symRect = assetMap_Colossal_Graphics.coordLoader_HydraColossal.GetRect(156);
+
     for (i = 0; i < 68; i++)
     {
       if (i is 22)
