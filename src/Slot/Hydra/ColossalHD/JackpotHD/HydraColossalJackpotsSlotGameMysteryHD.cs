@@ -160,14 +160,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
 						{
               if (CHEAT_MaxButterflies){
                 iReelRowAndSymbolGenerationCount[iReelID][iRowID][0] = 20;
-                iArray_NumberOfMysterySymbolsGeneratedOnReel[iReelID] = iReelRowAndSymbolGenerationCount[iReelID][iRowID][0];
+                iArray_NumberOfMysterySymbolsGeneratedOnReel[iReelID] += iReelRowAndSymbolGenerationCount[iReelID][iRowID][0];
 
                 PlayMysterySymbolLanding(GetAppropriateReelSet(), iReelID, iRowID + 1, fTime);
                 Debug.Log("Generating " + iArray_NumberOfMysterySymbolsGeneratedOnReel[iReelID].ToString() + " moths on reel: " + iReelID.ToString());
               }
               else{
                 iReelRowAndSymbolGenerationCount[iReelID][iRowID][0] = GetNumberOfMysterySymbolsToGenerateForSymbol(GetSymbolImageIndex(GetAppropriateReelSet(), iReelID, iRowID + 1));
-                iArray_NumberOfMysterySymbolsGeneratedOnReel[iReelID] = iReelRowAndSymbolGenerationCount[iReelID][iRowID][0];
+                iArray_NumberOfMysterySymbolsGeneratedOnReel[iReelID] += iReelRowAndSymbolGenerationCount[iReelID][iRowID][0];
 
                 PlayMysterySymbolLanding(GetAppropriateReelSet(), iReelID, iRowID + 1, fTime);
                 Debug.Log("Generating " + iArray_NumberOfMysterySymbolsGeneratedOnReel[iReelID].ToString() + " moths on reel: " + iReelID.ToString());
