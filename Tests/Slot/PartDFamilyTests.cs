@@ -527,6 +527,8 @@ public class PartDFamilyTests
 		Assert.Equal(10, set.GetNumberOfReels());
 		for (int iReel = 0; iReel < 10; iReel++)
 			Assert.Equal(iReel < 5 ? 4 : 12, set.GetNumberOfVisibleRowsForReel(iReel));
+		// A base spin's colossal lines are paid without the free spins' multiplier.
+		Assert.Equal(1, ((HydraColossalReelSet)set).GetColossalReelMultiplierForPayout(1));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -22,7 +22,7 @@ public class VanHelsingSlotGame : HydraColossalSlotGameHD
 	protected PhantomSprite pSprite_TransitionAnim;
 	protected PhantomSprite pSprite_FiveXBonus;
 	protected PhantomSprite pSprite_FS_Infotext;
-	protected bool IsDoingFreeSpins = true;
+	protected bool IsDoingFreeSpins = false;
 	
 	protected PhantomSprite[] pSprites_Paycharts;
 
@@ -656,6 +656,7 @@ public class VanHelsingSlotGame : HydraColossalSlotGameHD
 			if ( pSprite_DummyTimer.ActionsComplete() )
 			{
 				CalibrateFreeSpins();
+				IsDoingFreeSpins = true;
 				CheckPayoutStatus();
 				
 				pInfoText_Base.SetEnabled( false );
@@ -692,6 +693,8 @@ public class VanHelsingSlotGame : HydraColossalSlotGameHD
 		}
 		else if ( GetCurrentBonusID() == 96 )
 		{
+			IsDoingFreeSpins = false;
+			
 			if (!bInstaSpinsEnabled)
 			{
 				pSlotCelebrationManager.StopFreeSpinMusic( 250f );
