@@ -158,7 +158,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.DeanMartinsPoolParty
 						pSprite_BaseSpinCounterController.ClearActionsQueue();
 						pSprite_BaseSpinCounterController.QueueFade(fCurrTimeMS, 1, 0, 250f);
 
-						if (pSample_FreeSpinsStinger != null && pSprite_BaseSpinStingerController != null && pSprite_FreeSpinStingerController.ActionsComplete())
+						if (pSample_Stinger != null && pSprite_BaseSpinStingerController != null && pSprite_BaseSpinStingerController.ActionsComplete())
 							pSprite_BaseSpinStingerController.QueuePlaySound(fCurrTimeMS, pSample_Stinger, false);
 					}
 				}
