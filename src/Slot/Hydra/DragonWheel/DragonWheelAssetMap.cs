@@ -312,7 +312,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DragonWheel
 		
 		public PhantomRect GetReelRectForReel(int iReelID)
 		{
-			return pCoordLoader_DragonWheel.GetRect(COORDS_Reel1);
+			return pCoordLoader_DragonWheel.GetRect(COORDS_Reel1 + iReelID);
 		}
 		
 		/// <summary>
