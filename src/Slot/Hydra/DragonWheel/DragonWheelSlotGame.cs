@@ -925,6 +925,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DragonWheel
 				{
 					numBonusSymbols = 0;
 
+					winType = -1;
 					for (int reels = 0; reels < pBonusLines[lineId].Length; reels++)
 					{
 						reel = activeReel.GetReel(reels);
