@@ -707,6 +707,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
           pParts_DiceHighlight[i].Unload();
           pParts_DiceHighlight[i] = null;
         }
+
+        for (i = 0; i < pParts_CCChaserLightsOneWinner.Length; i++)
+        {
+          pParts_CCChaserLightsOneWinner[i].Unload();
+          pParts_CCChaserLightsOneWinner[i] = null;
+        }
+
+        for (i = 0; i < pParts_CCChaserLightsTwoWinner.Length; i++)
+        {
+          pParts_CCChaserLightsTwoWinner[i].Unload();
+          pParts_CCChaserLightsTwoWinner[i] = null;
+        }
+
+        for (i = 0; i < pParts_CCChaserLightsOneLoser.Length; i++)
+        {
+          pParts_CCChaserLightsOneLoser[i].Unload();
+          pParts_CCChaserLightsOneLoser[i] = null;
+        }
+
+        for (i = 0; i < pParts_CCChaserLightsTwoLoser.Length; i++)
+        {
+          pParts_CCChaserLightsTwoLoser[i].Unload();
+          pParts_CCChaserLightsTwoLoser[i] = null;
+        }
+
+        pPart_WWWaterFaucet.Unload();
+        pPart_WWWaterFaucet = null;
       }
       // Always runs, even when AbleToUnload returns false, so the base map's own release is not
       // skipped.
