@@ -195,7 +195,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			else if( iPrizeType == -4 )
 			{
 				// go to advance to utilities 2
-				if( iPrizeValue == 1 )
+				if( iPrizeValue == 0 )
 				{
 					iTileToUse += 2;
 				}
@@ -207,7 +207,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				}
 				
 				// boardwalk
-				else if( iPrizeValue == 0 )
+				else if( iPrizeValue == 1 )
 				{
 					iTileToUse += 4;
 				}
@@ -248,7 +248,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 			}
 			else if( iPrizeType == -4 )
 			{
-				// For type -4 the value-to-sample mapping here is not the same as the
+				// For type -4 the value-to-sample mapping here is the same as the
 				// value-to-tile mapping in GetTileToDisplay.
 				if( iPrizeValue == 0 )
 				{
