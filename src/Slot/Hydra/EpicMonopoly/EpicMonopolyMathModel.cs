@@ -609,7 +609,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
         {
             // -3 marks an extra roll while trips remain; once the count reaches 0 it becomes a
             // plain 0 modifier.
-            return (iTimesAroundBoard == 0 ? 0 : -3);
+            return (iTimesAroundBoard <= 0 ? 0 : -3);
         }
 
         private PhantomArrayList<int[]> ClonePrizeList(PhantomArrayList<int[]> palListToClone)
