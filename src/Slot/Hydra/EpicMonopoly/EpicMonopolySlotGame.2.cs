@@ -514,12 +514,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
             int iReelMultToPrizeArray = this.iWinningPrizeArray[1];
             // Totals are kept in prize units, and money is only formed at display time with the
             // multiplier and the bet. A -3 reel-mult code keeps the spinning wheel tile visible.
-            long iCumulativeWWPrize = this.iWinningPrizeArray[0] * this.iWheelMultiplier;
+            long iCumulativeWWPrize = this.iWinningPrizeArray[0];
             float fRandomAmountStart = 1f;
             // Each falling block is randomly sized between 1 and a fifth of the total, so a pour
             // takes roughly five or more blocks. Example: a total of 100 gives blocks from 1 to
             // 20.
-            float fRandomAmountEnd = iCumulativeWWPrize / 5f;
+            float fRandomAmountEnd = Math.Max(iCumulativeWWPrize / 5f, fRandomAmountStart);
             long iThisBlockOfWinnings = 0;
             long iCumulativeMoneyFalling = 0;
             bool bDone = false;
@@ -566,8 +566,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
                 for (i = 0; i < this.pSprites_WWMoneyFallingFont.Length; i++)
                 {
-                    // The float Range can return a value below 1 that truncates to 0, giving an
-                    // empty block. If the total is 0, the first block ends the loop at once.
+                    // The upper bound is never below 1, so each block is at least 1. If the total
+                    // is 0, the first block ends the loop at once.
                     iThisBlockOfWinnings = (long)UnityEngine.Random.Range((float)fRandomAmountStart, (float)fRandomAmountEnd);
                     
                     // The final block is clamped so the sum equals the total exactly, which ends
@@ -583,8 +583,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 
                     if (iThisBlockOfWinnings > 0)
                     {
-                        // The multiplier is applied again here, although iCumulativeWWPrize
-                        // already includes it.
+                        // The multiplier is applied here, since iCumulativeWWPrize is kept in
+                        // prize units.
                         this.pSprites_WWMoneyFallingFont[i].QueueChangeText(fTime, HydraUtil.GetMoneyStringFromPennies(iThisBlockOfWinnings * this.iWheelMultiplier * m_iBetPerLine, true, (m_iBetPerLine >= 100), true));
                         this.pSprites_WWMoneyFallingFont[i].QueuePlaySound(fTime, this.assetMap_ATB.pSamples_DingArray[UnityEngine.Random.Range(0, this.assetMap_ATB.pSamples_DingArray.Length)]);
                     }
