@@ -94,7 +94,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.AlexanderTheGreat
 
             pSprite_RadiatingLightOrb = new PhantomSprite();
             pSprite_RadiatingLightOrb.CreateFromTileMap(pAssetMap_AG.pTileMap_TransferEffect);
-            pSprite_RadiatingWildFeature.SetFadeLevel(0f);
+            pSprite_RadiatingLightOrb.SetFadeLevel(0f);
         }
 
         public override void InitMathModel()
