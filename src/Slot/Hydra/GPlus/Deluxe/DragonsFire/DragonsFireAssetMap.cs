@@ -96,6 +96,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.DragonsFire
 				"ClubSymbol",
 				"HeartSymbol",
 				"WildSymbol",
+				"WildSymbol",
 			};
 			
 			// Free-spin names follow the same ID order as the base list, so an index in one list
@@ -114,6 +115,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.DragonsFire
 				"FSDiamondSymbol",
 				"FSClubSymbol",
 				"FSHeartSymbol",
+				"WildSymbol",
 				"WildSymbol",
 			};
 			
