@@ -334,9 +334,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe
 			// The click overlay stays hidden until the button is released.
 			pSprite_StartButtonOverlay.SetFadeLevel(0.0f);
 			
-			// Returns the start time unchanged, unlike the other Do methods here, which return a
-			// length.
-			return StartTime;
+			// Returns a length, like the other Do methods here.
+			return StartTime - _fStartTime;
 		}
 			
 		public override float DoClickToStartMouseButtonUp( float _fStartTime )
