@@ -154,6 +154,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
                 if ( j != (int)PirateShipSlotEnums.SYMBOL_BONUS ) {
                     symbol.SetAnimationDuration( paylineCycleDuration );
                 }
+                symbol.SetSymbolRank( iSymbolRank[j] );
 
                 pSymbols_Free[j] = symbol;
             }
