@@ -53,11 +53,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin
 				pSprite_MainAreaTexture[ iCurrentCelebrationLevel ].ClearActionsQueue();
 				pSprite_MainAreaTexture[ iCurrentCelebrationLevel ].QueueFade( fTimeStamp, pSprite_MainAreaTexture[ iCurrentCelebrationLevel ].GetFadeLevel(), 0.0f, 0.0f );
 			}
+			pSprite_BigWin.ClearActionsQueue();
 			pSprite_BigWin.QueueStopAnimation( fTimeStamp );
 			// Particles are killed as well, because a stopped particle system can still leave
 			// particles showing.
 			pSprite_BigWin.QueueKillParticles( fTimeStamp );
-			pSprite_BigWin.ClearActionsQueue();
 		}
 		
 		protected override void PlayPayingOutSound( bool m_bDoingFreeSpins )
