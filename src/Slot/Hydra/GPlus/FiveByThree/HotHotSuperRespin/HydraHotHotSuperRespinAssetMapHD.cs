@@ -274,8 +274,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin
 			// Three slots. Callers index this array from 0 to 2.
 			pSamples_BonusTriggers = new PhantomSample[3];
 			pSamples_BonusTriggers[0] = pSample_BonusTrigger1v2;
-			pSamples_BonusTriggers[1] = pSample_BonusTrigger1v2;
-			pSamples_BonusTriggers[2] = pSample_BonusTrigger1v2;
+			pSamples_BonusTriggers[1] = pSample_BonusTrigger2v2;
+			pSamples_BonusTriggers[2] = pSample_BonusTrigger3v2;
 
 			// Must match the "HHSRCoords" text asset registered in InitAssetConfigs.
 			pCoordLoader_HydraHotHotSuperRespinHD = GetCoordLoader("HHSRCoords");
