@@ -130,7 +130,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
             string[] aFreeSymbol_Wild =
             {
                 "SymbolFSA",
-                "WildSymbol"
+                "WildFSSymbol"
             };
             string[] aSymbol_WildBase = { "WildSymbol" };
             string[] aSymbol_WildFree = { "WildFSSymbol" };
