@@ -367,6 +367,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree
 			if (!bInstaSpinsEnabled && !bPlayingTouchToStart) 
 			{
 				bPlayingTouchToStart = true;
+				// The sprite still holds the exit effect from the last DoClickToStartClicked.
+				if (pSprite_ClickToContinue.GetNewPhantomParticleSystem () == assetMap_GPlusFiveByThree.pParticleSystem_TouchToStartExits)
+					pSprite_ClickToContinue.CreateFromParticleSystem (assetMap_GPlusFiveByThree.pParticleSystem_TouchToStart);
 				pSprite_ClickToContinue.QueueStartAnimation (fTime);
 				// The 500 ms dummy action sets the earliest time the player can respond.
 				fTime += 500f;
