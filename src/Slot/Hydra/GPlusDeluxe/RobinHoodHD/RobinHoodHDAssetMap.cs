@@ -288,11 +288,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
         }
 
         /// <summary>
-        /// Returns true when no bonus-hit sprite has queued actions left, and also when the list is
-        /// empty. The game holds back payout until this returns true.
+        /// Returns true when neither the timer sprite nor any bonus-hit sprite has queued actions left,
+        /// and also when the list is empty. The game holds back payout until this returns true.
         /// </summary>
         public bool AreBonusLandingSymbolsDoneAnimating( )
         {
+            if ( pSprite_HackyTimerBadParticleSprites.ActionsComplete( ) == false )
+            {
+                return false;
+            }
+
             for ( int iIndex = 0; iIndex < pList_BonusHitSprites.Count; iIndex++ )
             {
                 // If the action queue is not complete then early out
@@ -312,6 +317,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
             {
                 pList_BonusHitSprites[i].Update( );
             }
+            pSprite_HackyTimerBadParticleSprites.Update( );
         }
 
         /// <summary>
