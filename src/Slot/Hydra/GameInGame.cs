@@ -510,10 +510,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 					}
 					
 					
-					// This is the time to roll from the current tile back to the start tile. When
-					// iTapup is above iStartingTile the difference is negative, so it shortens the
-					// delay.
-					fTime += 1000.0f/fAnimationSpeed*(iStartingTile -iTapup);
+					// This is the time to roll from the current tile back to the start tile. The
+					// tile distance is always counted as positive.
+					fTime += 1000.0f/fAnimationSpeed*(iTapup > iStartingTile ? iTapup - iStartingTile : iStartingTile - iTapup);
 					
 					fCurrentTime += fTime;
 				}
@@ -592,9 +591,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				pSprite_DummyTimer.QueueStopSound(fCurrentTime+fTime, pSample_Spin, false);
 			}
 			
-			// Only the last reel's travel time is returned. Every reel starts at fStartTime, so
-			// this is the longest spin when there is no tap-up delay.
-			return fTime;
+			// The last reel's travel time is returned, including its tap-up delay.
+			return fCurrentTime + fTime - fStartTime;
 		}
 		
 		protected virtual bool IsJackpotSymbolTile(int iReelID, int iTile)
