@@ -417,10 +417,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.HotHotPenny
 			pTileMap_Explode = GetPhantomTileMap(explodeNames);
 
 			// The AnimatingTileMap arguments are the tile map, the first and last frame index, and
-			// 16f; these three pass a fixed last index of 11.
-			pAnimTilemap_HotBetButtonFlame = new AnimatingTileMap(pTileMap_HotBetButtonFlame, 0, 11, 16f);
-			pAnimTilemap_HotBetReelFlame = new AnimatingTileMap(pTileMap_HotBetReelFlame, 0, 11, 16f);
-			pAnimTilemap_HotBetTitle = new AnimatingTileMap(pTileMap_HotBetTitle, 0, 11, 16f);
+			// 16f; these three pass Length - 1 as the last index.
+			pAnimTilemap_HotBetButtonFlame = new AnimatingTileMap(pTileMap_HotBetButtonFlame, 0, hotBetButtonFlameNames.Length - 1, 16f);
+			pAnimTilemap_HotBetReelFlame = new AnimatingTileMap(pTileMap_HotBetReelFlame, 0, hotBetReelFlameNames.Length - 1, 16f);
+			pAnimTilemap_HotBetTitle = new AnimatingTileMap(pTileMap_HotBetTitle, 0, hotBetTitleNames.Length - 1, 16f);
 			// There are five separate animators that share one tile map, so each can run on its
 			// own timing.
 			for (i = 0; i < 5; i++)
