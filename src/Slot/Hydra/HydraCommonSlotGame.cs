@@ -511,7 +511,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			else if (GetCurrentBonusID() == HydraCommonSlotEnums.BONUS_TRANS_OUT)
 				InitFSTransOut();
 			else if (GetCurrentBonusID() == HydraCommonSlotEnums.BONUS_FIVE_OF_A_KIND)
+			{
+				bSkipFoaK = false;
 				InitFiveOfAKind();
+			}
 		}
 		
 		protected virtual void InitFSTransIn()				{ }
