@@ -5177,7 +5177,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		public virtual void HandleChangePaylineBetCountDecision(SlotEvent e)
 		{
-			m_iPaylinesBetCount = ((SlotEventChangeBetWarningDecision)e).newBetValue;
+			SetPaylinesBetCount(((SlotEventChangeBetWarningDecision)e).newBetValue);
 			m_bIncreasedPaylineBetCount = true;
 		}
 
