@@ -73,8 +73,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// Holds reel indices 0..2 in random order. The seam list refers to the same list object,
-		/// so taking from either one consumes from both.
+		/// Holds reel indices 0..2 in random order. The seam list holds its own copy in the same
+		/// order, so taking from one leaves the other intact.
 		/// </summary>
 		private void SetupShuffledLists()
 		{
@@ -82,12 +82,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			pList_ShuffleListOfWobbles.Add(1);
 			pList_ShuffleListOfWobbles.Add(2);
 			pList_ShuffleListOfWobbles.Shuffle();
-			pList_ShuffleListOfSeams =pList_ShuffleListOfWobbles;
+			pList_ShuffleListOfSeams.Add(pList_ShuffleListOfWobbles.At(0));
+			pList_ShuffleListOfSeams.Add(pList_ShuffleListOfWobbles.At(1));
+			pList_ShuffleListOfSeams.Add(pList_ShuffleListOfWobbles.At(2));
 		}
 
 		/// <summary>
 		/// Takes and removes the first index. It holds three entries in all, so after three calls
-		/// from either this method or GetShuffledSeamList there is nothing left to take.
+		/// to this method there is nothing left to take.
 		/// </summary>
 		public int GetShuffledWobbleList()
 		{
