@@ -751,8 +751,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
                 if (!bInstaSpinsEnabled)
                     PlayOpenPartySound();
 
-                if (bDisablePresentForParty[iTargetPartyForPlunger] == true)
-                    bDisablePresentForParty[iTargetPartyForPlunger] = false;
+                for (int __pos = 0; __pos < 4; __pos++)
+                    if (iPartyRevealSequence[__pos] == iTargetPartyForPlunger && bDisablePresentForParty[__pos] == true)
+                        bDisablePresentForParty[__pos] = false;
                 
                 // If the reopened zone's picked present is a pooper or buzz kill, it is queued to
                 // dissolve without spending a saver.
@@ -808,8 +809,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
                             bQueuePooperOrBuzzkilForDisolve[PartyID] = true;
                         }
 
-                        if (bDisablePresentForParty[PartyID] == true)
-                            bDisablePresentForParty[PartyID] = false;
+                        for (int __pos = 0; __pos < 4; __pos++)
+                            if (iPartyRevealSequence[__pos] == PartyID && bDisablePresentForParty[__pos] == true)
+                                bDisablePresentForParty[__pos] = false;
 
                        if (!bInstaSpinsEnabled)
                         {
@@ -1037,10 +1039,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
                 if (__temporaryPrizeHolder[ctr] == (int)(BlockPartyPrizeIDs.BLOCKPARTYPRIZEIDS_PUNCHAPOOPER))
                 {
                     iPrizeQueue[__sortingPositionInNewArray] = __temporaryPrizeHolder.At(ctr);
-                    // After a punch-a-pooper is written, the write position is set to 1 rather
-                    // than incremented.
+                    // After a punch-a-pooper is written, the write position moves to the next
+                    // slot.
                     if (__sortingPositionInNewArray + 1 <= iPrizeQueue.Size() - 1)
-                        __sortingPositionInNewArray = 1;
+                        __sortingPositionInNewArray++;
                 }
             }
 
@@ -1223,9 +1225,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
                             // because a plunger just reopened that party and queued it for
                             // dissolving. A saver is spent only when the party was not queued, so
                             // a reopened party cancels its pooper at no cost.
-                            if (this.iNumberOfPartySavers > 0 || this.bQueuePooperOrBuzzkilForDisolve[ctr])
+                            if (this.iNumberOfPartySavers > 0 || this.bQueuePooperOrBuzzkilForDisolve[iPartyRevealSequence[ctr]])
                             {
-                                if (this.iNumberOfPartySavers > 0 && !this.bQueuePooperOrBuzzkilForDisolve[ctr])
+                                if (this.iNumberOfPartySavers > 0 && !this.bQueuePooperOrBuzzkilForDisolve[iPartyRevealSequence[ctr]])
                                     this.iNumberOfPartySavers--;
 
                                 bShouldPlayPooper[ctr] = false;
@@ -1236,7 +1238,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
                                     pSprite_PartySaverFont.QueuePlaySound(fTime, pAssetMap.pSample_POOPER_BREAKDOWN);
                                 }
 
-                                this.bQueuePooperOrBuzzkilForDisolve[ctr] = false;
+                                this.bQueuePooperOrBuzzkilForDisolve[iPartyRevealSequence[ctr]] = false;
                                 fTime = pParties[iPartyRevealSequence[ctr]].DisolvePooperAndBuzzKill(iSelectedPrizeID, fTime);
                             }
                         }
