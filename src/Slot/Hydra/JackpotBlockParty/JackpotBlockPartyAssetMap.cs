@@ -965,11 +965,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 			pAnimTilemap_Main[6] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 6, 0, 0, 16f);
 			pAnimTilemap_Main[7] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 7, 0, 0, 16f);
 			pAnimTilemap_Main[8] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 8, 0, 0, 16f);
-			// The bonus symbols at indexes 9 to 11 animate from frames on the main symbol map and
-			// pass no second map.
-			pAnimTilemap_Main[9] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 9, 0, 16, 16f, false, 0f, 16, 0);
-			pAnimTilemap_Main[10] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 10, 0, 16, 16f, false, 0f, 16, 0);
-			pAnimTilemap_Main[11] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 11, 0, 19, 16f, false, 0f, 15, 0);
+			// The bonus symbols at indexes 9 to 11 animate from their own reel bonus symbol maps.
+			pAnimTilemap_Main[9] = new AnimatingTileMap(pTileMap_MainStaticSymbols, pTileMap_BONUS_R1, 9, 0, 16, 16f, false, 0f, 16, 0);
+			pAnimTilemap_Main[10] = new AnimatingTileMap(pTileMap_MainStaticSymbols, pTileMap_BONUS_R3, 10, 0, 16, 16f, false, 0f, 16, 0);
+			pAnimTilemap_Main[11] = new AnimatingTileMap(pTileMap_MainStaticSymbols, pTileMap_BONUS_R5, 11, 0, 19, 16f, false, 0f, 15, 0);
 			// 13 is the last index of the 14 TransIn frames.
 			pAnimTileMap_TransIn = new AnimatingTileMap(pTileMap_TransIn, 0, 13, 16f, true, 0f, 13, 11);
 			// 15 is the last index of the 16 explosion frames.
@@ -1165,9 +1164,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 				pSample_en_US_DJ_SPOPEN_02 = GetPhantomSample("en_US_DJ_SPOPEN_02", true);
 				pSample_en_US_DJ_SPOPEN_03 = GetPhantomSample("en_US_DJ_SPOPEN_03", true);
 				pSample_DJ_SuperPlungerOpen = new PhantomSample[3];
-				pSample_DJ_SuperPlungerOpen[0] = pSample_en_US_DJ_PSAVER_01;
-				pSample_DJ_SuperPlungerOpen[1] = pSample_en_US_DJ_PSAVER_01;
-				pSample_DJ_SuperPlungerOpen[2] = pSample_en_US_DJ_PSAVER_01;
+				pSample_DJ_SuperPlungerOpen[0] = pSample_en_US_DJ_SPOPEN_01;
+				pSample_DJ_SuperPlungerOpen[1] = pSample_en_US_DJ_SPOPEN_02;
+				pSample_DJ_SuperPlungerOpen[2] = pSample_en_US_DJ_SPOPEN_03;
 				pSample_en_US_DJ_SUPER1 = GetPhantomSample("en_US_DJ_SUPER1", true);
 				pSample_en_US_DJ_SUPER2 = GetPhantomSample("en_US_DJ_SUPER2", true);
 				pSample_DJ_SuperPlungerReveal = new PhantomSample[2];
