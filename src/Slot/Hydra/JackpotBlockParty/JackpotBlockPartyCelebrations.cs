@@ -256,14 +256,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 				iBangupIndex = 11;
 			}
 			
-			// Levels 1 and 2 only ever set their own flag. Both flags are cleared only when the
-			// level is 0.
+			// Levels 1 and 2 set their own flag and clear the other. Both flags are cleared when
+			// the level is 0.
 			if(GetCurrentCelebrationLevel() == 1)
 			{
 				bShouldPlayBigWinSample = true;
+				bShouldPlaySuperBWSample = false;
 			}
 			else if (GetCurrentCelebrationLevel() == 2)
 			{
+				bShouldPlayBigWinSample = false;
 				bShouldPlaySuperBWSample = true;
 			}
 			else
