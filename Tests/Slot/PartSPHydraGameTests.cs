@@ -120,6 +120,29 @@ public class PartSPHydraGameTests
 	}
 
 	/// <summary>
+	/// A tap on another present while the picked one is revealed changes nothing: the spin pays the
+	/// picked present's prize (the tap was taken in every state, and the other present's was paid).
+	/// </summary>
+	[Fact]
+	public void JackpotBlockPartysPickAPresentPaysThePickedPresentWhenAnotherIsTappedDuringItsReveal()
+	{
+		int[] iReady = new int[1];
+		JackpotBlockPartySlotGame game = PickAPresent(iReady, false);
+		int iPicked = ListedGameLoading.Field<int>(game, "iButtonClicked_4_OnReelFeature");
+		PhantomArrayList<int> prizes = ListedGameLoading.Field<PhantomArrayList<int>>(game, "pList_OnReelFeature_Prizes");
+		HydraPhantomButton[] presents = ListedGameLoading.Field<HydraPhantomButton[]>(game, "pButton_PickemButtons");
+		int iOther = 0;
+		while (iOther == iPicked || prizes.At(iOther) <= 0)
+			iOther++;
+		Assert.True(UnityEngine.EngineHost.RunUntil(() => game.iSubGameState == (int)BonusStates.CLEANUP, 600));
+		presents[iOther].buttonEventHandler(new ButtonEvent { eventID = iOther });
+		Assert.True(UnityEngine.EngineHost.RunUntil(() => iReady[0] == 1, 6000));
+		Assert.Equal(prizes.At(iPicked) * game.GetTotalBetAmount(false), ListedGameLoading.Field<long>(game, "m_i64BonusWinAmount"));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
 	/// The present that gives the block party opens party 1, which takes picks (the party states,
 	/// written for this build, named its open state locked, so the bonus ended unpicked): two pops
 	/// pay and it goes on, a pooper (its prize ids, written for this build, were not the values

@@ -1582,17 +1582,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
     }
 
     /// <summary>
-    /// A click is recorded in every state, but the reveal and the state change happen only while
-    /// waiting for a pick. The event ID must be below the number of presents.
+    /// A click is recorded, revealed and changes the state only while waiting for a pick. The
+    /// event ID must be below the number of presents.
     /// </summary>
     protected void Handle_OnReelPickem(ButtonEvent be)
     {
-      iButtonClicked_4_OnReelFeature = be.eventID;
-
       float fTimer = PhantomUtil.PhantomGetTimeMS();
 
       if (iSubGameState == (int) BonusStates.PLAYING + 1)
       {
+        iButtonClicked_4_OnReelFeature = be.eventID;
+
         PhantomSprite temp = new PhantomSprite();
         temp.CreateFromTileMap(assetMap_JackpotBlockParty.pTileMap_PickAPresent_Anim);
         temp.SetMidPosition(pPoints_PickAPrezPositions.At(be.eventID));
@@ -1613,10 +1613,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
     public void HandleAutomatedPickAPrez()
     {
       ButtonEvent be = new ButtonEvent();
-      // Picks a button ID from 0 to 2. Next leaves out its upper bound.
+      // Picks a button ID from 0 to one less than the present count. Next leaves out its upper bound.
       rand = new System.Random();
 
-      be.eventID = rand.Next(0, 3);
+      be.eventID = rand.Next(0, iPickAPrezSymbolCount);
 
       Handle_OnReelPickem(be);
     }
