@@ -308,8 +308,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty
 		public void HandleAutomatedPick()
 		{
 			rand = new Random();
-			// Next(0, 8) returns only 0 to 7, so automated picks never land on presents 8 or 9.
-			getPrizeInfo.Invoke( rand.Next( 0, 8 ) );
+			// Automated picks choose among all presents that have not been picked yet.
+			int[] openPresents = Enumerable.Range( 0, (int)BUTTONFLOWER.MAX ).Where( i => !bHasBeenDisabled[i] ).ToArray();
+			getPrizeInfo.Invoke( openPresents[rand.Next( 0, openPresents.Length )] );
 		}
 
 		/// <summary>
