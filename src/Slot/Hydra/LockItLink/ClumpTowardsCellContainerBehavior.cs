@@ -41,16 +41,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink
 			CellDistance candidateDist = null;
 			foreach (CellContainer container in cells) 
 			{
-				// Every container that overlaps the pivot is cloned and cleared, but only the last
-				// one found is kept as chosenContainer; earlier clones are dropped.
+				// Every container that overlaps the pivot is cloned and cleared; the first clone
+				// becomes chosenContainer and later clones are merged into it.
 				foreach (Cell pivotCell in this.clumpPivotContainer.Cells)
 				{
 					if (container.ContainsCell(pivotCell))
 					{
-						chosenContainer = container.Clone();
-						for (int i = 0; i < chosenContainer.Cells.Count; i++)
+						if (chosenContainer == null) { chosenContainer = container.Clone(); }
+						else { chosenContainer.Consume(container.Clone()); }
+						for (int i = 0; i < container.Cells.Count; i++)
 						{
-							report.AddMovedCell(chosenContainer.Cells[i], chosenContainer.Cells[i]);
+							report.AddMovedCell(container.Cells[i], container.Cells[i]);
 						}
 						container.Clear();
 						break;
@@ -62,8 +63,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink
 			{
 				foreach (CellContainer container in cells)
 				{
-					// Empty containers measure as (0,0) and would win here; they would be cleared
-					// without moving anything.
+					// Empty containers measure as (0,0) and would win here, so they are skipped.
+					if (container.IsEmpty()) continue;
 					candidateDist = this.clumpPivotContainer.GetMinimumDistanceToContainer (container);
 					if (chosenDist == null) 
 					{
