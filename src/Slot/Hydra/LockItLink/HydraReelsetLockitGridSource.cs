@@ -64,16 +64,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink
 							}
 							if (!bRelevantCellFound)
 							{
-								// Cells join the first new container they touch; the scan never
-								// merges two new containers, so an L or U shape reached from
-								// separate ends can stay split.
-								foreach (CellContainer container in newCells)
+								// Cells join the first new container they touch; any other new
+								// containers they touch are merged into that one, so an L or U
+								// shape reached from separate ends ends up in one container.
+								CellContainer joined = null;
+								for (int i = 0; i < newCells.Count; i++)
 								{
-									if (container.IsAdjacentToACell(tempCell))
+									if (newCells[i].IsAdjacentToACell(tempCell))
 									{
-										container.AddCell(tempCell);
-										bRelevantCellFound = true;
-										break;
+										if (joined == null)
+										{
+											joined = newCells[i];
+											joined.AddCell(tempCell);
+											bRelevantCellFound = true;
+										}
+										else
+										{
+											joined.CombineWith(newCells[i]);
+											newCells.RemoveAt(i);
+											i--;
+										}
 									}
 								}
 								if (!bRelevantCellFound)
