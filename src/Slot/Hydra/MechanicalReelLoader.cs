@@ -31,8 +31,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 		
 		/// <summary>
-		/// Returns reel, then a single composition group, then stop. The stop array always holds 22
-		/// entries, whatever stop count was passed to the constructor.
+		/// Returns reel, then a single composition group, then stop. The stop array holds as many
+		/// entries as the stop count passed to the constructor.
 		/// </summary>
 		public AnimatingAEComposition[][][] GetMechOverlays(Func<string,AnimatingAEComposition> GetAeComposition, string prefix = "Reel", string suffix = "_Reelstop"){
 			pAeComp_MechOverlays = new AnimatingAEComposition[iNumberOfReelsInSlot][][];
@@ -43,7 +43,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				
 				for(int WhichAEComp = 0; WhichAEComp < pAeComp_MechOverlays[WhichMech].Length; ++WhichAEComp)
 				{
-					pAeComp_MechOverlays[WhichMech][WhichAEComp] = new AnimatingAEComposition[22];
+					pAeComp_MechOverlays[WhichMech][WhichAEComp] = new AnimatingAEComposition[iNumberOfReelStopsInSlot];
 					
 					for(int WhichReelStop = 0; WhichReelStop < pAeComp_MechOverlays[WhichMech][WhichAEComp].Length; ++WhichReelStop)
 					{
