@@ -107,7 +107,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst
 			this.pSprite_RedBallOpens.ClearActionsQueue();
 			this.pSprite_GoldRing.ClearActionsQueue();
 			this.pSprite_RedBall.ClearActionsQueue();
-			this.pSprite_RedBall.ClearActionsQueue();
+			this.pSprite_CreditsWonText.ClearActionsQueue();
+			this.pSprite_TransitionMessage.ClearActionsQueue();
 			this.pSprite_TransitionSW.ClearActionsQueue();
 			this.pSprite_TransitionNW.ClearActionsQueue();
 			this.pSprite_CreditsWonPanel.ClearActionsQueue();
