@@ -60,6 +60,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyBigMoneyReel
             pAssetMap_Parent.pSprite_BigWin_Left.StopAnimation();
             pAssetMap_Parent.pSprite_BigWin_Left.SetFadeLevel(0f);
             pAssetMap_Parent.pSprite_BigWin_Particle.StopAnimation();
+            pAssetMap_Parent.pSprite_BigWin_Particle.SetFadeLevel(0f);
             pAssetMap_Parent.pSprite_BigWinFont.SetFadeLevel(0f);
             // The font is reset to zero so a later celebration never shows the previous win on its
             // first frame.
