@@ -248,9 +248,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyBigMoneyReel
 
 		protected void SetUtilitiesWheelStop(int iSpin)
 		{
-			// Index 9 is never rolled, so its stop and value keep whatever they held from an
-			// earlier setup.
-			if (iSpin < MAX_UTILITIES_SPINS)
+			// Spins past the end of the stored arrays are not rolled.
+			if (iSpin < iUtilitiesWheelStops.Length)
 			{
 				iUtilitiesWheelStops[iSpin] = GetWeightTable(BANKROLL_BIG_REEL_WEIGHTS).GetRandomID();
 				iUtilitiesWheelValues[iSpin] = GetArrayListValueAt(BANKROLL_BIG_REEL_VALUES, iUtilitiesWheelStops[iSpin]);
@@ -365,9 +364,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyBigMoneyReel
 		    return pBGWheelStrip;
 		}
 		public int GetBGBigReelStop() {
-		    // Gives the index one before the stop; a stop of 0 gives -1 here, because C# % keeps
-		    // the sign.
-		    return (iBGWheelStop - 1) % pBGWheelStrip.Length;
+		    // Gives the index one before the stop; a stop of 0 wraps to the last index.
+		    return (iBGWheelStop - 1 + pBGWheelStrip.Length) % pBGWheelStrip.Length;
 		}
 		public int GetBGBigReelPrize() {
 		    return pBGWheelStrip[iBGWheelStop];
