@@ -538,7 +538,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyBigMoneyReel {
 						}
 					} else if (choice == 0)
 					{
-						pSample_pickHandTarget.Stop();
+						if (!bInstaSpinsEnabled)
+						{
+							pSample_pickHandTarget.Stop();
+						}
 						SpinWheel(500);
 						pSprite_SymbolWinAnimX.StopAnimation();
 						pSprite_SymbolWinAnimX.SetFadeLevel(0.0f);
