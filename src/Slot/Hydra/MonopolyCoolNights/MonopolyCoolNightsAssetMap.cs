@@ -1813,7 +1813,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
             // Both ChanceCardBG lines write the same field, so the later line decides which values
             // are kept.
             this.pAnimTilemap_ChanceCardBG = new AnimatingTileMap(this.pTileMap_ChanceCardBG, 0, 1, 2f, true, 0f, 0, 0);
-            this.pAnimTilemap_JackpotAnimation = new AnimatingTileMap(this.pTileMap_JackpotAnimation, 0, 8, 16f, true, 0f, 0, 0);
+            this.pAnimTilemap_JackpotAnimation = new AnimatingTileMap(this.pTileMap_JackpotAnimation, 0, 7, 16f, true, 0f, 0, 0);
             this.pAnimTilemap_BonusHitAnimation = new AnimatingTileMap(this.pTileMap_BonusHit, 0, 7, 16f, true, 0f, 0, 0);
             this.pAnimTilemap_BonusHitFSAnimation = new AnimatingTileMap(this.pTileMap_BonusHitFS, 0, 6, 16f, true, 0f, 0, 0);
             this.pAnimTilemap_ChanceCardBG = new AnimatingTileMap(this.pTileMap_ChanceCardBG, 0, 1, 6f, true, 0f, 0, 0);
