@@ -151,6 +151,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
 			}
 			else
 			{
+				GetCountupDuration(betAmount, credits);
 				m_Accumulator_winAmount.Add(credits, GetBangupFadeInDurationForCelebrationLevel(), time);
 			}
 			if (GetShowCelebrations())
@@ -582,6 +583,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
 		{
 			bStopBigWins = true;
 			StopMainAreaCelebrations();
+			bStopBigWins = false;
 			StopCreditCounterLoop();
 			iCurrentCelebrationLevel = 0;
 		}
