@@ -227,9 +227,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyPartyTrain
 
 			_pSample_CreditPick.Play();
 			
-			// When fast play is on, this returns the start time rather than an elapsed duration.
+			// When fast play is on, this returns zero.
 			// In normal play it returns the time the click sequence consumed.
-			return _bInstsSpinsEnabled == true ? fStartTime : fTime - fStartTime;
+			return _bInstsSpinsEnabled == true ? 0.0f : fTime - fStartTime;
 		}
 
 		public void ResetForNewPick ()
