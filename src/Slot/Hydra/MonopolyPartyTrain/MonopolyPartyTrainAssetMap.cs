@@ -358,6 +358,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyPartyTrain
             pAssetConfig_Base.AddFileToLoad(new WrappedAssetData("CPickFiveXAECompData", typeof(AnimatingAEComposition), viewWidth, viewHeight));
             pAssetConfig_Base.AddFileToLoad(new WrappedAssetData("CPickTenXAECompData", typeof(AnimatingAEComposition), viewWidth, viewHeight));
             pAssetConfig_Base.AddFileToLoad(new WrappedAssetData("CPickTwentyXAECompData", typeof(AnimatingAEComposition), viewWidth, viewHeight));
+            pAssetConfig_Base.AddFileToLoad(new WrappedAssetData("CPickThirtyXAECompData", typeof(AnimatingAEComposition), viewWidth, viewHeight));
             pAssetConfig_Base.AddFileToLoad(new WrappedAssetData("CPickWild1AECompData", typeof(AnimatingAEComposition), viewWidth, viewHeight));
             pAssetConfig_Base.AddFileToLoad(new WrappedAssetData("CPickWild2AECompData", typeof(AnimatingAEComposition), viewWidth, viewHeight));
             pAssetConfig_Base.AddFileToLoad(new WrappedAssetData("RollDiceButtonRiseAECompData", typeof(AnimatingAEComposition), viewWidth, viewHeight));
