@@ -213,7 +213,9 @@ public class MonopolyPartyTrainCommunityChestBonus
 		}
 		//**Hack for Community Chest 30x
 		_pSpriteDict_AEMultipliers.Add(30, _pAssetMap.GetCommChestMultiplierSprite(30));
+		_pSpriteDict_TextureMultipliers.Add(30, _pAssetMap.GetCommChestTextureMultiplier(30));
 		_pSpriteList_RenderUpdateList.Add(_pSpriteDict_AEMultipliers[30]);
+		_pSpriteList_RenderUpdateList.Add(_pSpriteDict_TextureMultipliers[30]);
 	}
 }
 }
