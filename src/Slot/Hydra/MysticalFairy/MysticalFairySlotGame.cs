@@ -608,9 +608,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MysticalFairy
                 // The landing position is stored by arrival order, and the mushroom pick-round
                 // buttons and highlight sprites are placed at these three points later, so the
                 // array must hold exactly three entries before that round starts.
-                _pp_MushroomSymbols[m_nBonusTriggerSoundsPlayed] = pSet.GetSymbolMidPosition(iReelID, pSet.GetSymbolRowOnReel(iReelID, (int)MysticalFairySymbolType.Scatter_Mushroom));
-                _sprite_DummySound.QueuePlaySound(fCurTime, _samples_MushroomLandSamples[m_nBonusTriggerSoundsPlayed]);
-                m_nBonusTriggerSoundsPlayed++;
+                if (m_nBonusTriggerSoundsPlayed < _pp_MushroomSymbols.Length)
+                {
+                    _pp_MushroomSymbols[m_nBonusTriggerSoundsPlayed] = pSet.GetSymbolMidPosition(iReelID, pSet.GetSymbolRowOnReel(iReelID, (int)MysticalFairySymbolType.Scatter_Mushroom));
+                    _sprite_DummySound.QueuePlaySound(fCurTime, _samples_MushroomLandSamples[m_nBonusTriggerSoundsPlayed]);
+                    m_nBonusTriggerSoundsPlayed++;
+                }
             }
             else if (pSet.GetNumberOfSymbolsOnReel(iReelID, (int)MysticalFairySymbolType.Scatter_Caterpillar) > 0)
             {
