@@ -344,6 +344,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
 
                             // Call back into main machine to award more free spins
                             handleDeadlySpinsBonus(pValueCapper_WinCap.AccumulatedValue);
+                            bFreeSpinsHaveOccuredThisSpin = true;
                             if (!bInstaSpinsEnabled)
                             {
                                 _pSprite_DeadlyChoiceBackground.QueueFade(fTime + 4000, 1f, 0f, 1f);
@@ -630,13 +631,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
 
 		/// <summary>
 		/// A click during the count-up pays out the rest at once and moves to the next spin or to
-		/// the end of the round.
+		/// the end of the round. If this spin still has free spins to award, state 6 hands them off.
 		/// </summary>
 		public void HandleMouseClick(bool m_bPauseBetweenFreeSpins)
 		{
 			if(iBonusState == 6)
 			{
 				_pSlotCelebrationManager.AwardRemainingCredits();
+				if (FreeSpinsTriggered() && !bFreeSpinsHaveOccuredThisSpin && !pValueCapper_WinCap.IsAtOrOverCap())
+				{
+					return;
+				}
                 _pSet_DeadlySpins.EndPaylineCycle();
 				if(iDeadlySpinsRemaining > 0)
 				{
