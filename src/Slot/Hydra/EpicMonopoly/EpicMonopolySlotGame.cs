@@ -255,7 +255,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EpicMonopoly
 				// Fade from the current volume to 100 over 750 ms. Then queue a 500 ms fade-out to
 				// start 5000 ms from now, so the music dies down a few seconds after the payout
 				// finishes.
-				m_pSampleStoryBoardMusic.SetFade(750f, m_pSampleStoryBoardMusic.GetVolume(), 100);
+				m_pSampleStoryBoardMusic.SetFade(750f, m_pSampleStoryBoardMusic.GetUnscaledVolume(), 100);
 				pSprite_SoundTimer.QueueFadeOutSound(fCurrentTime + 5000, 500f, m_pSampleStoryBoardMusic, true);
 			}
 
