@@ -143,7 +143,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots
                 _sprite_SoundHandler.ClearActionsQueue();
                 if (snd.IsPlaying())
                 {
-                    snd.SetFade(fFadeInTime, snd.GetVolume(), 100);
+                    snd.SetFade(fFadeInTime, snd.GetUnscaledVolume(), 100);
                 }
                 else
                 {
