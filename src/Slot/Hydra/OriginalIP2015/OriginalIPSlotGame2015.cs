@@ -378,7 +378,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015
                 {
                     // Already playing: the storyboard music fades up to full while the ambient
                     // track fades out over the same time.
-                    m_pSampleStoryBoardMusic.SetFade(fFadeInTime, m_pSampleStoryBoardMusic.GetVolume(), 100);
+                    m_pSampleStoryBoardMusic.SetFade(fFadeInTime, m_pSampleStoryBoardMusic.GetUnscaledVolume(), 100);
                     FadeOutAmbientStoryBoardMusic(fFadeInTime);
                 }
                 else
