@@ -403,7 +403,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD {
                 if (m_pSampleStoryBoardMusic.IsPlaying())
                 {
                     //Have to make it fade back in since FadeToZero was called
-                    m_pSampleStoryBoardMusic.SetFade(fFadeInTime, m_pSampleStoryBoardMusic.GetVolume(), 100);
+                    m_pSampleStoryBoardMusic.SetFade(fFadeInTime, m_pSampleStoryBoardMusic.GetUnscaledVolume(), 100);
                     FadeOutAmbientStoryBoardMusic(fFadeInTime);
                 }
                 else
