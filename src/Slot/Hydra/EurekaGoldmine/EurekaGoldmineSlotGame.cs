@@ -1250,7 +1250,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.EurekaGoldmine
 		if (!bInstaSpinsEnabled)
 		{
 	    	//Fade into background music
-	    	pSampleBg.SetFade(2000f, pSampleBg.GetVolume(), 0);
+	    	pSampleBg.SetFade(2000f, pSampleBg.GetUnscaledVolume(), 0);
 		}
     }
 
