@@ -1262,7 +1262,7 @@ namespace RENNOTIA.Foundation.Slot
 			}
 			else
 			{
-				pSample_FreeSpinsMusic.SetFade(fFreeSpinMusicFadeOutDuration, pSample_FreeSpinsMusic.GetVolume(), iFreeSpinMusicFadeOutVolume);
+				pSample_FreeSpinsMusic.SetFade(fFreeSpinMusicFadeOutDuration, pSample_FreeSpinsMusic.GetUnscaledVolume(), iFreeSpinMusicFadeOutVolume);
 			}
 		}
 	}
