@@ -106,6 +106,10 @@ namespace Solmevio
 			}
 
 			int indexOfComma = fullCreditsString.IndexOf(",", index);
+			if(indexOfComma < 0)
+			{
+				return fullCreditsString;
+			}
 
 			beforeComma = fullCreditsString.Substring(0, indexOfComma);
 
