@@ -4672,7 +4672,7 @@ namespace RENNOTIA.Foundation.Slot
 				           {
 				               // An active shrinking wild is written back as a colossal wild
 				               // symbol before it is turned off, so the reel keeps the wild.
-				               slotReels[reel+5].SetSymbolType(row, GetColossalWildSymbol());
+				               slotReels[reel+5].SetSymbolType(row + 1, GetColossalWildSymbol());
 				               shrinkingWilds[reel, row].Deactivate();
 				           }
 					}//eo-for
