@@ -1050,10 +1050,9 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
                     }
                     else
                     {
-                        // The win meter takes only what is left, while credits take the computed
-                        // increment.
+                        // The win meter and credits take only what is left.
                         m_iWinAmount += m_i64CreditsToPayout;
-                        m_iCredits += i64CreditsWonPerFrame;
+                        m_iCredits += m_i64CreditsToPayout;
                         m_i64CreditsToPayout = 0;
                     }
 
@@ -1132,10 +1131,9 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
                     }
                     else
                     {
-                        // The win meter takes only what is left, while the free spin meter takes
-                        // the computed increment.
+                        // The win meter and the free spin meter take only what is left.
                         m_iWinAmount += m_i64CreditsToPayout;
-                        m_i64FreeSpinWinAmount += i64CreditsWonPerFrame;
+                        m_i64FreeSpinWinAmount += m_i64CreditsToPayout;
                         m_i64CreditsToPayout = 0;
                     }
                     m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
