@@ -1381,7 +1381,7 @@ namespace RENNOTIA.Foundation.Slot.KingdomOfTheTitans
 					else
 					{
 						m_iWinAmount += m_i64CreditsToPayout;
-						m_iCredits += creditPayoutAmount;
+						m_iCredits += m_i64CreditsToPayout;
 						m_i64CreditsToPayout = 0;
 					}
 					m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
