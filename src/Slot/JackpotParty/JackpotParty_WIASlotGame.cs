@@ -400,7 +400,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
             for (int reel = 0; reel < m_iNumberOfReels; reel++)
             {
                 // The int overload of Random.Range excludes the upper bound.
-                slotReels[reel].SetReelPosition(UnityEngine.Random.Range(0, slotReels[reel].GetNumberOfStops() + 1));
+                slotReels[reel].SetReelPosition(UnityEngine.Random.Range(0, slotReels[reel].GetNumberOfStops()));
             }
         }
         
@@ -2564,7 +2564,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
                     else
                     {
                         m_iWinAmount += m_i64CreditsToPayout;
-                        m_iCredits += creditsThisPass;
+                        m_iCredits += m_i64CreditsToPayout;
                         m_i64CreditsToPayout = 0;
                     }
 
