@@ -2032,7 +2032,7 @@ namespace RENNOTIA.Foundation.Slot.SeaTales
 						else
 						{
 						    m_iWinAmount += m_i64CreditsToPayout;
-							m_iCredits += actualWinAmount;
+							m_iCredits += m_i64CreditsToPayout;
 						    m_i64CreditsToPayout = 0;
 						}
 					}
@@ -3448,8 +3448,8 @@ namespace RENNOTIA.Foundation.Slot.SeaTales
 		{
 			for (int reelIndex = 0; reelIndex < m_iNumberOfReels; reelIndex++)
 			{
-				// The upper bound Range(0, n+1) lets the position equal the stop count itself.
-				this.slotReels[reelIndex].SetReelPosition(UnityEngine.Random.Range(0, this.slotReels[reelIndex].GetNumberOfStops()+1));
+				// The upper bound of Range(0, n) is exclusive, so the position stays below the stop count.
+				this.slotReels[reelIndex].SetReelPosition(UnityEngine.Random.Range(0, this.slotReels[reelIndex].GetNumberOfStops()));
 			}
 		}
 		
