@@ -3601,7 +3601,7 @@ namespace RENNOTIA.Foundation.Slot.JadeMonkey
                     else
                     {
                         m_iWinAmount += m_i64CreditsToPayout;
-                        m_iCredits += successfullyPayCredits;
+                        m_iCredits += m_i64CreditsToPayout;
                         m_i64CreditsToPayout = 0;
                     }
                     m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
@@ -3676,7 +3676,7 @@ namespace RENNOTIA.Foundation.Slot.JadeMonkey
                     else
                     {
                         m_iWinAmount += m_i64CreditsToPayout;
-                        m_i64FreeSpinWinAmount += successfullyPayCredits;
+                        m_i64FreeSpinWinAmount += m_i64CreditsToPayout;
                         m_i64CreditsToPayout = 0;
                     }
 
