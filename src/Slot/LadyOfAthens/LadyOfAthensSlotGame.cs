@@ -1162,7 +1162,7 @@ namespace RENNOTIA.Foundation.Slot.LadyOfAthens
 					else
 					{
 						m_iWinAmount += m_i64CreditsToPayout;
-						m_i64FreeSpinWinAmount += num;
+						m_i64FreeSpinWinAmount += m_i64CreditsToPayout;
 						m_i64CreditsToPayout = 0;
 					}
 					m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
@@ -1238,7 +1238,7 @@ namespace RENNOTIA.Foundation.Slot.LadyOfAthens
 					else
 					{
 						m_iWinAmount += m_i64CreditsToPayout;
-						m_iCredits += num2;
+						m_iCredits += m_i64CreditsToPayout;
 						m_i64CreditsToPayout = 0;
 					}
 					m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
