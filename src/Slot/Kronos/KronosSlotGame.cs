@@ -829,9 +829,8 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                     if (!bInstaSpinsEnabled)
                     {
 
-                        // When mods covers the rest, the win meter takes only what was owed and
-                        // the payout reaches zero. The credit meter is still raised by mods in
-                        // that branch.
+                        // When mods covers the rest, the win and credit meters take only what was
+                        // owed and the payout reaches zero.
                         if (m_i64CreditsToPayout >= mods)
                         {
                             m_iWinAmount += mods;
@@ -841,7 +840,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
                         else
                         {
                             m_iWinAmount += m_i64CreditsToPayout;
-                            m_iCredits += mods;
+                            m_iCredits += m_i64CreditsToPayout;
                             m_i64CreditsToPayout = 0;
                         }
                     }
