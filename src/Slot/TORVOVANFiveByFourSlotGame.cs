@@ -2667,7 +2667,7 @@ namespace RENNOTIA.Foundation.Slot
                     else
                     {
                         m_iWinAmount = m_iWinAmount + m_i64CreditsToPayout;
-                        m_iCredits = m_iCredits + creditsThisTick;
+                        m_iCredits = m_iCredits + m_i64CreditsToPayout;
                         m_i64CreditsToPayout = 0L;
                     }
                     m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
@@ -2732,7 +2732,7 @@ namespace RENNOTIA.Foundation.Slot
                     else
                     {
                         m_iWinAmount = m_iWinAmount + m_i64CreditsToPayout;
-                        m_i64FreeSpinWinAmount = m_i64FreeSpinWinAmount + creditsThisTick;
+                        m_i64FreeSpinWinAmount = m_i64FreeSpinWinAmount + m_i64CreditsToPayout;
                         m_i64CreditsToPayout = 0L;
                     }
                     m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
