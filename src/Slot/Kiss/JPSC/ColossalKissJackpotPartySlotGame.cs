@@ -3400,7 +3400,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					else
 					{
 						this.m_iWinAmount += this.m_i64CreditsToPayout;
-						this.m_iCredits += num2;
+						this.m_iCredits += this.m_i64CreditsToPayout;
 						this.m_i64CreditsToPayout = 0L;
 					}
 					this.m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
