@@ -1844,9 +1844,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitProBGFGF
         {
             float currentTimeMs = PhantomUtil.PhantomGetTimeMS();
             tallyAccumulator.Update((SlotMachineDenominations)m_eCurrentDenomination, m_bShowAsCash, m_iBetPerLine);
-            // The abbreviation flag passed here is (m_iBetPerLine < 100), the reverse of the
-            // initial text set in InitTallyScreen.
-            tallyFontSprite.SetText(HydraUtil.GetMoneyStringFromPennies(tallyAccumulator.GetCurrentValue(),true,(m_iBetPerLine < 100), false ));
+            tallyFontSprite.SetText(HydraUtil.GetMoneyStringFromPennies(tallyAccumulator.GetCurrentValue(),true,(m_iBetPerLine >= 100), false ));
             tallyFontSprite.Update();
             const int Beginning = 0;
             const int Middle = 1;
