@@ -105,8 +105,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		    // The credits text goes back to its start position here as well as the panel, so it
 		    // follows the panel across each new sequence.
 		    pSprite_CreditsWonText.SetMidPosition(pRects_SourceCoords[8].Center());
-		    // The credits text and the message sprites are not in this clear, so actions queued on
-		    // them earlier stay in their queues.
 		    ClearActionQueuesOnAllComponents();
 	    }
 
@@ -130,10 +128,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		    pSprite_TransitionNE.SetMidPosition(pRects_DestinationCoords[5].Center());
 	    }
 
-	    /// <summary>
-	    /// The red ball is cleared twice. The credits text and the message sprites are not cleared
-	    /// here.
-	    /// </summary>
 	    private void ClearActionQueuesOnAllComponents()
 	    {
 		    pSprite_BallBackground.ClearActionsQueue();
@@ -141,7 +135,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		    pSprite_RedBallOpens.ClearActionsQueue();
 		    pSprite_GoldRing.ClearActionsQueue();
 		    pSprite_RedBall.ClearActionsQueue();
-		    pSprite_RedBall.ClearActionsQueue();
+		    pSprite_CreditsWonText.ClearActionsQueue();
+		    for (int i=0; i<pList_MessageTextSprites.Size(); i++)
+		    {
+			    pList_MessageTextSprites[i].ClearActionsQueue();
+		    }
 		    pSprite_TransitionSW.ClearActionsQueue();
 		    pSprite_TransitionNW.ClearActionsQueue();
 		    pSprite_CreditsWonPanel.ClearActionsQueue();
@@ -494,8 +492,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst
 		    float fTimeOffset = fStartTime;
 		    float fTimeAdvancement;
 
-		    // The credits text is not cleared in this reset, so moves queued for it earlier can
-		    // still play after the position is set.
 		    ResetToSourcePositions();
     		
 		    fTimeOffset = fStartTime;
