@@ -319,12 +319,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2
             pSprite_FreeSpinMusicController.ClearActionsQueue();
             //stop all music
             if (pSample_FreeSpinsMusic != null && pSample_FreeSpinsMusic.IsPlaying(0))
-                pSample_FreeSpinsMusic.SetFadeOut(fadeOutDuration, pSample_FreeSpinsMusic.GetVolume(), 
+                pSample_FreeSpinsMusic.SetFadeOut(fadeOutDuration, pSample_FreeSpinsMusic.GetUnscaledVolume(), 
                     PhantomSample.PS_STOP_AFTER_FADE);
 
             // The counter stops at once, while the music fades over fadeOutDuration.
             if (pSample_FreeSpinsCounter != null && pSample_FreeSpinsCounter.IsPlaying())
-                pSample_FreeSpinsCounter.SetFadeOut(0, pSample_FreeSpinsCounter.GetVolume(),
+                pSample_FreeSpinsCounter.SetFadeOut(0, pSample_FreeSpinsCounter.GetUnscaledVolume(),
                     PhantomSample.PS_STOP_AFTER_FADE);
         }
 
