@@ -2211,7 +2211,7 @@ namespace RENNOTIA.Foundation.Slot
         {
             if (m_pSampleFreeSpinMusic != null)
             {
-                m_pSampleFreeSpinMusic.SetFade(1000.0f, m_pSampleFreeSpinMusic.GetVolume(), 100);
+                m_pSampleFreeSpinMusic.SetFade(1000.0f, m_pSampleFreeSpinMusic.GetUnscaledVolume(), 100);
             }
             else
             {
