@@ -465,18 +465,17 @@ namespace RENNOTIA.Foundation
 						{
 							string spriteName = reader.GetAttribute("name");
 
-							// Every layer restarts frame numbering, whether its index is explicit
-							// or implicit.
 							if (reader.GetAttribute("layer") != null)
 							{
 								nLayer = Convert.ToInt32(reader.GetAttribute("layer"));
-								nFrame = -1;
 							}
 							else
 							{
 								nLayer++;
-								nFrame = -1;
 							}
+							// Every layer restarts frame numbering, whether its index is explicit
+							// or implicit.
+							nFrame = -1;
 
 							float layerWidth = (float)Convert.ToDouble(reader.GetAttribute("width"), CultureInfo.InvariantCulture);
 							float layerHeight= (float)Convert.ToDouble(reader.GetAttribute("height"), CultureInfo.InvariantCulture);
@@ -539,7 +538,6 @@ namespace RENNOTIA.Foundation
 							else
 							{
 								nLayer++;
-								nFrame = -1;
 							}
 							
 							nFrame = -1;
@@ -757,7 +755,6 @@ namespace RENNOTIA.Foundation
 							else
 							{
 								nLayer++;
-								nFrame = -1;
 							}
 
 							nFrame = -1;
@@ -818,7 +815,6 @@ namespace RENNOTIA.Foundation
 							else
 							{
 								nLayer++;
-								nFrame = -1;
 							}
 							
 							nFrame = -1;

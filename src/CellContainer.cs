@@ -187,15 +187,15 @@ public class CellContainer
 	{
 		CellDistance answer = this.GetMinimumDistanceToContainer(container);
 		bool bMoveOutX = (answer.XDistance != 0 || answer.YDistance == 0);
-		if (!bMoveOutX)
-		{
-			answer = new CellDistance(new Cell(0, answer.YDistance - (answer.YDistance > 0 ? 1 : -1)), new Cell(0, 0));
-		}
 		//We want the elegible container to join the triggering container right next to the triggering container,
 		//in the direction mentioned by the bool bMoveOutX.
 		if (bMoveOutX) 
 		{
 			answer.DecreaseXDistanceBy(1);
+		}
+		else
+		{
+			answer = new CellDistance(new Cell(0, answer.YDistance - (answer.YDistance > 0 ? 1 : -1)), new Cell(0, 0));
 		}
 		return answer;
 	}

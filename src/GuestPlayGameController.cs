@@ -63,7 +63,7 @@ namespace RENNOTIA.Foundation
                 },
                 didLevelUp = PlayerInfo.Experience > PlayerInfo.LevelMaxXP,
                 betAmounts = PlayerInfo.Denominations,
-                previousSpinTimestamp = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds,
+                previousSpinTimestamp = TimeManager.UnixTimeInMs,
                 nextLevelXp = PlayerInfo.LevelMaxXP
             };
 

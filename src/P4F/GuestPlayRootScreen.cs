@@ -244,7 +244,7 @@ namespace RENNOTIA.Foundation.P4F
                     time = 1462404042L*1000L,
                     nextLevel = 10,
                     nextLevelAmount = 10000,
-                    currentTime = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds,
+                    currentTime = TimeManager.UnixTimeInMs,
                 },
                 isTester = false,
                 lastSpinTimestamp = null,

@@ -109,8 +109,6 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public void DispatchFilterEvent(SymbolInfo[] infos)
 		{
-			m_filterIterator.Setup( infos);
-
 			if( m_filterEvent != null)
 			{
 				foreach (FilterDelegate handler in m_filterEvent.GetInvocationList())

@@ -512,7 +512,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 					
 					// This is the time to roll from the current tile back to the start tile. The
 					// tile distance is always counted as positive.
-					fTime += 1000.0f/fAnimationSpeed*(iTapup > iStartingTile ? iTapup - iStartingTile : iStartingTile - iTapup);
+					fTime += 1000.0f/fAnimationSpeed*System.Math.Abs(iStartingTile - iTapup);
 					
 					fCurrentTime += fTime;
 				}

@@ -82,9 +82,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			pList_ShuffleListOfWobbles.Add(1);
 			pList_ShuffleListOfWobbles.Add(2);
 			pList_ShuffleListOfWobbles.Shuffle();
-			pList_ShuffleListOfSeams.Add(pList_ShuffleListOfWobbles.At(0));
-			pList_ShuffleListOfSeams.Add(pList_ShuffleListOfWobbles.At(1));
-			pList_ShuffleListOfSeams.Add(pList_ShuffleListOfWobbles.At(2));
+			pList_ShuffleListOfSeams = pList_ShuffleListOfWobbles.CreateCopy();
 		}
 
 		/// <summary>

@@ -48,7 +48,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink
 					if (container.ContainsCell(pivotCell))
 					{
 						if (chosenContainer == null) { chosenContainer = container.Clone(); }
-						else { chosenContainer.Consume(container.Clone()); }
+						else { chosenContainer.CombineWith(container); }
 						for (int i = 0; i < container.Cells.Count; i++)
 						{
 							report.AddMovedCell(container.Cells[i], container.Cells[i]);

@@ -86,14 +86,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
             base.RenderPaylineLayer();
             DrawUtils.UnSetClipRect();
 
+            // The overlays take the scale again after the payline layer has drawn.
+            if (paylineRenderer != null)
+                fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
+
             PhantomPoint pMid;
             for (int i = 1; i < 4; i++)
             {
                 if (pSprites_PPMovies[i] != null)
                 {
-                    if (paylineRenderer != null)
-                        fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
-
                     pSprites_PPMovies[i].SetScale(fScale);
                     // Interpolates between the large-scale and small-scale centres by the current
                     // scale, then adds the offset scaled the same way so the overlay tracks the
@@ -109,9 +110,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
 
             if (pSprite_PawBase != null)
             {
-                if (paylineRenderer != null)
-                    fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
-
                 pSprite_PawBase.SetScale(fScale);
                 pMid = PhantomUtil.InterpolatePointsGlobally(pPoint_MaxCenter, pPoint_MinCenter, fScale);
                 pMid.x += (pPoint_BaseOffset.x * fScale);
@@ -123,9 +121,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
 
             if (pSprite_PawMultipliers != null)
             {
-                if (paylineRenderer != null)
-                    fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
-
                 pSprite_PawMultipliers.SetScale(fScale);
                 pMid = PhantomUtil.InterpolatePointsGlobally(pPoint_MaxCenter, pPoint_MinCenter, fScale);
                 pMid.x += (pPoint_MultiOffset.x * fScale);
@@ -139,9 +134,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGPuppiesHydra
             {
                 if (pSprites_PPReelFrames[i] != null)
                 {
-                    if (paylineRenderer != null)
-                        fScale = fGlobalScale * ((paylineRenderer as OMGPuppiesHydraSymbolScalingPaylineRenderer).GetSymbolScale());
-
                     pSprites_PPReelFrames[i].SetScale(fScale);
                     pSprites_PPReelFrames[i].SetMidPosition(PhantomUtil.InterpolatePointsGlobally(pPoint_MaxCenter, pPoint_MinCenter, fScale));
                     pSprites_PPReelFrames[i].Update();
