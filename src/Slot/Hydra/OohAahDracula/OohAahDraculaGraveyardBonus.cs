@@ -438,7 +438,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
 		{
 			// Set up related bits and pieces for the start of the bonus.
 			iHighlightedGrave = 0;
-			iCurrentBonusType = iBonusRound;
+			iCurrentBonusType = (iBonusRound == 1) ? 1 : 2;
 
 			// Set up the two types of graveyards.
 			int nMaxOffsetGrave;
