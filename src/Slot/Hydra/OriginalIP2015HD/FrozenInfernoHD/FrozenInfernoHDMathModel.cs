@@ -592,7 +592,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.FrozenInfernoHD
 			foreach(int n in possibleAdds)
 			{
 				// Edge moves return -1, and this range check drops them before any weight lookup.
-				if(n > 0 && n < NUM_SYMBOL_POSITIONS) {
+				if(n >= 0 && n < NUM_SYMBOL_POSITIONS) {
 					int weight = GetWeightTable(strWildAddWeights).GetWeightForUniqueID(n);
 					if (weight > 0) {
 						wt.Add(n, weight);
