@@ -1370,8 +1370,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MJDragonsFire
         }
 
         /// <summary>
-        /// Symbols are walked in reel order up to winningSymbolCount. The row for each reel comes
-        /// from the payline shape at the shown index, so the index must match a payline shape.
+        /// Symbols are walked in reel order up to winningSymbolCount. The row for each reel is the
+        /// visible cell that holds the line's symbol; the payline shape at the shown index is used
+        /// only when no cell matches.
         /// </summary>
         private void PlayPayAnimation(float fTime, WinningLineInfo winningLine, int iLineIndex)
         {
@@ -1379,6 +1380,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MJDragonsFire
             int iPahwlSetID = (int)(m_bDoingFreeSpins ? ReelSetType.REELSET_FREE_SPINS : ReelSetType.REELSET_MAIN);
             int iPahwlReelID = 0;
             int iPahwlReelRowID = 0;
+            int iPahwlRowScan = 0;
+            HydraReelSet pPahwlSet = GetReelSet(iPahwlSetID);
             HydraSymbol symbol = null;
 
             if (!bInstaSpinsEnabled && m_eGameState == GameStates.SHOWING_PAYOUTS)
@@ -1387,6 +1390,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MJDragonsFire
                 {
                     iPahwlReelRowID = pPaylineConfiguration.GetPaylineShapes()[iLineIndex][iPahwlReelID];
                     symbol = symbols.At(iPahwlReelID);
+                    for (iPahwlRowScan = 1; iPahwlRowScan < pPahwlSet.GetNumberOfVisibleRowsForReel(iPahwlReelID) + 1; iPahwlRowScan++)
+                    {
+                        if (pPahwlSet.GetHydraSymbolImage(iPahwlReelID, iPahwlRowScan) == symbol) iPahwlReelRowID = iPahwlRowScan;
+                    }
                     PlayPayAnimationForReelRow(fTime, iPahwlSetID, iPahwlReelID, iPahwlReelRowID, symbol);
                 }
             }
