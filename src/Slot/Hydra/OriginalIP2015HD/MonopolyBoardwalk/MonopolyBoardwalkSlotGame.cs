@@ -1837,7 +1837,7 @@ public class MonopolyBoardwalkSlotGame : OriginalIPSlotGame2015HD
 		if (pSprite_TransOutABonusTimer.ActionsComplete ()) {
 			pSprite_TopInfoText.SetFadeLevel (1.0f);
 			pSprite_TopFGInfoText.SetFadeLevel (0.0f);
-			pSprite_TransOutDarkOverlay.SetFadeLevel (0.6f);
+			pSprite_TransOutDarkOverlay.SetFadeLevel ((bInstaSpinsEnabled) ? 0.0f : 0.6f);
 			
 			CheckPayoutStatus ();
 		}
