@@ -221,6 +221,11 @@ internal class RainforestDreamRespinFeature
 						pSprites_LockedWildBorder[i][j].QueueFade(fTimeNow,0.0f,1.0f,1.0f);
 						pSprites_LockedWildBorder[i][j].QueueStartAnimation(fTimeNow);
 					}
+					else
+					{
+						pSprites_LockedWildSymbol[i][j].SetFadeLevel(1.0f);
+						pSprites_LockedWildVines[i][j].SetFadeLevel(1.0f);
+					}
 				}
 			}
 		}
