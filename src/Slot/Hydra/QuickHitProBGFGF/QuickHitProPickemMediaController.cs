@@ -103,10 +103,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitProBGFGF
 			// logo-position order rather than key order.
 			thermometerWinningIndex = new Dictionary<int, int>
 			{
-				{ TWO_X_THERMOMETER, 0 },
-				{ THREE_X_THERMOMETER, 1 },
-				{ QUICK_HIT_THERMOMETER, 3 },
-				{ LOCKING_WILD_THERMOMETER, 2 },
+				{ TWO_X_THERMOMETER, 2 },
+				{ THREE_X_THERMOMETER, 0 },
+				{ QUICK_HIT_THERMOMETER, 1 },
+				{ LOCKING_WILD_THERMOMETER, 3 },
 			};
 			// The button count of 20 must match the click rects and the per-button particle arrays
 			// in the asset map. Each is indexed 0 to 19.
@@ -429,6 +429,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitProBGFGF
 		/// cover the pick board, buttons and meters.
 		/// </summary>
 		public void Draw() {
+			pickBackgroundSprite.Draw();
 			matchAnyThreeSprite.Draw();
 
 			// drawing thermometer level
@@ -437,7 +438,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitProBGFGF
 			thermometers[QUICK_HIT_THERMOMETER].Draw();
 			thermometers[THREE_X_THERMOMETER].Draw();
 
-			pickBackgroundSprite.Draw();
 			pickSymbolsSprite.Draw();
 
 			//draw the pickburst pick buttons
@@ -568,8 +568,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitProBGFGF
 			pickedAwardCount[prize] = pickedAwardCount[prize] + 1;
 			winningIndex[prize].Add(iWinningID);
 			pickButtons[iWinningID].PlayPicked(retTime, pickedAeComp[prize].Clone());
-			// Converts the prize key to a slot in the thermometers array: TWO_X → 0, THREE_X → 1,
-			// LOCKING_WILD → 2, QUICK_HIT → 3.
+			// Converts the prize key to a slot in the thermometers array: THREE_X → 0, QUICK_HIT → 1,
+			// TWO_X → 2, LOCKING_WILD → 3.
 			int i = thermometerWinningIndex[prize];
 			// The particle level shown is the running pick count for this award, so the third pick
 			// drives the level-3 effect.
