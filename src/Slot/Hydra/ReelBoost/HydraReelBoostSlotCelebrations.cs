@@ -643,7 +643,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoost
             this.pSprite_RB_Timer.QueueDummyAction(fTime + this.iBigWinDuration, 1f);
             if (this.ShouldDoBigWin())
             {
-                celebrationSample.Play(0);
+                if (celebrationSample != null)
+                {
+                    celebrationSample.Play(0);
+                }
                 if (this.iCurrentCelebrationLevel == 1)
                 {
                     if (this.pSample_RevisedBigWin != null)
@@ -676,9 +679,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoost
             }
             else if (this.bHasFreeSpinsJustEnded && this.pSample_BonusEnd != null)
             {
-                celebrationSample.Play(0);
                 if (celebrationSample != null)
                 {
+                    celebrationSample.Play(0);
                     // fTimeToWaitForBangupToFadeInForBonusEnd is the absolute time the bonus-end
                     // sample finishes. The bangup starts 350 ms before that and fades in over 1050
                     // ms.
@@ -753,7 +756,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoost
                 {
                     this.bHasFreeSpinsJustEnded = false;
                     this.fTimeToWaitForBangupToFadeInForBonusEnd = 0f;
-                    this.pSample_BonusEnd.SetFadeOut(150f);
+                    if (this.pSample_BonusEnd != null)
+                    {
+                        this.pSample_BonusEnd.SetFadeOut(150f);
+                    }
                     return;
                 }
             }
