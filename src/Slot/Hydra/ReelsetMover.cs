@@ -192,7 +192,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
         public void Update()
         {
             // Movers added during this loop are not updated until the next call.
-            foreach (ReelsetMover it in pList_ReelsetMover)
+            foreach (ReelsetMover it in pList_ReelsetMover.ToArray())
             {
                 it.Update();
             }
