@@ -277,7 +277,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 			base.StopCreditCounterLoop();
 			// A value of 0 or less means no count-up has chosen a sound yet, so there is nothing
 			// to fade.
-			if(this.pSample_Bangups != null && iBangupIndex > 0)
+			if(this.pSample_Bangups != null && iBangupIndex > 0 && this.pSample_Bangups[iBangupIndex - 1] != null)
 			{
 				this.pSample_Bangups[iBangupIndex - 1].SetFadeOut(500);
 			}
