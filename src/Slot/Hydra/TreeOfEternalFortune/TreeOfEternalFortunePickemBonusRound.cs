@@ -223,9 +223,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
 		public global::PhantomPickemPrize PrizePickedForPick(int index)
 		{
 			this._pList_PickemPrizeList[index].Reset();
-			this._pList_PickemPrizeList[index].GetNext();
-			// Resets the list and returns its second entry.
-			return this._pList_PickemPrizeList[index].GetNext();
+			global::PhantomPickemPrize prize = this._pList_PickemPrizeList[index].GetNext();
+			// Resets the list and returns its first entry.
+			return prize;
 		}
 		
 		private void GeneratePrizeList()
