@@ -3,6 +3,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.ThreeAlarmFire;
+using RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune;
 using RENNOTIA.Foundation.Slot.Hydra.Clue2;
 using RENNOTIA.Foundation.Slot.Hydra.Yahtzee;
 using UnityEngine;
@@ -116,6 +117,21 @@ public class PartHHydraGameTests
 			Assert.Equal(prizes[kept], win);
 		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == -1, 5000));
 		Assert.Equal(win, (long)Field(game, "m_i64BonusWinAmount"));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void TreeOfEternalFortunesTreeShakeWithInstaSpinsDropsItsPrizesAndEnds()
+	{
+		SGSlotGameInterface slot;
+		TreeOfEternalFortuneSlotGame game = PartDFamilyTests.LoadGame<HDSlotTreeofEternalFortuneGameController, TreeOfEternalFortuneSlotGame>(out slot, "HydraBase", "TreeOfEternalFortune");
+		// The tree shake as the game builds it, with insta spins on: the first bonus of a session.
+		TreeOfEternalFortuneTreeShakeMediaController media = new TreeOfEternalFortuneTreeShakeMediaController((PhantomSprite)Field(game, "_pSprite_Control"),
+			(TreeOfEternalFortuneAssetMap)Field(game, "_AssetMap_TEF"), (TreeOfEternalFortuneCelebrations)Field(game, "pSlotCelebrationManager"), true);
+		TreeOfEternalFortuneTreeShakeBonusRound round = new TreeOfEternalFortuneTreeShakeBonusRound(media, (TreeOfEternalFortuneMathModel)game.mathModel, PartDFamilyTests.ReelSet(game, 0), 1, true);
+		round.InitBonus(PhantomUtil.PhantomGetTimeMS(), 1, 0, game.GetTotalBetAmount(true));
+		Assert.True(EngineHost.RunUntil(() => { round.UpdateLogic(); round.UpdateGraphics(); return round.IsFinished; }, 10000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -138,9 +138,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
 
 		    if (!_bInstaSpinEnabled)
 		    {
-		        // With insta-spin no timer action is queued and InitMediaController is never
-		        // called, so the media controller's prize list must come from an earlier call.
+		        // With insta-spin no timer action is queued, but InitMediaController still runs so
+		        // the media controller gets the new prize list.
 		        _pSprite_Timer.QueueDummyAction(fTime, _pMediaController.InitMediaController(iBetPerLine, _pArrayList_Waves, _pSet));
+		    }
+		    else
+		    {
+		        _pMediaController.InitMediaController(iBetPerLine, _pArrayList_Waves, _pSet);
 		    }
         }
 
