@@ -16,7 +16,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TwinFireHD
 		private PhantomColor _BG_REDCOLOR = new PhantomColor((float)255/(float)255, (float)53/(float)255, (float)53/(float)255, (float)255/(float)255);
 		private PhantomColor _BG_BLUECOLOR = new PhantomColor((float)43/(float)255, (float)0/(float)255, (float)234/(float)255, (float)255/(float)255);
 		private PhantomColor _SYMBOL_BLUE = new PhantomColor((float)12/(float)255, (float)45/(float)255, (float)166/(float)255, (float)255/(float)255);
-		private PhantomColor _SYMBOL_YELLOW = new PhantomColor((float)200/(float)255, (float)0/(float)255, (float)0/(float)255, (float)255/(float)255);
+		private PhantomColor _SYMBOL_YELLOW = new PhantomColor((float)200/(float)255, (float)200/(float)255, (float)0/(float)255, (float)255/(float)255);
 		private PhantomPoint _CENTER = new PhantomPoint(0.5f, 0.5f);
 
 		/// <summary>
