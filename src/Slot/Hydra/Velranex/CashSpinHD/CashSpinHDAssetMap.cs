@@ -319,8 +319,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpinHD
 			pAnims_Main[1] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 1, 0, 0, 16f, false, 0f, 0, 0);
 			pAnims_Main[2] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 2, 0, 0, 16f, false, 0f, 0, 0);
 			pAnims_Main[3] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 3, 0, 0, 16f, false, 0f, 0, 0);
-			// Unlike the other symbols this entry is built with a null tile map.
-			pAnims_Main[4] = new AnimatingTileMap(null, null, 4, 0, 0, 16f, false, 0f, 0, 0);
+			// Like the other symbols this entry is built on the main static tile map.
+			pAnims_Main[4] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 4, 0, 0, 16f, false, 0f, 0, 0);
 			// Entries 5 to 10 use the shorter constructor and so rely on its default values for
 			// the trailing arguments.
 			pAnims_Main[5] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, 5, 0, 0, 16f);
