@@ -206,7 +206,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWave
 
             //wild
             pAnims_MainSymbols[0] = new AnimatingTileMap(pTileMap_MainSymbolSet, pTileMap_MainWildSymbolAnim, 0, 0, FRAMECOUNT_WILD_OVERLAY, _STANDARD_FRAMERATE, false, 0f, 0, 0);
-            pAnims_FreeSymbols[0] = new AnimatingTileMap(pTileMap_FreeSymbolSet, pTileMap_MainWildSymbolAnim, 0, 0, FRAMECOUNT_WILD_OVERLAY - 1, _STANDARD_FRAMERATE, false, 0f, 0, 0);
+            pAnims_FreeSymbols[0] = new AnimatingTileMap(pTileMap_FreeSymbolSet, pTileMap_FreeWildSymbolAnim, 0, 0, FRAMECOUNT_FREE_WILD_SYMBOL - 1, _STANDARD_FRAMERATE, false, 0f, 0, 0);
 
             //girl
             pAnims_MainSymbols[CashWaveSlotEnums.SYMBOL_GIRL] = new AnimatingTileMap(pTileMap_MainSymbolSet, pTileMap_MainGirlSymbolAnim, 1, 0, FRAMECOUNT_MAIN_GIRL_SYMBOL - 1, _STANDARD_FRAMERATE, false, 0f, 0, 0);
