@@ -1262,10 +1262,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWave
 					info.SetWinningHydraSymbol(iSymbol.pSymbol);
 					symbols.Add(iSymbol.pSymbol);
 					
-					// The search stops after bonus_SymbolCount symbols, which matches the
-					// anticipation count from HandleReelLandedEvent. If that count is 0, the loop
-					// collects every bonus symbol.
-					if(bonusSymbol == bonus_SymbolCount) break;
+					// After a hit the iterator moves to the next reel, so each reel adds at most
+					// one bonus symbol, matching the trigger count in AddBonus_TransIn.
+					iSymbol.ShiftToNextReel();
 				}
 			}
 			
