@@ -105,6 +105,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
                     trans.color.a *= pSprite_Controller.GetFadeLevel();
                 }
                 else {
+                    trans = pRenderTransform;
                     trans.color.a = pSprite_Controller.GetFadeLevel();
                 }
             }
