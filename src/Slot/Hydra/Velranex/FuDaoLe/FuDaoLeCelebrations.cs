@@ -302,11 +302,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
 		{
 			pMainAreaAward_Sprite[celebrationLevel] = new PhantomSprite(pAEComp);
 			pMainAreaAward_Sprite[celebrationLevel].SetMidPosition(0.5f, 0.5f);
-			// The loop controller, animating flag and delay are indexed by the current celebration
-			// level, not by celebrationLevel.
-			pSprite_ParticleLoopController[iCurrentCelebrationLevel] = new PhantomSprite();
-			bIsParticleSystemAnimating[iCurrentCelebrationLevel] = false;
-			fParticleSystemDelayDuration[iCurrentCelebrationLevel] = 0f;
+			// The loop controller, animating flag and delay are indexed by celebrationLevel, the
+			// same slot as the award sprite.
+			pSprite_ParticleLoopController[celebrationLevel] = new PhantomSprite();
+			bIsParticleSystemAnimating[celebrationLevel] = false;
+			fParticleSystemDelayDuration[celebrationLevel] = 0f;
 			// This second call overrides the earlier centring, placing the award sprite slightly
 			// above centre.
 			pMainAreaAward_Sprite[celebrationLevel].SetMidPosition(0.5f, 0.485f);
