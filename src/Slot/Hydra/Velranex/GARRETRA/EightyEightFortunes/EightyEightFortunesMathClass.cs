@@ -57,10 +57,11 @@ public class EightyEightFortunesMathClass : PhantomMathModel {
 		vtPrizes = mathLoader.GetValueTable("Jackpot_Prizes");
 		iProgressivePrizeValues = new int[vtPrizes.Size()];
 
-		// The loop runs over the boundary count, so the prize table must have at least as many
-		// entries as the boundary table.
+		// Each table is copied over its own entry count.
 		for(iIndex=0; iIndex < pwtBoundaries.Size(); iIndex++) {
 			iBoundariesBetweenPickemPrizeWeights[iIndex] = pwtBoundaries.At(iIndex);
+		}
+		for(iIndex=0; iIndex < vtPrizes.Size(); iIndex++) {
 			iProgressivePrizeValues[iIndex] = vtPrizes.At(iIndex);
 		}
 	}
