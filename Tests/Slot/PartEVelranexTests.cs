@@ -124,6 +124,42 @@ public class PartEVelranexTests
 	}
 
 	/// <summary>
+	/// 88 Fortunes asks its math for the pick round whenever a wild shows, on any of the three
+	/// rows: here on the bottom row of the middle reel alone.
+	/// </summary>
+	[Fact]
+	public void EightyEightFortunesAsksForThePickRoundOnAWildOnTheBottomRow()
+	{
+		SGSlotGameInterface slot;
+		EightyEightFortunesSlotGame game = LoadGame<SDSlotEightyEightFortunesGameController, EightyEightFortunesSlotGame>(out slot, "HydraBase", "EightyEightFortunes");
+		EngineHost.RunFrames(3);
+		GARRETRAReelSet set = (GARRETRAReelSet)Field<PhantomArrayList<HydraReelSet>>(game, "pListReelSets")[0];
+		for (int reel = 0; reel < 5; reel++)
+		{
+			int stop = 0;
+			for (; stop < 60; stop++)
+			{
+				set.GetReel(reel).SetReelPosition(stop);
+				bool wildAbove = false;
+				for (int row = 0; row < 3; row++)
+					wildAbove |= set.GetSymbolImageIndex(reel, row) == 0;
+				if (!wildAbove && (set.GetSymbolImageIndex(reel, 3) == 0) == (reel == 2))
+					break;
+			}
+			Assert.True(stop < 60);
+		}
+		MethodInfo check = typeof(EightyEightFortunesSlotGame).GetMethod("SetWillWeTriggerPickem", BindingFlags.Instance | BindingFlags.NonPublic);
+		bool triggered = false;
+		for (int i = 0; i < 5000 && !triggered; i++)
+		{
+			check.Invoke(game, null);
+			triggered = Field<bool>(game, "bTriggerPickem");
+		}
+		Assert.True(triggered);
+		Unload();
+	}
+
+	/// <summary>
 	/// Cash Spin's wheel waits for the player's tap, then turns to the chosen wedge and counts
 	/// the prize up on its meter before it can end.
 	/// </summary>

@@ -500,7 +500,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA.EightyEightFortunes
 			pReelSet = pListReelSets.At(GetAppropriateReelSet());
 			for (i = 0; i < pReelSet.GetNumberOfReels(); i++)
 			{
-				for (j = 0; j < pReelSet.GetNumberOfVisibleRowsForReel(i); j++)
+				for (j = 1; j <= pReelSet.GetNumberOfVisibleRowsForReel(i); j++)
 				{
 					if (pReelSet.GetSymbolImageIndex(i, j) == 0)
 					{
