@@ -254,7 +254,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA
                                     // already counted once above. For example, a 3x wild adds 2 on
                                     // its reel.
                                     if (nSharedMultiplier >= 2)
-                                        wildMultByReel[i] = nSharedMultiplier - 1;  //since the identical symbols is already calculated, where 2x Wild counts 2x times
+                                        wildMultByReel[i] += nSharedMultiplier - 1;  //since the identical symbols is already calculated, where 2x Wild counts 2x times
                                     
                                     // Substitute wilds are added both to the drawn symbols and to
                                     // the symbols of interest.
@@ -266,9 +266,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.GARRETRA
 
 
                         //total up trips or whatever
-                        int symbolsCount = reelMultByRow[0];
+                        int symbolsCount = reelMultByRow[0] + wildMultByReel[0];
                         // Ways equal the product of per-reel counts. For example, counts 2, 1 and
-                        // 3 give 6 ways. The wild extra for reel 0 is not added because the loop
+                        // 3 give 6 ways. The wild extra for reel 0 is added before the loop
                         // starts at 1.
                         for (i = 1; i < nearMissingReels; i++){
                             symbolsCount *= (reelMultByRow[i] + wildMultByReel[i]);
