@@ -1543,6 +1543,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches
 			}
 			else if(m_eSubgameState == 3 && pSprite_Dummy4Bonuses.ActionsComplete())
 			{
+				pSprite_Dummy4SFX.ClearActionsQueue();
 				assetMap_HR.pSample_HR_FG_WaitLoop.SetFade(250, 100, 0); // stop the free spin wait loop SFX sound
 				pSprite_PressToStartClickAnim.QueueFade(fTime, 0, 1, 10);
 				pSprite_PressToStartClickAnim.QueueStartAnimation(fTime);
