@@ -647,7 +647,7 @@ int i = 0;
         pAEComp_SymbolAnims[i++] = GetAeComposition("BG_Sym_Bonus_Trigger_AECompData");
         pAEComp_SymbolAnims[i++] = GetAeComposition("SYM_PICK_Trigger_AECompData");
         pAEComp_SymbolAnims[i++] = GetAeComposition("FG_Sym_Bonus_Trigger_AECompData");
-        pAEComp_SymbolAnims[i++] = GetAeComposition("Sym_I_AECompData");
+        pAEComp_SymbolAnims[i++] = GetAeComposition("SYM_WILD04_AECompData");
 
         pAEComp_Wheel_Bonus_Spin_AECompData = GetAeComposition("Wheel_Bonus_Spin_AECompData");
         pAEComp_Wheel_Bonus_WheelStrip_All_AECompData = GetAeComposition("Wheel_Bonus_WheelStrip_All_AECompData");
