@@ -1548,9 +1548,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.LadyRobinHood
             // Iterate through columns
             for (i = 0; i < pListReelSets.At(setID).GetNumberOfReels(); i++)
             {
-                // Only bonus symbols on the reel whose index equals the current trigger count are
-                // added to the highlight line.
-                lowestBonusReel = this.m_nBonusTriggerSoundsPlayed;
+                // Only bonus symbols on reels 0, 2 and 4, the reels that count toward the trigger,
+                // are added to the highlight line.
+                lowestBonusReel = (i % 2 == 0) ? i : -1;
 
                 // Iterate through rows
                 for (j = 1; j < (pListReelSets.At(setID).GetNumberOfVisibleRowsForReel(i) + 1); j++)
