@@ -111,7 +111,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MichaelJacksonKingOfPop
                     if (paylineSymbols.At(i).MultiplierIsMultiplicative())
                         iMult *= paylineSymbols.At(i).GetWildOnlyMultiplier();
                     else if (iMult == 1)
-                        iMult *= paylineSymbols.At(i).GetPaylineMultiplier();
+                        iMult *= paylineSymbols.At(i).GetWildOnlyMultiplier();
                     else
                         iMult += paylineSymbols.At(i).GetWildOnlyMultiplier();
                 }
