@@ -24,7 +24,7 @@ public class MichaelJacksonKingOfPopWheelPrize : PhantomPrize, IPrize<MichaelJac
         _iMainWheelPrizeValue       = iMainPrize;
         _iMainWheelPrizeType        = iMainPrizeType;
         _iMultiplierWheelPrize      = iMultiplierPrize;
-        _iMainWheelPrizeValues      = iMainWheelPrizeValues;
+        _iMainWheelPrizeValues      = iMainWheelValues;
         _iMainWheelPrizeTypes       = iMainWheelPrizeTypes;
         _iMultiplierWheelValues     = iMultiplierWheelValues;
     }
