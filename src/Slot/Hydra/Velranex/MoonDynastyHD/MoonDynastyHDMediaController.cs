@@ -827,6 +827,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonDynastyHD
         // Runs once after the end so the last text is the exact end value, not a rounded frame
         // value.
         this.bIsDone = true;
+        if (!this.bStingerSamplePlayed)
+        {
+          this.bStingerSamplePlayed = true;
+          if (this.bTriggerSamplePlayed && this.pTriggerSample != null)
+          {
+            this.pTriggerSample.Stop();
+          }
+          if (this.pStingerSample != null)
+          {
+            this.pStingerSample.Play();
+          }
+        }
         string text = funcValueToString != null ? funcValueToString.Invoke((long)this.dRange) : this.dRange.ToString();
         this.pSprite.SetText(text);
 
