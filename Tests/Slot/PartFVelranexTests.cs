@@ -111,6 +111,36 @@ public class PartFVelranexTests
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
+	/// <summary>
+	/// Moon Goddess's free games line holds each moon and goddess of reels 2 to 4: a reel showing
+	/// both gives four symbols, whose line is shown without a throw.
+	/// </summary>
+	[Fact]
+	public void MoonGoddessShowsAFreeGamesLineOfFourSymbols()
+	{
+		SGSlotGameInterface slot;
+		MoonGoddessSlotGame game = LoadGame<MoonGoddessGameController, MoonGoddessSlotGame>(out slot, "HydraBase", "HydraVelranex", "MoonGoddess");
+		MoonGoddessPaylineRenderer renderer = (MoonGoddessPaylineRenderer)typeof(MoonGoddessSlotGame).GetField("m_PaylineRenderer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
+		HydraReelSet reelSet = ((PhantomArrayList<HydraReelSet>)typeof(HydraReelSlotGame).GetField("pListReelSets", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game)).At(0);
+		WinningLineInfo line = new WinningLineInfo();
+		line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
+		PhantomArrayList<HydraSymbol> symbols = new PhantomArrayList<HydraSymbol>();
+		int[][] cells = { new[] { 1, 2 }, new[] { 1, 4 }, new[] { 2, 3 }, new[] { 3, 3 } };
+		foreach (int[] cell in cells)
+		{
+			symbols.Add(reelSet.GetHydraSymbolImage(cell[0], cell[1]));
+			line.AddSymbolOfInterest(cell[0], cell[1]);
+		}
+		line.winningSymbolCount = symbols.Size();
+		line.SetSymbolsInPayline(symbols);
+
+		renderer.CreatePayline(line);
+		renderer.Draw();
+		renderer.Reset();
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
 	[Fact]
 	public void ShadowPrincessMysteryWildsTakeDistinctPositionsWhichThePrincessMarksOneByOne()
 	{

@@ -112,10 +112,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess
 							lightIndex = 2;
 						}
 
-						// Each scatter symbol lights the column before and after it, so j + 1 must
-						// stay under four; five scatter symbols would go out of range.
+						// Each scatter symbol lights the column before and after it; the column after
+						// is skipped when j + 1 reaches four, and five scatter symbols would go out of range.
 						pSpriteList_Markers.Add(CreateMarker(markerTexture, markerCoords[j][paylineMarkers[lightIndex][j]]));
-						pSpriteList_Markers.Add(CreateMarker(markerTexture, markerCoords[j + 1][paylineMarkers[lightIndex][j + 1]]));
+						if (j + 1 < markerCoords.Length)
+						{
+							pSpriteList_Markers.Add(CreateMarker(markerTexture, markerCoords[j + 1][paylineMarkers[lightIndex][j + 1]]));
+						}
 
 					}
 
