@@ -160,10 +160,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess
             // weighted towards the higher or lower index the result is
             float percent = rowOffset + ((rowOffset1 - rowOffset) * (currentOffset / this.pListSymbols[0].GetSymbolHeight()));
 
-            // The weight is applied to the distance left before the next row. In the example above
-            // this gives 0.15 * (100 - 25) = 15. At offset 0 the result is the row's table value
+            // The weight is applied to the full symbol height. For example, this gives
+            // 0.15 * 100 = 15. At offset 0 the result is the row's table value
             // times the full symbol height.
-            return percent * (this.pListSymbols[0].GetSymbolHeight() - currentOffset);
+            return percent * this.pListSymbols[0].GetSymbolHeight();
         }
 
         public float GetScale(int row, float currentOffset)
