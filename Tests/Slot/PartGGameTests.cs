@@ -174,14 +174,7 @@ public class PartGGameTests : System.IDisposable
 		{
 			symbols.Add(game.GetReelSet(0).GetHydraSymbolImage(reel, 1));
 		}
-		var line = new WinningLineInfo();
-		line.SetSymbolsInPayline(symbols);
-		line.SetWinningHydraSymbol(symbols[0]);
-		line.winningSymbolCount = 3;
-		line.creditsWon = 300;
-		var lines = new PhantomArrayList<WinningLineInfo>();
-		lines.Add(line);
-		SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(lines, 0));
+		ShowWinningLine(symbols, symbols[0], 3, 300);
 		Assert.Empty(exceptions);
 	}
 
@@ -196,5 +189,33 @@ public class PartGGameTests : System.IDisposable
 			Assert.DoesNotContain(strips[0], symbol => symbol == 13 || symbol == 14);
 			Assert.DoesNotContain(strips[4], symbol => symbol == 13 || symbol == 14);
 		}
+	}
+
+	[Fact]
+	public void QuickHitPlatinumsLineOfAWildAndThreeBonusSymbolsShowsTheirParticles()
+	{
+		// The third bonus symbol sits at the line's fourth place (reel 3): it took particle 3 of three and threw.
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPlatinumPlusTripleBlazing7sHD.QuickHitPlatinumPlusTripleBlazing7sHDGameController, RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPlatinumPlusTripleBlazing7sHD.QuickHitPlatinumPlusTripleBlazing7sHDSlotGame>(exceptions);
+		var symbols = new PhantomArrayList<HydraSymbol>();
+		for (int reel = 0; reel < 5; reel++)
+		{
+			game.SetSymbolType(0, reel, 1, reel == 0 || reel == 4 ? 0 : 13);
+			symbols.Add(game.GetReelSet(0).GetHydraSymbolImage(reel, 1));
+		}
+		ShowWinningLine(symbols, symbols[1], 4, 10);
+		Assert.Empty(exceptions);
+	}
+
+	private static void ShowWinningLine(PhantomArrayList<HydraSymbol> symbols, HydraSymbol winning, int count, long credits)
+	{
+		var line = new WinningLineInfo();
+		line.SetSymbolsInPayline(symbols);
+		line.SetWinningHydraSymbol(winning);
+		line.winningSymbolCount = count;
+		line.creditsWon = credits;
+		var lines = new PhantomArrayList<WinningLineInfo>();
+		lines.Add(line);
+		SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(lines, 0));
 	}
 }

@@ -1770,24 +1770,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPlatinumPlusTripleBlaz
             int ind;
             WinningLineInfo currWinningLine = showWinLine.winningLines.At(showWinLine.currentShowingIndex);
             PhantomArrayList<HydraSymbol> symbolsToAnimate = currWinningLine.GetSymbolsInPayline();
-            // Particles are indexed by position in the payline. This assumes a line holds at most
-            // three bonus symbols, since each particle array has 3 entries.
+            // Particles are assigned in the order bonus symbols appear on the line. Bonus symbols
+            // land on reels 1 to 3 only, so a line holds at most three, one per particle.
+            int bonusSlot = 0, retriggerSlot = 0;
             for (ind = 0; ind < currWinningLine.winningSymbolCount; ind++)
             {
                 HydraSymbol currSym = symbolsToAnimate.At(ind);
                 int symIndex = currSym.GetIndex();
                 if (symIndex == 13)
                 {
-                    pSprite_BonusSpinSymbolParticles[ind].SetMidPosition(currSym.GetMidPosition());
-                    pSprite_BonusSpinSymbolParticles[ind].QueueFadeFromCurrent(cTime, 1, 0);
-                    pSprite_BonusSpinSymbolParticles[ind].QueueStartAnimation(cTime);
+                    pSprite_BonusSpinSymbolParticles[bonusSlot].SetMidPosition(currSym.GetMidPosition());
+                    pSprite_BonusSpinSymbolParticles[bonusSlot].QueueFadeFromCurrent(cTime, 1, 0);
+                    pSprite_BonusSpinSymbolParticles[bonusSlot++].QueueStartAnimation(cTime);
                     bBonusSpinSymParticlesAnimating = true;
                 }
                 else if (symIndex == 14)
                 {
-                    pSprite_RetriggerSymbolParticles[ind].SetMidPosition(currSym.GetMidPosition());
-                    pSprite_RetriggerSymbolParticles[ind].QueueFadeFromCurrent(cTime, 1, 0);
-                    pSprite_RetriggerSymbolParticles[ind].QueueStartAnimation(cTime);
+                    pSprite_RetriggerSymbolParticles[retriggerSlot].SetMidPosition(currSym.GetMidPosition());
+                    pSprite_RetriggerSymbolParticles[retriggerSlot].QueueFadeFromCurrent(cTime, 1, 0);
+                    pSprite_RetriggerSymbolParticles[retriggerSlot++].QueueStartAnimation(cTime);
                     bRetriggerSpinSymParticlesAnimating = true;
                 }
             }
