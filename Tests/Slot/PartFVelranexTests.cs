@@ -467,6 +467,7 @@ public class PartFVelranexTests
 		QuickHitWildRedSuperWheelMathModel math = (QuickHitWildRedSuperWheelMathModel)game.mathModel;
 		// The outer wheel's fourth wedge names the wild free games; the inner wheels' second wedges
 		// give 6 of them and 10 wilds.
+		math.bIsCheatingEnabled = true;
 		math.iCheatOuterWheel = 3;
 		math.iCheatInnerWheel = 1;
 		math.iCheatWildFreeGamesWildsAdded = 1;

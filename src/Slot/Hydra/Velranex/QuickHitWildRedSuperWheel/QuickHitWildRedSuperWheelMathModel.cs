@@ -86,8 +86,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
         {
             get
             {
-                // While cheating is disabled the getter reports -1, but the stored value is still
-                // applied in GetWedgeStopForOuterWheel, which reads the field directly.
+                // While cheating is disabled the getter reports -1, and GetWedgeStopForOuterWheel
+                // reads through this getter, so the stored value is not applied.
                 return bIsCheatingEnabled ? _iCheatOuterWheel : -1;
             }
             set
@@ -222,7 +222,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
 
             // A cheat index of -1 keeps the random stop. Any other value replaces it, and the game
             // type is then read at the replaced index.
-            if (_iCheatOuterWheel != -1)
+            if (iCheatOuterWheel != -1)
             {
                 _iSuperWheelLandingIndex = _iCheatOuterWheel;
             }
@@ -244,7 +244,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
             {
                 _iQHWheelLandingIndex = GetWeightTable(STR_WEIGHTS_QH_WHEEL).GetRandomID();
 
-                if (_iCheatInnerWheel != -1)
+                if (iCheatInnerWheel != -1)
                 {
                     _iQHWheelLandingIndex = _iCheatInnerWheel;
                 }
@@ -255,7 +255,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
             {
                 _iXPaysWheelLandingIndex = GetWeightTable(STR_WEIGHTS_XPAYS_WHEEL).GetRandomID();
 
-                if (_iCheatInnerWheel != -1)
+                if (iCheatInnerWheel != -1)
                 {
                     _iXPaysWheelLandingIndex = _iCheatInnerWheel;
                 }
@@ -266,7 +266,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
             {
                 _iFSLandingIndex = GetWeightTable(STR_WEIGHTS_FREE_SPINS_WHEEL).GetRandomID();
 
-                if (_iCheatInnerWheel != -1)
+                if (iCheatInnerWheel != -1)
                 {
                     _iFSLandingIndex = _iCheatInnerWheel;
                 }
@@ -277,7 +277,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
             {
                 _iWildFSLandingIndex = GetWeightTable(STR_WEIGHTS_WILD_FREE_SPINS_WHEEL).GetRandomID();
 
-                if (_iCheatInnerWheel != -1)
+                if (iCheatInnerWheel != -1)
                 {
                     _iWildFSLandingIndex = _iCheatInnerWheel;
                 }
@@ -315,7 +315,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
         {
             _iFSMultiplierLandingIndex = GetWeightTable(STR_WEIGHTS_FREE_MULTIPLIER_WHEEL).GetRandomID();
 
-            if (_iCheatFreeGamesMultiplier != -1)
+            if (iCheatFreeGamesMultiplier != -1)
             {
                 _iFSMultiplierLandingIndex = _iCheatFreeGamesMultiplier;
             }
@@ -342,7 +342,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel
         {
             _iWildFSWildsAddedLandingIndex = GetWeightTable(STR_WEIGHTS_WILD_FREE_WILDS_ADDED_WHEEL).GetRandomID();
 
-            if (_iCheatWildFreeGamesWildsAdded != -1)
+            if (iCheatWildFreeGamesWildsAdded != -1)
             {
                 _iWildFSWildsAddedLandingIndex = _iCheatWildFreeGamesWildsAdded;
             }
