@@ -521,15 +521,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SnowMaiden {
 							pReel.slotSymbols[j].SetVisibility(false);
 							
 							if( i > 0) {
-								// The neighbour takes wild behaviour and the pay of symbol reel i,
+								// The neighbour takes wild behaviour and the pay of the source symbol,
 								// so the spread wild pays as the source.
 								pSet.GetReel( i - 1 ).slotSymbols[j].SetWildBehavior( true, true );
-								pSet.GetReel( i - 1 ).slotSymbols[j].SetWildOnlySymbolPay( pMathmodel.GetHydraSymbolPays(i));
+								pSet.GetReel( i - 1 ).slotSymbols[j].SetWildOnlySymbolPay( pMathmodel.GetHydraSymbolPays(pReel.slotSymbols[j].GetIndex()));
 							}
 							
 							if( i + 1 < pSet.GetNumberOfReels() ) {
 								pSet.GetReel( i + 1 ).slotSymbols[j].SetWildBehavior( true, true );
-								pSet.GetReel( i + 1 ).slotSymbols[j].SetWildOnlySymbolPay( pMathmodel.GetHydraSymbolPays(i));
+								pSet.GetReel( i + 1 ).slotSymbols[j].SetWildOnlySymbolPay( pMathmodel.GetHydraSymbolPays(pReel.slotSymbols[j].GetIndex()));
 							}
 						}
 					}
