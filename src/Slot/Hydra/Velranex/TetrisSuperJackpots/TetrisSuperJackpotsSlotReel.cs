@@ -66,9 +66,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots
                     gotCount++;
                     if (onePerReel)
                     {
-                        // When one per reel is asked for, this returns the row index of the first
-                        // match rather than a count.
-                        return i;
+                        // When one per reel is asked for, the first match counts once and ends the
+                        // scan.
+                        return gotCount;
                     }
                 }
             }
