@@ -931,7 +931,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TigerTreasuresHD {
 			if (bonusID == 91) { // Pickem
 				// Once the intro ends, waiting music starts and the alarm fades. Clicks are
 				// accepted from then on.
-				if (this.pickem_TimerTransIn.IsDone() || bInstaSpinsEnabled) { // Check for done looping
+				if ((this.pickem_TimerTransIn.IsDone() || bInstaSpinsEnabled) && !this.pickem_WaitForInput && this.pickem_SelectedIndex == -1) { // Check for done looping
 				if (!bInstaSpinsEnabled) {
 				this.assetMap_TT.pSample_JadeWait.Loop();
                 this.assetMap_TT.pSample_ProgressiveAlarm_5Sec.SetFadeOut(_STANDARD_DURATION);
