@@ -84,6 +84,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			pSprite_MusicController.ClearActionsQueue();
 			iState = STATE_NOT_PLAYING;
 			bIsSpecialMusicPlaying = false;
+			bIsSpecialMusicWaitingToStart = false;
 			pSprite_MusicController.QueueStopSound(PhantomUtil.PhantomGetTimeMS(), pSample_CurrentMusic);
 		}
 		
@@ -93,6 +94,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			pSprite_MusicController.ClearActionsQueue();
 			iState = STATE_NOT_PLAYING;
 			bIsSpecialMusicPlaying = false;
+			bIsSpecialMusicWaitingToStart = false;
 			pSprite_MusicController.QueueFadeOutSound(PhantomUtil.PhantomGetTimeMS(), fFadeDuration, pSample_CurrentMusic, false);
 		}
 		
