@@ -16,8 +16,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
         #region YahtzeeBonusChance
 
         /// <summary>
-        /// Sets up the Chance bonus. It picks the die face first, then computes the win, then
-        /// queues every fade, move and sound on one timeline that starts at the current time. The
+        /// Sets up the Chance bonus. It picks the die face first, then computes the win, then, unless
+        /// insta spins are on, queues every fade, move and sound on one timeline that starts at the current time. The
         /// Update step waits for pSprite_Timer's dummy action, which is queued last.
         /// </summary>
         protected virtual void InitYahtzeeBonusChanceFeature()
@@ -47,6 +47,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             // 30 pennies with a 4X face gives 120. The multiply is done in long, so the base's
             // width is kept.
             yahtzeeBonusWinAmount = (bonusChanceBasePayout * ChanceMultiplier[dieValue]);
+
+            if (bInstaSpinsEnabled == true) { return; }
 
             // setupCode.
             pSprite_PadD.QueueFade(i_fTime, 0.0f, 150);
@@ -163,7 +165,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
 
         /// <summary>
         /// Leaves the Chance screen once the timeline has finished, or at once when insta spins are
-        /// on. In that case the fades below start over whatever visuals are still playing.
+        /// on. In that case the init queued no visuals, so the fades below only keep them hidden.
         /// </summary>
         protected virtual void UpdateYahtzeeBonusChanceFeature()
         {
