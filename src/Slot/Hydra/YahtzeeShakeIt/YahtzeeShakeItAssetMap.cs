@@ -385,7 +385,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.YahtzeeShakeIt
             samples_Bangups[3] = GetPhantomSample("SND_Bangup4_Loop", true);
 
 			samples_Stingers = new PhantomSample[4];
-            samples_Stingers[0] = GetPhantomSample("SND_Bangup1_Stinger", true); samples_Stingers[0].SetLoops(true);
+            samples_Stingers[0] = GetPhantomSample("SND_Bangup1_Stinger", true); samples_Stingers[0].SetLoops(false);
             samples_Stingers[1] = GetPhantomSample("SND_Bangup2_Stinger", true);
             samples_Stingers[2] = GetPhantomSample("SND_Bangup3_Stinger", true);
             samples_Stingers[3] = GetPhantomSample("SND_Bangup4_Stinger", true);
