@@ -100,8 +100,7 @@ namespace RENNOTIA.Foundation.Slot
             // After the loop, i holds the number of consecutive matching reels, so it selects the
             // pay for that run length.
             int iBasePay = payingSymbol.GetSymbolPay(i);
-            // The product is computed in int before it is stored in the long, so a very large
-            // product can overflow before widening.
+            // m_iBetPerLine is a long, so the product is computed in long and kept in full.
             long creditsWon = iBasePay * m_iBetPerLine * pWinningLineInfo.iPaylineMultiplier;
             pWinningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
             pWinningLineInfo.paylineIndex = payingSymbolIndex;
