@@ -37,11 +37,12 @@ namespace RENNOTIA.Foundation.Slot
         }
 
         /// <summary>
-        /// The event type is not added to pEventTypes_SwitchInfotext here, so
-        /// RemoveSlotEventHandlers does not remove this listener.
+        /// The event type is added to pEventTypes_SwitchInfotext here, so
+        /// RemoveSlotEventHandlers removes this listener.
         /// </summary>
         public void SetSwitchInfotextSetEvent(SlotEventTypes eventType)
         {
+            pEventTypes_SwitchInfotext.Add(eventType);
             SlotEventDispatcher.AddSlotEventListener(eventType, new SlotEventDispatcher.EventHandler(HandleSwitchInfotextSet));
             return;
         }
