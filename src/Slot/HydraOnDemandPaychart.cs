@@ -35,9 +35,10 @@ namespace RENNOTIA.Foundation.Slot
                 throw new NullReferenceException("You must provide a proper GameFolderName IE: EpicMonopoly");
             }
 
-            // This runs on every construction and replaces any value a client set on the static
-            // field.
-            CONFIG_StreamingAssetServer =
+            // This runs on every construction and fills in a default only when no client has set
+            // the static field.
+            if (string.IsNullOrEmpty(CONFIG_StreamingAssetServer))
+                CONFIG_StreamingAssetServer =
                     "https://ondemand.example/OnDemandAssets/Paycharts/Mobile";
 
             if (string.IsNullOrEmpty(CONFIG_StreamingAssetServer))
@@ -236,7 +237,7 @@ namespace RENNOTIA.Foundation.Slot
             }
 
             // Unloaded or cancelled pages start a new download; the message number is one-based.
-            if (asset.GetCurrentState() == OnDemandState.UNDEFINED || asset.GetCurrentState() == OnDemandState.Cancelled)
+            else if (asset.GetCurrentState() == OnDemandState.UNDEFINED || asset.GetCurrentState() == OnDemandState.Cancelled)
             {
                 SlotEventDispatcher.Broadcast(
                     OnDemandPaychartEvent.CreateDownloadBegin(assetBeingDownloaded: asset, message: "Downloading Help Page " + (m_iCurrentPaychartIndex + 1))
