@@ -320,7 +320,7 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Always opens on page 0. Dimensions and page are set before the opening move is queued,
+		/// Always opens on page 0. Dimensions and page are set along with the opening move,
 		/// so the first page is visible during the slide.
 		/// </summary>
 		protected virtual void HandleOpenPaycharts(SlotEvent e)
@@ -333,6 +333,10 @@ namespace RENNOTIA.Foundation.Slot
 			// Throws if no page has been added, because index 0 is read from an empty list.
 			ChangePaychartPage();
 			HandlePageOpenMovement();
+			if (!bUsingSpritesAsPages)
+			{
+				ChangePaychartPage();
+			}
 		}
 
 		protected void PlayPaychartOpenSound()
