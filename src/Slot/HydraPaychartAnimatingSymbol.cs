@@ -51,8 +51,9 @@ namespace RENNOTIA.Foundation.Slot
 
 			button.Update();
 
-			if (button.IsBeingMousedOver() ||
-				button.IsBeingClicked())
+			if ((bShowOnAllPages || iCurrentPage == page) &&
+				(button.IsBeingMousedOver() ||
+				button.IsBeingClicked()))
 			{
 				StartAnimating(currTime);
 			}
