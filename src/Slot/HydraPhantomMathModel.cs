@@ -1284,12 +1284,11 @@ namespace RENNOTIA.Foundation.Slot
                         {
                             foreach (var iSymbolID in iScatterSymbols)
                             {
-                                // After the loops this holds the last window symbol checked, not
-                                // necessarily a scatter, and is what the multiplier and payline
-                                // hooks receive.
-                                iScatterIndex = pPayWindow.iWindow[x][y];
-                                if (iScatterIndex == iSymbolID)
+                                if (pPayWindow.iWindow[x][y] == iSymbolID)
                                 {
+                                    // After the loops this holds the last scatter symbol matched,
+                                    // and is what the multiplier and payline hooks receive.
+                                    iScatterIndex = iSymbolID;
                                     // Row is stored in screen coordinates by adding the window
                                     // offset back.
                                     pTemp.lsppPayPositions.Add(new SymbolPayPosition(x, (y + scatterPayWindowOffset), iScatterIndex));
