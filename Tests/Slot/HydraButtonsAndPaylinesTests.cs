@@ -138,6 +138,35 @@ public class HydraButtonsAndPaylinesTests
 	}
 
 	// Reads the boxes the renderer built, as a game's renderer does through its lists.
+	// Fault mended: an any-way reel set whose scatters are not lines stopped at a scatter listed
+	// among its paying symbols, so the symbols listed after it were never paid. The scatter is
+	// symbol 0; symbol 1 fills all five reels of three rows.
+	[Fact]
+	public void AnyWayPaysPayTheSymbolsListedAfterAScatter()
+	{
+		Reset();
+		HydraSymbol[] symbols = { new HydraSymbol(0, null, 0.1f, 0.1f), new HydraSymbol(1, null, 0.1f, 0.1f) };
+		symbols[0].SetIsScatterSymbol(true);
+		symbols[0].SetSymbolPay(new[] { 0, 0, 2, 5, 10 });
+		symbols[1].SetSymbolPay(new[] { 0, 0, 3, 4, 5 });
+		HydraReelSet pSet = new HydraReelSet();
+		for (int i = 0; i < 5; i++)
+		{
+			pSet.Add(new HydraSlotReel(i, symbols, new[] { 1, 1, 1, 1 }, 3, new PhantomRect(0.1f * i, 0.1f, 0.1f, 0.3f), true));
+			pSet.GetReel(i).SetReelPosition(0);
+		}
+		pSet.Init();
+		pSet.SetIsAnywayPayGame(true, false, false);
+		pSet.AttachGetMultiplierForPayoutDelegate(() => 1);
+		pSet.SetBetPerLine(2);
+
+		pSet.DoAnywayPayPayouts();
+
+		// Five of symbol 1 pay 5, times 3 * 3 * 3 * 3 * 3 ways, times the bet of 2.
+		Assert.Equal(1, pSet.GetCurrentWinningLines().Size());
+		Assert.Equal(5 * 243 * 2, pSet.GetCurrentWinningLines()[0].creditsWon);
+	}
+
 	private class ProbeRenderer : HydraPaylineRenderer
 	{
 		public ProbeRenderer(PhantomTexture paybox) : base(null, paybox) { }

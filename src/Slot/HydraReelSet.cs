@@ -1484,7 +1484,7 @@ namespace RENNOTIA.Foundation.Slot
                     if (paylineSymbols.At(iSymbol).MultiplierIsMultiplicative())
                         multiplier *= paylineSymbols.At(iSymbol).GetWildOnlyMultiplier();
                     else if (multiplier == 1)
-                        multiplier *= paylineSymbols.At(iSymbol).GetPaylineMultiplier();
+                        multiplier *= paylineSymbols.At(iSymbol).GetWildOnlyMultiplier();
                     else if (!bIgnoreOneXMultipliersInAdditive || paylineSymbols.At(iSymbol).GetWildOnlyMultiplier() != 1)
                         multiplier += paylineSymbols.At(iSymbol).GetWildOnlyMultiplier();
                 }
@@ -3434,7 +3434,7 @@ namespace RENNOTIA.Foundation.Slot
                 // if we're on a scatter, and scatter calulation is skipped...
                 if (pSymbol.IsScatterSymbol() && !bScattersAreLinesAlso)
                 {
-                    return;
+                    continue;
                 }
 
                 // A symbol that is a tall variant of a symbol earlier in the paying list is
