@@ -83,7 +83,7 @@ namespace RENNOTIA.Foundation.Slot {
 				if (iReelID > 0) {
 					_iReelID--;
 					_pReel = _pSet.GetReel (_iReelID);
-					_iRowID = _pReel.GetNumberOfVisibleRows ();
+					_iRowID = _pReel.GetNumberOfVisibleRows () + 1;
 				} else {
 					_iRowID = 1;
 				}
