@@ -55,4 +55,35 @@ public class HydraStackedSlotReelTests
 		stacked.Update();
 		Assert.Equal(1, landings);
 	}
+
+	[Fact]
+	public void AShiftOfTwoStopsBringsInTheNextStripSymbolsAndShiftingBackRestoresTheReel()
+	{
+		EngineHost.Reset();
+		EngineHost.SetFrameStep(0.02f);
+		EngineHost.RunFrame();
+
+		// A three-row reel on a strip of ten different symbols, resting on stop 5 (rows 0 to 4
+		// show 5 to 9).
+		HydraSymbol[] symbols = new HydraSymbol[10];
+		int[] strip = new int[10];
+		for (int i = 0; i < symbols.Length; i++)
+		{
+			symbols[i] = new HydraSymbol(i, null, 0.1f, 0.1f);
+			strip[i] = i;
+		}
+		HydraSlotReel reel = new HydraSlotReel(0, symbols, strip, 3, new PhantomRect(0.1f, 0.1f, 0.1f, 0.3f), true);
+		reel.SetReelPosition(5);
+
+		foreach (int[] expected in new[] { new[] { 3, 4, 5, 6, 7 }, new[] { 5, 6, 7, 8, 9 } })
+		{
+			reel.StartShift(2, expected[0] < 5 ? NorvaTixDirections.FORWARDS : NorvaTixDirections.BACKWARDS);
+			Assert.True(EngineHost.RunUntil(() => { reel.Update(); return !reel.IsShifting(); }, 2000));
+			for (int row = 0; row < expected.Length; row++)
+			{
+				Assert.Equal(expected[row], reel.GetReelSymbol(row).GetIndex());
+			}
+			Assert.Equal(expected[0], reel.GetReelPosition());
+		}
+	}
 }

@@ -479,7 +479,14 @@ namespace RENNOTIA.Foundation.Slot
                         //Perform slot symbol manipulation immediately to avoid off by one issue when winding up happens a while after speed up is called
                         if (iState == ReelStates.SPINNING)
                         {
-                            if (--iNextReelStop < 0)
+                            if (iSpinDirection == NorvaTixDirections.BACKWARDS)
+                            {
+                                if (++iNextReelStop >= iMaxReelStop)
+                                {
+                                    iNextReelStop = 0;
+                                }
+                            }
+                            else if (--iNextReelStop < 0)
                             {
                                 iNextReelStop = iMaxReelStop - 1;
                             }
@@ -853,6 +860,10 @@ namespace RENNOTIA.Foundation.Slot
                                     iFinalReelStop = iMaxReelStop - 1;
                                 }
                                 ShiftSlotSymbols(true);
+                                if (iShiftedCount > 0 && --iNextReelStop < 0)
+                                {
+                                    iNextReelStop = iMaxReelStop - 1;
+                                }
                                 CloneSymbolAtPoint(0, iNextReelStop);
                                 // Shifting stops exactly when the count reaches iStopsToShift. A
                                 // value of zero or less never matches, so the reel keeps shifting.
@@ -871,7 +882,15 @@ namespace RENNOTIA.Foundation.Slot
                                 fCurrentYOffset += fSlotSymbolHeight;
 
                                 ShiftSlotSymbols(false);
+                                if (iShiftedCount > 0 && ++iNextReelStop >= iMaxReelStop)
+                                {
+                                    iNextReelStop = 0;
+                                }
                                 CloneSymbolAtPoint(iVisibleRowCount + 1, iFinalReelStop);
+                                if (++iFinalReelStop >= iMaxReelStop)
+                                {
+                                    iFinalReelStop = 0;
+                                }
                                 if (++iShiftedCount == iStopsToShift)
                                 {
                                     iState = ReelStates.STOPPED;
