@@ -565,6 +565,11 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				pAnimation.StopAnimating();
 			}
+			
+			foreach (var pOverrideTileMap in pDict_LineTypeSymbolAnimationOverrides.Values)
+			{
+				pOverrideTileMap.StopAnimating();
+			}
 		
 			//SLOTS-144: Adds "each symbol will animate its own composition" interface to IHAL
 			int iAECompSize = pListSprites_AECompAsSymbolAnimation.Size();
@@ -986,7 +991,7 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			foreach (var lineType in pDict_LineTypeSymbolAnimationOverrides.Keys)
 			{
-				newSymbol.AddSymbolAnimationOverrideforLineType(lineType: lineType, pAnimTileMap: pDict_LineTypeSymbolAnimationOverrides[lineType]);
+				newSymbol.AddSymbolAnimationOverrideforLineType(lineType: lineType, pAnimTileMap: pDict_LineTypeSymbolAnimationOverrides[lineType].Clone());
 			}
 		}
 		
@@ -1175,7 +1180,7 @@ namespace RENNOTIA.Foundation.Slot
 		public void AddSymbolAnimationOverrideforLineType(WinningLineTypes lineType, AnimatingTileMap pAnimTileMap)
 		{
 			// Dictionary.Add throws if this line type already has an override. The tile map is
-			// stored without cloning, and fresh clones share it.
+			// stored without cloning, and fresh clones receive their own copy.
 			pDict_LineTypeSymbolAnimationOverrides.Add(lineType, pAnimTileMap);
 		}
 	}
