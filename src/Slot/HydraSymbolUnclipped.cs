@@ -40,7 +40,14 @@ namespace RENNOTIA.Foundation.Slot
 			if((bIsAnimating && bUsingClipRect) || bClipToSpecialClipRect)
 			{
 				//Rebind clipping
-				DrawUtils.SetClipRect(pRect_OldClip);
+				if(bUsingClipRect)
+				{
+					DrawUtils.SetClipRect(pRect_OldClip);
+				}
+				else
+				{
+					DrawUtils.UnSetClipRect();
+				}
 			}
 		}
 		
