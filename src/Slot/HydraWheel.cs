@@ -32,6 +32,11 @@ namespace RENNOTIA.Foundation.Slot {
 		protected PhantomSample pSample_SpinStarted = null;
 		protected PhantomSample pSample_SpinStopped = new PhantomSample();
 		protected bool bInstaSpinsEnabled = false;
+		private bool bInstaTimingSaved = false;
+		private float fSavedDurationRampUp;
+		private float fSavedMinDurationAtMaxSpeed;
+		private float fSavedMinDurationToSlowDown;
+		private float fSavedMaxDegreesPerSecond;
 		protected HydraWheelWedge finalWedge;
 
 		public HydraWheel () {
@@ -44,6 +49,13 @@ namespace RENNOTIA.Foundation.Slot {
 
 		public virtual void SetInstaSpinsEnabled(bool bEnabled){
 			bInstaSpinsEnabled = bEnabled;
+		}
+
+		private void RestoreInstaSpinTiming(){
+			if(this.bInstaTimingSaved){
+				this.bInstaTimingSaved = false;
+				this.SetControlVariables(this.fSavedDurationRampUp, this.fSavedMinDurationAtMaxSpeed, this.fSavedMinDurationToSlowDown, this.fSavedMaxDegreesPerSecond);
+			}
 		}
 
 		public void AttachControlSprite(PhantomSprite pSprite){
@@ -75,9 +87,18 @@ namespace RENNOTIA.Foundation.Slot {
 			// previous spin and finalWedge is left unchanged.
 			HydraWheelWedge pLandingWedge = new HydraWheelWedge(0, 0, -1, -1);
 
-			// Insta-spins overwrite the stored timing for every later spin, not just this one.
+			// Insta-spins replace the stored timing until a spin is made with them disabled.
 			if(bInstaSpinsEnabled){
+				if(!this.bInstaTimingSaved){
+					this.fSavedDurationRampUp = this.fDurationRampUp;
+					this.fSavedMinDurationAtMaxSpeed = this.fMinDurationAtMaxSpeed;
+					this.fSavedMinDurationToSlowDown = this.fMinDurationToSlowDown;
+					this.fSavedMaxDegreesPerSecond = this.fMaxDegreesPerSecond;
+					this.bInstaTimingSaved = true;
+				}
 				this.SetControlVariables(1.0f, 1.0f,1.0f, 1080.0f);
+			}else{
+				RestoreInstaSpinTiming();
 			}
 	
 			// The loop does not break, so with duplicate IDs the last matching wedge wins.
@@ -103,6 +124,8 @@ namespace RENNOTIA.Foundation.Slot {
 
 		public void SpinToRandomWedge(bool bForceCenter){
 
+			RestoreInstaSpinTiming();
+
 			if(!bForceCenter){
 				// A random landing degree here ignores fDegreeOffset, unlike SpinToWedgeID.
 				this.fDegreeToLandOn = Random.Range(0f, 360f);
@@ -110,7 +133,8 @@ namespace RENNOTIA.Foundation.Slot {
 				// Throws if no wedges have been added, because Range(0,0) returns 0 and At(0) is
 				// out of range.
 				HydraWheelWedge wedge = this.pList_Wedges.At(Random.Range(0,this.pList_Wedges.Size()));
-				this.fDegreeToLandOn = wedge.GetCenterDegree();
+				this.fDegreeToLandOn = (wedge.GetCenterDegree() + this.fDegreeOffset) % 360;
+				this.finalWedge = wedge;
 			}
 
 			this.Spin();
@@ -249,9 +273,9 @@ namespace RENNOTIA.Foundation.Slot {
 			if ((fMinDegree < fMaxDegree && this.fCurrentDegree >= fMinDegree && this.fCurrentDegree < fMaxDegree) || 
 				(fMinDegree > fMaxDegree && (this.fCurrentDegree >= fMinDegree || this.fCurrentDegree < fMaxDegree))){
 				this.fDegreeSlowDownStartedOn = this.fCurrentDegree;
-				// Unwrap the target so it lies ahead of the current degree, which keeps travel
-				// positive and below 360.
-				while (this.fDegreeToLandOn < this.fCurrentDegree) {
+				// Unwrap the target so it lies ahead of the current degree by at least the
+				// shortest stop distance.
+				while (this.fDegreeToLandOn < this.fCurrentDegree + fStopDegreeMIN) {
 					this.fDegreeToLandOn += 360;
 				}
 				this.fTotalSlowDownTravelDegrees = this.fDegreeToLandOn - this.fCurrentDegree;
@@ -281,8 +305,8 @@ namespace RENNOTIA.Foundation.Slot {
 		public virtual int GetCurrentWedgeID(){
 			for (int a=0;a<this.pList_Wedges.Size();a++) {
 				// Returns the first matching wedge, so overlapping wedges resolve in insertion
-				// order. The needle offset is not removed here.
-				if (this.pList_Wedges.At(a).IsInZone(this.fCurrentDegree % 360)) {
+				// order. The needle offset is removed first.
+				if (this.pList_Wedges.At(a).IsInZone(((this.fCurrentDegree - this.fDegreeOffset) % 360 + 360) % 360)) {
 					return this.pList_Wedges.At(a).GetUniqueID();
 				}
 			}
@@ -290,9 +314,8 @@ namespace RENNOTIA.Foundation.Slot {
 			return -1;		
 		}
 		public int GetCurrentWedgeValue(){
-			// Uses the wedge ID as a list index. This matches only when IDs equal insertion
-			// positions, and -1 throws.
-			return this.pList_Wedges.At(GetCurrentWedgeID()).GetValue();
+			// Looks the value up by wedge ID; 0 is returned when no wedge is under the needle.
+			return GetWedgeValueAtID(GetCurrentWedgeID());
 		}
 	
 		public int GetWedgeValueAtID(int ID) {
