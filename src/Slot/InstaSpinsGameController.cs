@@ -431,6 +431,7 @@ public class InstaSpinsGameController : GameController {
         string gameName = myGame.GetType().Name;
         // One line per spin holding only the non-free-spin win, written before the per-spin
         // counters are reset.
+        Directory.CreateDirectory("C:/Temp/");
         System.IO.File.AppendAllText("C:/Temp/"+gameName+"SingleSpinResults_"+dateTimeString+".txt", totalCreditsWonForSpin+"\n");
     }
 
