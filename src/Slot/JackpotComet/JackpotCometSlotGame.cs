@@ -1582,9 +1582,13 @@ namespace RENNOTIA.Foundation.Slot.JackpotComet
             // preRespin then blocks the scatter and wild pays in SetScatterPayout for this spin.
             // It is set again on every landing event, so the count here includes only the reels
             // landed so far.
-            if ((scatterCount >= 2) && (scatterCount < 5) && (GetCurrentBonusID() != JACKPOT_COMET_BONUS_RESPIN))
+            if ((scatterCount >= 2) && (scatterCount < 5) && (GetCurrentBonusID() != JACKPOT_COMET_BONUS_RESPIN) && TORVOVANMechanicalFiveReelSlotGame.bHotHotFeatureActive)
             {
                 preRespin = true;
+            }
+            else
+            {
+                preRespin = false;
             }
 
             base.HandleReelLandedEvent(reel, row);
