@@ -303,6 +303,45 @@ public class PartAClassicGameTests : System.IDisposable
 		Assert.NotNull(Field<object>(game, "touchToStartButton"));
 	}
 
+	// Faults mended: a free-spin win counted up from the free-spin total while its ticks raise the
+	// credits, so the first tick took the credits down and the payout never ended; and a seventh
+	// bonus landing in one spin played a sound slot never made. In free spins a win of 30 times
+	// the bet per line now counts up onto the credits, and seven landings play without a throw.
+	[Fact]
+	public void KissCountsUpAFreeSpinWinOntoTheCredits()
+	{
+		CountsUpAFreeSpinWinOntoTheCredits<RENNOTIA.Foundation.Slot.Kiss.SDSlotKissGameController, RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>();
+	}
+
+	private static void CountsUpAFreeSpinWinOntoTheCredits<TController, TGame>() where TController : Component where TGame : FiveReelSlotGame
+	{
+		var game = LoadAndSpin<TController, TGame>(1);
+		System.Func<string, FieldInfo> f = name => typeof(SlotGame).Assembly.GetTypes().Where(t => t.IsAssignableFrom(typeof(TGame)))
+			.Select(t => t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)).First(x => x != null);
+		long credits = Field<long>(game, "m_iCredits");
+		long win = 30 * Field<long>(game, "m_iBetPerLine");
+		f("m_bDoingFreeSpinsValue").SetValue(game, true);
+		game.StartFreeSpinMusic();
+		f("m_i64FreeSpinWinAmount").SetValue(game, 0L);
+		f("m_bNeedToCheckPayoutStatus").SetValue(game, false);
+		Field<PhantomArrayList<WinningLineInfo>>(game, "currentWinningLines").Add(new WinningLineInfo { creditsWon = win });
+		f("m_i64CreditsToPayout").SetValue(game, win);
+		game.PlayPayingOutSound();
+		for (int i = 0; i < 300 && Field<long>(game, "m_i64CreditsToPayout") != 0; i++)
+		{
+			game.UpdatePayingOutState();
+			EngineHost.RunFrame();
+		}
+		Assert.Equal(0, Field<long>(game, "m_i64CreditsToPayout"));
+		Assert.Equal(credits + win, Field<long>(game, "m_iCredits"));
+
+		MethodInfo landing = typeof(TGame).GetMethod("CheckAndPlayBonusLandingSound", BindingFlags.Instance | BindingFlags.NonPublic);
+		for (int reel = 0; reel < 7; reel++)
+		{
+			landing.Invoke(game, new object[] { reel });
+		}
+	}
+
 	// The hot hot penny family: King of Africa loads through its controller and spins; its hot hot
 	// penny button, between spins, turns the mode on and the pays are rebuilt for it (four
 	// scatters pay 105 with the mode off, 20 with it on).

@@ -3052,7 +3052,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss {
                             // the bonuses needed. For example, with none played yet, 3 are needed,
                             // and reel 9 (1 group) stays silent.
                             this.m_nBonusTriggerSoundsPlayed -= 1;
-                            if (numGroupsForThisSide >= bonusSymbolsNeeded) {
+                            if (numGroupsForThisSide >= bonusSymbolsNeeded && this.m_nBonusTriggerSoundsPlayed < 6) {
                                 this.pSample_BonusTrigArray[this.m_nBonusTriggerSoundsPlayed].Play();
                                 this.m_nBonusTriggerSoundsPlayed += 1;
                             }
@@ -4251,12 +4251,12 @@ namespace RENNOTIA.Foundation.Slot.Kiss {
                     }
                 }
             }
-            // Records the countup start point. Free spins count from the free-spin win total, the
-            // base game from credits.
+            // Records the countup start point. Both modes count from credits, which the payout
+            // ticks raise.
             this.m_fCreditCounterStartTime = PhantomUtil.PhantomGetTimeMS();
             if (this.m_bDoingFreeSpins)
             {
-                this.m_iCreditCounterStartValue = this.m_i64FreeSpinWinAmount;
+                this.m_iCreditCounterStartValue = this.m_iCredits;
             }
             else
             {
