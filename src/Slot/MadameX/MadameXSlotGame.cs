@@ -947,7 +947,8 @@ namespace RENNOTIA.Foundation.Slot.MadameX
                 if (m_bDoingFreeSpins == false)
                 {
                     // The free-spin counts come from symbol constants: 3 symbols give 10 (the
-                    // value of MADAME_X_SYMBOL_WILD), and 4 or 5 give 15 (MADAME_X_SYMBOL_FS_GUN).
+                    // value of MADAME_X_SYMBOL_WILD), 4 give 15 (MADAME_X_SYMBOL_FS_GUN) and 5
+                    // give 20 (MADAME_X_SYMBOL_FS_WILD).
                     // Changing those constants changes the awards.
                     if (GetTotalNumberOfSymbolsOnReels(GetBonusSymbol()) == 3)
                         c.iFreeSpinCount = MADAME_X_SYMBOL_WILD;
@@ -955,7 +956,7 @@ namespace RENNOTIA.Foundation.Slot.MadameX
                         c.iFreeSpinCount = MADAME_X_SYMBOL_FS_GUN;
                     else if (GetTotalNumberOfSymbolsOnReels(GetBonusSymbol()) == 5)
                     {
-                        c.iFreeSpinCount = MADAME_X_SYMBOL_FS_GUN;
+                        c.iFreeSpinCount = MADAME_X_SYMBOL_FS_WILD;
                         // Only five bonus symbols in the base game broadcast the mega-win special
                         // event.
                         SlotEventSlotSpecialEvent slotSpecialEvent = new SlotEventSlotSpecialEvent(SlotEventSlotSpecialEvent.SpecialEvent.MEGA_WIN, 5);
