@@ -47,6 +47,25 @@ public class PartHClassicGameTests : System.IDisposable
 		Assert.True(Field<PhantomTileMap>(game, "m_pHotHotFrameFlameTilemap").GetNumFrames() >= 57);
 	}
 
+	// Fault mended: with hot hot mode on, Merlin's max bet checked the mode's surcharge at the bet
+	// per line played, not at the max bet it charges, so a max bet the credits could not pay went
+	// through. At a bet of 1 of 5, credits short of the full max bet now refuse it.
+	[Fact]
+	public void MerlinRefusesAMaxBetItsCreditsCannotPay()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.Merlin.SDSlotMerlinGameController, RENNOTIA.Foundation.Slot.Merlin.MerlinSlotGame>(exceptions);
+		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
+		EngineHost.RunFrames(3);
+		FieldInfo credits = typeof(FiveReelSlotGame).GetField("m_iCredits", BindingFlags.Instance | BindingFlags.NonPublic);
+		typeof(TORVOVANFiveByFourHhsrSlotGame).GetField("bHotHotModeActive", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, true);
+		long maxBet = 5 * (Field<int>(game, "m_iNumberOfPaylines") / 2) + 5 * 15;
+		credits.SetValue(game, maxBet - 1);
+		Assert.False(game.OkToFireMaxBet());
+		credits.SetValue(game, maxBet);
+		Assert.True(game.OkToFireMaxBet());
+	}
+
 	// The Win It Again family: Jackpot Party WIA loads with no value banked in its boxes, so a
 	// cash out goes through.
 	[Fact]

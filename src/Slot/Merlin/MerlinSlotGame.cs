@@ -189,7 +189,7 @@ namespace RENNOTIA.Foundation.Slot.Merlin {
         public override bool OkToFireMaxBet() {
             long lMaxBet = GetMaxBetPerLine() * (m_iNumberOfPaylines / 2);
             if (bHotHotModeActive) {
-                lMaxBet = lMaxBet + m_iBetPerLine * 15;
+                lMaxBet = lMaxBet + GetMaxBetPerLine() * 15;
             }
             if (!m_bDoingFreeSpins && m_CurrentBonusStack.Size() <= 0 && m_BonusQueue.Size() <= 0) {
                 if (m_bTournamentMode) {
