@@ -116,8 +116,12 @@ namespace RENNOTIA.Foundation.Slot.Modules
                 PhantomFont font_FromSheet = assetMap_AssetProvider.GetPhantomFont(jsonObject_NewSprite.getString("Sheet"), jsonObject_NewSprite.getString("Prefix"));
                 PhantomSprite font_NewSprite = PhantomSpriteFactory.CreateFontSprite(font_FromSheet, new PhantomPoint(), 1.0f, string.Empty, 1.0f);
 
-                // Add throws if two fonts share a SpriteName, even across different sequences.
-                sprites_SpritesRequiredForActionQueue.Add(jsonObject_NewSprite.getString("SpriteName"), font_NewSprite);
+                // A SpriteName that is already present is skipped, so sequences that share a font
+                // name share a single font sprite.
+                if (!sprites_SpritesRequiredForActionQueue.ContainsKey(jsonObject_NewSprite.getString("SpriteName")))
+                {
+                    sprites_SpritesRequiredForActionQueue.Add(jsonObject_NewSprite.getString("SpriteName"), font_NewSprite);
+                }
 
                 iCount++;
             }
@@ -245,10 +249,9 @@ namespace RENNOTIA.Foundation.Slot.Modules
             HydraSprite hydraSprite_SpriteToActOn = sprites_HydraSpritesRequiredForActionQueue[jsonObject_Action.getString("SpriteToActOn") + sAppendString];
             hydraSprite_SpriteToActOn.SetLoops((jsonObject_Action.getString("Loop").ToLower() == "true") ? true : false);
             float fAnimationDuration = jsonObject_Action.getFloat("FadeDuration");
-            // The asset duration is read from the key without the unique-name suffix, so that
-            // unsuffixed key must also exist.
+            // The asset duration is read from the sprite this action acts on.
             fAnimationDuration += (jsonObject_Action.getString("AddSpriteAnimationDurationToDelay").ToLower() == "true") ?
-                                  sprites_HydraSpritesRequiredForActionQueue[jsonObject_Action.getString("SpriteToActOn")].GetAssetDuration() :
+                                  hydraSprite_SpriteToActOn.GetAssetDuration() :
                                   0.0f;
             float fDelayModifier = jsonObject_Action.getFloat("DelayModifier");
 
