@@ -33,6 +33,7 @@ namespace RENNOTIA.Foundation.Slot.Modules
         public void Init()
         {
             bInterrupted = false;
+            bProcessCalls = false;
             hydraTimer_Timer.StartTimer(fDelayTime, false);
         }
 
