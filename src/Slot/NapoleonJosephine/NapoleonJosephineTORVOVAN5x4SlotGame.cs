@@ -1048,7 +1048,7 @@ namespace RENNOTIA.Foundation.Slot.NapoleonJosephine
 						// Backward lines count from reel 4 leftwards. Heads are excluded from line
 						// animation because they are shown through the expanded stack art. Wilds
 						// still animate.
-						for (int reel = 4; reel >= 4 - winningLine.winningSymbolCount; reel--)
+						for (int reel = 4; reel > 4 - winningLine.winningSymbolCount; reel--)
 						{
 							int row = SlotUtilityFunctions.GetPaylineShape(winningLine.paylineIndex, m_eSlotType).paylineIndexes[reel];
 							int symbol = slotReels[reel].GetReelSymbol(row);
@@ -2059,10 +2059,10 @@ namespace RENNOTIA.Foundation.Slot.NapoleonJosephine
 					}
 					else
 					{
-						if( !SymbolAnimatesOnSecondLayer( slotReels[a].slotSymbolTypes[b] ) )
+						if( !SymbolAnimatesOnSecondLayer( m_SavedReels[a].slotSymbolTypes[b] ) )
 						{
 							DrawUtils.SetClipRect( SlotUtilityFunctions.GetSlotReelsClipRect(m_eSlotType) );
-							animatingSymbols[slotReels[a].slotSymbolTypes[b]].DrawMid(fSymX, fSymY, false, transform);
+							animatingSymbols[m_SavedReels[a].slotSymbolTypes[b]].DrawMid(fSymX, fSymY, false, transform);
 							DrawUtils.UnSetClipRect();
 						}
 					}
@@ -2117,10 +2117,10 @@ namespace RENNOTIA.Foundation.Slot.NapoleonJosephine
 					}
 					else
 					{
-						if( SymbolAnimatesOnSecondLayer( slotReels[a].slotSymbolTypes[b] ) )
+						if( SymbolAnimatesOnSecondLayer( m_SavedReels[a].slotSymbolTypes[b] ) )
 						{
 							DrawUtils.SetClipRect( SlotUtilityFunctions.GetSlotReelsClipRect(m_eSlotType) );
-							animatingSymbols[slotReels[a].slotSymbolTypes[b]].DrawMid(fSymX, fSymY, false, transform);
+							animatingSymbols[m_SavedReels[a].slotSymbolTypes[b]].DrawMid(fSymX, fSymY, false, transform);
 							DrawUtils.UnSetClipRect();
 						}
 					}
