@@ -510,9 +510,8 @@ namespace RENNOTIA.Foundation.Slot.NordicSpirit
 
             animatingSymbols[NORDIC_SPIRIT_SYMBOL_WILD].SetPhantomTileMap(pTileMap_Symbols[NORDIC_SPIRIT_SYMBOL_WILD], pTileMap_WildAnim);
 
-            // On focus, the bonus static map is set to the wild symbol map, not the bonus landing
-            // map used at first init.
-            animatingSymbols[NORDIC_SPIRIT_SYMBOL_BONUS].SetPhantomTileMap(pTileMap_Symbols[NORDIC_SPIRIT_SYMBOL_WILD],
+            // On focus, the bonus static map is set to the bonus landing map used at first init.
+            animatingSymbols[NORDIC_SPIRIT_SYMBOL_BONUS].SetPhantomTileMap(pTileMap_BonusLandingAnim,
             pTileMap_BonusAnim);
         }
 
