@@ -23,6 +23,9 @@ namespace RENNOTIA.Foundation.Slot
 			// List of groups of combos we will evaluate/match against with given combination
 			PhantomArrayList<PhantomScatterComboSet> pListScatterSets = new PhantomArrayList<PhantomScatterComboSet>();
 			
+			// Index in lines of the info entry for each combo kept by the last scatter evaluation
+			PhantomArrayList<int> pScatterLineIndices = new PhantomArrayList<int>();
+			
 			// Screen of symbols to be evaluated
 			public PhantomScreen pScreen = new PhantomScreen();
 			
@@ -150,6 +153,7 @@ namespace RENNOTIA.Foundation.Slot
 				//Build our return information . . 
 				PhantomArrayList<PhantomScatterCombo> retList = new PhantomArrayList<PhantomScatterCombo>();
 				retList.Clear();
+				this.pScatterLineIndices.Clear();
 				
 				// run through all my scatter group sets and find the scatter combo for each set . .
 				for( int i = 0; i < this.pListScatterSets.Size(); ++i )
@@ -164,6 +168,7 @@ namespace RENNOTIA.Foundation.Slot
 					if( !pCombo.IsNull() )
 					{
 						retList.Add( pCombo );	
+						this.pScatterLineIndices.Add( lines.Size() - 1 );
 					}
 				}
 				
@@ -177,11 +182,11 @@ namespace RENNOTIA.Foundation.Slot
 				for( int iCnt = 0; iCnt < combos.Size(); ++iCnt )
 				{
 					PhantomScatterCombo combo = combos[iCnt];
-					// Pairs the n-th kept combo with the n-th info; this lines up only while no
-					// earlier scatter set returned a null combo, because nulls are dropped from
-					// combos but not from lines.
-					inLines[iCnt].AddWinningSymbol( combo.GetSymbolForScatterCombo().GetSymbolImageIndex() );
-					inLines[iCnt].creditsWon = combo.GetPayoutValue();
+					// Pairs each kept combo with the info entry of the scatter set that produced it,
+					// since nulls are dropped from combos but not from lines.
+					int iLine = this.pScatterLineIndices[iCnt];
+					inLines[iLine].AddWinningSymbol( combo.GetSymbolForScatterCombo().GetSymbolImageIndex() );
+					inLines[iLine].creditsWon = combo.GetPayoutValue();
 				}
 				return inLines;
 			}
