@@ -455,13 +455,13 @@ namespace RENNOTIA.Foundation.Slot
 		public void AddSymbolPay (int symbol, int pay1, int pay2, int pay3, int pay4, int pay5)
 		{
 		
-			// This overload always replaces the row with a new five-entry array, whatever
-			// m_iNumberOfReels is. Pays for reels at or beyond m_iNumberOfReels stay 0, so with 3
-			// reels, pay4 and pay5 are dropped.
+			// This overload always replaces the row with a new array of at least five entries,
+			// or m_iNumberOfReels entries if that is larger. Pays for reels at or beyond
+			// m_iNumberOfReels stay 0, so with 3 reels, pay4 and pay5 are dropped.
 			if( symbol > -1 && symbol < symbolPays.Length ) 
 			{
 				// reset the pay index
-				symbolPays [symbol] = new int[5];
+				symbolPays [symbol] = new int[Math.Max(5, m_iNumberOfReels)];
 				
 				//assume 5 reels
 				if (m_iNumberOfReels > 0)
@@ -499,7 +499,7 @@ namespace RENNOTIA.Foundation.Slot
 
 			// Unlike the five-pay overload, this writes into the existing row. That row must
 			// already be at least paysForSymbol.Length long (m_iNumberOfReels after InitMathVars,
-			// or 5 after the other overload), or an IndexOutOfRangeException is thrown. Entries
+			// or at least 5 after the other overload), or an IndexOutOfRangeException is thrown. Entries
 			// past paysForSymbol.Length keep their old values.
 			if( symbol > -1 && symbol < symbolPays.Length ) 
 			{
