@@ -9,8 +9,8 @@ public class PhantomMathModelEnums
 {
    /// <summary>
    /// Symbol ids are used directly as indexes into each evaluator state's child table, so they must
-   /// stay small, dense and non-negative. The payline state machine also treats id 0 in a combo as
-   /// the slot that accepts any symbol.
+   /// stay small, dense and non-negative. The payline state machine finds the slot in a combo that
+   /// accepts any symbol by IsTheAnySymbol, not by id.
    /// </summary>
    public const int SYMBOL_WILD = 0;
    public const int SYMBOL_WILD_MULT = 1;
@@ -659,8 +659,8 @@ public class PhantomPayoutEvaluatorState
       {
          PhantomMathSymbol symbol = this.pListPossibleMatches[i].GetSymbol( this.reel );
          // A combo survives if the drawn symbol matches its symbol on this reel, counting wilds,
-         // or if its symbol here is id 0, which accepts anything.
-         if ( childSymbol.Matches( symbol ) || symbol.Equals( 0 ) )
+         // or if its symbol here is the any-symbol placeholder, which accepts anything.
+         if ( childSymbol.Matches( symbol ) || symbol.IsTheAnySymbol() )
          {
             newState.AddMatch( this.pListPossibleMatches[i] );
          }
