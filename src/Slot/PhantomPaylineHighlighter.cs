@@ -165,9 +165,16 @@ namespace RENNOTIA.Foundation.Slot
             var paylines = FreeSpinsMode ? FreeSpinPaylines : Paylines;
             PhantomQuadArrayMeshRenderable current = null;
             Dictionary<int, PhantomQuadArrayMeshRenderable> lines;
-            // Same payline and count as the mesh already shown: keep it and leave the pulse
-            // running.
-            if (paylines.TryGetValue(payline, out lines) && lines.TryGetValue(symbolCount, out current) && current == Current)
+            // Inner key holds the count in the low bits and the skipped reels as high bits.
+            var cacheKey = symbolCount;
+            for (var i = 0; i < symbolCount; i++)
+            {
+                if (bSkipSymbol[i])
+                    cacheKey |= 1 << (16 + i);
+            }
+            // Same payline, count and skipped reels as the mesh already shown: keep it and leave
+            // the pulse running.
+            if (paylines.TryGetValue(payline, out lines) && lines.TryGetValue(cacheKey, out current) && current == Current)
             {
                 return;
             }
@@ -277,14 +284,14 @@ namespace RENNOTIA.Foundation.Slot
                 );
 
             Dictionary<int, PhantomQuadArrayMeshRenderable> symbolCountDict = null;
-            // One inner dictionary per payline, keyed by winning symbol count; Add throws if this
-            // pair is already cached, which the early returns above prevent.
+            // One inner dictionary per payline, keyed by winning symbol count and skipped reels;
+            // Add throws if this pair is already cached, which the early returns above prevent.
             if (!paylines.TryGetValue(CurrentPayline, out symbolCountDict))
             {
                 symbolCountDict = new Dictionary<int, PhantomQuadArrayMeshRenderable>();
                 paylines.Add(CurrentPayline, symbolCountDict);
             }
-            symbolCountDict.Add(WinningSymbolCount, Current);
+            symbolCountDict.Add(cacheKey, Current);
         }
 
         public virtual void CreateScatterHighlight(int[,] reelPositions)
