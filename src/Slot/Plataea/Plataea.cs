@@ -937,7 +937,7 @@ namespace RENNOTIA.Foundation.Slot.Plataea
 			// Once the timer is done, the free-spin teardown runs: it reloads the base reel
 			// strips, restores the saved reel positions and zeroes the pending payout. The state
 			// then moves to EXIT_TRANSITION.
-			if(timerExitFs.IsDone())
+			if(leavingFreeSpinState == LeavingFreeSpinsEnum.START_TRANSITION && timerExitFs.IsDone())
 			{
 				AdjustFreeSpinStats();
 				SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsEnded(m_i64FreeSpinWinAmount, (int)m_eCurrentDenomination, bDreamWorld, m_iLastFreeSpinsID));
@@ -1874,9 +1874,9 @@ namespace RENNOTIA.Foundation.Slot.Plataea
 		{
 			base.InitAnimatingTileMapsOnFocus();
 
-			// After focus returns, each entry is rebound to its tilemaps in the base-mode layout.
+			// After focus returns, each entry is rebound to the tilemaps of its current layout.
 			animatingSymbols[0].SetPhantomTileMap(m_pStaticSymbolTilemap,m_pSymbolAnimsTileMap);
-			animatingSymbols[1].SetPhantomTileMap(m_pStaticSymbolTilemap,(PhantomTileMap)null);
+			animatingSymbols[1].SetPhantomTileMap(m_pStaticSymbolTilemap,m_pSymbolAnimsTileMap);
 			animatingSymbols[2].SetPhantomTileMap(m_pStaticSymbolTilemap,(PhantomTileMap)null);
 			animatingSymbols[3].SetPhantomTileMap(m_pStaticSymbolTilemap,(PhantomTileMap)null);
 			animatingSymbols[4].SetPhantomTileMap(m_pStaticSymbolTilemap,(PhantomTileMap)null);
@@ -1887,6 +1887,13 @@ namespace RENNOTIA.Foundation.Slot.Plataea
 			animatingSymbols[9].SetPhantomTileMap(m_pStaticSymbolTilemap,(PhantomTileMap)null);
 			animatingSymbols[SYMBOL_D1_CUP].SetPhantomTileMap(m_pStaticSymbolTilemap,(PhantomTileMap)null);
 			animatingSymbols[11].SetPhantomTileMap(m_pStaticSymbolTilemap,(PhantomTileMap)null);
+			if (bHotHotModeActive)
+			{
+				for (int i = SYMBOL_FIRST; i <= SYMBOL_LAST; i++)
+				{
+					animatingSymbols[i].SetPhantomTileMap(m_pStaticHHSymbolTilemap, i <= SYMBOL_BONUS_SPINS ? m_pSymbolAnimsTileMap : (PhantomTileMap)null);
+				}
+			}
 
 			// FS SYMS
 			animatingSymbols[SYMBOL_FS_WILD_LOGO].SetPhantomTileMap(m_pStaticFSSymbolTilemap,m_pSymbolAnimsTileMap);
