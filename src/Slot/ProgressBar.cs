@@ -109,8 +109,8 @@ namespace RENNOTIA.Foundation.Slot
             }
             else if(pList_ProgressBarGraphics.At(iStyleOfBar).Size() - 1 < iIdentifier)    //- Make sure we have enough entries in the list
             {
-                // Adds iIdentifier - 1 blanks no matter how long the list already is.
-                for(iCount = 0; iCount < iIdentifier - 1; iCount++)
+                // Adds blanks until the list holds iIdentifier entries.
+                for(iCount = pList_ProgressBarGraphics.At(iStyleOfBar).Size(); iCount < iIdentifier; iCount++)
                 {
                     pList_ProgressBarGraphics.At(iStyleOfBar).Add(new PhantomSprite());
                 }
@@ -171,17 +171,17 @@ namespace RENNOTIA.Foundation.Slot
         {
             float fPercentToFill = fPercent - fCurrentPercentVisible;
 
-            // Adds the full fPercent, not the fPercentToFill difference used for the size below.
-            fCurrentPercentVisible += fPercent;
+            // Stores the target fPercent; the fPercentToFill difference is used for the size below.
+            fCurrentPercentVisible = fPercent;
 
             if (bDisplaysVertically)
             {
-                float fHeightToAdd = pRect_Master_ClipRect.w / fPercentToFill;
+                float fHeightToAdd = pRect_Master_ClipRect.h * fPercentToFill;
                 pRect_ActiveClipRect = new PhantomRect(pRect_ActiveClipRect.x, pRect_ActiveClipRect.y, pRect_ActiveClipRect.w, pRect_ActiveClipRect.h + fHeightToAdd);
             }
             else
             {
-                float fWidthToAdd = pRect_Master_ClipRect.w / fPercentToFill;
+                float fWidthToAdd = pRect_Master_ClipRect.w * fPercentToFill;
                 pRect_ActiveClipRect = new PhantomRect(pRect_ActiveClipRect.x, pRect_ActiveClipRect.y, pRect_ActiveClipRect.w + fWidthToAdd, pRect_ActiveClipRect.h);
             }
         }
@@ -198,9 +198,9 @@ namespace RENNOTIA.Foundation.Slot
 
                 if (bFillAscendingOrLeftToRight)
                 {
-                    // Ascending fill moves the top edge up by the same amount the height grows, so
-                    // the bottom edge stays where it was.
-                    pRect_ActiveClipRect.y -= fHeight;
+                    // Ascending fill keeps the bottom edge on the master's bottom and moves the top
+                    // edge up as the height grows.
+                    pRect_ActiveClipRect.y = pRect_Master_ClipRect.y + pRect_Master_ClipRect.h - pRect_ActiveClipRect.h - fHeight;
                 }
 
                 pRect_ActiveClipRect.h += fHeight;
@@ -210,8 +210,9 @@ namespace RENNOTIA.Foundation.Slot
                 float fWidth = iNumberOfSlicesToIncrement * fWidthPerSlice;
                 if (!bFillAscendingOrLeftToRight)
                 {
-                    // Negative width shrinks the rect from its right side and does not move x.
-                    fWidth = -fWidth;
+                    // Right-to-left fill keeps the right edge on the master's right and moves x left
+                    // as the width grows.
+                    pRect_ActiveClipRect.x = pRect_Master_ClipRect.x + pRect_Master_ClipRect.w - pRect_ActiveClipRect.w - fWidth;
                 }
 
                 pRect_ActiveClipRect.w += fWidth;
@@ -264,6 +265,7 @@ namespace RENNOTIA.Foundation.Slot
             else
             {
                 pRect_ActiveClipRect.w = 0;
+                pRect_ActiveClipRect.x = pRect_Master_ClipRect.x;
             }
         }
 
