@@ -272,7 +272,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
             m_pRRDMessageFont.AddCharacter('w', new PhantomRect(0.6636F, 0.000000F, 0.0166F, 0.9219F));
             m_pRRDMessageFont.AddCharacter('x', new PhantomRect(0.6802F, 0.000000F, 0.0122F, 0.9219F));
             m_pRRDMessageFont.AddCharacter('y', new PhantomRect(0.6924F, 0.000000F, 0.0127F, 0.9219F));
-            m_pRRDMessageFont.AddCharacter('z', new PhantomRect(0.7051F, 0.000000F, 0.1572F, 0.9219F));
+            m_pRRDMessageFont.AddCharacter('z', new PhantomRect(0.7051F, 0.000000F, 0.0107F, 0.9219F));
             //Want it Opposite alphabetical draw order for this, Z first, space last!.
             m_pRRDMessageFont.SetOverlap(2, 0);
 
