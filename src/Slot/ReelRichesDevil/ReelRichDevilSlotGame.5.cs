@@ -664,7 +664,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil {
 							// through this row on reel i. It plays tiles 12 to 45, then hides
 							// after 33 frames. The rrdwild sound plays only once per
 							// wildSoundPlayed reset.
-							if(currentWinningLines[m_iCurrentWinningLineIndex].paylineIndex != -1 && SlotUtilityFunctions.GetPaylineShape(currentWinningLines[m_iCurrentWinningLineIndex].paylineIndex, m_eSlotType).paylineIndexes[i] == j && currentWinningLines[m_iCurrentWinningLineIndex].winningSymbolCount >= i) {
+							if(currentWinningLines[m_iCurrentWinningLineIndex].paylineIndex != -1 && SlotUtilityFunctions.GetPaylineShape(currentWinningLines[m_iCurrentWinningLineIndex].paylineIndex, m_eSlotType).paylineIndexes[i] == j && currentWinningLines[m_iCurrentWinningLineIndex].winningSymbolCount > i) {
 								SpecialOverlay[GetRRDReel(i,j)].ClearActionsQueue();
 								SpecialOverlay[GetRRDReel(i,j)].SetFadeLevel(1f);
 								SpecialOverlay[GetRRDReel(i,j)].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 12, 45, 16f);
