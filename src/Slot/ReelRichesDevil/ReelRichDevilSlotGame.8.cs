@@ -274,8 +274,8 @@ public partial class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame
 									multPick.Play();
 									// doubleRevealed is never set true in this branch. Only a
 									// doubler left pending from an earlier pick doubles a tile
-									// here, and that flag is not cleared, so every credit tile in
-									// this pass is doubled.
+									// here, and that flag is cleared once it has doubled one
+									// credit tile in this pass.
 									bool doubleRevealed = false;
 									for (j = 0; j < 6; j++)
 									{
@@ -292,6 +292,7 @@ public partial class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame
 												m_i64BonusWinAmount += m_iEmeraldPrizeValue[j] * m_iBetPerLine * m_iPaylinesBetCount;
 												if (doubleRevealed || m_bDoingBonusDoublePick)
 												{
+													m_bDoingBonusDoublePick = false;
 													m_i64BonusWinAmount += m_iEmeraldPrizeValue[j] * m_iBetPerLine * m_iPaylinesBetCount;
 													m_pBonusPrizeEmeraldSprite[j].QueueChangeText(revealTime + 1125f, PhantomSlotUtil.GetCreditsString((int)((float)m_iEmeraldPrizeValue[j] * 2f * (float)m_iBetPerLine * (float)m_iPaylinesBetCount), m_eCurrentDenomination, !CONFIG_usingCredits, abreviate: false, CONFIG_usingCredits, (float)m_iBetPerLine));
 												}
@@ -463,6 +464,7 @@ public partial class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame
 												m_i64BonusWinAmount += m_iRubyPrizeValue[j] * m_iBetPerLine * m_iPaylinesBetCount;
 												if (doubleRevealed || m_bDoingBonusDoublePick)
 												{
+													m_bDoingBonusDoublePick = false;
 													m_i64BonusWinAmount += m_iRubyPrizeValue[j] * m_iBetPerLine * m_iPaylinesBetCount;
 													m_pBonusPrizeRubySprite[j].QueueChangeText(revealTime + 1125f, PhantomSlotUtil.GetCreditsString(m_iRubyPrizeValue[j] * 2 * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !CONFIG_usingCredits, abreviate: false, CONFIG_usingCredits, (float)m_iBetPerLine));
 												}
@@ -614,6 +616,7 @@ public partial class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame
 												m_i64BonusWinAmount += m_iSapphirePrizeValue[j] * m_iBetPerLine * m_iPaylinesBetCount;
 												if (doubleRevealed || m_bDoingBonusDoublePick)
 												{
+													m_bDoingBonusDoublePick = false;
 													m_i64BonusWinAmount += m_iSapphirePrizeValue[j] * m_iBetPerLine * m_iPaylinesBetCount;
 													m_pBonusPrizeSapphireSprite[j].QueueChangeText(revealTime + 1125f, PhantomSlotUtil.GetCreditsString(m_iSapphirePrizeValue[j] * 2 * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !CONFIG_usingCredits, abreviate: false, CONFIG_usingCredits, (float)m_iBetPerLine));
 												}
@@ -774,6 +777,7 @@ public partial class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame
 									m_i64BonusWinAmount += m_iDiamondPrizeValue[j] * m_iBetPerLine * m_iPaylinesBetCount;
 									if (doubleRevealed || m_bDoingBonusDoublePick)
 									{
+										m_bDoingBonusDoublePick = false;
 										m_i64BonusWinAmount += m_iDiamondPrizeValue[j] * m_iBetPerLine * m_iPaylinesBetCount;
 										m_pBonusPrizeDiamondSprite[j].QueueChangeText(revealTime + 1125f, PhantomSlotUtil.GetCreditsString(m_iDiamondPrizeValue[j] * 2 * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !CONFIG_usingCredits, abreviate: false, CONFIG_usingCredits, (float)m_iBetPerLine));
 									}
