@@ -177,6 +177,26 @@ public class PartAClassicGameTests : System.IDisposable
 		Assert.Equal(0, ranks[6]);
 		Assert.Equal(4, SlotUtilityFunctions.GetSlotRowCount(game.GetSlotType()));
 	}
+
+	// Fault mended: Rome and Egypt paid five wilds a flat 250 or 500 whatever the bet per line.
+	// A line of five wilds pays twice as much at 2 a line as at 1.
+	[Fact]
+	public void RomeAndEgyptPaysFiveWildsTimesTheBetPerLine()
+	{
+		var game = LoadAndSpin<RENNOTIA.Foundation.Slot.RomeAndEgypt.SDSlotRomeAndEgyptGameController, RENNOTIA.Foundation.Slot.RomeAndEgypt.RomeAndEgyptSlotGame>();
+		PhantomArrayList<int> wilds = PhantomArrayList<int>.Repeated(game.GetWildSymbol(), 5);
+		PhantomArrayList<WinningLineInfo> lines = Field<PhantomArrayList<WinningLineInfo>>(game, "currentWinningLines");
+		FieldInfo bet = typeof(SlotGame).GetField("m_iBetPerLine", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		bet.SetValue(game, 1L);
+		game.SetPaylinePayout(wilds, 0);
+		long atOne = lines.Last().creditsWon;
+		bet.SetValue(game, 2L);
+		game.SetPaylinePayout(wilds, 0);
+
+		Assert.True(atOne > 0);
+		Assert.Equal(2 * atOne, lines.Last().creditsWon);
+	}
 	// Faults mended: the five-reel base did not close a pay table on CLOSE_PAYCHARTS (the action
 	// the games' return buttons fire) and updated a Wi-line paychart no classic game makes; the
 	// family base drew no help page, nor made its pages from the page textures a game loads.

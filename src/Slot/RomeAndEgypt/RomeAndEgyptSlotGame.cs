@@ -1448,17 +1448,17 @@ namespace RENNOTIA.Foundation.Slot.RomeAndEgypt
                         winLine.AddWinningSymbol(ROME_AND_EGYPT_SYMBOL_CLEOPATRA_MIDDLE);
                     }
 
-                    // Five wilds pay a flat 250 when both characters are visible and 500
-                    // otherwise. This replaces the table value computed above.
+                    // Five wilds pay 250 times the bet per line when both characters are visible
+                    // and 500 times it otherwise. This replaces the table value computed above.
                     if (wildCount == 5)
                     {
                         if (hasCaesar && hasCleopatra)
                         {
-                            wildPay = 250;
+                            wildPay = 250 * m_iBetPerLine;
                         }
                         else
                         {
-                            wildPay = 500;
+                            wildPay = 500 * m_iBetPerLine;
                         }
                     }
 
