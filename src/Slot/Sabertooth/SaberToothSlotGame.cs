@@ -2438,14 +2438,14 @@ public override bool SymbolIsWild(int symbolType)
 							{
 								//same as before but with wild stopped at the top
 								slotReels[n].SetSymbolType(0, GetWildSymbol());
-								for(int i = 0; i <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType) + 1; i++)
+								for(int i = SlotUtilityFunctions.GetSlotRowCount(m_eSlotType) + 1; i >= 0; i--)
 								{
 									if(GetSymbolImageIndex(n,i) == GetWildSymbol())
 									{
 										m_pWildOverlaySprite[n,i].SetCurrentTile(GetSymbolTileNumber(GetWildSymbol()));
 										m_pWildOverlaySprite[n,i].SetFadeLevel(1.0f);
 										m_pWildOverlaySprite[n,i].QueueMove(PhantomUtil.PhantomGetTimeMS(), SlotUtilityFunctions.GetSymbolMidPosition(n,i+1,m_eSlotType), 100.0f);
-										if(i <= 4 && i >= 1)
+										if(i <= 3 && i >= 0)
 										{
 											slotReels[n].SetSymbolType(i + 1, GetWildSymbol());
 										}
@@ -2456,7 +2456,7 @@ public override bool SymbolIsWild(int symbolType)
 										m_pWildOverlaySprite[n,i].SetCurrentTile(GetSymbolTileNumber(GetSymbolImageIndex(n,i)));
 										m_pWildOverlaySprite[n,i].SetFadeLevel(1.0f);
 										m_pWildOverlaySprite[n,i].QueueMove(PhantomUtil.PhantomGetTimeMS(), SlotUtilityFunctions.GetSymbolMidPosition(n,i+1,m_eSlotType), 100.0f);
-										if(i <= 4 && i >= 1)
+										if(i <= 3 && i >= 0)
 										{
 											slotReels[n].SetSymbolType(i + 1, GetSymbolImageIndex(n,i));
 										}
