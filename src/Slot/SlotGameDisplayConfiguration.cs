@@ -125,19 +125,19 @@ namespace RENNOTIA.Foundation.Slot {
 		public virtual PhantomRect GetReelClipRect(int reel) {
 	        int visibleRowCount = GetVisibleRowCount(reel);
 			
-	        // Corners are taken from reel 0 and reel 4, which assumes five reels. The rows are
+	        // Corners are taken from the given reel's first and last visible rows. The rows are
 	        // 1-based.
-	        PhantomPoint upperMostCornerPos = GetSymbolMidPosition(0,1);
-			PhantomPoint lowerMostCornerPos = GetSymbolMidPosition(4, visibleRowCount);
+	        PhantomPoint upperMostCornerPos = GetSymbolMidPosition(reel,1);
+			PhantomPoint lowerMostCornerPos = GetSymbolMidPosition(reel, visibleRowCount);
 			
 	        upperMostCornerPos.x -= GetSymbolWidth()/2.0f;
 	        upperMostCornerPos.y -= GetSymbolHeight()/2.0f;
 	        lowerMostCornerPos.x += GetSymbolWidth()/2.0f;
 	        lowerMostCornerPos.y += GetSymbolHeight()/2.0f;
 
-			// Returns one symbol's size at the top-left. The lower corner computed above is not
-			// used in this result.
-			PhantomRect retRect = new PhantomRect(upperMostCornerPos.x, upperMostCornerPos.y , GetSymbolWidth(), GetSymbolHeight());
+			// Spans from the top-left of the reel's first visible symbol to the bottom-right of
+			// its last one.
+			PhantomRect retRect = new PhantomRect(upperMostCornerPos.x, upperMostCornerPos.y , lowerMostCornerPos.x-upperMostCornerPos.x, lowerMostCornerPos.y-upperMostCornerPos.y);
 
 	        return retRect;
 	    }
