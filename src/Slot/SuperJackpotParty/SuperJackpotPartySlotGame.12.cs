@@ -268,10 +268,10 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 					// goes 4 to 0.
 					if(b_loop)
 						i_currentFrame = i_currentFrame%pal_frames.Size();
-					else if(i_currentFrame == pal_frames.Size()-1)
+					else if(i_currentFrame >= i_endFrame)
 					{
-						// Without looping, the animation stops one step before the end of the list
-						// and jumps to i_endFrame.
+						// Without looping, the animation stops once it reaches or passes i_endFrame
+						// and rests on i_endFrame.
 						i_currentFrame = i_endFrame;
 						StopAnimation();
 					}
@@ -351,11 +351,12 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			}
 		
 			/// <summary>
-			/// Only the frame list is replaced; the draw point list is kept as it is.
+			/// Both the frame list and the draw point list are replaced, so they stay paired.
 			/// </summary>
 			public void Clear()
 			{
 				pal_frames = new PhantomArrayList<PhantomTexture>();
+				pal_drawPoints = new PhantomArrayList<PhantomPoint>();
 			}
 		
 			/// <summary>
