@@ -94,6 +94,20 @@ public class PartHClassicGameTests : System.IDisposable
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
 
+	// Fault mended: Super Jackpot Party's intro animation took frames 9 to 11 from a second sheet
+	// its tile map never holds, so drawing them threw. Every frame of it draws.
+	[Fact]
+	public void SuperJackpotPartyDrawsEveryFrameOfItsIntro()
+	{
+		var game = Load<RENNOTIA.Foundation.Slot.SuperJackpotParty.SDSlotSuperJackpotPartyGameController, RENNOTIA.Foundation.Slot.SuperJackpotParty.SuperJackpotPartySlotGame>(new List<string>());
+		PhantomTileMap intro = Field<PhantomTileMap>(game, "ptmIntroAnim");
+		Assert.Equal(14, intro.GetNumFrames());
+		for (int frame = 0; frame < intro.GetNumFrames(); frame++)
+		{
+			intro.DrawMid(frame, 0.5f, 0.5f);
+		}
+	}
+
 	// The wrap-around family: Eye of the Dragon's own symbol layer calls its base, which reaches
 	// the family's layer; that one draws through the five reel base instead of calling the game's
 	// layer again (an endless recursion before).

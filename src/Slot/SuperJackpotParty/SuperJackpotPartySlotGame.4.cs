@@ -190,7 +190,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
             this.ptmGetWapBoardAnim.ResetTexture(17, new PhantomRect(0.7753906f, 0.0009765625f, 0.15039062f, 0.24902344f), new PhantomPoint(0f, 0.06388889f), new PhantomPoint(0.1203125f, 0.35416666f), 0);
             this.ptmGetWapBoardAnim.ResetTexture(18, new PhantomRect(0.7753906f, 0.0009765625f, 0.15039062f, 0.24902344f), new PhantomPoint(0f, 0.06388889f), new PhantomPoint(0.1203125f, 0.35416666f), 0);
             // Frames 8 to 13 share one 270×199 px size and offset, with only the sheet position
-            // and the texture index changing. Frames 9 to 11 pass texture index 1.
+            // changing. All of them are cut from the one sheet, texture index 0.
             this.ptmIntroAnim = new PhantomTileMap(this.textureIntroAnim_000, 0.3125f, 0.41666666f, 400f, 300f, 2, 3, 1, 1024f, 1024f);
             this.ptmIntroAnim.ResetTexture(0, new PhantomRect(0.0009765625f, 0.0009765625f, 0.07519531f, 0.1875f), new PhantomPoint(0f, 0.15138888f), new PhantomPoint(0.06015625f, 0.26666668f), 0);
             this.ptmIntroAnim.ResetTexture(1, new PhantomRect(0.21289062f, 0.2783203f, 0.13964844f, 0.24023438f), new PhantomPoint(0f, 0.07638889f), new PhantomPoint(0.11171875f, 0.34166667f), 0);
@@ -201,9 +201,9 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
             this.ptmIntroAnim.ResetTexture(6, new PhantomRect(0.22949219f, 0.55566406f, 0.19921875f, 0.25097656f), new PhantomPoint(0f, 0.06111111f), new PhantomPoint(0.159375f, 0.35694444f), 0);
             this.ptmIntroAnim.ResetTexture(7, new PhantomRect(0.4296875f, 0.55566406f, 0.19824219f, 0.29492188f), new PhantomPoint(0.0046875f, 0f), new PhantomPoint(0.15859374f, 0.41944444f), 0);
             this.ptmIntroAnim.ResetTexture(8, new PhantomRect(0.62890625f, 0.55566406f, 0.2109375f, 0.2763672f), new PhantomPoint(0f, 0.025f), new PhantomPoint(0.16875f, 0.39305556f), 0);
-            this.ptmIntroAnim.ResetTexture(9, new PhantomRect(0.07714844f, 0.0009765625f, 0.2109375f, 0.2763672f), new PhantomPoint(0f, 0.025f), new PhantomPoint(0.16875f, 0.39305556f), 1);
-            this.ptmIntroAnim.ResetTexture(10, new PhantomRect(0.2890625f, 0.0009765625f, 0.2109375f, 0.2763672f), new PhantomPoint(0f, 0.025f), new PhantomPoint(0.16875f, 0.39305556f), 1);
-            this.ptmIntroAnim.ResetTexture(11, new PhantomRect(0.50097656f, 0.0009765625f, 0.2109375f, 0.2763672f), new PhantomPoint(0f, 0.025f), new PhantomPoint(0.16875f, 0.39305556f), 1);
+            this.ptmIntroAnim.ResetTexture(9, new PhantomRect(0.07714844f, 0.0009765625f, 0.2109375f, 0.2763672f), new PhantomPoint(0f, 0.025f), new PhantomPoint(0.16875f, 0.39305556f), 0);
+            this.ptmIntroAnim.ResetTexture(10, new PhantomRect(0.2890625f, 0.0009765625f, 0.2109375f, 0.2763672f), new PhantomPoint(0f, 0.025f), new PhantomPoint(0.16875f, 0.39305556f), 0);
+            this.ptmIntroAnim.ResetTexture(11, new PhantomRect(0.50097656f, 0.0009765625f, 0.2109375f, 0.2763672f), new PhantomPoint(0f, 0.025f), new PhantomPoint(0.16875f, 0.39305556f), 0);
             this.ptmIntroAnim.ResetTexture(WHACK_STATE_SELECTING, new PhantomRect(0.7128906f, 0.0009765625f, 0.2109375f, 0.2763672f), new PhantomPoint(0f, 0.025f), new PhantomPoint(0.16875f, 0.39305556f), 0);
             this.ptmIntroAnim.ResetTexture(WHACK_STATE_TRANS_OUT, new PhantomRect(0.0009765625f, 0.2783203f, 0.2109375f, 0.2763672f), new PhantomPoint(0f, 0.025f), new PhantomPoint(0.16875f, 0.39305556f), 0);
             // Another 1024×512 sheet, so vertical positions step in units of 1/512.
