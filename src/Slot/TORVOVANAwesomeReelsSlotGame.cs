@@ -1664,19 +1664,21 @@ public abstract class TORVOVANAwesomeReelsSlotGame : TORVOVANFiveReelSlotGame
 // Big Wins
 public override void BigWinHelperMethod()
 {
+    bool bBigWin = false;
     // play the big win animation, if necessary
     if (GetTotalWinAmount() >= (GetSuperBigWinThreshold() * m_iBetPerLine * m_iPaylinesBetCount))
     {
         m_iBigWinTracker = BIG_WIN_SUPER;
+        bBigWin = true;
     }
 	else if (GetTotalWinAmount() >= (GetBigWinThreshold() * m_iBetPerLine * m_iPaylinesBetCount))
     {
         m_iBigWinTracker = BIG_WIN_STANDARD;
+        bBigWin = true;
     }
 
-    // m_iBigWinTracker starts at 0 and is only set here, so this check passes even when neither
-    // threshold is met. It also keeps its last tier between calls.
-    if (m_iBigWinTracker >= 0)
+    // The banner only plays when one of the thresholds above is met on this call.
+    if (bBigWin)
     {
         PlayBigWinAnimation();
         bShowingBigWin = true;
