@@ -668,11 +668,10 @@ namespace RENNOTIA.Foundation.Slot
 
 		public override void FireAction(SlotActions action)
 		{
-			// Both wagers count every payline at full line cost, unlike the halved count used in
-			// UpdateGame and DoMaxBet. They are only used to decide whether to broadcast
-			// insufficient funds.
-			long iTotalWager = GetMaxBetPerLine()*m_iNumberOfPaylines;
-			long iCurrentWager = m_iBetPerLine*m_iNumberOfPaylines;
+			// Both wagers use the halved payline count, as in UpdateGame and DoMaxBet. They are
+			// only used to decide whether to broadcast insufficient funds.
+			long iTotalWager = GetMaxBetPerLine()*(m_iNumberOfPaylines / 2L);
+			long iCurrentWager = m_iBetPerLine*(m_iNumberOfPaylines / 2L);
 
 
 			if (bHotHotModeActive)
