@@ -1662,6 +1662,11 @@ namespace RENNOTIA.Foundation.Slot
 							
 							AddBonusToQueue(bonus, GetRelevantTaskQueue());					
 						}
+						else
+						{
+							// no retrigger, so the scatter payout happens at the end of this one.
+							m_CurrentBonusStack.Last().bAddScatterPayoutsEvent = true;
+						}
 					}
 					else
 					{
