@@ -1601,11 +1601,11 @@ namespace RENNOTIA.Foundation.Slot
                 m_iPaylinesBetCount = m_iNumberOfPaylines;
             }
 
-            if (m_pLineBetSound[m_iPaylinesBetCount] == null)
+            if (m_pLineBetSound[m_iPaylinesBetCount - 1] == null)
             {
-                m_pLineBetSound[m_iPaylinesBetCount] = new RENNOTIA.Foundation.PhantomSample();
+                m_pLineBetSound[m_iPaylinesBetCount - 1] = new RENNOTIA.Foundation.PhantomSample();
             }
-            m_pLineBetSound[m_iPaylinesBetCount].Play();
+            m_pLineBetSound[m_iPaylinesBetCount - 1].Play();
         }
 
         /// <summary>
