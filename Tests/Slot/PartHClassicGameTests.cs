@@ -79,6 +79,29 @@ public class PartHClassicGameTests : System.IDisposable
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
 
+	// Jackpot Party WIA: closing the cash-out popup sends the cash out it held back once; a later
+	// popup closes without a cash out (every later close cashed out).
+	[Fact]
+	public void JackpotPartyWinItAgainsPopupSendsItsHeldCashOutOnce()
+	{
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.JackpotParty.SDSlotJackpotParty_WIAGameController, RENNOTIA.Foundation.Slot.JackpotParty.JackpotParty_WIASlotGame>(exceptions);
+		slot.Enabled = true;
+		EngineHost.RunFrames(3);
+		int cashouts = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.DO_CASHOUT, e => cashouts++);
+		typeof(TORVOVANWinItAgainFiveReelSlotGame).GetField("winItAgainPopupDoCashout", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, true);
+		for (int popup = 0; popup < 2; popup++)
+		{
+			game.ShowCashoutPopup();
+			EngineHost.QueueMouseButton(0, true);
+			EngineHost.QueueMouseButton(0, false);
+			EngineHost.RunFrames(3);
+		}
+		Assert.Equal(1, cashouts);
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
+
 	// TORVOVANFiveReelSlotGame builds the case buttons its games update and draw: Super Jackpot
 	// Party's input and Kingdom of the Titans' case buttons read them every frame (they threw).
 	[Fact]

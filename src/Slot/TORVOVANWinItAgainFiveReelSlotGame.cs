@@ -1245,10 +1245,11 @@ namespace RENNOTIA.Foundation.Slot
                         winItAgainCashoutWinFooterSprite.SetVisible(false);
                         winItAgainCashoutWinHeaderSprite.SetVisible(false);
 
-                        // This flag is set only by a blocked cash out and is never cleared here,
-                        // so later popup closes also send a cash out.
+                        // This flag is set only by a blocked cash out and is cleared here, so only
+                        // the popup close that follows it sends a cash out.
                         if (winItAgainPopupDoCashout)
                         {
+                            winItAgainPopupDoCashout = false;
                             SlotEventDispatcher.Broadcast(new SlotEventDoCashout());
                         }
                     }
