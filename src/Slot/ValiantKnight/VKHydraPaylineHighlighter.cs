@@ -28,7 +28,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
         public VKHydraPaylineHighlighter(PhantomTexture highlighterDrawable) : base(highlighterDrawable, null, null)
         {
             // Defaults
-            PaylineThickness = 0.01333f;
+            PaylineThickness = 0.01333f * ScreenSize.x;
         }
 
         public DelegateGetSymbolMidPosition GetSymbolMidPosition
