@@ -368,7 +368,10 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 				info.text = GetLinePayTextForPayline(-1, payout, 0);
 
 				AddWinningLine(info);
-				SlotEventDispatcher.Broadcast(new SlotEventScatterPay(scatterCount, doingFreeSpins, info.creditsWon));
+				if (!bCalculatingFreeSpinWinOffset)
+				{
+					SlotEventDispatcher.Broadcast(new SlotEventScatterPay(scatterCount, doingFreeSpins, info.creditsWon));
+				}
 			}
         }
 
