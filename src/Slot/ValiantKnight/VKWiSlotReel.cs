@@ -482,11 +482,11 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
                     
                       if (iFinalReelStop > iVisibleRowCount)
                       {
-                        iNextReelStop = iVisibleRowCount + 1;
+                        iNextReelStop = iFinalReelStop - (iVisibleRowCount + 1);
                       }
                       else
                       {
-                        iNextReelStop = iMaxReelStop + (iVisibleRowCount + 1);
+                        iNextReelStop = iMaxReelStop + iFinalReelStop - (iVisibleRowCount + 1);
                       }
                     }
                     bHasMadeReelAdjustment = true;
@@ -629,6 +629,10 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
                   }
 
                   slotSymbolTypes[0] = iReelStrip[iNextReelStop];
+
+                  iNextReelStop--;
+                  if (iNextReelStop < 0)
+                    iNextReelStop = iMaxReelStop - 1;
 
                   iShiftedCount++;
                   if (iShiftedCount == iStopsToShift)
