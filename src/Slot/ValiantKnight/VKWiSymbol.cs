@@ -123,11 +123,14 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
     }
 
     /// <summary>
-    /// True when symbolToCheck is listed as an any-pay symbol or equals this symbol's own index,
-    /// checked inside the loop over the list.
+    /// True when symbolToCheck equals this symbol's own index or is listed as an any-pay symbol,
+    /// even when the list is empty.
     /// </summary>
     public bool SymbolCountsAsSymbol(int symbolToCheck)
     {
+      if (symbolToCheck == iSymbolIndex)
+        return true;
+
       for (int i = 0; i < pListAnyPaySymbols.Size(); ++i)
       {
         if ((symbolToCheck == pListAnyPaySymbols[i]) || symbolToCheck == iSymbolIndex)
