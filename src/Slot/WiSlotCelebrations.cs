@@ -142,8 +142,6 @@ namespace RENNOTIA.Foundation.Slot
                 yield return null;
             } while (!bundle.ReadyForLoad());
 
-            bundle.Unload();
-
             // Each queued coroutine must call EndInitCoroutine when done, or the queue will not
             // advance.
             InitCoroutineQueue.EndInitCoroutine();
@@ -173,6 +171,11 @@ namespace RENNOTIA.Foundation.Slot
 
             InitPostAssetVariables();
             yield return null;
+
+            if (bundle != null)
+            {
+                bundle.Unload();
+            }
 
             InitCoroutineQueue.EndInitCoroutine();
         }
