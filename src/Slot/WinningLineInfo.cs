@@ -286,8 +286,10 @@ namespace RENNOTIA.Foundation.Slot
 			retInfo.winningSymbolCount = this.winningSymbolCount;
 			retInfo.creditsWon = this.creditsWon;
 			retInfo.text = this.text;
-			// iNumberOfUniquePaylines, iPaylineMultiplier, bUsePayboxes and the winning-symbol
-			// positions are not copied, so the clone keeps their defaults.
+			retInfo.iNumberOfUniquePaylines = this.iNumberOfUniquePaylines;
+			retInfo.iPaylineMultiplier = this.iPaylineMultiplier;
+			retInfo.bUsePayboxes = this.bUsePayboxes;
+			retInfo.pList_SymbolPosForWinningSymbols = this.pList_SymbolPosForWinningSymbols == null ? null : new List<SlotSymbolPosition>(this.pList_SymbolPosForWinningSymbols);
 			retInfo.payboxColor = this.payboxColor;
 			retInfo.isBackwardPayline = this.isBackwardPayline;
 			retInfo.iReelSet = this.iReelSet;
