@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
 using UnityEngine;
 
 namespace Solmevio
@@ -104,12 +106,19 @@ namespace Solmevio
 			Directory.Delete(CACHE_BASE_PATH, true);
 		}
 
+		static string UrlHash (string url)
+		{
+			using (var md5 = MD5.Create()) {
+				return BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(url))).Replace("-", "");
+			}
+		}
+
 		IEnumerator LoadImageRoutine (string url)
 		{
 			var uri = new Uri(url);
-			// The cache file mirrors the URL path, so URLs that differ only in host or query share
-			// one file.
-			var cachePath = CACHE_BASE_PATH + uri.AbsolutePath;
+			// The cache file mirrors the URL path under a folder named by a hash of the whole URL,
+			// so URLs that differ only in host or query get separate files.
+			var cachePath = CACHE_BASE_PATH + "/" + UrlHash(url) + uri.AbsolutePath;
 			var folderPath = Path.GetDirectoryName(cachePath);
 			Directory.CreateDirectory(folderPath);
 
