@@ -56,7 +56,7 @@ namespace Solmevio
         void Start()
         {
             // In debug builds, errors and exceptions pop up a modal; other builds send every log
-            // message to PerformanceTracking, whatever its LogType. This handler is never removed.
+            // message to PerformanceTracking except plain logs and warnings. This handler is never removed.
             Application.logMessageReceived += (string log, string stackTrace, LogType type) =>
             {
                 if(DebugEnabled)
@@ -75,7 +75,7 @@ namespace Solmevio
                         DefaultModal.Show("!!! EXCEPTION CAUGHT !!!", log);
                     }
                 }
-                else
+                else if (type != LogType.Log && type != LogType.Warning)
                 {
                     PerformanceTracking.HandledException(new Exception(log));
                 }
