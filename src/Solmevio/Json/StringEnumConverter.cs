@@ -68,9 +68,16 @@ namespace Solmevio.Json
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
-            // Writes the field name, not the EnumMember value, so a renamed member does not
-            // round-trip.
-            writer.WriteValue(value.ToString());
+            // Writes the EnumMember value when present, otherwise the field name.
+            string fieldName = value.ToString();
+            FieldInfo field = value.GetType().GetField(fieldName);
+            string name = field == null
+                ? null
+                : field.GetCustomAttributes(typeof(EnumMemberAttribute), true)
+                    .Cast<EnumMemberAttribute>()
+                    .Select(a => a.Value)
+                    .SingleOrDefault();
+            writer.WriteValue(name ?? fieldName);
         }
         private bool IsNullableType(Type t)
         {
