@@ -128,7 +128,7 @@ namespace Solmevio
             // Each call adds another listener; the outro's RemoveOnClickToPanel clears them all.
             backgroundPanelButton.onClick.AddListener(() =>
             {
-                if (closeButtonPressedAction != null)
+                if (closeButtonPressedAction != null && !isClosing)
                 {
                     closeButtonPressedAction();
                 }
@@ -147,6 +147,8 @@ namespace Solmevio
         }
 
         protected Action closeButtonPressedAction;
+
+        private bool isClosing;
 
         /* Slides the modal out of the screen and fades out the background. 
          * Override this in order to maintain function without these animations.
@@ -180,8 +182,9 @@ namespace Solmevio
         public virtual void Close()
         {
             // There is an occasional crash with this steps if multiple taps are made in a row.
-            if (this != null)
+            if (this != null && !isClosing)
             {
+                isClosing = true;
                 OnCloseStart();
 
                 // The object lives for the returned duration so the outro can play, e.g. 0.33s by
