@@ -23,6 +23,7 @@ namespace Solmevio
         private float startTime;
         private bool formatAsCredits;
         private bool instantlyAccumulate;
+        private bool markedForDestroy;
 
         public static NumericalTextAccumulator Create(Text textToAccumulate, string originalValue, long desiredValue, bool useCreditFormatting = true)
         {
@@ -38,13 +39,19 @@ namespace Solmevio
             //check if the values really need accumulation
             if (parsedOriginalValue == parsedDesiredValue)
             {
+                NumericalTextAccumulator runningAccumulator = gameObject.GetComponent<NumericalTextAccumulator>();
+                if (runningAccumulator != null)
+                {
+                    runningAccumulator.markedForDestroy = true;
+                    GameObject.Destroy(runningAccumulator);
+                }
                 return null;
             }
 
 
             NumericalTextAccumulator existingAccumulator = gameObject.GetComponent<NumericalTextAccumulator>();
 
-            if (existingAccumulator != null)
+            if (existingAccumulator != null && !existingAccumulator.markedForDestroy)
             {
                 //then there is already an accumulator trying to do this, but we need to override it
                 //because if we stomp two accumulators, the one that was accumulating before
@@ -115,6 +122,7 @@ namespace Solmevio
                 UpdateText(currentValue);
                 // Only this component is removed and the final text stays. The next Create adds a
                 // fresh accumulator.
+                markedForDestroy = true;
                 GameObject.Destroy(this);
             }
             else
