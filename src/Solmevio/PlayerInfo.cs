@@ -535,11 +535,7 @@ namespace Solmevio
             lifetimeSpins = PlayerPrefs.GetInt("Play4FunLifetimeSpins");
 
             // Each finished spin bumps the count and persists it immediately.
-            SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, (se) =>
-            {
-                lifetimeSpins++;
-                PlayerPrefs.SetInt("Play4FunLifetimeSpins", lifetimeSpins);
-            });
+            SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, HandleSpinEnded);
 
             TelemetryManager.UpdateUserId(PlayerID.ToString());
             TelemetryManager.UpdateUserIsGuest(false);
@@ -577,6 +573,12 @@ namespace Solmevio
             SneakPeekManager.UpdateSneakPeekInfo(userData.sneakPeekData);
             Spin2WinManager.UpdateSpin2WinInfo(userData.spin2WinData);
             Spin2WinManager.ShowSpin2WinModal(false);
+        }
+
+        private void HandleSpinEnded(SlotEvent se)
+        {
+            lifetimeSpins++;
+            PlayerPrefs.SetInt("Play4FunLifetimeSpins", lifetimeSpins);
         }
 
         /// <summary>
