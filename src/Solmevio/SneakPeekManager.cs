@@ -254,9 +254,9 @@ namespace Solmevio
 
         void BootUserFromSneakPeekGame()
         {
-            // This only fires when not unlocked. ResetSneakPeekData calls it only when unlocked,
-            // so that path never broadcasts.
-            if (!SneakPeekUnlocked && Play4FunLoading.ActiveGameName == cachedData.gameName)
+            // This only fires when unlocked. ResetSneakPeekData calls it only when unlocked,
+            // before the cached data is cleared.
+            if (SneakPeekUnlocked && Play4FunLoading.ActiveGameName == cachedData.gameName)
             {
                 SlotEventDispatcher.Broadcast(new SlotEventDoCashout());
             }
