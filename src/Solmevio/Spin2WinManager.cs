@@ -186,7 +186,7 @@ namespace Solmevio
                 return;
             }
 
-            if ((Instance.spin2WinData != null && Instance.spin2WinData.modal != null) || manuallyOpened)
+            if (Instance.spin2WinData != null && (Instance.spin2WinData.modal != null || manuallyOpened))
             {
                 Spin2WinModal.Show(Instance.spin2WinData);
                 // The modal type is cleared once shown, so the same pop-up is not shown again on
