@@ -67,9 +67,12 @@ namespace Solmevio
                         instance = Utils.LoadAndInstantiatePrefab<Spin2WinModal3Game>("Prefabs/Spin2WinModal-3Games");
                     }
 
-                    // This runs with a null instance if games is an empty list, since no branch
+                    // Instance is still null if games is an empty list, since no branch
                     // above matches a count of zero.
-                    instance.Configure(spin2WinData);
+                    if (instance != null)
+                    {
+                        instance.Configure(spin2WinData);
+                    }
                 }
             }
         }
