@@ -607,9 +607,16 @@ namespace Solmevio
         public static void UpdateBankroll(long bankroll)
         {
             UpsightManager.UpdateUpsightUserAttributeString("bankroll", bankroll.ToString());
-            // Upsight keeps the full value as text, but Appboy gets a 32-bit cast that wraps above
-            // int.MaxValue, so the two may disagree.
-            AppboyManager.UpdateAppboyUserAttribute("bankroll", (int)bankroll);
+            // Upsight keeps the full value as text. Appboy gets an int while the value fits, and a
+            // float above int.MaxValue, which keeps the magnitude but may lose precision.
+            if (bankroll > int.MaxValue)
+            {
+                AppboyManager.UpdateAppboyUserAttribute("bankroll", (float)bankroll);
+            }
+            else
+            {
+                AppboyManager.UpdateAppboyUserAttribute("bankroll", (int)bankroll);
+            }
         }
 
         /// <summary>
