@@ -277,10 +277,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches
 			pMainAreaAward_Sprite[celebrationLevel] = new PhantomSprite();
 			pMainAreaAward_Sprite[celebrationLevel].CreateFromAnimatingTileMap(pAEComp);
 			pMainAreaAward_Sprite[celebrationLevel].SetMidPosition(0.5f, 0.5f);
-			// These three arrays are indexed by the current level, not by celebrationLevel.
-			pSprite_ParticleLoopController[iCurrentCelebrationLevel] = new PhantomSprite();
-			bIsParticleSystemAnimating[iCurrentCelebrationLevel] = false;
-			fParticleSystemDelayDuration[iCurrentCelebrationLevel] = 0f;
+			pSprite_ParticleLoopController[celebrationLevel] = new PhantomSprite();
+			bIsParticleSystemAnimating[celebrationLevel] = false;
+			fParticleSystemDelayDuration[celebrationLevel] = 0f;
 			// This second position is the one that stays in effect.
 			pMainAreaAward_Sprite[celebrationLevel].SetMidPosition(0.5f, 0.485f);
 		}
