@@ -38,8 +38,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.BierHaus200HD
                 }
                 else
                 {
-                    // In this branch the alpha is set on the caller's transform itself, replacing
-                    // the reel's alpha.
+                    trans = pRenderTransform;
                     trans.color.a = pSprite_Controller.GetFadeLevel();
                 }
             }
