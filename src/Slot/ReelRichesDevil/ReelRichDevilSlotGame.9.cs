@@ -256,9 +256,9 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 					// for this payout.
 					this.SpecialOverlay[this.GetRRDReel(num2, i)].QueueStopAnimation(PhantomUtil.PhantomGetTimeMS());
 					// A wild animates only when it is on the first winning line's shape, and that
-					// shape is a payline rather than scatter (index -1). The count test uses >=,
-					// so it also covers the reel one past the last winning symbol.
-					if (this.GetSymbolImageIndex(num2, i) == this.GetWildSymbol() && this.m_iCurrentWinningLineIndex >= 0 && this.currentWinningLines[this.m_iCurrentWinningLineIndex].paylineIndex != -1 && SlotUtilityFunctions.GetPaylineShape(this.currentWinningLines[this.m_iCurrentWinningLineIndex].paylineIndex, this.m_eSlotType).paylineIndexes[num2] == i && this.currentWinningLines[this.m_iCurrentWinningLineIndex].winningSymbolCount >= num2)
+					// shape is a payline rather than scatter (index -1), on a reel within the
+					// winning symbol count.
+					if (this.GetSymbolImageIndex(num2, i) == this.GetWildSymbol() && this.m_iCurrentWinningLineIndex >= 0 && this.currentWinningLines[this.m_iCurrentWinningLineIndex].paylineIndex != -1 && SlotUtilityFunctions.GetPaylineShape(this.currentWinningLines[this.m_iCurrentWinningLineIndex].paylineIndex, this.m_eSlotType).paylineIndexes[num2] == i && this.currentWinningLines[this.m_iCurrentWinningLineIndex].winningSymbolCount > num2)
 					{
 						this.SpecialOverlay[this.GetRRDReel(num2, i)].ClearActionsQueue();
 						this.SpecialOverlay[this.GetRRDReel(num2, i)].SetFadeLevel(1f);
