@@ -197,6 +197,25 @@ public class PartAClassicGameTests : System.IDisposable
 		Assert.True(atOne > 0);
 		Assert.Equal(2 * atOne, lines.Last().creditsWon);
 	}
+
+	// Fault mended: as reel 4 landed, Sea Tales looked for a coming five of a kind from the first
+	// symbol of each line that is no bonus symbol, and threw on a line of four bonus symbols.
+	// With the bonus symbol in every cell of the first four reels, it finds none.
+	[Fact]
+	public void SeaTalesLooksForFiveOfAKindPastALineOfBonusSymbols()
+	{
+		var game = Load<SDSlotSeaTalesGameController, SeaTalesSlotGame>(new List<string>());
+		SlotReel[] reels = Field<SlotReel[]>(game, "slotReels");
+		for (int reel = 0; reel < 4; reel++)
+		{
+			for (int row = 1; row <= SlotUtilityFunctions.GetSlotRowCount(game.GetSlotType()); row++)
+			{
+				reels[reel].SetSymbolType(row, SeaTalesSlotGame.SEA_TALES_SYMBOL_BONUS);
+			}
+		}
+
+		Assert.False(game.IsPotentialFiveOfAKind());
+	}
 	// Faults mended: the five-reel base did not close a pay table on CLOSE_PAYCHARTS (the action
 	// the games' return buttons fire) and updated a Wi-line paychart no classic game makes; the
 	// family base drew no help page, nor made its pages from the page textures a game loads.

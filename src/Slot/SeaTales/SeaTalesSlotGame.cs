@@ -2317,8 +2317,12 @@ namespace RENNOTIA.Foundation.Slot.SeaTales
 					
                     int winningSymbols = 1;
                     int wilds = 0;
-                    // Assumes at least one non-bonus symbol among the four cells. When all four
-                    // are bonus symbols, First() is called on an empty list.
+                    // A line whose four cells are all bonus symbols has nothing to check and is
+                    // skipped.
+                    if (paylineSymbols.Size () == 0)
+                    {
+                        continue;
+                    }
                     int symbolToCheck = paylineSymbols.First ();
 
                     if (SymbolIsWild (symbolToCheck))
