@@ -650,9 +650,8 @@ namespace RENNOTIA.Foundation.Slot
             {
                 fiveOfAKindSprite.SetVisible(false);
             }
-            // Reports the bet as lines × bet per line over all 100 lines. StartCountup reports
-            // GetTotalBetAmount() instead.
-            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), (long)(m_iNumberOfPaylines * m_iBetPerLine), (int)(m_eCurrentDenomination), bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
+            // Reports the bet as GetTotalBetAmount(), the same as StartCountup.
+            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), GetTotalBetAmount(), (int)(m_eCurrentDenomination), bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
 
             float totalWin = GetTotalWinAmount();
             // The win is added on top of any amount still pending. It is not assigned over it.
@@ -1551,14 +1550,14 @@ namespace RENNOTIA.Foundation.Slot
         {
             ClearWinningLines();
             SetAllSymbolsState(SymbolStates.IDLE);
-            // Credits are zeroed before the event, so a denomination change cash-out always
-            // reports 0 credits.
-            m_iCredits = 0;
             m_iWinAmount = 0;
             m_bShowingSolidPaylines = false;
             SlotUtilityFunctions.SetSymbolOffset(new PhantomPoint(0.0f, 0.0f));
             SlotEventDispatcher.Broadcast(new SlotEventSaveSpecialData(GetSpecialData()));
             SlotEventDispatcher.VetoableBroadcast(new SlotEventCashOut(m_iCredits, (int)(m_eCurrentDenomination), bDreamWorld, false));
+            // Credits are zeroed after the event, so a denomination change cash-out reports the
+            // held credits.
+            m_iCredits = 0;
         }
 
         public override void AwardRemainingCredits()
