@@ -444,6 +444,8 @@ namespace RENNOTIA.Foundation.Slot
             helpScreenSubRegion = new PhantomRect(0f, 0f, 1f, 1f);
             drawDenom = true;
             denomFixedAtOneCent = false;
+            CONFIG_NeedToDisplayMenuButtons = true;
+            CONFIG_StaticSuperAndMegaBigWin = false;
         }
 
         public override void AddInitAssetBundlesMethods()
@@ -1955,9 +1957,8 @@ namespace RENNOTIA.Foundation.Slot
             fiveOfAKindSprite[1].SetVisible(false);
             m_pFiveKindNumberSprite.ClearActionsQueue();
             m_pFiveKindNumberSprite.SetFadeLevel(0f);
-            // This payout event sends the full line bet (all paylines times bet per line), where
-            // StartCountup sends GetTotalBetAmount.
-            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), m_iNumberOfPaylines * m_iBetPerLine, (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
+            // This payout event sends GetTotalBetAmount, as StartCountup does.
+            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), GetTotalBetAmount(), (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
             long winAmount = GetTotalWinAmount();
             // The win is added to any credits still waiting, not substituted for them.
             m_i64CreditsToPayout += winAmount;
