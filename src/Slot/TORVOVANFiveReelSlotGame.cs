@@ -874,9 +874,8 @@ namespace RENNOTIA.Foundation.Slot
             {
                 m_pSampleFreeSpinMusic.SetFade(250f, 100, GetFreeSpinMusicVolumeDuringBangup());
             }
-            // This payout event sends the full line bet (all paylines times bet per line), where
-            // StartCountup sends GetTotalBetAmount.
-            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), m_iNumberOfPaylines * m_iBetPerLine, (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
+            // This payout event sends GetTotalBetAmount, as StartCountup does.
+            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), GetTotalBetAmount(), (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
             // The win is added to any credits still waiting, not substituted for them.
             m_i64CreditsToPayout += GetTotalWinAmount();
             if (m_i64CreditsToPayout > 0L)
