@@ -352,7 +352,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 			}
 			// The payout event is broadcast before the win is added to the pending credits, using
 			// the same total win.
-			SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), m_iNumberOfPaylines * m_iBetPerLine, (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
+			SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), GetTotalBetAmount(), (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
 			long totalWinAmount = GetTotalWinAmount();
 			m_i64CreditsToPayout += totalWinAmount;
 			if (GetTotalWinAmount() > 0)
