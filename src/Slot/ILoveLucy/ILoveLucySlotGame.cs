@@ -2700,7 +2700,7 @@ namespace RENNOTIA.Foundation.Slot.ILoveLucy {
                     StopFreeSpinMusic();
                 }
             }
-            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), m_iNumberOfPaylines * m_iBetPerLine, (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
+            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), GetTotalBetAmount(), (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
 
             long totalWinAmount = GetTotalWinAmount();
             m_i64CreditsToPayout += totalWinAmount;
