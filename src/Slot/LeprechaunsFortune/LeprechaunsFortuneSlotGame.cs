@@ -2028,7 +2028,7 @@ ClearWinningLines();
                 StopFreeSpinMusic();
             }
 
-            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), (int)(m_iNumberOfPaylines * m_iBetPerLine), (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
+            SlotEventDispatcher.Broadcast(new SlotEventPayout(GetTotalWinAmount(), GetTotalBetAmount(), (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
 
             long iWinAmount = GetTotalWinAmount();
             m_i64CreditsToPayout += iWinAmount;
