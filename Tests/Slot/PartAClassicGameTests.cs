@@ -352,6 +352,13 @@ public class PartAClassicGameTests : System.IDisposable
 		CountsUpAFreeSpinWinOntoTheCredits<RENNOTIA.Foundation.Slot.Kiss.SDSlotKissGameController, RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>();
 	}
 
+	// The same two faults mended in Kiss's jackpot party form.
+	[Fact]
+	public void KissJackpotPartyCountsUpAFreeSpinWinOntoTheCredits()
+	{
+		CountsUpAFreeSpinWinOntoTheCredits<RENNOTIA.Foundation.Slot.Kiss.JPSC.SDSlotColossalKissJackpotPartyGameController, RENNOTIA.Foundation.Slot.Kiss.JPSC.ColossalKissJackpotPartySlotGame>();
+	}
+
 	private static void CountsUpAFreeSpinWinOntoTheCredits<TController, TGame>() where TController : Component where TGame : FiveReelSlotGame
 	{
 		var game = LoadAndSpin<TController, TGame>(1);

@@ -2730,7 +2730,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 				// Undoes the early increment when nothing plays, so the count tracks only sounds
 				// that played.
 				this.m_nBonusTriggerSoundsPlayed--;
-				if (num2 >= num3)
+				if (num2 >= num3 && this.m_nBonusTriggerSoundsPlayed < 6)
 				{
 					this.pSample_BonusTrigArray[this.m_nBonusTriggerSoundsPlayed].Play();
 					this.m_nBonusTriggerSoundsPlayed++;
@@ -3710,12 +3710,12 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					this.pSpriteDummyBigWinMusic.QueueFadeOutSound(num + 15262f, 50f, this.pSample_Biggest_Big_Win, false);
 				}
 			}
-			// The countup ramp runs from this start value. In free spins that is the free-spin win
-			// total, otherwise the credit balance.
+			// The countup ramp runs from this start value: the credit balance, which the payout
+			// ticks raise in free spins too.
 			this.m_fCreditCounterStartTime = PhantomUtil.PhantomGetTimeMS();
 			if (this.m_bDoingFreeSpins)
 			{
-				this.m_iCreditCounterStartValue = this.m_i64FreeSpinWinAmount;
+				this.m_iCreditCounterStartValue = this.m_iCredits;
 			}
 			else
 			{
