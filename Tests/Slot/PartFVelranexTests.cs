@@ -207,6 +207,29 @@ public class PartFVelranexTests
 	}
 
 	[Fact]
+	public void TetrisBonusSymbolsOnEveryReelStartTheFreeGames()
+	{
+		// The bonus symbol of reel 4 came after three counted ones and took hit sprite 3 of three: it threw as it landed.
+		SGSlotGameInterface slot;
+		TetrisSuperJackpotsSlotGame game = LoadGame<TetrisSuperJackpotsGameController, TetrisSuperJackpotsSlotGame>(out slot, "HydraBase", "HydraVelranex", "TetrisSuperJackpots");
+		HydraReelSet reels = game.GetReelSet(0);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(TetrisSuperJackpotsSlotEnums.SYMBOL_BONUS, reels.GetReel(i).FirstRenderedRow) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		System.Collections.Generic.List<string> exceptions = new System.Collections.Generic.List<string>();
+		Application.LogCallback logged = (message, stack, type) => { if (type == LogType.Exception) exceptions.Add(message); };
+		Application.logMessageReceived += logged;
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == TetrisSuperJackpotsSlotEnums.BONUS_TRANSITION_IN, 3000));
+		Application.logMessageReceived -= logged;
+		Assert.Empty(exceptions);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
 	public void WinningHeartsBonusSymbolsStartTheFreeGamesOnATouchOnTheFreeReels()
 	{
 		SGSlotGameInterface slot;

@@ -1766,7 +1766,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots
                 // Only counts a bonus symbol when it falls on the next reel in order. With bonuses
                 // on reels 1, 2 and 3, each one matches counts 0, 1 and 2 when it lands. A gap
                 // resets nothing, but it stops any later bonus from counting.
-                if (m_nBonusTriggerSoundsPlayed + 1 == iReelID && m_nBonusTriggerSoundsPlayed <= 3)
+                if (m_nBonusTriggerSoundsPlayed + 1 == iReelID && m_nBonusTriggerSoundsPlayed < 3)
                 {
                     if (!bInstaSpinsEnabled)
                     {
