@@ -282,12 +282,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink
 			}
 			//Unclipped symbols are drawn without the reel clip rect, which is restored afterwards
 			PhantomRect pOldClipRect = DrawUtils.GetClipRect();
+			bool bUsingClipRect = DrawUtils.GetUsingClipRect();
 			if (bIsNotBeingClipped)
 			{
 				DrawUtils.UnSetClipRect();
 			}
 			base.Draw(trans);
-			if (bIsNotBeingClipped)
+			if (bIsNotBeingClipped && bUsingClipRect)
 			{
 				DrawUtils.SetClipRect(pOldClipRect);
 			}
