@@ -46,11 +46,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ActionBank
             base.Draw(renderTransform);
 
             // Restore only when clipping was changed above: always in special mode, or when an
-            // animating draw removed an active clip. The rect is put back with SetClipRect even if
-            // it was unset before entering special mode.
+            // animating draw removed an active clip. A clip that was unset before is unset again.
             if ((bIsAnimating && bUsingClipRect) || _bClipToSpecialClipRect)
             {
-                DrawUtils.SetClipRect(rect_ClipRect);
+                if (bUsingClipRect)
+                {
+                    DrawUtils.SetClipRect(rect_ClipRect);
+                }
+                else
+                {
+                    DrawUtils.UnSetClipRect();
+                }
             }
         }
 
