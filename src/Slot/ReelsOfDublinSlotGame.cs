@@ -1536,9 +1536,13 @@ namespace RENNOTIA.Foundation.Slot
 				// Two to four bonus symbols outside a respin mark the spin as a respin lead-in;
 				// SetScatterPayout reads and clears this flag so those symbols do not also pay as
 				// a scatter.
-				if (iTemporaryCheck >= 2 && iTemporaryCheck < 5 && GetCurrentBonusID () != REELS_OF_DUBLIN_BONUS_RESPIN)
+				if (iTemporaryCheck >= 2 && iTemporaryCheck < 5 && GetCurrentBonusID () != REELS_OF_DUBLIN_BONUS_RESPIN && bHotHotFeatureActive)
 				{
 					preRespin = true;
+				}
+				else
+				{
+					preRespin = false;
 				}
 				
 				base.HandleReelLandedEvent (reel, row);
