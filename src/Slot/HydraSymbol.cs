@@ -654,10 +654,7 @@ namespace RENNOTIA.Foundation.Slot
 				}
 				else
 				{
-					// Otherwise the alpha is replaced on the caller's transform itself, so the
-					// reel's alpha is dropped and the caller sees the new value. pRenderTransform
-					// was copied before this, so overlays combined with it keep the reel alpha in
-					// this branch.
+					trans = pRenderTransform;
 					trans.color.a = pSprite_Controller.GetFadeLevel();
 				}
 			}
