@@ -2418,9 +2418,8 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
             m_fCreditCounterStartTime = PhantomUtil.PhantomGetTimeMS();
             if (m_bDoingFreeSpins)
             {
-                // During free spins the count-up runs from the free-spin win total. Otherwise it
-                // runs from the credit meter.
-                m_iCreditCounterStartValue = m_i64FreeSpinWinAmount;
+                // The count-up runs from the credit meter, which its passes raise in free spins too.
+                m_iCreditCounterStartValue = m_iCredits;
             }
             else
             {
@@ -2441,7 +2440,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
             }
             
             //tell anyone who cares how much we've won and what paylines
-	        SlotEventDispatcher.Broadcast( new SlotEventPayout(GetTotalWinAmount(), m_iNumberOfPaylines*m_iBetPerLine,
+	        SlotEventDispatcher.Broadcast( new SlotEventPayout(GetTotalWinAmount(), GetTotalBetAmount(),
 		        (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()) );
             long winAmount = GetTotalWinAmount();
 
