@@ -3877,11 +3877,11 @@ namespace RENNOTIA.Foundation.Slot.KingdomOfTheTitans
 				sample_BonusBangup.SetFadeIn(250);
 			}
 			m_fCreditCounterStartTime = PhantomUtil.PhantomGetTimeMS();
-			// The start value is the running free spin total in free spins and the credit meter in
-			// the base game. This value is the base of the ramp in UpdatePayingOutState.
+			// The start value is the credit meter, which UpdatePayingOutState raises in free spins
+			// too. This value is the base of the ramp in UpdatePayingOutState.
 			if(m_bDoingFreeSpins == true)
 			{
-                m_iCreditCounterStartValue = m_i64FreeSpinWinAmount;
+                m_iCreditCounterStartValue = m_iCredits;
 			}
 			else
 			{
