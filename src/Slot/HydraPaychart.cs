@@ -330,8 +330,13 @@ namespace RENNOTIA.Foundation.Slot
 
 			SetPayGlassDesiredDimension();
 			SetPageOnExtraElements();
-			// Throws if no page has been added, because index 0 is read from an empty list.
-			ChangePaychartPage();
+			// Throws if no page has been added, because index 0 is read from an empty list. A sprite
+			// page becomes the payglass that the opening move slides; a texture page is queued after
+			// the move, which clears the payglass's queue.
+			if (bUsingSpritesAsPages)
+			{
+				ChangePaychartPage();
+			}
 			HandlePageOpenMovement();
 			if (!bUsingSpritesAsPages)
 			{
