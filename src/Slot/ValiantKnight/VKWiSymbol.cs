@@ -133,7 +133,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 
       for (int i = 0; i < pListAnyPaySymbols.Size(); ++i)
       {
-        if ((symbolToCheck == pListAnyPaySymbols[i]) || symbolToCheck == iSymbolIndex)
+        if (symbolToCheck == pListAnyPaySymbols[i])
           return true;
       }
 
