@@ -160,43 +160,43 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.LoneWolf
 			// animations read indices 1 to 11, so slot 1 gets "A" and slot 11 gets "K". Index 0
 			// and index 12 are never read by the animations here, but removing a duplicate would
 			// shift every later tile down by one.
-			string[] data = new string[13]
+			string[] staticSymbols = new string[13]
 			{
 				"A", "A", "B", "C", "D", "E", "F", "G", "H", "I",
 				"J", "K", "K"
 			};
-			string[] data2 = new string[1] { "L" };
-			string[] data3 = new string[1] { "M" };
+			string[] bonusSymbols = new string[1] { "L" };
+			string[] wildSymbols = new string[1] { "M" };
 			// The order here fixes awesome tile indices 0 to 6, which pAnims slots 13 to 19 rely
-			// on. array2 must keep the same order.
-			string[] array = new string[7] { "BurstSymbol", "2xSymbol", "3xSymbol", "5xSymbol", "10xSymbol", "20xSymbol", "respin" };
-			// Must stay index-aligned with data, entry for entry, so that dark slot n shows the
+			// on. darkAwesomeSymbols must keep the same order.
+			string[] awesomeSymbols = new string[7] { "BurstSymbol", "2xSymbol", "3xSymbol", "5xSymbol", "10xSymbol", "20xSymbol", "respin" };
+			// Must stay index-aligned with staticSymbols, entry for entry, so that dark slot n shows the
 			// darkened form of main slot n.
-			string[] data4 = new string[13]
+			string[] darkStaticSymbols = new string[13]
 			{
 				"DarkSymbols/ABlack", "DarkSymbols/ABlack", "DarkSymbols/BBlack", "DarkSymbols/CBlack", "DarkSymbols/DBlack", "DarkSymbols/EBlack", "DarkSymbols/FBlack", "DarkSymbols/GBlack", "DarkSymbols/HBlack", "DarkSymbols/IBlack",
 				"DarkSymbols/JBlack", "DarkSymbols/KBlack", "DarkSymbols/KBlack"
 			};
-			string[] data5 = new string[1] { "LBlack" };
-			string[] data6 = new string[1] { "MBlack" };
-			string[] array2 = new string[7] { "BurstSymbol", "2xSymbol", "3xSymbol", "5xSymbol", "10xSymbol", "20xSymbol", "respin" };
+			string[] darkBonusSymbols = new string[1] { "LBlack" };
+			string[] darkWildSymbols = new string[1] { "MBlack" };
+			string[] darkAwesomeSymbols = new string[7] { "BurstSymbol", "2xSymbol", "3xSymbol", "5xSymbol", "10xSymbol", "20xSymbol", "respin" };
 			// Only the static tiles change for free spins. Tiles 0 and 1 keep the main "A" art,
 			// and the wild, bonus and awesome tile maps are reused from the main set.
-			string[] data7 = new string[13]
+			string[] freeSpinStaticSymbols = new string[13]
 			{
 				"A", "A", "FSSymbols/BFS", "FSSymbols/CFS", "FSSymbols/DFS", "FSSymbols/EFS", "FSSymbols/FFS", "FSSymbols/GFS", "FSSymbols/HFS", "FSSymbols/IFS",
 				"FSSymbols/JFS", "FSSymbols/KFS", "FSSymbols/KFS"
 			};
-			// Index-aligned with data7 for the same reason. Tiles 0 and 1 reuse the main dark "A".
-			string[] data8 = new string[13]
+			// Index-aligned with freeSpinStaticSymbols for the same reason. Tiles 0 and 1 reuse the main dark "A".
+			string[] freeSpinDarkStaticSymbols = new string[13]
 			{
 				"DarkSymbols/ABlack", "DarkSymbols/ABlack", "FSSymbols/DarkSymbols/BFSBlack", "FSSymbols/DarkSymbols/CFSBlack", "FSSymbols/DarkSymbols/DFSBlack", "FSSymbols/DarkSymbols/EFSBlack", "FSSymbols/DarkSymbols/FFSBlack", "FSSymbols/DarkSymbols/GFSBlack", "FSSymbols/DarkSymbols/HFSBlack", "FSSymbols/DarkSymbols/IFSBlack",
 				"FSSymbols/DarkSymbols/JFSBlack", "FSSymbols/DarkSymbols/KFSBlack", "FSSymbols/DarkSymbols/KFSBlack"
 			};
-			pTileMap_MainStaticSymbols = GetPhantomTileMap(data);
-			pTileMap_MainWildSymbols = GetPhantomTileMap(data3);
-			pTileMap_MainBonusSymbols = GetPhantomTileMap(data2);
-			pTileMap_MainAwesomeSymbols = GetPhantomTileMap(array);
+			pTileMap_MainStaticSymbols = GetPhantomTileMap(staticSymbols);
+			pTileMap_MainWildSymbols = GetPhantomTileMap(wildSymbols);
+			pTileMap_MainBonusSymbols = GetPhantomTileMap(bonusSymbols);
+			pTileMap_MainAwesomeSymbols = GetPhantomTileMap(awesomeSymbols);
 			// The four animation arrays share one 20-slot layout. Slot 0 is the wild, slots 1 to
 			// 11 are static tiles 1 to 11, slot 12 is the bonus, and slots 13 to 19 are awesome
 			// tiles 0 to 6. A slot therefore indexes the same symbol in every array, and
@@ -224,10 +224,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.LoneWolf
 			pAnims_Main[17] = new AnimatingTileMap(pTileMap_MainAwesomeSymbols, null, 4, 0, 0, 16f, false, 0f, 0, 0);
 			pAnims_Main[18] = new AnimatingTileMap(pTileMap_MainAwesomeSymbols, null, 5, 0, 0, 16f, false, 0f, 0, 0);
 			pAnims_Main[19] = new AnimatingTileMap(pTileMap_MainAwesomeSymbols, null, 6, 0, 0, 16f, false, 0f, 0, 0);
-			pTileMap_MainDarkStaticSymbols = GetPhantomTileMap(data4);
-			pTileMap_MainDarkWildSymbols = GetPhantomTileMap(data6);
-			pTileMap_MainDarkBonusSymbols = GetPhantomTileMap(data5);
-			pTileMap_MainDarkAwesomeSymbols = GetPhantomTileMap(array2);
+			pTileMap_MainDarkStaticSymbols = GetPhantomTileMap(darkStaticSymbols);
+			pTileMap_MainDarkWildSymbols = GetPhantomTileMap(darkWildSymbols);
+			pTileMap_MainDarkBonusSymbols = GetPhantomTileMap(darkBonusSymbols);
+			pTileMap_MainDarkAwesomeSymbols = GetPhantomTileMap(darkAwesomeSymbols);
 			pAnims_DarkMain = new AnimatingTileMap[20];
 			pAnims_DarkMain[0] = new AnimatingTileMap(pTileMap_MainDarkWildSymbols, null, 0, 0, 0, 16f, false, 0f, 0, 0);
 			pAnims_DarkMain[1] = new AnimatingTileMap(pTileMap_MainDarkStaticSymbols, null, 1, 0, 0, 16f, false, 0f, 0, 0);
@@ -249,7 +249,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.LoneWolf
 			pAnims_DarkMain[17] = new AnimatingTileMap(pTileMap_MainDarkAwesomeSymbols, null, 4, 0, 0, 16f, false, 0f, 0, 0);
 			pAnims_DarkMain[18] = new AnimatingTileMap(pTileMap_MainDarkAwesomeSymbols, null, 5, 0, 0, 16f, false, 0f, 0, 0);
 			pAnims_DarkMain[19] = new AnimatingTileMap(pTileMap_MainDarkAwesomeSymbols, null, 6, 0, 0, 16f, false, 0f, 0, 0);
-			pTileMap_FreeSpinStaticSymbols = GetPhantomTileMap(data7);
+			pTileMap_FreeSpinStaticSymbols = GetPhantomTileMap(freeSpinStaticSymbols);
 			pAnims_Free = new AnimatingTileMap[20];
 			// Free-spin wild, bonus and awesome slots point at the main tile maps, not at separate
 			// free-spin maps.
@@ -273,7 +273,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.LoneWolf
 			pAnims_Free[17] = new AnimatingTileMap(pTileMap_MainAwesomeSymbols, null, 4, 0, 0, 16f, false, 0f, 0, 0);
 			pAnims_Free[18] = new AnimatingTileMap(pTileMap_MainAwesomeSymbols, null, 5, 0, 0, 16f, false, 0f, 0, 0);
 			pAnims_Free[19] = new AnimatingTileMap(pTileMap_MainAwesomeSymbols, null, 6, 0, 0, 16f, false, 0f, 0, 0);
-			pTileMap_FreeSpinDarkStaticSymbols = GetPhantomTileMap(data8);
+			pTileMap_FreeSpinDarkStaticSymbols = GetPhantomTileMap(freeSpinDarkStaticSymbols);
 			pAnims_DarkFree = new AnimatingTileMap[20];
 			// The dark free-spin set reuses the main dark wild, bonus and awesome maps, so only
 			// slots 1 to 11 differ from pAnims_DarkMain.
@@ -346,149 +346,149 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AwesomeReels.LoneWolf
 		/// </summary>
 		private void SetupPayCharts()
 		{
-			PhantomTexture[] array = new PhantomTexture[13];
-			PhantomRect[] array2 = new PhantomRect[13];
+			PhantomTexture[] page1Textures = new PhantomTexture[13];
+			PhantomRect[] page1Rects = new PhantomRect[13];
 			// Every page starts with the two shared AllPagesPiece textures at rects 2 and 3.
-			array[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
+			page1Textures[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
 			// Within a page, pieces are listed in ascending order while their coordinate indices
 			// descend. For example, Page01Piece01 uses rect 14 and Page01Piece11 uses rect 4.
-			array2[0] = coordLoader.GetRect(2);
-			array[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
-			array2[1] = coordLoader.GetRect(3);
-			array[2] = GetPhantomTextureFromJSON("Page01Piece01");
-			array2[2] = coordLoader.GetRect(14);
-			array[3] = GetPhantomTextureFromJSON("Page01Piece02");
-			array2[3] = coordLoader.GetRect(13);
-			array[4] = GetPhantomTextureFromJSON("Page01Piece03");
-			array2[4] = coordLoader.GetRect(12);
-			array[5] = GetPhantomTextureFromJSON("Page01Piece04");
-			array2[5] = coordLoader.GetRect(11);
-			array[6] = GetPhantomTextureFromJSON("Page01Piece05");
-			array2[6] = coordLoader.GetRect(10);
-			array[7] = GetPhantomTextureFromJSON("Page01Piece06");
-			array2[7] = coordLoader.GetRect(9);
-			array[8] = GetPhantomTextureFromJSON("Page01Piece07");
-			array2[8] = coordLoader.GetRect(8);
-			array[9] = GetPhantomTextureFromJSON("Page01Piece08");
-			array2[9] = coordLoader.GetRect(7);
-			array[10] = GetPhantomTextureFromJSON("Page01Piece09");
-			array2[10] = coordLoader.GetRect(6);
-			array[11] = GetPhantomTextureFromJSON("Page01Piece10");
-			array2[11] = coordLoader.GetRect(5);
-			array[12] = GetPhantomTextureFromJSON("Page01Piece11");
-			array2[12] = coordLoader.GetRect(4);
-			pList_PayChartTextures.Add(array);
-			pList_PayChart_Rects.Add(array2);
-			PhantomTexture[] array3 = new PhantomTexture[11];
-			PhantomRect[] array4 = new PhantomRect[11];
-			array3[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
-			array4[0] = coordLoader.GetRect(2);
-			array3[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
-			array4[1] = coordLoader.GetRect(3);
+			page1Rects[0] = coordLoader.GetRect(2);
+			page1Textures[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
+			page1Rects[1] = coordLoader.GetRect(3);
+			page1Textures[2] = GetPhantomTextureFromJSON("Page01Piece01");
+			page1Rects[2] = coordLoader.GetRect(14);
+			page1Textures[3] = GetPhantomTextureFromJSON("Page01Piece02");
+			page1Rects[3] = coordLoader.GetRect(13);
+			page1Textures[4] = GetPhantomTextureFromJSON("Page01Piece03");
+			page1Rects[4] = coordLoader.GetRect(12);
+			page1Textures[5] = GetPhantomTextureFromJSON("Page01Piece04");
+			page1Rects[5] = coordLoader.GetRect(11);
+			page1Textures[6] = GetPhantomTextureFromJSON("Page01Piece05");
+			page1Rects[6] = coordLoader.GetRect(10);
+			page1Textures[7] = GetPhantomTextureFromJSON("Page01Piece06");
+			page1Rects[7] = coordLoader.GetRect(9);
+			page1Textures[8] = GetPhantomTextureFromJSON("Page01Piece07");
+			page1Rects[8] = coordLoader.GetRect(8);
+			page1Textures[9] = GetPhantomTextureFromJSON("Page01Piece08");
+			page1Rects[9] = coordLoader.GetRect(7);
+			page1Textures[10] = GetPhantomTextureFromJSON("Page01Piece09");
+			page1Rects[10] = coordLoader.GetRect(6);
+			page1Textures[11] = GetPhantomTextureFromJSON("Page01Piece10");
+			page1Rects[11] = coordLoader.GetRect(5);
+			page1Textures[12] = GetPhantomTextureFromJSON("Page01Piece11");
+			page1Rects[12] = coordLoader.GetRect(4);
+			pList_PayChartTextures.Add(page1Textures);
+			pList_PayChart_Rects.Add(page1Rects);
+			PhantomTexture[] page2Textures = new PhantomTexture[11];
+			PhantomRect[] page2Rects = new PhantomRect[11];
+			page2Textures[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
+			page2Rects[0] = coordLoader.GetRect(2);
+			page2Textures[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
+			page2Rects[1] = coordLoader.GetRect(3);
 			// Page 2 reuses Page01Piece01 at rect 14, and reuses Page01Piece10 and Page01Piece11
 			// at rects 5 and 4. A change to those page 1 pieces also shows on page 2.
-			array3[2] = GetPhantomTextureFromJSON("Page01Piece01");
-			array4[2] = coordLoader.GetRect(14);
-			array3[3] = GetPhantomTextureFromJSON("Page02Piece01");
-			array4[3] = coordLoader.GetRect(20);
-			array3[4] = GetPhantomTextureFromJSON("Page02Piece02");
-			array4[4] = coordLoader.GetRect(19);
-			array3[5] = GetPhantomTextureFromJSON("Page02Piece03");
-			array4[5] = coordLoader.GetRect(18);
-			array3[6] = GetPhantomTextureFromJSON("Page02Piece04");
-			array4[6] = coordLoader.GetRect(17);
-			array3[7] = GetPhantomTextureFromJSON("Page02Piece05");
-			array4[7] = coordLoader.GetRect(16);
-			array3[8] = GetPhantomTextureFromJSON("Page02Piece06");
-			array4[8] = coordLoader.GetRect(15);
-			array3[9] = GetPhantomTextureFromJSON("Page01Piece10");
-			array4[9] = coordLoader.GetRect(5);
-			array3[10] = GetPhantomTextureFromJSON("Page01Piece11");
-			array4[10] = coordLoader.GetRect(4);
-			pList_PayChartTextures.Add(array3);
-			pList_PayChart_Rects.Add(array4);
-			PhantomTexture[] array5 = new PhantomTexture[11];
-			PhantomRect[] array6 = new PhantomRect[11];
-			array5[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
-			array6[0] = coordLoader.GetRect(2);
-			array5[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
-			array6[1] = coordLoader.GetRect(3);
-			array5[2] = GetPhantomTextureFromJSON("Page03Piece01");
-			array6[2] = coordLoader.GetRect(29);
-			array5[3] = GetPhantomTextureFromJSON("Page03Piece02");
-			array6[3] = coordLoader.GetRect(28);
-			array5[4] = GetPhantomTextureFromJSON("Page03Piece03");
-			array6[4] = coordLoader.GetRect(27);
-			array5[5] = GetPhantomTextureFromJSON("Page03Piece04");
-			array6[5] = coordLoader.GetRect(26);
-			array5[6] = GetPhantomTextureFromJSON("Page03Piece05");
-			array6[6] = coordLoader.GetRect(25);
-			array5[7] = GetPhantomTextureFromJSON("Page03Piece06");
-			array6[7] = coordLoader.GetRect(24);
-			array5[8] = GetPhantomTextureFromJSON("Page03Piece07");
-			array6[8] = coordLoader.GetRect(23);
-			array5[9] = GetPhantomTextureFromJSON("Page03Piece08");
-			array6[9] = coordLoader.GetRect(22);
-			array5[10] = GetPhantomTextureFromJSON("Page03Piece09");
-			array6[10] = coordLoader.GetRect(21);
-			pList_PayChartTextures.Add(array5);
-			pList_PayChart_Rects.Add(array6);
-			PhantomTexture[] array7 = new PhantomTexture[7];
-			PhantomRect[] array8 = new PhantomRect[7];
-			array7[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
-			array8[0] = coordLoader.GetRect(2);
-			array7[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
-			array8[1] = coordLoader.GetRect(3);
-			array7[2] = GetPhantomTextureFromJSON("Page04Piece01");
-			array8[2] = coordLoader.GetRect(34);
-			array7[3] = GetPhantomTextureFromJSON("Page04Piece02");
-			array8[3] = coordLoader.GetRect(33);
-			array7[4] = GetPhantomTextureFromJSON("Page04Piece03");
-			array8[4] = coordLoader.GetRect(32);
-			array7[5] = GetPhantomTextureFromJSON("Page04Piece04");
-			array8[5] = coordLoader.GetRect(31);
-			array7[6] = GetPhantomTextureFromJSON("Page04Piece05");
-			array8[6] = coordLoader.GetRect(30);
-			pList_PayChartTextures.Add(array7);
-			pList_PayChart_Rects.Add(array8);
-			PhantomTexture[] array9 = new PhantomTexture[9];
-			PhantomRect[] array10 = new PhantomRect[9];
-			array9[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
-			array10[0] = coordLoader.GetRect(2);
-			array9[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
-			array10[1] = coordLoader.GetRect(3);
-			array9[2] = GetPhantomTextureFromJSON("Page05Piece01");
-			array10[2] = coordLoader.GetRect(41);
-			array9[3] = GetPhantomTextureFromJSON("Page05Piece02");
-			array10[3] = coordLoader.GetRect(40);
-			array9[4] = GetPhantomTextureFromJSON("Page05Piece03");
-			array10[4] = coordLoader.GetRect(39);
-			array9[5] = GetPhantomTextureFromJSON("Page05Piece04");
-			array10[5] = coordLoader.GetRect(38);
-			array9[6] = GetPhantomTextureFromJSON("Page05Piece05");
-			array10[6] = coordLoader.GetRect(37);
-			array9[7] = GetPhantomTextureFromJSON("Page05Piece06");
-			array10[7] = coordLoader.GetRect(36);
-			array9[8] = GetPhantomTextureFromJSON("Page05Piece07");
-			array10[8] = coordLoader.GetRect(35);
-			pList_PayChartTextures.Add(array9);
-			pList_PayChart_Rects.Add(array10);
-			PhantomTexture[] array11 = new PhantomTexture[6];
-			PhantomRect[] array12 = new PhantomRect[6];
-			array11[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
-			array12[0] = coordLoader.GetRect(2);
-			array11[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
-			array12[1] = coordLoader.GetRect(3);
-			array11[2] = GetPhantomTextureFromJSON("Page06Piece01");
-			array12[2] = coordLoader.GetRect(45);
-			array11[3] = GetPhantomTextureFromJSON("Page06Piece02");
-			array12[3] = coordLoader.GetRect(44);
-			array11[4] = GetPhantomTextureFromJSON("Page06Piece03");
-			array12[4] = coordLoader.GetRect(43);
-			array11[5] = GetPhantomTextureFromJSON("Page06Piece04");
-			array12[5] = coordLoader.GetRect(42);
-			pList_PayChartTextures.Add(array11);
-			pList_PayChart_Rects.Add(array12);
+			page2Textures[2] = GetPhantomTextureFromJSON("Page01Piece01");
+			page2Rects[2] = coordLoader.GetRect(14);
+			page2Textures[3] = GetPhantomTextureFromJSON("Page02Piece01");
+			page2Rects[3] = coordLoader.GetRect(20);
+			page2Textures[4] = GetPhantomTextureFromJSON("Page02Piece02");
+			page2Rects[4] = coordLoader.GetRect(19);
+			page2Textures[5] = GetPhantomTextureFromJSON("Page02Piece03");
+			page2Rects[5] = coordLoader.GetRect(18);
+			page2Textures[6] = GetPhantomTextureFromJSON("Page02Piece04");
+			page2Rects[6] = coordLoader.GetRect(17);
+			page2Textures[7] = GetPhantomTextureFromJSON("Page02Piece05");
+			page2Rects[7] = coordLoader.GetRect(16);
+			page2Textures[8] = GetPhantomTextureFromJSON("Page02Piece06");
+			page2Rects[8] = coordLoader.GetRect(15);
+			page2Textures[9] = GetPhantomTextureFromJSON("Page01Piece10");
+			page2Rects[9] = coordLoader.GetRect(5);
+			page2Textures[10] = GetPhantomTextureFromJSON("Page01Piece11");
+			page2Rects[10] = coordLoader.GetRect(4);
+			pList_PayChartTextures.Add(page2Textures);
+			pList_PayChart_Rects.Add(page2Rects);
+			PhantomTexture[] page3Textures = new PhantomTexture[11];
+			PhantomRect[] page3Rects = new PhantomRect[11];
+			page3Textures[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
+			page3Rects[0] = coordLoader.GetRect(2);
+			page3Textures[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
+			page3Rects[1] = coordLoader.GetRect(3);
+			page3Textures[2] = GetPhantomTextureFromJSON("Page03Piece01");
+			page3Rects[2] = coordLoader.GetRect(29);
+			page3Textures[3] = GetPhantomTextureFromJSON("Page03Piece02");
+			page3Rects[3] = coordLoader.GetRect(28);
+			page3Textures[4] = GetPhantomTextureFromJSON("Page03Piece03");
+			page3Rects[4] = coordLoader.GetRect(27);
+			page3Textures[5] = GetPhantomTextureFromJSON("Page03Piece04");
+			page3Rects[5] = coordLoader.GetRect(26);
+			page3Textures[6] = GetPhantomTextureFromJSON("Page03Piece05");
+			page3Rects[6] = coordLoader.GetRect(25);
+			page3Textures[7] = GetPhantomTextureFromJSON("Page03Piece06");
+			page3Rects[7] = coordLoader.GetRect(24);
+			page3Textures[8] = GetPhantomTextureFromJSON("Page03Piece07");
+			page3Rects[8] = coordLoader.GetRect(23);
+			page3Textures[9] = GetPhantomTextureFromJSON("Page03Piece08");
+			page3Rects[9] = coordLoader.GetRect(22);
+			page3Textures[10] = GetPhantomTextureFromJSON("Page03Piece09");
+			page3Rects[10] = coordLoader.GetRect(21);
+			pList_PayChartTextures.Add(page3Textures);
+			pList_PayChart_Rects.Add(page3Rects);
+			PhantomTexture[] page4Textures = new PhantomTexture[7];
+			PhantomRect[] page4Rects = new PhantomRect[7];
+			page4Textures[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
+			page4Rects[0] = coordLoader.GetRect(2);
+			page4Textures[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
+			page4Rects[1] = coordLoader.GetRect(3);
+			page4Textures[2] = GetPhantomTextureFromJSON("Page04Piece01");
+			page4Rects[2] = coordLoader.GetRect(34);
+			page4Textures[3] = GetPhantomTextureFromJSON("Page04Piece02");
+			page4Rects[3] = coordLoader.GetRect(33);
+			page4Textures[4] = GetPhantomTextureFromJSON("Page04Piece03");
+			page4Rects[4] = coordLoader.GetRect(32);
+			page4Textures[5] = GetPhantomTextureFromJSON("Page04Piece04");
+			page4Rects[5] = coordLoader.GetRect(31);
+			page4Textures[6] = GetPhantomTextureFromJSON("Page04Piece05");
+			page4Rects[6] = coordLoader.GetRect(30);
+			pList_PayChartTextures.Add(page4Textures);
+			pList_PayChart_Rects.Add(page4Rects);
+			PhantomTexture[] page5Textures = new PhantomTexture[9];
+			PhantomRect[] page5Rects = new PhantomRect[9];
+			page5Textures[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
+			page5Rects[0] = coordLoader.GetRect(2);
+			page5Textures[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
+			page5Rects[1] = coordLoader.GetRect(3);
+			page5Textures[2] = GetPhantomTextureFromJSON("Page05Piece01");
+			page5Rects[2] = coordLoader.GetRect(41);
+			page5Textures[3] = GetPhantomTextureFromJSON("Page05Piece02");
+			page5Rects[3] = coordLoader.GetRect(40);
+			page5Textures[4] = GetPhantomTextureFromJSON("Page05Piece03");
+			page5Rects[4] = coordLoader.GetRect(39);
+			page5Textures[5] = GetPhantomTextureFromJSON("Page05Piece04");
+			page5Rects[5] = coordLoader.GetRect(38);
+			page5Textures[6] = GetPhantomTextureFromJSON("Page05Piece05");
+			page5Rects[6] = coordLoader.GetRect(37);
+			page5Textures[7] = GetPhantomTextureFromJSON("Page05Piece06");
+			page5Rects[7] = coordLoader.GetRect(36);
+			page5Textures[8] = GetPhantomTextureFromJSON("Page05Piece07");
+			page5Rects[8] = coordLoader.GetRect(35);
+			pList_PayChartTextures.Add(page5Textures);
+			pList_PayChart_Rects.Add(page5Rects);
+			PhantomTexture[] page6Textures = new PhantomTexture[6];
+			PhantomRect[] page6Rects = new PhantomRect[6];
+			page6Textures[0] = GetPhantomTextureFromJSON("AllPagesPiece01");
+			page6Rects[0] = coordLoader.GetRect(2);
+			page6Textures[1] = GetPhantomTextureFromJSON("AllPagesPiece02");
+			page6Rects[1] = coordLoader.GetRect(3);
+			page6Textures[2] = GetPhantomTextureFromJSON("Page06Piece01");
+			page6Rects[2] = coordLoader.GetRect(45);
+			page6Textures[3] = GetPhantomTextureFromJSON("Page06Piece02");
+			page6Rects[3] = coordLoader.GetRect(44);
+			page6Textures[4] = GetPhantomTextureFromJSON("Page06Piece03");
+			page6Rects[4] = coordLoader.GetRect(43);
+			page6Textures[5] = GetPhantomTextureFromJSON("Page06Piece04");
+			page6Rects[5] = coordLoader.GetRect(42);
+			pList_PayChartTextures.Add(page6Textures);
+			pList_PayChart_Rects.Add(page6Rects);
 		}
 	}
 }
