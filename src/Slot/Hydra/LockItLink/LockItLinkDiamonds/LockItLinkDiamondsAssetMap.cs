@@ -401,75 +401,75 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
             font_Tally = GetPhantomFont("Font1", "Tally_");
             font_Banner = GetPhantomFont("Font1", "Banner_");
 
-            string[] array = new string[]{
+            string[] symWildA = new string[]{
 				"SymWildA"
 			};
-            string[] array2 = new string[]{
+            string[] symWildB = new string[]{
                 "SymWildB"
             };
-            string[] array3 = new string[]{
+            string[] symWildC = new string[]{
                 "SymWildC"
             };
-            string[] array4 = new string[]{
+            string[] symA = new string[]{
                 "SymA"
             };
-            string[] array5 = new string[]{
+            string[] symB = new string[]{
                 "SymB"
             };
-            string[] array6 = new string[]{
+            string[] symC = new string[]{
                 "SymC"
             };
-            string[] array7 = new string[]{
+            string[] symD = new string[]{
                 "SymD"
             };
-            string[] array8 = new string[]{
+            string[] symE = new string[]{
                 "SymE"
             };
-            string[] array9 = new string[]{
+            string[] symF = new string[]{
                 "SymF"
             };
-            string[] array10 = new string[]{
+            string[] symG = new string[]{
                 "SymG"
             };
-            string[] array11 = new string[]{
+            string[] symH = new string[]{
                 "SymH"
             };
-            string[] array12 = new string[]{
+            string[] symI = new string[]{
                 "SymI"
             };
-            string[] array13 = new string[]{
+            string[] symScatter = new string[]{
                 "SymScatter"
             };
-            string[] array14 = new string[]{
+            string[] symHeart = new string[]{
                 "SymHeart"
             };
-            string[] array15 = new string[]{
+            string[] symHeartGold = new string[]{
                 "SymHeartGold"
             };
             // The slot index is the symbol enum: 0 to 2 are wilds, 3 to 11 are SymA to SymI, 12 is
             // the scatter and 13 is the heart. Slots 14 to 17 all show the same gold heart art,
             // and the jackpot variants differ only through the banner overlays added elsewhere.
             animTileMap_MainStaticSymbols = new AnimatingTileMap[18];
-            animTileMap_MainStaticSymbols[0] = new AnimatingTileMap(GetPhantomTileMap(array), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[1] = new AnimatingTileMap(GetPhantomTileMap(array2), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[2] = new AnimatingTileMap(GetPhantomTileMap(array3), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[3] = new AnimatingTileMap(GetPhantomTileMap(array4), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[4] = new AnimatingTileMap(GetPhantomTileMap(array5), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[5] = new AnimatingTileMap(GetPhantomTileMap(array6), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[6] = new AnimatingTileMap(GetPhantomTileMap(array7), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[7] = new AnimatingTileMap(GetPhantomTileMap(array8), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[8] = new AnimatingTileMap(GetPhantomTileMap(array9), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[9] = new AnimatingTileMap(GetPhantomTileMap(array10), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[10] = new AnimatingTileMap(GetPhantomTileMap(array11), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[11] = new AnimatingTileMap(GetPhantomTileMap(array12), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[12] = new AnimatingTileMap(GetPhantomTileMap(array13), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[13] = new AnimatingTileMap(GetPhantomTileMap(array14), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[14] = new AnimatingTileMap(GetPhantomTileMap(array15), null, 0, 0, 0, 16f);
-            // Slots 15 to 17 reuse array15 on purpose, so each gets its own tile map over the same
+            animTileMap_MainStaticSymbols[0] = new AnimatingTileMap(GetPhantomTileMap(symWildA), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[1] = new AnimatingTileMap(GetPhantomTileMap(symWildB), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[2] = new AnimatingTileMap(GetPhantomTileMap(symWildC), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[3] = new AnimatingTileMap(GetPhantomTileMap(symA), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[4] = new AnimatingTileMap(GetPhantomTileMap(symB), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[5] = new AnimatingTileMap(GetPhantomTileMap(symC), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[6] = new AnimatingTileMap(GetPhantomTileMap(symD), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[7] = new AnimatingTileMap(GetPhantomTileMap(symE), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[8] = new AnimatingTileMap(GetPhantomTileMap(symF), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[9] = new AnimatingTileMap(GetPhantomTileMap(symG), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[10] = new AnimatingTileMap(GetPhantomTileMap(symH), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[11] = new AnimatingTileMap(GetPhantomTileMap(symI), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[12] = new AnimatingTileMap(GetPhantomTileMap(symScatter), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[13] = new AnimatingTileMap(GetPhantomTileMap(symHeart), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[14] = new AnimatingTileMap(GetPhantomTileMap(symHeartGold), null, 0, 0, 0, 16f);
+            // Slots 15 to 17 reuse symHeartGold on purpose, so each gets its own tile map over the same
             // gold heart image.
-            animTileMap_MainStaticSymbols[15] = new AnimatingTileMap(GetPhantomTileMap(array15), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[16] = new AnimatingTileMap(GetPhantomTileMap(array15), null, 0, 0, 0, 16f);
-            animTileMap_MainStaticSymbols[17] = new AnimatingTileMap(GetPhantomTileMap(array15), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[15] = new AnimatingTileMap(GetPhantomTileMap(symHeartGold), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[16] = new AnimatingTileMap(GetPhantomTileMap(symHeartGold), null, 0, 0, 0, 16f);
+            animTileMap_MainStaticSymbols[17] = new AnimatingTileMap(GetPhantomTileMap(symHeartGold), null, 0, 0, 0, 16f);
 
 
             // This array uses the same indexing as animTileMap_MainStaticSymbols, but the
@@ -915,12 +915,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
         public PhantomSprite GetTransitionIntoRespinAnimation()
         {
             PhantomSprite phantomSprite = new PhantomSprite();
-            PhantomSprite phantomSprite2 = new PhantomSprite();
+            PhantomSprite particleSprite = new PhantomSprite();
             AnimatingAEComposition animatingAEComposition = aeComp_LI_Transition_AECompData.Clone() as AnimatingAEComposition;
-            phantomSprite2.CreateFromParticleSystem(particle_LITrans);
-            phantomSprite2.SetFadeLevel(1f);
+            particleSprite.CreateFromParticleSystem(particle_LITrans);
+            particleSprite.SetFadeLevel(1f);
             animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(true);
-            animatingAEComposition.ReplaceLayerWithPhantomSprite(129, phantomSprite2, false);
+            animatingAEComposition.ReplaceLayerWithPhantomSprite(129, particleSprite, false);
             phantomSprite.CreateFromAnimatingTileMap(animatingAEComposition);
             phantomSprite.SetMidPosition(coordLoader_Slot.GetMidPoint(0));
             phantomSprite.SetFadeLevel(0f);
@@ -933,12 +933,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
         public PhantomSprite GetLongTransitionIntoRespinAnimation()
         {
             PhantomSprite phantomSprite = new PhantomSprite();
-            PhantomSprite phantomSprite2 = new PhantomSprite();
+            PhantomSprite particleSprite = new PhantomSprite();
             AnimatingAEComposition animatingAEComposition = aeComp_LI_LongTransition_AECompData.Clone() as AnimatingAEComposition;
-            phantomSprite2.CreateFromParticleSystem(particle_LITransLong);
-            phantomSprite2.SetFadeLevel(1f);
+            particleSprite.CreateFromParticleSystem(particle_LITransLong);
+            particleSprite.SetFadeLevel(1f);
             animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(true);
-            animatingAEComposition.ReplaceLayerWithPhantomSprite(129, phantomSprite2, false);
+            animatingAEComposition.ReplaceLayerWithPhantomSprite(129, particleSprite, false);
             phantomSprite.CreateFromAnimatingTileMap(animatingAEComposition);
             phantomSprite.SetMidPosition(coordLoader_Slot.GetMidPoint(0));
             phantomSprite.SetFadeLevel(0f);
@@ -1140,7 +1140,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
         public PhantomSprite GetHeartTriggerAnimation(int iSymbolIndex, PhantomSprite fontSprite)
         {
             PhantomSprite spriteToAdd = new PhantomSprite();
-            PhantomSprite phantomSprite2 = new PhantomSprite();
+            PhantomSprite heartSprite = new PhantomSprite();
             AnimatingAEComposition animatingAEComposition;
             if (iSymbolIndex == 13)
             {
@@ -1171,10 +1171,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LockItLink.LockItLinkDiamonds
                 animatingAEComposition.ReplaceLayerWithPhantomSprite(2, spriteToAdd, false);
             }
             animatingAEComposition.SetAttachedLayersToAnimateSimultaneously(true);
-            phantomSprite2.CreateFromAnimatingTileMap(animatingAEComposition);
-            phantomSprite2.SetMidPosition(coordLoader_Slot.GetMidPoint(0));
-            phantomSprite2.SetFadeLevel(1f);
-            return phantomSprite2;
+            heartSprite.CreateFromAnimatingTileMap(animatingAEComposition);
+            heartSprite.SetMidPosition(coordLoader_Slot.GetMidPoint(0));
+            heartSprite.SetFadeLevel(1f);
+            return heartSprite;
         }
         /// <summary>
         /// Each call makes its own clone of the composition and of the particle on layer 19.
