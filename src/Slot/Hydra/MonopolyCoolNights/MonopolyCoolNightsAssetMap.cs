@@ -1009,18 +1009,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
         /// </summary>
         protected override void InitAssetConfigs()
         {
-            int num;
+            int i;
             AssetConfig assetConfig = new AssetConfig("MonopolyCoolNights.unity3d");
             // Registers the seven alpha sheets, AlphaAssets1 to AlphaAssets7. The file number is
-            // num + 1, so the loop starts at 1, not 0.
-            for (num = 0; num < 7; num++)
+            // i + 1, so the loop starts at 1, not 0.
+            for (i = 0; i < 7; i++)
             {
-                assetConfig.AddFileToLoad(new JsonAssetData("AlphaAssets" + (num + 1)));
+                assetConfig.AddFileToLoad(new JsonAssetData("AlphaAssets" + (i + 1)));
             }
             // Registers the five non-alpha sheets, NonAlphaAssets1 to NonAlphaAssets5.
-            for (num = 0; num < 5; num++)
+            for (i = 0; i < 5; i++)
             {
-                assetConfig.AddFileToLoad(new JsonAssetData("NonAlphaAssets" + (num + 1)));
+                assetConfig.AddFileToLoad(new JsonAssetData("NonAlphaAssets" + (i + 1)));
             }
             // Both font sheets are registered through the same fields that InitializeAssets passes
             // to GetPhantomFont.
@@ -1366,7 +1366,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
             this.pTexture_PaychartNavigationButtons_Next[3] = base.GetPhantomTextureFromJSON("BackButton_03", MonopolyCoolNightsAssetMap.screenWidth, MonopolyCoolNightsAssetMap.screenHeight);
             // Base-game symbols in tile order. The position of a name is the tile index that
             // pAnimTilemap_Main uses, so inserting or reordering a name shifts every later symbol.
-            string[] array = new string[]
+            string[] mainStaticSymbols = new string[]
             {
                 "WildSymbolSymbol",
                 "WildMoneySymbol",
@@ -1386,7 +1386,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
             };
             // Free-spin symbols. Each one keeps the same position as its base-game counterpart.
             // Slot 1 uses the same name as the base list.
-            string[] array2 = new string[]
+            string[] freeStaticSymbols = new string[]
             {
                 "WildSymbolFS",
                 "WildMoneySymbol",
@@ -1406,19 +1406,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
             };
             // Tile 0 is the base replicating wild and tile 1 is the free-spin one.
             // pAnimTilemap_Main[2] and pAnimTileMap_Free[2] pick them by these indices.
-            string[] array3 = new string[]
+            string[] replicatingWildSymbols = new string[]
             {
                 "ReplicatingWildSymbol",
                 "ReplicatingWildSymbolFS"
             };
-            string[] array4 = new string[]
+            string[] chanceCardBackgrounds = new string[]
             {
                 "ChanceCardBackground_01",
                 "ChanceCardBckground_02"
             };
             // Chance prizes are listed odd numbers first, then even. The tile index follows this
             // list, not the number in the file name.
-            string[] array5 = new string[]
+            string[] chanceCards = new string[]
             {
                 "ChanceCard_01",
                 "ChanceCard_03",
@@ -1431,7 +1431,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
                 "ChanceCard_08",
                 "ChanceCard_10"
             };
-            string[] array42 = new string[]
+            string[] cashoutScreens = new string[]
             {
                 "CashoutScreen_01",
                 "CashoutScreen_02"
@@ -1439,44 +1439,44 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
             // Each array's length is the number of frames in that sequence. The two loops below
             // use these lengths as their bounds, so a longer or shorter sequence means changing
             // both the length here and the limit in the loop.
-            string[] array6 = new string[52];
-            string[] array7 = new string[11];
-            string[] array8 = new string[11];
-            string[] array9 = new string[11];
-            string[] array10 = new string[11];
-            string[] array11 = new string[11];
-            string[] array12 = new string[34];
-            string[] array13 = new string[45];
-            string[] array14 = new string[8];
-            string[] array15 = new string[7];
-            string[] array16 = new string[17];
-            string[] array17 = new string[17];
-            string[] array18 = new string[8];
-            string[] array19 = new string[8];
-            string[] array20 = new string[10];
-            string[] array21 = new string[14];
-            string[] array22 = new string[15];
-            string[] array23 = new string[28];
-            string[] array24 = new string[11];
-            string[] array25 = new string[15];
-            string[] array26 = new string[15];
-            string[] array27 = new string[66];
-            string[] array28 = new string[9];
-            string[] array29 = new string[9];
-            string[] array30 = new string[6];
-            string[] array31 = new string[3];
-            string[] array32 = new string[15];
-            string[] array33 = new string[41];
-            string[] array34 = new string[16];
-            string[] array35 = new string[16];
-            string[] array36 = new string[2];
-            string[] array37 = new string[12];
-            string[] array38 = new string[4];
-            string[] array39 = new string[18];
-            string[] array40 = new string[7];
-            string[] array41 = new string[7];
-            array36[0] = "CommunityCardBackground_01";
-            array36[1] = "CommunityCardbackground_02";
+            string[] replicatingWildFrames = new string[52];
+            string[] winBoxFrames = new string[11];
+            string[] fullReelWinBoxFrames = new string[11];
+            string[] bottomReplicatingWildWinBoxFrames = new string[11];
+            string[] replicatingWildWinBoxFrames = new string[11];
+            string[] topReplicatingWildWinBoxFrames = new string[11];
+            string[] expandingWildFrames = new string[34];
+            string[] bonusFrames = new string[45];
+            string[] bonusHitFrames = new string[8];
+            string[] bonusHitFSFrames = new string[7];
+            string[] wildFrames = new string[17];
+            string[] wildFSFrames = new string[17];
+            string[] jackpotFrames = new string[8];
+            string[] jackpotFSFrames = new string[8];
+            string[] symbolSplatFrames = new string[10];
+            string[] wheelBonusMeterFrames = new string[14];
+            string[] moneyTransitionFrames = new string[15];
+            string[] wheelPickFrames = new string[28];
+            string[] bonusWheelArrowFrames = new string[11];
+            string[] marqueeRightFrames = new string[15];
+            string[] marqueeLeftFrames = new string[15];
+            string[] mrMonopolyFrames = new string[66];
+            string[] silverStarDropFrames = new string[9];
+            string[] goldStarDropFrames = new string[9];
+            string[] spinMeterBills = new string[6];
+            string[] bonusTallyScreens = new string[3];
+            string[] bonusTallyMultipliers = new string[15];
+            string[] dogFrames = new string[41];
+            string[] chestPickFrames = new string[16];
+            string[] awardAllFrames = new string[16];
+            string[] communityCardBackgrounds = new string[2];
+            string[] bonusCardSparklesFrames = new string[12];
+            string[] bonusCards = new string[4];
+            string[] chancePickFrames = new string[18];
+            string[] majorAwardedFrames = new string[7];
+            string[] minorAwardedFrames = new string[7];
+            communityCardBackgrounds[0] = "CommunityCardBackground_01";
+            communityCardBackgrounds[1] = "CommunityCardbackground_02";
             // First pass: frames 1 to 9, zero-padded to two digits. For example, i = 0 gives "_01"
             // and i = 8 gives "_09". Sequences shorter than 9 frames are guarded by i < length.
             // The unguarded arrays all have at least 9 slots.
@@ -1485,58 +1485,58 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
                 if (i < 3)
                 {
                     // Three tally screens: _01 to _03.
-                    array31[i] = "BonusTallyScreen_0" + (i + 1);
+                    bonusTallyScreens[i] = "BonusTallyScreen_0" + (i + 1);
                 }
                 if (i < 4)
                 {
                     // Four bonus cards: _01 to _04.
-                    array38[i] = "BonusCard_0" + (i + 1);
+                    bonusCards[i] = "BonusCard_0" + (i + 1);
                 }
                 if (i < 6)
                 {
-                    array30[i] = "SpinMeterBill_0" + (i + 1);
+                    spinMeterBills[i] = "SpinMeterBill_0" + (i + 1);
                 }
                 if (i < 7)
                 {
                     // Seven frames each: _01 to _07.
-                    array15[i] = "BonusHitFS_0" + (i + 1);
-                    array40[i] = "MajorAwarded_0" + (i + 1);
-                    array41[i] = "MinorAwarded_0" + (i + 1);
+                    bonusHitFSFrames[i] = "BonusHitFS_0" + (i + 1);
+                    majorAwardedFrames[i] = "MajorAwarded_0" + (i + 1);
+                    minorAwardedFrames[i] = "MinorAwarded_0" + (i + 1);
                 }
                 if (i < 8)
                 {
                     // Eight frames each: _01 to _08.
-                    array18[i] = "Jackpot_0" + (i + 1);
-                    array19[i] = "JackpotFS_0" + (i + 1);
-                    array14[i] = "BonusHit_0" + (i + 1);
+                    jackpotFrames[i] = "Jackpot_0" + (i + 1);
+                    jackpotFSFrames[i] = "JackpotFS_0" + (i + 1);
+                    bonusHitFrames[i] = "BonusHit_0" + (i + 1);
                 }
-                array7[i] = "WinBox_0" + (i + 1);
-                array8[i] = "FullReelWinBox_0" + (i + 1);
-                array9[i] = "BottomReplicatingWildWinBox_0" + (i + 1);
-                array10[i] = "ReplicatingWildWinBox_0" + (i + 1);
-                array11[i] = "TopReplicatingWildWinBox_0" + (i + 1);
-                array12[i] = "ExpandingWild_0" + (i + 1);
-                array13[i] = "Bonus_0" + (i + 1);
-                array16[i] = "Wild_0" + (i + 1);
-                array17[i] = "WildFS_0" + (i + 1);
-                array6[i] = "ReplicatingWild_0" + (i + 1);
-                array20[i] = "SymbolSplat_0" + (i + 1);
-                array21[i] = "WheelBonusMeter_0" + (i + 1);
-                array22[i] = "MoneyTransition_0" + (i + 1);
-                array23[i] = "WheelPick_0" + (i + 1);
-                array24[i] = "BonusWheelArrow_0" + (i + 1);
+                winBoxFrames[i] = "WinBox_0" + (i + 1);
+                fullReelWinBoxFrames[i] = "FullReelWinBox_0" + (i + 1);
+                bottomReplicatingWildWinBoxFrames[i] = "BottomReplicatingWildWinBox_0" + (i + 1);
+                replicatingWildWinBoxFrames[i] = "ReplicatingWildWinBox_0" + (i + 1);
+                topReplicatingWildWinBoxFrames[i] = "TopReplicatingWildWinBox_0" + (i + 1);
+                expandingWildFrames[i] = "ExpandingWild_0" + (i + 1);
+                bonusFrames[i] = "Bonus_0" + (i + 1);
+                wildFrames[i] = "Wild_0" + (i + 1);
+                wildFSFrames[i] = "WildFS_0" + (i + 1);
+                replicatingWildFrames[i] = "ReplicatingWild_0" + (i + 1);
+                symbolSplatFrames[i] = "SymbolSplat_0" + (i + 1);
+                wheelBonusMeterFrames[i] = "WheelBonusMeter_0" + (i + 1);
+                moneyTransitionFrames[i] = "MoneyTransition_0" + (i + 1);
+                wheelPickFrames[i] = "WheelPick_0" + (i + 1);
+                bonusWheelArrowFrames[i] = "BonusWheelArrow_0" + (i + 1);
                 // The left and right marquees are built from the same frame names.
-                array25[i] = "Marquee_0" + (i + 1);
-                array26[i] = "Marquee_0" + (i + 1);
-                array28[i] = "SilverStarDrop_0" + (i + 1);
-                array29[i] = "GoldStarDrop_0" + (i + 1);
-                array33[i] = "Dog_0" + (i + 1);
-                array32[i] = "BonusTallyMultipliers_0" + (i + 1);
-                array27[i] = "MrMonopoly_0" + (i + 1);
-                array34[i] = "ChestPick_0" + (i + 1);
-                array35[i] = "AwardAll_0" + (i + 1);
-                array39[i] = "ChancePick_0" + (i + 1);
-                array37[i] = "BonusCardSparkles_0" + (i + 1);
+                marqueeRightFrames[i] = "Marquee_0" + (i + 1);
+                marqueeLeftFrames[i] = "Marquee_0" + (i + 1);
+                silverStarDropFrames[i] = "SilverStarDrop_0" + (i + 1);
+                goldStarDropFrames[i] = "GoldStarDrop_0" + (i + 1);
+                dogFrames[i] = "Dog_0" + (i + 1);
+                bonusTallyMultipliers[i] = "BonusTallyMultipliers_0" + (i + 1);
+                mrMonopolyFrames[i] = "MrMonopoly_0" + (i + 1);
+                chestPickFrames[i] = "ChestPick_0" + (i + 1);
+                awardAllFrames[i] = "AwardAll_0" + (i + 1);
+                chancePickFrames[i] = "ChancePick_0" + (i + 1);
+                bonusCardSparklesFrames[i] = "BonusCardSparkles_0" + (i + 1);
             }
             // Second pass: frames 10 onward, with no padding. For example, j = 9 gives "_10" and j
             // = 65 gives "_66". The upper limit of 66 is the length of the longest array,
@@ -1546,70 +1546,70 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
                 // SymbolSplat has 10 frames, so only "_10" is added here.
                 if (j < 10)
                 {
-                    array20[j] = "SymbolSplat_" + (j + 1);
+                    symbolSplatFrames[j] = "SymbolSplat_" + (j + 1);
                 }
                 if (j < 11)
                 {
                     // The win-box sequences and BonusWheelArrow have 11 frames, which adds "_10"
                     // and "_11".
-                    array7[j] = "WinBox_" + (j + 1);
-                    array8[j] = "FullReelWinBox_" + (j + 1);
-                    array9[j] = "BottomReplicatingWildWinBox_" + (j + 1);
-                    array10[j] = "ReplicatingWildWinBox_" + (j + 1);
-                    array11[j] = "TopReplicatingWildWinBox_" + (j + 1);
-                    array24[j] = "BonusWheelArrow_" + (j + 1);
+                    winBoxFrames[j] = "WinBox_" + (j + 1);
+                    fullReelWinBoxFrames[j] = "FullReelWinBox_" + (j + 1);
+                    bottomReplicatingWildWinBoxFrames[j] = "BottomReplicatingWildWinBox_" + (j + 1);
+                    replicatingWildWinBoxFrames[j] = "ReplicatingWildWinBox_" + (j + 1);
+                    topReplicatingWildWinBoxFrames[j] = "TopReplicatingWildWinBox_" + (j + 1);
+                    bonusWheelArrowFrames[j] = "BonusWheelArrow_" + (j + 1);
                 }
                 if (j < 12)
                 {
-                    array37[j] = "BonusCardSparkles_" + (j + 1);
+                    bonusCardSparklesFrames[j] = "BonusCardSparkles_" + (j + 1);
                 }
                 if (j < 14)
                 {
-                    array21[j] = "WheelBonusMeter_" + (j + 1);
+                    wheelBonusMeterFrames[j] = "WheelBonusMeter_" + (j + 1);
                 }
                 if (j < 15)
                 {
-                    array22[j] = "MoneyTransition_" + (j + 1);
-                    array25[j] = "Marquee_" + (j + 1);
-                    array26[j] = "Marquee_" + (j + 1);
-                    array32[j] = "BonusTallyMultipliers_" + (j + 1);
+                    moneyTransitionFrames[j] = "MoneyTransition_" + (j + 1);
+                    marqueeRightFrames[j] = "Marquee_" + (j + 1);
+                    marqueeLeftFrames[j] = "Marquee_" + (j + 1);
+                    bonusTallyMultipliers[j] = "BonusTallyMultipliers_" + (j + 1);
                 }
                 if (j < 16)
                 {
-                    array34[j] = "ChestPick_" + (j + 1);
-                    array35[j] = "AwardAll_" + (j + 1);
+                    chestPickFrames[j] = "ChestPick_" + (j + 1);
+                    awardAllFrames[j] = "AwardAll_" + (j + 1);
                 }
                 if (j < 17)
                 {
-                    array16[j] = "Wild_" + (j + 1);
-                    array17[j] = "WildFS_" + (j + 1);
+                    wildFrames[j] = "Wild_" + (j + 1);
+                    wildFSFrames[j] = "WildFS_" + (j + 1);
                 }
                 if (j < 18)
                 {
-                    array39[j] = "ChancePick_" + (j + 1);
+                    chancePickFrames[j] = "ChancePick_" + (j + 1);
                 }
                 if (j < 28)
                 {
-                    array23[j] = "WheelPick_" + (j + 1);
+                    wheelPickFrames[j] = "WheelPick_" + (j + 1);
                 }
                 if (j < 34)
                 {
-                    array12[j] = "ExpandingWild_" + (j + 1);
+                    expandingWildFrames[j] = "ExpandingWild_" + (j + 1);
                 }
                 if (j < 41)
                 {
-                    array33[j] = "Dog_" + (j + 1);
+                    dogFrames[j] = "Dog_" + (j + 1);
                 }
                 if (j < 45)
                 {
-                    array13[j] = "Bonus_" + (j + 1);
+                    bonusFrames[j] = "Bonus_" + (j + 1);
                 }
                 if (j < 52)
                 {
-                    array6[j] = "ReplicatingWild_" + (j + 1);
+                    replicatingWildFrames[j] = "ReplicatingWild_" + (j + 1);
                 }
-                // No guard is needed because array27 has 66 slots, the same as the loop limit.
-                array27[j] = "MrMonopoly_" + (j + 1);
+                // No guard is needed because mrMonopolyFrames has 66 slots, the same as the loop limit.
+                mrMonopolyFrames[j] = "MrMonopoly_" + (j + 1);
             }
             this.pTexture_ReelPlateDrawable = base.GetPhantomTextureFromJSON("BaseReelPlate");
             this.pTexture_ReelPlateFSDrawable = base.GetPhantomTextureFromJSON("FSReelPlate");
@@ -1723,48 +1723,48 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
             this.pTexture_CashoutTakeWinMO = base.GetPhantomTextureFromJSON("CashoutWin_02");
             // Tile maps are built from the name arrays and must exist before the AnimatingTileMap
             // calls below use them.
-            this.pTileMap_MainStaticSymbols = base.GetPhantomTileMap(array);
-            this.pTileMap_FreeStaticSymbols = base.GetPhantomTileMap(array2);
-            this.pTileMap_ReplicatingWildAnimation = base.GetPhantomTileMap(array6);
-            this.pTileMap_ReplicatingWild = base.GetPhantomTileMap(array3);
-            this.pTileMap_BonusAnimation = base.GetPhantomTileMap(array13);
-            this.pTileMap_BonusHit = base.GetPhantomTileMap(array14);
-            this.pTileMap_BonusHitFS = base.GetPhantomTileMap(array15);
-            this.pTileMap_WildAnimation = base.GetPhantomTileMap(array16);
-            this.pTileMap_WildFSAnimation = base.GetPhantomTileMap(array17);
-            this.pTileMap_JackpotAnimation = base.GetPhantomTileMap(array18);
-            this.pTileMap_JackpotFSAnimation = base.GetPhantomTileMap(array19);
-            this.pTileMap_BaseHighlighter = base.GetPhantomTileMap(array7);
-            this.pTileMap_FullReelHighlighter = base.GetPhantomTileMap(array8);
-            this.pTileMap_ReplicatingHighlighterBot = base.GetPhantomTileMap(array9);
-            this.pTileMap_ReplicatingHighlighterMid = base.GetPhantomTileMap(array10);
-            this.pTileMap_ReplicatingHighlighterTop = base.GetPhantomTileMap(array11);
-            this.pTileMap_ExpandingWild = base.GetPhantomTileMap(array12);
-            this.pTileMap_SymbolSplat = base.GetPhantomTileMap(array20);
-            this.pTileMap_WheelBonusMeter = base.GetPhantomTileMap(array21);
-            this.pTileMap_BonusWheelArrow = base.GetPhantomTileMap(array24);
-            this.pTileMap_StartWheelBonus = base.GetPhantomTileMap(array23);
-            this.pTileMap_MarqueeRight = base.GetPhantomTileMap(array25);
-            this.pTileMap_MarqueeLeft = base.GetPhantomTileMap(array26);
-            this.pTileMap_MajorJackpot = base.GetPhantomTileMap(array29);
-            this.pTileMap_MinorJackpot = base.GetPhantomTileMap(array28);
-            this.pTileMap_CashTransition = base.GetPhantomTileMap(array22);
-            this.pTileMap_MrMonopoly = base.GetPhantomTileMap(array27);
-            this.pTileMap_SpinMeterBills = base.GetPhantomTileMap(array30);
-            this.pTileMap_TallyScreens = base.GetPhantomTileMap(array31);
-            this.pTileMap_TallyMultipliers = base.GetPhantomTileMap(array32);
-            this.pTileMap_Dog = base.GetPhantomTileMap(array33);
-            this.pTileMap_ChestPick = base.GetPhantomTileMap(array34);
-            this.pTileMap_CommunityCardBackground = base.GetPhantomTileMap(array36);
-            this.pTileMap_AwardAll = base.GetPhantomTileMap(array35);
-            this.pTileMap_BonusCardSparkle = base.GetPhantomTileMap(array37);
-            this.pTileMap_BonusCards = base.GetPhantomTileMap(array38);
-            this.pTileMap_ChanceCardBG = base.GetPhantomTileMap(array4);
-            this.pTileMap_ChanceCardPrizes = base.GetPhantomTileMap(array5);
-            this.pTileMap_ChanceCardPick = base.GetPhantomTileMap(array39);
-            this.pTileMap_CashoutBackground = base.GetPhantomTileMap(array42);
-            this.pTileMap_MajorProgressive = base.GetPhantomTileMap(array40);
-            this.pTileMap_MinorProgressive = base.GetPhantomTileMap(array41);
+            this.pTileMap_MainStaticSymbols = base.GetPhantomTileMap(mainStaticSymbols);
+            this.pTileMap_FreeStaticSymbols = base.GetPhantomTileMap(freeStaticSymbols);
+            this.pTileMap_ReplicatingWildAnimation = base.GetPhantomTileMap(replicatingWildFrames);
+            this.pTileMap_ReplicatingWild = base.GetPhantomTileMap(replicatingWildSymbols);
+            this.pTileMap_BonusAnimation = base.GetPhantomTileMap(bonusFrames);
+            this.pTileMap_BonusHit = base.GetPhantomTileMap(bonusHitFrames);
+            this.pTileMap_BonusHitFS = base.GetPhantomTileMap(bonusHitFSFrames);
+            this.pTileMap_WildAnimation = base.GetPhantomTileMap(wildFrames);
+            this.pTileMap_WildFSAnimation = base.GetPhantomTileMap(wildFSFrames);
+            this.pTileMap_JackpotAnimation = base.GetPhantomTileMap(jackpotFrames);
+            this.pTileMap_JackpotFSAnimation = base.GetPhantomTileMap(jackpotFSFrames);
+            this.pTileMap_BaseHighlighter = base.GetPhantomTileMap(winBoxFrames);
+            this.pTileMap_FullReelHighlighter = base.GetPhantomTileMap(fullReelWinBoxFrames);
+            this.pTileMap_ReplicatingHighlighterBot = base.GetPhantomTileMap(bottomReplicatingWildWinBoxFrames);
+            this.pTileMap_ReplicatingHighlighterMid = base.GetPhantomTileMap(replicatingWildWinBoxFrames);
+            this.pTileMap_ReplicatingHighlighterTop = base.GetPhantomTileMap(topReplicatingWildWinBoxFrames);
+            this.pTileMap_ExpandingWild = base.GetPhantomTileMap(expandingWildFrames);
+            this.pTileMap_SymbolSplat = base.GetPhantomTileMap(symbolSplatFrames);
+            this.pTileMap_WheelBonusMeter = base.GetPhantomTileMap(wheelBonusMeterFrames);
+            this.pTileMap_BonusWheelArrow = base.GetPhantomTileMap(bonusWheelArrowFrames);
+            this.pTileMap_StartWheelBonus = base.GetPhantomTileMap(wheelPickFrames);
+            this.pTileMap_MarqueeRight = base.GetPhantomTileMap(marqueeRightFrames);
+            this.pTileMap_MarqueeLeft = base.GetPhantomTileMap(marqueeLeftFrames);
+            this.pTileMap_MajorJackpot = base.GetPhantomTileMap(goldStarDropFrames);
+            this.pTileMap_MinorJackpot = base.GetPhantomTileMap(silverStarDropFrames);
+            this.pTileMap_CashTransition = base.GetPhantomTileMap(moneyTransitionFrames);
+            this.pTileMap_MrMonopoly = base.GetPhantomTileMap(mrMonopolyFrames);
+            this.pTileMap_SpinMeterBills = base.GetPhantomTileMap(spinMeterBills);
+            this.pTileMap_TallyScreens = base.GetPhantomTileMap(bonusTallyScreens);
+            this.pTileMap_TallyMultipliers = base.GetPhantomTileMap(bonusTallyMultipliers);
+            this.pTileMap_Dog = base.GetPhantomTileMap(dogFrames);
+            this.pTileMap_ChestPick = base.GetPhantomTileMap(chestPickFrames);
+            this.pTileMap_CommunityCardBackground = base.GetPhantomTileMap(communityCardBackgrounds);
+            this.pTileMap_AwardAll = base.GetPhantomTileMap(awardAllFrames);
+            this.pTileMap_BonusCardSparkle = base.GetPhantomTileMap(bonusCardSparklesFrames);
+            this.pTileMap_BonusCards = base.GetPhantomTileMap(bonusCards);
+            this.pTileMap_ChanceCardBG = base.GetPhantomTileMap(chanceCardBackgrounds);
+            this.pTileMap_ChanceCardPrizes = base.GetPhantomTileMap(chanceCards);
+            this.pTileMap_ChanceCardPick = base.GetPhantomTileMap(chancePickFrames);
+            this.pTileMap_CashoutBackground = base.GetPhantomTileMap(cashoutScreens);
+            this.pTileMap_MajorProgressive = base.GetPhantomTileMap(majorAwardedFrames);
+            this.pTileMap_MinorProgressive = base.GetPhantomTileMap(minorAwardedFrames);
             this.pAnimTilemap_Main = new AnimatingTileMap[15];
             // Symbol 0 animates through the wild frames. Symbol 13 animates through the bonus
             // frames. All other symbols are static tiles from the same sheet.
