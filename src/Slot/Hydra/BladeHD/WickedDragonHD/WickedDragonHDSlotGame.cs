@@ -1260,7 +1260,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
             }
 
             line.creditsWon = this.m_i64FreeSpinWinAmount;
-            line.text = this.GetFreeSpinsPaidText((long)line.creditsWon);
+            line.text = this.GetFreeSpinsPaidText(line.creditsWon);
             // This clears the recorded bonus count so that it cannot affect the next free-spin
             // round's guarantee.
             this.iNumberOfBonusSymbolsTriggeredLastFreeSpinRound = 0;
