@@ -1502,7 +1502,7 @@ namespace RENNOTIA.Foundation.Slot.ILoveLucy {
                                     bonusTriggerSprites[i, symbolsToRetrieveCount - 1].QueuePlaySound(landingTime, bonusTriggerSounds[scatterCount == 2 ? ILOVELUCY_NUMBER_OF_BONUS_TRIGGERS-2 : 0]);
                                     // The bonus effect hides after 10 frames at 30 fps, about 333
                                     // ms after landing.
-                                    bonusTriggerSprites[i, symbolsToRetrieveCount - 1].QueueVisible(landingTime + (float)(10.0f / 30.0f) * 1000.0f, false);
+                                    bonusTriggerSprites[i, symbolsToRetrieveCount - 1].QueueVisible(landingTime + (10.0f / 30.0f) * 1000.0f, false);
                                     scatterCount++;
                                 }
                             }
@@ -1550,7 +1550,7 @@ namespace RENNOTIA.Foundation.Slot.ILoveLucy {
                                 bonusTriggerSprites[i, j - 1].QueueVisible(landingTime, true);
                                 bonusTriggerSprites[i, j - 1].QueueTileMapAnimation(landingTime, 0, 9, 24.0f);
                                 bonusTriggerSprites[i, j - 1].QueuePlaySound(landingTime, bonusTriggerSounds[scatterCount == 2 ? ILOVELUCY_NUMBER_OF_BONUS_TRIGGERS-2 : 0]);
-                                bonusTriggerSprites[i, j - 1].QueueVisible(landingTime + (float)(10.0f / 30.0f) * 1000.0f, false);
+                                bonusTriggerSprites[i, j - 1].QueueVisible(landingTime + (10.0f / 30.0f) * 1000.0f, false);
                                 scatterCount++;
                             }
                         }
@@ -2475,7 +2475,7 @@ namespace RENNOTIA.Foundation.Slot.ILoveLucy {
                             bonusTriggerSprites[looperReel, looperRow].QueueVisible(landingTime, true);
                             bonusTriggerSprites[looperReel, looperRow].QueueTileMapAnimation(landingTime, 0, 9, 24.0f);
                             bonusTriggerSprites[looperReel, looperRow].QueuePlaySound(landingTime, bonusTriggerSounds[scatterCount == 2 ? ILOVELUCY_NUMBER_OF_BONUS_TRIGGERS - 2 : 0]);
-                            bonusTriggerSprites[looperReel, looperRow].QueueVisible(landingTime + (float)(10.0f/30.0f) * 1000.0f, false);
+                            bonusTriggerSprites[looperReel, looperRow].QueueVisible(landingTime + (10.0f/30.0f) * 1000.0f, false);
                             scatterCount++;
                         }
                     }
