@@ -79,7 +79,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
     {
       // Current time in milliseconds, taken once so every action queued in this call starts from
       // the same moment.
-      double num1 = (double) PhantomUtil.PhantomGetTimeMS();
+      double dTime = (double) PhantomUtil.PhantomGetTimeMS();
       this._pSprite_BackGround.Update();
       this._pSet_HeartAttack.Update();
       this._pSprite_Chains.Update();
@@ -98,13 +98,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
         this._pSet_HeartAttack.SetIsVisible(true);
         this._pSet_HeartAttack.SetIsActive(true);
         if (!this.bInstaSpinsEnabled)
-          this._pSprite_Timer.QueueDummyAction((float) num1, 50f);
+          this._pSprite_Timer.QueueDummyAction((float) dTime, 50f);
         this.iBonusState = 2;
       }
       else if (this.iBonusState == 2)
       {
         if (!this.bInstaSpinsEnabled)
-          this._pSprite_Timer.QueueDummyAction((float) num1, 2500f);
+          this._pSprite_Timer.QueueDummyAction((float) dTime, 2500f);
         this.iBonusState = 3;
       }
       else if (this.iBonusState == 3)
@@ -123,15 +123,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
             if (!this.bInstaSpinsEnabled)
             {
               this._pSprites_Anticipation[index].SetFadeLevel(1f);
-              this._pSprites_Anticipation[index].QueueStartAnimation((float) num1);
+              this._pSprites_Anticipation[index].QueueStartAnimation((float) dTime);
             }
-            this._pSet_HeartAttack.SpinReel(index, (float) num1, this._pMathModel);
+            this._pSet_HeartAttack.SpinReel(index, (float) dTime, this._pMathModel);
           }
         }
         if (!this.bInstaSpinsEnabled)
         {
           this._pAssetMap_OAD._pSample_Respin.Play();
-          this._pSprite_Timer.QueueDummyAction((float) num1, 2000f);
+          this._pSprite_Timer.QueueDummyAction((float) dTime, 2000f);
         }
         this.iBonusState = 4;
       }
@@ -145,7 +145,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
             this._pSet_HeartAttack.StopReel(index, 500f);
           // Queued once per reel per call, so the delay is requested five times each pass.
           if (!this.bInstaSpinsEnabled)
-            this._pSprite_Timer.QueueDummyAction((float) num1, 1000f);
+            this._pSprite_Timer.QueueDummyAction((float) dTime, 1000f);
         }
         if (this._pSet_HeartAttack.AnyReelIsSpinning())
           return;
@@ -172,7 +172,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
         if (!this.bInstaSpinsEnabled)
         {
           this._pAssetMap_OAD._pSample_TripleHeartBeat.Play();
-          this._pSprite_Timer.QueueDummyAction((float) num1, 1000f);
+          this._pSprite_Timer.QueueDummyAction((float) dTime, 1000f);
         }
         this.iBonusState = 6;
       }
@@ -191,7 +191,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
           }
         }
         if (!this.bInstaSpinsEnabled)
-          this._pSprite_Timer.QueueDummyAction((float) num1, 1000f);
+          this._pSprite_Timer.QueueDummyAction((float) dTime, 1000f);
         this.iBonusState = 7;
       }
       else
@@ -211,7 +211,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
           }
         }
         if (!this.bInstaSpinsEnabled)
-          this._pSprite_Timer.QueueDummyAction((float) num1, 2000f);
+          this._pSprite_Timer.QueueDummyAction((float) dTime, 2000f);
         this.iBonusState = 8;
       }
     }
@@ -311,7 +311,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
 
     public bool GetBonusCompleted()
     {
-      double num = (double) PhantomUtil.PhantomGetTimeMS();
+      double dTime = (double) PhantomUtil.PhantomGetTimeMS();
       // Returns true only once, on the call that sees state 8 with the timer idle, because the
       // state is then reset to 0.
       if (this.iBonusState != 8 || !this._pSprite_Timer.ActionsComplete())
@@ -329,11 +329,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
       {
         // Fades the overlay in over 250 ms, then swaps the reel sets and fades background, chains
         // and overlay out at that point.
-        this._pSprite_Overlay.QueueFade((float) num, 0.0f, 1f, 250f);
-        num += 250.0;
-        this._pSprite_BackGround.QueueFade((float) num, 1f, 0.0f, 1f);
-        this._pSprite_Chains.QueueFade((float) num, 1f, 0.0f, 1f);
-        this._pSprite_Overlay.QueueFade((float) num, 1f, 0.0f, 250f);
+        this._pSprite_Overlay.QueueFade((float) dTime, 0.0f, 1f, 250f);
+        dTime += 250.0;
+        this._pSprite_BackGround.QueueFade((float) dTime, 1f, 0.0f, 1f);
+        this._pSprite_Chains.QueueFade((float) dTime, 1f, 0.0f, 1f);
+        this._pSprite_Overlay.QueueFade((float) dTime, 1f, 0.0f, 250f);
       }
       this._pSet_Triggering.SetIsVisible(true);
       this._pSet_Triggering.SetIsActive(true);

@@ -45,17 +45,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
         {
           this.pwtWeightContainer[index1][index2] = new PhantomWeightTable();
           this.dArrayContainer[index1][index2] = new List<long>();
-          JSONObject index3 = jsonObject1.getIndex(index2);
-          int count = index3.list.Count;
+          JSONObject jsonTable = jsonObject1.getIndex(index2);
+          int count = jsonTable.list.Count;
           for (int index4 = 0; index4 < count; ++index4)
           {
             // Each entry is a pair: value first, weight second. Both are read as floats and
             // truncated to int, so 3.9 becomes 3.
-            int num1 = (int) index3.getIndex(index4).getIndex(0).f;
-            int num2 = (int) index3.getIndex(index4).getIndex(1).f;
-            this.pwtWeightContainer[index1][index2].Add(num1, num2);
+            int iValue = (int) jsonTable.getIndex(index4).getIndex(0).f;
+            int iWeight = (int) jsonTable.getIndex(index4).getIndex(1).f;
+            this.pwtWeightContainer[index1][index2].Add(iValue, iWeight);
             // Keeps the values in table order, without weights, alongside the weight table.
-            this.dArrayContainer[index1][index2].Add((long) num1);
+            this.dArrayContainer[index1][index2].Add((long) iValue);
           }
         }
       }
@@ -69,14 +69,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
       for (int index1 = 0; index1 < 175; ++index1)
       {
         this.iFSStops[index1] = new Dictionary<long, List<long>>();
-        JSONObject index2 = jsonObject1.getIndex(index1);
-        for (int index3 = 0; index3 < index2.list.Count; ++index3)
+        JSONObject jsonStops = jsonObject1.getIndex(index1);
+        for (int index3 = 0; index3 < jsonStops.list.Count; ++index3)
         {
-          string s = index2.keys[index3];
+          string s = jsonStops.keys[index3];
           // Keys are stored as strings in the data, so each must parse as an integer; a duplicate
           // key makes Add throw.
           int key1 = Convert.ToInt32(s);
-          JSONObject jsonObject2 = index2.getObject(s);
+          JSONObject jsonObject2 = jsonStops.getObject(s);
           this.iFSStops[index1].Add((long) key1, new List<long>());
           for (int index4 = 0; index4 < jsonObject2.list.Count; ++index4)
             this.iFSStops[index1][(long) key1].Add(jsonObject2.getIndex(index4).l);

@@ -54,19 +54,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
             // The cost of the bought spin depends on the option last chosen. Option 1 costs 20
             // times the total bet and option 2 costs 30 times. Any other value gives a cost of
             // zero.
-            int num = this._pBonus_DeadlySpins.GetLastDeadlySpins();
-            long num2 = 0L;
-            if (num == 1)
+            int iOption = this._pBonus_DeadlySpins.GetLastDeadlySpins();
+            long lCost = 0L;
+            if (iOption == 1)
             {
-                num2 = 20L * base.GetTotalBetAmount(false);
+                lCost = 20L * base.GetTotalBetAmount(false);
             }
-            else if (num == 2)
+            else if (iOption == 2)
             {
-                num2 = 30L * base.GetTotalBetAmount(false);
+                lCost = 30L * base.GetTotalBetAmount(false);
             }
             // The bought bonus is only queued when the player has at least the cost in credits.
             // With too few credits nothing happens at all.
-            if (this.m_iCredits >= num2)
+            if (this.m_iCredits >= lCost)
             {
                 // Each bought bonus starts a fresh cap window and a fresh celebration count, so
                 // winnings from earlier spins do not count toward this one.
@@ -94,27 +94,27 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
             // Spreads a capped-off deduction evenly over the lines that still pay. Divides by the
             // count of lines with credits above zero, so that count must not be zero when this is
             // called. Example: deduct 90 over 3 paying lines means 30 comes off each line.
-            long num = lWinAmountToDistributeDeduction / this.GetNumberOfNonZeroCreditLines(currentWinningLines);
-            long num2 = 0L;
+            long lShare = lWinAmountToDistributeDeduction / this.GetNumberOfNonZeroCreditLines(currentWinningLines);
+            long lShortfall = 0L;
             for (int i = 0; i < currentWinningLines.Size(); i++)
             {
                 WinningLineInfo info = currentWinningLines.At(i);
                 // A line holding at least the share simply loses that share.
-                if (info.creditsWon >= num)
+                if (info.creditsWon >= lShare)
                 {
-                    info.creditsWon -= num;
+                    info.creditsWon -= lShare;
                 }
                 else if (info.creditsWon > 0L)
                 {
-                    num2 += num - info.creditsWon;
+                    lShortfall += lShare - info.creditsWon;
                     info.creditsWon = 0L;
                 }
             }
             // The carried shortfall is spread again over the lines still above zero, so the whole
             // deduction is removed across repeated passes.
-            if (num2 > 0L)
+            if (lShortfall > 0L)
             {
-                this.AdjustCurrentLinesToAccountForCap(num2);
+                this.AdjustCurrentLinesToAccountForCap(lShortfall);
             }
         }
 
@@ -167,45 +167,45 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
             }
             else
             {
-                int num2;
-                int num3;
-                int num4;
+                int iReel;
+                int iRow;
+                int iSymbol;
                 // Set 1 holds the free spin reels. It is hidden and its payline cycle ends before
                 // the base set is shown, so only one set broadcasts line info at a time.
-                HydraReelSet set = this.pListReelSets.At(1);
-                HydraReelSet set2 = this.pListReelSets.At(0);
-                set.SetIsActive(false);
-                set.SetIsVisible(false);
-                set.SetDoBroadcastLineInfo(false);
-                set.EndPaylineCycle();
+                HydraReelSet freeSpinSet = this.pListReelSets.At(1);
+                HydraReelSet targetSet = this.pListReelSets.At(0);
+                freeSpinSet.SetIsActive(false);
+                freeSpinSet.SetIsVisible(false);
+                freeSpinSet.SetDoBroadcastLineInfo(false);
+                freeSpinSet.EndPaylineCycle();
                 // When free spins were reached from bought spins, the grid returns to the
                 // bought-spin set 3 instead of the base set 0.
                 if (this._pBonus_DeadlySpins.InFreeSpins())
                 {
-                    set2 = this.pListReelSets.At(3);
+                    targetSet = this.pListReelSets.At(3);
                 }
-                for (num2 = 0; num2 < 5; num2++)
+                for (iReel = 0; iReel < 5; iReel++)
                 {
                     // Only the visible rows 1 to 3 are copied. Row 0 is the buffer above the
                     // window.
-                    for (num3 = 1; num3 < 4; num3++)
+                    for (iRow = 1; iRow < 4; iRow++)
                     {
                         // Symbols 13 and above exist only on the free spin set and map to base
                         // symbols by subtracting 12. Example: 14 becomes 2. This keeps the base
                         // reels showing the same picture as the last free spin. Symbol 12 is not
                         // remapped.
-                        num4 = set.GetSymbolImageIndex(num2, num3);
-                        if (num4 >= 13)
+                        iSymbol = freeSpinSet.GetSymbolImageIndex(iReel, iRow);
+                        if (iSymbol >= 13)
                         {
-                            num4 -= 12;
+                            iSymbol -= 12;
                         }
-                        set2.SetSymbolType(num2, num3, num4);
+                        targetSet.SetSymbolType(iReel, iRow, iSymbol);
                     }
                 }
-                set2.SetIsActive(true);
-                set2.SetIsVisible(true);
-                set2.SetDoBroadcastLineInfo(true);
-                set2.EndPaylineCycle();
+                targetSet.SetIsActive(true);
+                targetSet.SetIsVisible(true);
+                targetSet.SetDoBroadcastLineInfo(true);
+                targetSet.EndPaylineCycle();
             }
         }
 
@@ -245,15 +245,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
 
         private long GetNumberOfNonZeroCreditLines(PhantomArrayList<WinningLineInfo> pWinningLines)
         {
-            int num = 0;
+            int iNonZeroLines = 0;
             for (int i = 0; i < pWinningLines.Size(); i++)
             {
                 if (pWinningLines.At(i).creditsWon > 0L)
                 {
-                    num++;
+                    iNonZeroLines++;
                 }
             }
-            return (long) num;
+            return (long) iNonZeroLines;
         }
 
         public override float GetPaylineCycleInterval()
@@ -306,12 +306,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
 
         public override long GetTotalWinAmount()
         {
-            long num = base.GetTotalWinAmount();
+            long lWinAmount = base.GetTotalWinAmount();
             // After normal free spins end, the free spin total replaces the line win as the amount
             // to check against the cap.
             if (this.bFinishedNormalFreeSpins)
             {
-                num = this.m_i64FreeSpinWinAmount;
+                lWinAmount = this.m_i64FreeSpinWinAmount;
             }
             // The cap is set again on every call to 500 times the current total bet, so a bet
             // change takes effect at once. Example: total bet 40 gives a cap of 20000.
@@ -321,7 +321,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
             // has already been counted.
             if (!this.bFinalWin && !this.bHaveIncrementedAccumulatorThisSpin)
             {
-                this.pValueCapper_WinCap.IncrementAcumulatedValue(num);
+                this.pValueCapper_WinCap.IncrementAcumulatedValue(lWinAmount);
                 Debug.Log(this.pValueCapper_WinCap.AccumulatedValue);
                 this.bHaveIncrementedAccumulatorThisSpin = true;
             }
@@ -329,7 +329,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
             // only once, because bCappedDat is set on the first exit.
             if (this.pValueCapper_WinCap.IsAtOrOverCap())
             {
-                Debug.Log(this.pValueCapper_WinCap.Threshold + ", " + num.ToString());
+                Debug.Log(this.pValueCapper_WinCap.Threshold + ", " + lWinAmount.ToString());
                 if (!this.bCappedDat)
                 {
                     this.ExitAllActiveFreeSpins();
@@ -344,7 +344,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
                 // Outside free spins the whole capped total is paid at once.
                 return this.pValueCapper_WinCap.Threshold;
             }
-            return num;
+            return lWinAmount;
         }
 
         public override void HandleCheatInput()
@@ -399,30 +399,30 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
 
         private void SetSymbolsOnReels()
         {
-            int num;
-            int num2;
-            int num3;
+            int iReel;
+            int iRow;
+            int iSymbol;
             // Changes every row of the free spin reels, including the buffer rows 0 and 4, from
             // symbols 13 and above back to their base forms by subtracting 12. Reel probabilities
             // are reset first so the next spin comes from fresh strips.
             HydraReelSet set = this.GetReelSet(1);
             this.mathModel.ResetReelProbs(true);
-            for (num = 0; num < 5; num++)
+            for (iReel = 0; iReel < 5; iReel++)
             {
-                for (num2 = 0; num2 < 5; num2++)
+                for (iRow = 0; iRow < 5; iRow++)
                 {
-                    num3 = set.GetSymbolImageIndex(num, num2);
-                    if (num3 >= 13)
+                    iSymbol = set.GetSymbolImageIndex(iReel, iRow);
+                    if (iSymbol >= 13)
                     {
-                        set.SetSymbolType(num, num2, num3 - 12);
+                        set.SetSymbolType(iReel, iRow, iSymbol - 12);
                     }
                 }
             }
             // Setting each reel to the position it already has forces the reel to rebuild its
             // shown symbols after the swap.
-            for (num = 0; num < 5; num++)
+            for (iReel = 0; iReel < 5; iReel++)
             {
-                this.GetReelSet(1).GetReel(num).SetReelPosition(this.GetReelSet(1).GetReel(num).GetReelPosition());
+                this.GetReelSet(1).GetReel(iReel).SetReelPosition(this.GetReelSet(1).GetReel(iReel).GetReelPosition());
             }
         }
 
@@ -430,15 +430,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
         {
             PhantomArrayList<HydraSymbol> symbolsInPayline = new PhantomArrayList<HydraSymbol>();
             HydraSymbol hydraSymbolImage = null;
-            int num = iSetIDToQuery;
+            int iSetID = iSetIDToQuery;
             WinningLineInfo info = new WinningLineInfo {
                 winningLineType = pBonusInfo.line.winningLineType
             };
-            for (int i = 0; i < this.pListReelSets[num].GetNumberOfReels(); i++)
+            for (int i = 0; i < this.pListReelSets[iSetID].GetNumberOfReels(); i++)
             {
-                for (int j = 1; j < (this.pListReelSets[num].GetNumberOfVisibleRowsForReel(i) + 1); j++)
+                for (int j = 1; j < (this.pListReelSets[iSetID].GetNumberOfVisibleRowsForReel(i) + 1); j++)
                 {
-                    hydraSymbolImage = this.pListReelSets[num].GetHydraSymbolImage(i, j);
+                    hydraSymbolImage = this.pListReelSets[iSetID].GetHydraSymbolImage(i, j);
                     if (hydraSymbolImage.IsBonusSymbol())
                     {
                         info.SetWinningHydraSymbol(hydraSymbolImage);
@@ -450,7 +450,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
             info.bUsePayboxes = false;
             if (pBonusInfo.bNeedsToShowPaylineInfo)
             {
-                this.pListReelSets[num].AddWinningLine(info);
+                this.pListReelSets[iSetID].AddWinningLine(info);
             }
             pBonusInfo.line = info;
         }
@@ -970,31 +970,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
 
         protected override void HandleShowWinningLine(SlotEvent e)
         {
-            int num2;
+            int iPosition;
             float time = PhantomUtil.PhantomGetTimeMS();
             SlotEventShowWinningLine line = (SlotEventShowWinningLine) e;
             WinningLineInfo info = line.winningLines.At(line.currentShowingIndex);
             PhantomArrayList<HydraSymbol> symbolsInPayline = info.GetSymbolsInPayline();
             this.ResetAllSymbolAnimation();
-            for (num2 = 0; num2 < info.winningSymbolCount; num2++)
+            for (iPosition = 0; iPosition < info.winningSymbolCount; iPosition++)
             {
-                HydraSymbol symbol = symbolsInPayline.At(num2);
+                HydraSymbol symbol = symbolsInPayline.At(iPosition);
                 int index = symbol.GetIndex();
                 // The animation slot is chosen by the position in the payline. This assumes at
                 // most five winning symbols and a symbol index below 23.
                 if ((this._pSprite_SymbolAnimation[index] != null) && !this.bInstaSpinsEnabled)
                 {
-                    this._pSprite_SymbolAnimation[index][num2].SetMidPosition(symbol.GetMidPosition());
-                    this._pSprite_SymbolAnimation[index][num2].SetFadeLevel(1f);
-                    this._pSprite_SymbolAnimation[index][num2].StartAnimation();
+                    this._pSprite_SymbolAnimation[index][iPosition].SetMidPosition(symbol.GetMidPosition());
+                    this._pSprite_SymbolAnimation[index][iPosition].SetFadeLevel(1f);
+                    this._pSprite_SymbolAnimation[index][iPosition].StartAnimation();
                     // Symbol 1 also gets a background and a logo overlay at the same position.
                     if (index == 1)
                     {
-                        this._pSprite_SymbolBackGround[num2].SetMidPosition(symbol.GetMidPosition());
-                        this._pSprite_SymbolBackGround[num2].SetFadeLevel(1f);
-                        this._pSprite_LogoOverlay[num2].SetMidPosition(symbol.GetMidPosition());
-                        this._pSprite_LogoOverlay[num2].QueueStartAnimation(time);
-                        this._pSprite_LogoOverlay[num2].SetFadeLevel(1f);
+                        this._pSprite_SymbolBackGround[iPosition].SetMidPosition(symbol.GetMidPosition());
+                        this._pSprite_SymbolBackGround[iPosition].SetFadeLevel(1f);
+                        this._pSprite_LogoOverlay[iPosition].SetMidPosition(symbol.GetMidPosition());
+                        this._pSprite_LogoOverlay[iPosition].QueueStartAnimation(time);
+                        this._pSprite_LogoOverlay[iPosition].SetFadeLevel(1f);
                     }
                 }
             }
@@ -1127,13 +1127,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
 
         protected override void InitReelSet(int reelSetID, long betPerLine, HydraSymbol[] symbols, int[][] paylines, PhantomColor[] paylineColors, int[][] reelProbs)
         {
-            int num;
+            int iReel;
             base.InitReelSet(reelSetID, betPerLine, symbols, paylines, paylineColors, reelProbs);
             HydraReelSet newElement = new HydraReelSet();
             newElement.SetReelSetID(reelSetID);
-            for (num = 0; num < 5; num++)
+            for (iReel = 0; iReel < 5; iReel++)
             {
-                HydraSlotReel reel = new HydraSlotReel(num, symbols, reelProbs[num], 3, this._pAssetMap_OAD.GetClipRectForReel(num), true);
+                HydraSlotReel reel = new HydraSlotReel(iReel, symbols, reelProbs[iReel], 3, this._pAssetMap_OAD.GetClipRectForReel(iReel), true);
                 reel.SetReelStopSound(this._pAssetMap_OAD.GetReelStopSample());
                 newElement.Add(reel);
             }
@@ -1247,18 +1247,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
 
         public override void RenderPaylineLayer()
         {
-            int num;
+            int iSymbol;
             for (int i = 0; i < 5; i++)
             {
                 this._pSprite_SymbolBackGround[i].Update();
                 this._pSprite_SymbolBackGround[i].Draw();
             }
-            for (num = 0; num < 0x17; num++)
+            for (iSymbol = 0; iSymbol < 0x17; iSymbol++)
             {
                 for (int j = 0; j < 5; j++)
                 {
-                    this._pSprite_SymbolAnimation[num][j].Update();
-                    this._pSprite_SymbolAnimation[num][j].Draw();
+                    this._pSprite_SymbolAnimation[iSymbol][j].Update();
+                    this._pSprite_SymbolAnimation[iSymbol][j].Draw();
                 }
             }
             for (int k = 0; k < 5; k++)
@@ -1451,14 +1451,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OohAahDracula
 
         public override void SetBetPerLine(long lNewBetPerLineAmount)
         {
-            long num = this.m_iBetPerLine;
+            long lOldBetPerLine = this.m_iBetPerLine;
             if (!this.bInputDisabled)
             {
                 // While the bought-spin panel is open, changing the bet goes back to the decision
                 // step and buys again straight away. The base bet change is skipped.
                 if (this._pBonus_DeadlySpins.GetDeadlySpinsVisible())
                 {
-                    if (num != lNewBetPerLineAmount)
+                    if (lOldBetPerLine != lNewBetPerLineAmount)
                     {
                         this._pBonus_DeadlySpins.SetBackToDecisionState();
                     }
