@@ -42,80 +42,80 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum
 		{
 			// One timestamp anchors both the message pulses and the countup fade-in, so the two
 			// start together.
-			float num = PhantomUtil.PhantomGetTimeMS();
-			bool flag = false;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			bool bHasMessage = false;
 			if (pSprite_MainAreaTexture[iCurrentCelebrationLevel] != null)
 			{
 				pSprite_MainAreaTexture[iCurrentCelebrationLevel].ClearActionsQueue();
 				pSprite_MainAreaTexture[iCurrentCelebrationLevel].SetMidPosition(pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center());
 				pSprite_MainAreaTexture[iCurrentCelebrationLevel].SetScale(0f);
-				float num2 = num;
+				float fQueueTime = fTime;
 				// The pulses run for as long as the last queued win-amount adjustment takes to add
 				// up; with an empty adjustment list Last() throws.
 				ValueAdjustment valueAdjustment = m_Accumulator_winAmount.adjustmentList.Last();
 				// Each outer pass schedules 6750 ms of pulses (2500 in the loop header plus 4250
 				// in the body), so the final pass can run past the countup's end.
-				for (float num3 = num2 + valueAdjustment.fAddDuration; num2 < num3; num2 += 1250f)
+				for (float fEndTime = fQueueTime + valueAdjustment.fAddDuration; fQueueTime < fEndTime; fQueueTime += 1250f)
 				{
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(num2, 0f, 1f, 250f);
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(num2, 0f, 1f, 250f);
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(num2, pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), 250f);
-					num2 += 1250f;
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(num2, 1f, 0f, 250f);
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(num2, 1f, 0f, 250f);
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(num2, pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), 250f);
-					num2 += 750f;
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(num2, 0f, 1f, 250f);
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(num2, 0f, 1f, 250f);
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(num2, pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), 250f);
-					num2 += 1250f;
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(num2, 1f, 0f, 250f);
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(num2, 1f, 0f, 250f);
-					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(num2, pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), 250f);
-					num2 += 1250f;
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(fQueueTime, 0f, 1f, 250f);
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(fQueueTime, 0f, 1f, 250f);
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(fQueueTime, pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), 250f);
+					fQueueTime += 1250f;
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(fQueueTime, 1f, 0f, 250f);
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(fQueueTime, 1f, 0f, 250f);
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(fQueueTime, pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), 250f);
+					fQueueTime += 750f;
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(fQueueTime, 0f, 1f, 250f);
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(fQueueTime, 0f, 1f, 250f);
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(fQueueTime, pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), 250f);
+					fQueueTime += 1250f;
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(fQueueTime, 1f, 0f, 250f);
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(fQueueTime, 1f, 0f, 250f);
+					pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(fQueueTime, pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), 250f);
+					fQueueTime += 1250f;
 					for (int i = 0; i < 3; i++)
 					{
-						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(num2, 0f, 1f, 250f);
-						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(num2, 0f, 1f, 250f);
-						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(num2, pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), 250f);
+						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(fQueueTime, 0f, 1f, 250f);
+						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(fQueueTime, 0f, 1f, 250f);
+						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(fQueueTime, pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), 250f);
 						// Only the third quick blink holds for 1250 ms; the first two last 250 ms.
-						num2 += 250f + ((i == 2) ? 1000f : 0f);
-						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(num2, 1f, 0f, 250f);
-						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(num2, 1f, 0f, 250f);
-						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(num2, pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), 250f);
-						num2 += 250f;
+						fQueueTime += 250f + ((i == 2) ? 1000f : 0f);
+						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(fQueueTime, 1f, 0f, 250f);
+						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(fQueueTime, 1f, 0f, 250f);
+						pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(fQueueTime, pRects_CelebrationMsgEndRect[iCurrentCelebrationLevel].Center(), pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), 250f);
+						fQueueTime += 250f;
 					}
 				}
-				flag = true;
+				bHasMessage = true;
 			}
 			// The countup is shown only when a message sprite exists for the current level.
-			if (flag && pSprite_CelebrationCountup != null)
+			if (bHasMessage && pSprite_CelebrationCountup != null)
 			{
 				pSprite_CelebrationCountup.ClearActionsQueue();
 				pSprite_CelebrationCountup.SetMidPosition(pList_CelebrationRects[2].Center());
-				pSprite_CelebrationCountup.QueueFade(num, 0f, 1f, 250f);
+				pSprite_CelebrationCountup.QueueFade(fTime, 0f, 1f, 250f);
 			}
 		}
 
 		protected override void StopMainAreaCelebrations()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
-			bool flag = false;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			bool bHasMessage = false;
 			if (pSprite_MainAreaTexture[iCurrentCelebrationLevel] != null)
 			{
 				// Shrink time scales with the current opacity: a half-faded sprite (0.5) takes 125
 				// ms and an invisible one takes 0 ms, so the exit never waits on an already hidden
 				// message.
-				float num2 = 250f * pSprite_MainAreaTexture[iCurrentCelebrationLevel].GetFadeLevel();
+				float fShrinkDuration = 250f * pSprite_MainAreaTexture[iCurrentCelebrationLevel].GetFadeLevel();
 				pSprite_MainAreaTexture[iCurrentCelebrationLevel].ClearActionsQueue();
-				pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(num, pSprite_MainAreaTexture[iCurrentCelebrationLevel].GetFadeLevel(), 0f, num2);
-				pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(num, pSprite_MainAreaTexture[iCurrentCelebrationLevel].GetMidPosition(), pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), num2);
-				pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(num, pSprite_MainAreaTexture[iCurrentCelebrationLevel].GetScale(), 0f, num2);
-				flag = true;
+				pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(fTime, pSprite_MainAreaTexture[iCurrentCelebrationLevel].GetFadeLevel(), 0f, fShrinkDuration);
+				pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueMove(fTime, pSprite_MainAreaTexture[iCurrentCelebrationLevel].GetMidPosition(), pRects_CelebrationMsgStartRect[iCurrentCelebrationLevel].Center(), fShrinkDuration);
+				pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueScale(fTime, pSprite_MainAreaTexture[iCurrentCelebrationLevel].GetScale(), 0f, fShrinkDuration);
+				bHasMessage = true;
 			}
-			if (flag && pSprite_CelebrationCountup != null)
+			if (bHasMessage && pSprite_CelebrationCountup != null)
 			{
-				pSprite_CelebrationCountup.QueueFade(num, 1f, 0f, 250f);
+				pSprite_CelebrationCountup.QueueFade(fTime, 1f, 0f, 250f);
 			}
 		}
 

@@ -15,31 +15,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum
 
         public override void InitWeightTables()
         {
-            int num;
-            int num2;
+            int iSet;
+            int iReel;
             string name;
-            string text = "WeightedReel_";
-            string text2 = "Main";
-            string text3 = "FreeSpin";
-            string text4 = string.Empty;
+            string sWeightedReel = "WeightedReel_";
+            string sMain = "Main";
+            string sFreeSpin = "FreeSpin";
+            string sSet = string.Empty;
             base.InitWeightTables();
             pwt_ReelStops = new PhantomWeightTable[2][];
-            for (num = 0; num < 2; num++)
+            for (iSet = 0; iSet < 2; iSet++)
             {
-                text4 = text2;
-                if (num == 1)
+                sSet = sMain;
+                if (iSet == 1)
                 {
-                    text4 = text3;
+                    sSet = sFreeSpin;
                 }
                 // The inner array is sized by m_iNumberOfReels, but only five tables are loaded,
                 // so this game expects exactly five reels.
-                pwt_ReelStops[num] = new PhantomWeightTable[m_iNumberOfReels];
-                for (num2 = 0; num2 < 5; num2++)
+                pwt_ReelStops[iSet] = new PhantomWeightTable[m_iNumberOfReels];
+                for (iReel = 0; iReel < 5; iReel++)
                 {
                     // Table names follow the pattern set + "WeightedReel_" + 1-based reel number,
                     // e.g. "FreeSpinWeightedReel_3".
-                    name = text4 + text + (num2 + 1);
-                    pwt_ReelStops[num][num2] = mathLoader.GetWeightTable(name);
+                    name = sSet + sWeightedReel + (iReel + 1);
+                    pwt_ReelStops[iSet][iReel] = mathLoader.GetWeightTable(name);
                 }
             }
         }
@@ -61,12 +61,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum
 
         public override int GetNextReelStop(int iReelSetId, int iReel)
         {
-            int num = iReelProbs[iReelSetId][iReel].Length;
+            int iStripLength = iReelProbs[iReelSetId][iReel].Length;
             int randomID = pwt_ReelStops[iReelSetId][iReel].GetRandomID();
-            int num2 = 2;
+            int iOffset = 2;
             // The weighted ID is moved back two positions, wrapping on the strip length: on a
             // 20-stop strip, ID 1 gives stop 19 and ID 5 gives stop 3.
-            return (randomID + num - num2) % num;
+            return (randomID + iStripLength - iOffset) % iStripLength;
         }
     }
 }

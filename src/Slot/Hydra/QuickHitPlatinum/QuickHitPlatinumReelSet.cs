@@ -16,41 +16,41 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum
 		/// </summary>
 		public override void SetScatterPayout(long totalBet, long betPerLine, bool doingFreeSpins)
 		{
-			int num = 0;
+			int iSymbol = 0;
 			HydraSymbol[] pListSymbols = pListReels[0].pListSymbols;
-			PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
-			for (num = 0; num < pListSymbols.Length; num++)
+			PhantomArrayList<HydraSymbol> pListScatterSymbols = new PhantomArrayList<HydraSymbol>();
+			for (iSymbol = 0; iSymbol < pListSymbols.Length; iSymbol++)
 			{
-				if (pListSymbols[num] != null && pListSymbols[num].IsScatterSymbol())
+				if (pListSymbols[iSymbol] != null && pListSymbols[iSymbol].IsScatterSymbol())
 				{
-					phantomArrayList.Add(pListSymbols[num]);
+					pListScatterSymbols.Add(pListSymbols[iSymbol]);
 				}
 			}
-			if (phantomArrayList.Size() == 0)
+			if (pListScatterSymbols.Size() == 0)
 			{
 				return;
 			}
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
-			for (num = 0; num < phantomArrayList.Size(); num++)
+			for (iSymbol = 0; iSymbol < pListScatterSymbols.Size(); iSymbol++)
 			{
-				HydraSymbol hydraSymbol = phantomArrayList.At(num);
-				bool flag = hydraSymbol.ScatterPayMustBeAdjacent();
-				int num2 = 0;
-				int num3 = 0;
-				PhantomArrayList<HydraSymbol> phantomArrayList2 = new PhantomArrayList<HydraSymbol>();
-				int num4 = 0;
-				for (num2 = 0; num2 < GetNumberOfReels(); num2++)
+				HydraSymbol hydraSymbol = pListScatterSymbols.At(iSymbol);
+				bool bMustBeAdjacent = hydraSymbol.ScatterPayMustBeAdjacent();
+				int iReel = 0;
+				int iRow = 0;
+				PhantomArrayList<HydraSymbol> pListMatchingSymbols = new PhantomArrayList<HydraSymbol>();
+				int iScatterCount = 0;
+				for (iReel = 0; iReel < GetNumberOfReels(); iReel++)
 				{
-					bool flag2 = false;
+					bool bFoundOnReel = false;
 					// Visible rows are numbered from 1 through iVisibleRowCount.
-					for (num3 = 1; num3 < pListReels[num2].iVisibleRowCount + 1; num3++)
+					for (iRow = 1; iRow < pListReels[iReel].iVisibleRowCount + 1; iRow++)
 					{
-						HydraSymbol hydraSymbolImage = GetHydraSymbolImage(num2, num3);
+						HydraSymbol hydraSymbolImage = GetHydraSymbolImage(iReel, iRow);
 						if (hydraSymbolImage.IsScatterSymbol() && hydraSymbolImage.GetIndex() == hydraSymbol.GetIndex())
 						{
-							flag2 = true;
-							phantomArrayList2.Add(hydraSymbolImage);
-							num4++;
+							bFoundOnReel = true;
+							pListMatchingSymbols.Add(hydraSymbolImage);
+							iScatterCount++;
 							if (hydraSymbolImage.CountOneScatterPerReel())
 							{
 								break;
@@ -59,7 +59,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum
 					}
 					// For scatters that must be adjacent, counting stops at the first reel without
 					// one.
-					if (flag && !flag2)
+					if (bMustBeAdjacent && !bFoundOnReel)
 					{
 						break;
 					}
@@ -71,22 +71,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum
 					winningLineInfo = new WinningLineInfo();
 				}
 				int iPaylineMultiplier = 1;
-				if (PaylineUsesMultiplierForPayout(phantomArrayList2, -1))
+				if (PaylineUsesMultiplierForPayout(pListMatchingSymbols, -1))
 				{
 					iPaylineMultiplier = GetMultiplierForPayout();
 				}
 				// Hidden scatters add to the visible count when looking up the pay, and the pay
 				// scales with the total bet, not the per-line bet.
-				long num5 = hydraSymbol.GetSymbolPay(num4 + nHiddenScatterSymbols) * totalBet * iPaylineMultiplier;
-				if (num5 > 0 && num5 > winningLineInfo.creditsWon)
+				long lPay = hydraSymbol.GetSymbolPay(iScatterCount + nHiddenScatterSymbols) * totalBet * iPaylineMultiplier;
+				if (lPay > 0 && lPay > winningLineInfo.creditsWon)
 				{
 					winningLineInfo.SetWinningHydraSymbol(hydraSymbol);
-					winningLineInfo.SetSymbolsInPayline(phantomArrayList2);
+					winningLineInfo.SetSymbolsInPayline(pListMatchingSymbols);
 					winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 					winningLineInfo.paylineIndex = -1;
 					winningLineInfo.payboxColor = new PhantomColor(0.98f, 0.0f, 0.482f, 1f);
-					winningLineInfo.creditsWon = num5;
-					winningLineInfo.winningSymbolCount = num4;
+					winningLineInfo.creditsWon = lPay;
+					winningLineInfo.winningSymbolCount = iScatterCount;
 					winningLineInfo.ClearWinningSymbols();
 					winningLineInfo.AddWinningSymbol(hydraSymbol.GetIndex());
 					winningLineInfo.iPaylineMultiplier = iPaylineMultiplier;
@@ -102,13 +102,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinum
 							}
 						}
 					}
-					winningLineInfo.text = GetLinePayTextForPayline(-1, num5, GetMultiplierForPayout());
+					winningLineInfo.text = GetLinePayTextForPayline(-1, lPay, GetMultiplierForPayout());
 					if (bAllowMultipleScatterPays)
 					{
 						AddWinningLine(winningLineInfo);
 						if (!bCalculatingFreeSpinWinOffset)
 						{
-							SlotEventDispatcher.Broadcast(new SlotEventScatterPay(num4, doingFreeSpins, winningLineInfo.creditsWon));
+							SlotEventDispatcher.Broadcast(new SlotEventScatterPay(iScatterCount, doingFreeSpins, winningLineInfo.creditsWon));
 						}
 					}
 				}
