@@ -160,8 +160,8 @@ public class MJDragonsFireAssetMap : AssetMap
     /// </summary>
     protected override void InitAssetConfigs()
     {
-        int num = 0;
-        int num2 = 0;
+        int iReel = 0;
+        int iSlot = 0;
         AssetConfig assetConfig = new AssetConfig("MJDragonsFireIteration1.unity3d");
         AssetMapHelper.AddJsonFilesToAssetConfig(assetConfig, "SC3NonAlphaFINAL", 3);
         AssetMapHelper.AddJsonFilesToAssetConfig(assetConfig, "SC3AlphaFINAL", 1);
@@ -174,17 +174,17 @@ public class MJDragonsFireAssetMap : AssetMap
         // Registers a separately named copy of each particle effect for every reel (0 to 4) and
         // every slot (0 to 3), giving for example "2SYM_Wild_Pay3", so that effects can play at
         // the same time without sharing an instance.
-        for (num = 0; num < 5; num++)
+        for (iReel = 0; iReel < 5; iReel++)
         {
-            assetConfig.AddFileToLoad(new WrappedAssetData(num + "BG_FullReelAntic", "BG_FullReelAntic", typeof(NewPhantomParticleSystem)));
+            assetConfig.AddFileToLoad(new WrappedAssetData(iReel + "BG_FullReelAntic", "BG_FullReelAntic", typeof(NewPhantomParticleSystem)));
             // The inner count of 4 must match the inner array size built in InitializeAssets.
-            for (num2 = 0; num2 < 4; num2++)
+            for (iSlot = 0; iSlot < 4; iSlot++)
             {
-                assetConfig.AddFileToLoad(new WrappedAssetData(num + "F1_SymReplace" + num2, "F1_SymReplace", typeof(NewPhantomParticleSystem)));
-                assetConfig.AddFileToLoad(new WrappedAssetData(num + "SYM_Wild_Pay" + num2, "SYM_Wild_Pay", typeof(NewPhantomParticleSystem)));
-                assetConfig.AddFileToLoad(new WrappedAssetData(num + "SYM_Bonus_Attr" + num2, "SYM_Bonus_Attr", typeof(NewPhantomParticleSystem)));
-                assetConfig.AddFileToLoad(new WrappedAssetData(num + "SYM_Bonus_Trigger" + num2, "SYM_Bonus_Trigger", typeof(NewPhantomParticleSystem)));
-                assetConfig.AddFileToLoad(new WrappedAssetData(num + "F1_SymFeatureSym" + num2, "F1_SymFeatureSym", typeof(NewPhantomParticleSystem)));
+                assetConfig.AddFileToLoad(new WrappedAssetData(iReel + "F1_SymReplace" + iSlot, "F1_SymReplace", typeof(NewPhantomParticleSystem)));
+                assetConfig.AddFileToLoad(new WrappedAssetData(iReel + "SYM_Wild_Pay" + iSlot, "SYM_Wild_Pay", typeof(NewPhantomParticleSystem)));
+                assetConfig.AddFileToLoad(new WrappedAssetData(iReel + "SYM_Bonus_Attr" + iSlot, "SYM_Bonus_Attr", typeof(NewPhantomParticleSystem)));
+                assetConfig.AddFileToLoad(new WrappedAssetData(iReel + "SYM_Bonus_Trigger" + iSlot, "SYM_Bonus_Trigger", typeof(NewPhantomParticleSystem)));
+                assetConfig.AddFileToLoad(new WrappedAssetData(iReel + "F1_SymFeatureSym" + iSlot, "F1_SymFeatureSym", typeof(NewPhantomParticleSystem)));
             }
         }
         assetConfig.AddFileToLoad(new AssetData("SND_Anticipationv2", "Anticipationv2", AssetType.Audio));
@@ -249,12 +249,12 @@ public class MJDragonsFireAssetMap : AssetMap
     protected override void InitializeAssets()
     {
         base.InitializeAssets();
-        int num = 0;
-        int num2 = 0;
-        int num3 = 0;
+        int i = 0;
+        int iReel = 0;
+        int iSlot = 0;
         // Indexed by symbol ID; entries 13 and 14 share "SymBonus", so the clump slot draws the
         // bonus art until the math model replaces it with the mystery pick.
-        string[] array = new string[15]
+        string[] sMainSymbolLayers = new string[15]
         {
             "SymFeature1",
             "Wild",
@@ -272,27 +272,27 @@ public class MJDragonsFireAssetMap : AssetMap
             "SymBonus",
             "SymBonus"
         };
-        num = 0;
+        i = 0;
         string[] sDrawnLayers;
-        while (num < pTileMaps_Main.Length)
+        while (i < pTileMaps_Main.Length)
         {
             sDrawnLayers = new string[1]
             {
-                array[num]
+                sMainSymbolLayers[i]
             };
-            pTileMaps_Main[num] = GetPhantomTileMap(sDrawnLayers);
-            num++;
+            pTileMaps_Main[i] = GetPhantomTileMap(sDrawnLayers);
+            i++;
         }
-        num = 0;
-        for (; num < 15; num++)
+        i = 0;
+        for (; i < 15; i++)
         {
             // Plays every frame from 0 to the last frame (frame count minus 1) at 16; a tile map
             // with no frames would give an end frame of -1.
-            pAnims_Main[num] = new AnimatingTileMap(pTileMaps_Main[num], pTileMaps_Main[num], 0, 0, pTileMaps_Main[num].GetNumFrames() - 1, 16f);
+            pAnims_Main[i] = new AnimatingTileMap(pTileMaps_Main[i], pTileMaps_Main[i], 0, 0, pTileMaps_Main[i].GetNumFrames() - 1, 16f);
         }
         // The free-spins art set uses the "FG" variants for symbols B through K; the first three
         // symbols and the bonus symbols share art with the main set.
-        string[] array2 = new string[15]
+        string[] sFreeSymbolLayers = new string[15]
         {
             "SymFeature1",
             "Wild",
@@ -310,28 +310,28 @@ public class MJDragonsFireAssetMap : AssetMap
             "SymBonus",
             "SymBonus"
         };
-        num = 0;
-        while (num < pTileMaps_Free.Length)
+        i = 0;
+        while (i < pTileMaps_Free.Length)
         {
             sDrawnLayers = new string[1]
             {
-                array2[num]
+                sFreeSymbolLayers[i]
             };
-            pTileMaps_Free[num] = GetPhantomTileMap(sDrawnLayers);
-            num++;
+            pTileMaps_Free[i] = GetPhantomTileMap(sDrawnLayers);
+            i++;
         }
-        num = 0;
-        for (; num < 15; num++)
+        i = 0;
+        for (; i < 15; i++)
         {
-            pAnims_Free[num] = new AnimatingTileMap(pTileMaps_Free[num], pTileMaps_Free[num], 0, 0, pTileMaps_Free[num].GetNumFrames() - 1, 16f);
+            pAnims_Free[i] = new AnimatingTileMap(pTileMaps_Free[i], pTileMaps_Free[i], 0, 0, pTileMaps_Free[i].GetNumFrames() - 1, 16f);
         }
-        num = 0;
-        while (num < pTextures_PayglassBKG.Length)
+        i = 0;
+        while (i < pTextures_PayglassBKG.Length)
         {
             // The loop index starts at 0 but the names are 1-based, so index 0 loads
             // "Payglass1BKG" and index 4 loads "Payglass5BKG".
-            pTextures_PayglassBKG[num] = GetPhantomTextureFromJSON("Payglass" + (num + 1) + "BKG");
-            num++;
+            pTextures_PayglassBKG[i] = GetPhantomTextureFromJSON("Payglass" + (i + 1) + "BKG");
+            i++;
         }
         pTexture_BaseGame_BKG = GetPhantomTextureFromJSON("BaseGame_BKG");
         pTexture_BGLogo = GetPhantomTextureFromJSON("BGLogo");
@@ -343,28 +343,28 @@ public class MJDragonsFireAssetMap : AssetMap
         aeComp_MJ_SC3_TransIntro_Exit = GetAeComposition("MJ_SC3_TransIntro_Exit");
         aeComp_MJ_SC3_TransOutro_Enter = GetAeComposition("MJ_SC3_TransOutro_Enter");
         aeComp_MJ_SC3_TransOutro_Exit = GetAeComposition("MJ_SC3_TransOutro_Exit");
-        num2 = 0;
-        for (; num2 < 5; num2++)
+        iReel = 0;
+        for (; iReel < 5; iReel++)
         {
             // The inner arrays are created here rather than at declaration because C# jagged
             // arrays only allocate the outer level.
-            pParticles_F1_SYM_Wild_Pay[num2] = new NewPhantomParticleSystem[4];
-            pParticles_F1_SymReplace[num2] = new NewPhantomParticleSystem[4];
-            pParticles_SYM_Bonus_Attr[num2] = new NewPhantomParticleSystem[4];
-            pParticles_SYM_Bonus_Trigger[num2] = new NewPhantomParticleSystem[4];
-            pParticles_F1_SymFeatureSym[num2] = new NewPhantomParticleSystem[4];
-            pParticles_BG_FullReelAntic[num2] = GetNewParticleSystem(num2 + "BG_FullReelAntic");
-            num3 = 0;
-            while (num3 < 4)
+            pParticles_F1_SYM_Wild_Pay[iReel] = new NewPhantomParticleSystem[4];
+            pParticles_F1_SymReplace[iReel] = new NewPhantomParticleSystem[4];
+            pParticles_SYM_Bonus_Attr[iReel] = new NewPhantomParticleSystem[4];
+            pParticles_SYM_Bonus_Trigger[iReel] = new NewPhantomParticleSystem[4];
+            pParticles_F1_SymFeatureSym[iReel] = new NewPhantomParticleSystem[4];
+            pParticles_BG_FullReelAntic[iReel] = GetNewParticleSystem(iReel + "BG_FullReelAntic");
+            iSlot = 0;
+            while (iSlot < 4)
             {
                 // The Wild_Pay array takes the "SYM_Wild_Pay" assets, which were registered
                 // without the "F1_" prefix its field name suggests.
-                pParticles_F1_SYM_Wild_Pay[num2][num3] = GetNewParticleSystem(num2 + "SYM_Wild_Pay" + num3);
-                pParticles_F1_SymReplace[num2][num3] = GetNewParticleSystem(num2 + "F1_SymReplace" + num3);
-                pParticles_SYM_Bonus_Attr[num2][num3] = GetNewParticleSystem(num2 + "SYM_Bonus_Attr" + num3);
-                pParticles_SYM_Bonus_Trigger[num2][num3] = GetNewParticleSystem(num2 + "SYM_Bonus_Trigger" + num3);
-                pParticles_F1_SymFeatureSym[num2][num3] = GetNewParticleSystem(num2 + "F1_SymFeatureSym" + num3);
-                num3++;
+                pParticles_F1_SYM_Wild_Pay[iReel][iSlot] = GetNewParticleSystem(iReel + "SYM_Wild_Pay" + iSlot);
+                pParticles_F1_SymReplace[iReel][iSlot] = GetNewParticleSystem(iReel + "F1_SymReplace" + iSlot);
+                pParticles_SYM_Bonus_Attr[iReel][iSlot] = GetNewParticleSystem(iReel + "SYM_Bonus_Attr" + iSlot);
+                pParticles_SYM_Bonus_Trigger[iReel][iSlot] = GetNewParticleSystem(iReel + "SYM_Bonus_Trigger" + iSlot);
+                pParticles_F1_SymFeatureSym[iReel][iSlot] = GetNewParticleSystem(iReel + "F1_SymFeatureSym" + iSlot);
+                iSlot++;
             }
         }
         pSample_Anticipationv2 = GetPhantomSample("SND_Anticipationv2", true);
@@ -395,43 +395,43 @@ public class MJDragonsFireAssetMap : AssetMap
         pSample_SCTransition = GetPhantomSample("SND_SCTransition", true);
         pSample_SPHERE_LANDING = GetPhantomSample("SND_SPHERE_LANDING", true);
         pSample_WILD_REELS_SHRINK = GetPhantomSample("SND_WILD_REELS_SHRINK", true);
-        num = 0;
-        while (num < pSamples_SCMichaelTrig.Length)
+        i = 0;
+        while (i < pSamples_SCMichaelTrig.Length)
         {
             // Index 0 maps to "SND_SCMichaelTrig1", and so on up to 5, matching the registered
             // names.
-            pSamples_SCMichaelTrig[num] = GetPhantomSample("SND_SCMichaelTrig" + (num + 1), true);
-            num++;
+            pSamples_SCMichaelTrig[i] = GetPhantomSample("SND_SCMichaelTrig" + (i + 1), true);
+            i++;
         }
-        num = 0;
-        while (num < pSamples_MicroPay.Length)
+        i = 0;
+        while (i < pSamples_MicroPay.Length)
         {
-            pSamples_MicroPay[num] = GetPhantomSample("SND_SCMicroPay", true);
-            num++;
+            pSamples_MicroPay[i] = GetPhantomSample("SND_SCMicroPay", true);
+            i++;
         }
-        num = 0;
-        while (num < pSamples_SmallPays.Length)
+        i = 0;
+        while (i < pSamples_SmallPays.Length)
         {
-            pSamples_SmallPays[num] = GetPhantomSample("SND_SCSmallPay" + (num + 1), true);
-            num++;
+            pSamples_SmallPays[i] = GetPhantomSample("SND_SCSmallPay" + (i + 1), true);
+            i++;
         }
-        num = 0;
-        while (num < pSamples_CounterLoops.Length)
+        i = 0;
+        while (i < pSamples_CounterLoops.Length)
         {
-            pSamples_CounterLoops[num] = GetPhantomSample("SND_SCCounterLoop" + (num + 1), true);
-            num++;
+            pSamples_CounterLoops[i] = GetPhantomSample("SND_SCCounterLoop" + (i + 1), true);
+            i++;
         }
-        num = 0;
-        while (num < pSamples_SmallJack.Length)
+        i = 0;
+        while (i < pSamples_SmallJack.Length)
         {
-            pSamples_SmallJack[num] = GetPhantomSample("SND_SCSmallJackLoop", true);
-            num++;
+            pSamples_SmallJack[i] = GetPhantomSample("SND_SCSmallJackLoop", true);
+            i++;
         }
-        num = 0;
-        while (num < pSamples_LargeJack.Length)
+        i = 0;
+        while (i < pSamples_LargeJack.Length)
         {
-            pSamples_LargeJack[num] = GetPhantomSample("SND_SCLargeJackLoop", true);
-            num++;
+            pSamples_LargeJack[i] = GetPhantomSample("SND_SCLargeJackLoop", true);
+            i++;
         }
         // The stinger arrays hold one entry each and are filled directly; note that the
         // counter-loop stinger uses "SND_SCStinger".

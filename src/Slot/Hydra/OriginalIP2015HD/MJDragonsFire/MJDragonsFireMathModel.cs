@@ -42,8 +42,8 @@ public class MJDragonsFireMathModel : HydraPhantomMathModel
 
     private void InitMysterySymbolWeightTables()
     {
-        int num = 0;
-        int num2 = 0;
+        int iSet = 0;
+        int nEligiblePositions = 0;
         // Index 0 is the main game and index 1 is free spins, matching REEL_SET_MAIN and
         // REEL_SET_FREE.
         pwt_MysterySymbol = new PhantomWeightTable[2];
@@ -54,28 +54,28 @@ public class MJDragonsFireMathModel : HydraPhantomMathModel
         // the index; slot 0 is never filled and stays null.
         pwt_SymbolsToAdd[0] = new PhantomWeightTable[16];
         pwt_SymbolsToAdd[1] = new PhantomWeightTable[16];
-        string text = string.Empty;
-        string text2 = "SymbolsToAdd_";
-        num = 0;
-        while (num < 2)
+        string sPrefix = string.Empty;
+        string sTableName = "SymbolsToAdd_";
+        iSet = 0;
+        while (iSet < 2)
         {
-            if (num == 1)
+            if (iSet == 1)
             {
                 // Free-spins tables carry the "FS" prefix, for example "FSSymbolsToAdd_7", while
                 // main tables use "SymbolsToAdd_7".
-                text = "FS";
+                sPrefix = "FS";
             }
             else
             {
-                text = string.Empty;
+                sPrefix = string.Empty;
             }
-            num2 = 1;
-            while (num2 <= 15)
+            nEligiblePositions = 1;
+            while (nEligiblePositions <= 15)
             {
-                pwt_SymbolsToAdd[num][num2] = mathLoader.GetWeightTable(text + text2 + num2);
-                num2++;
+                pwt_SymbolsToAdd[iSet][nEligiblePositions] = mathLoader.GetWeightTable(sPrefix + sTableName + nEligiblePositions);
+                nEligiblePositions++;
             }
-            num++;
+            iSet++;
         }
     }
 
