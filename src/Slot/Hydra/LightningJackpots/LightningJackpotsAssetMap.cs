@@ -247,7 +247,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
             // The base configs are added first. This game's bundle config is appended to
             // assetConfigs at the end, after every file has been registered on it.
             base.InitAssetConfigs();
-            int num;
+            int i;
             AssetConfig assetConfig = new AssetConfig("LightningJackpots.unity3d");
             assetConfig.AddJsonFilesToAssetConfig("Alpha", 1);
             assetConfig.AddJsonFilesToAssetConfig("NonAlpha", 4);
@@ -263,16 +263,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
             // The bound 15 is the count of strings_GiGs. It builds names like
             // "Help_GigA_AECompData" through "Help_GigO_AECompData", which InitializeAssets
             // fetches under identical names.
-            for (num = 0; num < 15; num++)
+            for (i = 0; i < 15; i++)
             {
-                assetConfig.AddFileToLoad(new WrappedAssetData(this.StringConstructorForSymbolsAndHelpPages("Help_Gig", this.strings_GiGs[num], "_AECompData"), typeof(AnimatingAEComposition), this.viewWidth, this.viewHeight));
+                assetConfig.AddFileToLoad(new WrappedAssetData(this.StringConstructorForSymbolsAndHelpPages("Help_Gig", this.strings_GiGs[i], "_AECompData"), typeof(AnimatingAEComposition), this.viewWidth, this.viewHeight));
             }
             // This registers one looping composition per animating symbol, such as
             // "Symbol_SymWild_AECompData". The count follows strings_AnimatingSymbols, so the two
             // lists stay in step.
-            for (num = 0; num < this.strings_AnimatingSymbols.Count<string>(); num++)
+            for (i = 0; i < this.strings_AnimatingSymbols.Count<string>(); i++)
             {
-                assetConfig.AddFileToLoad(new WrappedAssetData(this.StringConstructorForSymbolsAndHelpPages("Symbol_Sym", this.strings_AnimatingSymbols[num], "_AECompData"), typeof(AnimatingAEComposition), this.viewWidth, this.viewHeight));
+                assetConfig.AddFileToLoad(new WrappedAssetData(this.StringConstructorForSymbolsAndHelpPages("Symbol_Sym", this.strings_AnimatingSymbols[i], "_AECompData"), typeof(AnimatingAEComposition), this.viewWidth, this.viewHeight));
             }
             assetConfig.AddFileToLoad(new WrappedAssetData("GiG_ReelFrameGlow_AECompData", typeof(AnimatingAEComposition), this.viewWidth, this.viewHeight));
             assetConfig.AddFileToLoad(new WrappedAssetData("Background_AECompData", typeof(AnimatingAEComposition), this.viewWidth, this.viewHeight));
@@ -410,58 +410,58 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
             // range.
             this.animTileMaps_StaticSymbols = new AnimatingTileMap[25];
             this.aeComps_Symbol_Animations = new AnimatingAEComposition[this.strings_AnimatingSymbols.Count<string>()];
-            int num = 0;
-            while (num < 15)
+            int i = 0;
+            while (i < 15)
             {
-                this.aeComps_GiG_Help_Pages[num] = this.GetAeComposition(this.StringConstructorForSymbolsAndHelpPages("Help_Gig", this.strings_GiGs[num], "_AECompData"));
-                num++;
+                this.aeComps_GiG_Help_Pages[i] = this.GetAeComposition(this.StringConstructorForSymbolsAndHelpPages("Help_Gig", this.strings_GiGs[i], "_AECompData"));
+                i++;
             }
-            for (num = 0; num < this.strings_StaticSymbols.Count<string>(); num++)
+            for (i = 0; i < this.strings_StaticSymbols.Count<string>(); i++)
             {
                 // With an empty suffix the name is just "Sym" plus the entry. For example, "_GigA"
                 // gives "Sym_GigA" and "Wild" gives "SymWild".
                 string[] simpleString_Names = new string[]
                 {
-                    this.StringConstructorForSymbolsAndHelpPages("Sym", this.strings_StaticSymbols[num], string.Empty)
+                    this.StringConstructorForSymbolsAndHelpPages("Sym", this.strings_StaticSymbols[i], string.Empty)
                 };
-                this.animTileMaps_StaticSymbols[num] = new AnimatingTileMap(this.GetPhantomTileMap(simpleString_Names), null, 0, 0, 0, 0f);
+                this.animTileMaps_StaticSymbols[i] = new AnimatingTileMap(this.GetPhantomTileMap(simpleString_Names), null, 0, 0, 0, 0f);
             }
 
-            num = 0;
-            int num2, num1;
-            for (; num < strings_AnimatingSymbols.Count<string>(); num++)
+            i = 0;
+            int j, iArtGig;
+            for (; i < strings_AnimatingSymbols.Count<string>(); i++)
             {
-                this.aeComps_Symbol_Animations[num] = this.GetAeComposition(this.StringConstructorForSymbolsAndHelpPages("Symbol_Sym", this.strings_AnimatingSymbols[num], "_AECompData"));
+                this.aeComps_Symbol_Animations[i] = this.GetAeComposition(this.StringConstructorForSymbolsAndHelpPages("Symbol_Sym", this.strings_AnimatingSymbols[i], "_AECompData"));
                 // Symbol win animations repeat until stopped, so the loop flag is set once here
                 // instead of at each use.
-                this.aeComps_Symbol_Animations[num].SetLoopFlag(true);
+                this.aeComps_Symbol_Animations[i].SetLoopFlag(true);
             }
             this.animTileMaps_GigSymbols = new AnimatingTileMap[this.strings_GiGs.Count<string>()][];
-            for (num = 0; num < strings_GiGs.Count<string>(); num++)
+            for (i = 0; i < strings_GiGs.Count<string>(); i++)
             {
                 // Each gig set has its own symbol count from INTS_GIG_SYMBOL_COUNTS. That table
                 // must have at least as many entries as strings_GiGs, and no count may go past the
-                // 15 letters in strings_GiGs, because num2 indexes that array.
-                this.animTileMaps_GigSymbols[num] = new AnimatingTileMap[LightningJackpotsSlotEnums.INTS_GIG_SYMBOL_COUNTS[num]];
-                for (num2 = 0; num2 < LightningJackpotsSlotEnums.INTS_GIG_SYMBOL_COUNTS[num]; num2++)
+                // 15 letters in strings_GiGs, because j indexes that array.
+                this.animTileMaps_GigSymbols[i] = new AnimatingTileMap[LightningJackpotsSlotEnums.INTS_GIG_SYMBOL_COUNTS[i]];
+                for (j = 0; j < LightningJackpotsSlotEnums.INTS_GIG_SYMBOL_COUNTS[i]; j++)
                 {
-                    num1 = num;
+                    iArtGig = i;
                     // Gig sets 3 and 13 do not have their own art for every symbol. From symbol
-                    // index 4 onward they borrow the tiles of the previous set. For example, num =
-                    // 3, num2 = 4 builds "GigC_SymE" instead of "GigD_SymE". Any change to the art
+                    // index 4 onward they borrow the tiles of the previous set. For example, i =
+                    // 3, j = 4 builds "GigC_SymE" instead of "GigD_SymE". Any change to the art
                     // for those sets has to keep this remapping in step.
-                    if ((num == 3) || (num == 13))
+                    if ((i == 3) || (i == 13))
                     {
                         // The remap applies only past index 3, so symbols 0 to 3 of these sets
                         // still use their own prefix.
-                        if (num2 > 3)
-                            num1--;
+                        if (j > 3)
+                            iArtGig--;
                     }
                     string[] simpleString_Names = new string[]
                     {
-                        this.StringConstructorForSymbolsAndHelpPages("Gig" + this.strings_GiGs[num1], "_Sym", this.strings_GiGs[num2])
+                        this.StringConstructorForSymbolsAndHelpPages("Gig" + this.strings_GiGs[iArtGig], "_Sym", this.strings_GiGs[j])
                     };
-                    this.animTileMaps_GigSymbols[num][num2] = new AnimatingTileMap(this.GetPhantomTileMap(simpleString_Names), null, 0, 0, 0, 0f);
+                    this.animTileMaps_GigSymbols[i][j] = new AnimatingTileMap(this.GetPhantomTileMap(simpleString_Names), null, 0, 0, 0, 0f);
                 }
             }
             string[] simpleString_Name = new string[]
@@ -493,69 +493,69 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
             // each cell can run its own effect at the same time. The template itself stays unused
             // by the grid.
             this.particles_WildChange = new NewPhantomParticleSystem[5][];
-            for (num = 0; num < 5; num++)
+            for (i = 0; i < 5; i++)
             {
-                this.particles_WildChange[num] = new NewPhantomParticleSystem[3];
-                for (num2 = 0; num2 < 3; num2++)
+                this.particles_WildChange[i] = new NewPhantomParticleSystem[3];
+                for (j = 0; j < 3; j++)
                 {
                     // Each clone is looped, fully offset and clipped. The grid sprites created
                     // later rely on these settings already being applied.
-                    this.particles_WildChange[num][num2] = this.particle_WildChange.Clone();
-                    this.particles_WildChange[num][num2].SetLoopFlag(true);
-                    this.particles_WildChange[num][num2].ActivateFullOffset(true);
-                    this.particles_WildChange[num][num2].ActivateNewStyleClipping();
+                    this.particles_WildChange[i][j] = this.particle_WildChange.Clone();
+                    this.particles_WildChange[i][j].SetLoopFlag(true);
+                    this.particles_WildChange[i][j].ActivateFullOffset(true);
+                    this.particles_WildChange[i][j].ActivateNewStyleClipping();
                 }
             }
             this.particles_Payline = new NewPhantomParticleSystem[5][];
-            for (num = 0; num < 5; num++)
+            for (i = 0; i < 5; i++)
             {
-                this.particles_Payline[num] = new NewPhantomParticleSystem[3];
-                for (num2 = 0; num2 < 3; num2++)
+                this.particles_Payline[i] = new NewPhantomParticleSystem[3];
+                for (j = 0; j < 3; j++)
                 {
-                    this.particles_Payline[num][num2] = this.particle_Payline.Clone();
-                    this.particles_Payline[num][num2].SetLoopFlag(true);
-                    this.particles_Payline[num][num2].ActivateFullOffset(true);
-                    this.particles_Payline[num][num2].ActivateNewStyleClipping();
+                    this.particles_Payline[i][j] = this.particle_Payline.Clone();
+                    this.particles_Payline[i][j].SetLoopFlag(true);
+                    this.particles_Payline[i][j].ActivateFullOffset(true);
+                    this.particles_Payline[i][j].ActivateNewStyleClipping();
                 }
             }
             // Unlike the other two grids, these clones are not given a loop flag, so each plays
             // through once.
             this.particles_WebLightning = new NewPhantomParticleSystem[5][];
-            for (num = 0; num < 5; num++)
+            for (i = 0; i < 5; i++)
             {
-                this.particles_WebLightning[num] = new NewPhantomParticleSystem[3];
-                for (num2 = 0; num2 < 3; num2++)
+                this.particles_WebLightning[i] = new NewPhantomParticleSystem[3];
+                for (j = 0; j < 3; j++)
                 {
-                    this.particles_WebLightning[num][num2] = this.particle_WebLightning.Clone();
-                    this.particles_WebLightning[num][num2].ActivateFullOffset(true);
-                    this.particles_WebLightning[num][num2].ActivateNewStyleClipping();
+                    this.particles_WebLightning[i][j] = this.particle_WebLightning.Clone();
+                    this.particles_WebLightning[i][j].ActivateFullOffset(true);
+                    this.particles_WebLightning[i][j].ActivateNewStyleClipping();
                 }
             }
             // Sound keys are built from 1-based numbers. For example, index 0 loads "SND_r1" and
             // index 4 loads "SND_r5". Each generated key must match one registered in
             // InitAssetConfigs.
-            for (num = 0; num < this.samples_Bangups.Length; num++)
+            for (i = 0; i < this.samples_Bangups.Length; i++)
             {
-                this.samples_Bangups[num] = this.GetPhantomSample("SND_r" + (num + 1).ToString(), true);
+                this.samples_Bangups[i] = this.GetPhantomSample("SND_r" + (i + 1).ToString(), true);
             }
-            for (num = 0; num < this.samples_Stingers.Length; num++)
+            for (i = 0; i < this.samples_Stingers.Length; i++)
             {
-                this.samples_Stingers[num] = this.GetPhantomSample("SND_r" + (num + 1).ToString() + "_stinger", true);
+                this.samples_Stingers[i] = this.GetPhantomSample("SND_r" + (i + 1).ToString() + "_stinger", true);
             }
-            for (num = 0; num < this.samples_NorvaTix.Length; num++)
+            for (i = 0; i < this.samples_NorvaTix.Length; i++)
             {
-                this.samples_NorvaTix[num] = this.GetPhantomSample("SND_rs" + (num + 1).ToString(), true);
+                this.samples_NorvaTix[i] = this.GetPhantomSample("SND_rs" + (i + 1).ToString(), true);
             }
             // The fifteen entries map to "SND_hit1" through "SND_hit15", one per gig set in
             // strings_GiGs order.
-            for (num = 0; num < this.samples_GigBonusTrigs.Length; num++)
+            for (i = 0; i < this.samples_GigBonusTrigs.Length; i++)
             {
-                this.samples_GigBonusTrigs[num] = this.GetPhantomSample("SND_hit" + (num + 1).ToString(), true);
+                this.samples_GigBonusTrigs[i] = this.GetPhantomSample("SND_hit" + (i + 1).ToString(), true);
             }
             // Index 0 to 2 loads "SND_gig_ant1" to "SND_gig_ant3".
-            for (num = 0; num < this.samples_GIG_Anticipations.Length; num++)
+            for (i = 0; i < this.samples_GIG_Anticipations.Length; i++)
             {
-                this.samples_GIG_Anticipations[num] = this.GetPhantomSample("SND_gig_ant" + (num + 1).ToString(), true);
+                this.samples_GIG_Anticipations[i] = this.GetPhantomSample("SND_gig_ant" + (i + 1).ToString(), true);
             }
             this.sample_ant3 = this.GetPhantomSample("SND_ant3", true);
             this.sample_ant5 = this.GetPhantomSample("SND_ant5", true);
