@@ -598,42 +598,36 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
         public MultiPayoutMathLoader GetLightningJackpotsMathLoader(string uniqueIdentifier)
         {
             TextAsset textAsset = this.GetTextAsset(uniqueIdentifier);
-            MultiPayoutMathLoader multiPayoutMathLoader = new MultiPayoutMathLoader(textAsset.text);
-            return multiPayoutMathLoader;
+            return new MultiPayoutMathLoader(textAsset.text);
         }
 
         public PhantomSprite CreateSpriteLightningRodsBackground()
         {
-            PhantomSprite result = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_Background_LightningRods_AECompData, Coords.GetMidPoint(0), 1f);
-            return result;
+            return PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_Background_LightningRods_AECompData, Coords.GetMidPoint(0), 1f);
         }
 
         public PhantomSprite CreateSpriteReelFrame()
         {
-            PhantomSprite result = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_ReelFrame_AECompData, Coords.GetMidPoint(0), 1f);
-            return result;
+            return PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_ReelFrame_AECompData, Coords.GetMidPoint(0), 1f);
         }
 
         public PhantomSprite CreateSpriteGIGWinBox()
         {
             // This sprite and CreateSpriteTallyWinBox draw the same composition, each in a new
             // sprite.
-            PhantomSprite result = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_GiG_WinBox_AECompData, Coords.GetMidPoint(0), 0f);
-            return result;
+            return PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_GiG_WinBox_AECompData, Coords.GetMidPoint(0), 0f);
         }
 
         public PhantomSprite CreateSpriteGIGWinBoxFont()
         {
             // The text width is taken from the width of coord rect 39, the same rect whose
             // midpoint places the text.
-            PhantomSprite result = PhantomSpriteFactory.CreateFontSprite(this.font_WinBox, Coords.GetMidPoint(39), 0f, string.Empty, Coords.GetRect(39).w);
-            return result;
+            return PhantomSpriteFactory.CreateFontSprite(this.font_WinBox, Coords.GetMidPoint(39), 0f, string.Empty, Coords.GetRect(39).w);
         }
 
         public PhantomSprite CreateSpriteSymbolCreditBox()
         {
-            PhantomSprite result = PhantomSpriteFactory.CreateTextureSprite(this.GetPhantomTextureFromJSON("SymbolCreditBox"), Coords.GetMidPoint(34), 0f);
-            return result;
+            return PhantomSpriteFactory.CreateTextureSprite(this.GetPhantomTextureFromJSON("SymbolCreditBox"), Coords.GetMidPoint(34), 0f);
         }
 
         /// <summary>
@@ -659,20 +653,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
         /// </summary>
         public PhantomSprite CreateSpriteWebLightningParticle()
         {
-            PhantomSprite result = PhantomSpriteFactory.CreateParticleSprite(this.particle_WebLightning, Coords.GetMidPoint(0), 1f, true, true);
-            return result;
+            return PhantomSpriteFactory.CreateParticleSprite(this.particle_WebLightning, Coords.GetMidPoint(0), 1f, true, true);
         }
 
         public PhantomSprite CreateSpriteGIGTransition()
         {
-            PhantomSprite result = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_Transition_AECompData, Coords.GetMidPoint(0), 1f);
-            return result;
+            return PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_Transition_AECompData, Coords.GetMidPoint(0), 1f);
         }
 
         public PhantomSprite CreateSpriteGIGReelFrame()
         {
-            PhantomSprite result = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_GiG_ReelFrame_AECompData, Coords.GetMidPoint(0), 1f);
-            return result;
+            return PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_GiG_ReelFrame_AECompData, Coords.GetMidPoint(0), 1f);
         }
 
         public PhantomSprite[][] CreateSpritesPaylineParticle()
@@ -705,29 +696,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
 
         public PhantomSprite CreateSpriteTallyWinBox()
         {
-            PhantomSprite result = PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_GiG_WinBox_AECompData, Coords.GetMidPoint(0), 0f);
-            return result;
+            return PhantomSpriteFactory.CreateAnimatingAECompSprite(this.aeComp_GiG_WinBox_AECompData, Coords.GetMidPoint(0), 0f);
         }
 
         public PhantomSprite CreateSpriteMiniTallyCreditBox()
         {
             // This uses the same texture as CreateSpriteSymbolCreditBox, but it is placed at coord
             // 0 instead of 34.
-            PhantomSprite result = PhantomSpriteFactory.CreateTextureSprite(this.GetPhantomTextureFromJSON("SymbolCreditBox"), Coords.GetMidPoint(0), 0f);
-            return result;
+            return PhantomSpriteFactory.CreateTextureSprite(this.GetPhantomTextureFromJSON("SymbolCreditBox"), Coords.GetMidPoint(0), 0f);
         }
 
         public PhantomSprite CreateSpriteTallyWinBoxFont()
         {
-            PhantomSprite result = PhantomSpriteFactory.CreateFontSprite(this.font_WinBox, Coords.GetMidPoint(39), 0f, string.Empty, Coords.GetRect(39).w);
-            return result;
+            return PhantomSpriteFactory.CreateFontSprite(this.font_WinBox, Coords.GetMidPoint(39), 0f, string.Empty, Coords.GetRect(39).w);
         }
 
         public PhantomSprite CreateSpriteMiniTallyCreditBoxFont()
         {
             // This one is placed at and sized by coord 40, while the tally win box font uses 39.
-            PhantomSprite result = PhantomSpriteFactory.CreateFontSprite(this.font_WinBox, Coords.GetMidPoint(40), 0f, string.Empty, Coords.GetRect(40).w);
-            return result;
+            return PhantomSpriteFactory.CreateFontSprite(this.font_WinBox, Coords.GetMidPoint(40), 0f, string.Empty, Coords.GetRect(40).w);
         }
 
         /// <summary>
@@ -755,8 +742,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.LightningJackpots
         public PhantomSprite CreateSpriteForGIGLightning()
         {
             // The sprite starts at the default point, so the caller must position it.
-            PhantomSprite result = PhantomSpriteFactory.CreateParticleSprite(this.particle_ReelLightning, default(PhantomPoint), 1f, true, true);
-            return result;
+            return PhantomSpriteFactory.CreateParticleSprite(this.particle_ReelLightning, default(PhantomPoint), 1f, true, true);
         }
     }
 
