@@ -15,46 +15,46 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 		/// </summary>
 		public override void DoAnywayPayPayouts()
 		{
-			Int32 num = 0;
-			Boolean flag = false;
-			for (num = 0; num < this.GetNumberOfReels(); num++)
+			Int32 i = 0;
+			Boolean hasDiamond = false;
+			for (i = 0; i < this.GetNumberOfReels(); i++)
 			{
-				flag = this.HasSymbolOfInterest(num, 12);
-				if (flag)
+				hasDiamond = this.HasSymbolOfInterest(i, 12);
+				if (hasDiamond)
 				{
 					break;
 				}
 			}
-			if (!flag)
+			if (!hasDiamond)
 			{
 				base.DoAnywayPayPayouts();
 			}
 			else
 			{
-				for (num = 0; num < this.pList_PayingHydraSymbols.Size(); num++)
+				for (i = 0; i < this.pList_PayingHydraSymbols.Size(); i++)
 				{
-					HydraSymbol pPayingSymbol = this.pList_PayingHydraSymbols[num];
+					HydraSymbol pPayingSymbol = this.pList_PayingHydraSymbols[i];
 					// Returning here skips the rest of the list and also
 					// RemoveAlterWithDiamondPayline.
 					if (pPayingSymbol.IsScatterSymbol() && !this.bScattersAreLinesAlso)
 					{
 						return;
 					}
-					System.Int32 num3 = num - 1;
-					Boolean flag2 = false;
-					if (num > 0)
+					System.Int32 j = i - 1;
+					Boolean isTallForm = false;
+					if (i > 0)
 					{
 						// A symbol that is the tall form of any earlier symbol in the list is not
 						// scored on its own.
-						for (num3 = num - 1; num3 >= 0; num3--)
+						for (j = i - 1; j >= 0; j--)
 						{
-							if (pPayingSymbol.SymbolIsTallSymbol(this.pList_PayingHydraSymbols.At(num3).GetIndex()))
+							if (pPayingSymbol.SymbolIsTallSymbol(this.pList_PayingHydraSymbols.At(j).GetIndex()))
 							{
-								flag2 = true;
+								isTallForm = true;
 							}
 						}
 					}
-					if (!flag2)
+					if (!isTallForm)
 					{
 						this.CalculateWinningLineForPayingSymbol(pPayingSymbol, true);
 						this.CalculateWinningLineForPayingSymbol(pPayingSymbol, false);
@@ -78,14 +78,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 		{
 			Int32 i = 0;
 			Int32 numberOfReels = 0;
-			System.Int32[] array = new System.Int32[this.GetNumberOfReels()];
-			System.Int32[] array2 = new System.Int32[this.GetNumberOfReels()];
-			for (Int32 j = 0; j < array2.Length; j++)
+			System.Int32[] reelCounts = new System.Int32[this.GetNumberOfReels()];
+			System.Int32[] wildExtraCounts = new System.Int32[this.GetNumberOfReels()];
+			for (Int32 j = 0; j < wildExtraCounts.Length; j++)
 			{
-				array2[j] = 0;
+				wildExtraCounts[j] = 0;
 			}
-			PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
-			List<SlotSymbolPosition> list = new List<SlotSymbolPosition>();
+			PhantomArrayList<HydraSymbol> winningSymbols = new PhantomArrayList<HydraSymbol>();
+			List<SlotSymbolPosition> positions = new List<SlotSymbolPosition>();
 			numberOfReels = this.GetNumberOfReelsWithPayingSymbols(pPayingSymbol);
 			if (numberOfReels > 0)
 			{
@@ -99,11 +99,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 						// count the same wild twice.
 						if (wildPayline && this.HasSymbolOfInterest(i, 12))
 						{
-							array[i] = this.GetNumberOfSymbolsOnReel(i, 12);
+							reelCounts[i] = this.GetNumberOfSymbolsOnReel(i, 12);
 						}
 						else
 						{
-							array[i] = this.GetNumberOfPayingSymbolsOnReel(i, pPayingSymbol) - this.GetNumberOfSymbolsOnReel(i, 12);
+							reelCounts[i] = this.GetNumberOfPayingSymbolsOnReel(i, pPayingSymbol) - this.GetNumberOfSymbolsOnReel(i, 12);
 						}
 						for (Int32 k = 1; k <= this.GetNumberOfVisibleRowsForReel(i); k++)
 						{
@@ -113,60 +113,60 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 								if (hydraSymbol.GetIndex() == 12)
 								{
 									System.Int32 wildOnlyMultiplier = hydraSymbol.GetWildOnlyMultiplier();
-									// array2 adds (multiplier - 1) to that reel's count: one 3x
+									// wildExtraCounts adds (multiplier - 1) to that reel's count: one 3x
 									// wild gives 1 + 2 = 3 ways. Only the last such wild on a reel
 									// is kept.
 									if (wildOnlyMultiplier >= 2)
 									{
-										array2[i] = wildOnlyMultiplier - 1;
+										wildExtraCounts[i] = wildOnlyMultiplier - 1;
 									}
-									phantomArrayList.Add(hydraSymbol);
-									list.Add(new SlotSymbolPosition(i, k));
+									winningSymbols.Add(hydraSymbol);
+									positions.Add(new SlotSymbolPosition(i, k));
 								}
 							}
 							else if (pPayingSymbol.GetIndex() == hydraSymbol.GetIndex() || hydraSymbol.SymbolIsTallSymbol(pPayingSymbol.GetIndex()) || (hydraSymbol.GetIndex() != 12 && hydraSymbol.SymbolIsWild() && pPayingSymbol.WildsCountAsThis()))
 							{
-								phantomArrayList.Add(hydraSymbol);
-								list.Add(new SlotSymbolPosition(i, k));
+								winningSymbols.Add(hydraSymbol);
+								positions.Add(new SlotSymbolPosition(i, k));
 							}
 						}
 					}
 					// Reel 0 takes its count without its multiplier bonus, while later reels add
-					// array2.
-					System.Int32 num = array[0];
+					// wildExtraCounts.
+					System.Int32 ways = reelCounts[0];
 					for (i = 1; i < numberOfReels; i++)
 					{
-						num *= array[i] + array2[i];
+						ways *= reelCounts[i] + wildExtraCounts[i];
 					}
-					System.Int64 num2 = (System.Int64)((System.Int64)symbolPay * (System.Int64)((System.Int64)num * (System.Int64)((System.Int64)this.m_iBetPerLine)));
-					if (num2 > 0L)
+					System.Int64 payout = (System.Int64)((System.Int64)symbolPay * (System.Int64)((System.Int64)ways * (System.Int64)((System.Int64)this.m_iBetPerLine)));
+					if (payout > 0L)
 					{
-						num2 *= (System.Int64)((System.Int64)this.GetMultiplierForPayout());
+						payout *= (System.Int64)((System.Int64)this.GetMultiplierForPayout());
 						WinningLineInfo winningLineInfo = new WinningLineInfo();
 						winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 						winningLineInfo.paylineIndex = pPayingSymbol.GetIndex();
-						winningLineInfo.winningSymbolCount = phantomArrayList.Size();
-						winningLineInfo.iNumberOfUniquePaylines = num;
+						winningLineInfo.winningSymbolCount = winningSymbols.Size();
+						winningLineInfo.iNumberOfUniquePaylines = ways;
 						if (this.bUseCombinationPaysText)
 						{
-							winningLineInfo.text = this.GetCombinationPaysText(num2, winningLineInfo.iNumberOfUniquePaylines, symbolPay, this.GetMultiplierForPayout(), this.GetMultiplierForPayline(phantomArrayList, phantomArrayList.Size()));
+							winningLineInfo.text = this.GetCombinationPaysText(payout, winningLineInfo.iNumberOfUniquePaylines, symbolPay, this.GetMultiplierForPayout(), this.GetMultiplierForPayline(winningSymbols, winningSymbols.Size()));
 						}
 						else
 						{
-							winningLineInfo.text = this.getLinePayForPayline(-1, num2, this.GetMultiplierForPayout() * num);
+							winningLineInfo.text = this.getLinePayForPayline(-1, payout, this.GetMultiplierForPayout() * ways);
 						}
-						winningLineInfo.creditsWon = num2;
+						winningLineInfo.creditsWon = payout;
 						winningLineInfo.payboxColor = new PhantomColor(0.98f, 0f, 0.482f, 1f);
-						winningLineInfo.SetSymbolsInPayline(phantomArrayList);
-						winningLineInfo.SetSlotSymbolPositionsForWinningSymbols(list);
-						if (phantomArrayList != null && phantomArrayList.Size() > 0)
+						winningLineInfo.SetSymbolsInPayline(winningSymbols);
+						winningLineInfo.SetSlotSymbolPositionsForWinningSymbols(positions);
+						if (winningSymbols != null && winningSymbols.Size() > 0)
 						{
-							winningLineInfo.SetWinningHydraSymbol(phantomArrayList[0]);
+							winningLineInfo.SetWinningHydraSymbol(winningSymbols[0]);
 						}
 						winningLineInfo.AddWinningSymbol(pPayingSymbol.GetIndex());
-						for (Int32 l = 0; l < list.Count; l++)
+						for (Int32 l = 0; l < positions.Count; l++)
 						{
-							winningLineInfo.AddSymbolOfInterest(list[l].reel, list[l].row);
+							winningLineInfo.AddSymbolOfInterest(positions[l].reel, positions[l].row);
 						}
 						this.AddWinningLine(winningLineInfo);
 					}
@@ -184,7 +184,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 			Int32 j = 0;
 			PhantomArrayList<WinningLineInfo> currentWinningLines = this.GetCurrentWinningLines();
 			WinningLineInfo winningLineInfo;
-			System.Int32 num = -1;
+			System.Int32 removeIndex = -1;
 			if (currentWinningLines.Size() > 0)
 			{
 				for (i = 0; i < currentWinningLines.Count; i++)
@@ -196,19 +196,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 						{
 							if (winningLineInfo.GetSymbolsInPayline().At(j).GetIndex() == 12)
 							{
-								num = i;
+								removeIndex = i;
 								break;
 							}
 						}
-						if (num != -1)
+						if (removeIndex != -1)
 						{
 							break;
 						}
 					}
 				}
-				if (num != -1)
+				if (removeIndex != -1)
 				{
-					currentWinningLines.RemoveAt(num);
+					currentWinningLines.RemoveAt(removeIndex);
 				}
 			}
 		}
@@ -237,21 +237,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 			{
 				return;
 			}
-			Boolean flag = hydraSymbol.ScatterPayMustBeAdjacent();
-			PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
+			Boolean mustBeAdjacent = hydraSymbol.ScatterPayMustBeAdjacent();
+			PhantomArrayList<HydraSymbol> scatterSymbols = new PhantomArrayList<HydraSymbol>();
 			HydraSymbol item;
 			Int32 scatterCount = 0;
 			for (j = 0; j < this.GetNumberOfReels(); j++)
 			{
-				Boolean flag2 = false;
+				Boolean foundOnReel = false;
 				for (k = 1; k < this.pListReels[j].iVisibleRowCount + 1; k++)
 				{
 					item = this.GetHydraSymbolImage(j, k);
 					// Symbol index 0 is counted as a scatter too.
 					if (item.IsScatterSymbol() || item.GetIndex() == 0)
 					{
-						flag2 = true;
-						phantomArrayList.Add(item);
+						foundOnReel = true;
+						scatterSymbols.Add(item);
 						list.Add(new SlotSymbolPosition(j, k));
 						scatterCount++;
 						if (item.CountOneScatterPerReel())
@@ -261,32 +261,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 					}
 				}
 				// When scatters must be adjacent, counting stops at the first reel with none.
-				if (flag && !flag2)
+				if (mustBeAdjacent && !foundOnReel)
 				{
 					break;
 				}
 			}
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
-			System.Int32 num = 1;
-			if (this.PaylineUsesMultiplierForPayout(phantomArrayList, -1))
+			System.Int32 multiplier = 1;
+			if (this.PaylineUsesMultiplierForPayout(scatterSymbols, -1))
 			{
-				num = this.GetMultiplierForPayout();
+				multiplier = this.GetMultiplierForPayout();
 			}
 			// Scatter pay scales with total bet, not bet per line, and counts hidden scatters as
 			// well.
-			System.Int64 num2 = (System.Int64)((System.Int64)hydraSymbol.GetSymbolPay(scatterCount + this.nHiddenScatterSymbols) * (System.Int64)totalBet * (System.Int64)num);
-			if (num2 > 0L)
+			System.Int64 payout = (System.Int64)((System.Int64)hydraSymbol.GetSymbolPay(scatterCount + this.nHiddenScatterSymbols) * (System.Int64)totalBet * (System.Int64)multiplier);
+			if (payout > 0L)
 			{
 				winningLineInfo.SetWinningHydraSymbol(hydraSymbol);
-				winningLineInfo.SetSymbolsInPayline(phantomArrayList);
+				winningLineInfo.SetSymbolsInPayline(scatterSymbols);
 				winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 				winningLineInfo.paylineIndex = -1;
 				winningLineInfo.payboxColor = new PhantomColor(0.98f, 0f, 0.482f, 1f);
-				winningLineInfo.creditsWon = num2;
+				winningLineInfo.creditsWon = payout;
 				winningLineInfo.winningSymbolCount = scatterCount;
 				winningLineInfo.ClearWinningSymbols();
 				winningLineInfo.AddWinningSymbol(hydraSymbol.GetIndex());
-				winningLineInfo.iPaylineMultiplier = num;
+				winningLineInfo.iPaylineMultiplier = multiplier;
 				winningLineInfo.SetSlotSymbolPositionsForWinningSymbols(list);
 				for (Int32 l = 0; l < this.pListReels.Size(); l++)
 				{
@@ -298,7 +298,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 						}
 					}
 				}
-				winningLineInfo.text = this.getLinePayForPayline(-1, num2, num);
+				winningLineInfo.text = this.getLinePayForPayline(-1, payout, multiplier);
 				this.AddWinningLine(winningLineInfo);
 				// Not broadcast while the free-spin win offset is being worked out, so that pass
 				// raises no scatter event.
