@@ -138,10 +138,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 					{
 						ways *= reelCounts[i] + wildExtraCounts[i];
 					}
-					System.Int64 payout = (System.Int64)((System.Int64)symbolPay * (System.Int64)((System.Int64)ways * (System.Int64)((System.Int64)this.m_iBetPerLine)));
+					System.Int64 payout = (System.Int64)symbolPay * ((System.Int64)ways * this.m_iBetPerLine);
 					if (payout > 0L)
 					{
-						payout *= (System.Int64)((System.Int64)this.GetMultiplierForPayout());
+						payout *= (System.Int64)this.GetMultiplierForPayout();
 						WinningLineInfo winningLineInfo = new WinningLineInfo();
 						winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 						winningLineInfo.paylineIndex = pPayingSymbol.GetIndex();
@@ -274,7 +274,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 			}
 			// Scatter pay scales with total bet, not bet per line, and counts hidden scatters as
 			// well.
-			System.Int64 payout = (System.Int64)((System.Int64)hydraSymbol.GetSymbolPay(scatterCount + this.nHiddenScatterSymbols) * (System.Int64)totalBet * (System.Int64)multiplier);
+			System.Int64 payout = (System.Int64)hydraSymbol.GetSymbolPay(scatterCount + this.nHiddenScatterSymbols) * totalBet * (System.Int64)multiplier;
 			if (payout > 0L)
 			{
 				winningLineInfo.SetWinningHydraSymbol(hydraSymbol);
