@@ -72,9 +72,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 			{
 				Int32 aniEngineIndex = this._iFuBatAEIndexes[reelID][rowID];
 				PhantomSprite pSprite_FuBatAnim = CreateAnimatingAECompSprite(assetMap_DE.ae_FuBatAnims[aniEngineIndex]);
-				Single num = startTime + 350f;
-				pSprite_FuBatAnim.QueueFade(num, 0f, 1f, 0f);
-				pSprite_FuBatAnim.QueueStartAnimation(num);
+				Single fBatTime = startTime + 350f;
+				pSprite_FuBatAnim.QueueFade(fBatTime, 0f, 1f, 0f);
+				pSprite_FuBatAnim.QueueStartAnimation(fBatTime);
 				this._pList_FuBatsSprites.Add(pSprite_FuBatAnim);
 			}
 		}
@@ -130,20 +130,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 		/// </summary>
 		public void PlayPotCloseAnimation(Single fCloseTime)
 		{
-			Single num = fCloseTime;
-			Single num2 = -200f;
-			Single num3 = (Single) ((this.pSprite_PotClose.GetAnimatingTileMap() as AnimatingAEComposition).GetAnimationDuration());
-			this.pSprite_Pot.QueueFade(num, 1f, 0f, 0f);
+			Single fTime = fCloseTime;
+			Single fSoundLead = -200f;
+			Single fCloseDuration = (Single) ((this.pSprite_PotClose.GetAnimatingTileMap() as AnimatingAEComposition).GetAnimationDuration());
+			this.pSprite_Pot.QueueFade(fTime, 1f, 0f, 0f);
 			// Copies the idle pot's coin level onto the closing pot so the number of coins does
 			// not jump when one sprite replaces the other.
 			this.SetPotBurstToCurrentCoinLevel();
-			this.pSprite_PotClose.QueueFade(num, 0f, 1f, 0f);
-			this.pSprite_PotClose.QueueStartAnimation(num);
-			num += num3;
-			this.pSprite_PotClose.QueuePlaySound(num + num2, assetMap_DE.pSample_lid_closing_long, false);
-			this.pSprite_PotClose.QueueFade(num, 1f, 0f, 0f);
-			this.pSprite_PotCloseIdle.QueueFade(num, 0f, 1f, 0f);
-			this.pSprite_PotCloseIdle.QueueStartAnimation(num);
+			this.pSprite_PotClose.QueueFade(fTime, 0f, 1f, 0f);
+			this.pSprite_PotClose.QueueStartAnimation(fTime);
+			fTime += fCloseDuration;
+			this.pSprite_PotClose.QueuePlaySound(fTime + fSoundLead, assetMap_DE.pSample_lid_closing_long, false);
+			this.pSprite_PotClose.QueueFade(fTime, 1f, 0f, 0f);
+			this.pSprite_PotCloseIdle.QueueFade(fTime, 0f, 1f, 0f);
+			this.pSprite_PotCloseIdle.QueueStartAnimation(fTime);
 		}
 
 		/// <summary>
@@ -166,15 +166,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 		/// </summary>
 		public void StartPotBurstAnimation(Single fTime)
 		{
-			Single num = ((AnimatingAEComposition) this.pSprite_PotCloseIdle.GetAnimatingTileMap()).GetAnimationDuration();
-			fTime += num;
+			Single fIdleDuration = ((AnimatingAEComposition) this.pSprite_PotCloseIdle.GetAnimatingTileMap()).GetAnimationDuration();
+			fTime += fIdleDuration;
 			this.pSprite_PotCloseIdle.QueueFade(fTime, 1f, 0f, 0f);
 			this.pSprite_PotBurst.QueueFade(fTime, 0f, 1f, 0f);
 			this.pSprite_ParticleIntroPotBurst.QueueFade(fTime, 0f, 1f, 0f);
 			this.pSprite_PotBurst.QueueStartAnimation(fTime);
 			this.pSprite_PotBurst.QueuePlaySound(fTime, assetMap_DE.pSample_coin_burst, false);
-			Single num2 = ((AnimatingAEComposition) this.pSprite_PotBurst.GetAnimatingTileMap()).GetAnimationDuration();
-			fTime += num2 * 0.5f;
+			Single fBurstDuration = ((AnimatingAEComposition) this.pSprite_PotBurst.GetAnimatingTileMap()).GetAnimationDuration();
+			fTime += fBurstDuration * 0.5f;
 			this.pSprite_PotBurst.QueuePlaySound(fTime, assetMap_DE.pSample_coins_feature_sound, true);
 		}
 
@@ -209,10 +209,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 		/// </summary>
 		private void ResetPotCoinLevels()
 		{
-			Int32 num;
-			for (num = 0; num < 10; num++)
+			Int32 i;
+			for (i = 0; i < 10; i++)
 			{
-				this.pSprite_Pot.GetAEComp().SetLayerDisabled(this._iIdlePotCoinLayers[num], true);
+				this.pSprite_Pot.GetAEComp().SetLayerDisabled(this._iIdlePotCoinLayers[i], true);
 			}
 			this._iCurrentCoinLevel = 0;
 			this.pSprite_Pot.GetAEComp().SetLayerDisabled(this._iIdlePotCoinLayers[this._iCurrentCoinLevel], false);

@@ -68,26 +68,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 		{
 			Int32 i = 0;
 			Single pTimeMS = PhantomUtil.PhantomGetTimeMS();
-			Single num;
-			Single num2 = 500f;
-			Single num3 = 500f;
+			Single fTime;
+			Single fHiddenDuration = 500f;
+			Single fShownDuration = 500f;
 			for (i = 0; i < this.pList_BlankReelOverlays.Size(); i++)
 			{
 				this.pList_BlankReelOverlays.At(i).ClearActionsQueue();
 				this.pList_BlankReelOverlays.At(i).SetFadeLevel(0f);
-				num = pTimeMS;
-				num += num2;
-				this.pList_BlankReelOverlays.At(i).QueueFade(num, 0f, 1f, 10f);
-				num += num3;
-				this.pList_BlankReelOverlays.At(i).QueueFade(num, 1f, 0f, 10f);
-				num += num2;
-				this.pList_BlankReelOverlays.At(i).QueueFade(num, 0f, 1f, 10f);
-				num += num3;
-				this.pList_BlankReelOverlays.At(i).QueueFade(num, 1f, 0f, 10f);
-				num += num2;
-				this.pList_BlankReelOverlays.At(i).QueueFade(num, 0f, 1f, 10f);
-				num += num3;
-				this.pList_BlankReelOverlays.At(i).QueueFade(num, 1f, 0f, 10f);
+				fTime = pTimeMS;
+				fTime += fHiddenDuration;
+				this.pList_BlankReelOverlays.At(i).QueueFade(fTime, 0f, 1f, 10f);
+				fTime += fShownDuration;
+				this.pList_BlankReelOverlays.At(i).QueueFade(fTime, 1f, 0f, 10f);
+				fTime += fHiddenDuration;
+				this.pList_BlankReelOverlays.At(i).QueueFade(fTime, 0f, 1f, 10f);
+				fTime += fShownDuration;
+				this.pList_BlankReelOverlays.At(i).QueueFade(fTime, 1f, 0f, 10f);
+				fTime += fHiddenDuration;
+				this.pList_BlankReelOverlays.At(i).QueueFade(fTime, 0f, 1f, 10f);
+				fTime += fShownDuration;
+				this.pList_BlankReelOverlays.At(i).QueueFade(fTime, 1f, 0f, 10f);
 			}
 		}
 
