@@ -199,8 +199,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 
 		private PhantomSprite CreateAnimatingAECompSprite(AnimatingAEComposition pAE, Single pFadeLevel = 0f)
 		{
-			PhantomSprite result = PhantomSpriteFactory.CreateAnimatingAECompSprite(pAE, DiamondEternitySlotGame.pScreenMidPoint, pFadeLevel);
-			return result;
+			return PhantomSpriteFactory.CreateAnimatingAECompSprite(pAE, DiamondEternitySlotGame.pScreenMidPoint, pFadeLevel);
 		}
 
 		/// <summary>
