@@ -46,53 +46,53 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
 		{
 			// All actions below are queued against this one timestamp, so the banner pieces start
 			// in the same frame.
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			if (pMainAreaAward_Sprite[iCurrentCelebrationLevel] != null)
 			{
-				for (int num2 = 0; num2 < pSprites_BWFireWorksParticlesEFX.Length; num2++)
+				for (int i = 0; i < pSprites_BWFireWorksParticlesEFX.Length; i++)
 				{
 					// A 10 ms fade is close to an instant cut-in that still starts from the
 					// sprite's current fade level.
-					pSprites_BWFireWorksParticlesEFX[num2].QueueFade(num, pSprites_BWFireWorksParticlesEFX[num2].GetFadeLevel(), 1f, 10f);
-					pSprites_BWFireWorksParticlesEFX[num2].QueueStartAnimation(num);
+					pSprites_BWFireWorksParticlesEFX[i].QueueFade(fTime, pSprites_BWFireWorksParticlesEFX[i].GetFadeLevel(), 1f, 10f);
+					pSprites_BWFireWorksParticlesEFX[i].QueueStartAnimation(fTime);
 				}
-				for (int num3 = 0; num3 < pSprites_BigWinCords.Length; num3++)
+				for (int i = 0; i < pSprites_BigWinCords.Length; i++)
 				{
-					pSprites_BigWinCords[num3].QueueFade(num, pSprites_BigWinCords[num3].GetFadeLevel(), 1f, 10f);
-					pSprites_BigWinCords[num3].QueueStartAnimation(num);
+					pSprites_BigWinCords[i].QueueFade(fTime, pSprites_BigWinCords[i].GetFadeLevel(), 1f, 10f);
+					pSprites_BigWinCords[i].QueueStartAnimation(fTime);
 				}
-				pSprite_BigWinExplosionEFX.QueueFade(num, pSprite_BigWinExplosionEFX.GetFadeLevel(), 1f, 10f);
-				pSprite_BigWinExplosionEFX.QueueStartAnimation(num);
-				pSprite_BigWinAwarded.QueueFade(num, pSprite_BigWinAwarded.GetFadeLevel(), 1f, 10f);
-				pSprite_BigWinAwarded.QueueStartAnimation(num);
+				pSprite_BigWinExplosionEFX.QueueFade(fTime, pSprite_BigWinExplosionEFX.GetFadeLevel(), 1f, 10f);
+				pSprite_BigWinExplosionEFX.QueueStartAnimation(fTime);
+				pSprite_BigWinAwarded.QueueFade(fTime, pSprite_BigWinAwarded.GetFadeLevel(), 1f, 10f);
+				pSprite_BigWinAwarded.QueueStartAnimation(fTime);
 				pSample_BigWin.Play();
 				// Award loops start only after the big-win banner delay has passed.
-				num += iBigWinAnimDelay;
+				fTime += iBigWinAnimDelay;
 				// Each pass queues three starts spaced 2000, 2000 and 5000 ms apart, so one pass
 				// covers 9000 ms and 200 passes cover 1,800,000 ms after the delay. Stopping
 				// depends on StopWinMeterCelebrations clearing the queue.
-				for (int num4 = 0; num4 < 200; num4++)
+				for (int iPass = 0; iPass < 200; iPass++)
 				{
-					pMainAreaAward_Sprite[iCurrentCelebrationLevel].QueueStartAnimation(num);
+					pMainAreaAward_Sprite[iCurrentCelebrationLevel].QueueStartAnimation(fTime);
 					// Coin and gem sounds are skipped during free spins, where free-spin music is
 					// playing instead.
 					if (!m_bDoingFreeSpins)
 					{
-						PlayCoinGemSound(num, iCurrentCelebrationLevel);
+						PlayCoinGemSound(fTime, iCurrentCelebrationLevel);
 					}
-					num += 2000f;
-					pMainAreaAward_Sprite[iCurrentCelebrationLevel].QueueStartAnimation(num);
+					fTime += 2000f;
+					pMainAreaAward_Sprite[iCurrentCelebrationLevel].QueueStartAnimation(fTime);
 					if (!m_bDoingFreeSpins)
 					{
-						PlayCoinGemSound(num, iCurrentCelebrationLevel);
+						PlayCoinGemSound(fTime, iCurrentCelebrationLevel);
 					}
-					num += 2000f;
-					pMainAreaAward_Sprite[iCurrentCelebrationLevel].QueueStartAnimation(num);
+					fTime += 2000f;
+					pMainAreaAward_Sprite[iCurrentCelebrationLevel].QueueStartAnimation(fTime);
 					if (!m_bDoingFreeSpins)
 					{
-						PlayCoinGemSound(num, iCurrentCelebrationLevel);
+						PlayCoinGemSound(fTime, iCurrentCelebrationLevel);
 					}
-					num += 5000f;
+					fTime += 5000f;
 				}
 			}
 		}
@@ -126,15 +126,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.FuDaoLe
 		{
 			// The win is measured in bet-per-line units. For example, a 500 win at 5 per line
 			// gives 100, which is compared against the iWinAmounts thresholds.
-			long num = totalWinAmount / GetBetPerLine();
+			long lWinInLines = totalWinAmount / GetBetPerLine();
 			iBangupSampleIndex = 0;
 			// Scans from the highest threshold down and takes the first one the win strictly
 			// exceeds. If none is exceeded, the index stays 0.
-			for (int num2 = iWinAmounts.Length - 1; num2 >= 0; num2--)
+			for (int i = iWinAmounts.Length - 1; i >= 0; i--)
 			{
-				if (num > iWinAmounts[num2])
+				if (lWinInLines > iWinAmounts[i])
 				{
-					iBangupSampleIndex = num2;
+					iBangupSampleIndex = i;
 					break;
 				}
 			}
