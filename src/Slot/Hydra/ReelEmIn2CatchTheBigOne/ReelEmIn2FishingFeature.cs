@@ -150,21 +150,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
       this.pSprite_FSAmbience.SetFadeLevel(0f);
       // Fills slots 1 to 8 only; slot 0 is never created here, so index 0 of these arrays stays
       // null.
-      int num = 1;
-      for (; num <= 8; num++)
+      int iFish = 1;
+      for (; iFish <= 8; iFish++)
       {
-        this.pSprites_FishValues[num] = new PhantomSprite();
-        this.pSprites_FishValues[num].CreateFromText(num.ToString(), this._pAssetMap.pFont_Fish);
-        this.pSprites_FishValueAwarded[num] = new PhantomSprite();
-        if (num != 0)
+        this.pSprites_FishValues[iFish] = new PhantomSprite();
+        this.pSprites_FishValues[iFish].CreateFromText(iFish.ToString(), this._pAssetMap.pFont_Fish);
+        this.pSprites_FishValueAwarded[iFish] = new PhantomSprite();
+        if (iFish != 0)
         {
-          this.pSprites_FishValueAwarded[num].CreateFromPhantomTexture(this._pAssetMap.pTextures_PrizeAwarded[num]);
+          this.pSprites_FishValueAwarded[iFish].CreateFromPhantomTexture(this._pAssetMap.pTextures_PrizeAwarded[iFish]);
         }
-        this.pSprites_FishValueAwarded[num].SetFadeLevel(0f);
+        this.pSprites_FishValueAwarded[iFish].SetFadeLevel(0f);
       }
-      // The loop has left num at 9, so the rainbow slot is recreated in its own font with a
+      // The loop has left iFish at 9, so the rainbow slot is recreated in its own font with a
       // placeholder that ResetFishPond overwrites.
-      this.pSprites_FishValues[8].CreateFromText(num.ToString(), this._pAssetMap.pFont_Rainbow);
+      this.pSprites_FishValues[8].CreateFromText(iFish.ToString(), this._pAssetMap.pFont_Rainbow);
       this.pSprites_FishValues[1].SetMidPosition(this._pAssetMap.pCoordLoader.GetRect(26).Center());
       this.pSprites_FishValues[1].SetDrawWithinWidth(this._pAssetMap.pCoordLoader.GetRect(26).w);
       this.pSprites_FishValues[2].SetMidPosition(this._pAssetMap.pCoordLoader.GetRect(27).Center());
@@ -206,18 +206,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
       PhantomSprite phantomSprite = new PhantomSprite();
       // Prize is the table value times bet per line in pennies, for example 50 times 25 gives
       // 1250. Bets of 100 or more are passed as a flag to the money formatter.
-      long num = (long)this._pMathModel.GetPrizeValueForFish(iFishID) * this.lBetPerLine;
-      string text = HydraUtil.GetMoneyStringFromPennies(num, true, this.lBetPerLine >= 100L, false, 1);
+      long lPrize = (long)this._pMathModel.GetPrizeValueForFish(iFishID) * this.lBetPerLine;
+      string sPrize = HydraUtil.GetMoneyStringFromPennies(lPrize, true, this.lBetPerLine >= 100L, false, 1);
       // When false the new sprites stay empty, so a caught fish vanishes from the pond once its
       // layers are replaced.
       if (bShouldBeVisable)
       {
         this.pSprites_FishSwimming[iFishID].CreateFromAnimatingTileMap(this._pAssetMap.pAEComp_FishSwim[iFishID]);
         this.pSprites_FishBite[iFishID].CreateFromAnimatingTileMap(this._pAssetMap.pAEComp_FishBite[iFishID]);
-        phantomSprite.CreateFromText(text, this._pAssetMap.pFont_Fish);
+        phantomSprite.CreateFromText(sPrize, this._pAssetMap.pFont_Fish);
         phantomSprite.SetColor(this.pColor_Font[iFishID]);
       }
-      this.pSprites_FishValues[iFishID].SetText(text);
+      this.pSprites_FishValues[iFishID].SetText(sPrize);
       if (iFishID != 8)
       {
         this.pSprites_FishValues[iFishID].SetColor(this.pColor_Font[iFishID]);
@@ -239,7 +239,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
     /// </summary>
     public bool ShouldFeatureTrigger()
     {
-      bool flag = false;
+      bool bReelHasLure = false;
       for (int i = 0; i < 3; i++)
       {
         for (int j = 2; j < 5; j++)
@@ -247,14 +247,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
           int symbolImageIndex = this._pReelSet.GetSymbolImageIndex(i, j);
           if (this.SymbolHasALure(symbolImageIndex))
           {
-            flag = true;
+            bReelHasLure = true;
           }
         }
-        if (!flag)
+        if (!bReelHasLure)
         {
           return false;
         }
-        flag = false;
+        bReelHasLure = false;
       }
       return true;
     }
@@ -274,9 +274,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
       this.SetupFishPathForFish(6, 32, true);
       this.SetupFishPathForFish(7, 14, true);
       // The rainbow fish has no swim path, so only its label text is set here.
-      long num = (long)this._pMathModel.GetPrizeValueForFish(8) * lBetPerLineInput;
-      string text = HydraUtil.GetMoneyStringFromPennies(num, true, this.lBetPerLine >= 100L, false, 1);
-      this.pSprites_FishValues[8].SetText(text);
+      long lPrize = (long)this._pMathModel.GetPrizeValueForFish(8) * lBetPerLineInput;
+      string sPrize = HydraUtil.GetMoneyStringFromPennies(lPrize, true, this.lBetPerLine >= 100L, false, 1);
+      this.pSprites_FishValues[8].SetText(sPrize);
       for (int i = 1; i <= 8; i++)
       {
         this.bFishWasCaught[i] = false;
@@ -303,12 +303,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
     /// </summary>
     public int AnimateBonus(float fTimeInput, bool bConsolationPrize)
     {
-      float num = fTimeInput;
+      float fTime = fTimeInput;
       if (!this.bInstaSpinsEnabled)
       {
-        this.pSprite_FSBackground.QueueFade(num, 0f, 1f, 1f);
-        this.pSprite_ProgressiveBar.QueueFade(num, 0f, 1f, 1f);
-        this.pSprite_ProgressiveBarTimer.QueueDummyAction(num, 1f);
+        this.pSprite_FSBackground.QueueFade(fTime, 0f, 1f, 1f);
+        this.pSprite_ProgressiveBar.QueueFade(fTime, 0f, 1f, 1f);
+        this.pSprite_ProgressiveBarTimer.QueueDummyAction(fTime, 1f);
       }
       if (bConsolationPrize)
       {
@@ -330,84 +330,84 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
       this.pSprite_FishCaught.SetFadeLevel(0f);
       // Calculated the same way as GetBonusWinAmount, so the shown tally and the awarded amount
       // match.
-      long num2 = this.prizeFish.iCatchPrize * this.lBetPerLine;
-      this.pSprite_FishPrize.CreateFromText(HydraUtil.GetMoneyStringFromPennies(num2, true, this.lBetPerLine >= 100L, false, 1), this._pAssetMap.pFont_Tally);
+      long lPrize = this.prizeFish.iCatchPrize * this.lBetPerLine;
+      this.pSprite_FishPrize.CreateFromText(HydraUtil.GetMoneyStringFromPennies(lPrize, true, this.lBetPerLine >= 100L, false, 1), this._pAssetMap.pFont_Tally);
       this.pSprite_FishCaught.GetAEComp().ReplaceLayerWithPhantomSprite(this.iTallyLayer[this.iNextFish], this.pSprite_FishPrize, false);
       // Picks the fisherman animation variant; 0 is the default, 1 is used for ids 7 and 8, 2 for
       // ids 5 and 6. It also sets the extra delay before the catch appears.
-      int num3 = 0;
+      int iFishermanVariant = 0;
       if (this.iNextFish == 5 || this.iNextFish == 6)
       {
-        num3 = 2;
+        iFishermanVariant = 2;
       }
       else if (this.iNextFish >= 7 || this.iNextFish == 8)
       {
-        num3 = 1;
+        iFishermanVariant = 1;
       }
       if (!this.bInstaSpinsEnabled)
       {
-        this.pSprite_Fisherman.CreateFromAnimatingTileMap(this._pAssetMap.pAEComp_Fisherman[num3]);
+        this.pSprite_Fisherman.CreateFromAnimatingTileMap(this._pAssetMap.pAEComp_Fisherman[iFishermanVariant]);
         this.pSprite_Fisherman.SetMidPositionXY(0.5f, -0.5f);
         this.pSprite_Fisherman.SetFadeLevel(0f);
-        this.pSprite_FishPaths.QueueFade(num, 0f, 1f, 1f);
-        this.pSprite_FishPaths.QueueStartAnimation(num);
+        this.pSprite_FishPaths.QueueFade(fTime, 0f, 1f, 1f);
+        this.pSprite_FishPaths.QueueStartAnimation(fTime);
         for (int i = 1; i <= 7; i++)
         {
-          this.pSprites_FishSwimming[i].QueueStartAnimation(num);
-          this.pSprites_FishBite[i].QueueStartAnimation(num);
+          this.pSprites_FishSwimming[i].QueueStartAnimation(fTime);
+          this.pSprites_FishBite[i].QueueStartAnimation(fTime);
         }
         // A rainbow catch skips the 8.1 s bubble fight and waits only 1 s.
         if (this.iNextFish != 8)
         {
-          num += 8100f;
-          this.pSprite_Bubbles.QueueFade(num, 0f, 1f, 1f);
-          this.pSprite_Bubbles.QueueStartAnimation(num);
-          this.pSprite_Bubbles.QueuePlaySound(num, this._pAssetMap.pSample_FISH_FIGHT);
+          fTime += 8100f;
+          this.pSprite_Bubbles.QueueFade(fTime, 0f, 1f, 1f);
+          this.pSprite_Bubbles.QueueStartAnimation(fTime);
+          this.pSprite_Bubbles.QueuePlaySound(fTime, this._pAssetMap.pSample_FISH_FIGHT);
         }
         else
         {
-          num += 1000f;
+          fTime += 1000f;
         }
-        num += 250f;
+        fTime += 250f;
         // Moves pond, bubbles and background off the top while fisherman and catch rise into view,
         // all over 1.5 s.
-        this.pSprite_FishPaths.QueueMove(num, new PhantomPoint(0.5f, 1.5f), 1500f);
-        this.pSprite_Bubbles.QueueMove(num, new PhantomPoint(0.5f, 1.5f), 1500f);
-        this.pSprite_FSBackground.QueueMove(num, new PhantomPoint(0.5f, 1.5f), 1500f);
-        this.pSprite_FSAmbience.QueueMove(num, new PhantomPoint(0.5f, 1.5f), 1500f);
-        this.pSprite_Fisherman.QueueFade(num, 0f, 1f, 1f);
-        this.pSprite_Fisherman.QueueMove(num, new PhantomPoint(0.5f, 0.5f), 1500f);
-        this.pSprite_FishCaught.QueueMove(num, new PhantomPoint(0.5f, 0.5f), 1500f);
-        num += 2500f;
-        this.pSprite_Fisherman.QueueStartAnimation(num);
-        this.PlayFishWrestlingSounds(num, this.iNextFish);
+        this.pSprite_FishPaths.QueueMove(fTime, new PhantomPoint(0.5f, 1.5f), 1500f);
+        this.pSprite_Bubbles.QueueMove(fTime, new PhantomPoint(0.5f, 1.5f), 1500f);
+        this.pSprite_FSBackground.QueueMove(fTime, new PhantomPoint(0.5f, 1.5f), 1500f);
+        this.pSprite_FSAmbience.QueueMove(fTime, new PhantomPoint(0.5f, 1.5f), 1500f);
+        this.pSprite_Fisherman.QueueFade(fTime, 0f, 1f, 1f);
+        this.pSprite_Fisherman.QueueMove(fTime, new PhantomPoint(0.5f, 0.5f), 1500f);
+        this.pSprite_FishCaught.QueueMove(fTime, new PhantomPoint(0.5f, 0.5f), 1500f);
+        fTime += 2500f;
+        this.pSprite_Fisherman.QueueStartAnimation(fTime);
+        this.PlayFishWrestlingSounds(fTime, this.iNextFish);
         // Larger fish wrestle longer: variant 1 adds 1 s and variant 2 adds 2 s before the catch
         // fades in.
-        if (num3 == 1)
+        if (iFishermanVariant == 1)
         {
-          num += 1000f;
+          fTime += 1000f;
         }
-        else if (num3 == 2)
+        else if (iFishermanVariant == 2)
         {
-          num += 2000f;
+          fTime += 2000f;
         }
-        this.pSprite_FishCaught.QueueFade(num, 0f, 1f, 1f);
-        this.pSprite_FishCaught.QueueStartAnimation(num);
+        this.pSprite_FishCaught.QueueFade(fTime, 0f, 1f, 1f);
+        this.pSprite_FishCaught.QueueStartAnimation(fTime);
         if (this.iNextFish != 0)
         {
           // Music fades 50 ms before the prize sound at +1500 ms; for a boot it starts fading as
           // soon as the catch appears.
-          this._pSlotCelebrationManager.FadeOutFreeSpinMusicWithDelay(num + 1450f, 50f, 0, true);
-          this.pSprite_FishCaught.QueuePlaySound(num + 1500f, this._pAssetMap.pSample_REEL_EM_IN_PROGRESSIVE);
+          this._pSlotCelebrationManager.FadeOutFreeSpinMusicWithDelay(fTime + 1450f, 50f, 0, true);
+          this.pSprite_FishCaught.QueuePlaySound(fTime + 1500f, this._pAssetMap.pSample_REEL_EM_IN_PROGRESSIVE);
         }
         else
         {
-          this._pSlotCelebrationManager.FadeOutFreeSpinMusicWithDelay(num, 50f, 0, true);
-          this.pSprite_FishCaught.QueuePlaySound(num + 1500f, this._pAssetMap.pSample_GETHOOKED_BOOT);
+          this._pSlotCelebrationManager.FadeOutFreeSpinMusicWithDelay(fTime, 50f, 0, true);
+          this.pSprite_FishCaught.QueuePlaySound(fTime + 1500f, this._pAssetMap.pSample_GETHOOKED_BOOT);
         }
-        num += 5000f;
+        fTime += 5000f;
         // ReadyToCountUp waits for this timer, so the count-up starts 5 s after the catch appears.
-        this.pSprite_Timer.QueueDummyAction(num, 1f);
+        this.pSprite_Timer.QueueDummyAction(fTime, 1f);
       }
       // Counts consolation catches as well, which moves the rainbow fish threshold.
       this.iFishCaught++;
@@ -514,7 +514,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
     /// </summary>
     public void Update()
     {
-      float num = PhantomUtil.PhantomGetTimeMS();
+      float fTime = PhantomUtil.PhantomGetTimeMS();
       this.pSprite_Timer.Update();
       this.pSprite_ProgressiveBarTimer.Update();
       this.pSprite_FSBackground.Update();
@@ -531,24 +531,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
         // the pond back down.
         if (this.iCurrentState == 2 && !this._pSlotCelebrationManager.IsWinAmountAdjusting())
         {
-          num += 5000f;
+          fTime += 5000f;
           if (!this.bInstaSpinsEnabled)
           {
-            this.pSprite_FishPaths.QueueStopAnimation(num);
-            this.pSprite_FishPaths.QueueMove(num, new PhantomPoint(0.5f, 1.5f), new PhantomPoint(0.5f, 0.5f), 1500f);
-            this.pSprite_Bubbles.QueueStartAnimation(num);
-            this.pSprite_Bubbles.QueuePlaySound(num, this._pAssetMap.pSample_AFTER_PROG_BUBBLES_DOWN);
-            this.pSprite_Bubbles.QueueMove(num, new PhantomPoint(0.5f, 1.5f), new PhantomPoint(0.5f, 0.5f), 1500f);
-            this.pSprite_FSBackground.QueueMove(num, new PhantomPoint(0.5f, 1.5f), new PhantomPoint(0.5f, 0.5f), 1500f);
-            this.pSprite_FSAmbience.QueueMove(num, new PhantomPoint(0.5f, 1.5f), new PhantomPoint(0.5f, 0.5f), 1500f);
-            this.pSprite_FishCaught.QueueMove(num, new PhantomPoint(0.5f, 0.5f), new PhantomPoint(0.5f, -0.5f), 1500f);
-            this.pSprite_Fisherman.QueueMove(num, new PhantomPoint(0.5f, 0.5f), new PhantomPoint(0.5f, -0.5f), 1500f);
-            num += 2500f;
-            this.pSprite_Fisherman.QueueStopAnimation(num);
-            this.pSprite_FishCaught.QueueStopAnimation(num);
-            this.pSprite_Timer.QueueDummyAction(num, 1f);
-            this.pSprite_ProgressiveBarTimer.QueueDummyAction(num, 1f);
-            this.pSprite_ProgressiveBar.QueueFade(num, 1f, 0f, 1f);
+            this.pSprite_FishPaths.QueueStopAnimation(fTime);
+            this.pSprite_FishPaths.QueueMove(fTime, new PhantomPoint(0.5f, 1.5f), new PhantomPoint(0.5f, 0.5f), 1500f);
+            this.pSprite_Bubbles.QueueStartAnimation(fTime);
+            this.pSprite_Bubbles.QueuePlaySound(fTime, this._pAssetMap.pSample_AFTER_PROG_BUBBLES_DOWN);
+            this.pSprite_Bubbles.QueueMove(fTime, new PhantomPoint(0.5f, 1.5f), new PhantomPoint(0.5f, 0.5f), 1500f);
+            this.pSprite_FSBackground.QueueMove(fTime, new PhantomPoint(0.5f, 1.5f), new PhantomPoint(0.5f, 0.5f), 1500f);
+            this.pSprite_FSAmbience.QueueMove(fTime, new PhantomPoint(0.5f, 1.5f), new PhantomPoint(0.5f, 0.5f), 1500f);
+            this.pSprite_FishCaught.QueueMove(fTime, new PhantomPoint(0.5f, 0.5f), new PhantomPoint(0.5f, -0.5f), 1500f);
+            this.pSprite_Fisherman.QueueMove(fTime, new PhantomPoint(0.5f, 0.5f), new PhantomPoint(0.5f, -0.5f), 1500f);
+            fTime += 2500f;
+            this.pSprite_Fisherman.QueueStopAnimation(fTime);
+            this.pSprite_FishCaught.QueueStopAnimation(fTime);
+            this.pSprite_Timer.QueueDummyAction(fTime, 1f);
+            this.pSprite_ProgressiveBarTimer.QueueDummyAction(fTime, 1f);
+            this.pSprite_ProgressiveBar.QueueFade(fTime, 1f, 0f, 1f);
           }
           this.iCurrentState = 3;
         }
@@ -562,13 +562,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
             this._pReelSet.SetIsVisible(true);
             if (!this.bInstaSpinsEnabled)
             {
-              this.pSprite_ReelFrame.QueueFade(num, 0f, 1f, 1f);
-              this.pSprite_FSInfoText.QueueFade(num, 0f, 1f, 1f);
+              this.pSprite_ReelFrame.QueueFade(fTime, 0f, 1f, 1f);
+              this.pSprite_FSInfoText.QueueFade(fTime, 0f, 1f, 1f);
             }
           }
           else
           {
-            this.FadeOutBackground(num, 1f);
+            this.FadeOutBackground(fTime, 1f);
           }
           // Signals the game to spin again; the caller is expected to clear it.
           this.bNeedToRespin = true;
@@ -593,7 +593,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
     /// </summary>
     private void UpdateFishPrizes()
     {
-      float num = PhantomUtil.PhantomGetTimeMS();
+      float fTime = PhantomUtil.PhantomGetTimeMS();
       this.pSprite_AwardedTimer.Update();
       for (int i = 1; i <= 8; i++)
       {
@@ -617,7 +617,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
       {
         // The timer is re-armed from the current time, so the swap period is 2 s plus up to one
         // frame.
-        this.pSprite_AwardedTimer.QueueDummyAction(num, 2000f);
+        this.pSprite_AwardedTimer.QueueDummyAction(fTime, 2000f);
         this.bAwardedBeingDisplayed = !this.bAwardedBeingDisplayed;
       }
     }

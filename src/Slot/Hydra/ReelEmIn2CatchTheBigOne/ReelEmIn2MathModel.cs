@@ -48,16 +48,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
     }
 
     /// <summary>
-    /// The weight table chooses a symbol row; shifting by -2 gives the stop index. num2 is added
+    /// The weight table chooses a symbol row; shifting by -2 gives the stop index. iStripLength is added
     /// before the modulo so the result stays non-negative, for example id 0 on a 30-stop reel gives
     /// 28.
     /// </summary>
     protected override int GetRandomStopForReel(int iReelSetId, int iReel)
     {
-      int num = -2;
+      int iOffset = -2;
       int randomID = this.GetWeightTable("Main_Reel_Weights_R" + iReel).GetRandomID();
-      int num2 = this.iReelProbs[iReelSetId][iReel].Length;
-      return (randomID + num + num2) % num2;
+      int iStripLength = this.iReelProbs[iReelSetId][iReel].Length;
+      return (randomID + iOffset + iStripLength) % iStripLength;
     }
 
     /// <summary>
@@ -79,17 +79,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
     public ReelEmIn2Prize GetConsolation()
     {
       // Choice 0 means a boot and gives catch id 0; otherwise the id from the fish table is used.
-      bool flag = this.GetWeightTable("No_Fish_Caught_Choice").GetRandomID() == 0;
-      string text = flag ? "Boot" : "Fish";
-      int randomID = this.GetWeightTable("No_Fish_Caught_" + text).GetRandomID();
-      int arrayListValueAt = this.GetArrayListValueAt(text + "Values", randomID);
-      return new ReelEmIn2Prize(flag ? 0 : randomID, arrayListValueAt);
+      bool bBoot = this.GetWeightTable("No_Fish_Caught_Choice").GetRandomID() == 0;
+      string sKind = bBoot ? "Boot" : "Fish";
+      int randomID = this.GetWeightTable("No_Fish_Caught_" + sKind).GetRandomID();
+      int arrayListValueAt = this.GetArrayListValueAt(sKind + "Values", randomID);
+      return new ReelEmIn2Prize(bBoot ? 0 : randomID, arrayListValueAt);
     }
 
     public ReelEmIn2Prize GetRainbowFish()
     {
-      int num = 8;
-      return new ReelEmIn2Prize(num, this.GetArrayListValueAt("FishValues", num));
+      int iRainbowFish = 8;
+      return new ReelEmIn2Prize(iRainbowFish, this.GetArrayListValueAt("FishValues", iRainbowFish));
     }
 
     public long GetTopPayForLineOne()
@@ -103,33 +103,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
     /// </summary>
     protected override long GetPayForPayline(List<int> iPossiblePayCombos, int iPayline, bool bIsPatternPay = false)
     {
-      long num = 0L;
+      long lBestPay = 0L;
       if (iPossiblePayCombos.Count == 0)
       {
-        return num;
+        return lBestPay;
       }
       using (List<int>.Enumerator enumerator = iPossiblePayCombos.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
           int current = enumerator.Current;
-          long num2 = this.palLinePayValues.At(current);
-          if (num2 > num)
+          long lPay = this.palLinePayValues.At(current);
+          if (lPay > lBestPay)
           {
             if (current == 0 && iPayline == 0)
             {
-              num = this.GetTopPayForLineOne();
+              lBestPay = this.GetTopPayForLineOne();
               this.iTrackedPayCombination = current;
             }
             else
             {
-              num = num2;
+              lBestPay = lPay;
               this.iTrackedPayCombination = current;
             }
           }
         }
       }
-      return num;
+      return lBestPay;
     }
 
     public int GetPrizeValueForFish(int iFish)
