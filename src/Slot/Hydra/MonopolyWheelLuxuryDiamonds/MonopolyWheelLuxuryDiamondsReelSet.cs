@@ -18,14 +18,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds
 		/// </summary>
 		public override void SetPaylinePayout(PhantomArrayList<HydraSymbol> paylineSymbols, int payline)
 		{
-			int numSymbolsOnPayline = this.GetNumSymbolsOnPayline(5, paylineSymbols);
-			int numSymbolsOnPayline2 = this.GetNumSymbolsOnPayline(1, paylineSymbols);
-			int numSymbolsOnPayline3 = this.GetNumSymbolsOnPayline(0, paylineSymbols);
-			if (numSymbolsOnPayline > 0)
+			int cherryCount = this.GetNumSymbolsOnPayline(5, paylineSymbols);
+			int wild2xCount = this.GetNumSymbolsOnPayline(1, paylineSymbols);
+			int wild3xCount = this.GetNumSymbolsOnPayline(0, paylineSymbols);
+			if (cherryCount > 0)
 			{
-				int num = 1;
+				int multiplier = 1;
 				HydraSymbol hydraSymbol = this.GetFirstSymbolOnPayline(5, paylineSymbols);
-				int mixedWildPay = this.luxDiamondsMathModel.GetCherryLineScatter(numSymbolsOnPayline, numSymbolsOnPayline2, numSymbolsOnPayline3);
+				int mixedWildPay = this.luxDiamondsMathModel.GetCherryLineScatter(cherryCount, wild2xCount, wild3xCount);
 				// Walks backwards so RemoveAt never shifts an entry not yet visited. Only indices
 				// 5, 1 and 0 stay. Multipliers fold in visit order, so mixing kinds matters: 1,
 				// then +2, then x3 gives 9; the reverse order gives 5.
@@ -37,57 +37,57 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds
 					}
 					else
 					{
-						HydraSymbol hydraSymbol2 = paylineSymbols.At(j);
-						if (hydraSymbol2.MultiplierIsMultiplicative())
+						HydraSymbol symbol = paylineSymbols.At(j);
+						if (symbol.MultiplierIsMultiplicative())
 						{
-							num *= hydraSymbol2.GetPaylineMultiplier();
+							multiplier *= symbol.GetPaylineMultiplier();
 						}
 						else
 						{
-							num += hydraSymbol2.GetPaylineMultiplier();
+							multiplier += symbol.GetPaylineMultiplier();
 						}
 					}
 				}
-				this.CreateNewPayline(hydraSymbol, numSymbolsOnPayline + numSymbolsOnPayline2 + numSymbolsOnPayline3, num, mixedWildPay, paylineSymbols, payline);
+				this.CreateNewPayline(hydraSymbol, cherryCount + wild2xCount + wild3xCount, multiplier, mixedWildPay, paylineSymbols, payline);
 			}
-			else if (numSymbolsOnPayline3 + numSymbolsOnPayline2 == this.GetNumberOfReels())
+			else if (wild3xCount + wild2xCount == this.GetNumberOfReels())
 			{
-				int num = 1;
+				int multiplier = 1;
 				// Ties go to index 0.
-				int index = (numSymbolsOnPayline3 >= numSymbolsOnPayline2) ? 0 : 1;
+				int index = (wild3xCount >= wild2xCount) ? 0 : 1;
 				HydraSymbol hydraSymbol = this.GetFirstSymbolOnPayline(index, paylineSymbols);
 				// Collapses the counts to fixed table keys. Some but not all index 0 becomes
 				// (2,1), all index 1 becomes (1,2), and all index 0 stays as counted. With 5
 				// reels, 3 and 2 become (2,1), so 3 is the count passed on.
-				if (numSymbolsOnPayline3 > 0 && numSymbolsOnPayline3 < this.GetNumberOfReels())
+				if (wild3xCount > 0 && wild3xCount < this.GetNumberOfReels())
 				{
-					numSymbolsOnPayline3 = 2;
-					numSymbolsOnPayline2 = 1;
+					wild3xCount = 2;
+					wild2xCount = 1;
 				}
-				else if (numSymbolsOnPayline2 == this.GetNumberOfReels())
+				else if (wild2xCount == this.GetNumberOfReels())
 				{
-					numSymbolsOnPayline3 = 1;
-					numSymbolsOnPayline2 = 2;
+					wild3xCount = 1;
+					wild2xCount = 2;
 				}
-				int mixedWildPay = this.luxDiamondsMathModel.GetMixedWildPay(numSymbolsOnPayline3, numSymbolsOnPayline2);
-				this.CreateNewPayline(hydraSymbol, numSymbolsOnPayline3 + numSymbolsOnPayline2, num, mixedWildPay, paylineSymbols, payline);
+				int mixedWildPay = this.luxDiamondsMathModel.GetMixedWildPay(wild3xCount, wild2xCount);
+				this.CreateNewPayline(hydraSymbol, wild3xCount + wild2xCount, multiplier, mixedWildPay, paylineSymbols, payline);
 			}
 			else
 			{
 				int mixedBarPay;
 				// The multiplier is 1, plus 2 per index 0, plus 1 per index 1. One index 0 gives
 				// x3, and the pay is scaled by the same factor.
-				if (numSymbolsOnPayline3 + numSymbolsOnPayline2 < 2 && (mixedBarPay = this.GetMixedBarPay(paylineSymbols, numSymbolsOnPayline3 + numSymbolsOnPayline2)) != 0)
+				if (wild3xCount + wild2xCount < 2 && (mixedBarPay = this.GetMixedBarPay(paylineSymbols, wild3xCount + wild2xCount)) != 0)
 				{
 					HydraSymbol hydraSymbol = paylineSymbols.At(0);
-					int numSymbolsOnPayline4 = this.GetNumSymbolsOnPayline(6, paylineSymbols);
-					int numSymbolsOnPayline5 = this.GetNumSymbolsOnPayline(4, paylineSymbols);
-					int numSymbolsOnPayline6 = this.GetNumSymbolsOnPayline(3, paylineSymbols);
-					int numSymbolsOnPayline7 = this.GetNumSymbolsOnPayline(10, paylineSymbols);
-					int numSymbolsOnPayline8 = this.GetNumSymbolsOnPayline(9, paylineSymbols);
-					int numSymbolsOnPayline9 = this.GetNumSymbolsOnPayline(8, paylineSymbols);
-					int num2 = numSymbolsOnPayline4 + numSymbolsOnPayline5 + numSymbolsOnPayline6 + numSymbolsOnPayline7 + numSymbolsOnPayline8 + numSymbolsOnPayline9;
-					this.CreateNewPayline(hydraSymbol, num2 + numSymbolsOnPayline2 + numSymbolsOnPayline3, 1 + 2 * numSymbolsOnPayline3 + numSymbolsOnPayline2, mixedBarPay * (1 + 2 * numSymbolsOnPayline3 + numSymbolsOnPayline2), paylineSymbols, payline);
+					int bar1Count = this.GetNumSymbolsOnPayline(6, paylineSymbols);
+					int bar2Count = this.GetNumSymbolsOnPayline(4, paylineSymbols);
+					int bar3Count = this.GetNumSymbolsOnPayline(3, paylineSymbols);
+					int wheelBar1Count = this.GetNumSymbolsOnPayline(10, paylineSymbols);
+					int wheelBar2Count = this.GetNumSymbolsOnPayline(9, paylineSymbols);
+					int wheelBar3Count = this.GetNumSymbolsOnPayline(8, paylineSymbols);
+					int barTotal = bar1Count + bar2Count + bar3Count + wheelBar1Count + wheelBar2Count + wheelBar3Count;
+					this.CreateNewPayline(hydraSymbol, barTotal + wild2xCount + wild3xCount, 1 + 2 * wild3xCount + wild2xCount, mixedBarPay * (1 + 2 * wild3xCount + wild2xCount), paylineSymbols, payline);
 				}
 				else
 				{
@@ -102,25 +102,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds
 		/// </summary>
 		private int GetMixedBarPay(PhantomArrayList<HydraSymbol> paylineSymbols, int iWildCount)
 		{
-			int num = 2;
-			int[] array = new int[3];
-			int num2 = 0;
-			for (int i = 0; i < num; i++)
+			int rowCount = 2;
+			int[] columnCounts = new int[3];
+			int barTotal = 0;
+			for (int i = 0; i < rowCount; i++)
 			{
-				for (int j = 0; j < array.Length; j++)
+				for (int j = 0; j < columnCounts.Length; j++)
 				{
-					int numSymbolsOnPayline = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.BARS[i][j], paylineSymbols);
-					array[j] += numSymbolsOnPayline;
-					num2 += numSymbolsOnPayline;
+					int count = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.BARS[i][j], paylineSymbols);
+					columnCounts[j] += count;
+					barTotal += count;
 					// If one column alone fills every non-wild position, this returns 0 and the
 					// line falls back to the base rules.
-					if (array[j] == this.GetNumberOfReels() - iWildCount)
+					if (columnCounts[j] == this.GetNumberOfReels() - iWildCount)
 					{
 						return 0;
 					}
 				}
 			}
-			return this.luxDiamondsMathModel.GetMixedBarPay(num2 + iWildCount);
+			return this.luxDiamondsMathModel.GetMixedBarPay(barTotal + iWildCount);
 		}
 
 		public override int GetMultiplierForPayline(PhantomArrayList<HydraSymbol> paylineSymbols, int winningSymbolCount)
@@ -144,22 +144,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds
 
 		private bool GetWildsTotalOnPayline(PhantomArrayList<HydraSymbol> pList_PaylineSymbols, int nCount)
 		{
-			int numSymbolsOnPayline = this.GetNumSymbolsOnPayline(1, pList_PaylineSymbols);
-			int numSymbolsOnPayline2 = this.GetNumSymbolsOnPayline(0, pList_PaylineSymbols);
-			return numSymbolsOnPayline + numSymbolsOnPayline2 == nCount;
+			int wild2xCount = this.GetNumSymbolsOnPayline(1, pList_PaylineSymbols);
+			int wild3xCount = this.GetNumSymbolsOnPayline(0, pList_PaylineSymbols);
+			return wild2xCount + wild3xCount == nCount;
 		}
 
 		private int GetNumSymbolsOnPayline(int nSymbolIndex, PhantomArrayList<HydraSymbol> paylineSymbols)
 		{
-			int num = 0;
+			int count = 0;
 			for (int i = 0; i < paylineSymbols.Size(); i++)
 			{
 				if (paylineSymbols.At(i).GetIndex() == nSymbolIndex)
 				{
-					num++;
+					count++;
 				}
 			}
-			return num;
+			return count;
 		}
 
 		/// <summary>
