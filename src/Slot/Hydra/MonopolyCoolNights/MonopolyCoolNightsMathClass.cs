@@ -68,23 +68,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
 
 		protected override void SetReelProbs(bool bDoingFreeSpins)
 		{
-			int num;
+			int iReelSetID;
 			if (bDoingFreeSpins)
 			{
-				num = 1;
+				iReelSetID = 1;
 			}
 			else
 			{
-				num = 0;
+				iReelSetID = 0;
 			}
 			// A new clump symbol must be drawn before the strip is rebuilt, since every -1 in the
 			// copy becomes that symbol.
-			ChangeClumpSymbols(num, -1);
-			for (int i = 0; i < iReelProbs[num].Length; i++)
+			ChangeClumpSymbols(iReelSetID, -1);
+			for (int i = 0; i < iReelProbs[iReelSetID].Length; i++)
 			{
-				for (int j = 0; j < iReelProbs[num][i].Length; j++)
+				for (int j = 0; j < iReelProbs[iReelSetID][i].Length; j++)
 				{
-					iReelProbs[num][i][j] = GetClumpSymbol(iReelProbsCopy[num][i][j], -1);
+					iReelProbs[iReelSetID][i][j] = GetClumpSymbol(iReelProbsCopy[iReelSetID][i][j], -1);
 				}
 			}
 		}
@@ -115,20 +115,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
 
 		public void GenerateSymbolLocations(int iNumberOfSymbolsToGenerate, bool[][] bCurrentReelPositions, bool[][] bArray_ReplicatingWildPositions)
 		{
-			int num = 0;
+			int iPlaced = 0;
 			// Picks reels 0-4 and rows 1-3 at random until enough free cells are marked. It never
 			// ends if the count asked for exceeds the free cells.
 			do
 			{
-				int num2 = UnityEngine.Random.Range(0, 5);
-				int num3 = UnityEngine.Random.Range(1, 4);
-				if (!bCurrentReelPositions[num2][num3])
+				int iReel = UnityEngine.Random.Range(0, 5);
+				int iRow = UnityEngine.Random.Range(1, 4);
+				if (!bCurrentReelPositions[iReel][iRow])
 				{
-					bCurrentReelPositions[num2][num3] = true;
-					bArray_ReplicatingWildPositions[num2][num3] = true;
-					num++;
+					bCurrentReelPositions[iReel][iRow] = true;
+					bArray_ReplicatingWildPositions[iReel][iRow] = true;
+					iPlaced++;
 				}
-			} while (num < iNumberOfSymbolsToGenerate);
+			} while (iPlaced < iNumberOfSymbolsToGenerate);
 		}
 
 		public int GetNumberOfReplicatingSymbolsToPlace(int numAvailableReplicatingSpots, int iHighestSymbolForReplicatingWild, bool bDoingFreeSpins)
@@ -159,10 +159,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyCoolNights
 		{
 			// Both wheel arrays take their length from the 1X table, so the 2X table needs at
 			// least as many entries.
-			int num = mathLoader.GetValueTable("WheelValues_1X").Size();
-			iWheelValues = new int[num];
-			i2xWheelValues = new int[num];
-			for (int i = 0; i < num; i++)
+			int iWheelValueCount = mathLoader.GetValueTable("WheelValues_1X").Size();
+			iWheelValues = new int[iWheelValueCount];
+			i2xWheelValues = new int[iWheelValueCount];
+			for (int i = 0; i < iWheelValueCount; i++)
 			{
 				iWheelValues[i] = mathLoader.GetValueTable("WheelValues_1X")[i];
 				i2xWheelValues[i] = mathLoader.GetValueTable("WheelValues_2X")[i];
