@@ -56,13 +56,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HeavenlyRiches
 		}
 		public override int GetNextReelStop(int iReelSetId, int iReel)
 		{
-			int num = iReelProbs[iReelSetId][iReel].Length;
+			int iStripLength = iReelProbs[iReelSetId][iReel].Length;
 			string id = (iReelSetId != 0) ? strFSWeightedReels[iReel] : strMainWeightedReels[iReel];
-			int num2 = this.GetWeightTable(id).GetRandomID();
+			int randomID = this.GetWeightTable(id).GetRandomID();
 			// Shifts the drawn stop back two positions, wrapping round the strip: with 40 stops, a
 			// draw of 0 gives 38 and a draw of 1 gives 39.
-			int num3 = 2;
-			return (num2 + num - num3) % num;
+			int iOffset = 2;
+			return (randomID + iStripLength - iOffset) % iStripLength;
 		}
 		protected override int[][][] SetHydraClumpSymbols(bool bDoingFreeSpins)
 		{
