@@ -58,12 +58,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
 		public override int GetNextReelStop(int iReelSetId, int iReel)
 		{
 			// The weighted ID is shifted back 3 stops and wrapped on the strip length. For a strip
-			// of 20, ID 1 gives (1 - 3 + 20) % 20 = 18. An ID below num - num2 would give a
+			// of 20, ID 1 gives (1 - 3 + 20) % 20 = 18. An ID below iOffset - iStripLength would give a
 			// negative result.
 			int weight = this.GetWeightTable(TreeOfEternalFortuneMathModel.str_WeightedReels[iReel]).GetRandomID();
-			int num = -3;
-			int num2 = this.iReelProbs[iReelSetId][iReel].Length;
-			return (weight + num + num2) % num2;
+			int iOffset = -3;
+			int iStripLength = this.iReelProbs[iReelSetId][iReel].Length;
+			return (weight + iOffset + iStripLength) % iStripLength;
 		}
 		
 		private void AddArrayKeysToMasterList(string[] strKeys, bool bIsWeightTable)
@@ -83,13 +83,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
 		
 		private PhantomPickemPrizeList GenerateBonusRoundPickemPrizeList(int iRound)
 		{
-			List<int> list = new List<int>();
+			List<int> iPrizes = new List<int>();
 			PhantomPickemPrizeList phantomPickemPrizeList = new PhantomPickemPrizeList();
-			long num = 0L;
+			long lCollectAllValue = 0L;
 			// The weighted draw is the number of arrows, meaning how many prizes this round keep
 			// the winning type.
 			int weight = this.GetWeightTable(TreeOfEternalFortuneMathModel.str_BonusPickArrows[iRound]).GetRandomID();
-			int[] array = new int[]
+			int[] iPrizeCounts = new int[]
 			{
 				this.GetArrayListValueAt(TreeOfEternalFortuneMathModel.str_NumBinPrizes[0], iRound),
 				this.GetArrayListValueAt(TreeOfEternalFortuneMathModel.str_NumBinPrizes[1], iRound),
@@ -98,41 +98,41 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
 			};
 			for (int i = 0; i < 3; i++)
 			{
-				for (int j = 0; j < array[i]; j++)
+				for (int j = 0; j < iPrizeCounts[i]; j++)
 				{
 					int randomID = this.GetWeightTable(TreeOfEternalFortuneMathModel.str_BonusBinPickWeights[i]).GetRandomID();
-					list.Add(randomID);
+					iPrizes.Add(randomID);
 					// The collect-all value is the sum of all positive bin prizes in this round.
-					num += (long)((randomID > 0) ? randomID : 0);
+					lCollectAllValue += (long)((randomID > 0) ? randomID : 0);
 				}
 			}
-			if (array[3] > 0)
+			if (iPrizeCounts[3] > 0)
 			{
 				// At most one collect-all entry is added, whatever the configured count.
-				list.Add(-1);
+				iPrizes.Add(-1);
 			}
-			List<int> list2 = new List<int>();
-			for (int k = 0; k < list.Count; k++)
+			List<int> iKeptIndices = new List<int>();
+			for (int k = 0; k < iPrizes.Count; k++)
 			{
-				list2.Add(k);
+				iKeptIndices.Add(k);
 			}
-			// Randomly drops Count - arrows indices. The indices left in list2 get type 0 (or 2
+			// Randomly drops Count - arrows indices. The indices left in iKeptIndices get type 0 (or 2
 			// for collect-all); the rest get type 1 (or 3). If arrows is at least Count, nothing
 			// is dropped.
-			for (int l = 0; l < list.Count - weight; l++)
+			for (int l = 0; l < iPrizes.Count - weight; l++)
 			{
-				int index = UnityEngine.Random.Range(0, list2.Count);
-				list2.RemoveAt(index);
+				int index = UnityEngine.Random.Range(0, iKeptIndices.Count);
+				iKeptIndices.RemoveAt(index);
 			}
-			for (int m = 0; m < list.Count; m++)
+			for (int m = 0; m < iPrizes.Count; m++)
 			{
-				if (list[m] != -1)
+				if (iPrizes[m] != -1)
 				{
-					phantomPickemPrizeList.AddPrize(list[m], (!list2.Contains(m)) ? 1 : 0);
+					phantomPickemPrizeList.AddPrize(iPrizes[m], (!iKeptIndices.Contains(m)) ? 1 : 0);
 				}
 				else
 				{
-					phantomPickemPrizeList.AddPrize((int)num, (!list2.Contains(m)) ? 3 : 2);
+					phantomPickemPrizeList.AddPrize((int)lCollectAllValue, (!iKeptIndices.Contains(m)) ? 3 : 2);
 				}
 			}
 			phantomPickemPrizeList.Shuffle();
@@ -176,9 +176,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
 		
 		public List<long> GetSmallMysteryPrizes(int iWave)
 		{
-			int num = this.GetWeightTable(TreeOfEternalFortuneMathModel.str_SmallPrizeNumbers[iWave]).GetRandomID();
+			int iPrizeCount = this.GetWeightTable(TreeOfEternalFortuneMathModel.str_SmallPrizeNumbers[iWave]).GetRandomID();
 			List<long> list = new List<long>();
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < iPrizeCount; i++)
 			{
 				list.Add((long)this.GetWeightTable("SmallCreditMysteryAwards").GetRandomID());
 			}
@@ -187,9 +187,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TreeOfEternalFortune
 		
 		public List<long> GetLargeMysteryPrizes()
 		{
-			int num = this.GetWeightTable("AllWaveLargeAwardNumber").GetRandomID();
+			int iPrizeCount = this.GetWeightTable("AllWaveLargeAwardNumber").GetRandomID();
 			List<long> list = new List<long>();
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < iPrizeCount; i++)
 			{
 				list.Add((long)this.GetWeightTable("LargeCreditMysteryAwards").GetRandomID());
 			}
