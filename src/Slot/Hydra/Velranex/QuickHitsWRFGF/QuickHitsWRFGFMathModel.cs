@@ -33,13 +33,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF
 			// five per reel set.
 			for (i = 0; i < this.sReelSets.Length; i++)
 			{
-				string item;
-				this.sReelProbKeys.Add(item = this.sReelSets[i]);
+				string sReelSet;
+				this.sReelProbKeys.Add(sReelSet = this.sReelSets[i]);
 				for (int j = 0; j < 5; j++)
 				{
 					this.sWeightKeys.Add(string.Concat(new object[]
 					{
-						item,
+						sReelSet,
 						"_Reel_Weights_R",
 						j
 					}));
@@ -68,13 +68,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF
 		}
 		public override int GetNextReelStop(int iReelSetId, int iReel)
 		{
-			int num = this.iReelProbs[iReelSetId][iReel].Length;
-			int num2 = -2;
+			int iStripLength = this.iReelProbs[iReelSetId][iReel].Length;
+			int iOffset = -2;
 			string key = this.sReelSets[iReelSetId] + "_Reel_Weights_R" + iReel;
 			int randomID = this.GetWeightTable(key).GetRandomID();
 			// Shifts the drawn index back two stops and wraps it; for example with 40 stops a draw
 			// of 1 gives 39.
-			return (randomID + num2 + num) % num;
+			return (randomID + iOffset + iStripLength) % iStripLength;
 		}
 		public int[] GetQuickHitScatterPays()
 		{
