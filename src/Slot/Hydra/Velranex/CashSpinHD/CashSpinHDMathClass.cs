@@ -29,17 +29,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpinHD
 		{
 			base.InitMathVars();
 			iPickemValues = new int[3][];
-			PhantomArrayList<int>[] array = new PhantomArrayList<int>[3];
+			PhantomArrayList<int>[] valueTables = new PhantomArrayList<int>[3];
 			for (int i = 0; i < 3; i++)
 			{
 				// Each prize row has room for 16 values; a value table longer than that would
 				// overflow, and any shorter one leaves zeros in the unused slots.
 				iPickemValues[i] = new int[16];
 				string sValueTableName = "PickemValues" + (i + 1).ToString();
-				array[i] = mathLoader.GetValueTable(sValueTableName);
-				for (int j = 0; j < array[i].Size(); j++)
+				valueTables[i] = mathLoader.GetValueTable(sValueTableName);
+				for (int j = 0; j < valueTables[i].Size(); j++)
 				{
-					iPickemValues[i][j] = array[i].At(j);
+					iPickemValues[i][j] = valueTables[i].At(j);
 				}
 			}
 			iWheelValues = new int[30];
@@ -93,12 +93,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashSpinHD
 
 		public override int GetNextReelStop(int iReelSetId, int iReel)
 		{
-			int num = iReelProbs[iReelSetId][iReel].Length;
+			int iStripLength = iReelProbs[iReelSetId][iReel].Length;
 			int randomID = pwtReelStopWeights[iReelSetId][iReel].GetRandomID();
-			int num2 = 2;
+			int iOffset = 2;
 			// Moves the drawn stop back two places and wraps around. For example, with a strip
 			// length of 20, draw 0 gives stop 18 and draw 5 gives stop 3.
-			return (randomID + num - num2) % num;
+			return (randomID + iStripLength - iOffset) % iStripLength;
 		}
 
 		public int[][] GetReelProbsForSet(int iReelSetID)
