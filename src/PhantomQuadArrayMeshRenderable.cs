@@ -125,30 +125,30 @@ namespace RENNOTIA.Foundation
 			int[] triangles = this.Mesh.triangles;
 			for (int i = 0; i < this.VertexPoints.Length; i++)
 			{
-				Vector2[] vector2s = this.VertexPoints[i];
-				int num = i * 4;
-				vertices[num] = new Vector3(vector2s[0].x, vector2s[0].y, 0f);
-				vertices[num + 1] = new Vector3(vector2s[1].x, vector2s[1].y, 0f);
-				vertices[num + 2] = new Vector3(vector2s[2].x, vector2s[2].y, 0f);
-				vertices[num + 3] = new Vector3(vector2s[3].x, vector2s[3].y, 0f);
-				Vector2[] vector2s2 = this.Uvs[i];
-				uv[num] = vector2s2[0];
-				uv[num + 1] = vector2s2[1];
-				uv[num + 2] = vector2s2[2];
-				uv[num + 3] = vector2s2[3];
-				colors[num] = this.Color;
-				colors[num + 1] = this.Color;
-				colors[num + 2] = this.Color;
-				colors[num + 3] = this.Color;
+				Vector2[] quadPoints = this.VertexPoints[i];
+				int vertexIndex = i * 4;
+				vertices[vertexIndex] = new Vector3(quadPoints[0].x, quadPoints[0].y, 0f);
+				vertices[vertexIndex + 1] = new Vector3(quadPoints[1].x, quadPoints[1].y, 0f);
+				vertices[vertexIndex + 2] = new Vector3(quadPoints[2].x, quadPoints[2].y, 0f);
+				vertices[vertexIndex + 3] = new Vector3(quadPoints[3].x, quadPoints[3].y, 0f);
+				Vector2[] quadUvs = this.Uvs[i];
+				uv[vertexIndex] = quadUvs[0];
+				uv[vertexIndex + 1] = quadUvs[1];
+				uv[vertexIndex + 2] = quadUvs[2];
+				uv[vertexIndex + 3] = quadUvs[3];
+				colors[vertexIndex] = this.Color;
+				colors[vertexIndex + 1] = this.Color;
+				colors[vertexIndex + 2] = this.Color;
+				colors[vertexIndex + 3] = this.Color;
 				// Each quad uses 6 indices as two triangles (0,1,2) and (0,2,3), offset by 4
 				// vertices per quad.
-				int num2 = i * 6;
-				triangles[num2] = num;
-				triangles[num2 + 1] = num + 1;
-				triangles[num2 + 2] = num + 2;
-				triangles[num2 + 3] = num;
-				triangles[num2 + 4] = num + 2;
-				triangles[num2 + 5] = num + 3;
+				int triangleIndex = i * 6;
+				triangles[triangleIndex] = vertexIndex;
+				triangles[triangleIndex + 1] = vertexIndex + 1;
+				triangles[triangleIndex + 2] = vertexIndex + 2;
+				triangles[triangleIndex + 3] = vertexIndex;
+				triangles[triangleIndex + 4] = vertexIndex + 2;
+				triangles[triangleIndex + 5] = vertexIndex + 3;
 			}
 			this.Mesh.vertices = vertices;
 			this.Mesh.uv = uv;
