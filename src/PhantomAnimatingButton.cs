@@ -31,13 +31,13 @@ namespace RENNOTIA.Foundation
         /// </summary>
         public void UpdateAnimFrame()
         {
-            float num1 = this.fUpdateInterval;
+            float fInterval = this.fUpdateInterval;
             if (this.IsBeingMousedOver() || this.IsBeingClicked())
-                num1 = this.fMOUpdateInterval;
-            float num2 = PhantomUtil.PhantomGetTimeMS();
-            if ((double)num2 > (double)this.fLastUpdateTime + (double)num1)
+                fInterval = this.fMOUpdateInterval;
+            float fNow = PhantomUtil.PhantomGetTimeMS();
+            if ((double)fNow > (double)this.fLastUpdateTime + (double)fInterval)
             {
-                this.fLastUpdateTime = num2;
+                this.fLastUpdateTime = fNow;
                 ++this.currentFrame;
             }
             if (this.currentFrame < this.numFrames)
