@@ -131,18 +131,18 @@ namespace RENNOTIA.Foundation
 			{
 				// Widens the scale by about one unit of size: x = s*(s*w+1)/(s*w). Example: s=1,
 				// w=100 gives 1.01.
-				float num = this.RT.xScale * (this.RT.xScale * this.Size.x + 1f) / (this.RT.xScale * this.Size.x);
+				float newXScale = this.RT.xScale * (this.RT.xScale * this.Size.x + 1f) / (this.RT.xScale * this.Size.x);
 				if (this.Size.x != 0f)
 				{
-					this.RT.xScale = num;
+					this.RT.xScale = newXScale;
 				}
 			}
 			if (this.RT.yScale != 0f)
 			{
-				float num2 = this.RT.yScale * (this.RT.yScale * this.Size.y + 1f) / (this.RT.yScale * this.Size.y);
+				float newYScale = this.RT.yScale * (this.RT.yScale * this.Size.y + 1f) / (this.RT.yScale * this.Size.y);
 				if (this.Size.y != 0f)
 				{
-					this.RT.yScale = num2;
+					this.RT.yScale = newYScale;
 				}
 			}
 			base.Draw(pos, this.RT);
