@@ -647,7 +647,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD
     public override void CalibrateNormalSpins()
     {
       base.CalibrateNormalSpins();
-      FadeBackToBaseReelPlate((float)1f);
+      FadeBackToBaseReelPlate(1f);
       pListReelSets.At(0).SetIsActive(true);
       pListReelSets.At(0).SetIsVisible(true);
       pListReelSets.At(0).SetDoBroadcastLineInfo(true);
@@ -662,7 +662,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD
     }
     private void ActivateFreeSpinReel()
     {
-      FadeToFreeSpinReelPlate((float)1f);
+      FadeToFreeSpinReelPlate(1f);
       pListReelSets.At(0).SetIsActive(false);
       pListReelSets.At(0).SetIsVisible(false);
       pListReelSets.At(0).SetDoBroadcastLineInfo(false);
@@ -1112,7 +1112,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD
       if (this.bInstaSpinsEnabled == false)
       {
         assetMap_EmeraldFalls.pSample_FiveOfAKind.Play();
-        pSprite_FiveOfAKind.QueueFade(fTime, 0f, 1f, ((float)1f));
+        pSprite_FiveOfAKind.QueueFade(fTime, 0f, 1f, 1f);
         pSprite_FiveOfAKind.StartAnimation();
         pSprite_FiveOfAKind.QueueFade(fTime + pSprite_FiveOfAKind.GetAnimatingTileMap().GetAnimationDuration(), 1f, 0f, 0.5f * 1000f);
         pSprite_DummyTimer.QueueDummyAction(fTime, pSprite_FiveOfAKind.GetAnimatingTileMap().GetAnimationDuration() + (0.5f * 1000f));
@@ -1132,7 +1132,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD
         //play animation
         pSprite_TransOutAnim.SetFadeLevel(1f);
         pSprite_TransOutAnim.StartAnimation();
-        pSprite_TransOutAnim.QueueFade(fTime + pSprite_TransOutAnim.GetAnimatingTileMap().GetAnimationDuration(), 1f, 0f, ((float)1f));
+        pSprite_TransOutAnim.QueueFade(fTime + pSprite_TransOutAnim.GetAnimatingTileMap().GetAnimationDuration(), 1f, 0f, 1f);
         pSprite_DummyTimer.QueueDummyAction(fTime, 1.1f * (float)1000);
       }
     }
@@ -1140,7 +1140,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD
     {
       if (pSprite_DummyTimer.ActionsComplete())
       {
-        FadeBackToBaseReelPlate((float)1f);
+        FadeBackToBaseReelPlate(1f);
         // Both info banners are turned off here; the base banner comes back when
         // CalibrateNormalSpins calls FadeBackToBaseReelPlate.
         this.pInfoText_Base.SetEnabled(false);
