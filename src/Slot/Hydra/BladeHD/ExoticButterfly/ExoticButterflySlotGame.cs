@@ -984,7 +984,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly
 
             if (pInfo.iFreeSpinCount == 25)
             {
-                SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(25, (int)1));
+                SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(25, 1));
                 Debug.Log("Achievement Broadcast: #25 Hit the 25 Free Spins Bonus, ID = 25, Incr = 1");
             }
 
@@ -1710,8 +1710,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly
             {
                 float pCurTime = PhantomUtil.PhantomGetTimeMS();
 
-                SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(22, (int)1));
-                SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(23, (int)1));
+                SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(22, 1));
+                SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(23, 1));
                 Debug.Log("Achievement Broadcast: #22 Complete 15 Bonus Rounds Special Event, ID = 22, Incr = 1");
                 Debug.Log("Achievement Broadcast: #23 Complete 30 Bonus Rounds Special Event, ID = 23, Incr = 1");
 
