@@ -103,7 +103,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost.KnightsKeep
             // pSamples_StoryboardMusic must therefore hold at least SYMBOL_COUNT entries.
             this.pRandom_StoryboardMusicSelector = new RandomWithoutRepeat(KnightsKeepSlotGame.SYMBOL_WILD, KnightsKeepSlotGame.SYMBOL_COUNT);
             this.animatingSymbolCount = KnightsKeepSlotGame.SYMBOL_COUNT;
-            this.m_iNumberOfPaylines = (int)192;
+            this.m_iNumberOfPaylines = 192;
             this.m_iPaylinesBetCount = (long)192;
             this.m_iBetPerLine = (int)HydraReelSlotGame.CONFIG_defaultBetPerLine;
             this.iLastRandomNorvaTixMusic = -1;
