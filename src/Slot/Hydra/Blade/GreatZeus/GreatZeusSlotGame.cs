@@ -1208,7 +1208,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.GreatZeus
             // retriggers raise the total to 25.
             if (pBonusInfo.iFreeSpinCount == 25)
             {
-                SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent((int)SlotMetrics.Achievements.HIT_25_FREE_SPINS, (int)1));
+                SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent((int)SlotMetrics.Achievements.HIT_25_FREE_SPINS, 1));
                 Debug.Log("Achievement Broadcast: #25 Hit the 25 Free Spins Bonus, ID = 25, Incr = 1");
             }
 
