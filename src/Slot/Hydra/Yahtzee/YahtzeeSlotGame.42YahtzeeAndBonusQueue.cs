@@ -77,13 +77,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
       // ends one below the matched count. Example: dice 2,2,2,0,1 give counts[2]=3. The hit comes
       // at num1=3, the decrement leaves 2, and num3 becomes 3.
       int num3 = num1 + 1;
-      Debug.Log((object) ("Highest Pair  For B2B = " + num3.ToString()));
-      Debug.Log((object) ("iDiceLooper Value = " + num2.ToString()));
-      int num4 = num2;
+      Debug.Log("Highest Pair  For B2B = " + num3.ToString());
+      Debug.Log("iDiceLooper Value = " + num2.ToString());
       // With all dice different this is 1, and the winning value is the highest die present. The
       // highlight and tally stages only act on 3 or more.
       this.iB2B_HighestPair = num3;
-      this.iB2B_WinningDieValue = num4;
+      this.iB2B_WinningDieValue = num2;
       if (this.bInstaSpinsEnabled)
         return;
       // The one-second dummy action holds this stage until the Update call sees the timer finish.

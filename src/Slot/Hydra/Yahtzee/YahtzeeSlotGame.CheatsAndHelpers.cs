@@ -128,15 +128,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             {
                 cheatDieSurface = -1;                      //used when in chance mode to change chance to regular dice roll - forcing chance to have a specific dice in it
                 bonusChanceCheatEnabled = false;
-                pCheatWindow.SetCheatTextColor((int)chanceDiceCheatButtonIndex, false);
-                pCheatWindow.SetCheatText((int)chanceDiceCheatButtonIndex, "Chance Feature Dice");
+                pCheatWindow.SetCheatTextColor(chanceDiceCheatButtonIndex, false);
+                pCheatWindow.SetCheatText(chanceDiceCheatButtonIndex, "Chance Feature Dice");
             }
             else
             {
                 cheatDieSurface++;
                 bonusChanceCheatEnabled = true;
-                pCheatWindow.SetCheatTextColor((int)chanceDiceCheatButtonIndex, true);
-                pCheatWindow.SetCheatText((int)chanceDiceCheatButtonIndex, "Chance Dice: " + (cheatDieSurface + 1).ToString());
+                pCheatWindow.SetCheatTextColor(chanceDiceCheatButtonIndex, true);
+                pCheatWindow.SetCheatText(chanceDiceCheatButtonIndex, "Chance Dice: " + (cheatDieSurface + 1).ToString());
             }
         }
 
@@ -212,22 +212,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
 
                 cheatEnableWildMult = true;
                 cheatDisableWildMult = false;
-                pCheatWindow.SetCheatText((int)wildMultCheatButtonIndex, "WildMult Forced");
-                pCheatWindow.SetCheatTextColor((int)wildMultCheatButtonIndex, true);
+                pCheatWindow.SetCheatText(wildMultCheatButtonIndex, "WildMult Forced");
+                pCheatWindow.SetCheatTextColor(wildMultCheatButtonIndex, true);
             }
             else if (cheatEnableWildMult)
             {
                 cheatEnableWildMult = false;
                 cheatDisableWildMult = true;
-                pCheatWindow.SetCheatText((int)wildMultCheatButtonIndex, "WildMult Disabled");
-                pCheatWindow.SetCheatTextColor((int)wildMultCheatButtonIndex, true);
+                pCheatWindow.SetCheatText(wildMultCheatButtonIndex, "WildMult Disabled");
+                pCheatWindow.SetCheatTextColor(wildMultCheatButtonIndex, true);
             }
             else
             {
                 cheatEnableWildMult = false;
                 cheatDisableWildMult = false;
-                pCheatWindow.SetCheatTextColor((int)wildMultCheatButtonIndex, false);
-                pCheatWindow.SetCheatText((int)wildMultCheatButtonIndex, "Wild Multiplier");
+                pCheatWindow.SetCheatTextColor(wildMultCheatButtonIndex, false);
+                pCheatWindow.SetCheatText(wildMultCheatButtonIndex, "Wild Multiplier");
             }
         }
 
@@ -239,15 +239,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             {
                 iWildMultiplierDiceOneFaceCheat = -1;
                 iWildMultiplierDiceOneFaceCheatEnabled = false;
-                pCheatWindow.SetCheatTextColor((int)wildMultLeftDiceButtonIndex, false);
-                pCheatWindow.SetCheatText((int)wildMultLeftDiceButtonIndex, "WildMultLeftDice");
+                pCheatWindow.SetCheatTextColor(wildMultLeftDiceButtonIndex, false);
+                pCheatWindow.SetCheatText(wildMultLeftDiceButtonIndex, "WildMultLeftDice");
             }
             else
             {
                 iWildMultiplierDiceOneFaceCheat++;
                 iWildMultiplierDiceOneFaceCheatEnabled = true;
-                pCheatWindow.SetCheatTextColor((int)wildMultLeftDiceButtonIndex, true);
-                pCheatWindow.SetCheatText((int)wildMultLeftDiceButtonIndex, "WildMultLeftDice " + iWildMultiplierDiceOneFaceCheat.ToString());
+                pCheatWindow.SetCheatTextColor(wildMultLeftDiceButtonIndex, true);
+                pCheatWindow.SetCheatText(wildMultLeftDiceButtonIndex, "WildMultLeftDice " + iWildMultiplierDiceOneFaceCheat.ToString());
             }
         }
 
@@ -258,15 +258,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             {
                 iWildMultiplierDiceTwoFaceCheat = -1;
                 iWildMultiplierDiceTwoFaceCheatEnabled = false;
-                pCheatWindow.SetCheatTextColor((int)wildMultRightDiceButtonIndex, false);
-                pCheatWindow.SetCheatText((int)wildMultRightDiceButtonIndex, "WildMultRightDice");
+                pCheatWindow.SetCheatTextColor(wildMultRightDiceButtonIndex, false);
+                pCheatWindow.SetCheatText(wildMultRightDiceButtonIndex, "WildMultRightDice");
             }
             else
             {
                 iWildMultiplierDiceTwoFaceCheat++;
                 iWildMultiplierDiceTwoFaceCheatEnabled = true;
-                pCheatWindow.SetCheatTextColor((int)wildMultRightDiceButtonIndex, true);
-                pCheatWindow.SetCheatText((int)wildMultRightDiceButtonIndex, "WildMultRightDice " + iWildMultiplierDiceTwoFaceCheat.ToString());
+                pCheatWindow.SetCheatTextColor(wildMultRightDiceButtonIndex, true);
+                pCheatWindow.SetCheatText(wildMultRightDiceButtonIndex, "WildMultRightDice " + iWildMultiplierDiceTwoFaceCheat.ToString());
             }
         }
 
