@@ -43,8 +43,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
       }
       // These seeds get overwritten by the loops below. Only their values after the loops are
       // used.
-      int num1 = 5;
-      int num2 = 5;
+      int iCount = 5;
+      int iDiceLooper = 5;
       // Builds a histogram of six slots, one per die value. Die values must be in the range 0 to
       // 5, or At and ReplaceAt go out of range.
       PhantomArrayList<int> phantomArrayList = new PhantomArrayList<int>();
@@ -56,33 +56,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
         int replacement = iAt + 1;
         phantomArrayList.ReplaceAt(this.iValueOf_B2B_Dice[index], replacement);
       }
-      bool flag = false;
+      bool bFound = false;
       // Searches counts from 5 down, and for each count searches die values from 5 down. The first
       // hit is the largest group, and on a tie the higher die value wins. Five dice always fill at
       // least one slot, so a match is found by count 1 at the latest.
-      for (num1 = 5; num1 > 0 && !flag; --num1)
+      for (iCount = 5; iCount > 0 && !bFound; --iCount)
       {
-        // The inner loop counts down to 0 and breaks on a hit, so num2 holds the matching die
+        // The inner loop counts down to 0 and breaks on a hit, so iDiceLooper holds the matching die
         // value when the outer loop stops.
-        for (num2 = 5; num2 >= 0; --num2)
+        for (iDiceLooper = 5; iDiceLooper >= 0; --iDiceLooper)
         {
-          if (phantomArrayList[num2] == num1)
+          if (phantomArrayList[iDiceLooper] == iCount)
           {
-            flag = true;
+            bFound = true;
             break;
           }
         }
       }
-      // The outer loop's --num1 runs once more after the hit, before the flag stops it, so num1
+      // The outer loop's --iCount runs once more after the hit, before bFound stops it, so iCount
       // ends one below the matched count. Example: dice 2,2,2,0,1 give counts[2]=3. The hit comes
-      // at num1=3, the decrement leaves 2, and num3 becomes 3.
-      int num3 = num1 + 1;
-      Debug.Log("Highest Pair  For B2B = " + num3.ToString());
-      Debug.Log("iDiceLooper Value = " + num2.ToString());
+      // at iCount=3, the decrement leaves 2, and iHighestPair becomes 3.
+      int iHighestPair = iCount + 1;
+      Debug.Log("Highest Pair  For B2B = " + iHighestPair.ToString());
+      Debug.Log("iDiceLooper Value = " + iDiceLooper.ToString());
       // With all dice different this is 1, and the winning value is the highest die present. The
       // highlight and tally stages only act on 3 or more.
-      this.iB2B_HighestPair = num3;
-      this.iB2B_WinningDieValue = num2;
+      this.iB2B_HighestPair = iHighestPair;
+      this.iB2B_WinningDieValue = iDiceLooper;
       if (this.bInstaSpinsEnabled)
         return;
       // The one-second dummy action holds this stage until the Update call sees the timer finish.
@@ -97,7 +97,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
 
     protected virtual void Init42YahtzeeB2BHighlightDice()
     {
-      float num = PhantomUtil.PhantomGetTimeMS();
+      float timeMs = PhantomUtil.PhantomGetTimeMS();
       if (!this.bInstaSpinsEnabled)
       {
         for (int index = 0; index < 5; ++index)
@@ -108,14 +108,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
           {
             if (index == 1 || index == 4)
             {
-              this.pSprite_B2B_LandingDice[index].QueueStopAnimation(num);
+              this.pSprite_B2B_LandingDice[index].QueueStopAnimation(timeMs);
               this.pSprite_B2B_LandingDice[index].GetAnimatingTileMap().SetStaticFrame(this.iValueOf_B2B_Dice[index] + 24);
               this.pSprite_B2B_LandingDice[index].GetAnimatingTileMap().SetPlaybackInfo(this.iValueOf_B2B_Dice[index] + 24, this.iValueOfLargeDie42Y + 24, 16f, true, 0.0f, 0, -1);
               this.pSprite_B2B_LandingDice[index].GetAnimatingTileMap().SetCurrentFrame(this.iValueOf_B2B_Dice[index] + 24);
             }
             else
             {
-              this.pSprite_B2B_LandingDice[index].QueueStopAnimation(num);
+              this.pSprite_B2B_LandingDice[index].QueueStopAnimation(timeMs);
               this.pSprite_B2B_LandingDice[index].GetAnimatingTileMap().SetStaticFrame(this.iValueOf_B2B_Dice[index] + 36);
               this.pSprite_B2B_LandingDice[index].GetAnimatingTileMap().SetPlaybackInfo(this.iValueOf_B2B_Dice[index] + 36, this.iValueOfLargeDie42Y + 36, 16f, true, 0.0f, 0, -1);
               this.pSprite_B2B_LandingDice[index].GetAnimatingTileMap().SetCurrentFrame(this.iValueOf_B2B_Dice[index] + 36);
@@ -124,8 +124,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
         }
         // The celebration and the result fades and sounds start 250 ms after the dice highlight.
         // This offset only applies when animating.
-        num += 250f;
-        this.pSprite_CharacterCelebrationAnim.QueueStartAnimation(num);
+        timeMs += 250f;
+        this.pSprite_CharacterCelebrationAnim.QueueStartAnimation(timeMs);
       }
       // Five of a kind sets yahtzee42WinAmount directly to prize index 3 and leaves the second
       // award alone. The nonzero total then makes Init42YahtzeeTotalTally skip adding the first
@@ -134,9 +134,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
       {
         if (!this.bInstaSpinsEnabled)
         {
-          this.pSprite_B2B_Highlight_Top.QueueFade(num, 0.0f, 1f, 100f);
+          this.pSprite_B2B_Highlight_Top.QueueFade(timeMs, 0.0f, 1f, 100f);
           this.pSprite_B2B_HappyTallyText.SetText("Total");
-          this.pSprite_B2B_PadC.QueuePlaySound(num, this.pAssetMap_Yahtzee.pSample_en_US_Crowd_WinBackToBack);
+          this.pSprite_B2B_PadC.QueuePlaySound(timeMs, this.pAssetMap_Yahtzee.pSample_en_US_Crowd_WinBackToBack);
         }
         this.yahtzee42WinAmount = this.four2YahtzeePrizes[3];
       }
@@ -144,10 +144,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
       {
         if (!this.bInstaSpinsEnabled)
         {
-          this.pSprite_B2B_Highlight_MidRight.QueueFade(num, 0.0f, 1f, 100f);
-          this.pSprite_B2B_Highlight_MidLeft.QueueFade(num, 0.0f, 1f, 100f);
+          this.pSprite_B2B_Highlight_MidRight.QueueFade(timeMs, 0.0f, 1f, 100f);
+          this.pSprite_B2B_Highlight_MidLeft.QueueFade(timeMs, 0.0f, 1f, 100f);
           this.pSprite_B2B_HappyTallyText.SetText("4 Of A Kind");
-          this.pSprite_B2B_PadC.QueuePlaySound(num, this.pAssetMap_Yahtzee.pSample_en_US_Crowd_FourOfAKind);
+          this.pSprite_B2B_PadC.QueuePlaySound(timeMs, this.pAssetMap_Yahtzee.pSample_en_US_Crowd_FourOfAKind);
         }
         // Four of a kind uses prize index 1 and three of a kind uses index 0. Both are stored as
         // the second award and added to the first award at the total tally.
@@ -157,21 +157,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
       {
         if (!this.bInstaSpinsEnabled)
         {
-          this.pSprite_B2B_Highlight_BotRight.QueueFade(num, 0.0f, 1f, 100f);
-          this.pSprite_B2B_Highlight_BotLeft.QueueFade(num, 0.0f, 1f, 100f);
+          this.pSprite_B2B_Highlight_BotRight.QueueFade(timeMs, 0.0f, 1f, 100f);
+          this.pSprite_B2B_Highlight_BotLeft.QueueFade(timeMs, 0.0f, 1f, 100f);
           this.pSprite_B2B_HappyTallyText.SetText("3 Of A Kind");
-          this.pSprite_B2B_PadC.QueuePlaySound(num, this.pAssetMap_Yahtzee.pSample_en_US_Crowd_ThreeOfAKind);
+          this.pSprite_B2B_PadC.QueuePlaySound(timeMs, this.pAssetMap_Yahtzee.pSample_en_US_Crowd_ThreeOfAKind);
         }
         this.iValueOf_42Y_B2B_SecondAward = this.four2YahtzeePrizes[0];
       }
       else if (!this.bInstaSpinsEnabled)
       {
         this.pSprite_B2B_HappyTallyText.SetText(string.Empty);
-        this.pSprite_B2B_PadC.QueuePlaySound(num, this.GetRandomNoMatchingCrowdCheer());
+        this.pSprite_B2B_PadC.QueuePlaySound(timeMs, this.GetRandomNoMatchingCrowdCheer());
       }
       if (this.bInstaSpinsEnabled)
         return;
-      this.pSprite_Timer.QueueDummyAction(num, 200f);
+      this.pSprite_Timer.QueueDummyAction(timeMs, 200f);
     }
 
     protected virtual void Update42YahtzeeB2BHighlightDice()

@@ -194,11 +194,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprite_PlayBonusTexts = new PhantomSprite[5];
             // All five play-bonus texts are stacked at coordinate 18, so pTexture_PlayBonusTexts
             // needs at least five entries.
-            for (int num = 0; num < pSprite_PlayBonusTexts.Length; num++)
+            for (int i = 0; i < pSprite_PlayBonusTexts.Length; i++)
             {
-                pSprite_PlayBonusTexts[num] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_PlayBonusTexts[num]);
-                pSprite_PlayBonusTexts[num].SetMidPosition(pList_YahtzeeCoords.At(18).Center());
-                pSprite_PlayBonusTexts[num].SetFadeLevel(0.0f);
+                pSprite_PlayBonusTexts[i] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_PlayBonusTexts[i]);
+                pSprite_PlayBonusTexts[i].SetMidPosition(pList_YahtzeeCoords.At(18).Center());
+                pSprite_PlayBonusTexts[i].SetFadeLevel(0.0f);
             }
             pSprite_PlayBonus = new PhantomSprite(pAssetMap_Yahtzee.pTexture_PlayBonus);
             pSprite_PlayBonus.SetFadeLevel(1f);
@@ -217,11 +217,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             // All four messages are stacked at 160, so pTexture_BonusMessages needs at least four
             // entries.
             pSprite_BonusMessages = new PhantomSprite[4];
-            for (int num2 = 0; num2 < pSprite_BonusMessages.Length; num2++)
+            for (int i = 0; i < pSprite_BonusMessages.Length; i++)
             {
-                pSprite_BonusMessages[num2] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_BonusMessages[num2]);
-                pSprite_BonusMessages[num2].SetMidPosition(pList_YahtzeeCoords.At(160).Center());
-                pSprite_BonusMessages[num2].SetFadeLevel(0.0f);
+                pSprite_BonusMessages[i] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_BonusMessages[i]);
+                pSprite_BonusMessages[i].SetMidPosition(pList_YahtzeeCoords.At(160).Center());
+                pSprite_BonusMessages[i].SetFadeLevel(0.0f);
             }
             pSprite_PadD = new PhantomSprite(pAssetMap_Yahtzee.pTexture_PadD);
             pSprite_PadD.SetMidPosition(pList_YahtzeeCoords.At(182).Center());
@@ -236,14 +236,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprite_BonusKeepDiceDisplay = new PhantomSprite[5];
             // The loop over the display array also fills the keep array, so both need the same
             // length. The two images of a slot are stacked at 150 + slot, which covers 150 to 154.
-            for (int num3 = 0; num3 < pSprite_BonusDiceDisplay.Length; num3++)
+            for (int i = 0; i < pSprite_BonusDiceDisplay.Length; i++)
             {
-                pSprite_BonusDiceDisplay[num3] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_BonusDiceDisplay[0]);
-                pSprite_BonusKeepDiceDisplay[num3] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_BonusDiceDisplay[1]);
-                pSprite_BonusDiceDisplay[num3].SetMidPosition(pList_YahtzeeCoords.At(150 + num3).Center());
-                pSprite_BonusKeepDiceDisplay[num3].SetMidPosition(pList_YahtzeeCoords.At(150 + num3).Center());
-                pSprite_BonusDiceDisplay[num3].SetFadeLevel(0.0f);
-                pSprite_BonusKeepDiceDisplay[num3].SetFadeLevel(0.0f);
+                pSprite_BonusDiceDisplay[i] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_BonusDiceDisplay[0]);
+                pSprite_BonusKeepDiceDisplay[i] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_BonusDiceDisplay[1]);
+                pSprite_BonusDiceDisplay[i].SetMidPosition(pList_YahtzeeCoords.At(150 + i).Center());
+                pSprite_BonusKeepDiceDisplay[i].SetMidPosition(pList_YahtzeeCoords.At(150 + i).Center());
+                pSprite_BonusDiceDisplay[i].SetFadeLevel(0.0f);
+                pSprite_BonusKeepDiceDisplay[i].SetFadeLevel(0.0f);
             }
             pSprite_ButtonCase = new PhantomSprite(pAssetMap_Yahtzee.pTexture_ButtonCase);
             pSprite_ButtonCase.SetMidPosition(pList_YahtzeeCoords.At(149).Center());
@@ -267,12 +267,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprite_WildSymbolAnims = new PhantomSprite[5];
             // The bound is the literal 5, not an array length, so neither array may be shorter
             // than 5.
-            for (int num4 = 0; num4 < 5; num4++)
+            for (int i = 0; i < 5; i++)
             {
-                pSprite_RollSymbolAnims[num4] = new PhantomSprite(pAssetMap_Yahtzee.pAnims_RollSymbolAnim);
-                pSprite_WildSymbolAnims[num4] = new PhantomSprite(pAssetMap_Yahtzee.pAnims_WildSymbolAnim);
-                pSprite_RollSymbolAnims[num4].SetFadeLevel(0.0f);
-                pSprite_WildSymbolAnims[num4].SetFadeLevel(0.0f);
+                pSprite_RollSymbolAnims[i] = new PhantomSprite(pAssetMap_Yahtzee.pAnims_RollSymbolAnim);
+                pSprite_WildSymbolAnims[i] = new PhantomSprite(pAssetMap_Yahtzee.pAnims_WildSymbolAnim);
+                pSprite_RollSymbolAnims[i].SetFadeLevel(0.0f);
+                pSprite_WildSymbolAnims[i].SetFadeLevel(0.0f);
             }
             // The Pad D logo is scaled to 0.6594. The Pad C logo below, at 206, has no scale call.
             pSprite_Logo_PadDBonus = new PhantomSprite(pAssetMap_Yahtzee.pTexture_LogoBonus);
@@ -290,97 +290,97 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprite_CharacterCelebrationAnim = new PhantomSprite(pAssetMap_Yahtzee.pAnims_CharacterCelebration);
             pSprite_CharacterCelebrationAnim.SetFadeLevel(0.0f);
             pSprite_PadHands = new PhantomSprite[2];
-            for (int num5 = 0; num5 < pSprite_PadHands.Length; num5++)
+            for (int i = 0; i < pSprite_PadHands.Length; i++)
             {
-                pSprite_PadHands[num5] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_PadHands[num5]);
-                pSprite_PadHands[num5].SetFadeLevel(0.0f);
+                pSprite_PadHands[i] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_PadHands[i]);
+                pSprite_PadHands[i].SetFadeLevel(0.0f);
             }
             // Positions are set per element after the loop: [0] at 250 and [1] at 193.
             pSprite_PadHands[0].SetMidPosition(pList_YahtzeeCoords.At(250).Center());
             pSprite_PadHands[1].SetMidPosition(pList_YahtzeeCoords.At(193).Center());
             // All four pad messages are stacked at 195.
             pSprite_PadMessages = new PhantomSprite[4];
-            for (int num6 = 0; num6 < pSprite_PadMessages.Length; num6++)
+            for (int i = 0; i < pSprite_PadMessages.Length; i++)
             {
-                pSprite_PadMessages[num6] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_PadMessages[num6]);
-                pSprite_PadMessages[num6].SetMidPosition(pList_YahtzeeCoords.At(195).Center());
-                pSprite_PadMessages[num6].SetFadeLevel(0.0f);
+                pSprite_PadMessages[i] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_PadMessages[i]);
+                pSprite_PadMessages[i].SetMidPosition(pList_YahtzeeCoords.At(195).Center());
+                pSprite_PadMessages[i].SetFadeLevel(0.0f);
             }
             // Pad D texts go at 196 to 200, followed by their amounts at 201 to 204.
             // pTextures_PadTexts_PadD needs five entries.
             pSprite_PadTexts_PadD = new PhantomSprite[5];
-            for (int num7 = 0; num7 < pSprite_PadTexts_PadD.Length; num7++)
+            for (int i = 0; i < pSprite_PadTexts_PadD.Length; i++)
             {
-                pSprite_PadTexts_PadD[num7] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_PadTexts_PadD[num7]);
-                pSprite_PadTexts_PadD[num7].SetMidPosition(pList_YahtzeeCoords.At(196 + num7).Center());
-                pSprite_PadTexts_PadD[num7].SetFadeLevel(0.0f);
+                pSprite_PadTexts_PadD[i] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_PadTexts_PadD[i]);
+                pSprite_PadTexts_PadD[i].SetMidPosition(pList_YahtzeeCoords.At(196 + i).Center());
+                pSprite_PadTexts_PadD[i].SetFadeLevel(0.0f);
             }
             // Pad C texts go at 207 to 209, followed by their amounts at 210 to 212.
             // pTextures_PadTexts_PadC needs three entries.
             pSprite_PadTexts_PadC = new PhantomSprite[3];
-            for (int num8 = 0; num8 < pSprite_PadTexts_PadC.Length; num8++)
+            for (int i = 0; i < pSprite_PadTexts_PadC.Length; i++)
             {
-                pSprite_PadTexts_PadC[num8] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_PadTexts_PadC[num8]);
-                pSprite_PadTexts_PadC[num8].SetMidPosition(pList_YahtzeeCoords.At(207 + num8).Center());
-                pSprite_PadTexts_PadC[num8].SetFadeLevel(0.0f);
+                pSprite_PadTexts_PadC[i] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_PadTexts_PadC[i]);
+                pSprite_PadTexts_PadC[i].SetMidPosition(pList_YahtzeeCoords.At(207 + i).Center());
+                pSprite_PadTexts_PadC[i].SetFadeLevel(0.0f);
             }
             pSprite_AmountFont_PadDBonus = new PhantomSprite[4];
-            for (int num9 = 0; num9 < pSprite_AmountFont_PadDBonus.Length; num9++)
+            for (int i = 0; i < pSprite_AmountFont_PadDBonus.Length; i++)
             {
-                pSprite_AmountFont_PadDBonus[num9] = new PhantomSprite(string.Empty, pAssetMap_Yahtzee.pFont_PadFont);
-                pSprite_AmountFont_PadDBonus[num9].SetMidPosition(pList_YahtzeeCoords.At(201 + num9).Center());
-                pSprite_AmountFont_PadDBonus[num9].SetFadeLevel(0.0f);
-                pSprite_AmountFont_PadDBonus[num9].SetScale(0.52f);
+                pSprite_AmountFont_PadDBonus[i] = new PhantomSprite(string.Empty, pAssetMap_Yahtzee.pFont_PadFont);
+                pSprite_AmountFont_PadDBonus[i].SetMidPosition(pList_YahtzeeCoords.At(201 + i).Center());
+                pSprite_AmountFont_PadDBonus[i].SetFadeLevel(0.0f);
+                pSprite_AmountFont_PadDBonus[i].SetScale(0.52f);
             }
             pSprite_AmountFont_PadCBonus = new PhantomSprite[3];
-            for (int num10 = 0; num10 < pSprite_AmountFont_PadCBonus.Length; num10++)
+            for (int i = 0; i < pSprite_AmountFont_PadCBonus.Length; i++)
             {
-                pSprite_AmountFont_PadCBonus[num10] = new PhantomSprite(string.Empty, pAssetMap_Yahtzee.pFont_PadFont);
-                pSprite_AmountFont_PadCBonus[num10].SetMidPosition(pList_YahtzeeCoords.At(210 + num10).Center());
-                pSprite_AmountFont_PadCBonus[num10].SetFadeLevel(0.0f);
-                pSprite_AmountFont_PadCBonus[num10].SetScale(0.52f);
+                pSprite_AmountFont_PadCBonus[i] = new PhantomSprite(string.Empty, pAssetMap_Yahtzee.pFont_PadFont);
+                pSprite_AmountFont_PadCBonus[i].SetMidPosition(pList_YahtzeeCoords.At(210 + i).Center());
+                pSprite_AmountFont_PadCBonus[i].SetFadeLevel(0.0f);
+                pSprite_AmountFont_PadCBonus[i].SetScale(0.52f);
             }
             pSprite_LandingDiceAnims = new PhantomSprite[5];
-            for (int num11 = 0; num11 < pSprite_LandingDiceAnims.Length; num11++)
+            for (int i = 0; i < pSprite_LandingDiceAnims.Length; i++)
             {
-                pSprite_LandingDiceAnims[num11] = new PhantomSprite(pAssetMap_Yahtzee.pAnims_LandingDice.Clone());
-                pSprite_LandingDiceAnims[num11].SetFadeLevel(0.0f);
+                pSprite_LandingDiceAnims[i] = new PhantomSprite(pAssetMap_Yahtzee.pAnims_LandingDice.Clone());
+                pSprite_LandingDiceAnims[i].SetFadeLevel(0.0f);
             }
             // Both click-to-start images are stacked at 173.
             pSprite_ClickToStart = new PhantomSprite[2];
-            for (int num12 = 0; num12 < pSprite_ClickToStart.Length; num12++)
+            for (int i = 0; i < pSprite_ClickToStart.Length; i++)
             {
-                pSprite_ClickToStart[num12] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_ClickToStartBonus[num12]);
-                pSprite_ClickToStart[num12].SetFadeLevel(0.0f);
-                pSprite_ClickToStart[num12].SetMidPosition(pList_YahtzeeCoords.At(173).Center());
+                pSprite_ClickToStart[i] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_ClickToStartBonus[i]);
+                pSprite_ClickToStart[i].SetFadeLevel(0.0f);
+                pSprite_ClickToStart[i].SetMidPosition(pList_YahtzeeCoords.At(173).Center());
             }
             pSprite_BonusDiceNumberDisplayAnims = new PhantomSprite[5];
-            for (int num13 = 0; num13 < pSprite_BonusDiceNumberDisplayAnims.Length; num13++)
+            for (int i = 0; i < pSprite_BonusDiceNumberDisplayAnims.Length; i++)
             {
-                pSprite_BonusDiceNumberDisplayAnims[num13] = new PhantomSprite(pAssetMap_Yahtzee.pAnims_BonusDiceNumber);
-                pSprite_BonusDiceNumberDisplayAnims[num13].SetFadeLevel(0.0f);
-                pSprite_BonusDiceNumberDisplayAnims[num13].SetMidPosition(pList_YahtzeeCoords.At(155 + num13).Center());
+                pSprite_BonusDiceNumberDisplayAnims[i] = new PhantomSprite(pAssetMap_Yahtzee.pAnims_BonusDiceNumber);
+                pSprite_BonusDiceNumberDisplayAnims[i].SetFadeLevel(0.0f);
+                pSprite_BonusDiceNumberDisplayAnims[i].SetMidPosition(pList_YahtzeeCoords.At(155 + i).Center());
             }
             // There is one sprite per die slot (5) and face texture (6), 30 in all. All six faces
             // of a slot share coordinate 155 + slot, the same point as that slot's number
             // animation above. pTextures_BonusDiceNumber needs at least six entries.
             pSprite_BonusDiceNumberDisplayTextures = new PhantomSprite[5, 6];
-            for (int num14 = 0; num14 < pSprite_BonusDiceNumberDisplayTextures.GetLength(0); num14++)
+            for (int i = 0; i < pSprite_BonusDiceNumberDisplayTextures.GetLength(0); i++)
             {
-                for (int num15 = 0; num15 < pSprite_BonusDiceNumberDisplayTextures.GetLength(1); num15++)
+                for (int j = 0; j < pSprite_BonusDiceNumberDisplayTextures.GetLength(1); j++)
                 {
-                    pSprite_BonusDiceNumberDisplayTextures[num14, num15] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_BonusDiceNumber[num15]);
-                    pSprite_BonusDiceNumberDisplayTextures[num14, num15].SetFadeLevel(0.0f);
-                    pSprite_BonusDiceNumberDisplayTextures[num14, num15].SetMidPosition(pList_YahtzeeCoords.At(155 + num14).Center());
+                    pSprite_BonusDiceNumberDisplayTextures[i, j] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_BonusDiceNumber[j]);
+                    pSprite_BonusDiceNumberDisplayTextures[i, j].SetFadeLevel(0.0f);
+                    pSprite_BonusDiceNumberDisplayTextures[i, j].SetMidPosition(pList_YahtzeeCoords.At(155 + i).Center());
                 }
             }
             pSprite_PadDRightGreenSquare = new PhantomSprite[5];
-            for (int num16 = 0; num16 < pSprite_PadDRightGreenSquare.Length; num16++)
+            for (int i = 0; i < pSprite_PadDRightGreenSquare.Length; i++)
             {
-                pSprite_PadDRightGreenSquare[num16] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
-                pSprite_PadDRightGreenSquare[num16].SetFadeLevel(0.0f);
-                pSprite_PadDRightGreenSquare[num16].SetYScale(0.8f);
-                pSprite_PadDRightGreenSquare[num16].SetXScale(3.515625f);
+                pSprite_PadDRightGreenSquare[i] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
+                pSprite_PadDRightGreenSquare[i].SetFadeLevel(0.0f);
+                pSprite_PadDRightGreenSquare[i].SetYScale(0.8f);
+                pSprite_PadDRightGreenSquare[i].SetXScale(3.515625f);
             }
             // Indices run against coordinates: [0] is at 191 and [3] at 188. [4] goes to 183 and
             // is widened to 5.859375 × 1.265625, which is 375/64 × 81/64.
@@ -392,12 +392,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprite_PadDRightGreenSquare[4].SetXScale(5.859375f);
             pSprite_PadDRightGreenSquare[4].SetYScale(1.265625f);
             pSprite_PadDLeftGreenSquare = new PhantomSprite[4];
-            for (int num17 = 0; num17 < pSprite_PadDLeftGreenSquare.Length; num17++)
+            for (int i = 0; i < pSprite_PadDLeftGreenSquare.Length; i++)
             {
-                pSprite_PadDLeftGreenSquare[num17] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
-                pSprite_PadDLeftGreenSquare[num17].SetFadeLevel(0.0f);
-                pSprite_PadDLeftGreenSquare[num17].SetYScale(0.8f);
-                pSprite_PadDLeftGreenSquare[num17].SetXScale(2f);
+                pSprite_PadDLeftGreenSquare[i] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
+                pSprite_PadDLeftGreenSquare[i].SetFadeLevel(0.0f);
+                pSprite_PadDLeftGreenSquare[i].SetYScale(0.8f);
+                pSprite_PadDLeftGreenSquare[i].SetXScale(2f);
             }
             // The left squares also count down: [0] is at 187 and [3] at 184.
             pSprite_PadDLeftGreenSquare[0].SetMidPosition(pList_YahtzeeCoords.At(187).Center());
@@ -405,12 +405,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprite_PadDLeftGreenSquare[2].SetMidPosition(pList_YahtzeeCoords.At(185).Center());
             pSprite_PadDLeftGreenSquare[3].SetMidPosition(pList_YahtzeeCoords.At(184).Center());
             pSprite_PadCRightGreenSquare = new PhantomSprite[3];
-            for (int num18 = 0; num18 < pSprite_PadCRightGreenSquare.Length; num18++)
+            for (int i = 0; i < pSprite_PadCRightGreenSquare.Length; i++)
             {
-                pSprite_PadCRightGreenSquare[num18] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
-                pSprite_PadCRightGreenSquare[num18].SetFadeLevel(0.0f);
-                pSprite_PadCRightGreenSquare[num18].SetYScale(1.15625f);
-                pSprite_PadCRightGreenSquare[num18].SetXScale(3.515625f);
+                pSprite_PadCRightGreenSquare[i] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
+                pSprite_PadCRightGreenSquare[i].SetFadeLevel(0.0f);
+                pSprite_PadCRightGreenSquare[i].SetYScale(1.15625f);
+                pSprite_PadCRightGreenSquare[i].SetXScale(3.515625f);
             }
             // [0] and [1] sit at 216 and 217. [2] sits at 213 and gets the larger 5.609375 ×
             // 3.28125 box, the size of the back-to-back top highlight.
@@ -420,12 +420,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprite_PadCRightGreenSquare[2].SetXScale(5.609375f);
             pSprite_PadCRightGreenSquare[2].SetYScale(3.28125f);
             pSprite_PadCLeftGreenSquare = new PhantomSprite[2];
-            for (int num19 = 0; num19 < pSprite_PadCLeftGreenSquare.Length; num19++)
+            for (int i = 0; i < pSprite_PadCLeftGreenSquare.Length; i++)
             {
-                pSprite_PadCLeftGreenSquare[num19] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
-                pSprite_PadCLeftGreenSquare[num19].SetFadeLevel(0.0f);
-                pSprite_PadCLeftGreenSquare[num19].SetYScale(1.15625f);
-                pSprite_PadCLeftGreenSquare[num19].SetXScale(2.015625f);
+                pSprite_PadCLeftGreenSquare[i] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
+                pSprite_PadCLeftGreenSquare[i].SetFadeLevel(0.0f);
+                pSprite_PadCLeftGreenSquare[i].SetYScale(1.15625f);
+                pSprite_PadCLeftGreenSquare[i].SetXScale(2.015625f);
             }
             pSprite_PadCLeftGreenSquare[0].SetMidPosition(pList_YahtzeeCoords.At(215).Center());
             pSprite_PadCLeftGreenSquare[1].SetMidPosition(pList_YahtzeeCoords.At(214).Center());
@@ -446,12 +446,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprite_TallyTextYellow.SetXScale(0.5537f);
             // Six images are stacked at 266 at scale 0.7, so pTextures_Chancey needs six entries.
             pSprite_Chancey = new PhantomSprite[6];
-            for (int num20 = 0; num20 < pSprite_Chancey.Length; num20++)
+            for (int i = 0; i < pSprite_Chancey.Length; i++)
             {
-                pSprite_Chancey[num20] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_Chancey[num20]);
-                pSprite_Chancey[num20].SetFadeLevel(0.0f);
-                pSprite_Chancey[num20].SetMidPosition(pList_YahtzeeCoords.At(266).Center());
-                pSprite_Chancey[num20].SetScale(0.7f);
+                pSprite_Chancey[i] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_Chancey[i]);
+                pSprite_Chancey[i].SetFadeLevel(0.0f);
+                pSprite_Chancey[i].SetMidPosition(pList_YahtzeeCoords.At(266).Center());
+                pSprite_Chancey[i].SetScale(0.7f);
             }
             pSprite_CupShakeChanceFeatureAnim = new PhantomSprite(pAssetMap_Yahtzee.pAnims_CupShakeChanceFeature);
             pSprite_CupShakeChanceFeatureAnim.SetFadeLevel(0.0f);
@@ -468,15 +468,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprite_PadBBaseValue.SetScale(0.4f);
             // pTextures_FreeRollSmallDice needs six entries, one per die.
             pSprite_PadBDice = new PhantomSprite[6];
-            int num21 = 0;
-            // num21 starts at 0 and drops by one each pass, so die i sits at coordinate 224 - i.
+            int iCoordOffset = 0;
+            // iCoordOffset starts at 0 and drops by one each pass, so die i sits at coordinate 224 - i.
             // Die 0 is at 224 and die 5 at 219, so array order and list order run opposite ways.
-            for (int num22 = 0; num22 < pSprite_PadBDice.Length; num22++)
+            for (int i = 0; i < pSprite_PadBDice.Length; i++)
             {
-                pSprite_PadBDice[num22] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_FreeRollSmallDice[num22]);
-                pSprite_PadBDice[num22].SetFadeLevel(0.0f);
-                pSprite_PadBDice[num22].SetMidPosition(pList_YahtzeeCoords.At(224 + num21).Center());
-                num21--;
+                pSprite_PadBDice[i] = new PhantomSprite(pAssetMap_Yahtzee.pTextures_FreeRollSmallDice[i]);
+                pSprite_PadBDice[i].SetFadeLevel(0.0f);
+                pSprite_PadBDice[i].SetMidPosition(pList_YahtzeeCoords.At(224 + iCoordOffset).Center());
+                iCoordOffset--;
             }
             // Dice shrink from 5 down to 0 in the same proportion as the row heights set on the
             // green squares below. For example, 0.4615 / 0.65384 ≈ 0.706 = 0.5625 / 0.796875, and
@@ -488,27 +488,27 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprite_PadBDice[1].SetScale(0.5641f);
             pSprite_PadBDice[0].SetScale(0.4615f);
             pSprite_PadBDiceMultipliers = new PhantomSprite[6];
-            // num21 has to be reset here, or this loop would carry on from -6 and start at 224
+            // iCoordOffset has to be reset here, or this loop would carry on from -6 and start at 224
             // instead of 230. Multiplier i lands at 230 - i, so 230 down to 225.
-            num21 = 0;
-            for (int num23 = 0; num23 < pSprite_PadBDiceMultipliers.Length; num23++)
+            iCoordOffset = 0;
+            for (int i = 0; i < pSprite_PadBDiceMultipliers.Length; i++)
             {
-                pSprite_PadBDiceMultipliers[num23] = new PhantomSprite(string.Empty, pAssetMap_Yahtzee.pFont_PadFont);
-                pSprite_PadBDiceMultipliers[num23].SetFadeLevel(0.0f);
-                pSprite_PadBDiceMultipliers[num23].SetMidPosition(pList_YahtzeeCoords.At(230 + num21).Center());
-                pSprite_PadBDiceMultipliers[num23].SetScale(0.4f);
-                num21--;
+                pSprite_PadBDiceMultipliers[i] = new PhantomSprite(string.Empty, pAssetMap_Yahtzee.pFont_PadFont);
+                pSprite_PadBDiceMultipliers[i].SetFadeLevel(0.0f);
+                pSprite_PadBDiceMultipliers[i].SetMidPosition(pList_YahtzeeCoords.At(230 + iCoordOffset).Center());
+                pSprite_PadBDiceMultipliers[i].SetScale(0.4f);
+                iCoordOffset--;
             }
             pSprite_PadBLeftGreenSquares = new PhantomSprite[6];
             // Same countdown: left square i lands at 237 - i, so 237 down to 232.
-            num21 = 0;
-            for (int num24 = 0; num24 < pSprite_PadBLeftGreenSquares.Length; num24++)
+            iCoordOffset = 0;
+            for (int i = 0; i < pSprite_PadBLeftGreenSquares.Length; i++)
             {
-                pSprite_PadBLeftGreenSquares[num24] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
-                pSprite_PadBLeftGreenSquares[num24].SetFadeLevel(0.0f);
-                pSprite_PadBLeftGreenSquares[num24].SetMidPosition(pList_YahtzeeCoords.At(237 + num21).Center());
-                pSprite_PadBLeftGreenSquares[num24].SetXScale(3.515625f);
-                num21--;
+                pSprite_PadBLeftGreenSquares[i] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
+                pSprite_PadBLeftGreenSquares[i].SetFadeLevel(0.0f);
+                pSprite_PadBLeftGreenSquares[i].SetMidPosition(pList_YahtzeeCoords.At(237 + iCoordOffset).Center());
+                pSprite_PadBLeftGreenSquares[i].SetXScale(3.515625f);
+                iCoordOffset--;
             }
             // Row heights in 1/64 steps: 0.796875 = 51/64, 0.75 = 48/64, 0.6875 = 44/64 and 0.5625
             // = 36/64. Index i here is the same row as die i above.
@@ -520,14 +520,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Yahtzee
             pSprite_PadBLeftGreenSquares[0].SetYScale(0.5625f);
             pSprite_PadBRightGreenSquares = new PhantomSprite[6];
             // Same countdown: right square i lands at 243 - i, so 243 down to 238.
-            num21 = 0;
-            for (int num25 = 0; num25 < pSprite_PadBRightGreenSquares.Length; num25++)
+            iCoordOffset = 0;
+            for (int i = 0; i < pSprite_PadBRightGreenSquares.Length; i++)
             {
-                pSprite_PadBRightGreenSquares[num25] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
-                pSprite_PadBRightGreenSquares[num25].SetFadeLevel(0.0f);
-                pSprite_PadBRightGreenSquares[num25].SetMidPosition(pList_YahtzeeCoords.At(243 + num21).Center());
-                pSprite_PadBRightGreenSquares[num25].SetXScale(2.015625f);
-                num21--;
+                pSprite_PadBRightGreenSquares[i] = new PhantomSprite(pAssetMap_Yahtzee.pTexture_GreenSquare);
+                pSprite_PadBRightGreenSquares[i].SetFadeLevel(0.0f);
+                pSprite_PadBRightGreenSquares[i].SetMidPosition(pList_YahtzeeCoords.At(243 + iCoordOffset).Center());
+                pSprite_PadBRightGreenSquares[i].SetXScale(2.015625f);
+                iCoordOffset--;
             }
             // These are the same heights as the left squares, so both boxes of a row match.
             pSprite_PadBRightGreenSquares[5].SetYScale(0.796875f);
