@@ -246,18 +246,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
         }
 
         private float FadeIn(PhantomSprite pSprite, float fStartTime, int nIndex) {
-            float num = fStartTime;
             // A fade lasts 500 normally and 5 with insta-spins. The duration is returned so the
             // infotext can time the next step: a fade queued at 1000 ends at 1500.
             float num2 = (!this.bInstaSpinsEnabled) ? 500f : 5f;
-            pSprite.QueueFade(num, 0f, 1f, num2);
+            pSprite.QueueFade(fStartTime, 0f, 1f, num2);
             return num2;
         }
 
         private float FadeOut(PhantomSprite pSprite, float fStartTime, int nIndex) {
-            float num = fStartTime;
             float num2 = (!this.bInstaSpinsEnabled) ? 500f : 5f;
-            pSprite.QueueFade(num, 1f, 0f, num2);
+            pSprite.QueueFade(fStartTime, 1f, 0f, num2);
             return num2;
         }
 
