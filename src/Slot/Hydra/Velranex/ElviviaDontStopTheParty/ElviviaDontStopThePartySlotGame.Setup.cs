@@ -46,32 +46,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
             // dividers. Layer 16 is skipped here because it is replaced by the free-game
             // background texture further down.
             this.iReelPlateBackgroundPieces = new int[16];
-            int num = 0;
-            for (int num2 = 0; num2 <= 15; num2++) {
-                pAEComp.GetLayer(num2).SetColorForLayer(this.reelplateColors[0]);
-                this.iReelPlateBackgroundPieces[num] = num2;
-                num++;
+            int iPiece = 0;
+            for (int iLayer = 0; iLayer <= 15; iLayer++) {
+                pAEComp.GetLayer(iLayer).SetColorForLayer(this.reelplateColors[0]);
+                this.iReelPlateBackgroundPieces[iPiece] = iLayer;
+                iPiece++;
             }
             this.iReelFramePieces = new int[8];
-            num = 0;
-            for (int num3 = 22; num3 <= 29; num3++) {
-                this.iReelFramePieces[num] = num3;
-                pAEComp.GetLayer(num3).SetColorForLayer(this.frameColors[0]);
-                num++;
+            iPiece = 0;
+            for (int iLayer = 22; iLayer <= 29; iLayer++) {
+                this.iReelFramePieces[iPiece] = iLayer;
+                pAEComp.GetLayer(iLayer).SetColorForLayer(this.frameColors[0]);
+                iPiece++;
             }
             this.iReelDividerPieces = new int[4];
-            num = 0;
-            for (int num4 = 30; num4 <= 33; num4++) {
-                this.iReelDividerPieces[num] = num4;
-                pAEComp.GetLayer(num4).SetColorForLayer(this.dividerColors[0]);
-                num++;
+            iPiece = 0;
+            for (int iLayer = 30; iLayer <= 33; iLayer++) {
+                this.iReelDividerPieces[iPiece] = iLayer;
+                pAEComp.GetLayer(iLayer).SetColorForLayer(this.dividerColors[0]);
+                iPiece++;
             }
             this.iReelPieces = new int[5];
-            num = 0;
-            for (int num5 = 17; num5 <= 21; num5++) {
-                this.iReelPieces[num] = num5;
-                pAEComp.GetLayer(num5).SetColorForLayer(this.reelColors[0]);
-                num++;
+            iPiece = 0;
+            for (int iLayer = 17; iLayer <= 21; iLayer++) {
+                this.iReelPieces[iPiece] = iLayer;
+                pAEComp.GetLayer(iLayer).SetColorForLayer(this.reelColors[0]);
+                iPiece++;
             }
             this.spriteReelPlate.CreateFromAnimatingTileMap(pAEComp);
             this.spriteReelPlate.SetMidPosition(pAssetMap_PB.pCoords.GetMidPoint(0));
@@ -80,9 +80,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
             this.pSprite_GIGDancingMovie.SetFadeLevel(0f);
             this.pSprite_FGAmbImages = new PhantomSprite[4];
             this.pSprite_FGBackGroundTextures = new PhantomSprite[4];
-            for (int num6 = 0; num6 < 4; num6++) {
-                this.pSprite_FGBackGroundTextures[num6] = new PhantomSprite(pAssetMap_PB.pTextures_FGBackgrounds[num6]);
-                this.pSprite_FGAmbImages[num6] = new PhantomSprite(pAssetMap_PB.pTextures_FGAmbBackgrounds[num6]);
+            for (int i = 0; i < 4; i++) {
+                this.pSprite_FGBackGroundTextures[i] = new PhantomSprite(pAssetMap_PB.pTextures_FGBackgrounds[i]);
+                this.pSprite_FGAmbImages[i] = new PhantomSprite(pAssetMap_PB.pTextures_FGAmbBackgrounds[i]);
             }
             // The first free-game background and ambience images take over layers 16 and 42, and
             // are then disabled together with 43–45, so the base plate starts without them.
@@ -113,10 +113,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
             // One landing sprite is made per GIG landing symbol, each from its own clone, so
             // several can play at once.
             this.pSprites_GigLandingAnimation = new PhantomSprite[this.nNumberGigLandingSymbols];
-            for (int num7 = 0; num7 < this.nNumberGigLandingSymbols; num7++) {
-                this.pSprites_GigLandingAnimation[num7] = new PhantomSprite();
-                this.pSprites_GigLandingAnimation[num7].CreateFromAnimatingTileMap(pAssetMap_PB.pAEComp_SymbolAnimations_GIGSymbolLand_AECompData.Clone());
-                this.pSprites_GigLandingAnimation[num7].SetFadeLevel(0f);
+            for (int i = 0; i < this.nNumberGigLandingSymbols; i++) {
+                this.pSprites_GigLandingAnimation[i] = new PhantomSprite();
+                this.pSprites_GigLandingAnimation[i].CreateFromAnimatingTileMap(pAssetMap_PB.pAEComp_SymbolAnimations_GIGSymbolLand_AECompData.Clone());
+                this.pSprites_GigLandingAnimation[i].SetFadeLevel(0f);
             }
             this.pSprite_Retrigger = new PhantomSprite();
             this.pSprite_Retrigger.CreateFromAnimatingTileMap(pAssetMap_PB.pAEComp_CelebrationAnimations_Retrigger_AECompData);
@@ -129,32 +129,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
             // each.
             this.pSprites_WildBunnyEndless = new PhantomSprite[this.nMaxWildBunnySymbolsAdded];
             this.pSprites_WildBunnyLand = new PhantomSprite[this.nMaxWildBunnySymbolsAdded];
-            for (int num8 = 0; num8 < this.nMaxWildBunnySymbolsAdded; num8++) {
+            for (int i = 0; i < this.nMaxWildBunnySymbolsAdded; i++) {
                 PhantomSprite phantomSprite = new PhantomSprite();
                 phantomSprite.CreateFromParticleSystem(pAssetMap_PB.pParticle_RandomWildEndless.Clone());
                 phantomSprite.SetFadeLevel(0f);
-                this.pSprites_WildBunnyEndless[num8] = phantomSprite;
+                this.pSprites_WildBunnyEndless[i] = phantomSprite;
                 phantomSprite = new PhantomSprite();
                 phantomSprite.CreateFromParticleSystem(pAssetMap_PB.pParticle_RandomWildLand.Clone());
                 phantomSprite.SetFadeLevel(0f);
-                this.pSprites_WildBunnyLand[num8] = phantomSprite;
+                this.pSprites_WildBunnyLand[i] = phantomSprite;
             }
             this.pSprite_FG_ExplodingWildsMiss = new PhantomSprite();
             this.pSprite_FG_ExplodingWildsHit = new PhantomSprite();
             // Both compositions are cloned, but each exploding-wild texture sprite is shared
             // between the miss and hit versions at the same layer. pTextures_ExplodingWild must
             // hold at least 20 entries for layers 0–19.
-            AnimatingAEComposition animatingAEComposition = pAssetMap_PB.pAEComp_FeatureAnimations_ExplodingWildsMiss_AECompData.Clone() as AnimatingAEComposition;
-            AnimatingAEComposition animatingAEComposition2 = pAssetMap_PB.pAEComp_FeatureAnimations_ExplodingWildsHit_AECompData.Clone() as AnimatingAEComposition;
-            for (int num9 = 0; num9 < 20; num9++) {
-                PhantomSprite phantomSprite2 = new PhantomSprite(pAssetMap_PB.pTextures_ExplodingWild[num9]);
-                animatingAEComposition.ReplaceLayerWithPhantomSprite(num9, phantomSprite2, false);
-                animatingAEComposition2.ReplaceLayerWithPhantomSprite(num9, phantomSprite2, false);
+            AnimatingAEComposition pAEComp_Miss = pAssetMap_PB.pAEComp_FeatureAnimations_ExplodingWildsMiss_AECompData.Clone() as AnimatingAEComposition;
+            AnimatingAEComposition pAEComp_Hit = pAssetMap_PB.pAEComp_FeatureAnimations_ExplodingWildsHit_AECompData.Clone() as AnimatingAEComposition;
+            for (int iLayer = 0; iLayer < 20; iLayer++) {
+                PhantomSprite pExplodingWild = new PhantomSprite(pAssetMap_PB.pTextures_ExplodingWild[iLayer]);
+                pAEComp_Miss.ReplaceLayerWithPhantomSprite(iLayer, pExplodingWild, false);
+                pAEComp_Hit.ReplaceLayerWithPhantomSprite(iLayer, pExplodingWild, false);
             }
-            this.pSprite_FG_ExplodingWildsMiss.CreateFromAnimatingTileMap(animatingAEComposition);
+            this.pSprite_FG_ExplodingWildsMiss.CreateFromAnimatingTileMap(pAEComp_Miss);
             this.pSprite_FG_ExplodingWildsMiss.SetFadeLevel(0f);
             this.pSprite_FG_ExplodingWildsMiss.SetMidPosition(coords.GetMidPoint(0));
-            this.pSprite_FG_ExplodingWildsHit.CreateFromAnimatingTileMap(animatingAEComposition2);
+            this.pSprite_FG_ExplodingWildsHit.CreateFromAnimatingTileMap(pAEComp_Hit);
             this.pSprite_FG_ExplodingWildsHit.SetFadeLevel(0f);
             this.pSprite_FG_ExplodingWildsHit.SetMidPosition(coords.GetMidPoint(0));
             this.pDict_SymbolAnimationOverlays = new Dictionary<int, PhantomSprite[]>();
@@ -162,23 +162,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
             // One win-box overlay and one glow background exist per payline position, up to
             // nMaxSymbolsInAPayline.
             this.pSprites_FGWinBoxesOverlays = new PhantomSprite[this.nMaxSymbolsInAPayline];
-            for (int num10 = 0; num10 < this.nMaxSymbolsInAPayline; num10++) {
-                PhantomSprite phantomSprite3 = new PhantomSprite();
-                phantomSprite3.CreateFromAnimatingTileMap(pAssetMap_PB.pAEComp_SymbolAnimations_Paybox_AECompData.Clone());
-                this.pSprites_FGWinBoxesOverlays[num10] = phantomSprite3;
-                this.pSprites_FGWinBoxesOverlays[num10].SetFadeLevel(0f);
+            for (int i = 0; i < this.nMaxSymbolsInAPayline; i++) {
+                PhantomSprite pWinBox = new PhantomSprite();
+                pWinBox.CreateFromAnimatingTileMap(pAssetMap_PB.pAEComp_SymbolAnimations_Paybox_AECompData.Clone());
+                this.pSprites_FGWinBoxesOverlays[i] = pWinBox;
+                this.pSprites_FGWinBoxesOverlays[i].SetFadeLevel(0f);
             }
             this.pSprites_SymbolAttachBackground = new PhantomSprite[this.nMaxSymbolsInAPayline];
-            for (int num11 = 0; num11 < this.nMaxSymbolsInAPayline; num11++) {
-                PhantomSprite phantomSprite4 = new PhantomSprite();
-                PhantomSprite phantomSprite5 = new PhantomSprite();
-                AnimatingAEComposition animatingAEComposition3 = pAssetMap_PB.pAEComp_SymbolAnimations_SymbolBGGlow_AECompData.Clone() as AnimatingAEComposition;
+            for (int i = 0; i < this.nMaxSymbolsInAPayline; i++) {
+                PhantomSprite pBackground = new PhantomSprite();
+                PhantomSprite pBlankSprite = new PhantomSprite();
+                AnimatingAEComposition pAEComp_Glow = pAssetMap_PB.pAEComp_SymbolAnimations_SymbolBGGlow_AECompData.Clone() as AnimatingAEComposition;
                 // Layer 2 of each glow clone is replaced by a sprite that is not kept in any
                 // field.
-                animatingAEComposition3.ReplaceLayerWithPhantomSprite(2, phantomSprite5, false);
-                phantomSprite4.CreateFromAnimatingTileMap(animatingAEComposition3);
-                phantomSprite4.SetFadeLevel(0f);
-                this.pSprites_SymbolAttachBackground[num11] = phantomSprite4;
+                pAEComp_Glow.ReplaceLayerWithPhantomSprite(2, pBlankSprite, false);
+                pBackground.CreateFromAnimatingTileMap(pAEComp_Glow);
+                pBackground.SetFadeLevel(0f);
+                this.pSprites_SymbolAttachBackground[i] = pBackground;
             }
             // Overlays exist only for symbols 0, 2 and 3. A second call with the same ID throws,
             // because InitSymbolAnimationOverlays uses Dictionary.Add.
@@ -199,28 +199,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
             this.pDict_MultiplierEndFrame.Add(1, 119);
             this.pDict_MultiplierEndFrame.Add(2, 119);
             this.pDict_MultiplierEndFrame.Add(3, 119);
-            PhantomSprite phantomSprite6 = new PhantomSprite();
-            phantomSprite6.CreateFromAnimatingTileMap(pAssetMap_PB.pAnim_GirlWalkLeft);
+            PhantomSprite pGirlWalk = new PhantomSprite();
+            pGirlWalk.CreateFromAnimatingTileMap(pAssetMap_PB.pAnim_GirlWalkLeft);
             this.fWildWalkAnimLength = pAssetMap_PB.pAnim_GirlWalkLeft.GetAnimationDuration();
             // This is the asset map's own composition, not a clone. Replacing layer 0 here changes
             // it for every holder of that composition, and layer 0 then animates together with the
             // other layers.
-            AnimatingAEComposition pAEComp2 = pAssetMap_PB.pAEComp_FeatureAnimations_MrWorldWildWalk_AECompData;
-            pAEComp2.ReplaceLayerWithPhantomSprite(0, phantomSprite6, false);
-            pAEComp2.SetAttachedLayersToAnimateSimultaneously(true);
+            AnimatingAEComposition pAEComp_WorldWildWalk = pAssetMap_PB.pAEComp_FeatureAnimations_MrWorldWildWalk_AECompData;
+            pAEComp_WorldWildWalk.ReplaceLayerWithPhantomSprite(0, pGirlWalk, false);
+            pAEComp_WorldWildWalk.SetAttachedLayersToAnimateSimultaneously(true);
             this.pSprite_WorldWild_Walk = new PhantomSprite();
-            this.pSprite_WorldWild_Walk.CreateFromAnimatingTileMap(pAEComp2);
+            this.pSprite_WorldWild_Walk.CreateFromAnimatingTileMap(pAEComp_WorldWildWalk);
             this.pSprite_WorldWild_Walk.SetMidPosition(pAssetMap_PB.pCoords.GetMidPoint(0));
             this.pSprite_WorldWild_Walk.SetFadeLevel(0f);
             // This array is sized from nNumberOfReels, which InitReelSets sets from reel set 0. If
             // InitReelSets has not run yet, the array takes whatever value the field held, and
             // pRects_Reels must have at least that many entries.
             this.pSprites_IceBlast = new PhantomSprite[this.nNumberOfReels];
-            for (int num12 = 0; num12 < this.nNumberOfReels; num12++) {
-                this.pSprites_IceBlast[num12] = new PhantomSprite();
-                this.pSprites_IceBlast[num12].CreateFromParticleSystem(pAssetMap_PB.pParticle_IceBlock.Clone());
-                this.pSprites_IceBlast[num12].SetMidPosition(this.pRects_Reels[num12].Center());
-                this.pSprites_IceBlast[num12].SetFadeLevel(0f);
+            for (int iReel = 0; iReel < this.nNumberOfReels; iReel++) {
+                this.pSprites_IceBlast[iReel] = new PhantomSprite();
+                this.pSprites_IceBlast[iReel].CreateFromParticleSystem(pAssetMap_PB.pParticle_IceBlock.Clone());
+                this.pSprites_IceBlast[iReel].SetMidPosition(this.pRects_Reels[iReel].Center());
+                this.pSprites_IceBlast[iReel].SetFadeLevel(0f);
             }
             this.pSprite_FGReelCover = new PhantomSprite(this.assetMap_HydraBase.pTexture_coloredBox);
             this.pSprite_FGReelCover.SetMidPosition(pAssetMap_PB.pCoords.GetMidPoint(0));
@@ -236,9 +236,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
             this.pInfotext_BaseTextures = new HydraInfotext(1, 3);
             this.pInfotext_BaseTextures.SetUpdateCheckSlotEvent(SlotEventTypes.SPIN_ENDED);
             // nNumberOfMovieTextures must not exceed the length of pTextures_BaseImages.
-            for (int num = 0; num < this.nNumberOfMovieTextures; num++) {
+            for (int i = 0; i < this.nNumberOfMovieTextures; i++) {
                 PhantomSprite phantomSprite = new PhantomSprite();
-                phantomSprite.CreateFromPhantomTexture(pAssetMap_PB.pTextures_BaseImages[num]);
+                phantomSprite.CreateFromPhantomTexture(pAssetMap_PB.pTextures_BaseImages[i]);
                 phantomSprite.SetFadeLevel(0f);
                 phantomSprite.SetMidPosition(pAssetMap_PB.pCoords.GetMidPoint(385));
                 this.pInfotext_BaseTextures.AddInfotextSpriteAndTransitionDelegates(phantomSprite, new HydraInfotext.TransitionDelegate(this.FadeIn), new HydraInfotext.TransitionDelegate(this.FadeOut));
@@ -248,15 +248,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
         private float FadeIn(PhantomSprite pSprite, float fStartTime, int nIndex) {
             // A fade lasts 500 normally and 5 with insta-spins. The duration is returned so the
             // infotext can time the next step: a fade queued at 1000 ends at 1500.
-            float num2 = (!this.bInstaSpinsEnabled) ? 500f : 5f;
-            pSprite.QueueFade(fStartTime, 0f, 1f, num2);
-            return num2;
+            float fDuration = (!this.bInstaSpinsEnabled) ? 500f : 5f;
+            pSprite.QueueFade(fStartTime, 0f, 1f, fDuration);
+            return fDuration;
         }
 
         private float FadeOut(PhantomSprite pSprite, float fStartTime, int nIndex) {
-            float num2 = (!this.bInstaSpinsEnabled) ? 500f : 5f;
-            pSprite.QueueFade(fStartTime, 1f, 0f, num2);
-            return num2;
+            float fDuration = (!this.bInstaSpinsEnabled) ? 500f : 5f;
+            pSprite.QueueFade(fStartTime, 1f, 0f, fDuration);
+            return fDuration;
         }
 
         private void InitSymbolAnimationOverlays(int symbolID) {
@@ -278,10 +278,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
                     list.Add(phantomSprite);
                 }
                 dictionary.Add(i, list);
-                PhantomSprite phantomSprite2 = new PhantomSprite();
-                phantomSprite2.CreateFromAnimatingTileMap(animatingAEComposition);
-                phantomSprite2.SetFadeLevel(0f);
-                array[i] = phantomSprite2;
+                PhantomSprite pOverlay = new PhantomSprite();
+                pOverlay.CreateFromAnimatingTileMap(animatingAEComposition);
+                pOverlay.SetFadeLevel(0f);
+                array[i] = pOverlay;
             }
             this.pDict_SymbolAnimationOverlays.Add(symbolID, array);
             this.pDict_SymbolAnimationParticles.Add(symbolID, dictionary);
@@ -408,8 +408,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
             this.pSymbolsBase[11].SetIsBonusSymbol(true);
             this.pSymbolsFree[11].SetIsBonusSymbol(true);
             // The free-symbol count is passed by reference, so DoGigInitSymbolLists may change it.
-            int num = this.pSymbolsFree.Length;
-            this.DoGigInitSymbolLists(ref num, ref rect, hydraPhantomMathModel);
+            int iSymbolCount = this.pSymbolsFree.Length;
+            this.DoGigInitSymbolLists(ref iSymbolCount, ref rect, hydraPhantomMathModel);
         }
 
         protected override void InitReelSets() {
@@ -464,8 +464,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty {
             hydraReelSet.SetNumberOfReels(paylines[0].Length);
             hydraReelSet.AttachPaylineRenderer(new HydraPaylineRenderer(null, null));
             hydraReelSet.SetUseConstantPaylineCycleRate(false);
-            int num = reelProbs.Length;
-            for (int i = 0; i < num; i++) {
+            int iReelCount = reelProbs.Length;
+            for (int i = 0; i < iReelCount; i++) {
                 HydraSlotReel hydraSlotReel = new HydraSlotReel(i, symbols, reelProbs[i], this.nVisibleRows, this.pRects_Reels[i], true);
                 hydraReelSet.Add(hydraSlotReel);
             }

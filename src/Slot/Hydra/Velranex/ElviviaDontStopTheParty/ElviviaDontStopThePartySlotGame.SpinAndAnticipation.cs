@@ -906,14 +906,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty
 
         private int DoSetupGigSpins()
         {
-            ElviviaDontStopThePartyMathModel mathModel2 = this.mathModel as ElviviaDontStopThePartyMathModel;
+            ElviviaDontStopThePartyMathModel elviviaMathModel = this.mathModel as ElviviaDontStopThePartyMathModel;
 
             // nCheatGigId -1 means no forced gig. Both it and the cheat state are reset right
             // after use, so a forced gig applies to one trigger only.
             int numberOfGigSpinsMet =
                 nCheatGigId == -1 ?
-                mathModel2.SetupGigSpins() :
-                mathModel2.TriggerSpecificGigWithMultipliers(nCheatGigId, pList_CheatMultipliers);
+                elviviaMathModel.SetupGigSpins() :
+                elviviaMathModel.TriggerSpecificGigWithMultipliers(nCheatGigId, pList_CheatMultipliers);
 
             nCheatGigId = -1;
             DoResetAllGigCheats();
@@ -934,11 +934,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.ElviviaDontStopTheParty
             }
             else
             {
-                ElviviaDontStopThePartyMathModel mathModel2 = this.mathModel as ElviviaDontStopThePartyMathModel;
+                ElviviaDontStopThePartyMathModel elviviaMathModel = this.mathModel as ElviviaDontStopThePartyMathModel;
 
                 for (int i = 0; i < multipliers.Length; i++)
                 {
-                    multipliers[i] = mathModel2.GetNextMultiplierForGigSpin();
+                    multipliers[i] = elviviaMathModel.GetNextMultiplierForGigSpin();
                 }
             }
 
