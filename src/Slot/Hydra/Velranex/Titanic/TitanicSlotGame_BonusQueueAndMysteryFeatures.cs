@@ -923,10 +923,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 				
 				//Then, we have all the wild sprites shine at once, ending with sound effect!
 				//Wild sprites on reels overlay
-				float fTime2=fTime+250;
-				pSprites_M_FullReelWildsOverlays[iReel].QueueFade(fTime2, 0.0f, 1.0f, 0.0f);
-				pSprites_M_FullReelWildsOverlays[iReel].QueueStartAnimation(fTime2);
-				pSprite_Sounds.QueuePlaySound(fTime2, pAssetMap_Sounds.pSample_TI_MysteryWildReels_Hit);
+				float fShineTime=fTime+250;
+				pSprites_M_FullReelWildsOverlays[iReel].QueueFade(fShineTime, 0.0f, 1.0f, 0.0f);
+				pSprites_M_FullReelWildsOverlays[iReel].QueueStartAnimation(fShineTime);
+				pSprite_Sounds.QueuePlaySound(fShineTime, pAssetMap_Sounds.pSample_TI_MysteryWildReels_Hit);
 				
 				fTime += fTimeAfterPassesUntilWildReelOverlaysLand;
 			}
