@@ -533,8 +533,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Clue2 {
 
                 // This chains reel index to single-spin bonus ID to room reel set ID. The room ID
                 // picks this reel's inverted landing texture.
-                int nSingleBonusID = (int)pDict_ReelIdsToSingleSpinBonusIds[i];
-                int nRoomID = (int)pDict_SingleSpinBonusIdsToReelSetIds[nSingleBonusID];
+                int nSingleBonusID = pDict_ReelIdsToSingleSpinBonusIds[i];
+                int nRoomID = pDict_SingleSpinBonusIdsToReelSetIds[nSingleBonusID];
 
                 pTempSprite = new PhantomSprite();
                 pTempSprite.CreateFromPhantomTexture(pAssetMap.pDict_LandingInverted[nRoomID]);
