@@ -12,7 +12,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
 			base.InitBonusTriggered ();
 
 			//Starting to get complicated, we'll see how it evolves.
-			if(GetCurrentBonusID() == 10)
+			if(GetCurrentBonusID() == BONUS_TRANS_IN_A)
 			{
 				int counter = 0;
 				// Bonus 10 marks every symbol on the payline that triggered it with the bonus-win
@@ -30,41 +30,41 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
 			base.InitBonus ();
 			switch (GetCurrentBonusID ())
 			{
-			case 7:
+			case BONUS_CASCADE:
 				InitCascadeBeginBonus();
 				break;
-			case 8:
+			case BONUS_VANISH:
 				InitVanishBonus();
 				break;
-			case 6:
+			case BONUS_MIRROR_PICKEM:
 				pIdleAnims.StopIdleAnimations();
 				InitMirrorPickemBonus ();
 				break;
-			case 9:
+			case BONUS_CATERPILLAR_END:
 				InitCaterpillarEndBonus();
 				break;
-			case 4:
+			case BONUS_QUEEN:
 				pIdleAnims.StopIdleAnimations();
 				InitQueenBonus();
 				break;
-			case 2:
+			case BONUS_MAD_HATTER:
 				pIdleAnims.StopIdleAnimations();
 				InitMadHatterBonus();
 				break;
-			case 10:
+			case BONUS_TRANS_IN_A:
 				pIdleAnims.StopIdleAnimations();
 				InitTransInABonus();
 				break;
-			case 11:
+			case BONUS_TRANS_IN_B:
 				InitTransInBBonus();
 				break;
-			case 13:
+			case BONUS_TRANS_OUT_A:
 				InitTransOutABonus();
 				break;
-			case 14:
+			case BONUS_TRANS_OUT_B:
 				InitTransOutBBonus();
 				break;
-			case 15:
+			case BONUS_RETRIGGER:
 				InitRetriggerBonus();
 				break;
 			}
@@ -75,37 +75,37 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
 			base.UpdateBonus ();
 			switch (GetCurrentBonusID ())
 			{
-			case 7:
+			case BONUS_CASCADE:
 				UpdateCascadeBeginBonus();
 				break;
-			case 8:
+			case BONUS_VANISH:
 				UpdateVanishBonus();
 				break;
-			case 6:
+			case BONUS_MIRROR_PICKEM:
 				UpdateMirrorPickemBonus();
 				break;
-			case 9:
+			case BONUS_CATERPILLAR_END:
 				UpdateCaterpillarEndBonus();
 				break;
-			case 4:
+			case BONUS_QUEEN:
 				UpdateQueenBonus();
 				break;
-			case 2:
+			case BONUS_MAD_HATTER:
 				UpdateMadHatterBonus();
 				break;
-			case 10:
+			case BONUS_TRANS_IN_A:
 				UpdateTransInABonus();
 				break;
-			case 11:
+			case BONUS_TRANS_IN_B:
 				UpdateTransInBBonus();
 				break;
-			case 13:
+			case BONUS_TRANS_OUT_A:
 				UpdateTransOutABonus();
 				break;
-			case 14:
+			case BONUS_TRANS_OUT_B:
 				UpdateTransOutBBonus();
 				break;
-			case 15:
+			case BONUS_RETRIGGER:
 				UpdateRetriggerBonus();
 				break;
 			}
@@ -917,8 +917,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
 			bi.fTimeToShowTriggered = 0.0f;
 			bi.fTimeToTransitionOutOf = 0.0f;
 			bi.bAddBonusOnlyPayoutEvent = true;
-			// ID 2 matches case 2 in InitBonus and UpdateBonus, which runs the Mad Hatter bonus.
-			bi.iUniqueID = 2;
+			// BONUS_MAD_HATTER is the case in InitBonus and UpdateBonus that runs the Mad Hatter bonus.
+			bi.iUniqueID = BONUS_MAD_HATTER;
 			AddBonusToQueue(bi,theQueue);
 		}
 		
