@@ -383,7 +383,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 							//Reset cascade image
 							m_pCascadeSymbolSprite[i, j].SetFadeLevel(1f);
 							// Cascade row j holds the symbol in reel row j + 1, so the visible
-							// rows 1 to 3 map to indices 0 to 2. The explosion loop uses j2 - 1
+							// rows 1 to 3 map to indices 0 to 2. The explosion loop uses iRow - 1
 							// for the same reason.
 							m_pCascadeSymbolSprite[i, j].SetMidPosition(SlotUtilityFunctions.GetSymbolMidPosition(i, j+1, m_eSlotType));
 							m_pCascadeSymbolSprite[i, j].SetCurrentTile(GetCascadeSymbolTile(i, j+1));
@@ -396,32 +396,32 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 					
 					bCollapsedSymbols = false;
 					
-					for(int i2=0; i2<5; i2++)
+					for(int iReel=0; iReel<5; iReel++)
 					{
-						for(int j2=1; j2<4; j2++)
+						for(int iRow=1; iRow<4; iRow++)
 						{
 							int iTempSymbolImageIndex;
-							if(DoesAWinningPaylineTouchSymbolSpot(i2, j2, true))
+							if(DoesAWinningPaylineTouchSymbolSpot(iReel, iRow, true))
 							{
-								pSprite_RegExplosionOverlay[i2, j2].SetFadeLevel(1f);
-								pSprite_RegExplosionOverlay[i2, j2].QueueTileMapAnimation(fTime, 0, CRYSTAL_FOREST_SYMBOL_FS_WOLF, 16.0f);
+								pSprite_RegExplosionOverlay[iReel, iRow].SetFadeLevel(1f);
+								pSprite_RegExplosionOverlay[iReel, iRow].QueueTileMapAnimation(fTime, 0, CRYSTAL_FOREST_SYMBOL_FS_WOLF, 16.0f);
 								
 							
 								//Flag reel as touched
-								batWinningReels[i2] = true;
+								batWinningReels[iReel] = true;
 							
 								if(!bInstaSpinsEnabled)
 								{
 									// The symbol fades out over 125 ms, starting 437.5 ms into the
 									// explosion; insta spins hide it at once.
-									m_pCascadeSymbolSprite[i2, j2-1].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125.0f);
+									m_pCascadeSymbolSprite[iReel, iRow-1].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125.0f);
 							
 								}
 								else
 								{
-									m_pCascadeSymbolSprite[i2, j2-1].SetFadeLevel(0f);
+									m_pCascadeSymbolSprite[iReel, iRow-1].SetFadeLevel(0f);
 								}
-								iTempSymbolImageIndex = GetSymbolImageIndex(i2, j2);		//save the cascade symbol image index
+								iTempSymbolImageIndex = GetSymbolImageIndex(iReel, iRow);		//save the cascade symbol image index
 							
 								bDoingCollapseSymbolSwitch = false;
 								
