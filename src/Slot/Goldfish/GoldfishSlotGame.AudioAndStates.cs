@@ -75,22 +75,22 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
                 // The win-to-bet ratio uses integer division, so it truncates. For example, a win
                 // of 59 on a bet of 10 gives 5 and picks the first bangup. A zero total bet would
                 // throw here.
-                long num = this.GetTotalWinAmount() / this.GetTotalBetAmount();
+                long iRatio = this.GetTotalWinAmount() / this.GetTotalBetAmount();
                 // The bands are below 6, 6–11, 12–17, 18–24, and 25 or more. pSampleBangup2 is
                 // never chosen by this method.
-                if (num < 6L)
+                if (iRatio < 6L)
                 {
                     return this.pSampleBangup1;
                 }
-                if (num < 12L)
+                if (iRatio < 12L)
                 {
                     return this.pSampleBangup3;
                 }
-                if (num < 18L)
+                if (iRatio < 18L)
                 {
                     return this.pSampleBangup4;
                 }
-                if (num < 25L)
+                if (iRatio < 25L)
                 {
                     return this.pSampleBangup5;
                 }
@@ -135,16 +135,16 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
         {
             // The base spin time is 250 ms. Anticipation adds 1500 ms, giving 1750. A skill stop
             // overrides both and returns 0.
-            float num = 250f;
+            float fDuration = 250f;
             if (this.m_bDoingSkillStop)
             {
                 return 0f;
             }
             if (this.bDoingAnticipation)
             {
-                num += 1500f;
+                fDuration += 1500f;
             }
-            return num;
+            return fDuration;
         }
 
         public override void SetAllReelsToSpin()
@@ -205,20 +205,20 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
             {
                 // Uses the same truncated ratio and bands as the counter loop. The 6–11 and 12–17
                 // bands share one stinger.
-                long num = this.GetTotalWinAmount() / this.GetTotalBetAmount();
-                if (num < 6L)
+                long iRatio = this.GetTotalWinAmount() / this.GetTotalBetAmount();
+                if (iRatio < 6L)
                 {
                     return this.pSampleBangup1End;
                 }
-                if (num < 12L)
+                if (iRatio < 12L)
                 {
                     return this.pSampleBangup2End;
                 }
-                if (num < 18L)
+                if (iRatio < 18L)
                 {
                     return this.pSampleBangup2End;
                 }
-                if (num < 25L)
+                if (iRatio < 25L)
                 {
                     return this.pSampleBangup5End;
                 }
@@ -245,7 +245,7 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
             }
             // Finds the symbol type on the highest-paying payline. Ties keep the line found first.
             int iSymbolType = -1;
-            long num2 = -1;
+            long iHighestCreditsWon = -1;
             for (int i = 0; i < this.currentWinningLines.Size(); i++)
             {
                 if (this.currentWinningLines[i].winningLineType == WinningLineTypes.PAYLINE)
@@ -256,9 +256,9 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
                     {
                         if (this.currentWinningLines[i].IsWinningSymbolType(j))
                         {
-                            if (this.currentWinningLines[i].creditsWon > num2)
+                            if (this.currentWinningLines[i].creditsWon > iHighestCreditsWon)
                             {
-                                num2 = this.currentWinningLines[i].creditsWon;
+                                iHighestCreditsWon = this.currentWinningLines[i].creditsWon;
                                 iSymbolType = j;
                             }
                             break;
@@ -269,7 +269,7 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
 
             // Only symbol types 1–4 have a sound. A winning type 0 or 5–10, or no payline win at
             // all, returns null.
-            if (num2 > 0)
+            if (iHighestCreditsWon > 0)
             {
                 switch (iSymbolType)
                 {
@@ -292,7 +292,7 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
 
         public override void AdvanceWinningLines()
         {
-            int num = this.m_iCurrentWinningLineIndex;
+            int iPreviousLineIndex = this.m_iCurrentWinningLineIndex;
             // Wrapping past the last line sets the shown-all flag and goes back to index 0. With a
             // single line the index stays 0, so the changed flag is not set.
             if (++this.m_iCurrentWinningLineIndex >= this.currentWinningLines.Size())
@@ -300,7 +300,7 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
                 this.m_iCurrentWinningLineIndex = 0;
                 this.m_bShownAllWinningPaylines = true;
             }
-            if (this.m_iCurrentWinningLineIndex != num)
+            if (this.m_iCurrentWinningLineIndex != iPreviousLineIndex)
             {
                 this.m_bChangedPaylines = true;
             }

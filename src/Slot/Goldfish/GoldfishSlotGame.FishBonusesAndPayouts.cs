@@ -577,15 +577,15 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
                     // Holds the chosen bubble's value. If it is the award-all marker, every other
                     // non-marker prize is added and popped. If not, the others are only shown in
                     // grey and add nothing.
-                    int value = mathModel.GetGreenFishBonusPrizeValueAt(iIndexHoldingSelectedPrize);
+                    int iChosenPrize = mathModel.GetGreenFishBonusPrizeValueAt(iIndexHoldingSelectedPrize);
                     for(int i = 0; i < 9; i++) {
-                        int value2 = mathModel.GetGreenFishBonusPrizeValueAt(i);
+                        int iPrize = mathModel.GetGreenFishBonusPrizeValueAt(i);
                         if(i != iIndexHoldingSelectedPrize) {
-                            if(value2 != mathModel.GetGreenFishBonusAwardAll()) {
-                                if(value == mathModel.GetGreenFishBonusAwardAll()) {
+                            if(iPrize != mathModel.GetGreenFishBonusAwardAll()) {
+                                if(iChosenPrize == mathModel.GetGreenFishBonusAwardAll()) {
                                     // Award-all example: remaining prizes 5 and 10 at 20 per line
                                     // add 100 + 200 = 300.
-                                    m_i64BonusWinAmount += value2 * m_iBetPerLine;
+                                    m_i64BonusWinAmount += iPrize * m_iBetPerLine;
                                     if(!bInstaSpinsEnabled)
                                     {
                                         pSpr_GreenFishBubblePop[i].QueueTileMapAnimation(now, iGreenFishBubblePopIdleFrame ,iGreenFishBubblePopEndFrame, 16f);
@@ -602,7 +602,7 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
                                                          individualfishbubblepopduration);                                           
     
                                                                             
-                                        pSpr_GreenFishAwardFont[i].SetText(PhantomSlotUtil.GetCreditsString(value2 * m_iBetPerLine, m_eCurrentDenomination, m_bShowAsCash, false, m_iBetPerLine < 100, m_iBetPerLine));
+                                        pSpr_GreenFishAwardFont[i].SetText(PhantomSlotUtil.GetCreditsString(iPrize * m_iBetPerLine, m_eCurrentDenomination, m_bShowAsCash, false, m_iBetPerLine < 100, m_iBetPerLine));
                                         pSpr_GreenFishAwardFont[i].SetScale(0);
                                         pSpr_GreenFishAwardFont[i].QueueFade(now + (individualfishbubblepopduration/2), 0, 1, 150);
                                         pSpr_GreenFishAwardFont[i].QueueScale(now + (individualfishbubblepopduration/2), 0, 1, 150);
@@ -617,7 +617,7 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
                                 } else {
                                     if(!bInstaSpinsEnabled)
                                     {
-                                        pSpr_GreenFishAwardFontGray[i].SetText(PhantomSlotUtil.GetCreditsString(value2 * m_iBetPerLine, m_eCurrentDenomination, m_bShowAsCash, false, m_iBetPerLine < 100, m_iBetPerLine));
+                                        pSpr_GreenFishAwardFontGray[i].SetText(PhantomSlotUtil.GetCreditsString(iPrize * m_iBetPerLine, m_eCurrentDenomination, m_bShowAsCash, false, m_iBetPerLine < 100, m_iBetPerLine));
                                         pSpr_GreenFishAwardFontGray[i].SetScale(0);
                                         pSpr_GreenFishAwardFontGray[i].QueueFade(now, 0, 1, 150);
                                         pSpr_GreenFishAwardFontGray[i].QueueScale(now, 0, 1, 150);                                         
@@ -625,7 +625,7 @@ namespace RENNOTIA.Foundation.Slot.Goldfish
                                 }
                             } else {
                                 // When award-all itself was chosen, its grey copy is not shown.
-                                if(value == mathModel.GetGreenFishBonusAwardAll()) continue;
+                                if(iChosenPrize == mathModel.GetGreenFishBonusAwardAll()) continue;
                                 if(!bInstaSpinsEnabled)
                                 {
                                     pSpr_GreenFishAwardAllGray.SetScale(0);
