@@ -572,61 +572,61 @@ namespace RENNOTIA.Foundation.Slot.BlackKnight
 				(float)115/height, 
 				new PhantomRect(
 					(1f/1024f),
-					(float)4f/1024f,
-					(float)511f/1024f,
-					(float)115f/512f
+					4f/1024f,
+					511f/1024f,
+					115f/512f
 				)
 			);
 			
 				pHelpPage1_Texture = new PhantomTexture(
 					HelpAssets2,
-					(float)725f/width,
-					(float)421f/height,
+					725f/width,
+					421f/height,
 					new PhantomRect(
 						(1f/1024),
-						(float)421f/1024,
-						(float)725f/1024,
-						(float)421f/1024
+						421f/1024,
+						725f/1024,
+						421f/1024
 						)
 					);
 					
 				pHelpPage2_Texture = new PhantomTexture(
 					HelpAssets1,
-					(float)675f/width,
-					(float)385f/height,
+					675f/width,
+					385f/height,
 					new PhantomRect(
 						(1f/1024),
-						(float)604f/1024,
-						(float)675f/1024,
-						(float)385f/1024	
+						604f/1024,
+						675f/1024,
+						385f/1024	
 						)
 					);
 					
 				pHelpPage3_Texture = new PhantomTexture(
 					HelpAssets2,
-					(float)737f/width,
-					(float)417f/height,
+					737f/width,
+					417f/height,
 					new PhantomRect(
 						(1f/1024),
-						(float)2f/1024,
-						(float)737f/1024,
-						(float)417f/1024
+						2f/1024,
+						737f/1024,
+						417f/1024
 						)
 					);
 				
 				pHelpPage4_Texture= new PhantomTexture(
 					HelpPage4,
-					(float)512f/width,
-					(float)512f/height					
+					512f/width,
+					512f/height					
 					);
 				
 				pHelpBackground_Texture = new PhantomTexture(
 					HelpAssets1,
-					(float)800f/width,
-					(float)600f/height,
+					800f/width,
+					600f/height,
 					new PhantomRect(
 						(1f/1024),
-						(float)2f/1024,
+						2f/1024,
 						(float)800/1024,
 						(float)600/1024
 						)
@@ -666,13 +666,13 @@ namespace RENNOTIA.Foundation.Slot.BlackKnight
 			// Transition frames span five textures: four 2x2 sheets and one 1x1 sheet, for 17
 			// tiles in all. The queued animations play tiles 0 to 16.
 			m_pTransitionTileMap = new PhantomTileMap(Transition000,
-														(float)640F/(float)1024F,				//float source_width_scaled,
+														640F/1024F,				//float source_width_scaled,
 												        0.8333333f,				//float source_height_scaled,
-													    (float)510F,		//float tilewidth
-													    (float)510F,		//float tileheight
-													    (int)2,	//int countx,
-													    (int)2,	//int county,
-													    (int)1,	//int starttile
+													    510F,		//float tilewidth
+													    510F,		//float tileheight
+													    2,	//int countx,
+													    2,	//int county,
+													    1,	//int starttile
 													    1024,	//float texturewidth
 													    1024);	//float textureheight
 													    
@@ -2515,19 +2515,19 @@ namespace RENNOTIA.Foundation.Slot.BlackKnight
 			this.slotReels[0].InitReelStrip(reelOne, 95);
 			// Random.Range with int bounds excludes the maximum, so each start position is 0 to
 			// 94.
-			this.slotReels[0].SetReelPosition((int)Random.Range(0, (int)95));
+			this.slotReels[0].SetReelPosition((int)Random.Range(0, 95));
 			
 			this.slotReels[1].InitReelStrip(reelTwo, 95);
-			this.slotReels[1].SetReelPosition((int)Random.Range(0, (int)95));
+			this.slotReels[1].SetReelPosition((int)Random.Range(0, 95));
 			
 			this.slotReels[2].InitReelStrip(reelThree, 95);
-			this.slotReels[2].SetReelPosition((int)Random.Range(0, (int)95));
+			this.slotReels[2].SetReelPosition((int)Random.Range(0, 95));
 			
 			this.slotReels[3].InitReelStrip(reelFour, 95);
-			this.slotReels[3].SetReelPosition((int)Random.Range(0, (int)95));
+			this.slotReels[3].SetReelPosition((int)Random.Range(0, 95));
 			
 			this.slotReels[4].InitReelStrip(reelFive, 95);
-			this.slotReels[4].SetReelPosition((int)Random.Range(0, (int)95));
+			this.slotReels[4].SetReelPosition((int)Random.Range(0, 95));
 			
 		}
 
@@ -2633,19 +2633,19 @@ namespace RENNOTIA.Foundation.Slot.BlackKnight
 			
 
 			this.slotReels[0].InitReelStrip(reelOne, 95);
-			this.slotReels[0].SetReelPosition((int)Random.Range(0, (int)95));
+			this.slotReels[0].SetReelPosition((int)Random.Range(0, 95));
 			
 			this.slotReels[1].InitReelStrip(reelTwo, 95);
-			this.slotReels[1].SetReelPosition((int)Random.Range(0, (int)95));
+			this.slotReels[1].SetReelPosition((int)Random.Range(0, 95));
 			
 			this.slotReels[2].InitReelStrip(reelThree, 95);
-			this.slotReels[2].SetReelPosition((int)Random.Range(0, (int)95));
+			this.slotReels[2].SetReelPosition((int)Random.Range(0, 95));
 			
 			this.slotReels[3].InitReelStrip(reelFour, 95);
-			this.slotReels[3].SetReelPosition((int)Random.Range(0, (int)95));
+			this.slotReels[3].SetReelPosition((int)Random.Range(0, 95));
 			
 			this.slotReels[4].InitReelStrip(reelFive, 95);
-			this.slotReels[4].SetReelPosition((int)Random.Range(0, (int)95));
+			this.slotReels[4].SetReelPosition((int)Random.Range(0, 95));
 		}
 
 		
