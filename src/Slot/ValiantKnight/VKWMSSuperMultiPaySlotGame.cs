@@ -516,12 +516,12 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 		{
 			// The three mini sets share x = 0.7464844 (about 955.5 px) and are stacked vertically.
 			// The free set is centred at x = 0.5 on the same row height as the main set.
-			pPoint_ReelSetMidPos[(int)REEL_SET_MAIN] = new PhantomPoint(0.375f, 0.40694445f);
-			pPoint_ReelSetMidPos[(int)REEL_SET_MINI_TOP] = new PhantomPoint(0.7464844f, 0.1590278f);
-			pPoint_ReelSetMidPos[(int)REEL_SET_MINI_MID] = new PhantomPoint(0.7464844f, 0.42708334f);
-			pPoint_ReelSetMidPos[(int)REEL_SET_MINI_BOT] = new PhantomPoint(0.7464844f, 0.6965278f);
+			pPoint_ReelSetMidPos[REEL_SET_MAIN] = new PhantomPoint(0.375f, 0.40694445f);
+			pPoint_ReelSetMidPos[REEL_SET_MINI_TOP] = new PhantomPoint(0.7464844f, 0.1590278f);
+			pPoint_ReelSetMidPos[REEL_SET_MINI_MID] = new PhantomPoint(0.7464844f, 0.42708334f);
+			pPoint_ReelSetMidPos[REEL_SET_MINI_BOT] = new PhantomPoint(0.7464844f, 0.6965278f);
 
-			pPoint_ReelSetMidPos[(int)REEL_SET_FREE] = new PhantomPoint(0.5f, 0.40694445f);
+			pPoint_ReelSetMidPos[REEL_SET_FREE] = new PhantomPoint(0.5f, 0.40694445f);
 
 			pPoint_GlowTop = new PhantomPoint(0.7398437f, 0.15555556f);
 			pPoint_GlowMid = new PhantomPoint(0.7398437f, 0.41666666f);
@@ -621,8 +621,8 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 
 			// The reel and symbol anticipations use identical animation settings. The sprites
 			// built from them differ only in position and scale.
-			pAnimTilemap_ReelAnticipation = new AnimatingTileMap(pTilemap_ReelAnticipation, pTilemap_ReelAnticipation, 0, 0, 6, (float)16f, true, 0, 0, 0);
-			pAnimTilemap_SymbolAnticipation = new AnimatingTileMap(pTilemap_SymbolAnticipation, pTilemap_SymbolAnticipation, 0, 0, 6, (float)16f, true, 0, 0, 0);
+			pAnimTilemap_ReelAnticipation = new AnimatingTileMap(pTilemap_ReelAnticipation, pTilemap_ReelAnticipation, 0, 0, 6, 16f, true, 0, 0, 0);
+			pAnimTilemap_SymbolAnticipation = new AnimatingTileMap(pTilemap_SymbolAnticipation, pTilemap_SymbolAnticipation, 0, 0, 6, 16f, true, 0, 0, 0);
 		}
 
 		/*
@@ -1129,11 +1129,11 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 				// Reel r of the main set starts at 184 + 118r px. For example, reel 4 spans
 				// 656..774 px. Mini reels are 59x160 px at 807 + 59r. Free reels use a 119 px step
 				// with a 118 px width, leaving a 1 px gap between reels.
-				case (int)REEL_SET_MAIN: return new PhantomRect((184f + (reelID * 118f)) / 1280f, 131f / 720f, 118f / 1280f, 324f / 720f);
-				case (int)REEL_SET_MINI_TOP: return new PhantomRect((807f + (reelID * 59f)) / 1280f, 34f / 720f, 59f / 1280f, 160f / 720f);
-				case (int)REEL_SET_MINI_MID: return new PhantomRect((807f + (reelID * 59f)) / 1280f, 227f / 720f, 59f / 1280f, 160f / 720f);
-				case (int)REEL_SET_MINI_BOT: return new PhantomRect((807f + (reelID * 59f)) / 1280f, 421f / 720f, 59f / 1280f, 160f / 720f);
-				case (int)REEL_SET_FREE: return new PhantomRect((343f + (reelID * 119f)) / 1280f, 131f / 720f, 118f / 1280f, 324f / 720f);
+				case REEL_SET_MAIN: return new PhantomRect((184f + (reelID * 118f)) / 1280f, 131f / 720f, 118f / 1280f, 324f / 720f);
+				case REEL_SET_MINI_TOP: return new PhantomRect((807f + (reelID * 59f)) / 1280f, 34f / 720f, 59f / 1280f, 160f / 720f);
+				case REEL_SET_MINI_MID: return new PhantomRect((807f + (reelID * 59f)) / 1280f, 227f / 720f, 59f / 1280f, 160f / 720f);
+				case REEL_SET_MINI_BOT: return new PhantomRect((807f + (reelID * 59f)) / 1280f, 421f / 720f, 59f / 1280f, 160f / 720f);
+				case REEL_SET_FREE: return new PhantomRect((343f + (reelID * 119f)) / 1280f, 131f / 720f, 118f / 1280f, 324f / 720f);
 
 				default: return new PhantomRect(0f, 0f, 0f, 0f);
 			}
@@ -1186,7 +1186,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 			// Centres the effect on row index 2 of the given reel.
 			pSprite_ReelAnticipation.SetMidPosition(pListReelSets[iReelSet].GetSymbolMidPosition(reel, 2));
 
-			if (iReelSet == (int)REEL_SET_MAIN || iReelSet == (int)REEL_SET_FREE)
+			if (iReelSet == REEL_SET_MAIN || iReelSet == REEL_SET_FREE)
 			{
 				// The main and free sets use large reels and need the larger scale. Mini reels are
 				// half width (59 px against 118 px), hence roughly half the scale below.
@@ -1239,7 +1239,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 				pSprTimerDummy.Update();
 			}
 
-			if (iReelSet == (int)REEL_SET_MAIN || iReelSet == (int)REEL_SET_FREE)
+			if (iReelSet == REEL_SET_MAIN || iReelSet == REEL_SET_FREE)
 			{
 				anticSprite.SetScale(0.77f);
 			}
@@ -1275,22 +1275,22 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 
 			switch (iReelSet)
 			{
-				case (int)REEL_SET_MINI_TOP:
-					pSprite_ReelSetGlow.SetMidPosition(pPoint_ReelSetMidPos[(int)REEL_SET_MINI_TOP]);
+				case REEL_SET_MINI_TOP:
+					pSprite_ReelSetGlow.SetMidPosition(pPoint_ReelSetMidPos[REEL_SET_MINI_TOP]);
 					// Each case moves the glow onto the anticipated set and queues fades on the
 					// mid and bottom dims between 0 and 0.6. The top dim is never faded here.
-					pSprite_ReelSetDim[(int)REEL_SET_MINI_MID].QueueFade(fTime, 0f, 0.6f, 0f);
-					pSprite_ReelSetDim[(int)REEL_SET_MINI_BOT].QueueFade(fTime, 0f, 0.6f, 0f);
+					pSprite_ReelSetDim[REEL_SET_MINI_MID].QueueFade(fTime, 0f, 0.6f, 0f);
+					pSprite_ReelSetDim[REEL_SET_MINI_BOT].QueueFade(fTime, 0f, 0.6f, 0f);
 					break;
-				case (int)REEL_SET_MINI_MID:
-					pSprite_ReelSetGlow.SetMidPosition(pPoint_ReelSetMidPos[(int)REEL_SET_MINI_MID]);
-					pSprite_ReelSetDim[(int)REEL_SET_MINI_MID].QueueFade(fTime, 0.6f, 0f, 0f);
-					pSprite_ReelSetDim[(int)REEL_SET_MINI_BOT].QueueFade(fTime, 0f, 0.6f, 0f);
+				case REEL_SET_MINI_MID:
+					pSprite_ReelSetGlow.SetMidPosition(pPoint_ReelSetMidPos[REEL_SET_MINI_MID]);
+					pSprite_ReelSetDim[REEL_SET_MINI_MID].QueueFade(fTime, 0.6f, 0f, 0f);
+					pSprite_ReelSetDim[REEL_SET_MINI_BOT].QueueFade(fTime, 0f, 0.6f, 0f);
 					break;
-				case (int)REEL_SET_MINI_BOT:
-					pSprite_ReelSetGlow.SetMidPosition(pPoint_ReelSetMidPos[(int)REEL_SET_MINI_BOT]);
-					pSprite_ReelSetDim[(int)REEL_SET_MINI_MID].QueueFade(fTime, 0.6f, 0f, 0f);
-					pSprite_ReelSetDim[(int)REEL_SET_MINI_BOT].QueueFade(fTime, 0.6f, 0f, 0f);
+				case REEL_SET_MINI_BOT:
+					pSprite_ReelSetGlow.SetMidPosition(pPoint_ReelSetMidPos[REEL_SET_MINI_BOT]);
+					pSprite_ReelSetDim[REEL_SET_MINI_MID].QueueFade(fTime, 0.6f, 0f, 0f);
+					pSprite_ReelSetDim[REEL_SET_MINI_BOT].QueueFade(fTime, 0.6f, 0f, 0f);
 					break;
 			}
 
@@ -1315,11 +1315,11 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 			// Set 1 maps to tracker 1 and set 2 to tracker 2. Every other id, including 3, maps to
 			// 0.
 			if(iReelSetID == 1)
-				STORYBOARD_TRACKER = (int)1;
+				STORYBOARD_TRACKER = 1;
 			else if (iReelSetID == 2)
-				STORYBOARD_TRACKER = (int)2;
+				STORYBOARD_TRACKER = 2;
 			else
-				STORYBOARD_TRACKER = (int)0;
+				STORYBOARD_TRACKER = 0;
 
 			StartStoryboardMusic();
 		}
@@ -1511,11 +1511,11 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 			{
 				// The y values are in units of a 360-high layout. For example, 238.5 / 360 =
 				// 0.6625, the same height used for the free set.
-				case (int)REEL_SET_MAIN: return new PhantomPoint(0.375f, (238.5f / 360f));
-				case (int)REEL_SET_MINI_TOP: return new PhantomPoint(0.73828125f, 106f / 360f);
-				case (int)REEL_SET_MINI_MID: return new PhantomPoint(0.73828125f, 203f / 360f);
-				case (int)REEL_SET_MINI_BOT: return new PhantomPoint(0.73828125f, (299f / 360f));
-				case (int)REEL_SET_FREE: return new PhantomPoint(0.5f, 0.6625f);
+				case REEL_SET_MAIN: return new PhantomPoint(0.375f, (238.5f / 360f));
+				case REEL_SET_MINI_TOP: return new PhantomPoint(0.73828125f, 106f / 360f);
+				case REEL_SET_MINI_MID: return new PhantomPoint(0.73828125f, 203f / 360f);
+				case REEL_SET_MINI_BOT: return new PhantomPoint(0.73828125f, (299f / 360f));
+				case REEL_SET_FREE: return new PhantomPoint(0.5f, 0.6625f);
 				default: return new PhantomPoint(0f, 0f);
 			}
 		}
@@ -1559,7 +1559,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 
 		private bool IsMiniSet(int reelSetID)
 		{
-			return reelSetID == (int)REEL_SET_MINI_TOP || reelSetID == (int)REEL_SET_MINI_MID || reelSetID == (int)REEL_SET_MINI_BOT;
+			return reelSetID == REEL_SET_MINI_TOP || reelSetID == REEL_SET_MINI_MID || reelSetID == REEL_SET_MINI_BOT;
 		}
 
 		/// <summary>
@@ -1569,7 +1569,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 		public override void CalibrateFreeSpins()
 		{
 			// disable all reel sets
-			for (int i = 0; i < (int)REEL_SET_FREE; i++)
+			for (int i = 0; i < REEL_SET_FREE; i++)
 			{
 				pListReelSets[i].SetIsActive(false);
 				pListReelSets[i].SetIsVisible(false);
@@ -1586,11 +1586,11 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 			pSprite_UI_Dash.SetMidPosition(pPoint_DashMid_FS);
 
 			// enable free spins reelset
-			pListReelSets[(int)REEL_SET_FREE].SetIsActive(true);
-			pListReelSets[(int)REEL_SET_FREE].SetIsVisible(true);
-			pSprite_ReelFrames[(int)REEL_SET_FREE].SetFadeLevel(1f);
+			pListReelSets[REEL_SET_FREE].SetIsActive(true);
+			pListReelSets[REEL_SET_FREE].SetIsVisible(true);
+			pSprite_ReelFrames[REEL_SET_FREE].SetFadeLevel(1f);
 			// The free set's reels are randomised when it is shown.
-			pListReelSets[(int)REEL_SET_FREE].RandomizeReels();
+			pListReelSets[REEL_SET_FREE].RandomizeReels();
 		}
 
 		/// <summary>
@@ -1600,7 +1600,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 		public override void CalibrateNormalSpins()
 		{
 			// enable all reel sets
-			for (int i = 0; i < (int)REEL_SET_FREE; i++)
+			for (int i = 0; i < REEL_SET_FREE; i++)
 			{
 				pListReelSets[i].SetIsActive(true);
 				pListReelSets[i].SetIsVisible(true);
@@ -1616,10 +1616,10 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 			pSprite_UI_Dash.SetMidPosition(pPoint_DashMid);
 
 			// disable the free spins reelset
-			pListReelSets[(int)REEL_SET_FREE].EndPaylineCycle();
-			pListReelSets[(int)REEL_SET_FREE].SetIsActive(false);
-			pListReelSets[(int)REEL_SET_FREE].SetIsVisible(false);
-			pSprite_ReelFrames[(int)REEL_SET_FREE].SetFadeLevel(0f);
+			pListReelSets[REEL_SET_FREE].EndPaylineCycle();
+			pListReelSets[REEL_SET_FREE].SetIsActive(false);
+			pListReelSets[REEL_SET_FREE].SetIsVisible(false);
+			pSprite_ReelFrames[REEL_SET_FREE].SetFadeLevel(0f);
 
 			//necesarry for now otherwise could get free spin total being added to new win singleton wintrackerdata until a change in win has been detected
 			ClearFreeSpinWinOffset();
@@ -1631,7 +1631,7 @@ namespace RENNOTIA.Foundation.Slot.ValiantKnight
 			// Writes into the first winning line of the main set, not into the argument, so the
 			// main set must hold at least one winning line. creditsWon uses integer division, so
 			// 250 won at 3 per line gives 83.
-			WinningLineInfo freeLine = pListReelSets[(int)REEL_SET_MAIN].GetCurrentWinningLines()[0];
+			WinningLineInfo freeLine = pListReelSets[REEL_SET_MAIN].GetCurrentWinningLines()[0];
 			freeLine.creditsWon = (m_i64FreeSpinWinAmount / m_iBetPerLine);
 			freeLine.text = GetFreeSpinsPaidText(m_i64FreeSpinWinAmount);
 		}
