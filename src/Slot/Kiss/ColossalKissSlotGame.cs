@@ -4171,7 +4171,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss {
             {
                 if (this.m_bDoingFreeSpins)
                 {
-                    this.payoutMusic.SetVolume((int)100);
+                    this.payoutMusic.SetVolume(100);
                 }
                 else
                 {
