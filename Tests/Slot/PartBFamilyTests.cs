@@ -47,7 +47,7 @@ public class PartBFamilyTests
 	/// <summary>After a touch the game has iSpins free spins on its free reels; the test's listeners and bundles go.</summary>
 	static void TouchToStartTheFreeSpinsOnTheFreeReels(SGSlotGameInterface slot, HydraBladeHDFreeSpinSlotGame game, int iSpins)
 	{
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		VelranexGamesKToWTests.TouchToStartTheFreeGames(slot, game);
 		Assert.Equal(iSpins, (int)typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", Own).GetValue(game));
 		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
 		SlotEventDispatcher.DeInit();
@@ -197,7 +197,7 @@ public class PartBFamilyTests
 	public void SeaOfTranquilitysFreeSpinsOnTwoBonusReelsStartOnATouchAndEnd()
 	{
 		SGSlotGameInterface slot;
-		SeaOfTranquilitySlotGame game = PartDFamilyTests.LoadGame<SDSlotSeaOfTranquilityGameController, SeaOfTranquilitySlotGame>(out slot, "HydraBase", "HydraBlade", "SeaOfTranquility");
+		SeaOfTranquilitySlotGame game = HydraFamilyTests.LoadGame<SDSlotSeaOfTranquilityGameController, SeaOfTranquilitySlotGame>(out slot, "HydraBase", "HydraBlade", "SeaOfTranquility");
 		slot.Visible = true;
 		int iReady = 0, iFreeSpinsEnded = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
@@ -209,7 +209,7 @@ public class PartBFamilyTests
 		reels.CheatAllReels(stops);
 		reels.SetReelsToCheat();
 		slot.Spin();
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		VelranexGamesKToWTests.TouchToStartTheFreeGames(slot, game);
 		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 60000));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
@@ -225,7 +225,7 @@ public class PartBFamilyTests
 	public void LanternFestivalsFreeSpinsBeginAfterTheTouchPlayOutAndShowTheirWinOnTheBaseReels()
 	{
 		SGSlotGameInterface slot;
-		LanternFestivalSlotGame game = PartDFamilyTests.LoadGame<SDSlotLanternFestivalGameController, LanternFestivalSlotGame>(out slot, "HydraBase", "HydraBlade", "LanternFestival");
+		LanternFestivalSlotGame game = HydraFamilyTests.LoadGame<SDSlotLanternFestivalGameController, LanternFestivalSlotGame>(out slot, "HydraBase", "HydraBlade", "LanternFestival");
 		int iReady = 0;
 		long lFreeSpinsWin = -1;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
@@ -238,7 +238,7 @@ public class PartBFamilyTests
 		reels.SetReelsToCheat();
 		UnityEngine.Random.InitState(1);
 		slot.Spin();
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		VelranexGamesKToWTests.TouchToStartTheFreeGames(slot, game);
 		Assert.True(EngineHost.RunUntil(() => iReady == 1, 60000));
 		Assert.True(lFreeSpinsWin >= 0);
 		Assert.Contains(reels.GetCurrentWinningLines().ToList(), l => l.winningLineType == WinningLineTypes.BONUS && l.creditsWon == lFreeSpinsWin);
@@ -254,7 +254,7 @@ public class PartBFamilyTests
 	public void TheBierHaus200HDControllerBringsItsSlotGameWhichLoadsAndSpins()
 	{
 		SGSlotGameInterface slot;
-		BierHaus200HDSlotGame game = PartDFamilyTests.LoadGame<HDSlotBierHaus200GameController, BierHaus200HDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "BierHaus200HD");
+		BierHaus200HDSlotGame game = HydraFamilyTests.LoadGame<HDSlotBierHaus200GameController, BierHaus200HDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "BierHaus200HD");
 		int iReady = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
 
@@ -281,7 +281,7 @@ public class PartBFamilyTests
 	public void RubyStarHDStarsGiveTheMathsFreeSpinsOnATouchAndTheBaseReelsComeBack()
 	{
 		SGSlotGameInterface slot;
-		RubyStarHDSlotGame game = PartDFamilyTests.LoadGame<RubyStarHDGameController, RubyStarHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "RubyStarHD");
+		RubyStarHDSlotGame game = HydraFamilyTests.LoadGame<RubyStarHDGameController, RubyStarHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "RubyStarHD");
 		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
 		int iReady = 0, iFreeSpinsEnded = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
@@ -306,7 +306,7 @@ public class PartBFamilyTests
 		}
 		Assert.True(iStars >= 3);
 		iReady = 0;
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		VelranexGamesKToWTests.TouchToStartTheFreeGames(slot, game);
 		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(iStars), (int)freeSpins.GetValue(game));
 		Assert.True(game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE).GetIsActive());
 		Assert.False(reels.GetIsActive());
@@ -326,7 +326,7 @@ public class PartBFamilyTests
 	public void TheBullElephantHDControllerBringsItsSlotGameWhichLoadsAndSpins()
 	{
 		SGSlotGameInterface slot;
-		BullElephantHDSlotGame game = PartDFamilyTests.LoadGame<BullElephantHDGameController, BullElephantHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "BullElephantHD");
+		BullElephantHDSlotGame game = HydraFamilyTests.LoadGame<BullElephantHDGameController, BullElephantHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "BullElephantHD");
 		Assert.NotNull(game);
 		int iReady = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
@@ -360,7 +360,7 @@ public class PartBFamilyTests
 	public void MermaidsDreamsThreeTallBonusSymbolsGiveTheMathsFreeSpinsOnTheEightRowFreeReels()
 	{
 		SGSlotGameInterface slot;
-		MermaidsDreamSlotGame game = PartDFamilyTests.LoadGame<SlotMermaidsDreamGameController, MermaidsDreamSlotGame>(out slot, "HydraBase", "HydraBladeHD", "MermaidsDream");
+		MermaidsDreamSlotGame game = HydraFamilyTests.LoadGame<SlotMermaidsDreamGameController, MermaidsDreamSlotGame>(out slot, "HydraBase", "HydraBladeHD", "MermaidsDream");
 		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
 		MethodInfo bonuses = typeof(HydraBladeSlotGame).GetMethod("GetTotalNumberOfBonusSymbolsOnReels", BindingFlags.Instance | BindingFlags.NonPublic);
 		int iReady = 0;
@@ -376,7 +376,7 @@ public class PartBFamilyTests
 		Assert.Equal(0, iReady);
 		Assert.Equal(3, (int)bonuses.Invoke(game, new object[] { MermaidsDreamSlotGameEnums.REELSET_MAIN }));
 
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		VelranexGamesKToWTests.TouchToStartTheFreeGames(slot, game);
 		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(3), (int)freeSpins.GetValue(game));
 		HydraReelSet free = game.GetReelSet(MermaidsDreamSlotGameEnums.REELSET_FREE);
 		Assert.True(free.GetIsActive());
@@ -395,7 +395,7 @@ public class PartBFamilyTests
 	public void MontezumasThreeDisksTurnTheWheelsToTheFreeSpinsAndTheirMultiplier()
 	{
 		SGSlotGameInterface slot;
-		MontezumaSlotGame game = PartDFamilyTests.LoadGame<HDSlotMontezumaGameController, MontezumaSlotGame>(out slot, "HydraBase", "HydraBladeHD", "Montezuma");
+		MontezumaSlotGame game = HydraFamilyTests.LoadGame<HDSlotMontezumaGameController, MontezumaSlotGame>(out slot, "HydraBase", "HydraBladeHD", "Montezuma");
 		SpinToTheFreeSpinsAward(slot, game, 3, 11, 0, 1);
 		int iFreeSpinStop = (int)typeof(MontezumaSlotGame).GetField("iFreeSpinWheelStop", Own).GetValue(game);
 		int iMultiplierStop = (int)typeof(MontezumaSlotGame).GetField("iMultiplierWheelStop", Own).GetValue(game);
@@ -413,8 +413,8 @@ public class PartBFamilyTests
 	public void MontezumasFreeSpinsEnd()
 	{
 		SGSlotGameInterface slot;
-		MontezumaSlotGame game = PartDFamilyTests.LoadGame<HDSlotMontezumaGameController, MontezumaSlotGame>(out slot, "HydraBase", "HydraBladeHD", "Montezuma");
-		PartDFamilyTests.PlayUntilTheFreeSpinsEnd(slot, game, 3);
+		MontezumaSlotGame game = HydraFamilyTests.LoadGame<HDSlotMontezumaGameController, MontezumaSlotGame>(out slot, "HydraBase", "HydraBladeHD", "Montezuma");
+		HydraFamilyTests.PlayUntilTheFreeSpinsEnd(slot, game, 3);
 	}
 
 	/// <summary>
@@ -426,7 +426,7 @@ public class PartBFamilyTests
 	public void DancingInRiosThreeJackpotReelsSideBySidePayTheMiniJackpot()
 	{
 		SGSlotGameInterface slot;
-		DancingInRioHDSlotGame game = PartDFamilyTests.LoadGame<DancingInRioHDGameController, DancingInRioHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "DancingInRioHD");
+		DancingInRioHDSlotGame game = HydraFamilyTests.LoadGame<DancingInRioHDGameController, DancingInRioHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "DancingInRioHD");
 		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
 		int iReady = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
@@ -482,7 +482,7 @@ public class PartBFamilyTests
 	public void PirateQueensThreeShipsGiveTheMathsFreeSpinsOnTheFreeReels()
 	{
 		SGSlotGameInterface slot;
-		PirateQueenHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPirateQueenHDGameController, PirateQueenHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "PirateQueenHD");
+		PirateQueenHDSlotGame game = HydraFamilyTests.LoadGame<HDSlotPirateQueenHDGameController, PirateQueenHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "PirateQueenHD");
 		SpinToTheFreeSpinsAward(slot, game, 3, 14, 1, 2);
 
 		int iShips = (int)typeof(HydraBladeSlotGame).GetMethod("GetTotalNumberOfBonusSymbolsOnReels", Own).Invoke(game, new object[] { HydraBladeSlotGameEnums.REEL_SET_MAIN });
@@ -500,7 +500,7 @@ public class PartBFamilyTests
 	public void PirateQueensPayGlassOpensPagesAndCloses()
 	{
 		SGSlotGameInterface slot;
-		PirateQueenHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPirateQueenHDGameController, PirateQueenHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "PirateQueenHD");
+		PirateQueenHDSlotGame game = HydraFamilyTests.LoadGame<HDSlotPirateQueenHDGameController, PirateQueenHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "PirateQueenHD");
 		FieldInfo renderState = typeof(HydraReelSlotGame).GetField("m_eRenderState", Own);
 		HydraPaychart paychart = (HydraPaychart)typeof(HydraReelSlotGame).GetField("m_pPaychartObject", Own).GetValue(game);
 		FieldInfo page = typeof(HydraPaychart).GetField("m_iCurrentPaychartIndex", Own);
@@ -531,7 +531,7 @@ public class PartBFamilyTests
 	{
 		Program.Boot();
 		SGSlotGameInterface slot;
-		CheshireCatHDSlotGame game = PartDFamilyTests.LoadGame<CheshireCatHDGameController, CheshireCatHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "CheshireCatHD");
+		CheshireCatHDSlotGame game = HydraFamilyTests.LoadGame<CheshireCatHDGameController, CheshireCatHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "CheshireCatHD");
 		FieldInfo renderState = typeof(HydraReelSlotGame).GetField("m_eRenderState", Own);
 		HydraOnDemandPaychart paychart = (HydraOnDemandPaychart)typeof(HydraReelSlotGame).GetField("m_pPaychartObject", Own).GetValue(game);
 		FieldInfo page = typeof(HydraPaychart).GetField("m_iCurrentPaychartIndex", Own);
@@ -567,7 +567,7 @@ public class PartBFamilyTests
 	public void WishingYouFortunesPickedCardGivesItsFreeSpinsAndTheRedEnvelope()
 	{
 		SGSlotGameInterface slot;
-		WishingYouFortunesSlotGame game = PartDFamilyTests.LoadGame<WishingYouFortunesGameController, WishingYouFortunesSlotGame>(out slot, "HydraBase", "HydraBladeHD", "WishingYouFortunes", "WinningFortunes");
+		WishingYouFortunesSlotGame game = HydraFamilyTests.LoadGame<WishingYouFortunesGameController, WishingYouFortunesSlotGame>(out slot, "HydraBase", "HydraBladeHD", "WishingYouFortunes", "WinningFortunes");
 		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
 		FieldInfo step = typeof(WishingYouFortunesSlotGame).GetField("iTransInStep", own);
 		FieldInfo showingAward = typeof(RENNOTIA.Foundation.Slot.Hydra.BladeHD.HydraBladeHDFreeSpinSlotGame).GetField("bTransInShowingAward", own);
@@ -598,7 +598,7 @@ public class PartBFamilyTests
 		WishingYouFortunesPickmMediaController pick = (WishingYouFortunesPickmMediaController)typeof(WishingYouFortunesSlotGame).GetField("pPickController", own).GetValue(game);
 		Assert.InRange(pick.WinningPickID, 0, 4);
 
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		VelranexGamesKToWTests.TouchToStartTheFreeGames(slot, game);
 		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(pick.WinningPickID), (int)freeSpins.GetValue(game));
 		HydraReelSet free = game.GetReelSet(HydraBladeSlotGameEnums.REEL_SET_FREE);
 		Assert.True(free.GetIsActive());
@@ -616,7 +616,7 @@ public class PartBFamilyTests
 	public void WishingYouFortunesCoinSpinsTheBarAndTheWheelPaysTheProgressive()
 	{
 		SGSlotGameInterface slot;
-		WishingYouFortunesSlotGame game = PartDFamilyTests.LoadGame<WishingYouFortunesGameController, WishingYouFortunesSlotGame>(out slot, "HydraBase", "HydraBladeHD", "WishingYouFortunes", "WinningFortunes");
+		WishingYouFortunesSlotGame game = HydraFamilyTests.LoadGame<WishingYouFortunesGameController, WishingYouFortunesSlotGame>(out slot, "HydraBase", "HydraBladeHD", "WishingYouFortunes", "WinningFortunes");
 		RENNOTIA.Foundation.Slot.Hydra.BladeHD.WinningFortunesAssetMap wf = (RENNOTIA.Foundation.Slot.Hydra.BladeHD.WinningFortunesAssetMap)typeof(WishingYouFortunesSlotGame).GetField("assetMap_WF", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
 		int iReady = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);

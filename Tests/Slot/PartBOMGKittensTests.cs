@@ -17,7 +17,7 @@ public class PartBOMGKittensTests
 	public void OMGKittensMultiplierCatOnTheFifthReelMultipliesItsLines()
 	{
 		SGSlotGameInterface slot;
-		OMGKittensHydraSlotGame game = PartDFamilyTests.LoadGame<HDSlotOMGKittensGameController, OMGKittensHydraSlotGame>(out slot, "HydraBase", "HydraBladeHD", "OMGKittensHD");
+		OMGKittensHydraSlotGame game = HydraFamilyTests.LoadGame<HDSlotOMGKittensGameController, OMGKittensHydraSlotGame>(out slot, "HydraBase", "HydraBladeHD", "OMGKittensHD");
 		int iReady = 0;
 		long lPaid = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
@@ -52,7 +52,7 @@ public class PartBOMGKittensTests
 	public void OMGKittensFreeSpinBubblesAddASpinEach()
 	{
 		SGSlotGameInterface slot;
-		OMGKittensHydraSlotGame game = PartDFamilyTests.LoadGame<HDSlotOMGKittensGameController, OMGKittensHydraSlotGame>(out slot, "HydraBase", "HydraBladeHD", "OMGKittensHD");
+		OMGKittensHydraSlotGame game = HydraFamilyTests.LoadGame<HDSlotOMGKittensGameController, OMGKittensHydraSlotGame>(out slot, "HydraBase", "HydraBladeHD", "OMGKittensHD");
 		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
 		int iReady = 0, iFreeSpinsEnded = 0, iSpins = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
@@ -81,7 +81,7 @@ public class PartBOMGKittensTests
 		cats.CheatAllReels(new[] { new[] { math.GetCatReelStop(3, 0, 1) }, new[] { math.GetCatReelStop(3, 1, 1) }, new[] { math.GetCatReelStop(3, 2, 0) }, new[] { math.GetCatReelStop(3, 3, 0) }, new[] { math.GetCatReelStop(3, 4, 4) } });
 		cats.SetReelsToCheat();
 		iSpins = 0;
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		VelranexGamesKToWTests.TouchToStartTheFreeGames(slot, game);
 		Assert.Equal(math.GetNumberOfInitialFreeSpins(5), (int)freeSpins.GetValue(game));
 
 		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded == 1 && iReady == 1, 200000));

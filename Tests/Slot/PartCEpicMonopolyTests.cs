@@ -64,7 +64,7 @@ public class PartCEpicMonopolyTests
 
 	static EpicMonopolySlotGame Load(out SGSlotGameInterface slot)
 	{
-		EpicMonopolySlotGame game = PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
+		EpicMonopolySlotGame game = VelranexGamesKToWTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
 		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
 		EngineHost.RunFrames(3);
 		return game;

@@ -130,7 +130,7 @@ public class PartCFamilyTests
 		// The controller, as the program joins the game: it brings its game with it.
 		Type controllerType = typeof(ZeusIIHydraHDSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.ZeusIIHydraHD.HDSlotZeusIIHydraHDGameController");
 		SGSlotGameInterface slot;
-		ZeusIIHydraHDSlotGame game = PartDFamilyTests.LoadGame<ZeusIIHydraHDSlotGame>(controllerType, out slot, "HydraBase", "HydraGPlus", "HydraGPlusFiveByThreeHD", "HydraHotHotSuperRespinHD", "ZuesIIHydraHD");
+		ZeusIIHydraHDSlotGame game = HydraFamilyTests.LoadGame<ZeusIIHydraHDSlotGame>(controllerType, out slot, "HydraBase", "HydraGPlus", "HydraGPlusFiveByThreeHD", "HydraHotHotSuperRespinHD", "ZuesIIHydraHD");
 		List<int> bonuses = new List<int>();
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
 		int ready = 0;
@@ -157,7 +157,7 @@ public class PartCFamilyTests
 	public void GorillaChiefHDLoadsThroughItsControllerAndItsRevealBonusOverTheReelsEndsTheSpin()
 	{
 		SGSlotGameInterface slot;
-		GorillaChiefHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotGorillaChiefGameController, GorillaChiefHDSlotGame>(out slot, "HydraBase", "HydraGPlus", "HydraGPlusFiveByFourHD", "HydraGPlusFiveByFourSlim", "GorillaChiefHD");
+		GorillaChiefHDSlotGame game = HydraFamilyTests.LoadGame<HDSlotGorillaChiefGameController, GorillaChiefHDSlotGame>(out slot, "HydraBase", "HydraGPlus", "HydraGPlusFiveByFourHD", "HydraGPlusFiveByFourSlim", "GorillaChiefHD");
 		// Shown, as the program shows it: the game is drawn each frame.
 		slot.Visible = true;
 		List<int> bonuses = new List<int>();
@@ -201,7 +201,7 @@ public class PartCFamilyTests
 	{
 		// The controller, as the program joins the game: it brings its game with it (it did not).
 		SGSlotGameInterface slot;
-		AlexanderTheGreatSlotGame game = PartDFamilyTests.LoadGame<SDSlotAlexanderTheGreatGameController, AlexanderTheGreatSlotGame>(out slot, "HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeBranded", "AlexanderTheGreat");
+		AlexanderTheGreatSlotGame game = HydraFamilyTests.LoadGame<SDSlotAlexanderTheGreatGameController, AlexanderTheGreatSlotGame>(out slot, "HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeBranded", "AlexanderTheGreat");
 		slot.Visible = true;
 		List<int> bonuses = new List<int>();
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
@@ -242,7 +242,7 @@ public class PartCFamilyTests
 	public void KodiakIslandLoadsThroughItsControllerAndItsFreeSpinReelsTakeThePlaceOfTheBaseReelsWhileFolded()
 	{
 		SGSlotGameInterface slot;
-		KodiakIslandHDSlotGame game = PartFVelranexTests.LoadGame<HDSlotKodiakIslandGameController, KodiakIslandHDSlotGame>(out slot,
+		KodiakIslandHDSlotGame game = VelranexGamesKToWTests.LoadGame<HDSlotKodiakIslandGameController, KodiakIslandHDSlotGame>(out slot,
 			"HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeHD", "HydraGplusDeluxeBrandedHD", "KodiakIslandHD");
 		slot.Visible = true;
 		List<int> bonuses = new List<int>();
@@ -320,7 +320,7 @@ public class PartCFamilyTests
 	public void NemosVoyageLoadsThroughItsControllerAndItsAmbientTrackGivesWayToTheStoryboardMusicWhileTheReelsSpin()
 	{
 		SGSlotGameInterface slot;
-		NemosVoyageSlotGame game = PartFVelranexTests.LoadGame<NemosVoyageGameController, NemosVoyageSlotGame>(out slot, "HydraBase", "OriginalIPBase", "NemosVoyage");
+		NemosVoyageSlotGame game = VelranexGamesKToWTests.LoadGame<NemosVoyageGameController, NemosVoyageSlotGame>(out slot, "HydraBase", "OriginalIPBase", "NemosVoyage");
 		slot.Visible = true;
 		int ready = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
@@ -344,7 +344,7 @@ public class PartCFamilyTests
 	public void AGPlusDeluxeHDGameLandingABonusSymbolOnEachReelPlaysItsFiveTriggerSounds()
 	{
 		SGSlotGameInterface slot;
-		KodiakIslandHDSlotGame game = PartFVelranexTests.LoadGame<HDSlotKodiakIslandGameController, KodiakIslandHDSlotGame>(out slot,
+		KodiakIslandHDSlotGame game = VelranexGamesKToWTests.LoadGame<HDSlotKodiakIslandGameController, KodiakIslandHDSlotGame>(out slot,
 			"HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeHD", "HydraGplusDeluxeBrandedHD", "KodiakIslandHD");
 		slot.Visible = true;
 		List<string> exceptions = new List<string>();

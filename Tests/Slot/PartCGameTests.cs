@@ -22,7 +22,7 @@ public class PartCGameTests
 	{
 		UnityEngine.Random.InitState(1);
 		SGSlotGameInterface slot;
-		MonopolyCoolNightsSlotGame game = PartDFamilyTests.LoadGame<SDSlotMonopolyCoolNightsGameController, MonopolyCoolNightsSlotGame>(out slot, "HydraBase", "MonopolyCoolNights");
+		MonopolyCoolNightsSlotGame game = HydraFamilyTests.LoadGame<SDSlotMonopolyCoolNightsGameController, MonopolyCoolNightsSlotGame>(out slot, "HydraBase", "MonopolyCoolNights");
 		slot.Visible = true;
 		int ready = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
@@ -76,7 +76,7 @@ public class PartCGameTests
 	public void Clue2DetectivesOnTheFirstThreeReelsStartThePickWhichPaysTheModelsTotalAndTheRoomBonusAfterItEnds()
 	{
 		SGSlotGameInterface slot;
-		Clue2SlotGame game = PartDFamilyTests.LoadGame<Clue2GameController, Clue2SlotGame>(out slot, "HydraBase", "Clue2");
+		Clue2SlotGame game = HydraFamilyTests.LoadGame<Clue2GameController, Clue2SlotGame>(out slot, "HydraBase", "Clue2");
 		slot.Visible = true;
 		System.Collections.Generic.List<int> bonuses = new System.Collections.Generic.List<int>();
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => bonuses.Add(((SlotEventBonusStarted)e).bonusID));
@@ -84,7 +84,7 @@ public class PartCGameTests
 		// Detectives on the first three reels, and the fourth reel full of its room symbol.
 		int[] stops = { 6, 37, 19, 14 };
 		for (int i = 0; i < stops.Length; i++)
-			cheat.Invoke(game, new object[] { PartDFamilyTests.ReelSet(game, 0), stops[i], i });
+			cheat.Invoke(game, new object[] { HydraFamilyTests.ReelSet(game, 0), stops[i], i });
 		slot.Spin();
 		EngineHost.RunFrames(3);
 		int picks = 0;
@@ -120,12 +120,12 @@ public class PartCGameTests
 	public void EmpireLoadsThroughItsControllerAndTallPiecesOnTheFirstTwoReelsTriggerFiveFreeSpins()
 	{
 		SGSlotGameInterface slot;
-		EmpireSlotGame game = PartDFamilyTests.LoadGame<EmpireGameController, EmpireSlotGame>(out slot, "HydraBase", "OriginalIPBaseHD", "Empire");
+		EmpireSlotGame game = HydraFamilyTests.LoadGame<EmpireGameController, EmpireSlotGame>(out slot, "HydraBase", "OriginalIPBaseHD", "Empire");
 		slot.Visible = true;
 		bool triggered = false;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, e => triggered |= ((SlotEventBonusStarted)e).bonusID == 0);
 		// The made-up strips hold a tall symbol at stops 4 to 6 and plain symbols from 7 on.
-		HydraReelSet reels = PartDFamilyTests.ReelSet(game, 0);
+		HydraReelSet reels = HydraFamilyTests.ReelSet(game, 0);
 		reels.CheatAllReels(new[] { new[] { 3 }, new[] { 3 }, new[] { 20 }, new[] { 20 }, new[] { 20 } });
 		reels.SetReelsToCheat();
 		slot.Spin();

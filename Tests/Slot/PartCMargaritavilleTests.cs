@@ -17,7 +17,7 @@ public class PartCMargaritavilleTests
 	public void MargaritavillesThreeBonusSymbolsOnTheLargerReelsStartItsFreeSpinsAndTheMainSetComesBack()
 	{
 		SGSlotGameInterface slot;
-		MargaritavilleSlotGame game = PartDFamilyTests.LoadGame<HDSlotMargaritavilleGameController, MargaritavilleSlotGame>(out slot, "HydraBase", "HydraDoubleMoneyBurst", "Margaritaville");
+		MargaritavilleSlotGame game = HydraFamilyTests.LoadGame<HDSlotMargaritavilleGameController, MargaritavilleSlotGame>(out slot, "HydraBase", "HydraDoubleMoneyBurst", "Margaritaville");
 		slot.Visible = true;
 		slot.Enabled = true;
 		List<int> bonuses = new List<int>();

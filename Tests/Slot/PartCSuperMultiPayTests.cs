@@ -27,7 +27,7 @@ public class PartCSuperMultiPayTests
 	public void GemsGemsGemsCarriesTheMainSetsWildAndBonusSymbolsToTheSmallSetsAndTheirTriggersSetTheFreeSpinMultiplier()
 	{
 		SGSlotGameInterface slot;
-		GemsGemsGemsSlotGame game = PartDFamilyTests.LoadGame<SDSlotGemsGemsGemsGameController, GemsGemsGemsSlotGame>(out slot, "HydraBase", "GPlus", "TORVOVANSuperMultiPaySlotGame", "GemsGemsGems");
+		GemsGemsGemsSlotGame game = HydraFamilyTests.LoadGame<SDSlotGemsGemsGemsGameController, GemsGemsGemsSlotGame>(out slot, "HydraBase", "GPlus", "TORVOVANSuperMultiPaySlotGame", "GemsGemsGems");
 		slot.Visible = true;
 		slot.Enabled = true;
 		List<int> bonuses = new List<int>();

@@ -50,7 +50,7 @@ public class PartDActionBankTests
 	static ActionBankBlackGoldOnTheDoubleSlotGame LoadWithActionBank(int iFeature, out SGSlotGameInterface slot)
 	{
 		UnityEngine.Random.InitState(1);
-		ActionBankBlackGoldOnTheDoubleSlotGame game = PartDFamilyTests.LoadGame<ActionBankBlackGoldOnTheDoubleGameController, ActionBankBlackGoldOnTheDoubleSlotGame>(out slot, "HydraBase", "HydraActionBank", "ActionBankBlackGoldOnTheDouble");
+		ActionBankBlackGoldOnTheDoubleSlotGame game = HydraFamilyTests.LoadGame<ActionBankBlackGoldOnTheDoubleGameController, ActionBankBlackGoldOnTheDoubleSlotGame>(out slot, "HydraBase", "HydraActionBank", "ActionBankBlackGoldOnTheDouble");
 		((ActionBankBlackGoldOnTheDoubleMathModel)game.mathModel).CheatActionBankFeature = iFeature;
 		int[][][] strips = Field<int[][][]>(game.mathModel, "iReelProbsCopy");
 		for (int reel = 0; reel < 5; reel++)
@@ -101,7 +101,7 @@ public class PartDActionBankTests
 	{
 		SGSlotGameInterface slot;
 		ActionBankBlackGoldOnTheDoubleSlotGame game = LoadWithActionBank(ActionBankBlackGoldOnTheDoubleSlotGame.FEATURE_LADDER, out slot);
-		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0), reels = PartDFamilyTests.ReelSet(game, ActionBankBlackGoldOnTheDoubleSlotGame.REEL_SET_ACTION_BANK);
+		HydraReelSet main = HydraFamilyTests.ReelSet(game, 0), reels = HydraFamilyTests.ReelSet(game, ActionBankBlackGoldOnTheDoubleSlotGame.REEL_SET_ACTION_BANK);
 
 		SpinAndPickBox(game, slot, ActionBankBlackGoldOnTheDoubleSlotGame.BONUS_ACTION_BANK_CREDITS, 0);
 		int games = 0, climbs = 0;
@@ -142,7 +142,7 @@ public class PartDActionBankTests
 		Assert.NotEmpty(wilds);
 		HydraActionBankHotZonesLogic zones = Field<HydraActionBankHotZonesLogic>(game, "pHotZones");
 		Assert.Equal(wilds.Count, zones.hotZones_Block.Count);
-		HydraReelSet set = PartDFamilyTests.ReelSet(game, 0);
+		HydraReelSet set = HydraFamilyTests.ReelSet(game, 0);
 		foreach (SlotSymbolPosition pos in wilds)
 		{
 			Assert.True(zones.IsPositionOccupied(pos.reel, pos.row));

@@ -44,7 +44,7 @@ public class PartDGameClassTests
 	public void BlazingSevensHotShotProgressiveThreeScattersPlayTheirGamesInGameAndPayThem()
 	{
 		SGSlotGameInterface slot;
-		BlazingSevensHotShotProgressiveSlotGame game = PartDFamilyTests.LoadGame<BlazingSevensHotShotProgressiveGameController, BlazingSevensHotShotProgressiveSlotGame>(out slot, "HydraBase", "BlazingSevensHotShotProgressiveHD");
+		BlazingSevensHotShotProgressiveSlotGame game = HydraFamilyTests.LoadGame<BlazingSevensHotShotProgressiveGameController, BlazingSevensHotShotProgressiveSlotGame>(out slot, "HydraBase", "BlazingSevensHotShotProgressiveHD");
 		// The first three main reels hold only a scatter each (7, 8 and 9) for this spin.
 		BlazingSevensHotShotProgressiveMathModel math = (BlazingSevensHotShotProgressiveMathModel)game.mathModel;
 		int[][][] strips = Field<int[][][]>(math, "iReelProbsCopy");
@@ -90,7 +90,7 @@ public class PartDGameClassTests
 	public void ADoubleMoneyBurstGameTriggersItsFreeSpinsByItsWindowsAndItsBonusSymbols()
 	{
 		SGSlotGameInterface slot;
-		NeptunesQuestSlotGame game = PartDFamilyTests.LoadGame<SDSlotNeptunesQuestGameController, NeptunesQuestSlotGame>(out slot, "HydraBase", "HydraDoubleMoneyBurst", "NeptunesQuest");
+		NeptunesQuestSlotGame game = HydraFamilyTests.LoadGame<SDSlotNeptunesQuestGameController, NeptunesQuestSlotGame>(out slot, "HydraBase", "HydraDoubleMoneyBurst", "NeptunesQuest");
 		// For this spin: both windows of the stacked reels all one pay symbol, the bonus symbol
 		// on every row of the larger reels.
 		int[][] strips = ((HydraDoubleMoneyBurstMathClass)game.mathModel).GetReelProbsForSet(HydraDoubleMoneyBurstSlotGame.BASEGAME_REEL_SET);
@@ -134,7 +134,7 @@ public class PartDGameClassTests
 		// touch.
 		UnityEngine.Random.InitState(1);
 		SGSlotGameInterface slot;
-		CatsHatsBatsSlotGame game = PartDFamilyTests.LoadGame<HDSlotCatsHatsBatsGameController, CatsHatsBatsSlotGame>(out slot, "HydraBase", "CatsHatsBats");
+		CatsHatsBatsSlotGame game = HydraFamilyTests.LoadGame<HDSlotCatsHatsBatsGameController, CatsHatsBatsSlotGame>(out slot, "HydraBase", "CatsHatsBats");
 		CatsHatsBatsMathModel math = (CatsHatsBatsMathModel)game.mathModel;
 		// One bet per line on offer, so nothing can move it while the spins run.
 		slot.SetBetPerLineAmounts(new long[] { 5 }, 0);
@@ -191,7 +191,7 @@ public class PartDGameClassTests
 	public void CatsHatsBatsThreeBonusSymbolsStartItsFreeSpins()
 	{
 		SGSlotGameInterface slot;
-		CatsHatsBatsSlotGame game = PartDFamilyTests.LoadGame<HDSlotCatsHatsBatsGameController, CatsHatsBatsSlotGame>(out slot, "HydraBase", "CatsHatsBats");
+		CatsHatsBatsSlotGame game = HydraFamilyTests.LoadGame<HDSlotCatsHatsBatsGameController, CatsHatsBatsSlotGame>(out slot, "HydraBase", "CatsHatsBats");
 		// The last three main reels hold only the bonus symbol for this spin.
 		int[][][] strips = Field<int[][][]>(game.mathModel, "iReelProbsCopy");
 		for (int reel = 2; reel < 5; reel++)

@@ -41,10 +41,10 @@ public class PartDHydraFeatureTests
 		// Seeded: the stops come from the engine's random numbers.
 		UnityEngine.Random.InitState(1);
 		SGSlotGameInterface slot;
-		AfterShockSlotGame game = PartDFamilyTests.LoadGame<AfterShockGameController, AfterShockSlotGame>(out slot, "HydraBase", "AfterShock");
+		AfterShockSlotGame game = HydraFamilyTests.LoadGame<AfterShockGameController, AfterShockSlotGame>(out slot, "HydraBase", "AfterShock");
 		AfterShockMathModel math = (AfterShockMathModel)game.mathModel;
 		math.CheatSetAlwaysTriggerRespin(true);
-		HydraReelSet set = PartDFamilyTests.ReelSet(game, AfterShockSlotEnums.REEL_SET_MAIN);
+		HydraReelSet set = HydraFamilyTests.ReelSet(game, AfterShockSlotEnums.REEL_SET_MAIN);
 
 		List<bool[]> nudged = new List<bool[]>();
 		List<string> mismatches = new List<string>();
@@ -100,7 +100,7 @@ public class PartDHydraFeatureTests
 		// Seeded: the stops come from the engine's random numbers.
 		UnityEngine.Random.InitState(1);
 		SGSlotGameInterface slot;
-		GreatWall2SlotGame game = PartDFamilyTests.LoadGame<GreatWall2GameController, GreatWall2SlotGame>(out slot, "HydraBase", "HydraMoneyBurst", "HydraMoneyBurstHD", "GreatWall2");
+		GreatWall2SlotGame game = HydraFamilyTests.LoadGame<GreatWall2GameController, GreatWall2SlotGame>(out slot, "HydraBase", "HydraMoneyBurst", "HydraMoneyBurstHD", "GreatWall2");
 		GreatWall2MathModel math = (GreatWall2MathModel)game.mathModel;
 		// The sub-reels of the main set show only the man for this spin.
 		int[][][] strips = Field<int[][][]>(math, "iReelProbsCopy");
@@ -116,7 +116,7 @@ public class PartDHydraFeatureTests
 				return;
 			spins++;
 			// The free spins play on the locked set, its clumps the locked man.
-			if (!PartDFamilyTests.ReelSet(game, HydraMoneyBurstSlotGame.FREESPIN_LOCKED_REEL_SET).GetIsActive())
+			if (!HydraFamilyTests.ReelSet(game, HydraMoneyBurstSlotGame.FREESPIN_LOCKED_REEL_SET).GetIsActive())
 				wrong.Add("locked set not active");
 			int[][] locked = math.GetReelProbsForSet(HydraMoneyBurstSlotGame.FREESPIN_LOCKED_REEL_SET);
 			int[][] copy = strips[HydraMoneyBurstSlotGame.FREESPIN_LOCKED_REEL_SET];
@@ -144,7 +144,7 @@ public class PartDHydraFeatureTests
 		// The math's five for the sub-reels (more when the bonus symbols retriggered).
 		Assert.True(spins >= math.GetNumberOfFreeSpinsAwarded(HydraMoneyBurstSlotGame.SUBREELS_TRIGGERED), spins + " free spins");
 		Assert.False(Field<bool>(math, "bIsSymbolLocked"));
-		Assert.True(PartDFamilyTests.ReelSet(game, HydraMoneyBurstSlotGame.BASEGAME_REEL_SET).GetIsActive());
+		Assert.True(HydraFamilyTests.ReelSet(game, HydraMoneyBurstSlotGame.BASEGAME_REEL_SET).GetIsActive());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
@@ -159,7 +159,7 @@ public class PartDHydraFeatureTests
 	{
 		UnityEngine.Random.InitState(1);
 		SGSlotGameInterface slot;
-		PeekaBooPixieHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
+		PeekaBooPixieHDSlotGame game = HydraFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
 		PeekaBooPixieHDMathModel math = (PeekaBooPixieHDMathModel)game.mathModel;
 		// The first three main reels show only the free games symbol for this spin.
 		int[][][] strips = Field<int[][][]>(math, "iReelProbsCopy");
@@ -184,7 +184,7 @@ public class PartDHydraFeatureTests
 		PhantomPickemPrizeList prizes = Field<PhantomPickemPrizeList>(game, "pPickPrizes");
 		Assert.InRange(picked, 0, 3);
 		Assert.Equal(prizes.prizes[picked].iPrizeValue, (long)Field<BonusInformation>(game, "pFreeSpinsInfo").iFreeSpinCount);
-		Assert.True(PartDFamilyTests.ReelSet(game, PeekaBooPixieHDEnums.REEL_SET_FREE).GetIsActive());
+		Assert.True(HydraFamilyTests.ReelSet(game, PeekaBooPixieHDEnums.REEL_SET_FREE).GetIsActive());
 		Assert.Equal(math.GetFSMultiplier(), game.GetMultiplierForPayout());
 
 		int spins = 0;
@@ -201,7 +201,7 @@ public class PartDHydraFeatureTests
 		Assert.False((bool)DoingFreeSpins.GetValue(game));
 		Assert.True(spins >= prizes.prizes[picked].iPrizeValue - 1, spins + " free spins");
 		Assert.Equal(1, game.GetMultiplierForPayout());
-		Assert.True(PartDFamilyTests.ReelSet(game, PeekaBooPixieHDEnums.REEL_SET_MAIN).GetIsVisible());
+		Assert.True(HydraFamilyTests.ReelSet(game, PeekaBooPixieHDEnums.REEL_SET_MAIN).GetIsVisible());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
@@ -215,7 +215,7 @@ public class PartDHydraFeatureTests
 	public void APreservedSampleUnderTheGameDoesNotKeepTheGameAfterASceneChange()
 	{
 		SGSlotGameInterface slot;
-		PeekaBooPixieHDSlotGame game = PartDFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
+		PeekaBooPixieHDSlotGame game = HydraFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
 		GameObject parent = game.gameObject;
 		EngineHost.RegisterScene("PartDEmptyScene", () => { });
 		UnityEngine.SceneManagement.SceneManager.LoadScene("PartDEmptyScene");
@@ -234,7 +234,7 @@ public class PartDHydraFeatureTests
 	{
 		UnityEngine.Random.InitState(1);
 		SGSlotGameInterface slot;
-		LoneWolfSlotGame game = PartDFamilyTests.LoadGame<LoneWolfGameController, LoneWolfSlotGame>(out slot, "HydraBase", "HydraAwesomeReelsHD", "LoneWolf");
+		LoneWolfSlotGame game = HydraFamilyTests.LoadGame<LoneWolfGameController, LoneWolfSlotGame>(out slot, "HydraBase", "HydraAwesomeReelsHD", "LoneWolf");
 		// For this spin the first reel shows only bursts, the last only 2x multipliers, the others
 		// only the man.
 		int[][][] strips = Field<int[][][]>(game.mathModel, "iReelProbsCopy");
@@ -248,7 +248,7 @@ public class PartDHydraFeatureTests
 		Assert.True(EngineHost.RunUntil(() => Field<List<SlotSymbolPosition>>(game, "pList_BurstWilds").Count > 0, 20000));
 		List<SlotSymbolPosition> wilds = Field<List<SlotSymbolPosition>>(game, "pList_BurstWilds");
 		Assert.InRange(wilds.Count, 1, 3);
-		HydraReelSet set = PartDFamilyTests.ReelSet(game, 0);
+		HydraReelSet set = HydraFamilyTests.ReelSet(game, 0);
 		foreach (SlotSymbolPosition pos in wilds)
 		{
 			Assert.InRange(pos.reel, 1, 4);
@@ -270,9 +270,9 @@ public class PartDHydraFeatureTests
 	public void AWinningSpinCountsUpForItsWinStepsTimeAndEnds()
 	{
 		SGSlotGameInterface slot;
-		LoneWolfSlotGame wolf = PartDFamilyTests.LoadGame<LoneWolfGameController, LoneWolfSlotGame>(out slot, "HydraBase", "HydraAwesomeReelsHD", "LoneWolf");
+		LoneWolfSlotGame wolf = HydraFamilyTests.LoadGame<LoneWolfGameController, LoneWolfSlotGame>(out slot, "HydraBase", "HydraAwesomeReelsHD", "LoneWolf");
 		SpinEveryLineWinning(wolf, slot, LoneWolfSlotEnums.SYMBOL_MAN, 2000f, 4000f, 6000f, 8000f, 10000f);
-		PeekaBooPixieHDSlotGame pixie = PartDFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
+		PeekaBooPixieHDSlotGame pixie = HydraFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
 		SpinEveryLineWinning(pixie, slot, PeekaBooPixieHDEnums.SYM_MIRROR, 1000f, 2000f, 5000f, 10000f);
 	}
 

@@ -4,7 +4,7 @@ using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.LightningJackpots;
 using UnityEngine;
 using Xunit;
-using static PartFVelranexTests;
+using static VelranexGamesKToWTests;
 
 /// <summary>
 /// Lightning Jackpots: each base cell spins its own strip and holds its own bonus symbol; three of

@@ -62,7 +62,7 @@ public class PartETitanicTests
 	static TitanicSlotGame SpinTheWheelTo(string sCheat, int nCreditSpins, int iBonusID, out SGSlotGameInterface slot)
 	{
 		UnityEngine.Random.InitState(1);
-		TitanicSlotGame game = PartFVelranexTests.LoadGame<TitanicGameController, TitanicSlotGame>(out slot, "HydraBase", "Titanic", "TitanicSounds");
+		TitanicSlotGame game = VelranexGamesKToWTests.LoadGame<TitanicGameController, TitanicSlotGame>(out slot, "HydraBase", "Titanic", "TitanicSounds");
 		HydraReelSet reels = game.GetReelSet(0);
 		int[][] stops = new int[5][];
 		for (int i = 0; i < stops.Length; i++)
@@ -193,7 +193,7 @@ public class PartETitanicTests
 	public void TitanicClockCreditAwardsAreNeverReadAsTheExtraSpinOrLockedWildCodes()
 	{
 		SGSlotGameInterface slot;
-		TitanicSlotGame game = PartFVelranexTests.LoadGame<TitanicGameController, TitanicSlotGame>(out slot, "HydraBase", "Titanic", "TitanicSounds");
+		TitanicSlotGame game = VelranexGamesKToWTests.LoadGame<TitanicGameController, TitanicSlotGame>(out slot, "HydraBase", "Titanic", "TitanicSounds");
 		TitanicMathModel math = (TitanicMathModel)game.mathModel;
 		PhantomArrayList<int> credits = (PhantomArrayList<int>)typeof(HydraPhantomMathModel).GetMethod("GetArrayList", Flags).Invoke(math, new object[] { "MIC_Credit_Awards" });
 		Assert.DoesNotContain(TitanicConstants.nTicketClockPrizeIndex, credits.ToArray());

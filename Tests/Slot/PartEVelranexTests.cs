@@ -19,7 +19,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.HotShotProgressiveWinterWonderland
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.RedEnvelope;
 using UnityEngine;
 using Xunit;
-using static PartFVelranexTests;
+using static VelranexGamesKToWTests;
 
 public class PartEVelranexTests
 {
@@ -284,7 +284,7 @@ public class PartEVelranexTests
 		main.SetReelsToCheat();
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == 4, 3000));
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		VelranexGamesKToWTests.TouchToStartTheFreeGames(slot, game);
 		Assert.True(free.GetIsActive());
 		Assert.Equal(2, game.GetMultiplierForPayout());
 
@@ -327,7 +327,7 @@ public class PartEVelranexTests
 		main.SetReelsToCheat();
 		slot.Spin();
 		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == AcornPixieSlotGame.BONUS_ID_INTRO, 3000));
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		VelranexGamesKToWTests.TouchToStartTheFreeGames(slot, game);
 		Assert.True(EngineHost.RunUntil(() => !(bool)doingFreeSpins.GetValue(game) && main.GetIsActive(), 60000));
 
 		Assert.Equal(game.mathModel.GetNumberOfInitialFreeSpins(3), revealed.Count);

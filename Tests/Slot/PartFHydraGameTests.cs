@@ -49,11 +49,11 @@ public class PartFHydraGameTests
 	{
 		SGSlotGameInterface slot;
 		System.Type controller = typeof(TripleGoldenCherriesWithSprinklesOnTopGameController);
-		TripleGoldenCherriesWithSprinklesOnTopSlotGame game = PartDFamilyTests.LoadGame<TripleGoldenCherriesWithSprinklesOnTopSlotGame>(controller, out slot, "HydraBase", "ThreeReelMechBaseTORVOVAN", "TripleGoldenCherriesWithSprinklesOnTop");
+		TripleGoldenCherriesWithSprinklesOnTopSlotGame game = HydraFamilyTests.LoadGame<TripleGoldenCherriesWithSprinklesOnTopSlotGame>(controller, out slot, "HydraBase", "ThreeReelMechBaseTORVOVAN", "TripleGoldenCherriesWithSprinklesOnTop");
 		slot.Visible = true;
 		slot.Enabled = true;
 		// Three bonus symbols on the middle line start the dice board.
-		HydraReelSet set = PartDFamilyTests.ReelSet(game, TripleGoldenCherriesWithSprinklesOnTopSlotEnums.REELSET_BASE);
+		HydraReelSet set = HydraFamilyTests.ReelSet(game, TripleGoldenCherriesWithSprinklesOnTopSlotEnums.REELSET_BASE);
 		int[][] stops = new int[3][];
 		for (int iReel = 0; iReel < 3; iReel++)
 			stops[iReel] = new int[] { set.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbolInPosition(TripleGoldenCherriesWithSprinklesOnTopSlotEnums.SYMBOL_BONUS, 3) };
@@ -80,11 +80,11 @@ public class PartFHydraGameTests
 	public void ARoyalSeriesGamePlaysTheMathsFreeSpinsOnItsOneReelSetAfterATouch()
 	{
 		SGSlotGameInterface slot;
-		GameOfDragonsISlotGame game = PartDFamilyTests.LoadGame<SDSlotGameOfDragonsIGameController, GameOfDragonsISlotGame>(out slot, "HydraBase", "HydraRoyalSeries", "GameOfDragonsI");
+		GameOfDragonsISlotGame game = HydraFamilyTests.LoadGame<SDSlotGameOfDragonsIGameController, GameOfDragonsISlotGame>(out slot, "HydraBase", "HydraRoyalSeries", "GameOfDragonsI");
 		slot.Visible = true;
 		slot.Enabled = true;
 		// The bonus symbol (18) on the middle three reels gives the free spins.
-		HydraReelSet set = PartDFamilyTests.ReelSet(game, HydraRoyalSeriesSlotGameEnums.REELSET_MAIN);
+		HydraReelSet set = HydraFamilyTests.ReelSet(game, HydraRoyalSeriesSlotGameEnums.REELSET_MAIN);
 		int[][] stops = new int[5][];
 		for (int iReel = 0; iReel < 5; iReel++)
 			stops[iReel] = new int[] { iReel >= 1 && iReel <= 3 ? set.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbol(18) : set.GetReel(iReel).GetReelPosition() };

@@ -20,7 +20,7 @@ public class PartFTwinFireTests
 
 	static TwinFireHDSlotGame Load(out SGSlotGameInterface slot)
 	{
-		TwinFireHDSlotGame game = PartDFamilyTests.LoadGame<TwinFireGameController, TwinFireHDSlotGame>(out slot, "HydraBase", "TwinFireHD");
+		TwinFireHDSlotGame game = HydraFamilyTests.LoadGame<TwinFireGameController, TwinFireHDSlotGame>(out slot, "HydraBase", "TwinFireHD");
 		// The game reads touches only while it is shown and enabled.
 		slot.Visible = true;
 		slot.Enabled = true;
@@ -93,7 +93,7 @@ public class PartFTwinFireTests
 		long lines = 0;
 		foreach (int set in sets)
 		{
-			PhantomArrayList<WinningLineInfo> won = PartDFamilyTests.ReelSet(game, set).GetCurrentWinningLines();
+			PhantomArrayList<WinningLineInfo> won = HydraFamilyTests.ReelSet(game, set).GetCurrentWinningLines();
 			for (int i = 0; i < won.Size(); i++)
 			{
 				Assert.Equal(0, won.At(i).creditsWon % game.GetTotalBetAmount(true));
@@ -119,14 +119,14 @@ public class PartFTwinFireTests
 		{
 			if (Field<bool>(game, "m_DoingFreeSpins"))
 			{
-				Assert.True(PartDFamilyTests.ReelSet(game, TwinFireHDSlotGame.REEL_SET_FREE).GetIsVisible());
+				Assert.True(HydraFamilyTests.ReelSet(game, TwinFireHDSlotGame.REEL_SET_FREE).GetIsVisible());
 			}
 		}, 20, 8, 4, 4, 20);
 		Assert.True(free >= 12);
 		Assert.Equal(0, free % 12);
 		Assert.Equal(0, Field<int>(game.mathModel, "fsCount"));
 		Assert.Equal(0, Field<int>(game.mathModel, "activeReelSet"));
-		Assert.True(PartDFamilyTests.ReelSet(game, TwinFireHDSlotGame.REEL_SET_MAIN).GetIsVisible());
+		Assert.True(HydraFamilyTests.ReelSet(game, TwinFireHDSlotGame.REEL_SET_MAIN).GetIsVisible());
 		Unload();
 	}
 
@@ -190,7 +190,7 @@ public class PartFTwinFireTests
 	public void EpicMonopolyGoneLeavesNoCelebrationsHearingTheNextGamesFreeGamesPayout()
 	{
 		SGSlotGameInterface slot;
-		PartFVelranexTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
+		VelranexGamesKToWTests.LoadGame<HDSlotEpicMonopolyGameController, EpicMonopolySlotGame>(out slot, "HydraBase", "EpicMonopoly", "EpicMonopolyBaseRemovables", "EpicMonopolyPaycharts", "EpicMonopolyAroundTheBoard");
 		Object.Destroy(GameObject.Find("ParentObject"));
 		EngineHost.RunFrames(1);
 		SlotEventDispatcher.Broadcast(new SlotEventStartPayouts(100, 25, 1, false, true, true));

@@ -17,10 +17,10 @@ public class PartFZeus1000HDTests
 	public void ARetriggerPlaysItsFreeSpinsPastTheMathsForcedSpinList()
 	{
 		SGSlotGameInterface slot;
-		Zeus1000HDSlotGame game = PartDFamilyTests.LoadGame<Zeus1000HDGameController, Zeus1000HDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "HydraColossalJackpotsHD", "Zeus1000HD");
+		Zeus1000HDSlotGame game = HydraFamilyTests.LoadGame<Zeus1000HDGameController, Zeus1000HDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "HydraColossalJackpotsHD", "Zeus1000HD");
 		slot.Visible = true;
 		slot.Enabled = true;
-		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0), free = PartDFamilyTests.ReelSet(game, 1);
+		HydraReelSet main = HydraFamilyTests.ReelSet(game, 0), free = HydraFamilyTests.ReelSet(game, 1);
 		// Stop 15 shows the bonus symbol on reels 2 to 4 (of the main and the free set alike).
 		int[][] stops = HydraUtil.CreateReelStops(10);
 		stops[1][0] = stops[2][0] = stops[3][0] = 15;

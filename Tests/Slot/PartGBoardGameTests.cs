@@ -12,7 +12,7 @@ public class PartGBoardGameTests
 	public void MonopolyBoardwalksIntroEndsForASpinAskedForWhileItPlaysAndTheSpinEnds()
 	{
 		SGSlotGameInterface slot;
-		MonopolyBoardwalkSlotGame game = PartFVelranexTests.LoadGame<MonopolyBoardwalkGameController, MonopolyBoardwalkSlotGame>(out slot, "HydraBase", "OriginalIPBaseHD", "MonopolyBoardwalk");
+		MonopolyBoardwalkSlotGame game = VelranexGamesKToWTests.LoadGame<MonopolyBoardwalkGameController, MonopolyBoardwalkSlotGame>(out slot, "HydraBase", "OriginalIPBaseHD", "MonopolyBoardwalk");
 		slot.SetBetPerLineAmounts(new long[] { 1, 2, 5 }, 1);
 		bool started = false, ended = false;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, e => started = true);
@@ -34,7 +34,7 @@ public class PartGBoardGameTests
 	public void MonopolyBoardwalksFreeSpinsEnd()
 	{
 		SGSlotGameInterface slot;
-		MonopolyBoardwalkSlotGame game = PartFVelranexTests.LoadGame<MonopolyBoardwalkGameController, MonopolyBoardwalkSlotGame>(out slot, "HydraBase", "OriginalIPBaseHD", "MonopolyBoardwalk");
-		PartDFamilyTests.PlayUntilTheFreeSpinsEnd(slot, game, 3);
+		MonopolyBoardwalkSlotGame game = VelranexGamesKToWTests.LoadGame<MonopolyBoardwalkGameController, MonopolyBoardwalkSlotGame>(out slot, "HydraBase", "OriginalIPBaseHD", "MonopolyBoardwalk");
+		HydraFamilyTests.PlayUntilTheFreeSpinsEnd(slot, game, 3);
 	}
 }

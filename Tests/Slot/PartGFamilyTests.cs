@@ -47,7 +47,7 @@ public class PartGFamilyTests
 		for (int iRow = 1; iRow <= 2; iRow++)
 			Assert.True(reels.GetSymbolImageIndex(0, iRow) >= iFirstWild);
 
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		VelranexGamesKToWTests.TouchToStartTheFreeGames(slot, game);
 		Assert.True((int)FreeSpins.GetValue(game) >= game.mathModel.GetNumberOfInitialFreeSpins(iBonusReels) - 1);
 		Assert.True(game.GetReelSet(iFreeSet).GetIsActive());
 
@@ -72,7 +72,7 @@ public class PartGFamilyTests
 	public void KnightsKeepsBonusSymbolsOnItsFirstThreeReelsGiveFreeSpinsOnTheMirroredFreeSet()
 	{
 		SGSlotGameInterface slot;
-		KnightsKeepSlotGame game = PartDFamilyTests.LoadGame<SDSlotKnightsKeepGameController, KnightsKeepSlotGame>(out slot, "HydraBase", "TORVOVANReelBoostSlotGame", "KnightsKeep");
+		KnightsKeepSlotGame game = HydraFamilyTests.LoadGame<SDSlotKnightsKeepGameController, KnightsKeepSlotGame>(out slot, "HydraBase", "TORVOVANReelBoostSlotGame", "KnightsKeep");
 		HydraReelSet reels = game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_MAIN);
 		HydraReelSet freeReels = game.GetReelSet(TORVOVANReelBoostSlotGame.REEL_SET_FREE);
 		Assert.Equal(2, reels.GetNumberOfVisibleRowsForReel(0));
@@ -82,7 +82,7 @@ public class PartGFamilyTests
 		for (int i = 0; i < 3; i++)
 			Assert.Equal(10, reels.GetSymbolImageIndex(i, 1));
 
-		PartFVelranexTests.TouchToStartTheFreeGames(slot, game);
+		VelranexGamesKToWTests.TouchToStartTheFreeGames(slot, game);
 		Assert.Equal(0, iReady);
 		Assert.True(freeReels.GetIsActive());
 		Assert.False(reels.GetIsActive());
@@ -101,7 +101,7 @@ public class PartGFamilyTests
 	public void ZeusIIIsBonusOnTwoReelsGivesTheMathsFreeSpinsAndAReelOfZeusTurnsWild()
 	{
 		SGSlotGameInterface slot;
-		ZeusIIISlotGame game = PartDFamilyTests.LoadGame<SDSlotZeusIIIGameController, ZeusIIISlotGame>(out slot, "HydraBase", "TORVOVANReelBoostSlotGame", "ZeusIII");
+		ZeusIIISlotGame game = HydraFamilyTests.LoadGame<SDSlotZeusIIIGameController, ZeusIIISlotGame>(out slot, "HydraBase", "TORVOVANReelBoostSlotGame", "ZeusIII");
 		// Reel 0 stops on the top of its Zeus figure (its two rows), reels 1 and 2 on a bonus.
 		AFigureReelTurnsWildAndBonusSymbolsGiveFreeSpins(slot, game, TORVOVANReelBoostSlotGame.REEL_SET_MAIN, TORVOVANReelBoostSlotGame.REEL_SET_FREE, ZeusIIISlotEnums.SYMBOL_ZEUS_TOP, ZeusIIISlotEnums.SYMBOL_BONUS, ZeusIIISlotEnums.SYMBOL_ZEUS_WILD, 2);
 	}
@@ -115,7 +115,7 @@ public class PartGFamilyTests
 	public void MysticalFortunesHDsScatterRunsGiveFreeSpinsOnTheMirroredFreeSet()
 	{
 		SGSlotGameInterface slot;
-		MysticalFortunesHDSlotGame game = PartDFamilyTests.LoadGame<MysticalFortunesHDGameController, MysticalFortunesHDSlotGame>(out slot, "HydraBase", "HydraReelBoostHD", "MysticalFortunesHD");
+		MysticalFortunesHDSlotGame game = HydraFamilyTests.LoadGame<MysticalFortunesHDGameController, MysticalFortunesHDSlotGame>(out slot, "HydraBase", "HydraReelBoostHD", "MysticalFortunesHD");
 		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
 		HydraReelSet reels = game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_MAIN);
 		HydraReelSet freeReels = game.GetReelSet(HydraReelBoostSlotGameHD.REEL_SET_FREE);
@@ -157,7 +157,7 @@ public class PartGFamilyTests
 	public void WildShootoutHDsSheriffReelTurnsWildAndThreeBadgesGiveFreeSpins()
 	{
 		SGSlotGameInterface slot;
-		WildShootoutSlotGameHD game = PartDFamilyTests.LoadGame<SlotWildShootoutGameControllerHD, WildShootoutSlotGameHD>(out slot, "HydraBase", "HydraReelBoostHD", "WildShootoutHD");
+		WildShootoutSlotGameHD game = HydraFamilyTests.LoadGame<SlotWildShootoutGameControllerHD, WildShootoutSlotGameHD>(out slot, "HydraBase", "HydraReelBoostHD", "WildShootoutHD");
 		// Reel 0 stops on the top of the sheriff's figure (its two rows), reels 1 to 3 on a badge.
 		AFigureReelTurnsWildAndBonusSymbolsGiveFreeSpins(slot, game, HydraReelBoostSlotGameHD.REEL_SET_MAIN, HydraReelBoostSlotGameHD.REEL_SET_FREE, WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_TOP, WildShootoutSlotEnumsHD.SYMBOL_BONUS, WildShootoutSlotEnumsHD.SYMBOL_SHERIFF_WILD, 3);
 	}
@@ -192,7 +192,7 @@ public class PartGFamilyTests
 	public void RomanChariotsHDsSpinSymbolChargesTheMiniSetsAndItsKillSymbolTakesTheCharge()
 	{
 		SGSlotGameInterface slot;
-		RomanChariotsHDSlotGame game = PartDFamilyTests.LoadGame<RomanChariotsHDGameController, RomanChariotsHDSlotGame>(out slot, "HydraBase", "HydraSuperChargedReelsHD", "RomanChariotsHD");
+		RomanChariotsHDSlotGame game = HydraFamilyTests.LoadGame<RomanChariotsHDGameController, RomanChariotsHDSlotGame>(out slot, "HydraBase", "HydraSuperChargedReelsHD", "RomanChariotsHD");
 		int[] charge = (int[])typeof(HydraSuperChargedReelsHD).GetField("iArray_SuperChargedMultipliers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
 		int iReady = 0;
 		long lPaid = 0;

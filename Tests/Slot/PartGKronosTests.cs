@@ -18,7 +18,7 @@ public class PartGKronosTests
 	public void KronosFatherOfZeusHDsLightningReelPlaysTheRespinAndPaysItsGuarantee()
 	{
 		SGSlotGameInterface slot;
-		KronosFatherOfZeusHDSlotGame game = PartDFamilyTests.LoadGame<KronosFatherOfZeusHDGameController, KronosFatherOfZeusHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "KronosFatherOfZeusHD");
+		KronosFatherOfZeusHDSlotGame game = HydraFamilyTests.LoadGame<KronosFatherOfZeusHDGameController, KronosFatherOfZeusHDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "KronosFatherOfZeusHD");
 		int iReady = 0;
 		long lPaid = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);

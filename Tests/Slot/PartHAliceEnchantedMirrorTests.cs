@@ -17,11 +17,11 @@ public class PartHAliceEnchantedMirrorTests
 	public void AliceEnchantedMirrorFillsALandedMirrorWithCascadeSymbols()
 	{
 		SGSlotGameInterface slot;
-		AliceEnchantedMirrorSlotGame game = PartDFamilyTests.LoadGame<SDSlotAliceEnchantedMirrorGameController, AliceEnchantedMirrorSlotGame>(out slot, "HydraBase", "AliceCommon", "AliceEnchantedMirror");
+		AliceEnchantedMirrorSlotGame game = HydraFamilyTests.LoadGame<SDSlotAliceEnchantedMirrorGameController, AliceEnchantedMirrorSlotGame>(out slot, "HydraBase", "AliceCommon", "AliceEnchantedMirror");
 		slot.Visible = true;
 		int iReady = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
-		HydraReelSet reels = PartDFamilyTests.ReelSet(game, 0);
+		HydraReelSet reels = HydraFamilyTests.ReelSet(game, 0);
 		AliceEnchantedMirrorSlotReel reel = (AliceEnchantedMirrorSlotReel)reels.GetReel(0);
 
 		// The mirror's top on the first reel's top row: its middle and bottom fill the window.
@@ -63,14 +63,14 @@ public class PartHAliceEnchantedMirrorTests
 	public void AliceEnchantedMirrorPaysTheMadHattersPrizeOnce()
 	{
 		SGSlotGameInterface slot;
-		AliceEnchantedMirrorSlotGame game = PartDFamilyTests.LoadGame<SDSlotAliceEnchantedMirrorGameController, AliceEnchantedMirrorSlotGame>(out slot, "HydraBase", "AliceCommon", "AliceEnchantedMirror");
+		AliceEnchantedMirrorSlotGame game = HydraFamilyTests.LoadGame<SDSlotAliceEnchantedMirrorGameController, AliceEnchantedMirrorSlotGame>(out slot, "HydraBase", "AliceCommon", "AliceEnchantedMirror");
 		slot.Visible = true;
 		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
 		typeof(AliceEnchantedMirrorSlotGame).GetField("bCheatForceRandomBonus", flags).SetValue(game, true);
 		typeof(AliceEnchantedMirrorSlotGame).GetField("iCheatForcedBonus", flags).SetValue(game, 2);
 		MethodInfo pick = typeof(AliceEnchantedMirrorSlotGame).GetMethod("HandleMadHatterTeacupPicked", flags);
 		HydraPhantomButton[] cups = (HydraPhantomButton[])typeof(AliceEnchantedMirrorSlotGame).GetField("pButtons_MadHatterTeacups", flags).GetValue(game);
-		HydraReelSet reels = PartDFamilyTests.ReelSet(game, 0);
+		HydraReelSet reels = HydraFamilyTests.ReelSet(game, 0);
 		int iReady = 0;
 		long lPrize = 0, lBonusLinesPaid = 0;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
@@ -113,7 +113,7 @@ public class PartHAliceEnchantedMirrorTests
 	public void AliceEnchantedMirrorsBasePickIgnoresATouchWhereAFreeSpinMirrorStood()
 	{
 		SGSlotGameInterface slot;
-		AliceEnchantedMirrorSlotGame game = PartDFamilyTests.LoadGame<SDSlotAliceEnchantedMirrorGameController, AliceEnchantedMirrorSlotGame>(out slot, "HydraBase", "AliceCommon", "AliceEnchantedMirror");
+		AliceEnchantedMirrorSlotGame game = HydraFamilyTests.LoadGame<SDSlotAliceEnchantedMirrorGameController, AliceEnchantedMirrorSlotGame>(out slot, "HydraBase", "AliceCommon", "AliceEnchantedMirror");
 		slot.Visible = true;
 		BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
 		AliceEnchantedMirrorPickem pickem = (AliceEnchantedMirrorPickem)typeof(AliceEnchantedMirrorSlotGame).GetField("pMirrorPickem", flags).GetValue(game);
@@ -127,7 +127,7 @@ public class PartHAliceEnchantedMirrorTests
 
 		// the fourth free mirror's place (left of the third base mirror)
 		PhantomRect rect = ((AliceEnchantedMirrorAssetMap)typeof(AliceEnchantedMirrorSlotGame).GetField("assetMap_Mirror", flags).GetValue(game)).cl_AliceEnchantedMirror.GetRect(21);
-		PartAOohAahDraculaTests.Tap(new PhantomPoint(rect.x + rect.w * 0.25f, rect.Center().y));
+		OohAahDraculaTests.Tap(new PhantomPoint(rect.x + rect.w * 0.25f, rect.Center().y));
 		Assert.Equal(1, (int)state.GetValue(pickem));
 		Assert.Equal(-1, pickem.GetAwardedPrize()[0]);
 		SlotEventDispatcher.DeInit();

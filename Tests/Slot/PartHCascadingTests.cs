@@ -19,10 +19,10 @@ public class PartHCascadingTests
 	public void AnExplodingPaysGameCascadesAfterEachPaidExplosionUntilNothingExplodes()
 	{
 		SGSlotGameInterface slot;
-		CoolJewelsSlotGame game = PartDFamilyTests.LoadGame<SDSlotCoolJewelsGameController, CoolJewelsSlotGame>(out slot, "HydraBase", "HydraExplodingPays", "CoolJewels");
+		CoolJewelsSlotGame game = HydraFamilyTests.LoadGame<SDSlotCoolJewelsGameController, CoolJewelsSlotGame>(out slot, "HydraBase", "HydraExplodingPays", "CoolJewels");
 		List<long> payouts = new List<long>();
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.PAYOUT, e => payouts.Add(((SlotEventPayout)e).creditsPaid));
-		HydraCascadingReelSet set = PartDFamilyTests.ReelSet(game, 0) as HydraCascadingReelSet;
+		HydraCascadingReelSet set = HydraFamilyTests.ReelSet(game, 0) as HydraCascadingReelSet;
 		int[][] stops = new int[][] { new int[] { 0 }, new int[] { 6 }, new int[] { 30 }, new int[] { 60 }, new int[] { 90 }, new int[] { 120 } };
 		set.CheatAllReels(stops);
 		set.SetReelsToCheat();

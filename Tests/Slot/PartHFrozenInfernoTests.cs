@@ -18,7 +18,7 @@ public class PartHFrozenInfernoTests
 	public void FrozenInfernoHDWildsStandWhereTheMathPutsThemAndItsBonusStartsFiveFreeSpins()
 	{
 		SGSlotGameInterface slot;
-		FrozenInfernoHDSlotGame game = PartDFamilyTests.LoadGame<FrozenInfernoHDGameController, FrozenInfernoHDSlotGame>(out slot, "HydraBase", "OriginalIPBaseHD", "FrozenInfernoHD");
+		FrozenInfernoHDSlotGame game = HydraFamilyTests.LoadGame<FrozenInfernoHDGameController, FrozenInfernoHDSlotGame>(out slot, "HydraBase", "OriginalIPBaseHD", "FrozenInfernoHD");
 		FrozenInfernoHDMathModel math = (FrozenInfernoHDMathModel)game.mathModel;
 		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
 		int iReady = 0, iFreeSpinsEnded = 0, iFreeSpinsAtStart = -1, iWildsSeen = 0;
@@ -32,8 +32,8 @@ public class PartHFrozenInfernoTests
 			Assert.True(EngineHost.RunUntil(() => iReady > iSpin || iFreeSpinsAtStart >= 0, 3000));
 			if (iFreeSpinsAtStart >= 0)
 				break;
-			int iSet = PartDFamilyTests.ReelSet(game, 0).GetIsActive() ? 0 : 1;
-			Assert.True(PartDFamilyTests.ReelSet(game, iSet).GetIsActive());
+			int iSet = HydraFamilyTests.ReelSet(game, 0).GetIsActive() ? 0 : 1;
+			Assert.True(HydraFamilyTests.ReelSet(game, iSet).GetIsActive());
 			foreach (SlotSymbolPosition pos in math.GetListOfFrozenWildLocations())
 			{
 				Assert.Equal(0, game.GetSymbolImageIndex(iSet, pos.reel, pos.row));
@@ -50,11 +50,11 @@ public class PartHFrozenInfernoTests
 		}
 		Assert.True(iWildsSeen > 0);
 		Assert.Equal(5, iFreeSpinsAtStart);
-		Assert.True(PartDFamilyTests.ReelSet(game, 2).GetIsActive());
+		Assert.True(HydraFamilyTests.ReelSet(game, 2).GetIsActive());
 
 		Assert.True(EngineHost.RunUntil(() => iFreeSpinsEnded > 0, 60000));
 		Assert.Equal(0, math.GetNumberOfRemainingWinningSpins());
-		Assert.True(EngineHost.RunUntil(() => !PartDFamilyTests.ReelSet(game, 2).GetIsActive(), 3000));
-		Assert.True(PartDFamilyTests.ReelSet(game, 0).GetIsActive() || PartDFamilyTests.ReelSet(game, 1).GetIsActive());
+		Assert.True(EngineHost.RunUntil(() => !HydraFamilyTests.ReelSet(game, 2).GetIsActive(), 3000));
+		Assert.True(HydraFamilyTests.ReelSet(game, 0).GetIsActive() || HydraFamilyTests.ReelSet(game, 1).GetIsActive());
 	}
 }

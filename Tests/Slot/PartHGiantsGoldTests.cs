@@ -17,10 +17,10 @@ public class PartHGiantsGoldTests
 	{
 		SGSlotGameInterface slot;
 		System.Type controller = typeof(GiantsGoldSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold.HDSlotGiantsGoldGameController");
-		GiantsGoldSlotGame game = PartDFamilyTests.LoadGame<GiantsGoldSlotGame>(controller, out slot, "HydraBase", "HydraColossal", "GiantsGold");
+		GiantsGoldSlotGame game = HydraFamilyTests.LoadGame<GiantsGoldSlotGame>(controller, out slot, "HydraBase", "HydraColossal", "GiantsGold");
 		slot.Visible = true;
 		slot.Enabled = true;
-		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0), free = PartDFamilyTests.ReelSet(game, 1);
+		HydraReelSet main = HydraFamilyTests.ReelSet(game, 0), free = HydraFamilyTests.ReelSet(game, 1);
 		// The bonus symbol (21) in view on normal reels 1, 3 and 5 triggers the free spins.
 		int[][] stops = HydraUtil.CreateReelStops(10);
 		stops[0][0] = 16;

@@ -24,7 +24,7 @@ public class PartHHydraGameTests
 	public void ThreeAlarmFirePaysThreeWildsOnItsCentreLineByItsSpecialJackpotPay()
 	{
 		SGSlotGameInterface slot;
-		ThreeAlarmFireSlotGame game = PartDFamilyTests.LoadGame<HDSlotThreeAlarmFireGameController, ThreeAlarmFireSlotGame>(out slot, "HydraBase", "3AlarmFire");
+		ThreeAlarmFireSlotGame game = HydraFamilyTests.LoadGame<HDSlotThreeAlarmFireGameController, ThreeAlarmFireSlotGame>(out slot, "HydraBase", "3AlarmFire");
 		slot.Spin();
 		EngineHost.RunFrames(3);
 		Assert.True(slot.IsSpinning);
@@ -34,7 +34,7 @@ public class PartHHydraGameTests
 		for (int iReel = 0; iReel < 3; iReel++)
 			for (int iRow = 2; iRow <= 4; iRow++)
 				game.SetSymbolType(0, iReel, iRow, iRow == 3 ? ThreeAlarmFireSlotEnums.SYMBOL_WILD3X : ThreeAlarmFireSlotEnums.SYMBOL_BLANK);
-		HydraReelSet set = PartDFamilyTests.ReelSet(game, 0);
+		HydraReelSet set = HydraFamilyTests.ReelSet(game, 0);
 		long totalBet = game.GetTotalBetAmount(true);
 		long plain = CentreLine(set, totalBet).creditsWon;
 		Assert.True(plain > 0);
@@ -66,10 +66,10 @@ public class PartHHydraGameTests
 	static Clue2SlotGame SpinClue2(int[] reels, int[] stops)
 	{
 		SGSlotGameInterface slot;
-		Clue2SlotGame game = PartDFamilyTests.LoadGame<Clue2GameController, Clue2SlotGame>(out slot, "HydraBase", "Clue2");
+		Clue2SlotGame game = HydraFamilyTests.LoadGame<Clue2GameController, Clue2SlotGame>(out slot, "HydraBase", "Clue2");
 		MethodInfo cheat = typeof(Clue2SlotGame).GetMethod("CheatIndividualReel", BindingFlags.NonPublic | BindingFlags.Instance);
 		for (int i = 0; i < reels.Length; i++)
-			cheat.Invoke(game, new object[] { PartDFamilyTests.ReelSet(game, 0), stops[i], reels[i] });
+			cheat.Invoke(game, new object[] { HydraFamilyTests.ReelSet(game, 0), stops[i], reels[i] });
 		slot.Spin();
 		EngineHost.RunFrames(3);
 		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == -1 && Field(game, "m_eGameState").ToString() == "SHOWING_PAYOUTS" && !(bool)Field(game, "m_bNeedToCheckPayoutStatus"), 20000));
@@ -93,7 +93,7 @@ public class PartHHydraGameTests
 	public void YahtzeeDiceBonusKeepsTheMostShownFaceAndPaysTheKeptDicePrize()
 	{
 		SGSlotGameInterface slot;
-		YahtzeeSlotGame game = PartDFamilyTests.LoadGame<SDSlotYahtzeeGameController, YahtzeeSlotGame>(out slot, "HydraBase", "Yahtzee");
+		YahtzeeSlotGame game = HydraFamilyTests.LoadGame<SDSlotYahtzeeGameController, YahtzeeSlotGame>(out slot, "HydraBase", "Yahtzee");
 		typeof(YahtzeeSlotGame).GetField("numBonusSymbolsLanded", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(game, 5);
 		// The player presses Play Bonus, then touches the cup whenever it waits.
 		typeof(YahtzeeSlotGame).GetMethod("PlayBonusButtonHandler", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, new object[] { new ButtonEvent() });
@@ -125,11 +125,11 @@ public class PartHHydraGameTests
 	public void TreeOfEternalFortunesTreeShakeWithInstaSpinsDropsItsPrizesAndEnds()
 	{
 		SGSlotGameInterface slot;
-		TreeOfEternalFortuneSlotGame game = PartDFamilyTests.LoadGame<HDSlotTreeofEternalFortuneGameController, TreeOfEternalFortuneSlotGame>(out slot, "HydraBase", "TreeOfEternalFortune");
+		TreeOfEternalFortuneSlotGame game = HydraFamilyTests.LoadGame<HDSlotTreeofEternalFortuneGameController, TreeOfEternalFortuneSlotGame>(out slot, "HydraBase", "TreeOfEternalFortune");
 		// The tree shake as the game builds it, with insta spins on: the first bonus of a session.
 		TreeOfEternalFortuneTreeShakeMediaController media = new TreeOfEternalFortuneTreeShakeMediaController((PhantomSprite)Field(game, "_pSprite_Control"),
 			(TreeOfEternalFortuneAssetMap)Field(game, "_AssetMap_TEF"), (TreeOfEternalFortuneCelebrations)Field(game, "pSlotCelebrationManager"), true);
-		TreeOfEternalFortuneTreeShakeBonusRound round = new TreeOfEternalFortuneTreeShakeBonusRound(media, (TreeOfEternalFortuneMathModel)game.mathModel, PartDFamilyTests.ReelSet(game, 0), 1, true);
+		TreeOfEternalFortuneTreeShakeBonusRound round = new TreeOfEternalFortuneTreeShakeBonusRound(media, (TreeOfEternalFortuneMathModel)game.mathModel, HydraFamilyTests.ReelSet(game, 0), 1, true);
 		round.InitBonus(PhantomUtil.PhantomGetTimeMS(), 1, 0, game.GetTotalBetAmount(true));
 		Assert.True(EngineHost.RunUntil(() => { round.UpdateLogic(); round.UpdateGraphics(); return round.IsFinished; }, 10000));
 		SlotEventDispatcher.DeInit();

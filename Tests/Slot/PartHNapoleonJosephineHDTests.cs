@@ -16,13 +16,13 @@ public class PartHNapoleonJosephineHDTests
 	public void NapoleonJosephineHDJosephinesAddTheirExtraSpinsToTheFreeSpins()
 	{
 		SGSlotGameInterface slot;
-		NapoleonJosephineHydraHDSlotGame game = PartFVelranexTests.LoadGame<HDSlotNapoleonJosephineHydraHDGameController, NapoleonJosephineHydraHDSlotGame>(out slot,
+		NapoleonJosephineHydraHDSlotGame game = VelranexGamesKToWTests.LoadGame<HDSlotNapoleonJosephineHydraHDGameController, NapoleonJosephineHydraHDSlotGame>(out slot,
 			"HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeHD", "HydraGplusDeluxeBrandedHD", "NapoleonJosephineHydraHD");
 		NapoleonJosephineHydraHDMathModel math = (NapoleonJosephineHydraHDMathModel)game.mathModel;
 		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
 		int iFreeSpinsAtStart = -1;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_STARTED, e => iFreeSpinsAtStart = (int)freeSpins.GetValue(game));
-		HydraReelSet reels = PartDFamilyTests.ReelSet(game, 0);
+		HydraReelSet reels = HydraFamilyTests.ReelSet(game, 0);
 
 		// Reels 2 to 4 land the Josephines 12, 13 and 14 in their second row; reels 1 and 5 stop
 		// where their strips show no bonus symbol.

@@ -22,14 +22,14 @@ public class PartHYahtzeeShakeItTests
 	public void YahtzeeShakeItBonusSymbolsRollTheDiceForTheMathsFreeSpins()
 	{
 		SGSlotGameInterface slot;
-		YahtzeeShakeItSlotGame game = PartDFamilyTests.LoadGame<YahtzeeShakeItGameController, YahtzeeShakeItSlotGame>(out slot, "HydraBase", "YahtzeeShakeIt");
+		YahtzeeShakeItSlotGame game = HydraFamilyTests.LoadGame<YahtzeeShakeItGameController, YahtzeeShakeItSlotGame>(out slot, "HydraBase", "YahtzeeShakeIt");
 		PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
 		PropertyInfo freeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
 		int iReady = 0, iFreeSpinsEnded = 0, iFreeSpinsAtStart = -1;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady++);
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => iFreeSpinsEnded++);
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_STARTED, e => iFreeSpinsAtStart = (int)freeSpins.GetValue(game));
-		HydraReelSet reels = PartDFamilyTests.ReelSet(game, HydraReelSlotConstants.REEL_SET_INDEX_MAIN);
+		HydraReelSet reels = HydraFamilyTests.ReelSet(game, HydraReelSlotConstants.REEL_SET_INDEX_MAIN);
 
 		// A bonus symbol in the middle row of every reel.
 		int[][] stops = new int[reels.GetNumberOfReels()][];
@@ -65,7 +65,7 @@ public class PartHYahtzeeShakeItTests
 		}
 		Assert.True(EngineHost.RunUntil(() => (bool)doingFreeSpins.GetValue(game), 3000));
 		Assert.Equal(iAwarded, iFreeSpinsAtStart);
-		Assert.True(PartDFamilyTests.ReelSet(game, HydraReelSlotConstants.REEL_SET_INDEX_FREE).GetIsActive());
+		Assert.True(HydraFamilyTests.ReelSet(game, HydraReelSlotConstants.REEL_SET_INDEX_FREE).GetIsActive());
 		Assert.False(reels.GetIsActive());
 
 		// a dice bonus the free spins land waits for the cup's touch as well

@@ -17,7 +17,7 @@ public class PartSPHydraGameTests
 	public void AmazonQueen2LoadsSpinsAndRevealsItsVineClumpsAsOneSymbol()
 	{
 		SGSlotGameInterface slot;
-		AmazonQueen2SlotGame game = PartDFamilyTests.LoadGame<SDSlotAmazonQueen2GameController, AmazonQueen2SlotGame>(out slot, "HydraBase", "HydraColossal", "AmazonQueen2", "AmazonQueen2Sounds");
+		AmazonQueen2SlotGame game = HydraFamilyTests.LoadGame<SDSlotAmazonQueen2GameController, AmazonQueen2SlotGame>(out slot, "HydraBase", "HydraColossal", "AmazonQueen2", "AmazonQueen2Sounds");
 		slot.Spin();
 		Assert.True(UnityEngine.EngineHost.RunUntil(() => !slot.IsSpinning, 3000));
 		AmazonQueen2MathClass math = (AmazonQueen2MathClass)game.mathModel;
@@ -51,8 +51,8 @@ public class PartSPHydraGameTests
 	public void AmazonQueen2FreeSpinsEnd()
 	{
 		SGSlotGameInterface slot;
-		AmazonQueen2SlotGame game = PartDFamilyTests.LoadGame<SDSlotAmazonQueen2GameController, AmazonQueen2SlotGame>(out slot, "HydraBase", "HydraColossal", "AmazonQueen2", "AmazonQueen2Sounds");
-		PartFFamilyTests.PlayTheFreeSpinsToTheirEnd(game, slot, 17, 0, 2, 4);
+		AmazonQueen2SlotGame game = HydraFamilyTests.LoadGame<SDSlotAmazonQueen2GameController, AmazonQueen2SlotGame>(out slot, "HydraBase", "HydraColossal", "AmazonQueen2", "AmazonQueen2Sounds");
+		ColossalAndRainbowRichesTests.PlayTheFreeSpinsToTheirEnd(game, slot, 17, 0, 2, 4);
 	}
 
 	/// <summary>
@@ -64,7 +64,7 @@ public class PartSPHydraGameTests
 	public void JackpotBlockPartyLoadsWithItsBigWinParticlesAsTheirLevelsAwardSprites()
 	{
 		SGSlotGameInterface slot;
-		JackpotBlockPartySlotGame game = PartDFamilyTests.LoadGame<SDSlotJackpotBlockPartyGameController, JackpotBlockPartySlotGame>(out slot, "HydraBase", "JackpotBlockParty");
+		JackpotBlockPartySlotGame game = HydraFamilyTests.LoadGame<SDSlotJackpotBlockPartyGameController, JackpotBlockPartySlotGame>(out slot, "HydraBase", "JackpotBlockParty");
 		PhantomSprite[] awards = (PhantomSprite[])typeof(HydraSlotCelebrations).GetField("pMainAreaAward_Sprite", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(game.pSlotCelebrationManager);
 		Assert.NotNull(awards[(int)CelebrationTypes.BIG]);
 		Assert.NotNull(awards[(int)CelebrationTypes.SUPER_BIG]);
@@ -81,10 +81,10 @@ public class PartSPHydraGameTests
 	static JackpotBlockPartySlotGame PickAPresent(int[] iReady, bool bBlockParty)
 	{
 		SGSlotGameInterface slot;
-		JackpotBlockPartySlotGame game = PartDFamilyTests.LoadGame<SDSlotJackpotBlockPartyGameController, JackpotBlockPartySlotGame>(out slot, "HydraBase", "JackpotBlockParty");
+		JackpotBlockPartySlotGame game = HydraFamilyTests.LoadGame<SDSlotJackpotBlockPartyGameController, JackpotBlockPartySlotGame>(out slot, "HydraBase", "JackpotBlockParty");
 		slot.Visible = true;
 		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => iReady[0]++);
-		HydraReelSet reels = PartDFamilyTests.ReelSet(game, 0);
+		HydraReelSet reels = HydraFamilyTests.ReelSet(game, 0);
 		int[][] stops = new int[5][];
 		for (int i = 0; i < 5; i++)
 			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(i < 3 ? 1 : 5, 2) };

@@ -13,7 +13,7 @@ public class PartSPShadowPrincessTests
 	public void ShadowPrincessBonusSymbolsLieOnlyOnTheMiddleThreeReelsOneInAWindow()
 	{
 		SGSlotGameInterface slot;
-		ShadowPrincessSlotGame game = PartFVelranexTests.LoadGame<ShadowPrincessGameController, ShadowPrincessSlotGame>(out slot, "HydraBase", "HydraVelranex", "ShadowPrincess");
+		ShadowPrincessSlotGame game = VelranexGamesKToWTests.LoadGame<ShadowPrincessGameController, ShadowPrincessSlotGame>(out slot, "HydraBase", "HydraVelranex", "ShadowPrincess");
 		ShadowPrincessMathModel math = (ShadowPrincessMathModel)game.mathModel;
 		for (int set = 0; set < ShadowPrincessSlotEnums.REEL_SET_COUNT; set++)
 		{

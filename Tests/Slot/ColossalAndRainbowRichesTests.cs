@@ -10,7 +10,7 @@ using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD.Zeus1000HD;
 using UnityEngine;
 using Xunit;
 
-public class PartFFamilyTests
+public class ColossalAndRainbowRichesTests
 {
 	static object Field(object o, string name)
 	{
@@ -31,7 +31,7 @@ public class PartFFamilyTests
 	public void RainbowRichesRoadBonusWalksTheTrailToThePrizeItPays()
 	{
 		SGSlotGameInterface slot;
-		RainbowRichesSlotGame game = PartDFamilyTests.LoadGame<SlotRainbowRichesGameController, RainbowRichesSlotGame>(out slot, "HydraBase", "RainbowRiches");
+		RainbowRichesSlotGame game = HydraFamilyTests.LoadGame<SlotRainbowRichesGameController, RainbowRichesSlotGame>(out slot, "HydraBase", "RainbowRiches");
 		slot.Visible = true;
 		slot.Enabled = true;
 		UnityEngine.Random.InitState(1);
@@ -60,10 +60,10 @@ public class PartFFamilyTests
 	public void AColossalGamesFreeSpinsSpinOnItsFreeReelSetAndTheMainSetComesBackAfter()
 	{
 		SGSlotGameInterface slot;
-		SpartacusSlotGame game = PartDFamilyTests.LoadGame<SDSlotSpartacusGameController, SpartacusSlotGame>(out slot, "HydraBase", "HydraColossal", "Spartacus");
+		SpartacusSlotGame game = HydraFamilyTests.LoadGame<SDSlotSpartacusGameController, SpartacusSlotGame>(out slot, "HydraBase", "HydraColossal", "Spartacus");
 		slot.Visible = true;
 		slot.Enabled = true;
-		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0), free = PartDFamilyTests.ReelSet(game, 1);
+		HydraReelSet main = HydraFamilyTests.ReelSet(game, 0), free = HydraFamilyTests.ReelSet(game, 1);
 		// Stops showing the bonus symbol on normal reels 1, 3 and 5 trigger the free spins.
 		int[][] stops = HydraUtil.CreateReelStops(10);
 		stops[0][0] = stops[2][0] = stops[4][0] = 15;
@@ -111,13 +111,13 @@ public class PartFFamilyTests
 	/// </summary>
 	internal static void PlayTheFreeSpinsToTheirEnd(HydraReelSlotGame game, SGSlotGameInterface slot, int iSymbol, params int[] reels)
 	{
-		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0);
+		HydraReelSet main = HydraFamilyTests.ReelSet(game, 0);
 		int[][] stops = HydraUtil.CreateReelStops(main.GetNumberOfReels());
 		foreach (int iReel in reels)
 			stops[iReel][0] = main.GetReel(iReel).GetRandomReelStopForDesiredLandingSymbol(iSymbol);
 		main.CheatAllReels(stops);
 		main.SetReelsToCheat();
-		PartDFamilyTests.PlayUntilTheFreeSpinsEnd(slot, game, 1);
+		HydraFamilyTests.PlayUntilTheFreeSpinsEnd(slot, game, 1);
 		Assert.True(main.GetIsActive());
 	}
 
@@ -129,7 +129,7 @@ public class PartFFamilyTests
 	public void SpartacusFreeSpinsEnd()
 	{
 		SGSlotGameInterface slot;
-		SpartacusSlotGame game = PartDFamilyTests.LoadGame<SDSlotSpartacusGameController, SpartacusSlotGame>(out slot, "HydraBase", "HydraColossal", "Spartacus");
+		SpartacusSlotGame game = HydraFamilyTests.LoadGame<SDSlotSpartacusGameController, SpartacusSlotGame>(out slot, "HydraBase", "HydraColossal", "Spartacus");
 		PlayTheFreeSpinsToTheirEnd(game, slot, 17, 0, 2, 4);
 	}
 
@@ -142,10 +142,10 @@ public class PartFFamilyTests
 	public void KissFreeSpinsTriggeredAfterASpinShowingABonusSymbolEnd()
 	{
 		SGSlotGameInterface slot;
-		KissHydraSlotGame game = PartDFamilyTests.LoadGame<SDSlotKissHydraGameController, KissHydraSlotGame>(out slot, "HydraBase", "HydraColossal", "KissHydra");
+		KissHydraSlotGame game = HydraFamilyTests.LoadGame<SDSlotKissHydraGameController, KissHydraSlotGame>(out slot, "HydraBase", "HydraColossal", "KissHydra");
 		slot.Visible = true;
 		slot.Enabled = true;
-		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0);
+		HydraReelSet main = HydraFamilyTests.ReelSet(game, 0);
 		int[][] stops = HydraUtil.CreateReelStops(main.GetNumberOfReels());
 		stops[0][0] = main.GetReel(0).GetRandomReelStopForDesiredLandingSymbol(17);
 		main.CheatAllReels(stops);
@@ -159,7 +159,7 @@ public class PartFFamilyTests
 	public void AKissSpinWhoseWildsTransferRunsTheTransferBonusesAndEnds()
 	{
 		SGSlotGameInterface slot;
-		KissHydraSlotGame game = PartDFamilyTests.LoadGame<SDSlotKissHydraGameController, KissHydraSlotGame>(out slot, "HydraBase", "HydraColossal", "KissHydra");
+		KissHydraSlotGame game = HydraFamilyTests.LoadGame<SDSlotKissHydraGameController, KissHydraSlotGame>(out slot, "HydraBase", "HydraColossal", "KissHydra");
 		slot.Visible = true;
 		slot.Enabled = true;
 		UnityEngine.Random.InitState(1);
@@ -182,10 +182,10 @@ public class PartFFamilyTests
 	public void AColossalHDJackpotsGameGivesTheMathsFreeSpinsForThreeBonusSymbolsOnItsFreeSet()
 	{
 		SGSlotGameInterface slot;
-		Zeus1000HDSlotGame game = PartDFamilyTests.LoadGame<Zeus1000HDGameController, Zeus1000HDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "HydraColossalJackpotsHD", "Zeus1000HD");
+		Zeus1000HDSlotGame game = HydraFamilyTests.LoadGame<Zeus1000HDGameController, Zeus1000HDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "HydraColossalJackpotsHD", "Zeus1000HD");
 		slot.Visible = true;
 		slot.Enabled = true;
-		HydraReelSet main = PartDFamilyTests.ReelSet(game, 0), free = PartDFamilyTests.ReelSet(game, 1);
+		HydraReelSet main = HydraFamilyTests.ReelSet(game, 0), free = HydraFamilyTests.ReelSet(game, 1);
 		// Stops showing the bonus symbol on main reels 2, 3 and 4 trigger the free spins.
 		int[][] stops = HydraUtil.CreateReelStops(10);
 		stops[1][0] = stops[2][0] = stops[3][0] = 15;

@@ -20,7 +20,7 @@ using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.VanHelsing;
 using UnityEngine;
 using Xunit;
 
-public class PartDFamilyTests
+public class HydraFamilyTests
 {
 	/// <summary>
 	/// Loads a game as its scene does (the controller on ParentObject brings its slot game), from

@@ -22,7 +22,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts;
 using UnityEngine;
 using Xunit;
 
-public class PartFVelranexTests
+public class VelranexGamesKToWTests
 {
 	/// <summary>
 	/// Loads a game as its scene holds it: its controller on the parent object brings the slot
@@ -47,7 +47,7 @@ public class PartFVelranexTests
 	internal static TGame LoadGame<TController, TGame>(out SGSlotGameInterface slot, params string[] bundles)
 		where TController : MonoBehaviour, ISGSlotGameController where TGame : SlotGame
 	{
-		return PartDFamilyTests.LoadGame<TGame>(typeof(TController), out slot, bundles);
+		return HydraFamilyTests.LoadGame<TGame>(typeof(TController), out slot, bundles);
 	}
 
 	/// <summary>
@@ -59,7 +59,7 @@ public class PartFVelranexTests
 	{
 		SGSlotGameInterface slot;
 		ThunderhornHDSlotGame game = LoadGame<HDSlotThunderhornHDGameController, ThunderhornHDSlotGame>(out slot, "HydraBase", "HydraVelranex", "ThunderhornHD");
-		PartFFamilyTests.PlayTheFreeSpinsToTheirEnd(game, slot, ThunderhornHDEnum.SYMBOL_BONUS, 0, 2, 4);
+		ColossalAndRainbowRichesTests.PlayTheFreeSpinsToTheirEnd(game, slot, ThunderhornHDEnum.SYMBOL_BONUS, 0, 2, 4);
 	}
 
 	[Fact]
