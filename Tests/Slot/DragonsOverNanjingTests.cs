@@ -8,7 +8,7 @@ using RENNOTIA.Foundation.Slot.Hydra.BladeHD.DragonsOverNanjingHD;
 using UnityEngine;
 using Xunit;
 
-public class PartEDragonsOverNanjingTests
+public class DragonsOverNanjingTests
 {
 	private static DragonsOverNanjingHDSlotGame Load(out SGSlotGameInterface slot)
 	{

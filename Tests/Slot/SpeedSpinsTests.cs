@@ -9,7 +9,7 @@ using RENNOTIA.Foundation.Slot.Hydra.SpeedSpins.LadyOfEgypt;
 using UnityEngine;
 using Xunit;
 
-public class PartASpeedSpinsTests
+public class SpeedSpinsTests
 {
 	/// <summary>
 	/// Lady of Egypt loads through its controller and spins; as every speed spins game, its master

@@ -8,7 +8,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Cascading.ExplodingPays.CoolJewels;
 using UnityEngine;
 using Xunit;
 
-public class PartHCascadingTests
+public class CascadingTests
 {
 	/// <summary>
 	/// Cool Jewels lands a group (reels 1 and 2 show the same gem in rows 1 to 3): the group

@@ -10,7 +10,7 @@ using static VelranexGamesKToWTests;
 /// Lightning Jackpots: each base cell spins its own strip and holds its own bonus symbol; three of
 /// them landed open the small reel sets of their cells.
 /// </summary>
-public class PartELightningJackpotsTests
+public class LightningJackpotsTests
 {
 	static void Unload()
 	{

@@ -9,7 +9,7 @@ using Xunit;
 /// Titanic's wheel bonuses as the player plays them: the wheel's last stop forced by the game's
 /// own wheel cheat, the picks tapped where the game shows them.
 /// </summary>
-public class PartETitanicTests
+public class TitanicTests
 {
 	const BindingFlags Flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.FlattenHierarchy;
 

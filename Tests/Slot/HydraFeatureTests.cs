@@ -15,7 +15,7 @@ using Xunit;
 /// Part D's Hydra games whose game class is written for this build (issue 17), each loaded
 /// through its controller as its scene joins them, and its own feature played.
 /// </summary>
-public class PartDHydraFeatureTests
+public class HydraFeatureTests
 {
 	static readonly PropertyInfo DoingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", BindingFlags.NonPublic | BindingFlags.Instance);
 

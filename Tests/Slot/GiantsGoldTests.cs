@@ -6,7 +6,7 @@ using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.GiantsGold;
 using UnityEngine;
 using Xunit;
 
-public class PartHGiantsGoldTests
+public class GiantsGoldTests
 {
 	/// <summary>
 	/// Giants Gold's free spins spin on its free set and end: its free strips retrigger rarely

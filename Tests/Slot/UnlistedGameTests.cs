@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using static ListedGameLoading;
 
-public class PartAUnlistedGameTests : System.IDisposable
+public class UnlistedGameTests : System.IDisposable
 {
 	public void Dispose()
 	{

@@ -12,7 +12,7 @@ using Xunit;
 /// Action Bank Black Gold On The Double (issue 17), loaded through its controller as its scene
 /// joins it: the action bank's three-box pick, hot zones and jackpot pick.
 /// </summary>
-public class PartDActionBankTests
+public class ActionBankTests
 {
 	static T Field<T>(object o, string name)
 	{

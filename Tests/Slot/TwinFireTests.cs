@@ -8,7 +8,7 @@ using RENNOTIA.Foundation.Slot.Hydra.TwinFireHD;
 using UnityEngine;
 using Xunit;
 
-public class PartFTwinFireTests
+public class TwinFireTests
 {
 	static T Field<T>(object o, string name)
 	{

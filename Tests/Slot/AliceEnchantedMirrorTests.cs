@@ -6,7 +6,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror;
 using UnityEngine;
 using Xunit;
 
-public class PartHAliceEnchantedMirrorTests
+public class AliceEnchantedMirrorTests
 {
 	/// <summary>
 	/// A mirror that lands on the base reels fills with the math model's cascade symbols before

@@ -8,7 +8,7 @@ using RENNOTIA.Foundation.Slot.Hydra.QuickHitProBGFGF;
 using UnityEngine;
 using Xunit;
 
-public class PartSPQuickHitProTests
+public class QuickHitProTests
 {
 	const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 	static readonly PropertyInfo doingFreeSpins = typeof(HydraReelSlotGame).GetProperty("m_bDoingFreeSpins", All);

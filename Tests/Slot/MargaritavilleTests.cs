@@ -6,7 +6,7 @@ using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.DoubleMoneyBurst.Margarita
 using UnityEngine;
 using Xunit;
 
-public class PartCMargaritavilleTests
+public class MargaritavilleTests
 {
 	/// <summary>
 	/// Margaritaville (its game class written for this build on the HD double money burst base)

@@ -3,7 +3,7 @@ using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
 using Xunit;
 
-public class PartSPShadowPrincessTests
+public class ShadowPrincessTests
 {
 	/// <summary>
 	/// The landing chain lights one of three hit sprites per bonus reel, so the bonus symbol may

@@ -6,7 +6,7 @@ using RENNOTIA.Foundation.Slot.Hydra.BladeHD.OMGKittensHydra;
 using UnityEngine;
 using Xunit;
 
-public class PartBOMGKittensTests
+public class OMGKittensTests
 {
 	/// <summary>
 	/// OMG Kittens (Hydra) loads through its controller; a spin whose math draws the Tiger as its

@@ -5,7 +5,7 @@ using RENNOTIA.Foundation.Slot.Hydra.GPlus.TORVOVANSuperMultiPay.GemsGemsGems;
 using UnityEngine;
 using Xunit;
 
-public class PartCSuperMultiPayTests
+public class SuperMultiPayTests
 {
 	static void Tap()
 	{

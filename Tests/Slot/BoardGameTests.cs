@@ -6,7 +6,7 @@ using Xunit;
 
 /// The board-game themed games (part C, second half), each loaded through its controller as the
 /// program joins it.
-public class PartGBoardGameTests
+public class BoardGameTests
 {
 	[Fact]
 	public void MonopolyBoardwalksIntroEndsForASpinAskedForWhileItPlaysAndTheSpinEnds()

@@ -7,7 +7,7 @@ using RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD;
 using UnityEngine;
 using Xunit;
 
-public class PartGKronosTests
+public class KronosTests
 {
 	/// <summary>
 	/// Kronos Father of Zeus HD loads through its controller; its first reel landing full of

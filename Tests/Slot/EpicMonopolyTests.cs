@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// Epic Monopoly, loaded through its controller as the program joins it.
-public class PartCEpicMonopolyTests
+public class EpicMonopolyTests
 {
 	[Fact]
 	public void EpicMonopolySpinsItsMainAndSmallSetsTogether()

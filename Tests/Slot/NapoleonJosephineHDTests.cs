@@ -6,7 +6,7 @@ using RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.NapoleonJosephineHydraHD;
 using UnityEngine;
 using Xunit;
 
-public class PartHNapoleonJosephineHDTests
+public class NapoleonJosephineHDTests
 {
 	/// <summary>
 	/// Three Josephines carrying +2, +5 and +10 spins start the free spins: the math's

@@ -7,7 +7,7 @@ using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD.Zeus1000HD;
 using UnityEngine;
 using Xunit;
 
-public class PartFZeus1000HDTests
+public class Zeus1000HDTests
 {
 	/// <summary>
 	/// A retrigger adds the math's retrigger spins (not the base's 2) beyond the ones the math dealt

@@ -6,7 +6,7 @@ using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.FrozenInfernoHD;
 using UnityEngine;
 using Xunit;
 
-public class PartHFrozenInfernoTests
+public class FrozenInfernoTests
 {
 	/// <summary>
 	/// A 2015 HD game loads through its controller and spins: after each base spin the math's

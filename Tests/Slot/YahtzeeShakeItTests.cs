@@ -6,7 +6,7 @@ using RENNOTIA.Foundation.Slot.Hydra.YahtzeeShakeIt;
 using UnityEngine;
 using Xunit;
 
-public class PartHYahtzeeShakeItTests
+public class YahtzeeShakeItTests
 {
 	private static object Field(object game, string name)
 	{
