@@ -9,7 +9,7 @@ using static ListedGameLoading;
 
 /// Built games of the list, each loaded through its controller as the program joins it (on the
 /// object named ParentObject, beside the game renderer) from the bundles the server gives.
-public class PartGGameTests : System.IDisposable
+public class ListedGameTests : System.IDisposable
 {
 	/// The game's listeners and bundles go with it, so the tests after it start clean.
 	public void Dispose()

@@ -11,7 +11,7 @@ using UnityEngine;
 using Xunit;
 using static ListedGameLoading;
 
-public class PartAClassicGameTests : System.IDisposable
+public class ClassicGameReelsAndPaysTests : System.IDisposable
 {
 	public void Dispose()
 	{

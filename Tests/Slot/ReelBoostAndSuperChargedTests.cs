@@ -14,7 +14,7 @@ using RENNOTIA.Foundation.Slot.Hydra.SuperChargedHD.RomanChariotsHD;
 using UnityEngine;
 using Xunit;
 
-public class PartGFamilyTests
+public class ReelBoostAndSuperChargedTests
 {
 	static readonly PropertyInfo FreeSpins = typeof(HydraReelSlotGame).GetProperty("m_iNumberOfFreeSpins", BindingFlags.Instance | BindingFlags.NonPublic);
 	int iReady, iSpinsEnded, iFreeSpinsEnded;

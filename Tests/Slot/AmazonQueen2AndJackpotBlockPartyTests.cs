@@ -5,7 +5,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Colossal.AmazonQueen2;
 using RENNOTIA.Foundation.Slot.Hydra.JackpotBlockParty;
 using Xunit;
 
-public class PartSPHydraGameTests
+public class AmazonQueen2AndJackpotBlockPartyTests
 {
 	/// <summary>
 	/// The colossal math base keeps the untouched strips its games reveal their mystery clumps

@@ -21,7 +21,7 @@ using UnityEngine;
 using Xunit;
 using static VelranexGamesKToWTests;
 
-public class PartEVelranexTests
+public class VelranexGamesAToHTests
 {
 	static void Unload()
 	{

@@ -23,7 +23,7 @@ using RENNOTIA.Foundation.Slot.Hydra.HighSpeedTurbo;
 using UnityEngine;
 using Xunit;
 
-public class PartBFamilyTests
+public class BladeAndHighSpeedTurboTests
 {
 	static readonly BindingFlags Own = BindingFlags.Instance | BindingFlags.NonPublic;
 

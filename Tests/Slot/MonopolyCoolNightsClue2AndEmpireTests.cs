@@ -10,7 +10,7 @@ using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.Empire;
 using UnityEngine;
 using Xunit;
 
-public class PartCGameTests
+public class MonopolyCoolNightsClue2AndEmpireTests
 {
 	/// <summary>
 	/// Monopoly Cool Nights loads through its controller (its celebrations scale the count-up

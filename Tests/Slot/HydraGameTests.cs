@@ -9,7 +9,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Yahtzee;
 using UnityEngine;
 using Xunit;
 
-public class PartHHydraGameTests
+public class HydraGameTests
 {
 	static WinningLineInfo CentreLine(HydraReelSet set, long totalBet)
 	{

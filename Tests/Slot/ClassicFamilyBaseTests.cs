@@ -9,7 +9,7 @@ using static ListedGameLoading;
 
 /// Classic games of the list, each loaded through its controller as the program joins it (on the
 /// object named ParentObject, beside the game renderer) from the bundles the server gives.
-public class PartHClassicGameTests : System.IDisposable
+public class ClassicFamilyBaseTests : System.IDisposable
 {
 	public void Dispose()
 	{

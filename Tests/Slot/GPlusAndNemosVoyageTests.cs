@@ -15,7 +15,7 @@ using RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.GorillaChiefHD;
 using UnityEngine;
 using Xunit;
 
-public class PartCFamilyTests
+public class GPlusAndNemosVoyageTests
 {
 	/// <summary>
 	/// A hot hot super respin game on five reels of four rows, without assets: symbols 0 and 1 lock,

@@ -14,7 +14,7 @@ using Xunit;
 /// The part D games whose game class is written for this build, each loaded through its
 /// controller as its scene joins them.
 /// </summary>
-public class PartDGameClassTests
+public class BlazingSevensMoneyBurstAndCatsHatsBatsTests
 {
 	static T Field<T>(object o, string name)
 	{

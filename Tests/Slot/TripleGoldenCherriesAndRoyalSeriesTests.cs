@@ -9,7 +9,7 @@ using RENNOTIA.Foundation.Slot.Hydra.TripleGoldenCherriesWithSprinklesOnTop;
 using UnityEngine;
 using Xunit;
 
-public class PartFHydraGameTests
+public class TripleGoldenCherriesAndRoyalSeriesTests
 {
 	static void Tap()
 	{
