@@ -217,8 +217,8 @@ public class HydraFeatureTests
 		SGSlotGameInterface slot;
 		PeekaBooPixieHDSlotGame game = HydraFamilyTests.LoadGame<HDSlotPeekaBooPixieGameController, PeekaBooPixieHDSlotGame>(out slot, "HydraBase", "PeekabooPixieHD");
 		GameObject parent = game.gameObject;
-		EngineHost.RegisterScene("PartDEmptyScene", () => { });
-		UnityEngine.SceneManagement.SceneManager.LoadScene("PartDEmptyScene");
+		EngineHost.RegisterScene("EmptyScene", () => { });
+		UnityEngine.SceneManagement.SceneManager.LoadScene("EmptyScene");
 		EngineHost.RunFrames(3);
 		Assert.True(parent == null);
 		SlotEventDispatcher.DeInit();
