@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Action Bank Black Gold On The Double (issue 17), loaded through its controller as its scene
+/// Action Bank Black Gold On The Double, loaded through its controller as its scene
 /// joins it: the action bank's three-box pick, hot zones and jackpot pick.
 /// </summary>
 public class ActionBankTests

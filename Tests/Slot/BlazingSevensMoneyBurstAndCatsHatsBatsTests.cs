@@ -11,7 +11,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The part D games whose game class is written for this build, each loaded through its
+/// The games whose game class is written for this build, each loaded through its
 /// controller as its scene joins them.
 /// </summary>
 public class BlazingSevensMoneyBurstAndCatsHatsBatsTests

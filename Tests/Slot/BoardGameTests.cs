@@ -4,7 +4,7 @@ using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.MonopolyBoardwalk;
 using UnityEngine;
 using Xunit;
 
-/// The board-game themed games (part C, second half), each loaded through its controller as the
+/// The board-game themed games, each loaded through its controller as the
 /// program joins it.
 public class BoardGameTests
 {

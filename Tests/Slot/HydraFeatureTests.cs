@@ -12,7 +12,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Part D's Hydra games whose game class is written for this build (issue 17), each loaded
+/// Hydra games whose game class is written for this build, each loaded
 /// through its controller as its scene joins them, and its own feature played.
 /// </summary>
 public class HydraFeatureTests
