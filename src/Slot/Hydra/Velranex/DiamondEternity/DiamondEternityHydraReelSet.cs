@@ -19,7 +19,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 			Boolean hasDiamond = false;
 			for (i = 0; i < this.GetNumberOfReels(); i++)
 			{
-				hasDiamond = this.HasSymbolOfInterest(i, 12);
+				hasDiamond = this.HasSymbolOfInterest(i, DiamondEternitySlotGame.SYMBOL_DIAMOND);
 				if (hasDiamond)
 				{
 					break;
@@ -97,20 +97,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 						// On the wild route, a reel with symbol 12 counts only its 12s; otherwise
 						// 12s are taken off the paying-symbol count, so the two routes do not
 						// count the same wild twice.
-						if (wildPayline && this.HasSymbolOfInterest(i, 12))
+						if (wildPayline && this.HasSymbolOfInterest(i, DiamondEternitySlotGame.SYMBOL_DIAMOND))
 						{
-							reelCounts[i] = this.GetNumberOfSymbolsOnReel(i, 12);
+							reelCounts[i] = this.GetNumberOfSymbolsOnReel(i, DiamondEternitySlotGame.SYMBOL_DIAMOND);
 						}
 						else
 						{
-							reelCounts[i] = this.GetNumberOfPayingSymbolsOnReel(i, pPayingSymbol) - this.GetNumberOfSymbolsOnReel(i, 12);
+							reelCounts[i] = this.GetNumberOfPayingSymbolsOnReel(i, pPayingSymbol) - this.GetNumberOfSymbolsOnReel(i, DiamondEternitySlotGame.SYMBOL_DIAMOND);
 						}
 						for (Int32 k = 1; k <= this.GetNumberOfVisibleRowsForReel(i); k++)
 						{
 							HydraSymbol hydraSymbol = this.GetHydraSymbolImage(i, k);
-							if (wildPayline && this.HasSymbolOfInterest(i, 12))
+							if (wildPayline && this.HasSymbolOfInterest(i, DiamondEternitySlotGame.SYMBOL_DIAMOND))
 							{
-								if (hydraSymbol.GetIndex() == 12)
+								if (hydraSymbol.GetIndex() == DiamondEternitySlotGame.SYMBOL_DIAMOND)
 								{
 									System.Int32 wildOnlyMultiplier = hydraSymbol.GetWildOnlyMultiplier();
 									// wildExtraCounts adds (multiplier - 1) to that reel's count: one 3x
@@ -194,7 +194,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 					{
 						for (j = 0; j < winningLineInfo.GetSymbolsInPayline().Count; j++)
 						{
-							if (winningLineInfo.GetSymbolsInPayline().At(j).GetIndex() == 12)
+							if (winningLineInfo.GetSymbolsInPayline().At(j).GetIndex() == DiamondEternitySlotGame.SYMBOL_DIAMOND)
 							{
 								removeIndex = i;
 								break;
