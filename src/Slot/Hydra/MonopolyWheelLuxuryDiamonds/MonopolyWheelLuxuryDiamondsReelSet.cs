@@ -18,20 +18,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds
 		/// </summary>
 		public override void SetPaylinePayout(PhantomArrayList<HydraSymbol> paylineSymbols, int payline)
 		{
-			int cherryCount = this.GetNumSymbolsOnPayline(5, paylineSymbols);
-			int wild2xCount = this.GetNumSymbolsOnPayline(1, paylineSymbols);
-			int wild3xCount = this.GetNumSymbolsOnPayline(0, paylineSymbols);
+			int cherryCount = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_CHERRYS, paylineSymbols);
+			int wild2xCount = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_WILD_2X, paylineSymbols);
+			int wild3xCount = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_WILD_3X, paylineSymbols);
 			if (cherryCount > 0)
 			{
 				int multiplier = 1;
-				HydraSymbol hydraSymbol = this.GetFirstSymbolOnPayline(5, paylineSymbols);
+				HydraSymbol hydraSymbol = this.GetFirstSymbolOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_CHERRYS, paylineSymbols);
 				int mixedWildPay = this.luxDiamondsMathModel.GetCherryLineScatter(cherryCount, wild2xCount, wild3xCount);
 				// Walks backwards so RemoveAt never shifts an entry not yet visited. Only indices
 				// 5, 1 and 0 stay. Multipliers fold in visit order, so mixing kinds matters: 1,
 				// then +2, then x3 gives 9; the reverse order gives 5.
 				for (int j = paylineSymbols.Size() - 1; j > -1; j--)
 				{
-					if (paylineSymbols.At(j).GetIndex() != 5 && paylineSymbols.At(j).GetIndex() != 1 && paylineSymbols.At(j).GetIndex() != 0)
+					if (paylineSymbols.At(j).GetIndex() != MonopolyLuxuryDiamondsSlotEnums.SYMBOL_CHERRYS && paylineSymbols.At(j).GetIndex() != MonopolyLuxuryDiamondsSlotEnums.SYMBOL_WILD_2X && paylineSymbols.At(j).GetIndex() != MonopolyLuxuryDiamondsSlotEnums.SYMBOL_WILD_3X)
 					{
 						paylineSymbols.RemoveAt(j);
 					}
@@ -80,12 +80,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds
 				if (wild3xCount + wild2xCount < 2 && (mixedBarPay = this.GetMixedBarPay(paylineSymbols, wild3xCount + wild2xCount)) != 0)
 				{
 					HydraSymbol hydraSymbol = paylineSymbols.At(0);
-					int bar1Count = this.GetNumSymbolsOnPayline(6, paylineSymbols);
-					int bar2Count = this.GetNumSymbolsOnPayline(4, paylineSymbols);
-					int bar3Count = this.GetNumSymbolsOnPayline(3, paylineSymbols);
-					int wheelBar1Count = this.GetNumSymbolsOnPayline(10, paylineSymbols);
-					int wheelBar2Count = this.GetNumSymbolsOnPayline(9, paylineSymbols);
-					int wheelBar3Count = this.GetNumSymbolsOnPayline(8, paylineSymbols);
+					int bar1Count = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_BAR, paylineSymbols);
+					int bar2Count = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_2BAR, paylineSymbols);
+					int bar3Count = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_3BAR, paylineSymbols);
+					int wheelBar1Count = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_BAR1_WHEEL, paylineSymbols);
+					int wheelBar2Count = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_BAR2_WHEEL, paylineSymbols);
+					int wheelBar3Count = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_BAR3_WHEEL, paylineSymbols);
 					int barTotal = bar1Count + bar2Count + bar3Count + wheelBar1Count + wheelBar2Count + wheelBar3Count;
 					this.CreateNewPayline(hydraSymbol, barTotal + wild2xCount + wild3xCount, 1 + 2 * wild3xCount + wild2xCount, mixedBarPay * (1 + 2 * wild3xCount + wild2xCount), paylineSymbols, payline);
 				}
@@ -144,8 +144,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds
 
 		private bool GetWildsTotalOnPayline(PhantomArrayList<HydraSymbol> pList_PaylineSymbols, int nCount)
 		{
-			int wild2xCount = this.GetNumSymbolsOnPayline(1, pList_PaylineSymbols);
-			int wild3xCount = this.GetNumSymbolsOnPayline(0, pList_PaylineSymbols);
+			int wild2xCount = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_WILD_2X, pList_PaylineSymbols);
+			int wild3xCount = this.GetNumSymbolsOnPayline(MonopolyLuxuryDiamondsSlotEnums.SYMBOL_WILD_3X, pList_PaylineSymbols);
 			return wild2xCount + wild3xCount == nCount;
 		}
 
