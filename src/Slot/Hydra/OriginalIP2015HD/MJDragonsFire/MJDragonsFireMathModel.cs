@@ -70,7 +70,7 @@ public class MJDragonsFireMathModel : HydraPhantomMathModel
                 sPrefix = string.Empty;
             }
             nEligiblePositions = 1;
-            while (nEligiblePositions <= 15)
+            while (nEligiblePositions <= CONST_MAX_NUMBER_ELIGIBLE_SYMBOL_POSITIONS)
             {
                 pwt_SymbolsToAdd[iSet][nEligiblePositions] = mathLoader.GetWeightTable(sPrefix + sTableName + nEligiblePositions);
                 nEligiblePositions++;
@@ -81,8 +81,7 @@ public class MJDragonsFireMathModel : HydraPhantomMathModel
 
     private bool IsMysterySymbol(int iCandidateSymbol)
     {
-        // 14 is SYMBOL_CLUMP in the enums class.
-        return iCandidateSymbol == 14;
+        return iCandidateSymbol == MJDragonsFireSlotEnums.SYMBOL_CLUMP;
     }
 
     /// <summary>
