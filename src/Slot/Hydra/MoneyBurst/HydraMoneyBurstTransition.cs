@@ -141,54 +141,54 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst
 		/// </summary>
 		public virtual float StartTransInOpening(float fStartTime)
 		{
-			float num = 450f;
-			float num2 = 450f;
-			float num3 = 500f;
-			float num4 = 500f;
-			float num5 = 500f;
-			float num6 = 75f;
-			float num7 = 0f;
-			float num8 = 100f;
-			float num9 = 100f;
-			float num10 = fStartTime;
-			float inEffectAndBgFlashTime = 0f;
+			float fMoveTimeNW = 450f;
+			float fMoveTimeNE = 450f;
+			float fMoveTimeSW = 500f;
+			float fMoveTimeSE = 500f;
+			float fMoveTimeBall = 500f;
+			float fDelayBeforeNE = 75f;
+			float fDelayBeforeBall = 0f;
+			float fDelayBeforeNW = 100f;
+			float fDelayBeforeSW = 100f;
+			float fTime = fStartTime;
+			float fMoveTime = 0f;
 			if (!this.bInstaSpinsEnabled)
 			{
-				this.pSprite_RedBall.QueueFade(num10, 1f, 0f, 0f);
-				this.pSprite_RedBallOpens.QueueFade(num10, 0f, 1f, 0f);
-				this.pSprite_RedBallOpens.QueuePlaySound(num10, (this.assetMap_Transition as HydraMoneyBurstAssetMap).pSample_MoneyBurstTransitionOpen);
+				this.pSprite_RedBall.QueueFade(fTime, 1f, 0f, 0f);
+				this.pSprite_RedBallOpens.QueueFade(fTime, 0f, 1f, 0f);
+				this.pSprite_RedBallOpens.QueuePlaySound(fTime, (this.assetMap_Transition as HydraMoneyBurstAssetMap).pSample_MoneyBurstTransitionOpen);
 				// The tile animation runs in reverse here, and forward when closing, so opening
 				// plays the closing frames backwards.
-				this.pSprite_RedBallOpens.QueueBackwardsTileMapAnimation(num10, 0, 5, 16f);
+				this.pSprite_RedBallOpens.QueueBackwardsTileMapAnimation(fTime, 0, 5, 16f);
 				// The 375 delay lets the ball animation finish before the panels start to slide.
-				num10 += 375f;
-				this.pSprite_RedBallOpens.QueueFade(num10, 1f, 0f, 0f);
-				this.pSprite_TransitionMessage.QueueFade(num10, 1f, 0f, 0f);
-				this.pSprite_RedBall.QueueFade(num10, 0f, 1f, 0f);
-				inEffectAndBgFlashTime = num4;
-				this.pSprite_TransitionSE.QueueMove(num10, this.pRects_DestinationCoords[3].Center(), this.pRects_SourceCoords[3].Center(), inEffectAndBgFlashTime);
-				num10 += num9;
-				inEffectAndBgFlashTime = num3;
-				this.pSprite_TransitionSW.QueueMove(num10, this.pRects_DestinationCoords[6].Center(), this.pRects_SourceCoords[6].Center(), inEffectAndBgFlashTime, PhantomSpriteInterpolationCurveTypes.EXPONENTIAL, 1f, 0f);
-				num10 += num6;
-				inEffectAndBgFlashTime = num2;
-				this.pSprite_TransitionNE.QueueMove(num10, this.pRects_DestinationCoords[5].Center(), this.pRects_SourceCoords[5].Center(), inEffectAndBgFlashTime);
-				num10 += num8;
-				inEffectAndBgFlashTime = num;
-				this.pSprite_TransitionNW.QueueMove(num10, this.pRects_DestinationCoords[4].Center(), this.pRects_SourceCoords[4].Center(), inEffectAndBgFlashTime);
-				num10 += num7;
-				inEffectAndBgFlashTime = num5;
+				fTime += 375f;
+				this.pSprite_RedBallOpens.QueueFade(fTime, 1f, 0f, 0f);
+				this.pSprite_TransitionMessage.QueueFade(fTime, 1f, 0f, 0f);
+				this.pSprite_RedBall.QueueFade(fTime, 0f, 1f, 0f);
+				fMoveTime = fMoveTimeSE;
+				this.pSprite_TransitionSE.QueueMove(fTime, this.pRects_DestinationCoords[3].Center(), this.pRects_SourceCoords[3].Center(), fMoveTime);
+				fTime += fDelayBeforeSW;
+				fMoveTime = fMoveTimeSW;
+				this.pSprite_TransitionSW.QueueMove(fTime, this.pRects_DestinationCoords[6].Center(), this.pRects_SourceCoords[6].Center(), fMoveTime, PhantomSpriteInterpolationCurveTypes.EXPONENTIAL, 1f, 0f);
+				fTime += fDelayBeforeNE;
+				fMoveTime = fMoveTimeNE;
+				this.pSprite_TransitionNE.QueueMove(fTime, this.pRects_DestinationCoords[5].Center(), this.pRects_SourceCoords[5].Center(), fMoveTime);
+				fTime += fDelayBeforeNW;
+				fMoveTime = fMoveTimeNW;
+				this.pSprite_TransitionNW.QueueMove(fTime, this.pRects_DestinationCoords[4].Center(), this.pRects_SourceCoords[4].Center(), fMoveTime);
+				fTime += fDelayBeforeBall;
+				fMoveTime = fMoveTimeBall;
 				// The ball parts start together with the same duration, so they stay stacked while
 				// moving.
-				this.pSprite_GoldRing.QueueMove(num10, this.pRects_DestinationCoords[2].Center(), this.pRects_SourceCoords[2].Center(), inEffectAndBgFlashTime);
-				this.pSprite_RedBall.QueueMove(num10, this.pRects_DestinationCoords[0].Center(), this.pRects_SourceCoords[0].Center(), inEffectAndBgFlashTime);
-				this.pSprite_BallBackground.QueueMove(num10, this.pRects_DestinationCoords[0].Center(), this.pRects_SourceCoords[0].Center(), inEffectAndBgFlashTime);
-				this.pSprite_RedBallOpens.QueueMove(num10, this.pRects_DestinationCoords[0].Center(), this.pRects_SourceCoords[0].Center(), inEffectAndBgFlashTime);
+				this.pSprite_GoldRing.QueueMove(fTime, this.pRects_DestinationCoords[2].Center(), this.pRects_SourceCoords[2].Center(), fMoveTime);
+				this.pSprite_RedBall.QueueMove(fTime, this.pRects_DestinationCoords[0].Center(), this.pRects_SourceCoords[0].Center(), fMoveTime);
+				this.pSprite_BallBackground.QueueMove(fTime, this.pRects_DestinationCoords[0].Center(), this.pRects_SourceCoords[0].Center(), fMoveTime);
+				this.pSprite_RedBallOpens.QueueMove(fTime, this.pRects_DestinationCoords[0].Center(), this.pRects_SourceCoords[0].Center(), fMoveTime);
 			}
 			// With insta-spins off, this adds the final 500 move so the result covers the last
 			// move; with it on, it adds 0.
-			num10 += inEffectAndBgFlashTime;
-			return num10 - fStartTime;
+			fTime += fMoveTime;
+			return fTime - fStartTime;
 		}
 
 		/// <summary>
@@ -197,51 +197,51 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst
 		/// </summary>
 		public virtual float StartTransInClosing(float fStartTime, int iFreeSpinCount, int iBonusType)
 		{
-			float num = 450f;
-			float num2 = 450f;
-			float num3 = 500f;
-			float num4 = 500f;
-			float num5 = 500f;
-			float num6 = 75f;
-			float num7 = 0f;
-			float num8 = 100f;
-			float num9 = 100f;
+			float fMoveTimeNW = 450f;
+			float fMoveTimeNE = 450f;
+			float fMoveTimeSW = 500f;
+			float fMoveTimeSE = 500f;
+			float fMoveTimeBall = 500f;
+			float fDelayBeforeNE = 75f;
+			float fDelayBeforeBall = 0f;
+			float fDelayBeforeSW = 100f;
+			float fDelayBeforeSE = 100f;
 			this.ResetToSourcePositions();
-			float num10 = fStartTime;
+			float fTime = fStartTime;
 			// The first move uses the NW duration of 450 ms; each later step resets the duration
 			// before its move.
-			float inEffectAndBgFlashTime = num;
+			float fMoveTime = fMoveTimeNW;
 			this.SetTransitionInText(iFreeSpinCount, iBonusType);
 			(this.assetMap_Transition as HydraMoneyBurstAssetMap).pSample_MoneyBurstTransCloseV4.Play();
 			if (!this.bInstaSpinsEnabled)
 			{
-				this.pSprite_RedBallOpens.QueuePlaySound(num10, (this.assetMap_Transition as HydraMoneyBurstAssetMap).pSample_MoneyBurstTransCloseV4);
-				this.pSprite_TransitionNW.QueueMove(num10, this.pRects_SourceCoords[4].Center(), this.pRects_DestinationCoords[4].Center(), inEffectAndBgFlashTime);
-				num10 += num6;
-				inEffectAndBgFlashTime = num2;
-				this.pSprite_TransitionNE.QueueMove(num10, this.pRects_SourceCoords[5].Center(), this.pRects_DestinationCoords[5].Center(), inEffectAndBgFlashTime);
-				num10 += num7;
-				inEffectAndBgFlashTime = num5;
-				this.pSprite_GoldRing.QueueMove(num10, this.pRects_SourceCoords[2].Center(), this.pRects_DestinationCoords[2].Center(), inEffectAndBgFlashTime);
-				this.pSprite_RedBall.QueueMove(num10, this.pRects_SourceCoords[0].Center(), this.pRects_DestinationCoords[0].Center(), inEffectAndBgFlashTime);
-				this.pSprite_BallBackground.QueueMove(num10, this.pRects_SourceCoords[0].Center(), this.pRects_DestinationCoords[0].Center(), inEffectAndBgFlashTime);
-				this.pSprite_RedBallOpens.QueueMove(num10, this.pRects_SourceCoords[0].Center(), this.pRects_DestinationCoords[0].Center(), inEffectAndBgFlashTime);
-				num10 += num8;
-				inEffectAndBgFlashTime = num3;
-				this.pSprite_TransitionSW.QueueMove(num10, this.pRects_SourceCoords[6].Center(), this.pRects_DestinationCoords[6].Center(), inEffectAndBgFlashTime, PhantomSpriteInterpolationCurveTypes.EXPONENTIAL, 1f, 0f);
-				num10 += num9;
-				inEffectAndBgFlashTime = num4;
-				this.pSprite_TransitionSE.QueueMove(num10, this.pRects_SourceCoords[3].Center(), this.pRects_DestinationCoords[3].Center(), inEffectAndBgFlashTime);
+				this.pSprite_RedBallOpens.QueuePlaySound(fTime, (this.assetMap_Transition as HydraMoneyBurstAssetMap).pSample_MoneyBurstTransCloseV4);
+				this.pSprite_TransitionNW.QueueMove(fTime, this.pRects_SourceCoords[4].Center(), this.pRects_DestinationCoords[4].Center(), fMoveTime);
+				fTime += fDelayBeforeNE;
+				fMoveTime = fMoveTimeNE;
+				this.pSprite_TransitionNE.QueueMove(fTime, this.pRects_SourceCoords[5].Center(), this.pRects_DestinationCoords[5].Center(), fMoveTime);
+				fTime += fDelayBeforeBall;
+				fMoveTime = fMoveTimeBall;
+				this.pSprite_GoldRing.QueueMove(fTime, this.pRects_SourceCoords[2].Center(), this.pRects_DestinationCoords[2].Center(), fMoveTime);
+				this.pSprite_RedBall.QueueMove(fTime, this.pRects_SourceCoords[0].Center(), this.pRects_DestinationCoords[0].Center(), fMoveTime);
+				this.pSprite_BallBackground.QueueMove(fTime, this.pRects_SourceCoords[0].Center(), this.pRects_DestinationCoords[0].Center(), fMoveTime);
+				this.pSprite_RedBallOpens.QueueMove(fTime, this.pRects_SourceCoords[0].Center(), this.pRects_DestinationCoords[0].Center(), fMoveTime);
+				fTime += fDelayBeforeSW;
+				fMoveTime = fMoveTimeSW;
+				this.pSprite_TransitionSW.QueueMove(fTime, this.pRects_SourceCoords[6].Center(), this.pRects_DestinationCoords[6].Center(), fMoveTime, PhantomSpriteInterpolationCurveTypes.EXPONENTIAL, 1f, 0f);
+				fTime += fDelayBeforeSE;
+				fMoveTime = fMoveTimeSE;
+				this.pSprite_TransitionSE.QueueMove(fTime, this.pRects_SourceCoords[3].Center(), this.pRects_DestinationCoords[3].Center(), fMoveTime);
 				// Reveal steps start only after the last panel (SE) arrives: 0 + 75 + 0 + 100 +
 				// 100 + 500 = 775. The 500 ball fade and tile animation run past this time and are
 				// not counted in the return value.
-				num10 += inEffectAndBgFlashTime;
-				this.pSprite_RedBall.QueueFade(num10, 1f, 0f, 0f);
-				this.pSprite_RedBallOpens.QueueFade(num10, 0f, 1f, 0f);
-				this.pSprite_RedBallOpens.QueueTileMapAnimation(num10, 0, 5, 16f);
-				this.pSprite_TransitionMessage.QueueFade(num10, 0f, 1f, 0f);
+				fTime += fMoveTime;
+				this.pSprite_RedBall.QueueFade(fTime, 1f, 0f, 0f);
+				this.pSprite_RedBallOpens.QueueFade(fTime, 0f, 1f, 0f);
+				this.pSprite_RedBallOpens.QueueTileMapAnimation(fTime, 0, 5, 16f);
+				this.pSprite_TransitionMessage.QueueFade(fTime, 0f, 1f, 0f);
 			}
-			return num10 - fStartTime;
+			return fTime - fStartTime;
 		}
 
 		/// <summary>
@@ -251,44 +251,44 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst
 		/// </summary>
 		public virtual float StartTransOutOpening(float fStartTime)
 		{
-			float num = 450f;
-			float num2 = 450f;
-			float num3 = 500f;
-			float num4 = 500f;
-			float num5 = 500f;
-			float num6 = 75f;
-			float num7 = 0f;
-			float num8 = 100f;
-			float num9 = 100f;
-			float num10 = fStartTime;
+			float fMoveTimeNW = 450f;
+			float fMoveTimeNE = 450f;
+			float fMoveTimeSW = 500f;
+			float fMoveTimeSE = 500f;
+			float fMoveTimeCreditsWon = 500f;
+			float fDelayBeforeNE = 75f;
+			float fDelayBeforeCreditsWon = 0f;
+			float fDelayBeforeNW = 100f;
+			float fDelayBeforeSW = 100f;
+			float fTime = fStartTime;
 			if (!this.bInstaSpinsEnabled)
 			{
-				this.pSprite_RedBall.QueueFade(num10, 1f, 0f, 0f);
-				this.pSprite_RedBallOpens.QueueFade(num10, 0f, 1f, 0f);
-				this.pSprite_RedBallOpens.QueuePlaySound(num10, (this.assetMap_Transition as HydraMoneyBurstAssetMap).pSample_MoneyBurstTransitionOpen);
-				this.pSprite_RedBallOpens.QueueBackwardsTileMapAnimation(num10, 0, 5, 16f);
-				num10 += 375f;
-				this.pSprite_RedBallOpens.QueueFade(num10, 1f, 0f, 0f);
-				this.pSprite_TransitionMessage.QueueFade(num10, 1f, 0f, 0f);
-				this.pSprite_RedBall.QueueFade(num10, 0f, 1f, 0f);
-				float inEffectAndBgFlashTime = num4;
-				this.pSprite_TransitionSE.QueueMove(num10, this.pRects_DestinationCoords[3].Center(), this.pRects_SourceCoords[3].Center(), inEffectAndBgFlashTime);
-				num10 += num9;
-				inEffectAndBgFlashTime = num3;
-				this.pSprite_TransitionSW.QueueMove(num10, this.pRects_DestinationCoords[6].Center(), this.pRects_SourceCoords[6].Center(), inEffectAndBgFlashTime, PhantomSpriteInterpolationCurveTypes.EXPONENTIAL, 1f, 0f);
-				num10 += num6;
-				inEffectAndBgFlashTime = num2;
-				this.pSprite_TransitionNE.QueueMove(num10, this.pRects_DestinationCoords[5].Center(), this.pRects_SourceCoords[5].Center(), inEffectAndBgFlashTime);
-				num10 += num8;
-				inEffectAndBgFlashTime = num;
-				this.pSprite_TransitionNW.QueueMove(num10, this.pRects_DestinationCoords[4].Center(), this.pRects_SourceCoords[4].Center(), inEffectAndBgFlashTime);
-				num10 += num7;
-				inEffectAndBgFlashTime = num5;
-				this.pSprite_CreditsWonPanel.QueueMove(num10, this.pRects_DestinationCoords[7].Center(), this.pRects_SourceCoords[7].Center(), inEffectAndBgFlashTime);
-				this.pSprite_CreditsWonText.QueueMove(num10, this.pRects_DestinationCoords[8].Center(), this.pRects_SourceCoords[8].Center(), inEffectAndBgFlashTime);
-				num10 += inEffectAndBgFlashTime;
+				this.pSprite_RedBall.QueueFade(fTime, 1f, 0f, 0f);
+				this.pSprite_RedBallOpens.QueueFade(fTime, 0f, 1f, 0f);
+				this.pSprite_RedBallOpens.QueuePlaySound(fTime, (this.assetMap_Transition as HydraMoneyBurstAssetMap).pSample_MoneyBurstTransitionOpen);
+				this.pSprite_RedBallOpens.QueueBackwardsTileMapAnimation(fTime, 0, 5, 16f);
+				fTime += 375f;
+				this.pSprite_RedBallOpens.QueueFade(fTime, 1f, 0f, 0f);
+				this.pSprite_TransitionMessage.QueueFade(fTime, 1f, 0f, 0f);
+				this.pSprite_RedBall.QueueFade(fTime, 0f, 1f, 0f);
+				float fMoveTime = fMoveTimeSE;
+				this.pSprite_TransitionSE.QueueMove(fTime, this.pRects_DestinationCoords[3].Center(), this.pRects_SourceCoords[3].Center(), fMoveTime);
+				fTime += fDelayBeforeSW;
+				fMoveTime = fMoveTimeSW;
+				this.pSprite_TransitionSW.QueueMove(fTime, this.pRects_DestinationCoords[6].Center(), this.pRects_SourceCoords[6].Center(), fMoveTime, PhantomSpriteInterpolationCurveTypes.EXPONENTIAL, 1f, 0f);
+				fTime += fDelayBeforeNE;
+				fMoveTime = fMoveTimeNE;
+				this.pSprite_TransitionNE.QueueMove(fTime, this.pRects_DestinationCoords[5].Center(), this.pRects_SourceCoords[5].Center(), fMoveTime);
+				fTime += fDelayBeforeNW;
+				fMoveTime = fMoveTimeNW;
+				this.pSprite_TransitionNW.QueueMove(fTime, this.pRects_DestinationCoords[4].Center(), this.pRects_SourceCoords[4].Center(), fMoveTime);
+				fTime += fDelayBeforeCreditsWon;
+				fMoveTime = fMoveTimeCreditsWon;
+				this.pSprite_CreditsWonPanel.QueueMove(fTime, this.pRects_DestinationCoords[7].Center(), this.pRects_SourceCoords[7].Center(), fMoveTime);
+				this.pSprite_CreditsWonText.QueueMove(fTime, this.pRects_DestinationCoords[8].Center(), this.pRects_SourceCoords[8].Center(), fMoveTime);
+				fTime += fMoveTime;
 			}
-			return num10 - fStartTime;
+			return fTime - fStartTime;
 		}
 
 		/// <summary>
@@ -297,46 +297,46 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MoneyBurst
 		/// </summary>
 		public virtual float StartTransOutClosing(float fStartTime, string sAmountWon)
 		{
-			float num = 450f;
-			float num2 = 450f;
-			float num3 = 500f;
-			float num4 = 500f;
-			float num5 = 500f;
-			float num6 = 75f;
-			float num7 = 0f;
-			float num8 = 100f;
-			float num9 = 100f;
+			float fMoveTimeNW = 450f;
+			float fMoveTimeNE = 450f;
+			float fMoveTimeSW = 500f;
+			float fMoveTimeSE = 500f;
+			float fMoveTimeCreditsWon = 500f;
+			float fDelayBeforeNE = 75f;
+			float fDelayBeforeCreditsWon = 0f;
+			float fDelayBeforeSW = 100f;
+			float fDelayBeforeSE = 100f;
 			this.ResetToSourcePositions();
-			float num10 = fStartTime;
-			float inEffectAndBgFlashTime = num;
+			float fTime = fStartTime;
+			float fMoveTime = fMoveTimeNW;
 			// The text is set before the insta-spins check so the amount is correct even when no
 			// animation runs.
 			this.SetTransitionOutText(sAmountWon);
 			if (!this.bInstaSpinsEnabled)
 			{
-				this.pSprite_RedBallOpens.QueuePlaySound(num10, (this.assetMap_Transition as HydraMoneyBurstAssetMap).pSample_MoneyBurstTransCloseV4);
-				this.pSprite_TransitionNW.QueueMove(num10, this.pRects_SourceCoords[4].Center(), this.pRects_DestinationCoords[4].Center(), inEffectAndBgFlashTime);
-				num10 += num6;
-				inEffectAndBgFlashTime = num2;
-				this.pSprite_TransitionNE.QueueMove(num10, this.pRects_SourceCoords[5].Center(), this.pRects_DestinationCoords[5].Center(), inEffectAndBgFlashTime);
-				num10 += num7;
-				inEffectAndBgFlashTime = num5;
-				this.pSprite_CreditsWonPanel.QueueMove(num10, this.pRects_SourceCoords[7].Center(), this.pRects_DestinationCoords[7].Center(), inEffectAndBgFlashTime);
-				this.pSprite_CreditsWonText.QueueMove(num10, this.pRects_SourceCoords[8].Center(), this.pRects_DestinationCoords[8].Center(), inEffectAndBgFlashTime);
-				num10 += num8;
-				inEffectAndBgFlashTime = num3;
-				this.pSprite_TransitionSW.QueueMove(num10, this.pRects_SourceCoords[6].Center(), this.pRects_DestinationCoords[6].Center(), inEffectAndBgFlashTime, PhantomSpriteInterpolationCurveTypes.EXPONENTIAL, 1f, 0f);
-				num10 += num9;
-				inEffectAndBgFlashTime = num4;
-				this.pSprite_TransitionSE.QueueMove(num10, this.pRects_SourceCoords[3].Center(), this.pRects_DestinationCoords[3].Center(), inEffectAndBgFlashTime);
-				num10 += inEffectAndBgFlashTime;
-				this.pSprite_RedBall.QueueFade(num10, 1f, 0f, 0f);
-				this.pSprite_RedBallOpens.QueueFade(num10, 0f, 1f, 0f);
-				this.pSprite_RedBallOpens.QueueTileMapAnimation(num10, 0, 5, 16f);
-				this.pSprite_TransitionMessage.QueueFade(num10, 0f, 1f, 0f);
-				num10 += 500f;
+				this.pSprite_RedBallOpens.QueuePlaySound(fTime, (this.assetMap_Transition as HydraMoneyBurstAssetMap).pSample_MoneyBurstTransCloseV4);
+				this.pSprite_TransitionNW.QueueMove(fTime, this.pRects_SourceCoords[4].Center(), this.pRects_DestinationCoords[4].Center(), fMoveTime);
+				fTime += fDelayBeforeNE;
+				fMoveTime = fMoveTimeNE;
+				this.pSprite_TransitionNE.QueueMove(fTime, this.pRects_SourceCoords[5].Center(), this.pRects_DestinationCoords[5].Center(), fMoveTime);
+				fTime += fDelayBeforeCreditsWon;
+				fMoveTime = fMoveTimeCreditsWon;
+				this.pSprite_CreditsWonPanel.QueueMove(fTime, this.pRects_SourceCoords[7].Center(), this.pRects_DestinationCoords[7].Center(), fMoveTime);
+				this.pSprite_CreditsWonText.QueueMove(fTime, this.pRects_SourceCoords[8].Center(), this.pRects_DestinationCoords[8].Center(), fMoveTime);
+				fTime += fDelayBeforeSW;
+				fMoveTime = fMoveTimeSW;
+				this.pSprite_TransitionSW.QueueMove(fTime, this.pRects_SourceCoords[6].Center(), this.pRects_DestinationCoords[6].Center(), fMoveTime, PhantomSpriteInterpolationCurveTypes.EXPONENTIAL, 1f, 0f);
+				fTime += fDelayBeforeSE;
+				fMoveTime = fMoveTimeSE;
+				this.pSprite_TransitionSE.QueueMove(fTime, this.pRects_SourceCoords[3].Center(), this.pRects_DestinationCoords[3].Center(), fMoveTime);
+				fTime += fMoveTime;
+				this.pSprite_RedBall.QueueFade(fTime, 1f, 0f, 0f);
+				this.pSprite_RedBallOpens.QueueFade(fTime, 0f, 1f, 0f);
+				this.pSprite_RedBallOpens.QueueTileMapAnimation(fTime, 0, 5, 16f);
+				this.pSprite_TransitionMessage.QueueFade(fTime, 0f, 1f, 0f);
+				fTime += 500f;
 			}
-			return num10 - fStartTime;
+			return fTime - fStartTime;
 		}
 
 		private void SetTransitionOutText(string sAmountWon)
