@@ -97,10 +97,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 			// in texture-array order.
 			m_pPaychartObject.SetPayglassDrawRect(pAssetMap_ZeusIIHydraHD.pCoordLoader_ZeusIIHydraHD.GetRect(3));
 			m_pPaychartObject.SetPaychartOpenSound(assetMap_HydraBase.pSample_help);
-			int num = 0;
-			for (num = 0; num < pAssetMap_ZeusIIHydraHD.pTextures_HelpPage.Length; num++)
+			int i = 0;
+			for (i = 0; i < pAssetMap_ZeusIIHydraHD.pTextures_HelpPage.Length; i++)
 			{
-				m_pPaychartObject.AddPaychartPage(pAssetMap_ZeusIIHydraHD.pTextures_HelpPage[num]);
+				m_pPaychartObject.AddPaychartPage(pAssetMap_ZeusIIHydraHD.pTextures_HelpPage[i]);
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 
 		private void TriggerRespin(ButtonEvent e)
 		{
-			int num = 0;
+			int i = 0;
 			// Reel 0 is always forced to stop 2, because both branches of the conditional give 2.
 			// Reels 1 to 4 stop at random.
 			int[][] crCheatValues = new int[5][] { new int[1], new int[1], new int[1], new int[1], new int[1] };
@@ -146,11 +146,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 			crCheatValues[2][0] = hydraReelSet.GetReel(2).GetRandomReelStop();
 			crCheatValues[3][0] = hydraReelSet.GetReel(3).GetRandomReelStop();
 			crCheatValues[4][0] = hydraReelSet.GetReel(4).GetRandomReelStop();
-			for (num = 0; num < hydraReelSet.GetNumberOfReels(); num++)
+			for (i = 0; i < hydraReelSet.GetNumberOfReels(); i++)
 			{
 				// Positions are set directly as well as cheated, so both the current reel position
 				// and the next cheat stop agree.
-				hydraReelSet.GetReel(num).SetReelPosition(crCheatValues[num][0]);
+				hydraReelSet.GetReel(i).SetReelPosition(crCheatValues[i][0]);
 			}
 			pListReelSets.At(GetAppropriateReelSet()).CheatAllReels(crCheatValues);
 			pListReelSets.At(GetAppropriateReelSet()).SetReelsToCheat();
@@ -251,7 +251,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 		protected override void InitSymbolLists()
 		{
 			PhantomRect rect = pAssetMap_HotHotSuperRespin.pCoordLoader_HydraHotHotSuperRespinHD.GetRect(6);
-			int num = 0;
 			for (int i = 0; i < 13; i++)
 			{
 				// Every symbol uses the same cell size, taken from rect 6 of the shared coordinate
@@ -261,8 +260,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 			}
 			for (int i = 0; i < 13; i++)
 			{
-				HydraSymbol hydraSymbol2 = (pSymbols_Free[i] = new HydraSymbol(i, pAssetMap_ZeusIIHydraHD.pAnimTileMap_FreeStaticSymbols[i], rect.w, rect.h));
-				hydraSymbol2.SetSymbolPay(mathModel.GetHydraSymbolPays(i));
+				HydraSymbol hydraSymbol = (pSymbols_Free[i] = new HydraSymbol(i, pAssetMap_ZeusIIHydraHD.pAnimTileMap_FreeStaticSymbols[i], rect.w, rect.h));
+				hydraSymbol.SetSymbolPay(mathModel.GetHydraSymbolPays(i));
 			}
 			// Base and free symbol sets must carry the same special flags, because either set can
 			// be active.
@@ -619,12 +618,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 			int currentBonusID = GetCurrentBonusID();
 			// The payline shape gives a row per reel in 1..iNumberOfRows. The row is passed on as
 			// zero-based by subtracting 1.
-			int num = slotEventShowWinningLine.winningLines.At((int)slotEventShowWinningLine.currentShowingIndex).paylineIndex;
+			int iPaylineIndex = slotEventShowWinningLine.winningLines.At(slotEventShowWinningLine.currentShowingIndex).paylineIndex;
 			int[][] paylineShapes = pPaylineConfiguration.GetPaylineShapes();
-			WinningLineInfo theObject = slotEventShowWinningLine.winningLines.At((int)slotEventShowWinningLine.currentShowingIndex);
+			WinningLineInfo theObject = slotEventShowWinningLine.winningLines.At(slotEventShowWinningLine.currentShowingIndex);
 			HydraReelSet hydraReelSet = pListReelSets.At(GetAppropriateReelSet());
 			hydraReelSet.DoesAWinningPaylineTouchSymbolSpot(0, 0, false, GetTotalBetAmount());
-			int num2 = slotEventShowWinningLine.winningLines.At((int)slotEventShowWinningLine.currentShowingIndex).winningSymbolCount;
+			int iWinningSymbolCount = slotEventShowWinningLine.winningLines.At(slotEventShowWinningLine.currentShowingIndex).winningSymbolCount;
 			// Scatter, specific-symbol and bonus wins have no payline shape, so every bonus symbol
 			// on screen is animated instead.
 			if (theObject.winningLineType == WinningLineTypes.SCATTER || theObject.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS || theObject.winningLineType == WinningLineTypes.BONUS)
@@ -634,10 +633,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 			}
 			for (int i = 0; i < 5; i++)
 			{
-				int index = hydraReelSet.GetHydraSymbolImage(i, paylineShapes[num][i]).GetIndex();
+				int index = hydraReelSet.GetHydraSymbolImage(i, paylineShapes[iPaylineIndex][i]).GetIndex();
 				// Only the first winningSymbolCount reels are part of the win. For example, a
 				// count of 3 animates reels 0 to 2.
-				if (index == 0 && i < num2)
+				if (index == 0 && i < iWinningSymbolCount)
 				{
 					// The wild sound plays once per spin, and ResetSpinBasedVariables clears the
 					// flag.
@@ -646,15 +645,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 						bPlayedWildSound = true;
 						pAssetMap_ZeusIIHydraHD.pSample_Lightning1.Play();
 					}
-					SetWildParticleSystemToAnimate(GetSymbolMidPosition(GetAppropriateReelSet(), i, paylineShapes[num][i]), i, paylineShapes[num][i] - 1, PhantomUtil.PhantomGetTimeMS());
+					SetWildParticleSystemToAnimate(GetSymbolMidPosition(GetAppropriateReelSet(), i, paylineShapes[iPaylineIndex][i]), i, paylineShapes[iPaylineIndex][i] - 1, PhantomUtil.PhantomGetTimeMS());
 				}
-				else if (index == 1 && i < num2)
+				else if (index == 1 && i < iWinningSymbolCount)
 				{
-					SetZeusParticleSystemToAnimate(GetSymbolMidPosition(GetAppropriateReelSet(), i, paylineShapes[num][i]), i, paylineShapes[num][i] - 1, PhantomUtil.PhantomGetTimeMS());
+					SetZeusParticleSystemToAnimate(GetSymbolMidPosition(GetAppropriateReelSet(), i, paylineShapes[iPaylineIndex][i]), i, paylineShapes[iPaylineIndex][i] - 1, PhantomUtil.PhantomGetTimeMS());
 				}
-				else if (index == 12 && i < num2)
+				else if (index == 12 && i < iWinningSymbolCount)
 				{
-					SetBonusParticleSystemToAnimate(GetSymbolMidPosition(GetAppropriateReelSet(), i, paylineShapes[num][i]), i, paylineShapes[num][i] - 1, PhantomUtil.PhantomGetTimeMS());
+					SetBonusParticleSystemToAnimate(GetSymbolMidPosition(GetAppropriateReelSet(), i, paylineShapes[iPaylineIndex][i]), i, paylineShapes[iPaylineIndex][i] - 1, PhantomUtil.PhantomGetTimeMS());
 				}
 			}
 		}
@@ -669,14 +668,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
 
 		protected void AnimateBonusParticleSystems()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float time = PhantomUtil.PhantomGetTimeMS();
 			for (int i = 0; i < iNumberOfReels; i++)
 			{
 				for (int j = 1; j < iNumberOfRows + 1; j++)
 				{
 					if (pListReelSets.At(GetAppropriateReelSet()).GetHydraSymbolImage(i, j).GetIndex() == 12)
 					{
-						SetBonusParticleSystemToAnimate(GetSymbolMidPosition(GetAppropriateReelSet(), i, j), i, j - 1, num);
+						SetBonusParticleSystemToAnimate(GetSymbolMidPosition(GetAppropriateReelSet(), i, j), i, j - 1, time);
 					}
 				}
 			}
