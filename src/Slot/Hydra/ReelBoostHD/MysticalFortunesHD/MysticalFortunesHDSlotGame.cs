@@ -187,32 +187,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 		/// </summary>
 		protected override void InitSymbolLists()
 		{
-			int num = 0;
+			int iSymbol = 0;
 			PhantomRect rect = this.assetMap_ReelBoost.coordLoader_ReelBoost.GetRect(7);
 			MysticalFortunesHDMathModel mysticalMathModel = this.mathModel as MysticalFortunesHDMathModel;
 			this.pSymbols_Main = new HydraSymbol[14];
 			this.pSymbols_Free = new HydraSymbol[14];
-			for (num = 0; num < 14; num++)
+			for (iSymbol = 0; iSymbol < 14; iSymbol++)
 			{
 				// Symbol 13 is built unclipped and with no tile animation, because it is drawn
 				// through the AE composition assigned below.
-				if (num == 13)
+				if (iSymbol == 13)
 				{
-					this.pSymbols_Main[num] = new HydraSymbolUnclipped(num, null, rect.w, rect.h, false, default(PhantomRect));
-					this.pSymbols_Main[num].SetSymbolPay(mysticalMathModel.GetHydraSymbolPays(num));
-					this.pSymbols_Main[num].SetAnimationDuration(this.GetPaylineCycleInterval());
-					this.pSymbols_Free[num] = new HydraSymbolUnclipped(num, null, rect.w, rect.h, false, default(PhantomRect));
-					this.pSymbols_Free[num].SetSymbolPay(mysticalMathModel.GetHydraSymbolPays(num));
-					this.pSymbols_Free[num].SetAnimationDuration(this.GetPaylineCycleInterval());
+					this.pSymbols_Main[iSymbol] = new HydraSymbolUnclipped(iSymbol, null, rect.w, rect.h, false, default(PhantomRect));
+					this.pSymbols_Main[iSymbol].SetSymbolPay(mysticalMathModel.GetHydraSymbolPays(iSymbol));
+					this.pSymbols_Main[iSymbol].SetAnimationDuration(this.GetPaylineCycleInterval());
+					this.pSymbols_Free[iSymbol] = new HydraSymbolUnclipped(iSymbol, null, rect.w, rect.h, false, default(PhantomRect));
+					this.pSymbols_Free[iSymbol].SetSymbolPay(mysticalMathModel.GetHydraSymbolPays(iSymbol));
+					this.pSymbols_Free[iSymbol].SetAnimationDuration(this.GetPaylineCycleInterval());
 				}
 				else
 				{
-					this.pSymbols_Main[num] = new HydraSymbol(num, this.assetMap_MysticalFortunesHD.pAnims_BaseSymbols[num], rect.w, rect.h);
-					this.pSymbols_Main[num].SetSymbolPay(mysticalMathModel.GetHydraSymbolPays(num));
-					this.pSymbols_Main[num].SetAnimationDuration(this.GetPaylineCycleInterval());
-					this.pSymbols_Free[num] = new HydraSymbol(num, this.assetMap_MysticalFortunesHD.pAnims_FreeSymbols[num], rect.w, rect.h);
-					this.pSymbols_Free[num].SetSymbolPay(mysticalMathModel.GetHydraSymbolPays(num));
-					this.pSymbols_Free[num].SetAnimationDuration(this.GetPaylineCycleInterval());
+					this.pSymbols_Main[iSymbol] = new HydraSymbol(iSymbol, this.assetMap_MysticalFortunesHD.pAnims_BaseSymbols[iSymbol], rect.w, rect.h);
+					this.pSymbols_Main[iSymbol].SetSymbolPay(mysticalMathModel.GetHydraSymbolPays(iSymbol));
+					this.pSymbols_Main[iSymbol].SetAnimationDuration(this.GetPaylineCycleInterval());
+					this.pSymbols_Free[iSymbol] = new HydraSymbol(iSymbol, this.assetMap_MysticalFortunesHD.pAnims_FreeSymbols[iSymbol], rect.w, rect.h);
+					this.pSymbols_Free[iSymbol].SetSymbolPay(mysticalMathModel.GetHydraSymbolPays(iSymbol));
+					this.pSymbols_Free[iSymbol].SetAnimationDuration(this.GetPaylineCycleInterval());
 				}
 			}
 			this.pSymbols_Main[12].SetRenderBehavior(true, true);
@@ -225,9 +225,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			this.pSymbols_Main[0].SetRenderBehavior(true, true);
 			// This composition is cloned so that setting playback on it leaves the shared
 			// asset-map composition, which the wild overlay sprites also use, untouched.
-			AnimatingAEComposition animatingAEComposition = this.assetMap_MysticalFortunesHD.pAEComp_SymbolTeller_BG.Clone() as AnimatingAEComposition;
-			animatingAEComposition.SetPlaybackInfo(0, 0, 1f, false, 0f, 0, 0);
-			this.pSymbols_Main[0].SetAECompAsSymbolAnimation(animatingAEComposition);
+			AnimatingAEComposition tellerComp_BG = this.assetMap_MysticalFortunesHD.pAEComp_SymbolTeller_BG.Clone() as AnimatingAEComposition;
+			tellerComp_BG.SetPlaybackInfo(0, 0, 1f, false, 0f, 0, 0);
+			this.pSymbols_Main[0].SetAECompAsSymbolAnimation(tellerComp_BG);
 			this.pSymbols_Main[13].SetWildBehavior(false, false);
 			this.pSymbols_Main[13].SetIsBonusSymbol(true);
 			this.pSymbols_Main[13].SetRenderBehavior(true, true);
@@ -242,9 +242,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			this.pSymbols_Free[10].SetWildBehavior(true, true);
 			this.pSymbols_Free[0].SetWildBehavior(true, true);
 			this.pSymbols_Free[0].SetRenderBehavior(true, true);
-			AnimatingAEComposition animatingAEComposition2 = this.assetMap_MysticalFortunesHD.pAEComp_SymbolTeller_FS.Clone() as AnimatingAEComposition;
-			animatingAEComposition2.SetPlaybackInfo(0, 0, 1f, false, 0f, 0, 0);
-			this.pSymbols_Free[0].SetAECompAsSymbolAnimation(animatingAEComposition2);
+			AnimatingAEComposition tellerComp_FS = this.assetMap_MysticalFortunesHD.pAEComp_SymbolTeller_FS.Clone() as AnimatingAEComposition;
+			tellerComp_FS.SetPlaybackInfo(0, 0, 1f, false, 0f, 0, 0);
+			this.pSymbols_Free[0].SetAECompAsSymbolAnimation(tellerComp_FS);
 			this.pSymbols_Free[13].SetWildBehavior(false, false);
 			this.pSymbols_Free[13].SetIsBonusSymbol(true);
 			this.pSymbols_Free[13].SetRenderBehavior(true, true);
@@ -331,40 +331,40 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 					this.pSprites_FSWildOverlayAnimation[i][k].SetFadeLevel(0f);
 				}
 			}
-			int num = 0;
-			while (num < 2)
+			int iSetID = 0;
+			while (iSetID < 2)
 			{
-				this.pSprite_FreeSpinCountup_In[num] = new PhantomSprite();
-				AnimatingTileMap animatingTileMap = this.assetMap_MysticalFortunesHD.pAEComp_SpinCounters[num].Clone();
+				this.pSprite_FreeSpinCountup_In[iSetID] = new PhantomSprite();
+				AnimatingTileMap animatingTileMap_In = this.assetMap_MysticalFortunesHD.pAEComp_SpinCounters[iSetID].Clone();
 				// The spin counter animation is split at frame 20. Frames 0 to 20 are the "in"
 				// part and frames 20 to the end are the "out" part, so each part is a separate
 				// clone with its own playback range.
-				animatingTileMap.SetPlaybackInfo(0, 20, animatingTileMap.GetFrameRate(), false, 0f, 0, 0);
-				this.pSprite_FreeSpinCountup_In[num].CreateFromAnimatingTileMap(animatingTileMap);
-				this.pSprite_FreeSpinCountup_In[num].SetMidPosition(new PhantomPoint(0.5f, 0.5f));
-				this.pSprite_FreeSpinCountup_In[num].SetFadeLevel(0f);
-				this.pSprite_FreeSpinCountup_Out[num] = new PhantomSprite();
-				AnimatingTileMap animatingTileMap2 = this.assetMap_MysticalFortunesHD.pAEComp_SpinCounters[num].Clone();
-				animatingTileMap2.SetPlaybackInfo(20, animatingTileMap2.GetEndFrame(), animatingTileMap2.GetFrameRate(), false, 0f, 0, 0);
-				this.pSprite_FreeSpinCountup_Out[num].CreateFromAnimatingTileMap(animatingTileMap2);
-				this.pSprite_FreeSpinCountup_Out[num].SetMidPosition(new PhantomPoint(0.5f, 0.5f));
-				this.pSprite_FreeSpinCountup_Out[num].SetFadeLevel(0f);
-				this.pSprite_FreeSpinCountupText[num] = new PhantomSprite();
-				this.pSprite_FreeSpinCountupText[num].CreateFromText("0", this.assetMap_MysticalFortunesHD.pFont_SpinCounter);
-				this.pSprite_FreeSpinCountupText[num].SetFadeLevel(0f);
+				animatingTileMap_In.SetPlaybackInfo(0, 20, animatingTileMap_In.GetFrameRate(), false, 0f, 0, 0);
+				this.pSprite_FreeSpinCountup_In[iSetID].CreateFromAnimatingTileMap(animatingTileMap_In);
+				this.pSprite_FreeSpinCountup_In[iSetID].SetMidPosition(new PhantomPoint(0.5f, 0.5f));
+				this.pSprite_FreeSpinCountup_In[iSetID].SetFadeLevel(0f);
+				this.pSprite_FreeSpinCountup_Out[iSetID] = new PhantomSprite();
+				AnimatingTileMap animatingTileMap_Out = this.assetMap_MysticalFortunesHD.pAEComp_SpinCounters[iSetID].Clone();
+				animatingTileMap_Out.SetPlaybackInfo(20, animatingTileMap_Out.GetEndFrame(), animatingTileMap_Out.GetFrameRate(), false, 0f, 0, 0);
+				this.pSprite_FreeSpinCountup_Out[iSetID].CreateFromAnimatingTileMap(animatingTileMap_Out);
+				this.pSprite_FreeSpinCountup_Out[iSetID].SetMidPosition(new PhantomPoint(0.5f, 0.5f));
+				this.pSprite_FreeSpinCountup_Out[iSetID].SetFadeLevel(0f);
+				this.pSprite_FreeSpinCountupText[iSetID] = new PhantomSprite();
+				this.pSprite_FreeSpinCountupText[iSetID].CreateFromText("0", this.assetMap_MysticalFortunesHD.pFont_SpinCounter);
+				this.pSprite_FreeSpinCountupText[iSetID].SetFadeLevel(0f);
 				// For the count-up text, rect 1 belongs to the base set and rect 3 to the
 				// free-spin set. The payline text below uses the opposite pairing: rect 2 for base
 				// and rect 0 for free spins.
-				int setID = ((num == 0) ? 1 : 3);
-				this.pSprite_FreeSpinCountupText[num].SetDrawWithinWidth(this.assetMap_MysticalFortunesHD.cl_MysticalFortunes.GetRect(setID).w);
-				this.pSprite_FreeSpinCountupText[num].SetMidPosition(this.assetMap_MysticalFortunesHD.cl_MysticalFortunes.GetRect(setID).Center());
-				this.pSprite_PaylineTextFont[num] = new PhantomSprite();
-				this.pSprite_PaylineTextFont[num].CreateFromText(string.Empty, this.assetMap_MysticalFortunesHD.pFont_PaylineText);
-				this.pSprite_PaylineTextFont[num].SetFadeLevel(0f);
-				setID = ((num == 1) ? 0 : 2);
-				this.pSprite_PaylineTextFont[num].SetDrawWithinWidth(this.assetMap_MysticalFortunesHD.cl_MysticalFortunes.GetRect(setID).w);
-				this.pSprite_PaylineTextFont[num].SetMidPosition(this.assetMap_MysticalFortunesHD.cl_MysticalFortunes.GetRect(setID).Center());
-				num++;
+				int iRect = ((iSetID == 0) ? 1 : 3);
+				this.pSprite_FreeSpinCountupText[iSetID].SetDrawWithinWidth(this.assetMap_MysticalFortunesHD.cl_MysticalFortunes.GetRect(iRect).w);
+				this.pSprite_FreeSpinCountupText[iSetID].SetMidPosition(this.assetMap_MysticalFortunesHD.cl_MysticalFortunes.GetRect(iRect).Center());
+				this.pSprite_PaylineTextFont[iSetID] = new PhantomSprite();
+				this.pSprite_PaylineTextFont[iSetID].CreateFromText(string.Empty, this.assetMap_MysticalFortunesHD.pFont_PaylineText);
+				this.pSprite_PaylineTextFont[iSetID].SetFadeLevel(0f);
+				iRect = ((iSetID == 1) ? 0 : 2);
+				this.pSprite_PaylineTextFont[iSetID].SetDrawWithinWidth(this.assetMap_MysticalFortunesHD.cl_MysticalFortunes.GetRect(iRect).w);
+				this.pSprite_PaylineTextFont[iSetID].SetMidPosition(this.assetMap_MysticalFortunesHD.cl_MysticalFortunes.GetRect(iRect).Center());
+				iSetID++;
 			}
 			// The payline text starts hidden. Passing true disables it, since the parameter means
 			// "disabled".
@@ -434,25 +434,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			{
 				this.bRevealTouchesAPayline[j] = false;
 			}
-			int[][] array;
+			int[][] preRevealCopy;
 			if (!this.m_bDoingFreeSpins)
 			{
-				array = this.iSymbolPreRevealCopy;
+				preRevealCopy = this.iSymbolPreRevealCopy;
 			}
 			else
 			{
-				array = this.iFSSymbolPreRevealCopy;
+				preRevealCopy = this.iFSSymbolPreRevealCopy;
 			}
 			// Puts back the symbols that were on screen before the last reveal replaced the
 			// mystery symbols. Cells still at -1 were never recorded and are left alone.
-			for (int k = 0; k < array.Length; k++)
+			for (int k = 0; k < preRevealCopy.Length; k++)
 			{
-				for (int l = 0; l < array[k].Length; l++)
+				for (int l = 0; l < preRevealCopy[k].Length; l++)
 				{
-					int num = array[k][l];
-					if (num != -1)
+					int iSymbol = preRevealCopy[k][l];
+					if (iSymbol != -1)
 					{
-						hydraReelSet.SetSymbolType(k, l + 1, num);
+						hydraReelSet.SetSymbolType(k, l + 1, iSymbol);
 					}
 				}
 			}
@@ -558,10 +558,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 				HydraSlotReel reel = this.GetReelSet(iSetID).GetReel(iReelID);
 				for (int i = 1; i < hydraReelSet.GetReel(iReelID).GetNumberOfVisibleRows() + 1; i++)
 				{
-					HydraSymbol hydraSymbol2 = reel.slotSymbols[i];
-					if (hydraSymbol2.IsBonusSymbol())
+					HydraSymbol hydraSymbol = reel.slotSymbols[i];
+					if (hydraSymbol.IsBonusSymbol())
 					{
-						this.PlayBonusLanding(iSetID, iReelID, hydraSymbol2);
+						this.PlayBonusLanding(iSetID, iReelID, hydraSymbol);
 						this.iNumberOfBonusSymbolsLanded++;
 						break;
 					}
@@ -627,8 +627,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			}
 			else if (this.pList_WinningLineInfo_FS.Size() > 0 && this.iWinningLineCycleCounter_FS < this.pList_WinningLineInfo_FS.Size())
 			{
-				WinningLineInfo winningLineInfo2 = this.pList_WinningLineInfo_FS[this.iWinningLineCycleCounter_FS];
-				this.pSprite_PaylineTextFont[this.GetAppropriateReelSet()].SetText(winningLineInfo2.text);
+				WinningLineInfo winningLineInfo = this.pList_WinningLineInfo_FS[this.iWinningLineCycleCounter_FS];
+				this.pSprite_PaylineTextFont[this.GetAppropriateReelSet()].SetText(winningLineInfo.text);
 				this.iWinningLineCycleCounter_FS++;
 				if (this.iWinningLineCycleCounter_FS >= this.pList_WinningLineInfo_FS.Size())
 				{
@@ -679,60 +679,60 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 		public override void SetupPostSpinVariables()
 		{
 			base.SetupPostSpinVariables();
-			bool flag = true;
-			bool flag2 = true;
-			bool flag3 = false;
-			int num = 0;
+			bool bIsRunSymbol = true;
+			bool bKeepScanning = true;
+			bool bReelHasRunSymbol = false;
+			int iLastRunReel = 0;
 			this.iHighestAnticipatedReel = 0;
 			this.iFurthestPayingReel = 0;
 			HydraReelBoostReelSetHD hydraReelBoostReelSetHD = this.pListReelSets.At(this.GetAppropriateReelSet()) as HydraReelBoostReelSetHD;
 			this.iFurthestPayingReel = hydraReelBoostReelSetHD.GetHighsestMaxWinningSymbolCount();
-			for (int i = 0; i < 6 && flag2; i++)
+			for (int i = 0; i < 6 && bKeepScanning; i++)
 			{
-				flag3 = false;
+				bReelHasRunSymbol = false;
 				for (int j = 1; j < hydraReelBoostReelSetHD.GetReel(i).GetNumberOfVisibleRows() + 1; j++)
 				{
 					int symbolImageIndex = hydraReelBoostReelSetHD.GetSymbolImageIndex(i, j);
 					if (symbolImageIndex == 13)
 					{
-						flag3 = true;
+						bReelHasRunSymbol = true;
 					}
 					else if (!this.m_bDoingFreeSpins && (symbolImageIndex == 10 || symbolImageIndex == 11 || symbolImageIndex == 12))
 					{
-						flag3 = true;
+						bReelHasRunSymbol = true;
 					}
 				}
-				if (!flag3)
+				if (!bReelHasRunSymbol)
 				{
-					flag2 = false;
+					bKeepScanning = false;
 				}
 				else
 				{
-					num = i;
+					iLastRunReel = i;
 				}
 			}
 			// If the scan ran past reel 2, or during free spins, the limit is narrowed to the
 			// furthest reel actually reached by a scatter/mystery run along a single payline.
-			if (num > 2 || this.m_DoingFreeSpins)
+			if (iLastRunReel > 2 || this.m_DoingFreeSpins)
 			{
 				for (int k = 0; k < this.m_iNumberOfPaylines; k++)
 				{
 					int[] paylineShape = hydraReelBoostReelSetHD.GetPaylineShape(k);
-					flag = true;
+					bIsRunSymbol = true;
 					for (int l = 0; l < 6; l++)
 					{
-						int num2 = hydraReelBoostReelSetHD.GetSymbolImageIndex(l, paylineShape[l]);
+						int iSymbol = hydraReelBoostReelSetHD.GetSymbolImageIndex(l, paylineShape[l]);
 						if (!this.m_bDoingFreeSpins)
 						{
 							// In the base game, mystery symbols count as part of a scatter run.
 							// During free spins only the scatter itself counts.
-							flag = num2 == 13 || this.SymbolIsARevealSymbol(num2);
+							bIsRunSymbol = iSymbol == 13 || this.SymbolIsARevealSymbol(iSymbol);
 						}
 						else
 						{
-							flag = num2 == 13;
+							bIsRunSymbol = iSymbol == 13;
 						}
-						if (flag)
+						if (bIsRunSymbol)
 						{
 							if (this.iHighestAnticipatedReel < l)
 							{
@@ -746,7 +746,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			}
 			else
 			{
-				this.iHighestAnticipatedReel = num;
+				this.iHighestAnticipatedReel = iLastRunReel;
 			}
 		}
 
@@ -855,29 +855,29 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 		protected bool DoesABonusPaylineTouchRevealSpot(int iReelID, int iRowID)
 		{
 			HydraReelSet hydraReelSet = this.pListReelSets.At(this.GetAppropriateReelSet());
-			int[] array = new int[6];
+			int[] paylineShape = new int[6];
 			for (int i = 0; i < this.m_iNumberOfPaylines; i++)
 			{
-				array = hydraReelSet.GetPaylineShape(i);
-				if (array[iReelID] != iRowID)
+				paylineShape = hydraReelSet.GetPaylineShape(i);
+				if (paylineShape[iReelID] != iRowID)
 				{
 					continue;
 				}
-				int num = 2;
-				if (iReelID > num)
+				int iReelsToCheck = 2;
+				if (iReelID > iReelsToCheck)
 				{
-					num = iReelID;
+					iReelsToCheck = iReelID;
 				}
-				bool flag = true;
-				for (int j = 0; j < num; j++)
+				bool bIsBonusRun = true;
+				for (int j = 0; j < iReelsToCheck; j++)
 				{
-					if (flag)
+					if (bIsBonusRun)
 					{
-						int symbolImageIndex = hydraReelSet.GetSymbolImageIndex(j, array[j]);
-						flag = this.SymbolIsARevealSymbol(symbolImageIndex) || symbolImageIndex == 13;
+						int symbolImageIndex = hydraReelSet.GetSymbolImageIndex(j, paylineShape[j]);
+						bIsBonusRun = this.SymbolIsARevealSymbol(symbolImageIndex) || symbolImageIndex == 13;
 					}
 				}
-				if (flag)
+				if (bIsBonusRun)
 				{
 					return true;
 				}
@@ -979,9 +979,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 		/// </summary>
 		protected override void SetWinningLinesForBonus(BonusInformation pBonusInfo, int iSetIDToQuery)
 		{
-			PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
+			PhantomArrayList<HydraSymbol> symbolsInPayline = new PhantomArrayList<HydraSymbol>();
 			HydraSymbol hydraSymbol = null;
-			int num = iSetIDToQuery;
+			int iSetID = iSetIDToQuery;
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
 			winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 			for (int i = 0; i < this.pListReelSets.At(iSetIDToQuery).GetNumberOfReels(); i++)
@@ -992,27 +992,27 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 					{
 						if (this.bIsSymbolPartOfFreeSpins[i][j - 1])
 						{
-							hydraSymbol = this.pListReelSets.At(num).GetHydraSymbolImage(i, j);
+							hydraSymbol = this.pListReelSets.At(iSetID).GetHydraSymbolImage(i, j);
 							winningLineInfo.AddSymbolOfInterest(i, j);
 							winningLineInfo.SetWinningHydraSymbol(hydraSymbol);
-							phantomArrayList.Add(hydraSymbol);
+							symbolsInPayline.Add(hydraSymbol);
 						}
 					}
 					else if (this.bIsSymbolPartOfRetrigger[i][j - 1])
 					{
-						hydraSymbol = this.pListReelSets.At(num).GetHydraSymbolImage(i, j);
+						hydraSymbol = this.pListReelSets.At(iSetID).GetHydraSymbolImage(i, j);
 						winningLineInfo.AddSymbolOfInterest(i, j);
 						winningLineInfo.SetWinningHydraSymbol(hydraSymbol);
-						phantomArrayList.Add(hydraSymbol);
+						symbolsInPayline.Add(hydraSymbol);
 					}
 				}
 			}
-			winningLineInfo.winningSymbolCount = phantomArrayList.Size();
-			winningLineInfo.SetSymbolsInPayline(phantomArrayList);
+			winningLineInfo.winningSymbolCount = symbolsInPayline.Size();
+			winningLineInfo.SetSymbolsInPayline(symbolsInPayline);
 			winningLineInfo.payboxColor = new PhantomColor(253f / 255f, 140f / 255f, 0f, 1f);
 			if (pBonusInfo.bNeedsToShowPaylineInfo)
 			{
-				this.pListReelSets.At(num).AddWinningLine(winningLineInfo);
+				this.pListReelSets.At(iSetID).AddWinningLine(winningLineInfo);
 			}
 			pBonusInfo.line = winningLineInfo;
 		}
@@ -1114,42 +1114,42 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 		protected override void InitHeatMeterBonus()
 		{
 			base.InitHeatMeterBonus();
-			float num = PhantomUtil.PhantomGetTimeMS();
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
-			bool flag = true;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			int iReel = 0;
+			int iRow = 0;
+			int iSymbol = 0;
+			bool bOnWinningLine = true;
 			HydraReelSet hydraReelSet = this.pListReelSets.At(this.GetAppropriateReelSet());
 			this.heatMeterY = this.heatMeterRects[0].y;
-			for (num2 = 0; num2 < 6; num2++)
+			for (iReel = 0; iReel < 6; iReel++)
 			{
-				for (num3 = 1; num3 < hydraReelSet.GetReel(num2).GetNumberOfVisibleRows() + 1; num3++)
+				for (iRow = 1; iRow < hydraReelSet.GetReel(iReel).GetNumberOfVisibleRows() + 1; iRow++)
 				{
-					num4 = hydraReelSet.GetSymbolImageIndex(num2, num3);
+					iSymbol = hydraReelSet.GetSymbolImageIndex(iReel, iRow);
 					// Only wild symbol 0 gets an overlay, and only if it sits on a winning line.
 					// In the base game this is further limited to wins below the first payout
 					// level. The overlay fades after 1.7 s.
-					if (num4 != 0)
+					if (iSymbol != 0)
 					{
 						continue;
 					}
-					flag = hydraReelSet.DoesAnyWinningPaylineCrossSymbolPosition(num2, num3, true);
-					if (flag && !this.bInstaSpinsEnabled)
+					bOnWinningLine = hydraReelSet.DoesAnyWinningPaylineCrossSymbolPosition(iReel, iRow, true);
+					if (bOnWinningLine && !this.bInstaSpinsEnabled)
 					{
 						if (!this.m_bDoingFreeSpins)
 						{
 							if (this.pCelebrations_ReelBoost.GetPayoutLevel(this.GetTotalBetAmount(true), this.GetDummyTotalWinAmount()) < 1)
 							{
-								this.pSprites_WildOverlayAnimation[num2][num3 - 1].SetFadeLevel(1f);
-								this.pSprites_WildOverlayAnimation[num2][num3 - 1].QueueStartAnimation(num);
-								this.pSprites_WildOverlayAnimation[num2][num3 - 1].QueueFade(num + 1700f, 1f, 0f, 1f);
+								this.pSprites_WildOverlayAnimation[iReel][iRow - 1].SetFadeLevel(1f);
+								this.pSprites_WildOverlayAnimation[iReel][iRow - 1].QueueStartAnimation(fTime);
+								this.pSprites_WildOverlayAnimation[iReel][iRow - 1].QueueFade(fTime + 1700f, 1f, 0f, 1f);
 							}
 						}
 						else
 						{
-							this.pSprites_FSWildOverlayAnimation[num2][num3 - 1].SetFadeLevel(1f);
-							this.pSprites_FSWildOverlayAnimation[num2][num3 - 1].QueueStartAnimation(num);
-							this.pSprites_FSWildOverlayAnimation[num2][num3 - 1].QueueFade(num + 1700f, 1f, 0f, 1f);
+							this.pSprites_FSWildOverlayAnimation[iReel][iRow - 1].SetFadeLevel(1f);
+							this.pSprites_FSWildOverlayAnimation[iReel][iRow - 1].QueueStartAnimation(fTime);
+							this.pSprites_FSWildOverlayAnimation[iReel][iRow - 1].QueueFade(fTime + 1700f, 1f, 0f, 1f);
 						}
 					}
 				}
@@ -1187,11 +1187,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 						this.pSprite_FSAwarded.SetFadeLevel(0f);
 						this.pSprite_FSA_Text.SetText(string.Empty);
 						this.pSprite_FSA_Text.SetFadeLevel(0f);
-						float num = 600f;
-						this.pControlSprite_ReelScaling.QueueXScale(qT, this.pControlSprite_ReelScaling.GetXScale(), 0f, num);
+						float fReelScaleDuration = 600f;
+						this.pControlSprite_ReelScaling.QueueXScale(qT, this.pControlSprite_ReelScaling.GetXScale(), 0f, fReelScaleDuration);
 						this.FadePayDetails(qT, 1f, 0f, 0f);
 						this.FadeHeatMeters(qT, 1f, 0f, 0f);
-						qT += num;
+						qT += fReelScaleDuration;
 						this.pSprite_WhiteBox.QueueFade(qT, 0f, 1f, 150f);
 						qT += 150f;
 						this.pSprite_TransitionDummy.QueueDummyAction(qT, 1f);
@@ -1214,7 +1214,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 		protected override void Init6OAKBonus()
 		{
 			float time = PhantomUtil.PhantomGetTimeMS();
-			int num2 = 0;
+			int iSixOfAKindCount = 0;
 			int payoutLevel = this.pCelebrations_ReelBoost.GetPayoutLevel(this.GetTotalBetAmount(true), this.GetDummyTotalWinAmount());
 			if (payoutLevel > 0)
 			{
@@ -1227,10 +1227,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			{
 				if (this.pList_CurrentWinningLinesFound.At(i).winningSymbolCount == 6)
 				{
-					num2++;
+					iSixOfAKindCount++;
 				}
 			}
-			if (num2 < 1)
+			if (iSixOfAKindCount < 1)
 			{
 				this.CheckPayoutStatus();
 				return;
@@ -1238,18 +1238,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			// The count becomes a 0-based index into the composition sprites. Counts of 5 or more
 			// all share index 4 and the "four of six" sample. For example, 3 six-of-a-kind lines
 			// use index 2.
-			num2--;
-			if (num2 >= 4)
+			iSixOfAKindCount--;
+			if (iSixOfAKindCount >= 4)
 			{
-				num2 = 4;
+				iSixOfAKindCount = 4;
 				this.pSprite_6ofAKindSoundController.QueuePlaySound(time, this.assetMap_MysticalFortunesHD.pSample_Four_OF_6_OF_A_KIND);
 			}
 			else
 			{
 				this.pSprite_6ofAKindSoundController.QueuePlaySound(time, this.assetMap_MysticalFortunesHD.pSample_Six_OF_A_KIND);
 			}
-			this.pSprite_6ofAKindComps[num2].QueueFade(time, 0f, 1f, 250f);
-			this.pSprite_6ofAKindComps[num2].QueueStartAnimation(time);
+			this.pSprite_6ofAKindComps[iSixOfAKindCount].QueueFade(time, 0f, 1f, 250f);
+			this.pSprite_6ofAKindComps[iSixOfAKindCount].QueueStartAnimation(time);
 			time += 250f + 1000f;
 			this.pSprite_6OAKindTimer.QueueDummyAction(time, 1f);
 		}
@@ -1261,56 +1261,56 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 		/// </summary>
 		protected void InitRevealBonus()
 		{
-			int num = 0;
-			int num2 = 0;
+			int iReel = 0;
+			int iRow = 0;
 			int num3 = 0;
 			HydraReelSet hydraReelSet = this.pListReelSets.At(this.GetAppropriateReelSet());
-			bool flag = false;
-			bool flag2 = false;
-			float num4 = PhantomUtil.PhantomGetTimeMS();
+			bool bFoundRevealSymbol = false;
+			bool bAnyRevealTouchesPayline = false;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			this.bOnlyRevealSymbols = true;
 			this.bIsReelOneOnlyOneSymbol = false;
-			for (num = 0; num < hydraReelSet.GetNumberOfReels(); num++)
+			for (iReel = 0; iReel < hydraReelSet.GetNumberOfReels(); iReel++)
 			{
-				for (num2 = 1; num2 < hydraReelSet.GetReel(num).GetNumberOfVisibleRows() + 1; num2++)
+				for (iRow = 1; iRow < hydraReelSet.GetReel(iReel).GetNumberOfVisibleRows() + 1; iRow++)
 				{
-					PhantomSprite item = new PhantomSprite();
-					num3 = hydraReelSet.GetSymbolImageIndex(num, num2);
+					PhantomSprite revealSprite = new PhantomSprite();
+					num3 = hydraReelSet.GetSymbolImageIndex(iReel, iRow);
 					if (!this.m_bDoingFreeSpins)
 					{
 						// This pre-reveal copy is what ResetSpinBasedVariables puts back at the
 						// start of the next spin.
-						this.iSymbolPreRevealCopy[num][num2 - 1] = num3;
+						this.iSymbolPreRevealCopy[iReel][iRow - 1] = num3;
 					}
 					else
 					{
-						this.iFSSymbolPreRevealCopy[num][num2 - 1] = num3;
+						this.iFSSymbolPreRevealCopy[iReel][iRow - 1] = num3;
 					}
 					if (this.SymbolIsARevealSymbol(num3))
 					{
-						flag = true;
-						if (!this.bRevealTouchesAPayline[num])
+						bFoundRevealSymbol = true;
+						if (!this.bRevealTouchesAPayline[iReel])
 						{
-							this.bRevealTouchesAPayline[num] = hydraReelSet.DoesAnyWinningPaylineCrossSymbolPosition(num, num2, true) || this.DoesABonusPaylineTouchRevealSpot(num, num2);
+							this.bRevealTouchesAPayline[iReel] = hydraReelSet.DoesAnyWinningPaylineCrossSymbolPosition(iReel, iRow, true) || this.DoesABonusPaylineTouchRevealSpot(iReel, iRow);
 						}
-						if (!flag2)
+						if (!bAnyRevealTouchesPayline)
 						{
-							flag2 = this.bRevealTouchesAPayline[num];
+							bAnyRevealTouchesPayline = this.bRevealTouchesAPayline[iReel];
 						}
-						item.CreateFromAnimatingTileMap(this.assetMap_MysticalFortunesHD.pAEComp_Poof.Clone());
-						item.SetMidPosition(hydraReelSet.GetSymbolMidPosition(num, num2));
+						revealSprite.CreateFromAnimatingTileMap(this.assetMap_MysticalFortunesHD.pAEComp_Poof.Clone());
+						revealSprite.SetMidPosition(hydraReelSet.GetSymbolMidPosition(iReel, iRow));
 					}
-					else if ((!this.m_bDoingFreeSpins && num > 0) || (this.m_bDoingFreeSpins && num < 5))
+					else if ((!this.m_bDoingFreeSpins && iReel > 0) || (this.m_bDoingFreeSpins && iReel < 5))
 					{
 						this.bOnlyRevealSymbols = false;
 					}
 					// One sprite is added per visible cell, even cells with no effect, so list
 					// order matches the row-major cell walk that UpdateRevealBonus repeats with
-					// num4.
-					this.pList_RevealSprites.Add(item);
+					// iCell.
+					this.pList_RevealSprites.Add(revealSprite);
 				}
 			}
-			if (!flag)
+			if (!bFoundRevealSymbol)
 			{
 				return;
 			}
@@ -1324,20 +1324,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			}
 			if (this.m_bDoingFreeSpins || this.bIsReelOneOnlyOneSymbol)
 			{
-				if (flag2 && !this.m_bDoingFreeSpins && !this.bInstaSpinsEnabled)
+				if (bAnyRevealTouchesPayline && !this.m_bDoingFreeSpins && !this.bInstaSpinsEnabled)
 				{
-					this.pSprite_RevealAnticipationFixed.QueueFade(num4, 0f, 1f, 0f);
-					this.pSprite_RevealAnticipationFixed.QueueStartAnimation(num4);
-					this.pSprite_RevealAnticipationFixed.QueueFade(num4 + 1000f, 1f, 0f, 0f);
-					this.pSprite_RevealAnticipationFixed.QueueStopAnimation(num4 + 1000f);
-					this.pSprite_RevealAnticipationFixed.QueueKillParticles(num4 + 1000f);
-					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueFade(num4, 0f, 1f, 0f);
-					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueStartAnimation(num4);
-					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueFade(num4 + 1000f, 1f, 0f, 1f);
-					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueStopAnimation(num4 + 1000f);
-					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueKillParticles(num4 + 1000f);
+					this.pSprite_RevealAnticipationFixed.QueueFade(fTime, 0f, 1f, 0f);
+					this.pSprite_RevealAnticipationFixed.QueueStartAnimation(fTime);
+					this.pSprite_RevealAnticipationFixed.QueueFade(fTime + 1000f, 1f, 0f, 0f);
+					this.pSprite_RevealAnticipationFixed.QueueStopAnimation(fTime + 1000f);
+					this.pSprite_RevealAnticipationFixed.QueueKillParticles(fTime + 1000f);
+					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueFade(fTime, 0f, 1f, 0f);
+					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueStartAnimation(fTime);
+					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueFade(fTime + 1000f, 1f, 0f, 1f);
+					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueStopAnimation(fTime + 1000f);
+					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueKillParticles(fTime + 1000f);
 				}
-				num4 += 500f;
+				fTime += 500f;
 				this.iRevealSymbolSelected = 0;
 			}
 			else
@@ -1357,31 +1357,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 				{
 					this.iRevealSymbolSelected = 0;
 				}
-				if (flag2 && !this.bInstaSpinsEnabled)
+				if (bAnyRevealTouchesPayline && !this.bInstaSpinsEnabled)
 				{
-					this.pSprite_RevealAnticipationFixed.QueueFade(num4, 0f, 1f, 0f);
-					this.pSprite_RevealAnticipationFixed.QueueStartAnimation(num4);
-					this.pSprite_RevealAnticipationFixed.QueueFade(num4 + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration(), 1f, 0f, 0f);
-					this.pSprite_RevealAnticipationFixed.QueueStopAnimation(num4 + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration());
-					this.pSprite_RevealAnticipationFixed.QueueKillParticles(num4 + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration());
-					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueFade(num4, 0f, 1f, 0f);
-					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueStartAnimation(num4);
-					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueFade(num4 + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration(), 1f, 0f, 0f);
-					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueStopAnimation(num4 + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration());
-					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueKillParticles(num4 + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration());
-					this.pSprite_BonusTimer.QueuePlaySound(num4, this.assetMap_MysticalFortunesHD.pSample_MYSTERYSYM_GLOWING_WINDOW);
-					num4 += this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration();
+					this.pSprite_RevealAnticipationFixed.QueueFade(fTime, 0f, 1f, 0f);
+					this.pSprite_RevealAnticipationFixed.QueueStartAnimation(fTime);
+					this.pSprite_RevealAnticipationFixed.QueueFade(fTime + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration(), 1f, 0f, 0f);
+					this.pSprite_RevealAnticipationFixed.QueueStopAnimation(fTime + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration());
+					this.pSprite_RevealAnticipationFixed.QueueKillParticles(fTime + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration());
+					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueFade(fTime, 0f, 1f, 0f);
+					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueStartAnimation(fTime);
+					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueFade(fTime + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration(), 1f, 0f, 0f);
+					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueStopAnimation(fTime + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration());
+					this.assetMap_MysticalFortunesHD.pSprite_SparkleParticleStatic.QueueKillParticles(fTime + this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration());
+					this.pSprite_BonusTimer.QueuePlaySound(fTime, this.assetMap_MysticalFortunesHD.pSample_MYSTERYSYM_GLOWING_WINDOW);
+					fTime += this.pSprite_RevealAnticipationFixed.GetAnimatingTileMap().GetAnimationDuration();
 					this.pSprite_RevealChoosing.SetCurrentTile(0);
-					this.pSprite_RevealChoosing.QueueFade(num4, 0f, 1f, 1f);
+					this.pSprite_RevealChoosing.QueueFade(fTime, 0f, 1f, 1f);
 					this.pSprite_RevealChoosing.SetMidPosition(hydraReelSet.GetSymbolMidPosition(0, num3));
-					this.pSprite_RevealChoosing.QueueStartAnimation(num4);
-					this.pSprite_RevealChoosing.QueueFade(num4 + this.pSprite_RevealChoosing.GetAnimatingTileMap().GetAnimationDuration(), 1f, 0f, 0f);
-					num4 += this.pSprite_RevealChoosing.GetAnimatingTileMap().GetAnimationDuration();
+					this.pSprite_RevealChoosing.QueueStartAnimation(fTime);
+					this.pSprite_RevealChoosing.QueueFade(fTime + this.pSprite_RevealChoosing.GetAnimatingTileMap().GetAnimationDuration(), 1f, 0f, 0f);
+					fTime += this.pSprite_RevealChoosing.GetAnimatingTileMap().GetAnimationDuration();
 				}
 			}
 			if (!this.bInstaSpinsEnabled)
 			{
-				this.pSprite_BonusTimer.QueueDummyAction(num4, 1f);
+				this.pSprite_BonusTimer.QueueDummyAction(fTime, 1f);
 			}
 		}
 
@@ -1398,13 +1398,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 		/// </summary>
 		protected void UpdateRevealBonus()
 		{
-			int num = 0;
-			int num2 = 0;
+			int iReel = 0;
+			int iRow = 0;
 			int num3 = 0;
 			float qT = PhantomUtil.PhantomGetTimeMS();
-			bool flag = false;
-			bool flag2 = false;
-			int num4 = 0;
+			bool bReelRevealed = false;
+			bool bAnyRevealed = false;
+			int iCell = 0;
 			if (PhantomUtil.IsMouseButtonDown() || this.bInstaSpinsEnabled)
 			{
 				for (num3 = 0; num3 < this.pList_RevealSprites.Size(); num3++)
@@ -1427,23 +1427,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 				{
 					this.pSprite_BonusTimer.QueueDummyAction(qT, 1f);
 				}
-				int[][] array2;
+				int[][] preRevealCopy;
 				if (!this.m_bDoingFreeSpins)
 				{
-					array2 = this.iSymbolPreRevealCopy;
+					preRevealCopy = this.iSymbolPreRevealCopy;
 				}
 				else
 				{
-					array2 = this.iFSSymbolPreRevealCopy;
+					preRevealCopy = this.iFSSymbolPreRevealCopy;
 				}
-				for (num = 0; num < array2.Length; num++)
+				for (iReel = 0; iReel < preRevealCopy.Length; iReel++)
 				{
-					for (num2 = 0; num2 < array2[num].Length; num2++)
+					for (iRow = 0; iRow < preRevealCopy[iReel].Length; iRow++)
 					{
-						num3 = array2[num][num2];
+						num3 = preRevealCopy[iReel][iRow];
 						if (this.SymbolIsARevealSymbol(num3))
 						{
-							this.pListReelSets.At(this.GetAppropriateReelSet()).SetSymbolType(num, num2 + 1, this.iRevealSymbolSelected);
+							this.pListReelSets.At(this.GetAppropriateReelSet()).SetSymbolType(iReel, iRow + 1, this.iRevealSymbolSelected);
 						}
 					}
 					this.bRevealSymbolsArePresent = false;
@@ -1461,68 +1461,68 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 				}
 				if (this.bRevealSymbolsArePresent)
 				{
-					int[][] array3;
+					int[][] preRevealCopy;
 					if (!this.m_bDoingFreeSpins)
 					{
-						array3 = this.iSymbolPreRevealCopy;
+						preRevealCopy = this.iSymbolPreRevealCopy;
 					}
 					else
 					{
-						array3 = this.iFSSymbolPreRevealCopy;
+						preRevealCopy = this.iFSSymbolPreRevealCopy;
 					}
-					for (num = 0; num < array3.Length; num++)
+					for (iReel = 0; iReel < preRevealCopy.Length; iReel++)
 					{
-						flag = false;
-						for (num2 = 0; num2 < array3[num].Length; num2++)
+						bReelRevealed = false;
+						for (iRow = 0; iRow < preRevealCopy[iReel].Length; iRow++)
 						{
-							num3 = array3[num][num2];
+							num3 = preRevealCopy[iReel][iRow];
 							if (this.SymbolIsARevealSymbol(num3))
 							{
 								if (!this.bInstaSpinsEnabled)
 								{
-									this.pList_RevealSprites.At(num4).QueueStartAnimation(qT);
+									this.pList_RevealSprites.At(iCell).QueueStartAnimation(qT);
 								}
-								flag2 = true;
+								bAnyRevealed = true;
 								if (!this.bInstaSpinsEnabled)
 								{
-									this.pHydraActionQueue.AddAction(new HydraSlotGameActionSetSymbolType(qT + 250f, 0f, 0, this.GetAppropriateReelSet(), num, num2 + 1, this.iRevealSymbolSelected));
+									this.pHydraActionQueue.AddAction(new HydraSlotGameActionSetSymbolType(qT + 250f, 0f, 0, this.GetAppropriateReelSet(), iReel, iRow + 1, this.iRevealSymbolSelected));
 								}
 								else
 								{
-									this.pListReelSets.At(this.GetAppropriateReelSet()).SetSymbolType(num, num2 + 1, this.iRevealSymbolSelected);
+									this.pListReelSets.At(this.GetAppropriateReelSet()).SetSymbolType(iReel, iRow + 1, this.iRevealSymbolSelected);
 								}
-								flag = true;
+								bReelRevealed = true;
 							}
 							// Advances for every cell, revealed or not, to stay in step with the
 							// per-cell sprite list built in InitRevealBonus.
-							num4++;
+							iCell++;
 						}
-						if (!flag)
+						if (!bReelRevealed)
 						{
 							continue;
 						}
-						if (this.bRevealTouchesAPayline[num] && !this.bInstaSpinsEnabled)
+						if (this.bRevealTouchesAPayline[iReel] && !this.bInstaSpinsEnabled)
 						{
 							this.pSprite_BonusTimer.QueuePlaySound(qT + 250f, this.assetMap_MysticalFortunesHD.pSample_MYSTERYSYMBOL_REVEAL);
 						}
 						qT += 250f;
 					}
-					if (!flag2)
+					if (!bAnyRevealed)
 					{
-						for (num = 0; num < array3.Length; num++)
+						for (iReel = 0; iReel < preRevealCopy.Length; iReel++)
 						{
-							for (num2 = 0; num2 < array3[num].Length; num2++)
+							for (iRow = 0; iRow < preRevealCopy[iReel].Length; iRow++)
 							{
-								num3 = array3[num][num2];
+								num3 = preRevealCopy[iReel][iRow];
 								if (this.SymbolIsARevealSymbol(num3))
 								{
 									if (!this.bInstaSpinsEnabled)
 									{
-										this.pHydraActionQueue.AddAction(new HydraSlotGameActionSetSymbolType(qT, 0f, 0, this.GetAppropriateReelSet(), num, num2 + 1, this.iRevealSymbolSelected));
+										this.pHydraActionQueue.AddAction(new HydraSlotGameActionSetSymbolType(qT, 0f, 0, this.GetAppropriateReelSet(), iReel, iRow + 1, this.iRevealSymbolSelected));
 									}
 									else
 									{
-										this.pListReelSets.At(this.GetAppropriateReelSet()).SetSymbolType(num, num2 + 1, this.iRevealSymbolSelected);
+										this.pListReelSets.At(this.GetAppropriateReelSet()).SetSymbolType(iReel, iRow + 1, this.iRevealSymbolSelected);
 									}
 								}
 							}
@@ -1548,145 +1548,145 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 		/// </summary>
 		protected void InitFSHeatMeterBonus()
 		{
-			PhantomArrayList<HydraSymbol> phantomArrayList = new PhantomArrayList<HydraSymbol>();
-			float num = PhantomUtil.PhantomGetTimeMS();
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
-			int num5 = 0;
+			PhantomArrayList<HydraSymbol> paylineSymbols = new PhantomArrayList<HydraSymbol>();
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			int i = 0;
+			int j = 0;
+			int iPayline = 0;
+			int iScatterCount = 0;
 			int[] paylineShape = null;
-			int num6 = 0;
-			int num7 = 0;
+			int iSpinsWon = 0;
+			int iLine = 0;
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
-			PhantomArrayList<WinningLineInfo> phantomArrayList2 = new PhantomArrayList<WinningLineInfo>();
+			PhantomArrayList<WinningLineInfo> scatterLines = new PhantomArrayList<WinningLineInfo>();
 			HydraReelSet hydraReelSet = this.pListReelSets.At(this.GetAppropriateReelSet());
 			this.pList_CurrentWinningLinesFound = hydraReelSet.GetDummyPaylines(this.GetTotalBetAmount(true), base.m_iBetPerLine, this.m_bDoingFreeSpins);
 			this.bHasPlayFSGlideSound = false;
 			this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].SetText("0");
 			this.pList_FreeSpinsPayline.Clear();
 			this.pSprite_FSHeatMeterDummyInterpolationCalculator.ClearActionsQueue();
-			for (num2 = 0; num2 < 6; num2++)
+			for (i = 0; i < 6; i++)
 			{
-				for (num3 = 0; num3 < this.bIsSymbolPartOfFreeSpins[num2].Length; num3++)
+				for (j = 0; j < this.bIsSymbolPartOfFreeSpins[i].Length; j++)
 				{
-					this.bIsSymbolPartOfFreeSpins[num2][num3] = false;
+					this.bIsSymbolPartOfFreeSpins[i][j] = false;
 				}
-				for (num3 = 0; num3 < this.bIsSymbolPartOfRetrigger[num2].Length; num3++)
+				for (j = 0; j < this.bIsSymbolPartOfRetrigger[i].Length; j++)
 				{
-					this.bIsSymbolPartOfRetrigger[num2][num3] = false;
+					this.bIsSymbolPartOfRetrigger[i][j] = false;
 				}
 			}
-			for (num4 = 0; num4 < this.m_iNumberOfPaylines; num4++)
+			for (iPayline = 0; iPayline < this.m_iNumberOfPaylines; iPayline++)
 			{
-				paylineShape = hydraReelSet.GetPaylineShape(num4);
-				num5 = 0;
-				phantomArrayList = new PhantomArrayList<HydraSymbol>();
-				for (num3 = 0; num3 < 6; num3++)
+				paylineShape = hydraReelSet.GetPaylineShape(iPayline);
+				iScatterCount = 0;
+				paylineSymbols = new PhantomArrayList<HydraSymbol>();
+				for (j = 0; j < 6; j++)
 				{
-					phantomArrayList.Add(hydraReelSet.GetHydraSymbolImage(num3, paylineShape[num3]));
+					paylineSymbols.Add(hydraReelSet.GetHydraSymbolImage(j, paylineShape[j]));
 				}
 				// The run ends at the first non-scatter symbol, so scatters after a gap are
 				// ignored.
-				for (num3 = 0; num3 < 6 && hydraReelSet.GetSymbolImageIndex(num3, paylineShape[num3]) == 13; num3++)
+				for (j = 0; j < 6 && hydraReelSet.GetSymbolImageIndex(j, paylineShape[j]) == 13; j++)
 				{
-					num5++;
+					iScatterCount++;
 				}
-				switch (num5)
+				switch (iScatterCount)
 				{
 				case 3:
-					num6++;
+					iSpinsWon++;
 					break;
 				case 4:
-					num6 += 2;
+					iSpinsWon += 2;
 					break;
 				case 5:
-					num6 += 3;
+					iSpinsWon += 3;
 					break;
 				case 6:
-					num6 += 5;
+					iSpinsWon += 5;
 					break;
 				}
-				if (num5 <= 2)
+				if (iScatterCount <= 2)
 				{
 					continue;
 				}
-				winningLineInfo = new WinningLineInfo(WinningLineTypes.NORMAL_PAYLINE, num4, num5, 0, 13, string.Empty, new PhantomColor(43f / 255f, 223f / 255f, 1f, 1f));
-				winningLineInfo.winningSymbolCount = num5;
-				winningLineInfo.SetSymbolsInPayline(phantomArrayList);
-				phantomArrayList2.Add(winningLineInfo);
-				this.pList_FreeSpinsPayline.Add(num6);
+				winningLineInfo = new WinningLineInfo(WinningLineTypes.NORMAL_PAYLINE, iPayline, iScatterCount, 0, 13, string.Empty, new PhantomColor(43f / 255f, 223f / 255f, 1f, 1f));
+				winningLineInfo.winningSymbolCount = iScatterCount;
+				winningLineInfo.SetSymbolsInPayline(paylineSymbols);
+				scatterLines.Add(winningLineInfo);
+				this.pList_FreeSpinsPayline.Add(iSpinsWon);
 				if (!this.m_bDoingFreeSpins)
 				{
-					for (num3 = 0; num3 < num5; num3++)
+					for (j = 0; j < iScatterCount; j++)
 					{
-						this.bIsSymbolPartOfFreeSpins[num3][paylineShape[num3] - 1] = true;
+						this.bIsSymbolPartOfFreeSpins[j][paylineShape[j] - 1] = true;
 					}
 					continue;
 				}
-				for (num3 = 0; num3 < num5; num3++)
+				for (j = 0; j < iScatterCount; j++)
 				{
-					this.bIsSymbolPartOfRetrigger[num3][paylineShape[num3] - 1] = true;
+					this.bIsSymbolPartOfRetrigger[j][paylineShape[j] - 1] = true;
 				}
 			}
 			if (!this.m_bDoingFreeSpins)
 			{
-				this.iFreeSpinsWon = num6;
+				this.iFreeSpinsWon = iSpinsWon;
 			}
 			else
 			{
-				this.iRetriggerSpinsWon = num6;
+				this.iRetriggerSpinsWon = iSpinsWon;
 			}
-			if (phantomArrayList2.Size() == 0)
+			if (scatterLines.Size() == 0)
 			{
 				this.CheckPayoutStatus();
 				return;
 			}
-			PhantomArrayList<WinningLineInfo> phantomArrayList3 = new PhantomArrayList<WinningLineInfo>();
-			phantomArrayList3.Clear();
+			PhantomArrayList<WinningLineInfo> reversedLines = new PhantomArrayList<WinningLineInfo>();
+			reversedLines.Clear();
 			// Lines are reversed for display, but pList_FreeSpinsPayline keeps the original order.
 			// Index i in one list therefore matches a different line in the other.
-			for (num7 = phantomArrayList2.Size() - 1; num7 >= 0; num7--)
+			for (iLine = scatterLines.Size() - 1; iLine >= 0; iLine--)
 			{
-				WinningLineInfo item = phantomArrayList2.At(num7);
-				phantomArrayList3.Add(item);
+				WinningLineInfo winningLine = scatterLines.At(iLine);
+				reversedLines.Add(winningLine);
 			}
-			this.pList_CurrentWinningLinesFound = phantomArrayList3;
+			this.pList_CurrentWinningLinesFound = reversedLines;
 			if (!this.bInstaSpinsEnabled)
 			{
 				// The meter fill is a fraction of 140 spins. For example, 7 spins fill 5%, and the
 				// glide then lasts 7/140 × 2000 = 100 ms.
-				this.fPercentOfWinningLinesForHeatMeter = (float)num6 / 140f;
+				this.fPercentOfWinningLinesForHeatMeter = (float)iSpinsWon / 140f;
 				this.pSprite_PayDetailsSprite.SetFadeLevel(1f);
 				this.pSprites_BG_Background.GetAEComp().SetLayerDisabled(3, true);
 				this.pSprites_FS_Background.GetAEComp().SetLayerDisabled(3, true);
 				this.TogglePaylineText(false);
 				this.pSprite_PaylineTextFont[this.GetAppropriateReelSet()].SetFadeLevel(0f);
-				this.pSprite_FreeSpinCountup_In[this.GetAppropriateReelSet()].QueueFade(num, 0f, 1f, 1f);
-				this.pSprite_FreeSpinCountup_In[this.GetAppropriateReelSet()].QueueStartAnimation(num);
-				num += 500f;
-				this.pSprite_DummyTimer.QueuePlaySound(num, this.assetMap_MysticalFortunesHD.pSample_MYSTERYSYMBOL_REVEAL);
-				this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueFade(num, 0f, 1f, 1f);
-				this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueScale(num, 0f, 1f, 250f);
-				num += 1000f;
+				this.pSprite_FreeSpinCountup_In[this.GetAppropriateReelSet()].QueueFade(fTime, 0f, 1f, 1f);
+				this.pSprite_FreeSpinCountup_In[this.GetAppropriateReelSet()].QueueStartAnimation(fTime);
+				fTime += 500f;
+				this.pSprite_DummyTimer.QueuePlaySound(fTime, this.assetMap_MysticalFortunesHD.pSample_MYSTERYSYMBOL_REVEAL);
+				this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueFade(fTime, 0f, 1f, 1f);
+				this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueScale(fTime, 0f, 1f, 250f);
+				fTime += 1000f;
 			}
 			this.pList_nthOfAKindPayline.Clear();
 			this.previousWinningSymbolCount = 0;
 			this.previousPaylineShown = 0;
-			WinningLineInfo winningLineInfo2 = this.pList_CurrentWinningLinesFound.At(0);
-			this.iHeatMeterSoundTracker = winningLineInfo2.winningSymbolCount;
-			float num8 = 2000f;
-			float num9 = this.fPercentOfWinningLinesForHeatMeter * num8;
+			WinningLineInfo firstLine = this.pList_CurrentWinningLinesFound.At(0);
+			this.iHeatMeterSoundTracker = firstLine.winningSymbolCount;
+			float fFullMeterGlideTime = 2000f;
+			float fGlideTime = this.fPercentOfWinningLinesForHeatMeter * fFullMeterGlideTime;
 			if (!this.bInstaSpinsEnabled)
 			{
 				this.pSprite_FSHeatMeterDummyInterpolationCalculator.SetFadeLevel(0f);
-				this.pSprite_FSHeatMeterDummyInterpolationCalculator.QueueFade(num, 0f, 1f, num9);
+				this.pSprite_FSHeatMeterDummyInterpolationCalculator.QueueFade(fTime, 0f, 1f, fGlideTime);
 			}
 			this.currentPaylineShown = 0;
 			if (!this.bInstaSpinsEnabled)
 			{
-				this.pSprite_PaylineTimer.QueueDummyAction(num, 250f);
-				this.pSprite_HeatMeterSparkle.QueueKillParticles(num);
-				this.pSprite_HeatMeterSparkle.QueueStartAnimation(num);
+				this.pSprite_PaylineTimer.QueueDummyAction(fTime, 250f);
+				this.pSprite_HeatMeterSparkle.QueueKillParticles(fTime);
+				this.pSprite_HeatMeterSparkle.QueueStartAnimation(fTime);
 			}
 			this.bHasPaylineTimerStarted = false;
 		}
@@ -1702,14 +1702,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			{
 				this.pSprite_FSHeatMeterDummyInterpolationCalculator.Update();
 			}
-			int num = 0;
-			int num2 = 0;
-			float num3 = PhantomUtil.PhantomGetTimeMS();
+			int iSymbolCount = 0;
+			int iPreviousSymbolCount = 0;
+			float fTime = PhantomUtil.PhantomGetTimeMS();
 			// The height of one free spin on the meter, so each line grows the bar by the number
 			// of spins it adds.
-			float num4 = this.heatMeterRect.h / 140f;
+			float fMeterStep = this.heatMeterRect.h / 140f;
 			float fadeLevel = this.pSprite_FSHeatMeterDummyInterpolationCalculator.GetFadeLevel();
-			this.heatMeterH = num4;
+			this.heatMeterH = fMeterStep;
 			this.pSprite_PaylineTimer.Update();
 			if (PhantomUtil.IsMouseButtonDown() || this.bInstaSpinsEnabled)
 			{
@@ -1721,16 +1721,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 				this.previousPaylineShown = this.currentPaylineShown;
 				while (this.currentPaylineShown < this.pList_CurrentWinningLinesFound.Size())
 				{
-					num4 = this.heatMeterRect.h / 140f;
+					fMeterStep = this.heatMeterRect.h / 140f;
 					if (this.pList_CurrentWinningLinesFound.At(this.currentPaylineShown).winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 					{
-						num = this.pList_CurrentWinningLinesFound.At(this.currentPaylineShown).winningSymbolCount;
+						iSymbolCount = this.pList_CurrentWinningLinesFound.At(this.currentPaylineShown).winningSymbolCount;
 						if (this.currentPaylineShown > 0)
 						{
-							num2 = this.pList_CurrentWinningLinesFound.At(this.currentPaylineShown - 1).winningSymbolCount;
+							iPreviousSymbolCount = this.pList_CurrentWinningLinesFound.At(this.currentPaylineShown - 1).winningSymbolCount;
 						}
 						this.pListReelSets.At(this.GetAppropriateReelSet()).CreatePayline(this.pList_CurrentWinningLinesFound.At(this.currentPaylineShown));
-						if (num > num2 && num2 != 0)
+						if (iSymbolCount > iPreviousSymbolCount && iPreviousSymbolCount != 0)
 						{
 							if (!this.m_bDoingFreeSpins)
 							{
@@ -1743,7 +1743,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 						}
 						if (this.currentPaylineShown < this.pList_CurrentWinningLinesFound.Size() - 1)
 						{
-							if (num < this.pList_CurrentWinningLinesFound.At(this.currentPaylineShown + 1).winningSymbolCount)
+							if (iSymbolCount < this.pList_CurrentWinningLinesFound.At(this.currentPaylineShown + 1).winningSymbolCount)
 							{
 								if (!this.bInstaSpinsEnabled)
 								{
@@ -1755,17 +1755,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 								this.pSprite_PaylineTimer.QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), this.heatMeterTimePerLine);
 							}
 						}
-						num4 *= (float)(this.pList_FreeSpinsPayline.At(this.currentPaylineShown) - this.pList_FreeSpinsPayline.At(this.previousPaylineShown));
-						this.heatMeterY -= num4;
+						fMeterStep *= (float)(this.pList_FreeSpinsPayline.At(this.currentPaylineShown) - this.pList_FreeSpinsPayline.At(this.previousPaylineShown));
+						this.heatMeterY -= fMeterStep;
 						if (!this.m_bDoingFreeSpins)
 						{
 							this.heatMeterRects[4].y = this.heatMeterY;
-							this.heatMeterRects[4].h += num4;
+							this.heatMeterRects[4].h += fMeterStep;
 						}
 						else
 						{
 							this.pRect_FSHeatMeterRects[4].y = this.heatMeterY;
-							this.pRect_FSHeatMeterRects[4].h += num4;
+							this.pRect_FSHeatMeterRects[4].h += fMeterStep;
 						}
 						this.SwitchToPayDetails(6);
 						this.SetPayDetailsFont(this.pList_FreeSpinsPayline.At(this.currentPaylineShown).ToString(), new PhantomColor(43f / 255f, 223f / 255f, 1f, 1f));
@@ -1783,8 +1783,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 				this.pSprite_FreeSpinCountup_In[this.GetAppropriateReelSet()].SetFadeLevel(0f);
 				this.pSprite_FreeSpinCountup_Out[this.GetAppropriateReelSet()].SetFadeLevel(1f);
 				this.pSprite_FreeSpinCountup_Out[this.GetAppropriateReelSet()].StartAnimation();
-				this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueScale(num3, 1f, 0f, 250f);
-				this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueFade(num3 + 250f, 1f, 0f, 1f);
+				this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueScale(fTime, 1f, 0f, 250f);
+				this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueFade(fTime + 250f, 1f, 0f, 1f);
 				this.bHasPaylineTimerStarted = false;
 				if (!this.m_bDoingFreeSpins && !this.bTestBaseGameOnly)
 				{
@@ -1804,7 +1804,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			// Progress 0 to 1 is mapped onto line indices 0 to size - 1. For example, with 5 lines
 			// and progress 0.6 this shows line 2.
 			this.currentPaylineShown = (int)(fadeLevel * (float)(this.pList_CurrentWinningLinesFound.Size() - 1));
-			num4 *= (float)(this.pList_FreeSpinsPayline.At(this.currentPaylineShown) - this.pList_FreeSpinsPayline.At(this.previousPaylineShown));
+			fMeterStep *= (float)(this.pList_FreeSpinsPayline.At(this.currentPaylineShown) - this.pList_FreeSpinsPayline.At(this.previousPaylineShown));
 			if (this.currentPaylineShown < this.pList_CurrentWinningLinesFound.Size())
 			{
 				if (this.currentPaylineShown > 0 && !this.bHasPlayFSGlideSound)
@@ -1813,11 +1813,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 					this.assetMap_MysticalFortunesHD.pSample_FSPIN_INCREMENT_GLIDE.Play();
 				}
 				WinningLineInfo winningLineInfo = this.pList_CurrentWinningLinesFound.At(this.currentPaylineShown);
-				WinningLineInfo winningLineInfo2 = this.pList_CurrentWinningLinesFound.At(this.previousPaylineShown);
+				WinningLineInfo previousLineInfo = this.pList_CurrentWinningLinesFound.At(this.previousPaylineShown);
 				if (winningLineInfo.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 				{
-					num2 = winningLineInfo2.winningSymbolCount;
-					num = winningLineInfo.winningSymbolCount;
+					iPreviousSymbolCount = previousLineInfo.winningSymbolCount;
+					iSymbolCount = winningLineInfo.winningSymbolCount;
 					if (this.previousPaylineShown != this.currentPaylineShown || (this.currentPaylineShown == 0 && this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].ActionsComplete()))
 					{
 						hydraReelSet.CreatePayline(winningLineInfo);
@@ -1830,20 +1830,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 							}
 						}
 						this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].SetText(this.pList_FreeSpinsPayline.At(this.currentPaylineShown).ToString());
-						this.heatMeterY -= num4;
+						this.heatMeterY -= fMeterStep;
 						if (!this.m_bDoingFreeSpins)
 						{
 							this.heatMeterRects[4].y = this.heatMeterY;
-							this.heatMeterRects[4].h += num4;
+							this.heatMeterRects[4].h += fMeterStep;
 						}
 						else
 						{
 							this.pRect_FSHeatMeterRects[4].y = this.heatMeterY;
-							this.pRect_FSHeatMeterRects[4].h += num4;
+							this.pRect_FSHeatMeterRects[4].h += fMeterStep;
 						}
 						if (this.heatMeterY < this.heatMeterRect.y)
 						{
-							this.pSprite_HeatMeterSparkle.QueueStopAnimation(num3);
+							this.pSprite_HeatMeterSparkle.QueueStopAnimation(fTime);
 						}
 						this.pSprite_HeatMeterSparkle.SetMidPositionXY(0.5f, this.heatMeterY - this.heatMeterSparkleHeight * this.heatMeterSparkleAdjuster);
 						this.SwitchToPayDetails(6);
@@ -1852,7 +1852,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 				}
 				else
 				{
-					num2 = 1;
+					iPreviousSymbolCount = 1;
 				}
 			}
 			// When the last line is reached, the counter is animated out once, and the bonus ends
@@ -1864,13 +1864,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 				this.bHasPaylineTimerStarted = true;
 				if (!this.bInstaSpinsEnabled)
 				{
-					num3 += 1500f;
-					this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueScale(num3, 1f, 0f, 250f);
-					this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueFade(num3 + 250f, 1f, 0f, 1f);
-					this.pSprite_FreeSpinCountup_In[this.GetAppropriateReelSet()].QueueFade(num3, 1f, 0f, 1f);
+					fTime += 1500f;
+					this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueScale(fTime, 1f, 0f, 250f);
+					this.pSprite_FreeSpinCountupText[this.GetAppropriateReelSet()].QueueFade(fTime + 250f, 1f, 0f, 1f);
+					this.pSprite_FreeSpinCountup_In[this.GetAppropriateReelSet()].QueueFade(fTime, 1f, 0f, 1f);
 					this.pSprite_FreeSpinCountup_Out[this.GetAppropriateReelSet()].SetFadeLevel(1f);
-					this.pSprite_FreeSpinCountup_Out[this.GetAppropriateReelSet()].QueueStartAnimation(num3);
-					num3 += 500f;
+					this.pSprite_FreeSpinCountup_Out[this.GetAppropriateReelSet()].QueueStartAnimation(fTime);
+					fTime += 500f;
 				}
 			}
 			if (this.bHasPaylineTimerStarted && this.pSprite_PaylineTimer.ActionsComplete())
@@ -1914,25 +1914,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 			base.InitCheatWindow();
 			// Preset reel stops for the free-spin cheat. Set 0 is for the base game and set 1 for
 			// free spins, one stop per reel.
-			int[][][] array = new int[2][][];
-			for (int i = 0; i < array.Length; i++)
+			int[][][] crFreeSpins = new int[2][][];
+			for (int i = 0; i < crFreeSpins.Length; i++)
 			{
-				bool flag = i == 0;
-				array[i] = new int[6][];
-				array[i][0] = new int[1];
-				array[i][1] = new int[1];
-				array[i][2] = new int[1];
-				array[i][3] = new int[1];
-				array[i][4] = new int[1];
-				array[i][5] = new int[1];
-				array[i][0][0] = ((!flag) ? 112 : 1);
-				array[i][1][0] = ((!flag) ? 77 : 99);
-				array[i][2][0] = ((!flag) ? 105 : 93);
-				array[i][3][0] = ((!flag) ? 4 : 53);
-				array[i][4][0] = ((!flag) ? 36 : 73);
-				array[i][5][0] = ((!flag) ? 0 : 143);
+				bool bBaseGame = i == 0;
+				crFreeSpins[i] = new int[6][];
+				crFreeSpins[i][0] = new int[1];
+				crFreeSpins[i][1] = new int[1];
+				crFreeSpins[i][2] = new int[1];
+				crFreeSpins[i][3] = new int[1];
+				crFreeSpins[i][4] = new int[1];
+				crFreeSpins[i][5] = new int[1];
+				crFreeSpins[i][0][0] = ((!bBaseGame) ? 112 : 1);
+				crFreeSpins[i][1][0] = ((!bBaseGame) ? 77 : 99);
+				crFreeSpins[i][2][0] = ((!bBaseGame) ? 105 : 93);
+				crFreeSpins[i][3][0] = ((!bBaseGame) ? 4 : 53);
+				crFreeSpins[i][4][0] = ((!bBaseGame) ? 36 : 73);
+				crFreeSpins[i][5][0] = ((!bBaseGame) ? 0 : 143);
 			}
-			this.pCheatWindow.ActivateFreeSpinCheat(array);
+			this.pCheatWindow.ActivateFreeSpinCheat(crFreeSpins);
 			this.pCheatWindow.AddCustomCheat("Kill FS", new HydraPhantomButton.HandleButtonEvent(this.CheatKillFS), true);
 			this.pCheatWindow.AddCustomCheat("Kill Bankroll", new HydraPhantomButton.HandleButtonEvent(this.CheatKillBankRoll), false);
 			this.pCheatWindow.AddCustomCheat("Mass Reveal Symbol", new HydraPhantomButton.HandleButtonEvent(this.TriggerMassRevealSymbol), false);
@@ -1941,23 +1941,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ReelBoostHD.MysticalFortunesHD
 
 		private void TriggerMassRevealSymbol(ButtonEvent e)
 		{
-			int[][] array = new int[6][];
-			for (int i = 0; i < array.Length; i++)
+			int[][] crCheatValues = new int[6][];
+			for (int i = 0; i < crCheatValues.Length; i++)
 			{
-				array[i] = new int[1];
+				crCheatValues[i] = new int[1];
 			}
 			HydraReelSet hydraReelSet = this.pListReelSets.At(0);
-			array[0][0] = 15;
-			array[1][0] = 45;
-			array[2][0] = 30;
-			array[3][0] = 25;
-			array[4][0] = 15;
-			array[5][0] = 45;
+			crCheatValues[0][0] = 15;
+			crCheatValues[1][0] = 45;
+			crCheatValues[2][0] = 30;
+			crCheatValues[3][0] = 25;
+			crCheatValues[4][0] = 15;
+			crCheatValues[5][0] = 45;
 			for (int j = 0; j < 6; j++)
 			{
-				hydraReelSet.GetReel(j).SetReelPosition(array[j][0]);
+				hydraReelSet.GetReel(j).SetReelPosition(crCheatValues[j][0]);
 			}
-			this.pListReelSets.At(0).CheatAllReels(array);
+			this.pListReelSets.At(0).CheatAllReels(crCheatValues);
 			this.pListReelSets.At(0).SetReelsToCheat();
 		}
 
