@@ -229,29 +229,29 @@ namespace RENNOTIA.Foundation.Slot
 		public Quad GetQuad(PhantomPoint startPos, PhantomPoint endPos, float thickness)
 		{
 			Quad result;
-			float num = (float)Math.PI;
-			float num2 = num / 2f;
-			float num3 = endPos.y - startPos.y;
-			float num4 = endPos.x - startPos.x;
-			float num5 = 0f;
-			float num6 = 0f;
-			float num7 = 0f;
-			float num8 = thickness / 2f;
-			if (num3 != 0f)
+			float pi = (float)Math.PI;
+			float halfPi = pi / 2f;
+			float deltaY = endPos.y - startPos.y;
+			float deltaX = endPos.x - startPos.x;
+			float angle = 0f;
+			float cos = 0f;
+			float sin = 0f;
+			float halfThickness = thickness / 2f;
+			if (deltaY != 0f)
 			{
 				// The offset direction is the line angle turned by a quarter turn. Example: (0,0)
 				// to (1,1) with thickness 2 gives the angle 3π/4 and the corners (0.707,-0.707),
 				// (1.707,0.293), (0.293,1.707), (-0.707,0.707).
-				num5 = Mathf.Atan2(num3, num4);
-				num5 += num2;
-				num6 = Mathf.Cos(num5);
-				num7 = Mathf.Sin(num5);
-				result = new Quad(new PhantomPoint(startPos.x - num8 * num6, startPos.y - num8 * num7), new PhantomPoint(endPos.x - num8 * num6, endPos.y - num8 * num7), new PhantomPoint(endPos.x + num8 * num6, endPos.y + num8 * num7), new PhantomPoint(startPos.x + num8 * num6, startPos.y + num8 * num7));
+				angle = Mathf.Atan2(deltaY, deltaX);
+				angle += halfPi;
+				cos = Mathf.Cos(angle);
+				sin = Mathf.Sin(angle);
+				result = new Quad(new PhantomPoint(startPos.x - halfThickness * cos, startPos.y - halfThickness * sin), new PhantomPoint(endPos.x - halfThickness * cos, endPos.y - halfThickness * sin), new PhantomPoint(endPos.x + halfThickness * cos, endPos.y + halfThickness * sin), new PhantomPoint(startPos.x + halfThickness * cos, startPos.y + halfThickness * sin));
 			}
 			else
 			{
 				// Horizontal lines skip the trigonometry and widen straight along y.
-				result = new Quad(new PhantomPoint(startPos.x, startPos.y - num8), new PhantomPoint(endPos.x, endPos.y - num8), new PhantomPoint(endPos.x, endPos.y + num8), new PhantomPoint(startPos.x, startPos.y + num8));
+				result = new Quad(new PhantomPoint(startPos.x, startPos.y - halfThickness), new PhantomPoint(endPos.x, endPos.y - halfThickness), new PhantomPoint(endPos.x, endPos.y + halfThickness), new PhantomPoint(startPos.x, startPos.y + halfThickness));
 			}
 			return result;
 		}
@@ -270,27 +270,27 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public PhantomPoint GetLineIntersection(float x1, float y1, float x2, float y2, float x3, float y3, float x4, float y4, bool constrainToSegment)
 		{
-			float num = (y4 - y3) * (x2 - x1) - (x4 - x3) * (y2 - y1);
-			if (num == 0f)
+			float denominator = (y4 - y3) * (x2 - x1) - (x4 - x3) * (y2 - y1);
+			if (denominator == 0f)
 			{
 				return new PhantomPoint(-1f, -1f);
 			}
-			// num2 is the position along the first segment, 0 at (x1,y1) and 1 at (x2,y2). num3 is
-			// the same measure for the second segment.
-			float num2 = ((x4 - x3) * (y1 - y3) - (y4 - y3) * (x1 - x3)) / num;
+			// firstSegmentPos is the position along the first segment, 0 at (x1,y1) and 1 at
+			// (x2,y2). secondSegmentPos is the same measure for the second segment.
+			float firstSegmentPos = ((x4 - x3) * (y1 - y3) - (y4 - y3) * (x1 - x3)) / denominator;
 			if (constrainToSegment)
 			{
-				if (num2 < 0f || num2 > 1f)
+				if (firstSegmentPos < 0f || firstSegmentPos > 1f)
 				{
 					return new PhantomPoint(-1f, -1f);
 				}
-				float num3 = ((x2 - x1) * (y1 - y3) - (y2 - y1) * (x1 - x3)) / num;
-				if (num3 < 0f || num3 > 1f)
+				float secondSegmentPos = ((x2 - x1) * (y1 - y3) - (y2 - y1) * (x1 - x3)) / denominator;
+				if (secondSegmentPos < 0f || secondSegmentPos > 1f)
 				{
 					return new PhantomPoint(-1f, -1f);
 				}
 			}
-			return new PhantomPoint(x1 + num2 * (x2 - x1), y1 + num2 * (y2 - y1));
+			return new PhantomPoint(x1 + firstSegmentPos * (x2 - x1), y1 + firstSegmentPos * (y2 - y1));
 		}
 
 
@@ -424,26 +424,26 @@ namespace RENNOTIA.Foundation.Slot
 				specialPayboxAnim.DrawMid(SlotUtilityFunctions.GetSymbolMidPosition(reel, row, slotType), null);
 				return;
 			}
-			float num = 1f;
-			float num2 = PhantomUtil.PhantomGetTimeMS();
+			float brightness = 1f;
+			float now = PhantomUtil.PhantomGetTimeMS();
 			// Works on a copy so the caller's color is not darkened.
 			PhantomColor phantomColor = new PhantomColor(color.r, color.g, color.b, color.a);
 			// This dim cycle shares its fields with DrawPayline. Once 620 ms have passed since the
 			// last dim ended, the next 180 ms are drawn at half brightness. Example: with
 			// fLastDarkTime at 300 and now at 1000, the box dims until 1180, and the next dim
 			// starts after 1800.
-			if (num2 > fLastDarkTime + 620f)
+			if (now > fLastDarkTime + 620f)
 			{
-				fGoDarkUntilTime = num2 + 180f;
+				fGoDarkUntilTime = now + 180f;
 				fLastDarkTime = fGoDarkUntilTime;
 			}
-			if (num2 < fGoDarkUntilTime)
+			if (now < fGoDarkUntilTime)
 			{
-				num = 0.5f;
+				brightness = 0.5f;
 			}
-			phantomColor.r *= num;
-			phantomColor.g *= num;
-			phantomColor.b *= num;
+			phantomColor.r *= brightness;
+			phantomColor.g *= brightness;
+			phantomColor.b *= brightness;
 			float payboxWidth = SlotUtilityFunctions.GetPayboxWidth(slotType);
 			float payboxHeight = SlotUtilityFunctions.GetPayboxHeight(slotType);
 			RenderTransform transform = new RenderTransform();
@@ -459,27 +459,27 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			float payboxWidth = SlotUtilityFunctions.GetPayboxWidth(slotType);
 			float payboxHeight = SlotUtilityFunctions.GetPayboxHeight(slotType);
-			float num = PhantomUtil.PhantomGetTimeMS();
-			float num2 = 1f;
+			float now = PhantomUtil.PhantomGetTimeMS();
+			float brightness = 1f;
 			// Same dim cycle as DrawPaybox, using the same fields, so lines and boxes blink
 			// together.
-			if (num > fLastDarkTime + 620f)
+			if (now > fLastDarkTime + 620f)
 			{
-				fGoDarkUntilTime = num + 180f;
+				fGoDarkUntilTime = now + 180f;
 				fLastDarkTime = fGoDarkUntilTime;
 			}
-			if (num < fGoDarkUntilTime)
+			if (now < fGoDarkUntilTime)
 			{
-				num2 = 0.5f;
+				brightness = 0.5f;
 			}
 			PhantomColor phantomColor = SlotUtilityFunctions.GetPaylineColor(payline, slotType, 20);
 			// Offset lines keep full brightness. Only the RGB of non-offset lines is halved during
 			// a dim, and alpha is never changed.
 			if (!useOffset)
 			{
-				phantomColor.r *= num2;
-				phantomColor.g *= num2;
-				phantomColor.b *= num2;
+				phantomColor.r *= brightness;
+				phantomColor.g *= brightness;
+				phantomColor.b *= brightness;
 			}
 			// The cache key includes the color, so the bright and dimmed versions of one line are
 			// cached as separate quad arrays. The name alone would not tell them apart.
@@ -491,10 +491,10 @@ namespace RENNOTIA.Foundation.Slot
 			};
 			// The name prefix follows the base class's free spin flag.
 			string name = ((!m_freeSpinMode) ? "payline_" : "freespin_payline") + payline + "-" + symbolCount;
-			PhantomQuadArrayMeshRenderable orCreateQuadArray = DrawUtils.GetGameRenderer().GetOrCreateQuadArray(id, name, CreatePaylineQuadArray);
-			if (orCreateQuadArray != null)
+			PhantomQuadArrayMeshRenderable quadArray = DrawUtils.GetGameRenderer().GetOrCreateQuadArray(id, name, CreatePaylineQuadArray);
+			if (quadArray != null)
 			{
-				orCreateQuadArray.Draw(null, null);
+				quadArray.Draw(null, null);
 			}
 			RenderTransform renderTransform = new RenderTransform();
 			PhantomRect phantomRect = new PhantomRect(0f, 0f, payboxWidth, payboxHeight);
@@ -513,8 +513,8 @@ namespace RENNOTIA.Foundation.Slot
 						// The frame is the milliseconds since the last payline change divided by
 						// 125, cycling through 7 frames. Each payline's frames start at (payline %
 						// 20) * 7. Example: payline 23 after 300 ms gives 3 * 7 + 2 = 23.
-						float num3 = PhantomUtil.PhantomGetTimeMS() - fLastPaylineChangedTime;
-						int index = (int)(num3 / 125f);
+						float elapsed = PhantomUtil.PhantomGetTimeMS() - fLastPaylineChangedTime;
+						int index = (int)(elapsed / 125f);
 						index = payline % 20 * 7 + index % 7;
 						rightToLeftPayboxTileMap.DrawMid(index, symbolMidPosition, null);
 						continue;
