@@ -1135,29 +1135,29 @@ namespace RENNOTIA.Foundation.Slot.LadyOfAthens
 			{
 				if (m_i64CreditsToPayout > 0)
 				{
-					long num = m_i64CreditsToPayout;
-					double num2 = 0.0;
+					long i64CreditsThisTick = m_i64CreditsToPayout;
+					double dProgress = 0.0;
 					if (m_fFreeSpinsMusicFadeInDelay > 0f)
 					{
-						num2 = (double)(PhantomUtil.PhantomGetTimeMS() - m_fCreditCounterStartTime) / (double)m_fFreeSpinsMusicFadeInDelay;
+						dProgress = (double)(PhantomUtil.PhantomGetTimeMS() - m_fCreditCounterStartTime) / (double)m_fFreeSpinsMusicFadeInDelay;
 					}
-					if (num2 > 1.0)
+					if (dProgress > 1.0)
 					{
-						num2 = 1.0;
+						dProgress = 1.0;
 					}
-					else if (num2 < 0.0)
+					else if (dProgress < 0.0)
 					{
-						num2 = 0.0;
+						dProgress = 0.0;
 					}
 					if (m_fFreeSpinsMusicFadeInDelay > 0f)
 					{
-						num = (long)(num2 * (double)m_iCreditCounterWinValue + (double)m_iCreditCounterStartValue - (double)m_i64FreeSpinWinAmount);
+						i64CreditsThisTick = (long)(dProgress * (double)m_iCreditCounterWinValue + (double)m_iCreditCounterStartValue - (double)m_i64FreeSpinWinAmount);
 					}
-					if (m_i64CreditsToPayout >= num)
+					if (m_i64CreditsToPayout >= i64CreditsThisTick)
 					{
-						m_iWinAmount += num;
-						m_i64FreeSpinWinAmount += num;
-						m_i64CreditsToPayout -= num;
+						m_iWinAmount += i64CreditsThisTick;
+						m_i64FreeSpinWinAmount += i64CreditsThisTick;
+						m_i64CreditsToPayout -= i64CreditsThisTick;
 					}
 					else
 					{
@@ -1206,34 +1206,34 @@ namespace RENNOTIA.Foundation.Slot.LadyOfAthens
 				m_bShownAllWinningPaylines = true;
 				m_fStateUpdateTimer = 0.0f;
 			}
-			float num = 15f;
-			if (PhantomUtil.PhantomGetTimeMS() - m_fCreditPaidOutTimer > num)
+			float fPayoutInterval = 15f;
+			if (PhantomUtil.PhantomGetTimeMS() - m_fCreditPaidOutTimer > fPayoutInterval)
 			{
 				if (m_i64CreditsToPayout > 0)
 				{
-					long num2 = m_i64CreditsToPayout;
-					double num3 = 0.0;
+					long i64CreditsThisTick = m_i64CreditsToPayout;
+					double dProgress = 0.0;
 					if (m_fFreeSpinsMusicFadeInDelay > 0f)
 					{
-						num3 = (double)(PhantomUtil.PhantomGetTimeMS() - m_fCreditCounterStartTime) / (double)m_fFreeSpinsMusicFadeInDelay;
+						dProgress = (double)(PhantomUtil.PhantomGetTimeMS() - m_fCreditCounterStartTime) / (double)m_fFreeSpinsMusicFadeInDelay;
 					}
-					if (num3 > 1.0)
+					if (dProgress > 1.0)
 					{
-						num3 = 1.0;
+						dProgress = 1.0;
 					}
-					else if (num3 < 0.0)
+					else if (dProgress < 0.0)
 					{
-						num3 = 0.0;
+						dProgress = 0.0;
 					}
 					if (m_fFreeSpinsMusicFadeInDelay > 0f)
 					{
-						num2 = (long)(num3 * (double)m_iCreditCounterWinValue + (double)m_iCreditCounterStartValue - (double)m_iCredits);
+						i64CreditsThisTick = (long)(dProgress * (double)m_iCreditCounterWinValue + (double)m_iCreditCounterStartValue - (double)m_iCredits);
 					}
-					if (m_i64CreditsToPayout >= num2)
+					if (m_i64CreditsToPayout >= i64CreditsThisTick)
 					{
-						m_iWinAmount += num2;
-						m_iCredits += num2;
-						m_i64CreditsToPayout -= num2;
+						m_iWinAmount += i64CreditsThisTick;
+						m_iCredits += i64CreditsThisTick;
+						m_i64CreditsToPayout -= i64CreditsThisTick;
 					}
 					else
 					{
