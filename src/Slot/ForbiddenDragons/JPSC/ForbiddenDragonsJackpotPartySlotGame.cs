@@ -684,7 +684,7 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
             base.InitPhantomTileMaps();
             int width = 1280;
             int height = 720;
-            string[] jsonTilemapNames = new string[]
+            string[] symbolNames = new string[]
             {
             "H1_B_Base_Main",
             "H1_C_Base_Main",
@@ -702,15 +702,15 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
             "Diamond_Base_Main",
             "WILD_Base_Main"
             };
-            this.tileMapSymbols = new PhantomTileMap(this.jsonData, jsonTilemapNames, width, height, 1f, 1f);
-            string[] jsonTilemapNames2 = new string[]
+            this.tileMapSymbols = new PhantomTileMap(this.jsonData, symbolNames, width, height, 1f, 1f);
+            string[] oversizedSymbolNames = new string[]
             {
             "H1_A_Base_Main",
             "H1_D_Base_Main",
             "Bonus_B_Base_Main"
             };
-            this.tileMapOversizedSymbols = new PhantomTileMap(this.jsonData, jsonTilemapNames2, width, height, 1f, 1f);
-            string[] jsonTilemapNames3 = new string[]
+            this.tileMapOversizedSymbols = new PhantomTileMap(this.jsonData, oversizedSymbolNames, width, height, 1f, 1f);
+            string[] colossalSymbolNames = new string[]
             {
             "H1_B_Base_Colossal",
             "H1_C_Base_Colossal",
@@ -736,16 +736,16 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
             "Diamond_Base_Colossal",
             "WILD_Base_Colossal"
             };
-            this.tileMapColossalSymbols = new PhantomTileMap(this.jsonData, jsonTilemapNames3, width, height, 1f, 1f);
-            string[] jsonTilemapNames4 = new string[]
+            this.tileMapColossalSymbols = new PhantomTileMap(this.jsonData, colossalSymbolNames, width, height, 1f, 1f);
+            string[] colossalOversizedSymbolNames = new string[]
             {
             "H1_A_Base_Colossal",
             "H1_H_Base_Colossal",
             "Bonus_B_Base_Colossal"
             };
 
-            this.tileMapColossalOversizedSymbols = new PhantomTileMap(this.jsonData, jsonTilemapNames4, width, height, 1f, 1f);
-            string[] jsonTilemapNames5 = new string[]
+            this.tileMapColossalOversizedSymbols = new PhantomTileMap(this.jsonData, colossalOversizedSymbolNames, width, height, 1f, 1f);
+            string[] fsSymbolNames = new string[]
             {
             "H1_B_Base_Main",
             "H1_C_Base_Main",
@@ -763,8 +763,8 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
             "Diamond_FS_Main",
             "WILD_Base_Main"
             };
-            this.tileMapFSSymbols = new PhantomTileMap(this.jsonData, jsonTilemapNames5, width, height, 1f, 1f);
-            string[] jsonTilemapNames6 = new string[]
+            this.tileMapFSSymbols = new PhantomTileMap(this.jsonData, fsSymbolNames, width, height, 1f, 1f);
+            string[] fsColossalSymbolNames = new string[]
             {
             "H1_B_Base_Colossal",
             "H1_C_Base_Colossal",
@@ -791,20 +791,20 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
             "WILD_Base_Colossal"
             };
 
-            this.tileMapFSColossalSymbols = new PhantomTileMap(this.jsonData, jsonTilemapNames6, width, height, 1f, 1f);
-            string[] jsonTilemapNames7 = new string[]
+            this.tileMapFSColossalSymbols = new PhantomTileMap(this.jsonData, fsColossalSymbolNames, width, height, 1f, 1f);
+            string[] mainBonusNames = new string[]
             {
             "Bonus_A_Base_Main",
             "Bonus_B_Base_Main"
             };
-            this.tileMap_Main_Bonus = new PhantomTileMap(this.jsonData, jsonTilemapNames7, width, height, 1f, 1f);
-            string[] jsonTilemapNames8 = new string[]
+            this.tileMap_Main_Bonus = new PhantomTileMap(this.jsonData, mainBonusNames, width, height, 1f, 1f);
+            string[] colossalBonusNames = new string[]
             {
             "Bonus_A_Base_Colossal",
             "Bonus_B_Base_Colossal"
             };
-            this.tileMap_Col_Bonus = new PhantomTileMap(this.jsonData, jsonTilemapNames8, width, height, 1f, 1f);
-            string[] jsonTilemapNames9 = new string[]
+            this.tileMap_Col_Bonus = new PhantomTileMap(this.jsonData, colossalBonusNames, width, height, 1f, 1f);
+            string[] mainBonusAnimationNames = new string[]
             {
             "MainBonus_01",
             "MainBonus_02",
@@ -830,8 +830,8 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
             "MainBonus_22",
             "MainBonus_23"
             };
-            this.tileMap_MainBonusAnimation = new PhantomTileMap(this.jsonData, jsonTilemapNames9, width, height, 1f, 0.98f);
-            string[] jsonTilemapNames10 = new string[]
+            this.tileMap_MainBonusAnimation = new PhantomTileMap(this.jsonData, mainBonusAnimationNames, width, height, 1f, 0.98f);
+            string[] colossalBonusAnimationNames = new string[]
             {
             "ColossalBonus_01",
             "ColossalBonus_02",
@@ -857,7 +857,7 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
             "ColossalBonus_22",
             "ColossalBonus_23"
             };
-            this.tileMap_ColBonusAnimation = new PhantomTileMap(this.jsonData, jsonTilemapNames10, width, height, 1f, 0.935f);
+            this.tileMap_ColBonusAnimation = new PhantomTileMap(this.jsonData, colossalBonusAnimationNames, width, height, 1f, 0.935f);
             this.tileMap_WildAnimation = new PhantomTileMap(this.jsonData, "MainWild_", width, height, 1f, 1f);
             this.tileMapColossalWildAnimation = new PhantomTileMap(this.jsonData, "ColossalWild_", width, height, 1f, 1f);
             this.tileMapWildTransfer = new PhantomTileMap(this.jsonData, "WildTransfer_", width, height, 1f, 1f);
@@ -1150,129 +1150,129 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
         {
             // This maps math-model symbol IDs to image indices. The array has 248 entries so that
             // index 243, the last one used, fits. Any ID that is not set maps to image 0.
-            int[] numArray = new int[248];
-            numArray[60] = 0;
-            numArray[61] = 1;
-            numArray[62] = 2;
-            numArray[63] = 3;
-            numArray[64] = 8;
-            numArray[65] = 9;
-            numArray[66] = 10;
-            numArray[67] = 11;
-            numArray[8] = 0;
-            numArray[9] = 8;
-            numArray[10] = 16;
-            numArray[11] = 17;
-            numArray[12] = 18;
-            numArray[13] = 19;
-            numArray[14] = 20;
-            numArray[15] = 21;
-            numArray[16] = 22;
-            numArray[17] = 23;
-            numArray[0] = 24;
-            numArray[44] = 25;
-            numArray[45] = 26;
-            numArray[182] = 70;
-            numArray[183] = 71;
-            numArray[184] = 72;
-            numArray[185] = 73;
-            numArray[186] = 78;
-            numArray[187] = 79;
-            numArray[188] = 80;
-            numArray[189] = 81;
-            numArray[145] = 86;
-            numArray[146] = 87;
-            numArray[147] = 88;
-            numArray[148] = 89;
-            numArray[149] = 90;
-            numArray[150] = 91;
-            numArray[151] = 92;
-            numArray[152] = 93;
-            numArray[135] = 94;
-            numArray[167] = 95;
-            numArray[168] = 96;
-            numArray[90] = 35;
-            numArray[91] = 36;
-            numArray[92] = 37;
-            numArray[93] = 38;
-            numArray[94] = 39;
-            numArray[95] = 40;
-            numArray[96] = 41;
-            numArray[97] = 42;
-            numArray[102] = 43;
-            numArray[103] = 44;
-            numArray[104] = 45;
-            numArray[105] = 46;
-            numArray[106] = 47;
-            numArray[107] = 48;
-            numArray[108] = 49;
-            numArray[109] = 50;
-            numArray[77] = 51;
-            numArray[78] = 52;
-            numArray[79] = 53;
-            numArray[80] = 54;
-            numArray[81] = 55;
-            numArray[82] = 56;
-            numArray[83] = 57;
-            numArray[84] = 58;
-            numArray[72] = 59;
-            numArray[88] = 60;
-            numArray[89] = 61;
-            numArray[212] = 105;
-            numArray[213] = 106;
-            numArray[214] = 107;
-            numArray[215] = 108;
-            numArray[216] = 109;
-            numArray[217] = 110;
-            numArray[218] = 111;
-            numArray[219] = 112;
-            numArray[224] = 113;
-            numArray[225] = 114;
-            numArray[226] = 115;
-            numArray[227] = 116;
-            numArray[228] = 117;
-            numArray[229] = 118;
-            numArray[230] = 119;
-            numArray[231] = 120;
-            numArray[199] = 121;
-            numArray[200] = 122;
-            numArray[201] = 123;
-            numArray[202] = 124;
-            numArray[203] = 125;
-            numArray[204] = 126;
-            numArray[205] = 127;
-            numArray[206] = 128;
-            numArray[194] = 129;
-            numArray[210] = 130;
-            numArray[211] = 131;
-            int num = 0;
+            int[] symbolImageIndices = new int[248];
+            symbolImageIndices[60] = 0;
+            symbolImageIndices[61] = 1;
+            symbolImageIndices[62] = 2;
+            symbolImageIndices[63] = 3;
+            symbolImageIndices[64] = 8;
+            symbolImageIndices[65] = 9;
+            symbolImageIndices[66] = 10;
+            symbolImageIndices[67] = 11;
+            symbolImageIndices[8] = 0;
+            symbolImageIndices[9] = 8;
+            symbolImageIndices[10] = 16;
+            symbolImageIndices[11] = 17;
+            symbolImageIndices[12] = 18;
+            symbolImageIndices[13] = 19;
+            symbolImageIndices[14] = 20;
+            symbolImageIndices[15] = 21;
+            symbolImageIndices[16] = 22;
+            symbolImageIndices[17] = 23;
+            symbolImageIndices[0] = 24;
+            symbolImageIndices[44] = 25;
+            symbolImageIndices[45] = 26;
+            symbolImageIndices[182] = 70;
+            symbolImageIndices[183] = 71;
+            symbolImageIndices[184] = 72;
+            symbolImageIndices[185] = 73;
+            symbolImageIndices[186] = 78;
+            symbolImageIndices[187] = 79;
+            symbolImageIndices[188] = 80;
+            symbolImageIndices[189] = 81;
+            symbolImageIndices[145] = 86;
+            symbolImageIndices[146] = 87;
+            symbolImageIndices[147] = 88;
+            symbolImageIndices[148] = 89;
+            symbolImageIndices[149] = 90;
+            symbolImageIndices[150] = 91;
+            symbolImageIndices[151] = 92;
+            symbolImageIndices[152] = 93;
+            symbolImageIndices[135] = 94;
+            symbolImageIndices[167] = 95;
+            symbolImageIndices[168] = 96;
+            symbolImageIndices[90] = 35;
+            symbolImageIndices[91] = 36;
+            symbolImageIndices[92] = 37;
+            symbolImageIndices[93] = 38;
+            symbolImageIndices[94] = 39;
+            symbolImageIndices[95] = 40;
+            symbolImageIndices[96] = 41;
+            symbolImageIndices[97] = 42;
+            symbolImageIndices[102] = 43;
+            symbolImageIndices[103] = 44;
+            symbolImageIndices[104] = 45;
+            symbolImageIndices[105] = 46;
+            symbolImageIndices[106] = 47;
+            symbolImageIndices[107] = 48;
+            symbolImageIndices[108] = 49;
+            symbolImageIndices[109] = 50;
+            symbolImageIndices[77] = 51;
+            symbolImageIndices[78] = 52;
+            symbolImageIndices[79] = 53;
+            symbolImageIndices[80] = 54;
+            symbolImageIndices[81] = 55;
+            symbolImageIndices[82] = 56;
+            symbolImageIndices[83] = 57;
+            symbolImageIndices[84] = 58;
+            symbolImageIndices[72] = 59;
+            symbolImageIndices[88] = 60;
+            symbolImageIndices[89] = 61;
+            symbolImageIndices[212] = 105;
+            symbolImageIndices[213] = 106;
+            symbolImageIndices[214] = 107;
+            symbolImageIndices[215] = 108;
+            symbolImageIndices[216] = 109;
+            symbolImageIndices[217] = 110;
+            symbolImageIndices[218] = 111;
+            symbolImageIndices[219] = 112;
+            symbolImageIndices[224] = 113;
+            symbolImageIndices[225] = 114;
+            symbolImageIndices[226] = 115;
+            symbolImageIndices[227] = 116;
+            symbolImageIndices[228] = 117;
+            symbolImageIndices[229] = 118;
+            symbolImageIndices[230] = 119;
+            symbolImageIndices[231] = 120;
+            symbolImageIndices[199] = 121;
+            symbolImageIndices[200] = 122;
+            symbolImageIndices[201] = 123;
+            symbolImageIndices[202] = 124;
+            symbolImageIndices[203] = 125;
+            symbolImageIndices[204] = 126;
+            symbolImageIndices[205] = 127;
+            symbolImageIndices[206] = 128;
+            symbolImageIndices[194] = 129;
+            symbolImageIndices[210] = 130;
+            symbolImageIndices[211] = 131;
+            int offset = 0;
             // The cluster loops fill IDs 68..71 with images 27..30, 114..121 with 62..69, 190..193
             // with 97..100, and 236..243 with 132..139.
             for (int a = 27; a <= 30; a++)
             {
-                num = a - 27;
-                numArray[68 + num] = a;
+                offset = a - 27;
+                symbolImageIndices[68 + offset] = a;
             }
 
             for (int b = 62; b <= 69; b++)
             {
-                num = b - 62;
-                numArray[114 + num] = b;
+                offset = b - 62;
+                symbolImageIndices[114 + offset] = b;
             }
 
             for (int c = 97; c <= 100; c++)
             {
-                num = c - 97;
-                numArray[190 + num] = c;
+                offset = c - 97;
+                symbolImageIndices[190 + offset] = c;
             }
 
             for (int d = 132; d <= 139; d++)
             {
-                num = d - 132;
-                numArray[236 + num] = d;
+                offset = d - 132;
+                symbolImageIndices[236 + offset] = d;
             }
 
-            this.mathModel.SetSymbolImageIndices(numArray);
+            this.mathModel.SetSymbolImageIndices(symbolImageIndices);
             this.mathModel.InitMathVars();
         }
 
@@ -1557,73 +1557,73 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
                         SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(0, 1));
                         Debug.Log("Achievement Broadcast: #24 Hit The 20 Free Spins Bonus  Special Event, ID = 0, Incr. = 1");
                     }
-                    BonusInformation item = new BonusInformation();
-                    item.eTaskType = BonusRoundTasks.FREE_SPINS;
-                    item.iUniqueID = 0;
-                    item.fTimeToShowTriggered = 3000f;
-                    item.m_bUsePayoutTaskQueue = true;
-                    item.bHideHUDItems = false;
-                    item.bNeedsToShowPaylineInfo = false;
-                    item.iFreeSpinCount = this.GetForDragFreeSpinsWon();
+                    BonusInformation freeSpins = new BonusInformation();
+                    freeSpins.eTaskType = BonusRoundTasks.FREE_SPINS;
+                    freeSpins.iUniqueID = 0;
+                    freeSpins.fTimeToShowTriggered = 3000f;
+                    freeSpins.m_bUsePayoutTaskQueue = true;
+                    freeSpins.bHideHUDItems = false;
+                    freeSpins.bNeedsToShowPaylineInfo = false;
+                    freeSpins.iFreeSpinCount = this.GetForDragFreeSpinsWon();
                     // Every bonus position on all ten reels is highlighted, so the whole trigger
                     // is shown at once.
-                    item.line.winningSymbolCount = this.GetTotalNumberOfSymbolsOnReels(25);
-                    item.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
+                    freeSpins.line.winningSymbolCount = this.GetTotalNumberOfSymbolsOnReels(25);
+                    freeSpins.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
                     for (int a = 0; a < 10; a++)
                     {
-                        int num = SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1;
+                        int stateMachineHeight = SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1;
                         if (a > 4)
                         {
-                            num = SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1;
+                            stateMachineHeight = SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1;
                         }
-                        for (int b = 1; b < num; b++)
+                        for (int b = 1; b < stateMachineHeight; b++)
                         {
-                            int symbolImageIndexIgnoringOverlays = this.GetSymbolImageIndexIgnoringOverlays(a, b);
-                            if (symbolImageIndexIgnoringOverlays == 25 || symbolImageIndexIgnoringOverlays == 26 || symbolImageIndexIgnoringOverlays == 60 || symbolImageIndexIgnoringOverlays == 61 || symbolImageIndexIgnoringOverlays == 95 || symbolImageIndexIgnoringOverlays == 96 || symbolImageIndexIgnoringOverlays == 130 || symbolImageIndexIgnoringOverlays == 131)
+                            int symbolOnReel = this.GetSymbolImageIndexIgnoringOverlays(a, b);
+                            if (symbolOnReel == 25 || symbolOnReel == 26 || symbolOnReel == 60 || symbolOnReel == 61 || symbolOnReel == 95 || symbolOnReel == 96 || symbolOnReel == 130 || symbolOnReel == 131)
                             {
-                                item.line.AddSymbolOfInterest(a, b);
+                                freeSpins.line.AddSymbolOfInterest(a, b);
                             }
                         }
                     }
 
-                    item.line.AddWinningSymbol(25);
-                    item.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor(this.m_eSlotType);
+                    freeSpins.line.AddWinningSymbol(25);
+                    freeSpins.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor(this.m_eSlotType);
                     // PushFront puts the trigger ahead of anything already queued for this spin.
-                    this.GetRelevantTaskQueue().PushFront(item);
+                    this.GetRelevantTaskQueue().PushFront(freeSpins);
                     this.pSample_ZBELL_03a2.Play();
                 }
                 else
                 {
-                    BonusInformation item2 = new BonusInformation();
-                    item2.eTaskType = BonusRoundTasks.BONUS;
-                    item2.iUniqueID = 4;
+                    BonusInformation retrigger = new BonusInformation();
+                    retrigger.eTaskType = BonusRoundTasks.BONUS;
+                    retrigger.iUniqueID = 4;
                     // With insta-spins on, the retrigger display time drops from 3000 ms to 10 ms.
-                    item2.fTimeToShowTriggered = bInstaSpinsEnabled ? 10f : 3000f;
-                    item2.m_bUsePayoutTaskQueue = false;
-                    item2.bHideHUDItems = false;
-                    item2.bNeedsToShowPaylineInfo = false;
-                    item2.line.winningSymbolCount = this.GetTotalNumberOfSymbolsOnReels(25);
-                    item2.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
+                    retrigger.fTimeToShowTriggered = bInstaSpinsEnabled ? 10f : 3000f;
+                    retrigger.m_bUsePayoutTaskQueue = false;
+                    retrigger.bHideHUDItems = false;
+                    retrigger.bNeedsToShowPaylineInfo = false;
+                    retrigger.line.winningSymbolCount = this.GetTotalNumberOfSymbolsOnReels(25);
+                    retrigger.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
                     for (int c = 0; c < this.m_iTotalNumberOfReels; c++)
                     {
-                        int num2 = SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1;
+                        int stateMachineHeight = SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1;
                         if (c > 4)
                         {
-                            num2 = SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1;
+                            stateMachineHeight = SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1;
                         }
-                        for (int d = 1; d < num2; d++)
+                        for (int d = 1; d < stateMachineHeight; d++)
                         {
-                            int symbolImageIndexIgnoringOverlays2 = this.GetSymbolImageIndexIgnoringOverlays(c, d);
-                            if (symbolImageIndexIgnoringOverlays2 == 25 || symbolImageIndexIgnoringOverlays2 == 26 || symbolImageIndexIgnoringOverlays2 == 60 || symbolImageIndexIgnoringOverlays2 == 61 || symbolImageIndexIgnoringOverlays2 == 95 || symbolImageIndexIgnoringOverlays2 == 96 || symbolImageIndexIgnoringOverlays2 == 130 || symbolImageIndexIgnoringOverlays2 == 131)
+                            int symbolOnReel = this.GetSymbolImageIndexIgnoringOverlays(c, d);
+                            if (symbolOnReel == 25 || symbolOnReel == 26 || symbolOnReel == 60 || symbolOnReel == 61 || symbolOnReel == 95 || symbolOnReel == 96 || symbolOnReel == 130 || symbolOnReel == 131)
                             {
-                                item2.line.AddSymbolOfInterest(c, d);
+                                retrigger.line.AddSymbolOfInterest(c, d);
                             }
                         }
                     }
 
-                    item2.line.AddWinningSymbol(25);
-                    item2.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor(this.m_eSlotType);
-                    this.GetRelevantTaskQueue().PushFront(item2);
+                    retrigger.line.AddWinningSymbol(25);
+                    retrigger.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor(this.m_eSlotType);
+                    this.GetRelevantTaskQueue().PushFront(retrigger);
                     this.pSample_ZBELL_03a2.Play();
                 }
             }
@@ -1636,16 +1636,16 @@ namespace RENNOTIA.Foundation.Slot.ForbiddenDragons.JPSC
             // entirely.
             if (this.m_bDoingFreeSpins && this.m_iNumberOfFreeSpins == 0 && this.GetNumberOfReelsWithBonusSymbols() < 3)
             {
-                BonusInformation item = new BonusInformation();
-                item.eTaskType = BonusRoundTasks.BONUS;
-                item.iUniqueID = 3;
-                item.fTimeToShowTriggered = 0f;
-                item.fTimeToTransitionOutOf = 4000f;
-                item.bHideHUDItems = false;
-                item.bNeedsToShowPaylineInfo = false;
+                BonusInformation tallyBonus = new BonusInformation();
+                tallyBonus.eTaskType = BonusRoundTasks.BONUS;
+                tallyBonus.iUniqueID = 3;
+                tallyBonus.fTimeToShowTriggered = 0f;
+                tallyBonus.fTimeToTransitionOutOf = 4000f;
+                tallyBonus.bHideHUDItems = false;
+                tallyBonus.bNeedsToShowPaylineInfo = false;
                 if (!bInstaSpinsEnabled)
                 {
-                    this.AddBonusToQueue(item, theQueue);
+                    this.AddBonusToQueue(tallyBonus, theQueue);
                 }
             }
         }
