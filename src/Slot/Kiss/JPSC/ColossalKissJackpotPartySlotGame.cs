@@ -429,7 +429,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		{
 			base.InitPreAssetVariables();
 			this.usesShrinkingWilds = false;
-			this.animatingSymbolCount = 58;
+			this.animatingSymbolCount = COLOSSAL_KISS_SYMBOL_COUNT;
 			this.m_iNumberOfNorvaTixSamples = 8;
 			this.m_iNumOfInfoImages = 6;
 			this.m_iNumberOfPaycharts = 6;
@@ -701,25 +701,25 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			this.pTextureColossalUI = null;
 			// Reference frame of 1024x720. The help sheets are 960x600 inside it, giving draw
 			// scales of 960/1024 = 0.9375 and 600/720 ≈ 0.833.
-			float num = 1024f;
-			float num2 = 720f;
+			float frameWidth = 1024f;
+			float frameHeight = 720f;
 			this.paychartDrawRect = new PhantomRect(0f, 0f, 1f, 1f);
 			this.pTexture_DarkOverlay = new PhantomTexture(this.t2d_DarkOverlay);
-			PhantomPoint phantomPoint = new PhantomPoint();
-			phantomPoint.x = SlotUtilityFunctions.GetReelPlateDrawWidth(this.m_eSlotType);
-			phantomPoint.y = SlotUtilityFunctions.GetReelPlateDrawHeight(this.m_eSlotType);
+			PhantomPoint reelPlateSize = new PhantomPoint();
+			reelPlateSize.x = SlotUtilityFunctions.GetReelPlateDrawWidth(this.m_eSlotType);
+			reelPlateSize.y = SlotUtilityFunctions.GetReelPlateDrawHeight(this.m_eSlotType);
 			// The source rect keeps the top-left 0.9375 x 0.5859375 of the texture. For a
 			// 1024x1024 sheet that is the 960x600 content area.
-			this.reelPlateDrawable = new PhantomTexture(this.reelPlateTexture, phantomPoint.x, phantomPoint.y, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
-			this.freeSpinReelPlateDrawable = new PhantomTexture(this.freeSpinReelPlateTexture, phantomPoint.x, phantomPoint.y, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
-			float num3 = 960f;
-			float num4 = 600f;
-			this.payglass1Drawable = new PhantomTexture(this.payglass1Texture, num3 / num, num4 / num2, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
-			this.payglass2Drawable = new PhantomTexture(this.payglass2Texture, num3 / num, num4 / num2, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
-			this.payglass3Drawable = new PhantomTexture(this.payglass3Texture, num3 / num, num4 / num2, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
-			this.payglass4Drawable = new PhantomTexture(this.payglass4Texture, num3 / num, num4 / num2, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
-			this.payglass5Drawable = new PhantomTexture(this.payglass5Texture, num3 / num, num4 / num2, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
-			this.payglass6Drawable = new PhantomTexture(this.payglass6Texture, num3 / num, num4 / num2, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
+			this.reelPlateDrawable = new PhantomTexture(this.reelPlateTexture, reelPlateSize.x, reelPlateSize.y, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
+			this.freeSpinReelPlateDrawable = new PhantomTexture(this.freeSpinReelPlateTexture, reelPlateSize.x, reelPlateSize.y, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
+			float sheetWidth = 960f;
+			float sheetHeight = 600f;
+			this.payglass1Drawable = new PhantomTexture(this.payglass1Texture, sheetWidth / frameWidth, sheetHeight / frameHeight, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
+			this.payglass2Drawable = new PhantomTexture(this.payglass2Texture, sheetWidth / frameWidth, sheetHeight / frameHeight, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
+			this.payglass3Drawable = new PhantomTexture(this.payglass3Texture, sheetWidth / frameWidth, sheetHeight / frameHeight, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
+			this.payglass4Drawable = new PhantomTexture(this.payglass4Texture, sheetWidth / frameWidth, sheetHeight / frameHeight, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
+			this.payglass5Drawable = new PhantomTexture(this.payglass5Texture, sheetWidth / frameWidth, sheetHeight / frameHeight, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
+			this.payglass6Drawable = new PhantomTexture(this.payglass6Texture, sheetWidth / frameWidth, sheetHeight / frameHeight, new PhantomRect(0f, 0f, 0.9375f, 0.5859375f));
 			this.pTextureColossalReelFrame = new PhantomTexture(this.jsonData, "ColossalReelframe", 1024, 720);
 			this.pTextureMainReelFrame = new PhantomTexture(this.jsonData, "MainReelframe", 1024, 720);
 			this.pTextureBigWin = new PhantomTexture(this.jsonData, "BigWin", 1532, 1058);
@@ -732,7 +732,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			this.pTexture_Kiss_Free_Spins = new PhantomTexture(this.jsonData, "FreeSpinsAwarded", 1024, 768);
 			this.pTextureJsonTally = new PhantomTexture(this.jsonData, "CreditsWon", 1024, 720);
 			this.pTextureHeatMeter = new PhantomTexture(this.jsonData, "Bangup_logo", 1280, 960);
-			string[] array = new string[]
+			string[] logoNames = new string[]
 			{
 				"Bangup_logo",
 				"Base_logo",
@@ -745,7 +745,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			// index: 2 for big win, 4 for mega win, 5 for super win.
 			for (int i = 0; i < 6; i++)
 			{
-				this.m_pInfoTextures.Add(new PhantomTexture(this.jsonData, array[i], 1280, 960));
+				this.m_pInfoTextures.Add(new PhantomTexture(this.jsonData, logoNames[i], 1280, 960));
 			}
 		}
 		public override void InitPhantomTileMaps()
@@ -936,7 +936,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		public override void InitAnimatingTileMaps()
 		{
 			base.InitAnimatingTileMaps();
-			this.animatingSymbols = new AnimatingTileMap[58];
+			this.animatingSymbols = new AnimatingTileMap[COLOSSAL_KISS_SYMBOL_COUNT];
 			// Main symbols 0-7 use the high-symbol tiles 55-62, in a different order from the
 			// image indices (59-62 first, then 55-58).
 			this.animatingSymbols[0] = new AnimatingTileMap(this.tileMapSymbolsKiss, null, 59, 0, 0, 16f);
@@ -1148,35 +1148,35 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			}
 			// Bonus landing and looping sprites for the main reels (0-4). Each has a top half and
 			// a bottom half, matching the two-part bonus symbol.
-			for (int num = 0; num < 5; num++)
+			for (int reel = 0; reel < 5; reel++)
 			{
-				this.pBonusLandingSprites[num] = new PhantomSprite(this.pAnimTileMapBonusLand[num]);
-				this.pBonusAnimatingSprites[num] = new PhantomSprite(this.pAnimTileMapBonusAnim[num]);
-				this.pBonusLandingSprites[num].SetFadeLevel(0f);
-				this.pBonusAnimatingSprites[num].SetFadeLevel(0f);
-				this.pBonusLandingSpritesBot[num] = new PhantomSprite(this.pAnimTileMapBonusLandBot[num]);
-				this.pBonusAnimatingSpritesBot[num] = new PhantomSprite(this.pAnimTileMapBonusAnimBot[num]);
-				this.pBonusLandingSpritesBot[num].SetFadeLevel(0f);
-				this.pBonusAnimatingSpritesBot[num].SetFadeLevel(0f);
+				this.pBonusLandingSprites[reel] = new PhantomSprite(this.pAnimTileMapBonusLand[reel]);
+				this.pBonusAnimatingSprites[reel] = new PhantomSprite(this.pAnimTileMapBonusAnim[reel]);
+				this.pBonusLandingSprites[reel].SetFadeLevel(0f);
+				this.pBonusAnimatingSprites[reel].SetFadeLevel(0f);
+				this.pBonusLandingSpritesBot[reel] = new PhantomSprite(this.pAnimTileMapBonusLandBot[reel]);
+				this.pBonusAnimatingSpritesBot[reel] = new PhantomSprite(this.pAnimTileMapBonusAnimBot[reel]);
+				this.pBonusLandingSpritesBot[reel].SetFadeLevel(0f);
+				this.pBonusAnimatingSpritesBot[reel].SetFadeLevel(0f);
 			}
 			// The larger reels (5-9) use the second set of per-reel animations, offset by 5. Their
 			// column position comes from row 6 and their vertical position from row 5, pushed down
 			// by symbol height / 1.4.
-			for (int num2 = 5; num2 < 10; num2++)
+			for (int reel = 5; reel < 10; reel++)
 			{
-				this.pWildTransferSprites[num2] = new PhantomSprite(this.pAnimTileMapWildColossalTransfer[num2 - 5]);
-				PhantomPoint symbolMidPosition2 = new PhantomPoint(SlotUtilityFunctions.GetSymbolMidPosition(num2, 6, this.m_eSlotType).x, SlotUtilityFunctions.GetSymbolMidPosition(num2, 5, this.m_eSlotType).y);
-				symbolMidPosition2.y += SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 1.4f;
-				this.pWildTransferSprites[num2].SetMidPosition(symbolMidPosition2);
-				this.pWildTransferSprites[num2].SetFadeLevel(0f);
-				this.pBonusLandingSprites[num2] = new PhantomSprite(this.pAnimTileMapColossalBonusLand[num2 - 5]);
-				this.pBonusAnimatingSprites[num2] = new PhantomSprite(this.pAnimTileMapColossalBonusAnim[num2 - 5]);
-				this.pBonusLandingSprites[num2].SetFadeLevel(0f);
-				this.pBonusAnimatingSprites[num2].SetFadeLevel(0f);
-				this.pBonusLandingSpritesBot[num2] = new PhantomSprite(this.pAnimTileMapColossalBonusLandBot[num2 - 5]);
-				this.pBonusAnimatingSpritesBot[num2] = new PhantomSprite(this.pAnimTileMapColossalBonusAnimBot[num2 - 5]);
-				this.pBonusLandingSpritesBot[num2].SetFadeLevel(0f);
-				this.pBonusAnimatingSpritesBot[num2].SetFadeLevel(0f);
+				this.pWildTransferSprites[reel] = new PhantomSprite(this.pAnimTileMapWildColossalTransfer[reel - 5]);
+				PhantomPoint symbolMidPosition = new PhantomPoint(SlotUtilityFunctions.GetSymbolMidPosition(reel, 6, this.m_eSlotType).x, SlotUtilityFunctions.GetSymbolMidPosition(reel, 5, this.m_eSlotType).y);
+				symbolMidPosition.y += SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 1.4f;
+				this.pWildTransferSprites[reel].SetMidPosition(symbolMidPosition);
+				this.pWildTransferSprites[reel].SetFadeLevel(0f);
+				this.pBonusLandingSprites[reel] = new PhantomSprite(this.pAnimTileMapColossalBonusLand[reel - 5]);
+				this.pBonusAnimatingSprites[reel] = new PhantomSprite(this.pAnimTileMapColossalBonusAnim[reel - 5]);
+				this.pBonusLandingSprites[reel].SetFadeLevel(0f);
+				this.pBonusAnimatingSprites[reel].SetFadeLevel(0f);
+				this.pBonusLandingSpritesBot[reel] = new PhantomSprite(this.pAnimTileMapColossalBonusLandBot[reel - 5]);
+				this.pBonusAnimatingSpritesBot[reel] = new PhantomSprite(this.pAnimTileMapColossalBonusAnimBot[reel - 5]);
+				this.pBonusLandingSpritesBot[reel].SetFadeLevel(0f);
+				this.pBonusAnimatingSpritesBot[reel].SetFadeLevel(0f);
 			}
 		}
 		public override void InitButtons()
@@ -1208,73 +1208,73 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		public override void InitMathModel()
 		{
-			int[] array = new int[248];
+			int[] symbolImageIndices = new int[248];
 			for (int q = 0; q < 248; q++)
 			{
-				array[q] = -1;
+				symbolImageIndices[q] = -1;
 			}
-			array[60] = 0;
-			array[61] = 1;
-			array[62] = 2;
-			array[63] = 3;
-			array[64] = 4;
-			array[65] = 5;
-			array[66] = 6;
-			array[67] = 7;
-			array[8] = 0;
-			array[9] = 4;
-			array[10] = 8;
-			array[11] = 9;
-			array[12] = 10;
-			array[13] = 11;
-			array[14] = 12;
-			array[15] = 13;
-			array[16] = 14;
-			array[17] = 15;
-			array[0] = 16;
-			array[44] = 17;
-			array[45] = 18;
-			array[90] = 23;
-			array[91] = 24;
-			array[92] = 25;
-			array[93] = 26;
-			array[94] = 27;
-			array[95] = 28;
-			array[96] = 29;
-			array[97] = 30;
-			array[102] = 31;
-			array[103] = 32;
-			array[104] = 33;
-			array[105] = 34;
-			array[106] = 35;
-			array[107] = 36;
-			array[108] = 37;
-			array[109] = 38;
-			array[77] = 39;
-			array[78] = 40;
-			array[79] = 41;
-			array[80] = 42;
-			array[81] = 43;
-			array[82] = 44;
-			array[83] = 45;
-			array[84] = 46;
-			array[72] = 47;
-			array[88] = 48;
-			array[89] = 49;
+			symbolImageIndices[60] = 0;
+			symbolImageIndices[61] = 1;
+			symbolImageIndices[62] = 2;
+			symbolImageIndices[63] = 3;
+			symbolImageIndices[64] = 4;
+			symbolImageIndices[65] = 5;
+			symbolImageIndices[66] = 6;
+			symbolImageIndices[67] = 7;
+			symbolImageIndices[8] = 0;
+			symbolImageIndices[9] = 4;
+			symbolImageIndices[10] = 8;
+			symbolImageIndices[11] = 9;
+			symbolImageIndices[12] = 10;
+			symbolImageIndices[13] = 11;
+			symbolImageIndices[14] = 12;
+			symbolImageIndices[15] = 13;
+			symbolImageIndices[16] = 14;
+			symbolImageIndices[17] = 15;
+			symbolImageIndices[0] = 16;
+			symbolImageIndices[44] = 17;
+			symbolImageIndices[45] = 18;
+			symbolImageIndices[90] = 23;
+			symbolImageIndices[91] = 24;
+			symbolImageIndices[92] = 25;
+			symbolImageIndices[93] = 26;
+			symbolImageIndices[94] = 27;
+			symbolImageIndices[95] = 28;
+			symbolImageIndices[96] = 29;
+			symbolImageIndices[97] = 30;
+			symbolImageIndices[102] = 31;
+			symbolImageIndices[103] = 32;
+			symbolImageIndices[104] = 33;
+			symbolImageIndices[105] = 34;
+			symbolImageIndices[106] = 35;
+			symbolImageIndices[107] = 36;
+			symbolImageIndices[108] = 37;
+			symbolImageIndices[109] = 38;
+			symbolImageIndices[77] = 39;
+			symbolImageIndices[78] = 40;
+			symbolImageIndices[79] = 41;
+			symbolImageIndices[80] = 42;
+			symbolImageIndices[81] = 43;
+			symbolImageIndices[82] = 44;
+			symbolImageIndices[83] = 45;
+			symbolImageIndices[84] = 46;
+			symbolImageIndices[72] = 47;
+			symbolImageIndices[88] = 48;
+			symbolImageIndices[89] = 49;
 			// Cluster IDs 68-71 map to image slots 19-22, and 114-121 map to 50-57.
-			int num = 0;
+			int offset = 0;
 			for (int i = 19; i <= 22; i++)
 			{
-				num = i - 19;
-				array[68 + num] = i;
+				offset = i - 19;
+				symbolImageIndices[68 + offset] = i;
 			}
 			for (int j = 50; j <= 57; j++)
 			{
-				num = j - 50;
-				array[114 + num] = j;
+				offset = j - 50;
+				symbolImageIndices[114 + offset] = j;
 			}
 			// The indices must be set before InitMathVars, which depends on them.
-			this.mathModel.SetSymbolImageIndices(array);
+			this.mathModel.SetSymbolImageIndices(symbolImageIndices);
 			this.mathModel.InitMathVars();
 		}
 		/// <summary>
@@ -1413,106 +1413,106 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		public override void SetScatterPayout()
 		{
 			WinningLineInfo winningLineInfo = new WinningLineInfo();
-			int num = 0;
-			int num2 = this.m_iTotalNumberOfReels;
+			int numBonusReels = 0;
+			int numReelsEligibleForBonus = this.m_iTotalNumberOfReels;
 			if (!this.m_bDoingFreeSpins)
 			{
 				for (int q = 0; q < this.m_iTotalNumberOfReels; q++)
 				{
 					if (this.bScatterFoundMain[q])
 					{
-						num++;
+						numBonusReels++;
 					}
 					else
 					{
 						if (this.GetNumberOfSymbolsOnReelIgnoringOverlays(q, this.GetBonusSymbolTop(), false) + this.GetNumberOfSymbolsOnReelIgnoringOverlays(q, this.GetBonusSymbolBottom(), false) > 0)
 						{
-							num++;
+							numBonusReels++;
 						}
 						if (this.GetNumberOfSymbolsOnReelIgnoringOverlays(q, this.GetColossalBonusSymbolTop(), false) + this.GetNumberOfSymbolsOnReelIgnoringOverlays(q, this.GetColossalBonusSymbolBottom(), false) > 0)
 						{
-							num++;
+							numBonusReels++;
 						}
 					}
 				}
 			}
 			else
 			{
-				for (int num3 = 0; num3 < this.m_iTotalNumberOfReels; num3++)
+				for (int q = 0; q < this.m_iTotalNumberOfReels; q++)
 				{
-					if (this.bScatterFoundFS[num3])
+					if (this.bScatterFoundFS[q])
 					{
-						num++;
+						numBonusReels++;
 					}
 					else
 					{
-						if (this.GetNumberOfSymbolsOnReelIgnoringOverlays(num3, this.GetBonusSymbolTop(), false) + this.GetNumberOfSymbolsOnReelIgnoringOverlays(num3, this.GetBonusSymbolBottom(), false) > 0)
+						if (this.GetNumberOfSymbolsOnReelIgnoringOverlays(q, this.GetBonusSymbolTop(), false) + this.GetNumberOfSymbolsOnReelIgnoringOverlays(q, this.GetBonusSymbolBottom(), false) > 0)
 						{
-							num++;
+							numBonusReels++;
 						}
-						if (this.GetNumberOfSymbolsOnReelIgnoringOverlays(num3, this.GetColossalBonusSymbolTop(), false) + this.GetNumberOfSymbolsOnReelIgnoringOverlays(num3, this.GetColossalBonusSymbolBottom(), false) > 0)
+						if (this.GetNumberOfSymbolsOnReelIgnoringOverlays(q, this.GetColossalBonusSymbolTop(), false) + this.GetNumberOfSymbolsOnReelIgnoringOverlays(q, this.GetColossalBonusSymbolBottom(), false) > 0)
 						{
-							num++;
+							numBonusReels++;
 						}
 					}
 				}
 			}
 			// Caps the count to match the pay table. For example, 6 bonus reels are paid as 5.
-			if (num > 5)
+			if (numBonusReels > 5)
 			{
-				num = 5;
+				numBonusReels = 5;
 			}
 			// Fewer than 3 bonus reels is not a trigger. The landing flags are cleared so no bonus
 			// animation or trigger follows. The base-game animation flags are kept only while free
 			// spins are running.
-			if (num < 3)
+			if (numBonusReels < 3)
 			{
-				for (int num4 = 0; num4 < this.m_iTotalNumberOfReels; num4++)
+				for (int q = 0; q < this.m_iTotalNumberOfReels; q++)
 				{
-					this.bScatterFoundFS[num4] = false;
-					this.bScatterFoundMain[num4] = false;
+					this.bScatterFoundFS[q] = false;
+					this.bScatterFoundMain[q] = false;
 					if (!this.m_bDoingFreeSpins)
 					{
-						this.bAnimatingThisReelBonus[num4] = false;
+						this.bAnimatingThisReelBonus[q] = false;
 					}
-					this.bAnimatingThisFSReelBonus[num4] = false;
+					this.bAnimatingThisFSReelBonus[q] = false;
 				}
 			}
 			// Pay = symbol pay for the count × total bet, then × payout multiplier × power
 			// multiplier. For example, pay 2 × bet 200 × 1 × 1 = 400.
-			long num5 = this.GetSymbolPayout(this.GetScatterSymbol(), num) * this.GetTotalBetAmount(false);
-			if (num5 > 0L)
+			long scatterPay = this.GetSymbolPayout(this.GetScatterSymbol(), numBonusReels) * this.GetTotalBetAmount(false);
+			if (scatterPay > 0L)
 			{
 				winningLineInfo.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 				winningLineInfo.paylineIndex = -1;
 				winningLineInfo.payboxColor = SlotUtilityFunctions.GetScatterPayboxColor(this.m_eSlotType);
-				winningLineInfo.creditsWon = num5 * (long)this.GetMultiplierForPayout() * (long)this.m_iPowerMultiplier;
-				winningLineInfo.winningSymbolCount = num;
+				winningLineInfo.creditsWon = scatterPay * (long)this.GetMultiplierForPayout() * (long)this.m_iPowerMultiplier;
+				winningLineInfo.winningSymbolCount = numBonusReels;
 				winningLineInfo.ClearWinningSymbols();
 				winningLineInfo.AddWinningSymbol(this.GetScatterSymbol());
 				// Marks at most one bonus position per reel: the first bonus found from row 1
 				// down. The larger reels use their own row count.
-				for (int num6 = 0; num6 < num2; num6++)
+				for (int q = 0; q < numReelsEligibleForBonus; q++)
 				{
-					bool flag = false;
-					int num7 = SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1;
-					if (num6 > 4)
+					bool bonusFoundOnReel = false;
+					int stateMachineHeight = SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1;
+					if (q > 4)
 					{
-						num7 = SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1;
+						stateMachineHeight = SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1;
 					}
-					for (int num8 = 1; !flag && num8 < num7; num8++)
+					for (int row = 1; !bonusFoundOnReel && row < stateMachineHeight; row++)
 					{
-						int symbolImageIndexIgnoringOverlays = this.GetSymbolImageIndexIgnoringOverlays(num6, num8);
-						if (symbolImageIndexIgnoringOverlays == this.GetBonusSymbolTop() || symbolImageIndexIgnoringOverlays == this.GetBonusSymbolBottom() || symbolImageIndexIgnoringOverlays == this.GetColossalBonusSymbolTop() || symbolImageIndexIgnoringOverlays == this.GetColossalBonusSymbolBottom())
+						int symbolOnReel = this.GetSymbolImageIndexIgnoringOverlays(q, row);
+						if (symbolOnReel == this.GetBonusSymbolTop() || symbolOnReel == this.GetBonusSymbolBottom() || symbolOnReel == this.GetColossalBonusSymbolTop() || symbolOnReel == this.GetColossalBonusSymbolBottom())
 						{
-							flag = true;
-							winningLineInfo.AddSymbolOfInterest(num6, num8);
+							bonusFoundOnReel = true;
+							winningLineInfo.AddSymbolOfInterest(q, row);
 						}
 					}
 				}
 				winningLineInfo.text = this.GetScatterPaidText(winningLineInfo.creditsWon);
 				this.AddWinningLine(winningLineInfo);
-				SlotEventDispatcher.Broadcast(new SlotEventScatterPay(num, this.m_bDoingFreeSpins, (long)winningLineInfo.creditsWon));
+				SlotEventDispatcher.Broadcast(new SlotEventScatterPay(numBonusReels, this.m_bDoingFreeSpins, winningLineInfo.creditsWon));
 			}
 		}
 		/// <summary>
@@ -1694,42 +1694,42 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 				this.pBonusAnimatingSprites[q].SetFadeLevel(0f);
 				this.pBonusAnimatingSpritesBot[q].SetFadeLevel(0f);
 			}
-			for (int num = 0; num < 5; num++)
+			for (int q = 0; q < 5; q++)
 			{
-				this.bReelFullWild[num] = false;
+				this.bReelFullWild[q] = false;
 			}
 			this.mathModel.SetRevealSymbol(this.m_bDoingFreeSpins);
-			for (int num2 = 0; num2 < 5; num2++)
+			for (int q = 0; q < 5; q++)
 			{
-				for (int num3 = 0; num3 < 12; num3++)
+				for (int row = 0; row < 12; row++)
 				{
-					if (!this.usesShrinkingWilds && !this.pWildTransferSprites[num2].ActionsComplete())
+					if (!this.usesShrinkingWilds && !this.pWildTransferSprites[q].ActionsComplete())
 					{
-						this.slotReels[num2].SetSymbolType(num3, this.GetColossalWildSymbol());
+						this.slotReels[q].SetSymbolType(row, this.GetColossalWildSymbol());
 					}
 				}
-				if (!this.pWildTransferSprites[num2].ActionsComplete())
+				if (!this.pWildTransferSprites[q].ActionsComplete())
 				{
-					this.pWildTransferSprites[num2].ClearActionsQueue();
-					this.pWildTransferSprites[num2].SetFadeLevel(0f);
+					this.pWildTransferSprites[q].ClearActionsQueue();
+					this.pWildTransferSprites[q].SetFadeLevel(0f);
 				}
 			}
 		}
 		public override int GetWildSymbol()
 		{
-			return 16;
+			return COLOSSAL_KISS_SYMBOL_WILD;
 		}
 		public override int GetFSWildSymbol()
 		{
-			return 16;
+			return COLOSSAL_KISS_SYMBOL_WILD;
 		}
 		public override int GetColossalWildSymbol()
 		{
-			return 47;
+			return COLOSSAL_KISS_SYMBOL_COLOSSAL_WILD;
 		}
 		public override int GetFSColossalWildSymbol()
 		{
-			return 47;
+			return COLOSSAL_KISS_SYMBOL_COLOSSAL_WILD;
 		}
 		/// <summary>
 		/// Scatter pays are looked up with the top bonus symbol, so both bonus halves pay through
@@ -1749,19 +1749,19 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		}
 		public override int GetBonusSymbolTop()
 		{
-			return 17;
+			return COLOSSAL_KISS_SYMBOL_BONUS_TOP;
 		}
 		public override int GetBonusSymbolBottom()
 		{
-			return 18;
+			return COLOSSAL_KISS_SYMBOL_BONUS_BOTTOM;
 		}
 		public override int GetColossalBonusSymbolTop()
 		{
-			return 48;
+			return COLOSSAL_KISS_SYMBOL_COLOSSAL_BONUS_TOP;
 		}
 		public override int GetColossalBonusSymbolBottom()
 		{
-			return 49;
+			return COLOSSAL_KISS_SYMBOL_COLOSSAL_BONUS_BOTTOM;
 		}
 		public override int GetLastSymbol()
 		{
@@ -1769,7 +1769,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		}
 		public override int GetSymbolCount()
 		{
-			return 58;
+			return COLOSSAL_KISS_SYMBOL_COUNT;
 		}
 		/// <summary>
 		/// Queues the free-spin award (base game) or a retrigger (during free spins) when 3 or more
@@ -1783,109 +1783,109 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			{
 				if (!this.m_bDoingFreeSpins)
 				{
-					BonusInformation bonusInformation = new BonusInformation();
-					bonusInformation.eTaskType = BonusRoundTasks.FREE_SPINS;
-					bonusInformation.iUniqueID = 0;
-					bonusInformation.fTimeToShowTriggered = 3000f;
-					bonusInformation.m_bUsePayoutTaskQueue = true;
-					bonusInformation.bHideHUDItems = false;
+					BonusInformation freeSpins = new BonusInformation();
+					freeSpins.eTaskType = BonusRoundTasks.FREE_SPINS;
+					freeSpins.iUniqueID = 0;
+					freeSpins.fTimeToShowTriggered = 3000f;
+					freeSpins.m_bUsePayoutTaskQueue = true;
+					freeSpins.bHideHUDItems = false;
 					// This also sets multiplierForFS as a side effect.
-					bonusInformation.iFreeSpinCount = this.GetKissFreeSpinsWon();
-					bonusInformation.bNeedsToShowPaylineInfo = false;
-					bonusInformation.line.winningSymbolCount = this.bonusSymbolsLanded;
-					bonusInformation.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
+					freeSpins.iFreeSpinCount = this.GetKissFreeSpinsWon();
+					freeSpins.bNeedsToShowPaylineInfo = false;
+					freeSpins.line.winningSymbolCount = this.bonusSymbolsLanded;
+					freeSpins.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
 					// Records the first bonus position on each reel for highlighting. Overlays are
 					// ignored here, but the retrigger branch below reads symbols with overlays
 					// applied.
 					for (int q = 0; q < 10; q++)
 					{
-						bool flag = false;
-						int num = SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1;
+						bool bonusFoundOnReel = false;
+						int stateMachineHeight = SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1;
 						if (q > 4)
 						{
-							num = SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1;
+							stateMachineHeight = SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1;
 						}
-						for (int num2 = 1; num2 < num; num2++)
+						for (int row = 1; row < stateMachineHeight; row++)
 						{
-							if (!flag)
+							if (!bonusFoundOnReel)
 							{
-								int num3 = this.GetSymbolImageIndexIgnoringOverlays(q, num2);
-								if (num3 == 17 || num3 == 18 || num3 == 48 || num3 == 49)
+								int symbolOnReel = this.GetSymbolImageIndexIgnoringOverlays(q, row);
+								if (symbolOnReel == COLOSSAL_KISS_SYMBOL_BONUS_TOP || symbolOnReel == COLOSSAL_KISS_SYMBOL_BONUS_BOTTOM || symbolOnReel == COLOSSAL_KISS_SYMBOL_COLOSSAL_BONUS_TOP || symbolOnReel == COLOSSAL_KISS_SYMBOL_COLOSSAL_BONUS_BOTTOM)
 								{
-									flag = true;
-									bonusInformation.line.AddSymbolOfInterest(q, num2);
+									bonusFoundOnReel = true;
+									freeSpins.line.AddSymbolOfInterest(q, row);
 								}
 							}
 						}
 					}
-					this.GetRelevantTaskQueue().PushFront(bonusInformation);
+					this.GetRelevantTaskQueue().PushFront(freeSpins);
 				}
 				else
 				{
-					BonusInformation bonusInformation2 = new BonusInformation();
-					bonusInformation2.eTaskType = BonusRoundTasks.BONUS;
-					bonusInformation2.iUniqueID = 3;
+					BonusInformation retrigger = new BonusInformation();
+					retrigger.eTaskType = BonusRoundTasks.BONUS;
+					retrigger.iUniqueID = 3;
 					// Insta-spins shorten the retrigger display from 1500 to 10.
-					bonusInformation2.fTimeToShowTriggered = ((!this.bInstaSpinsEnabled) ? 1500f : 10f);
-					bonusInformation2.m_bUsePayoutTaskQueue = false;
-					bonusInformation2.bHideHUDItems = false;
-					bonusInformation2.bNeedsToShowPaylineInfo = false;
+					retrigger.fTimeToShowTriggered = ((!this.bInstaSpinsEnabled) ? 1500f : 10f);
+					retrigger.m_bUsePayoutTaskQueue = false;
+					retrigger.bHideHUDItems = false;
+					retrigger.bNeedsToShowPaylineInfo = false;
 					// Starts the looping bonus animation only on reels that landed a bonus during
 					// this free spin, and consumes the flag so it does not fire twice.
-					for (int num4 = 0; num4 < 10; num4++)
+					for (int q = 0; q < 10; q++)
 					{
-						if (this.bAnimatingThisFSReelBonus[num4])
+						if (this.bAnimatingThisFSReelBonus[q])
 						{
-							this.bAnimatingThisFSReelBonus[num4] = false;
-							this.pBonusAnimatingSprites[num4].SetFadeLevel(1f);
-							this.pBonusAnimatingSpritesBot[num4].SetFadeLevel(1f);
-							this.pBonusAnimatingSprites[num4].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
-							this.pBonusAnimatingSpritesBot[num4].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
+							this.bAnimatingThisFSReelBonus[q] = false;
+							this.pBonusAnimatingSprites[q].SetFadeLevel(1f);
+							this.pBonusAnimatingSpritesBot[q].SetFadeLevel(1f);
+							this.pBonusAnimatingSprites[q].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
+							this.pBonusAnimatingSpritesBot[q].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						}
 						else
 						{
-							this.pBonusAnimatingSprites[num4].SetFadeLevel(0f);
-							this.pBonusAnimatingSpritesBot[num4].SetFadeLevel(0f);
+							this.pBonusAnimatingSprites[q].SetFadeLevel(0f);
+							this.pBonusAnimatingSpritesBot[q].SetFadeLevel(0f);
 						}
 					}
 					this.pSampleFSRetrigger.Play();
-					bonusInformation2.line.winningSymbolCount = this.bonusSymbolsLanded;
-					bonusInformation2.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
-					for (int num5 = 0; num5 < 10; num5++)
+					retrigger.line.winningSymbolCount = this.bonusSymbolsLanded;
+					retrigger.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
+					for (int q = 0; q < 10; q++)
 					{
-						bool flag2 = false;
-						int num6 = SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1;
-						if (num5 > 4)
+						bool bonusFoundOnReel = false;
+						int stateMachineHeight = SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1;
+						if (q > 4)
 						{
-							num6 = SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1;
+							stateMachineHeight = SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1;
 						}
-						for (int num7 = 1; num7 < num6; num7++)
+						for (int row = 1; row < stateMachineHeight; row++)
 						{
-							if (!flag2)
+							if (!bonusFoundOnReel)
 							{
-								int num8 = this.GetSymbolImageIndex(num5, num7);
-								if (num8 == 17 || num8 == 18 || num8 == 48 || num8 == 49)
+								int symbolOnReel = this.GetSymbolImageIndex(q, row);
+								if (symbolOnReel == COLOSSAL_KISS_SYMBOL_BONUS_TOP || symbolOnReel == COLOSSAL_KISS_SYMBOL_BONUS_BOTTOM || symbolOnReel == COLOSSAL_KISS_SYMBOL_COLOSSAL_BONUS_TOP || symbolOnReel == COLOSSAL_KISS_SYMBOL_COLOSSAL_BONUS_BOTTOM)
 								{
-									flag2 = true;
-									bonusInformation2.line.AddSymbolOfInterest(num5, num7);
+									bonusFoundOnReel = true;
+									retrigger.line.AddSymbolOfInterest(q, row);
 								}
 							}
 						}
 					}
-					bonusInformation2.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor(this.m_eSlotType);
-					this.GetRelevantTaskQueue().PushFront(bonusInformation2);
+					retrigger.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor(this.m_eSlotType);
+					this.GetRelevantTaskQueue().PushFront(retrigger);
 				}
 			}
 			if (this.MainReelFoundFullWild())
 			{
-				BonusInformation bonusInformation3 = new BonusInformation();
-				bonusInformation3.eTaskType = BonusRoundTasks.BONUS;
-				bonusInformation3.iUniqueID = 98;
-				bonusInformation3.m_bUsePayoutTaskQueue = false;
-				bonusInformation3.bNeedsToShowPaylineInfo = false;
-				bonusInformation3.fTimeToShowTriggered = 0f;
-				bonusInformation3.fTimeToTransitionOutOf = 0f;
-				this.GetRelevantTaskQueue().PushFront(bonusInformation3);
+				BonusInformation wildTransfer = new BonusInformation();
+				wildTransfer.eTaskType = BonusRoundTasks.BONUS;
+				wildTransfer.iUniqueID = 98;
+				wildTransfer.m_bUsePayoutTaskQueue = false;
+				wildTransfer.bNeedsToShowPaylineInfo = false;
+				wildTransfer.fTimeToShowTriggered = 0f;
+				wildTransfer.fTimeToTransitionOutOf = 0f;
+				this.GetRelevantTaskQueue().PushFront(wildTransfer);
 			}
 		}
 		/// <summary>
@@ -1896,15 +1896,15 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		{
 			if (this.m_bDoingFreeSpins && this.m_iNumberOfFreeSpins == 0 && this.bonusSymbolsLanded < 3)
 			{
-				BonusInformation bonusInformation = new BonusInformation();
-				bonusInformation.eTaskType = BonusRoundTasks.BONUS;
-				bonusInformation.iUniqueID = 2;
-				bonusInformation.fTimeToShowTriggered = 0f;
-				bonusInformation.bHideHUDItems = false;
-				bonusInformation.bNeedsToShowPaylineInfo = false;
+				BonusInformation tallyBonus = new BonusInformation();
+				tallyBonus.eTaskType = BonusRoundTasks.BONUS;
+				tallyBonus.iUniqueID = 2;
+				tallyBonus.fTimeToShowTriggered = 0f;
+				tallyBonus.bHideHUDItems = false;
+				tallyBonus.bNeedsToShowPaylineInfo = false;
 				if (!this.bInstaSpinsEnabled)
 				{
-					this.AddBonusToQueue(bonusInformation, theQueue);
+					this.AddBonusToQueue(tallyBonus, theQueue);
 				}
 			}
 		}
@@ -1997,7 +1997,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		public override void TransitionOutOfFreeSpins()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float currentTime = PhantomUtil.PhantomGetTimeMS();
 			base.TransitionOutOfFreeSpins();
 			this.bAnimateSymbolsOncePerSpin = true;
 			if (!this.usesShrinkingWilds)
@@ -2012,20 +2012,20 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					}
 				}
 			}
-			float num2 = 2500f;
-			for (int num3 = 0; num3 < this.m_iTotalNumberOfReels; num3++)
+			float replayDelay = 2500f;
+			for (int q = 0; q < this.m_iTotalNumberOfReels; q++)
 			{
-				this.pBonusAnimatingSprites[num3].SetFadeLevel(0f);
-				this.pBonusAnimatingSpritesBot[num3].SetFadeLevel(0f);
-				if (this.bAnimatingThisReelBonus[num3])
+				this.pBonusAnimatingSprites[q].SetFadeLevel(0f);
+				this.pBonusAnimatingSpritesBot[q].SetFadeLevel(0f);
+				if (this.bAnimatingThisReelBonus[q])
 				{
-					this.bAnimatingThisReelBonus[num3] = false;
-					this.pBonusAnimatingSprites[num3].QueueFade(num + num2, 0f, 1f, 50f);
-					this.pBonusAnimatingSpritesBot[num3].QueueFade(num + num2, 0f, 1f, 50f);
-					this.pBonusAnimatingSprites[num3].QueueStartAnimation(num + num2);
-					this.pBonusAnimatingSpritesBot[num3].QueueStartAnimation(num + num2);
-					this.pBonusAnimatingSprites[num3].SetMidPosition(this.rAnimatingSpritesLoc[num3]);
-					this.pBonusAnimatingSpritesBot[num3].SetMidPosition(this.rAnimatingSpritesLocBot[num3]);
+					this.bAnimatingThisReelBonus[q] = false;
+					this.pBonusAnimatingSprites[q].QueueFade(currentTime + replayDelay, 0f, 1f, 50f);
+					this.pBonusAnimatingSpritesBot[q].QueueFade(currentTime + replayDelay, 0f, 1f, 50f);
+					this.pBonusAnimatingSprites[q].QueueStartAnimation(currentTime + replayDelay);
+					this.pBonusAnimatingSpritesBot[q].QueueStartAnimation(currentTime + replayDelay);
+					this.pBonusAnimatingSprites[q].SetMidPosition(this.rAnimatingSpritesLoc[q]);
+					this.pBonusAnimatingSpritesBot[q].SetMidPosition(this.rAnimatingSpritesLocBot[q]);
 				}
 			}
 		}
@@ -2064,22 +2064,22 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		public override void UpdateFreeSpinsTriggeredState()
 		{
 			// the award panel shows once the video finishes, then free spins start.
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float currentTime = PhantomUtil.PhantomGetTimeMS();
 			if (this.m_eSubGameState == ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_WaitingForEndBonusHighlight)
 			{
 				// Waits out fTimeToShowTriggered (3000 for the award) from the state timer.
 				if (PhantomUtil.PhantomGetTimeMS() - this.m_fStateUpdateTimer > this.m_CurrentBonusStack.Last().fTimeToShowTriggered)
 				{
 					this.pSample_KissBonusOpen.Play();
-					this.psFreeSpinTransition.QueueStartAnimation(num);
-					this.psFreeSpinTransition.QueueFade(num, 0f, 1f, 50f);
-					this.psFreeSpinTransition.QueueFade(num + 8600f, 1f, 0f, 50f);
+					this.psFreeSpinTransition.QueueStartAnimation(currentTime);
+					this.psFreeSpinTransition.QueueFade(currentTime, 0f, 1f, 50f);
+					this.psFreeSpinTransition.QueueFade(currentTime + 8600f, 1f, 0f, 50f);
 					for (int q = 0; q < 10; q++)
 					{
 						this.pBonusAnimatingSprites[q].SetFadeLevel(0f);
 						this.pBonusAnimatingSpritesBot[q].SetFadeLevel(0f);
 					}
-					this.pSprite_DummySprite.QueueDummyAction(num, 6000f);
+					this.pSprite_DummySprite.QueueDummyAction(currentTime, 6000f);
 					this.m_eSubGameState = ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_TransitionReels;
 				}
 			}
@@ -2097,27 +2097,27 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					this.InitFreeSpinReelProbs();
 					this.SetSavedReelsToFadeOut(50f);
 					this.SetReelsToFadeIn(50f);
-					for (int num2 = 0; num2 < 5; num2++)
+					for (int q = 0; q < 5; q++)
 					{
-						this.pBigWinScatter[num2].SetFadeLevel(0f);
-						this.pColossalWinScatter[num2].SetFadeLevel(0f);
-						for (int num3 = 0; num3 < SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType); num3++)
+						this.pBigWinScatter[q].SetFadeLevel(0f);
+						this.pColossalWinScatter[q].SetFadeLevel(0f);
+						for (int row = 0; row < SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType); row++)
 						{
 							// Main-reel sprites only exist for rows up to the main row count.
 							// Larger-reel sprites cover every larger row.
-							if (num3 <= SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType))
+							if (row <= SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType))
 							{
-								this.pSprite_BigWinSmall[num2, num3].SetFadeLevel(0f);
+								this.pSprite_BigWinSmall[q, row].SetFadeLevel(0f);
 							}
-							this.pSprite_ColossalWinSmall[num2, num3].SetFadeLevel(0f);
+							this.pSprite_ColossalWinSmall[q, row].SetFadeLevel(0f);
 						}
 					}
 					this.SetGoldBoxesFadeLevel(0f);
 					this.pSprite_TextFSAwarded.SetMidPosition(0.5f, 0.6f);
 					this.pSprite_TextFSAwarded.SetText(this.m_CurrentBonusStack.Last().iFreeSpinCount.ToString());
-					this.pSprite_FreeSpinsAwarded.QueueFade(num, 0f, 1f, 500f);
-					this.pSprite_TextFSAwarded.QueueFade(num, 0f, 1f, 500f);
-					this.pSprite_DarkOverlay.QueueFade(num, 0f, 1f, 500f);
+					this.pSprite_FreeSpinsAwarded.QueueFade(currentTime, 0f, 1f, 500f);
+					this.pSprite_TextFSAwarded.QueueFade(currentTime, 0f, 1f, 500f);
+					this.pSprite_DarkOverlay.QueueFade(currentTime, 0f, 1f, 500f);
 					this.m_eSubGameState = ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_LastHalfTransitionAnimation;
 				}
 			}
@@ -2132,9 +2132,9 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			}
 			else if (this.m_eSubGameState == ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_WaitForClickToStartFreeSpins)
 			{
-				this.pSprite_FreeSpinsAwarded.QueueFade(num, 1f, 0f, 1000f);
-				this.pSprite_TextFSAwarded.QueueFade(num, 1f, 0f, 1000f);
-				this.pSprite_DarkOverlay.QueueFade(num, 1f, 0f, 1000f);
+				this.pSprite_FreeSpinsAwarded.QueueFade(currentTime, 1f, 0f, 1000f);
+				this.pSprite_TextFSAwarded.QueueFade(currentTime, 1f, 0f, 1000f);
+				this.pSprite_DarkOverlay.QueueFade(currentTime, 1f, 0f, 1000f);
 				this.pSample_KISS_INTRO.Stop();
 				this.StartFreeSpinMusic();
 				this.m_eSubGameState = ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_END_Transition;
@@ -2166,9 +2166,9 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 				if (this.bNeedToChangeSymbols[q] && this.psWildReelsTimer[q].ActionsComplete())
 				{
 					this.bNeedToChangeSymbols[q] = false;
-					for (int num = 1; num < 5; num++)
+					for (int row = 1; row < 5; row++)
 					{
-						this.slotReels[q].SetSymbolType(num, this.GetWildSymbol());
+						this.slotReels[q].SetSymbolType(row, this.GetWildSymbol());
 					}
 				}
 			}
@@ -2192,7 +2192,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		public override void InitBonus()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float currentTime = PhantomUtil.PhantomGetTimeMS();
 			if (base.GetCurrentBonusID() == 97)
 			{
 				this.ClearWinningLines();
@@ -2229,30 +2229,30 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			}
 			if (base.GetCurrentBonusID() == 2)
 			{
-				this.pSprite_TallyBox.QueueFade(num, 0f, 1f, 250f);
-				this.pSprite_TallyBox.QueueFade(num + 3000f, 1f, 0f, 250f);
+				this.pSprite_TallyBox.QueueFade(currentTime, 0f, 1f, 250f);
+				this.pSprite_TallyBox.QueueFade(currentTime + 3000f, 1f, 0f, 250f);
 				// The tally shows (win + offset) / 100 as a whole number. For example, 12345 shows
 				// as "$123".
-				long num2 = this.m_i64FreeSpinWinAmount + this.iFreeSpinWinOffset;
-				this.pSprite_TextTally.SetText("$" + (num2 / 100L).ToString());
-				this.pSprite_TextTally.QueueFade(num, 0f, 1f, 250f);
-				this.pSprite_TextTally.QueueFade(num + 3000f, 1f, 0f, 250f);
-				this.pSprite_DummySprite.QueuePlaySound(num, this.pSample_KissBonusTally, false);
+				long tallyAmount = this.m_i64FreeSpinWinAmount + this.iFreeSpinWinOffset;
+				this.pSprite_TextTally.SetText("$" + (tallyAmount / 100L).ToString());
+				this.pSprite_TextTally.QueueFade(currentTime, 0f, 1f, 250f);
+				this.pSprite_TextTally.QueueFade(currentTime + 3000f, 1f, 0f, 250f);
+				this.pSprite_DummySprite.QueuePlaySound(currentTime, this.pSample_KissBonusTally, false);
 				this.StopFreeSpinMusic();
-				this.pSprite_DummySprite.QueueDummyAction(num, 3250f);
+				this.pSprite_DummySprite.QueueDummyAction(currentTime, 3250f);
 				return;
 			}
 			if (base.GetCurrentBonusID() == 3)
 			{
-				this.pSprite_MoreFreeSpins.QueueFade(num, 0f, 1f, 250f);
-				this.pSprite_MoreFreeSpins.QueueFade(num + 2000f, 1f, 0f, 250f);
+				this.pSprite_MoreFreeSpins.QueueFade(currentTime, 0f, 1f, 250f);
+				this.pSprite_MoreFreeSpins.QueueFade(currentTime + 2000f, 1f, 0f, 250f);
 				this.pSprite_TextMoreFSAwarded.SetText(this.GetKissFreeSpinsWon().ToString());
 				this.pSprite_TextMoreFSAwarded.SetMidPosition(0.5f, 0.35f);
-				this.pSprite_TextMoreFSAwarded.QueueFade(num, 0f, 1f, 250f);
-				this.pSprite_TextMoreFSAwarded.QueueFade(num + 2000f, 1f, 0f, 250f);
+				this.pSprite_TextMoreFSAwarded.QueueFade(currentTime, 0f, 1f, 250f);
+				this.pSprite_TextMoreFSAwarded.QueueFade(currentTime + 2000f, 1f, 0f, 250f);
 				// Adds the spins and sets multiplierForFS as a side effect.
 				this.AdjustNumberOfFreeSpins(this.GetKissFreeSpinsWon(), true);
-				this.pSprite_DummySprite.QueueDummyAction(num, 2000f);
+				this.pSprite_DummySprite.QueueDummyAction(currentTime, 2000f);
 				return;
 			}
 			if (base.GetCurrentBonusID() == 98)
@@ -2267,7 +2267,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		public override void UpdateBonus()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float currentTime = PhantomUtil.PhantomGetTimeMS();
 			if (base.GetCurrentBonusID() == 97)
 			{
 				this.paylineTimer.Update();
@@ -2326,31 +2326,31 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 						if (this.bReelFullWild[q])
 						{
 							this.pWildTransferSprites[q + 5].SetFadeLevel(1f);
-							this.pWildTransferSprites[q + 5].QueueStartAnimation(num);
-							float num2 = 2625f;
-							this.pWildTransferSprites[q + 5].QueueStopAnimation(num + num2);
-							this.pWildTransferSprites[q + 5].QueueFade(num + num2 - 50f, 1f, 0f, 50f);
+							this.pWildTransferSprites[q + 5].QueueStartAnimation(currentTime);
+							float fireDuration = 2625f;
+							this.pWildTransferSprites[q + 5].QueueStopAnimation(currentTime + fireDuration);
+							this.pWildTransferSprites[q + 5].QueueFade(currentTime + fireDuration - 50f, 1f, 0f, 50f);
 						}
 					}
 					this.pSample_WILD.Play();
 					this.m_eSubGameState = ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_KISS_TransferWaitForFire;
-					this.pSpriteDummyTransfer.QueueDummyAction(num, 1312.5f);
+					this.pSpriteDummyTransfer.QueueDummyAction(currentTime, 1312.5f);
 				}
 				else if (this.m_eSubGameState == ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_KISS_TransferWaitForFire)
 				{
-					for (int q2 = 0; q2 < 5; q2++)
+					for (int q = 0; q < 5; q++)
 					{
-						if (this.bReelFullWild[q2])
+						if (this.bReelFullWild[q])
 						{
 							// Covers rows 0 through the larger row count, including the top buffer
 							// row.
-							for (int num3 = 0; num3 < SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1; num3++)
+							for (int row = 0; row < SlotUtilityFunctions.GetColossalSlotRowCount(this.m_eSlotType) + 1; row++)
 							{
-								this.slotReels[q2 + 5].SetSymbolType(num3, this.GetColossalWildSymbol());
+								this.slotReels[q + 5].SetSymbolType(row, this.GetColossalWildSymbol());
 							}
 						}
 					}
-					this.pSpriteDummyTransfer.QueueDummyAction(num, 1312.5f);
+					this.pSpriteDummyTransfer.QueueDummyAction(currentTime, 1312.5f);
 					this.m_eSubGameState = ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_KISS_TransferAnimComplete;
 				}
 				else if (this.m_eSubGameState == ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_KISS_TransferAnimComplete)
@@ -2366,26 +2366,26 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			{
 				this.slotCaseDrawable.DrawMid(0.5f, 0.5f);
 			}
-			RenderTransform renderTransform = new RenderTransform();
-			renderTransform.xScale = FiveReelSlotGame.reelPlateXScale;
-			renderTransform.yScale = FiveReelSlotGame.reelPlateYScale;
-			RenderTransform renderTransform2 = new RenderTransform();
-			renderTransform2.xScale = FiveReelSlotGame.reelPlateXScale;
-			renderTransform2.yScale = FiveReelSlotGame.reelPlateYScale;
+			RenderTransform fadeTransform = new RenderTransform();
+			fadeTransform.xScale = FiveReelSlotGame.reelPlateXScale;
+			fadeTransform.yScale = FiveReelSlotGame.reelPlateYScale;
+			RenderTransform plateTransform = new RenderTransform();
+			plateTransform.xScale = FiveReelSlotGame.reelPlateXScale;
+			plateTransform.yScale = FiveReelSlotGame.reelPlateYScale;
 			// During the trigger the base plate is drawn, and the free-spin plate is added once
 			// the reels have swapped.
 			if (this.m_eGameState == GameStates.SHOWING_FREE_SPINS_TRIGGERED)
 			{
-				renderTransform.color.a = 1f;
+				fadeTransform.color.a = 1f;
 				if (this.reelPlateDrawable != null)
 				{
-					this.reelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, renderTransform2);
+					this.reelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, plateTransform);
 				}
 				if (this.m_eSubGameState == ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_LastHalfTransitionAnimation || this.m_eSubGameState == ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_WaitForClickToStartFreeSpins || this.m_eSubGameState == ColossalKissJackpotPartySlotGame.ColKiss_Bonus_States.COLSP_END_Transition)
 				{
 					if (this.freeSpinReelPlateDrawable != null)
 					{
-						this.freeSpinReelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, renderTransform2);
+						this.freeSpinReelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, plateTransform);
 					}
 				}
 			}
@@ -2393,33 +2393,33 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			{
 				// The free-spin plate fades out over 2000. For example, 500 into the state, alpha
 				// = 1 − 0.25 = 0.75.
-				renderTransform.color.a = 1f - Mathf.Min(Mathf.Max(new float[]
+				fadeTransform.color.a = 1f - Mathf.Min(Mathf.Max(new float[]
 				{
 					this.GetLastStateUpdateTimeMS() / 2000f
 				}), 1f);
 				if (this.reelPlateDrawable != null)
 				{
-					this.reelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, renderTransform2);
+					this.reelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, plateTransform);
 				}
 				if (this.freeSpinReelPlateDrawable != null)
 				{
-					this.freeSpinReelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, renderTransform);
+					this.freeSpinReelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, fadeTransform);
 				}
 			}
 			else if (this.m_bDoingFreeSpins)
 			{
 				if (this.freeSpinReelPlateDrawable != null)
 				{
-					this.freeSpinReelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, renderTransform2);
+					this.freeSpinReelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, plateTransform);
 				}
 				else if (this.reelPlateDrawable != null)
 				{
-					this.reelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, renderTransform2);
+					this.reelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, plateTransform);
 				}
 			}
 			else if (this.reelPlateDrawable != null)
 			{
-				this.reelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, renderTransform2);
+				this.reelPlateDrawable.DrawMid(SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).x + FiveReelSlotGame.reelPlateXOffset, SlotUtilityFunctions.GetReelPlateMidCoord(this.m_eSlotType).y + FiveReelSlotGame.reelPlateYOffset, plateTransform);
 			}
 		}
 		public override void RenderSymbolOverlayLayer()
@@ -2431,9 +2431,9 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			}
 			// Each reel's bonus sprites are clipped to their own reel area. A landing sprite is
 			// hidden once its one-shot animation finishes.
-			for (int num = 0; num < this.m_iTotalNumberOfReels; num++)
+			for (int q = 0; q < this.m_iTotalNumberOfReels; q++)
 			{
-				if (num < 5)
+				if (q < 5)
 				{
 					DrawUtils.SetClipRect(SlotUtilityFunctions.GetSlotReelsClipRect(this.m_eSlotType));
 				}
@@ -2441,22 +2441,22 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 				{
 					DrawUtils.SetClipRect(SlotUtilityFunctions.GetColossalSlotReelsClipRect(this.m_eSlotType));
 				}
-				this.pBonusLandingSprites[num].Update();
-				this.pBonusLandingSpritesBot[num].Update();
-				this.pBonusAnimatingSprites[num].Update();
-				this.pBonusAnimatingSpritesBot[num].Update();
-				if (this.pBonusLandingSprites[num].ActionsComplete())
+				this.pBonusLandingSprites[q].Update();
+				this.pBonusLandingSpritesBot[q].Update();
+				this.pBonusAnimatingSprites[q].Update();
+				this.pBonusAnimatingSpritesBot[q].Update();
+				if (this.pBonusLandingSprites[q].ActionsComplete())
 				{
-					this.pBonusLandingSprites[num].SetFadeLevel(0f);
+					this.pBonusLandingSprites[q].SetFadeLevel(0f);
 				}
-				if (this.pBonusLandingSpritesBot[num].ActionsComplete())
+				if (this.pBonusLandingSpritesBot[q].ActionsComplete())
 				{
-					this.pBonusLandingSpritesBot[num].SetFadeLevel(0f);
+					this.pBonusLandingSpritesBot[q].SetFadeLevel(0f);
 				}
-				this.pBonusAnimatingSprites[num].Draw();
-				this.pBonusAnimatingSpritesBot[num].Draw();
-				this.pBonusLandingSprites[num].Draw();
-				this.pBonusLandingSpritesBot[num].Draw();
+				this.pBonusAnimatingSprites[q].Draw();
+				this.pBonusAnimatingSpritesBot[q].Draw();
+				this.pBonusLandingSprites[q].Draw();
+				this.pBonusLandingSpritesBot[q].Draw();
 				DrawUtils.UnSetClipRect();
 			}
 		}
@@ -2467,7 +2467,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		public override void SetSlotToPayout(bool bDoPaylinePayouts, bool bDoScatterPayouts, bool bDoBonusOnlyPayouts)
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float currentTime = PhantomUtil.PhantomGetTimeMS();
 			this.m_bPaidOutThisSpin = true;
 			this.m_bDoingSkillStop = false;
 			if (bDoPaylinePayouts)
@@ -2478,51 +2478,51 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			{
 				this.SetScatterPayout();
 			}
-			bool flag = false;
+			bool showFiveOfAKind = false;
 			if (!this.bInstaSpinsEnabled)
 			{
 				if (this.GetTotalWinAmount() >= 250L * this.GetTotalBetAmount())
 				{
 					this.howBigWin = 3;
 					this.bShowingBigWin = true;
-					this.bigWinTimer = num;
+					this.bigWinTimer = currentTime;
 					this.bigWinSoundDone = false;
-					this.pSpriteFireworks.QueueStartAnimation(num + 2000f);
-					this.pSpriteFireworks.QueueFade(num + 2000f, 0f, 1f, 50f);
-					this.pSpriteBigWinLights.QueueStartAnimation(num + 2000f);
-					this.pSpriteBigWinLights.QueueFade(num + 2000f, 0f, 1f, 50f);
-					this.pSpriteBigWinFire.QueueStartAnimation(num + 2000f);
-					this.pSpriteBigWinFire.QueueFade(num + 2000f, 0f, 1f, 50f);
-					this.pSpriteNovaSpray.QueueStartAnimation(num);
-					this.pSpriteNovaSpray.QueueStopAnimation(num + 2000f);
+					this.pSpriteFireworks.QueueStartAnimation(currentTime + 2000f);
+					this.pSpriteFireworks.QueueFade(currentTime + 2000f, 0f, 1f, 50f);
+					this.pSpriteBigWinLights.QueueStartAnimation(currentTime + 2000f);
+					this.pSpriteBigWinLights.QueueFade(currentTime + 2000f, 0f, 1f, 50f);
+					this.pSpriteBigWinFire.QueueStartAnimation(currentTime + 2000f);
+					this.pSpriteBigWinFire.QueueFade(currentTime + 2000f, 0f, 1f, 50f);
+					this.pSpriteNovaSpray.QueueStartAnimation(currentTime);
+					this.pSpriteNovaSpray.QueueStopAnimation(currentTime + 2000f);
 					this.bigWinText.SetAnchorPosition(0.50039065f, 0.40777776f);
 				}
 				else if (this.GetTotalWinAmount() >= 100L * this.GetTotalBetAmount())
 				{
-					this.pSpriteBigWinLights.QueueStartAnimation(num + 2000f);
-					this.pSpriteBigWinLights.QueueFade(num + 2000f, 0f, 1f, 50f);
-					this.pSpriteBigWinFire.QueueStartAnimation(num + 2000f);
-					this.pSpriteBigWinFire.QueueFade(num + 2000f, 0f, 1f, 50f);
+					this.pSpriteBigWinLights.QueueStartAnimation(currentTime + 2000f);
+					this.pSpriteBigWinLights.QueueFade(currentTime + 2000f, 0f, 1f, 50f);
+					this.pSpriteBigWinFire.QueueStartAnimation(currentTime + 2000f);
+					this.pSpriteBigWinFire.QueueFade(currentTime + 2000f, 0f, 1f, 50f);
 					this.howBigWin = 2;
 					this.bShowingBigWin = true;
-					this.bigWinTimer = num;
+					this.bigWinTimer = currentTime;
 					this.bigWinSoundDone = false;
-					this.pSpriteNovaSpray.QueueStartAnimation(num);
-					this.pSpriteNovaSpray.QueueStopAnimation(num + 2000f);
+					this.pSpriteNovaSpray.QueueStartAnimation(currentTime);
+					this.pSpriteNovaSpray.QueueStopAnimation(currentTime + 2000f);
 					this.bigWinText.SetAnchorPosition(0.50039065f, 0.40877777f);
 				}
 				else if (this.GetTotalWinAmount() >= 25L * this.GetTotalBetAmount())
 				{
-					this.pSpriteBigWinLights.QueueStartAnimation(num + 2000f);
-					this.pSpriteBigWinLights.QueueFade(num + 2000f, 0f, 1f, 50f);
-					this.pSpriteBigWinFire.QueueStartAnimation(num + 2000f);
-					this.pSpriteBigWinFire.QueueFade(num + 2000f, 0f, 1f, 50f);
+					this.pSpriteBigWinLights.QueueStartAnimation(currentTime + 2000f);
+					this.pSpriteBigWinLights.QueueFade(currentTime + 2000f, 0f, 1f, 50f);
+					this.pSpriteBigWinFire.QueueStartAnimation(currentTime + 2000f);
+					this.pSpriteBigWinFire.QueueFade(currentTime + 2000f, 0f, 1f, 50f);
 					this.howBigWin = 1;
 					this.bShowingBigWin = true;
-					this.bigWinTimer = num;
+					this.bigWinTimer = currentTime;
 					this.bigWinSoundDone = false;
-					this.pSpriteNovaSpray.QueueStartAnimation(num);
-					this.pSpriteNovaSpray.QueueStopAnimation(num + 2000f);
+					this.pSpriteNovaSpray.QueueStartAnimation(currentTime);
+					this.pSpriteNovaSpray.QueueStopAnimation(currentTime + 2000f);
 					this.bigWinText.SetAnchorPosition(0.50039065f, 0.41877776f);
 				}
 				else
@@ -2531,11 +2531,11 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					this.bShowingBigWin = false;
 					this.bigWinSoundDone = true;
 					// Only the first payline five-symbol line is checked.
-					for (int num2 = 0; num2 < this.currentWinningLines.Size(); num2++)
+					for (int i = 0; i < this.currentWinningLines.Size(); i++)
 					{
-						if (this.currentWinningLines[num2].winningLineType == WinningLineTypes.NORMAL_PAYLINE && this.currentWinningLines[num2].winningSymbolCount == 5)
+						if (this.currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE && this.currentWinningLines[i].winningSymbolCount == 5)
 						{
-							flag = this.NeedToShowFiveOfAKind();
+							showFiveOfAKind = this.NeedToShowFiveOfAKind();
 							break;
 						}
 					}
@@ -2545,7 +2545,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					this.m_iCurrentWinningLineIndex = 0;
 					SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(this.currentWinningLines, this.m_iCurrentWinningLineIndex, false));
 				}
-				if (!flag)
+				if (!showFiveOfAKind)
 				{
 					this.StartCountup();
 				}
@@ -2636,10 +2636,10 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			}
 			else if (this.bDoingAnticipation)
 			{
-				PhantomPoint symbolMidPosition2 = SlotUtilityFunctions.GetSymbolMidPosition(this.anticipationReel, 6, this.m_eSlotType);
-				symbolMidPosition2.y += SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f;
+				PhantomPoint symbolMidPosition = SlotUtilityFunctions.GetSymbolMidPosition(this.anticipationReel, 6, this.m_eSlotType);
+				symbolMidPosition.y += SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f;
 				this.anticipationColossalAnimatingTileMap.Update();
-				this.anticipationColossalAnimatingTileMap.DrawMid(symbolMidPosition2);
+				this.anticipationColossalAnimatingTileMap.DrawMid(symbolMidPosition);
 			}
 			this.pSprite_MoreFreeSpins.Update();
 			this.pSprite_MoreFreeSpins.Draw();
@@ -2668,19 +2668,19 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		protected int GetKissFreeSpinsWon()
 		{
 			int result = 8;
-			int num = this.bonusSymbolsLanded;
-			if (num >= 5)
+			int bonusCount = this.bonusSymbolsLanded;
+			if (bonusCount >= 5)
 			{
 				SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(0, 1));
 				result = 20;
 				this.multiplierForFS = 20;
 			}
-			else if (num == 4)
+			else if (bonusCount == 4)
 			{
 				result = 12;
 				this.multiplierForFS = 5;
 			}
-			else if (num == 3)
+			else if (bonusCount == 3)
 			{
 				result = 8;
 				this.multiplierForFS = 2;
@@ -2696,18 +2696,18 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		private void CheckAndPlayBonusLandingSound(int reel)
 		{
-			int num = 6;
-			int num2 = 0;
+			int headroomBase = 6;
+			int headroom = 0;
 			if (reel < 5)
 			{
-				num2 = num - reel / 2;
+				headroom = headroomBase - reel / 2;
 			}
 			else
 			{
-				num2 = num / 2 - (reel - 5) / 2;
+				headroom = headroomBase / 2 - (reel - 5) / 2;
 			}
-			int num3 = 3;
-			num3 -= this.m_nBonusTriggerSoundsPlayed;
+			int neededHeadroom = 3;
+			neededHeadroom -= this.m_nBonusTriggerSoundsPlayed;
 			this.m_nBonusTriggerSoundsPlayed++;
 			if (this.m_nBonusTriggerSoundsPlayed == 6)
 			{
@@ -2730,7 +2730,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 				// Undoes the early increment when nothing plays, so the count tracks only sounds
 				// that played.
 				this.m_nBonusTriggerSoundsPlayed--;
-				if (num2 >= num3 && this.m_nBonusTriggerSoundsPlayed < 6)
+				if (headroom >= neededHeadroom && this.m_nBonusTriggerSoundsPlayed < 6)
 				{
 					this.pSample_BonusTrigArray[this.m_nBonusTriggerSoundsPlayed].Play();
 					this.m_nBonusTriggerSoundsPlayed++;
@@ -2744,12 +2744,12 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		public override void UpdateSpinningReelsState()
 		{
-			bool flag = false;
+			bool anyReelSpinning = false;
 			for (int q = 0; q < this.m_iTotalNumberOfReels; q++)
 			{
 				if (this.slotReels[q].IsSpinning())
 				{
-					flag = true;
+					anyReelSpinning = true;
 				}
 			}
 			// Payout music left loud from the last spin is dropped to volume 1 while reels spin.
@@ -2757,20 +2757,20 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			{
 				this.payoutMusic.SetVolume(1);
 			}
-			if (!flag)
+			if (!anyReelSpinning)
 			{
-				bool flag2 = true;
+				bool transfersDone = true;
 				if (!this.usesShrinkingWilds && this.bWildTransferActivated)
 				{
-					for (int num = 0; num < 5; num++)
+					for (int q = 0; q < 5; q++)
 					{
-						if (!this.pWildTransferSprites[num].ActionsComplete() || !this.pWildTransferSprites[num + 5].ActionsComplete())
+						if (!this.pWildTransferSprites[q].ActionsComplete() || !this.pWildTransferSprites[q + 5].ActionsComplete())
 						{
-							flag2 = false;
+							transfersDone = false;
 						}
 					}
 				}
-				if (!flag2)
+				if (!transfersDone)
 				{
 					return;
 				}
@@ -2784,13 +2784,13 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					// Rows 0 through the row count inclusive, so the buffer row is resolved too.
 					for (int arrayIndex = 0; arrayIndex <= theShorterReelHeight; arrayIndex++)
 					{
-						int num2 = this.slotReels[i].slotSymbolTypes[arrayIndex];
+						int symbolType = this.slotReels[i].slotSymbolTypes[arrayIndex];
 						int clumpSymbolOffset = this.mathModel.GetClumpSymbolOffset(this.slotReels[i].slotSymbolTypes[arrayIndex]);
 						if (clumpSymbolOffset > -1)
 						{
-							num2 = this.mathModel.GetSymbolToRevealOnReel(clumpSymbolOffset, this.m_bDoingFreeSpins, i < 5, i);
+							symbolType = this.mathModel.GetSymbolToRevealOnReel(clumpSymbolOffset, this.m_bDoingFreeSpins, i < 5, i);
 						}
-						this.slotReels[i].SetSymbolType(arrayIndex, num2);
+						this.slotReels[i].SetSymbolType(arrayIndex, symbolType);
 					}
 				}
 				SlotEventDispatcher.Broadcast(new SlotEventSpinEnded());
@@ -2807,33 +2807,33 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		public override float GetNorvaTixDuration(int reel)
 		{
-			float num = 0f;
-			int num2 = UnityEngine.Random.Range(0, 100);
-			if (num2 < 60)
+			float duration = 0f;
+			int roll = UnityEngine.Random.Range(0, 100);
+			if (roll < 60)
 			{
-				num = 125f;
+				duration = 125f;
 			}
-			else if (num2 < 90)
+			else if (roll < 90)
 			{
-				num = (float)UnityEngine.Random.Range(125, 201);
+				duration = (float)UnityEngine.Random.Range(125, 201);
 			}
 			else
 			{
-				num = 200f;
+				duration = 200f;
 			}
 			if (this.slotReels[reel].bDoingReelSlowDown)
 			{
-				num += 1500f;
+				duration += 1500f;
 			}
 			if (reel == 0)
 			{
-				num += 1000f;
+				duration += 1000f;
 			}
 			if (reel > 4 && !this.pWildTransferSprites[reel].ActionsComplete())
 			{
-				num = 0f;
+				duration = 0f;
 			}
-			return num;
+			return duration;
 		}
 		/// <summary>
 		/// Handles one reel landing: bonus effects and counts, anticipation of the next reel, the
@@ -2861,39 +2861,39 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 				this.bAllReelsLanded = true;
 			}
 			this.numReelsLanded = reel;
-			bool flag = false;
+			bool anticipateNextReel = false;
 			// Bonuses are not counted on reel 7 unless at least 1 has landed, nor on reel 9 unless
 			// at least 2 have landed.
 			if ((this.bonusSymbolsLanded >= 1 || reel != 7) && (this.bonusSymbolsLanded >= 2 || reel != 9))
 			{
-				bool flag2 = false;
+				bool bottomHalfLanded = false;
 				// A top bonus (17 or 48) is checked first. The bottom-half branch only runs when
 				// no top half is visible, and it sets the position from the row below.
-				if (this.GetNumberOfSymbolsOnReelIgnoringOverlays(reel, 17, false) > 0 || this.GetNumberOfSymbolsOnReelIgnoringOverlays(reel, 48, false) > 0)
+				if (this.GetNumberOfSymbolsOnReelIgnoringOverlays(reel, COLOSSAL_KISS_SYMBOL_BONUS_TOP, false) > 0 || this.GetNumberOfSymbolsOnReelIgnoringOverlays(reel, COLOSSAL_KISS_SYMBOL_COLOSSAL_BONUS_TOP, false) > 0)
 				{
 					if (reel < 5)
 					{
-						int symbolRowOnReel = this.GetSymbolRowOnReel(reel, 17);
-						PhantomPoint phantomPoint = new PhantomPoint(SlotUtilityFunctions.GetSymbolMidPosition(reel, symbolRowOnReel, this.m_eSlotType).x, SlotUtilityFunctions.GetSymbolMidPosition(reel, symbolRowOnReel, this.m_eSlotType).y);
+						int bonusRow = this.GetSymbolRowOnReel(reel, COLOSSAL_KISS_SYMBOL_BONUS_TOP);
+						PhantomPoint bonusPos = new PhantomPoint(SlotUtilityFunctions.GetSymbolMidPosition(reel, bonusRow, this.m_eSlotType).x, SlotUtilityFunctions.GetSymbolMidPosition(reel, bonusRow, this.m_eSlotType).y);
 						// Landing sprites are anchored to the symbol's top and bottom halves, with
 						// a 0.002 offset.
-						phantomPoint.y += SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f;
-						this.pBonusLandingSprites[reel].SetMidPosition(new PhantomPoint(phantomPoint.x, phantomPoint.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
-						this.pBonusLandingSpritesBot[reel].SetMidPosition(new PhantomPoint(phantomPoint.x, phantomPoint.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						bonusPos.y += SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f;
+						this.pBonusLandingSprites[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusLandingSpritesBot[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
 						this.pBonusLandingSprites[reel].SetFadeLevel(1f);
 						this.pBonusLandingSpritesBot[reel].SetFadeLevel(1f);
 						this.pBonusLandingSprites[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						this.pBonusLandingSpritesBot[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
-						this.pBonusAnimatingSprites[reel].SetMidPosition(new PhantomPoint(phantomPoint.x, phantomPoint.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
-						this.pBonusAnimatingSpritesBot[reel].SetMidPosition(new PhantomPoint(phantomPoint.x, phantomPoint.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusAnimatingSprites[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusAnimatingSpritesBot[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
 						this.pBonusAnimatingSprites[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						this.pBonusAnimatingSpritesBot[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						if (!this.m_bDoingFreeSpins)
 						{
 							this.bScatterFoundMain[reel] = true;
 							this.bAnimatingThisReelBonus[reel] = true;
-							this.rAnimatingSpritesLoc[reel] = new PhantomPoint(phantomPoint.x, phantomPoint.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
-							this.rAnimatingSpritesLocBot[reel] = new PhantomPoint(phantomPoint.x, phantomPoint.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
+							this.rAnimatingSpritesLoc[reel] = new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
+							this.rAnimatingSpritesLocBot[reel] = new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
 						}
 						else
 						{
@@ -2903,25 +2903,25 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					}
 					else
 					{
-						int symbolRowOnReel2 = this.GetSymbolRowOnReel(reel, 48);
-						PhantomPoint phantomPoint2 = new PhantomPoint(SlotUtilityFunctions.GetSymbolMidPosition(reel, symbolRowOnReel2, this.m_eSlotType).x, SlotUtilityFunctions.GetSymbolMidPosition(reel, symbolRowOnReel2, this.m_eSlotType).y);
-						phantomPoint2.y += SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f;
-						this.pBonusLandingSprites[reel].SetMidPosition(new PhantomPoint(phantomPoint2.x, phantomPoint2.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
-						this.pBonusLandingSpritesBot[reel].SetMidPosition(new PhantomPoint(phantomPoint2.x, phantomPoint2.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						int bonusRow = this.GetSymbolRowOnReel(reel, COLOSSAL_KISS_SYMBOL_COLOSSAL_BONUS_TOP);
+						PhantomPoint bonusPos = new PhantomPoint(SlotUtilityFunctions.GetSymbolMidPosition(reel, bonusRow, this.m_eSlotType).x, SlotUtilityFunctions.GetSymbolMidPosition(reel, bonusRow, this.m_eSlotType).y);
+						bonusPos.y += SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f;
+						this.pBonusLandingSprites[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusLandingSpritesBot[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
 						this.pBonusLandingSprites[reel].SetFadeLevel(1f);
 						this.pBonusLandingSpritesBot[reel].SetFadeLevel(1f);
 						this.pBonusLandingSprites[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						this.pBonusLandingSpritesBot[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
-						this.pBonusAnimatingSprites[reel].SetMidPosition(new PhantomPoint(phantomPoint2.x, phantomPoint2.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
-						this.pBonusAnimatingSpritesBot[reel].SetMidPosition(new PhantomPoint(phantomPoint2.x, phantomPoint2.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusAnimatingSprites[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusAnimatingSpritesBot[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
 						this.pBonusAnimatingSprites[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						this.pBonusAnimatingSpritesBot[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						if (!this.m_bDoingFreeSpins)
 						{
 							this.bScatterFoundMain[reel] = true;
 							this.bAnimatingThisReelBonus[reel] = true;
-							this.rAnimatingSpritesLoc[reel] = new PhantomPoint(phantomPoint2.x, phantomPoint2.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
-							this.rAnimatingSpritesLocBot[reel] = new PhantomPoint(phantomPoint2.x, phantomPoint2.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
+							this.rAnimatingSpritesLoc[reel] = new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
+							this.rAnimatingSpritesLocBot[reel] = new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
 						}
 						else
 						{
@@ -2932,29 +2932,29 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					this.bonusSymbolsLanded++;
 					this.CheckAndPlayBonusLandingSound(reel);
 				}
-				else if (this.GetNumberOfSymbolsOnReelIgnoringOverlays(reel, 18, false) > 0 || this.GetNumberOfSymbolsOnReelIgnoringOverlays(reel, 49, false) > 0)
+				else if (this.GetNumberOfSymbolsOnReelIgnoringOverlays(reel, COLOSSAL_KISS_SYMBOL_BONUS_BOTTOM, false) > 0 || this.GetNumberOfSymbolsOnReelIgnoringOverlays(reel, COLOSSAL_KISS_SYMBOL_COLOSSAL_BONUS_BOTTOM, false) > 0)
 				{
 					if (reel < 5)
 					{
-						int symbolRowOnReel3 = this.GetSymbolRowOnReel(reel, 18);
-						PhantomPoint phantomPoint3 = new PhantomPoint(SlotUtilityFunctions.GetSymbolMidPosition(reel, symbolRowOnReel3, this.m_eSlotType).x, SlotUtilityFunctions.GetSymbolMidPosition(reel, symbolRowOnReel3, this.m_eSlotType).y);
-						phantomPoint3.y -= SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f;
-						this.pBonusLandingSprites[reel].SetMidPosition(new PhantomPoint(phantomPoint3.x, phantomPoint3.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
-						this.pBonusLandingSpritesBot[reel].SetMidPosition(new PhantomPoint(phantomPoint3.x, phantomPoint3.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						int bonusRow = this.GetSymbolRowOnReel(reel, COLOSSAL_KISS_SYMBOL_BONUS_BOTTOM);
+						PhantomPoint bonusPos = new PhantomPoint(SlotUtilityFunctions.GetSymbolMidPosition(reel, bonusRow, this.m_eSlotType).x, SlotUtilityFunctions.GetSymbolMidPosition(reel, bonusRow, this.m_eSlotType).y);
+						bonusPos.y -= SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f;
+						this.pBonusLandingSprites[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusLandingSpritesBot[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
 						this.pBonusLandingSprites[reel].SetFadeLevel(1f);
 						this.pBonusLandingSpritesBot[reel].SetFadeLevel(1f);
 						this.pBonusLandingSprites[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						this.pBonusLandingSpritesBot[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
-						this.pBonusAnimatingSprites[reel].SetMidPosition(new PhantomPoint(phantomPoint3.x, phantomPoint3.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
-						this.pBonusAnimatingSpritesBot[reel].SetMidPosition(new PhantomPoint(phantomPoint3.x, phantomPoint3.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusAnimatingSprites[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusAnimatingSpritesBot[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
 						this.pBonusAnimatingSprites[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						this.pBonusAnimatingSpritesBot[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						if (!this.m_bDoingFreeSpins)
 						{
 							this.bScatterFoundMain[reel] = true;
 							this.bAnimatingThisReelBonus[reel] = true;
-							this.rAnimatingSpritesLoc[reel] = new PhantomPoint(phantomPoint3.x, phantomPoint3.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
-							this.rAnimatingSpritesLocBot[reel] = new PhantomPoint(phantomPoint3.x, phantomPoint3.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
+							this.rAnimatingSpritesLoc[reel] = new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
+							this.rAnimatingSpritesLocBot[reel] = new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
 						}
 						else
 						{
@@ -2964,25 +2964,25 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					}
 					else
 					{
-						int symbolRowOnReel4 = this.GetSymbolRowOnReel(reel, 49);
-						PhantomPoint phantomPoint4 = new PhantomPoint(SlotUtilityFunctions.GetSymbolMidPosition(reel, symbolRowOnReel4, this.m_eSlotType).x, SlotUtilityFunctions.GetSymbolMidPosition(reel, symbolRowOnReel4, this.m_eSlotType).y);
-						phantomPoint4.y -= SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f;
-						this.pBonusLandingSprites[reel].SetMidPosition(new PhantomPoint(phantomPoint4.x, phantomPoint4.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
-						this.pBonusLandingSpritesBot[reel].SetMidPosition(new PhantomPoint(phantomPoint4.x, phantomPoint4.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						int bonusRow = this.GetSymbolRowOnReel(reel, COLOSSAL_KISS_SYMBOL_COLOSSAL_BONUS_BOTTOM);
+						PhantomPoint bonusPos = new PhantomPoint(SlotUtilityFunctions.GetSymbolMidPosition(reel, bonusRow, this.m_eSlotType).x, SlotUtilityFunctions.GetSymbolMidPosition(reel, bonusRow, this.m_eSlotType).y);
+						bonusPos.y -= SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f;
+						this.pBonusLandingSprites[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusLandingSpritesBot[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
 						this.pBonusLandingSprites[reel].SetFadeLevel(1f);
 						this.pBonusLandingSpritesBot[reel].SetFadeLevel(1f);
 						this.pBonusLandingSprites[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						this.pBonusLandingSpritesBot[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
-						this.pBonusAnimatingSprites[reel].SetMidPosition(new PhantomPoint(phantomPoint4.x, phantomPoint4.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
-						this.pBonusAnimatingSpritesBot[reel].SetMidPosition(new PhantomPoint(phantomPoint4.x, phantomPoint4.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusAnimatingSprites[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
+						this.pBonusAnimatingSpritesBot[reel].SetMidPosition(new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f));
 						this.pBonusAnimatingSprites[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						this.pBonusAnimatingSpritesBot[reel].QueueStartAnimation(PhantomUtil.PhantomGetTimeMS());
 						if (!this.m_bDoingFreeSpins)
 						{
 							this.bScatterFoundMain[reel] = true;
 							this.bAnimatingThisReelBonus[reel] = true;
-							this.rAnimatingSpritesLoc[reel] = new PhantomPoint(phantomPoint4.x, phantomPoint4.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
-							this.rAnimatingSpritesLocBot[reel] = new PhantomPoint(phantomPoint4.x, phantomPoint4.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
+							this.rAnimatingSpritesLoc[reel] = new PhantomPoint(bonusPos.x, bonusPos.y - SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
+							this.rAnimatingSpritesLocBot[reel] = new PhantomPoint(bonusPos.x, bonusPos.y + SlotUtilityFunctions.GetColossalSymbolHeight(this.m_eSlotType) / 2f + 0.002f);
 						}
 						else
 						{
@@ -2992,12 +2992,12 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					}
 					this.bonusSymbolsLanded++;
 					this.CheckAndPlayBonusLandingSound(reel);
-					flag2 = true;
+					bottomHalfLanded = true;
 				}
 				// Two bonuses by reel 3, 4, 6 or 8 start anticipation on the next reel.
 				if (this.bonusSymbolsLanded >= 2 && (reel == 3 || reel == 4 || reel == 6 || reel == 8))
 				{
-					flag = true;
+					anticipateNextReel = true;
 				}
 				if (this.bonusSymbolsLanded >= 3)
 				{
@@ -3013,17 +3013,17 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			// after 700, with one super-wild sound played at the latest start time.
 			if (reel == 4 && this.usesWildTransferBonus)
 			{
-				float num = -1f;
+				float superWildStartTime = -1f;
 				for (int i = 0; i < 5; i++)
 				{
 					int numberOfSymbolsOnReel = this.GetNumberOfSymbolsOnReel(i, this.GetFSWildSymbol(), true);
 					if (this.m_bDoingFreeSpins && numberOfSymbolsOnReel > 0 && numberOfSymbolsOnReel < 4)
 					{
-						float num2 = PhantomUtil.PhantomGetTimeMS();
-						num = num2;
+						float currentTime = PhantomUtil.PhantomGetTimeMS();
+						superWildStartTime = currentTime;
 						this.bReelFullWild[i] = true;
 						this.BeginTransferWilds(i);
-						this.psWildReelsTimer[i].QueueDummyAction(num2, 700f);
+						this.psWildReelsTimer[i].QueueDummyAction(currentTime, 700f);
 						this.bNeedToChangeSymbols[i] = true;
 					}
 					else if (numberOfSymbolsOnReel == 4)
@@ -3033,12 +3033,12 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 						this.BeginTransferWilds(i);
 					}
 				}
-				if (num > 0f)
+				if (superWildStartTime > 0f)
 				{
-					this.pSprite_DummySprite.QueuePlaySound(num, this.pSample_SUPERWILD);
+					this.pSprite_DummySprite.QueuePlaySound(superWildStartTime, this.pSample_SUPERWILD);
 				}
 			}
-			if (flag)
+			if (anticipateNextReel)
 			{
 				this.DoReelAnticipation(reel + 1);
 			}
@@ -3057,12 +3057,12 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		public void BeginTransferWilds(int reelToTransfer)
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
+			float currentTime = PhantomUtil.PhantomGetTimeMS();
 			this.pWildTransferSprites[reelToTransfer].SetFadeLevel(1f);
-			this.pWildTransferSprites[reelToTransfer].QueueStartAnimation(num);
-			float num2 = 2250f;
-			this.pWildTransferSprites[reelToTransfer].QueueStopAnimation(num + num2);
-			this.pWildTransferSprites[reelToTransfer].QueueFade(num + num2, 1f, 0f, 50f);
+			this.pWildTransferSprites[reelToTransfer].QueueStartAnimation(currentTime);
+			float transferDuration = 2250f;
+			this.pWildTransferSprites[reelToTransfer].QueueStopAnimation(currentTime + transferDuration);
+			this.pWildTransferSprites[reelToTransfer].QueueFade(currentTime + transferDuration, 1f, 0f, 50f);
 		}
 		/// <summary>
 		/// Wraps back to the first line after the last one and marks all lines shown. Scatter lines
@@ -3110,25 +3110,25 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			if (this.bAnimateSymbolsOncePerSpin)
 			{
 				this.bAnimateSymbolsOncePerSpin = false;
-				this.animatingSymbols[16].StartAnimating();
-				this.animatingSymbols[47].StartAnimating();
+				this.animatingSymbols[COLOSSAL_KISS_SYMBOL_WILD].StartAnimating();
+				this.animatingSymbols[COLOSSAL_KISS_SYMBOL_COLOSSAL_WILD].StartAnimating();
 				for (int q = 0; q < 5; q++)
 				{
-					for (int num = 1; num < 5; num++)
+					for (int row = 1; row < 5; row++)
 					{
-						if (this.GetSymbolImageIndex(q, num) == this.GetWildSymbol() && this.DoesAWinningPaylineTouchSymbolSpot(q, num, false))
+						if (this.GetSymbolImageIndex(q, row) == this.GetWildSymbol() && this.DoesAWinningPaylineTouchSymbolSpot(q, row, false))
 						{
-							this.slotReels[q].SetSymbolToAnimate(num);
+							this.slotReels[q].SetSymbolToAnimate(row);
 						}
 					}
 				}
 				for (int q = 5; q < 10; q++)
 				{
-					for (int num = 1; num < 13; num++)
+					for (int row = 1; row < 13; row++)
 					{
-						if (this.GetSymbolImageIndex(q, num) == this.GetColossalWildSymbol() && this.DoesAWinningPaylineTouchSymbolSpot(q, num, false))
+						if (this.GetSymbolImageIndex(q, row) == this.GetColossalWildSymbol() && this.DoesAWinningPaylineTouchSymbolSpot(q, row, false))
 						{
-							this.slotReels[q].SetSymbolToAnimate(num);
+							this.slotReels[q].SetSymbolToAnimate(row);
 						}
 					}
 				}
@@ -3150,7 +3150,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		public override bool DoesAWinningPaylineTouchSymbolSpot(int reel, int row, bool bCheckScatteredLines)
 		{
-			bool flag = false;
+			bool touches = false;
 			for (int i = 0; i < this.currentWinningLines.Size(); i++)
 			{
 				if (this.currentWinningLines[i].winningLineType == WinningLineTypes.NORMAL_PAYLINE)
@@ -3161,9 +3161,9 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 						{
 							for (int j = 0; j < this.currentWinningLines[i].winningSymbolCount; j++)
 							{
-								if (!flag && j == reel && SlotUtilityFunctions.GetPaylineShape(this.currentWinningLines[i].paylineIndex, this.m_eSlotType).GetRowForReel(j) == row)
+								if (!touches && j == reel && SlotUtilityFunctions.GetPaylineShape(this.currentWinningLines[i].paylineIndex, this.m_eSlotType).GetRowForReel(j) == row)
 								{
-									flag = true;
+									touches = true;
 								}
 							}
 						}
@@ -3172,31 +3172,31 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 					{
 						for (int j = 0; j < this.currentWinningLines[i].winningSymbolCount; j++)
 						{
-							if (!flag && j == reel - 5 && SlotUtilityFunctions.GetPaylineShape(this.currentWinningLines[i].paylineIndex, this.m_eSlotType).GetRowForReel(j) == row)
+							if (!touches && j == reel - 5 && SlotUtilityFunctions.GetPaylineShape(this.currentWinningLines[i].paylineIndex, this.m_eSlotType).GetRowForReel(j) == row)
 							{
-								flag = true;
+								touches = true;
 							}
 						}
 					}
 				}
 				else if (bCheckScatteredLines && this.currentWinningLines[i].winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
 				{
-					for (int num = 0; num < this.m_iNumberOfReels; num++)
+					for (int q = 0; q < this.m_iNumberOfReels; q++)
 					{
 						for (int j = 1; j < SlotUtilityFunctions.GetSlotRowCount(this.m_eSlotType) + 1; j++)
 						{
 							for (int k = 0; k < this.currentWinningLines[i].GetWinningSymbolTypeCount(); k++)
 							{
-								if (!flag && this.currentWinningLines[i].GetWinningSymbol(k) == this.GetSymbolImageIndex(num, j) && num == reel && j == row)
+								if (!touches && this.currentWinningLines[i].GetWinningSymbol(k) == this.GetSymbolImageIndex(q, j) && q == reel && j == row)
 								{
-									flag = true;
+									touches = true;
 								}
 							}
 						}
 					}
 				}
 			}
-			return flag;
+			return touches;
 		}
 		public override bool SymbolIsWild(int symbolType)
 		{
@@ -3368,34 +3368,34 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 				this.m_bShownAllWinningPaylines = true;
 				this.m_fStateUpdateTimer = 0f;
 			}
-			float num = 15f;
-			if (PhantomUtil.PhantomGetTimeMS() - this.m_fCreditPaidOutTimer > num)
+			float payoutInterval = 15f;
+			if (PhantomUtil.PhantomGetTimeMS() - this.m_fCreditPaidOutTimer > payoutInterval)
 			{
 				if (this.m_i64CreditsToPayout > 0L)
 				{
-					long num2 = this.m_i64CreditsToPayout;
-					double num3 = 0.0;
+					long creditsThisTick = this.m_i64CreditsToPayout;
+					double progress = 0.0;
 					if (this.m_fFreeSpinsMusicFadeInDelay > 0f)
 					{
-						num3 = (double)((PhantomUtil.PhantomGetTimeMS() - this.m_fCreditCounterStartTime) / this.m_fFreeSpinsMusicFadeInDelay);
+						progress = (double)((PhantomUtil.PhantomGetTimeMS() - this.m_fCreditCounterStartTime) / this.m_fFreeSpinsMusicFadeInDelay);
 					}
-					if (num3 > 1.0)
+					if (progress > 1.0)
 					{
-						num3 = 1.0;
+						progress = 1.0;
 					}
-					else if (num3 < 0.0)
+					else if (progress < 0.0)
 					{
-						num3 = 0.0;
+						progress = 0.0;
 					}
 					if (this.m_fFreeSpinsMusicFadeInDelay > 0f)
 					{
-						num2 = (long)(num3 * (double)this.m_iCreditCounterWinValue + (double)this.m_iCreditCounterStartValue - (double)this.m_iCredits);
+						creditsThisTick = (long)(progress * (double)this.m_iCreditCounterWinValue + (double)this.m_iCreditCounterStartValue - (double)this.m_iCredits);
 					}
-					if (this.m_i64CreditsToPayout >= num2)
+					if (this.m_i64CreditsToPayout >= creditsThisTick)
 					{
-						this.m_iWinAmount += num2;
-						this.m_iCredits += num2;
-						this.m_i64CreditsToPayout -= num2;
+						this.m_iWinAmount += creditsThisTick;
+						this.m_iCredits += creditsThisTick;
+						this.m_i64CreditsToPayout -= creditsThisTick;
 					}
 					else
 					{
@@ -3482,104 +3482,104 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		public override void PlayPayingOutSound()
 		{
-			float num = PhantomUtil.PhantomGetTimeMS();
-			long num2 = this.GetTotalWinAmount() / this.m_iBetPerLine;
-			int num3 = 0;
-			if (num2 > 10000000L)
+			float currentTime = PhantomUtil.PhantomGetTimeMS();
+			long winPerLineBet = this.GetTotalWinAmount() / this.m_iBetPerLine;
+			int countupLevel = 0;
+			if (winPerLineBet > 10000000L)
 			{
-				num3 = 19;
+				countupLevel = 19;
 			}
-			else if (num2 > 1500L)
+			else if (winPerLineBet > 1500L)
 			{
-				num3 = 18;
+				countupLevel = 18;
 			}
-			else if (num2 > 1250L)
+			else if (winPerLineBet > 1250L)
 			{
-				num3 = 17;
+				countupLevel = 17;
 			}
-			else if (num2 > 1000L)
+			else if (winPerLineBet > 1000L)
 			{
-				num3 = 16;
+				countupLevel = 16;
 			}
-			else if (num2 > 800L)
+			else if (winPerLineBet > 800L)
 			{
-				num3 = 15;
+				countupLevel = 15;
 			}
-			else if (num2 > 520L)
+			else if (winPerLineBet > 520L)
 			{
-				num3 = 14;
+				countupLevel = 14;
 			}
-			else if (num2 > 281L)
+			else if (winPerLineBet > 281L)
 			{
-				num3 = 13;
+				countupLevel = 13;
 			}
-			else if (num2 > 241L)
+			else if (winPerLineBet > 241L)
 			{
-				num3 = 12;
+				countupLevel = 12;
 			}
-			else if (num2 > 201L)
+			else if (winPerLineBet > 201L)
 			{
-				num3 = 11;
+				countupLevel = 11;
 			}
-			else if (num2 > 161L)
+			else if (winPerLineBet > 161L)
 			{
-				num3 = 10;
+				countupLevel = 10;
 			}
-			else if (num2 > 129L)
+			else if (winPerLineBet > 129L)
 			{
-				num3 = 9;
+				countupLevel = 9;
 			}
-			else if (num2 > 97L)
+			else if (winPerLineBet > 97L)
 			{
-				num3 = 8;
+				countupLevel = 8;
 			}
-			else if (num2 > 65L)
+			else if (winPerLineBet > 65L)
 			{
-				num3 = 7;
+				countupLevel = 7;
 			}
-			else if (num2 > 41L)
+			else if (winPerLineBet > 41L)
 			{
-				num3 = 6;
+				countupLevel = 6;
 			}
-			else if (num2 > 33L)
+			else if (winPerLineBet > 33L)
 			{
-				num3 = 5;
+				countupLevel = 5;
 			}
-			else if (num2 > 25L)
+			else if (winPerLineBet > 25L)
 			{
-				num3 = 4;
+				countupLevel = 4;
 			}
-			else if (num2 > 17L)
+			else if (winPerLineBet > 17L)
 			{
-				num3 = 3;
+				countupLevel = 3;
 			}
-			else if (num2 > 9L)
+			else if (winPerLineBet > 9L)
 			{
-				num3 = 2;
+				countupLevel = 2;
 			}
 			else
 			{
-				num3 = 1;
+				countupLevel = 1;
 			}
-			if ((long)this.m_iBetPerLine * this.m_iPaylinesBetCount > (long)this.m_iNumberOfPaylines * (long)this.GetMaxBetPerLine() * 0.6666666666666666)
+			if (this.m_iBetPerLine * this.m_iPaylinesBetCount > (long)this.m_iNumberOfPaylines * this.GetMaxBetPerLine() * 0.6666666666666666)
 			{
-				num3++;
+				countupLevel++;
 			}
-			else if ((long)this.m_iBetPerLine * this.m_iPaylinesBetCount < (long)this.m_iNumberOfPaylines * (long)this.GetMaxBetPerLine() * 0.3333333333333333)
+			else if (this.m_iBetPerLine * this.m_iPaylinesBetCount < (long)this.m_iNumberOfPaylines * this.GetMaxBetPerLine() * 0.3333333333333333)
 			{
-				num3--;
+				countupLevel--;
 			}
-			if (num3 <= 0)
+			if (countupLevel <= 0)
 			{
-				num3 = 1;
+				countupLevel = 1;
 			}
-			else if (num3 > 19)
+			else if (countupLevel > 19)
 			{
-				num3 = 19;
+				countupLevel = 19;
 			}
 			if (!this.bShowingBigWin)
 			{
-				switch (num3)
+				switch (countupLevel)
 				{
 				case 1:
 				default:
@@ -3693,21 +3693,21 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 						this.pTimerStopPayoutMusic.StartTimer(15262f);
 					}
 				}
-				else if (this.GetTotalWinAmount() >= 250L * (long)this.m_iBetPerLine * this.m_iPaylinesBetCount)
+				else if (this.GetTotalWinAmount() >= 250L * this.m_iBetPerLine * this.m_iPaylinesBetCount)
 				{
 					this.pSample_Biggest_Big_Win.Play();
 				}
-				else if (this.GetTotalWinAmount() >= 100L * (long)this.m_iBetPerLine * this.m_iPaylinesBetCount)
+				else if (this.GetTotalWinAmount() >= 100L * this.m_iBetPerLine * this.m_iPaylinesBetCount)
 				{
 					this.pSample_Biggest_Big_Win.Play();
-					this.pSpriteDummyBigWinMusic.QueuePlaySound(num + 31521f, this.pSampleBigWinStinger3);
-					this.pSpriteDummyBigWinMusic.QueueFadeOutSound(num + 31521f, 50f, this.pSample_Biggest_Big_Win, false);
+					this.pSpriteDummyBigWinMusic.QueuePlaySound(currentTime + 31521f, this.pSampleBigWinStinger3);
+					this.pSpriteDummyBigWinMusic.QueueFadeOutSound(currentTime + 31521f, 50f, this.pSample_Biggest_Big_Win, false);
 				}
 				else
 				{
 					this.pSample_Biggest_Big_Win.Play();
-					this.pSpriteDummyBigWinMusic.QueuePlaySound(num + 15262f, this.pSampleBigWinStinger3);
-					this.pSpriteDummyBigWinMusic.QueueFadeOutSound(num + 15262f, 50f, this.pSample_Biggest_Big_Win, false);
+					this.pSpriteDummyBigWinMusic.QueuePlaySound(currentTime + 15262f, this.pSampleBigWinStinger3);
+					this.pSpriteDummyBigWinMusic.QueueFadeOutSound(currentTime + 15262f, 50f, this.pSample_Biggest_Big_Win, false);
 				}
 			}
 			// The countup ramp runs from this start value: the credit balance, which the payout
@@ -3786,7 +3786,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		{
 			if (this.m_bDoingFreeSpins && this.currentWinningLines.Size() > 0 && this.m_pSampleFreeSpinMusic != null)
 			{
-				this.m_pSampleFreeSpinMusic.SetFade(250f, 100, (int)this.GetFreeSpinMusicVolumeDuringBangup());
+				this.m_pSampleFreeSpinMusic.SetFade(250f, 100, this.GetFreeSpinMusicVolumeDuringBangup());
 			}
 			SlotEventDispatcher.Broadcast(new SlotEventPayout(this.GetTotalWinAmount(), this.GetTotalBetAmount(), (int)this.m_eCurrentDenomination, this.bDreamWorld, this.m_bDoingFreeSpins, this.PaidForSpin()));
 			long totalWinAmount = this.GetTotalWinAmount();
@@ -3850,12 +3850,12 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 		/// </summary>
 		public override void UpdateTransitionOutOfFreeSpinMode()
 		{
-			float num = 3000f;
+			float transitionDelay = 3000f;
 			if (this.bInstaSpinsEnabled)
 			{
-				num = 5f;
+				transitionDelay = 5f;
 			}
-			if (PhantomUtil.PhantomGetTimeMS() - this.m_fStateUpdateTimer > num)
+			if (PhantomUtil.PhantomGetTimeMS() - this.m_fStateUpdateTimer > transitionDelay)
 			{
 				this.m_bDoingFreeSpins = false;
 				this.AdjustFreeSpinStats();
