@@ -2187,7 +2187,7 @@ namespace RENNOTIA.Foundation.Slot
 			if (bDoingAnticipation) //delay transform for anticipation
 			{
 				RenderTransform transform = new RenderTransform();
-				transform.yScale = (float)0.88f;
+				transform.yScale = 0.88f;
 				anticipationAnimatingTileMap.Update();
 				anticipationAnimatingTileMap.DrawMid(SlotUtilityFunctions.GetSymbolMidPosition(anticipationReel, 2, m_eSlotType), transform);
 			}

@@ -331,7 +331,7 @@ namespace RENNOTIA.Foundation.Slot.ExoticTreasures
 		base.InitPhantomSprites();
 
 		ps_ReelsBackground = new PhantomSprite(pt_ReelsBackground);
-		ps_ReelsBackground.SetMidPosition(0.5f, (float)(0.3638889f ));
+		ps_ReelsBackground.SetMidPosition(0.5f, 0.3638889f);
 		        
         for (int x = 0; x < 5; x++)
         {

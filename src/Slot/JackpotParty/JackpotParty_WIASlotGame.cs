@@ -517,7 +517,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
         {
             base.InitPhantomTextures();
 
-			reelPlateDrawable = new PhantomTexture(jsonData, "Reelplate", (int)(1280), (int)(720));
+			reelPlateDrawable = new PhantomTexture(jsonData, "Reelplate", 1280, 720);
 
             // help screens
 			pPage1_Texture = new PhantomTexture(jsonData, "HelpScreen01", 1280, 720);
@@ -530,20 +530,20 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
 			pPage8_Texture = new PhantomTexture(jsonData, "HelpScreen08", 1280, 720);
 
             // Background Images
-			pTexture_PickEmBackground = new PhantomTexture(jsonData, "FeatureBG", (int)(1280), (int)(720));
-			pTexture_PickEmMeters = new PhantomTexture(jsonData, "BonusMeters", (int)(1280), (int)(720));
+			pTexture_PickEmBackground = new PhantomTexture(jsonData, "FeatureBG", 1280, 720);
+			pTexture_PickEmMeters = new PhantomTexture(jsonData, "BonusMeters", 1280, 720);
 
             // Character Bubble Images
-			pTextures_MultiplierBubbles[GRANNY][0] = new PhantomTexture(jsonData, "Blue1x", (int)(1280), (int)(720));
-			pTextures_MultiplierBubbles[GRANNY][1] = new PhantomTexture(jsonData, "Blue2x", (int)(1280), (int)(720));
-			pTextures_MultiplierBubbles[BOSS][0] = new PhantomTexture(jsonData, "Yellow2x", (int)(1280), (int)(720));
-			pTextures_MultiplierBubbles[BOSS][1] = new PhantomTexture(jsonData, "Yellow4x", (int)(1280), (int)(720));
-			pTextures_MultiplierBubbles[ALIEN][0] = new PhantomTexture(jsonData, "Green3x", (int)(1280), (int)(720));
-			pTextures_MultiplierBubbles[ALIEN][1] = new PhantomTexture(jsonData, "Green6x", (int)(1280), (int)(720));
-			pTextures_MultiplierBubbles[SNOB][0] = new PhantomTexture(jsonData, "Pink5x", (int)(1280), (int)(720));
-			pTextures_MultiplierBubbles[SNOB][1] = new PhantomTexture(jsonData, "Pink10x", (int)(1280), (int)(720));
-			pTextures_MultiplierBubbles[BOUNCER][0] = new PhantomTexture(jsonData, "Purple10x", (int)(1280), (int)(720));
-			pTextures_MultiplierBubbles[BOUNCER][1] = new PhantomTexture(jsonData, "Purple20x", (int)(1280), (int)(720));
+			pTextures_MultiplierBubbles[GRANNY][0] = new PhantomTexture(jsonData, "Blue1x", 1280, 720);
+			pTextures_MultiplierBubbles[GRANNY][1] = new PhantomTexture(jsonData, "Blue2x", 1280, 720);
+			pTextures_MultiplierBubbles[BOSS][0] = new PhantomTexture(jsonData, "Yellow2x", 1280, 720);
+			pTextures_MultiplierBubbles[BOSS][1] = new PhantomTexture(jsonData, "Yellow4x", 1280, 720);
+			pTextures_MultiplierBubbles[ALIEN][0] = new PhantomTexture(jsonData, "Green3x", 1280, 720);
+			pTextures_MultiplierBubbles[ALIEN][1] = new PhantomTexture(jsonData, "Green6x", 1280, 720);
+			pTextures_MultiplierBubbles[SNOB][0] = new PhantomTexture(jsonData, "Pink5x", 1280, 720);
+			pTextures_MultiplierBubbles[SNOB][1] = new PhantomTexture(jsonData, "Pink10x", 1280, 720);
+			pTextures_MultiplierBubbles[BOUNCER][0] = new PhantomTexture(jsonData, "Purple10x", 1280, 720);
+			pTextures_MultiplierBubbles[BOUNCER][1] = new PhantomTexture(jsonData, "Purple20x", 1280, 720);
 
             // Cascade Green Arrows
 			verticalArrowPhantomTexture = new PhantomTexture(WIA_AssetsTexture2D, 0.0390625f, 0.15555556f, new PhantomRect(0.69921875f, 0.01171875f, 0.1953125f, 0.4375f));

@@ -1215,7 +1215,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
             bonusInfo.fTimeToShowTriggered = 1.0F;
             // With insta-spins the transition-out drops to 10 so the trigger display hardly holds
             // up the spin.
-            bonusInfo.fTimeToTransitionOutOf = bInstaSpinsEnabled ? 10.0F : (float)1500.0F;
+            bonusInfo.fTimeToTransitionOutOf = bInstaSpinsEnabled ? 10.0F : 1500.0F;
             bonusInfo.m_bUsePayoutTaskQueue = false;
 
             SetWinningLinesForBonus(bonusInfo, GetAppropriateReelSet());
@@ -1245,7 +1245,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Blade.LadyGodiva
             bonusInfo.iUniqueID = 99;
 
             bonusInfo.fTimeToShowTriggered = 1.0F;
-            bonusInfo.fTimeToTransitionOutOf = bInstaSpinsEnabled ? 10.0F : (float)1000.0F;
+            bonusInfo.fTimeToTransitionOutOf = bInstaSpinsEnabled ? 10.0F : 1000.0F;
             bonusInfo.m_bUsePayoutTaskQueue = false;
 
             bonusInfo.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
