@@ -50,7 +50,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
     protected override void InitAssetConfigs()
     {
       AssetConfig assetConfig = new AssetConfig("HydraBladeHD.unity3d");
-      assetConfig.AddFileToLoad((AssetData) new AssetData("BladeHDCoords", AssetType.Text));
+      assetConfig.AddFileToLoad(new AssetData("BladeHDCoords", AssetType.Text));
       assetConfig.AddFileToLoad((AssetData) new JsonAssetData("Alpha"));
       assetConfig.AddFileToLoad((AssetData) new WrappedAssetData("BladeCoinspray", typeof (NewPhantomParticleSystem)));
       assetConfig.AddFileToLoad((AssetData) new WrappedAssetData("BladeJewels", typeof (NewPhantomParticleSystem)));
@@ -61,7 +61,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
       for (int index = 1; index < 10; ++index)
       {
         string str = "NorvaTix" + index.ToString() + "_Blade2Point0";
-        assetConfig.AddFileToLoad((AssetData) new AssetData(str, AssetType.Audio));
+        assetConfig.AddFileToLoad(new AssetData(str, AssetType.Audio));
       }
       // The 21 multipliers fix the bangup and stinger names, such as 12 giving "BB3Bangup_12X" and
       // "BB3Bangup_12X_Stinger". This table must match the one in InitializeAssets and the 21-slot
@@ -93,31 +93,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD
       for (int index = 0; index < numArray.Length; ++index)
       {
         string str = "BB3Bangup_" + numArray[index].ToString() + "X";
-        assetConfig.AddFileToLoad((AssetData) new AssetData(str, AssetType.Audio));
+        assetConfig.AddFileToLoad(new AssetData(str, AssetType.Audio));
         string assetFilename = str + "_Stinger";
-        assetConfig.AddFileToLoad((AssetData) new AssetData(assetFilename, AssetType.Audio));
+        assetConfig.AddFileToLoad(new AssetData(assetFilename, AssetType.Audio));
       }
       // Registers the six bonus trigger clips under their plain names. Lines 95 to 100 register
       // the same files again under "SND_" names, which the single-sample fields use.
       for (int index = 1; index < 7; ++index)
       {
         string str = "BTriggerNewBB3EQ" + index.ToString();
-        assetConfig.AddFileToLoad((AssetData) new AssetData(str, AssetType.Audio));
+        assetConfig.AddFileToLoad(new AssetData(str, AssetType.Audio));
       }
-      assetConfig.AddFileToLoad((AssetData) new AssetData("ReelStopBB3v2", AssetType.Audio));
-      assetConfig.AddFileToLoad((AssetData) new AssetData("BellMedium1", AssetType.Audio));
+      assetConfig.AddFileToLoad(new AssetData("ReelStopBB3v2", AssetType.Audio));
+      assetConfig.AddFileToLoad(new AssetData("BellMedium1", AssetType.Audio));
       assetConfig.AddFileToLoad((AssetData) new JsonAssetData("Fonts"));
-      assetConfig.AddFileToLoad((AssetData) new AssetData("SND_BTriggerNewBB3EQ1", "BTriggerNewBB3EQ1", AssetType.Audio));
-      assetConfig.AddFileToLoad((AssetData) new AssetData("SND_BTriggerNewBB3EQ2", "BTriggerNewBB3EQ2", AssetType.Audio));
-      assetConfig.AddFileToLoad((AssetData) new AssetData("SND_BTriggerNewBB3EQ3", "BTriggerNewBB3EQ3", AssetType.Audio));
-      assetConfig.AddFileToLoad((AssetData) new AssetData("SND_BTriggerNewBB3EQ4", "BTriggerNewBB3EQ4", AssetType.Audio));
-      assetConfig.AddFileToLoad((AssetData) new AssetData("SND_BTriggerNewBB3EQ5", "BTriggerNewBB3EQ5", AssetType.Audio));
-      assetConfig.AddFileToLoad((AssetData) new AssetData("SND_BTriggerNewBB3EQ6", "BTriggerNewBB3EQ6", AssetType.Audio));
-      assetConfig.AddFileToLoad((AssetData) new AssetData("SND_CoinsForBangups20To50x", "CoinsForBangups20To50x", AssetType.Audio));
+      assetConfig.AddFileToLoad(new AssetData("SND_BTriggerNewBB3EQ1", "BTriggerNewBB3EQ1", AssetType.Audio));
+      assetConfig.AddFileToLoad(new AssetData("SND_BTriggerNewBB3EQ2", "BTriggerNewBB3EQ2", AssetType.Audio));
+      assetConfig.AddFileToLoad(new AssetData("SND_BTriggerNewBB3EQ3", "BTriggerNewBB3EQ3", AssetType.Audio));
+      assetConfig.AddFileToLoad(new AssetData("SND_BTriggerNewBB3EQ4", "BTriggerNewBB3EQ4", AssetType.Audio));
+      assetConfig.AddFileToLoad(new AssetData("SND_BTriggerNewBB3EQ5", "BTriggerNewBB3EQ5", AssetType.Audio));
+      assetConfig.AddFileToLoad(new AssetData("SND_BTriggerNewBB3EQ6", "BTriggerNewBB3EQ6", AssetType.Audio));
+      assetConfig.AddFileToLoad(new AssetData("SND_CoinsForBangups20To50x", "CoinsForBangups20To50x", AssetType.Audio));
       // The file name here is "CoinsForBangups50to100", without the "x" its neighbours have, while
       // the key keeps the "SND_...50To100x" form that InitializeAssets asks for.
-      assetConfig.AddFileToLoad((AssetData) new AssetData("SND_CoinsForBangups50To100x", "CoinsForBangups50to100", AssetType.Audio));
-      assetConfig.AddFileToLoad((AssetData) new AssetData("SND_CoinsForBangups100To200x", "CoinsForBangups100To200x", AssetType.Audio));
+      assetConfig.AddFileToLoad(new AssetData("SND_CoinsForBangups50To100x", "CoinsForBangups50to100", AssetType.Audio));
+      assetConfig.AddFileToLoad(new AssetData("SND_CoinsForBangups100To200x", "CoinsForBangups100To200x", AssetType.Audio));
       // Nothing in this map loads without this call, and InitializeAssets looks up only names
       // registered above.
       this.assetConfigs.Add(assetConfig);
