@@ -619,11 +619,11 @@ namespace RENNOTIA.Foundation
             {
                 float pi = (float)Mathf.PI;
                 cachedParticle.createTime = fTime;
-                if (this.emitterType == (int)NewPhantomParticleEmitter.EMITTER_TYPE_POINT)
+                if (this.emitterType == NewPhantomParticleEmitter.EMITTER_TYPE_POINT)
                 {
                     cachedParticle.position = this.emitterLocation;
                 }
-                else if (this.emitterType == (int)NewPhantomParticleEmitter.EMITTER_TYPE_CIRCLE)
+                else if (this.emitterType == NewPhantomParticleEmitter.EMITTER_TYPE_CIRCLE)
                 {
                     float radian = UnityEngine.Random.Range(0, 2f * pi);
                     // emitterTolerance is the fraction of the radius that particles may fall
@@ -638,7 +638,7 @@ namespace RENNOTIA.Foundation
                     cachedParticle.position.x = emitterLocation.x + point.x;
                     cachedParticle.position.y = emitterLocation.y + point.y;
                 }
-                else if (this.emitterType == (int)NewPhantomParticleEmitter.EMITTER_TYPE_RECT)
+                else if (this.emitterType == NewPhantomParticleEmitter.EMITTER_TYPE_RECT)
                 {
                     // Picks a horizontal or vertical edge in proportion to its length, so
                     // particles spread evenly around the outline. For example, a 128x128 rect

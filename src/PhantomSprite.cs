@@ -465,32 +465,32 @@ namespace RENNOTIA.Foundation
 		{
 			if (m_PhantomText != null)
 			{
-				if ((iValue & (int)PhantomText.PHANTOM_TEXT_ALIGN_LEFT) != 0)
+				if ((iValue & PhantomText.PHANTOM_TEXT_ALIGN_LEFT) != 0)
 				{
 					m_PhantomText.SetLeftAligned();
 				}
 				
-				if ((iValue & (int)PhantomText.PHANTOM_TEXT_ALIGN_CENTER) != 0)
+				if ((iValue & PhantomText.PHANTOM_TEXT_ALIGN_CENTER) != 0)
 				{
 					m_PhantomText.SetCenterAligned();
 				}
 				
-				if ((iValue & (int)PhantomText.PHANTOM_TEXT_ALIGN_RIGHT) != 0)
+				if ((iValue & PhantomText.PHANTOM_TEXT_ALIGN_RIGHT) != 0)
 				{
 					m_PhantomText.SetRightAligned();
 				}
 				
-				if ((iValue & (int)PhantomText.PHANTOM_TEXT_ALIGN_TOP) != 0)
+				if ((iValue & PhantomText.PHANTOM_TEXT_ALIGN_TOP) != 0)
 				{
 					m_PhantomText.SetTopAligned();
 				}
 				
-				if ((iValue & (int)PhantomText.PHANTOM_TEXT_ALIGN_MIDDLE) != 0)
+				if ((iValue & PhantomText.PHANTOM_TEXT_ALIGN_MIDDLE) != 0)
 				{
 					m_PhantomText.SetMiddleAligned();
 				}
 				
-				if ((iValue & (int)PhantomText.PHANTOM_TEXT_ALIGN_BOTTOM) != 0)
+				if ((iValue & PhantomText.PHANTOM_TEXT_ALIGN_BOTTOM) != 0)
 				{
 					m_PhantomText.SetBottomAligned();
 				}

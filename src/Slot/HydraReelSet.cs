@@ -318,13 +318,13 @@ namespace RENNOTIA.Foundation.Slot
         {
             if (messageStrokeTextSprite != null)
             {
-                messageStrokeTextSprite.SetMidPosition(pList_HydraReelSetCoords[(int)COORDS_HYDRA_REELSET_DASHBOARD_MESSAGE].Center());
+                messageStrokeTextSprite.SetMidPosition(pList_HydraReelSetCoords[COORDS_HYDRA_REELSET_DASHBOARD_MESSAGE].Center());
                 messageStrokeTextSprite.Update();
                 messageStrokeTextSprite.Draw();
             }
             if (messageCenterTextSprite != null)
             {
-                messageCenterTextSprite.SetMidPosition(pList_HydraReelSetCoords[(int)COORDS_HYDRA_REELSET_DASHBOARD_MESSAGE].Center());
+                messageCenterTextSprite.SetMidPosition(pList_HydraReelSetCoords[COORDS_HYDRA_REELSET_DASHBOARD_MESSAGE].Center());
                 messageCenterTextSprite.Update();
                 messageCenterTextSprite.Draw();
             }
@@ -1187,7 +1187,7 @@ namespace RENNOTIA.Foundation.Slot
         /// <param name="pRect">P rect.</param>
         public void SetDashboardMessageRect(PhantomRect pRect)
         {
-            pList_HydraReelSetCoords[(int)COORDS_HYDRA_REELSET_DASHBOARD_MESSAGE] = pRect;
+            pList_HydraReelSetCoords[COORDS_HYDRA_REELSET_DASHBOARD_MESSAGE] = pRect;
         }
         
         /// <summary>
@@ -1195,7 +1195,7 @@ namespace RENNOTIA.Foundation.Slot
         /// </summary>
         protected virtual void InitCoords()
         {
-            for (int i = 0; i < (int)COORDS_HYDRA_REELSET_COUNT; ++i)
+            for (int i = 0; i < COORDS_HYDRA_REELSET_COUNT; ++i)
             {
                 pList_HydraReelSetCoords.Add(new PhantomRect(0, 0, 0, 0));
             }

@@ -488,11 +488,11 @@ namespace RENNOTIA.Foundation.Slot.ExoticTreasures
 	public override PhantomSample GetTriggeredFeatureSoundFilename(int triggeringSymbol)
 	{			
 		// Only the retrigger plays a sound from here.
-		if (GetCurrentBonusID() == (int)ET_MY_RETIGGER)
+		if (GetCurrentBonusID() == ET_MY_RETIGGER)
 		{
 			return pSample_zbell;
 		}
-		else if (GetCurrentBonusID() == (int)ET_MY_BONUS_GAME)
+		else if (GetCurrentBonusID() == ET_MY_BONUS_GAME)
 		{
 			return null;
 		}

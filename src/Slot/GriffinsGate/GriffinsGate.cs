@@ -715,35 +715,35 @@ namespace RENNOTIA.Foundation.Slot.GriffinsGate
 		public override void InitAnimatingTileMaps()
 		{
 			base.InitAnimatingTileMaps();
-			animatingSymbols = new AnimatingTileMap[(int)GRIFFINSGATE_SYMBOL_COUNT];
+			animatingSymbols = new AnimatingTileMap[GRIFFINSGATE_SYMBOL_COUNT];
 			// Tile numbers index the combined tile map across all added textures, so tiles
 			// continue in the order AddTexture was called.
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_LOGO] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, m_pSymbolAnimationsTilemap, 236, 237, 276, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_AXE] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 0, 1, GRIFFINS_GATE_SYMBOL_FS_FEATHER, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_CHEST] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, GRIFFINS_GATE_SYMBOL_FS_PENDANT, GRIFFINS_GATE_SYMBOL_FS_SHIELD, 43, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_CUP] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 44, 45, 63, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_DAGGER] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 64, 65, 83, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_EGG] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 84, 85, 103, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FEATHER] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 117, 118, 136, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_GATE] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 137, 138, 148, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_GIRL] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 149, 150, 168, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_GRIFFIN] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, m_pSymbolAnimationsTilemap, 169, 170, 205, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_KNIGHT] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 216, 217, 235, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_PENDANT] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 277, 278, 296, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_SHIELD] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 297, 298, 316, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_LOGO] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, m_pFSSymbolAnimationsTilemap, 190, 144, 190, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_AXE] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, (int)GRIFFINS_GATE_SYMBOL_PENDANT, (int)GRIFFINS_GATE_SYMBOL_LOGO, (int)GRIFFINS_GATE_SYMBOL_PENDANT, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_CHEST] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, (int)GRIFFINS_GATE_SYMBOL_FS_KNIGHT, (int)GRIFFINS_GATE_SYMBOL_SHIELD, (int)GRIFFINS_GATE_SYMBOL_FS_KNIGHT, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_CUP] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 35, (int)GRIFFINS_GATE_SYMBOL_FS_PENDANT, 35, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_DAGGER] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 47, 36, 47, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_EGG] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 59, 48, 59, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_FEATHER] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 71, 60, 71, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_GATE] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 72, 72, 83, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_GIRL] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 95, 84, 95, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_GRIFFIN] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, m_pFSSymbolAnimationsTilemap, 96, 96, 131, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_KNIGHT] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 143, 132, 143, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_PENDANT] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 202, 191, 202, 16);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_SHIELD] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 214, 203, 214, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_LOGO] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, m_pSymbolAnimationsTilemap, 236, 237, 276, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_AXE] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 0, 1, GRIFFINS_GATE_SYMBOL_FS_FEATHER, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_CHEST] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, GRIFFINS_GATE_SYMBOL_FS_PENDANT, GRIFFINS_GATE_SYMBOL_FS_SHIELD, 43, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_CUP] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 44, 45, 63, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_DAGGER] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 64, 65, 83, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_EGG] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 84, 85, 103, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FEATHER] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 117, 118, 136, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_GATE] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 137, 138, 148, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_GIRL] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 149, 150, 168, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_GRIFFIN] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, m_pSymbolAnimationsTilemap, 169, 170, 205, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_KNIGHT] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 216, 217, 235, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_PENDANT] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 277, 278, 296, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_SHIELD] = new AnimatingTileMap(m_pSymbolAnimationsTilemap, null, 297, 298, 316, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_LOGO] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, m_pFSSymbolAnimationsTilemap, 190, 144, 190, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_AXE] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, GRIFFINS_GATE_SYMBOL_PENDANT, GRIFFINS_GATE_SYMBOL_LOGO, GRIFFINS_GATE_SYMBOL_PENDANT, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_CHEST] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, GRIFFINS_GATE_SYMBOL_FS_KNIGHT, GRIFFINS_GATE_SYMBOL_SHIELD, GRIFFINS_GATE_SYMBOL_FS_KNIGHT, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_CUP] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 35, GRIFFINS_GATE_SYMBOL_FS_PENDANT, 35, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_DAGGER] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 47, 36, 47, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_EGG] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 59, 48, 59, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_FEATHER] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 71, 60, 71, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_GATE] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 72, 72, 83, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_GIRL] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 95, 84, 95, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_GRIFFIN] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, m_pFSSymbolAnimationsTilemap, 96, 96, 131, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_KNIGHT] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 143, 132, 143, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_PENDANT] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 202, 191, 202, 16);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_SHIELD] = new AnimatingTileMap(m_pFSSymbolAnimationsTilemap, null, 214, 203, 214, 16);
 			m_pBonusStartButtonAnimTilemap = new AnimatingTileMap(m_pBonusStartButtonTilemap, 0, 39, 16, true);
 		}
 		
@@ -1393,7 +1393,7 @@ namespace RENNOTIA.Foundation.Slot.GriffinsGate
 					}
 					else
 					{
-						_value = (int)GRIFFINS_GATE_SYMBOL_FS_SHIELD;
+						_value = GRIFFINS_GATE_SYMBOL_FS_SHIELD;
 						break;
 					}
 					break;
@@ -2196,32 +2196,32 @@ namespace RENNOTIA.Foundation.Slot.GriffinsGate
 		public override void InitAnimatingTileMapsOnFocus()
 		{
 			base.InitAnimatingTileMapsOnFocus();
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_LOGO].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_AXE].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_CHEST].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_CUP].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_DAGGER].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_EGG].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FEATHER].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_GATE].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_GIRL].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_GRIFFIN].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_KNIGHT].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_PENDANT].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_SHIELD].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_LOGO].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_AXE].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_CHEST].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_CUP].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_DAGGER].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_EGG].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_FEATHER].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_GATE].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_GIRL].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_GRIFFIN].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_KNIGHT].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_PENDANT].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-			animatingSymbols[(int)GRIFFINS_GATE_SYMBOL_FS_SHIELD].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_LOGO].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_AXE].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_CHEST].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_CUP].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_DAGGER].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_EGG].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FEATHER].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_GATE].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_GIRL].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_GRIFFIN].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_KNIGHT].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_PENDANT].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_SHIELD].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_LOGO].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_AXE].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_CHEST].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_CUP].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_DAGGER].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_EGG].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_FEATHER].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_GATE].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_GIRL].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_GRIFFIN].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_KNIGHT].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_PENDANT].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+			animatingSymbols[GRIFFINS_GATE_SYMBOL_FS_SHIELD].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
 			m_pBonusStartButtonAnimTilemap.SetPhantomTileMap(m_pBonusStartButtonTilemap);
 		}
 		

@@ -1109,7 +1109,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
         protected override void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> pQueue)
         {
             // Three or more scatters before the payout trigger the pick-em.
-            if (GetTotalNumberOfSymbolsOnReels((int)JPP_WIA_SYMBOL_BONUS) >= 3)
+            if (GetTotalNumberOfSymbolsOnReels(JPP_WIA_SYMBOL_BONUS) >= 3)
             {
                 AddPickemBonusToQueue(pQueue);
             }
@@ -1119,7 +1119,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
         {
 
             // Five scatters also broadcast a five-of-a-kind event.
-            if (GetTotalNumberOfSymbolsOnReels((int)JPP_WIA_SYMBOL_BONUS) >= 5)
+            if (GetTotalNumberOfSymbolsOnReels(JPP_WIA_SYMBOL_BONUS) >= 5)
             {
                 // Five of a kind
                 SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(0, 5));
@@ -1130,7 +1130,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
             pickem.bNeedsToShowPaylineInfo = true;
             pickem.line.payboxColor = SlotUtilityFunctions.GetBonusPayboxColor(m_eSlotType);
             pickem.line.winningLineType = WinningLineTypes.SPECIFIC_SYMBOLS;
-            pickem.line.AddWinningSymbol((int)JPP_WIA_SYMBOL_BONUS);
+            pickem.line.AddWinningSymbol(JPP_WIA_SYMBOL_BONUS);
             // The trigger display lasts 3000 ms, or 5 ms in insta spins.
             pickem.fTimeToShowTriggered = bInstaSpinsEnabled ? 5f : 3f * 1000f;
             pickem.fTimeToTransitionOutOf = 0;
@@ -1229,7 +1229,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
                 }
             }
 			// look to see if a new feature should be triggered
-            if ( GetTotalNumberOfSymbolsOnReels((int)JPP_WIA_SYMBOL_BONUS) >= 3)
+            if ( GetTotalNumberOfSymbolsOnReels(JPP_WIA_SYMBOL_BONUS) >= 3)
             {
                 currentWinningLines.Add(new WinningLineInfo());
                 currentWinningLines.Last().AddWinningSymbol((int)RegularReelSymbol.SCATTER_PRESENT);
@@ -1564,7 +1564,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
                 // The amount just counted is cleared so it is not paid again by the payout queued
                 // below.
                 m_i64CreditsToPayout = 0;
-                if (GetTotalNumberOfSymbolsOnReels((int)JPP_WIA_SYMBOL_BONUS) >= 3)
+                if (GetTotalNumberOfSymbolsOnReels(JPP_WIA_SYMBOL_BONUS) >= 3)
                 {
                     AddPickemBonusToQueue(GetRelevantTaskQueue());
                 }

@@ -3377,9 +3377,9 @@ namespace RENNOTIA.Foundation.Slot.JadeMonkey
             {
                 switch (symbol)
                 {
-                    case (int)JMONK_SYMBOL_KITTY:
+                    case JMONK_SYMBOL_KITTY:
                         return pSample_KittyAnim;
-                    case (int)JMONK_SYMBOL_SKYLINE:
+                    case JMONK_SYMBOL_SKYLINE:
                         return pSample_SkylineAnim;
                 }
             }

@@ -467,23 +467,23 @@ namespace RENNOTIA.Foundation.Slot.Merlin {
         /// </summary>
         public override void InitSymbolPays() {
             base.InitSymbolPays();
-            iSymbolRank[(int)ZEUS_II_SYMBOL_ZEUS] = 0;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_PEGASUS] = 1;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_HELMET] = 2;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_BOAT] = 3;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_HARP] = 4;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_VASE] = 5;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_GOLD_COIN] = 6;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_SILVER_COIN] = 7;
+            iSymbolRank[ZEUS_II_SYMBOL_ZEUS] = 0;
+            iSymbolRank[ZEUS_II_SYMBOL_PEGASUS] = 1;
+            iSymbolRank[ZEUS_II_SYMBOL_HELMET] = 2;
+            iSymbolRank[ZEUS_II_SYMBOL_BOAT] = 3;
+            iSymbolRank[ZEUS_II_SYMBOL_HARP] = 4;
+            iSymbolRank[ZEUS_II_SYMBOL_VASE] = 5;
+            iSymbolRank[ZEUS_II_SYMBOL_GOLD_COIN] = 6;
+            iSymbolRank[ZEUS_II_SYMBOL_SILVER_COIN] = 7;
 
-            iSymbolRank[(int)ZEUS_II_SYMBOL_FS_ZEUS] = 0;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_FS_PEGASUS] = 1;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_FS_BOAT] = 2;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_FS_HELMET] = 3;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_FS_HARP] = 4;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_FS_VASE] = 5;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_FS_GOLD_COIN] = 6;
-            iSymbolRank[(int)ZEUS_II_SYMBOL_FS_SILVER_COIN] = 7;
+            iSymbolRank[ZEUS_II_SYMBOL_FS_ZEUS] = 0;
+            iSymbolRank[ZEUS_II_SYMBOL_FS_PEGASUS] = 1;
+            iSymbolRank[ZEUS_II_SYMBOL_FS_BOAT] = 2;
+            iSymbolRank[ZEUS_II_SYMBOL_FS_HELMET] = 3;
+            iSymbolRank[ZEUS_II_SYMBOL_FS_HARP] = 4;
+            iSymbolRank[ZEUS_II_SYMBOL_FS_VASE] = 5;
+            iSymbolRank[ZEUS_II_SYMBOL_FS_GOLD_COIN] = 6;
+            iSymbolRank[ZEUS_II_SYMBOL_FS_SILVER_COIN] = 7;
 
             // The wild, bonus and free-spin bonus symbols are given all-zero pays, so they never
             // pay on their own.
@@ -652,32 +652,32 @@ namespace RENNOTIA.Foundation.Slot.Merlin {
         public override void InitAnimatingTileMaps() {
 			base.InitAnimatingTileMaps();
 			animatingSymbols = new AnimatingTileMap[ZEUS_II_SYMBOL_COUNT];
-            animatingSymbols[(int)ZEUS_II_SYMBOL_WILD] = new AnimatingTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap, ZEUS_II_SYMBOL_WILD, 36, 83, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_ZEUS] = new AnimatingTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap, ZEUS_II_SYMBOL_ZEUS, 84, 117, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_PEGASUS] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_PEGASUS, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_BOAT] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_BOAT, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_HELMET] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_HELMET, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_HARP] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_HARP, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_VASE] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_VASE, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_GOLD_COIN] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_GOLD_COIN, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_SILVER_COIN] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_SILVER_COIN, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_BRONZE_COIN] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_BRONZE_COIN, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_WREATH] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_WREATH, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_SCROLL] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_SCROLL, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_BONUS] = new AnimatingTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap, ZEUS_II_SYMBOL_BONUS, 0, 35, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_WILD] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_WILD, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_ZEUS] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_ZEUS, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_PEGASUS] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_PEGASUS, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_BOAT] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_BOAT, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_HELMET] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_HELMET, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_HARP] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_HARP, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_VASE] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_VASE, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_GOLD_COIN] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_GOLD_COIN, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_SILVER_COIN] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_SILVER_COIN, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_BRONZE_COIN] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_BRONZE_COIN, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_WREATH] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_WREATH, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_SCROLL] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_SCROLL, 0, 0, 16.0f);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_BONUS] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_BONUS, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_WILD] = new AnimatingTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap, ZEUS_II_SYMBOL_WILD, 36, 83, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_ZEUS] = new AnimatingTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap, ZEUS_II_SYMBOL_ZEUS, 84, 117, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_PEGASUS] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_PEGASUS, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_BOAT] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_BOAT, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_HELMET] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_HELMET, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_HARP] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_HARP, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_VASE] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_VASE, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_GOLD_COIN] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_GOLD_COIN, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_SILVER_COIN] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_SILVER_COIN, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_BRONZE_COIN] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_BRONZE_COIN, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_WREATH] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_WREATH, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_SCROLL] = new AnimatingTileMap(m_pStaticSymbolTilemap, null, ZEUS_II_SYMBOL_SCROLL, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_BONUS] = new AnimatingTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap, ZEUS_II_SYMBOL_BONUS, 0, 35, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_WILD] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_WILD, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_ZEUS] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_ZEUS, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_PEGASUS] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_PEGASUS, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_BOAT] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_BOAT, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_HELMET] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_HELMET, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_HARP] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_HARP, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_VASE] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_VASE, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_GOLD_COIN] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_GOLD_COIN, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_SILVER_COIN] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_SILVER_COIN, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_BRONZE_COIN] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_BRONZE_COIN, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_WREATH] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_WREATH, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_SCROLL] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_SCROLL, 0, 0, 16.0f);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_BONUS] = new AnimatingTileMap(m_pStaticFSSymbolTilemap, null, ZEUS_II_SYMBOL_BONUS, 0, 0, 16.0f);
             // The start button animation runs frames 0 to 39 and is passed true for its last
             // argument.
             m_pBonusStartButtonAnimTilemap = new AnimatingTileMap(m_pBonusStartButtonTilemap, 0, 39, 16.0f, true);
@@ -1934,32 +1934,32 @@ namespace RENNOTIA.Foundation.Slot.Merlin {
         /// </summary>
         public override void InitAnimatingTileMapsOnFocus() {
             base.InitAnimatingTileMapsOnFocus();
-            animatingSymbols[(int)ZEUS_II_SYMBOL_WILD].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_ZEUS].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_PEGASUS].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_BOAT].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_HELMET].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_HARP].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_VASE].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_GOLD_COIN].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_SILVER_COIN].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_BRONZE_COIN].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_WREATH].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_SCROLL].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_BONUS].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_WILD].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_ZEUS].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_PEGASUS].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_BOAT].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_HELMET].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_HARP].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_VASE].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_GOLD_COIN].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_SILVER_COIN].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_BRONZE_COIN].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_WREATH].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_SCROLL].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
-            animatingSymbols[(int)ZEUS_II_SYMBOL_FS_BONUS].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_WILD].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
+            animatingSymbols[ZEUS_II_SYMBOL_ZEUS].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
+            animatingSymbols[ZEUS_II_SYMBOL_PEGASUS].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_BOAT].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_HELMET].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_HARP].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_VASE].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_GOLD_COIN].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_SILVER_COIN].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_BRONZE_COIN].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_WREATH].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_SCROLL].SetPhantomTileMap(m_pStaticSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_BONUS].SetPhantomTileMap(m_pStaticSymbolTilemap, m_pSymbolAnimationsTilemap);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_WILD].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_ZEUS].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_PEGASUS].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_BOAT].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_HELMET].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_HARP].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_VASE].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_GOLD_COIN].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_SILVER_COIN].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_BRONZE_COIN].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_WREATH].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_SCROLL].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
+            animatingSymbols[ZEUS_II_SYMBOL_FS_BONUS].SetPhantomTileMap(m_pStaticFSSymbolTilemap, null);
             m_pBonusStartButtonAnimTilemap.SetPhantomTileMap(m_pBonusStartButtonTilemap);
         }
 

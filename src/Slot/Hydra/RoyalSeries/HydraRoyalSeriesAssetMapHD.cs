@@ -123,9 +123,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 		{
 			// Slots are chosen by the PROGRESSIVE_ constants rather than written order, so
 			// reordering these lines changes nothing.
-			pTextures_ProgressiveMeters[(int)HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_GRAND]	= GetPhantomTextureFromJSON("GrandProgressiveMeter");
-			pTextures_ProgressiveMeters[(int)HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_MAJOR]	= GetPhantomTextureFromJSON("MajorProgressiveMeter");
-			pTextures_ProgressiveMeters[(int)HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_MINOR]	= GetPhantomTextureFromJSON("MinorProgressiveMeter");	
+			pTextures_ProgressiveMeters[HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_GRAND]	= GetPhantomTextureFromJSON("GrandProgressiveMeter");
+			pTextures_ProgressiveMeters[HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_MAJOR]	= GetPhantomTextureFromJSON("MajorProgressiveMeter");
+			pTextures_ProgressiveMeters[HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_MINOR]	= GetPhantomTextureFromJSON("MinorProgressiveMeter");	
 			
 			pTexture_BonusPay				= GetPhantomTextureFromJSON("BonusPay");
 			pTexture_BonusTriggered			= GetPhantomTextureFromJSON("BonusTriggered");
@@ -157,9 +157,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.RoyalSeries
 			pTileMap_AdditionalSpinsAwarded	= GetPhantomTileMap(FSA);	
 			
 			// The second argument looks like a glyph name prefix inside the Fonts1 asset.
-			pFonts_ProgressiveMeterFonts[(int)HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_GRAND]	= GetPhantomFont("Fonts1","GrandProgression_");
-			pFonts_ProgressiveMeterFonts[(int)HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_MAJOR]	= GetPhantomFont("Fonts1","MajorProgression_");
-			pFonts_ProgressiveMeterFonts[(int)HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_MINOR]	= GetPhantomFont("Fonts1","MinorProgression_");
+			pFonts_ProgressiveMeterFonts[HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_GRAND]	= GetPhantomFont("Fonts1","GrandProgression_");
+			pFonts_ProgressiveMeterFonts[HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_MAJOR]	= GetPhantomFont("Fonts1","MajorProgression_");
+			pFonts_ProgressiveMeterFonts[HydraRoyalSeriesSlotGameEnums.PROGRESSIVE_MINOR]	= GetPhantomFont("Fonts1","MinorProgression_");
 			pFont_MeterFont				= GetPhantomFont("Fonts1","MeterFont_");
 			pFont_TallyFont				= GetPhantomFont("Fonts1","TallyFont_");
 			pFont_WinLineFont			= GetPhantomFont("Fonts1","WinLine_");

@@ -320,7 +320,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins
                 (
                     assetMap_SpeedSpins.pTexture_SpeedSpinReels, assetMap_HydraBase.pTexture_coloredBox, 
                     assetMap_SpeedSpins.pTexture_SkinnyFrame, assetMap_SpeedSpins.pTexture_SkinnyFrameArrow, 
-                    assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(index: (int)SSClipRectIndices.CLIP_RECT_BS_REELS_SKINNY_FRAME_ARROW).Center(), 
+                    assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(index: SSClipRectIndices.CLIP_RECT_BS_REELS_SKINNY_FRAME_ARROW).Center(), 
                     assetMap_SpeedSpins.pTexture_SkinnyFrameBackground, assetMap_SpeedSpins.pFont_Meter,
                     assetMap_SpeedSpins.pList_BaseMultiplierAnims, assetMap_SpeedSpins.pTileMap_MiniInfoText
                 );
@@ -341,7 +341,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins
                     assetMap_SpeedSpins.pTexture_BonusSpeedSpinReels, assetMap_HydraBase.pTexture_coloredBox, 
                     assetMap_SpeedSpins.pTexture_BonusSkinnyFrame, 
                     assetMap_SpeedSpins.pTexture_FSSkinnyFrameArrow, 
-                    assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(index: (int)SSClipRectIndices.CLIP_RECT_BS_REELS_SKINNY_FRAME_ARROW).Center(), 
+                    assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(index: SSClipRectIndices.CLIP_RECT_BS_REELS_SKINNY_FRAME_ARROW).Center(), 
                     assetMap_SpeedSpins.pTexture_SkinnyFrameBackground, assetMap_SpeedSpins.pFont_Meter,
                     assetMap_SpeedSpins.pList_FSMultiplierAnims, assetMap_SpeedSpins.pTileMap_MiniInfoText
                 );
@@ -432,16 +432,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins
         {
             switch (iReelID)
             {
-                case 0: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect((int)SSClipRectIndices.CLIP_RECT_REELS_1);
-                case 1: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect((int)SSClipRectIndices.CLIP_RECT_REELS_2);
-                case 2: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect((int)SSClipRectIndices.CLIP_RECT_REELS_3);
-                case 3: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect((int)SSClipRectIndices.CLIP_RECT_REELS_4);
-                case 4: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect((int)SSClipRectIndices.CLIP_RECT_REELS_5);
-                case 5: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect((int)SSClipRectIndices.CLIP_RECT_REELS_6);
-                case 6: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect((int)SSClipRectIndices.CLIP_RECT_REELS_7);
-                case 7: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect((int)SSClipRectIndices.CLIP_RECT_REELS_8);
-                case 8: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect((int)SSClipRectIndices.CLIP_RECT_REELS_9);
-                case 9: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect((int)SSClipRectIndices.CLIP_RECT_REELS_10);
+                case 0: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(SSClipRectIndices.CLIP_RECT_REELS_1);
+                case 1: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(SSClipRectIndices.CLIP_RECT_REELS_2);
+                case 2: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(SSClipRectIndices.CLIP_RECT_REELS_3);
+                case 3: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(SSClipRectIndices.CLIP_RECT_REELS_4);
+                case 4: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(SSClipRectIndices.CLIP_RECT_REELS_5);
+                case 5: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(SSClipRectIndices.CLIP_RECT_REELS_6);
+                case 6: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(SSClipRectIndices.CLIP_RECT_REELS_7);
+                case 7: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(SSClipRectIndices.CLIP_RECT_REELS_8);
+                case 8: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(SSClipRectIndices.CLIP_RECT_REELS_9);
+                case 9: return assetMap_SpeedSpins.cl_SpeedSpinsCoords.GetNewRect(SSClipRectIndices.CLIP_RECT_REELS_10);
 
                 // Reel IDs 10 and above fall back to the full-screen rect.
                 default: return new PhantomRect(0.0f, 0.0f, 1.0f, 1.0f);

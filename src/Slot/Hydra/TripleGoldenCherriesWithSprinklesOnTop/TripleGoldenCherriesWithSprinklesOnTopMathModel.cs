@@ -94,7 +94,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TripleGoldenCherriesWithSprinklesOnTop
 							move.prize = node.value;
 							break;
 							
-						case (int)TripleGoldenCherriesWithSprinklesOnTopSlotEnums.BOARD_JUNCTION:
+						case TripleGoldenCherriesWithSprinklesOnTopSlotEnums.BOARD_JUNCTION:
 							{
 								JunctionNode junction = node as JunctionNode;
 								
@@ -111,7 +111,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TripleGoldenCherriesWithSprinklesOnTop
 							}
 							break;
 
-						case (int)TripleGoldenCherriesWithSprinklesOnTopSlotEnums.BOARD_QUESTION_MARK:
+						case TripleGoldenCherriesWithSprinklesOnTopSlotEnums.BOARD_QUESTION_MARK:
 							{
 								ChoiceNode choice = node as ChoiceNode;
 
@@ -124,7 +124,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TripleGoldenCherriesWithSprinklesOnTop
 							}
 							break;
 
-						case (int)TripleGoldenCherriesWithSprinklesOnTopSlotEnums.BOARD_COLLECT:
+						case TripleGoldenCherriesWithSprinklesOnTopSlotEnums.BOARD_COLLECT:
 							{
 								nodeValue = tripleGoldenTrail[trailNo][trailNode = trailNode + trailIncrement].value;
 								move.continueChoice = continuePlay = false;

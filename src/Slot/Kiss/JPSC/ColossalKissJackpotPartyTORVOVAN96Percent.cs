@@ -1483,7 +1483,7 @@ namespace RENNOTIA.Foundation.Slot.Kiss.JPSC
 			
 			// This copies the pays into the flat table for every symbol id below MAX_SYMBOL_COUNT
 			// on every reel. Ids that were never added get whatever GetSymbolPay returns for them.
-			for (int symbol = 0; symbol < (int)SlotGame.MAX_SYMBOL_COUNT; symbol++)
+			for (int symbol = 0; symbol < SlotGame.MAX_SYMBOL_COUNT; symbol++)
 			{
 				for (int reel = 0; reel < m_iNumberOfReels; reel++)
 				{

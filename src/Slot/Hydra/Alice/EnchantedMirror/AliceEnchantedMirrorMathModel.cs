@@ -227,7 +227,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Alice.EnchantedMirror
 			bool[] bRetVal = new bool[5];
 
 			int wheelVal = (pwtWeightTables.Get("AliceReels") as PhantomWeightTable).GetRandomID();
-			SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent((int)SlotEvents.SPECIAL_EVENT_ENCHANTED_MIRROR_TEA_TIME_MULTIPLIER, wheelVal));
+			SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(SlotEvents.SPECIAL_EVENT_ENCHANTED_MIRROR_TEA_TIME_MULTIPLIER, wheelVal));
 
 			for (int i = 0; i < 5; i++)
 			{

@@ -143,8 +143,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.ExoticButterfly
         {
             base.CreateMediaControllers();
 
-            HydraReelSlotGame.CONFIG_GraphicsMode = (int)HydraReelSlotGame.GraphicsMode.GRAPHICS_HD;
-            if (HydraReelSlotGame.CONFIG_GraphicsMode == (int)HydraReelSlotGame.GraphicsMode.GRAPHICS_HD)
+            HydraReelSlotGame.CONFIG_GraphicsMode = HydraReelSlotGame.GraphicsMode.GRAPHICS_HD;
+            if (HydraReelSlotGame.CONFIG_GraphicsMode == HydraReelSlotGame.GraphicsMode.GRAPHICS_HD)
             {
                 pMediaController_ExoticButterfly = new ExoticButterflyMediaControllerHD();
             }

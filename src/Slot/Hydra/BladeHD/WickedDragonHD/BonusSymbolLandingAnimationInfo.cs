@@ -73,7 +73,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 		private void SetBonusColor(HydraSymbol currentSymbol)
 		{
 			// IDs up to and including SYMBOL_START_GREEN count as red.
-			if (currentSymbol.GetIndex() <= (int)WickedDragonSlotEnums.SYMBOL_START_GREEN)
+			if (currentSymbol.GetIndex() <= WickedDragonSlotEnums.SYMBOL_START_GREEN)
 			{
 				RedBonusPresent = true;
 			}
@@ -85,15 +85,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 		private PhantomPoint CalculateMidPosition(int RevealSymbolIndex, PhantomPoint symbolXY)
 		{
 			// Folds the second colour range onto the first so both use the same offset.
-			if (RevealSymbolIndex >= (int)WickedDragonSlotEnums.NUM_PER_COLORED_BALLOONS)
+			if (RevealSymbolIndex >= WickedDragonSlotEnums.NUM_PER_COLORED_BALLOONS)
 			{
-				RevealSymbolIndex -= (int)WickedDragonSlotEnums.NUM_PER_COLORED_BALLOONS;
+				RevealSymbolIndex -= WickedDragonSlotEnums.NUM_PER_COLORED_BALLOONS;
 			}
 				
 			// Index 0 gives 1.5 frame heights above the symbol midpoint, index 1 gives 0.5, index
 			// 2 gives -0.5.
 			float useY = 1.5f - RevealSymbolIndex;
-			float yPos = symbolXY.y + assetMap_WickedDragon.pCoordLoader_WickedDragonHD.GetRect((int)WickedDragonSlotEnums.COORD_REVEAL_FRAME).h * useY;
+			float yPos = symbolXY.y + assetMap_WickedDragon.pCoordLoader_WickedDragonHD.GetRect(WickedDragonSlotEnums.COORD_REVEAL_FRAME).h * useY;
 			
 			return new PhantomPoint(symbolXY.x, yPos);
 		}

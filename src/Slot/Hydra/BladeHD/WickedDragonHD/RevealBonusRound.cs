@@ -18,7 +18,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 		private float TimeToUpdate;
 		private float InitComplete;
 		private bool Updated;
-		private PhantomRect[] ClipRectForReveal = new PhantomRect[(int)WickedDragonSlotEnums.NUM_OF_REVEALS];
+		private PhantomRect[] ClipRectForReveal = new PhantomRect[WickedDragonSlotEnums.NUM_OF_REVEALS];
 		private bool bInstaSpinsEnabled;
 		/**
 		 * Constructor
@@ -35,8 +35,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
             
 			// Only the two reveal slots are seeded with empty rects, so a reel without a reveal
 			// returns a zero-size clip rect.
-			ClipRectForReveal[(int)WickedDragonSlotEnums.LEFT_REVEAL] = new PhantomRect(0, 0, 0, 0);
-			ClipRectForReveal[(int)WickedDragonSlotEnums.RIGHT_REVEAL] = new PhantomRect(0, 0, 0, 0);
+			ClipRectForReveal[WickedDragonSlotEnums.LEFT_REVEAL] = new PhantomRect(0, 0, 0, 0);
+			ClipRectForReveal[WickedDragonSlotEnums.RIGHT_REVEAL] = new PhantomRect(0, 0, 0, 0);
 
 			bInstaSpinsEnabled = bInstaSpinning;
 		}
@@ -58,7 +58,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 		{
 			Updated = false;
 			
-			for (int i = 0; i < (int)WickedDragonSlotEnums.NUM_OF_REVEALS; i++)
+			for (int i = 0; i < WickedDragonSlotEnums.NUM_OF_REVEALS; i++)
 			{
 				List<int> listOfRevealSymbolIndexes = FindRevealSymbols(i);
 				SetupRevealAnimation(i, listOfRevealSymbolIndexes);
@@ -91,10 +91,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 				//get index 
 				int indexOfRevealSymbol = listOfRevealIndexes[0];
 				//based on that index, calculate position
-				mid = CalculateMidPosition(currentReelAnimation.GetHydraSymbolOnRow(indexOfRevealSymbol).GetIndex() - (int)WickedDragonSlotEnums.SYMBOL_COUNT_NONE_BONUS, currentReelAnimation.GetSymbolMidPosition(indexOfRevealSymbol));
+				mid = CalculateMidPosition(currentReelAnimation.GetHydraSymbolOnRow(indexOfRevealSymbol).GetIndex() - WickedDragonSlotEnums.SYMBOL_COUNT_NONE_BONUS, currentReelAnimation.GetSymbolMidPosition(indexOfRevealSymbol));
 				RevealSymbols[currentReel].SetMidPosition(mid);
 				RevealSymbols[currentReel].QueueStartAnimation(animDelay);
-				ClipRectForReveal[currentReel] = FindClipRect(currentReelAnimation.GetHydraSymbolOnRow(indexOfRevealSymbol).GetIndex() - (int)WickedDragonSlotEnums.SYMBOL_COUNT_NONE_BONUS, indexOfRevealSymbol, currentReelAnimation.GetClipRect());
+				ClipRectForReveal[currentReel] = FindClipRect(currentReelAnimation.GetHydraSymbolOnRow(indexOfRevealSymbol).GetIndex() - WickedDragonSlotEnums.SYMBOL_COUNT_NONE_BONUS, indexOfRevealSymbol, currentReelAnimation.GetClipRect());
 				RevealSymbols[currentReel].QueuePlaySound(animDelay, assetMap_WickedDragon.pSample_RevealSymbol);
 			}
 		}
@@ -107,15 +107,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 		private PhantomRect FindClipRect(int RevealSymbolIndex, int IndexOnReel, PhantomRect ReelClipRect)
 		{
 			// Rows start at 1, so the top visible row adds no offset.
-			float symbolHeight = (IndexOnReel - 1) * assetMap_WickedDragon.pCoordLoader_WickedDragonHD.GetRect((int)WickedDragonSlotEnums.COORD_REVEAL_FRAME).h;
+			float symbolHeight = (IndexOnReel - 1) * assetMap_WickedDragon.pCoordLoader_WickedDragonHD.GetRect(WickedDragonSlotEnums.COORD_REVEAL_FRAME).h;
 			// Height is the frames from the reveal index down to the last, less the row offset; it
 			// can drop to zero or below when the offset is large.
-			float getH = ((int)WickedDragonSlotEnums.NUM_PER_COLORED_BALLOONS - RevealSymbolIndex) * assetMap_WickedDragon.pCoordLoader_WickedDragonHD.GetRect((int)WickedDragonSlotEnums.COORD_REVEAL_FRAME).h - symbolHeight;
+			float getH = (WickedDragonSlotEnums.NUM_PER_COLORED_BALLOONS - RevealSymbolIndex) * assetMap_WickedDragon.pCoordLoader_WickedDragonHD.GetRect(WickedDragonSlotEnums.COORD_REVEAL_FRAME).h - symbolHeight;
 			float getY = ReelClipRect.y + symbolHeight;
 
 			return new PhantomRect(ReelClipRect.x
 			                       , getY
-			                       , assetMap_WickedDragon.pCoordLoader_WickedDragonHD.GetRect((int)WickedDragonSlotEnums.COORD_REVEAL_FRAME).w
+			                       , assetMap_WickedDragon.pCoordLoader_WickedDragonHD.GetRect(WickedDragonSlotEnums.COORD_REVEAL_FRAME).w
 			                       , getH);
 		}
 
@@ -138,7 +138,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 		private PhantomPoint CalculateMidPosition(int RevealSymbolIndex, PhantomPoint symbolXY)
 		{
 			float useY = 1.5f - RevealSymbolIndex;
-			float yPos = symbolXY.y + assetMap_WickedDragon.pCoordLoader_WickedDragonHD.GetRect((int)WickedDragonSlotEnums.COORD_REVEAL_FRAME).h * useY;
+			float yPos = symbolXY.y + assetMap_WickedDragon.pCoordLoader_WickedDragonHD.GetRect(WickedDragonSlotEnums.COORD_REVEAL_FRAME).h * useY;
 			
 			return new PhantomPoint(symbolXY.x, yPos);
 		}
@@ -147,8 +147,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 		{
 			// Reveal symbols are the NUM_PER_COLORED_BALLOONS IDs that start at
 			// SYMBOL_COUNT_NONE_BONUS.
-			return (currentSymbol >= (int)WickedDragonSlotEnums.SYMBOL_COUNT_NONE_BONUS &&
-			        currentSymbol < (int)WickedDragonSlotEnums.SYMBOL_COUNT_NONE_BONUS + (int)WickedDragonSlotEnums.NUM_PER_COLORED_BALLOONS);
+			return (currentSymbol >= WickedDragonSlotEnums.SYMBOL_COUNT_NONE_BONUS &&
+			        currentSymbol < WickedDragonSlotEnums.SYMBOL_COUNT_NONE_BONUS + WickedDragonSlotEnums.NUM_PER_COLORED_BALLOONS);
 		}
 
 		/**
@@ -159,7 +159,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 			//if we haven't updated, and we're finished initializing, we should update
 			if (!Updated && IsInitComplete())
 			{
-				for (int i = 0; i < (int)WickedDragonSlotEnums.NUM_OF_REVEALS; i++)
+				for (int i = 0; i < WickedDragonSlotEnums.NUM_OF_REVEALS; i++)
 				{
 					List<int> listOfRevealSymbolIndexes = FindRevealSymbols(i);
 					SwapRevealSymbolsFromMath(CurrentReelSet, i, listOfRevealSymbolIndexes);

@@ -67,7 +67,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BladeHD.WickedDragonHD
 		}
 		private void SetBonusColor(HydraSymbol currentSymbol)
 		{
-			if (currentSymbol.GetIndex() <= (int)WickedDragonSlotEnums.SYMBOL_START_GREEN)
+			if (currentSymbol.GetIndex() <= WickedDragonSlotEnums.SYMBOL_START_GREEN)
 			{
 				RedBonusPresent = true;
 			}

@@ -234,40 +234,40 @@ namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.FireQueen
 
             // Plain symbols show a single static tile, the one at their symbol id, with no
             // animation map and a frame range of 0 to 0.
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_BIRD] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_BIRD, 0, 0, 16.0f);
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_HORSE] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_HORSE, 0, 0, 16.0f);
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_FLOWER] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_FLOWER, 0, 0, 16.0f);
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_DRAGON] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_DRAGON, 0, 0, 16.0f);
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_RING] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_RING, 0, 0, 16.0f);
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_POTION] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_POTION, 0, 0, 16.0f);
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_CANDLE] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_CANDLE, 0, 0, 16.0f);
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_ACE] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_ACE, 0, 0, 16.0f);
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_KING] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_KING, 0, 0, 16.0f);
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_QUEEN] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_QUEEN, 0, 0, 16.0f);
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_JACK] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_JACK, 0, 0, 16.0f);
-            pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_TEN] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_TEN, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_BIRD] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_BIRD, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_HORSE] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_HORSE, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_FLOWER] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_FLOWER, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_DRAGON] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_DRAGON, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_RING] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_RING, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_POTION] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_POTION, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_CANDLE] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_CANDLE, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_ACE] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_ACE, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_KING] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_KING, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_QUEEN] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_QUEEN, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_JACK] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_JACK, 0, 0, 16.0f);
+            pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_TEN] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, FireQueenSlotEnums.SYMBOL_TEN, 0, 0, 16.0f);
 			// Wild, at index 0, cycles through frames 0 to 18 of its 19-frame map, in both the
 			// base and free-spin games.
 			pAnimTilemap_Main[ 0 ] = new AnimatingTileMap(pTileMap_WildSymbol, pTileMap_WildSymbol, 0, 0,18, 16.0f);
 			// Bonus plays frames 0 to 24 of the 25-frame trigger map. The free-spin array reuses
 			// this same map, since the free static set has no Bonus tile.
-			pAnimTilemap_Main[(int)FireQueenSlotEnums.SYMBOL_BONUS] = new AnimatingTileMap(pTileMap_BonusTrigger, pTileMap_BonusTrigger, 0, 0, 24, 16.0f);
+			pAnimTilemap_Main[FireQueenSlotEnums.SYMBOL_BONUS] = new AnimatingTileMap(pTileMap_BonusTrigger, pTileMap_BonusTrigger, 0, 0, 24, 16.0f);
 
 
-			pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_BIRD] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_BIRD, 0, 0, 16.0f);
-            pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_HORSE] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_HORSE, 0, 0, 16.0f);
-            pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_FLOWER] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_FLOWER, 0, 0, 16.0f);
-            pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_DRAGON] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_DRAGON, 0, 0, 16.0f);
-            pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_RING] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_RING, 0, 0, 16.0f);
-            pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_POTION] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_POTION, 0, 0, 16.0f);
-            pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_CANDLE] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_CANDLE, 0, 0, 16.0f);
-            pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_ACE] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_ACE, 0, 0, 16.0f);
-            pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_KING] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_KING, 0, 0, 16.0f);
-            pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_QUEEN] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_QUEEN, 0, 0, 16.0f);
-            pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_JACK] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_JACK, 0, 0, 16.0f);
-            pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_TEN] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, (int)FireQueenSlotEnums.SYMBOL_TEN, 0, 0, 16.0f);
+			pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_BIRD] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_BIRD, 0, 0, 16.0f);
+            pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_HORSE] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_HORSE, 0, 0, 16.0f);
+            pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_FLOWER] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_FLOWER, 0, 0, 16.0f);
+            pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_DRAGON] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_DRAGON, 0, 0, 16.0f);
+            pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_RING] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_RING, 0, 0, 16.0f);
+            pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_POTION] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_POTION, 0, 0, 16.0f);
+            pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_CANDLE] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_CANDLE, 0, 0, 16.0f);
+            pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_ACE] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_ACE, 0, 0, 16.0f);
+            pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_KING] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_KING, 0, 0, 16.0f);
+            pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_QUEEN] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_QUEEN, 0, 0, 16.0f);
+            pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_JACK] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_JACK, 0, 0, 16.0f);
+            pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_TEN] = new AnimatingTileMap(pTileMap_FreeStaticSymbols, null, FireQueenSlotEnums.SYMBOL_TEN, 0, 0, 16.0f);
 			pAnimTilemap_Free[ 0 ] = new AnimatingTileMap(pTileMap_WildSymbol, pTileMap_WildSymbol, 0, 0,18, 16.0f);
-			pAnimTilemap_Free[(int)FireQueenSlotEnums.SYMBOL_BONUS] = new AnimatingTileMap(pTileMap_BonusTrigger, pTileMap_BonusTrigger, 0, 0, 24, 16.0f );
+			pAnimTilemap_Free[FireQueenSlotEnums.SYMBOL_BONUS] = new AnimatingTileMap(pTileMap_BonusTrigger, pTileMap_BonusTrigger, 0, 0, 24, 16.0f );
 			
 			pTexture_ReelPlateDrawable = GetPhantomTextureFromJSON("BaseReelPlate",textureWidth,textureHeight);
 			pTexture_FreeSpinReelPlateDrawable = GetPhantomTextureFromJSON("FSReelPlate",textureWidth,textureHeight);

@@ -162,37 +162,37 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
             pAnimTilemap_Main             = new AnimatingTileMap[RobinHoodHDSlotEnums.SYMBOL_COUNT];
             // These slots are left null; InitSymbolLists still passes them to the symbol
             // constructors.
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_WILD]         = null;
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_A]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 1, 0, 0 );
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_B]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 2, 0, 0 );
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_C]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 3, 0, 0 );
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_D]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 4, 0, 0 );
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_E]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 5, 0, 0 );
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_F]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 6, 0, 0 );
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_G]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 7, 0, 0 );
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_H]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 8, 0, 0 );
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_I]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 9, 0, 0 );
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_WILD]         = null;
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_A]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 1, 0, 0 );
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_B]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 2, 0, 0 );
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_C]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 3, 0, 0 );
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_D]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 4, 0, 0 );
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_E]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 5, 0, 0 );
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_F]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 6, 0, 0 );
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_G]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 7, 0, 0 );
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_H]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 8, 0, 0 );
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_I]            = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 9, 0, 0 );
             // The base game's wild-multiplier artwork comes from the 5x map; the free-spin table
             // uses the 10x map, which matches the multipliers set in InitSymbolLists.
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_WILD_MULT]    = new AnimatingTileMap( pTileMap_5XWildMultSymbol, null, 0, 0, 0);
-            pAnimTilemap_Main[(int)RobinHoodHDSlotEnums.SYMBOL_BONUS]        = null;
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_WILD_MULT]    = new AnimatingTileMap( pTileMap_5XWildMultSymbol, null, 0, 0, 0);
+            pAnimTilemap_Main[RobinHoodHDSlotEnums.SYMBOL_BONUS]        = null;
 
             // FreeSpins
             pAnimTilemap_Free             = new AnimatingTileMap[RobinHoodHDSlotEnums.SYMBOL_COUNT];
             // Free spins reuse the wild tile from the main static map because the free-spin name
             // list has no separate wild artwork.
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_WILD]         = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 0, 0, 0);
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_A]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 1, 0, 0);
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_B]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 2, 0, 0);
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_C]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 3, 0, 0);
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_D]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 4, 0, 0);
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_E]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 5, 0, 0);
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_F]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 6, 0, 0);
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_G]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 7, 0, 0);
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_H]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 8, 0, 0);
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_I]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 9, 0, 0);
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_WILD_MULT]    = new AnimatingTileMap( pTileMap_10XWildMultSymbol, null, 0, 0, 0);
-            pAnimTilemap_Free[(int)RobinHoodHDSlotEnums.SYMBOL_BONUS]        = null;
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_WILD]         = new AnimatingTileMap( pTileMap_MainStaticSymbols, null, 0, 0, 0);
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_A]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 1, 0, 0);
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_B]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 2, 0, 0);
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_C]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 3, 0, 0);
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_D]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 4, 0, 0);
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_E]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 5, 0, 0);
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_F]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 6, 0, 0);
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_G]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 7, 0, 0);
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_H]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 8, 0, 0);
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_I]            = new AnimatingTileMap( pTileMap_FSStaticSymbols,   null, 9, 0, 0);
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_WILD_MULT]    = new AnimatingTileMap( pTileMap_10XWildMultSymbol, null, 0, 0, 0);
+            pAnimTilemap_Free[RobinHoodHDSlotEnums.SYMBOL_BONUS]        = null;
 
 
             // ------------------------------------------------------------------------------------

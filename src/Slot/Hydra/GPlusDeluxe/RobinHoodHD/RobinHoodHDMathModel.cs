@@ -58,7 +58,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
         {
             // Every mystery symbol on the reels becomes the same symbol chosen this spin. Any
             // other index is returned unchanged.
-            return ( iClumpIndex == (int)RobinHoodHDSlotEnums.SYMBOL_MYST ) ? iClump : iClumpIndex;
+            return ( iClumpIndex == RobinHoodHDSlotEnums.SYMBOL_MYST ) ? iClump : iClumpIndex;
         }
 
     };

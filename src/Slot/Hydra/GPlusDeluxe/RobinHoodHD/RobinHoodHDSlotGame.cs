@@ -137,7 +137,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
                     bWildMulting = false;
 
                     // Skip the mystery symbol
-                    if ( iWildidx == (int)RobinHoodHDSlotEnums.SYMBOL_MYST )
+                    if ( iWildidx == RobinHoodHDSlotEnums.SYMBOL_MYST )
                     {
                         continue;
                     }
@@ -148,7 +148,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
 
                         // In the base game, wild multipliers and bonus symbols are drawn without
                         // clipping; in free spins only the wild multiplier is.
-                        if ( iWildidx == (int)RobinHoodHDSlotEnums.SYMBOL_WILD_MULT || iWildidx == (int)RobinHoodHDSlotEnums.SYMBOL_BONUS )
+                        if ( iWildidx == RobinHoodHDSlotEnums.SYMBOL_WILD_MULT || iWildidx == RobinHoodHDSlotEnums.SYMBOL_BONUS )
                         {
                             bWildMulting = true;
                         }
@@ -158,7 +158,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
                     {
                         pMap        = assetMap_RobinHoodHD.pAnimTilemap_Free[ iWildidx ];
 
-                        if ( iWildidx == (int)RobinHoodHDSlotEnums.SYMBOL_WILD_MULT )
+                        if ( iWildidx == RobinHoodHDSlotEnums.SYMBOL_WILD_MULT )
                         {
                             bWildMulting = true;
                         }
@@ -173,7 +173,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
                         pSym        = new HydraSymbol( iWildidx, pMap, pSymbRect.w, pSymbRect.h );
                     }
 
-                    if ( iWildidx == (int)RobinHoodHDSlotEnums.SYMBOL_BONUS )
+                    if ( iWildidx == RobinHoodHDSlotEnums.SYMBOL_BONUS )
                     {
                         pAnim       = assetMap_RobinHoodHD.aeComp_BonusAnimation.Clone( ) as AnimatingAEComposition;
                         pSym.SetIsBonusSymbol( true );
@@ -184,7 +184,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
                         pSym.SetAECompAsSymbolAnimation( pAnim );
                     }
 
-                    else if ( iWildidx == (int)RobinHoodHDSlotEnums.SYMBOL_WILD || iWildidx == (int)RobinHoodHDSlotEnums.SYMBOL_WILD_MULT )
+                    else if ( iWildidx == RobinHoodHDSlotEnums.SYMBOL_WILD || iWildidx == RobinHoodHDSlotEnums.SYMBOL_WILD_MULT )
                     {
                         if ( bMainGame == true )
                         {
@@ -198,7 +198,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
 
                         pSym.SetWildBehavior( true, true );
 
-                        if ( iWildidx == (int)RobinHoodHDSlotEnums.SYMBOL_WILD_MULT )
+                        if ( iWildidx == RobinHoodHDSlotEnums.SYMBOL_WILD_MULT )
                         {
                             pSym.SetRenderBehavior( true, true );
 
@@ -343,7 +343,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
                 {
                     pSymbol = pReel.GetReelSymbol( iRow );
 
-                    if ( m_bDoingFreeSpins == false && pSymbol.GetIndex( ) == (int)RobinHoodHDSlotEnums.SYMBOL_WILD )
+                    if ( m_bDoingFreeSpins == false && pSymbol.GetIndex( ) == RobinHoodHDSlotEnums.SYMBOL_WILD )
                     {
                         AnimatingAEComposition pAnim    = assetMap_RobinHoodHD.aeComp_WildAnimation.Clone( ) as AnimatingAEComposition;
                         pAnim.ReplaceLayerWithPhantomSprite( RobinHoodHDSlotEnums.LAYERS_WildAnim_WildBkg_Attach_WildTriggerAnimEFX, pSprites_WildSymbolAnim[ iReel ][ iRow ], false );
@@ -356,7 +356,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusDeluxe.RobinHoodHD
 
         protected override int GetBonusSymbolIndex()
         {
-            return (int)RobinHoodHDSlotEnums.SYMBOL_BONUS;
+            return RobinHoodHDSlotEnums.SYMBOL_BONUS;
         }
 
         protected override PhantomSample GetFSIntroSample()

@@ -19,7 +19,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
         {
             // One slot per reel set; CreateReelProbs and CreateFreeSpinReelProbs fill them by the
             // enum indices, so REEL_SET_COUNT must cover every index used there.
-            iReelProbs = new int[(int)NemosVoyageSlotEnums.REEL_SET_COUNT][][];
+            iReelProbs = new int[NemosVoyageSlotEnums.REEL_SET_COUNT][][];
         }
 
         public override void InitMathVars()
@@ -49,25 +49,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
         {
             // Each feature has a descending and an ascending strip set; the names must match the
             // entries the loader holds.
-            iReelProbs[(int)NemosVoyageSlotEnums.REEL_SET_MAIN_DESCENDING] = mathLoader.GetReelProbs("MainDescending");
-            iReelProbs[(int)NemosVoyageSlotEnums.REEL_SET_MAIN_ASCENDING] = mathLoader.GetReelProbs("MainAscending");
+            iReelProbs[NemosVoyageSlotEnums.REEL_SET_MAIN_DESCENDING] = mathLoader.GetReelProbs("MainDescending");
+            iReelProbs[NemosVoyageSlotEnums.REEL_SET_MAIN_ASCENDING] = mathLoader.GetReelProbs("MainAscending");
 
-            iReelProbs[(int)NemosVoyageSlotEnums.REEL_SET_MULTIPLIER_WILDS_DESCENDING] = mathLoader.GetReelProbs("WildMultipliersDescending");
-            iReelProbs[(int)NemosVoyageSlotEnums.REEL_SET_MULTIPLIER_WILDS_ASCENDING] = mathLoader.GetReelProbs("WildMultipliersAscending");
+            iReelProbs[NemosVoyageSlotEnums.REEL_SET_MULTIPLIER_WILDS_DESCENDING] = mathLoader.GetReelProbs("WildMultipliersDescending");
+            iReelProbs[NemosVoyageSlotEnums.REEL_SET_MULTIPLIER_WILDS_ASCENDING] = mathLoader.GetReelProbs("WildMultipliersAscending");
 
-            iReelProbs[(int)NemosVoyageSlotEnums.REEL_SET_PRESSURIZED_WILDS_DESCENDING] = mathLoader.GetReelProbs("PressurizedWildsDescending");
-            iReelProbs[(int)NemosVoyageSlotEnums.REEL_SET_PRESSURIZED_WILDS_ASCENDING] = mathLoader.GetReelProbs("PressurizedWildsAscending");
+            iReelProbs[NemosVoyageSlotEnums.REEL_SET_PRESSURIZED_WILDS_DESCENDING] = mathLoader.GetReelProbs("PressurizedWildsDescending");
+            iReelProbs[NemosVoyageSlotEnums.REEL_SET_PRESSURIZED_WILDS_ASCENDING] = mathLoader.GetReelProbs("PressurizedWildsAscending");
 
-            iReelProbs[(int)NemosVoyageSlotEnums.REEL_SET_STACKED_WILDS_DESCENDING] = mathLoader.GetReelProbs("StackedWildsDescending");
-            iReelProbs[(int)NemosVoyageSlotEnums.REEL_SET_STACKED_WILDS_ASCENDING] = mathLoader.GetReelProbs("StackedWildsAscending");
+            iReelProbs[NemosVoyageSlotEnums.REEL_SET_STACKED_WILDS_DESCENDING] = mathLoader.GetReelProbs("StackedWildsDescending");
+            iReelProbs[NemosVoyageSlotEnums.REEL_SET_STACKED_WILDS_ASCENDING] = mathLoader.GetReelProbs("StackedWildsAscending");
 
-            iReelProbs[(int)NemosVoyageSlotEnums.REEL_SET_SUPER_STACKED_WILDS_DESCENDING] = mathLoader.GetReelProbs("SuperStackedWildsDescending");
-            iReelProbs[(int)NemosVoyageSlotEnums.REEL_SET_SUPER_STACKED_WILDS_ASCENDING] = mathLoader.GetReelProbs("SuperStackedWildsAscending");
+            iReelProbs[NemosVoyageSlotEnums.REEL_SET_SUPER_STACKED_WILDS_DESCENDING] = mathLoader.GetReelProbs("SuperStackedWildsDescending");
+            iReelProbs[NemosVoyageSlotEnums.REEL_SET_SUPER_STACKED_WILDS_ASCENDING] = mathLoader.GetReelProbs("SuperStackedWildsAscending");
         }
 
         protected override void CreateFreeSpinReelProbs()
         {
-            iReelProbs[(int)NemosVoyageSlotEnums.REEL_SET_FREE] = mathLoader.GetReelProbs("Free");
+            iReelProbs[NemosVoyageSlotEnums.REEL_SET_FREE] = mathLoader.GetReelProbs("Free");
         }
 
         /// <summary>
@@ -87,62 +87,62 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
             int[] crabPays = new int[5] { 0, 0, 40, 75, 300 };
             // All wild variants share one array, so changing an entry in it changes every symbol
             // registered with it.
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_WILD, crabPays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_WILD_2X, crabPays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_WILD_3X, crabPays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_WILD_4X, crabPays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_PRESSURIZED_WILD, crabPays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_STACKED_WILD, crabPays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_SUPER_STACKED_WILD, crabPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_WILD, crabPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_WILD_2X, crabPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_WILD_3X, crabPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_WILD_4X, crabPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_PRESSURIZED_WILD, crabPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_STACKED_WILD, crabPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_SUPER_STACKED_WILD, crabPays);
 
             /* Squid */
             int[] starfishPays = crabPays;
             // Squids pay exactly what wilds pay because they share the same array instance.
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_SQUID_1, starfishPays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_SQUID_2, starfishPays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_SQUID_3, starfishPays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_SQUID_4, starfishPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_SQUID_1, starfishPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_SQUID_2, starfishPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_SQUID_3, starfishPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_SQUID_4, starfishPays);
 
             /* Diver */
             int[] seahorsePays = new int[5] { 0, 0, 25, 65, 200 };
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_DIVER_1, seahorsePays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_DIVER_2, seahorsePays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_DIVER_3, seahorsePays);
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_DIVER_4, seahorsePays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_DIVER_1, seahorsePays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_DIVER_2, seahorsePays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_DIVER_3, seahorsePays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_DIVER_4, seahorsePays);
 
             /* Captain */
             int[] stingrayPays = new int[5] { 0, 0, 20, 50, 150 };
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_CAPTAIN, stingrayPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_CAPTAIN, stingrayPays);
 
             /* Piranha */
             int[] turtlePays = new int[5] { 0, 0, 20, 40, 125 };
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_PIRANHA, turtlePays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_PIRANHA, turtlePays);
 
             /* Whale */
             int[] pufferPays = new int[5] { 0, 0, 15, 40, 100 };
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_WHALE, pufferPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_WHALE, pufferPays);
 
             /* Shark */
             int[] redFishPays = new int[5] { 0, 0, 15, 30, 100 };
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_SHARK, redFishPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_SHARK, redFishPays);
 
             /* Sextant */
             int[] blueFishPays = new int[5] { 0, 0, 10, 25, 75 };
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_SEXTANT, blueFishPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_SEXTANT, blueFishPays);
 
             /* Map */
             int[] orangeFishPays = new int[5] { 0, 0, 10, 20, 50 };
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_MAP, orangeFishPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_MAP, orangeFishPays);
 
             /* Harpoon */
             int[] jellyFishPays = new int[5] { 0, 0, 5, 15, 50 };
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_HARPOON, jellyFishPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_HARPOON, jellyFishPays);
 
 			// BONUS
             /* Bonus */
 			int[] bonusPays = new int[5] { 0, 0, 0, 0, 0 };
             // Bonus symbols pay nothing on lines; their value lies only in triggering free spins.
-            AddSymbolPay((int)NemosVoyageSlotEnums.SYMBOL_BONUS, bonusPays);
+            AddSymbolPay(NemosVoyageSlotEnums.SYMBOL_BONUS, bonusPays);
 
             // Copies every symbol's pay per reel into the caller's table, which must be at least
             // MAX_SYMBOL_COUNT by m_iNumberOfReels.
@@ -159,11 +159,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2014.NemosVoyage
 
             pwtFullReelWild = new PhantomWeightTable();
             // Equal weights of 1 give each reel a 1 in 5 chance of becoming the full-reel wild.
-            pwtFullReelWild.Add((int)NemosVoyageSlotEnums.POSITION_REEL1, 1);
-            pwtFullReelWild.Add((int)NemosVoyageSlotEnums.POSITION_REEL2, 1);
-            pwtFullReelWild.Add((int)NemosVoyageSlotEnums.POSITION_REEL3, 1);
-            pwtFullReelWild.Add((int)NemosVoyageSlotEnums.POSITION_REEL4, 1);
-            pwtFullReelWild.Add((int)NemosVoyageSlotEnums.POSITION_REEL5, 1);
+            pwtFullReelWild.Add(NemosVoyageSlotEnums.POSITION_REEL1, 1);
+            pwtFullReelWild.Add(NemosVoyageSlotEnums.POSITION_REEL2, 1);
+            pwtFullReelWild.Add(NemosVoyageSlotEnums.POSITION_REEL3, 1);
+            pwtFullReelWild.Add(NemosVoyageSlotEnums.POSITION_REEL4, 1);
+            pwtFullReelWild.Add(NemosVoyageSlotEnums.POSITION_REEL5, 1);
         }
 
         public int GetFSFullReelWildReel()

@@ -54,11 +54,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.Empire
 			m_iBetPerLine = HydraReelSlotGame.CONFIG_defaultBetPerLine;
 
 			// myMedia stays null for any other graphics mode, and later calls assume it is set.
-			if (HydraReelSlotGame.CONFIG_GraphicsMode == (int)GraphicsMode.GRAPHICS_HD)
+			if (HydraReelSlotGame.CONFIG_GraphicsMode == GraphicsMode.GRAPHICS_HD)
 			{
 				myMedia = new EmpireMediaControllerHD ();
 			}
-			else if (HydraReelSlotGame.CONFIG_GraphicsMode == (int)GraphicsMode.GRAPHICS_SD)
+			else if (HydraReelSlotGame.CONFIG_GraphicsMode == GraphicsMode.GRAPHICS_SD)
 			{
 				myMedia = new EmpireMediaController ();
 			}

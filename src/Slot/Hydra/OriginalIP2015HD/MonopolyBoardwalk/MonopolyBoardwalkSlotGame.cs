@@ -124,7 +124,7 @@ public class MonopolyBoardwalkSlotGame : OriginalIPSlotGame2015HD
 	{
 		// The graphics mode is forced to HD before the base maps load, so the base loads the HD
 		// assets.
-		HydraReelSlotGame.CONFIG_GraphicsMode = (int)HydraReelSlotGame.GraphicsMode.GRAPHICS_HD;
+		HydraReelSlotGame.CONFIG_GraphicsMode = HydraReelSlotGame.GraphicsMode.GRAPHICS_HD;
 
 		base.InitializeAssetMaps ();
 		

@@ -419,15 +419,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.RainforestDream
 			OriginalIPSlotCelebrations2015HD celeb = (OriginalIPSlotCelebrations2015HD)pSlotCelebrationManager;
 
 			//Overide all the celebration types with the samples above
-			celeb.AddCelebrationSample ( (int)CelebrationManager.CELEBRATION_TYPE_NONE, sample_micro_celeb );
-			celeb.AddCelebrationSample ( (int)CelebrationManager.CELEBRATION_TYPE_SMALL, sample_small_celeb );
-			celeb.AddCelebrationSample ( (int)CelebrationManager.CELEBRATION_TYPE_COUNTER, sample_counter_celeb );
-			celeb.AddCelebrationSample ( (int)CelebrationManager.CELEBRATION_TYPE_FAT_STACK, sample_counter_celeb );
-			celeb.AddCelebrationSample ( (int)CelebrationManager.CELEBRATION_TYPE_BUNDLE, sample_counter_celeb );
-			celeb.AddCelebrationSample ( (int)CelebrationManager.CELEBRATION_TYPE_DUKE, sample_small_jackpot );
-			celeb.AddCelebrationSample ( (int)CelebrationManager.CELEBRATION_TYPE_FAT_BURTON, sample_small_jackpot );
-			celeb.AddCelebrationSample ( (int)CelebrationManager.CELEBRATION_TYPE_BOUQUET, sample_large_jackpot );
-			celeb.AddCelebrationSample ( (int)CelebrationManager.CELEBRATION_TYPE_MIMSY, sample_large_jackpot );
+			celeb.AddCelebrationSample ( CelebrationManager.CELEBRATION_TYPE_NONE, sample_micro_celeb );
+			celeb.AddCelebrationSample ( CelebrationManager.CELEBRATION_TYPE_SMALL, sample_small_celeb );
+			celeb.AddCelebrationSample ( CelebrationManager.CELEBRATION_TYPE_COUNTER, sample_counter_celeb );
+			celeb.AddCelebrationSample ( CelebrationManager.CELEBRATION_TYPE_FAT_STACK, sample_counter_celeb );
+			celeb.AddCelebrationSample ( CelebrationManager.CELEBRATION_TYPE_BUNDLE, sample_counter_celeb );
+			celeb.AddCelebrationSample ( CelebrationManager.CELEBRATION_TYPE_DUKE, sample_small_jackpot );
+			celeb.AddCelebrationSample ( CelebrationManager.CELEBRATION_TYPE_FAT_BURTON, sample_small_jackpot );
+			celeb.AddCelebrationSample ( CelebrationManager.CELEBRATION_TYPE_BOUQUET, sample_large_jackpot );
+			celeb.AddCelebrationSample ( CelebrationManager.CELEBRATION_TYPE_MIMSY, sample_large_jackpot );
 
 			celeb.AddCelebrationVoiceSamples ( assetMap_OIPBase.pSample_CelebrationVoice [5] );
 			pSlotCelebrationManager.InitFreeSpinSamples ( assetMap_RainforestDream.pSample_SpinMusic, assetMap_RainforestDream.pSample_SpinMusicCounter, assetMap_RainforestDream.pSample_SpinMusicStinger );

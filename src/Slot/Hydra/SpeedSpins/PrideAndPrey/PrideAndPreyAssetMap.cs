@@ -115,33 +115,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins.PrideAndPrey
 			// Only wild and bonus have hit animations, from frames 0 to 22 at 16 fps. Every other
 			// symbol is static.
 			pAnims_Main = new AnimatingTileMap[12];
-			pAnims_Main[0] = new AnimatingTileMap(pTileMap_MainStaticSymbols, pTileMap_WildSymbolAnim, (int)PrideAndPreySlotEnums.SYMBOL_WILD, 0, 22, 16f, false, 0f, 0, 0);
-			pAnims_Main[1] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_LION, 0, 0, 16f);
-			pAnims_Main[2] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_LIONESS, 0, 0, 16f);
-			pAnims_Main[3] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_LIONCUB, 0, 0, 16f);
-			pAnims_Main[4] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_IMPALA, 0, 0, 16f);
-			pAnims_Main[5] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_KUDU, 0, 0, 16f);
-			pAnims_Main[6] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_ZEBRA, 0, 0, 16f);
-			pAnims_Main[7] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_ACE, 0, 0, 16f);
-			pAnims_Main[8] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_KING, 0, 0, 16f);
-			pAnims_Main[9] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_QUEEN, 0, 0, 16f);
-			pAnims_Main[10] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_JACK, 0, 0, 16f);
-			pAnims_Main[11] = new AnimatingTileMap(pTileMap_MainStaticSymbols, pTileMap_BonusSymbolAnim, (int)PrideAndPreySlotEnums.SYMBOL_BONUS, 0, 22, 16f);
+			pAnims_Main[0] = new AnimatingTileMap(pTileMap_MainStaticSymbols, pTileMap_WildSymbolAnim, PrideAndPreySlotEnums.SYMBOL_WILD, 0, 22, 16f, false, 0f, 0, 0);
+			pAnims_Main[1] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, PrideAndPreySlotEnums.SYMBOL_LION, 0, 0, 16f);
+			pAnims_Main[2] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, PrideAndPreySlotEnums.SYMBOL_LIONESS, 0, 0, 16f);
+			pAnims_Main[3] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, PrideAndPreySlotEnums.SYMBOL_LIONCUB, 0, 0, 16f);
+			pAnims_Main[4] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, PrideAndPreySlotEnums.SYMBOL_IMPALA, 0, 0, 16f);
+			pAnims_Main[5] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, PrideAndPreySlotEnums.SYMBOL_KUDU, 0, 0, 16f);
+			pAnims_Main[6] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, PrideAndPreySlotEnums.SYMBOL_ZEBRA, 0, 0, 16f);
+			pAnims_Main[7] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, PrideAndPreySlotEnums.SYMBOL_ACE, 0, 0, 16f);
+			pAnims_Main[8] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, PrideAndPreySlotEnums.SYMBOL_KING, 0, 0, 16f);
+			pAnims_Main[9] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, PrideAndPreySlotEnums.SYMBOL_QUEEN, 0, 0, 16f);
+			pAnims_Main[10] = new AnimatingTileMap(pTileMap_MainStaticSymbols, null, PrideAndPreySlotEnums.SYMBOL_JACK, 0, 0, 16f);
+			pAnims_Main[11] = new AnimatingTileMap(pTileMap_MainStaticSymbols, pTileMap_BonusSymbolAnim, PrideAndPreySlotEnums.SYMBOL_BONUS, 0, 22, 16f);
 			
 			pAnims_Large = new AnimatingTileMap[12];
-			pAnims_Large[0] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_WILD, 0, 0, 16f);
-			pAnims_Large[1] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_LION, 0, 0, 16f);
-			pAnims_Large[2] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_LIONESS, 0, 0, 16f);
-			pAnims_Large[3] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_LIONCUB, 0, 0, 16f);
-			pAnims_Large[4] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_IMPALA, 0, 0, 16f);
-			pAnims_Large[5] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_KUDU, 0, 0, 16f);
-			pAnims_Large[6] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_ZEBRA, 0, 0, 16f);
-			pAnims_Large[7] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_ACE, 0, 0, 16f);
-			pAnims_Large[8] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_KING, 0, 0, 16f);
-			pAnims_Large[9] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_QUEEN, 0, 0, 16f);
-			pAnims_Large[10] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_JACK, 0, 0, 16f);
+			pAnims_Large[0] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_WILD, 0, 0, 16f);
+			pAnims_Large[1] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_LION, 0, 0, 16f);
+			pAnims_Large[2] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_LIONESS, 0, 0, 16f);
+			pAnims_Large[3] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_LIONCUB, 0, 0, 16f);
+			pAnims_Large[4] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_IMPALA, 0, 0, 16f);
+			pAnims_Large[5] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_KUDU, 0, 0, 16f);
+			pAnims_Large[6] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_ZEBRA, 0, 0, 16f);
+			pAnims_Large[7] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_ACE, 0, 0, 16f);
+			pAnims_Large[8] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_KING, 0, 0, 16f);
+			pAnims_Large[9] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_QUEEN, 0, 0, 16f);
+			pAnims_Large[10] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_JACK, 0, 0, 16f);
 			// Slot 11 uses the SYMBOL_WILD tile, not SYMBOL_BONUS.
-			pAnims_Large[11] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, (int)PrideAndPreySlotEnums.SYMBOL_WILD, 0, 0, 16f);
+			pAnims_Large[11] = new AnimatingTileMap(pTileMap_MainStaticLargeSymbols, null, PrideAndPreySlotEnums.SYMBOL_WILD, 0, 0, 16f);
 			
 			// Landing animations play once: 15 frames (0 to 14) for bonus and 11 frames (0 to 10)
 			// for wild.

@@ -37,7 +37,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins.PrideAndPrey
 			if (((iWildReels >> iReel) & 1 )  == 1  && iReelSetId == 1) //Spin reels.
 			{
 				//Wild reels replace the clump symbol.
-				return (int)PrideAndPreySlotEnums.SYMBOL_WILD;
+				return PrideAndPreySlotEnums.SYMBOL_WILD;
 			}
 			
 			return iClumpIndex;
@@ -75,15 +75,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins.PrideAndPrey
 		{
 			switch (iJackpotPrizeType)
 			{
-				case (int)PrideAndPreySlotEnums.JACKPOT_SYMBOL_H:
+				case PrideAndPreySlotEnums.JACKPOT_SYMBOL_H:
 				{
 					return GetArrayListValueAt(PROG_PRIZES, 0);
 				}
-				case (int)PrideAndPreySlotEnums.JACKPOT_SYMBOL_M1:
+				case PrideAndPreySlotEnums.JACKPOT_SYMBOL_M1:
 				{
 					return GetArrayListValueAt(PROG_PRIZES, 1);
 				}
-				case (int)PrideAndPreySlotEnums.JACKPOT_SYMBOL_M2:
+				case PrideAndPreySlotEnums.JACKPOT_SYMBOL_M2:
 				{
 					return GetArrayListValueAt(PROG_PRIZES, 2);
 				}

@@ -199,8 +199,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.TORVOVANReelBoost.KnightsKeep
             pList_RBBaseCoords[9] = new PhantomRect(0.2546875f, 0.19027779f, 0.18203124f, 0.48333332f);//Leftmost reel - full column
             // Here the symbol constants are used only as plain indices 10 and 11 in the coordinate
             // list.
-            pList_RBBaseCoords[(int)KnightsKeepSlotGame.SYMBOL_BONUS] = new PhantomRect(0.36015624f, 0.125f, 0.18125f, 0.6166667f);
-            pList_RBBaseCoords[(int)KnightsKeepSlotGame.SYMBOL_COUNT] = new PhantomRect(0.4671875f, 0.0625f, 0.17734376f, 0.74027777f);
+            pList_RBBaseCoords[KnightsKeepSlotGame.SYMBOL_BONUS] = new PhantomRect(0.36015624f, 0.125f, 0.18125f, 0.6166667f);
+            pList_RBBaseCoords[KnightsKeepSlotGame.SYMBOL_COUNT] = new PhantomRect(0.4671875f, 0.0625f, 0.17734376f, 0.74027777f);
             pList_RBBaseCoords[12] = new PhantomRect(0.571875f, 0.008333334f, 0.1796875f, 0.8472222f);
             pList_RBBaseCoords[13] = new PhantomRect(0.68125f, 0.015277778f, 0.1796875f, 0.8333333f);
             pList_RBBaseCoords[14] = new PhantomRect(0.83984375f, 0.43611112f, 0.0125f, 0.19722222f);//Credit Amount

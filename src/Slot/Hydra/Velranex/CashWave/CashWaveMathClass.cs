@@ -14,8 +14,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWave
         public CashWaveMathClass()
         {
             // Holds one entry per reel set, indexed by REEL_SET_MAIN and REEL_SET_FREE.
-            iReelProbs = new int[(int)CashWaveSlotEnums.REEL_SET_COUNT][][];
-            iReelProbsCopy = new int[(int)CashWaveSlotEnums.REEL_SET_COUNT][][];
+            iReelProbs = new int[CashWaveSlotEnums.REEL_SET_COUNT][][];
+            iReelProbsCopy = new int[CashWaveSlotEnums.REEL_SET_COUNT][][];
         }
 
         protected override void CreateReelProbs()
@@ -23,7 +23,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWave
             // Names are listed in reel-set ID order: Main is set 0 and Free is set 1.
             string[] reelmaps = { "Main", "Free" };
 
-            for (int i = 0; i < (int)CashWaveSlotEnums.REEL_SET_COUNT; i++)
+            for (int i = 0; i < CashWaveSlotEnums.REEL_SET_COUNT; i++)
             {
                 iReelProbs[i] = mathLoader.GetReelProbs(reelmaps[i]);
             }
@@ -35,9 +35,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.CashWave
             // free-game reel.
             string[] reelTables = { "BaseR_", "FSR_" };
 
-            pwtReelWeights = new PhantomWeightTable[(int)CashWaveSlotEnums.REEL_SET_COUNT][];
+            pwtReelWeights = new PhantomWeightTable[CashWaveSlotEnums.REEL_SET_COUNT][];
 
-            for (int i = (int)CashWaveSlotEnums.REEL_SET_COUNT - 1; i > -1; i--)
+            for (int i = CashWaveSlotEnums.REEL_SET_COUNT - 1; i > -1; i--)
             {
                 pwtReelWeights[i] = new PhantomWeightTable[NUM_REELS];
                 for (int j = 0; j < NUM_REELS; j++)

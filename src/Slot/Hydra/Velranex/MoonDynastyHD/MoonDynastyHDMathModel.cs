@@ -94,7 +94,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonDynastyHD
     /// <param name="iBonusCount">Symbol count.</param>
     public int GetBonusPayMultiplier(int iBonusCount)
     {
-      return this.GetHydraSymbolPay((int)MoonDynastyHDEnums.SYM_BONUS_GIRL, iBonusCount);
+      return this.GetHydraSymbolPay(MoonDynastyHDEnums.SYM_BONUS_GIRL, iBonusCount);
     }
 
     /// <returns>

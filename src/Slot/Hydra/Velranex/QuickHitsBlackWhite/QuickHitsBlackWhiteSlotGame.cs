@@ -287,7 +287,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsBlackWhite
             for (int i = 2; i < reelSet.GetNumberOfVisibleRowsForReel(reelID); i++)
             {
                 // Only show the highlights on LAND symbols
-                if (reelSet.GetSymbolImageIndex(reelID,i) == (int)QuickHitsBlackWhiteSlotEnums.SYMBOL_A)
+                if (reelSet.GetSymbolImageIndex(reelID,i) == QuickHitsBlackWhiteSlotEnums.SYMBOL_A)
                 {
                     // Each symbol-A hit plays a sound and queues a fade up then down. When several
                     // hit on one reel, their fades are chained 500 ms apart on that reel's single

@@ -61,12 +61,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRiseOfRa
             sValueKeys.Add(PROG_PAY);
 
             dSymbolMap = new Dictionary<int, int>();
-            dSymbolMap.Add((int) SuperRiseOfRaSlotEnums.SYMBOL_ENV_QUEEN_R, (int) SuperRiseOfRaSlotEnums.SYMBOL_H);
-            dSymbolMap.Add((int) SuperRiseOfRaSlotEnums.SYMBOL_ENV_JACK_R, (int) SuperRiseOfRaSlotEnums.SYMBOL_I);
-            dSymbolMap.Add((int) SuperRiseOfRaSlotEnums.SYMBOL_ENV_TEN_R, (int) SuperRiseOfRaSlotEnums.SYMBOL_J);
+            dSymbolMap.Add(SuperRiseOfRaSlotEnums.SYMBOL_ENV_QUEEN_R, SuperRiseOfRaSlotEnums.SYMBOL_H);
+            dSymbolMap.Add(SuperRiseOfRaSlotEnums.SYMBOL_ENV_JACK_R, SuperRiseOfRaSlotEnums.SYMBOL_I);
+            dSymbolMap.Add(SuperRiseOfRaSlotEnums.SYMBOL_ENV_TEN_R, SuperRiseOfRaSlotEnums.SYMBOL_J);
             // Both ten-symbol variants map to SYMBOL_J. Every id in the IsProgSymbol range must
             // have an entry here, or the lookup throws.
-            dSymbolMap.Add((int) SuperRiseOfRaSlotEnums.SYMBOL_ENV_TEN_L, (int) SuperRiseOfRaSlotEnums.SYMBOL_J);
+            dSymbolMap.Add(SuperRiseOfRaSlotEnums.SYMBOL_ENV_TEN_L, SuperRiseOfRaSlotEnums.SYMBOL_J);
         }
         
         public override int GetNextReelStop(int iReelSetId, int iReel)
@@ -105,7 +105,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRiseOfRa
         private bool IsProgSymbol(int iSymbol)
         {
             // Relies on ids 16 through 19 being contiguous in SuperRiseOfRaSlotEnums.
-            return (iSymbol >= (int) SuperRiseOfRaSlotEnums.SYMBOL_ENV_QUEEN_R && iSymbol <= (int) SuperRiseOfRaSlotEnums.SYMBOL_ENV_TEN_L);
+            return (iSymbol >= SuperRiseOfRaSlotEnums.SYMBOL_ENV_QUEEN_R && iSymbol <= SuperRiseOfRaSlotEnums.SYMBOL_ENV_TEN_L);
         }
 
         public int GetProgPay()

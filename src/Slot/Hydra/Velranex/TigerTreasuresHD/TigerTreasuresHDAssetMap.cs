@@ -370,7 +370,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TigerTreasuresHD
 
             // Array size and slots come from the sound events enums. A song type with no
             // assignment here stays null.
-            pSamples_FreeSpinMusic = new PhantomSample[(int)TigerTreasuresHDSoundEvents.FREE_SPINS_SONG_TYPES];
+            pSamples_FreeSpinMusic = new PhantomSample[TigerTreasuresHDSoundEvents.FREE_SPINS_SONG_TYPES];
             pSamples_FreeSpinMusic[(int)TigerTreasuresHDSoundEvents.FreeSpinsSongType.Frenzy_01b] = GetPhantomSample("SND_Frenzy_01b");
             pSamples_FreeSpinMusic[(int)TigerTreasuresHDSoundEvents.FreeSpinsSongType.Frenzy_02b] = GetPhantomSample("SND_Frenzy_02b");
             pSamples_FreeSpinMusic[(int)TigerTreasuresHDSoundEvents.FreeSpinsSongType.Frenzy_03b] = GetPhantomSample("SND_Frenzy_03b");
@@ -382,7 +382,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TigerTreasuresHD
             pSamples_FreeSpinMusic[(int)TigerTreasuresHDSoundEvents.FreeSpinsSongType.Frenzy_09b] = GetPhantomSample("SND_Frenzy_09b");
             pSamples_FreeSpinMusic[(int)TigerTreasuresHDSoundEvents.FreeSpinsSongType.Frenzy_10b] = GetPhantomSample("SND_Frenzy_10b");
 
-            pSamples_StoryboardMusic = new PhantomSample[(int)TigerTreasuresHDSoundEvents.SLOT_GAME_START_SONG_TYPES];
+            pSamples_StoryboardMusic = new PhantomSample[TigerTreasuresHDSoundEvents.SLOT_GAME_START_SONG_TYPES];
             pSamples_StoryboardMusic[(int)TigerTreasuresHDSoundEvents.SlotGameStartSongType.S_NorvaTix_01] = GetPhantomSample("SND_S_NorvaTix_01");
             pSamples_StoryboardMusic[(int)TigerTreasuresHDSoundEvents.SlotGameStartSongType.S_NorvaTix_02] = GetPhantomSample("SND_S_NorvaTix_02");
             pSamples_StoryboardMusic[(int)TigerTreasuresHDSoundEvents.SlotGameStartSongType.S_NorvaTix_03] = GetPhantomSample("SND_S_NorvaTix_03");
@@ -394,7 +394,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.TigerTreasuresHD
             pSamples_StoryboardMusic[(int)TigerTreasuresHDSoundEvents.SlotGameStartSongType.S_NorvaTix_09] = GetPhantomSample("SND_S_NorvaTix_09");
             pSamples_StoryboardMusic[(int)TigerTreasuresHDSoundEvents.SlotGameStartSongType.S_NorvaTix_10] = GetPhantomSample("SND_S_NorvaTix_10");
 
-            pSamples_CelebrationMusic = new PhantomSample[(int)TigerTreasuresHDSoundEvents.BONUS_END_SONG_TYPES];
+            pSamples_CelebrationMusic = new PhantomSample[TigerTreasuresHDSoundEvents.BONUS_END_SONG_TYPES];
             pSamples_CelebrationMusic[(int)TigerTreasuresHDSoundEvents.BonusEndSongType.Rack_1] = GetPhantomSample("SND_Rack_1");
             pSamples_CelebrationMusic[(int)TigerTreasuresHDSoundEvents.BonusEndSongType.Rack_2] = GetPhantomSample("SND_Rack_2");
             pSamples_CelebrationMusic[(int)TigerTreasuresHDSoundEvents.BonusEndSongType.Rack_3] = GetPhantomSample("SND_Rack_3");

@@ -86,12 +86,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
 
 		protected override bool IsMainBonusSymbol(int iSymbolID)
 		{
-			return (iSymbolID == (int)LunarisSlotEnums.SYMBOL_BONUS_A || iSymbolID == (int)LunarisSlotEnums.SYMBOL_BONUS_B ) ? true : false;
+			return (iSymbolID == LunarisSlotEnums.SYMBOL_BONUS_A || iSymbolID == LunarisSlotEnums.SYMBOL_BONUS_B ) ? true : false;
 		}
 		
 		protected override bool IsColossalBonusSymbol(int iSymbolID)
 		{
-			return (iSymbolID == (int)LunarisSlotEnums.SYMBOL_COLOSSAL_BONUS_A || iSymbolID == (int)LunarisSlotEnums.SYMBOL_COLOSSAL_BONUS_B ) ? true : false;
+			return (iSymbolID == LunarisSlotEnums.SYMBOL_COLOSSAL_BONUS_A || iSymbolID == LunarisSlotEnums.SYMBOL_COLOSSAL_BONUS_B ) ? true : false;
 		}
 
 		public override int[] GetScatterPayout(int iSymbolID)
@@ -149,11 +149,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
 		public override bool IsThisSymbolAMysterySymbol(int iSymbolID)
 		{
 			bool bResult = false;
-			if( iSymbolID == (int)LunarisSlotEnums.SYMBOL_MYST_A ||
-				iSymbolID == (int)LunarisSlotEnums.SYMBOL_MYST_B ||
-				iSymbolID == (int)LunarisSlotEnums.SYMBOL_MYST_C ||
-				iSymbolID == (int)LunarisSlotEnums.SYMBOL_MYST_D ||
-				iSymbolID == (int)LunarisSlotEnums.SYMBOL_MYST_E 
+			if( iSymbolID == LunarisSlotEnums.SYMBOL_MYST_A ||
+				iSymbolID == LunarisSlotEnums.SYMBOL_MYST_B ||
+				iSymbolID == LunarisSlotEnums.SYMBOL_MYST_C ||
+				iSymbolID == LunarisSlotEnums.SYMBOL_MYST_D ||
+				iSymbolID == LunarisSlotEnums.SYMBOL_MYST_E 
 			)
 			{
 				bResult = true;
@@ -227,18 +227,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot.Lunaris
 		{
 			// Only IDs 23 to 39 change. IDs 23 to 30 become 22 and 31 to 39 become 31, so 27 gives
 			// 22 and 36 gives 31. The two base IDs and all other symbols pass through unchanged.
-			if(iSymbolIn > (int)LunarisSlotEnums.SYMBOL_A_COLOSSAL_RED_FLOWER_SYMBOL && 
-			   iSymbolIn <= (int)LunarisSlotEnums.SYMBOL_B_COLOSSAL_BLUE_FLOWER_H)
+			if(iSymbolIn > LunarisSlotEnums.SYMBOL_A_COLOSSAL_RED_FLOWER_SYMBOL && 
+			   iSymbolIn <= LunarisSlotEnums.SYMBOL_B_COLOSSAL_BLUE_FLOWER_H)
 			{
 				//Colossal Red Flowers
-				if(iSymbolIn < (int)LunarisSlotEnums.SYMBOL_B_COLOSSAL_BLUE_FLOWER_SYMBOL)
+				if(iSymbolIn < LunarisSlotEnums.SYMBOL_B_COLOSSAL_BLUE_FLOWER_SYMBOL)
 				{
-					return (int)LunarisSlotEnums.SYMBOL_A_COLOSSAL_RED_FLOWER_SYMBOL;
+					return LunarisSlotEnums.SYMBOL_A_COLOSSAL_RED_FLOWER_SYMBOL;
 				}
 				//Colossal Blue Flowers
 				else
 				{
-					return (int)LunarisSlotEnums.SYMBOL_B_COLOSSAL_BLUE_FLOWER_SYMBOL;
+					return LunarisSlotEnums.SYMBOL_B_COLOSSAL_BLUE_FLOWER_SYMBOL;
 				}
 			}
 			return iSymbolIn;

@@ -182,7 +182,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
         }
 
         protected bool IsMysterySymbol( int iSymbolIndex ) {
-            if( ( iSymbolIndex == (int)PirateShipSlotEnums.SYMBOL_MYSTERY )  )
+            if( ( iSymbolIndex == PirateShipSlotEnums.SYMBOL_MYSTERY )  )
                 return true;
             return false;
         }

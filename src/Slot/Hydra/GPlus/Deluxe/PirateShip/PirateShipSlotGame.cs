@@ -20,8 +20,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
         //
         // Reels
         //
-        protected HydraSymbol[] pSymbols_Main = new HydraSymbol[ (int)PirateShipSlotEnums.SYMBOL_COUNT ];
-        protected HydraSymbol[] pSymbols_Free = new HydraSymbol[ (int)PirateShipSlotEnums.SYMBOL_COUNT ];
+        protected HydraSymbol[] pSymbols_Main = new HydraSymbol[ PirateShipSlotEnums.SYMBOL_COUNT ];
+        protected HydraSymbol[] pSymbols_Free = new HydraSymbol[ PirateShipSlotEnums.SYMBOL_COUNT ];
 
         //
         // Background
@@ -124,7 +124,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
             PhantomRect reelRect = assetMap_PirateShip.cl_PirateShip.GetRect( (int)PirateShipSlotEnums.COORDS_Symbol );
 
             // Main Reel and Paylines + Symbols
-            for ( j = 0 ; j < (int)PirateShipSlotEnums.SYMBOL_COUNT ; j++ ) {
+            for ( j = 0 ; j < PirateShipSlotEnums.SYMBOL_COUNT ; j++ ) {
                 HydraSymbol symbol = new HydraSymbol( j, 
                                                      assetMap_PirateShip.pAnims_Main[j], 
                                                      reelRect.w, reelRect.h);
@@ -132,9 +132,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
                 symbol.SetSymbolPay( mathModel.GetHydraSymbolPays( j ) );
                 // Wild, skull and bonus play their own 24-frame animations, so they are left off
                 // the fixed 700 ms payline duration.
-                if ( j != (int)PirateShipSlotEnums.SYMBOL_WILD 
-                    && j != (int)PirateShipSlotEnums.SYMBOL_BONUS 
-                    && j != (int)PirateShipSlotEnums.SYMBOL_SKULL ) {
+                if ( j != PirateShipSlotEnums.SYMBOL_WILD 
+                    && j != PirateShipSlotEnums.SYMBOL_BONUS 
+                    && j != PirateShipSlotEnums.SYMBOL_SKULL ) {
                     symbol.SetAnimationDuration( paylineCycleDuration );
                 }
                 symbol.SetSymbolRank( iSymbolRank[j] );
@@ -143,7 +143,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
             }
 
             // Bonus Reel and Paylines + Symbols
-            for ( j = 0 ; j < (int)PirateShipSlotEnums.SYMBOL_COUNT ; j++ ) {
+            for ( j = 0 ; j < PirateShipSlotEnums.SYMBOL_COUNT ; j++ ) {
                 HydraSymbol symbol = new HydraSymbol( j, 
                                                      assetMap_PirateShip.pAnims_Free[j], 
                                                      reelRect.w, reelRect.h);
@@ -151,7 +151,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
                 symbol.SetSymbolPay( mathModel.GetHydraSymbolPays( j ) );
                 // In free spins only the bonus animates, so wild and skull also take the 700 ms
                 // duration.
-                if ( j != (int)PirateShipSlotEnums.SYMBOL_BONUS ) {
+                if ( j != PirateShipSlotEnums.SYMBOL_BONUS ) {
                     symbol.SetAnimationDuration( paylineCycleDuration );
                 }
                 symbol.SetSymbolRank( iSymbolRank[j] );
@@ -160,21 +160,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
             }
 
             // extra paytable work
-            pSymbols_Main[ (int)PirateShipSlotEnums.SYMBOL_WILD ].SetWildBehavior( true, true );
-            pSymbols_Main[ (int)PirateShipSlotEnums.SYMBOL_WILD ].SetRenderBehavior( true, true );
+            pSymbols_Main[ PirateShipSlotEnums.SYMBOL_WILD ].SetWildBehavior( true, true );
+            pSymbols_Main[ PirateShipSlotEnums.SYMBOL_WILD ].SetRenderBehavior( true, true );
 
-            pSymbols_Main[ (int)PirateShipSlotEnums.SYMBOL_BONUS ].SetWildBehavior( false, false );
-            pSymbols_Main[ (int)PirateShipSlotEnums.SYMBOL_BONUS ].SetIsScatterSymbol( true );
-            pSymbols_Main[ (int)PirateShipSlotEnums.SYMBOL_BONUS ].SetIsBonusSymbol( true );
-            pSymbols_Main[ (int)PirateShipSlotEnums.SYMBOL_BONUS ].SetRenderBehavior( true, true );
+            pSymbols_Main[ PirateShipSlotEnums.SYMBOL_BONUS ].SetWildBehavior( false, false );
+            pSymbols_Main[ PirateShipSlotEnums.SYMBOL_BONUS ].SetIsScatterSymbol( true );
+            pSymbols_Main[ PirateShipSlotEnums.SYMBOL_BONUS ].SetIsBonusSymbol( true );
+            pSymbols_Main[ PirateShipSlotEnums.SYMBOL_BONUS ].SetRenderBehavior( true, true );
 
-            pSymbols_Free[ (int)PirateShipSlotEnums.SYMBOL_WILD ].SetWildBehavior( true, true );
-            pSymbols_Free[ (int)PirateShipSlotEnums.SYMBOL_WILD ].SetRenderBehavior( true, true );
+            pSymbols_Free[ PirateShipSlotEnums.SYMBOL_WILD ].SetWildBehavior( true, true );
+            pSymbols_Free[ PirateShipSlotEnums.SYMBOL_WILD ].SetRenderBehavior( true, true );
 
-            pSymbols_Free[ (int)PirateShipSlotEnums.SYMBOL_BONUS ].SetWildBehavior( false, false );
-            pSymbols_Free[ (int)PirateShipSlotEnums.SYMBOL_BONUS ].SetIsScatterSymbol( true );
-            pSymbols_Free[ (int)PirateShipSlotEnums.SYMBOL_BONUS ].SetIsBonusSymbol( true );
-            pSymbols_Free[ (int)PirateShipSlotEnums.SYMBOL_BONUS ].SetRenderBehavior( true, true );
+            pSymbols_Free[ PirateShipSlotEnums.SYMBOL_BONUS ].SetWildBehavior( false, false );
+            pSymbols_Free[ PirateShipSlotEnums.SYMBOL_BONUS ].SetIsScatterSymbol( true );
+            pSymbols_Free[ PirateShipSlotEnums.SYMBOL_BONUS ].SetIsBonusSymbol( true );
+            pSymbols_Free[ PirateShipSlotEnums.SYMBOL_BONUS ].SetRenderBehavior( true, true );
         }
 
         /// <summary>
@@ -440,8 +440,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.PirateShip {
                 for (int i = 0; i <= iReelID; ++i) {
                     int iRow = pPaylineConfiguration.GetPaylineShapes()[j][i];
                     HydraSymbol symbolStop = currReelSet.GetHydraSymbolImage(i, iRow);
-                    if (symbolStop.GetIndex() == (int)PirateShipSlotEnums.SYMBOL_SKULL ||
-                        symbolStop.GetIndex() == (int)PirateShipSlotEnums.SYMBOL_WILD) {
+                    if (symbolStop.GetIndex() == PirateShipSlotEnums.SYMBOL_SKULL ||
+                        symbolStop.GetIndex() == PirateShipSlotEnums.SYMBOL_WILD) {
                         ++numStacked;
                     }
                     else {

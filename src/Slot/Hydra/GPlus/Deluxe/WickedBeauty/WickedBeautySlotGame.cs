@@ -17,8 +17,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
 		private bool playSuperDuperAnticipationSample = false;
 
 		// Symbols
-		protected HydraSymbol[] pSymbols_Main = new HydraSymbol[(int)WickedBeautySlotEnums.SYMBOL_COUNT];
-		protected HydraSymbol[] pSymbols_Free= new HydraSymbol[(int)WickedBeautySlotEnums.SYMBOL_COUNT];
+		protected HydraSymbol[] pSymbols_Main = new HydraSymbol[WickedBeautySlotEnums.SYMBOL_COUNT];
+		protected HydraSymbol[] pSymbols_Free= new HydraSymbol[WickedBeautySlotEnums.SYMBOL_COUNT];
 
 
         public WickedBeautySlotGame() : 
@@ -65,14 +65,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
 		{
 			base.InitSymbolRanks();
 
-			iSymbolRank[(int)WickedBeautySlotEnums.SYMBOL_WILD] = (int)WickedBeautyRankEnums.WICKED;
-			iSymbolRank[(int)WickedBeautySlotEnums.SYMBOL_CAULDRON] = (int)WickedBeautyRankEnums.BEAUTY;
-			iSymbolRank[(int)WickedBeautySlotEnums.SYMBOL_OWL] = (int)WickedBeautyRankEnums.ONE;
-			iSymbolRank[(int)WickedBeautySlotEnums.SYMBOL_CAT] = (int)WickedBeautyRankEnums.TWO;
-			iSymbolRank[(int)WickedBeautySlotEnums.SYMBOL_BOOK] = (int)WickedBeautyRankEnums.THREE;
-			iSymbolRank[(int)WickedBeautySlotEnums.SYMBOL_HAT] = (int)WickedBeautyRankEnums.FOUR;
-			iSymbolRank[(int)WickedBeautySlotEnums.SYMBOL_FEATHER] = (int)WickedBeautyRankEnums.FIVE;
-			iSymbolRank[(int)WickedBeautySlotEnums.SYMBOL_ACE] = (int)WickedBeautyRankEnums.SIX;
+			iSymbolRank[WickedBeautySlotEnums.SYMBOL_WILD] = (int)WickedBeautyRankEnums.WICKED;
+			iSymbolRank[WickedBeautySlotEnums.SYMBOL_CAULDRON] = (int)WickedBeautyRankEnums.BEAUTY;
+			iSymbolRank[WickedBeautySlotEnums.SYMBOL_OWL] = (int)WickedBeautyRankEnums.ONE;
+			iSymbolRank[WickedBeautySlotEnums.SYMBOL_CAT] = (int)WickedBeautyRankEnums.TWO;
+			iSymbolRank[WickedBeautySlotEnums.SYMBOL_BOOK] = (int)WickedBeautyRankEnums.THREE;
+			iSymbolRank[WickedBeautySlotEnums.SYMBOL_HAT] = (int)WickedBeautyRankEnums.FOUR;
+			iSymbolRank[WickedBeautySlotEnums.SYMBOL_FEATHER] = (int)WickedBeautyRankEnums.FIVE;
+			iSymbolRank[WickedBeautySlotEnums.SYMBOL_ACE] = (int)WickedBeautyRankEnums.SIX;
 		}
 
 		public override void InitPaylineRenderer()
@@ -89,14 +89,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
 			// Main
 			int i = 0;
 			PhantomRect size = assetMap_WickedBeauty.cl_WickedBeauty.GetRect((int)WickedBeautySlotEnums.COORDS_Symbol);
-			for(i = 0 ; i < (int)WickedBeautySlotEnums.SYMBOL_COUNT ; i++)
+			for(i = 0 ; i < WickedBeautySlotEnums.SYMBOL_COUNT ; i++)
 			{
 				// All symbols share the one size read from the COORDS_Symbol rect.
 				HydraSymbol pSymbol = new HydraSymbol(i, assetMap_WickedBeauty.pAnims_Main[i], size.w, size.h);
 				pSymbol.SetSymbolPay(mathModel.GetHydraSymbolPays(i));
 				// In the main set wild and bonus keep their own animation length; in the free set
 				// only bonus does, so the free wild cycles at the payline rate.
-				if (i != (int)WickedBeautySlotEnums.SYMBOL_WILD && i != (int)WickedBeautySlotEnums.SYMBOL_BONUS)
+				if (i != WickedBeautySlotEnums.SYMBOL_WILD && i != WickedBeautySlotEnums.SYMBOL_BONUS)
 				{
 					pSymbol.SetAnimationDuration(paylineCycleDuration);
 				}
@@ -105,11 +105,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
 			}
 
 			// Free Spin
-			for(i = 0 ; i < (int)WickedBeautySlotEnums.SYMBOL_COUNT ; i++)
+			for(i = 0 ; i < WickedBeautySlotEnums.SYMBOL_COUNT ; i++)
 			{
 				HydraSymbol pSymbol = new HydraSymbol(i, assetMap_WickedBeauty.pAnims_Free[i], size.w, size.h);
 				pSymbol.SetSymbolPay(mathModel.GetHydraSymbolPays(i));
-				if (i != (int)WickedBeautySlotEnums.SYMBOL_BONUS)
+				if (i != WickedBeautySlotEnums.SYMBOL_BONUS)
 				{
 					pSymbol.SetAnimationDuration(paylineCycleDuration);
 				}
@@ -119,17 +119,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
 			// Specific Items
 			// ------------------
 			// Main
-			pSymbols_Main[(int)WickedBeautySlotEnums.SYMBOL_WILD].SetWildBehavior(true, true);
-			pSymbols_Main[(int)WickedBeautySlotEnums.SYMBOL_BONUS].SetWildBehavior(false, false);
-			pSymbols_Main[(int)WickedBeautySlotEnums.SYMBOL_BONUS].SetIsScatterSymbol(true);
-			pSymbols_Main[(int)WickedBeautySlotEnums.SYMBOL_BONUS].SetIsBonusSymbol(true);
-			pSymbols_Main[(int)WickedBeautySlotEnums.SYMBOL_BONUS].SetRenderBehavior(true, true);
+			pSymbols_Main[WickedBeautySlotEnums.SYMBOL_WILD].SetWildBehavior(true, true);
+			pSymbols_Main[WickedBeautySlotEnums.SYMBOL_BONUS].SetWildBehavior(false, false);
+			pSymbols_Main[WickedBeautySlotEnums.SYMBOL_BONUS].SetIsScatterSymbol(true);
+			pSymbols_Main[WickedBeautySlotEnums.SYMBOL_BONUS].SetIsBonusSymbol(true);
+			pSymbols_Main[WickedBeautySlotEnums.SYMBOL_BONUS].SetRenderBehavior(true, true);
 			// Free
-			pSymbols_Free[(int)WickedBeautySlotEnums.SYMBOL_WILD].SetWildBehavior(true, true);
-			pSymbols_Free[(int)WickedBeautySlotEnums.SYMBOL_BONUS].SetWildBehavior(false, false);
-			pSymbols_Free[(int)WickedBeautySlotEnums.SYMBOL_BONUS].SetIsScatterSymbol(true);
-			pSymbols_Free[(int)WickedBeautySlotEnums.SYMBOL_BONUS].SetIsBonusSymbol(true);
-			pSymbols_Free[(int)WickedBeautySlotEnums.SYMBOL_BONUS].SetRenderBehavior(true, true);
+			pSymbols_Free[WickedBeautySlotEnums.SYMBOL_WILD].SetWildBehavior(true, true);
+			pSymbols_Free[WickedBeautySlotEnums.SYMBOL_BONUS].SetWildBehavior(false, false);
+			pSymbols_Free[WickedBeautySlotEnums.SYMBOL_BONUS].SetIsScatterSymbol(true);
+			pSymbols_Free[WickedBeautySlotEnums.SYMBOL_BONUS].SetIsBonusSymbol(true);
+			pSymbols_Free[WickedBeautySlotEnums.SYMBOL_BONUS].SetRenderBehavior(true, true);
 		}
 
 		protected override void InitReelSets()
@@ -348,9 +348,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
 				
 				// Looks only for the bonus symbol, so the row found is where bonus landed on this
 				// reel.
-				int row = reels.GetSymbolRowOnReel(iReelID, (int)WickedBeautySlotEnums.SYMBOL_BONUS);
+				int row = reels.GetSymbolRowOnReel(iReelID, WickedBeautySlotEnums.SYMBOL_BONUS);
 				HydraSymbol pSymbol = reels.GetHydraSymbolImage(iReelID, row);
-				pSymbol.AddHydraActionToQueue(new HydraSymbolActionHitAnimation(actionStartTime, 1500, assetMap_WickedBeauty.pAnims_Main[(int)WickedBeautySlotEnums.SYMBOL_BONUS]));
+				pSymbol.AddHydraActionToQueue(new HydraSymbolActionHitAnimation(actionStartTime, 1500, assetMap_WickedBeauty.pAnims_Main[WickedBeautySlotEnums.SYMBOL_BONUS]));
 			}
 		}
 
@@ -436,8 +436,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.WickedBeauty
 					// The shape value is the row to read on reel j for payline i.
 					int k = pPaylineConfiguration.GetPaylineShapes()[i][j];
 					symbol = currentReels.GetHydraSymbolImage(j, k);
-					if (symbol.GetIndex() == (int)WickedBeautySlotEnums.SYMBOL_CAULDRON ||
-					    symbol.GetIndex() == (int)WickedBeautySlotEnums.SYMBOL_WILD)
+					if (symbol.GetIndex() == WickedBeautySlotEnums.SYMBOL_CAULDRON ||
+					    symbol.GetIndex() == WickedBeautySlotEnums.SYMBOL_WILD)
 					{
 						iCount += 1;
 					}

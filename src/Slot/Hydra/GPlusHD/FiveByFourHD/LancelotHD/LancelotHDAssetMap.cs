@@ -169,7 +169,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlusHD.FiveByFourHD.LancelotHD
 			this.pAnims_FreeSymbols = new AnimatingTileMap[16];
 			
 			// Create the animating symbols for display.
-			for (i = 0; i < (int)LancelotHDSlotEnums.SYMBOL_COUNT; i++)
+			for (i = 0; i < LancelotHDSlotEnums.SYMBOL_COUNT; i++)
 			{
 				// The base and free-spin sets are separate objects built from the same tile map,
 				// so each one keeps its own animation state.

@@ -179,137 +179,137 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.FiveByThree.HotHotSuperRespin.Zeu
             pTileMap_LockedTileMap_FreeGame = GetPhantomTileMap(aFreeSymbol_Wild);
 
             // Symbols for book view
-            pAnimTileMap_MainStaticSymbols = new AnimatingTileMap[(int)ZeusIIHydraHDSlotEnums.SYMBOL_COUNT];
-            pAnimTileMap_FreeStaticSymbols = new AnimatingTileMap[(int)ZeusIIHydraHDSlotEnums.SYMBOL_COUNT];
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_C] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols = new AnimatingTileMap[ZeusIIHydraHDSlotEnums.SYMBOL_COUNT];
+            pAnimTileMap_FreeStaticSymbols = new AnimatingTileMap[ZeusIIHydraHDSlotEnums.SYMBOL_COUNT];
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_C] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_Symbol_C),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_D] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_D] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_Symbol_D),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_E] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_E] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_Symbol_E),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_F] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_F] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_Symbol_F),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_G] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_G] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_Symbol_G),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_H] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_H] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_Symbol_H),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_I] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_I] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_Symbol_I),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_J] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_J] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_Symbol_J),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_K] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_K] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_Symbol_K),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_A] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_A] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_Symbol_A),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_B] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_B] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_Symbol_B),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_WILD] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_WILD] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_WildBase),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_MainStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_BONUS] = new AnimatingTileMap(
+            pAnimTileMap_MainStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_BONUS] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_BonusBase),
                 null,
                 0, 0, 0, 16
                 );
 
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_A] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_A] = new AnimatingTileMap(
                 GetPhantomTileMap(aFreeSymbol_Symbol_A),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_B] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_B] = new AnimatingTileMap(
                 GetPhantomTileMap(aFreeSymbol_Symbol_B),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_C] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_C] = new AnimatingTileMap(
                 GetPhantomTileMap(aFreeSymbol_Symbol_C),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_D] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_D] = new AnimatingTileMap(
                 GetPhantomTileMap(aFreeSymbol_Symbol_D),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_E] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_E] = new AnimatingTileMap(
                 GetPhantomTileMap(aFreeSymbol_Symbol_E),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_F] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_F] = new AnimatingTileMap(
                 GetPhantomTileMap(aFreeSymbol_Symbol_F),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_G] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_G] = new AnimatingTileMap(
                 GetPhantomTileMap(aFreeSymbol_Symbol_G),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_H] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_H] = new AnimatingTileMap(
                 GetPhantomTileMap(aFreeSymbol_Symbol_H),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_I] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_I] = new AnimatingTileMap(
                 GetPhantomTileMap(aFreeSymbol_Symbol_I),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_J] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_J] = new AnimatingTileMap(
                 GetPhantomTileMap(aFreeSymbol_Symbol_J),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_K] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_K] = new AnimatingTileMap(
                 GetPhantomTileMap(aFreeSymbol_Symbol_K),
                 null,
                 0, 0, 0, 16
                 );
             // In free spins, the wild and bonus symbols use their own FS art, not the base-game
             // images.
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_WILD] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_WILD] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_WildFree),
                 null,
                 0, 0, 0, 16
                 );
-            pAnimTileMap_FreeStaticSymbols[(int)ZeusIIHydraHDSlotEnums.SYMBOL_BONUS] = new AnimatingTileMap(
+            pAnimTileMap_FreeStaticSymbols[ZeusIIHydraHDSlotEnums.SYMBOL_BONUS] = new AnimatingTileMap(
                 GetPhantomTileMap(aSymbol_BonusFree),
                 null,
                 0, 0, 0, 16
