@@ -296,11 +296,11 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			{
 				// Each extra balloon gets a random x from 0 to 1, a travel time of 4000 to 6000 ms
 				// and a start delay of 0 to 4000 ms. All of them therefore finish within 10 s.
-				float v = UnityEngine.Random.Range(0f, 1f);
-				m_pExtraBalloonSprite[i].SetMidPosition(v, 1.5f);
-				float v2 = 4000f + UnityEngine.Random.Range(0f, 2000f);
+				float balloonX = UnityEngine.Random.Range(0f, 1f);
+				m_pExtraBalloonSprite[i].SetMidPosition(balloonX, 1.5f);
+				float riseTime = 4000f + UnityEngine.Random.Range(0f, 2000f);
 				float startTimeMS = PhantomUtil.PhantomGetTimeMS() + UnityEngine.Random.Range(0f, 4000f);
-				m_pExtraBalloonSprite[i].QueueMove(startTimeMS, new PhantomPoint(v, 1.5f), new PhantomPoint(v, -0.5f), v2);
+				m_pExtraBalloonSprite[i].QueueMove(startTimeMS, new PhantomPoint(balloonX, 1.5f), new PhantomPoint(balloonX, -0.5f), riseTime);
 			}
 
 			// The bonus music is faded in only when its volume is non-zero.
@@ -366,7 +366,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			int i = 0;
 			// The order of this list sets the reveal order of the 43 presents. It must hold each
 			// index 0 to 42 once to match the loop bound and the array sizes.
-			int[] array = new int[]
+			int[] revealOrder = new int[]
 			{
 				0,
 				7,
@@ -438,23 +438,23 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			{
 				// Prize values -2 and -3 have no per-present grey sprite. They reveal a shared
 				// grey sprite instead.
-				if (presentPrizesValues[array[i]] == -2)
+				if (presentPrizesValues[revealOrder[i]] == -2)
 				{
-					if (presentPrizesSprites[array[i]].GetFadeLevel() == 0f)
+					if (presentPrizesSprites[revealOrder[i]].GetFadeLevel() == 0f)
 					{
 						pSprite_Dance_Bonus_Gray.QueueFade(PhantomUtil.PhantomGetTimeMS() + (float)(i + 5) * 125f, 0f, 1f, 0f);
 					}
 				}
-				else if (presentPrizesValues[array[i]] == -3)
+				else if (presentPrizesValues[revealOrder[i]] == -3)
 				{
-					if (presentPrizesSprites[array[i]].GetFadeLevel() == 0f)
+					if (presentPrizesSprites[revealOrder[i]].GetFadeLevel() == 0f)
 					{
 						pSprite_Whack_Pooper_Gray.QueueFade(PhantomUtil.PhantomGetTimeMS() + (float)(i + 5) * 125f, 0f, 1f, 0f);
 					}
 				}
-				else if (presentPrizesSprites[array[i]].GetFadeLevel() == 0f)
+				else if (presentPrizesSprites[revealOrder[i]].GetFadeLevel() == 0f)
 				{
-					presentPrizesSpritesGrey[array[i]].QueueFade(PhantomUtil.PhantomGetTimeMS() + (float)(i + 5) * 125f, 1f, 0f);
+					presentPrizesSpritesGrey[revealOrder[i]].QueueFade(PhantomUtil.PhantomGetTimeMS() + (float)(i + 5) * 125f, 1f, 0f);
 				}
 			}
 		}
@@ -561,41 +561,41 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		/// </summary>
 		public override float GetNorvaTixDuration(int reel)
 		{
-			float num = 0f;
-			int num2 = UnityEngine.Random.Range(0, 100);
+			float time = 0f;
+			int chance = UnityEngine.Random.Range(0, 100);
 
-			if (num2 < 60)
+			if (chance < 60)
 			{
-				num = 125f;
+				time = 125f;
 			}
-			else if (num2 < 90)
+			else if (chance < 90)
 			{
-				num = (float)UnityEngine.Random.Range(125, 201);
+				time = (float)UnityEngine.Random.Range(125, 201);
 			}
 			else
 			{
-				num = 200f;
+				time = 200f;
 			}
 
 			// These additions stack rather than replace each other, so every reel that meets a
 			// condition gets the extra time on top of its random base.
 			if (slotReels[reel].bDoingReelSlowDown)
 			{
-				num += 3000f;
+				time += 3000f;
 			}
 
 			if (this.bDoingAnticipation)
 			{
-				num += 1500f;
+				time += 1500f;
 			}
 
 			// Reel 0 always gets an extra second.
 			if (reel == 0)
 			{
-				num += 1000f;
+				time += 1000f;
 			}
 
-			return num;
+			return time;
 		}
 
 		/// <summary>
@@ -755,9 +755,9 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			winTextSprite.Draw();
 			// The total bet is per-line credits times the number of lines. For example, 5 per line
 			// on 20 lines gives 100.
-			long v = m_iBetPerLine * m_iPaylinesBetCount;
+			long totalBet = m_iBetPerLine * m_iPaylinesBetCount;
 			betText.SetAnchorPosition(0.61328125f, 0.7361111f);
-			betText.SetText(PhantomSlotUtil.GetCreditsString(v, m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine));
+			betText.SetText(PhantomSlotUtil.GetCreditsString(totalBet, m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine));
 			betText.Draw(null);
 			lineBetText.SetAnchorPosition(0.5390625f, 0.7361111f);
 			lineBetText.SetText(PhantomSlotUtil.GetCreditsString(m_iBetPerLine, m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine));

@@ -319,24 +319,24 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
                                             m_pPartyPickemBackgroundSprite.QueuePlaySound(PhantomUtil.PhantomGetTimeMS() + 8 * 62.5f, paMultiBonusSample[Random.Range(0, 2)]);
 
                                             int iXAmount = 0;
-                                            int iXAmount2 = 0;
+                                            int iXPicks = 0;
                                             if (presentPrizesValues[iBonusLoop] == -1)
                                             {
 
                                                 iXAmount = 3;
-                                                iXAmount2 = 1;
+                                                iXPicks = 1;
                                                 // A new multiplier fills slot 1 if it is idle (1X);
                                                 // otherwise it waits in slot 2. A third multiplier
                                                 // found while both slots are busy overwrites slot 2.
                                                 if (m_iPresentMultiplier1 == 1)
                                                 {
                                                     m_iPresentMultiplier1 = iXAmount;
-                                                    iRemainingMultiplierPicks1 = iXAmount2;
+                                                    iRemainingMultiplierPicks1 = iXPicks;
                                                 }
                                                 else
                                                 {
                                                     m_iPresentMultiplier2 = iXAmount;
-                                                    iRemainingMultiplierPicks2 = iXAmount2;
+                                                    iRemainingMultiplierPicks2 = iXPicks;
                                                 }
                                             }
                                             else if (presentPrizesValues[iBonusLoop] == -12)
@@ -349,22 +349,22 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
                                                 {
                                                     case 0:
                                                         iXAmount = 3;
-                                                        iXAmount2 = 2;
+                                                        iXPicks = 2;
 
                                                         break;
                                                     case 1:
                                                         iXAmount = 3;
-                                                        iXAmount2 = 3;
+                                                        iXPicks = 3;
 
                                                         break;
                                                     case 2:
                                                         iXAmount = 5;
-                                                        iXAmount2 = 1;
+                                                        iXPicks = 1;
 
                                                         break;
                                                     case 3:
                                                         iXAmount = 10;
-                                                        iXAmount2 = 1;
+                                                        iXPicks = 1;
 
                                                         break;
                                                 }
@@ -372,12 +372,12 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
                                                 if (m_iPresentMultiplier1 == 1)
                                                 {
                                                     m_iPresentMultiplier1 = iXAmount;
-                                                    iRemainingMultiplierPicks1 = iXAmount2;  
+                                                    iRemainingMultiplierPicks1 = iXPicks;  
                                                 }
                                                 else
                                                 {
                                                     m_iPresentMultiplier2 = iXAmount;
-                                                    iRemainingMultiplierPicks2 = iXAmount2;
+                                                    iRemainingMultiplierPicks2 = iXPicks;
                                                 }
                                             }
                                               // The multiplier banner slides in only when entering
@@ -978,8 +978,8 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
                             }
 							// The hit box is 0.1 wide and 0.2 tall, in screen units, centred on
 							// the target.
-							PhantomRect m_pWhackPooperRect = PhantomUtil.CreateRectFromCenterCoord(m_pWhackPooperSprite[i].GetMidPosition().x, m_pWhackPooperSprite[i].GetMidPosition().y, .1f, .2f);
-							if (m_pWhackPooperRect.Contains(PhantomUtil.GetCurrentMouseCoord()))
+							PhantomRect pWhackPooperRect = PhantomUtil.CreateRectFromCenterCoord(m_pWhackPooperSprite[i].GetMidPosition().x, m_pWhackPooperSprite[i].GetMidPosition().y, .1f, .2f);
+							if (pWhackPooperRect.Contains(PhantomUtil.GetCurrentMouseCoord()))
 							{
                                 m_pWhackPooperSprite[i].SetScale(1.1f);
                                 gotOne = true;

@@ -101,110 +101,110 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		{
 			// Win size measured in multiples of the per-line bet, e.g. a win of 600 at 5 per line
 			// gives 120, which falls in tier 8. A zero per-line bet would throw here.
-			long num = this.GetTotalWinAmount() / (long)this.m_iBetPerLine;
-			int num2 = 0;
+			long winMultiple = this.GetTotalWinAmount() / (long)this.m_iBetPerLine;
+			int payTier = 0;
 			// Tiers are checked from largest to smallest, and each threshold is exclusive, so a
 			// ratio of exactly 1500 lands in tier 17, not 18.
-			if (num > 10000000L)
+			if (winMultiple > 10000000L)
 			{
-				num2 = 19;
+				payTier = 19;
 			}
-			else if (num > 1500L)
+			else if (winMultiple > 1500L)
 			{
-				num2 = 18;
+				payTier = 18;
 			}
-			else if (num > 1250L)
+			else if (winMultiple > 1250L)
 			{
-				num2 = 17;
+				payTier = 17;
 			}
-			else if (num > 1000L)
+			else if (winMultiple > 1000L)
 			{
-				num2 = 16;
+				payTier = 16;
 			}
-			else if (num > 800L)
+			else if (winMultiple > 800L)
 			{
-				num2 = 15;
+				payTier = 15;
 			}
-			else if (num > 520L)
+			else if (winMultiple > 520L)
 			{
-				num2 = 14;
+				payTier = 14;
 			}
-			else if (num > 281L)
+			else if (winMultiple > 281L)
 			{
-				num2 = 13;
+				payTier = 13;
 			}
-			else if (num > 241L)
+			else if (winMultiple > 241L)
 			{
-				num2 = 12;
+				payTier = 12;
 			}
-			else if (num > 201L)
+			else if (winMultiple > 201L)
 			{
-				num2 = 11;
+				payTier = 11;
 			}
-			else if (num > 161L)
+			else if (winMultiple > 161L)
 			{
-				num2 = 10;
+				payTier = 10;
 			}
-			else if (num > 129L)
+			else if (winMultiple > 129L)
 			{
-				num2 = 9;
+				payTier = 9;
 			}
-			else if (num > 97L)
+			else if (winMultiple > 97L)
 			{
-				num2 = 8;
+				payTier = 8;
 			}
-			else if (num > 65L)
+			else if (winMultiple > 65L)
 			{
-				num2 = 7;
+				payTier = 7;
 			}
-			else if (num > 41L)
+			else if (winMultiple > 41L)
 			{
-				num2 = 6;
+				payTier = 6;
 			}
-			else if (num > 33L)
+			else if (winMultiple > 33L)
 			{
-				num2 = 5;
+				payTier = 5;
 			}
-			else if (num > 25L)
+			else if (winMultiple > 25L)
 			{
-				num2 = 4;
+				payTier = 4;
 			}
-			else if (num > 17L)
+			else if (winMultiple > 17L)
 			{
-				num2 = 3;
+				payTier = 3;
 			}
-			else if (num > 9L)
+			else if (winMultiple > 9L)
 			{
-				num2 = 2;
+				payTier = 2;
 			}
 			else
 			{
-				num2 = 1;
+				payTier = 1;
 			}
 			// Bets above two thirds of the maximum total bet raise the tier by one, bets below one
 			// third lower it by one. With 20 lines at max 10 per line, the cut-offs are totals
 			// above 133.3 and below 66.7.
 			if ((float)(this.m_iBetPerLine * this.m_iPaylinesBetCount) > (float)this.m_iNumberOfPaylines * (float)this.m_iMaxBetPerLine * 0.6666667f)
 			{
-				num2++;
+				payTier++;
 			}
 			else if ((float)(this.m_iBetPerLine * this.m_iPaylinesBetCount) < (float)this.m_iNumberOfPaylines * (float)this.m_iMaxBetPerLine * 0.33333334f)
 			{
-				num2--;
+				payTier--;
 			}
 			// The bet adjustment can push the tier to 0 or 20, so it is clamped back into 1..19
 			// before the switch.
-			if (num2 <= 0)
+			if (payTier <= 0)
 			{
-				num2 = 1;
+				payTier = 1;
 			}
-			else if (num2 > 19)
+			else if (payTier > 19)
 			{
-				num2 = 19;
+				payTier = 19;
 			}
 			// The fade-in delay for the free-spin music grows with the tier, in the same time
 			// units as PhantomGetTimeMS. Tiers 1 and 2 bring it in at once.
-			switch (num2)
+			switch (payTier)
 			{
 			case 1:
 			default:
