@@ -471,23 +471,23 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		}
 		public override int GetWildSymbol()
 		{
-			return (int)SuperJackpotPartySlotSymbols.WILD;
+			return SuperJackpotPartySlotSymbols.WILD;
 		}
 		public override int GetScatterSymbol()
 		{
-			return (int)SuperJackpotPartySlotSymbols.SCATTER;
+			return SuperJackpotPartySlotSymbols.SCATTER;
 		}
 		public override int GetBonusSymbol()
 		{
-			return (int)SuperJackpotPartySlotSymbols.BONUS;
+			return SuperJackpotPartySlotSymbols.BONUS;
 		}
 		public override int GetLastSymbol()
 		{
-			return (int)SuperJackpotPartySlotSymbols.LAST;
+			return SuperJackpotPartySlotSymbols.LAST;
 		}
 		public override int GetSymbolCount()
 		{
-			return (int)SuperJackpotPartySlotSymbols.COUNT;
+			return SuperJackpotPartySlotSymbols.COUNT;
 		}
 		public override void RenderGameLogoAndInfoBanners() {
 			base.RenderGameLogoAndInfoBanners();

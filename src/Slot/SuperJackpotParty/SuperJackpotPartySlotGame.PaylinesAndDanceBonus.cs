@@ -136,7 +136,7 @@ namespace RENNOTIA.Foundation.Slot
 
 				// The mixed-sevens bonus is checked only when reel 0 shows a seven or a wild. It
 				// reads up to five positions, so the payline must hold at least five symbols.
-				if(IsASeven(paylineSymbols[0]) || paylineSymbols[0] == (int)GetWildSymbol())
+				if(IsASeven(paylineSymbols[0]) || paylineSymbols[0] == GetWildSymbol())
 				{
 					int mixedSevensSequenceCount = 0;
 					bool mixedSevensSequence = true;
@@ -145,7 +145,7 @@ namespace RENNOTIA.Foundation.Slot
 
 					for(int j = 0; j < 5 && mixedSevensSequence; ++j)
 					{
-						if(IsASeven(paylineSymbols[j]) || paylineSymbols[j] == (int)GetWildSymbol())
+						if(IsASeven(paylineSymbols[j]) || paylineSymbols[j] == GetWildSymbol())
 						{
 							mixedSevensSequenceCount ++;
 							if(IsASeven(paylineSymbols[j]))
@@ -179,7 +179,7 @@ namespace RENNOTIA.Foundation.Slot
 						mixedSevensSequence = true;
 						for(int j = 0; j < 5 && mixedSevensSequence; ++j)
 						{
-							if(IsASeven(paylineSymbols[j]) || paylineSymbols[j] == (int)GetWildSymbol())
+							if(IsASeven(paylineSymbols[j]) || paylineSymbols[j] == GetWildSymbol())
 							{
 								currentWinningLine.AddWinningSymbol(paylineSymbols[j]);
 								if(IsASeven(paylineSymbols[j]))

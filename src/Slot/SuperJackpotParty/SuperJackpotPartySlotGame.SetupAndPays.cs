@@ -101,7 +101,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		{
 			// Win size measured in multiples of the per-line bet, e.g. a win of 600 at 5 per line
 			// gives 120, which falls in tier 8. A zero per-line bet would throw here.
-			long winMultiple = this.GetTotalWinAmount() / (long)this.m_iBetPerLine;
+			long winMultiple = this.GetTotalWinAmount() / this.m_iBetPerLine;
 			int payTier = 0;
 			// Tiers are checked from largest to smallest, and each threshold is exclusive, so a
 			// ratio of exactly 1500 lands in tier 17, not 18.
@@ -267,7 +267,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			}
 			// Only wins up to 25 times the total bet loop one of the two count-up sounds, picked
 			// at random. Int Random.Range excludes its upper bound, so the result is 0 or 1.
-			if (this.GetTotalWinAmount() <= 25L * (long)this.m_iBetPerLine * (long)this.m_iPaylinesBetCount)
+			if (this.GetTotalWinAmount() <= 25L * this.m_iBetPerLine * this.m_iPaylinesBetCount)
 			{
 				if (UnityEngine.Random.Range(0, 2) == 0)
 				{
