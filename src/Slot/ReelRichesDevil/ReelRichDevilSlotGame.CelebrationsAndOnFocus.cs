@@ -17,7 +17,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 		/// </summary>
 		public override void RenderPaylineLayer()
 		{
-			int num;
+			int iSymbol;
 			// Payline count is a long, so the comparison and loop bound widen the int index.
 			if (this.m_bShowingSolidPaylines && this.m_eGameState == GameStates.PLACING_BETS && this.m_iPaylinesBetCount > 0L)
 			{
@@ -39,12 +39,12 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 					}
 					else if (winningLineInfo.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
 					{
-						num = 0;
-						while (num < winningLineInfo.symbolsOfInterest.Size())
+						iSymbol = 0;
+						while (iSymbol < winningLineInfo.symbolsOfInterest.Size())
 						{
-							SlotSymbolPosition slotSymbolPosition = winningLineInfo.symbolsOfInterest[num];
+							SlotSymbolPosition slotSymbolPosition = winningLineInfo.symbolsOfInterest[iSymbol];
 							this.paylineRenderer.DrawPaybox(slotSymbolPosition.reel, slotSymbolPosition.row, winningLineInfo.creditsWon, winningLineInfo.payboxColor);
-							num++;
+							iSymbol++;
 						}
 					}
 				}
@@ -58,12 +58,12 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 					WinningLineInfo winningLineInfo = this.currentWinningLines[0];
 					if (winningLineInfo.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
 					{
-						num = 0;
-						while (num < winningLineInfo.symbolsOfInterest.Size())
+						iSymbol = 0;
+						while (iSymbol < winningLineInfo.symbolsOfInterest.Size())
 						{
-							SlotSymbolPosition slotSymbolPosition = winningLineInfo.symbolsOfInterest[num];
+							SlotSymbolPosition slotSymbolPosition = winningLineInfo.symbolsOfInterest[iSymbol];
 							this.paylineRenderer.DrawPaybox(slotSymbolPosition.reel, slotSymbolPosition.row, winningLineInfo.creditsWon, winningLineInfo.payboxColor);
-							num++;
+							iSymbol++;
 						}
 					}
 				}
@@ -80,7 +80,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 					{
 						// Grid is 5 reels by 4 slots with -1 meaning no highlight; rows are
 						// 1-based, so row 1 maps to column 0.
-						int[,] array = new int[,]
+						int[,] highlightGrid = new int[,]
 						{
 							{
 								-1,
@@ -117,9 +117,9 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 						{
 							// Row 4 would index column 3, the last one; a row of 0 or above 4
 							// throws.
-							array[(int)winningLineInfo.symbolsOfInterest[i].reel, winningLineInfo.symbolsOfInterest[i].row - 1] = 0;
+							highlightGrid[(int)winningLineInfo.symbolsOfInterest[i].reel, winningLineInfo.symbolsOfInterest[i].row - 1] = 0;
 						}
-						this.highlighter.CreateScatterHighlight(array, true);
+						this.highlighter.CreateScatterHighlight(highlightGrid, true);
 						this.highlighter.Draw();
 					}
 				}
@@ -136,7 +136,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 					}
 					else if (winningLineInfo.winningLineType == WinningLineTypes.SPECIFIC_SYMBOLS)
 					{
-						int[,] array2 = new int[,]
+						int[,] highlightGrid = new int[,]
 						{
 							{
 								-1,
@@ -171,9 +171,9 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 						};
 						for (int i = 0; i < winningLineInfo.symbolsOfInterest.Size(); i++)
 						{
-							array2[(int)winningLineInfo.symbolsOfInterest[i].reel, winningLineInfo.symbolsOfInterest[i].row - 1] = 0;
+							highlightGrid[(int)winningLineInfo.symbolsOfInterest[i].reel, winningLineInfo.symbolsOfInterest[i].row - 1] = 0;
 						}
-						this.highlighter.CreateScatterHighlight(array2, true);
+						this.highlighter.CreateScatterHighlight(highlightGrid, true);
 						this.highlighter.Draw();
 					}
 				}
@@ -196,8 +196,8 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 			{
 				this.SetScatterPayout();
 			}
-			int num2;
-			bool flag = false;
+			int j;
+			bool bFiveOfAKind = false;
 			// Big win means more than 25 times the total bet, e.g. 2 per line on 20 lines needs
 			// over 1000 credits.
 			if (this.GetTotalWinAmount() > 25L * this.m_iBetPerLine * this.m_iPaylinesBetCount)
@@ -210,15 +210,15 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 			}
 			else
 			{
-				num2 = 0;
-				while (num2 < this.currentWinningLines.Size())
+				j = 0;
+				while (j < this.currentWinningLines.Size())
 				{
-					if (this.currentWinningLines[num2].winningLineType == WinningLineTypes.PAYLINE && this.currentWinningLines[num2].winningSymbolCount == 5)
+					if (this.currentWinningLines[j].winningLineType == WinningLineTypes.PAYLINE && this.currentWinningLines[j].winningSymbolCount == 5)
 					{
-						flag = true;
+						bFiveOfAKind = true;
 						break;
 					}
-					num2++;
+					j++;
 				}
 			}
 			// Showing starts at line 0 even when the total is zero, as long as some line exists,
@@ -230,7 +230,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 			}
 			// Five of a kind skips the countup and cycles through the winning lines with symbol
 			// animations.
-			if (!flag)
+			if (!bFiveOfAKind)
 			{
 				this.StartCountup();
 			}
@@ -247,25 +247,25 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 				this.PlayWinningSymbolSound();
 			}
 			// Covers reels 0 to 4 and rows 1 to 3, every visible cell.
-			num2 = 0;
-			while (num2 < 5)
+			j = 0;
+			while (j < 5)
 			{
 				for (int i = 1; i < 4; i++)
 				{
 					// Each cell's overlay is stopped first, so only cells matched below animate
 					// for this payout.
-					this.SpecialOverlay[this.GetRRDReel(num2, i)].QueueStopAnimation(PhantomUtil.PhantomGetTimeMS());
+					this.SpecialOverlay[this.GetRRDReel(j, i)].QueueStopAnimation(PhantomUtil.PhantomGetTimeMS());
 					// A wild animates only when it is on the first winning line's shape, and that
 					// shape is a payline rather than scatter (index -1), on a reel within the
 					// winning symbol count.
-					if (this.GetSymbolImageIndex(num2, i) == this.GetWildSymbol() && this.m_iCurrentWinningLineIndex >= 0 && this.currentWinningLines[this.m_iCurrentWinningLineIndex].paylineIndex != -1 && SlotUtilityFunctions.GetPaylineShape(this.currentWinningLines[this.m_iCurrentWinningLineIndex].paylineIndex, this.m_eSlotType).paylineIndexes[num2] == i && this.currentWinningLines[this.m_iCurrentWinningLineIndex].winningSymbolCount > num2)
+					if (this.GetSymbolImageIndex(j, i) == this.GetWildSymbol() && this.m_iCurrentWinningLineIndex >= 0 && this.currentWinningLines[this.m_iCurrentWinningLineIndex].paylineIndex != -1 && SlotUtilityFunctions.GetPaylineShape(this.currentWinningLines[this.m_iCurrentWinningLineIndex].paylineIndex, this.m_eSlotType).paylineIndexes[j] == i && this.currentWinningLines[this.m_iCurrentWinningLineIndex].winningSymbolCount > j)
 					{
-						this.SpecialOverlay[this.GetRRDReel(num2, i)].ClearActionsQueue();
-						this.SpecialOverlay[this.GetRRDReel(num2, i)].SetFadeLevel(1f);
-						this.SpecialOverlay[this.GetRRDReel(num2, i)].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 12, 45, 16f);
+						this.SpecialOverlay[this.GetRRDReel(j, i)].ClearActionsQueue();
+						this.SpecialOverlay[this.GetRRDReel(j, i)].SetFadeLevel(1f);
+						this.SpecialOverlay[this.GetRRDReel(j, i)].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 12, 45, 16f);
 						// The fade is queued 2062.5 ms after start and lasts 0 ms, hiding the
 						// overlay as the wild animation ends.
-						this.SpecialOverlay[this.GetRRDReel(num2, i)].QueueFade(PhantomUtil.PhantomGetTimeMS() + 2062.5f, 0f, 0f);
+						this.SpecialOverlay[this.GetRRDReel(j, i)].QueueFade(PhantomUtil.PhantomGetTimeMS() + 2062.5f, 0f, 0f);
 						// The wild sound plays at most once until wildSoundPlayed is reset.
 						if (!this.wildSoundPlayed)
 						{
@@ -275,15 +275,15 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 					}
 					// Bonus symbols restart only if their overlay is still fully visible, so an
 					// overlay faded out stays hidden.
-					if (this.GetSymbolImageIndex(num2, i) == this.GetBonusSymbol() && this.m_iCurrentWinningLineIndex >= 0 && this.SpecialOverlay[this.GetRRDReel(num2, i)].GetFadeLevel() == 1f)
+					if (this.GetSymbolImageIndex(j, i) == this.GetBonusSymbol() && this.m_iCurrentWinningLineIndex >= 0 && this.SpecialOverlay[this.GetRRDReel(j, i)].GetFadeLevel() == 1f)
 					{
-						this.SpecialOverlay[this.GetRRDReel(num2, i)].ClearActionsQueue();
-						this.SpecialOverlay[this.GetRRDReel(num2, i)].SetCurrentTile(0);
-						this.SpecialOverlay[this.GetRRDReel(num2, i)].SetFadeLevel(1f);
-						this.SpecialOverlay[this.GetRRDReel(num2, i)].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 0, 11, 16f);
+						this.SpecialOverlay[this.GetRRDReel(j, i)].ClearActionsQueue();
+						this.SpecialOverlay[this.GetRRDReel(j, i)].SetCurrentTile(0);
+						this.SpecialOverlay[this.GetRRDReel(j, i)].SetFadeLevel(1f);
+						this.SpecialOverlay[this.GetRRDReel(j, i)].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 0, 11, 16f);
 					}
 				}
-				num2++;
+				j++;
 			}
 		}
 

@@ -56,231 +56,231 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 
 		public void SetupBonusPrizes()
 		{
-			int num = 0;
-			PhantomArrayList<int> phantomArrayList = new PhantomArrayList<int>();
-			phantomArrayList.Clear();
+			int i = 0;
+			PhantomArrayList<int> prizes = new PhantomArrayList<int>();
+			prizes.Clear();
 			// One gem of the four is picked at random (0 to 3). Only that gem's list swaps its
 			// award-all entry (0) for award-all-plus-repick (-10), so exactly one gem row can hold
 			// the repick prize on any bonus.
-			int num2 = UnityEngine.Random.Range(0, 4);
-			if (num2 != 0)
+			int repickGem = UnityEngine.Random.Range(0, 4);
+			if (repickGem != 0)
 			{
-				phantomArrayList.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
-				phantomArrayList.Add(ACTUAL_PHYSICAL_REELS);
-				phantomArrayList.Add(20);
-				phantomArrayList.Add(40);
-				phantomArrayList.Add(0);
-				phantomArrayList.Add(-2);
+				prizes.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
+				prizes.Add(ACTUAL_PHYSICAL_REELS);
+				prizes.Add(20);
+				prizes.Add(40);
+				prizes.Add(0);
+				prizes.Add(-2);
 			}
 			else
 			{
-				phantomArrayList.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
-				phantomArrayList.Add(ACTUAL_PHYSICAL_REELS);
-				phantomArrayList.Add(20);
-				phantomArrayList.Add(35);
-				phantomArrayList.Add(-10);
-				phantomArrayList.Add(-2);
+				prizes.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
+				prizes.Add(ACTUAL_PHYSICAL_REELS);
+				prizes.Add(20);
+				prizes.Add(35);
+				prizes.Add(-10);
+				prizes.Add(-2);
 			}
 			// Each list must hold exactly six entries, because the copy loops below read indices 0
 			// to 5. Adding or removing a prize without changing those loops will misalign or
 			// overrun.
-			phantomArrayList.Shuffle();
-			for (num = 0; num < 6; num++)
+			prizes.Shuffle();
+			for (i = 0; i < 6; i++)
 			{
-				m_iDiamondPrizeValue[num] = phantomArrayList[num];
+				m_iDiamondPrizeValue[i] = prizes[i];
 			}
-			phantomArrayList.Clear();
+			prizes.Clear();
 			// Sapphire gets its larger credit value (25 instead of 20) only in the branch where it
 			// also carries the repick entry.
-			if (num2 != 1)
+			if (repickGem != 1)
 			{
-				phantomArrayList.Add(5);
-				phantomArrayList.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
-				phantomArrayList.Add(ACTUAL_PHYSICAL_REELS);
-				phantomArrayList.Add(20);
-				phantomArrayList.Add(0);
-				phantomArrayList.Add(-2);
+				prizes.Add(5);
+				prizes.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
+				prizes.Add(ACTUAL_PHYSICAL_REELS);
+				prizes.Add(20);
+				prizes.Add(0);
+				prizes.Add(-2);
 			}
 			else
 			{
-				phantomArrayList.Add(5);
-				phantomArrayList.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
-				phantomArrayList.Add(ACTUAL_PHYSICAL_REELS);
-				phantomArrayList.Add(25);
-				phantomArrayList.Add(-10);
-				phantomArrayList.Add(-2);
+				prizes.Add(5);
+				prizes.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
+				prizes.Add(ACTUAL_PHYSICAL_REELS);
+				prizes.Add(25);
+				prizes.Add(-10);
+				prizes.Add(-2);
 			}
-			phantomArrayList.Shuffle();
-			for (num = 0; num < 6; num++)
+			prizes.Shuffle();
+			for (i = 0; i < 6; i++)
 			{
-				m_iSapphirePrizeValue[num] = phantomArrayList[num];
+				m_iSapphirePrizeValue[i] = prizes[i];
 			}
-			phantomArrayList.Clear();
+			prizes.Clear();
 			// Ruby's repick list lowers one credit entry from 8 to 7 so that the extra -10 entry
 			// still fits in six slots.
-			if (num2 != 2)
+			if (repickGem != 2)
 			{
-				phantomArrayList.Add(5);
-				phantomArrayList.Add(8);
-				phantomArrayList.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
-				phantomArrayList.Add(ACTUAL_PHYSICAL_REELS);
-				phantomArrayList.Add(0);
-				phantomArrayList.Add(-2);
+				prizes.Add(5);
+				prizes.Add(8);
+				prizes.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
+				prizes.Add(ACTUAL_PHYSICAL_REELS);
+				prizes.Add(0);
+				prizes.Add(-2);
 			}
 			else
 			{
-				phantomArrayList.Add(5);
-				phantomArrayList.Add(7);
-				phantomArrayList.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
-				phantomArrayList.Add(ACTUAL_PHYSICAL_REELS);
-				phantomArrayList.Add(-10);
-				phantomArrayList.Add(-2);
+				prizes.Add(5);
+				prizes.Add(7);
+				prizes.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
+				prizes.Add(ACTUAL_PHYSICAL_REELS);
+				prizes.Add(-10);
+				prizes.Add(-2);
 			}
-			phantomArrayList.Shuffle();
-			for (num = 0; num < 6; num++)
+			prizes.Shuffle();
+			for (i = 0; i < 6; i++)
 			{
-				m_iRubyPrizeValue[num] = phantomArrayList[num];
+				m_iRubyPrizeValue[i] = prizes[i];
 			}
-			phantomArrayList.Clear();
+			prizes.Clear();
 			// Emerald is the only gem whose normal list carries an extra-3x-pick (-3). Its repick
 			// list drops the wild entry and uses -2 instead.
-			if (num2 != 3)
+			if (repickGem != 3)
 			{
-				phantomArrayList.Add(3);
-				phantomArrayList.Add(5);
-				phantomArrayList.Add(7);
-				phantomArrayList.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
-				phantomArrayList.Add(0);
-				phantomArrayList.Add(-3);
+				prizes.Add(3);
+				prizes.Add(5);
+				prizes.Add(7);
+				prizes.Add(REEL_RICH_DEVIL_SYMBOL_WILD);
+				prizes.Add(0);
+				prizes.Add(-3);
 			}
 			else
 			{
-				phantomArrayList.Add(2);
-				phantomArrayList.Add(3);
-				phantomArrayList.Add(5);
-				phantomArrayList.Add(7);
-				phantomArrayList.Add(-10);
-				phantomArrayList.Add(-2);
+				prizes.Add(2);
+				prizes.Add(3);
+				prizes.Add(5);
+				prizes.Add(7);
+				prizes.Add(-10);
+				prizes.Add(-2);
 			}
-			phantomArrayList.Shuffle();
-			for (num = 0; num < 6; num++)
+			prizes.Shuffle();
+			for (i = 0; i < 6; i++)
 			{
-				m_iEmeraldPrizeValue[num] = phantomArrayList[num];
+				m_iEmeraldPrizeValue[i] = prizes[i];
 			}
-			phantomArrayList.Clear();
+			prizes.Clear();
 			// Prize codes are decoded in the same way for every gem. A value above zero is a
 			// credit multiple, -10 is award-all-plus-repick, 0 is award-all, -2 is extra 2x pick
 			// and -3 is extra 3x pick. Any other non-positive code leaves that sprite slot
 			// untouched, so a new code needs a branch here.
-			for (num = 0; num < 6; num++)
+			for (i = 0; i < 6; i++)
 			{
 				// A credit prize is its multiple times the total bet. For example, 20 × (5 per
 				// line × 25 lines) shows 2500. The large-bet flag is passed once the bet per line
 				// reaches 100.
-				if (m_iDiamondPrizeValue[num] > 0)
+				if (m_iDiamondPrizeValue[i] > 0)
 				{
-					m_pBonusPrizeDiamondSprite[num] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iDiamondPrizeValue[num] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFont, m_iBetPerLine >= 100);
-					m_pBonusPrizeGrayDiamondSprite[num] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iDiamondPrizeValue[num] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFontGray, m_iBetPerLine >= 100);
+					m_pBonusPrizeDiamondSprite[i] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iDiamondPrizeValue[i] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFont, m_iBetPerLine >= 100);
+					m_pBonusPrizeGrayDiamondSprite[i] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iDiamondPrizeValue[i] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFontGray, m_iBetPerLine >= 100);
 				}
-				else if (m_iDiamondPrizeValue[num] == -10)
+				else if (m_iDiamondPrizeValue[i] == -10)
 				{
-					m_pBonusPrizeDiamondSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepick);
-					m_pBonusPrizeGrayDiamondSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepickGray);
+					m_pBonusPrizeDiamondSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepick);
+					m_pBonusPrizeGrayDiamondSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepickGray);
 				}
-				else if (m_iDiamondPrizeValue[num] == 0)
+				else if (m_iDiamondPrizeValue[i] == 0)
 				{
-					m_pBonusPrizeDiamondSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllGray);
-					m_pBonusPrizeGrayDiamondSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAll);
+					m_pBonusPrizeDiamondSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllGray);
+					m_pBonusPrizeGrayDiamondSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAll);
 				}
-				else if (m_iDiamondPrizeValue[num] == -2)
+				else if (m_iDiamondPrizeValue[i] == -2)
 				{
-					m_pBonusPrizeDiamondSprite[num] = new PhantomSprite(m_pBonusPrizeExtra2xPick);
-					m_pBonusPrizeGrayDiamondSprite[num] = new PhantomSprite(m_pBonusPrizeExtra2xPickGray);
+					m_pBonusPrizeDiamondSprite[i] = new PhantomSprite(m_pBonusPrizeExtra2xPick);
+					m_pBonusPrizeGrayDiamondSprite[i] = new PhantomSprite(m_pBonusPrizeExtra2xPickGray);
 				}
-				if (m_iSapphirePrizeValue[num] > 0)
+				if (m_iSapphirePrizeValue[i] > 0)
 				{
-					m_pBonusPrizeSapphireSprite[num] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iSapphirePrizeValue[num] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFont, m_iBetPerLine >= 100);
-					m_pBonusPrizeGraySapphireSprite[num] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iSapphirePrizeValue[num] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFontGray, m_iBetPerLine >= 100);
+					m_pBonusPrizeSapphireSprite[i] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iSapphirePrizeValue[i] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFont, m_iBetPerLine >= 100);
+					m_pBonusPrizeGraySapphireSprite[i] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iSapphirePrizeValue[i] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFontGray, m_iBetPerLine >= 100);
 				}
-				else if (m_iSapphirePrizeValue[num] == -10)
+				else if (m_iSapphirePrizeValue[i] == -10)
 				{
-					m_pBonusPrizeSapphireSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepick);
-					m_pBonusPrizeGraySapphireSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepickGray);
+					m_pBonusPrizeSapphireSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepick);
+					m_pBonusPrizeGraySapphireSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepickGray);
 				}
-				else if (m_iSapphirePrizeValue[num] == 0)
+				else if (m_iSapphirePrizeValue[i] == 0)
 				{
-					m_pBonusPrizeSapphireSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllGray);
-					m_pBonusPrizeGraySapphireSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAll);
+					m_pBonusPrizeSapphireSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllGray);
+					m_pBonusPrizeGraySapphireSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAll);
 				}
-				else if (m_iSapphirePrizeValue[num] == -2)
+				else if (m_iSapphirePrizeValue[i] == -2)
 				{
-					m_pBonusPrizeSapphireSprite[num] = new PhantomSprite(m_pBonusPrizeExtra2xPick);
-					m_pBonusPrizeGraySapphireSprite[num] = new PhantomSprite(m_pBonusPrizeExtra2xPickGray);
+					m_pBonusPrizeSapphireSprite[i] = new PhantomSprite(m_pBonusPrizeExtra2xPick);
+					m_pBonusPrizeGraySapphireSprite[i] = new PhantomSprite(m_pBonusPrizeExtra2xPickGray);
 				}
-				if (m_iRubyPrizeValue[num] > 0)
+				if (m_iRubyPrizeValue[i] > 0)
 				{
-					m_pBonusPrizeRubySprite[num] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iRubyPrizeValue[num] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFont, m_iBetPerLine >= 100);
-					m_pBonusPrizeGrayRubySprite[num] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iRubyPrizeValue[num] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFontGray, m_iBetPerLine >= 100);
+					m_pBonusPrizeRubySprite[i] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iRubyPrizeValue[i] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFont, m_iBetPerLine >= 100);
+					m_pBonusPrizeGrayRubySprite[i] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iRubyPrizeValue[i] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFontGray, m_iBetPerLine >= 100);
 				}
-				else if (m_iRubyPrizeValue[num] == -10)
+				else if (m_iRubyPrizeValue[i] == -10)
 				{
-					m_pBonusPrizeRubySprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepick);
-					m_pBonusPrizeGrayRubySprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepickGray);
+					m_pBonusPrizeRubySprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepick);
+					m_pBonusPrizeGrayRubySprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepickGray);
 				}
-				else if (m_iRubyPrizeValue[num] == 0)
+				else if (m_iRubyPrizeValue[i] == 0)
 				{
-					m_pBonusPrizeRubySprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllGray);
-					m_pBonusPrizeGrayRubySprite[num] = new PhantomSprite(m_pBonusPrizeAwardAll);
+					m_pBonusPrizeRubySprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllGray);
+					m_pBonusPrizeGrayRubySprite[i] = new PhantomSprite(m_pBonusPrizeAwardAll);
 				}
-				else if (m_iRubyPrizeValue[num] == -2)
+				else if (m_iRubyPrizeValue[i] == -2)
 				{
-					m_pBonusPrizeRubySprite[num] = new PhantomSprite(m_pBonusPrizeExtra2xPick);
-					m_pBonusPrizeGrayRubySprite[num] = new PhantomSprite(m_pBonusPrizeExtra2xPickGray);
+					m_pBonusPrizeRubySprite[i] = new PhantomSprite(m_pBonusPrizeExtra2xPick);
+					m_pBonusPrizeGrayRubySprite[i] = new PhantomSprite(m_pBonusPrizeExtra2xPickGray);
 				}
-				if (m_iEmeraldPrizeValue[num] > 0)
+				if (m_iEmeraldPrizeValue[i] > 0)
 				{
-					m_pBonusPrizeEmeraldSprite[num] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iEmeraldPrizeValue[num] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFont, m_iBetPerLine >= 100);
-					m_pBonusPrizeGrayEmeraldSprite[num] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iEmeraldPrizeValue[num] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFontGray, m_iBetPerLine >= 100);
+					m_pBonusPrizeEmeraldSprite[i] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iEmeraldPrizeValue[i] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFont, m_iBetPerLine >= 100);
+					m_pBonusPrizeGrayEmeraldSprite[i] = new PhantomSprite(PhantomSlotUtil.GetCreditsString(m_iEmeraldPrizeValue[i] * (m_iBetPerLine * m_iPaylinesBetCount), m_eCurrentDenomination, !SlotGame.CONFIG_usingCredits, false, SlotGame.CONFIG_usingCredits, m_iBetPerLine), m_pBonusPrizeFontGray, m_iBetPerLine >= 100);
 				}
-				else if (m_iEmeraldPrizeValue[num] == -10)
+				else if (m_iEmeraldPrizeValue[i] == -10)
 				{
-					m_pBonusPrizeEmeraldSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepick);
-					m_pBonusPrizeGrayEmeraldSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepickGray);
+					m_pBonusPrizeEmeraldSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepick);
+					m_pBonusPrizeGrayEmeraldSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllPlusRepickGray);
 				}
-				else if (m_iEmeraldPrizeValue[num] == 0)
+				else if (m_iEmeraldPrizeValue[i] == 0)
 				{
-					m_pBonusPrizeEmeraldSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAllGray);
-					m_pBonusPrizeGrayEmeraldSprite[num] = new PhantomSprite(m_pBonusPrizeAwardAll);
+					m_pBonusPrizeEmeraldSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAllGray);
+					m_pBonusPrizeGrayEmeraldSprite[i] = new PhantomSprite(m_pBonusPrizeAwardAll);
 				}
-				else if (m_iEmeraldPrizeValue[num] == -2)
+				else if (m_iEmeraldPrizeValue[i] == -2)
 				{
-					m_pBonusPrizeEmeraldSprite[num] = new PhantomSprite(m_pBonusPrizeExtra2xPick);
-					m_pBonusPrizeGrayEmeraldSprite[num] = new PhantomSprite(m_pBonusPrizeExtra2xPickGray);
+					m_pBonusPrizeEmeraldSprite[i] = new PhantomSprite(m_pBonusPrizeExtra2xPick);
+					m_pBonusPrizeGrayEmeraldSprite[i] = new PhantomSprite(m_pBonusPrizeExtra2xPickGray);
 				}
-				else if (m_iEmeraldPrizeValue[num] == -3)
+				else if (m_iEmeraldPrizeValue[i] == -3)
 				{
-					m_pBonusPrizeEmeraldSprite[num] = new PhantomSprite(m_pBonusPrizeExtra3xPick);
-					m_pBonusPrizeGrayEmeraldSprite[num] = new PhantomSprite(m_pBonusPrizeExtra3xPickGray);
+					m_pBonusPrizeEmeraldSprite[i] = new PhantomSprite(m_pBonusPrizeExtra3xPick);
+					m_pBonusPrizeGrayEmeraldSprite[i] = new PhantomSprite(m_pBonusPrizeExtra3xPickGray);
 				}
 				// Every prize sprite starts fully faded out and centred on its gem, so nothing
 				// shows until the pick reveals it. This relies on all eight sprite arrays being
 				// filled for every index above.
-				m_pBonusPrizeDiamondSprite[num].SetMidPosition(m_pBonusGemDiamondSprite[num].GetMidPosition());
-				m_pBonusPrizeDiamondSprite[num].SetFadeLevel(0f);
-				m_pBonusPrizeSapphireSprite[num].SetMidPosition(m_pBonusGemSapphireSprite[num].GetMidPosition());
-				m_pBonusPrizeSapphireSprite[num].SetFadeLevel(0f);
-				m_pBonusPrizeRubySprite[num].SetMidPosition(m_pBonusGemRubySprite[num].GetMidPosition());
-				m_pBonusPrizeRubySprite[num].SetFadeLevel(0f);
-				m_pBonusPrizeEmeraldSprite[num].SetMidPosition(m_pBonusGemEmeraldSprite[num].GetMidPosition());
-				m_pBonusPrizeEmeraldSprite[num].SetFadeLevel(0f);
-				m_pBonusPrizeGrayDiamondSprite[num].SetMidPosition(m_pBonusGemDiamondSprite[num].GetMidPosition());
-				m_pBonusPrizeGrayDiamondSprite[num].SetFadeLevel(0f);
-				m_pBonusPrizeGraySapphireSprite[num].SetMidPosition(m_pBonusGemSapphireSprite[num].GetMidPosition());
-				m_pBonusPrizeGraySapphireSprite[num].SetFadeLevel(0f);
-				m_pBonusPrizeGrayRubySprite[num].SetMidPosition(m_pBonusGemRubySprite[num].GetMidPosition());
-				m_pBonusPrizeGrayRubySprite[num].SetFadeLevel(0f);
-				m_pBonusPrizeGrayEmeraldSprite[num].SetMidPosition(m_pBonusGemEmeraldSprite[num].GetMidPosition());
-				m_pBonusPrizeGrayEmeraldSprite[num].SetFadeLevel(0f);
+				m_pBonusPrizeDiamondSprite[i].SetMidPosition(m_pBonusGemDiamondSprite[i].GetMidPosition());
+				m_pBonusPrizeDiamondSprite[i].SetFadeLevel(0f);
+				m_pBonusPrizeSapphireSprite[i].SetMidPosition(m_pBonusGemSapphireSprite[i].GetMidPosition());
+				m_pBonusPrizeSapphireSprite[i].SetFadeLevel(0f);
+				m_pBonusPrizeRubySprite[i].SetMidPosition(m_pBonusGemRubySprite[i].GetMidPosition());
+				m_pBonusPrizeRubySprite[i].SetFadeLevel(0f);
+				m_pBonusPrizeEmeraldSprite[i].SetMidPosition(m_pBonusGemEmeraldSprite[i].GetMidPosition());
+				m_pBonusPrizeEmeraldSprite[i].SetFadeLevel(0f);
+				m_pBonusPrizeGrayDiamondSprite[i].SetMidPosition(m_pBonusGemDiamondSprite[i].GetMidPosition());
+				m_pBonusPrizeGrayDiamondSprite[i].SetFadeLevel(0f);
+				m_pBonusPrizeGraySapphireSprite[i].SetMidPosition(m_pBonusGemSapphireSprite[i].GetMidPosition());
+				m_pBonusPrizeGraySapphireSprite[i].SetFadeLevel(0f);
+				m_pBonusPrizeGrayRubySprite[i].SetMidPosition(m_pBonusGemRubySprite[i].GetMidPosition());
+				m_pBonusPrizeGrayRubySprite[i].SetFadeLevel(0f);
+				m_pBonusPrizeGrayEmeraldSprite[i].SetMidPosition(m_pBonusGemEmeraldSprite[i].GetMidPosition());
+				m_pBonusPrizeGrayEmeraldSprite[i].SetFadeLevel(0f);
 			}
 		}
 
@@ -530,29 +530,29 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 
 		public int NumTiersRevealed()
 		{
-			int num = 0;
+			int count = 0;
 			for (int i = 0; i < 4; i++)
 			{
 				if (m_pPrizeTierBoxSprite[i].GetFadeLevel() == 1f)
 				{
-					num++;
+					count++;
 				}
 			}
-			return num;
+			return count;
 		}
 
 		public override void UpdateSpinningReelsState()
 		{
-			bool flag = false;
+			bool anySpinning = false;
 			// Payouts begin only after no cell at all is spinning, whether or not it is locked.
 			for (int i = 0; i < ACTUAL_PHYSICAL_REELS; i++)
 			{
 				if (slotRRDReels[i].IsSpinning())
 				{
-					flag = true;
+					anySpinning = true;
 				}
 			}
-			if (!flag)
+			if (!anySpinning)
 			{
 				SlotEventDispatcher.Broadcast(new SlotEventSpinEnded());
 				StopStoryboardMusic();
@@ -705,7 +705,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 
 		public override void SetAllReelsToSpin()
 		{
-			float num = 0f;
+			float extraDelay = 0f;
 			// The spin-started event is broadcast only when a bonus ID is active. The code treats
 			// bonus ID 0 as the respin path with the sound streak.
 			if (GetCurrentBonusID() != 0)
@@ -728,7 +728,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 				currRespin++;
 				// On this path every column start is delayed an extra 350 ms, so it lines up with
 				// the streak sound queued at +250 ms.
-				num = 350f;
+				extraDelay = 350f;
 			}
 			else
 			{
@@ -741,7 +741,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 				{
 					spinMusic.Play();
 				}
-				num = 0f;
+				extraDelay = 0f;
 			}
 			for (int i = 0; i < ACTUAL_PHYSICAL_REELS; i++)
 			{
@@ -751,49 +751,49 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 				// Start delay depends only on the column (i mod 5): 0, 150, 300, 450 or 600 ms,
 				// plus the extra delay. All three rows of a column start together.
 				case 0:
-					globalTimerOffset = num;
+					globalTimerOffset = extraDelay;
 					break;
 				case 1:
-					globalTimerOffset = 150f + num;
+					globalTimerOffset = 150f + extraDelay;
 					break;
 				case 2:
-					globalTimerOffset = 300f + num;
+					globalTimerOffset = 300f + extraDelay;
 					break;
 				case 3:
-					globalTimerOffset = 450f + num;
+					globalTimerOffset = 450f + extraDelay;
 					break;
 				case 4:
-					globalTimerOffset = 600f + num;
+					globalTimerOffset = 600f + extraDelay;
 					break;
 				case 5:
-					globalTimerOffset = num;
+					globalTimerOffset = extraDelay;
 					break;
 				case 6:
-					globalTimerOffset = 150f + num;
+					globalTimerOffset = 150f + extraDelay;
 					break;
 				case 7:
-					globalTimerOffset = 300f + num;
+					globalTimerOffset = 300f + extraDelay;
 					break;
 				case 8:
-					globalTimerOffset = 450f + num;
+					globalTimerOffset = 450f + extraDelay;
 					break;
 				case 9:
-					globalTimerOffset = 600f + num;
+					globalTimerOffset = 600f + extraDelay;
 					break;
 				case 10:
-					globalTimerOffset = num;
+					globalTimerOffset = extraDelay;
 					break;
 				case 11:
-					globalTimerOffset = 150f + num;
+					globalTimerOffset = 150f + extraDelay;
 					break;
 				case 12:
-					globalTimerOffset = 300f + num;
+					globalTimerOffset = 300f + extraDelay;
 					break;
 				case 13:
-					globalTimerOffset = 450f + num;
+					globalTimerOffset = 450f + extraDelay;
 					break;
 				case 14:
-					globalTimerOffset = 600f + num;
+					globalTimerOffset = 600f + extraDelay;
 					break;
 				}
 				// Locked cells keep their symbol and are not respun, but they still get
@@ -863,24 +863,24 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 		/// </summary>
 		public bool ReelsDoneSpinning(int topReel)
 		{
-			int num = topReel % ACTUAL_PHYSICAL_REELS;
-			int num2 = (topReel + 5) % ACTUAL_PHYSICAL_REELS;
-			int num3 = (topReel + REEL_RICH_DEVIL_SYMBOL_WILD) % ACTUAL_PHYSICAL_REELS;
-			if (GetSymbolLocked(num) && GetSymbolLocked(num2) && GetSymbolLocked(num3))
+			int firstCell = topReel % ACTUAL_PHYSICAL_REELS;
+			int secondCell = (topReel + 5) % ACTUAL_PHYSICAL_REELS;
+			int thirdCell = (topReel + REEL_RICH_DEVIL_SYMBOL_WILD) % ACTUAL_PHYSICAL_REELS;
+			if (GetSymbolLocked(firstCell) && GetSymbolLocked(secondCell) && GetSymbolLocked(thirdCell))
 			{
 				return false;
 			}
 			// A locked cell counts as done, but at least one cell of the three must actually have
 			// stopped for this to be true.
-			if ((GetSymbolLocked(num) || slotRRDReels[num].IsDoneSpinning()) && (GetSymbolLocked(num2) || slotRRDReels[num2].IsDoneSpinning()) && slotRRDReels[num3].IsDoneSpinning())
+			if ((GetSymbolLocked(firstCell) || slotRRDReels[firstCell].IsDoneSpinning()) && (GetSymbolLocked(secondCell) || slotRRDReels[secondCell].IsDoneSpinning()) && slotRRDReels[thirdCell].IsDoneSpinning())
 			{
 				return true;
 			}
-			if ((GetSymbolLocked(num) || slotRRDReels[num].IsDoneSpinning()) && (GetSymbolLocked(num3) || slotRRDReels[num3].IsDoneSpinning()) && slotRRDReels[num2].IsDoneSpinning())
+			if ((GetSymbolLocked(firstCell) || slotRRDReels[firstCell].IsDoneSpinning()) && (GetSymbolLocked(thirdCell) || slotRRDReels[thirdCell].IsDoneSpinning()) && slotRRDReels[secondCell].IsDoneSpinning())
 			{
 				return true;
 			}
-			if ((GetSymbolLocked(num3) || slotRRDReels[num3].IsDoneSpinning()) && (GetSymbolLocked(num2) || slotRRDReels[num2].IsDoneSpinning()) && slotRRDReels[num].IsDoneSpinning())
+			if ((GetSymbolLocked(thirdCell) || slotRRDReels[thirdCell].IsDoneSpinning()) && (GetSymbolLocked(secondCell) || slotRRDReels[secondCell].IsDoneSpinning()) && slotRRDReels[firstCell].IsDoneSpinning())
 			{
 				return true;
 			}
