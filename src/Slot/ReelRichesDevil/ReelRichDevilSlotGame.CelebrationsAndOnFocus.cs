@@ -117,7 +117,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 						{
 							// Row 4 would index column 3, the last one; a row of 0 or above 4
 							// throws.
-							highlightGrid[(int)winningLineInfo.symbolsOfInterest[i].reel, winningLineInfo.symbolsOfInterest[i].row - 1] = 0;
+							highlightGrid[winningLineInfo.symbolsOfInterest[i].reel, winningLineInfo.symbolsOfInterest[i].row - 1] = 0;
 						}
 						this.highlighter.CreateScatterHighlight(highlightGrid, true);
 						this.highlighter.Draw();
@@ -171,7 +171,7 @@ namespace RENNOTIA.Foundation.Slot.ReelRichesDevil
 						};
 						for (int i = 0; i < winningLineInfo.symbolsOfInterest.Size(); i++)
 						{
-							highlightGrid[(int)winningLineInfo.symbolsOfInterest[i].reel, winningLineInfo.symbolsOfInterest[i].row - 1] = 0;
+							highlightGrid[winningLineInfo.symbolsOfInterest[i].reel, winningLineInfo.symbolsOfInterest[i].row - 1] = 0;
 						}
 						this.highlighter.CreateScatterHighlight(highlightGrid, true);
 						this.highlighter.Draw();
