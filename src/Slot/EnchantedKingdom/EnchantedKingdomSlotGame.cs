@@ -2259,7 +2259,7 @@ namespace RENNOTIA.Foundation.Slot.EnchantedKingdom
                 if (bWinAnimFirstLoop)
                 {
                     RenderTransform rt = new RenderTransform();
-                    rt.color.a = ((float)currentWinAnimFrame) / (12.0f);
+                    rt.color.a = ((float)currentWinAnimFrame) / 12.0f;
                     if (!m_bDoingFreeSpins)
                     {
                         torvovanAtlas.Draw(winAnimDrawRect, winAnimUVRects[currentWinAnimFrame], rt);
