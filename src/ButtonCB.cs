@@ -99,8 +99,8 @@ namespace RENNOTIA.Foundation
         public PhantomButton(PhantomRect moRect, PhantomRect drawRect, PhantomTexture base_Texture, 
             PhantomTexture mo_Texture, PhantomTexture oc_Texture, PhantomTexture disabled_Texture)
         {
-            // Only this constructor selects separate-texture drawing. The others draw regions of a
-            // single texture through UV rects.
+            // Only this constructor and SetButtonTextures select separate-texture drawing. The
+            // others draw regions of a single texture through UV rects.
             m_bUseSeparateTextures = true;
             m_BaseTexture = base_Texture;
             m_MOTexture = mo_Texture;
@@ -194,8 +194,8 @@ namespace RENNOTIA.Foundation
         }
 
         /// <summary>
-        /// No texture is set here. Textures must be supplied with SetButtonTextures, and
-        /// m_bUseSeparateTextures stays false.
+        /// No texture is set here. Textures must be supplied with SetButtonTextures, which turns
+        /// m_bUseSeparateTextures on.
         /// </summary>
         public PhantomButton(PhantomRect moRect, PhantomRect drawRect)
         {
@@ -866,6 +866,7 @@ namespace RENNOTIA.Foundation
         /// </summary>
         public void SetButtonTextures(PhantomTexture pBaseTexture,PhantomTexture pMOTexture,PhantomTexture pOCTexture,PhantomTexture pDisabledTexture)
         {
+            m_bUseSeparateTextures = true;
             m_BaseTexture = pBaseTexture;
             m_MOTexture = pMOTexture;
             m_OCTexture = pOCTexture;

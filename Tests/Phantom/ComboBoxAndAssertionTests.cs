@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using RENNOTIA.Foundation;
 using Talmevia.uGUI;
 using UnityEngine;
 using UnityEngine.UI;
@@ -69,5 +70,32 @@ public class ComboBoxAndAssertionTests
 			// The build setting is the whole process's: the tests after this one run on a released build.
 			EngineHost.SetApplication(Application.platform, Application.identifier, Application.isEditor, wasDebugBuild);
 		}
+	}
+
+	[Fact]
+	public void AButtonGivenItsTexturesAfterBuildingDrawsThem()
+	{
+		EngineHost.Reset();
+		new GameObject("ParentObject");
+		GameRenderer renderer = new GameObject("GameRenderer").AddComponent<GameRenderer>();
+		renderer.DefaultScreenSize = new Vector2(1024, 768);
+		renderer.TargetScreenSize = new Vector2(1024, 768);
+		DrawUtils.SetGameRenderer(renderer);
+		EngineHost.RunFrame();
+		PhantomRect rect = new PhantomRect(0.4f, 0.4f, 0.2f, 0.1f);
+		PhantomButton button = new PhantomButton(rect, rect);
+		button.SetButtonTextures(new PhantomTexture(new Texture2D(64, 32), 0.2f, 0.1f), null, null, null);
+		new GameObject("Game").AddComponent<DrawTests.Drawer>().draw = button.Draw;
+		EngineHost.RunFrames(2);
+
+		// The button at rest shows its base texture, 0.2 of the 1024 wide screen.
+		int shown = 0;
+		foreach (PhantomSpriteMeshRenderable r in Object.FindObjectsOfType(typeof(PhantomSpriteMeshRenderable)))
+			if (r.Visible)
+			{
+				shown++;
+				Assert.Equal(204.8f, r.Mesh.bounds.size.x, 1);
+			}
+		Assert.Equal(1, shown);
 	}
 }
