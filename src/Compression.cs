@@ -98,7 +98,7 @@ namespace RENNOTIA.Foundation
 			
 			foreach (KeyValuePair<Stream, CompressionRequest> requestPair in requests)
 			{
-				// Update can itself call OnError or throw when no handler is set.
+				// Update throws a failed job's error once when no handler is set.
 				requestPair.Value.Update();
 				
 				// Errors are checked before completion; a failed job gets OnError and never

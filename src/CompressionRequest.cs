@@ -166,16 +166,13 @@ namespace RENNOTIA.Foundation
 			} // if
 			else if(Exception != null)
 			{
-				if(OnError != null)
-				{
-					OnError(Src, Dst, m_exception);
-				} // if
-				else if(Isfinished == false)
+				// A handler is called by the owner, which then removes the job.
+				if(OnError == null && Isfinished == false)
 				{
 					// Thrown once; the error stays set, so the owner removes the job next frame.
 					Isfinished = true;
 					throw Exception;
-				} // else if
+				} // if
 			} // else if
 			else
 			{

@@ -85,4 +85,23 @@ public class CompressionTests
 		Compression.Instance.Decompress(new MemoryStream(new byte[] { 93, 0, 0 }), new MemoryStream(), null, null, null, (s, d, e) => error = e);
 		Assert.NotNull(error);
 	}
+
+	[Fact]
+	public void AFailedJobReportsItsErrorOnce()
+	{
+		EngineHost.Reset();
+		MemoryStream packed = new MemoryStream();
+		bool completed = false;
+		Compression.Instance.Compress(new MemoryStream(SampleData()), packed, null, null, (s, d, size) => completed = true, null);
+		RunUntil(() => completed);
+		byte[] corrupt = packed.ToArray();
+		for(int i = 20; i < corrupt.Length; i += 7)
+			corrupt[i] ^= 0x5A;
+
+		int errors = 0;
+		MemoryStream source = new MemoryStream(corrupt);
+		Compression.Instance.Decompress(source, new MemoryStream(), null, null, null, (s, d, e) => errors++);
+		RunUntil(() => !Compression.Instance.IsProcessing(source));
+		Assert.Equal(1, errors);
+	}
 }
