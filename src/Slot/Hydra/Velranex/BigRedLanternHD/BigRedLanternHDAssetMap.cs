@@ -267,7 +267,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.BigRedLanternHD
 			// SetupAEComps stores each composition at its list position.
 			aeComptTextFileNames = new string[]
 			{
-				"SYM_XX_Fuwa_Anim AECompData",
+				"SYM_XX_Fuwa_AnimAECompData",
 				"SYM_XX_Lantern_AnimAECompData",
 				"TRN_XX_Anim_LanternbannerAECompData",
 				"PLT_BG_BigRedLanternAECompData",
