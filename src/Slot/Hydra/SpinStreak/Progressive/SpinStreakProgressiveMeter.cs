@@ -234,34 +234,34 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpinStreak.Progressive
 		}
 		
 		/// <summary>
-		/// Only counts 4, 5, 7 and 9 queue a line, each 400 ms after the current clock rather than
-		/// after the caller's fTime. Any other count plays nothing.
+		/// Meter parts 0 to 3 each queue their gem's line (ruby, emerald, sapphire, diamond), 400 ms
+		/// after the current clock rather than after the caller's fTime.
 		/// </summary>
-		protected void PlayAnouncerSounds( int iCurrentCount )
+		protected void PlayAnouncerSounds( int iPartOfInterest )
 		{
 			float fSoundTime = PhantomUtil.PhantomGetTimeMS();
 			
-			switch( iCurrentCount )
+			switch( iPartOfInterest )
 			{
-				case 4:
+				case 0:
 				{
 					pSprite_SoundDummy.QueuePlaySound( fSoundTime + 400f, pAssetMap_SSP.pSample_en_US_RUBY_CROWDV7, false );
 					break;
 				}
 				
-				case 5:
+				case 1:
 				{
 					pSprite_SoundDummy.QueuePlaySound( fSoundTime + 400f, pAssetMap_SSP.pSample_en_US_EMERALD_CROWDV7, false );
 					break;
 				}
 				
-				case 7:
+				case 2:
 				{
 					pSprite_SoundDummy.QueuePlaySound( fSoundTime + 400f, pAssetMap_SSP.pSample_en_US_SAPPHIRE_CROWDV7, false );
 					break;
 				}
 				
-				case 9:
+				case 3:
 				{
 					pSprite_SoundDummy.QueuePlaySound( fSoundTime + 400f, pAssetMap_SSP.pSample_en_US_DIAMOND_CROWDV7, false );
 					break;
