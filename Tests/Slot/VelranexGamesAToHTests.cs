@@ -766,4 +766,14 @@ public class VelranexGamesAToHTests
 		Assert.True(EngineHost.RunUntil(() => slot.Bankroll == before - slot.TotalBet + won, 20000));
 		Unload();
 	}
+
+	[Fact]
+	public void DiamondEternityCounterLoopStopsBeforeAnyWinHasCountedUp()
+	{
+		SGSlotGameInterface slot;
+		DiamondEternitySlotGame game = LoadGame<DiamondEternityGameController, DiamondEternitySlotGame>(out slot, "HydraBase", "DiamondEternity");
+		EngineHost.RunFrames(3);
+		game.pSlotCelebrationManager.StopCreditCounterLoop();
+		Unload();
+	}
 }

@@ -239,11 +239,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondEternity
 		public override void StopCreditCounterLoop()
 		{
 			base.StopCreditCounterLoop();
-			PhantomSample celebrationSample = this.GetCelebrationSample(this.iCurrentCelebrationLevel);
 			// During free spins, the bangup is faded only when trailing audio is off or the meter
 			// is still counting; otherwise it plays to its end.
 			if (this.m_bDoingFreeSpins && this.iBangupIndex > 0)
 			{
+				PhantomSample celebrationSample = this.GetCelebrationSample(this.iCurrentCelebrationLevel);
 				if (!playTrailingAudioForBangups || this.m_Accumulator_winAmount.IsAdjusting())
 				{
 					this.qc.QueueFadeOutSound(PhantomUtil.PhantomGetTimeMS(), this.fBangupFadeOutDuration, celebrationSample, false);
