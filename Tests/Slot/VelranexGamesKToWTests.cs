@@ -19,6 +19,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.TigerTreasuresHD;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildHuskies;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WinningHearts;
+using RENNOTIA.Foundation.Slot.Hydra.SpiritGuidePanda;
 using UnityEngine;
 using Xunit;
 
@@ -625,6 +626,28 @@ public class VelranexGamesKToWTests
 			: last == TitanicConstants.nWheelIndex_PickUp ? TitanicConstants.nPickupBonusIndex
 			: last == TitanicConstants.nWheelIndex_Safe ? TitanicConstants.nSafeBonusIndex : TitanicConstants.nWheelCashoutBonusIndex;
 		Assert.Equal(next, game.GetCurrentBonusID());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	[Fact]
+	public void SpiritGuidePandaFreeGamesLineHoldsTheBonusSymbolsThatStartedThem()
+	{
+		SGSlotGameInterface slot;
+		SpiritGuidePandaSlotGame game = LoadGame<HDSlotSpiritGuidePandaGameController, SpiritGuidePandaSlotGame>(out slot, "HydraBase", "HydraVelranex", "SpiritGuidePanda");
+		HydraReelSet reels = game.GetReelSet(SpiritGuidePandaSlotEnums.REEL_SET_MAIN);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbol(i >= 1 && i <= 3 ? SpiritGuidePandaSlotEnums.SYMBOL_BONUS : SpiritGuidePandaSlotEnums.SYMBOL_J) };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == SpiritGuidePandaSlotEnums.BONUS_FREE_SPINS_INTRO, 3000));
+
+		// The free games' line holds the bonus symbols of the trigger reels, one a reel at least.
+		BonusInformation freeGames = (BonusInformation)typeof(SpiritGuidePandaSlotGame).GetField("bInfo_FreeSpins", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
+		Assert.True(freeGames.line.winningSymbolCount >= 3);
+		Assert.Equal(freeGames.line.winningSymbolCount, freeGames.line.GetSymbolsOfInterestCount());
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -1087,17 +1087,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpiritGuidePanda
             {
                 if (!this.m_bDoingFreeSpins)
                 {
-                    // Must run before the reels are marked, yet SetWinningLinesForBonus inside it
-                    // reads bReelTriggeredBonus; on the first trigger after a reset the flags are
-                    // still false when it runs.
-                    AddFreeSpinsBonus(theQueue);
-
                     // Reels 1 to 3 are marked as the trigger reels, since the cheat and the reel
                     // strips place the bonus there; SetWinningLinesForBonus and
-                    // AnimateBonusSymbolPays only look at marked reels.
+                    // AnimateBonusSymbolPays only look at marked reels, so they are marked before
+                    // AddFreeSpinsBonus builds the bonus lines.
                     this.bReelTriggeredBonus[1] = true;
                     this.bReelTriggeredBonus[2] = true;
                     this.bReelTriggeredBonus[3] = true;
+
+                    AddFreeSpinsBonus(theQueue);
                 }
                 else
                 {
