@@ -211,8 +211,8 @@ namespace RENNOTIA.Foundation
 
         /// <summary>
         /// Loads imageCount sheets named base + "." + three-digit index. For example "spin.png"
-        /// with imageCount 3 loads "spi.000", "spi.001", "spi.002". Sheet 0 builds the tilemap and
-        /// the rest are appended in order. imageCount must be at least 1, or indexing
+        /// with imageCount 3 loads "spin.000", "spin.001", "spin.002". Sheet 0 builds the tilemap
+        /// and the rest are appended in order. imageCount must be at least 1, or indexing
         /// phantomTextureList[0] throws.
         /// </summary>
         public void SetAsTilemap(PhantomAssetBundle bundle, string textureName, float screenWidth, float screenHeight, int tileWidth, int tileHeight, float drawWidth, float drawHeight, float textureWidth, float textureHeight, int imageCount, int columns, int rows, int border, int startFrame, int endFrame, bool loops, float framesPerSecond, bool bHold, string resourcePrefix)
@@ -227,7 +227,7 @@ namespace RENNOTIA.Foundation
             {
                 textureName = assetId;
                 if (textureName.LastIndexOf('.') != -1)
-                    textureName = textureName.Remove(textureName.LastIndexOf('.') - 1);
+                    textureName = textureName.Remove(textureName.LastIndexOf('.'));
                 if (textureName.LastIndexOf("\\") != -1)
                     textureName = textureName.Substring(textureName.LastIndexOf("\\") + 1);
                 // Texture size is passed as a fraction of the screen size, e.g. 512/1024 = 0.5.

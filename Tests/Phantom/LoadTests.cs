@@ -109,4 +109,33 @@ public class LoadTests
 		}
 		Assert.Contains(errors, e => e.StartsWith("Error Loading Bundle Asset: paytable"));
 	}
+
+	[Fact]
+	public void AnAfterEffectsTilemapLoadsTheSheetsOfItsFileName()
+	{
+		StartLoader();
+		// A composition whose tilemap names its file with the extension, beside its one sheet.
+		string folder = Path.Combine(Path.GetTempPath(), "phantom_tiles_" + System.Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		File.Copy(Path.Combine(EngineHost.BundlesRoot, "phantom_demo", "sheet.png"), Path.Combine(folder, "spin.000.png"));
+		File.WriteAllText(Path.Combine(folder, "spin_comp.xml"), "<Composition width=\"1024\" height=\"768\" fps=\"10\" numLayers=\"1\" frameCount=\"1\">"
+			+ "<Tilemap name=\"spin.png\" tileWidth=\"64\" tileHeight=\"32\" drawWidth=\"64\" drawHeight=\"32\" textureWidth=\"256\" textureHeight=\"256\" imageCount=\"1\""
+			+ " columns=\"4\" rows=\"1\" border=\"0\" startFrame=\"0\" endFrame=\"3\" loops=\"true\" hold=\"false\"/></Composition>");
+		List<string> errors = new List<string>();
+		Application.LogCallback listen = (message, stack, type) => { if (type != LogType.Log) errors.Add(message); };
+		Application.logMessageReceived += listen;
+		try
+		{
+			PhantomAssetBundle.AddPreloadedAssetBundle("phantom_tiles.unity3d", AssetBundle.LoadFromFile(folder));
+			PhantomAssetBundle bundle = new PhantomAssetBundle();
+			bundle.Init("phantom_tiles.unity3d");
+			new AnimatingAEComposition().LoadFromFile(bundle, "spin_comp");
+		}
+		finally
+		{
+			Application.logMessageReceived -= listen;
+			Directory.Delete(folder, true);
+		}
+		Assert.Empty(errors);
+	}
 }
