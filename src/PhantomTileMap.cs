@@ -362,6 +362,9 @@ namespace RENNOTIA.Foundation
 		// Add to Tile Map
 		public void AddToTileMap(PhantomAssetBundle assetBundle, string[] jsonFileArray, string jsonDirectory, Texture2D[] textureArray, string framePattern, Int32 screenWidth, Int32 screenHeight, float xScale, float yScale, Int32 frameOffset)
 		{
+			// The frames and draw size already in the map carry their scale, so the scale below is
+			// taken off them first: it reaches only what this call loads.
+			ScaleIrregularTextures(1f / xScale, 1f / yScale);
 			// New textures are appended after the existing ones, so older frames keep pointing
 			// at their own textures.
 			for(int i = 0; i < jsonFileArray.Length; ++ i)

@@ -122,4 +122,28 @@ public class DrawTests
 		Assert.InRange(laterQuads - earlyQuads, 6, 9);
 		Assert.True(sparks.IsAnimating());
 	}
+
+	[Fact]
+	public void FramesAddedToAScaledTileMapLeaveTheFirstFramesAtTheirScale()
+	{
+		StartRenderer();
+		Texture2D atlas = new Texture2D(256, 256);
+		PhantomAssetBundle.AddPreloadedAssetBundle("phantom_demo.unity3d", AssetBundle.LoadFromFile(System.IO.Path.Combine(EngineHost.BundlesRoot, "phantom_demo")));
+		PhantomAssetBundle bundle = new PhantomAssetBundle();
+		bundle.Init("phantom_demo.unity3d");
+		// Frames 1 to 4 of the 32 texel strip at half size, then the same strip again as frames 5 to 8.
+		PhantomTileMap tiles = new PhantomTileMap(bundle, new[] { "sheet" }, string.Empty, new[] { atlas }, "spin", 1024, 768, 0.5f, 0.5f);
+		tiles.AddToTileMap(bundle, new[] { "sheet" }, string.Empty, new[] { atlas }, "spin", 1024, 768, 0.5f, 0.5f, 4);
+		Drawer game = new GameObject("Game").AddComponent<Drawer>();
+		game.late = true;
+		game.draw = () => tiles.DrawMid(0, 0.5f, 0.5f);
+		EngineHost.RunFrames(2);
+
+		Assert.Equal(8, tiles.GetNumFrames());
+		Assert.Equal(16f / 1024f, tiles.GetDrawWidth(), 5);
+		PhantomSpriteMeshRenderable drawn = null;
+		foreach (PhantomSpriteMeshRenderable r in UnityEngine.Object.FindObjectsOfType(typeof(PhantomSpriteMeshRenderable)))
+			if (r.Visible) drawn = r;
+		Assert.Equal(16f, drawn.Size.x, 2);
+	}
 }
