@@ -3,6 +3,8 @@ using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.Colossal.Jackpot;
+using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD;
 using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD.Zeus1000HD;
 using UnityEngine;
 using Xunit;
@@ -63,6 +65,40 @@ public class Zeus1000HDTests
 		Assert.True(bDone);
 		// The math's eight free spins for three bonus symbols and the retrigger's eight more.
 		Assert.True(freeSpins >= 16, "free spins " + freeSpins);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// A spin that wins on no line, after a spin that won on many, shows no line count on the heat
+	/// meter and leaves the sold-payline display off.
+	/// </summary>
+	[Fact]
+	public void ASpinWinningOnNoLineAfterAWinningSpinShowsNoLineCountAndLeavesTheSoldPaylinesOff()
+	{
+		SGSlotGameInterface slot;
+		Zeus1000HDSlotGame game = HydraFamilyTests.LoadGame<Zeus1000HDGameController, Zeus1000HDSlotGame>(out slot, "HydraBase", "HydraBladeHD", "HydraColossalJackpotsHD", "Zeus1000HD");
+		slot.Visible = true;
+		slot.Enabled = true;
+		HydraReelSet main = HydraFamilyTests.ReelSet(game, 0);
+		PhantomSprite text = (PhantomSprite)typeof(HydraColossalJackpotsSlotGameHD).GetField("pSprite_HeatMeterText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+		FieldInfo solid = typeof(HydraColossalJackpotsPaylineRenderer).GetField("bUsingSolidPaylines", BindingFlags.NonPublic | BindingFlags.Instance);
+		// Stop 0 of every reel shows the run of Zeus on all of them; stops 4 and 8 by turns show
+		// no symbol of one reel on the next.
+		int[][] stops = HydraUtil.CreateReelStops(10);
+		main.CheatAllReels(stops);
+		main.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning && game.GetCurrentBonusID() < 0, 120000));
+		EngineHost.RunFrames(60);
+		for (int i = 0; i < 10; i++)
+			stops[i][0] = i % 2 == 0 ? 4 : 8;
+		main.CheatAllReels(stops);
+		main.SetReelsToCheat();
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => !slot.IsSpinning && game.GetCurrentBonusID() < 0, 120000));
+		Assert.Equal("", text.GetText());
+		Assert.False((bool)solid.GetValue(main.GetPaylineRenderer()));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

@@ -1272,14 +1272,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
         {
             float fTime = PhantomUtil.PhantomGetTimeMS();
 
+            pList_CurrentWinningLines = pListReelSets[GetAppropriateReelSet()].GetDummyPaylines(GetTotalBetAmount(true), m_iBetPerLine, m_bDoingFreeSpins);
             // With no dummy paylines, the count-up is skipped and payout continues at once.
-            if (pListReelSets[GetAppropriateReelSet()].GetDummyPaylines(GetTotalBetAmount(true), m_iBetPerLine, m_bDoingFreeSpins).Size() > 0)
+            if (pList_CurrentWinningLines.Size() > 0)
             {
                 
                 pSprite_HeatMeterTimer.ClearActionsQueue();
                 pSprite_HeatMeterTimer.SetFadeLevel(0);
                 bDoingHeatMeterCountup = true;
-                pList_CurrentWinningLines = pListReelSets[GetAppropriateReelSet()].GetDummyPaylines(GetTotalBetAmount(true), m_iBetPerLine, m_bDoingFreeSpins);
                 iCurrentWinningLine = 0;
 
                 
@@ -1298,7 +1298,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.ColossalHD.JackpotHD
                 CheckPayoutStatus();
             }
 
-            (pListReelSets.At(GetAppropriateReelSet()).GetPaylineRenderer() as HydraColossalJackpotsPaylineRenderer).SetUsingSoldPaylines(true);
+            (pListReelSets.At(GetAppropriateReelSet()).GetPaylineRenderer() as HydraColossalJackpotsPaylineRenderer).SetUsingSoldPaylines(pList_CurrentWinningLines.Size() > 0);
             if (pList_CurrentWinningLines.Size() > 0)
             {
                 pSprite_HeatMeterText.SetText("Pays On " + pList_CurrentWinningLines.Size().ToString() + " Lines!");
