@@ -216,10 +216,8 @@ public class HydraDoubleMoneyBurstAssetMap : AssetMap
         animTileMap_WhiteRectangle = new AnimatingTileMap(GetPhantomTileMap(tilesWhiteRectangle), 0, 1, 8f);
 
         pFont_BigWin = GetPhantomFont("Fonts1", "BigWinFont_");
-        // The MessageBar field is loaded from the "MessageFont_" prefix and the Message field from
-        // "MessageBarFont_"; the names are crossed over as written.
-        pFont_MessageBar = GetPhantomFont("Fonts1", "MessageFont_");
-        pFont_Message = GetPhantomFont("Fonts1", "MessageBarFont_");
+        pFont_MessageBar = GetPhantomFont("Fonts1", "MessageBarFont_");
+        pFont_Message = GetPhantomFont("Fonts1", "MessageFont_");
         pFont_Meter = GetPhantomFont("Fonts1", "MeterFont_");
         pFont_Tally = GetPhantomFont("Fonts1", "TallyFont_");
         pFont_Win = GetPhantomFont("Fonts1", "WinFont_");
