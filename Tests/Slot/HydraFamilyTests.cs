@@ -17,6 +17,7 @@ using RENNOTIA.Foundation.Slot.Hydra.QuickHitPlatinumHD;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD.NymphsGarden;
 using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.VanHelsing;
+using RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds;
 using UnityEngine;
 using Xunit;
 
@@ -572,5 +573,23 @@ public class HydraFamilyTests
 		EngineHost.RunFrames(1);
 		EngineHost.QueueMouseButton(0, false);
 		EngineHost.RunFrames(1);
+	}
+
+	/// <summary>
+	/// Monopoly Wheel Luxury Diamonds' wheel bonus board clears the hotel layers of all four prize
+	/// groups (2 to 23), so only the picked group's hotels show.
+	/// </summary>
+	[Fact]
+	public void MonopolyWheelLuxuryDiamondsBoardClearsTheHotelLayersOfEveryPrizeGroup()
+	{
+		SGSlotGameInterface slot;
+		MonopolyWheelLuxuryDiamondsSlotGame game = LoadGame<SlotMonopolyWheelLuxuryDiamondsGameController, MonopolyWheelLuxuryDiamondsSlotGame>(out slot, "HydraBase", "ThreeReelMechBaseTORVOVAN", "MonopolyWheelLuxuryDiamonds");
+		typeof(MonopolyWheelLuxuryDiamondsSlotGame).GetMethod("CreateMonopolyBoardSprite", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, null);
+		PhantomSprite board = (PhantomSprite)typeof(MonopolyWheelLuxuryDiamondsSlotGame).GetField("pSprite_Bonus_MWBoard", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+		AnimatingAEComposition comp = (AnimatingAEComposition)board.GetAnimatingTileMap();
+		for (int i = 2; i <= 23; i++)
+			Assert.NotNull(comp.GetLayer(i).GetReplacementSprite());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 }

@@ -807,7 +807,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds
 				nextSprite = new PhantomSprite() ;
 				monoBoardAeComp.ReplaceLayerWithPhantomSprite( i, nextSprite, false ) ;
 			}
-			for( int i = 12; i <= 17; i++ )
+			for( int i = 18; i <= 23; i++ )
 			{
 				nextSprite = new PhantomSprite() ;
 				monoBoardAeComp.ReplaceLayerWithPhantomSprite( i, nextSprite, false ) ;
