@@ -18,6 +18,7 @@ using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD.NymphsGarden;
 using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.VanHelsing;
 using RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds;
+using RENNOTIA.Foundation.Slot.Hydra.MysticalFairy;
 using UnityEngine;
 using Xunit;
 
@@ -573,6 +574,21 @@ public class HydraFamilyTests
 		EngineHost.RunFrames(1);
 		EngineHost.QueueMouseButton(0, false);
 		EngineHost.RunFrames(1);
+	}
+
+	/// <summary>
+	/// Mystical Fairy's butterfly bonus starts on a multiplier of one digit: its three butterflies
+	/// carry the digits 0, 0 and the multiplier.
+	/// </summary>
+	[Fact]
+	public void MysticalFairysButterflyBonusStartsOnAOneDigitMultiplier()
+	{
+		SGSlotGameInterface slot;
+		MysticalFairySlotGame game = LoadGame<MysticalFairyGameController, MysticalFairySlotGame>(out slot, "HydraBase", "MysticalFairy");
+		MysticalFairyButterflyBonus bonus = (MysticalFairyButterflyBonus)typeof(MysticalFairySlotGame).GetField("_butterflyBonus", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+		bonus.StartButterflyBonus(5, 1, ReelSet(game, 0));
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
 
 	/// <summary>

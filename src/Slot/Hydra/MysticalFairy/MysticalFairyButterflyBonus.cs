@@ -549,12 +549,11 @@ public class MysticalFairyButterflyBonus
   private int[] TurnMultiplierIntoArray(int iMultipler)
   {
     string strMultiplier = iMultipler.ToString();
-    // Multipliers under 100 get one leading zero so two digits become three; 45 becomes "045".
-    // Values under 10 give only two digits, and values of 1000 or more give four, while the rest
-    // of the bonus handles exactly three.
+    // Multipliers under 100 get leading zeros up to three digits; 45 becomes "045" and 5 becomes
+    // "005". Values of 1000 or more give four, while the rest of the bonus handles exactly three.
     if(iMultipler < 100)
     {
-      strMultiplier = "0" + strMultiplier;
+      strMultiplier = strMultiplier.PadLeft(3, '0');
     }
     
     int[] arrReturnedArray = new int[strMultiplier.Length];
