@@ -2,6 +2,7 @@ using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.BlazingSevens;
 using RENNOTIA.Foundation.Slot.Hydra.BlazingSevensHotShotProgressive;
 using RENNOTIA.Foundation.Slot.Hydra.CatsHatsBats;
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst;
@@ -223,6 +224,33 @@ public class BlazingSevensMoneyBurstAndCatsHatsBatsTests
 		Assert.False((bool)doingFreeSpins.GetValue(game));
 		Assert.True(spins >= awarded - 1, spins + " free spins");
 		Assert.True(game.GetReelSet(CatsHatsBatsHDSlotEnums.REEL_SET_MAIN).GetIsVisible());
+		Unload();
+	}
+
+	/// <summary>
+	/// Three single bars on Blazing Sevens' line pay a win whose alarm loops beside the credit
+	/// sound; the credit sound ends before the count does, and the alarm stops with the count.
+	/// </summary>
+	[Fact]
+	public void BlazingSevensStopsItsAlarmWhenTheCountEnds()
+	{
+		SGSlotGameInterface slot;
+		System.Type controller = typeof(BlazingSevensSlotGame).Assembly.GetType("RENNOTIA.Foundation.Slot.Hydra.BlazingSevens.BlazingSevensGameController");
+		BlazingSevensSlotGame game = HydraFamilyTests.LoadGame<BlazingSevensSlotGame>(controller, out slot, "HydraBase", "BlazingSevens");
+		HydraReelSet set = game.GetReelSet(BlazingSevensSlotEnums.REEL_SET_MAIN);
+		int[][] stops = new int[3][];
+		for (int reel = 0; reel < 3; reel++)
+			stops[reel] = new int[] { set.GetReel(reel).GetRandomReelStopForDesiredLandingSymbolInPosition(BlazingSevensSlotEnums.SYMBOL_BAR, 3) };
+		set.CheatAllReels(stops);
+		set.SetReelsToCheat();
+		PhantomSample alarm = Field<PhantomSample>(Field<object>(game, "pSlotCelebrationManager"), "pSample_Alarm");
+		int ready = 0;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.READY_FOR_NEW_SPIN, e => ready++);
+		slot.Spin();
+		Assert.True(EngineHost.RunUntil(() => alarm.IsPlaying(), 10000));
+		Assert.True(EngineHost.RunUntil(() => ready > 0, 60000));
+		EngineHost.RunFrames(30);
+		Assert.False(alarm.IsPlaying());
 		Unload();
 	}
 }

@@ -61,18 +61,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.BlazingSevens
         {
             base.StopCreditCounterLoop();
 
-            // The base stinger plays only if the celebration sample was still playing when the
-            // counter stopped.
+            // The looping alarm stops with the counter. The base stinger plays only if the
+            // celebration sample was still playing when the counter stopped.
             if (iBangupSampleIndex >= 0)
             {
                 PhantomSample pSampleJackpot = GetCelebrationSample(iBangupSampleIndex);
+                if (pSample_Alarm.IsPlaying())
+                {
+                    pSample_Alarm.Stop();
+                }
                 if (pSampleJackpot.IsPlaying())
                 {
                     pSampleJackpot.Stop();
-                    if (pSample_Alarm.IsPlaying())
-                    {
-                        pSample_Alarm.Stop();
-                    }
                     pSamples_BaseStingers[0].Play();
                 }
             }
