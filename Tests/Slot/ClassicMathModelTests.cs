@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot.HeartsOfVenice;
 using RENNOTIA.Foundation.Slot.LadyOfAthens;
+using UnityEngine;
 using Xunit;
 
 public class ClassicMathModelTests
@@ -45,5 +48,21 @@ public class ClassicMathModelTests
 				Assert.InRange(model.GetNumberOfSymbolsToReplicate(true, spots), spots == 0 ? 0 : 1, spots);
 			}
 		}
+	}
+
+	// Hearts of Venice draws every symbol of its reels while they stand still (not fading), as
+	// its family's layer does: five reels of four rows at the least.
+	[Fact]
+	public void HeartsOfVeniceDrawsTheSymbolsOfItsStillReels()
+	{
+		HeartsOfVeniceSlotGame game = ListedGameLoading.Load<SDSlotHeartsOfVeniceGameController, HeartsOfVeniceSlotGame>(new List<string>());
+		EngineHost.RunFrames(3);
+		GameRenderer renderer = DrawUtils.GetGameRenderer();
+		int iBefore = renderer.QueryNextZPos();
+		game.RenderSymbolsLayer();
+		// The renderer counts its draw order down, one a draw.
+		int iDrawn = iBefore - renderer.QueryNextZPos();
+		ListedGameLoading.Unload();
+		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");
 	}
 }

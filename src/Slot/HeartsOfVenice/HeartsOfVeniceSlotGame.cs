@@ -2467,8 +2467,8 @@ namespace RENNOTIA.Foundation.Slot.HeartsOfVenice
                 // scrolling in are drawn. Only visible rows use the animation path.
                 for (j = 0; j < 6; ++j)
                 {
-                    // Reels that are not fading and invisible cells are skipped.
-                    if (slotReels[i].iFadeState == ReelFadeStates.VISIBLE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
+                    // Invisible reels and invisible cells are skipped.
+                    if (slotReels[i].iFadeState == ReelFadeStates.INVISIBLE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                     {
                         continue;
                     }
