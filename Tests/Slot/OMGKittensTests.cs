@@ -91,4 +91,22 @@ public class OMGKittensTests
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}
+
+	/// <summary>
+	/// OMG Kittens (the classic game) sets its three fireball tints on load, each channel a
+	/// fraction from 0 to 1.
+	/// </summary>
+	[Fact]
+	public void OMGKittensFireballTintsAreFractions()
+	{
+		RENNOTIA.Foundation.Slot.OMGKittens.OMGKittensSlotGame game = ListedGameLoading.Load<RENNOTIA.Foundation.Slot.OMGKittens.SDSlotOMGKittensGameController, RENNOTIA.Foundation.Slot.OMGKittens.OMGKittensSlotGame>(new System.Collections.Generic.List<string>());
+		PhantomColor[] tints = ListedGameLoading.Field<PhantomColor[]>(game, "pColor_Fireball_Colors");
+		ListedGameLoading.Unload();
+		foreach (PhantomColor tint in tints)
+		{
+			Assert.InRange(tint.r, 0f, 1f);
+			Assert.InRange(tint.g, 0f, 1f);
+			Assert.InRange(tint.b, 0f, 1f);
+		}
+	}
 }

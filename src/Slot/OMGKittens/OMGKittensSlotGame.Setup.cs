@@ -134,7 +134,7 @@ namespace RENNOTIA
 						// There are three fireball colours, one per entry of the per-reel scale
 						// and rotation arrays below.
 						pColor_Fireball_Colors[0] = new PhantomColor(0.8666667f, 0.39607844f, 0.050980393f, 1f);
-						pColor_Fireball_Colors[1] = new PhantomColor(float.PositiveInfinity, 0.039215688f, 0.627451f, 1f);
+						pColor_Fireball_Colors[1] = new PhantomColor(1f, 0.039215688f, 0.627451f, 1f);
 						pColor_Fireball_Colors[2] = new PhantomColor(0f, 0.38431373f, 0.99607843f, 1f);
 						// Each of reels zero to three has three scale values and three rotation
 						// values, indexed the same way as the fireball colours.
