@@ -347,12 +347,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Colossal.AmazonQueen2
 
         protected override bool IsColossalBonusSymbol(int iSymbolID)
         {
-            return iSymbolID == 17;
+            return iSymbolID == 56;
         }
 
         protected override bool IsMainBonusSymbol(int iSymbolID)
         {
-            return iSymbolID == 56;
+            return iSymbolID == 17;
         }
     }
 }
