@@ -102,6 +102,21 @@ public class ClassicFamilyBaseTests : System.IDisposable
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
 
+	// Crystal Forest draws the symbols of its reels while they stand still (not fading), as its
+	// family's layer does: the three rows of its five reels at the least.
+	[Fact]
+	public void CrystalForestDrawsTheSymbolsOfItsStillReels()
+	{
+		var game = Load<RENNOTIA.Foundation.Slot.CrystalForest.SDSlotCrystalForestGameController, RENNOTIA.Foundation.Slot.CrystalForest.CrystalForestSlotGame>(new List<string>());
+		EngineHost.RunFrames(3);
+		GameRenderer renderer = DrawUtils.GetGameRenderer();
+		int iBefore = renderer.QueryNextZPos();
+		game.RenderSymbolsLayer();
+		// The renderer counts its draw order down, one a draw.
+		int iDrawn = iBefore - renderer.QueryNextZPos();
+		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
+	}
+
 	// TORVOVANFiveReelSlotGame builds the case buttons its games update and draw: Super Jackpot
 	// Party's input and Kingdom of the Titans' case buttons read them every frame (they threw).
 	[Fact]

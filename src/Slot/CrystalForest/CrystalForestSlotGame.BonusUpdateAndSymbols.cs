@@ -565,9 +565,9 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 			{
 				for (row = 0; row < 6; row++)
 				{
-					// Reels not fading (VISIBLE) and INVISIBLE symbols are skipped. No alpha is computed and
+					// INVISIBLE reels and INVISIBLE symbols are skipped. No alpha is computed and
 					// nothing is drawn for them.
-					if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
+					if (slotReels[reel].iFadeState == ReelFadeStates.INVISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}
@@ -660,7 +660,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 			{
 				for (row = 0; row < 6; row++)
 				{
-					if (m_SavedReels[reel].iFadeState == ReelFadeStates.VISIBLE || m_SavedReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
+					if (m_SavedReels[reel].iFadeState == ReelFadeStates.INVISIBLE || m_SavedReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}
