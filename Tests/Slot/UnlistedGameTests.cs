@@ -40,6 +40,27 @@ public class UnlistedGameTests : System.IDisposable
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
 
+	// Invaders from Planet Moolah draws its saved reels once they have faded in and stand (as at
+	// the end of free spins), and not while they are invisible: the three rows of five reels.
+	[Fact]
+	public void InvadersFromPlanetMoolahDrawsItsSavedReelsOnceTheyHaveFadedIn()
+	{
+		var game = Load<RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah.SDSlotInvadersFromPlanetMoolahGameController, RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah.InvadersFromPlanetMoolahSlotGame>(new List<string>());
+		EngineHost.RunFrames(3);
+		GameRenderer renderer = DrawUtils.GetGameRenderer();
+		int iBefore = renderer.QueryNextZPos();
+		game.RenderSavedSymbolsLayer();
+		// The renderer counts its draw order down, one a draw.
+		Assert.Equal(iBefore, renderer.QueryNextZPos());
+		game.SetSavedReels();
+		game.SetSavedReelsToFadeIn(100);
+		EngineHost.RunFrames(6);
+		iBefore = renderer.QueryNextZPos();
+		game.RenderSavedSymbolsLayer();
+		int iDrawn = iBefore - renderer.QueryNextZPos();
+		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
+	}
+
 	// Snow Leopard HD lets go of its winstack's event listeners when the game is destroyed (they
 	// stayed, and a later game's winning line reached its winstack and threw).
 	[Fact]

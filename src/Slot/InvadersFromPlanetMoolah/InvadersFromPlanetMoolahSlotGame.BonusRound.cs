@@ -95,9 +95,9 @@ public partial class InvadersFromPlanetMoolahSlotGame : TORVOVANFiveReelSlotGame
         {
             for (row = 0; row < 6; row++)
             {
-                // Reels with no fade change and rows marked invisible are skipped. The saved-reel
-                // layer only draws while a fade is in progress.
-                if (m_SavedReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
+                // Invisible reels and rows marked invisible are skipped. The saved reels start
+                // invisible, so this layer draws them only once they fade in.
+                if (m_SavedReels[reel].iFadeState == ReelFadeStates.INVISIBLE ||
                     m_SavedReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
                 {
                     continue;
