@@ -102,6 +102,21 @@ public class ClassicFamilyBaseTests : System.IDisposable
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
 
+	// Jackpot Party WIA draws the symbols of its reels from the reels once they stand still (its
+	// sprites only while they spin): the three rows of its five reels at the least.
+	[Fact]
+	public void JackpotPartyWinItAgainDrawsTheSymbolsOfItsStillReels()
+	{
+		var game = Load<RENNOTIA.Foundation.Slot.JackpotParty.SDSlotJackpotParty_WIAGameController, RENNOTIA.Foundation.Slot.JackpotParty.JackpotParty_WIASlotGame>(new List<string>());
+		EngineHost.RunFrames(3);
+		GameRenderer renderer = DrawUtils.GetGameRenderer();
+		int iBefore = renderer.QueryNextZPos();
+		game.RenderSymbolsLayer();
+		// The renderer counts its draw order down, one a draw.
+		int iDrawn = iBefore - renderer.QueryNextZPos();
+		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
+	}
+
 	// Crystal Forest draws the symbols of its reels while they stand still (not fading), as its
 	// family's layer does: the three rows of its five reels at the least.
 	[Fact]

@@ -1767,7 +1767,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
                         }
                         continue;
                     }
-                    else if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
+                    else if (slotReels[reel].iFadeState == ReelFadeStates.INVISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
                     {
                         continue; // nothing to draw
                     }
@@ -1783,7 +1783,7 @@ namespace RENNOTIA.Foundation.Slot.JackpotParty
                         {
                             rt.color.a = 1.0f - (PhantomUtil.PhantomGetTimeMS() - slotReels[reel].fFadeTimer) / slotReels[reel].fFadeLength;
                         }
-                        else // Shouldn't be hit
+                        else // Standing still
                         {
                             rt.color.a = 1.0f;
                         }
