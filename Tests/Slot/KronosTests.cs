@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Blade;
 using RENNOTIA.Foundation.Slot.Hydra.BladeHD.KronosFatherOfZeusHD;
+using RENNOTIA.Foundation.Slot.Kronos;
 using UnityEngine;
 using Xunit;
 
@@ -38,5 +40,21 @@ public class KronosTests
 		Assert.True(lPaid >= math.GetRespinGuaranteeCredits() * game.GetTotalBetAmount(false));
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	// Kronos draws the symbols of its reels while they stand still (not fading): the three rows
+	// of its five reels at the least.
+	[Fact]
+	public void KronosDrawsTheSymbolsOfItsStillReels()
+	{
+		KronosSlotGame game = ListedGameLoading.Load<SDSlotKronosGameController, KronosSlotGame>(new List<string>());
+		EngineHost.RunFrames(3);
+		GameRenderer renderer = DrawUtils.GetGameRenderer();
+		int iBefore = renderer.QueryNextZPos();
+		game.RenderSymbolsLayer();
+		// The renderer counts its draw order down, one a draw.
+		int iDrawn = iBefore - renderer.QueryNextZPos();
+		ListedGameLoading.Unload();
+		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
 	}
 }

@@ -1429,9 +1429,9 @@ namespace RENNOTIA.Foundation.Slot.Kronos
             {
                 for (j = 0; j < 6; j++)
                 {
-                    // Reels with NO_FADE are skipped entirely, so symbols are only drawn while a
-                    // reel is in FADE_IN, FADE_OUT or another fade state.
-                    if (slotReels[i].iFadeState == ReelFadeStates.VISIBLE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
+                    // Invisible reels are skipped entirely, so symbols are drawn while a reel
+                    // stands VISIBLE or is in FADE_IN or FADE_OUT.
+                    if (slotReels[i].iFadeState == ReelFadeStates.INVISIBLE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                         continue;
 
                     if (slotReels[i].iFadeState == ReelFadeStates.FADE_IN)
@@ -1491,7 +1491,7 @@ namespace RENNOTIA.Foundation.Slot.Kronos
             {
                 for (j = 0; j < 6; j++)
                 {
-                    if (slotReels[i].iFadeState == ReelFadeStates.VISIBLE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
+                    if (slotReels[i].iFadeState == ReelFadeStates.INVISIBLE || slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                         continue;
 
                     if (slotReels[i].iFadeState == ReelFadeStates.FADE_IN)
