@@ -119,6 +119,21 @@ public class ClassicGameReelsAndPaysTests : System.IDisposable
 			}
 		}
 	}
+	// Napoleon and Josephine draws the symbols of its reels while they stand still (not fading),
+	// as its family's layer does: the four rows of its five reels at the least.
+	[Fact]
+	public void NapoleonAndJosephineDrawsTheSymbolsOfItsStillReels()
+	{
+		var game = Load<RENNOTIA.Foundation.Slot.NapoleonJosephine.SDSlotNapoleonJosephineGameController, RENNOTIA.Foundation.Slot.NapoleonJosephine.NapoleonJosephineTORVOVAN5x4SlotGame>(new List<string>());
+		EngineHost.RunFrames(3);
+		GameRenderer renderer = DrawUtils.GetGameRenderer();
+		int iBefore = renderer.QueryNextZPos();
+		game.Render5x4SymbolsLayer();
+		// The renderer counts its draw order down, one a draw.
+		int iDrawn = iBefore - renderer.QueryNextZPos();
+		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");
+	}
+
 	/// <summary>
 	/// Loads a game as the program joins it (its controller on a fresh object, the bundles
 	/// preloaded), spins it once and runs on until the spin has ended; returns the slot game.

@@ -1504,7 +1504,7 @@ namespace RENNOTIA.Foundation.Slot.NapoleonJosephine
 				{
 				for(int b = 1; b < 5; b++) 
 				{
-					if(slotReels[a].iFadeState == ReelFadeStates.VISIBLE || slotReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
+					if(slotReels[a].iFadeState == ReelFadeStates.INVISIBLE || slotReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
 						continue;
 					
 					if(slotReels[a].iFadeState == ReelFadeStates.FADE_IN)
@@ -1588,7 +1588,7 @@ namespace RENNOTIA.Foundation.Slot.NapoleonJosephine
 				else {
 					for (int b = 1; b < 5; b++)
 					{
-						if (slotReels[a].iFadeState == ReelFadeStates.VISIBLE || slotReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
+						if (slotReels[a].iFadeState == ReelFadeStates.INVISIBLE || slotReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
 							continue;
 						
 						if (slotReels[a].iFadeState == ReelFadeStates.FADE_IN)
@@ -1784,7 +1784,7 @@ namespace RENNOTIA.Foundation.Slot.NapoleonJosephine
 				{
 					// Rows 0 and 5 are above and below the window. They are drawn so symbols
 					// scrolling in or out stay visible, and the clip rect trims them.
-					if(slotReels[a].iFadeState == ReelFadeStates.VISIBLE || slotReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
+					if(slotReels[a].iFadeState == ReelFadeStates.INVISIBLE || slotReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
 						continue;
 					
 					if(slotReels[a].iFadeState == ReelFadeStates.FADE_IN)
@@ -1845,7 +1845,7 @@ namespace RENNOTIA.Foundation.Slot.NapoleonJosephine
 			{
 				for(b = 0; b < 6; ++b)
 				{
-					if(slotReels[a].iFadeState == ReelFadeStates.VISIBLE || slotReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
+					if(slotReels[a].iFadeState == ReelFadeStates.INVISIBLE || slotReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
 						continue;
 					
 					if(slotReels[a].iFadeState == ReelFadeStates.FADE_IN)
@@ -2016,7 +2016,7 @@ namespace RENNOTIA.Foundation.Slot.NapoleonJosephine
 			{
 				for(b = 0; b < 6; ++b)
 				{
-					if(m_SavedReels[a].iFadeState == ReelFadeStates.VISIBLE || m_SavedReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
+					if(m_SavedReels[a].iFadeState == ReelFadeStates.INVISIBLE || m_SavedReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
 						continue;
 					
 					if(m_SavedReels[a].iFadeState == ReelFadeStates.FADE_IN)
@@ -2073,7 +2073,7 @@ namespace RENNOTIA.Foundation.Slot.NapoleonJosephine
 			{
 				for(b = 0; b < 6; ++b)
 				{
-					if(m_SavedReels[a].iFadeState == ReelFadeStates.VISIBLE || slotReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
+					if(m_SavedReels[a].iFadeState == ReelFadeStates.INVISIBLE || slotReels[a].slotSymbolAnimStates[b] == SymbolAnimStates.INVISIBLE)
 						continue;
 					
 					if(m_SavedReels[a].iFadeState == ReelFadeStates.FADE_IN)
