@@ -231,6 +231,21 @@ public class ClassicGameReelsAndPaysTests : System.IDisposable
 
 		Assert.False(game.IsPotentialFiveOfAKind());
 	}
+	// Sea Tales draws the symbols of its reels while they stand still (not fading): the three
+	// rows of its five reels at the least.
+	[Fact]
+	public void SeaTalesDrawsTheSymbolsOfItsStillReels()
+	{
+		var game = Load<SDSlotSeaTalesGameController, SeaTalesSlotGame>(new List<string>());
+		EngineHost.RunFrames(3);
+		GameRenderer renderer = DrawUtils.GetGameRenderer();
+		int iBefore = renderer.QueryNextZPos();
+		game.RenderSymbolsLayer();
+		// The renderer counts its draw order down, one a draw.
+		int iDrawn = iBefore - renderer.QueryNextZPos();
+		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
+	}
+
 	// Faults mended: the five-reel base did not close a pay table on CLOSE_PAYCHARTS (the action
 	// the games' return buttons fire) and updated a Wi-line paychart no classic game makes; the
 	// family base drew no help page, nor made its pages from the page textures a game loads.

@@ -2562,9 +2562,9 @@ namespace RENNOTIA.Foundation.Slot.SeaTales
 			{
 				for (row = 0; row < 6; row++)
 				{
-					// NO_FADE reels and invisible cells are skipped entirely, so only fading or
-					// faded reels draw here.
-					if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
+					// Invisible reels and invisible cells are skipped entirely, so only standing or
+					// fading reels draw here.
+					if (slotReels[reel].iFadeState == ReelFadeStates.INVISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}
@@ -2653,7 +2653,7 @@ namespace RENNOTIA.Foundation.Slot.SeaTales
 			{
 				for (row = 0; row < 6; row++)
 				{
-					if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
+					if (slotReels[reel].iFadeState == ReelFadeStates.INVISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}
