@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot.HeartsOfVenice;
 using RENNOTIA.Foundation.Slot.LadyOfAthens;
+using RENNOTIA.Foundation.Slot.LeprechaunsFortune;
 using UnityEngine;
 using Xunit;
 
@@ -61,6 +62,20 @@ public class ClassicMathModelTests
 		int iBefore = renderer.QueryNextZPos();
 		game.RenderSymbolsLayer();
 		// The renderer counts its draw order down, one a draw.
+		int iDrawn = iBefore - renderer.QueryNextZPos();
+		ListedGameLoading.Unload();
+		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");
+	}
+
+	// So does Leprechaun's Fortune, of the same family.
+	[Fact]
+	public void LeprechaunsFortuneDrawsTheSymbolsOfItsStillReels()
+	{
+		LeprechaunsFortuneSlotGame game = ListedGameLoading.Load<SDSlotLeprechaunsFortuneGameController, LeprechaunsFortuneSlotGame>(new List<string>());
+		EngineHost.RunFrames(3);
+		GameRenderer renderer = DrawUtils.GetGameRenderer();
+		int iBefore = renderer.QueryNextZPos();
+		game.RenderSymbolsLayer();
 		int iDrawn = iBefore - renderer.QueryNextZPos();
 		ListedGameLoading.Unload();
 		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");

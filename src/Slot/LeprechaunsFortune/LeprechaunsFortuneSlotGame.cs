@@ -1487,9 +1487,8 @@ namespace RENNOTIA.Foundation.Slot.LeprechaunsFortune
             {
                 for (rowLoopIndex = 0; rowLoopIndex < 6; ++rowLoopIndex)
                 {
-                    // Reels that are not fading, and invisible cells, are skipped here. Symbols in
-                    // this state are drawn by other layers.
-                    if ((slotReels[reelLoopIndex].iFadeState == ReelFadeStates.VISIBLE) || (slotReels[reelLoopIndex].slotSymbolAnimStates[rowLoopIndex] == SymbolAnimStates.INVISIBLE))
+                    // Invisible reels and invisible cells are skipped.
+                    if ((slotReels[reelLoopIndex].iFadeState == ReelFadeStates.INVISIBLE) || (slotReels[reelLoopIndex].slotSymbolAnimStates[rowLoopIndex] == SymbolAnimStates.INVISIBLE))
                     {
                         continue;
                     }
