@@ -174,6 +174,28 @@ public class ClassicFamilyBaseTests : System.IDisposable
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
 
+	/// The draws a layer makes once the loaded game stands still (the renderer counts its draw
+	/// order down, one a draw).
+	static int Drawn(System.Action layer)
+	{
+		EngineHost.RunFrames(3);
+		GameRenderer renderer = DrawUtils.GetGameRenderer();
+		int iBefore = renderer.QueryNextZPos();
+		layer();
+		return iBefore - renderer.QueryNextZPos();
+	}
+
+	// The five reel base draws every symbol of its reels while they stand still (not fading), and
+	// none of its saved reels while they are hidden: Brazilian Beauty, five reels of three rows.
+	[Fact]
+	public void TheFiveReelBaseDrawsTheSymbolsOfItsStillReelsAndNotItsHiddenSavedReels()
+	{
+		var game = Load<RENNOTIA.Foundation.Slot.BrazilianBeauty.SDSlotBrazilianBeautyGameController, RENNOTIA.Foundation.Slot.BrazilianBeauty.BrazilianBeautySlotGame>(new List<string>());
+		int iDrawn = Drawn(game.RenderSymbolsLayer);
+		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
+		Assert.Equal(0, Drawn(game.RenderSavedSymbolsLayer));
+	}
+
 	// TORVOVANFiveReelSlotGame gives its games the count-up loop, small pay sound and spin music
 	// they stop and fade (silent until a game sets its own): Brazilian Beauty fades its spin music
 	// once the reels stop, and Invaders from Planet Moolah stops the loop and the small pay before

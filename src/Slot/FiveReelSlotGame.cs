@@ -1240,8 +1240,8 @@ namespace RENNOTIA.Foundation.Slot {
 
     /// <summary>
     /// Draws the live reels in two passes: the first layer, then symbols a subclass marks for the
-    /// second layer, which appear above the first. Cells on a reel that is not fading, or cells
-    /// marked invisible, are skipped.
+    /// second layer, which appear above the first. Cells on an invisible reel, or cells marked
+    /// invisible, are skipped.
     /// </summary>
     public virtual void RenderSymbolsLayer() {
       int reel = 0;
@@ -1253,7 +1253,7 @@ namespace RENNOTIA.Foundation.Slot {
 
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || 
+          if (slotReels[reel].iFadeState == ReelFadeStates.INVISIBLE || 
                 slotReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }
@@ -1301,7 +1301,7 @@ namespace RENNOTIA.Foundation.Slot {
       // Second Layer symbols
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || 
+          if (slotReels[reel].iFadeState == ReelFadeStates.INVISIBLE || 
                 slotReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }
@@ -1391,7 +1391,7 @@ namespace RENNOTIA.Foundation.Slot {
 
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (m_SavedReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
+          if (m_SavedReels[reel].iFadeState == ReelFadeStates.INVISIBLE ||
                 m_SavedReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }
@@ -1432,7 +1432,7 @@ namespace RENNOTIA.Foundation.Slot {
       // Second Layer symbols
       for (reel = 0; reel < m_iNumberOfReels; reel++) {
         for (yPos = 0; yPos < 6; yPos++) {
-          if (m_SavedReels[reel].iFadeState == ReelFadeStates.VISIBLE ||
+          if (m_SavedReels[reel].iFadeState == ReelFadeStates.INVISIBLE ||
                 m_SavedReels[reel].slotSymbolAnimStates[yPos] == SymbolAnimStates.INVISIBLE) {
             continue;
           }
