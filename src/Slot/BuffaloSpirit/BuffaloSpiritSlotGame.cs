@@ -2068,11 +2068,11 @@ namespace RENNOTIA.Foundation.Slot.BuffaloSpirit
             
             for (i=0; i<5; i++)
             {
-                // First pass: draws normal or animating symbols for the reels currently fading.
-                // Reels not fading are skipped here, so the base class is expected to draw them.
+                // First pass: draws normal or animating symbols of the reels that are not
+                // invisible.
                 for (j=0; j<6; j++)
                 {
-                    if (slotReels[i].iFadeState == ReelFadeStates.VISIBLE ||
+                    if (slotReels[i].iFadeState == ReelFadeStates.INVISIBLE ||
                         slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                     {
                         continue;
@@ -2140,11 +2140,12 @@ namespace RENNOTIA.Foundation.Slot.BuffaloSpirit
             for (i=0; i<5; i++)
             {
                 // Second pass: overlays the buffalo sprite on SWILD cells and the mountain sprite
-                // on bonus cells of fading reels. The fade level is set to 1 only for the draw and
-                // back to 0 afterwards, so the shared sprites stay hidden outside this loop.
+                // on bonus cells of the reels that are not invisible. The fade level is set to 1
+                // only for the draw and back to 0 afterwards, so the shared sprites stay hidden
+                // outside this loop.
                 for (j=0; j<6; j++)
                 {
-                    if (slotReels[i].iFadeState == ReelFadeStates.VISIBLE ||
+                    if (slotReels[i].iFadeState == ReelFadeStates.INVISIBLE ||
                         slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                     {
                         continue;
