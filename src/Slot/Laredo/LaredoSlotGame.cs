@@ -1287,9 +1287,8 @@ namespace RENNOTIA.Foundation.Slot.Laredo
 			{
 				for(currentRow = 0; currentRow < 6; ++currentRow)
 				{
-					// Symbols are only drawn while their reel is in a fade state other than
-					// VISIBLE. Invisible cells are skipped.
-					if(slotReels[currentReel].iFadeState == ReelFadeStates.VISIBLE || slotReels[currentReel].slotSymbolAnimStates[currentRow] == SymbolAnimStates.INVISIBLE)
+					// Invisible reels and invisible cells are skipped.
+					if(slotReels[currentReel].iFadeState == ReelFadeStates.INVISIBLE || slotReels[currentReel].slotSymbolAnimStates[currentRow] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}
@@ -1364,7 +1363,7 @@ namespace RENNOTIA.Foundation.Slot.Laredo
 			{
 				for(currentRow = 0; currentRow < 6; ++currentRow)
 				{
-					if(slotReels[currentReel].iFadeState == ReelFadeStates.VISIBLE || slotReels[currentReel].slotSymbolAnimStates[currentRow] == SymbolAnimStates.INVISIBLE)
+					if(slotReels[currentReel].iFadeState == ReelFadeStates.INVISIBLE || slotReels[currentReel].slotSymbolAnimStates[currentRow] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}
