@@ -1596,7 +1596,7 @@ namespace RENNOTIA.Foundation.Slot.NordicSpirit
 
         /// <summary>
         /// First symbol pass. It skips symbols that animate on the second layer, which is only the
-        /// bonus symbol. It also skips disabled reels and invisible cells, such as the bonus cells
+        /// bonus symbol. It also skips invisible reels and invisible cells, such as the bonus cells
         /// hidden on landing.
         /// </summary>
         public override void RenderSymbolsLayer(bool bIsOverSymbolOverlayLayer)
@@ -1611,7 +1611,7 @@ namespace RENNOTIA.Foundation.Slot.NordicSpirit
             {
                 for (iSymRowLooper = 0; iSymRowLooper < 6; iSymRowLooper++)
                 {
-                    if (slotReels[iSymReelLooper].iFadeState == ReelFadeStates.VISIBLE ||
+                    if (slotReels[iSymReelLooper].iFadeState == ReelFadeStates.INVISIBLE ||
                     slotReels[iSymReelLooper].slotSymbolAnimStates[iSymRowLooper] == SymbolAnimStates.INVISIBLE)
                         continue;
 
@@ -1683,7 +1683,7 @@ namespace RENNOTIA.Foundation.Slot.NordicSpirit
             {
                 for (iSymRowLooper = 0; iSymRowLooper < 6; iSymRowLooper++)
                 {
-                    if (slotReels[iSymReelLooper].iFadeState == ReelFadeStates.VISIBLE ||
+                    if (slotReels[iSymReelLooper].iFadeState == ReelFadeStates.INVISIBLE ||
                     slotReels[iSymReelLooper].slotSymbolAnimStates[iSymRowLooper] == SymbolAnimStates.INVISIBLE)
                         continue;
 
