@@ -160,6 +160,20 @@ public class ClassicGameReelsAndPaysTests : System.IDisposable
 		return game;
 	}
 
+	/// The draws a game's symbol layer makes once the game has loaded and stands still (the
+	/// renderer counts its draw order down, one a draw).
+	private static int StillSymbolsDrawn<TController, TGame>(System.Action<TGame> layer) where TController : Component where TGame : SlotGame
+	{
+		TGame game = Load<TController, TGame>(new List<string>());
+		EngineHost.RunFrames(3);
+		GameRenderer renderer = DrawUtils.GetGameRenderer();
+		int iBefore = renderer.QueryNextZPos();
+		layer(game);
+		int iDrawn = iBefore - renderer.QueryNextZPos();
+		Unload();
+		return iDrawn;
+	}
+
 	// The 5x4 family (fault mended: the family base never set its slot type, so its reels were
 	// made for three rows): Gorilla Chief loads through its controller, spins, and each reel
 	// holds four rows of the game's own images.
@@ -211,6 +225,15 @@ public class ClassicGameReelsAndPaysTests : System.IDisposable
 
 		Assert.True(atOne > 0);
 		Assert.Equal(2 * atOne, lines.Last().creditsWon);
+	}
+
+	// Rome and Egypt draws every symbol of its reels while they stand still (not fading): five
+	// reels of four rows at the least.
+	[Fact]
+	public void RomeAndEgyptDrawsTheSymbolsOfItsStillReels()
+	{
+		int iDrawn = StillSymbolsDrawn<RENNOTIA.Foundation.Slot.RomeAndEgypt.SDSlotRomeAndEgyptGameController, RENNOTIA.Foundation.Slot.RomeAndEgypt.RomeAndEgyptSlotGame>(g => g.RenderSymbolsLayer());
+		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");
 	}
 
 	// Fault mended: as reel 4 landed, Sea Tales looked for a coming five of a kind from the first

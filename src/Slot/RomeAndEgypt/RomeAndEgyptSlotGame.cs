@@ -1630,7 +1630,7 @@ namespace RENNOTIA.Foundation.Slot.RomeAndEgypt
                 // them.
                 for (j = 0; j < 6; j++)
                 {
-                    if (this.slotReels[i].iFadeState == ReelFadeStates.VISIBLE ||
+                    if (this.slotReels[i].iFadeState == ReelFadeStates.INVISIBLE ||
                        this.slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE)
                     {
                         continue;
