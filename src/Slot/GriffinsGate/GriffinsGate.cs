@@ -1817,7 +1817,7 @@ namespace RENNOTIA.Foundation.Slot.GriffinsGate
 				// rows.
 				for (iPosIndex = 0; iPosIndex < 6; iPosIndex++)
 				{
-					if (slotReels[iReelsIndex].iFadeState == ReelFadeStates.VISIBLE || slotReels[iReelsIndex].slotSymbolAnimStates[iPosIndex] == SymbolAnimStates.INVISIBLE)
+					if (slotReels[iReelsIndex].iFadeState == ReelFadeStates.INVISIBLE || slotReels[iReelsIndex].slotSymbolAnimStates[iPosIndex] == SymbolAnimStates.INVISIBLE)
 					{
 						continue;
 					}
