@@ -47,6 +47,16 @@ public class ClassicFamilyBaseTests : System.IDisposable
 		Assert.True(Field<PhantomTileMap>(game, "m_pHotHotFrameFlameTilemap").GetNumFrames() >= 57);
 	}
 
+	// Merlin draws every symbol of its reels while they stand still (not fading): five reels of
+	// four rows at the least.
+	[Fact]
+	public void MerlinDrawsTheSymbolsOfItsStillReels()
+	{
+		var game = Load<RENNOTIA.Foundation.Slot.Merlin.SDSlotMerlinGameController, RENNOTIA.Foundation.Slot.Merlin.MerlinSlotGame>(new List<string>());
+		int iDrawn = Drawn(game.RenderSymbolsLayer);
+		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");
+	}
+
 	// Fault mended: with hot hot mode on, Merlin's max bet checked the mode's surcharge at the bet
 	// per line played, not at the max bet it charges, so a max bet the credits could not pay went
 	// through. At a bet of 1 of 5, credits short of the full max bet now refuse it.

@@ -1521,7 +1521,7 @@ namespace RENNOTIA.Foundation.Slot.Merlin {
             for (i = 0; i < 5; ++i) {
                 for (j = 0; j < 6; ++j) {
                     
-                    if (slotReels[i].iFadeState == ReelFadeStates.VISIBLE ||
+                    if (slotReels[i].iFadeState == ReelFadeStates.INVISIBLE ||
                         slotReels[i].slotSymbolAnimStates[j] == SymbolAnimStates.INVISIBLE ) {
                         continue;
                     }
