@@ -379,6 +379,17 @@ public class ClassicGameReelsAndPaysTests : System.IDisposable
 		Assert.Contains(Field<PhantomArrayList<WinningLineInfo>>(game, "currentWinningLines"), l => l.winningSymbolCount == 5);
 	}
 
+	// The G+ Deluxe games' own symbol layers draw every symbol of their reels while they stand
+	// still (not fading): five reels of three rows at the least.
+	[Fact]
+	public void TheGPlusDeluxeGamesDrawTheSymbolsOfTheirStillReels()
+	{
+		Assert.True(StillSymbolsDrawn<RENNOTIA.Foundation.Slot.BuffaloSpirit.SDSlotBuffaloSpiritGameController, RENNOTIA.Foundation.Slot.BuffaloSpirit.BuffaloSpiritSlotGame>(g => g.RenderSymbolsLayer()) >= 15, "Buffalo Spirit");
+		Assert.True(StillSymbolsDrawn<RENNOTIA.Foundation.Slot.Laredo.SDSlotLaredoGameController, RENNOTIA.Foundation.Slot.Laredo.LaredoSlotGame>(g => g.RenderSymbolsLayer(false)) >= 15, "Laredo");
+		Assert.True(StillSymbolsDrawn<RENNOTIA.Foundation.Slot.NordicSpirit.SDSlotNordicSpiritGameController, RENNOTIA.Foundation.Slot.NordicSpirit.NordicSpiritSlotGame>(g => g.RenderSymbolsLayer(false)) >= 15, "Nordic Spirit");
+		Assert.True(StillSymbolsDrawn<SDSlotAmazonQueenGameController, AmazonQueenSlotGame>(g => g.RenderSymbolsLayer()) >= 15, "Amazon Queen");
+	}
+
 	// The colossal reels family (its base loaded no pieces of its own and made only the five main
 	// reels): Kiss loads through its controller with the family's art from the family bundle,
 	// spins on both sets, the five main reels followed by five colossal ones, and is ready again.

@@ -1501,7 +1501,7 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
 				for( row = 0; row < 6; row++ )
 				{ 
 					// iterates over rows
-					if( slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE ){
+					if( slotReels[reel].iFadeState == ReelFadeStates.INVISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE ){
 						continue;
 					} else if( slotReels[reel].iFadeState == ReelFadeStates.FADE_IN ){
 						tempTransform.color.a = ( PhantomUtil.PhantomGetTimeMS() - slotReels[reel].fFadeTimer ) / slotReels[reel].fFadeLength;
@@ -1550,7 +1550,7 @@ namespace RENNOTIA.Foundation.Slot.AmazonQueen
 				for( row = 0; row < 6; row++ )
 				{ 
 					// iterates over rows
-					if( slotReels[reel].iFadeState == ReelFadeStates.VISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE ){
+					if( slotReels[reel].iFadeState == ReelFadeStates.INVISIBLE || slotReels[reel].slotSymbolAnimStates[row] == SymbolAnimStates.INVISIBLE ){
 						continue;
 					} else if( slotReels[reel].iFadeState == ReelFadeStates.FADE_IN ){
 						tempTransform.color.a = ( PhantomUtil.PhantomGetTimeMS() - slotReels[reel].fFadeTimer ) / slotReels[reel].fFadeLength;
