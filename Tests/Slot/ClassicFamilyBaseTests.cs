@@ -57,6 +57,18 @@ public class ClassicFamilyBaseTests : System.IDisposable
 		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");
 	}
 
+	// So do Zeus II and Cirque du Masquerade, whose layers draw the reels that are not hidden.
+	[Fact]
+	public void ZeusIIAndCirqueDuMasqueradeDrawTheSymbolsOfTheirStillReels()
+	{
+		var zeus = Load<RENNOTIA.Foundation.Slot.ZeusII.SDSlotZeusIIGameController, RENNOTIA.Foundation.Slot.ZeusII.ZeusII>(new List<string>());
+		int iZeusDrawn = Drawn(zeus.RenderSymbolsLayer);
+		Unload();
+		var cirque = Load<RENNOTIA.Foundation.Slot.CirqueDuMasquerade.SDSlotCirqueDuMasqueradeGameController, RENNOTIA.Foundation.Slot.CirqueDuMasquerade.CirqueDuMasqueradeSlotGame>(new List<string>());
+		int iCirqueDrawn = Drawn(() => cirque.RenderSymbolsLayer(false));
+		Assert.True(iZeusDrawn >= 20 && iCirqueDrawn >= 15, iZeusDrawn + " and " + iCirqueDrawn + " symbols drawn");
+	}
+
 	// Fault mended: with hot hot mode on, Merlin's max bet checked the mode's surcharge at the bet
 	// per line played, not at the max bet it charges, so a max bet the credits could not pay went
 	// through. At a bet of 1 of 5, credits short of the full max bet now refuse it.

@@ -1123,7 +1123,7 @@ namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
 				// visible window. The clip rect hides them as needed.
 				for (row = 0; row < 6; row++)
 				{
-					if (slotReels[reel].iFadeState != ReelFadeStates.VISIBLE)
+					if (slotReels[reel].iFadeState != ReelFadeStates.INVISIBLE)
 					{
 						if (slotReels[reel].slotSymbolAnimStates[row] != SymbolAnimStates.INVISIBLE)
 						{
@@ -1198,7 +1198,7 @@ namespace RENNOTIA.Foundation.Slot.CirqueDuMasquerade
 			{
 				for (row = 0; row < 6; row++)
 				{
-					if (slotReels[reel].iFadeState != ReelFadeStates.VISIBLE)
+					if (slotReels[reel].iFadeState != ReelFadeStates.INVISIBLE)
 					{
 						if (slotReels[reel].slotSymbolAnimStates[row] != SymbolAnimStates.INVISIBLE)
 						{

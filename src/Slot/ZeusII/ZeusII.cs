@@ -1653,7 +1653,7 @@ namespace RENNOTIA.Foundation.Slot.ZeusII {
         // buffer rows are drawn so symbols can scroll in.
         for (iRow = 0; iRow < 6; iRow++)
         {
-          if (slotReels[iCol].iFadeState != ReelFadeStates.VISIBLE && slotReels[iCol].slotSymbolAnimStates[iRow] != SymbolAnimStates.INVISIBLE)
+          if (slotReels[iCol].iFadeState != ReelFadeStates.INVISIBLE && slotReels[iCol].slotSymbolAnimStates[iRow] != SymbolAnimStates.INVISIBLE)
           {
             // Calculate the fade.
             if (slotReels[iCol].iFadeState == ReelFadeStates.FADE_IN)
