@@ -130,12 +130,7 @@ public class ClassicFamilyBaseTests : System.IDisposable
 	public void JackpotPartyWinItAgainDrawsTheSymbolsOfItsStillReels()
 	{
 		var game = Load<RENNOTIA.Foundation.Slot.JackpotParty.SDSlotJackpotParty_WIAGameController, RENNOTIA.Foundation.Slot.JackpotParty.JackpotParty_WIASlotGame>(new List<string>());
-		EngineHost.RunFrames(3);
-		GameRenderer renderer = DrawUtils.GetGameRenderer();
-		int iBefore = renderer.QueryNextZPos();
-		game.RenderSymbolsLayer();
-		// The renderer counts its draw order down, one a draw.
-		int iDrawn = iBefore - renderer.QueryNextZPos();
+		int iDrawn = Drawn(game.RenderSymbolsLayer);
 		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
 	}
 
@@ -145,12 +140,7 @@ public class ClassicFamilyBaseTests : System.IDisposable
 	public void CrystalForestDrawsTheSymbolsOfItsStillReels()
 	{
 		var game = Load<RENNOTIA.Foundation.Slot.CrystalForest.SDSlotCrystalForestGameController, RENNOTIA.Foundation.Slot.CrystalForest.CrystalForestSlotGame>(new List<string>());
-		EngineHost.RunFrames(3);
-		GameRenderer renderer = DrawUtils.GetGameRenderer();
-		int iBefore = renderer.QueryNextZPos();
-		game.RenderSymbolsLayer();
-		// The renderer counts its draw order down, one a draw.
-		int iDrawn = iBefore - renderer.QueryNextZPos();
+		int iDrawn = Drawn(game.RenderSymbolsLayer);
 		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
 	}
 
@@ -194,17 +184,6 @@ public class ClassicFamilyBaseTests : System.IDisposable
 		game.RenderSymbolsLayer();
 		Assert.True(SpinOnce());
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
-	}
-
-	/// The draws a layer makes once the loaded game stands still (the renderer counts its draw
-	/// order down, one a draw).
-	static int Drawn(System.Action layer)
-	{
-		EngineHost.RunFrames(3);
-		GameRenderer renderer = DrawUtils.GetGameRenderer();
-		int iBefore = renderer.QueryNextZPos();
-		layer();
-		return iBefore - renderer.QueryNextZPos();
 	}
 
 	// The five reel base draws every symbol of its reels while they stand still (not fading), and

@@ -125,12 +125,7 @@ public class ClassicGameReelsAndPaysTests : System.IDisposable
 	public void NapoleonAndJosephineDrawsTheSymbolsOfItsStillReels()
 	{
 		var game = Load<RENNOTIA.Foundation.Slot.NapoleonJosephine.SDSlotNapoleonJosephineGameController, RENNOTIA.Foundation.Slot.NapoleonJosephine.NapoleonJosephineTORVOVAN5x4SlotGame>(new List<string>());
-		EngineHost.RunFrames(3);
-		GameRenderer renderer = DrawUtils.GetGameRenderer();
-		int iBefore = renderer.QueryNextZPos();
-		game.Render5x4SymbolsLayer();
-		// The renderer counts its draw order down, one a draw.
-		int iDrawn = iBefore - renderer.QueryNextZPos();
+		int iDrawn = Drawn(game.Render5x4SymbolsLayer);
 		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");
 	}
 
@@ -160,16 +155,11 @@ public class ClassicGameReelsAndPaysTests : System.IDisposable
 		return game;
 	}
 
-	/// The draws a game's symbol layer makes once the game has loaded and stands still (the
-	/// renderer counts its draw order down, one a draw).
+	/// The draws a game's symbol layer makes once the game has loaded and stands still.
 	private static int StillSymbolsDrawn<TController, TGame>(System.Action<TGame> layer) where TController : Component where TGame : SlotGame
 	{
 		TGame game = Load<TController, TGame>(new List<string>());
-		EngineHost.RunFrames(3);
-		GameRenderer renderer = DrawUtils.GetGameRenderer();
-		int iBefore = renderer.QueryNextZPos();
-		layer(game);
-		int iDrawn = iBefore - renderer.QueryNextZPos();
+		int iDrawn = Drawn(() => layer(game));
 		Unload();
 		return iDrawn;
 	}
@@ -260,12 +250,7 @@ public class ClassicGameReelsAndPaysTests : System.IDisposable
 	public void SeaTalesDrawsTheSymbolsOfItsStillReels()
 	{
 		var game = Load<SDSlotSeaTalesGameController, SeaTalesSlotGame>(new List<string>());
-		EngineHost.RunFrames(3);
-		GameRenderer renderer = DrawUtils.GetGameRenderer();
-		int iBefore = renderer.QueryNextZPos();
-		game.RenderSymbolsLayer();
-		// The renderer counts its draw order down, one a draw.
-		int iDrawn = iBefore - renderer.QueryNextZPos();
+		int iDrawn = Drawn(game.RenderSymbolsLayer);
 		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
 	}
 

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot.HeartsOfVenice;
 using RENNOTIA.Foundation.Slot.LadyOfAthens;
 using RENNOTIA.Foundation.Slot.LeprechaunsFortune;
-using UnityEngine;
 using Xunit;
 
 public class ClassicMathModelTests
@@ -51,33 +49,17 @@ public class ClassicMathModelTests
 		}
 	}
 
-	// Hearts of Venice draws every symbol of its reels while they stand still (not fading), as
-	// its family's layer does: five reels of four rows at the least.
+	// Hearts of Venice and Leprechaun's Fortune draw every symbol of their reels while they stand
+	// still (not fading), as their family's layer does: five reels of four rows at the least.
 	[Fact]
-	public void HeartsOfVeniceDrawsTheSymbolsOfItsStillReels()
+	public void HeartsOfVeniceAndLeprechaunsFortuneDrawTheSymbolsOfTheirStillReels()
 	{
-		HeartsOfVeniceSlotGame game = ListedGameLoading.Load<SDSlotHeartsOfVeniceGameController, HeartsOfVeniceSlotGame>(new List<string>());
-		EngineHost.RunFrames(3);
-		GameRenderer renderer = DrawUtils.GetGameRenderer();
-		int iBefore = renderer.QueryNextZPos();
-		game.RenderSymbolsLayer();
-		// The renderer counts its draw order down, one a draw.
-		int iDrawn = iBefore - renderer.QueryNextZPos();
+		HeartsOfVeniceSlotGame venice = ListedGameLoading.Load<SDSlotHeartsOfVeniceGameController, HeartsOfVeniceSlotGame>(new List<string>());
+		int iVeniceDrawn = ListedGameLoading.Drawn(venice.RenderSymbolsLayer);
 		ListedGameLoading.Unload();
-		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");
-	}
-
-	// So does Leprechaun's Fortune, of the same family.
-	[Fact]
-	public void LeprechaunsFortuneDrawsTheSymbolsOfItsStillReels()
-	{
-		LeprechaunsFortuneSlotGame game = ListedGameLoading.Load<SDSlotLeprechaunsFortuneGameController, LeprechaunsFortuneSlotGame>(new List<string>());
-		EngineHost.RunFrames(3);
-		GameRenderer renderer = DrawUtils.GetGameRenderer();
-		int iBefore = renderer.QueryNextZPos();
-		game.RenderSymbolsLayer();
-		int iDrawn = iBefore - renderer.QueryNextZPos();
+		LeprechaunsFortuneSlotGame leprechauns = ListedGameLoading.Load<SDSlotLeprechaunsFortuneGameController, LeprechaunsFortuneSlotGame>(new List<string>());
+		int iLeprechaunsDrawn = ListedGameLoading.Drawn(leprechauns.RenderSymbolsLayer);
 		ListedGameLoading.Unload();
-		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");
+		Assert.True(iVeniceDrawn >= 20 && iLeprechaunsDrawn >= 20, iVeniceDrawn + " and " + iLeprechaunsDrawn + " symbols drawn");
 	}
 }

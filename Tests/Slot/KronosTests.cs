@@ -48,12 +48,7 @@ public class KronosTests
 	public void KronosDrawsTheSymbolsOfItsStillReels()
 	{
 		KronosSlotGame game = ListedGameLoading.Load<SDSlotKronosGameController, KronosSlotGame>(new List<string>());
-		EngineHost.RunFrames(3);
-		GameRenderer renderer = DrawUtils.GetGameRenderer();
-		int iBefore = renderer.QueryNextZPos();
-		game.RenderSymbolsLayer();
-		// The renderer counts its draw order down, one a draw.
-		int iDrawn = iBefore - renderer.QueryNextZPos();
+		int iDrawn = ListedGameLoading.Drawn(game.RenderSymbolsLayer);
 		ListedGameLoading.Unload();
 		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
 	}

@@ -46,18 +46,11 @@ public class UnlistedGameTests : System.IDisposable
 	public void InvadersFromPlanetMoolahDrawsItsSavedReelsOnceTheyHaveFadedIn()
 	{
 		var game = Load<RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah.SDSlotInvadersFromPlanetMoolahGameController, RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah.InvadersFromPlanetMoolahSlotGame>(new List<string>());
-		EngineHost.RunFrames(3);
-		GameRenderer renderer = DrawUtils.GetGameRenderer();
-		int iBefore = renderer.QueryNextZPos();
-		game.RenderSavedSymbolsLayer();
-		// The renderer counts its draw order down, one a draw.
-		Assert.Equal(iBefore, renderer.QueryNextZPos());
+		Assert.Equal(0, Drawn(game.RenderSavedSymbolsLayer));
 		game.SetSavedReels();
 		game.SetSavedReelsToFadeIn(100);
 		EngineHost.RunFrames(6);
-		iBefore = renderer.QueryNextZPos();
-		game.RenderSavedSymbolsLayer();
-		int iDrawn = iBefore - renderer.QueryNextZPos();
+		int iDrawn = Drawn(game.RenderSavedSymbolsLayer);
 		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
 	}
 
