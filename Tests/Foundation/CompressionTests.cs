@@ -68,11 +68,17 @@ public class CompressionTests
 			corrupt[i] ^= 0x5A;
 
 		Exception error = null;
+		int errors = 0;
 		completed = false;
-		Compression.Instance.Decompress(new MemoryStream(corrupt), new MemoryStream(), null, null,
-			(s, d, size) => completed = true, (s, d, e) => error = e);
-		RunUntil(() => error != null);
+		MemoryStream source = new MemoryStream(corrupt);
+		Compression.Instance.Decompress(source, new MemoryStream(), null, null,
+			(s, d, size) => completed = true, (s, d, e) => { error = e; errors++; });
+		// The worker fails and ends before the next frame, as between two frames on a device.
+		System.Threading.Thread.Sleep(500);
+		RunUntil(() => !Compression.Instance.IsProcessing(source));
 		Assert.False(completed);
+		// The failed job reports its error once.
+		Assert.Equal(1, errors);
 
 		// Without an error callback the failed job is thrown once and dropped, never completed.
 		MemoryStream unhandled = new MemoryStream(corrupt);
@@ -84,24 +90,5 @@ public class CompressionTests
 		error = null;
 		Compression.Instance.Decompress(new MemoryStream(new byte[] { 93, 0, 0 }), new MemoryStream(), null, null, null, (s, d, e) => error = e);
 		Assert.NotNull(error);
-	}
-
-	[Fact]
-	public void AFailedJobReportsItsErrorOnce()
-	{
-		EngineHost.Reset();
-		MemoryStream packed = new MemoryStream();
-		bool completed = false;
-		Compression.Instance.Compress(new MemoryStream(SampleData()), packed, null, null, (s, d, size) => completed = true, null);
-		RunUntil(() => completed);
-		byte[] corrupt = packed.ToArray();
-		for(int i = 20; i < corrupt.Length; i += 7)
-			corrupt[i] ^= 0x5A;
-
-		int errors = 0;
-		MemoryStream source = new MemoryStream(corrupt);
-		Compression.Instance.Decompress(source, new MemoryStream(), null, null, null, (s, d, e) => errors++);
-		RunUntil(() => !Compression.Instance.IsProcessing(source));
-		Assert.Equal(1, errors);
 	}
 }

@@ -75,13 +75,7 @@ public class ComboBoxAndAssertionTests
 	[Fact]
 	public void AButtonGivenItsTexturesAfterBuildingDrawsThem()
 	{
-		EngineHost.Reset();
-		new GameObject("ParentObject");
-		GameRenderer renderer = new GameObject("GameRenderer").AddComponent<GameRenderer>();
-		renderer.DefaultScreenSize = new Vector2(1024, 768);
-		renderer.TargetScreenSize = new Vector2(1024, 768);
-		DrawUtils.SetGameRenderer(renderer);
-		EngineHost.RunFrame();
+		DrawTests.StartRenderer();
 		PhantomRect rect = new PhantomRect(0.4f, 0.4f, 0.2f, 0.1f);
 		PhantomButton button = new PhantomButton(rect, rect);
 		button.SetButtonTextures(new PhantomTexture(new Texture2D(64, 32), 0.2f, 0.1f), null, null, null);

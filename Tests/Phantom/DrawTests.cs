@@ -23,7 +23,7 @@ public class DrawTests
 		}
 	}
 
-	private static void StartRenderer()
+	internal static void StartRenderer()
 	{
 		EngineHost.Reset();
 		new GameObject("ParentObject");
