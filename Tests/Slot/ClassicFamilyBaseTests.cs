@@ -52,8 +52,7 @@ public class ClassicFamilyBaseTests : System.IDisposable
 	[Fact]
 	public void MerlinDrawsTheSymbolsOfItsStillReels()
 	{
-		var game = Load<RENNOTIA.Foundation.Slot.Merlin.SDSlotMerlinGameController, RENNOTIA.Foundation.Slot.Merlin.MerlinSlotGame>(new List<string>());
-		int iDrawn = Drawn(game.RenderSymbolsLayer);
+		int iDrawn = StillSymbolsDrawn<RENNOTIA.Foundation.Slot.Merlin.SDSlotMerlinGameController, RENNOTIA.Foundation.Slot.Merlin.MerlinSlotGame>(g => g.RenderSymbolsLayer());
 		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");
 	}
 
@@ -61,11 +60,8 @@ public class ClassicFamilyBaseTests : System.IDisposable
 	[Fact]
 	public void ZeusIIAndCirqueDuMasqueradeDrawTheSymbolsOfTheirStillReels()
 	{
-		var zeus = Load<RENNOTIA.Foundation.Slot.ZeusII.SDSlotZeusIIGameController, RENNOTIA.Foundation.Slot.ZeusII.ZeusII>(new List<string>());
-		int iZeusDrawn = Drawn(zeus.RenderSymbolsLayer);
-		Unload();
-		var cirque = Load<RENNOTIA.Foundation.Slot.CirqueDuMasquerade.SDSlotCirqueDuMasqueradeGameController, RENNOTIA.Foundation.Slot.CirqueDuMasquerade.CirqueDuMasqueradeSlotGame>(new List<string>());
-		int iCirqueDrawn = Drawn(() => cirque.RenderSymbolsLayer(false));
+		int iZeusDrawn = StillSymbolsDrawn<RENNOTIA.Foundation.Slot.ZeusII.SDSlotZeusIIGameController, RENNOTIA.Foundation.Slot.ZeusII.ZeusII>(g => g.RenderSymbolsLayer());
+		int iCirqueDrawn = StillSymbolsDrawn<RENNOTIA.Foundation.Slot.CirqueDuMasquerade.SDSlotCirqueDuMasqueradeGameController, RENNOTIA.Foundation.Slot.CirqueDuMasquerade.CirqueDuMasqueradeSlotGame>(g => g.RenderSymbolsLayer(false));
 		Assert.True(iZeusDrawn >= 20 && iCirqueDrawn >= 15, iZeusDrawn + " and " + iCirqueDrawn + " symbols drawn");
 	}
 
@@ -129,8 +125,7 @@ public class ClassicFamilyBaseTests : System.IDisposable
 	[Fact]
 	public void JackpotPartyWinItAgainDrawsTheSymbolsOfItsStillReels()
 	{
-		var game = Load<RENNOTIA.Foundation.Slot.JackpotParty.SDSlotJackpotParty_WIAGameController, RENNOTIA.Foundation.Slot.JackpotParty.JackpotParty_WIASlotGame>(new List<string>());
-		int iDrawn = Drawn(game.RenderSymbolsLayer);
+		int iDrawn = StillSymbolsDrawn<RENNOTIA.Foundation.Slot.JackpotParty.SDSlotJackpotParty_WIAGameController, RENNOTIA.Foundation.Slot.JackpotParty.JackpotParty_WIASlotGame>(g => g.RenderSymbolsLayer());
 		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
 	}
 
@@ -139,8 +134,7 @@ public class ClassicFamilyBaseTests : System.IDisposable
 	[Fact]
 	public void CrystalForestDrawsTheSymbolsOfItsStillReels()
 	{
-		var game = Load<RENNOTIA.Foundation.Slot.CrystalForest.SDSlotCrystalForestGameController, RENNOTIA.Foundation.Slot.CrystalForest.CrystalForestSlotGame>(new List<string>());
-		int iDrawn = Drawn(game.RenderSymbolsLayer);
+		int iDrawn = StillSymbolsDrawn<RENNOTIA.Foundation.Slot.CrystalForest.SDSlotCrystalForestGameController, RENNOTIA.Foundation.Slot.CrystalForest.CrystalForestSlotGame>(g => g.RenderSymbolsLayer());
 		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
 	}
 

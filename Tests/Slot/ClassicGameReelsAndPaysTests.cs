@@ -124,8 +124,7 @@ public class ClassicGameReelsAndPaysTests : System.IDisposable
 	[Fact]
 	public void NapoleonAndJosephineDrawsTheSymbolsOfItsStillReels()
 	{
-		var game = Load<RENNOTIA.Foundation.Slot.NapoleonJosephine.SDSlotNapoleonJosephineGameController, RENNOTIA.Foundation.Slot.NapoleonJosephine.NapoleonJosephineTORVOVAN5x4SlotGame>(new List<string>());
-		int iDrawn = Drawn(game.Render5x4SymbolsLayer);
+		int iDrawn = StillSymbolsDrawn<RENNOTIA.Foundation.Slot.NapoleonJosephine.SDSlotNapoleonJosephineGameController, RENNOTIA.Foundation.Slot.NapoleonJosephine.NapoleonJosephineTORVOVAN5x4SlotGame>(g => g.Render5x4SymbolsLayer());
 		Assert.True(iDrawn >= 20, iDrawn + " symbols drawn");
 	}
 
@@ -153,15 +152,6 @@ public class ClassicGameReelsAndPaysTests : System.IDisposable
 		EngineHost.RunFrames(30);
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 		return game;
-	}
-
-	/// The draws a game's symbol layer makes once the game has loaded and stands still.
-	private static int StillSymbolsDrawn<TController, TGame>(System.Action<TGame> layer) where TController : Component where TGame : SlotGame
-	{
-		TGame game = Load<TController, TGame>(new List<string>());
-		int iDrawn = Drawn(() => layer(game));
-		Unload();
-		return iDrawn;
 	}
 
 	// The 5x4 family (fault mended: the family base never set its slot type, so its reels were
@@ -249,8 +239,7 @@ public class ClassicGameReelsAndPaysTests : System.IDisposable
 	[Fact]
 	public void SeaTalesDrawsTheSymbolsOfItsStillReels()
 	{
-		var game = Load<SDSlotSeaTalesGameController, SeaTalesSlotGame>(new List<string>());
-		int iDrawn = Drawn(game.RenderSymbolsLayer);
+		int iDrawn = StillSymbolsDrawn<SDSlotSeaTalesGameController, SeaTalesSlotGame>(g => g.RenderSymbolsLayer());
 		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
 	}
 

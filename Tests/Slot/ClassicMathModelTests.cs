@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using RENNOTIA.Foundation.Slot.HeartsOfVenice;
 using RENNOTIA.Foundation.Slot.LadyOfAthens;
 using RENNOTIA.Foundation.Slot.LeprechaunsFortune;
@@ -54,12 +53,8 @@ public class ClassicMathModelTests
 	[Fact]
 	public void HeartsOfVeniceAndLeprechaunsFortuneDrawTheSymbolsOfTheirStillReels()
 	{
-		HeartsOfVeniceSlotGame venice = ListedGameLoading.Load<SDSlotHeartsOfVeniceGameController, HeartsOfVeniceSlotGame>(new List<string>());
-		int iVeniceDrawn = ListedGameLoading.Drawn(venice.RenderSymbolsLayer);
-		ListedGameLoading.Unload();
-		LeprechaunsFortuneSlotGame leprechauns = ListedGameLoading.Load<SDSlotLeprechaunsFortuneGameController, LeprechaunsFortuneSlotGame>(new List<string>());
-		int iLeprechaunsDrawn = ListedGameLoading.Drawn(leprechauns.RenderSymbolsLayer);
-		ListedGameLoading.Unload();
+		int iVeniceDrawn = ListedGameLoading.StillSymbolsDrawn<SDSlotHeartsOfVeniceGameController, HeartsOfVeniceSlotGame>(g => g.RenderSymbolsLayer());
+		int iLeprechaunsDrawn = ListedGameLoading.StillSymbolsDrawn<SDSlotLeprechaunsFortuneGameController, LeprechaunsFortuneSlotGame>(g => g.RenderSymbolsLayer());
 		Assert.True(iVeniceDrawn >= 20 && iLeprechaunsDrawn >= 20, iVeniceDrawn + " and " + iLeprechaunsDrawn + " symbols drawn");
 	}
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Reflection;
 using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
@@ -47,9 +46,7 @@ public class KronosTests
 	[Fact]
 	public void KronosDrawsTheSymbolsOfItsStillReels()
 	{
-		KronosSlotGame game = ListedGameLoading.Load<SDSlotKronosGameController, KronosSlotGame>(new List<string>());
-		int iDrawn = ListedGameLoading.Drawn(game.RenderSymbolsLayer);
-		ListedGameLoading.Unload();
+		int iDrawn = ListedGameLoading.StillSymbolsDrawn<SDSlotKronosGameController, KronosSlotGame>(g => g.RenderSymbolsLayer());
 		Assert.True(iDrawn >= 15, iDrawn + " symbols drawn");
 	}
 }
