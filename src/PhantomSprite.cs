@@ -822,6 +822,11 @@ namespace RENNOTIA.Foundation
 						nullPointers();
 						m_AnimatingTilemap = a.newAnimatingTileMap;
 					}
+                    else if (a.actionType == PhantomSpriteQueuedActionTypes.CHANGE_PARTICLE_SYSTEM)
+					{
+						nullPointers();
+						m_NewPhantomParticleSystem = a.ParticleSystem;
+					}
 					else if (a.actionType == PhantomSpriteQueuedActionTypes.COLOR_SHIFT)
 					{
 						PhantomColor currentColor = new PhantomColor();

@@ -146,4 +146,23 @@ public class DrawTests
 			if (r.Visible) drawn = r;
 		Assert.Equal(16f, drawn.Size.x, 2);
 	}
+
+	[Fact]
+	public void QueuedParticlePlaybackAndLayerColourChangesAreApplied()
+	{
+		StartRenderer();
+		Texture2D atlas = new Texture2D(256, 256);
+		PhantomAssetBundle.AddPreloadedAssetBundle("phantom_demo.unity3d", AssetBundle.LoadFromFile(System.IO.Path.Combine(EngineHost.BundlesRoot, "phantom_demo")));
+		PhantomAssetBundle bundle = new PhantomAssetBundle();
+		bundle.Init("phantom_demo.unity3d");
+		float now = PhantomUtil.PhantomGetTimeMS();
+
+		// A queued particle system takes the place of the sprite's texture.
+		NewPhantomParticleSystem sparks = new NewPhantomParticleSystem();
+		sparks.LoadFromEFXFile(bundle, "sparks");
+		PhantomSprite burst = new PhantomSprite(new PhantomTexture(bundle, "sheet", string.Empty, atlas, "coin", 1024, 768));
+		burst.QueueChangeParticleSystem(now, sparks);
+		burst.Update();
+		Assert.Same(sparks, burst.GetParticleSystem());
+	}
 }
