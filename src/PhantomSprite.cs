@@ -930,6 +930,13 @@ namespace RENNOTIA.Foundation
 								m_AnimatingTilemap.FlipPlayback();
 							}
 						}
+						else if (a.actionType == PhantomSpriteQueuedActionTypes.SET_PLAYBACK_INFO)
+						{
+							if (m_AnimatingTilemap != null)
+							{
+								m_AnimatingTilemap.SetPlaybackInfo(a.startFrame, a.endFrame, a.fps, a.bLoops, a.fLoopDelay, a.iHoldFrameIn, a.iLoopBackToFrame);
+							}
+						}
 						else if (a.actionType == PhantomSpriteQueuedActionTypes.COLOR_SHIFT)
 						{
 							// Only the base colour is set; the current transform takes it on the

@@ -164,5 +164,14 @@ public class DrawTests
 		burst.QueueChangeParticleSystem(now, sparks);
 		burst.Update();
 		Assert.Same(sparks, burst.GetParticleSystem());
+
+		// New playback info for frames 2 to 3: the strip then starts on frame 2.
+		PhantomTileMap tiles = new PhantomTileMap(bundle, new[] { "sheet" }, string.Empty, new[] { atlas }, "spin", 1024, 768, 1f, 1f);
+		AnimatingTileMap spin = new AnimatingTileMap(tiles, tiles, 0, 0, 3, 10f);
+		PhantomSprite spinner = new PhantomSprite(spin);
+		spinner.QueueSetPlaybackInfo(now, 2, 3, 10f, true, 0, 0, -1);
+		spinner.Update();
+		spin.StartAnimating();
+		Assert.Equal(2, spin.GetCurrentFrame());
 	}
 }
