@@ -838,6 +838,15 @@ namespace RENNOTIA.Foundation
 						// frame is overwritten if it sits earlier in the queue.
 						m_RenderTransform.color = currentColor;
 					}
+					else if (a.actionType == PhantomSpriteQueuedActionTypes.COLOR_SHIFT_AE_COMP_LAYER)
+					{
+						PhantomColor currentColor = new PhantomColor();
+						currentColor.r = a.startColor.r + (a.endColor.r-a.startColor.r)*fPctComplete;
+						currentColor.g = a.startColor.g + (a.endColor.g-a.startColor.g)*fPctComplete;
+						currentColor.b = a.startColor.b + (a.endColor.b-a.startColor.b)*fPctComplete;
+						currentColor.a = a.startColor.a + (a.endColor.a-a.startColor.a)*fPctComplete;
+						GetAEComp().SetColorForLayer(a.iLayer, currentColor);
+					}
                     else if (a.actionType == PhantomSpriteQueuedActionTypes.DISABLE_AE_COMP_LAYER)
 					{
 						// GetAEComp returns null unless the animating tile map is an AE

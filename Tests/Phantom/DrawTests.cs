@@ -151,6 +151,7 @@ public class DrawTests
 	public void QueuedParticlePlaybackAndLayerColourChangesAreApplied()
 	{
 		StartRenderer();
+		EngineHost.SetFrameStep(0.05f);
 		Texture2D atlas = new Texture2D(256, 256);
 		PhantomAssetBundle.AddPreloadedAssetBundle("phantom_demo.unity3d", AssetBundle.LoadFromFile(System.IO.Path.Combine(EngineHost.BundlesRoot, "phantom_demo")));
 		PhantomAssetBundle bundle = new PhantomAssetBundle();
@@ -173,5 +174,16 @@ public class DrawTests
 		spinner.Update();
 		spin.StartAnimating();
 		Assert.Equal(2, spin.GetCurrentFrame());
+
+		// A white to red shift on the composition's layer colours the sprite drawn on that layer.
+		PhantomSprite coin = new PhantomSprite(new PhantomTexture(bundle, "sheet", string.Empty, atlas, "coin", 1024, 768));
+		AnimatingAEComposition fly = new AnimatingAEComposition();
+		fly.LoadFromFile(bundle, "coin_fly");
+		fly.ReplaceLayerWithPhantomSprite(0, coin);
+		PhantomSprite flight = new PhantomSprite(fly);
+		flight.QueueColorShiftOnAECompLayer(now, new PhantomColor(1f, 1f, 1f), new PhantomColor(1f, 0f, 0f), 100f, 0);
+		new GameObject("Game").AddComponent<Drawer>().draw = () => { flight.Update(); flight.Draw(); };
+		EngineHost.RunFrames(4);
+		Assert.Equal(0f, coin.GetRenderTransform().color.g, 3);
 	}
 }
