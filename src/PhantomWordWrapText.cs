@@ -300,6 +300,7 @@ namespace RENNOTIA.Foundation
                     m_TextList[idx].SetTextOrientation(iTextOrientation);
                     m_TextList[idx].SetFadeLevel(GetFadeLevel());
                     m_TextList[idx].SetScale(GetScale());
+                    m_TextList[idx].SetVisible(pRectPosition_Sprite.GetVisible());
 
                     // Same step per line as in Update, so lines start at the same positions before
                     // and after Update.
@@ -421,10 +422,11 @@ namespace RENNOTIA.Foundation
             }
         }
         /// <summary>
-        /// Only the lines are changed; the anchor draws no text.
+        /// The anchor, which draws no text, keeps the setting for the lines a later SetText builds.
         /// </summary>
         public void SetVisible(bool visible)
         {
+            pRectPosition_Sprite.SetVisible(visible);
             for (int i = 0; i < m_TextList.Count; i++)
             {
                 m_TextList[i].SetVisible(visible);

@@ -186,4 +186,24 @@ public class DrawTests
 		EngineHost.RunFrames(4);
 		Assert.Equal(0f, coin.GetRenderTransform().color.g, 3);
 	}
+
+	[Fact]
+	public void HiddenWrappedTextStaysHiddenWhenItsTextChanges()
+	{
+		StartRenderer();
+		Texture2D atlas = new Texture2D(256, 256);
+		PhantomAssetBundle.AddPreloadedAssetBundle("phantom_demo.unity3d", AssetBundle.LoadFromFile(System.IO.Path.Combine(EngineHost.BundlesRoot, "phantom_demo")));
+		PhantomAssetBundle bundle = new PhantomAssetBundle();
+		bundle.Init("phantom_demo.unity3d");
+		PhantomFont font = new PhantomFont(bundle, "sheet", string.Empty, "f_", atlas, 1024, 768);
+		PhantomWordWrapText text = new PhantomWordWrapText(font, new PhantomRect(0.1f, 0.1f, 0.5f, 0.5f));
+		text.SetText("ABC");
+		text.SetVisible(false);
+		text.SetText("ABC DEF GH");
+		new GameObject("Game").AddComponent<Drawer>().draw = () => { text.Update(); text.Draw(); };
+		EngineHost.RunFrames(2);
+
+		foreach (PhantomTextMeshRenderable r in UnityEngine.Object.FindObjectsOfType(typeof(PhantomTextMeshRenderable)))
+			Assert.False(r.Visible);
+	}
 }
