@@ -47,12 +47,12 @@ namespace RENNOTIA.Foundation
 			// Layout is 5 property bytes, then the 8-byte input length, then the stream; the order
 			// must match ReadHeader. BitConverter uses machine byte order, while the reader
 			// expects little-endian.
-			Coder.WriteCoderProperties(this.Dst);
-			
-			Dst.Write(BitConverter.GetBytes(Src.Length), 0, 8);
-			
 			try
 			{
+				Coder.WriteCoderProperties(this.Dst);
+				
+				Dst.Write(BitConverter.GetBytes(Src.Length), 0, 8);
+				
 				Coder.Code(Src, Dst, Src.Length, -1, this);
 			} // try
 			catch (Exception e)

@@ -91,4 +91,19 @@ public class CompressionTests
 		Compression.Instance.Decompress(new MemoryStream(new byte[] { 93, 0, 0 }), new MemoryStream(), null, null, null, (s, d, e) => error = e);
 		Assert.NotNull(error);
 	}
+
+	[Fact]
+	public void AnUnwritableDestinationReachesTheErrorCallback()
+	{
+		EngineHost.Reset();
+		Exception error = null;
+		bool completed = false;
+		MemoryStream source = new MemoryStream(SampleData());
+		// The header is the first thing written, so the job fails before it compresses anything.
+		Compression.Instance.Compress(source, new MemoryStream(new byte[64], false), null, null,
+			(s, d, size) => completed = true, (s, d, e) => error = e);
+		RunUntil(() => !Compression.Instance.IsProcessing(source));
+		Assert.False(completed);
+		Assert.IsType<NotSupportedException>(error);
+	}
 }
