@@ -1,3 +1,6 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine.Purchasing;
 using Xunit;
 
@@ -124,6 +127,28 @@ public class ServiceJobTests
 		Assert.DoesNotContain("is not a valid Layer ID", output);
 		Assert.Contains("-> console: All tests completed, clearing test cache", output);
 		Assert.Contains("-> scene Lobby", output);
+	}
+
+	[Fact]
+	public void TheDebugModalGoesOnPastAGameThatFailsToLoadAtOnce()
+	{
+		string console = null;
+		PlayerJobRunner.Run(() =>
+		{
+			Program.FreshDevice();
+			Solmevio.DebugModal.Show();
+			Solmevio.DebugModal debug = UnityEngine.Object.FindObjectOfType<Solmevio.DebugModal>();
+			BindingFlags hidden = BindingFlags.Instance | BindingFlags.NonPublic;
+			typeof(Solmevio.DebugModal).GetMethod("ShowConsole", hidden).Invoke(debug, null);
+			// A listed game whose scene is not in this build fails inside the load call.
+			Solmevio.SlotInfo game = new Solmevio.SlotInfo(new Solmevio.ClientSlotInfo { name = "nosuchgame" }, new Solmevio.MobileSlotInfo { shortName = "nosuchgame" });
+			debug.StartCoroutine((IEnumerator)typeof(Solmevio.DebugModal).GetMethod("RunAllGames", hidden).Invoke(debug, new object[] { new List<Solmevio.SlotInfo> { game }, 1 }));
+			Program.RunFrames(10);
+			console = debug.console.GetComponentInChildren<UnityEngine.UI.Text>().text;
+		});
+
+		Assert.Contains("Failed to load game nosuchgame</color>", console);
+		Assert.Contains("All tests completed, clearing test cache", console);
 	}
 
 	[Fact]

@@ -153,10 +153,9 @@ namespace Solmevio
 
                 StartTest(game.AdminName);
                 LogToConsole("Attempting to load " + game.AdminName);
-                Play4FunLoading.LoadGame(game, EnterGameSource.LOBBY, OnGameLoadError);
-                // Set after LoadGame; a load that signals success or error synchronously would
-                // have its flag reset to true here, and the wait loop would never end.
+                // Set before LoadGame, as a load that fails at once clears it during the call.
                 gameLoadPending = true;
+                Play4FunLoading.LoadGame(game, EnterGameSource.LOBBY, OnGameLoadError);
 
                 while (gameLoadPending)
                 {
