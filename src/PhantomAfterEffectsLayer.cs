@@ -412,10 +412,9 @@ namespace RENNOTIA.Foundation
                     this.tempPoint.y = this.frames[frame].yPos;
                     if (transform != null)
                     {
-                        // The parent's rotation is overwritten with the frame's rotation. This
-                        // changes the caller's transform object as well as this draw.
-                        if (this.bIgnoreGlobalRotation)
-                            transform.rotate = this.tempTransform.rotate;
+                        // With the parent's rotation ignored, the layer keeps its own rotation;
+                        // its position still turns about the parent centre below.
+                        float fParentRotate = this.bIgnoreGlobalRotation ? 0.0f : transform.rotate;
                         this.tempPoint.x -= centerPoint.x;
                         this.tempPoint.y -= centerPoint.y;
                         this.tempTransform.horizFlip = this.tempTransform.horizFlip ^ transform.horizFlip;
@@ -432,7 +431,7 @@ namespace RENNOTIA.Foundation
                         this.tempTransform.globalScale *= transform.globalScale;
                         this.tempTransform.xScale *= transform.xScale;
                         this.tempTransform.yScale *= transform.yScale;
-                        this.tempTransform.rotate += transform.rotate;
+                        this.tempTransform.rotate += fParentRotate;
                         this.tempPoint.x *= transform.globalScale * transform.xScale;
                         this.tempPoint.y *= transform.globalScale * transform.yScale;
                         if (transform.horizFlip)

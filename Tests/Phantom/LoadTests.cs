@@ -138,4 +138,34 @@ public class LoadTests
 		}
 		Assert.Empty(errors);
 	}
+
+	// A layer of one frame, turned 30 degrees at (0.3, 0.5), that draws the sprite in its place.
+	private static PhantomAfterEffectsLayer TurnedLayer(PhantomSprite sprite)
+	{
+		DrawTests.StartRenderer();
+		PhantomAfterEffectsLayer layer = new PhantomAfterEffectsLayer();
+		layer.SetAfterEffectsDataManually(new[] { new PhantomAfterEffectsFrameInfo(0.3f, 0.5f, 1f, 1f, 30f, 1f) }, 0.1f, 0.1f, null, null, null, null, false, false, new RenderTransform(), new PhantomPoint());
+		layer.SetReplacementSprite(sprite);
+		return layer;
+	}
+
+	private static RenderTransform Turned(float degrees)
+	{
+		RenderTransform transform = new RenderTransform();
+		transform.rotate = degrees;
+		return transform;
+	}
+
+	[Fact]
+	public void ALayerIgnoringItsParentsRotationKeepsItsOwnAndLeavesTheParents()
+	{
+		PhantomSprite sprite = new PhantomSprite();
+		PhantomAfterEffectsLayer layer = TurnedLayer(sprite);
+		layer.SetIgnoreRotation(false, true);
+		RenderTransform parent = Turned(90f);
+		layer.Draw(0f, 0f, 0, new PhantomPoint(0.5f, 0.5f), parent);
+		Assert.Equal(30f, sprite.GetModifierRenderTransformCopy().rotate);
+		// The composition draws its next layers with the same parent transform.
+		Assert.Equal(90f, parent.rotate);
+	}
 }
