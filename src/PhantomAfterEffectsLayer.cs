@@ -136,6 +136,8 @@ namespace RENNOTIA.Foundation
             effectsLayer.pRect_AnchorClip = this.pRect_AnchorClip;
             effectsLayer.SetUseAnchorClipRect(this._bUseAnchorClipRect);
             effectsLayer.bCloneInsteadOfPassReference = this.bCloneInsteadOfPassReference;
+            effectsLayer.UseLayerPosition = this._bUseLayerPosition;
+            effectsLayer.SetIgnoreRotation(this.bIgnoreLocalRotation, this.bIgnoreGlobalRotation);
             // The HydraSprite is always rebuilt from a cloned asset, so two layers never drive the
             // same HydraSprite instance.
             if (this.sprite_HydraSpriteReplacement != null)

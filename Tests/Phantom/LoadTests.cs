@@ -168,4 +168,22 @@ public class LoadTests
 		// The composition draws its next layers with the same parent transform.
 		Assert.Equal(90f, parent.rotate);
 	}
+
+	[Fact]
+	public void AClonedLayerDrawsItsSpriteWhereAndAsTheOriginalDoes()
+	{
+		PhantomSprite sprite = new PhantomSprite();
+		PhantomAfterEffectsLayer layer = TurnedLayer(sprite);
+		layer.UseLayerPosition = false;
+		layer.SetIgnoreRotation(true);
+		sprite.SetMidPosition(0.2f, 0.2f);
+		layer.Draw(0f, 0f, 0, new PhantomPoint(0.5f, 0.5f), Turned(90f));
+		Assert.Equal(new PhantomPoint(0.2f, 0.2f), sprite.GetMidPosition());
+		Assert.Equal(0f, sprite.GetModifierRenderTransformCopy().rotate);
+
+		// The clone shares the sprite, as the layer's replacement is passed by reference.
+		layer.Clone().Draw(0f, 0f, 0, new PhantomPoint(0.5f, 0.5f), Turned(90f));
+		Assert.Equal(new PhantomPoint(0.2f, 0.2f), sprite.GetMidPosition());
+		Assert.Equal(0f, sprite.GetModifierRenderTransformCopy().rotate);
+	}
 }
