@@ -12,6 +12,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitsWRFGF;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitWildRedSuperWheel;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.QuickHitPBWS;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ShadowPrincess;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.SnowMaiden;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRedPhoenix;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.TetrisSuperJackpots;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.ThunderhornHD;
@@ -401,6 +402,24 @@ public class VelranexGamesKToWTests
 		Assert.Equal(9, celebrations.GetSlotCelebrationLevel(0, 100));
 		Assert.Equal(0, celebrations.GetSlotCelebrationLevel(100, 500));
 		Assert.Equal(1, celebrations.GetSlotCelebrationLevel(100, 2500));
+	}
+
+	[Fact]
+	public void SnowMaidenGivesTheFreeGamesSymbolCompositionInTheFreeGamesAndTheBaseOneOtherwise()
+	{
+		// Each set's composition told apart by its frame rate; the free games were given the base set's.
+		SnowMaidenAssetMap map = new SnowMaidenAssetMap(null);
+		AnimatingAEComposition[][] sets = new AnimatingAEComposition[2][];
+		for (int i = 0; i < sets.Length; i++)
+		{
+			sets[i] = new[] { new AnimatingAEComposition() };
+			sets[i][0].SetAllAECompDataManually(null, false, false, new PhantomRect(0, 0, 1, 1), new PhantomRect(0, 0, 1, 1), 1, 1, new PhantomPoint(0.5f, 0.5f));
+			sets[i][0].SetFrameRate(10 + i);
+		}
+		map.pAEComps_MainSymbols = sets[0];
+		map.pAEComps_FreeSymbols = sets[1];
+		Assert.Equal(11, map.GetSymbolAEComp(true, 0).GetFrameRate());
+		Assert.Equal(10, map.GetSymbolAEComp(false, 0).GetFrameRate());
 	}
 
 	[Fact]

@@ -755,11 +755,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SnowMaiden
 
             if (bDoingFreeSpins)
             {
-                pSymbolComp = (AnimatingAEComposition)pAEComps_MainSymbols[iSymbolIndex].Clone();
+                pSymbolComp = (AnimatingAEComposition)pAEComps_FreeSymbols[iSymbolIndex].Clone();
             }
             else
             {
-                pSymbolComp = (AnimatingAEComposition)pAEComps_FreeSymbols[iSymbolIndex].Clone();
+                pSymbolComp = (AnimatingAEComposition)pAEComps_MainSymbols[iSymbolIndex].Clone();
             }
 
             if(iCurrentWildAECompIndexToUse != 0)
