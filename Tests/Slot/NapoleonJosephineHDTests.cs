@@ -38,4 +38,28 @@ public class NapoleonJosephineHDTests
 		Assert.Equal(17, math.GetNumberOfAdditionalSpinsForSymbol(12) + math.GetNumberOfAdditionalSpinsForSymbol(13) + math.GetNumberOfAdditionalSpinsForSymbol(14));
 		Assert.Equal(math.GetNumberOfInitialFreeSpins(3) + 17, iFreeSpinsAtStart);
 	}
+
+	/// <summary>
+	/// The help's symbol page shows the pays of its four line symbols, 2 to 5, each once.
+	/// </summary>
+	[Fact]
+	public void NapoleonJosephineHDHelpShowsThePaysOfEachOfItsFourSymbols()
+	{
+		SGSlotGameInterface slot;
+		NapoleonJosephineHydraHDSlotGame game = VelranexGamesKToWTests.LoadGame<HDSlotNapoleonJosephineHydraHDGameController, NapoleonJosephineHydraHDSlotGame>(out slot,
+			"HydraBase", "HydraGPlus", "HydraGPlusDeluxe", "HydraGPlusDeluxeHD", "HydraGplusDeluxeBrandedHD", "NapoleonJosephineHydraHD");
+		BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+		object chart = typeof(HydraReelSlotGame).GetField("m_pPaychartObject", own).GetValue(game);
+		PhantomArrayList<HydraPaychartElement> elements = (PhantomArrayList<HydraPaychartElement>)typeof(HydraPaychart).GetField("pList_PreButtonLayerElements", own).GetValue(chart);
+		System.Collections.Generic.List<string> texts = new System.Collections.Generic.List<string>();
+		for (int i = 0; i < elements.Size(); i++)
+			if (elements[i].GetPage() == 1)
+				texts.Add(((PhantomSprite)typeof(HydraPaychartElement).GetField("sprite", own).GetValue(elements[i])).GetText());
+		int[][] pays = ((NapoleonJosephineHydraHDMathModel)game.mathModel).GetHydraSymbolPayArray();
+		for (int iSymbol = 2; iSymbol <= 5; iSymbol++)
+			for (int iCount = 3; iCount <= 5; iCount++)
+				Assert.Contains(iCount + "=" + pays[iSymbol][iCount - 1], texts);
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
 }

@@ -608,8 +608,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.NapoleonJosephineHydraHD
 
 			// Symbol 4
 			newSprite		= new PhantomSprite();
-			// This repeats row 4, the same values as the block above, at rects 68 to 70.
-			str_Value = "5=" + symbolPayArray[ 4 ][ 4 ].ToString();
+			str_Value = "5=" + symbolPayArray[ 5 ][ 4 ].ToString();
 			newSprite.CreateFromText( str_Value, pAssetMap_NJ.pFont_HelpPays );
 			newSprite.SetScale(0.6545f);
 			newSprite.SetLeftAligned();
@@ -618,7 +617,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.NapoleonJosephineHydraHD
 			newChart.AddElementSprite( newSprite, numberRect, 1, false, 1);
 			
 			newSprite = new PhantomSprite();
-			str_Value = "4=" + symbolPayArray[ 4 ][ 3 ].ToString();
+			str_Value = "4=" + symbolPayArray[ 5 ][ 3 ].ToString();
 			newSprite.CreateFromText( str_Value, pAssetMap_NJ.pFont_HelpPays );
 			newSprite.SetScale(0.6545f);
 			newSprite.SetLeftAligned();
@@ -627,7 +626,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.Deluxe.NapoleonJosephineHydraHD
 			newChart.AddElementSprite( newSprite, numberRect, 1, false, 1);
 			
 			newSprite = new PhantomSprite();
-			str_Value = "3=" + symbolPayArray[ 4 ][ 2 ].ToString();
+			str_Value = "3=" + symbolPayArray[ 5 ][ 2 ].ToString();
 			newSprite.CreateFromText( str_Value, pAssetMap_NJ.pFont_HelpPays );
 			newSprite.SetScale(0.6545f);
 			newSprite.SetLeftAligned();
