@@ -19,6 +19,7 @@ using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurstHD.NymphsGarden;
 using RENNOTIA.Foundation.Slot.Hydra.ColossalHD.VanHelsing;
 using RENNOTIA.Foundation.Slot.Hydra.MonopolyWheelLuxuryDiamonds;
 using RENNOTIA.Foundation.Slot.Hydra.MysticalFairy;
+using RENNOTIA.Foundation.Slot.Hydra.MonopolyPartyTrain;
 using UnityEngine;
 using Xunit;
 
@@ -562,6 +563,41 @@ public class HydraFamilyTests
 		Tap();
 		Assert.NotEqual(RENNOTIA.Foundation.Slot.Hydra.Colossal.HydraColossalSlotGame.BONUSID_TOUCH_TO_START, game.GetCurrentBonusID());
 		Assert.True(pInfoText.GetAnimatingTileMap().IsAnimating() || !pInfoText.ActionsComplete());
+		SlotEventDispatcher.DeInit();
+		PhantomAssetBundle.ClearPreloadedAssetBundles();
+	}
+
+	/// <summary>
+	/// Three scatters (10, on reels 1, 3 and 5) start Monopoly Party Train's free spins; when the
+	/// round finishes with its winnings, the end of the free spins tells those winnings, the
+	/// amount the bonus then pays.
+	/// </summary>
+	[Fact]
+	public void MonopolyPartyTrainsFreeSpinsEndTellsTheRoundsWinnings()
+	{
+		SGSlotGameInterface slot;
+		MonopolyPartyTrainSlotGame game = LoadGame<HDSlotMonopolyPartyTrainGameController, MonopolyPartyTrainSlotGame>(out slot, "HydraBase", "MonopolyPartyTrain");
+		long lEnded = -1, lPaid = -1;
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, e => lEnded = ((SlotEventFreeSpinsEnded)e).creditsPaid);
+		SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_ENDED, e => { if (((SlotEventBonusEnded)e).bonusID == 14) lPaid = ((SlotEventBonusEnded)e).creditsPaid; });
+		HydraReelSet reels = ReelSet(game, 0);
+		int[][] stops = new int[reels.GetNumberOfReels()][];
+		for (int i = 0; i < stops.Length; i++)
+			stops[i] = new[] { i % 2 == 0 ? reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(10, 2) : 0 };
+		reels.CheatAllReels(stops);
+		reels.SetReelsToCheat();
+		slot.Spin();
+
+		// Once the round waits for its first dice roll, it is set to its end with 500 won.
+		BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+		object round = typeof(MonopolyPartyTrainSlotGame).GetField("_pBonus_FreeSpinRound", own).GetValue(game);
+		FieldInfo state = round.GetType().GetField("_iState", own);
+		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == 14 && (int)state.GetValue(round) == 1, 20000));
+		round.GetType().GetField("_lTotalWinnings", own).SetValue(round, 500L);
+		state.SetValue(round, 0xd);
+		Assert.True(EngineHost.RunUntil(() => lPaid >= 0, 20000));
+		Assert.Equal(500L, lPaid);
+		Assert.Equal(lPaid, lEnded);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
 	}

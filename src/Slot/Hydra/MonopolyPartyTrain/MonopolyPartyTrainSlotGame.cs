@@ -1091,7 +1091,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyPartyTrain
                         {
                             _pSprite_Timer.QueueDummyAction(fTimeAdjustment, 3000);
                         }
-                        SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsEnded(m_i64BonusWinAmount, m_eCurrentDenomination, bDreamWorld, GetCurrentBonusID()));
+                        SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsEnded(this._pBonus_FreeSpinRound.EndBonus(), m_eCurrentDenomination, bDreamWorld, GetCurrentBonusID()));
                     }
                 }
                 else if (this._bPrepareEndFreeSpins && this._pSprite_Timer.ActionsComplete())
