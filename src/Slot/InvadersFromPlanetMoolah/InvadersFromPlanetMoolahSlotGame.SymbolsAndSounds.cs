@@ -146,14 +146,15 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 		}
 
 		/// <summary>
-		/// Free spins report WILD_A as the wild, while base play reports FS_WILD_A.
+		/// Free spins report FS_WILD_A as the wild, while base play reports WILD_A, the wilds
+		/// each mode's strips hold.
 		/// </summary>
 		public override int GetWildSymbol()
 		{
 			if(m_bDoingFreeSpins)
-				return PLANET_MOOLAH_SYMBOL_WILD_A;
-			else
 				return PLANET_MOOLAH_SYMBOL_FS_WILD_A;
+			else
+				return PLANET_MOOLAH_SYMBOL_WILD_A;
 		}
 
 		public override int GetScatterSymbol()
