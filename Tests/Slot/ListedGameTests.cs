@@ -207,6 +207,50 @@ public class ListedGameTests : System.IDisposable
 		Assert.Empty(exceptions);
 	}
 
+	[Fact]
+	public void ReelRichDevilsGemBonusOpensEachTierOnce()
+	{
+		// After the award-all-and-repick gem the fireballs stand ready again: the fireball of the
+		// tier already opened opens nothing (it reopened the tier, whose gems then paid again).
+		List<string> exceptions = new List<string>();
+		var game = Load<RENNOTIA.Foundation.Slot.ReelRichesDevil.SDSlotReelRichDevilGameController, RENNOTIA.Foundation.Slot.ReelRichesDevil.ReelRichDevilSlotGame>(exceptions);
+		slot.Visible = true;
+		slot.Enabled = true;
+		// The bonus screen's area, which the game's scene gives its controller.
+		typeof(RENNOTIA.Foundation.Slot.ReelRichesDevil.SDSlotReelRichDevilGameController).GetField("m_bonusSubregionRect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(game.GetComponent<RENNOTIA.Foundation.Slot.ReelRichesDevil.SDSlotReelRichDevilGameController>(), new SGSlotGameSubregionRect());
+		var bonus = new BonusInformation();
+		BonusInformationFactory.CreateGenericInfo(bonus, 1, 0f, 0f);
+		game.AddBonusToStack(bonus);
+		typeof(SlotGame).GetField("m_eGameState", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(game, GameStates.SHOWING_BONUS_TRIGGERED);
+		PhantomSprite prompt = Field<PhantomSprite>(game, "m_pSelectFireballSprite");
+		System.Func<bool> promptStands = () => prompt.GetFadeLevel() == 1f && prompt.ActionsComplete();
+		EngineHost.RunFrames(1);
+		Assert.True(EngineHost.RunUntil(promptStands, 300));
+		// Tiers 0 to 3 are the emerald, ruby, sapphire and diamond gems; one tier holds the -10.
+		string[] gems = { "Emerald", "Ruby", "Sapphire", "Diamond" };
+		int tier = System.Array.FindIndex(gems, g => System.Array.IndexOf(Field<int[]>(game, "m_i" + g + "PrizeValue"), -10) >= 0);
+		int[] prizes = Field<int[]>(game, "m_i" + gems[tier] + "PrizeValue");
+		int gem = System.Array.IndexOf(prizes, -10), credits = System.Array.FindIndex(prizes, p => p > 0);
+		PhantomSprite[] fireballs = Field<PhantomSprite[]>(game, "m_pFireballPickSprite");
+		PhantomSprite fireball = fireballs[System.Array.IndexOf(Field<int[]>(game, "m_iFireballPrizeTier"), tier)];
+		PhantomSprite[] tierGems = Field<PhantomSprite[]>(game, "m_pBonusGem" + gems[tier] + "Sprite");
+		OohAahDraculaTests.Tap(fireball.GetMidPosition());
+		Assert.True(EngineHost.RunUntil(() => Field<PhantomSprite[]>(game, "m_pPrizeTierSelectGemSprite")[tier].GetFadeLevel() == 1f && tierGems[gem].ActionsComplete(), 300));
+		OohAahDraculaTests.Tap(tierGems[gem].GetMidPosition());
+		Assert.True(EngineHost.RunUntil(promptStands, 300));
+		long won = Field<long>(game, "m_i64BonusWinAmount");
+		OohAahDraculaTests.Tap(fireball.GetMidPosition());
+		EngineHost.RunFrames(90);
+		OohAahDraculaTests.Tap(tierGems[credits].GetMidPosition());
+		EngineHost.RunFrames(60);
+		Assert.Equal(won, Field<long>(game, "m_i64BonusWinAmount"));
+		Assert.True(promptStands());
+		// Another tier's fireball still opens its tier.
+		OohAahDraculaTests.Tap(fireballs[System.Array.IndexOf(Field<int[]>(game, "m_iFireballPrizeTier"), (tier + 1) % 4)].GetMidPosition());
+		Assert.False(promptStands());
+		Assert.Empty(exceptions);
+	}
+
 	private static void ShowWinningLine(PhantomArrayList<HydraSymbol> symbols, HydraSymbol winning, int count, long credits)
 	{
 		var line = new WinningLineInfo();

@@ -21,9 +21,10 @@ public partial class ReelRichDevilSlotGame : TORVOVANFiveReelSlotGame
 			for (i = 0; i < 4; i++)
 			{
 				// A fireball counts as picked on button release inside a 0.07 square around its
-				// midpoint. The prompt must be fully shown and idle. The method returns at once,
-				// so a gem pick cannot also happen in the same call.
-				if (new PhantomRect(m_pFireballPickSprite[i].GetMidPosition().x - 0.035f, m_pFireballPickSprite[i].GetMidPosition().y - 0.035f, 0.07f, 0.07f).Contains(PhantomUtil.GetCurrentMouseCoord()) && m_pSelectFireballSprite.GetFadeLevel() == 1.0 && m_pSelectFireballSprite.ActionsComplete() && Input.GetMouseButtonUp(0))
+				// midpoint. The prompt must be fully shown and idle, and the fireball's tier not
+				// opened yet (its box still hidden). The method returns at once, so a gem pick
+				// cannot also happen in the same call.
+				if (new PhantomRect(m_pFireballPickSprite[i].GetMidPosition().x - 0.035f, m_pFireballPickSprite[i].GetMidPosition().y - 0.035f, 0.07f, 0.07f).Contains(PhantomUtil.GetCurrentMouseCoord()) && m_pSelectFireballSprite.GetFadeLevel() == 1.0 && m_pSelectFireballSprite.ActionsComplete() && m_pPrizeTierBoxSprite[m_iFireballPrizeTier[i]].GetFadeLevel() == 0f && Input.GetMouseButtonUp(0))
 				{
 					m_pPrizeTierIconSprite[m_iFireballPrizeTier[i]].QueueFade(PhantomUtil.PhantomGetTimeMS() + 500f, 0f, 1f, 500f);
 					if (SelectAFireballSprite.ActionsComplete())
