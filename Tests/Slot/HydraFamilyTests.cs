@@ -568,9 +568,9 @@ public class HydraFamilyTests
 	}
 
 	/// <summary>
-	/// Three scatters (10, on reels 1, 3 and 5) start Monopoly Party Train's free spins; when the
-	/// round finishes with its winnings, the end of the free spins tells those winnings, the
-	/// amount the bonus then pays.
+	/// Three scatters (10, on reels 1, 3 and 5) start Monopoly Party Train's free spins; played to
+	/// their end (the player rolls the dice and picks whenever asked; seed 7 wins), the end of the
+	/// free spins tells the round's winnings, the amount the bonus then pays.
 	/// </summary>
 	[Fact]
 	public void MonopolyPartyTrainsFreeSpinsEndTellsTheRoundsWinnings()
@@ -586,17 +586,21 @@ public class HydraFamilyTests
 			stops[i] = new[] { i % 2 == 0 ? reels.GetReel(i).GetRandomReelStopForDesiredLandingSymbolInPosition(10, 2) : 0 };
 		reels.CheatAllReels(stops);
 		reels.SetReelsToCheat();
+		slot.Visible = true;
+		slot.Enabled = true;
+		UnityEngine.Random.InitState(7);
 		slot.Spin();
 
-		// Once the round waits for its first dice roll, it is set to its end with 500 won.
-		BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
-		object round = typeof(MonopolyPartyTrainSlotGame).GetField("_pBonus_FreeSpinRound", own).GetValue(game);
-		FieldInfo state = round.GetType().GetField("_iState", own);
-		Assert.True(EngineHost.RunUntil(() => game.GetCurrentBonusID() == 14 && (int)state.GetValue(round) == 1, 20000));
-		round.GetType().GetField("_lTotalWinnings", own).SetValue(round, 500L);
-		state.SetValue(round, 0xd);
-		Assert.True(EngineHost.RunUntil(() => lPaid >= 0, 20000));
-		Assert.Equal(500L, lPaid);
+		// Each second the player taps the dice, then the middle of the screen, where the picks lie.
+		MonopolyPartyTrainAssetMap map = (MonopolyPartyTrainAssetMap)typeof(MonopolyPartyTrainSlotGame).GetField("_pAssetMap_MPT", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+		PhantomPoint dice = map.GetRollDiceClickRect().Center();
+		float fSince = Time.time;
+		Assert.True(EngineHost.RunUntil(() =>
+		{
+			if (Time.time - fSince > 1f) { OohAahDraculaTests.Tap(dice); Tap(); fSince = Time.time; }
+			return lPaid >= 0;
+		}, 20000));
+		Assert.True(lPaid > 0);
 		Assert.Equal(lPaid, lEnded);
 		SlotEventDispatcher.DeInit();
 		PhantomAssetBundle.ClearPreloadedAssetBundles();
