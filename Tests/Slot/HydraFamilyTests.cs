@@ -569,8 +569,9 @@ public class HydraFamilyTests
 
 	/// <summary>
 	/// Three scatters (10, on reels 1, 3 and 5) start Monopoly Party Train's free spins; played to
-	/// their end (the player rolls the dice and picks whenever asked; seed 7 wins), the end of the
-	/// free spins tells the round's winnings, the amount the bonus then pays.
+	/// their end (the player rolls the dice and picks whenever asked; seed 5 wins and lands on a
+	/// chance or chest space), the end of the free spins tells the round's winnings, the amount the
+	/// bonus then pays.
 	/// </summary>
 	[Fact]
 	public void MonopolyPartyTrainsFreeSpinsEndTellsTheRoundsWinnings()
@@ -588,7 +589,7 @@ public class HydraFamilyTests
 		reels.SetReelsToCheat();
 		slot.Visible = true;
 		slot.Enabled = true;
-		UnityEngine.Random.InitState(7);
+		UnityEngine.Random.InitState(5);
 		slot.Spin();
 
 		// Each second the player taps the dice, then the middle of the screen, where the picks lie.
