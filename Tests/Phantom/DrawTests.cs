@@ -34,15 +34,21 @@ public class DrawTests
 		EngineHost.RunFrame();
 	}
 
+	/// <summary>As the download manager does: the bundle is registered under its file name.</summary>
+	internal static PhantomAssetBundle DemoBundle()
+	{
+		PhantomAssetBundle.AddPreloadedAssetBundle("phantom_demo.unity3d", AssetBundle.LoadFromFile(System.IO.Path.Combine(EngineHost.BundlesRoot, "phantom_demo")));
+		PhantomAssetBundle bundle = new PhantomAssetBundle();
+		bundle.Init("phantom_demo.unity3d");
+		return bundle;
+	}
+
 	[Fact]
 	public void SpriteAndWrappedTextAreLaidOutIntoMeshes()
 	{
 		StartRenderer();
 		Texture2D atlas = new Texture2D(256, 256);
-		// As the download manager does: the bundle is registered under its file name.
-		PhantomAssetBundle.AddPreloadedAssetBundle("phantom_demo.unity3d", AssetBundle.LoadFromFile(System.IO.Path.Combine(EngineHost.BundlesRoot, "phantom_demo")));
-		PhantomAssetBundle bundle = new PhantomAssetBundle();
-		bundle.Init("phantom_demo.unity3d");
+		PhantomAssetBundle bundle = DemoBundle();
 
 		PhantomSprite coin = new PhantomSprite(new PhantomTexture(bundle, "sheet", string.Empty, atlas, "coin", 1024, 768));
 		coin.SetMidPosition(0.5f, 0.5f);
@@ -104,9 +110,7 @@ public class DrawTests
 	{
 		StartRenderer();
 		EngineHost.SetFrameStep(0.05f);
-		PhantomAssetBundle.AddPreloadedAssetBundle("phantom_demo.unity3d", AssetBundle.LoadFromFile(System.IO.Path.Combine(EngineHost.BundlesRoot, "phantom_demo")));
-		PhantomAssetBundle bundle = new PhantomAssetBundle();
-		bundle.Init("phantom_demo.unity3d");
+		PhantomAssetBundle bundle = DemoBundle();
 		NewPhantomParticleSystem sparks = new NewPhantomParticleSystem();
 		sparks.LoadFromEFXFile(bundle, "sparks");
 		sparks.StartAnimating();
@@ -128,9 +132,7 @@ public class DrawTests
 	{
 		StartRenderer();
 		Texture2D atlas = new Texture2D(256, 256);
-		PhantomAssetBundle.AddPreloadedAssetBundle("phantom_demo.unity3d", AssetBundle.LoadFromFile(System.IO.Path.Combine(EngineHost.BundlesRoot, "phantom_demo")));
-		PhantomAssetBundle bundle = new PhantomAssetBundle();
-		bundle.Init("phantom_demo.unity3d");
+		PhantomAssetBundle bundle = DemoBundle();
 		// Frames 1 to 4 of the 32 texel strip at half size, then the same strip again as frames 5 to 8.
 		PhantomTileMap tiles = new PhantomTileMap(bundle, new[] { "sheet" }, string.Empty, new[] { atlas }, "spin", 1024, 768, 0.5f, 0.5f);
 		tiles.AddToTileMap(bundle, new[] { "sheet" }, string.Empty, new[] { atlas }, "spin", 1024, 768, 0.5f, 0.5f, 4);
@@ -153,9 +155,7 @@ public class DrawTests
 		StartRenderer();
 		EngineHost.SetFrameStep(0.05f);
 		Texture2D atlas = new Texture2D(256, 256);
-		PhantomAssetBundle.AddPreloadedAssetBundle("phantom_demo.unity3d", AssetBundle.LoadFromFile(System.IO.Path.Combine(EngineHost.BundlesRoot, "phantom_demo")));
-		PhantomAssetBundle bundle = new PhantomAssetBundle();
-		bundle.Init("phantom_demo.unity3d");
+		PhantomAssetBundle bundle = DemoBundle();
 		float now = PhantomUtil.PhantomGetTimeMS();
 
 		// A queued particle system takes the place of the sprite's texture.
@@ -192,9 +192,7 @@ public class DrawTests
 	{
 		StartRenderer();
 		Texture2D atlas = new Texture2D(256, 256);
-		PhantomAssetBundle.AddPreloadedAssetBundle("phantom_demo.unity3d", AssetBundle.LoadFromFile(System.IO.Path.Combine(EngineHost.BundlesRoot, "phantom_demo")));
-		PhantomAssetBundle bundle = new PhantomAssetBundle();
-		bundle.Init("phantom_demo.unity3d");
+		PhantomAssetBundle bundle = DemoBundle();
 		PhantomFont font = new PhantomFont(bundle, "sheet", string.Empty, "f_", atlas, 1024, 768);
 		PhantomWordWrapText text = new PhantomWordWrapText(font, new PhantomRect(0.1f, 0.1f, 0.5f, 0.5f));
 		text.SetText("ABC");
